@@ -1,0 +1,12 @@
+using System;
+using System.Web;
+
+/// <summary>
+/// Type is an enum field, so it is never null and defaults to its zero member.
+/// </summary>
+public class Resource : MxAbObject
+{
+    public MxString Name = new MxString();
+
+    public ResourceType Type;
+}

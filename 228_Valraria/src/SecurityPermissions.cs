@@ -1,0 +1,14 @@
+using System.Web;
+
+/// <summary>
+/// Read, insert, modify and delete rights for the object named by RightCode.
+/// </summary>
+public class SecurityPermissions : Right
+{
+    public RightValues Delete;
+    public RightValues Modify;
+    public RightValues Insert;
+    public RightValues Read;
+
+    public RightCodePermissions RightCode;   
+}

@@ -1,0 +1,10 @@
+using System.Web;
+
+/// <summary>
+/// A single access right for the privilege named by RightCode.
+/// </summary>
+public class SecurityPrivilege : Right
+{
+    public RightValues Access;
+    public RightCodePrivileges RightCode;
+}

@@ -1,0 +1,30 @@
+using System;
+
+using Valraria.Data;
+
+
+namespace Valraria.Administrator
+{
+  public class TeamUsers
+  {
+    public String TeamName;
+    public TeamMemberList Members;
+    /// <summary>
+    /// A linear scan of Members that compares user keys and stops at the first match. Members must
+    /// be set before the call.
+    /// </summary>
+    public Boolean IsMemberOfMe(OptionListUser user)
+    {
+      foreach (TeamMember member in Members)
+      {
+        if (user.sUserKey == member.User)
+        {
+          return true;
+        }
+      }
+
+      return false;
+    }
+
+  }
+}

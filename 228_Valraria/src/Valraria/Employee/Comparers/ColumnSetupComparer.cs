@@ -1,0 +1,20 @@
+using System.Collections;
+using Valraria.Data;
+
+namespace Valraria.Employee.Comparers
+{
+	public class ColumnSetupComparer: IComparer
+	{
+		public int Compare(object x, object y)
+		{
+			return this.Compare( (ColumnSetup) x, (ColumnSetup) y  );
+		}
+
+		public int Compare(ColumnSetup x, ColumnSetup y)
+		{
+			// The cast throws if Name.Value holds a non-string.
+			return System.Collections.Comparer.DefaultInvariant.Compare((string)x.Name.Value,(string)y.Name.Value);
+		}
+	}
+
+}

@@ -1,0 +1,30 @@
+using System.Collections;
+using Valraria.Web;
+using Valraria.Data;
+using System.Web.UI.WebControls;
+using System.Web.UI;
+
+
+namespace Valraria.External.Dialogs
+{
+    public class UdfComparer : IComparer
+    {
+        public int Compare(object x, object y)
+        {
+            MaxField ax = (MaxField)x;
+            MaxField ay = (MaxField)y;
+
+            
+            // If either field lacks a sort index, both are compared by label instead.
+            if (ax.SortIndex.Length == 0 || ay.SortIndex.Length == 0)
+            {
+                return Comparer.DefaultInvariant.Compare(ax.Label, ay.Label);
+            }
+            else
+            {
+                // SortIndex is compared as a string, so "10" sorts before "9".
+                return Comparer.DefaultInvariant.Compare(ax.SortIndex, ay.SortIndex);
+            }
+        }
+    }
+}

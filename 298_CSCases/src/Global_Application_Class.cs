@@ -1,0 +1,3 @@
+using Valraria.Enums;
+using System.Web;
+using System.Web.SessionState;

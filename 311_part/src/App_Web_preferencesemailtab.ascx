@@ -1,0 +1,10 @@
+&lt;%@ Control Language="C#" AutoEventWireup="true" CodeBehind="App_Web_preferencesemailtab.ascx.cs" Inherits="Dialogs_TabbedDialogs_Tabs_PreferencesEmailTab" %&gt;
+&lt;p class="RndBordGraybg" style="PADDING: 3px; padding-left: 15px;"&gt;
+    &lt;asp:Label ID="lblOptionsHeader" runat="server" /&gt;
+    &lt;asp:CheckBoxList ID="cblOptions" runat="server" CssClass="emailCheckboxStyle"&gt;
+    &lt;/asp:CheckBoxList&gt;
+    &lt;asp:DropDownList ID="cbAutoSaveTime" runat="server" Width="37px" Height="16px" /&gt;
+    &lt;asp:Label ID="lblMinutesIndicator" runat="server" /&gt;
+    &lt;asp:Button ID="btnAutoSignature" runat="server" /&gt;
+    &lt;asp:Panel ID="MainEmailPanel" runat="server" Height="77px" ScrollBars="Auto" /&gt;
+    &lt;/p&gt;
