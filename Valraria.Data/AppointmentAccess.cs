@@ -1,0 +1,14 @@
+using System;
+
+namespace Valraria.Data
+{
+	public class AppointmentAccess : MxAccess
+	{
+		public AppointmentAccess(string loginString) : base(loginString) { }
+	}
+
+	public partial class AddressBookMaster
+	{
+		public AppointmentAccess CreateAppointmentAccess(string loginString) { return new AppointmentAccess(loginString); }
+	}
+}

@@ -1,0 +1,14 @@
+using System;
+
+namespace Valraria.Data
+{
+	public class ColumnSetupAccess : MxAccess
+	{
+		public ColumnSetupAccess(string loginString) : base(loginString) { }
+	}
+
+	public partial class AddressBookMaster
+	{
+		public ColumnSetupAccess CreateColumnSetupAccess(string loginString) { return new ColumnSetupAccess(loginString); }
+	}
+}

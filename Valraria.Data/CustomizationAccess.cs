@@ -1,0 +1,7 @@
+using System;
+
+namespace Valraria.Data
+{
+	[Serializable]
+	public class CustomizationStringList : MxList<CustomizationString> { }
+}

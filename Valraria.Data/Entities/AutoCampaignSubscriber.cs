@@ -1,0 +1,19 @@
+
+
+namespace Valraria.Data
+{
+	public class AutoCampaignSubscriber : MxAbObject
+	{
+	    public MxDateTime StartDate = new MxDateTime();
+
+	    public string SubscriberFax;
+
+	    public MxDateTime NextDate = new MxDateTime();
+	    public string SubscriberEmail;
+	    public string SubscriberName;
+	    public string Campaign;
+	    public string Subscriber;
+
+	    public ActivitySubscriberStatus Status;
+	}
+}

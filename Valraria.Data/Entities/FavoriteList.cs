@@ -1,0 +1,21 @@
+
+
+namespace Valraria.Data
+{
+	public class FavoriteList : MxAbObject
+	{
+	    public FavoriteList()
+	    {
+	    }
+
+
+	    public MxString Owner = new MxString();
+	    public MxString ReadAccess = new MxString();
+	    public MxString Name = new MxString();
+	    public MxString Creator = new MxString();
+	    public MxDateTime CreationDate = new MxDateTime();
+	    public MxString AssociatedColumnSetup = new MxString();
+	    public string AssociatedColumnSetupName;
+	    public string DisplayName;
+	}
+}

@@ -1,0 +1,25 @@
+using System;
+using System.Xml.Serialization;
+
+namespace Valraria.Data
+{
+	[Serializable]
+	public class Note : MxAbObject
+	{
+	    public bool bTextOnly;
+	    public MxInteger RecordId = new MxInteger();
+	    public MxString Owner = new MxString();
+	    public MxString ReadAccess = new MxString();
+	    public MxInteger Type = new MxInteger();
+	    public MxString TypeName = new MxString();
+	    public MxDateTime DateTime = new MxDateTime();
+	    public MxString Creator = new MxString();
+	    public MxString Category = new MxString();
+	    public MxString Text = new MxString();
+	    public MxString RichText = new MxString();
+	    public MxBoolean Important = new MxBoolean();
+	}
+
+	public class DefaultNote : Note
+	{ }
+}

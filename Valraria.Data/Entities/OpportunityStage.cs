@@ -1,0 +1,14 @@
+
+
+namespace Valraria.Data
+{
+	public class OpportunityStage : MxAbObject
+	{
+	    public MxString Name = new MxString();
+	    public MxInteger From = new MxInteger();
+	    public MxInteger To = new MxInteger();
+	    public MxInteger Order = new MxInteger();
+	    public MxBoolean IsSystemStage = new MxBoolean();
+	    public bool IsOverlapping;
+	}
+}

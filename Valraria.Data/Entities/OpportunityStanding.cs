@@ -1,0 +1,12 @@
+
+
+namespace Valraria.Data
+{
+	public class OpportunityStanding : MxAbObject
+	{
+	    public MxString Name = new MxString();
+	    public MxInteger Score = new MxInteger();
+	    public MxBoolean Selected = new MxBoolean();
+	    public MxInteger SpecialType = new MxInteger();
+	}
+}

@@ -1,0 +1,43 @@
+using System;
+
+namespace Valraria.Data
+{
+	/// <summary>An error of the data engine, with a message for the user and a detail code.</summary>
+	[Serializable]
+	public class MxException : Exception
+	{
+		private string errorDetail = "";
+		public MxException() : this("") { }
+		public MxException(string errorMessage) : base(errorMessage) { }
+		public MxException(string errorMessage, string errorDetail) : base(errorMessage) { this.errorDetail = errorDetail ?? ""; }
+		public string ErrorMessage { get { return Message; } }
+		public string ErrorDetail { get { return errorDetail; } }
+		public override string ToString() { return Message; }
+	}
+
+	[Serializable] public class MxDbServerRunningException : MxException { public MxDbServerRunningException(string m) : base(m) { } }
+	[Serializable] public class MxSecurityEnabledException : MxException { public MxSecurityEnabledException(string m) : base(m) { } }
+	/// <summary>The password must be changed; the detail holds the token for the change.</summary>
+	[Serializable] public class MxDbPasswordPolicyException : MxException { public MxDbPasswordPolicyException(string m, string token) : base(m, token) { } }
+	[Serializable] public class MxValidPasswordPolicyTokenException : MxException { public MxValidPasswordPolicyTokenException(string m) : base(m) { } }
+	[Serializable] public class MxNtAuthenticationException : MxException { public MxNtAuthenticationException(string m) : base(m) { } }
+	[Serializable] public class MxLoginDisabledException : MxException { public MxLoginDisabledException(string m) : base(m) { } }
+	/// <summary>The detail is NEW, OLD or SQLONLY.</summary>
+	[Serializable] public class MxCompatibleDbVersionException : MxException { public MxCompatibleDbVersionException(string m, string detail) : base(m, detail) { } }
+	[Serializable] public class MxLoginException : MxException { public MxLoginException(string m) : base(m) { } }
+	[Serializable] public class MxNotLoggedInException : MxException { public MxNotLoggedInException(string m) : base(m) { } }
+	[Serializable] public class MxRecordNotFoundException : MxException { public MxRecordNotFoundException(string m) : base(m) { } }
+	[Serializable] public class MxAccessDeniedException : MxException { public MxAccessDeniedException(string m) : base(m) { } }
+	[Serializable] public class MxValidationException : MxException { public MxValidationException(string m) : base(m) { } }
+}
+
+namespace Valraria.Data
+{
+	[Serializable] public class MxCheckLoginDbException : MxException { public MxCheckLoginDbException(string m) : base(m) { } }
+	[Serializable] public class MxEmployDbException : MxException { public MxEmployDbException(string m) : base(m) { } }
+	[Serializable] public class MxRemoveDbException : MxException { public MxRemoveDbException(string m) : base(m) { } }
+	[Serializable] public class MxCreateDbException : MxException { public MxCreateDbException(string m) : base(m) { } }
+	[Serializable] public class MxLoginWithoutAdminException : MxException { public MxLoginWithoutAdminException(string m) : base(m) { } }
+	[Serializable] public class MxLoginBySAException : MxException { public MxLoginBySAException(string m) : base(m) { } }
+	[Serializable] public class MxAdministratorRoleException : MxException { public MxAdministratorRoleException(string m) : base(m) { } }
+}

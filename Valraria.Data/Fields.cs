@@ -1,0 +1,142 @@
+using System;
+using System.Globalization;
+
+namespace Valraria.Data
+{
+	/// <summary>
+	/// A field of an address-book object: its value, label and the rules the portals show.
+	/// </summary>
+	[Serializable]
+	public class MxField
+	{
+		public string Key = "";
+		public string FieldName = "";
+		public string FieldLabel = "";
+		public string Label = "";
+		public bool Mandatory;
+		public bool Modifiable = true;
+		public bool ReadOnly;
+		public int OptionListId;
+		public bool OptionListDefined;
+		public bool OptionListExclusive;
+		public int MaximumCharacters = 255;
+		public object Tag;
+		protected bool isNull = true;
+
+		public bool IsNull { get { return isNull; } }
+		public bool IsEmpty { get { return isNull || Text.Length == 0; } }
+		public virtual void SetNull() { isNull = true; }
+		public virtual void Clear() { SetNull(); }
+		public string DisplayValue { get { return Text; } }
+
+		/// <summary>The value as stored: invariant text, empty when null.</summary>
+		public virtual string Text
+		{
+			get { return text ?? ""; }
+			set { text = value; isNull = value == null; }
+		}
+		private string text;
+		public override string ToString() { return Text; }
+	}
+
+	[Serializable]
+	public class MxString : MxField
+	{
+		private string val = "";
+		public bool MustBeUserKey;
+		public bool MustBeUserOrGroupKey;
+		public int MinimumCharacters;
+		public MxString() { }
+		public MxString(string value) { Value = value; }
+		public string Value
+		{
+			get { return val; }
+			set { val = value ?? ""; isNull = value == null; }
+		}
+		public void SetValue(string value) { Value = value; }
+		public override string Text { get { return val; } set { Value = value; } }
+		public override void SetNull() { base.SetNull(); val = ""; }
+	}
+
+	[Serializable]
+	public class MxInteger : MxField
+	{
+		private int val;
+		public int MinimumValue = int.MinValue;
+		public int MaximumValue = int.MaxValue;
+		public MxInteger() { }
+		public MxInteger(int value) { Value = value; }
+		public int Value { get { return val; } set { val = value; isNull = false; } }
+		public void SetValue(int value) { Value = value; }
+		public override string Text
+		{
+			get { return isNull ? "" : val.ToString(CultureInfo.InvariantCulture); }
+			set { if (string.IsNullOrEmpty(value)) SetNull(); else Value = int.Parse(value, CultureInfo.InvariantCulture); }
+		}
+		public override void SetNull() { base.SetNull(); val = 0; }
+	}
+
+	[Serializable]
+	public class MxLong : MxField
+	{
+		private long val;
+		public MxLong() { }
+		public long Value { get { return val; } set { val = value; isNull = false; } }
+		public override string Text
+		{
+			get { return isNull ? "" : val.ToString(CultureInfo.InvariantCulture); }
+			set { if (string.IsNullOrEmpty(value)) SetNull(); else Value = long.Parse(value, CultureInfo.InvariantCulture); }
+		}
+		public override void SetNull() { base.SetNull(); val = 0; }
+	}
+
+	[Serializable]
+	public class MxDouble : MxField
+	{
+		private double val;
+		public int DecimalPlaces = 2;
+		public MxDouble() { }
+		public double Value { get { return val; } set { val = value; isNull = false; } }
+		public override string Text
+		{
+			get { return isNull ? "" : val.ToString("R", CultureInfo.InvariantCulture); }
+			set { if (string.IsNullOrEmpty(value)) SetNull(); else Value = double.Parse(value, CultureInfo.InvariantCulture); }
+		}
+		public override void SetNull() { base.SetNull(); val = 0; }
+	}
+
+	[Serializable]
+	public class MxBoolean : MxField
+	{
+		private bool val;
+		public MxBoolean() { }
+		public MxBoolean(bool value) { Value = value; }
+		public bool Value { get { return val; } set { val = value; isNull = false; } }
+		public override string Text
+		{
+			get { return isNull ? "" : (val ? "1" : "0"); }
+			set { if (string.IsNullOrEmpty(value)) SetNull(); else Value = value == "1" || string.Compare(value, "true", true) == 0 || string.Compare(value, "yes", true) == 0; }
+		}
+		public override void SetNull() { base.SetNull(); val = false; }
+		public static explicit operator bool(MxBoolean b) { return b.Value; }
+	}
+
+	/// <summary>A date and time held as text in the engine's format (see MaxData.ParseDateTimeToMxDateTime).</summary>
+	[Serializable]
+	public class MxDateTime : MxField
+	{
+		private string val = "";
+		public int NullPossible;
+		public string DateValue;
+		public string TimeValue;
+		public MxDateTime() { }
+		public string Value
+		{
+			get { return val; }
+			set { val = value ?? ""; isNull = string.IsNullOrEmpty(value); }
+		}
+		public override string Text { get { return val; } set { Value = value; } }
+		public override void SetNull() { base.SetNull(); val = ""; }
+	}
+
+}

@@ -1,0 +1,14 @@
+using System;
+
+namespace Valraria.Data
+{
+	public class GroupAccess : MxAccess
+	{
+		public GroupAccess(string loginString) : base(loginString) { }
+	}
+
+	public partial class AddressBookMaster
+	{
+		public GroupAccess CreateGroupAccess(string loginString) { return new GroupAccess(loginString); }
+	}
+}

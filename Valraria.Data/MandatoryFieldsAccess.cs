@@ -1,0 +1,14 @@
+using System;
+
+namespace Valraria.Data
+{
+	public class MandatoryFieldsAccess : MxAccess
+	{
+		public MandatoryFieldsAccess(string loginString) : base(loginString) { }
+	}
+
+	public partial class AddressBookMaster
+	{
+		public MandatoryFieldsAccess CreateMandatoryFieldsAccess(string loginString) { return new MandatoryFieldsAccess(loginString); }
+	}
+}

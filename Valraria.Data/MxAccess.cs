@@ -1,0 +1,54 @@
+using System;
+using System.Collections.Generic;
+
+namespace Valraria.Data
+{
+	/// <summary>
+	/// The base of the *Access classes: a live login of an address book, and reading, searching,
+	/// saving and deleting its objects.
+	/// </summary>
+	public abstract class MxAccess
+	{
+		protected readonly string LoginString;
+		protected readonly AbStore Store;
+		protected readonly string UserKey;
+		public bool PopulateFieldLabels = true;
+
+		protected MxAccess(string loginString)
+		{
+			LoginString = loginString;
+			Store = AddressBookMaster.StoreOfLogin(loginString, out UserKey);
+		}
+
+		protected T ReadObject<T>(string key) where T : MxObject, new()
+		{
+			T obj = Store.Read<T>(key);
+			if (obj == null) throw new MxRecordNotFoundException("The record was not found.");
+			return obj;
+		}
+
+		/// <summary>The objects of type T that match the search string, in the order they were added.</summary>
+		protected TList ReadObjects<T, TList>(string search) where T : MxObject, new() where TList : MxList<T>, new()
+		{
+			TList list = new TList();
+			MxSearchString.Node parsed = MxSearchString.Parse(search);
+			foreach (T obj in Store.ReadAll<T>())
+				if (parsed == null || MxSearchString.Matches(search, obj.Key, AbStore.Values(obj), InFavoriteList))
+					list.Add(obj);
+			return list;
+		}
+
+		/// <summary>Whether the favorite list holds the key; overridden where favorite lists are kept.</summary>
+		protected virtual bool InFavoriteList(string favoriteListKey, string key)
+		{
+			return Convert.ToInt32(Store.Scalar("SELECT COUNT(*) FROM MxObjects WHERE Type = 'FavoriteListMember' AND Key = @p0", favoriteListKey + "/" + key)) > 0;
+		}
+
+		protected void SaveObject(MxObject obj) { Store.Save(obj); }
+
+		protected void DeleteObject<T>(string key)
+		{
+			if (!Store.Delete(typeof(T), key)) throw new MxRecordNotFoundException("The record was not found.");
+		}
+	}
+}

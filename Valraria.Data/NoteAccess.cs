@@ -1,0 +1,14 @@
+using System;
+
+namespace Valraria.Data
+{
+	public class NoteAccess : MxAccess
+	{
+		public NoteAccess(string loginString) : base(loginString) { }
+	}
+
+	public partial class AddressBookMaster
+	{
+		public NoteAccess CreateNoteAccess(string loginString) { return new NoteAccess(loginString); }
+	}
+}

@@ -1,0 +1,14 @@
+using System;
+
+namespace Valraria.Data
+{
+	public class OpportunityAccess : MxAccess
+	{
+		public OpportunityAccess(string loginString) : base(loginString) { }
+	}
+
+	public partial class AddressBookMaster
+	{
+		public OpportunityAccess CreateOpportunityAccess(string loginString) { return new OpportunityAccess(loginString); }
+	}
+}

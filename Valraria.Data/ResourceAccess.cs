@@ -1,0 +1,14 @@
+using System;
+
+namespace Valraria.Data
+{
+	public class ResourceAccess : MxAccess
+	{
+		public ResourceAccess(string loginString) : base(loginString) { }
+	}
+
+	public partial class AddressBookMaster
+	{
+		public ResourceAccess CreateResourceAccess(string loginString) { return new ResourceAccess(loginString); }
+	}
+}

@@ -1,0 +1,14 @@
+using System;
+
+namespace Valraria.Data
+{
+	public class RightAccess : MxAccess
+	{
+		public RightAccess(string loginString) : base(loginString) { }
+	}
+
+	public partial class AddressBookMaster
+	{
+		public RightAccess CreateRightAccess(string loginString) { return new RightAccess(loginString); }
+	}
+}

@@ -1,0 +1,14 @@
+using System;
+
+namespace Valraria.Data
+{
+	public class TeamAccess : MxAccess
+	{
+		public TeamAccess(string loginString) : base(loginString) { }
+	}
+
+	public partial class AddressBookMaster
+	{
+		public TeamAccess CreateTeamAccess(string loginString) { return new TeamAccess(loginString); }
+	}
+}
