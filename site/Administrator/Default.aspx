@@ -1,0 +1,32 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="Valraria.Administrator.LoginPage" %>
+<!DOCTYPE html>
+<html>
+<head runat="server">
+<title id="pageTitle" runat="server"></title>
+</head>
+<body>
+<form id="form1" runat="server">
+<asp:Image ID="logoImage" runat="server" />
+<asp:Panel ID="panelMain" runat="server">
+  <p><%= interfaceStringLoginTo %>
+     <asp:DropDownList ID="cmbAbList" runat="server" />
+     <asp:Label ID="txtAbHardcode" runat="server" /></p>
+  <p><%= interfaceStringUserID %> <asp:TextBox ID="LoginName" runat="server" /></p>
+  <p><%= interfaceStringPswd %> <asp:TextBox ID="LoginPassword" runat="server" TextMode="Password" /></p>
+  <p><asp:CheckBox ID="cbRememberMe" runat="server" /></p>
+  <p><asp:DropDownList ID="GoToPage" runat="server" /></p>
+  <p><asp:ImageButton ID="btnLogin" runat="server" AlternateText="Login" /></p>
+  <p><asp:Label ID="ErrorLabel" runat="server" /></p>
+</asp:Panel>
+<asp:Panel ID="panelNT" runat="server">
+  <p><asp:Label ID="NtLoginMessage" runat="server" /></p>
+  <p><%= interfaceStringUserID %> <asp:TextBox ID="LoginNameNt" runat="server" /></p>
+  <p><%= interfaceStringPswd %> <asp:TextBox ID="LoginPasswordNt" runat="server" TextMode="Password" /></p>
+  <p><asp:ImageButton ID="btnLoginNt" runat="server" AlternateText="Login" />
+     <asp:ImageButton ID="btnCancelNt" runat="server" AlternateText="Cancel" /></p>
+  <p><asp:Label ID="ErrorLabelNt" runat="server" /></p>
+</asp:Panel>
+<p style="display:none"><%= interfaceStringWait %></p>
+</form>
+</body>
+</html>

@@ -1,0 +1,1 @@
+<%@ Application Inherits="AdministratorPortal.global_asax" Language="C#" %>

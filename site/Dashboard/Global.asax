@@ -1,0 +1,1 @@
+<%@ Application Inherits="Valraria.Dashboard.Global" Language="C#" %>

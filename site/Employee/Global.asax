@@ -1,0 +1,1 @@
+<%@ Application Inherits="Valraria.Employee.Global" Language="C#" %>

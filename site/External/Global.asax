@@ -1,0 +1,1 @@
+<%@ Application Inherits="Valraria.External.Global" Language="C#" %>

@@ -1,0 +1,1 @@
+<%@ Application Inherits="Valraria.Wireless.Global" Language="C#" %>
