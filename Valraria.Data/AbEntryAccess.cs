@@ -2,6 +2,9 @@ using System;
 
 namespace Valraria.Data
 {
+	[Serializable]
+	public class AbEntryList : MxList<AbEntry> { }
+
 	public class AbEntryAccess : MxAccess
 	{
 		public AbEntryAccess(string loginString) : base(loginString) { }

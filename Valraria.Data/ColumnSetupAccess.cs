@@ -2,6 +2,9 @@ using System;
 
 namespace Valraria.Data
 {
+	[Serializable]
+	public class ColumnSetupList : MxList<ColumnSetup> { }
+
 	public class ColumnSetupAccess : MxAccess
 	{
 		public ColumnSetupAccess(string loginString) : base(loginString) { }

@@ -11,7 +11,7 @@ namespace Valraria.Data
 	/// Builds the search strings that the Read*List methods take, and tests an object's values against
 	/// one. A search string is a term such as (EQ =field =value), (AND term term ...), each value escaped after its '='.
 	/// </summary>
-	public class MxSearchString
+	public partial class MxSearchString
 	{
 		private static string Term(string op, params string[] args)
 		{
@@ -64,6 +64,7 @@ namespace Valraria.Data
 		private static Node ParseNode(string s, ref int pos)
 		{
 			SkipSpace(s, ref pos);
+			if (pos < s.Length && s[pos] != '(') return ParseCall(s, ref pos);
 			if (pos >= s.Length || s[pos] != '(') throw new MxException("Invalid search string: " + s);
 			pos++;
 			Node n = new Node();
@@ -105,8 +106,8 @@ namespace Valraria.Data
 			{
 				case "AND": foreach (Node c in n.Children) if (!Matches(c, key, values, inList)) return false; return true;
 				case "OR": foreach (Node c in n.Children) if (Matches(c, key, values, inList)) return true; return n.Children.Count == 0;
-				case "EQ": return Compare(v ?? "", n.Args[1]) == 0;
-				case "NEQ": return Compare(v ?? "", n.Args[1]) != 0;
+				case "EQ": return EqualsValue(v, n.Args[1]);
+				case "NEQ": return !EqualsValue(v, n.Args[1]);
 				case "LIKE": return Like(v ?? "", n.Args[1]);
 				case "NLIKE": return !Like(v ?? "", n.Args[1]);
 				case "RANGE": return InRange(v, n.Args[1], n.Args[2]);

@@ -2,6 +2,9 @@ using System;
 
 namespace Valraria.Data
 {
+	[Serializable]
+	public class OptionList : MxList<Option> { }
+
 	public class OptionAccess : MxAccess
 	{
 		public OptionAccess(string loginString) : base(loginString) { }

@@ -2,6 +2,9 @@ using System;
 
 namespace Valraria.Data
 {
+	[Serializable]
+	public class LocationList : MxList<AppMember> { }
+
 	public class ResourceAccess : MxAccess
 	{
 		public ResourceAccess(string loginString) : base(loginString) { }

@@ -2,6 +2,9 @@ using System;
 
 namespace Valraria.Data
 {
+	[Serializable]
+	public class UdfDefinitionList : MxList<UdfDefinition> { }
+
 	public class UdfAccess : MxAccess
 	{
 		public UdfAccess(string loginString) : base(loginString) { }

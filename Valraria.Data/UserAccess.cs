@@ -3,6 +3,9 @@ using System;
 namespace Valraria.Data
 {
 	[Serializable]
+	public class AppMemberList : MxList<AppMember> { }
+
+	[Serializable]
 	public class UserList : MxList<User> { }
 
 	public class UserAccess : MxAccess

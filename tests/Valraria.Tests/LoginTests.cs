@@ -51,6 +51,26 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
+		public void SettingsAreStoredPerAddressBookAndFoundBySearch()
+		{
+			string key = CreateAddressBook("Sales", "sales.db", "SECRET");
+			AddressBookMaster master = new AddressBookMaster(key);
+			ConfigSettingAccess access = master.CreateConfigSettingAccess(master.Login("MASTER", "SECRET"));
+			ConfigSetting setting = new ConfigSetting();
+			setting.ApplicationCode.Value = "MA_EMPLOYEE";
+			setting.TaskCode.Value = "";
+			setting.KeyCode.Value = "SmtpServer";
+			setting.StringValue.Value = "mail.example";
+			access.Save(setting);
+
+			ConfigSettingList found = access.ReadList(MxSearchString.MakeAND(MxSearchString.MakeEQ("ApplicationCode", "MA_EMPLOYEE"),
+				MxSearchString.MakeOR(MxSearchString.MakeEQ("KeyCode", "ImapServer"), MxSearchString.MakeEQ("KeyCode", "SmtpServer"))));
+			Assert.Single(found);
+			Assert.Equal("mail.example", found[0].StringValue.Value);
+			Assert.False(found[0].CreationDate.IsNull);
+		}
+
+		[Fact]
 		public void UnknownAddressBookIsReportedAsNotFound()
 		{
 			MxCompatibleDbVersionException ex = Assert.Throws<MxCompatibleDbVersionException>(() => new AddressBookMaster("NOSUCHBOOK"));

@@ -1,0 +1,14 @@
+using System;
+
+namespace Valraria.Data
+{
+	public class ActionPlanAccess : MxAccess
+	{
+		public ActionPlanAccess(string loginString) : base(loginString) { }
+	}
+
+	public partial class AddressBookMaster
+	{
+		public ActionPlanAccess CreateActionPlanAccess(string loginString) { return new ActionPlanAccess(loginString); }
+	}
+}

@@ -1,0 +1,14 @@
+using System;
+
+namespace Valraria.Data
+{
+	public class AddressAccess : MxAccess
+	{
+		public AddressAccess(string loginString) : base(loginString) { }
+	}
+
+	public partial class AddressBookMaster
+	{
+		public AddressAccess CreateAddressAccess(string loginString) { return new AddressAccess(loginString); }
+	}
+}

@@ -1,0 +1,14 @@
+using System;
+
+namespace Valraria.Data
+{
+	public class ColoringRuleAccess : MxAccess
+	{
+		public ColoringRuleAccess(string loginString) : base(loginString) { }
+	}
+
+	public partial class AddressBookMaster
+	{
+		public ColoringRuleAccess CreateColoringRuleAccess(string loginString) { return new ColoringRuleAccess(loginString); }
+	}
+}

@@ -1,0 +1,14 @@
+using System;
+
+namespace Valraria.Data
+{
+	public class CompanyLibAccess : MxAccess
+	{
+		public CompanyLibAccess(string loginString) : base(loginString) { }
+	}
+
+	public partial class AddressBookMaster
+	{
+		public CompanyLibAccess CreateCompanyLibAccess(string loginString) { return new CompanyLibAccess(loginString); }
+	}
+}

@@ -1,0 +1,14 @@
+using System;
+
+namespace Valraria.Data
+{
+	public class CurrencyAccess : MxAccess
+	{
+		public CurrencyAccess(string loginString) : base(loginString) { }
+	}
+
+	public partial class AddressBookMaster
+	{
+		public CurrencyAccess CreateCurrencyAccess(string loginString) { return new CurrencyAccess(loginString); }
+	}
+}

@@ -1,0 +1,14 @@
+using System;
+
+namespace Valraria.Data
+{
+	public class CustomAccess : MxAccess
+	{
+		public CustomAccess(string loginString) : base(loginString) { }
+	}
+
+	public partial class AddressBookMaster
+	{
+		public CustomAccess CreateCustomAccess(string loginString) { return new CustomAccess(loginString); }
+	}
+}

@@ -1,0 +1,14 @@
+using System;
+
+namespace Valraria.Data
+{
+	public class NewsItemAccess : MxAccess
+	{
+		public NewsItemAccess(string loginString) : base(loginString) { }
+	}
+
+	public partial class AddressBookMaster
+	{
+		public NewsItemAccess CreateNewsItemAccess(string loginString) { return new NewsItemAccess(loginString); }
+	}
+}

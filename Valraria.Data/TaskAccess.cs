@@ -1,0 +1,14 @@
+using System;
+
+namespace Valraria.Data
+{
+	public class TaskAccess : MxAccess
+	{
+		public TaskAccess(string loginString) : base(loginString) { }
+	}
+
+	public partial class AddressBookMaster
+	{
+		public TaskAccess CreateTaskAccess(string loginString) { return new TaskAccess(loginString); }
+	}
+}

@@ -1,0 +1,1 @@
+namespace Valraria.Data.MaConfig { internal class NsTmp4 { } }

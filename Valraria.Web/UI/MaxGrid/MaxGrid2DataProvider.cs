@@ -1,0 +1,73 @@
+using System;
+using System.Collections;
+using System.Data;
+using System.Web;
+using System.Web.SessionState;
+using Valraria.Data;
+
+namespace Valraria.Web.UI.MaxGrid
+{
+	/// <summary>A column that a grid shows: its header and width in pixels (0 hides it).</summary>
+	public class MaxGrid2Column
+	{
+		public string Header;
+		public int Width;
+
+		public MaxGrid2Column(string header, int width)
+		{
+			Header = header;
+			Width = width;
+		}
+	}
+
+	/// <summary>The columns of a grid, in order.</summary>
+	public class MaxGrid2ColumnSet
+	{
+		private readonly ArrayList columns = new ArrayList();
+
+		public bool IsEmpty() { return columns.Count == 0; }
+		public void AddColumn(MaxGrid2Column column) { columns.Add(column); }
+		public int Count { get { return columns.Count; } }
+		public MaxGrid2Column this[int index] { get { return (MaxGrid2Column)columns[index]; } }
+	}
+
+	/// <summary>
+	/// Feeds a MaxGrid2: its columns, its rows as a table (KEY, TYPE, then a sort and a data column a shown
+	/// column), the deletion of rows and the page size. Subclasses read the address book.
+	/// </summary>
+	public abstract class MaxGrid2DataProvider
+	{
+		protected readonly AddressBookMaster Master;
+		protected readonly string LoginString;
+		protected readonly User CurrentUser;
+		public readonly MaxGrid2ColumnSet ColumnSet = new MaxGrid2ColumnSet();
+		/// <summary>The keys that OnDeleteRecords removed; the grid drops their rows.</summary>
+		public readonly ArrayList RecordsToRemove = new ArrayList();
+		public const int DefaultPageSize = 20;
+
+		protected MaxGrid2DataProvider(AddressBookMaster master, string loginString, User currentUser)
+		{
+			Master = master;
+			LoginString = loginString;
+			CurrentUser = currentUser;
+		}
+
+		protected HttpSessionState Session { get { return HttpContext.Current.Session; } }
+
+		public abstract void OnColumnData();
+		public abstract DataTable OnInitAll();
+
+		public virtual void OnDeleteRecords(ArrayList keysToDelete) { }
+
+		public virtual int OnGetDefaultPageSize()
+		{
+			object size = Session == null ? null : Session["__MaxGrid2PageSize"];
+			return size is int ? (int)size : DefaultPageSize;
+		}
+
+		public virtual void OnPageSizeChange(int newPageSize)
+		{
+			if (Session != null) Session["__MaxGrid2PageSize"] = newPageSize;
+		}
+	}
+}
