@@ -5,7 +5,7 @@ namespace Valraria.Data
 	[Serializable]
 	public class AbEntryList : MxList<AbEntry> { }
 
-	public class AbEntryAccess : MxAccess
+	public partial class AbEntryAccess : MxAccess
 	{
 		public AbEntryAccess(string loginString) : base(loginString) { }
 	}

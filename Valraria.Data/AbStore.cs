@@ -69,13 +69,25 @@ namespace Valraria.Data
 		/// <summary>Stores the object under its key, giving it a new key when it has none.</summary>
 		public void Save(MxObject obj)
 		{
-			if (string.IsNullOrEmpty(obj.Key)) obj.Key = NewKey();
+			if (string.IsNullOrEmpty(obj.Key)) obj.Key = obj is User && !((User)obj).UserId.IsEmpty ? User.GetUserKeyFromId(((User)obj).UserId.Value) : MxKey.Make(obj.GetType(), NewKey());
 			Execute("INSERT OR REPLACE INTO MxObjects (Type, Key, Data) VALUES (@p0, @p1, @p2)", obj.GetType().Name, obj.Key, Serialize(obj));
 		}
 
 		public bool Delete(Type type, string key)
 		{
 			return Execute("DELETE FROM MxObjects WHERE Type = @p0 AND Key = @p1", type.Name, key) > 0;
+		}
+
+		/// <summary>Whether an object of the type is stored under the key.</summary>
+		public bool Read(Type type, string key)
+		{
+			return Convert.ToInt32(Scalar("SELECT COUNT(*) FROM MxObjects WHERE Type = @p0 AND Key = @p1", type.Name, key)) > 0;
+		}
+
+		/// <summary>The type name of the object stored under the key; null when none.</summary>
+		public string TypeOfKey(string key)
+		{
+			return Scalar("SELECT Type FROM MxObjects WHERE Key = @p0", key) as string;
 		}
 
 		public T Read<T>(string key) where T : MxObject, new()

@@ -2,7 +2,7 @@ using System;
 
 namespace Valraria.Data
 {
-	public class ActionPlanAccess : MxAccess
+	public partial class ActionPlanAccess : MxAccess
 	{
 		public ActionPlanAccess(string loginString) : base(loginString) { }
 	}

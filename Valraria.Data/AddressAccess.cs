@@ -2,7 +2,7 @@ using System;
 
 namespace Valraria.Data
 {
-	public class AddressAccess : MxAccess
+	public partial class AddressAccess : MxAccess
 	{
 		public AddressAccess(string loginString) : base(loginString) { }
 	}

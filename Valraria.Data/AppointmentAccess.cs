@@ -2,7 +2,7 @@ using System;
 
 namespace Valraria.Data
 {
-	public class AppointmentAccess : MxAccess
+	public partial class AppointmentAccess : MxAccess
 	{
 		public AppointmentAccess(string loginString) : base(loginString) { }
 	}

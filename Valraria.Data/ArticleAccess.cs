@@ -2,7 +2,10 @@ using System;
 
 namespace Valraria.Data
 {
-	public class ArticleAccess : MxAccess
+	[Serializable]
+	public class ArticleList : MxList<Article> { }
+
+	public partial class ArticleAccess : MxAccess
 	{
 		public ArticleAccess(string loginString) : base(loginString) { }
 	}

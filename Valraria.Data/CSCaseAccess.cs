@@ -2,7 +2,10 @@ using System;
 
 namespace Valraria.Data
 {
-	public class CSCaseAccess : MxAccess
+	[Serializable]
+	public class CSCaseList : MxList<CSCase> { }
+
+	public partial class CSCaseAccess : MxAccess
 	{
 		public CSCaseAccess(string loginString) : base(loginString) { }
 	}

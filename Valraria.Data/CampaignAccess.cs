@@ -2,7 +2,13 @@ using System;
 
 namespace Valraria.Data
 {
-	public class CampaignAccess : MxAccess
+	[Serializable]
+	public class CampaignList : MxList<Campaign> { }
+
+	[Serializable]
+	public class AutoCampaignSubscriberList : MxList<AutoCampaignSubscriber> { }
+
+	public partial class CampaignAccess : MxAccess
 	{
 		public CampaignAccess(string loginString) : base(loginString) { }
 	}

@@ -2,7 +2,7 @@ using System;
 
 namespace Valraria.Data
 {
-	public class CampaignAccountAccess : MxAccess
+	public partial class CampaignAccountAccess : MxAccess
 	{
 		public CampaignAccountAccess(string loginString) : base(loginString) { }
 	}

@@ -2,7 +2,7 @@ using System;
 
 namespace Valraria.Data
 {
-	public class ColoringRuleAccess : MxAccess
+	public partial class ColoringRuleAccess : MxAccess
 	{
 		public ColoringRuleAccess(string loginString) : base(loginString) { }
 	}

@@ -5,7 +5,7 @@ namespace Valraria.Data
 	[Serializable]
 	public class ColumnSetupList : MxList<ColumnSetup> { }
 
-	public class ColumnSetupAccess : MxAccess
+	public partial class ColumnSetupAccess : MxAccess
 	{
 		public ColumnSetupAccess(string loginString) : base(loginString) { }
 	}

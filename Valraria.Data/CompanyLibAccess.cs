@@ -2,7 +2,7 @@ using System;
 
 namespace Valraria.Data
 {
-	public class CompanyLibAccess : MxAccess
+	public partial class CompanyLibAccess : MxAccess
 	{
 		public CompanyLibAccess(string loginString) : base(loginString) { }
 	}

@@ -6,7 +6,7 @@ namespace Valraria.Data
 	public class ConfigSettingList : MxList<ConfigSetting> { }
 
 	/// <summary>The address book's settings, by application, task (user or global) and key.</summary>
-	public class ConfigSettingAccess : MxAccess
+	public partial class ConfigSettingAccess : MxAccess
 	{
 		public ConfigSettingAccess(string loginString) : base(loginString) { }
 

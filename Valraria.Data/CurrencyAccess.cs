@@ -2,7 +2,7 @@ using System;
 
 namespace Valraria.Data
 {
-	public class CurrencyAccess : MxAccess
+	public partial class CurrencyAccess : MxAccess
 	{
 		public CurrencyAccess(string loginString) : base(loginString) { }
 	}

@@ -2,7 +2,7 @@ using System;
 
 namespace Valraria.Data
 {
-	public class CustomAccess : MxAccess
+	public partial class CustomAccess : MxAccess
 	{
 		public CustomAccess(string loginString) : base(loginString) { }
 	}

@@ -3,9 +3,12 @@ using System;
 namespace Valraria.Data
 {
 	[Serializable]
+	public class CustomizationList : MxList<Customization> { }
+
+	[Serializable]
 	public class CustomizationStringList : MxList<CustomizationString> { }
 
-	public class CustomizationAccess : MxAccess
+	public partial class CustomizationAccess : MxAccess
 	{
 		public CustomizationAccess(string loginString) : base(loginString) { }
 	}

@@ -2,7 +2,7 @@ using System;
 
 namespace Valraria.Data
 {
-	public class DetailFieldAccess : MxAccess
+	public partial class DetailFieldAccess : MxAccess
 	{
 		public DetailFieldAccess(string loginString) : base(loginString) { }
 	}

@@ -2,7 +2,7 @@ using System;
 
 namespace Valraria.Data
 {
-	public class DocumentAccess : MxAccess
+	public partial class DocumentAccess : MxAccess
 	{
 		public DocumentAccess(string loginString) : base(loginString) { }
 	}

@@ -41,3 +41,19 @@ namespace Valraria.Data
 	[Serializable] public class MxLoginBySAException : MxException { public MxLoginBySAException(string m) : base(m) { } }
 	[Serializable] public class MxAdministratorRoleException : MxException { public MxAdministratorRoleException(string m) : base(m) { } }
 }
+
+namespace Valraria.Data
+{
+	/// <summary>The master configuration (master.db) could not be opened.</summary>
+	[Serializable] public class MxMaConfigConnectionException : MxException { public MxMaConfigConnectionException(string m) : base(m) { } }
+	/// <summary>The address book that a login names is not defined.</summary>
+	[Serializable] public class MxLoginAddressBookDefinitionException : MxException { public MxLoginAddressBookDefinitionException(string m) : base(m) { } }
+	// The customer portal's logins and forgotten-credential requests.
+	[Serializable] public class MxExternalLoginRetrieveException : MxException { public MxExternalLoginRetrieveException(string m) : base(m) { } }
+	[Serializable] public class MxExternalLoginCreateException : MxException { public MxExternalLoginCreateException(string m) : base(m) { } }
+	[Serializable] public class MxExternalLoginResolveAbEntryException : MxException { public MxExternalLoginResolveAbEntryException(string m) : base(m) { } }
+	[Serializable] public class MxExternalLoginUniqueIdException : MxException { public MxExternalLoginUniqueIdException(string m) : base(m) { } }
+	[Serializable] public class MxExternalLoginCategoryRequirementException : MxException { public MxExternalLoginCategoryRequirementException(string m) : base(m) { } }
+	[Serializable] public class MxForgottenCredentialMandatoryConfigurationException : MxException { public MxForgottenCredentialMandatoryConfigurationException(string m) : base(m) { } }
+	[Serializable] public class MxForgottenCredentialMandatoryFieldsException : MxException { public MxForgottenCredentialMandatoryFieldsException(string m) : base(m) { } }
+}

@@ -2,7 +2,7 @@ using System;
 
 namespace Valraria.Data
 {
-	public class FavoriteListAccess : MxAccess
+	public partial class FavoriteListAccess : MxAccess
 	{
 		public FavoriteListAccess(string loginString) : base(loginString) { }
 	}

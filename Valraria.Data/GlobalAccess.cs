@@ -7,7 +7,7 @@ namespace Valraria.Data
 	public class AddressBookList : MxList<AddressBook> { }
 
 	/// <summary>What all address books share: their list and the master configuration (master.db).</summary>
-	public class GlobalAccess
+	public partial class GlobalAccess
 	{
 		public bool PopulateFieldLabels = true;
 

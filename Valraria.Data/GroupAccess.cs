@@ -2,7 +2,10 @@ using System;
 
 namespace Valraria.Data
 {
-	public class GroupAccess : MxAccess
+	[Serializable]
+	public class GroupList : MxList<Group> { }
+
+	public partial class GroupAccess : MxAccess
 	{
 		public GroupAccess(string loginString) : base(loginString) { }
 	}

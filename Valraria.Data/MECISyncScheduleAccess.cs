@@ -2,7 +2,7 @@ using System;
 
 namespace Valraria.Data
 {
-	public class MECISyncScheduleAccess : MxAccess
+	public partial class MECISyncScheduleAccess : MxAccess
 	{
 		public MECISyncScheduleAccess(string loginString) : base(loginString) { }
 	}

@@ -2,7 +2,7 @@ using System;
 
 namespace Valraria.Data
 {
-	public class MandatoryFieldsAccess : MxAccess
+	public partial class MandatoryFieldsAccess : MxAccess
 	{
 		public MandatoryFieldsAccess(string loginString) : base(loginString) { }
 	}

@@ -38,6 +38,30 @@ namespace Valraria.Data
 			return list;
 		}
 
+		/// <summary>At most max objects of type T that match the search string (all when max is 0 or less).</summary>
+		protected TList ReadObjects<T, TList>(string search, int max) where T : MxObject, new() where TList : MxList<T>, new()
+		{
+			TList all = ReadObjects<T, TList>(search);
+			if (max <= 0 || all.Count <= max) return all;
+			TList list = new TList();
+			for (int i = 0; i < max; i++) list.Add(all[i]);
+			return list;
+		}
+
+		/// <summary>Stores a new object; fails when an object of its type already has its key.</summary>
+		protected void InsertObject(MxObject obj)
+		{
+			if (!string.IsNullOrEmpty(obj.Key) && Store.Read(obj.GetType(), obj.Key)) throw new MxValidationException("The record already exists.");
+			Store.Save(obj);
+		}
+
+		/// <summary>Stores an object that exists; fails when it does not.</summary>
+		protected void UpdateObject(MxObject obj)
+		{
+			if (string.IsNullOrEmpty(obj.Key) || !Store.Read(obj.GetType(), obj.Key)) throw new MxRecordNotFoundException("The record was not found.");
+			Store.Save(obj);
+		}
+
 		/// <summary>Whether the favorite list holds the key; overridden where favorite lists are kept.</summary>
 		protected virtual bool InFavoriteList(string favoriteListKey, string key)
 		{

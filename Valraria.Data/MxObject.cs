@@ -5,7 +5,7 @@ namespace Valraria.Data
 {
 	/// <summary>An object of an address book, known by its key.</summary>
 	[Serializable]
-	public class MxObject
+	public partial class MxObject
 	{
 		public string Key;
 		public MxObject() { }
@@ -16,16 +16,28 @@ namespace Valraria.Data
 	{
 	}
 
-	/// <summary>A list of address-book objects; sorts with the portals' IComparer classes.</summary>
+	/// <summary>
+	/// A list of address-book objects: a CollectionBase, as the portals cast it, with the ArrayList
+	/// members they call (sorting with the portals' IComparer classes, ranges, searching).
+	/// </summary>
 	[Serializable]
-	public class MxList<T> : ArrayList
+	public class MxList<T> : CollectionBase
 	{
-		public new T this[int index]
+		public T this[int index]
 		{
-			get { return (T)base[index]; }
-			set { base[index] = value; }
+			get { return (T)InnerList[index]; }
+			set { InnerList[index] = value; }
 		}
-		public int Add(T item) { return base.Add(item); }
-		public new T[] ToArray() { return (T[])base.ToArray(typeof(T)); }
+		public int Add(T item) { return InnerList.Add(item); }
+		public void AddRange(ICollection items) { InnerList.AddRange(items); }
+		public void Insert(int index, T item) { InnerList.Insert(index, item); }
+		public void Remove(T item) { InnerList.Remove(item); }
+		public bool Contains(T item) { return InnerList.Contains(item); }
+		public int IndexOf(T item) { return InnerList.IndexOf(item); }
+		public void Sort() { InnerList.Sort(); }
+		public void Sort(IComparer comparer) { InnerList.Sort(comparer); }
+		public void Reverse() { InnerList.Reverse(); }
+		public void CopyTo(T[] array, int index) { InnerList.CopyTo(array, index); }
+		public T[] ToArray() { return (T[])InnerList.ToArray(typeof(T)); }
 	}
 }

@@ -14,6 +14,16 @@ namespace Valraria.Data
 		/// <summary>The value that stands for "no value assigned": EQ(field, code) matches an empty field.</summary>
 		public const string NoValueAssignedCode = "#NOVALUE#";
 
+		/// <summary>The text shown for "no value assigned".</summary>
+		public const string NoValueAssignedValue = "<No Value>";
+		/// <summary>User ids that stand for the current user and for public (everyone).</summary>
+		public const string UserCurrentCode = "@CUSER";
+		public const string UserPublicCode = "@PUBLIC";
+
+		public const string DateCurrentCalendarYearCode = "#CURCALYEAR#";
+		public const string DateNextCalendarYearCode = "#NEXTCALYEAR#";
+		public const string DateLastCalendarYearCode = "#LASTCALYEAR#";
+		public const string DateYear2DateCode = "#YEAR2DATE#";
 		public const string DateTodayCode = "#TODAY#";
 		public const string DateBeforeTodayCode = "#BEFORETODAY#";
 		public const string DateTomorrowCode = "#TOMORROW#";
@@ -71,6 +81,10 @@ namespace Valraria.Data
 				case DateNextFiscalYearCode: from = year.AddYears(1); to = year.AddYears(2); return true;
 				case DateLastFiscalYearCode: from = year.AddYears(-1); to = year; return true;
 				case DateFiscalYear2DateCode: from = year; to = today.AddDays(1); return true;
+				case DateCurrentCalendarYearCode: from = year; to = year.AddYears(1); return true;
+				case DateNextCalendarYearCode: from = year.AddYears(1); to = year.AddYears(2); return true;
+				case DateLastCalendarYearCode: from = year.AddYears(-1); to = year; return true;
+				case DateYear2DateCode: from = year; to = today.AddDays(1); return true;
 			}
 			return false;
 		}
@@ -183,7 +197,10 @@ namespace Valraria.Data
 		public const string UdfFieldPrefix = "UDF:";
 
 		/// <summary>Walks the search string given to InitString, calling the Do* method of each term.</summary>
-		public void SetFilters()
+		public void SetFilters() { SetFiltersGeneric(); }
+
+		/// <summary>Walks the search string given to InitString, calling the Do* method of each term.</summary>
+		protected void SetFiltersGeneric()
 		{
 			Node n = Parse(searchText);
 			if (n != null) Walk(n);

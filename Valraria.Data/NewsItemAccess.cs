@@ -2,7 +2,7 @@ using System;
 
 namespace Valraria.Data
 {
-	public class NewsItemAccess : MxAccess
+	public partial class NewsItemAccess : MxAccess
 	{
 		public NewsItemAccess(string loginString) : base(loginString) { }
 	}

@@ -2,7 +2,7 @@ using System;
 
 namespace Valraria.Data
 {
-	public class NoteAccess : MxAccess
+	public partial class NoteAccess : MxAccess
 	{
 		public NoteAccess(string loginString) : base(loginString) { }
 	}

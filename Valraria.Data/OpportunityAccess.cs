@@ -2,7 +2,10 @@ using System;
 
 namespace Valraria.Data
 {
-	public class OpportunityAccess : MxAccess
+	[Serializable]
+	public class OpportunityList : MxList<Opportunity> { }
+
+	public partial class OpportunityAccess : MxAccess
 	{
 		public OpportunityAccess(string loginString) : base(loginString) { }
 	}

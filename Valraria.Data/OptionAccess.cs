@@ -5,7 +5,7 @@ namespace Valraria.Data
 	[Serializable]
 	public class OptionList : MxList<Option> { }
 
-	public class OptionAccess : MxAccess
+	public partial class OptionAccess : MxAccess
 	{
 		public OptionAccess(string loginString) : base(loginString) { }
 	}

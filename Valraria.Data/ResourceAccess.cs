@@ -5,7 +5,7 @@ namespace Valraria.Data
 	[Serializable]
 	public class LocationList : MxList<AppMember> { }
 
-	public class ResourceAccess : MxAccess
+	public partial class ResourceAccess : MxAccess
 	{
 		public ResourceAccess(string loginString) : base(loginString) { }
 	}

@@ -2,7 +2,7 @@ using System;
 
 namespace Valraria.Data
 {
-	public class RightAccess : MxAccess
+	public partial class RightAccess : MxAccess
 	{
 		public RightAccess(string loginString) : base(loginString) { }
 	}

@@ -5,7 +5,7 @@ namespace Valraria.Data
 	[Serializable]
 	public class SearchCatalogList : MxList<SearchCatalog> { }
 
-	public class SearchCatalogAccess : MxAccess
+	public partial class SearchCatalogAccess : MxAccess
 	{
 		public SearchCatalogAccess(string loginString) : base(loginString) { }
 	}

@@ -2,7 +2,7 @@ using System;
 
 namespace Valraria.Data
 {
-	public class TaskAccess : MxAccess
+	public partial class TaskAccess : MxAccess
 	{
 		public TaskAccess(string loginString) : base(loginString) { }
 	}

@@ -2,7 +2,7 @@ using System;
 
 namespace Valraria.Data
 {
-	public class TeamAccess : MxAccess
+	public partial class TeamAccess : MxAccess
 	{
 		public TeamAccess(string loginString) : base(loginString) { }
 	}

@@ -5,7 +5,7 @@ namespace Valraria.Data
 	[Serializable]
 	public class TerritoryList : MxList<Territory> { }
 
-	public class TerritoryAccess : MxAccess
+	public partial class TerritoryAccess : MxAccess
 	{
 		public TerritoryAccess(string loginString) : base(loginString) { }
 	}

@@ -5,7 +5,7 @@ namespace Valraria.Data
 	[Serializable]
 	public class UdfDefinitionList : MxList<UdfDefinition> { }
 
-	public class UdfAccess : MxAccess
+	public partial class UdfAccess : MxAccess
 	{
 		public UdfAccess(string loginString) : base(loginString) { }
 	}

@@ -4,7 +4,7 @@ using System.Xml.Serialization;
 namespace Valraria.Data
 {
 	[Serializable]
-	public class AbEntry : MxAbObject
+	public partial class AbEntry : MxAbObject
 	{
 	    public bool IsPartnerFieldMandatory;
 	    public MxString FullName = new MxString();

@@ -2,7 +2,7 @@ using System.Xml.Serialization;
 
 namespace Valraria.Data
 {
-	public class ActionPlan : MxAbObject
+	public partial class ActionPlan : MxAbObject
 	{
 	    public Appointment[] Appointments;
 	    public Task[] Tasks;

@@ -191,6 +191,8 @@ namespace Valraria.Data
 	    {
 	        MSSQLExpress=1,
 	        MSSQL=0,
+	        SQLServerExpress=MSSQLExpress,
+	        SQLite=2,
 	    }
 
 	    public enum MxAccessType : int

@@ -40,7 +40,7 @@ namespace Valraria.Data
 	    public CampaignStatus Status;
 	}
 
-	public class AutomatedCampaign : Campaign
+	public partial class AutomatedCampaign : Campaign
 	{
 	    public MxInteger TotalSent = new MxInteger();
 	    public MxInteger TotalSubscribers = new MxInteger();

@@ -2,7 +2,7 @@
 
 namespace Valraria.Data
 {
-	public class ColumnSetup : MxAbObject
+	public partial class ColumnSetup : MxAbObject
 	{
 	    public ColumnSetup()
 	    {
@@ -15,6 +15,10 @@ namespace Valraria.Data
 	    public MxString Owner = new MxString();
 	    public MxString ReadAccess = new MxString();
 	    public MxInteger ColumnSetupId = new MxInteger();
+	    /// <summary>The kind of records the setup shows: AbEntry, Opportunity, CSCase, Campaign.</summary>
+	    public MxString ColumnSetupType = new MxString();
+	    /// <summary>Whether the setup is hidden from the lists.</summary>
+	    public MxBoolean VisibilityCheck = new MxBoolean();
 	    public string DisplayValue;
 	    public string QuotasViewColumnSetupKey;
 	}

@@ -2,7 +2,7 @@ using System.Xml.Serialization;
 
 namespace Valraria.Data
 {
-	public class Customization : MxAbObject
+	public partial class Customization : MxAbObject
 	    {
 	        public string XmlTag_Customization;
 	        public string XmlTag_Customization_ID;

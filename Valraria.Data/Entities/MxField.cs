@@ -10,7 +10,7 @@ namespace Valraria.Data
 
 
 	    [Serializable]  //so that webservices can use it
-	    public class UdfDefinition
+	    public partial class UdfDefinition
 	    {
 	        public int CodeId;
 	        public bool AnnuallyRecurringNoYear;
@@ -21,7 +21,7 @@ namespace Valraria.Data
 	        public string AlternateSortValue;
 	        public int UserClass;
 	        public int UserInt;
-	        public Option[] Items;
+	        public OptionList Items = new OptionList();
 	        public int TypeId;
 	        public int DataType;
 	        public string Owner;

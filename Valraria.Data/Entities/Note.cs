@@ -4,7 +4,7 @@ using System.Xml.Serialization;
 namespace Valraria.Data
 {
 	[Serializable]
-	public class Note : MxAbObject
+	public partial class Note : MxAbObject
 	{
 	    public bool bTextOnly;
 	    public MxInteger RecordId = new MxInteger();

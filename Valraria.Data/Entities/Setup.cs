@@ -3,7 +3,7 @@ using System.Xml.Serialization;
 
 namespace Valraria.Data
 {
-	public class Option : MxAbObject
+	public partial class Option : MxAbObject
 	{
 	    public object Tag;
 	    public bool Default;

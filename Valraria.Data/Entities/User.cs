@@ -16,7 +16,7 @@ namespace Valraria.Data
 	    public string DisplayName;
 	}
 
-	public class User : AppMember
+	public partial class User : AppMember
 	{
 	    public int UtcOffsetNullValue;
 

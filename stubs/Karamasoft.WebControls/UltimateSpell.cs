@@ -1,5 +1,6 @@
 // Stand-in for the third-party Karamasoft UltimateSpell spell-checker control: a plain web control
-// with the members that the portals call. It renders a span that the page's script addresses by id.
+// with the members that the portals call. It renders a span that the page's script addresses by id,
+// and its spell-check button.
 using System;
 using System.Web.UI;
 using System.Web.UI.WebControls;
@@ -8,6 +9,21 @@ namespace Karamasoft.WebControls.UltimateSpell
 {
 	public class UltimateSpell : WebControl
 	{
-		public UltimateSpell() : base(HtmlTextWriterTag.Span) { }
+		private readonly Button spellButton = new Button();
+
+		public UltimateSpell() : base(HtmlTextWriterTag.Span)
+		{
+			spellButton.Text = "Spell Check";
+			spellButton.UseSubmitBehavior = false;
+		}
+
+		/// <summary>The button that starts the spell check.</summary>
+		public Button SpellButton { get { return spellButton; } }
+
+		protected override void CreateChildControls()
+		{
+			spellButton.ID = "SpellButton";
+			Controls.Add(spellButton);
+		}
 	}
 }

@@ -15,6 +15,13 @@ namespace Valraria.Administrator
         EmployeeAdministrator = 4,
         Shared = 5,
         Calendar = 6,
-        Dashboard = 7
+        Dashboard = 7,
+        AMGRAdmin = 8,
+        CompanyManager = 9,
+        DiaryAndPlanner = 10,
+        EnterpriseAdmin = 11,
+        EnterprisePartner = 12,
+        MX3SMARTPHONE = 13,
+        AdministratorPortal = 14
     }
 }

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Collections;
 using System.Web;
 using Valraria.Data;
-using Valraria.Employee.Administrator;
 using System.Globalization;
 using System.Resources;
 

@@ -16,8 +16,6 @@ using Valraria.Employee.Comparers;
 using Valraria.Portal.Shared;
 using System.Configuration;
 using System.Globalization;
-using Valraria.Data.MaConfig;
-using Valraria.Web.UI.WebControls;
 namespace Valraria.Employee
 {
     public class MaxData

@@ -34,6 +34,7 @@ namespace Valraria.Employee
         public const int UDF = 1;
         public const int SimpleTable = 2;
         public const int Boolean = 3;
+        public const int MaxFieldTypeOption = SimpleTable;
     }
 
     public struct MaxFieldUDFClass

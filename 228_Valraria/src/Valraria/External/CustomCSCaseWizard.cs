@@ -10,8 +10,6 @@ namespace Valraria.External
 
   using Valraria.Administrator;
   using Valraria.Data;
-  using Valraria.External.FolderTreeView;
-  using Valraria.External.StaticClasses;
 
   /// <summary>
   /// Settings for the support case wizard. The constructor fills in the defaults that apply when

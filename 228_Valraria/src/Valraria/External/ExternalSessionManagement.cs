@@ -7,7 +7,6 @@ using System.Web.UI.HtmlControls;
 using System.Collections;
 using System.Collections.Generic;
 using System.Data;
-using Valraria.Security;
 using Valraria.Administrator;
 using Valraria.Data;
 

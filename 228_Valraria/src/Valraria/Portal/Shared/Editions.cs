@@ -30,7 +30,10 @@ namespace Valraria.Portal.Shared
 			EdProfessionalServer = 40,
 			EdProfessionalClient = 41,
 			EdEnterpriseServer = 50,
-			EdEnterpriseClient = 51
+			EdEnterpriseClient = 51,
+			BasicCC = 70,
+			EnterpriseSFA = 71,
+			MaxPartnerCloud = 72
 		}
 
 		private const int ED_STD_SERV = 60;

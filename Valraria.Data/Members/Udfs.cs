@@ -1,0 +1,164 @@
+using System;
+using System.Collections.Generic;
+
+namespace Valraria.Data
+{
+	/// <summary>The value of a user-defined field of a record.</summary>
+	[Serializable]
+	public class UdfValue : MxAbObject
+	{
+		public MxString ParentKey = new MxString();
+		public MxString UdfKey = new MxString();
+		public MxString Value = new MxString();
+	}
+
+	/// <summary>The user-defined fields (UdfSetup) of the records of an address book, as definitions, and their values.</summary>
+	internal static class Udfs
+	{
+		/// <summary>The record type that an owner key stands for: the type of the key, AbEntry for an empty key.</summary>
+		internal static string OwnerType(string ownerKey)
+		{
+			string t = new MxKey(ownerKey).ObjectType;
+			return t.Length == 0 ? "AbEntry" : t;
+		}
+
+		private static bool AppliesTo(UdfSetup s, string ownerType)
+		{
+			switch (ownerType)
+			{
+				case "CSCase": return s.ForCSCase;
+				case "Opportunity": return s.ForOpportunity;
+				case "Campaign": return s.ForCampaign;
+				case "User": return s.ForUser;
+				case "Company": return s.ForAbEntry && (s.ToCompany || s.Company.Value);
+				case "Individual": return s.ForAbEntry && (s.ToIndividual || s.Individual.Value);
+				case "Contact": return s.ForAbEntry && (s.ToContact || s.Contact.Value);
+				default: return s.ForAbEntry || (!s.ForCSCase && !s.ForOpportunity && !s.ForCampaign && !s.ForUser);
+			}
+		}
+
+		internal static UdfDefinition Definition(UdfSetup s)
+		{
+			UdfDefinition d = new UdfDefinition();
+			d.Key = s.Key;
+			d.FieldName = s.Name.Value;
+			d.AlternateSortValue = s.AlternateSortValue.Value;
+			d.Owner = s.Owner.Value;
+			d.Folder = s.ParentFolder.Value;
+			d.Mandatory = s.Mandatory.Value;
+			d.Inactive = s.Inactive.Value;
+			d.Modifiable = true;
+			if (s is UdfSetupDate || s is UdfSetupDateFormula) d.DataType = (int)UdfDataType.Date;
+			else if (s is UdfSetupNumeric || s is UdfSetupNumericFormula) d.DataType = (int)UdfDataType.Numeric;
+			else if (s is UdfSetupTable || s is UdfSetupYesNoTable) d.DataType = (int)UdfDataType.Table;
+			else d.DataType = FieldDefinition.FieldDataType.tstring;
+			d.FormulaStyle = s is UdfSetupAlphanumericFormula || s is UdfSetupNumericFormula || s is UdfSetupDateFormula;
+			d.YesNoStyle = s is UdfSetupYesNoTable;
+			d.Field = d.NewEmptyField(true);
+			return d;
+		}
+
+		/// <summary>The setups of every kind, in the order added.</summary>
+		internal static List<UdfSetup> Setups(AbStore store)
+		{
+			List<UdfSetup> all = new List<UdfSetup>();
+			all.AddRange(store.ReadAll<UdfSetup>());
+			foreach (UdfSetupAlphanumeric s in store.ReadAll<UdfSetupAlphanumeric>()) all.Add(s);
+			foreach (UdfSetupAlphanumericFormula s in store.ReadAll<UdfSetupAlphanumericFormula>()) all.Add(s);
+			foreach (UdfSetupNumeric s in store.ReadAll<UdfSetupNumeric>()) all.Add(s);
+			foreach (UdfSetupNumericFormula s in store.ReadAll<UdfSetupNumericFormula>()) all.Add(s);
+			foreach (UdfSetupDate s in store.ReadAll<UdfSetupDate>()) all.Add(s);
+			foreach (UdfSetupDateFormula s in store.ReadAll<UdfSetupDateFormula>()) all.Add(s);
+			foreach (UdfSetupFolder s in store.ReadAll<UdfSetupFolder>()) all.Add(s);
+			foreach (UdfSetupTable s in store.ReadAll<UdfSetupTable>()) all.Add(s);
+			foreach (UdfSetupYesNoTable s in store.ReadAll<UdfSetupYesNoTable>()) all.Add(s);
+			return all;
+		}
+
+		internal static UdfDefinitionList Read(AbStore store, string ownerKey, string udfKey)
+		{
+			string ownerType = OwnerType(ownerKey);
+			UdfDefinitionList list = new UdfDefinitionList();
+			foreach (UdfSetup s in Setups(store))
+				if ((udfKey == null || s.Key == udfKey) && AppliesTo(s, ownerType)) list.Add(Definition(s));
+			return list;
+		}
+
+		/// <summary>Marks inactive the definitions in a folder that is inactive or under one.</summary>
+		internal static void PropagateInactiveFolders(UdfDefinitionList list)
+		{
+			Dictionary<string, UdfDefinition> byKey = new Dictionary<string, UdfDefinition>();
+			foreach (UdfDefinition d in list) if (d.Key != null) byKey[d.Key] = d;
+			foreach (UdfDefinition d in list)
+			{
+				string folder = d.Folder;
+				int guard = 0;
+				UdfDefinition f;
+				while (!string.IsNullOrEmpty(folder) && guard++ < 64 && byKey.TryGetValue(folder, out f))
+				{
+					if (f.Inactive) { d.InInactiveFolder = true; break; }
+					folder = f.Folder;
+				}
+			}
+		}
+
+		internal static UdfValue FindValue(AbStore store, string parentKey, string udfKey)
+		{
+			foreach (UdfValue v in store.ReadAll<UdfValue>())
+				if (v.ParentKey.Value == parentKey && v.UdfKey.Value == udfKey) return v;
+			return null;
+		}
+	}
+
+	public partial class UdfAccess
+	{
+		private string culture = "";
+
+		public UdfDefinitionList ReadUdfDefinitionList(string ownerKey) { return Udfs.Read(Store, ownerKey, null); }
+		public UdfDefinitionList ReadUdfDefinitionList(string ownerKey, string udfKey) { return Udfs.Read(Store, ownerKey, udfKey); }
+
+		/// <summary>Sets the culture that this access formats values in.</summary>
+		public void SetObjectCulture(string cultureName) { culture = cultureName ?? ""; }
+
+		public void PropagateInactiveFolders(UdfDefinitionList list) { Udfs.PropagateInactiveFolders(list); }
+
+		/// <summary>The definitions for the record, each with the record's value in its Field.</summary>
+		public UdfDefinitionList ReadUdfDefinitionAndUdfList(string parentKey, bool activeOnly)
+		{
+			UdfDefinitionList result = new UdfDefinitionList();
+			foreach (UdfDefinition d in Udfs.Read(Store, parentKey, null))
+			{
+				if (activeOnly && d.Inactive) continue;
+				UdfValue v = Udfs.FindValue(Store, parentKey, d.Key);
+				if (v != null) d.Field.Text = v.Value.Value;
+				result.Add(d);
+			}
+			return result;
+		}
+
+		/// <summary>Stores the value of a user-defined field (the field's Key names its definition) for a record.</summary>
+		public void Insert(MxField field, string parentKey)
+		{
+			if (Udfs.FindValue(Store, parentKey, field.Key) != null) throw new MxValidationException("The field already has a value.");
+			UdfValue v = new UdfValue();
+			v.ParentKey.Value = parentKey;
+			v.UdfKey.Value = field.Key;
+			v.Value.Value = field.Text;
+			SaveObject(v);
+		}
+
+		public void Update(MxField field, string parentKey)
+		{
+			UdfValue v = Udfs.FindValue(Store, parentKey, field.Key);
+			if (v == null) throw new MxRecordNotFoundException("The field has no value to change.");
+			v.Value.Value = field.Text;
+			SaveObject(v);
+		}
+	}
+
+	public partial class DetailFieldAccess
+	{
+		public UdfDefinitionList ReadUdfDefinitionList(string ownerKey) { return Udfs.Read(Store, ownerKey, null); }
+		public UdfDefinitionList ReadUdfDefinitionList(string ownerKey, string udfKey) { return Udfs.Read(Store, ownerKey, udfKey); }
+	}
+}

@@ -1,1 +1,0 @@
-namespace Valraria.Data.MaConfig { internal class NsTmp4 { } }

@@ -1,0 +1,13 @@
+using System;
+
+namespace Valraria.Wireless
+{
+	/// <summary>The search-string builder of the portals (Valraria.Employee.Search) for the Wireless portal, which joins three terms at once.</summary>
+	public class Search : Valraria.Employee.Search
+	{
+		public static string AND(string a, string b, string c)
+		{
+			return AND(AND(a, b), c);
+		}
+	}
+}
