@@ -63,7 +63,23 @@ namespace Valraria.Data
 
 	public partial class CSCaseAccess
 	{
-		public OptionList ReadKeyFieldListList(CSCase record) { return OptionLists.KeyFieldLists(Store, record); }
+		/// <summary>The key-field lists of cases, by name in the culture that SetObjectCulture set.</summary>
+		public OptionList ReadKeyFieldListList(CSCase record)
+		{
+			OptionList list = OptionLists.KeyFieldLists(Store, record);
+			System.Globalization.CompareInfo compare;
+			try { compare = (culture.Length == 0 ? System.Globalization.CultureInfo.InvariantCulture : System.Globalization.CultureInfo.GetCultureInfo(culture)).CompareInfo; }
+			catch (ArgumentException) { compare = System.Globalization.CultureInfo.InvariantCulture.CompareInfo; }
+			list.Sort(new ByDisplay(compare));
+			return list;
+		}
+
+		private class ByDisplay : IComparer
+		{
+			private readonly System.Globalization.CompareInfo compare;
+			public ByDisplay(System.Globalization.CompareInfo compare) { this.compare = compare; }
+			public int Compare(object x, object y) { return compare.Compare(((Option)x).DisplayValue, ((Option)y).DisplayValue, System.Globalization.CompareOptions.IgnoreCase); }
+		}
 
 		/// <summary>The statuses a case can be resolved with: the options of the Status field.</summary>
 		public OptionList ReadStatusOptionListForResolve()
@@ -86,7 +102,7 @@ namespace Valraria.Data
 		public OptionList ReadCSRepresentativesList() { return UsersWith(delegate (User u) { return u.Rights.CustomerServiceRepresentative.Value; }); }
 		public OptionList ReadCSManagersList() { return UsersWith(delegate (User u) { return u.Rights.CustomerServiceManager.Value; }); }
 
-		/// <summary>Sets the culture that this access formats values in.</summary>
+		/// <summary>Sets the culture whose order the lists are read in.</summary>
 		public void SetObjectCulture(string cultureName) { culture = cultureName ?? ""; }
 		private string culture = "";
 	}

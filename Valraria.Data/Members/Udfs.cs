@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 
 namespace Valraria.Data
 {
@@ -75,13 +76,26 @@ namespace Valraria.Data
 			return all;
 		}
 
-		internal static UdfDefinitionList Read(AbStore store, string ownerKey, string udfKey)
+		/// <summary>The definitions for the owner (or the one with the key), by sort value or name in the culture's order.</summary>
+		internal static UdfDefinitionList Read(AbStore store, string ownerKey, string udfKey, string cultureName)
 		{
 			string ownerType = OwnerType(ownerKey);
-			UdfDefinitionList list = new UdfDefinitionList();
+			List<UdfDefinition> found = new List<UdfDefinition>();
 			foreach (UdfSetup s in Setups(store))
-				if ((udfKey == null || s.Key == udfKey) && AppliesTo(s, ownerType)) list.Add(Definition(s));
+				if ((udfKey == null || s.Key == udfKey) && AppliesTo(s, ownerType)) found.Add(Definition(s));
+			CompareInfo compare = Culture(cultureName).CompareInfo;
+			found.Sort(delegate (UdfDefinition a, UdfDefinition b) { return compare.Compare(SortValue(a), SortValue(b), CompareOptions.IgnoreCase); });
+			UdfDefinitionList list = new UdfDefinitionList();
+			foreach (UdfDefinition d in found) list.Add(d);
 			return list;
+		}
+
+		private static string SortValue(UdfDefinition d) { return string.IsNullOrEmpty(d.AlternateSortValue) ? d.FieldName ?? "" : d.AlternateSortValue; }
+
+		private static CultureInfo Culture(string name)
+		{
+			try { return string.IsNullOrEmpty(name) ? CultureInfo.InvariantCulture : CultureInfo.GetCultureInfo(name); }
+			catch (ArgumentException) { return CultureInfo.InvariantCulture; }
 		}
 
 		/// <summary>Marks inactive the definitions in a folder that is inactive or under one.</summary>
@@ -114,10 +128,10 @@ namespace Valraria.Data
 	{
 		private string culture = "";
 
-		public UdfDefinitionList ReadUdfDefinitionList(string ownerKey) { return Udfs.Read(Store, ownerKey, null); }
-		public UdfDefinitionList ReadUdfDefinitionList(string ownerKey, string udfKey) { return Udfs.Read(Store, ownerKey, udfKey); }
+		public UdfDefinitionList ReadUdfDefinitionList(string ownerKey) { return Udfs.Read(Store, ownerKey, null, culture); }
+		public UdfDefinitionList ReadUdfDefinitionList(string ownerKey, string udfKey) { return Udfs.Read(Store, ownerKey, udfKey, culture); }
 
-		/// <summary>Sets the culture that this access formats values in.</summary>
+		/// <summary>Sets the culture whose order the definitions are read in.</summary>
 		public void SetObjectCulture(string cultureName) { culture = cultureName ?? ""; }
 
 		public void PropagateInactiveFolders(UdfDefinitionList list) { Udfs.PropagateInactiveFolders(list); }
@@ -126,7 +140,7 @@ namespace Valraria.Data
 		public UdfDefinitionList ReadUdfDefinitionAndUdfList(string parentKey, bool activeOnly)
 		{
 			UdfDefinitionList result = new UdfDefinitionList();
-			foreach (UdfDefinition d in Udfs.Read(Store, parentKey, null))
+			foreach (UdfDefinition d in Udfs.Read(Store, parentKey, null, culture))
 			{
 				if (activeOnly && d.Inactive) continue;
 				UdfValue v = Udfs.FindValue(Store, parentKey, d.Key);
@@ -158,7 +172,7 @@ namespace Valraria.Data
 
 	public partial class DetailFieldAccess
 	{
-		public UdfDefinitionList ReadUdfDefinitionList(string ownerKey) { return Udfs.Read(Store, ownerKey, null); }
-		public UdfDefinitionList ReadUdfDefinitionList(string ownerKey, string udfKey) { return Udfs.Read(Store, ownerKey, udfKey); }
+		public UdfDefinitionList ReadUdfDefinitionList(string ownerKey) { return Udfs.Read(Store, ownerKey, null, ""); }
+		public UdfDefinitionList ReadUdfDefinitionList(string ownerKey, string udfKey) { return Udfs.Read(Store, ownerKey, udfKey, ""); }
 	}
 }

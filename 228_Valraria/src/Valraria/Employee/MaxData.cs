@@ -107,7 +107,7 @@ namespace Valraria.Employee
 
         public static string CreateNote( string parentKey,
                                         NoteAccess noteAccess,
-                                        UserAccess userAccess,
+                                        Valraria.Data.UserAccess userAccess,
                                         User currentUser,
                                         string sNoteText,
                                         int noteType,
@@ -453,7 +453,7 @@ namespace Valraria.Employee
             sess.Add("DisplayBlankUDFs", ShowBlanks);
         }
 
-        public static String GetUserDisplayNameByKey(Page p, UserAccess uAccess, String UserKey)
+        public static String GetUserDisplayNameByKey(Page p, Valraria.Data.UserAccess uAccess, String UserKey)
         {
             String sDisplayName = GetUserIDByKey(p, uAccess, UserKey);
 
@@ -474,7 +474,7 @@ namespace Valraria.Employee
             return sDisplayName;
         }
 
-        public static String GetUserDisplayNameByID(Page p, UserAccess uAccess, String UserID)
+        public static String GetUserDisplayNameByID(Page p, Valraria.Data.UserAccess uAccess, String UserID)
         {
 
             // "@CUSER" and "<MULTI>" are reserved placeholders. They are answered before any
@@ -542,7 +542,7 @@ namespace Valraria.Employee
             return "";
         }
 
-        public static String GetUserKeyByID(Page p, UserAccess uAccess, String UserID)
+        public static String GetUserKeyByID(Page p, Valraria.Data.UserAccess uAccess, String UserID)
         {
             String strSessionName = "__SessionUserKey_" + UserID;
             if (p.Session[strSessionName] != null)
@@ -562,7 +562,7 @@ namespace Valraria.Employee
             return "";
         }
 
-        public static String GetUserIDByKey(Page p, UserAccess uAccess, String UserKey)
+        public static String GetUserIDByKey(Page p, Valraria.Data.UserAccess uAccess, String UserKey)
         {
             if (ActionPlan.IsGenericCurrentUser(UserKey))
                 return "@CUSER";
@@ -618,7 +618,7 @@ namespace Valraria.Employee
             return "";
         }
 
-        public static User GetUserByID(UserAccess uAccess, String UserID)
+        public static User GetUserByID(Valraria.Data.UserAccess uAccess, String UserID)
         {
             UserList theList = uAccess.ReadListLight(Search.EQ("UserId", UserID));
 
@@ -629,12 +629,12 @@ namespace Valraria.Employee
             return null;
         }
 
-        public static User GetUserByKey(UserAccess uAccess, String UserKey)
+        public static User GetUserByKey(Valraria.Data.UserAccess uAccess, String UserKey)
         {
             return GetUserByKey(uAccess, UserKey, true);
         }
 
-        public static User GetUserByKey(UserAccess uAccess, String UserKey, Boolean light)
+        public static User GetUserByKey(Valraria.Data.UserAccess uAccess, String UserKey, Boolean light)
         {
             UserList theList;
             if (light)
