@@ -26,23 +26,24 @@ namespace Valraria.Data
 		/// <summary>A setting of the master configuration for an application, a database and a key; empty when unset.</summary>
 		public string GetMaConfigString(string applicationCode, string databaseName, string keyCode)
 		{
-			foreach (ConfigSetting s in AddressBookMaster.MasterStore.ReadAll<ConfigSetting>())
+			ConfigSetting s = FindMaConfig(AddressBookMaster.MasterStore, applicationCode, databaseName, keyCode);
+			return s == null ? "" : s.StringValue.Value;
+		}
+
+		private static ConfigSetting FindMaConfig(AbStore master, string applicationCode, string databaseName, string keyCode)
+		{
+			foreach (ConfigSetting s in master.ReadAll<ConfigSetting>())
 				if (string.Equals(s.ApplicationCode.Value, applicationCode ?? "", StringComparison.OrdinalIgnoreCase)
 					&& string.Equals(s.TaskCode.Value, databaseName ?? "", StringComparison.OrdinalIgnoreCase)
 					&& string.Equals(s.KeyCode.Value, keyCode, StringComparison.OrdinalIgnoreCase))
-					return s.StringValue.Value;
-			return "";
+					return s;
+			return null;
 		}
 
 		public void SetMaConfigString(string applicationCode, string databaseName, string keyCode, string value)
 		{
 			AbStore master = AddressBookMaster.MasterStore;
-			ConfigSetting setting = null;
-			foreach (ConfigSetting s in master.ReadAll<ConfigSetting>())
-				if (string.Equals(s.ApplicationCode.Value, applicationCode ?? "", StringComparison.OrdinalIgnoreCase)
-					&& string.Equals(s.TaskCode.Value, databaseName ?? "", StringComparison.OrdinalIgnoreCase)
-					&& string.Equals(s.KeyCode.Value, keyCode, StringComparison.OrdinalIgnoreCase))
-					setting = s;
+			ConfigSetting setting = FindMaConfig(master, applicationCode, databaseName, keyCode);
 			if (setting == null)
 			{
 				setting = new ConfigSetting();
