@@ -54,7 +54,7 @@ namespace Valraria.Data
 	    public MxInteger TerritoryStatus = new MxInteger();
 	}
 
-	public class DefaultEntry : Individual
+	public partial class DefaultEntry : Individual
 	{ }
 
 	public class Company : AbEntry

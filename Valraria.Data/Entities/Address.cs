@@ -2,7 +2,7 @@ using System.Xml.Serialization;
 
 namespace Valraria.Data
 {
-	public class Address : MxAbObject
+	public partial class Address : MxAbObject
 	{
 	    public MxString Description = new MxString();
 	    public MxString AddressLine1 = new MxString();

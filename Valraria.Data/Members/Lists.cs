@@ -43,22 +43,8 @@ namespace Valraria.Data
 	{
 		public OptionList ReadKeyFieldListList(AbEntry entry) { return OptionLists.KeyFieldLists(Store, entry); }
 
-		/// <summary>Keeps the keys of the list the user was looking at, as the user's startup view for the next login.</summary>
-		public void SaveDefaultStartupViewListFromThisSession(ArrayList keys)
-		{
-			ConfigSetting s = null;
-			foreach (ConfigSetting c in Store.ReadAll<ConfigSetting>())
-				if (c.ApplicationCode.Value == "AMGR" && c.TaskCode.Value == UserKey && c.KeyCode.Value == "DefaultStartupViewList") s = c;
-			if (s == null)
-			{
-				s = new ConfigSetting();
-				s.ApplicationCode.Value = "AMGR";
-				s.TaskCode.Value = UserKey;
-				s.KeyCode.Value = "DefaultStartupViewList";
-			}
-			s.StringValue.Value = MxSearchString.MakeLIST(keys);
-			SaveObject(s);
-		}
+		/// <summary>Keeps the keys of the list the user was looking at, as the list of the last session for the next login.</summary>
+		public void SaveDefaultStartupViewListFromThisSession(ArrayList keys) { SaveSettingString(UserKey, "ListFromLastSession", MxSearchString.MakeLIST(keys)); }
 	}
 
 	public partial class CSCaseAccess
@@ -67,10 +53,7 @@ namespace Valraria.Data
 		public OptionList ReadKeyFieldListList(CSCase record)
 		{
 			OptionList list = OptionLists.KeyFieldLists(Store, record);
-			System.Globalization.CompareInfo compare;
-			try { compare = (culture.Length == 0 ? System.Globalization.CultureInfo.InvariantCulture : System.Globalization.CultureInfo.GetCultureInfo(culture)).CompareInfo; }
-			catch (ArgumentException) { compare = System.Globalization.CultureInfo.InvariantCulture.CompareInfo; }
-			list.Sort(new ByDisplay(compare));
+			list.Sort(new ByDisplay(CultureOf().CompareInfo));
 			return list;
 		}
 
@@ -101,10 +84,6 @@ namespace Valraria.Data
 
 		public OptionList ReadCSRepresentativesList() { return UsersWith(delegate (User u) { return u.Rights.CustomerServiceRepresentative.Value; }); }
 		public OptionList ReadCSManagersList() { return UsersWith(delegate (User u) { return u.Rights.CustomerServiceManager.Value; }); }
-
-		/// <summary>Sets the culture whose order the lists are read in.</summary>
-		public void SetObjectCulture(string cultureName) { culture = cultureName ?? ""; }
-		private string culture = "";
 	}
 
 	public partial class OpportunityAccess
@@ -169,14 +148,6 @@ namespace Valraria.Data
 
 		/// <summary>The users of the address book sorted by name.</summary>
 		public object GetSortedUserList() { return new OptionAccess(LoginString).GetSortedUserList(); }
-
-		/// <summary>The key of the corporate currency that the address book sets; empty when it has none (no multi-currency).</summary>
-		public string ReadCorporateCurrencyKey()
-		{
-			foreach (ConfigSetting s in Store.ReadAll<ConfigSetting>())
-				if (s.ApplicationCode.Value == "AMGR" && s.TaskCode.Value == "" && s.KeyCode.Value == "CorporateCurrency") return s.StringValue.Value;
-			return "";
-		}
 	}
 
 	public partial class SearchCatalogAccess

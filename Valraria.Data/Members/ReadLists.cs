@@ -5,12 +5,6 @@ namespace Valraria.Data
 	// The searches of each kind of object: ReadList(search) gives the objects that match a search
 	// string; ReadList(search, max) at most max of them (all when max is 0).
 
-	public partial class AbEntryAccess
-	{
-		public AbEntryList ReadList(string search) { return ReadObjects<AbEntry, AbEntryList>(search); }
-		public AbEntryList ReadList(string search, int max) { return ReadObjects<AbEntry, AbEntryList>(search, max); }
-	}
-
 	public partial class CSCaseAccess
 	{
 		public CSCaseList ReadList(string search) { return ReadObjects<CSCase, CSCaseList>(search); }

@@ -126,13 +126,8 @@ namespace Valraria.Data
 
 	public partial class UdfAccess
 	{
-		private string culture = "";
-
-		public UdfDefinitionList ReadUdfDefinitionList(string ownerKey) { return Udfs.Read(Store, ownerKey, null, culture); }
-		public UdfDefinitionList ReadUdfDefinitionList(string ownerKey, string udfKey) { return Udfs.Read(Store, ownerKey, udfKey, culture); }
-
-		/// <summary>Sets the culture whose order the definitions are read in.</summary>
-		public void SetObjectCulture(string cultureName) { culture = cultureName ?? ""; }
+		public UdfDefinitionList ReadUdfDefinitionList(string ownerKey) { return Udfs.Read(Store, ownerKey, null, ObjectCulture); }
+		public UdfDefinitionList ReadUdfDefinitionList(string ownerKey, string udfKey) { return Udfs.Read(Store, ownerKey, udfKey, ObjectCulture); }
 
 		public void PropagateInactiveFolders(UdfDefinitionList list) { Udfs.PropagateInactiveFolders(list); }
 
@@ -140,7 +135,7 @@ namespace Valraria.Data
 		public UdfDefinitionList ReadUdfDefinitionAndUdfList(string parentKey, bool activeOnly)
 		{
 			UdfDefinitionList result = new UdfDefinitionList();
-			foreach (UdfDefinition d in Udfs.Read(Store, parentKey, null, culture))
+			foreach (UdfDefinition d in Udfs.Read(Store, parentKey, null, ObjectCulture))
 			{
 				if (activeOnly && d.Inactive) continue;
 				UdfValue v = Udfs.FindValue(Store, parentKey, d.Key);
