@@ -2,9 +2,29 @@ using System;
 
 namespace Valraria.Data
 {
+	/// <summary>The addresses kept for address-book entries (an entry's current address is kept with the entry).</summary>
 	public partial class AddressAccess : MxAccess
 	{
 		public AddressAccess(string loginString) : base(loginString) { }
+
+		public AddressList ReadList(string search, int max) { return ReadObjects<Address, AddressList>(search, max); }
+
+		/// <summary>Adds an address for the entry that its ParentKey names.</summary>
+		public void Insert(Address address)
+		{
+			if (AbEntryAccess.Find(Store, address.ParentKey.Value) == null) throw new MxRecordNotFoundException("The address-book entry was not found.");
+			InsertObject(address);
+		}
+
+		/// <summary>Stores a changed address, and the entry's current address when it is that one.</summary>
+		public void Update(Address address)
+		{
+			UpdateObject(address);
+			AbEntry e = AbEntryAccess.Find(Store, address.ParentKey.Value);
+			if (e != null && e.CurrentAddress.Key == address.Key) { e.CurrentAddress = address; SaveObject(e); }
+		}
+
+		public void Delete(string key) { DeleteObject<Address>(key); }
 	}
 
 	public partial class AddressBookMaster

@@ -1,10 +1,131 @@
 using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Text.RegularExpressions;
 
 namespace Valraria.Data
 {
+	[Serializable]
+	public class FavoriteListList : MxList<FavoriteList> { }
+
+	/// <summary>
+	/// Favorite lists: named lists of entries, cases, opportunities or campaigns; each member is a
+	/// FavoriteListMember. A search may name "MemberKey" to find the lists that hold (EQ) or do not
+	/// hold (NEQ) an object.
+	/// </summary>
 	public partial class FavoriteListAccess : MxAccess
 	{
 		public FavoriteListAccess(string loginString) : base(loginString) { }
+
+		public FavoriteListList ReadList() { return ReadList("", 0); }
+		public FavoriteListList ReadList(string search) { return ReadList(search, 0); }
+
+		public FavoriteListList ReadList(string search, int max)
+		{
+			Match m = Regex.Match(search ?? "", "MemberKey\\s*,\\s*\"?([^\")]*)", RegexOptions.IgnoreCase);
+			FavoriteListList list = new FavoriteListList();
+			foreach (FavoriteList f in Store.ReadAll<FavoriteList>())
+			{
+				if (max > 0 && list.Count >= max) break;
+				Dictionary<string, string> values = AbStore.Values(f);
+				if (m.Success) values["MemberKey"] = InFavoriteList(f.Key, m.Groups[1].Value) ? m.Groups[1].Value : "";
+				if (string.IsNullOrEmpty(search) || MxSearchString.Matches(search, f.Key, values, InFavoriteList))
+				{
+					f.DisplayName = f.Name.Value;
+					list.Add(f);
+				}
+			}
+			return list;
+		}
+
+		/// <summary>Adds a list owned by the logged-in user unless it names an owner; keyToSpecifyType tells the kind of its members.</summary>
+		public void Insert(FavoriteList list, string keyToSpecifyType) { Insert(list); }
+
+		public void Insert(FavoriteList list)
+		{
+			if (list.Name.IsEmpty) throw new MxValidationException("The favorite list has no name.");
+			if (list.Owner.IsEmpty) list.Owner.Value = UserKey;
+			list.Creator.Value = UserKey;
+			list.CreationDate.Text = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
+			InsertObject(list);
+		}
+
+		public void Update(FavoriteList list)
+		{
+			if (list.Name.IsEmpty) throw new MxValidationException("The favorite list has no name.");
+			UpdateObject(list);
+		}
+
+		/// <summary>Deletes the list with its memberships.</summary>
+		public void Delete(string key)
+		{
+			DeleteObject<FavoriteList>(key);
+			RemoveAllEntriesFromFavoriteList(key, false);
+		}
+
+		public void AddEntriesToFavoriteList(string favoriteListKey, ArrayList keys)
+		{
+			ReadObject<FavoriteList>(favoriteListKey);
+			foreach (object k in keys) SaveObject(FavoriteListMember.Of(favoriteListKey, Convert.ToString(k)));
+		}
+
+		public void RemoveEntriesFromFavoriteList(string favoriteListKey, ArrayList keys)
+		{
+			ReadObject<FavoriteList>(favoriteListKey);
+			foreach (object k in keys) Store.Delete(typeof(FavoriteListMember), favoriteListKey + "/" + Convert.ToString(k));
+		}
+
+		public void RemoveAllEntriesFromFavoriteList(string favoriteListKey) { RemoveAllEntriesFromFavoriteList(favoriteListKey, true); }
+
+		private void RemoveAllEntriesFromFavoriteList(string favoriteListKey, bool mustExist)
+		{
+			if (mustExist) ReadObject<FavoriteList>(favoriteListKey);
+			foreach (FavoriteListMember m in Store.ReadAll<FavoriteListMember>())
+				if (m.FavoriteList.Value == favoriteListKey) Store.Delete(typeof(FavoriteListMember), m.Key);
+		}
+
+		/// <summary>The number of members of the list that still exist and are of the kind (any kind when null).</summary>
+		private int Count(string favoriteListKey, string objectType)
+		{
+			ReadObject<FavoriteList>(favoriteListKey);
+			int n = 0;
+			foreach (FavoriteListMember m in Store.ReadAll<FavoriteListMember>())
+				if (m.FavoriteList.Value == favoriteListKey && Store.TypeOfKey(m.Member.Value) != null
+					&& (objectType == null || new MxKey(m.Member.Value).IsForObject(objectType))) n++;
+			return n;
+		}
+
+		public int GetNumberOfVisibleEntries(string favoriteListKey) { return Count(favoriteListKey, null); }
+		public int GetNumberOfVisibleAbEntries(string favoriteListKey) { return Count(favoriteListKey, "AbEntry"); }
+		public int GetNumberOfVisibleCSCases(string favoriteListKey) { return Count(favoriteListKey, "CSCase"); }
+		public int GetNumberOfVisibleCampaigns(string favoriteListKey) { return Count(favoriteListKey, "Campaign"); }
+		public int GetNumberOfVisibleOpportunities(string favoriteListKey) { return Count(favoriteListKey, "Opportunity"); }
+
+		public string GetDescription(string favoriteListKey) { return ReadDescription<FavoriteList>(favoriteListKey); }
+		public void SetDescription(string favoriteListKey, string description) { SaveDescription<FavoriteList>(favoriteListKey, description); }
+
+		/// <summary>The user's recent entries, the latest first, each as a list item named after the entry.</summary>
+		public FavoriteListList ReadRecentEntryList()
+		{
+			FavoriteListList list = new FavoriteListList();
+			foreach (string key in RecentEntries.Keys(this))
+			{
+				AbEntry e = AbEntryAccess.Find(Store, key);
+				if (e == null) continue;
+				FavoriteList item = new FavoriteList();
+				item.Key = e.Key;
+				item.Name.Value = e.FullName.Value;
+				item.DisplayName = e.FullName.Value;
+				item.Owner.Value = e.Owner.Value;
+				item.ReadAccess.Value = e.ReadAccess.Value;
+				list.Add(item);
+			}
+			return list;
+		}
+
+		public void AddToRecentEntryList(string key) { RecentEntries.Add(this, key); }
+		public void ClearRecentEntryList() { DeleteSetting(UserKey, "RecentEntries"); }
 	}
 
 	public partial class AddressBookMaster

@@ -15,7 +15,7 @@ namespace Valraria.Data
 	    public MxDateTime LastModifyDate = new MxDateTime();
 	};
 
-	public class ColoringRuleData : MxAbObject
+	public partial class ColoringRuleData : MxAbObject
 	{
 	    public MxInteger TextColor = new MxInteger();
 	    public MxInteger BackColor = new MxInteger();

@@ -147,7 +147,16 @@ namespace Valraria.Data
 		}
 
 		/// <summary>The users of the address book sorted by name.</summary>
-		public object GetSortedUserList() { return new OptionAccess(LoginString).GetSortedUserList(); }
+		public object GetSortedUserList()
+		{
+			OptionAccess options = new OptionAccess(LoginString);
+			options.SetSortedUserList(sortedUsers);
+			return sortedUsers = options.GetSortedUserList();
+		}
+
+		/// <summary>Gives the access a sorted user list read before (null to read it again).</summary>
+		public void SetSortedUserList(object users) { sortedUsers = users; }
+		private object sortedUsers;
 	}
 
 	public partial class SearchCatalogAccess
