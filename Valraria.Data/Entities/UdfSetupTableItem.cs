@@ -2,7 +2,7 @@
 
 namespace Valraria.Data
 {
-	public class UdfSetupTableItem : MxAbObject
+	public partial class UdfSetupTableItem : MxAbObject
 	{
 	    public  MxString Name = new MxString();
 	    public  MxString AlternateSortValue = new MxString();

@@ -147,7 +147,7 @@ namespace Valraria.Data
 		}
 
 		/// <summary>The users of the address book sorted by name.</summary>
-		public object GetSortedUserList()
+		public ArrayList GetSortedUserList()
 		{
 			OptionAccess options = new OptionAccess(LoginString);
 			options.SetSortedUserList(sortedUsers);
@@ -155,8 +155,8 @@ namespace Valraria.Data
 		}
 
 		/// <summary>Gives the access a sorted user list read before (null to read it again).</summary>
-		public void SetSortedUserList(object users) { sortedUsers = users; }
-		private object sortedUsers;
+		public void SetSortedUserList(object users) { sortedUsers = users as ArrayList; }
+		private ArrayList sortedUsers;
 	}
 
 	public partial class SearchCatalogAccess

@@ -6,7 +6,7 @@ namespace Valraria.Data
 {
 	public partial class OptionAccess
 	{
-		private UserList sortedUsers;
+		private ArrayList sortedUsers;
 
 		/// <summary>The options of the field's option list, in the order they were added.</summary>
 		public OptionList ReadList(MxField field)
@@ -32,7 +32,7 @@ namespace Valraria.Data
 		private OptionList UserOptions(bool withGroups)
 		{
 			OptionList list = new OptionList();
-			foreach (User u in (UserList)GetSortedUserList())
+			foreach (User u in GetSortedUserList())
 				list.Add(new Option(0, UserDisplayName(u), u.Key));
 			if (withGroups)
 				foreach (Group g in Store.ReadAll<Group>())
@@ -48,11 +48,11 @@ namespace Valraria.Data
 		}
 
 		/// <summary>The users of the address book sorted by name; kept once read (see SetSortedUserList).</summary>
-		public object GetSortedUserList()
+		public ArrayList GetSortedUserList()
 		{
 			if (sortedUsers == null)
 			{
-				sortedUsers = new UserList();
+				sortedUsers = new ArrayList();
 				foreach (User u in Store.ReadAll<User>()) sortedUsers.Add(u);
 				sortedUsers.Sort(new UserNameComparer());
 			}
@@ -60,7 +60,7 @@ namespace Valraria.Data
 		}
 
 		/// <summary>Gives the access a sorted user list read before (null to read it again).</summary>
-		public void SetSortedUserList(object users) { sortedUsers = users as UserList; }
+		public void SetSortedUserList(object users) { sortedUsers = users as ArrayList; }
 
 		private class UserNameComparer : IComparer
 		{
@@ -109,7 +109,7 @@ namespace Valraria.Data
 		{
 			User me = LoggedInUser();
 			OptionList list = new OptionList();
-			foreach (User u in (UserList)GetSortedUserList())
+			foreach (User u in GetSortedUserList())
 			{
 				string grant = hotlist ? (modify ? u.Calendar.HotlistUserModify.Value : u.Calendar.HotlistUserBusy.Value)
 					: (modify ? u.Calendar.UserModify.Value : u.Calendar.UserBusy.Value);

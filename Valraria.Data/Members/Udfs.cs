@@ -164,10 +164,4 @@ namespace Valraria.Data
 			SaveObject(v);
 		}
 	}
-
-	public partial class DetailFieldAccess
-	{
-		public UdfDefinitionList ReadUdfDefinitionList(string ownerKey) { return Udfs.Read(Store, ownerKey, null, ""); }
-		public UdfDefinitionList ReadUdfDefinitionList(string ownerKey, string udfKey) { return Udfs.Read(Store, ownerKey, udfKey, ""); }
-	}
 }
