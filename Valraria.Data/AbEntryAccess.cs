@@ -530,4 +530,9 @@ namespace Valraria.Data
 		/// <summary>Puts the entry first in the user's recent entries.</summary>
 		public void AddToRecentEntryList(string key) { RecentEntries.Add(this, key); }
 	}
+
+	public partial class AddressBookMaster
+	{
+		public AbEntryAccess CreateAbEntryAccess(string loginString) { return new AbEntryAccess(loginString); }
+	}
 }
