@@ -251,7 +251,7 @@ namespace Valraria.Data
 		}
 
 		/// <summary>Marks mandatory the fields of the entry that the address book's mandatory fields name.</summary>
-		public void RefreshMandatoryFieldProperty(AbEntry entry) { MandatoryFields.Apply(Store, entry); }
+		public void RefreshMandatoryFieldProperty(AbEntry entry) { new MandatoryFieldsAccess(LoginString).Apply(entry); }
 
 		/// <summary>The user's default entry (the values new entries start with); an empty one when the user has none.</summary>
 		public DefaultEntry ReadDefaultEntry(string userKey)

@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.Reflection;
 
 namespace Valraria.Data
 {
@@ -19,30 +18,6 @@ namespace Valraria.Data
 			m.FavoriteList.Value = favoriteListKey;
 			m.Member.Value = key;
 			return m;
-		}
-	}
-
-	/// <summary>A field that must be filled on a kind of record (AbEntry, Company, Individual, Contact, ...).</summary>
-	[Serializable]
-	public class MandatoryField : MxAbObject
-	{
-		public MxString ObjectType = new MxString();
-		public MxString FieldName = new MxString();
-	}
-
-	internal static class MandatoryFields
-	{
-		/// <summary>Marks mandatory the fields of the record that a MandatoryField names for its type (or for AbEntry).</summary>
-		internal static void Apply(AbStore store, MxObject record)
-		{
-			foreach (MandatoryField m in store.ReadAll<MandatoryField>())
-			{
-				string t = m.ObjectType.Value;
-				if (!(string.Equals(t, record.GetType().Name, StringComparison.OrdinalIgnoreCase) || (record is AbEntry && t == "AbEntry"))) continue;
-				FieldInfo f = record.GetType().GetField(m.FieldName.Value);
-				MxField field = f == null ? null : f.GetValue(record) as MxField;
-				if (field != null) field.Mandatory = true;
-			}
 		}
 	}
 
