@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Globalization;
-using System.Text.RegularExpressions;
 
 namespace Valraria.Data
 {
@@ -23,13 +22,13 @@ namespace Valraria.Data
 
 		public FavoriteListList ReadList(string search, int max)
 		{
-			Match m = Regex.Match(search ?? "", "MemberKey\\s*,\\s*\"?([^\")]*)", RegexOptions.IgnoreCase);
+			string member = MemberKey(MxSearchString.Parse(search));
 			FavoriteListList list = new FavoriteListList();
 			foreach (FavoriteList f in Store.ReadAll<FavoriteList>())
 			{
 				if (max > 0 && list.Count >= max) break;
 				Dictionary<string, string> values = AbStore.Values(f);
-				if (m.Success) values["MemberKey"] = InFavoriteList(f.Key, m.Groups[1].Value) ? m.Groups[1].Value : "";
+				if (member != null) values["MemberKey"] = InFavoriteList(f.Key, member) ? member : "";
 				if (string.IsNullOrEmpty(search) || MxSearchString.Matches(search, f.Key, values, InFavoriteList))
 				{
 					f.DisplayName = f.Name.Value;
@@ -37,6 +36,15 @@ namespace Valraria.Data
 				}
 			}
 			return list;
+		}
+
+		/// <summary>The object key that a term on MemberKey names; null when the search has none.</summary>
+		private static string MemberKey(MxSearchString.Node n)
+		{
+			if (n == null) return null;
+			if (n.Args.Count > 1 && string.Equals(n.Args[0], "MemberKey", StringComparison.OrdinalIgnoreCase)) return n.Args[1];
+			foreach (MxSearchString.Node c in n.Children) { string k = MemberKey(c); if (k != null) return k; }
+			return null;
 		}
 
 		/// <summary>Adds a list owned by the logged-in user unless it names an owner; keyToSpecifyType tells the kind of its members.</summary>

@@ -1,0 +1,213 @@
+using System;
+using System.Collections;
+using Valraria.Data;
+using Xunit;
+
+namespace Valraria.Tests
+{
+	[Collection("data folder")]
+	public class AddressBookTests : IDisposable
+	{
+		private readonly DataFolder folder = new DataFolder();
+		private readonly AddressBookMaster master;
+		private readonly string login;
+
+		public AddressBookTests()
+		{
+			AddressBookMaster.InitializeAddressBook("sales.db", "Sales", "sales.db", null, AddressBookMaster.MasterUserId, "SECRET", false);
+			string key = null;
+			foreach (AddressBook ab in new GlobalAccess().ReadAddressBookList()) if (ab.Name.Value == "Sales") key = ab.Key;
+			master = new AddressBookMaster(key);
+			login = master.Login("MASTER", "SECRET");
+		}
+
+		public void Dispose() { folder.Dispose(); }
+
+		private Company AddCompany(string name)
+		{
+			Company c = new Company();
+			c.CompanyName.Value = name;
+			c.CurrentAddress.City.Value = "Lyon";
+			master.CreateAbEntryAccess(login).Insert(c);
+			return c;
+		}
+
+		private Contact AddContact(Company company, string first, string last)
+		{
+			Contact c = new Contact();
+			c.FirstName.Value = first;
+			c.LastName.Value = last;
+			c.ParentKey.Value = company.Key;
+			master.CreateAbEntryAccess(login).Insert(c);
+			return c;
+		}
+
+		[Fact]
+		public void CompanyIndividualAndContactAreAddedAndFoundByName()
+		{
+			Company acme = AddCompany("Acme");
+			Individual ann = new Individual();
+			ann.FirstName.Value = "Ann";
+			ann.LastName.Value = "Smith";
+			AbEntryAccess access = master.CreateAbEntryAccess(login);
+			access.Insert(ann);
+			Contact bob = AddContact(acme, "Bob", "Stone");
+
+			AbEntryList found = access.ReadList(MxSearchString.MakeLIKE("FullName", "%S%"));
+			Assert.Equal(2, found.Count);
+			Assert.IsType<Individual>(found[0]);
+			Assert.Equal("Ann Smith", found[0].FullName.Value);
+			Contact readBob = (Contact)access.ReadList(MxSearchString.MakeKEY(bob.Key))[0];
+			Assert.Equal("Acme", readBob.CompanyName.Value);
+			Assert.Equal(1, readBob.ContactNumber.Value);
+			Assert.Equal(bob.Key, access.ReadContactList(acme.Key)[0].Key);
+			Assert.Single(access.ReadCompanyOnlyList(MxSearchString.MakeEQ("CurrentAddress.City", "Lyon"), 0));
+		}
+
+		[Fact]
+		public void EntryIsUpdatedThenDeletedAndCannotBeReadOrDeletedAgain()
+		{
+			Company acme = AddCompany("Acme");
+			AbEntryAccess access = master.CreateAbEntryAccess(login);
+			acme.CompanyName.Value = "Acme Works";
+			access.Update(acme);
+			Assert.Equal("Acme Works", access.ReadList(MxSearchString.MakeKEY(acme.Key))[0].FullName.Value);
+
+			access.Delete(acme.Key);
+			Assert.Empty(access.ReadList(MxSearchString.MakeKEY(acme.Key)));
+			Assert.Throws<MxRecordNotFoundException>(() => access.Delete(acme.Key));
+			Assert.Throws<MxRecordNotFoundException>(() => access.IsFullAccessGranted(acme.Key));
+		}
+
+		[Fact]
+		public void DeletingACompanyDeletesItsContacts()
+		{
+			Company acme = AddCompany("Acme");
+			Contact bob = AddContact(acme, "Bob", "Stone");
+			AbEntryAccess access = master.CreateAbEntryAccess(login);
+			access.Delete(acme.Key);
+			Assert.Empty(access.ReadList(MxSearchString.MakeKEY(bob.Key)));
+		}
+
+		[Fact]
+		public void ContactNeedsAnExistingCompany()
+		{
+			Contact orphan = new Contact();
+			orphan.LastName.Value = "Stone";
+			orphan.ParentKey.Value = "Company-NONE";
+			Assert.Throws<MxValidationException>(() => master.CreateAbEntryAccess(login).Insert(orphan));
+		}
+
+		[Fact]
+		public void UdfIsDefinedAndItsValueSetAndRead()
+		{
+			Company acme = AddCompany("Acme");
+			UdfAccess udfs = master.CreateUdfAccess(login);
+			UdfSetupAlphanumeric region = new UdfSetupAlphanumeric();
+			region.Name.Value = "Region";
+			region.ForAbEntry = true;
+			region.Company.Value = true;
+			udfs.UdfSetupInsert(region);
+
+			udfs.SetFieldValue(region.Key, acme.Key, "North", null);
+			UdfDefinitionList list = udfs.ReadUdfDefinitionAndUdfList(acme.Key, false);
+			Assert.Equal("Region", list[0].FieldName);
+			Assert.Equal("North", list[0].Field.Text);
+			Assert.Equal("North", master.CreateDetailFieldAccess(login).ReadUdf(list[0], acme.Key).Text);
+
+			UdfSetupAlphanumeric again = new UdfSetupAlphanumeric();
+			again.Name.Value = "region";
+			again.ForAbEntry = true;
+			Assert.True(udfs.IsAbEntryUdfSetupNameTakenInFolder("", "REGION", null));
+			Assert.Throws<MxValidationException>(() => udfs.UdfSetupInsert(again));
+		}
+
+		[Fact]
+		public void FavoriteListHoldsEntriesThatASearchFinds()
+		{
+			Company acme = AddCompany("Acme");
+			Company other = AddCompany("Other");
+			FavoriteListAccess favorites = master.CreateFavoriteListAccess(login);
+			FavoriteList list = new FavoriteList();
+			list.Name.Value = "Prospects";
+			favorites.Insert(list, acme.Key);
+			favorites.AddEntriesToFavoriteList(list.Key, new ArrayList { acme.Key });
+
+			AbEntryList members = master.CreateAbEntryAccess(login).ReadList(MxSearchString.MakeFLIST(list.Key));
+			Assert.Equal(acme.Key, members[0].Key);
+			Assert.Single(members);
+			Assert.Equal(1, favorites.GetNumberOfVisibleAbEntries(list.Key));
+			Assert.Single(favorites.ReadList(MxSearchString.MakeEQ("MemberKey", acme.Key)));
+			Assert.Empty(favorites.ReadList(MxSearchString.MakeEQ("MemberKey", other.Key)));
+
+			favorites.Delete(list.Key);
+			Assert.Throws<MxRecordNotFoundException>(() => favorites.GetNumberOfVisibleAbEntries(list.Key));
+		}
+
+		[Fact]
+		public void SavedSearchFindsEntriesAndBecomesTheStartupView()
+		{
+			AddCompany("Acme");
+			AddCompany("Other");
+			SearchCatalogAccess catalogs = master.CreateSearchCatalogAccess(login);
+			SearchCatalog search = new SearchCatalog();
+			search.Name.Value = "A companies";
+			catalogs.Insert(search, "");
+			catalogs.SetSearchString(search.Key, MxSearchString.MakeLIKE("FullName", "A%"));
+			catalogs.SaveABLastSearchHistory(search.Key);
+
+			AbEntryAccess access = master.CreateAbEntryAccess(login);
+			Assert.Single(access.ReadList(catalogs.ReadSearchString(search.Key)));
+			Assert.Equal(search.Key, access.GetLastSearchCatalog());
+			access.SetDefaultStartupViewOption("SEARCHCATALOG");
+			access.SetDefaultStartupViewSearchCatalog(search.Key);
+			Assert.Equal("SEARCHCATALOG", access.ReadDefaultStartupViewOption());
+			Assert.Equal("Acme", access.ReadList(access.ReadDefaultStartupView())[0].FullName.Value);
+		}
+
+		[Fact]
+		public void ContactMovesToAnotherCompanyWithItsNotesAndLists()
+		{
+			Company acme = AddCompany("Acme");
+			Company other = AddCompany("Other");
+			Contact bob = AddContact(acme, "Bob", "Stone");
+			master.CreateNoteAccess(login).Insert(new Note(bob.Key));
+			FavoriteListAccess favorites = master.CreateFavoriteListAccess(login);
+			FavoriteList list = new FavoriteList();
+			list.Name.Value = "Prospects";
+			favorites.Insert(list);
+			favorites.AddEntriesToFavoriteList(list.Key, new ArrayList { bob.Key });
+
+			AbEntryAccess access = master.CreateAbEntryAccess(login);
+			string moved = access.MoveContact(bob.Key, other.Key, true, true, "Moved: ", false, true, true, false, true);
+
+			Contact readMoved = (Contact)access.ReadList(MxSearchString.MakeKEY(moved))[0];
+			Assert.Equal(other.Key, readMoved.ParentKey.Value);
+			Assert.Equal("Other", readMoved.CompanyName.Value);
+			Assert.Empty(access.ReadList(MxSearchString.MakeKEY(bob.Key)));
+			Assert.Equal(0, access.ReadContactCount(acme.Key));
+			Assert.Equal(moved, access.ReadList(MxSearchString.MakeFLIST(list.Key))[0].Key);
+			Assert.Throws<MxValidationException>(() => access.MoveContact(moved, other.Key, false, false, "", false, false, false, false, false));
+		}
+
+		[Fact]
+		public void AccessWithALoginStringThatIsNotLoggedInFails()
+		{
+			master.Logout(login);
+			Assert.Throws<MxNotLoggedInException>(() => master.CreateAbEntryAccess(login));
+			Assert.Throws<MxNotLoggedInException>(() => master.CreateUdfAccess("nobody:" + Guid.NewGuid()));
+		}
+
+		[Fact]
+		public void FiscalQuartersFollowTheStartMonth()
+		{
+			AbEntryAccess access = master.CreateAbEntryAccess(login);
+			Assert.Equal("2026-01-01", new MxAbAccess().GetQ1StartDate(2026));
+			access.SaveFiscalYearStartMonth(FiscalYearStartMonth.April);
+			ColumnSetupAccess other = master.CreateColumnSetupAccess(login);
+			Assert.Equal(FiscalYearStartMonth.April, other.ReadFiscalYearStartMonth());
+			Assert.Equal("2026-04-01", other.GetQ1StartDate(2026));
+			Assert.Equal("2027-03-31", other.GetQ4EndDate(2026));
+		}
+	}
+}
