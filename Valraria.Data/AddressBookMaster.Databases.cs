@@ -98,7 +98,8 @@ namespace Valraria.Data
 
 		/// <summary>
 		/// Lists the address book in master.db. A database with no users gets its MASTER user, whose
-		/// password is the one given; in one that has users, the login given must be an administrator's.
+		/// password is the one given with the MASTER login; in one that has users, the login given must
+		/// be an administrator's.
 		/// </summary>
 		public static void InitializeAddressBook(string location, string abName, string dbName, string server, string login, string password, bool doesCreateAB)
 		{
@@ -106,6 +107,8 @@ namespace Valraria.Data
 			AbStore store = new AbStore(Path.Combine(DataFolder, location));
 			if (store.ReadAll<User>().Count == 0)
 			{
+				if (!string.Equals(login, MasterUserId, StringComparison.OrdinalIgnoreCase))
+					throw new MxLoginWithoutAdminException("Log on as " + MasterUserId + " to give the new address book its password.");
 				User master = new User();
 				master.UserId.Value = MasterUserId;
 				master.Details.LastName.Value = MasterUserId;

@@ -9,7 +9,6 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using Valraria.Data;
 using Valraria.Portal.Shared;
-using Valraria.Portal.Shared.Util;
 using Resources;
 
 namespace Valraria.Administrator
