@@ -191,6 +191,27 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
+		public void AddressBookViewShowsTheColumnsOfTheSetup()
+		{
+			Company acme = AddCompany("Acme");
+			ColumnSetupAccess setups = master.CreateColumnSetupAccess(login);
+			ColumnSetup setup = new ColumnSetup();
+			setup.Name.Value = "Names";
+			setup.ColumnSetupType.Value = "AbEntry";
+			setups.Insert(setup);
+			Column name = new Column();
+			name.Header.Value = "Name";
+			name.Text.Value = "{C.FullName}\r\n{C.CurrentAddress.City}";
+			setups.UpdateColumnList(setup.Key, new ColumnList { name });
+
+			System.Data.DataTable view = setups.ReadAbEntryView(setup.Key, MxSearchString.MakeKEY(acme.Key), 0, "en-US");
+			Assert.Equal(acme.Key, view.Rows[0]["KEY"]);
+			Assert.Equal("Company", view.Rows[0]["TYPE"]);
+			Assert.Equal("Acme\r\nLyon", view.Rows[0]["DATA0001"]);
+			Assert.Throws<MxRecordNotFoundException>(() => setups.ReadAbEntryView("ColumnSetup-NONE", "", 0, "en-US"));
+		}
+
+		[Fact]
 		public void AccessWithALoginStringThatIsNotLoggedInFails()
 		{
 			master.Logout(login);

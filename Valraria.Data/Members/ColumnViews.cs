@@ -1,0 +1,116 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Data;
+using System.Globalization;
+using System.Reflection;
+using System.Text.RegularExpressions;
+
+namespace Valraria.Data
+{
+	public partial class Column
+	{
+		/// <summary>The fields of a kind of record that a column's text can merge: "{C.&lt;field&gt;}", shown by their labels.</summary>
+		private static OptionList MergeFields(Type type, string addressBookKey)
+		{
+			MxObject record = (MxObject)Activator.CreateInstance(type);
+			if (!string.IsNullOrEmpty(addressBookKey)) record.SetFieldLabels(addressBookKey);
+			OptionList list = new OptionList();
+			foreach (FieldInfo f in type.GetFields(BindingFlags.Public | BindingFlags.Instance))
+			{
+				MxField field = f.GetValue(record) as MxField;
+				if (field != null) list.Add(new Option(0, field.FieldLabel.Length > 0 ? field.FieldLabel : MxObject.Words(f.Name), "C." + f.Name));
+			}
+			return list;
+		}
+
+		public static OptionList GetAbEntryMergeFieldList(string addressBookKey) { return MergeFields(typeof(Contact), addressBookKey); }
+		public static OptionList GetCSCaseMergeFieldList(string addressBookKey) { return MergeFields(typeof(CSCase), addressBookKey); }
+		public static OptionList GetOpportunityMergeFieldList(string addressBookKey) { return MergeFields(typeof(Opportunity), addressBookKey); }
+		public static OptionList GetCampaignMergeFieldList(string addressBookKey) { return MergeFields(typeof(Campaign), addressBookKey); }
+		public static OptionList GetTaskMergeFieldList(string addressBookKey) { return MergeFields(typeof(Task), addressBookKey); }
+	}
+
+	// The views of the lists: a table with the record's key (KEY), its kind (TYPE, "_Lead" added for
+	// a lead entry), and for each column of the setup its text (DATAnnnn) and sort text (SORTnnnn),
+	// the column's template with "{C.<field>}" and "{<user-defined field key>}" filled in.
+	public partial class ColumnSetupAccess
+	{
+		private static readonly Regex Merge = new Regex("\\{([^{}]+)\\}");
+
+		private string Fill(string template, string key, Dictionary<string, string> values, Hashtable usersAndGroups)
+		{
+			return Merge.Replace(template ?? "", delegate (Match m)
+			{
+				string name = m.Groups[1].Value, v;
+				if (name.StartsWith("C.", StringComparison.Ordinal)) values.TryGetValue(name.Substring(2), out v);
+				else { UdfValue u = Udfs.FindValue(Store, key, name); v = u == null ? "" : u.Value.Value.Replace("\n", ", "); }
+				v = v ?? "";
+				if (usersAndGroups != null && usersAndGroups.ContainsKey(v)) v = Convert.ToString(usersAndGroups[v]);
+				return v;
+			});
+		}
+
+		private DataTable View(string columnSetupKey, IEnumerable records, Hashtable usersAndGroups)
+		{
+			ColumnList columns = ReadColumnList(columnSetupKey);
+			DataTable table = new DataTable();
+			table.Locale = CultureOf();
+			table.Columns.Add("KEY");
+			table.Columns.Add("TYPE");
+			for (int i = 1; i <= columns.Count; i++)
+			{
+				table.Columns.Add("DATA" + i.ToString("D4", CultureInfo.InvariantCulture));
+				table.Columns.Add("SORT" + i.ToString("D4", CultureInfo.InvariantCulture));
+			}
+			foreach (MxObject record in records)
+			{
+				Dictionary<string, string> values = AbStore.Values(record);
+				DataRow row = table.NewRow();
+				row[0] = record.Key;
+				AbEntry entry = record as AbEntry;
+				row[1] = record.GetType().Name + (entry != null && entry.LeadStatus.Value == 1 ? "_Lead" : "");
+				for (int i = 0; i < columns.Count; i++)
+				{
+					row[2 + 2 * i] = Fill(columns[i].Text.Value, record.Key, values, usersAndGroups);
+					row[3 + 2 * i] = columns[i].SortText.IsEmpty ? row[2 + 2 * i] : Fill(columns[i].SortText.Value, record.Key, values, usersAndGroups);
+				}
+				table.Rows.Add(row);
+			}
+			return table;
+		}
+
+		public DataTable ReadAbEntryView(string columnSetupKey, string search, int max, string cultureName) { return ReadAbEntryView(columnSetupKey, search, max, cultureName, null); }
+
+		/// <summary>The entries that match the search (at most max) in the columns of the setup; user keys shown by the names the table gives.</summary>
+		public DataTable ReadAbEntryView(string columnSetupKey, string search, int max, string cultureName, Hashtable usersAndGroups)
+		{
+			SetObjectCulture(cultureName);
+			return View(columnSetupKey, new AbEntryAccess(LoginString).ReadList(search, max), usersAndGroups);
+		}
+
+		public DataTable ReadCSCaseView(string columnSetupKey, string search, int max, string cultureName) { return ReadCSCaseView(columnSetupKey, search, max, cultureName, null); }
+
+		public DataTable ReadCSCaseView(string columnSetupKey, string search, int max, string cultureName, Hashtable usersAndGroups)
+		{
+			SetObjectCulture(cultureName);
+			return View(columnSetupKey, ReadObjects<CSCase, CSCaseList>(search, max), usersAndGroups);
+		}
+
+		public DataTable ReadOpportunityView(string columnSetupKey, string search, int max, string cultureName) { return ReadOpportunityView(columnSetupKey, search, max, cultureName, null); }
+
+		public DataTable ReadOpportunityView(string columnSetupKey, string search, int max, string cultureName, Hashtable usersAndGroups)
+		{
+			SetObjectCulture(cultureName);
+			return View(columnSetupKey, ReadObjects<Opportunity, OpportunityList>(search, max), usersAndGroups);
+		}
+
+		public DataTable ReadCampaignView(string columnSetupKey, string search, int max, string cultureName) { return ReadCampaignView(columnSetupKey, search, max, cultureName, null); }
+
+		public DataTable ReadCampaignView(string columnSetupKey, string search, int max, string cultureName, Hashtable usersAndGroups)
+		{
+			SetObjectCulture(cultureName);
+			return View(columnSetupKey, ReadObjects<Campaign, CampaignList>(search, max), usersAndGroups);
+		}
+	}
+}
