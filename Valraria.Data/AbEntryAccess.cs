@@ -163,24 +163,32 @@ namespace Valraria.Data
 			if (read != null) entry.ReadAccess.Value = read;
 		}
 
+		/// <summary>The full name of the entry: a company's name, a person's name first name first, else the name it has.</summary>
+		internal static string NameOf(AbEntry entry)
+		{
+			Company company = entry as Company;
+			Individual person = entry as Individual;
+			Contact contact = entry as Contact;
+			if (company != null && !company.CompanyName.IsEmpty) return company.CompanyName.Value;
+			if (person != null && !(person.FirstName.IsEmpty && person.LastName.IsEmpty))
+				return AbEntry.ConstructFullName(person.FirstName.Value, person.MiddleName.Value, person.LastName.Value, true);
+			if (contact != null && !(contact.FirstName.IsEmpty && contact.LastName.IsEmpty))
+				return AbEntry.ConstructFullName(contact.FirstName.Value, contact.MiddleName.Value, contact.LastName.Value, true);
+			return entry.FullName.Value;
+		}
+
 		/// <summary>Fills what the store derives: the full name, a contact's company name and number, the dates.</summary>
 		private void Complete(AbEntry entry, bool isNew)
 		{
 			string now = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
-			Company company = entry as Company;
-			Individual person = entry as Individual;
 			Contact contact = entry as Contact;
-			if (company != null && !company.CompanyName.IsEmpty) entry.FullName.Value = company.CompanyName.Value;
-			if (person != null && !(person.FirstName.IsEmpty && person.LastName.IsEmpty))
-				entry.FullName.Value = AbEntry.ConstructFullName(person.FirstName.Value, person.MiddleName.Value, person.LastName.Value, true);
+			entry.FullName.Value = NameOf(entry);
 			if (contact != null)
 			{
 				Company parent = Store.Read<Company>(contact.ParentKey.Value);
 				if (parent == null) throw new MxValidationException("The company of the contact was not found.");
 				contact.CompanyName.Value = parent.CompanyName.Value;
 				contact.Parent.Value = parent.FullName.Value;
-				if (!(contact.FirstName.IsEmpty && contact.LastName.IsEmpty))
-					entry.FullName.Value = AbEntry.ConstructFullName(contact.FirstName.Value, contact.MiddleName.Value, contact.LastName.Value, true);
 				if (isNew || contact.ContactNumber.IsNull)
 				{
 					int n = 0;
@@ -526,6 +534,11 @@ namespace Valraria.Data
 
 		/// <summary>Whether the address book distributes entries through an exchange server (the MaxExchangeDistribution setting).</summary>
 		public bool CheckMaxExchangeDistributionEnabled() { return SettingString("", "MaxExchangeDistribution") == "1"; }
+
+		/// <summary>Whether the entry field of the definition applies to companies (individuals, contacts).</summary>
+		public static bool UdfDefinitionAppliesToCompany(UdfDefinition definition) { return (definition.UserClass & Udfs.AppliesToCompany) != 0; }
+		public static bool UdfDefinitionAppliesToIndividual(UdfDefinition definition) { return (definition.UserClass & Udfs.AppliesToIndividual) != 0; }
+		public static bool UdfDefinitionAppliesToContact(UdfDefinition definition) { return (definition.UserClass & Udfs.AppliesToContact) != 0; }
 
 		/// <summary>Puts the entry first in the user's recent entries.</summary>
 		public void AddToRecentEntryList(string key) { RecentEntries.Add(this, key); }

@@ -49,6 +49,7 @@ namespace Valraria.Data
 			rule.Creator.Value = UserKey;
 			rule.CreationDate.Text = now;
 			rule.LastModifyDate.Text = now;
+			rule.Key = "ColoringRule-" + NextNumber<ColoringRule>().ToString(CultureInfo.InvariantCulture);
 			InsertObject(rule);
 		}
 

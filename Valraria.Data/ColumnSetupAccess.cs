@@ -21,6 +21,8 @@ namespace Valraria.Data
 		{
 			if (setup.Name.IsEmpty) throw new MxValidationException("The column setup has no name.");
 			if (setup.Owner.IsEmpty) setup.Owner.Value = UserKey;
+			setup.ColumnSetupId.Value = NextNumber<ColumnSetup>();
+			setup.Key = ColumnSetup.ConvertToKey(setup.ColumnSetupId.Value);
 			setup.LastModifyDate.Text = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
 			InsertObject(setup);
 		}

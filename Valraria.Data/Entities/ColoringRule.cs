@@ -2,7 +2,7 @@ using System.Xml.Serialization;
 
 namespace Valraria.Data
 {
-	public class ColoringRule : MxAbObject
+	public partial class ColoringRule : MxAbObject
 	{
 	    public MxString Name = new MxString();
 	    public MxString Creator = new MxString();

@@ -16,6 +16,9 @@ namespace Valraria.Data
 	/// <summary>The user-defined fields (UdfSetup) of the records of an address book, as definitions, and their values.</summary>
 	internal static class Udfs
 	{
+		/// <summary>The kinds of entry an entry field applies to, as the bits of its definition's UserClass.</summary>
+		internal const int AppliesToCompany = 1, AppliesToIndividual = 2, AppliesToContact = 4;
+
 		/// <summary>The record type that an owner key stands for: the type of the key, AbEntry for an empty key.</summary>
 		internal static string OwnerType(string ownerKey)
 		{
@@ -55,6 +58,8 @@ namespace Valraria.Data
 			else d.DataType = FieldDefinition.FieldDataType.tstring;
 			d.FormulaStyle = s is UdfSetupAlphanumericFormula || s is UdfSetupNumericFormula || s is UdfSetupDateFormula;
 			d.YesNoStyle = s is UdfSetupYesNoTable;
+			d.UserClass = (s.ToCompany || s.Company.Value ? AppliesToCompany : 0) | (s.ToIndividual || s.Individual.Value ? AppliesToIndividual : 0)
+				| (s.ToContact || s.Contact.Value ? AppliesToContact : 0);
 			d.Field = d.NewEmptyField(true);
 			return d;
 		}

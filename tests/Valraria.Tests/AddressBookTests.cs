@@ -90,6 +90,28 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
+		public void DuplicatesAreFoundByNameOrByEmailAddress()
+		{
+			Company acme = AddCompany("Acme");
+			acme.EmailAddress1.Value = "info@acme.example";
+			AbEntryAccess access = master.CreateAbEntryAccess(login);
+			access.Update(acme);
+
+			Company again = new Company();
+			again.CompanyName.Value = "ACME";
+			string partial = "";
+			Assert.Equal(acme.Key, access.ReadDuplicateAbEntryList(again, "", "", ref partial)[0].Key);
+			Assert.Equal("False", partial);
+
+			Company other = new Company();
+			other.CompanyName.Value = "Other";
+			Assert.Single(access.ReadDuplicateAbEntryList(other, "INFO@acme.example", "", ref partial));
+			Assert.Equal("True", partial);
+			other.CompanyName.Value = "Third";
+			Assert.Empty(access.ReadDuplicateAbEntryList(other, "", "", ref partial));
+		}
+
+		[Fact]
 		public void ContactNeedsAnExistingCompany()
 		{
 			Contact orphan = new Contact();
