@@ -91,6 +91,13 @@ namespace Valraria.Data
 		/// <summary>The month's name in the access's culture.</summary>
 		public string GetMonthName(FiscalYearStartMonth month) { return CultureOf().DateTimeFormat.GetMonthName((int)month + 1); }
 
+		/// <summary>The name of the month that the fiscal year starts in, which it gives out.</summary>
+		public string GetMonthName(out FiscalYearStartMonth month)
+		{
+			month = ReadFiscalYearStartMonth();
+			return GetMonthName(month);
+		}
+
 		/// <summary>The first day of the fiscal year: the year in which it starts.</summary>
 		private DateTime FiscalYearStart(int fiscalYear) { return new DateTime(fiscalYear, (int)ReadFiscalYearStartMonth() + 1, 1); }
 
