@@ -7,7 +7,7 @@ namespace Valraria.Data
 {
 	/// <summary>A customer's login to the customer portal, for an address-book entry.</summary>
 	[Serializable]
-	public class ExternalLoginRecord : MxAbObject
+	public partial class ExternalLoginRecord : MxAbObject
 	{
 		public MxString LoginName = new MxString();
 		public MxString PasswordHash = new MxString();

@@ -1,0 +1,1 @@
+<%@ Application Inherits="LoginEStore.Global" Language="C#" %>
