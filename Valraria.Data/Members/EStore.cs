@@ -20,11 +20,8 @@ namespace Valraria.Data
 			ref string entryKey, ref string loginString)
 		{
 			AbStore store = StoreOf(Current);
-			ExternalLoginRecord r = FindExternalLogin(store, loginName);
-			if (r == null || r.PasswordHash.Value != Hash(r.Key, (password ?? "").ToUpperInvariant()))
-				throw new MxLoginException("Invalid login name or password.");
-			if (FindEntry(store, r.AbEntryKey.Value) == null)
-				throw new MxExternalLoginResolveAbEntryException("The address book entry of this login was not found.");
+			ExternalLoginRecord r = MatchExternalLogin(store, loginName, password);
+			if (r == null) throw new MxLoginException("Invalid login name or password.");
 			if (!string.IsNullOrEmpty(requiredCategory) && Array.IndexOf(r.Categories.Value.Split(','), requiredCategory) < 0)
 				throw new MxExternalLoginCategoryRequirementException("The login is not in the category " + requiredCategory + ".");
 			entryKey = r.AbEntryKey.Value;
@@ -41,23 +38,40 @@ namespace Valraria.Data
 			if (string.IsNullOrEmpty(loginName) || string.IsNullOrEmpty(password))
 				throw new MxExternalLoginCreateException("Login name and password are required.");
 			AbStore store = StoreOf(Current);
-			if (FindExternalLogin(store, loginName) != null) throw new MxExternalLoginUniqueIdException("This login name is taken.");
+			ExternalLoginRecord r = NewExternalLogin(store, loginName, password, portalContext);
 			AbEntry entry = isCompany ? (AbEntry)new Company() : new Individual();
 			store.Save(entry);
-			ExternalLoginRecord r = new ExternalLoginRecord();
-			r.Key = MxKey.Make(typeof(ExternalLoginRecord), AbStore.NewKey());
-			r.LoginName.Value = loginName.Trim();
-			r.PasswordHash.Value = Hash(r.Key, password.ToUpperInvariant());
 			r.AbEntryKey.Value = entry.Key;
-			r.PortalContext.Value = portalContext ?? "";
 			r.Categories.Value = categories ?? "";
 			store.Save(r);
 			entryKey = entry.Key;
 			loginString = LoginAsPortal(store);
 		}
 
+		/// <summary>The customer login with the name and password; null when none matches. Fails when its entry is gone.</summary>
+		private static ExternalLoginRecord MatchExternalLogin(AbStore store, string loginName, string password)
+		{
+			ExternalLoginRecord r = FindExternalLogin(store, loginName);
+			if (r == null || r.PasswordHash.Value != Hash(r.Key, (password ?? "").ToUpperInvariant())) return null;
+			if (FindEntry(store, r.AbEntryKey.Value) == null)
+				throw new MxExternalLoginResolveAbEntryException("The address book entry of this login was not found.");
+			return r;
+		}
+
+		/// <summary>A new customer login (not yet stored, with no entry); the login name must be new.</summary>
+		private static ExternalLoginRecord NewExternalLogin(AbStore store, string loginName, string password, string portalContext)
+		{
+			if (FindExternalLogin(store, loginName) != null) throw new MxExternalLoginUniqueIdException("This login name is taken.");
+			ExternalLoginRecord r = new ExternalLoginRecord();
+			r.Key = MxKey.Make(typeof(ExternalLoginRecord), AbStore.NewKey());
+			r.LoginName.Value = loginName.Trim();
+			r.PasswordHash.Value = Hash(r.Key, password.ToUpperInvariant());
+			r.PortalContext.Value = portalContext ?? "";
+			return r;
+		}
+
 		/// <summary>
-		/// Mails a shopper a new password for the login of the entry with the last name, login name and
+		/// Mails a customer a new password for the login of the entry with the last name, login name and
 		/// e-mail address, from the sender with the subject and text given; the master configuration
 		/// must name an SMTP server (SMTP_SERVER).
 		/// </summary>
@@ -68,8 +82,8 @@ namespace Valraria.Data
 				throw new MxForgottenCredentialMandatoryFieldsException("Last name, login name and e-mail address are required.");
 			string server = new GlobalAccess().GetMaConfigString("", "", "SMTP_SERVER");
 			if (server.Length == 0 || string.IsNullOrEmpty(from))
-				throw new MxForgottenCredentialMandatoryConfigurationException("No mail server or sender is set up for the store.");
-			AddressBook ab = string.IsNullOrEmpty(addressBookKey) ? Current : FindAddressBook(addressBookKey);
+				throw new MxForgottenCredentialMandatoryConfigurationException("No mail server or sender is set up.");
+			AddressBook ab = FindAddressBook(string.IsNullOrEmpty(addressBookKey) ? this.addressBookKey : addressBookKey);
 			if (ab == null) throw new MxLoginAddressBookDefinitionException("The address book was not found.");
 			AbStore store = StoreOf(ab);
 			ExternalLoginRecord r = FindExternalLogin(store, loginName);
@@ -79,7 +93,7 @@ namespace Valraria.Data
 				throw new MxExternalLoginRetrieveException("No login matches this last name, login name and e-mail address.");
 			string newPassword = Guid.NewGuid().ToString("N").Substring(0, 8).ToUpperInvariant();
 			using (SmtpClient smtp = new SmtpClient(server))
-				smtp.Send(from, email.Trim(), subject, body + "\r\n\r\nLogin name: " + r.LoginName.Value + "\r\nPassword: " + newPassword + "\r\n");
+				smtp.Send(from, email.Trim(), subject, (string.IsNullOrEmpty(body) ? "" : body + "\r\n\r\n") + "Login name: " + r.LoginName.Value + "\r\nNew password: " + newPassword + "\r\n");
 			r.PasswordHash.Value = Hash(r.Key, newPassword);
 			store.Save(r);
 		}

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Net.Mail;
 
 namespace Valraria.Data
 {
@@ -94,11 +93,8 @@ namespace Valraria.Data
 		public string ExternalLogin(string portalContext, string subContext, string requiredCategory, string loginName, string password, out string visitorKey)
 		{
 			AbStore store = StoreOf(Current);
-			ExternalLoginRecord r = FindExternalLogin(store, loginName);
-			if (r == null || r.PasswordHash.Value != Hash(r.Key, (password ?? "").ToUpperInvariant()))
-				throw new MxExternalLoginRetrieveException("Invalid login name or password.");
-			if (FindEntry(store, r.AbEntryKey.Value) == null)
-				throw new MxExternalLoginResolveAbEntryException("The address book entry of this login was not found.");
+			ExternalLoginRecord r = MatchExternalLogin(store, loginName, password);
+			if (r == null) throw new MxExternalLoginRetrieveException("Invalid login name or password.");
 			visitorKey = r.AbEntryKey.Value;
 			return LoginAsPortal(store);
 		}
@@ -137,13 +133,8 @@ namespace Valraria.Data
 					&& string.Equals(e.PortalPin.Value, pin ?? "", StringComparison.OrdinalIgnoreCase))
 					found = e;
 			if (found == null) throw new MxExternalLoginResolveAbEntryException("No address book entry has this last name, e-mail address and PIN.");
-			if (FindExternalLogin(store, loginName) != null) throw new MxExternalLoginUniqueIdException("This login name is taken.");
-			ExternalLoginRecord r = new ExternalLoginRecord();
-			r.Key = MxKey.Make(typeof(ExternalLoginRecord), AbStore.NewKey());
-			r.LoginName.Value = loginName.Trim();
-			r.PasswordHash.Value = Hash(r.Key, password.ToUpperInvariant());
+			ExternalLoginRecord r = NewExternalLogin(store, loginName, password, portalContext);
 			r.AbEntryKey.Value = found.Key;
-			r.PortalContext.Value = portalContext ?? "";
 			store.Save(r);
 		}
 
@@ -161,26 +152,8 @@ namespace Valraria.Data
 		public void EmailForgottenCredentials(string portalContext, string subContext, string requiredCategory, string addressBookKey,
 			string lastName, string loginName, string email)
 		{
-			if (string.IsNullOrEmpty(lastName) || string.IsNullOrEmpty(loginName) || string.IsNullOrEmpty(email))
-				throw new MxForgottenCredentialMandatoryFieldsException("Last name, login name and e-mail address are required.");
-			GlobalAccess global = new GlobalAccess();
-			string server = global.GetMaConfigString("", "", "SMTP_SERVER");
-			string from = global.GetMaConfigString("", "", "SMTP_FROM");
-			if (server.Length == 0 || from.Length == 0)
-				throw new MxForgottenCredentialMandatoryConfigurationException("No mail server is set up for the portal.");
-			AddressBook ab = FindAddressBook(string.IsNullOrEmpty(addressBookKey) ? this.addressBookKey : addressBookKey);
-			if (ab == null) throw new MxLoginAddressBookDefinitionException("The address book was not found.");
-			AbStore store = StoreOf(ab);
-			ExternalLoginRecord r = FindExternalLogin(store, loginName);
-			AbEntry entry = r == null ? null : FindEntry(store, r.AbEntryKey.Value);
-			if (entry == null || !string.Equals(EntryLastName(entry), lastName.Trim(), StringComparison.OrdinalIgnoreCase)
-				|| !string.Equals(entry.EmailAddress1.Value, email.Trim(), StringComparison.OrdinalIgnoreCase))
-				throw new MxExternalLoginRetrieveException("No login matches this last name, login name and e-mail address.");
-			string newPassword = Guid.NewGuid().ToString("N").Substring(0, 8).ToUpperInvariant();
-			using (SmtpClient smtp = new SmtpClient(server))
-				smtp.Send(from, email.Trim(), "Your portal login", "Login name: " + r.LoginName.Value + "\r\nNew password: " + newPassword + "\r\n");
-			r.PasswordHash.Value = Hash(r.Key, newPassword);
-			store.Save(r);
+			EmailForgottenCredentials2(portalContext, subContext, requiredCategory, addressBookKey, lastName, loginName, email,
+				new GlobalAccess().GetMaConfigString("", "", "SMTP_FROM"), "Your portal login", "");
 		}
 
 		private static AbEntry FindEntry(AbStore store, string key)
