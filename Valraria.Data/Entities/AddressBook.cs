@@ -2,7 +2,7 @@ using System;
 
 namespace Valraria.Data
 {
-	public class AddressBook : MxAbObject
+	public partial class AddressBook : MxAbObject
 	{
 	    public AddressBook()
 	    {
