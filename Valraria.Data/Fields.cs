@@ -107,7 +107,7 @@ namespace Valraria.Data
 	}
 
 	[Serializable]
-	public class MxDouble : MxField
+	public partial class MxDouble : MxField
 	{
 		private double val;
 		public int DecimalPlaces = 2;

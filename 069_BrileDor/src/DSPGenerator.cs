@@ -2182,7 +2182,7 @@ namespace BrileDor
             ConfigSetting myConfigSetting = myConfigSettingAccess.GetConfigSetting("KEY_INDICATORS", "", "KEY_INDICATORS", "UpdatePeriod");
             if (myConfigSetting != null)
             {
-                uRet = (int)myConfigSetting.IntegerValue;
+                uRet = myConfigSetting.IntegerValue.Value;
             }
 
             return uRet;

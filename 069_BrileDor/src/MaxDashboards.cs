@@ -23,7 +23,7 @@ namespace BrileDor
 	[ComVisible(true)]
 	[Guid("6B901764-A360-47ce-A554-938598E35B30")]
 	[ClassInterface(ClassInterfaceType.AutoDual)]
-	public class MaxDashboards : IMaxDashboards
+	public partial class MaxDashboards : IMaxDashboards
 	{
         /// <summary>
         /// One DSPGenerator per "DB-USER-type" key, with database and user upper-cased, so

@@ -2,7 +2,7 @@
 
 namespace Valraria.Data
 {
-	public class SearchCatalog : MxAbObject
+	public partial class SearchCatalog : MxAbObject
 	{
 	    public SearchCatalog()
 	    {

@@ -12,7 +12,7 @@ namespace Valraria.Administrator
     /// <summary>
     /// Wraps the default ResourceManager with extra functionality
     /// </summary>
-    public class StrResourceMgr
+    public partial class StrResourceMgr
     {
         ArrayList m_CustomizedStrArray;
         ResourceManager m_SharedResMgr;

@@ -1,0 +1,11 @@
+namespace Valraria.Administrator
+{
+	public partial class StrResourceMgr
+	{
+		/// <summary>The string sets a page reads from: the HTML interface's is the built-in default set (-1).</summary>
+		public enum eStringIndex
+		{
+			stringHTML = -1
+		}
+	}
+}
