@@ -46,6 +46,24 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
+		public void SqlMetricValueIsCountedOnTheAddressBook()
+		{
+			string credential = Digest();
+			MaxDashboards generator = new MaxDashboards();
+			DashboardProperties shown = new DashboardProperties();
+			generator.GetDashboardPage(LoginPageType, "sales", "MASTER", credential, "", "", ref shown);
+
+			MetricProperties metric = new MetricProperties();
+			metric.IndicatorTitle = "Users";
+			metric.Owner = "";
+			metric.KIND_SQL_STATEMENT = "SELECT COUNT(*) FROM MxObjects WHERE Type = 'User'";
+			Assert.True(generator.SaveMetric(LoginPageType, "sales", "MASTER", metric));
+
+			Assert.Equal("Users", generator.GetMetric(LoginPageType, "sales", "MASTER", metric.MetricID).IndicatorTitle);
+			Assert.Equal(metric.MetricID + "=1;", generator.GetMetricValue(LoginPageType, "sales", "MASTER", metric.MetricID, (int)MaxDashboards.INDICATORTYPE.BAR_CHART));
+		}
+
+		[Fact]
 		public void WrongCredentialShowsTheLoginFailure()
 		{
 			Digest();
