@@ -71,16 +71,6 @@ namespace Valraria.Data
 			return search.Length == 0 ? filter : MxSearchString.MakeAND(search, filter);
 		}
 
-		/// <summary>The key of the saved search with the alternate id (its number in the store).</summary>
-		public string ReadSearchCatalogKey(string alternateId)
-		{
-			long id;
-			if (!long.TryParse(alternateId, NumberStyles.Integer, CultureInfo.InvariantCulture, out id)) throw new MxValidationException("The id is not a number.");
-			string key = Store.Scalar("SELECT Key FROM MxObjects WHERE Type = 'SearchCatalog' AND rowid = @p0", id) as string;
-			if (key == null) throw new MxRecordNotFoundException("The record was not found.");
-			return key;
-		}
-
 		public string GetDescription(string catalogKey) { return ReadDescription<SearchCatalog>(catalogKey); }
 		public void SetDescription(string catalogKey, string description) { SaveDescription<SearchCatalog>(catalogKey, description); }
 

@@ -39,8 +39,6 @@ namespace Valraria.Data
 				if (string.Equals(c.Name.Value, name, StringComparison.CurrentCultureIgnoreCase)) return c.Key;
 			return "";
 		}
-
-		public string ReadFullSearchString(string catalogKey) { return ReadSearchString(catalogKey); }
 	}
 
 	public partial class OpportunityAccess
@@ -70,12 +68,12 @@ namespace Valraria.Data
 	{
 		public string GetSearchMetricValue(string metricId, string savedSearch, string function, string primaryField, string groupBy, string sortBy, int sortOrder)
 		{
-			return SearchMetric.Value(metricId, SearchMetric.Values(Store.ReadAll<AbEntry>(), SearchMetric.SavedSearch(LoginString, savedSearch)), function, primaryField, groupBy, sortBy, sortOrder);
+			return SearchMetric.Value(metricId, SearchMetric.Values(AllEntries(Store), SearchMetric.SavedSearch(LoginString, savedSearch)), function, primaryField, groupBy, sortBy, sortOrder);
 		}
 
 		public DataTable GetSearchMetricValueForListControl(string savedSearch, string function, string primaryField, string groupBy, int rows, string fields, string sortBy, int sortOrder)
 		{
-			return SearchMetric.Table(SearchMetric.Values(Store.ReadAll<AbEntry>(), SearchMetric.SavedSearch(LoginString, savedSearch)), rows, fields, sortBy, sortOrder);
+			return SearchMetric.Table(SearchMetric.Values(AllEntries(Store), SearchMetric.SavedSearch(LoginString, savedSearch)), rows, fields, sortBy, sortOrder);
 		}
 	}
 

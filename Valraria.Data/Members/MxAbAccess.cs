@@ -74,6 +74,15 @@ namespace Valraria.Data
 		/// <summary>The key of the corporate currency that the address book sets; empty when it has none (no multi-currency).</summary>
 		public string ReadCorporateCurrencyKey() { return SettingString("", "CorporateCurrency"); }
 
+		/// <summary>The prefix (symbol) of a currency: the setting "CurrencyPrefix" under its key; empty when unset.</summary>
+		public string ReadCurrencyPrefix(string currencyKey)
+		{
+			if (Store != null)
+				foreach (ConfigSetting s in Store.ReadAll<ConfigSetting>())
+					if (s.ApplicationCode.Value == "AMGR" && s.KeyCode.Value == "CurrencyPrefix" && s.SubKeyCode.Value == currencyKey) return s.StringValue.Value;
+			return "";
+		}
+
 		public FiscalYearStartMonth ReadFiscalYearStartMonth()
 		{
 			ConfigSetting s = Setting("", "FiscalYearStartMonth", false);
