@@ -370,6 +370,23 @@ namespace Valraria.Data
 		public void UpdateTasks(string sourceKey, string targetKey, string targetId, int targetNumber) { Relink<Task>(sourceKey, targetKey, "ParentKey", "ParentContactKey"); }
 		public void UpdateCSCases(string sourceKey, string targetKey) { Relink<CSCase>(sourceKey, targetKey, "ParentKey", "ContactKey"); }
 		public void UpdateOpportunities(string sourceKey, string targetKey) { Relink<Opportunity>(sourceKey, targetKey, "ParentKey"); }
+		/// <summary>The subscriptions of the source to campaigns become the target's.</summary>
+		public void UpdateCampaigns(string sourceKey, string targetKey) { Relink<AutoCampaignSubscriber>(sourceKey, targetKey, "Subscriber"); }
+
+		/// <summary>The campaigns that the entry subscribes to, at most max (all when max is 0 or less).</summary>
+		public CampaignList ReadCampaignList(string key, int max)
+		{
+			Get(key);
+			CampaignList list = new CampaignList();
+			foreach (AutoCampaignSubscriber s in Store.ReadAll<AutoCampaignSubscriber>())
+			{
+				if (s.Subscriber != key || (max > 0 && list.Count >= max)) continue;
+				Campaign c = Store.Read<Campaign>(s.Campaign) ?? Store.Read<AutomatedCampaign>(s.Campaign);
+				if (c != null && !list.Contains(c)) list.Add(c);
+			}
+			return list;
+		}
+
 		public void CopyCSCases(string sourceKey, string targetKey, bool deleteSource) { CopyOwned<CSCase>(sourceKey, targetKey, deleteSource, "ParentKey"); }
 		public void CopyOpportunities(string sourceKey, string targetKey, bool deleteSource) { CopyOwned<Opportunity>(sourceKey, targetKey, deleteSource, "ParentKey"); }
 
@@ -445,7 +462,7 @@ namespace Valraria.Data
 		/// <summary>
 		/// Moves a contact to another company: a new contact under the target with the contact's values
 		/// (and, with useMainAddress, the company's address), its notes (text prefixed when asked), field
-		/// values, and, as asked, its related entries, favorite lists and partner links; with delete the
+		/// values, and, as asked, its related entries (partner links), favorite lists and campaigns; with delete the
 		/// source contact goes, else with maintainAssociation the two are linked. Returns the new key.
 		/// </summary>
 		public string MoveContact(string sourceKey, string targetKey, bool useMainAddress, bool prefixNotes, string prefixText,
@@ -466,6 +483,7 @@ namespace Valraria.Data
 			CopyUdfs(sourceKey, moved.Key, "Contact", false, delete);
 			if (updateRelatedEntries) UpdateRelatedEntries(sourceKey, moved.Key);
 			if (updateFavoriteLists) UpdateFavoriteLists(sourceKey, moved.Key);
+			if (updateCampaigns) UpdateCampaigns(sourceKey, moved.Key);
 			if (delete) Delete(sourceKey);
 			else if (maintainAssociation) AddPartnerLink(moved.Key, sourceKey, true, "");
 			return moved.Key;
