@@ -3,7 +3,6 @@ namespace Valraria.External.Panels
 	using System;
 	using System.Web;
 	using System.Web.UI.HtmlControls;
-	using Microsoft.Web.UI.WebControls;
 	using Valraria.External;
 
 	public class QuickSearch : Panel
@@ -105,7 +104,7 @@ namespace Valraria.External.Panels
 		}
 		private void InitializeComponent()
 		{
-			this.PostBack += new Valraria.External.Panel.PostBackHandler(QuickSearch_PostBack);
+			this.PostBack += new Valraria.External.Panels.Panel.PostBackHandler(QuickSearch_PostBack);
 		}
 		
 		private bool QuickSearch_PostBack()

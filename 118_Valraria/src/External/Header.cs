@@ -291,7 +291,7 @@ namespace Valraria.External {
                 // The panel is loaded, rendered to a string and placed as raw text. It is added to
                 // Controls only briefly so it can report its postback result, and then removed
                 // again.
-                Panel ctrl = ((Panel)(this.LoadControl((this.Request.ApplicationPath 
+                Valraria.External.Panels.Panel ctrl = ((Valraria.External.Panels.Panel)(this.LoadControl((this.Request.ApplicationPath 
                                 + string.Format("/Panels/{0}", menuBlock.IFrameSource)))));
                 System.IO.StringWriter stringWrite = new System.IO.StringWriter();
                 HtmlTextWriter htmlWrite = new HtmlTextWriter(stringWrite);

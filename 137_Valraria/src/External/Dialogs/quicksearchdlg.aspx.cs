@@ -36,7 +36,7 @@ namespace Valraria.External.Dialogs
 			AddressBookMaster ab;
 			try
 			{
-				userInfo = UserAccess.CheckLogin(this);
+				userInfo = Valraria.External.UserAccess.CheckLogin(this);
 				ab = (AddressBookMaster)Session["maxAb"];
 				Images.SetPortalFolderName(Session["PortalRootName"].ToString());
 			}

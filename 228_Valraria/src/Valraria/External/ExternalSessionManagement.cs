@@ -1111,7 +1111,7 @@ namespace Valraria.External
 
 					string sBestRightColSetupKey = "";
 
-					UserAccess oUserAccess = oAddressBookMaster.CreateUserAccess(sLoginString);
+					Valraria.Data.UserAccess oUserAccess = oAddressBookMaster.CreateUserAccess(sLoginString);
 					OptionAccess oOptionAccess = oAddressBookMaster.CreateOptionAccess(sLoginString);
 
 					// A setup owned by the named owner wins over an unowned one with the same
@@ -1261,7 +1261,7 @@ namespace Valraria.External
 			{
 				if (0 < sId.Length)
 				{
-					UserAccess oAccess = ((Valraria.Data.AddressBookMaster)p.Session["maxAb"]).CreateUserAccess(p.Session["loginString"].ToString());
+					Valraria.Data.UserAccess oAccess = ((Valraria.Data.AddressBookMaster)p.Session["maxAb"]).CreateUserAccess(p.Session["loginString"].ToString());
 					sKey = MaxData.GetUserKeyByID(p, oAccess, sId);
 				}
 			}
@@ -1281,7 +1281,7 @@ namespace Valraria.External
 			{
 				if (0 < sId.Length)
 				{
-					UserAccess oAccess = ((Valraria.Data.AddressBookMaster)p.Session["maxAb"]).CreateUserAccess(p.Session["loginString"].ToString());
+					Valraria.Data.UserAccess oAccess = ((Valraria.Data.AddressBookMaster)p.Session["maxAb"]).CreateUserAccess(p.Session["loginString"].ToString());
 					sOwner = MaxData.GetUserKeyByID(p, oAccess, sId);
 				}
 			}
@@ -1703,7 +1703,7 @@ namespace Valraria.External
 
 			try
 			{
-				UserAccess oUserAccess = ((AddressBookMaster)p.Session["maxAb"]).CreateUserAccess(p.Session["loginString"].ToString());
+				Valraria.Data.UserAccess oUserAccess = ((AddressBookMaster)p.Session["maxAb"]).CreateUserAccess(p.Session["loginString"].ToString());
 				GroupList oList = oUserAccess.ReadGroupList((User)p.Session["currentUser"]);
 				// The context is uppercased here, so a lowercase stored value still matches.
 				// Groups are recognised only for the partner or customer context.

@@ -254,13 +254,13 @@ namespace Valraria.External
         #endregion
 
         #region User Related functions
-        public static string GetUserDisplayNameByKey( System.Web.UI.Page p, UserAccess uAccess, string UserKey )
+        public static string GetUserDisplayNameByKey( System.Web.UI.Page p, Valraria.Data.UserAccess uAccess, string UserKey )
 		{
 			string UserID = GetUserIDByKey( p, uAccess, UserKey );
 			return GetUserDisplayNameByID( p, uAccess, UserID );
 		}
 
-		public static string GetUserDisplayNameByID( System.Web.UI.Page p, UserAccess uAccess, string UserID )
+		public static string GetUserDisplayNameByID( System.Web.UI.Page p, Valraria.Data.UserAccess uAccess, string UserID )
 		{
 			// Cache entries are per UserID and also store empty and "(deleted)" results, so later
 			// lookups in the same session skip the read.
@@ -316,7 +316,7 @@ namespace Valraria.External
         }
 
 		// get userkey from a user ID
-		public static string GetUserKeyByID( System.Web.UI.Page p, UserAccess uAccess, string UserID )
+		public static string GetUserKeyByID( System.Web.UI.Page p, Valraria.Data.UserAccess uAccess, string UserID )
 		{
 			string DisplayNameSessionKey = @"__SessionUserKey_" + UserID;
 
@@ -340,7 +340,7 @@ namespace Valraria.External
 		}
         // get userid from a user key ADDED FOR TR32081
 
-        public static string GetUserIDByKey(System.Web.UI.Page p, UserAccess uAccess, string UserKey)
+        public static string GetUserIDByKey(System.Web.UI.Page p, Valraria.Data.UserAccess uAccess, string UserKey)
         {
             string nDisplayName = @"__SessionUserID_" + UserKey;
 
@@ -370,7 +370,7 @@ namespace Valraria.External
             return "";
 
         }
-		public static User GetUserByID(UserAccess uAccess, string UserID)
+		public static User GetUserByID(Valraria.Data.UserAccess uAccess, string UserID)
 		{
             UserList uList = uAccess.ReadList(string.Format("EQ(UserId, {0})", UserID));
             if (uList.Count > 0)

@@ -9,15 +9,9 @@ using System.Web.UI.HtmlControls;
 using System.Web.SessionState;
 using System.Web.UI.WebControls;
 
-using DBSys.DATATABLE_DTO;
 using Valraria.Enums;
-using Valraria.Structures;
-using Valraria.MxException;
 
-using NotifyCenter;
-using Valraria.Notify.ActiveUserList;
 using Valraria.Data;
-using Valraria.Utils;
 
 namespace Valraria.External
 {

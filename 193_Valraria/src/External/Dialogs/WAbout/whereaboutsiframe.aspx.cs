@@ -12,11 +12,7 @@ using System.Web.SessionState;
 using System.Text;
 
 using Valraria.Administrator;
-using Valraria.Addresses.Dialogs;
-using Valraria.Addresses.Controls;
-using Valraria.Security;
 
-using Valraria.TranslationServer;
 
 public partial class WhereaboutsIFrame : System.Web.UI.Page
 {

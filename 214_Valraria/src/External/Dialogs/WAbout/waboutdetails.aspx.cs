@@ -6,7 +6,6 @@ using System.Web.UI.WebControls;
 using System.Web.SessionState;
 using System.Web.Profile;
 using Valraria.Data;
-using Valraria.Data.ConfigSettings;
 using Valraria.External;
 using Valraria.External.StaticClasses;
 
@@ -55,7 +54,7 @@ namespace Valraria.External.Dialogs.WAbout
     {
       try 
       {
-        this.LoginString = global::UserAccess.CheckLogin(this);
+        this.LoginString = UserAccess.CheckLogin(this);
         CancelButton.Attributes.Add("onclick", " window.close(); ");
 
         if (Session["maxAb"] != null)

@@ -1,0 +1,89 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+
+namespace Valraria.Data
+{
+	[Serializable]
+	public class MxFieldList : MxList<MxField> { }
+
+	public partial class UdfAccess
+	{
+		/// <summary>
+		/// The record's user-defined fields that hold a value, each carrying its definition's key and
+		/// its type id in OptionListId.
+		/// </summary>
+		public MxFieldList ReadUdfList(string parentKey)
+		{
+			MxFieldList list = new MxFieldList();
+			foreach (UdfDefinition d in ReadUdfDefinitionAndUdfList(parentKey, true))
+			{
+				if (d.Field == null || d.Field.IsNull) continue;
+				d.Field.OptionListId = d.TypeId;
+				list.Add(d.Field);
+			}
+			return list;
+		}
+	}
+}
+
+namespace Valraria.Data
+{
+	public partial class UdfAccess
+	{
+		/// <summary>Removes the record's value of the user-defined field (the field's Key names its definition).</summary>
+		public void Delete(MxField field, string parentKey)
+		{
+			UdfValue v = Udfs.FindValue(Store, parentKey, field.Key);
+			if (v == null) throw new MxRecordNotFoundException("The field has no value to remove.");
+			DeleteObject<UdfValue>(v.Key);
+		}
+	}
+
+	public partial class UserAccess
+	{
+		/// <summary>The users shown on the whereabouts board (pegboard): every user of the address book.</summary>
+		public UserList ReadPegboardUsersList()
+		{
+			return ReadList("");
+		}
+
+		/// <summary>
+		/// Fills each user's FoundCurrent* pegboard fields from the appointment of that user which is
+		/// under way now and marks its owner out of the office (PegboardState other than 0); clears them otherwise.
+		/// </summary>
+		public void UpdatePegboardWithCurrentAppointments(ref UserList users)
+		{
+			DateTime now = DateTime.Now;
+			List<Appointment> current = new List<Appointment>();
+			foreach (Appointment a in Store.ReadAll<Appointment>())
+			{
+				DateTime start, end;
+				if (a.PegboardState.IsNull || a.PegboardState.Value == 0) continue;
+				if (!DateTime.TryParse(a.DateTime.Text, CultureInfo.InvariantCulture, DateTimeStyles.None, out start)) continue;
+				if (!DateTime.TryParse(a.EndDateTime.Text, CultureInfo.InvariantCulture, DateTimeStyles.None, out end)) end = start;
+				if (start <= now && now < end) current.Add(a);
+			}
+			foreach (User u in users)
+			{
+				u.Pegboard.FoundCurrentRemarks.Value = "";
+				u.Pegboard.FoundCurrentName.Value = "";
+				u.Pegboard.FoundCurrentAddressBookEntry.Value = "";
+				foreach (Appointment a in current)
+				{
+					if (!string.Equals(a.OwnerId.Value, u.UserId.Value, StringComparison.OrdinalIgnoreCase) && a.OwnerId.Value != u.Key) continue;
+					u.Pegboard.FoundCurrentRemarks.Value = a.Text.Value;
+					u.Pegboard.FoundCurrentName.Value = u.DisplayName;
+					u.Pegboard.FoundCurrentIcon.Value = a.IconType.IsNull ? 0 : a.IconType.Value;
+					break;
+				}
+			}
+		}
+
+		/// <summary>Stores the changed user (its settings and whereabouts).</summary>
+		public void Update(User user)
+		{
+			UpdateObject(user);
+		}
+	}
+}
