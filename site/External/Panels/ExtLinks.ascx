@@ -1,0 +1,2 @@
+<%@ Control Language="C#" Inherits="Valraria.External.Panels.Panel" %>
+<iframe src="../Panels/LinksTree.aspx" width="100%" height="200" frameborder="0"></iframe>
