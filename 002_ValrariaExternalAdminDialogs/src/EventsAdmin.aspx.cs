@@ -75,7 +75,7 @@ namespace Valraria.External.AdminDialogs
 				cbUser.Items.Clear();
                 // The dropdown shows each user's display name and stores the user id, which is the
                 // value saved as the setting.
-                UserAccess ua = ((AddressBookMaster)Session["maxAb"]).CreateUserAccess(Session["loginString"].ToString());
+                Valraria.Data.UserAccess ua = ((AddressBookMaster)Session["maxAb"]).CreateUserAccess(Session["loginString"].ToString());
                 UserList ul = ua.ReadPegboardUsersList(UserListReadType.UserListReadAll);
                 foreach( User user in ul )
                     cbUser.Items.Add(new ListItem(user.DisplayName , user.UserId.Value));

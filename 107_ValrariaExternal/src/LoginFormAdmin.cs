@@ -15,18 +15,9 @@ namespace Valraria.External {
     using Valraria.Administrator;
     using Valraria.Data;
     using Valraria.Portal;
-    using Valraria.Portal.Common;
     using Valraria.Portal.Shared;
 
-    using Business_Views;
-    using Customer_Views;
-    using Prospect_Views;
-    using Opportunity_Views;
-    using Activity_Views;
-    using Valraria.Portal.Data;
-    using Valraria.Portal.Shared.Web.ctl;
     using Resources;
-    using Images=GraphicsLogic.Images;
 
     public class LoginFormAdmin : System.Web.UI.Page {
         protected System.Web.UI.HtmlControls.HtmlInputHidden sMode;
@@ -113,9 +104,9 @@ namespace Valraria.External {
         protected string interfaceStringPassword = "";
         protected void Page_Load(object sender, System.EventArgs e) {		
             if (ExternalSessionManagement.GetPortalContext(this).ToUpper().Equals("MA_PARTNER")) {
-                m_StrMgr = new StrResourceMgr(CustomizationModuleType.AdminPartner, PortalShared.ResourceManager, Resources.External.ResourceManager, Context);
+                m_StrMgr = new StrResourceMgr(CustomizationModuleType.EnterprisePartner, PortalShared.ResourceManager, Resources.External.ResourceManager, Context);
             } else {
-                m_StrMgr = new StrResourceMgr(CustomizationModuleType.AdminCustomer, PortalShared.ResourceManager, Resources.External.ResourceManager,  Context);
+                m_StrMgr = new StrResourceMgr(CustomizationModuleType.EnterpriseAdmin, PortalShared.ResourceManager, Resources.External.ResourceManager,  Context);
             }
             PageCaption = ExternalSessionManagement.GetPortalName(this);
             imgViewPortal.Src = (PageCaption.ToUpper().StartsWith("PARTNER")?"images/btnViewPartnerSite.gif":"images/btnViewCustomerSite.gif");
@@ -181,7 +172,7 @@ namespace Valraria.External {
                         } else {
                             _loginString = ((AddressBookMaster)Session["maxAb"]).Login(LoginName.Text, LoginPassword.Text);
                         }
-                        UserAccess clientMA = ((AddressBookMaster)Session["maxAb"]).CreateUserAccess(_loginString);
+                        Valraria.Data.UserAccess clientMA = ((AddressBookMaster)Session["maxAb"]).CreateUserAccess(_loginString);
                         User clientUser = clientMA.ReadLoggedInUser();
                         Session.Add("loggedInUser", clientUser);
                         m_StrMgr.InitAddressBookCustomizedStrings((AddressBookMaster)Session["maxAb"], _loginString);

@@ -4,7 +4,7 @@ using System.IO;
 using Valraria.Administrator;
 using Valraria.Employee;
 
-public class JSStringBuilder
+public partial class JSStringBuilder
 {
     #region Constants
 

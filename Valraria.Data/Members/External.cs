@@ -9,6 +9,12 @@ namespace Valraria.Data
 
 	public partial class UdfAccess
 	{
+		/// <summary>The type id of a user-defined field: the number its definition is stored under in the address book.</summary>
+		internal static int UdfTypeId(AbStore store, string udfKey)
+		{
+			return Convert.ToInt32(store.Scalar("SELECT rowid FROM MxObjects WHERE Key = @p0", udfKey));
+		}
+
 		/// <summary>
 		/// The record's user-defined fields that hold a value, each carrying its definition's key and
 		/// its type id in OptionListId.
@@ -19,7 +25,7 @@ namespace Valraria.Data
 			foreach (UdfDefinition d in ReadUdfDefinitionAndUdfList(parentKey, true))
 			{
 				if (d.Field == null || d.Field.IsNull) continue;
-				d.Field.OptionListId = d.TypeId;
+				d.Field.OptionListId = UdfTypeId(Store, d.Key);
 				list.Add(d.Field);
 			}
 			return list;
@@ -40,12 +46,23 @@ namespace Valraria.Data
 		}
 	}
 
+	/// <summary>Which users a list of users holds.</summary>
+	public enum UserListReadType
+	{
+		UserListReadAll
+	}
+
 	public partial class UserAccess
 	{
 		/// <summary>The users shown on the whereabouts board (pegboard): every user of the address book.</summary>
 		public UserList ReadPegboardUsersList()
 		{
 			return ReadList("");
+		}
+
+		public UserList ReadPegboardUsersList(UserListReadType readType)
+		{
+			return ReadPegboardUsersList();
 		}
 
 		/// <summary>
@@ -84,6 +101,26 @@ namespace Valraria.Data
 		public void Update(User user)
 		{
 			UpdateObject(user);
+		}
+	}
+}
+
+namespace Valraria.Data
+{
+	public partial class OptionAccess
+	{
+		/// <summary>The user-defined fields of the address book: each its name (DisplayValue) and type id (FieldValue).</summary>
+		public OptionList ReadUdfNames()
+		{
+			OptionList list = new OptionList();
+			foreach (UdfSetup s in Udfs.Setups(Store))
+			{
+				if (s is UdfSetupFolder) continue;
+				Option o = new Option(0, s.Name.Value, UdfAccess.UdfTypeId(Store, s.Key).ToString());
+				o.Key = s.Key;
+				list.Add(o);
+			}
+			return list;
 		}
 	}
 }

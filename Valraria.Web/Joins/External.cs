@@ -53,3 +53,11 @@ namespace Valraria.External
 		}
 	}
 }
+
+namespace Valraria.External.Content
+{
+	public partial class Wait
+	{
+		private Valraria.Administrator.StrResourceMgr m_StrMgr;
+	}
+}
