@@ -113,9 +113,9 @@ namespace Valraria.External {
 
             // PhysicalApplicationPath ends with a separator, so the last character is dropped
             // first; LastIndexOf then finds the separator before the portal folder. For
-            // "C:\\sites\\Portal\\" this gives "\\Portal", keeping the leading backslash.
+            // "/sites/Portal/" this gives "/Portal", keeping the leading separator.
             string strAppKeyFolder = Request.PhysicalApplicationPath.Substring(0, (Request.PhysicalApplicationPath.Length - 1));
-            string strPortalFolder = strAppKeyFolder.Substring(strAppKeyFolder.LastIndexOf("\\"));
+            string strPortalFolder = strAppKeyFolder.Substring(strAppKeyFolder.LastIndexOf(System.IO.Path.DirectorySeparatorChar));
             Images.SetPortalFolderName(strPortalFolder);
 
             bool CreateNewKey = true;

@@ -20,8 +20,8 @@ namespace Valraria.External
 	{
 		/// <summary>
 		/// The top of the customer portal's pages: the page's section as title, the portal's name,
-		/// the visitor's login name, the logout link (back to the login page, which ends the session)
-		/// and the help menu.
+		/// the visitor's login name, the logout link (back to the login page, the administrator's in
+		/// admin mode; the login page ends the session) and the help menu.
 		/// </summary>
 		protected string asp_Header()
 		{
@@ -41,7 +41,7 @@ namespace Valraria.External
 
 			HtmlTag logout = new HtmlTag("a");
 			logout.AddAttribute("id", "logout");
-			logout.AddAttribute("href", "../Default.aspx");
+			logout.AddAttribute("href", this.bIsExternalAdmin ? "Default.aspx" : "../Default.aspx");
 			logout.SetText(this.Server.HtmlEncode(this.m_StrResMgr.GetString(-1, "GEN_LOGOUT_LABEL")));
 			divGreeting.InsertTag(logout);
 
