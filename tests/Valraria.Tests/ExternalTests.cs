@@ -32,14 +32,18 @@ namespace Valraria.Tests
 			customer.PortalPin.Value = "1234";
 			new AbStore(Path.Combine(folder.Path, "sales.db")).Save(customer);
 			entryKey = customer.Key;
-			ConfigSettingAccess settings = master.CreateConfigSettingAccess(masterLogin);
-			ConfigSetting news = new ConfigSetting();
-			news.ApplicationCode.Value = "MA_CUSTOMER";
-			news.TaskCode.Value = "Sections";
-			news.KeyCode.Value = "News";
-			news.StringValue.Value = "On";
-			settings.Insert(news);
+			master.CreateConfigSettingAccess(masterLogin).Insert(Setting("Sections", "News", "On"));
 			master.ExternalLoginCreate("MA_CUSTOMER", "", "", "customer", "CARLA@example.com", "1234", "CARLA", "WELCOME");
+		}
+
+		private static ConfigSetting Setting(string task, string key, string value)
+		{
+			ConfigSetting s = new ConfigSetting();
+			s.ApplicationCode.Value = "MA_CUSTOMER";
+			s.TaskCode.Value = task;
+			s.KeyCode.Value = key;
+			s.StringValue.Value = value;
+			return s;
 		}
 
 		[Fact]
@@ -75,11 +79,8 @@ namespace Valraria.Tests
 		{
 			CreateSales();
 			ConfigSettingAccess settings = master.CreateConfigSettingAccess(masterLogin);
-			ConfigSetting links = new ConfigSetting();
-			links.ApplicationCode.Value = "MA_CUSTOMER";
-			links.KeyCode.Value = "ExternalLinks";
+			ConfigSetting links = Setting("", "ExternalLinks", "<ExtLinksDS><Groups><GroupID>1</GroupID><GroupName>Support</GroupName></Groups></ExtLinksDS>");
 			links.SubKeyCode.Value = "0";
-			links.StringValue.Value = "<ExtLinksDS><Groups><GroupID>1</GroupID><GroupName>Support</GroupName></Groups></ExtLinksDS>";
 			settings.Insert(links);
 			// the search string of ExtLinkAccess
 			ConfigSettingList found = settings.ReadList("AND(EQ(KeyCode,\"ExternalLinks\"),EQ(ApplicationCode,\"MA_CUSTOMER\"))");
