@@ -11,8 +11,6 @@ namespace Valraria.Data
 	public class UdfSetupList : MxList<UdfSetup> { }
 	[Serializable]
 	public class UdfSetupTableItemList : MxList<UdfSetupTableItem> { }
-	[Serializable]
-	public class MxFieldList : MxList<MxField> { }
 
 	public partial class UdfSetupTableItem
 	{
@@ -353,13 +351,6 @@ namespace Valraria.Data
 		public void UdfSetupTableItemMoveDown(string itemKey) { MoveItem(itemKey, 1); }
 
 		// ---- values ----
-
-		public void Delete(MxField field, string parentKey)
-		{
-			UdfValue v = Udfs.FindValue(Store, parentKey, field.Key);
-			if (v == null) throw new MxRecordNotFoundException("The field has no value to delete.");
-			Store.Delete(typeof(UdfValue), v.Key);
-		}
 
 		/// <summary>The field of the definition with the record's value (empty when it has none).</summary>
 		public MxField ReadUdf(UdfDefinition definition, string parentKey)
