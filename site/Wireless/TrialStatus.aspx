@@ -1,5 +1,5 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="Valraria.Wireless.TrialStatus" %>
-<%@ Register TagPrefix="mobile" Namespace="System.Web.UI.MobileControls" Assembly="System.Web.Mobile" %>
+<%@ Register TagPrefix="mobile" Namespace="System.Web.UI.MobileControls" Assembly="MobileControls" %>
 <mobile:Form ID="Form1" runat="server">
   <mobile:DeviceSpecific ID="iPhone" runat="server">
     <Choice></Choice>
