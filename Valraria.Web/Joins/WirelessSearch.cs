@@ -9,5 +9,10 @@ namespace Valraria.Wireless
 		{
 			return AND(AND(a, b), c);
 		}
+
+		public static string OR(string a, string b, string c)
+		{
+			return OR(OR(a, b), c);
+		}
 	}
 }

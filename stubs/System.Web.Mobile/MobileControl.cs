@@ -87,7 +87,7 @@ namespace System.Web.UI.MobileControls
 
 		protected override void Render(HtmlTextWriter writer)
 		{
-			bool block = Alignment != Alignment.NotSet || Wrapping == Wrapping.NoWrap;
+			bool block = BreakAfter && (Alignment != Alignment.NotSet || Wrapping == Wrapping.NoWrap);
 			if (block)
 			{
 				writer.WriteBeginTag("div");

@@ -7,7 +7,6 @@ namespace Valraria.Wireless
     using System.Collections;
     using System.Data;
     using Valraria.Data;
-    using MLIC;
     using Valraria;
 
     /// <summary>
