@@ -24,7 +24,9 @@ namespace Valraria.Data
 	[Serializable] public class MxLoginDisabledException : MxException { public MxLoginDisabledException(string m) : base(m) { } }
 	/// <summary>The detail is NEW, OLD or SQLONLY.</summary>
 	[Serializable] public class MxCompatibleDbVersionException : MxException { public MxCompatibleDbVersionException(string m, string detail) : base(m, detail) { } }
-	[Serializable] public class MxLoginException : MxException { public MxLoginException(string m) : base(m) { } }
+	[Serializable] public class MxLoginException : MxException { public MxLoginException(string m) : base(m) { } public MxLoginException() : base("Invalid User ID or password.") { } }
+	/// <summary>No address book is named for a login.</summary>
+	[Serializable] public class MxLoginABException : MxException { public MxLoginABException() : base("No address book was given.") { } }
 	[Serializable] public class MxNotLoggedInException : MxException { public MxNotLoggedInException(string m) : base(m) { } }
 	[Serializable] public class MxRecordNotFoundException : MxException { public MxRecordNotFoundException(string m) : base(m) { } }
 	[Serializable] public class MxAccessDeniedException : MxException { public MxAccessDeniedException(string m) : base(m) { } }

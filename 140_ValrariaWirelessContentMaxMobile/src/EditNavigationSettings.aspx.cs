@@ -12,7 +12,6 @@ using System.Web.UI.WebControls.WebParts;
 
 using Valraria.Administrator;
 using Valraria.Data;
-using Valraria.Security;
 using Valraria.Wireless.Content.MaxMobile;
 
 namespace Valraria.Wireless.Content.MaxMobile

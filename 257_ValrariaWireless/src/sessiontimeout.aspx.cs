@@ -1,7 +1,5 @@
 using System;
 using Valraria.Administrator;
-using Valraria.Enumerations;
-using Valraria.Administrator.Reports;
 
 namespace Valraria.Wireless {
   public partial class SessionTimeout : System.Web.UI.MobileControls.MobilePage, System.Web.SessionState.IRequiresSessionState {

@@ -244,6 +244,14 @@ namespace System.Web.UI.MobileControls
 				handler(this, e);
 		}
 
+		/// <summary>A shown list reads its post even when nothing of it was chosen (no field is posted then).</summary>
+		protected override void OnPreRender(EventArgs e)
+		{
+			base.OnPreRender(e);
+			if (Visible && MobilePage != null && Form == MobilePage.ActiveForm)
+				Page.RegisterRequiresPostBack(this);
+		}
+
 		bool IPostBackDataHandler.LoadPostData(string postDataKey, NameValueCollection postCollection)
 		{
 			string[] posted = postCollection.GetValues(postDataKey) ?? new string[0];

@@ -1,5 +1,7 @@
-// Part of the stand-in for the ASP.NET mobile controls: the browser capabilities a mobile page sees
-// as Request.Browser, read from the capabilities that the runtime found for the request.
+// Part of the stand-in for the ASP.NET mobile controls: the browser capabilities that pages see as
+// Request.Browser, read from the capabilities that the runtime found for the request. The module
+// (listed in the application's web.config) puts them in place for every request, as the mobile
+// controls' browser configuration does.
 namespace System.Web.Mobile
 {
 	public class MobileCapabilities : HttpBrowserCapabilities
@@ -12,6 +14,23 @@ namespace System.Web.Mobile
 		{
 			if (found.Capabilities != null)
 				Capabilities = found.Capabilities;
+		}
+	}
+
+	public class MobileCapabilitiesModule : IHttpModule
+	{
+		public void Init(HttpApplication application)
+		{
+			application.BeginRequest += delegate
+			{
+				HttpRequest request = application.Context.Request;
+				if (!(request.Browser is MobileCapabilities))
+					request.Browser = new MobileCapabilities(request.Browser);
+			};
+		}
+
+		public void Dispose()
+		{
 		}
 	}
 }

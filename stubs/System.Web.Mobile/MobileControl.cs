@@ -2,6 +2,7 @@
 // (Label, TextBox, Command, Link, PhoneCall, Image), each rendered as plain HTML.
 using System;
 using System.Collections.Specialized;
+using System.Drawing;
 using System.ComponentModel;
 using System.Web.UI.MobileControls.Adapters;
 using System.Web.UI.WebControls;
@@ -50,6 +51,8 @@ namespace System.Web.UI.MobileControls
 		}
 
 		public virtual string StyleReference { get; set; }
+		public virtual Color ForeColor { get; set; }
+		public virtual Color BackColor { get; set; }
 
 		public virtual FontInfo Font
 		{
@@ -97,6 +100,14 @@ namespace System.Web.UI.MobileControls
 					writer.WriteAttribute("style", "white-space:nowrap");
 				writer.Write(HtmlTextWriter.TagRightChar);
 			}
+			bool colored = !ForeColor.IsEmpty || !BackColor.IsEmpty;
+			if (colored)
+			{
+				writer.WriteBeginTag("span");
+				writer.WriteAttribute("style", (ForeColor.IsEmpty ? "" : "color:" + ColorTranslator.ToHtml(ForeColor) + ";")
+					+ (BackColor.IsEmpty ? "" : "background-color:" + ColorTranslator.ToHtml(BackColor)));
+				writer.Write(HtmlTextWriter.TagRightChar);
+			}
 			if (Font.Bold == BooleanOption.True) writer.Write("<b>");
 			if (Font.Italic == BooleanOption.True) writer.Write("<i>");
 			if (Font.Size == FontSize.Large) writer.Write("<big>");
@@ -106,6 +117,8 @@ namespace System.Web.UI.MobileControls
 			if (Font.Size == FontSize.Large) writer.Write("</big>");
 			if (Font.Italic == BooleanOption.True) writer.Write("</i>");
 			if (Font.Bold == BooleanOption.True) writer.Write("</b>");
+			if (colored)
+				writer.WriteEndTag("span");
 			if (block)
 				writer.WriteEndTag("div");
 			else if (BreakAfter)
@@ -143,6 +156,15 @@ namespace System.Web.UI.MobileControls
 	}
 
 	public class Label : TextControl
+	{
+		protected override void RenderContents(HtmlTextWriter writer)
+		{
+			writer.WriteEncodedText(Text);
+		}
+	}
+
+	/// <summary>Text written as it stands, with no break after it unless set.</summary>
+	public class LiteralText : TextControl
 	{
 		protected override void RenderContents(HtmlTextWriter writer)
 		{

@@ -85,13 +85,6 @@ namespace System.Web.UI.MobileControls
 			Response.Redirect(url, endResponse);
 		}
 
-		protected override void OnPreInit(EventArgs e)
-		{
-			if (!(Request.Browser is MobileCapabilities))
-				Request.Browser = new MobileCapabilities(Request.Browser);
-			base.OnPreInit(e);
-		}
-
 		/// <summary>Posted fields named with ':' (and image buttons' .x/.y) are handed on under the names of the controls.</summary>
 		protected override void OnInit(EventArgs e)
 		{
