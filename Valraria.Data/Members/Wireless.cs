@@ -24,14 +24,7 @@ namespace Valraria.Data
 		public GroupList GetGroupListForLoggedInUser(string loginString)
 		{
 			if (loginString != LoginString) throw new MxNotLoggedInException("Not logged in.");
-			GroupList list = new GroupList();
-			foreach (GroupMember m in Store.ReadAll<GroupMember>())
-				if (m.UserKey.Value == UserKey)
-				{
-					Group g = Store.Read<Group>(m.GroupKey.Value);
-					if (g != null) list.Add(g);
-				}
-			return list;
+			return new UserAccess(loginString).ReadGroupList(Store.Read<User>(UserKey));
 		}
 	}
 
