@@ -15,6 +15,30 @@ namespace System.Web.UI.MobileControls
 	public enum FontSize { NotSet, Normal, Small, Large }
 	public enum CommandFormat { Button, Link }
 
+	/// <summary>The layout and formatting of a control, as its adapters and the writer read them.</summary>
+	public class Style
+	{
+		public Style()
+		{
+			Font = new FontInfo();
+		}
+
+		internal Style(MobileControl control)
+		{
+			Alignment = control.Alignment;
+			Wrapping = control.Wrapping;
+			Font = control.Font;
+			ForeColor = control.ForeColor;
+			BackColor = control.BackColor;
+		}
+
+		public Alignment Alignment { get; set; }
+		public Wrapping Wrapping { get; set; }
+		public FontInfo Font { get; private set; }
+		public Color ForeColor { get; set; }
+		public Color BackColor { get; set; }
+	}
+
 	public class FontInfo
 	{
 		public string Name { get; set; }
@@ -88,42 +112,31 @@ namespace System.Web.UI.MobileControls
 			return ResolveUrl(url);
 		}
 
+		/// <summary>The control's layout and formatting.</summary>
+		public Style Style
+		{
+			get { return new Style(this); }
+		}
+
+		/// <summary>Renders through the control's adapter (Html{ControlType}Adapter beside the control's type) if it has one.</summary>
 		protected override void Render(HtmlTextWriter writer)
 		{
-			bool block = BreakAfter && (Alignment != Alignment.NotSet || Wrapping == Wrapping.NoWrap);
-			if (block)
+			ControlAdapter adapter = ControlAdapter.For(this);
+			if (adapter != null)
 			{
-				writer.WriteBeginTag("div");
-				if (Alignment != Alignment.NotSet)
-					writer.WriteAttribute("align", Alignment.ToString().ToLowerInvariant());
-				if (Wrapping == Wrapping.NoWrap)
-					writer.WriteAttribute("style", "white-space:nowrap");
-				writer.Write(HtmlTextWriter.TagRightChar);
+				adapter.Render(writer);
+				return;
 			}
-			bool colored = !ForeColor.IsEmpty || !BackColor.IsEmpty;
-			if (colored)
-			{
-				writer.WriteBeginTag("span");
-				writer.WriteAttribute("style", (ForeColor.IsEmpty ? "" : "color:" + ColorTranslator.ToHtml(ForeColor) + ";")
-					+ (BackColor.IsEmpty ? "" : "background-color:" + ColorTranslator.ToHtml(BackColor)));
-				writer.Write(HtmlTextWriter.TagRightChar);
-			}
-			if (Font.Bold == BooleanOption.True) writer.Write("<b>");
-			if (Font.Italic == BooleanOption.True) writer.Write("<i>");
-			if (Font.Size == FontSize.Large) writer.Write("<big>");
-			if (Font.Size == FontSize.Small) writer.Write("<small>");
+			HtmlMobileTextWriter mobileWriter = (HtmlMobileTextWriter)writer;
+			mobileWriter.EnterLayout(Style, BreakAfter);
 			RenderContents(writer);
-			if (Font.Size == FontSize.Small) writer.Write("</small>");
-			if (Font.Size == FontSize.Large) writer.Write("</big>");
-			if (Font.Italic == BooleanOption.True) writer.Write("</i>");
-			if (Font.Bold == BooleanOption.True) writer.Write("</b>");
-			if (colored)
-				writer.WriteEndTag("span");
-			if (block)
-				writer.WriteEndTag("div");
-			else if (BreakAfter)
-				writer.WriteBreak();
-			writer.WriteLine();
+			mobileWriter.ExitLayout(Style, BreakAfter);
+		}
+
+		/// <summary>Renders the control itself, without layout (what an adapter's base rendering writes).</summary>
+		internal void RenderOwnContents(HtmlTextWriter writer)
+		{
+			RenderContents(writer);
 		}
 
 		protected virtual void RenderContents(HtmlTextWriter writer)
