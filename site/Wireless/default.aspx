@@ -22,6 +22,11 @@
       </Choice>
     </mobile:DeviceSpecific>
   </mobile:Panel>
+</mobile:Form>
+<mobile:Form ID="resultForm" runat="server" Title='<%# interfaceStringPageCaption %>'>
+  <mobile:DeviceSpecific ID="DeviceSpecific4" runat="server">
+    <Choice></Choice>
+  </mobile:DeviceSpecific>
   <mobile:Panel ID="PanelPWChange" runat="server" Visible="false">
     <mobile:DeviceSpecific ID="Devicespecific2" runat="server">
       <Choice>
@@ -38,11 +43,6 @@
     </mobile:DeviceSpecific>
     <mobile:Command ID="btnPWChange" runat="server" Text='<%# interfaceStringPswdSave %>' />
   </mobile:Panel>
-</mobile:Form>
-<mobile:Form ID="resultForm" runat="server" Title='<%# interfaceStringPageCaption %>'>
-  <mobile:DeviceSpecific ID="DeviceSpecific4" runat="server">
-    <Choice></Choice>
-  </mobile:DeviceSpecific>
   <mobile:Panel ID="Panel2" runat="server">
     <mobile:DeviceSpecific ID="Devicespecific3" runat="server">
       <Choice>

@@ -54,7 +54,7 @@ namespace System.Web.UI.MobileControls
 			if (ID != null)
 				content.ID = ID + "Content";
 			choice.ContentTemplate.InstantiateIn(content);
-			Controls.Add(content);
+			Controls.AddAt(0, content);
 		}
 
 		protected override void Render(HtmlTextWriter writer)
