@@ -282,8 +282,11 @@ namespace System.Web.UI.MobileControls
 			RaiseBubbleEvent(this, e);
 		}
 
+		/// <summary>A hidden command cannot be pressed: a post naming it raises nothing.</summary>
 		void IPostBackEventHandler.RaisePostBackEvent(string eventArgument)
 		{
+			if (!Visible)
+				return;
 			if (CausesValidation)
 				Page.Validate();
 			OnClick(EventArgs.Empty);
