@@ -3,9 +3,6 @@ using System;
 namespace Valraria.Data
 {
 	[Serializable]
-	public class NoteList : MxList<Note> { }
-
-	[Serializable]
 	public class DocumentList : MxList<Document> { }
 
 	public partial class NoteAccess
@@ -16,16 +13,6 @@ namespace Valraria.Data
 	public partial class DocumentAccess
 	{
 		public DocumentList ReadList(string search) { return ReadObjects<Document, DocumentList>(search); }
-	}
-
-	public partial class OptionAccess
-	{
-		/// <summary>The groups that the logged-in user belongs to; the login string must be this access's login.</summary>
-		public GroupList GetGroupListForLoggedInUser(string loginString)
-		{
-			if (loginString != LoginString) throw new MxNotLoggedInException("Not logged in.");
-			return new UserAccess(loginString).ReadGroupList(Store.Read<User>(UserKey));
-		}
 	}
 
 	public partial class AddressBookMaster
