@@ -25,7 +25,7 @@ public class Dialogs_Preferences_TimeZone : Page
 	{
 		try
 		{
-			m_LoginString = UserAccess.CheckLogin(this);
+			m_LoginString = Valraria.Employee.UserAccess.CheckLogin(this);
 		}
 		catch
 		{

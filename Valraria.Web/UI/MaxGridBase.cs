@@ -7,7 +7,7 @@ namespace Valraria.Web.UI
 	/// The base of the portals' data grids: a DataGrid that pages, with the column setup it shows and
 	/// the page size the application sets (-1 when the application leaves it to the user).
 	/// </summary>
-	public class MaxGridBase : DataGrid
+	public partial class MaxGridBase : DataGrid
 	{
 		public MaxGridBase()
 		{

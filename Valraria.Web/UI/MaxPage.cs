@@ -8,7 +8,7 @@ namespace Valraria.Web.UI
 	/// The base of the portals' content pages: the address book and login of the session
 	/// (Session["maxAb"], Session["loginString"]) and the page's id for its stored settings.
 	/// </summary>
-	public class MaxPage : Page
+	public partial class MaxPage : Page
 	{
 		/// <summary>The address book of the logged-in session.</summary>
 		public new AddressBookMaster Master

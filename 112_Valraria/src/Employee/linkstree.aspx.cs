@@ -138,7 +138,7 @@ namespace Valraria.Employee
                 return;
             }
 
-            UserAccess access = book.CreateUserAccess(loginstring);
+            Valraria.Data.UserAccess access = book.CreateUserAccess(loginstring);
 
             if (access != null)
             {

@@ -57,7 +57,7 @@ namespace Valraria.Employee.Dialogs.WAbout
 
 		private void LoadSettings() 
 		{
-			LoginString = Valraria.Data.UserAccess.CheckLogin(this);						
+			LoginString = Valraria.Employee.UserAccess.CheckLogin(this);						
 			// Without the address book in session the page refuses access instead of rendering an
 			// empty board.
 			if(Session["maxAb"] != null)

@@ -1,0 +1,53 @@
+using System;
+using System.Globalization;
+
+namespace Valraria.Data
+{
+	/// <summary>A user's whereabouts setting (User.Pegboard.StatusOverride).</summary>
+	public static class PegboardStatusOverride
+	{
+		/// <summary>In or out follows the user's calendar.</summary>
+		public const int Auto = 0;
+		public const int In = 1;
+		public const int Out = 2;
+	}
+
+	public partial class UserAccess
+	{
+		/// <summary>The users shown on the whereabouts board: every user of the address book.</summary>
+		public UserList ReadPegboardUsersList()
+		{
+			return ReadList("");
+		}
+
+		/// <summary>
+		/// Fills the found-current fields of each user that follows the calendar: the text of the user's
+		/// appointment marked for the whereabouts board that runs now; empty when none runs.
+		/// </summary>
+		public void UpdatePegboardWithCurrentAppointments(ref UserList users)
+		{
+			string now = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
+			System.Collections.Generic.List<Appointment> appointments = Store.ReadAll<Appointment>();
+			foreach (User user in users)
+			{
+				user.Pegboard.FoundCurrentRemarks.Value = "";
+				user.Pegboard.FoundCurrentName.Value = "";
+				user.Pegboard.FoundCurrentAddressBookEntry.Value = "";
+				if (user.Pegboard.StatusOverride.Value != PegboardStatusOverride.Auto) continue;
+				foreach (Appointment a in appointments)
+				{
+					if (a.PegboardState.Value == 0 || a.OwnerId.Value != user.UserId.Value) continue;
+					if (string.CompareOrdinal(a.DateTime.Value, now) > 0 || string.CompareOrdinal(a.EndDateTime.Value, now) < 0) continue;
+					user.Pegboard.FoundCurrentRemarks.Value = a.Text.Value;
+					break;
+				}
+			}
+		}
+
+		/// <summary>Stores the changed user; fails when the user does not exist.</summary>
+		public void Update(User user)
+		{
+			UpdateObject(user);
+		}
+	}
+}
