@@ -1,0 +1,36 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="Valraria.Web.UI.MaxPage" %>
+<%@ Register TagPrefix="emp" TagName="Header" Src="~/header.ascx" %>
+<!DOCTYPE html>
+<html>
+<head>
+<title>Employee portal</title>
+<style type="text/css">
+.hidden { display:none } .visible { display:inline }
+.ddmenulist { display:none; position:absolute; background:#fff; border:1px solid #808080 }
+#menupanelCompact { display:none }
+#shell { display:flex } #menupanels { width:230px } #contentarea { flex:1 }
+</style>
+<script type="text/javascript">
+// The header's client calls: icon bar shortcuts (secswitcher gives a section's page), drop-down
+// menus, the help and log-out commands.
+function sh_setbg(el, id) {} function sh_clearbg(el, id) {} function sh_down(el) {}
+function sh_up(el, id) { var url = secswitcher(id); if (url) document.getElementById('content').src = '../' + url; }
+function sh_upex(el, url) { window.open(url); }
+function ddmh(el, state) {}
+function openddmenu(el, id) { var m = document.getElementById(id); if (m) m.style.display = m.style.display == 'block' ? 'none' : 'block'; return false; }
+function HM(cmd, url) { if (cmd == 'o') { top.location.href = url; } return false; }
+function openPreferences() { document.getElementById('content').src = '../Dialogs/Preferences/TimeZone.aspx'; }
+function openTimeZone() { openPreferences(); }
+function hideTimeZone() { var t = document.getElementById('timezonereminder'); if (t) t.style.display = 'none'; }
+var mp = { switchMode: function () {} };
+</script>
+</head>
+<body>
+<form id="Form1" runat="server">
+<emp:Header ID="hdr" runat="server" />
+<div id="shell">
+<div id="contentarea"><iframe id="content" name="content" src="about:blank" width="100%" height="600" frameborder="0"></iframe></div>
+</div>
+</form>
+</body>
+</html>
