@@ -249,7 +249,6 @@ namespace Valraria.Employee.Dialogs.Links
 
 			//Create the Groups Table
 			DataTable groupsTable = new DataTable();
-			dv1.Table = groupsTable;
 
 			DataColumn Col1 = new DataColumn();
 			Col1.AllowDBNull = false;
@@ -263,10 +262,10 @@ namespace Valraria.Employee.Dialogs.Links
 			groupsTable.Columns.AddRange(new DataColumn[] {Col1,Col2});
 			
 			groupsTable.TableName = "Groups";
+			dv1.Table = groupsTable;
 
 			//Create the Links Table
 			DataTable linksTable = new DataTable();
-			dv2.Table = linksTable;
 
 			DataColumn Col3 = new DataColumn();
 			Col3.AllowDBNull = false;
@@ -287,6 +286,7 @@ namespace Valraria.Employee.Dialogs.Links
 			linksTable.Columns.AddRange(new DataColumn[] {Col3, Col4, Col5, Col6});
 
 			linksTable.TableName = "Links";
+			dv2.Table = linksTable;
 
 			DataSet ds = new DataSet();
 

@@ -1,0 +1,84 @@
+using System;
+using Valraria.Data;
+using Xunit;
+
+namespace Valraria.Tests
+{
+	[Collection("data folder")]
+	public class EmployeeShellTests : IDisposable
+	{
+		private readonly DataFolder folder = new DataFolder();
+		public void Dispose() { folder.Dispose(); }
+
+		private static UserAccess LogIn()
+		{
+			AddressBookMaster.InitializeAddressBook("sales.db", "Sales", "sales.db", null, AddressBookMaster.MasterUserId, "SECRET", false);
+			foreach (AddressBook ab in new GlobalAccess().ReadAddressBookList())
+			{
+				AddressBookMaster master = new AddressBookMaster(ab.Key);
+				return master.CreateUserAccess(master.Login("MASTER", "SECRET"));
+			}
+			throw new Exception("not listed");
+		}
+
+		[Fact]
+		public void WhereaboutsAreStoredAndReadBackOnTheBoard()
+		{
+			UserAccess access = LogIn();
+			User user = access.ReadList("KEY(User-MASTER)")[0];
+			user.Pegboard.StatusOverride.Value = PegboardStatusOverride.Out;
+			user.Pegboard.OutDescription.Value = "At the customer";
+			access.Update(user);
+
+			UserList board = access.ReadPegboardUsersList();
+			access.UpdatePegboardWithCurrentAppointments(ref board);
+			Assert.Equal(PegboardStatusOverride.Out, board[0].Pegboard.StatusOverride.Value);
+			Assert.Equal("At the customer", board[0].Pegboard.OutDescription.Value);
+		}
+
+		[Fact]
+		public void CalendarWhereaboutsFollowOnlyTheRunningMarkedAppointment()
+		{
+			UserAccess access = LogIn();
+			AbStore store = new AbStore(System.IO.Path.Combine(folder.Path, "sales.db"));
+			store.Save(Appointment("Visit", -1, 1, 1));
+			store.Save(Appointment("Lunch", -3, -2, 1));
+			store.Save(Appointment("Call", -1, 1, 0));
+
+			UserList board = access.ReadPegboardUsersList();
+			access.UpdatePegboardWithCurrentAppointments(ref board);
+			Assert.Equal("Visit", board[0].Pegboard.FoundCurrentRemarks.Value);
+		}
+
+		[Fact]
+		public void UpdatingAnUnknownUserFails()
+		{
+			UserAccess access = LogIn();
+			User nobody = new User();
+			nobody.Key = "User-NOBODY";
+			Assert.Throws<MxRecordNotFoundException>(() => access.Update(nobody));
+		}
+
+		[Fact]
+		public void ModuleMenuIsWrittenAsJson()
+		{
+			MenuBar bar = new MenuBar();
+			MenuButton edit = new MenuButton("Edit", "Edit");
+			edit.Add("EDIT_ADD", "Add");
+			edit.AddSeparator();
+			bar.Add(edit);
+			Assert.Equal("[{'id':\"Edit\",'title':\"Edit\",'items':[{'id':\"EDIT_ADD\",'title':\"Add\"},{'id':\"\",'title':\"SEPARATOR\",'isSeparator':\"true\"}]}]", bar.ToString());
+		}
+
+		private static Appointment Appointment(string text, int startHours, int endHours, int pegboard)
+		{
+			Appointment a = new Appointment();
+			a.OwnerId.Value = "MASTER";
+			a.Text.Value = text;
+			a.PegboardState.Value = pegboard;
+			a.DateTime.Value = DateTime.Now.AddHours(startHours).ToString("yyyy-MM-dd HH:mm:ss");
+			a.EndDateTime.Value = DateTime.Now.AddHours(endHours).ToString("yyyy-MM-dd HH:mm:ss");
+			return a;
+		}
+	}
+}
