@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Globalization;
 
 namespace Valraria.Data
@@ -48,6 +49,37 @@ namespace Valraria.Data
 		public void Update(User user)
 		{
 			UpdateObject(user);
+		}
+	}
+
+	public partial class OptionAccess
+	{
+		/// <summary>
+		/// Whether the address book shows each user only the users and groups of the groups the user
+		/// belongs to (the AMGR setting UserAndGroupUniverseRestricted); no when unset.
+		/// </summary>
+		public bool IsUserAndGroupUniverseRestricted()
+		{
+			foreach (ConfigSetting s in Store.ReadAll<ConfigSetting>())
+				if (s.ApplicationCode.Value == "AMGR" && s.TaskCode.Value == "" && s.KeyCode.Value == "UserAndGroupUniverseRestricted")
+					return !s.IntegerValue.IsNull && s.IntegerValue.Value != 0;
+			return false;
+		}
+
+		/// <summary>The keys that the logged-in user may see: the user, the user's groups and their members.</summary>
+		public ArrayList ReadUserAndGroupUniverseKeyList()
+		{
+			ArrayList keys = new ArrayList();
+			keys.Add(UserKey);
+			System.Collections.Generic.List<GroupMember> members = Store.ReadAll<GroupMember>();
+			foreach (GroupMember m in members)
+			{
+				if (m.UserKey.Value != UserKey) continue;
+				if (!keys.Contains(m.GroupKey.Value)) keys.Add(m.GroupKey.Value);
+				foreach (GroupMember other in members)
+					if (other.GroupKey.Value == m.GroupKey.Value && !keys.Contains(other.UserKey.Value)) keys.Add(other.UserKey.Value);
+			}
+			return keys;
 		}
 	}
 }

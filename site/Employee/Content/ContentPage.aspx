@@ -14,7 +14,23 @@
 // The header's client calls: icon bar shortcuts (secswitcher gives a section's page), drop-down
 // menus, the help and log-out commands.
 function sh_setbg(el, id) {} function sh_clearbg(el, id) {} function sh_down(el) {}
-function sh_up(el, id) { var url = secswitcher(id); if (url) document.getElementById('content').src = '../' + url; }
+function sh_up(el, id) { var url = secswitcher(id); if (url) document.getElementById('content').src = '../' + url; loadMenu(id); }
+// The navigation: the module's menus as menumanager.aspx writes them ([{id, title, items:[{id, title}]}]).
+function loadMenu(id) {
+  var r = new XMLHttpRequest();
+  r.open('GET', 'menumanager.aspx?id=' + encodeURIComponent(id));
+  r.onload = function () {
+    var nav = document.getElementById('navigation'), html = '', text = r.responseText.replace(/<[\s\S]*$/, '');
+    var menus = text ? new Function('return ' + text)() : [];
+    for (var i = 0; i < menus.length; i++) {
+      html += '<span class="navmenu"><b>' + menus[i].title + '</b><select>';
+      for (var j = 0; j < menus[i].items.length; j++) html += '<option value="' + menus[i].items[j].id + '">' + menus[i].items[j].title + '</option>';
+      html += '</select></span> ';
+    }
+    nav.innerHTML = html;
+  };
+  r.send();
+}
 function sh_upex(el, url) { window.open(url); }
 function ddmh(el, state) {}
 function openddmenu(el, id) { var m = document.getElementById(id); if (m) m.style.display = m.style.display == 'block' ? 'none' : 'block'; return false; }
@@ -28,9 +44,11 @@ var mp = { switchMode: function () {} };
 <body>
 <form id="Form1" runat="server">
 <emp:Header ID="hdr" runat="server" />
+<div id="navigation"></div>
 <div id="shell">
-<div id="contentarea"><iframe id="content" name="content" src="about:blank" width="100%" height="600" frameborder="0"></iframe></div>
+<div id="contentarea"><iframe id="content" name="content" src="about:blank" data-module="<%= Session["CurrentModule"] %>" width="100%" height="600" frameborder="0"></iframe></div>
 </div>
 </form>
+<script type="text/javascript">var m = document.getElementById('content').getAttribute('data-module'); if (m) sh_up(null, m);</script>
 </body>
 </html>
