@@ -70,6 +70,35 @@ namespace Valraria.Tests
 			Assert.Equal("[{'id':\"Edit\",'title':\"Edit\",'items':[{'id':\"EDIT_ADD\",'title':\"Add\"},{'id':\"\",'title':\"SEPARATOR\",'isSeparator':\"true\"}]}]", bar.ToString());
 		}
 
+		[Fact]
+		public void RestrictedUniverseHoldsTheUserAndTheMembersOfTheUsersGroups()
+		{
+			UserAccess access = LogIn();
+			AbStore store = new AbStore(System.IO.Path.Combine(folder.Path, "sales.db"));
+			Group sales = new Group();
+			sales.Name.Value = "Sales";
+			store.Save(sales);
+			store.Save(Member(sales.Key, "User-MASTER"));
+			store.Save(Member(sales.Key, "User-ANNA"));
+			store.Save(Member("Group-OTHER", "User-BOB"));
+
+			AddressBookMaster master = null;
+			foreach (AddressBook ab in new GlobalAccess().ReadAddressBookList()) master = new AddressBookMaster(ab.Key);
+			OptionAccess options = master.CreateOptionAccess(master.Login("MASTER", "SECRET"));
+			Assert.False(options.IsUserAndGroupUniverseRestricted());
+			System.Collections.ArrayList keys = options.ReadUserAndGroupUniverseKeyList();
+			Assert.Equal(new object[] { "User-MASTER", sales.Key, "User-ANNA" }, keys.ToArray());
+		}
+
+		private static GroupMember Member(string groupKey, string userKey)
+		{
+			GroupMember m = new GroupMember();
+			m.GroupKey.Value = groupKey;
+			m.UserKey.Value = userKey;
+			m.Key = groupKey + "/" + userKey;
+			return m;
+		}
+
 		private static Appointment Appointment(string text, int startHours, int endHours, int pegboard)
 		{
 			Appointment a = new Appointment();
