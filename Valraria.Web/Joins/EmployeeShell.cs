@@ -31,3 +31,18 @@ namespace Valraria.Security
 		public ValrariaSecurityException(string message) : base(message) { }
 	}
 }
+
+/// <summary>The no-announcements page's string resources (the part of the class its designer file held).</summary>
+public partial class Content_MyWorkDay_Noannouncements
+{
+	private Valraria.Administrator.StrResourceMgr m_StrMgr;
+}
+
+namespace Valraria.Employee.Content
+{
+	/// <summary>The wait page's string resources (the part of the class its designer file held).</summary>
+	public partial class Wait
+	{
+		private Valraria.Administrator.StrResourceMgr m_StrResMgr;
+	}
+}
