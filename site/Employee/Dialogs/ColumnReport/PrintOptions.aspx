@@ -10,7 +10,10 @@
 </asp:Panel>
 <p><asp:Label ID="ReportOptionsLabel" runat="server" /></p>
 <p><asp:Label ID="ReportTitleLabel" runat="server" /> <asp:TextBox ID="ReportTitleText" runat="server" /></p>
-<asp:RadioButtonList ID="PrintDirectionRadioList" runat="server" />
+<asp:RadioButtonList ID="PrintDirectionRadioList" runat="server">
+  <asp:ListItem Value="H" Selected="True" />
+  <asp:ListItem Value="V" />
+</asp:RadioButtonList>
 <p><asp:Label ID="PrintOptionsLabel" runat="server" /></p>
 <p><asp:CheckBox ID="PrintColumnTitlesCheckBox" runat="server" /> <asp:CheckBox ID="PrintTotalsCheckBox" runat="server" /></p>
 <p><asp:CheckBox ID="SuppressHeadingCheckBox" runat="server" /> <asp:CheckBox ID="chkShowColor" runat="server" /> <asp:LinkButton ID="bkgColorInfo" runat="server" /></p>
