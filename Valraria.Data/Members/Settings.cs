@@ -4,12 +4,13 @@ namespace Valraria.Data
 {
 	public partial class ConfigSettingAccess
 	{
-		/// <summary>Adds a setting; fails when one with its key exists.</summary>
+		/// <summary>Adds the setting as a new record under a new key, so one object can be changed and inserted again.</summary>
 		public void Insert(ConfigSetting setting)
 		{
 			string now = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
 			if (setting.CreationDate.IsNull) setting.CreationDate.Value = now;
 			setting.LastModifyDate.Value = now;
+			setting.Key = null;
 			InsertObject(setting);
 		}
 

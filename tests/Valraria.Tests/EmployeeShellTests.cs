@@ -90,6 +90,51 @@ namespace Valraria.Tests
 			Assert.Equal(new object[] { "User-MASTER", sales.Key, "User-ANNA" }, keys.ToArray());
 		}
 
+		[Fact]
+		public void LinksAreSavedAndReadBack()
+		{
+			Assert.Contains("http://example.org/", SaveLinks(1));
+		}
+
+		[Fact]
+		public void LongLinkListsAreStoredInPiecesAndJoinedBack()
+		{
+			string xml = SaveLinks(60);
+			Assert.True(xml.Length > 2000);
+			Assert.Contains("Link 59", xml);
+		}
+
+		/// <summary>Saves a group of links through the portal's link access and reads them back as XML.</summary>
+		private static string SaveLinks(int count)
+		{
+			UserAccess unused = LogIn();
+			AddressBookMaster master = null;
+			foreach (AddressBook ab in new GlobalAccess().ReadAddressBookList()) master = new AddressBookMaster(ab.Key);
+			System.Web.SessionState.HttpSessionStateContainer state = new System.Web.SessionState.HttpSessionStateContainer("s",
+				new System.Web.SessionState.SessionStateItemCollection(), null, 20, true,
+				System.Web.HttpCookieMode.UseCookies, System.Web.SessionState.SessionStateMode.InProc, false);
+			System.Web.SessionState.HttpSessionState session = (System.Web.SessionState.HttpSessionState)Activator.CreateInstance(
+				typeof(System.Web.SessionState.HttpSessionState), System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance,
+				null, new object[] { state }, null);
+			session["maxAb"] = master;
+			session["loginString"] = master.Login("MASTER", "SECRET");
+
+			System.Data.DataSet links = new System.Data.DataSet("ExtLinksDS");
+			System.Data.DataTable groups = links.Tables.Add("Groups");
+			groups.Columns.Add("GroupID");
+			groups.Columns.Add("Group");
+			System.Data.DataTable rows = links.Tables.Add("Links");
+			rows.Columns.Add("GroupID");
+			rows.Columns.Add("LinkID");
+			rows.Columns.Add("Link");
+			rows.Columns.Add("URL");
+			groups.Rows.Add("G1", "Work");
+			for (int i = 0; i < count; i++)
+				rows.Rows.Add("G1", "L" + i, "Link " + i, "http://example.org/");
+			new Valraria.Employee.ExtLinkAccess(links, session).Save();
+			return new Valraria.Employee.ExtLinkAccess(new System.Data.DataSet(), session).ReadLinksToXml();
+		}
+
 		private static GroupMember Member(string groupKey, string userKey)
 		{
 			GroupMember m = new GroupMember();
