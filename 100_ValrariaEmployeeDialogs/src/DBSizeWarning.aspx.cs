@@ -15,7 +15,6 @@ using Valraria;
 using Valraria.Data;
 using Valraria.Administrator;
 using Valraria.Employee;
-//using Valraria.Employee.Authentication;
 using Valraria.Employee.StaticClasses;
 
 

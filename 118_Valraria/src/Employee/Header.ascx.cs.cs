@@ -18,7 +18,6 @@ namespace Valraria.Employee
     using Valraria.Administrator;
     using Valraria.Data;
     using Valraria.Employee.Panels;
-    //using Valraria.Web.Enums;
     using Valraria.Web.UI;
 
     using Valraria.Portal.Shared;
