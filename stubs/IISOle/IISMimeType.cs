@@ -1,11 +1,10 @@
-// Stand-in for the IIS metabase type library (IISOle): the MIME map entry that the Employee
-// portal's download helper reads from the metabase's MimeMap property.
+// Stand-in for the IIS Active DS type library (IISOle): the MIME-map entry of the IIS metabase,
+// with the members that the customer portal's download helper reads.
 namespace IISOle
 {
-	/// <summary>One entry of the IIS MIME map: a file extension and its MIME type.</summary>
-	public interface IISMimeType
+	public class IISMimeType
 	{
-		string Extension { get; set; }
-		string MimeType { get; set; }
+		public string Extension = "";
+		public string MimeType = "";
 	}
 }

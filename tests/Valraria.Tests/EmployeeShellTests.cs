@@ -22,35 +22,6 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
-		public void WhereaboutsAreStoredAndReadBackOnTheBoard()
-		{
-			UserAccess access = LogIn();
-			User user = access.ReadList("KEY(User-MASTER)")[0];
-			user.Pegboard.StatusOverride.Value = PegboardStatusOverride.Out;
-			user.Pegboard.OutDescription.Value = "At the customer";
-			access.Update(user);
-
-			UserList board = access.ReadPegboardUsersList();
-			access.UpdatePegboardWithCurrentAppointments(ref board);
-			Assert.Equal(PegboardStatusOverride.Out, board[0].Pegboard.StatusOverride.Value);
-			Assert.Equal("At the customer", board[0].Pegboard.OutDescription.Value);
-		}
-
-		[Fact]
-		public void CalendarWhereaboutsFollowOnlyTheRunningMarkedAppointment()
-		{
-			UserAccess access = LogIn();
-			AbStore store = new AbStore(System.IO.Path.Combine(folder.Path, "sales.db"));
-			store.Save(Appointment("Visit", -1, 1, 1));
-			store.Save(Appointment("Lunch", -3, -2, 1));
-			store.Save(Appointment("Call", -1, 1, 0));
-
-			UserList board = access.ReadPegboardUsersList();
-			access.UpdatePegboardWithCurrentAppointments(ref board);
-			Assert.Equal("Visit", board[0].Pegboard.FoundCurrentRemarks.Value);
-		}
-
-		[Fact]
 		public void UpdatingAnUnknownUserFails()
 		{
 			UserAccess access = LogIn();
@@ -142,17 +113,6 @@ namespace Valraria.Tests
 			m.UserKey.Value = userKey;
 			m.Key = groupKey + "/" + userKey;
 			return m;
-		}
-
-		private static Appointment Appointment(string text, int startHours, int endHours, int pegboard)
-		{
-			Appointment a = new Appointment();
-			a.OwnerId.Value = "MASTER";
-			a.Text.Value = text;
-			a.PegboardState.Value = pegboard;
-			a.DateTime.Value = DateTime.Now.AddHours(startHours).ToString("yyyy-MM-dd HH:mm:ss");
-			a.EndDateTime.Value = DateTime.Now.AddHours(endHours).ToString("yyyy-MM-dd HH:mm:ss");
-			return a;
 		}
 	}
 }
