@@ -7,7 +7,7 @@ namespace Valraria.Data
 	/// A field of an address-book object: its value, label and the rules the portals show.
 	/// </summary>
 	[Serializable]
-	public class MxField
+	public partial class MxField
 	{
 		public string Key = "";
 		public string FieldName = "";

@@ -10,7 +10,7 @@ namespace Valraria.Data
 	[Serializable]
 	public class UdfSetupList : MxList<UdfSetup> { }
 	[Serializable]
-	public class UdfSetupTableItemList : MxList<UdfSetupTableItem> { }
+	public partial class UdfSetupTableItemList : MxList<UdfSetupTableItem> { }
 
 	public partial class UdfSetupTableItem
 	{

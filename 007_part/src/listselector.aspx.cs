@@ -9,7 +9,6 @@ using Valraria.Data;
 using Valraria.Employee;
 using Valraria.Employee.Comparers;
 using Valraria.Administrator;
-using Valraria.Employee.Search;
 
 
 /// <summary>

@@ -7,9 +7,6 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.Profile;
 using Valraria;
-using Valraria.Services;
-using Valraria.Graph;
-using Valraria.Shared.Web;
 using Valraria.Administrator;
 using Resources;
 

@@ -9,8 +9,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using Valraria;
 using Valraria.Employee.StaticClasses;
-using Valraria.Employee.Localize;
-using Valraria.Employee.DialogControls;
 
 namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
 {

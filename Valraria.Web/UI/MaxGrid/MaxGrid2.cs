@@ -11,7 +11,7 @@ namespace Valraria.Web.UI.MaxGrid
 	/// A grid of address-book records fed by a MaxGrid2DataProvider: a table of the shown columns with a
 	/// check box a row; the ticked keys post back as the field "&lt;UniqueID&gt;$sel".
 	/// </summary>
-	public class MaxGrid2 : WebControl
+	public partial class MaxGrid2 : WebControl
 	{
 		public const string SelectionSuffix = "$sel";
 		public MaxGrid2DataProvider DataProvider;

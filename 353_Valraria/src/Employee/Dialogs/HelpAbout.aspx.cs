@@ -12,7 +12,6 @@ using System.Web.UI.HtmlControls;
 using Valraria.Administrator;
 using Valraria.Data;
 using Valraria.License;
-using Valraria.Service.System;
 
 namespace Valraria.Employee.Dialogs
 {

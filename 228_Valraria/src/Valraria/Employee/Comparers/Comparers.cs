@@ -202,4 +202,20 @@ namespace Valraria.Employee.Comparers
             return System.Collections.Comparer.DefaultInvariant.Compare(left.DisplayName, right.DisplayName);
         }
     }
+
+    public class ListitemTextComparer : System.Collections.IComparer
+    {
+        public ListitemTextComparer()
+        {
+        }
+
+        public int Compare(object x, object y)
+        {
+            System.Web.UI.WebControls.ListItem firstItem = (System.Web.UI.WebControls.ListItem)x;
+            System.Web.UI.WebControls.ListItem secondItem = (System.Web.UI.WebControls.ListItem)y;
+            // The comparison is culture-invariant, so sorting does not depend on the server's
+            // culture.
+            return System.Collections.Comparer.DefaultInvariant.Compare(firstItem.Text, secondItem.Text);
+        }
+    }
 }

@@ -4,8 +4,6 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs {
     using Valraria.Web.UI;
     using Valraria.Web.UI.MaxGrid;
     using Valraria.Data;
-    using Valraria.Web.UI.MaxDialog;
-    using Valraria.Employee.MaxGrid1;
     using Valraria.Employee;
 
     /// <summary>

@@ -1,0 +1,108 @@
+using System;
+using System.Collections;
+using System.Data;
+using System.Web.Script.Serialization;
+using System.Web.UI;
+
+namespace Valraria.Web.UI.MaxGrid
+{
+	public partial class MaxGrid2
+	{
+		/// <summary>Keeps the grid's provider in the session, where the data server page finds it by the grid's ID.</summary>
+		protected override void OnPreRender(EventArgs e)
+		{
+			base.OnPreRender(e);
+			if (DataProvider != null) MaxGrid2DataServer.RegisterDataProvider(Page, ID, DataProvider);
+		}
+	}
+
+	/// <summary>The data providers of the session's grids, by grid ID.</summary>
+	public static class MaxGrid2DataServer
+	{
+		private static string SessionKey(string gridId) { return "__MaxGrid2DataProvider_" + gridId; }
+
+		public static MaxGrid2DataProvider FindDataProvider(Page page, string gridId)
+		{
+			return page.Session[SessionKey(gridId)] as MaxGrid2DataProvider;
+		}
+
+		public static void RegisterDataProvider(Page page, string gridId, MaxGrid2DataProvider provider)
+		{
+			page.Session[SessionKey(gridId)] = provider;
+		}
+
+		public static void RemoveDataProvider(Page page, string gridId)
+		{
+			page.Session.Remove(SessionKey(gridId));
+		}
+	}
+
+	/// <summary>
+	/// Answers a grid's requests from its provider: "rows" (the default) gives the columns and one page of rows
+	/// (page, pageSize) as JSON; "delete" removes the rows of keys; "pagesize" sets the page size.
+	/// </summary>
+	public class MaxGrid2DataServerPage : Page
+	{
+		protected override void OnLoad(EventArgs e)
+		{
+			base.OnLoad(e);
+			Response.Clear();
+			Response.ContentType = "application/json";
+			string gridId = Request["gridId"] ?? "";
+			MaxGrid2DataProvider provider = MaxGrid2DataServer.FindDataProvider(this, gridId);
+			JavaScriptSerializer json = new JavaScriptSerializer();
+			if (provider == null)
+			{
+				Response.StatusCode = 404;
+				Response.Write(json.Serialize(new { error = "No grid " + gridId + " in this session." }));
+				Response.End();
+				return;
+			}
+			string command = (Request["command"] ?? "rows").ToLowerInvariant();
+			if (command == "delete")
+			{
+				ArrayList keys = new ArrayList((Request["keys"] ?? "").Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries));
+				provider.RecordsToRemove.Clear();
+				provider.OnDeleteRecords(keys);
+				Response.Write(json.Serialize(new { removed = provider.RecordsToRemove }));
+			}
+			else if (command == "pagesize")
+			{
+				provider.OnPageSizeChange(int.Parse(Request["pageSize"]));
+				Response.Write(json.Serialize(new { pageSize = provider.OnGetDefaultPageSize() }));
+			}
+			else
+				Response.Write(json.Serialize(Rows(provider, Request["page"], Request["pageSize"])));
+			Response.End();
+		}
+
+		/// <summary>The provider's shown columns and the rows of one page (page counts from 0).</summary>
+		public static IDictionary Rows(MaxGrid2DataProvider provider, string page, string pageSize)
+		{
+			if (provider.ColumnSet.IsEmpty()) provider.OnColumnData();
+			DataTable table = provider.OnInitAll();
+			int size = string.IsNullOrEmpty(pageSize) ? provider.OnGetDefaultPageSize() : int.Parse(pageSize);
+			int first = (string.IsNullOrEmpty(page) ? 0 : int.Parse(page)) * size;
+			ArrayList columns = new ArrayList();
+			for (int c = 0; c < provider.ColumnSet.Count; c++)
+				if (provider.ColumnSet[c].Width != 0) columns.Add(provider.ColumnSet[c].Header);
+			ArrayList rows = new ArrayList();
+			for (int r = first; r < table.Rows.Count && r < first + size; r++)
+			{
+				ArrayList row = new ArrayList();
+				row.Add(Convert.ToString(table.Rows[r][0]));
+				for (int c = 0; c < provider.ColumnSet.Count; c++)
+				{
+					int data = 2 * c + 3;
+					if (provider.ColumnSet[c].Width != 0 && data < table.Columns.Count) row.Add(Convert.ToString(table.Rows[r][data]));
+				}
+				rows.Add(row);
+			}
+			Hashtable result = new Hashtable();
+			result["columns"] = columns;
+			result["rows"] = rows;
+			result["total"] = table.Rows.Count;
+			return result;
+		}
+	}
+}
