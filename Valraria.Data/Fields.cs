@@ -139,7 +139,7 @@ namespace Valraria.Data
 
 	/// <summary>A date and time held as text in the engine's format (see MaxData.ParseDateTimeToMxDateTime).</summary>
 	[Serializable]
-	public class MxDateTime : MxField
+	public partial class MxDateTime : MxField
 	{
 		private string val = "";
 		public int NullPossible;

@@ -30,3 +30,129 @@ namespace Valraria.Data
 		}
 	}
 }
+
+namespace Valraria.Data
+{
+	using System.Collections;
+	using System.Data;
+	using System.Globalization;
+
+	public partial class MxDateTime
+	{
+		/// <summary>The invariant form in which date and time values are stored.</summary>
+		public const string MxDateTimePattern = "yyyy-MM-dd HH:mm:ss";
+
+		internal static bool TryGet(MxDateTime field, out DateTime value)
+		{
+			value = DateTime.MinValue;
+			return !field.IsEmpty && DateTime.TryParse(field.Value, CultureInfo.InvariantCulture, DateTimeStyles.None, out value);
+		}
+	}
+
+	public partial class TaskAccess
+	{
+		public TaskList ReadList(string search) { return ReadObjects<Task, TaskList>(search); }
+		public void Update(Task task) { UpdateObject(task); }
+	}
+
+	public partial class AppointmentAccess
+	{
+		/// <summary>
+		/// The appointments with the key (all when it is empty) that end on or after from and start on or before until
+		/// (each when given, invariant dates), of the owner and with the parent entry (each when given).
+		/// </summary>
+		public AppointmentList ReadListSpecial(string key, string from, string until, string ownerKey, string parentKey, bool newestFirst, int readOption)
+		{
+			AppointmentList list = new AppointmentList();
+			DateTime start, end, d;
+			bool hasFrom = DateTime.TryParse(from, CultureInfo.InvariantCulture, DateTimeStyles.None, out start);
+			bool hasUntil = DateTime.TryParse(until, CultureInfo.InvariantCulture, DateTimeStyles.None, out end);
+			foreach (Appointment a in Store.ReadAll<Appointment>())
+			{
+				if (!string.IsNullOrEmpty(key) && a.Key != key) continue;
+				if (!string.IsNullOrEmpty(ownerKey) && a.OwnerId.Value != ownerKey) continue;
+				if (!string.IsNullOrEmpty(parentKey) && a.ParentKey.Value != parentKey) continue;
+				if (hasFrom && MxDateTime.TryGet(a.EndDateTime, out d) && d < start) continue;
+				if (hasUntil && MxDateTime.TryGet(a.DateTime, out d) && d > end) continue;
+				if (newestFirst) list.Insert(0, a); else list.Add(a);
+			}
+			return list;
+		}
+
+		/// <summary>Puts off the alarms of the appointments until the time.</summary>
+		public void SnoozeAlarms(ArrayList keys, DateTime until)
+		{
+			foreach (string key in keys)
+			{
+				Appointment a = ReadObject<Appointment>(key);
+				a.SnoozeEndDateTime.Value = until.ToString(MxDateTime.MxDateTimePattern, CultureInfo.InvariantCulture);
+				UpdateObject(a);
+			}
+		}
+
+		public void TurnOffAlarm(ArrayList keys)
+		{
+			foreach (string key in keys)
+			{
+				Appointment a = ReadObject<Appointment>(key);
+				a.Alarm.Value = 0;
+				UpdateObject(a);
+			}
+		}
+
+		/// <summary>Marks the appointments done; their alarms go off with it.</summary>
+		public void MarkComplete(ArrayList keys)
+		{
+			foreach (string key in keys)
+			{
+				Appointment a = ReadObject<Appointment>(key);
+				a.Completed.Value = 1;
+				a.Alarm.Value = 0;
+				UpdateObject(a);
+			}
+		}
+	}
+
+	public partial class UserAccess
+	{
+		/// <summary>
+		/// The user's due alarms: the open tasks (Type 0) and appointments (Type 1) with an alarm whose alarm time
+		/// (the lead time, else the start) has come and whose snooze has ended; with their Key, Text, ConcerningKeys
+		/// (the parent entry), ScheduledTime, FinishTime and IconType.
+		/// </summary>
+		public DataTable ReadAlarms(string userKey)
+		{
+			DataTable table = new DataTable("Alarms");
+			table.Columns.Add("Type", typeof(int));
+			table.Columns.Add("Key", typeof(string));
+			table.Columns.Add("Text", typeof(string));
+			table.Columns.Add("ConcerningKeys", typeof(string));
+			table.Columns.Add("ScheduledTime", typeof(DateTime));
+			table.Columns.Add("FinishTime", typeof(DateTime));
+			table.Columns.Add("IconType", typeof(int));
+			DateTime now = DateTime.Now;
+			foreach (Task t in Store.ReadAll<Task>())
+				if (t.Owner.Value == userKey && t.Alarm.Value != 0 && t.Completed.Value != 1 && Due(t.LeadDateTime, t.DateTime, t.SnoozeEndDateTime, now))
+					AddAlarm(table, 0, t.Key, t.Text.Value, t.ParentKey.Value, t.DateTime, null, t.IconType.Value);
+			foreach (Appointment a in Store.ReadAll<Appointment>())
+				if (a.OwnerId.Value == userKey && a.Alarm.Value != 0 && a.Completed.Value != 1 && Due(a.LeadDateTime, a.DateTime, a.SnoozeEndDateTime, now))
+					AddAlarm(table, 1, a.Key, a.Text.Value, a.ParentKey.Value, a.DateTime, a.EndDateTime, a.IconType.Value);
+			return table;
+		}
+
+		private static bool Due(MxDateTime lead, MxDateTime start, MxDateTime snoozeEnd, DateTime now)
+		{
+			DateTime at;
+			if (!MxDateTime.TryGet(lead, out at) && !MxDateTime.TryGet(start, out at)) return false;
+			DateTime snooze;
+			return at <= now && (!MxDateTime.TryGet(snoozeEnd, out snooze) || snooze <= now);
+		}
+
+		private static void AddAlarm(DataTable table, int type, string key, string text, string concerning, MxDateTime start, MxDateTime finish, int iconType)
+		{
+			DateTime d;
+			table.Rows.Add(type, key, text, concerning, MxDateTime.TryGet(start, out d) ? (object)d : DBNull.Value,
+				finish != null && MxDateTime.TryGet(finish, out d) ? (object)d : DBNull.Value, iconType);
+		}
+	}
+}
