@@ -3,7 +3,7 @@ using System;
 namespace Valraria.Data
 {
 	[Serializable]
-	public class AppMemberList : MxList<AppMember> { }
+	public partial class AppMemberList : MxList<AppMember> { }
 
 	[Serializable]
 	public class UserList : MxList<User> { }

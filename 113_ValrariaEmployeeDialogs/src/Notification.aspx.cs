@@ -257,7 +257,7 @@ private const String CurrentNotification_RowIndex_Name = "__CurrentNotification_
                 lblApptForTitle.Visible = true;
                 // Only opportunity, action plan and case keys get details. Any other type shows
                 // the title with empty text lines.
-                if (ObjectType.IsForObject(forEntryKey, (int)ObjectType.OpportunityType))
+                if (ObjectType.IsForObject(forEntryKey, (int)ObjectType.Opportunity))
                 {
                     try
                     {
@@ -286,7 +286,7 @@ private const String CurrentNotification_RowIndex_Name = "__CurrentNotification_
                         lblApptForText2.Visible = lblApptForText3.Visible = false;
                     }
                 }
-                else if (ObjectType.IsForObject(forEntryKey, (int)ObjectType.ActionPlanType))
+                else if (ObjectType.IsForObject(forEntryKey, (int)ObjectType.ActionPlan))
                 {
                     try
                     {
@@ -323,7 +323,7 @@ private const String CurrentNotification_RowIndex_Name = "__CurrentNotification_
                         lblApptForText2.Visible = lblApptForText3.Visible = false;
                     }
                 }
-                else if (ObjectType.IsForObject(forEntryKey, (int)ObjectType.CSCaseType))
+                else if (ObjectType.IsForObject(forEntryKey, (int)ObjectType.CsCase))
                 {
                     try
                     {

@@ -714,7 +714,7 @@ public class Content_Timer : Page, IRequiresSessionState {
         if (InitialEntryKey != null && InitialEntryKey != string.Empty && ((User)Session["loggedInUser"]).Logging.TimersToNote.Value) {
             try {
                 NoteAccess noteAccess = abMaster.CreateNoteAccess(sLoginString);
-                UserAccess userAccess = abMaster.CreateUserAccess(sLoginString);
+                Valraria.Data.UserAccess userAccess = abMaster.CreateUserAccess(sLoginString);
                 User user = (User)Session["loggedInUser"];
                 // For a name of "Acme" and a subject of "Call", the note text is "Timed Note:
                 // Acme\r\nSubject: Call". With an empty subject, the Subject line is left out.

@@ -155,4 +155,71 @@ namespace Valraria.Data
 				finish != null && MxDateTime.TryGet(finish, out d) ? (object)d : DBNull.Value, iconType);
 		}
 	}
+
+	/// <summary>How much of a record a read fills: ENTRYTYPEONLY reads what the entry's type needs, one record.</summary>
+	public static class QueryReadOption
+	{
+		public const int ENTRYTYPEONLY = 1;
+	}
+
+	/// <summary>The login may not read the record.</summary>
+	[Serializable] public class MxReadRightException : MxException { public MxReadRightException() : base("You do not have the right to read this record.") { } }
+
+	public partial class AppMemberList
+	{
+		/// <summary>A list of an appointment's members (Appointment.Users, Resources, Locations).</summary>
+		public static implicit operator AppMemberList(AppMember[] members)
+		{
+			AppMemberList list = new AppMemberList();
+			if (members != null) list.AddRange(members);
+			return list;
+		}
+	}
+
+	public partial class TaskAccess
+	{
+		public TaskList ReadList(string search, int max) { return ReadObjects<Task, TaskList>(search, max); }
+	}
+
+	public partial class NoteAccess
+	{
+		public void Update(Note note) { UpdateObject(note); }
+	}
+
+	public partial class AppointmentAccess
+	{
+		/// <summary>
+		/// Stores the changed appointment. A recurring appointment is one record that holds its rule, so the change
+		/// reaches all its occurrences whatever allOccurrences says.
+		/// </summary>
+		public void Update(Appointment appointment, bool notifyAttendees, bool allOccurrences)
+		{
+			UpdateObject(appointment);
+		}
+	}
+
+	[Serializable]
+	public class ActionPlanList : MxList<ActionPlan> { }
+
+	public partial class ActionPlanAccess
+	{
+		/// <summary>The action plan with the key, as a list (empty when there is none).</summary>
+		public ActionPlanList ReadList(string actionPlanKey)
+		{
+			ActionPlanList list = new ActionPlanList();
+			ActionPlan plan = Store.Read<ActionPlan>(actionPlanKey ?? "");
+			if (plan != null) list.Add(plan);
+			return list;
+		}
+	}
+
+	public partial class ResourceAccess
+	{
+		/// <summary>The name shown for the user; the marked id when the user no longer exists.</summary>
+		public string GetUserDisplayName(string userKey)
+		{
+			User u = Store.Read<User>(userKey ?? "");
+			return u == null ? User.ComposeDeletedUserDisplayName(userKey) : OptionAccess.UserDisplayName(u);
+		}
+	}
 }

@@ -35,7 +35,7 @@ namespace Valraria.Web.UI.MaxGrid
 	/// Feeds a MaxGrid2: its columns, its rows as a table (KEY, TYPE, then a sort and a data column a shown
 	/// column), the deletion of rows and the page size. Subclasses read the address book.
 	/// </summary>
-	public abstract class MaxGrid2DataProvider
+	public abstract partial class MaxGrid2DataProvider
 	{
 		protected readonly AddressBookMaster Master;
 		protected readonly string LoginString;

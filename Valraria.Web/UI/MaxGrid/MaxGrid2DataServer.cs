@@ -106,3 +106,20 @@ namespace Valraria.Web.UI.MaxGrid
 		}
 	}
 }
+
+namespace Valraria.Web.UI.MaxGrid
+{
+	public abstract partial class MaxGrid2DataProvider
+	{
+		/// <summary>The keys of all the grid's rows, in order.</summary>
+		public ArrayList AllKeys
+		{
+			get
+			{
+				ArrayList keys = new ArrayList();
+				foreach (DataRow row in OnInitAll().Rows) keys.Add(Convert.ToString(row[0]));
+				return keys;
+			}
+		}
+	}
+}

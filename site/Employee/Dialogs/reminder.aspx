@@ -4,7 +4,7 @@
 <head id="Head1" runat="server"><title id="pageTitle" runat="server"></title>
 <script type="text/javascript">
 function window_close() { window.close(); }
-function followUpPrompt(key, count) {}
+function followUpPrompt(key, count) { window.open('FollowupPrompt.aspx?key=' + encodeURIComponent(key) + '&activityCount=' + count, 'followup', 'width=420,height=260'); }
 </script>
 </head>
 <body>
