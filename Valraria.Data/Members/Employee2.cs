@@ -140,6 +140,38 @@ namespace Valraria.Data
 			return table;
 		}
 
+		/// <summary>
+		/// The appointments that another user put in the user's calendar and that the user has not answered (Rsvp 0),
+		/// open and not yet over; with their Key, Text, ScheduledTime, FinishTime, Response, WithAbEntryKeys (the entry
+		/// they are with), ForEntryKey (the opportunity, case or action plan they are for), RecurringId and Creator.
+		/// </summary>
+		public DataTable ReadNotifications(string userKey)
+		{
+			DataTable table = new DataTable("Notifications");
+			table.Columns.Add("Key", typeof(string));
+			table.Columns.Add("Text", typeof(string));
+			table.Columns.Add("ScheduledTime", typeof(DateTime));
+			table.Columns.Add("FinishTime", typeof(DateTime));
+			table.Columns.Add("Response", typeof(int));
+			table.Columns.Add("WithAbEntryKeys", typeof(string));
+			table.Columns.Add("ForEntryKey", typeof(string));
+			table.Columns.Add("RecurringId", typeof(int));
+			table.Columns.Add("Creator", typeof(string));
+			DateTime now = DateTime.Now, start, end;
+			foreach (Appointment a in Store.ReadAll<Appointment>())
+			{
+				if (a.OwnerId.Value != userKey || a.Creator.IsEmpty || a.Creator.Value == userKey || a.Rsvp.Value != 0 || a.Completed.Value == 1) continue;
+				if (!MxDateTime.TryGet(a.DateTime, out start)) continue;
+				if (!MxDateTime.TryGet(a.EndDateTime, out end)) end = start;
+				if (end < now) continue;
+				string parent = a.ParentKey.Value;
+				string type = parent.Length == 0 ? "" : Store.TypeOfKey(parent) ?? "";
+				bool forEntry = type == "Opportunity" || type == "CSCase" || type == "ActionPlan";
+				table.Rows.Add(a.Key, a.Text.Value, start, end, a.Rsvp.Value, forEntry ? "" : parent, forEntry ? parent : "", a.IsRecurring.Value, a.Creator.Value);
+			}
+			return table;
+		}
+
 		private static bool Due(MxDateTime lead, MxDateTime start, MxDateTime snoozeEnd, DateTime now)
 		{
 			DateTime at;

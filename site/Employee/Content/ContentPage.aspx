@@ -39,6 +39,18 @@ function openPreferences() { document.getElementById('content').src = '../Dialog
 function openTimeZone() { openPreferences(); }
 function hideTimeZone() { var t = document.getElementById('timezonereminder'); if (t) t.style.display = 'none'; }
 var mp = { switchMode: function () {} };
+// Alarms and notifications: CheckAlarms.aspx answers 1 when alarms are due, 2 when appointments wait for an answer.
+function checkAlarms() {
+  var r = new XMLHttpRequest();
+  r.open('GET', '../Dialogs/CheckAlarms.aspx');
+  r.onload = function () {
+    var c = r.responseText.replace(/\s+/g, '');
+    if (c == '1') window.open('../Dialogs/reminder.aspx', 'reminder', 'width=640,height=520');
+    else if (c == '2') window.open('../Dialogs/Notification.aspx', 'notification', 'width=520,height=460');
+  };
+  r.send();
+}
+setInterval(checkAlarms, 60000);
 </script>
 </head>
 <body>
