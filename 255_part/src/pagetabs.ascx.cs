@@ -86,11 +86,11 @@ public partial class Controls_PageTabs : System.Web.UI.UserControl
                 // "" so only an explicit null reaches it.
                 if (t.ImageUrl != "")
                 {
-                    menuTabs.Items.Add(new MenuItem(t.Text, t.Id, t.ImageUrl));
+                    menuTabs.Items.Add(new System.Web.UI.WebControls.MenuItem(t.Text, t.Id, t.ImageUrl));
                 }
                 else
                 {
-                    menuTabs.Items.Add(new MenuItem(t.Text, t.Id));
+                    menuTabs.Items.Add(new System.Web.UI.WebControls.MenuItem(t.Text, t.Id));
                 }
             }
 
@@ -115,7 +115,7 @@ public partial class Controls_PageTabs : System.Web.UI.UserControl
     {
         // Matches every item with this key; an unknown key selects nothing and keeps the current
         // selection.
-        foreach (MenuItem myItem in menuTabs.Items)
+        foreach (System.Web.UI.WebControls.MenuItem myItem in menuTabs.Items)
         {
             if (myItem.Value == tabId)
             {
@@ -131,7 +131,7 @@ public partial class Controls_PageTabs : System.Web.UI.UserControl
     protected void menuTabs_MenuItemClick(object sender, MenuEventArgs e)
     {
         Tab tab;
-        foreach (MenuItem myItem in menuTabs.Items)
+        foreach (System.Web.UI.WebControls.MenuItem myItem in menuTabs.Items)
         {
             // Items sharing a key each raise the event, so one click reports several times.
             if (e.Item.Value == myItem.Value)

@@ -46,3 +46,9 @@ namespace Valraria.Employee.Content
 		private Valraria.Administrator.StrResourceMgr m_StrResMgr;
 	}
 }
+
+/// <summary>The page tabs control's menu (the field that its markup declares).</summary>
+public partial class Controls_PageTabs
+{
+	protected System.Web.UI.WebControls.Menu menuTabs;
+}
