@@ -4,7 +4,7 @@ namespace Valraria.Data
 {
 	public partial class NewsItemAccess : MxAccess
 	{
-		public NewsItemAccess(string loginString) : base(loginString) { }
+		public NewsItemAccess(string loginString) : base(loginString) { EnsureLinkTypes(); }
 	}
 
 	public partial class AddressBookMaster

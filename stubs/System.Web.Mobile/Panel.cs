@@ -82,6 +82,60 @@ namespace System.Web.UI.MobileControls
 		public string Action { get; set; }
 		public string Method { get; set; } = "post";
 
+		private TemplateContainer header, footer;
+		private bool headerFooterMade;
+
+		/// <summary>The container of the header template of the form's device-specific choice, or null.</summary>
+		public Panel Header
+		{
+			get
+			{
+				EnsureHeaderFooter();
+				return header;
+			}
+		}
+
+		/// <summary>The container of the footer template of the form's device-specific choice, or null.</summary>
+		public Panel Footer
+		{
+			get
+			{
+				EnsureHeaderFooter();
+				return footer;
+			}
+		}
+
+		protected override void OnInit(EventArgs e)
+		{
+			base.OnInit(e);
+			EnsureHeaderFooter();
+		}
+
+		/// <summary>The header goes before the form's other controls, the footer after them.</summary>
+		private void EnsureHeaderFooter()
+		{
+			if (headerFooterMade || DeviceSpecific == null)
+				return;
+			headerFooterMade = true;
+			DeviceSpecificChoice choice = DeviceSpecific.SelectedChoice;
+			if (choice == null)
+				return;
+			if (choice.HeaderTemplate != null)
+			{
+				header = new TemplateContainer();
+				header.ID = ID + "Header";
+				choice.HeaderTemplate.InstantiateIn(header);
+				Controls.AddAt(0, header);
+			}
+			if (choice.FooterTemplate != null)
+			{
+				footer = new TemplateContainer();
+				footer.ID = ID + "Footer";
+				choice.FooterTemplate.InstantiateIn(footer);
+				Controls.Add(footer);
+			}
+		}
+
 		public event EventHandler Activate
 		{
 			add { Events.AddHandler(EventActivate, value); }

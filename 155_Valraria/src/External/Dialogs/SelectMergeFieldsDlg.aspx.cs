@@ -6,8 +6,6 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 
-using Industra.ASLSearchReplaceObfuscationUtility;
-using Valraria.Structures;
 
 namespace Valraria.External.Dialogs
 {

@@ -48,9 +48,9 @@ namespace Valraria.External.Dialogs
                 pageTitle.InnerText = "About " + ExternalSessionManagement.GetPortalName(this.Page);
 
                 this.imgValraria.BorderStyle = System.Web.UI.WebControls.BorderStyle.None;
-                this.lblHeader.Text = Valraria.Resources.Internal.GEN_MAX_COMPONENT_VERSION_INF;
+                this.lblHeader.Text = Resources.Internal.GEN_MAX_COMPONENT_VERSION_INF;
 
-                this.lblAddress.Text = Valraria.Resources.Internal.GEN_MAX_HEAD_OFFICE;
+                this.lblAddress.Text = Resources.Internal.GEN_MAX_HEAD_OFFICE;
 				this.txtMessage.ReadOnly = true;
 				this.txtAddress.ReadOnly = true;
 				this.txtMessage.Attributes.Add("style", "overflow:hidden;");
@@ -127,7 +127,7 @@ namespace Valraria.External.Dialogs
 				txtMessage.Text += ("Config Context: \"" + ExternalSessionManagement.GetPortalExtendedContext(this) + "\"\r\n");
 
 				// Valraria Software Address
-                string[] sAddresses = Valraria.Resources.Internal.GEN_MAX_ADDR.Split(new string[] {"\\r\\n" }, 5, StringSplitOptions.RemoveEmptyEntries);
+                string[] sAddresses = Resources.Internal.GEN_MAX_ADDR.Split(new string[] {"\\r\\n" }, 5, StringSplitOptions.RemoveEmptyEntries);
 				// Each address line gets a trailing newline, including the last one.
 				foreach(string sAddr in sAddresses){ txtAddress.Text += sAddr + System.Environment.NewLine; }
 
@@ -147,19 +147,19 @@ namespace Valraria.External.Dialogs
 				emailLabel.CssClass="toolbar_text";
 
                 HyperLink linkWeb = new HyperLink();
-                linkWeb.Text = Valraria.Resources.Internal.GEN_MAX_WEBSITE;
+                linkWeb.Text = Resources.Internal.GEN_MAX_WEBSITE;
                 linkWeb.NavigateUrl = "http://www.vendor.example";
                 linkWeb.CssClass = "toolbar_text";
                 linkWeb.Target = "_blank";
 
                 HyperLink linkWebSupport = new HyperLink();
-                linkWebSupport.Text = Valraria.Resources.Internal.GEN_MAX_WEBSITE_SUPPORT;
+                linkWebSupport.Text = Resources.Internal.GEN_MAX_WEBSITE_SUPPORT;
                 linkWebSupport.NavigateUrl = "http://www.vendor.example/support/";
                 linkWebSupport.CssClass = "toolbar_text";
                 linkWebSupport.Target = "_blank";
 
                 HyperLink linkWebEmail = new HyperLink();
-                linkWebEmail.Text = Valraria.Resources.Internal.GEN_MAX_SUPPORT_EMAIL;
+                linkWebEmail.Text = Resources.Internal.GEN_MAX_SUPPORT_EMAIL;
                 linkWebEmail.NavigateUrl = "mailto:suggestions@vendor.example";
                 linkWebEmail.CssClass = "toolbar_text";
                 linkWebEmail.Target = "_blank";
