@@ -5,3 +5,6 @@
 <input type="hidden" id="pageModuleId" runat="server" />
 <asp:ImageButton ID="hiddenSubmit" runat="server" Visible="false" />
 <asp:PlaceHolder ID="placeholder" runat="server" />
+<script type="text/javascript">
+(function () { var a = document.getElementById('help_about'); if (a) a.onclick = function () { window.open('<%= Request.ApplicationPath %>/Dialogs/helpabout.aspx', 'helpabout', 'width=520,height=560'); }; })();
+</script>
