@@ -117,6 +117,12 @@ namespace Valraria.Data
 		}
 	}
 
+	/// <summary>Option lists are bound to list controls by their DisplayValue and FieldValue.</summary>
+	[System.ComponentModel.TypeDescriptionProvider(typeof(FieldDescriptionProvider))]
+	public partial class Option
+	{
+	}
+
 	public partial class OptionAccess
 	{
 		/// <summary>The options of the list with the id, or, when variable names one, of the list variable names.</summary>
