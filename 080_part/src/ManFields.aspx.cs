@@ -98,7 +98,7 @@ public partial class Content_Pref_ManFields : MaxAdminContentPage, System.Web.Se
                 string nodePath = eventArgument.Substring(1);  //Get rid of 's' in the first place
                 // Stored in ViewState so the Mandatory and Optional buttons can find the node on a
                 // later postback; the path is owner value, '/', field index, such as
-                // "Auctus_Company/3".
+                // "Company/3".
                 CurrentSelectedNodePath = nodePath;
                 //Cannot enable mandatory button just like tvwManFields_SelectedNodeChanged, otherwise exception will arise
                 //http://www.asp.net/Forums/ShowPost.aspx?tabindex=1&PostID=242501
@@ -161,25 +161,25 @@ public partial class Content_Pref_ManFields : MaxAdminContentPage, System.Web.Se
         string txt = mf.OwnerName;
         switch (mf.Owner)
         {
-            case MandatoryFieldsOwner.Auctus_Company:
+            case MandatoryFieldsOwner.Company:
                 txt = m_StrResMgr.GetString(-1, "GEN_PREF_MANFIELDS_OWNERNAME_CPY");
                 break;
-            case MandatoryFieldsOwner.Auctus_Individual:
+            case MandatoryFieldsOwner.Individual:
                 txt = m_StrResMgr.GetString(-1, "GEN_PREF_MANFIELDS_OWNERNAME_IND");
                 break;
-            case MandatoryFieldsOwner.Auctus_Contact:
+            case MandatoryFieldsOwner.Contact:
                 txt = m_StrResMgr.GetString(-1, "GEN_PREF_MANFIELDS_OWNERNAME_CNT");
                 break;
-            case MandatoryFieldsOwner.Auctus_Opportunity:
+            case MandatoryFieldsOwner.Opportunity:
                 txt = m_StrResMgr.GetString(-1, "GEN_PREF_MANFIELDS_OWNERNAME_OPP");
                 break;
-            case MandatoryFieldsOwner.ePlan_Case:
+            case MandatoryFieldsOwner.CS:
                 txt = m_StrResMgr.GetString(-1, "GEN_PREF_MANFIELDS_OWNERNAME_CS");
                 break;
-            case MandatoryFieldsOwner.ePlan_TimedCommunicationActivity:
+            case MandatoryFieldsOwner.CampaignAuto:
                 txt = m_StrResMgr.GetString(-1, "GEN_PREF_MANFIELDS_OWNERNAME_TCA");
                 break;
-            case MandatoryFieldsOwner.ePlan_ActionCommunicationActivity:
+            case MandatoryFieldsOwner.CampaignTradition:
                 txt = m_StrResMgr.GetString(-1, "GEN_PREF_MANFIELDS_OWNERNAME_ACA");
                 break;
         }
@@ -190,7 +190,7 @@ public partial class Content_Pref_ManFields : MaxAdminContentPage, System.Web.Se
     {
         switch (value)
         {
-            case MandatoryDefinition.Always_Mandatory: return m_StrResMgr.GetString(-1, "GEN_PREF_ALW_MANDATORY");
+            case MandatoryDefinition.AlwaysMandatory: return m_StrResMgr.GetString(-1, "GEN_PREF_ALW_MANDATORY");
             case MandatoryDefinition.Mandatory: return m_StrResMgr.GetString(-1, "GEN_PREF_BTN_MANDATORY");
             case MandatoryDefinition.Optional: return m_StrResMgr.GetString(-1, "GEN_PREF_BTN_OPTIONAL");
         }
@@ -308,7 +308,7 @@ public partial class Content_Pref_ManFields : MaxAdminContentPage, System.Web.Se
             {
                 // Always mandatory fields cannot be switched either way; otherwise only the button
                 // that would change the state is enabled.
-                if (mfd.Value == MandatoryDefinition.Always_Mandatory)
+                if (mfd.Value == MandatoryDefinition.AlwaysMandatory)
                 {
                     btnMandatory.Enabled = btnOptional.Enabled = false;
                 }

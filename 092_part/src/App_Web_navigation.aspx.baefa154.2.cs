@@ -41,11 +41,11 @@ public partial class Content_Navigation : MaxAdminContentPage, System.Web.Sessio
             // case-sensitive, except the mobile one, which ignores case.
             string name = node.Attributes["id"].Value;
             // if the user has no read access on the section don't put it in the listing table
-            if ((String.Compare(name, "udf") == 0) && Valraria.Administrator.SessionVars.IsUdfReadAccessDenied(Session))
+            if ((String.Compare(name, "udf") == 0) && Valraria.License.SessionVars.IsUdfReadAccessDenied(Session))
                 continue;
-            else if ((String.Compare(name, "team") == 0) && Valraria.Administrator.SessionVars.IsUserGroupReadAccessDenied(Session))
+            else if ((String.Compare(name, "team") == 0) && Valraria.License.SessionVars.IsUserGroupReadAccessDenied(Session))
                 continue;
-            else if ((String.Compare(name, "secgrp") == 0) && Valraria.Administrator.SessionVars.IsUserGroupReadAccessDenied(Session))
+            else if ((String.Compare(name, "secgrp") == 0) && Valraria.License.SessionVars.IsUserGroupReadAccessDenied(Session))
                 continue;
 
             //ignore mobile section if mobile license is inactive

@@ -82,7 +82,7 @@ public class General
         try
         {
             LicenseControl ctrl = new LicenseControl();
-            LicenseDef[] definitions = ctrl.GetLicenseList();
+            System.Collections.Generic.List<LicenseDef> definitions = ctrl.GetLicenseList();
             foreach(LicenseDef definition in definitions)
             {
                 if (definition.LicenseType == LicenseType.MAND)

@@ -8,6 +8,7 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using System.Xml;
 using Valraria.Administrator;
+using Valraria.License;
 
 public partial class LeftPanelMenu : System.Web.UI.MasterPage
 {

@@ -98,11 +98,11 @@ public class ValrariaAdminMasterPage : System.Web.UI.MasterPage
 		#region Title Section
 		public void SetTitle(string NewTitle)
 		{
-			PageTitle.Text = Resources.Internal.GEN_PAGE_TITLE;
+			PageTitle.Text = Resources.Internal.GEN_PORTAL_PAGE_TITLE;
 			// A title of only whitespace keeps the default title instead of appending blanks to
 			// the prefix.
 			if (!(string.IsNullOrEmpty(NewTitle)) && NewTitle.Trim() != string.Empty)
-				PageTitle.Text = Resources.Internal.GEN_PAGE_TITLE1 + NewTitle;
+				PageTitle.Text = Resources.Internal.GEN_PORTAL_TITLE + NewTitle;
 		}
 		#endregion
 }

@@ -6,7 +6,7 @@ namespace Valraria.License
 {
 	public enum ProductType { Valraria, STANDARD, Portal, PartnerOnline, MP, MAXMAA, CAMEmail, WIRELESS }
 
-	public enum LicenseType { NamedUser, PORTALUSER, WEB_ACCESS_USER, License_AddressBook, TRIALWARE, Service }
+	public enum LicenseType { NamedUser, PORTALUSER, WEB_ACCESS_USER, License_AddressBook, TRIALWARE, Service, MAND }
 
 	/// <summary>A licence installed in the master configuration.</summary>
 	public class LicenseDef

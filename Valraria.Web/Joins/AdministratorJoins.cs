@@ -14,7 +14,7 @@ namespace Valraria.Administrator
 namespace Valraria.License
 {
 	/// <summary>The session values that the licence pages show.</summary>
-	public static class SessionVars
+	public static partial class SessionVars
 	{
 		/// <summary>The name of the address book that the session is logged in to; empty when not logged in.</summary>
 		public static string GetAddressBookName(HttpSessionState session)
