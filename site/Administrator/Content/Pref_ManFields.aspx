@@ -1,9 +1,10 @@
 <%@ Page Language="C#" AutoEventWireup="true" MasterPageFile="~/Content/MasterPages/leftpanelmenu.master" Inherits="Content_Pref_ManFields" %>
+<%@ Register TagPrefix="vw" Namespace="Valraria.Web.UI" Assembly="Valraria.Web" %>
 <asp:Content ContentPlaceHolderID="MaxAdminPageContent" runat="server">
 <h2><asp:Label ID="SectionTitle" runat="server" /></h2>
 <h3><asp:Label ID="SectionSubTitle" runat="server" /></h3>
 <div id="lblFormHeader" runat="server"></div>
-<asp:TreeView ID="tvwManFields" runat="server" OnSelectedNodeChanged="tvwManFields_SelectedNodeChanged" />
+<vw:ValuePathTreeView ID="tvwManFields" runat="server" OnSelectedNodeChanged="tvwManFields_SelectedNodeChanged" />
 <asp:Button ID="btnMandatory" runat="server" OnClick="btnMandatory_Click" />
 <asp:Button ID="btnOptional" runat="server" OnClick="btnOptional_Click" />
 <asp:MultiView ID="mtvButtons" runat="server">
