@@ -7,7 +7,7 @@ namespace Valraria.Data
 	/// A field of an address-book object: its value, label and the rules the portals show.
 	/// </summary>
 	[Serializable]
-	public class MxField
+	public partial class MxField
 	{
 		public string Key = "";
 		public string FieldName = "";
@@ -93,7 +93,7 @@ namespace Valraria.Data
 	}
 
 	[Serializable]
-	public class MxLong : MxField
+	public partial class MxLong : MxField
 	{
 		private long val;
 		public MxLong() { }
@@ -107,7 +107,7 @@ namespace Valraria.Data
 	}
 
 	[Serializable]
-	public class MxDouble : MxField
+	public partial class MxDouble : MxField
 	{
 		private double val;
 		public int DecimalPlaces = 2;
@@ -139,7 +139,7 @@ namespace Valraria.Data
 
 	/// <summary>A date and time held as text in the engine's format (see MaxData.ParseDateTimeToMxDateTime).</summary>
 	[Serializable]
-	public class MxDateTime : MxField
+	public partial class MxDateTime : MxField
 	{
 		private string val = "";
 		public int NullPossible;

@@ -52,6 +52,8 @@ namespace Valraria.Data
 		protected void InsertObject(MxObject obj)
 		{
 			if (!string.IsNullOrEmpty(obj.Key) && Store.Read(obj.GetType(), obj.Key)) throw new MxValidationException("The record already exists.");
+			MxAbObject abObject = obj as MxAbObject;
+			if (abObject != null && string.IsNullOrEmpty(abObject.OwnerAddressBook)) abObject.OwnerAddressBook = LoginString.Substring(0, LoginString.IndexOf(':'));
 			Store.Save(obj);
 		}
 

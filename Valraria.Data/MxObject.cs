@@ -12,7 +12,7 @@ namespace Valraria.Data
 	}
 
 	[Serializable]
-	public class MxAbObject : MxObject
+	public partial class MxAbObject : MxObject
 	{
 	}
 

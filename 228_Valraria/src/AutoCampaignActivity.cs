@@ -1,6 +1,7 @@
 using System;
 using System.Web;
 using System.Xml.Serialization;
+using Valraria.Data;
 
 /// <summary>
 /// Email, print and fax activities each need an entry here to be serialized through the base type.

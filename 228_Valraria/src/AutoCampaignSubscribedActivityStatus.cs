@@ -1,4 +1,5 @@
 using System.Web;
+using Valraria.Data;
 
 /// <summary>
 /// Counters for one subscriber on one activity, with the numbered click fields in the same pattern

@@ -1,4 +1,5 @@
 using System.Web;
+using Valraria.Data;
 
 /// <summary>
 /// Campaign and Subscriber are plain strings, so they are null when unset.

@@ -1,6 +1,7 @@
 using System;
 using System.Web;
 using System.Xml.Serialization;
+using Valraria.Data;
 
 /// <summary>
 /// AutomatedCampaign can only be serialized where a Campaign is expected because it is listed here.

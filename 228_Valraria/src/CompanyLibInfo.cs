@@ -4,6 +4,7 @@ using System.Xml.Serialization;
 using System.Web;
 using System.Web.UI.WebControls;
 using System.Web.UI;
+using Valraria.Data;
 
 /// <summary>
 /// XmlInclude lets folder and document subclasses serialize through a CompanyLibInfo reference.

@@ -1146,11 +1146,11 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 			// The three patterns are read from the static MxDateTime members, not from objContact.
 			// Every date field in the template therefore gets the same time, date and date-time
 			// patterns.
-			NewContact.LastModifyDate.MxTimePattern = MxDateTime.MxTimePattern;
+			NewContact.LastModifyDate.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
 
-			NewContact.LastModifyDate.MxDatePattern = MxDateTime.MxDatePattern;
+			NewContact.LastModifyDate.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
 
-			NewContact.LastModifyDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+			NewContact.LastModifyDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
 			
 			// After the patterns, the date field takes the same key, option-list and form-flag
 			// properties as the other fields.
@@ -1188,11 +1188,11 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 
 			// These patterns also come from MxDateTime rather than from the data-layer contact,
 			// just as for LastModifyDate.
-			NewContact.CreationDate.MxTimePattern = MxDateTime.MxTimePattern;
+			NewContact.CreationDate.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
 
-			NewContact.CreationDate.MxDatePattern = MxDateTime.MxDatePattern;
+			NewContact.CreationDate.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
 
-			NewContact.CreationDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+			NewContact.CreationDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
 			
 			NewContact.CreationDate.Key = objContact.CreationDate.Key;
 

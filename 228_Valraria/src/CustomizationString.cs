@@ -2,6 +2,7 @@ using System.Xml.Serialization;
 using System.Web;
 using System.Web.UI.WebControls;
 using System.Web.UI;
+using Valraria.Data;
 
 /// <summary>
 /// One customized resource string; Value is compared against DefaultValue.

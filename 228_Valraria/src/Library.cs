@@ -1,6 +1,7 @@
 using System;
 using System.Web;
 using System.Xml.Serialization;
+using Valraria.Data;
 
 /// <summary>
 /// Each Library subclass must appear in an XmlInclude here. MessageBodyItem is declared on

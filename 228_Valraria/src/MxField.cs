@@ -5,6 +5,7 @@ using System.Web;
 using System.Web.UI.WebControls;
 using System.Web.UI;
 using System.Collections.Specialized;
+using Valraria.Data;
 
 
     /// <summary>

@@ -11,5 +11,5 @@ using System.Web.UI;
     {
         public int MaximumValue;
         public int MinimumValue;
-        public int Value;       
+        public long Value;       
     }

@@ -1,6 +1,7 @@
 using System;
 using System.Web;
 using System.Xml.Serialization;
+using Valraria.Data;
 
 /// <summary>
 /// Lists CampaignReason so it can be serialized in place of an OMSObject.

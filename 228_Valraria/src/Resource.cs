@@ -1,5 +1,6 @@
 using System;
 using System.Web;
+using Valraria.Data;
 
 /// <summary>
 /// Type is an enum field, so it is never null and defaults to its zero member.

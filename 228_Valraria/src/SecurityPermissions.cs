@@ -1,4 +1,5 @@
 using System.Web;
+using Valraria.Data;
 
 /// <summary>
 /// Read, insert, modify and delete rights for the object named by RightCode.

@@ -1,4 +1,5 @@
 using System.Web;
+using Valraria.Data;
 
 /// <summary>
 /// A single access right for the printing item named by RightCode.

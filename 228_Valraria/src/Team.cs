@@ -4,6 +4,7 @@ using System.Xml.Serialization;
 using System.Web;
 using System.Web.UI.WebControls;
 using System.Web.UI;
+using Valraria.Data;
 
     /// <summary>
     /// XmlInclude lets the XML serializer write and read the two subclasses wherever a Team is

@@ -146,9 +146,9 @@ public partial class ValrariaWebServiceData : WebService
 			// Unlike the other members, the three pattern strings come from the static MxDateTime
 			// members, not from the data-layer instance. Every caller therefore gets the same
 			// shared formats for parsing and showing CreationDate.
-			NewUdfSetupDateFormula.CreationDate.MxTimePattern = MxDateTime.MxTimePattern;
-			NewUdfSetupDateFormula.CreationDate.MxDatePattern = MxDateTime.MxDatePattern;
-			NewUdfSetupDateFormula.CreationDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+			NewUdfSetupDateFormula.CreationDate.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+			NewUdfSetupDateFormula.CreationDate.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+			NewUdfSetupDateFormula.CreationDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
 			NewUdfSetupDateFormula.CreationDate.Key = m_UdfSetupDateFormula.CreationDate.Key;
 			NewUdfSetupDateFormula.CreationDate.OptionListDefined = m_UdfSetupDateFormula.CreationDate.OptionListDefined;
 			NewUdfSetupDateFormula.CreationDate.OptionListExclusive = m_UdfSetupDateFormula.CreationDate.OptionListExclusive;

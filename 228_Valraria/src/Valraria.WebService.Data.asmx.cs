@@ -423,9 +423,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 				pDocument.DateTime.Value = objDocument.DateTime.Value;
 				// The patterns come from static MxDateTime members rather than from objDocument.
 				// Every response therefore carries the same patterns whatever this document holds.
-				pDocument.DateTime.MxTimePattern = MxDateTime.MxTimePattern;
-				pDocument.DateTime.MxDatePattern = MxDateTime.MxDatePattern;
-				pDocument.DateTime.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+				pDocument.DateTime.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+				pDocument.DateTime.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+				pDocument.DateTime.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
 				pDocument.DateTime.Key = objDocument.DateTime.Key;
 				pDocument.DateTime.OptionListDefined = objDocument.DateTime.OptionListDefined;
 				pDocument.DateTime.OptionListExclusive = objDocument.DateTime.OptionListExclusive;

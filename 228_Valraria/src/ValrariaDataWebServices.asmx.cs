@@ -102,9 +102,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 				// strings. They are set after Value and before Key. No shown code makes that order
 				// matter, but any setter that parses Value against a pattern would see the pattern
 				// only after Value was set.
-				NewUdfSetupTable.Items[i].CreationDate.MxTimePattern = MxDateTime.MxTimePattern;
-				NewUdfSetupTable.Items[i].CreationDate.MxDatePattern = MxDateTime.MxDatePattern;
-				NewUdfSetupTable.Items[i].CreationDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+				NewUdfSetupTable.Items[i].CreationDate.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+				NewUdfSetupTable.Items[i].CreationDate.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+				NewUdfSetupTable.Items[i].CreationDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
 				NewUdfSetupTable.Items[i].CreationDate.Key = udfSetupTable.Items[i].CreationDate.Key;
 				NewUdfSetupTable.Items[i].CreationDate.OptionListDefined = udfSetupTable.Items[i].CreationDate.OptionListDefined;
 				NewUdfSetupTable.Items[i].CreationDate.OptionListExclusive = udfSetupTable.Items[i].CreationDate.OptionListExclusive;
@@ -270,9 +270,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 			NewUdfSetupTable.CreationDate.TimeValue = udfSetupTable.CreationDate.TimeValue;
 			NewUdfSetupTable.CreationDate.DateValue = udfSetupTable.CreationDate.DateValue;
 			NewUdfSetupTable.CreationDate.Value = udfSetupTable.CreationDate.Value;
-			NewUdfSetupTable.CreationDate.MxTimePattern = MxDateTime.MxTimePattern;
-			NewUdfSetupTable.CreationDate.MxDatePattern = MxDateTime.MxDatePattern;
-			NewUdfSetupTable.CreationDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+			NewUdfSetupTable.CreationDate.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+			NewUdfSetupTable.CreationDate.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+			NewUdfSetupTable.CreationDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
 			NewUdfSetupTable.CreationDate.Key = udfSetupTable.CreationDate.Key;
 			NewUdfSetupTable.CreationDate.OptionListDefined = udfSetupTable.CreationDate.OptionListDefined;
 			NewUdfSetupTable.CreationDate.OptionListExclusive = udfSetupTable.CreationDate.OptionListExclusive;

@@ -1,6 +1,4 @@
-[System.Web.Services.WebServiceBinding(ConformsTo=System.Web.Services.WsiProfiles.BasicProfile1_1)]
-[System.Web.Services.WebService(Namespace="Valraria.WebService.Data")]
-public class ValrariaWebServiceData : System.Web.Services.WebService {
+public partial class ValrariaWebServiceData : System.Web.Services.WebService {
     [System.Web.Services.WebMethod]
     public bool CreateNewAbEntry(out AbEntry NewAbEntry, out ErrorMessage errMsg) {
         bool flag = true;

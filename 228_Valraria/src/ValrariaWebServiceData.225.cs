@@ -9,9 +9,7 @@ using Valraria.Data;
 /// The binding claims WS-I Basic Profile 1.1 conformance. ASP.NET checks this when it generates the
 /// service description, so new web methods must keep to that profile.
 /// </summary>
-[WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
-[WebService(Namespace = "Valraria.WebService.Data")]
-public class ValrariaWebServiceData : System.Web.Services.WebService {
+public partial class ValrariaWebServiceData : System.Web.Services.WebService {
     /// <summary>
     /// ASP.NET sends the bool return value and both out parameters back as elements of the SOAP
     /// response. Renaming a parameter changes the contract that callers see.

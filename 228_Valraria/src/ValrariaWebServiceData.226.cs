@@ -10,9 +10,7 @@ using Valraria.Data;
 /// to WS-I Basic Profile constructs, which is why results travel back through out parameters and a
 /// bool rather than SOAP faults.
 /// </summary>
-[WebServiceAttribute(Namespace="Valraria.WebService.Data")]
-[WebServiceBindingAttribute(ConformsTo=WsiProfiles.BasicProfile1_1)]
-public class ValrariaWebServiceData  
+public partial class ValrariaWebServiceData  
 : System.Web.Services.WebService
 {
 	/// <summary>
@@ -141,9 +139,9 @@ public class ValrariaWebServiceData
 			// The three pattern fields are read from static members of MxDateTime, not from the
 			// data-layer note, so every note returned carries the same format strings regardless
 			// of the note instance.
-			NewDefaultNote.DateTime.MxTimePattern = MxDateTime.MxTimePattern;	
-			NewDefaultNote.DateTime.MxDatePattern = MxDateTime.MxDatePattern;	
-			NewDefaultNote.DateTime.MxDateTimePattern = MxDateTime.MxDateTimePattern;	
+			NewDefaultNote.DateTime.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;	
+			NewDefaultNote.DateTime.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;	
+			NewDefaultNote.DateTime.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;	
 				
 			NewDefaultNote.DateTime.Key = DefaultNoteObj.DateTime.Key;	
 			NewDefaultNote.DateTime.OptionListDefined = DefaultNoteObj.DateTime.OptionListDefined;	

@@ -101,9 +101,9 @@ public partial class ValrariaWebServiceData : WebService
             NewDocument.DateTime.Value = document.DateTime.Value;
             // These three patterns are read from MxDateTime itself, not from this document, so
             // every response carries the same format patterns whatever the record holds.
-            NewDocument.DateTime.MxTimePattern = MxDateTime.MxTimePattern;
-            NewDocument.DateTime.MxDatePattern = MxDateTime.MxDatePattern;
-            NewDocument.DateTime.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+            NewDocument.DateTime.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+            NewDocument.DateTime.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+            NewDocument.DateTime.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
             NewDocument.DateTime.Key = document.DateTime.Key;
             NewDocument.DateTime.OptionListDefined = document.DateTime.OptionListDefined;
             NewDocument.DateTime.OptionListExclusive = document.DateTime.OptionListExclusive;

@@ -6,9 +6,7 @@ using System.Web.Services.Protocols;
 // This webservice now uses assembly exports from Valraria.Data.dll.
 // See: Browse Object References -> Valraria.Data.dll -> Valraria.Data
 //
-[WebService(Namespace = "Valraria.WebService.Data")]
-[WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
-public class ValrariaWebServiceData : System.Web.Services.WebService
+public partial class ValrariaWebServiceData : System.Web.Services.WebService
 {
     #region WebMethod
 

@@ -4,8 +4,6 @@ using System.Web.Services;
 using System.Web.Services.Protocols;
 using System.Xml.Serialization;
 using Valraria;
-using Valraria.Enums;
-using Valraria.Collections;
 using MData = Valraria.Data;
 
 public partial class ValrariaWebServiceData : System.Web.Services.WebService

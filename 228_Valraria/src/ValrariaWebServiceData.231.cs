@@ -89,9 +89,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             // The three patterns are read from the static MxDateTime members, not from
             // campaignOM.StartDate. Every date field therefore gets identical pattern strings. The
             // same three lines repeat for each date field below.
-            NewCampaign.StartDate.MxTimePattern = MxDateTime.MxTimePattern;
-            NewCampaign.StartDate.MxDatePattern = MxDateTime.MxDatePattern;
-            NewCampaign.StartDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+            NewCampaign.StartDate.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+            NewCampaign.StartDate.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+            NewCampaign.StartDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
             NewCampaign.StartDate.Key = campaignOM.StartDate.Key;
             NewCampaign.StartDate.OptionListDefined = campaignOM.StartDate.OptionListDefined;
             NewCampaign.StartDate.OptionListExclusive = campaignOM.StartDate.OptionListExclusive;
@@ -107,9 +107,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             NewCampaign.CompletionDate.TimeValue = campaignOM.CompletionDate.TimeValue;
             NewCampaign.CompletionDate.DateValue = campaignOM.CompletionDate.DateValue;
             NewCampaign.CompletionDate.Value = campaignOM.CompletionDate.Value;
-            NewCampaign.CompletionDate.MxTimePattern = MxDateTime.MxTimePattern;
-            NewCampaign.CompletionDate.MxDatePattern = MxDateTime.MxDatePattern;
-            NewCampaign.CompletionDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+            NewCampaign.CompletionDate.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+            NewCampaign.CompletionDate.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+            NewCampaign.CompletionDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
             NewCampaign.CompletionDate.Key = campaignOM.CompletionDate.Key;
             NewCampaign.CompletionDate.OptionListDefined = campaignOM.CompletionDate.OptionListDefined;
             NewCampaign.CompletionDate.OptionListExclusive = campaignOM.CompletionDate.OptionListExclusive;
@@ -125,9 +125,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             NewCampaign.CreationDate.TimeValue = campaignOM.CreationDate.TimeValue;
             NewCampaign.CreationDate.DateValue = campaignOM.CreationDate.DateValue;
             NewCampaign.CreationDate.Value = campaignOM.CreationDate.Value;
-            NewCampaign.CreationDate.MxTimePattern = MxDateTime.MxTimePattern;
-            NewCampaign.CreationDate.MxDatePattern = MxDateTime.MxDatePattern;
-            NewCampaign.CreationDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+            NewCampaign.CreationDate.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+            NewCampaign.CreationDate.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+            NewCampaign.CreationDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
             NewCampaign.CreationDate.Key = campaignOM.CreationDate.Key;
             NewCampaign.CreationDate.OptionListDefined = campaignOM.CreationDate.OptionListDefined;
             NewCampaign.CreationDate.OptionListExclusive = campaignOM.CreationDate.OptionListExclusive;
@@ -143,9 +143,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             NewCampaign.LastModifyDate.TimeValue = campaignOM.LastModifyDate.TimeValue;
             NewCampaign.LastModifyDate.DateValue = campaignOM.LastModifyDate.DateValue;
             NewCampaign.LastModifyDate.Value = campaignOM.LastModifyDate.Value;
-            NewCampaign.LastModifyDate.MxTimePattern = MxDateTime.MxTimePattern;
-            NewCampaign.LastModifyDate.MxDatePattern = MxDateTime.MxDatePattern;
-            NewCampaign.LastModifyDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+            NewCampaign.LastModifyDate.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+            NewCampaign.LastModifyDate.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+            NewCampaign.LastModifyDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
             NewCampaign.LastModifyDate.Key = campaignOM.LastModifyDate.Key;
             NewCampaign.LastModifyDate.OptionListDefined = campaignOM.LastModifyDate.OptionListDefined;
             NewCampaign.LastModifyDate.OptionListExclusive = campaignOM.LastModifyDate.OptionListExclusive;
@@ -305,9 +305,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             NewCampaign.CalculatedRevenueDate.TimeValue = campaignOM.CalculatedRevenueDate.TimeValue;
             NewCampaign.CalculatedRevenueDate.DateValue = campaignOM.CalculatedRevenueDate.DateValue;
             NewCampaign.CalculatedRevenueDate.Value = campaignOM.CalculatedRevenueDate.Value;
-            NewCampaign.CalculatedRevenueDate.MxTimePattern = MxDateTime.MxTimePattern;
-            NewCampaign.CalculatedRevenueDate.MxDatePattern = MxDateTime.MxDatePattern;
-            NewCampaign.CalculatedRevenueDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+            NewCampaign.CalculatedRevenueDate.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+            NewCampaign.CalculatedRevenueDate.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+            NewCampaign.CalculatedRevenueDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
             NewCampaign.CalculatedRevenueDate.Key = campaignOM.CalculatedRevenueDate.Key;
             NewCampaign.CalculatedRevenueDate.OptionListDefined = campaignOM.CalculatedRevenueDate.OptionListDefined;
             NewCampaign.CalculatedRevenueDate.OptionListExclusive = campaignOM.CalculatedRevenueDate.OptionListExclusive;
@@ -369,9 +369,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             NewCampaign.LastUpdateDate.TimeValue = campaignOM.LastUpdateDate.TimeValue;
             NewCampaign.LastUpdateDate.DateValue = campaignOM.LastUpdateDate.DateValue;
             NewCampaign.LastUpdateDate.Value = campaignOM.LastUpdateDate.Value;
-            NewCampaign.LastUpdateDate.MxTimePattern = MxDateTime.MxTimePattern;
-            NewCampaign.LastUpdateDate.MxDatePattern = MxDateTime.MxDatePattern;
-            NewCampaign.LastUpdateDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+            NewCampaign.LastUpdateDate.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+            NewCampaign.LastUpdateDate.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+            NewCampaign.LastUpdateDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
             NewCampaign.LastUpdateDate.Key = campaignOM.LastUpdateDate.Key;
             NewCampaign.LastUpdateDate.OptionListDefined = campaignOM.LastUpdateDate.OptionListDefined;
             NewCampaign.LastUpdateDate.OptionListExclusive = campaignOM.LastUpdateDate.OptionListExclusive;

@@ -8,7 +8,6 @@ using Valraria.Data;
 using System.Timers;
 
 using Core = Valraria.Data;
-using Wrapper = com.valraria.services.v1000;
 
 public partial class ValrariaWebServiceData : System.Web.Services.WebService
 {
@@ -19,7 +18,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
     /// attachment may be partly filled.
     /// </summary>
     [WebMethod]
-    public bool CreateNewAutoCampaignEmailAttachment(out Wrapper.AutoCampaignEmailAttachment NewAutoCampaignEmailAttachment, out Wrapper.ErrorMessage errMsg)
+    public bool CreateNewAutoCampaignEmailAttachment(out AutoCampaignEmailAttachment NewAutoCampaignEmailAttachment, out ErrorMessage errMsg)
     {
         // Starts as true and turns false only in the MxException handler. Other exception types
         // are not caught here and go up to the ASMX runtime.
@@ -38,7 +37,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             // The nested field objects (PathName, EmailStatus and the rest) are written straight
             // after this line with no null check. So this only works if the wrapper constructor
             // creates each of them.
-            NewAutoCampaignEmailAttachment = new Wrapper.AutoCampaignEmailAttachment();
+            NewAutoCampaignEmailAttachment = new AutoCampaignEmailAttachment();
             // Each text field copies the same set of properties: key rules, character limits,
             // value, key, option-list settings, mandatory flag, ids, the modifiable flag, label,
             // name and tag. If a property is added to the wrapper's text field type, it has to be
@@ -194,7 +193,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         catch (Core.MxException Ex)
         {
             bReturnValue = false;
-            errMsg = new Wrapper.ErrorMessage();
+            errMsg = new ErrorMessage();
             errMsg.Detail = Ex.ErrorDetail;
             errMsg.Message = Ex.ErrorMessage;
         }
@@ -211,7 +210,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
     /// CreateNewAutoCampaignEmailAttachment.
     /// </summary>
     [WebMethod]
-    public bool CreateNewCampaignReason(out Wrapper.CampaignReason NewCampaignReason, out Wrapper.ErrorMessage errMsg)
+    public bool CreateNewCampaignReason(out CampaignReason NewCampaignReason, out ErrorMessage errMsg)
     {
         bool bReturnValue = true;
         // Both out values are null until the data layer succeeds. On failure the caller gets false
@@ -224,7 +223,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             Core.CampaignReason CoreNewCampaignReason = new Core.CampaignReason();
             // As with the attachment, the nested field objects are used without a null check, so
             // the wrapper constructor has to create Name, Creator and CreationDate.
-            NewCampaignReason = new Wrapper.CampaignReason();
+            NewCampaignReason = new CampaignReason();
             NewCampaignReason.Name.MustBeUserOrGroupKey = CoreNewCampaignReason.Name.MustBeUserOrGroupKey;
             NewCampaignReason.Name.MustBeUserKey = CoreNewCampaignReason.Name.MustBeUserKey;
             NewCampaignReason.Name.MaximumCharacters = CoreNewCampaignReason.Name.MaximumCharacters;
@@ -289,7 +288,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         catch (Core.MxException Ex)
         {
             bReturnValue = false;
-            errMsg = new Wrapper.ErrorMessage();
+            errMsg = new ErrorMessage();
             errMsg.Detail = Ex.ErrorDetail;
             errMsg.Message = Ex.ErrorMessage;
         }

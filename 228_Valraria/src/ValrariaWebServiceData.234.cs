@@ -94,9 +94,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             // These three patterns come from static members of MxDateTime rather than from this
             // activity, so every date-time field returns the same format strings, whatever the
             // individual field holds.
-            NewAutoCampaignActivity.StartTime.MxTimePattern = MxDateTime.MxTimePattern;
-            NewAutoCampaignActivity.StartTime.MxDatePattern = MxDateTime.MxDatePattern;
-            NewAutoCampaignActivity.StartTime.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+            NewAutoCampaignActivity.StartTime.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+            NewAutoCampaignActivity.StartTime.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+            NewAutoCampaignActivity.StartTime.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
             NewAutoCampaignActivity.StartTime.Key = activity.StartTime.Key;
             NewAutoCampaignActivity.StartTime.OptionListDefined = activity.StartTime.OptionListDefined;
             NewAutoCampaignActivity.StartTime.OptionListExclusive = activity.StartTime.OptionListExclusive;
@@ -112,9 +112,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             NewAutoCampaignActivity.FinishTime.TimeValue = activity.FinishTime.TimeValue;
             NewAutoCampaignActivity.FinishTime.DateValue = activity.FinishTime.DateValue;
             NewAutoCampaignActivity.FinishTime.Value = activity.FinishTime.Value;
-            NewAutoCampaignActivity.FinishTime.MxTimePattern = MxDateTime.MxTimePattern;
-            NewAutoCampaignActivity.FinishTime.MxDatePattern = MxDateTime.MxDatePattern;
-            NewAutoCampaignActivity.FinishTime.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+            NewAutoCampaignActivity.FinishTime.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+            NewAutoCampaignActivity.FinishTime.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+            NewAutoCampaignActivity.FinishTime.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
             NewAutoCampaignActivity.FinishTime.Key = activity.FinishTime.Key;
             NewAutoCampaignActivity.FinishTime.OptionListDefined = activity.FinishTime.OptionListDefined;
             NewAutoCampaignActivity.FinishTime.OptionListExclusive = activity.FinishTime.OptionListExclusive;

@@ -126,9 +126,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             NewAutoCampaignEmailActivity.StartTime.Value = item.StartTime.Value;
             // The three format patterns come from the static MxDateTime class, not from item. As a
             // result, StartTime and FinishTime always report identical patterns.
-            NewAutoCampaignEmailActivity.StartTime.MxTimePattern = MxDateTime.MxTimePattern;
-            NewAutoCampaignEmailActivity.StartTime.MxDatePattern = MxDateTime.MxDatePattern;
-            NewAutoCampaignEmailActivity.StartTime.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+            NewAutoCampaignEmailActivity.StartTime.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+            NewAutoCampaignEmailActivity.StartTime.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+            NewAutoCampaignEmailActivity.StartTime.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
             NewAutoCampaignEmailActivity.StartTime.Key = item.StartTime.Key;
             NewAutoCampaignEmailActivity.StartTime.OptionListDefined = item.StartTime.OptionListDefined;
             NewAutoCampaignEmailActivity.StartTime.OptionListExclusive = item.StartTime.OptionListExclusive;
@@ -145,9 +145,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             NewAutoCampaignEmailActivity.FinishTime.TimeValue = item.FinishTime.TimeValue;
             NewAutoCampaignEmailActivity.FinishTime.DateValue = item.FinishTime.DateValue;
             NewAutoCampaignEmailActivity.FinishTime.Value = item.FinishTime.Value;
-            NewAutoCampaignEmailActivity.FinishTime.MxTimePattern = MxDateTime.MxTimePattern;
-            NewAutoCampaignEmailActivity.FinishTime.MxDatePattern = MxDateTime.MxDatePattern;
-            NewAutoCampaignEmailActivity.FinishTime.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+            NewAutoCampaignEmailActivity.FinishTime.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+            NewAutoCampaignEmailActivity.FinishTime.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+            NewAutoCampaignEmailActivity.FinishTime.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
             NewAutoCampaignEmailActivity.FinishTime.Key = item.FinishTime.Key;
             NewAutoCampaignEmailActivity.FinishTime.OptionListDefined = item.FinishTime.OptionListDefined;
             NewAutoCampaignEmailActivity.FinishTime.OptionListExclusive = item.FinishTime.OptionListExclusive;

@@ -7,9 +7,7 @@ using Valraria.Data;
 /// Exposes Valraria.Data objects to SOAP callers by copying them into the service's own types, one
 /// property at a time.
 /// </summary>
-[WebService(Namespace = "Valraria.WebService.Data")]
-[WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
-public class ValrariaWebServiceData : System.Web.Services.WebService
+public partial class ValrariaWebServiceData : System.Web.Services.WebService
 {
 
     #region API Calls

@@ -111,9 +111,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             // The three date and time patterns come from static members of MxDateTime, not from
             // the new instance. They describe the data layer's format in general rather than
             // anything about this field.
-            NewUdfSetupAlphanumeric.CreationDate.MxTimePattern = MxDateTime.MxTimePattern;
-            NewUdfSetupAlphanumeric.CreationDate.MxDatePattern = MxDateTime.MxDatePattern;
-            NewUdfSetupAlphanumeric.CreationDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+            NewUdfSetupAlphanumeric.CreationDate.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+            NewUdfSetupAlphanumeric.CreationDate.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+            NewUdfSetupAlphanumeric.CreationDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
             NewUdfSetupAlphanumeric.CreationDate.Key = newUdfSetupAlphanumeric.CreationDate.Key;
             NewUdfSetupAlphanumeric.CreationDate.OptionListDefined = newUdfSetupAlphanumeric.CreationDate.OptionListDefined;
             NewUdfSetupAlphanumeric.CreationDate.OptionListExclusive = newUdfSetupAlphanumeric.CreationDate.OptionListExclusive;

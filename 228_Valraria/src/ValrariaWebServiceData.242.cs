@@ -142,9 +142,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             // The three patterns come from static members of MxDateTime, not from the library
             // instance. Every date in every template therefore shares the same patterns, and
             // changing them affects all callers.
-            NewUdfSetupAlphanumericFormula.CreationDate.MxTimePattern = MxDateTime.MxTimePattern;
-            NewUdfSetupAlphanumericFormula.CreationDate.MxDatePattern = MxDateTime.MxDatePattern;
-            NewUdfSetupAlphanumericFormula.CreationDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+            NewUdfSetupAlphanumericFormula.CreationDate.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+            NewUdfSetupAlphanumericFormula.CreationDate.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+            NewUdfSetupAlphanumericFormula.CreationDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
             NewUdfSetupAlphanumericFormula.CreationDate.Key = udfSetupAFObj.CreationDate.Key;
             NewUdfSetupAlphanumericFormula.CreationDate.OptionListDefined = udfSetupAFObj.CreationDate.OptionListDefined;
             NewUdfSetupAlphanumericFormula.CreationDate.OptionListExclusive = udfSetupAFObj.CreationDate.OptionListExclusive;

@@ -13,9 +13,7 @@ using Valraria.Data;
 /// This namespace becomes the XML namespace of the service's WSDL and SOAP messages, so changing it
 /// breaks clients generated against the current value.
 /// </summary>
-[WebService(Namespace = "Valraria.WebService.Data")]
-[WebServiceBinding(ConformsTo = System.Web.Services.WsiProfiles.BasicProfile1_1)]
-public class ValrariaWebServiceData : System.Web.Services.WebService {
+public partial class ValrariaWebServiceData : System.Web.Services.WebService {
 
     #region UdfSetupNumeric
 

@@ -141,9 +141,9 @@ public partial class ValrariaWebServiceData : WebService
             // field. Every date field in the response, CreationDate, Date1 to Date4 and
             // LastModifyDate, therefore carries the same time, date and date-time patterns. These
             // patterns are what a client needs to format or parse the date strings it sends back.
-            NewCustomChild.CreationDate.MxTimePattern = MxDateTime.MxTimePattern;
-            NewCustomChild.CreationDate.MxDatePattern = MxDateTime.MxDatePattern;
-            NewCustomChild.CreationDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+            NewCustomChild.CreationDate.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+            NewCustomChild.CreationDate.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+            NewCustomChild.CreationDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
             NewCustomChild.CreationDate.Key = mxCustomChild.CreationDate.Key;
             NewCustomChild.CreationDate.OptionListDefined = mxCustomChild.CreationDate.OptionListDefined;
             NewCustomChild.CreationDate.OptionListExclusive = mxCustomChild.CreationDate.OptionListExclusive;
@@ -411,9 +411,9 @@ public partial class ValrariaWebServiceData : WebService
             NewCustomChild.Date1.TimeValue = mxCustomChild.Date1.TimeValue;
             NewCustomChild.Date1.DateValue = mxCustomChild.Date1.DateValue;
             NewCustomChild.Date1.Value = mxCustomChild.Date1.Value;
-            NewCustomChild.Date1.MxTimePattern = MxDateTime.MxTimePattern;
-            NewCustomChild.Date1.MxDatePattern = MxDateTime.MxDatePattern;
-            NewCustomChild.Date1.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+            NewCustomChild.Date1.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+            NewCustomChild.Date1.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+            NewCustomChild.Date1.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
             NewCustomChild.Date1.Key = mxCustomChild.Date1.Key;
             NewCustomChild.Date1.OptionListDefined = mxCustomChild.Date1.OptionListDefined;
             NewCustomChild.Date1.OptionListExclusive = mxCustomChild.Date1.OptionListExclusive;
@@ -428,9 +428,9 @@ public partial class ValrariaWebServiceData : WebService
             NewCustomChild.Date2.TimeValue = mxCustomChild.Date2.TimeValue;
             NewCustomChild.Date2.DateValue = mxCustomChild.Date2.DateValue;
             NewCustomChild.Date2.Value = mxCustomChild.Date2.Value;
-            NewCustomChild.Date2.MxTimePattern = MxDateTime.MxTimePattern;
-            NewCustomChild.Date2.MxDatePattern = MxDateTime.MxDatePattern;
-            NewCustomChild.Date2.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+            NewCustomChild.Date2.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+            NewCustomChild.Date2.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+            NewCustomChild.Date2.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
             NewCustomChild.Date2.Key = mxCustomChild.Date2.Key;
             NewCustomChild.Date2.OptionListDefined = mxCustomChild.Date2.OptionListDefined;
             NewCustomChild.Date2.OptionListExclusive = mxCustomChild.Date2.OptionListExclusive;
@@ -445,9 +445,9 @@ public partial class ValrariaWebServiceData : WebService
             NewCustomChild.Date3.TimeValue = mxCustomChild.Date3.TimeValue;
             NewCustomChild.Date3.DateValue = mxCustomChild.Date3.DateValue;
             NewCustomChild.Date3.Value = mxCustomChild.Date3.Value;
-            NewCustomChild.Date3.MxTimePattern = MxDateTime.MxTimePattern;
-            NewCustomChild.Date3.MxDatePattern = MxDateTime.MxDatePattern;
-            NewCustomChild.Date3.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+            NewCustomChild.Date3.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+            NewCustomChild.Date3.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+            NewCustomChild.Date3.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
             NewCustomChild.Date3.Key = mxCustomChild.Date3.Key;
             NewCustomChild.Date3.OptionListDefined = mxCustomChild.Date3.OptionListDefined;
             NewCustomChild.Date3.OptionListExclusive = mxCustomChild.Date3.OptionListExclusive;
@@ -462,9 +462,9 @@ public partial class ValrariaWebServiceData : WebService
             NewCustomChild.Date4.TimeValue = mxCustomChild.Date4.TimeValue;
             NewCustomChild.Date4.DateValue = mxCustomChild.Date4.DateValue;
             NewCustomChild.Date4.Value = mxCustomChild.Date4.Value;
-            NewCustomChild.Date4.MxTimePattern = MxDateTime.MxTimePattern;
-            NewCustomChild.Date4.MxDatePattern = MxDateTime.MxDatePattern;
-            NewCustomChild.Date4.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+            NewCustomChild.Date4.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+            NewCustomChild.Date4.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+            NewCustomChild.Date4.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
             NewCustomChild.Date4.Key = mxCustomChild.Date4.Key;
             NewCustomChild.Date4.OptionListDefined = mxCustomChild.Date4.OptionListDefined;
             NewCustomChild.Date4.OptionListExclusive = mxCustomChild.Date4.OptionListExclusive;
@@ -556,9 +556,9 @@ public partial class ValrariaWebServiceData : WebService
             NewCustomChild.LastModifyDate.TimeValue = mxCustomChild.LastModifyDate.TimeValue;
             NewCustomChild.LastModifyDate.DateValue = mxCustomChild.LastModifyDate.DateValue;
             NewCustomChild.LastModifyDate.Value = mxCustomChild.LastModifyDate.Value;
-            NewCustomChild.LastModifyDate.MxTimePattern = MxDateTime.MxTimePattern;
-            NewCustomChild.LastModifyDate.MxDatePattern = MxDateTime.MxDatePattern;
-            NewCustomChild.LastModifyDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+            NewCustomChild.LastModifyDate.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+            NewCustomChild.LastModifyDate.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+            NewCustomChild.LastModifyDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
             NewCustomChild.LastModifyDate.Key = mxCustomChild.LastModifyDate.Key;
             NewCustomChild.LastModifyDate.OptionListDefined = mxCustomChild.LastModifyDate.OptionListDefined;
             NewCustomChild.LastModifyDate.OptionListExclusive = mxCustomChild.LastModifyDate.OptionListExclusive;

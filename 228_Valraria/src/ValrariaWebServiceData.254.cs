@@ -191,9 +191,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             // The three patterns come from static members of MxDateTime, not from this record's
             // field. Every date field in every reply gets the same patterns, whatever the record
             // holds.
-            NewQuota.CreationDate.MxTimePattern = MxDateTime.MxTimePattern;
-            NewQuota.CreationDate.MxDatePattern = MxDateTime.MxDatePattern;
-            NewQuota.CreationDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+            NewQuota.CreationDate.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+            NewQuota.CreationDate.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+            NewQuota.CreationDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
             NewQuota.CreationDate.Key = _newQuota.CreationDate.Key;
             NewQuota.CreationDate.OptionListDefined = _newQuota.CreationDate.OptionListDefined;
             NewQuota.CreationDate.OptionListExclusive = _newQuota.CreationDate.OptionListExclusive;
@@ -225,9 +225,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             NewQuota.LastModifyDate.TimeValue = _newQuota.LastModifyDate.TimeValue;
             NewQuota.LastModifyDate.DateValue = _newQuota.LastModifyDate.DateValue;
             NewQuota.LastModifyDate.Value = _newQuota.LastModifyDate.Value;
-            NewQuota.LastModifyDate.MxTimePattern = MxDateTime.MxTimePattern;
-            NewQuota.LastModifyDate.MxDatePattern = MxDateTime.MxDatePattern;
-            NewQuota.LastModifyDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+            NewQuota.LastModifyDate.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+            NewQuota.LastModifyDate.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+            NewQuota.LastModifyDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
             NewQuota.LastModifyDate.Key = _newQuota.LastModifyDate.Key;
             NewQuota.LastModifyDate.OptionListDefined = _newQuota.LastModifyDate.OptionListDefined;
             NewQuota.LastModifyDate.OptionListExclusive = _newQuota.LastModifyDate.OptionListExclusive;

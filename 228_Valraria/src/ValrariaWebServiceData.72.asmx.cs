@@ -471,9 +471,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
             NewIndividual.LastModifyDate.Value = ind.LastModifyDate.Value;
             // The three format patterns come from static MxDateTime members, not from the
             // instance, so every date field on the transfer object gets the same patterns.
-            NewIndividual.LastModifyDate.MxTimePattern = MxDateTime.MxTimePattern;
-            NewIndividual.LastModifyDate.MxDatePattern = MxDateTime.MxDatePattern;
-            NewIndividual.LastModifyDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+            NewIndividual.LastModifyDate.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+            NewIndividual.LastModifyDate.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+            NewIndividual.LastModifyDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
             NewIndividual.LastModifyDate.Key = ind.LastModifyDate.Key;
             NewIndividual.LastModifyDate.OptionListDefined = ind.LastModifyDate.OptionListDefined;
             NewIndividual.LastModifyDate.OptionListExclusive = ind.LastModifyDate.OptionListExclusive;
@@ -490,9 +490,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
             NewIndividual.CreationDate.TimeValue = ind.CreationDate.TimeValue;
             NewIndividual.CreationDate.DateValue = ind.CreationDate.DateValue;
             NewIndividual.CreationDate.Value = ind.CreationDate.Value;
-            NewIndividual.CreationDate.MxTimePattern = MxDateTime.MxTimePattern;
-            NewIndividual.CreationDate.MxDatePattern = MxDateTime.MxDatePattern;
-            NewIndividual.CreationDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+            NewIndividual.CreationDate.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+            NewIndividual.CreationDate.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+            NewIndividual.CreationDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
             NewIndividual.CreationDate.Key = ind.CreationDate.Key;
             NewIndividual.CreationDate.OptionListDefined = ind.CreationDate.OptionListDefined;
             NewIndividual.CreationDate.OptionListExclusive = ind.CreationDate.OptionListExclusive;

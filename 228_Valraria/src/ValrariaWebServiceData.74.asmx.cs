@@ -384,10 +384,10 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 			NewDefaultOpportunityEntry.StartDate.Value = tmpNewDefaultOpportunityEntry.StartDate.Value;
 
 			//[MxDateTime]
-			NewDefaultOpportunityEntry.StartDate.MxTimePattern = MxDateTime.MxTimePattern;
+			NewDefaultOpportunityEntry.StartDate.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
 			// MxDatePattern is the shared date format for all date fields in this entry.
-			NewDefaultOpportunityEntry.StartDate.MxDatePattern = MxDateTime.MxDatePattern;
-			NewDefaultOpportunityEntry.StartDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+			NewDefaultOpportunityEntry.StartDate.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+			NewDefaultOpportunityEntry.StartDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
 
 			//[MxField]
 			NewDefaultOpportunityEntry.StartDate.Key = tmpNewDefaultOpportunityEntry.StartDate.Key;
@@ -409,10 +409,10 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 			NewDefaultOpportunityEntry.CloseDate.Value = tmpNewDefaultOpportunityEntry.CloseDate.Value;
 
 			//[MxDateTime]
-			NewDefaultOpportunityEntry.CloseDate.MxTimePattern = MxDateTime.MxTimePattern;
+			NewDefaultOpportunityEntry.CloseDate.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
 			// CloseDate gets the same static patterns as StartDate.
-			NewDefaultOpportunityEntry.CloseDate.MxDatePattern = MxDateTime.MxDatePattern;
-			NewDefaultOpportunityEntry.CloseDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+			NewDefaultOpportunityEntry.CloseDate.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+			NewDefaultOpportunityEntry.CloseDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
 
 			//[MxField]
 			NewDefaultOpportunityEntry.CloseDate.Key = tmpNewDefaultOpportunityEntry.CloseDate.Key;
@@ -434,9 +434,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 			NewDefaultOpportunityEntry.EstimatedCloseDate.Value = tmpNewDefaultOpportunityEntry.EstimatedCloseDate.Value;
 
 			//[MxDateTime]
-			NewDefaultOpportunityEntry.EstimatedCloseDate.MxTimePattern = MxDateTime.MxTimePattern;
-			NewDefaultOpportunityEntry.EstimatedCloseDate.MxDatePattern = MxDateTime.MxDatePattern;
-			NewDefaultOpportunityEntry.EstimatedCloseDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+			NewDefaultOpportunityEntry.EstimatedCloseDate.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+			NewDefaultOpportunityEntry.EstimatedCloseDate.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+			NewDefaultOpportunityEntry.EstimatedCloseDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
 
 			//[MxField]
 			NewDefaultOpportunityEntry.EstimatedCloseDate.Key = tmpNewDefaultOpportunityEntry.EstimatedCloseDate.Key;
@@ -458,9 +458,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 			NewDefaultOpportunityEntry.DisplayCloseDate.Value = tmpNewDefaultOpportunityEntry.DisplayCloseDate.Value;
 
 			//[MxDateTime]
-			NewDefaultOpportunityEntry.DisplayCloseDate.MxTimePattern = MxDateTime.MxTimePattern;
-			NewDefaultOpportunityEntry.DisplayCloseDate.MxDatePattern = MxDateTime.MxDatePattern;
-			NewDefaultOpportunityEntry.DisplayCloseDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+			NewDefaultOpportunityEntry.DisplayCloseDate.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+			NewDefaultOpportunityEntry.DisplayCloseDate.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+			NewDefaultOpportunityEntry.DisplayCloseDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
 
 			//[MxField]
 			NewDefaultOpportunityEntry.DisplayCloseDate.Key = tmpNewDefaultOpportunityEntry.DisplayCloseDate.Key;
@@ -482,9 +482,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 			NewDefaultOpportunityEntry.CreationDate.Value = tmpNewDefaultOpportunityEntry.CreationDate.Value;
 
 			//[MxDateTime]
-			NewDefaultOpportunityEntry.CreationDate.MxTimePattern = MxDateTime.MxTimePattern;
-			NewDefaultOpportunityEntry.CreationDate.MxDatePattern = MxDateTime.MxDatePattern;
-			NewDefaultOpportunityEntry.CreationDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+			NewDefaultOpportunityEntry.CreationDate.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+			NewDefaultOpportunityEntry.CreationDate.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+			NewDefaultOpportunityEntry.CreationDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
 
 			//[MxField]
 			NewDefaultOpportunityEntry.CreationDate.Key = tmpNewDefaultOpportunityEntry.CreationDate.Key;
@@ -506,9 +506,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 			NewDefaultOpportunityEntry.LastModifyDate.Value = tmpNewDefaultOpportunityEntry.LastModifyDate.Value;
 
 			//[MxDateTime]
-			NewDefaultOpportunityEntry.LastModifyDate.MxTimePattern = MxDateTime.MxTimePattern;
-			NewDefaultOpportunityEntry.LastModifyDate.MxDatePattern = MxDateTime.MxDatePattern;
-			NewDefaultOpportunityEntry.LastModifyDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+			NewDefaultOpportunityEntry.LastModifyDate.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+			NewDefaultOpportunityEntry.LastModifyDate.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+			NewDefaultOpportunityEntry.LastModifyDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
 
 			//[MxField]
 			NewDefaultOpportunityEntry.LastModifyDate.Key = tmpNewDefaultOpportunityEntry.LastModifyDate.Key;

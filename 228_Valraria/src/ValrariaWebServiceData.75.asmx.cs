@@ -2,8 +2,6 @@ using System.Web;
 using System.Web.Services;
 using Valraria.Data;
 
-[WebService(Namespace = "Valraria.WebService.Data")]
-[WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
 public partial class ValrariaWebServiceData : System.Web.Services.WebService {
 
     /// <summary>
@@ -164,9 +162,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
             // configsetting.CreationDate. So every date field in every returned record gets the
             // same patterns, whatever the data-layer field holds. The same applies to
             // LastModifyDate below.
-            NewConfigSetting.CreationDate.MxTimePattern = MxDateTime.MxTimePattern;
-            NewConfigSetting.CreationDate.MxDatePattern = MxDateTime.MxDatePattern;
-            NewConfigSetting.CreationDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+            NewConfigSetting.CreationDate.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+            NewConfigSetting.CreationDate.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+            NewConfigSetting.CreationDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
             NewConfigSetting.CreationDate.Key = configsetting.CreationDate.Key;
             NewConfigSetting.CreationDate.OptionListDefined = configsetting.CreationDate.OptionListDefined;
             NewConfigSetting.CreationDate.OptionListExclusive = configsetting.CreationDate.OptionListExclusive;
@@ -181,9 +179,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
             NewConfigSetting.LastModifyDate.TimeValue = configsetting.LastModifyDate.TimeValue;
             NewConfigSetting.LastModifyDate.DateValue = configsetting.LastModifyDate.DateValue;
             NewConfigSetting.LastModifyDate.Value = configsetting.LastModifyDate.Value;
-            NewConfigSetting.LastModifyDate.MxTimePattern = MxDateTime.MxTimePattern;
-            NewConfigSetting.LastModifyDate.MxDatePattern = MxDateTime.MxDatePattern;
-            NewConfigSetting.LastModifyDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+            NewConfigSetting.LastModifyDate.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+            NewConfigSetting.LastModifyDate.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+            NewConfigSetting.LastModifyDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
             NewConfigSetting.LastModifyDate.Key = configsetting.LastModifyDate.Key;
             NewConfigSetting.LastModifyDate.OptionListDefined = configsetting.LastModifyDate.OptionListDefined;
             NewConfigSetting.LastModifyDate.OptionListExclusive = configsetting.LastModifyDate.OptionListExclusive;

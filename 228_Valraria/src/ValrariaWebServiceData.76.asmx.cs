@@ -2,7 +2,6 @@ using System.Web;
 using System.Web.Services;
 using System.Data.SqlClient;
 using Valraria.Data;
-using Valraria.Data.Schema;
 
 public partial class ValrariaWebServiceData : System.Web.Services.WebService
 {

@@ -11,9 +11,7 @@ using Valraria.Data;
 /// ones, so the two cannot be one class. Each method builds a data-layer object only to read its
 /// defaults, then copies them member by member.
 /// </summary>
-[WebServiceBinding(ConformsTo=WsiProfiles.BasicProfile1_1)]
-[WebService(Namespace = "Valraria.WebService.Data")]
-public class ValrariaWebServiceData : System.Web.Services.WebService
+public partial class ValrariaWebServiceData : System.Web.Services.WebService
 {
     /// <summary>
     /// CreateNewAutoCampaignSubscriber Method

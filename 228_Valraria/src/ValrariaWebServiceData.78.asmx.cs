@@ -5,9 +5,7 @@ using Valraria.Data;
 /// <summary>
 /// This file was automatically generated from the Valraria data object model.
 /// </summary>
-[System.Web.Services.WebService(Namespace="Valraria.WebService.Data")]
-[WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
-public class ValrariaWebServiceData : System.Web.Services.WebService
+public partial class ValrariaWebServiceData : System.Web.Services.WebService
 {
 	/// <summary>
 	/// Web method that builds a new, unsaved yes/no custom-field setup from the data library and

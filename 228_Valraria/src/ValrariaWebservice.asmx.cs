@@ -6,9 +6,7 @@ using Valraria.Data;
 /// The namespace string is the XML namespace in the service's WSDL and SOAP messages, so clients
 /// generated against it stop matching if it changes.
 /// </summary>
-[WebService(Namespace="Valraria.WebService.Data")]
-[WebServiceBinding(ConformsTo=WsiProfiles.BasicProfile1_1)]
-public class ValrariaWebServiceData : System.Web.Services.WebService
+public partial class ValrariaWebServiceData : System.Web.Services.WebService
 {
     /// <summary>
     /// Returns a blank message body item whose field rules and defaults all come from a fresh

@@ -6,9 +6,7 @@ using Valraria.Data;
 /// ASMX endpoint. The Namespace value is the XML namespace of the SOAP contract, so changing it
 /// changes the contract that existing clients were generated against.
 /// </summary>
-[WebService(Namespace = "Valraria.WebService.Data")]
-[WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
-public class ValrariaWebServiceData : System.Web.Services.WebService
+public partial class ValrariaWebServiceData : System.Web.Services.WebService
 {
     /// <summary>
     /// Returns a blank opportunity with each field's default value and rules. Returns true and
@@ -301,9 +299,9 @@ public class ValrariaWebServiceData : System.Web.Services.WebService
             NewOpportunity.StartDate.Value = opporty.StartDate.Value;
             // The three patterns come from static members of MxDateTime, not from the field
             // instance. Every date field in the response therefore gets the same formats.
-            NewOpportunity.StartDate.MxTimePattern = MxDateTime.MxTimePattern;
-            NewOpportunity.StartDate.MxDatePattern = MxDateTime.MxDatePattern;
-            NewOpportunity.StartDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+            NewOpportunity.StartDate.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+            NewOpportunity.StartDate.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+            NewOpportunity.StartDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
             NewOpportunity.StartDate.Key = opporty.StartDate.Key;
             NewOpportunity.StartDate.OptionListDefined = opporty.StartDate.OptionListDefined;
             NewOpportunity.StartDate.OptionListExclusive = opporty.StartDate.OptionListExclusive;
@@ -319,9 +317,9 @@ public class ValrariaWebServiceData : System.Web.Services.WebService
             NewOpportunity.CloseDate.DateValue = opporty.CloseDate.DateValue;
             NewOpportunity.CloseDate.Value = opporty.CloseDate.Value;
             // Same shared static patterns as StartDate.
-            NewOpportunity.CloseDate.MxTimePattern = MxDateTime.MxTimePattern;
-            NewOpportunity.CloseDate.MxDatePattern = MxDateTime.MxDatePattern;
-            NewOpportunity.CloseDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+            NewOpportunity.CloseDate.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+            NewOpportunity.CloseDate.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+            NewOpportunity.CloseDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
             NewOpportunity.CloseDate.Key = opporty.CloseDate.Key;
             NewOpportunity.CloseDate.OptionListDefined = opporty.CloseDate.OptionListDefined;
             NewOpportunity.CloseDate.OptionListExclusive = opporty.CloseDate.OptionListExclusive;
@@ -337,9 +335,9 @@ public class ValrariaWebServiceData : System.Web.Services.WebService
             NewOpportunity.EstimatedCloseDate.DateValue = opporty.EstimatedCloseDate.DateValue;
             NewOpportunity.EstimatedCloseDate.Value = opporty.EstimatedCloseDate.Value;
             // Same shared static patterns as StartDate.
-            NewOpportunity.EstimatedCloseDate.MxTimePattern = MxDateTime.MxTimePattern;
-            NewOpportunity.EstimatedCloseDate.MxDatePattern = MxDateTime.MxDatePattern;
-            NewOpportunity.EstimatedCloseDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+            NewOpportunity.EstimatedCloseDate.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+            NewOpportunity.EstimatedCloseDate.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+            NewOpportunity.EstimatedCloseDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
             NewOpportunity.EstimatedCloseDate.Key = opporty.EstimatedCloseDate.Key;
             NewOpportunity.EstimatedCloseDate.OptionListDefined = opporty.EstimatedCloseDate.OptionListDefined;
             NewOpportunity.EstimatedCloseDate.OptionListExclusive = opporty.EstimatedCloseDate.OptionListExclusive;
@@ -355,9 +353,9 @@ public class ValrariaWebServiceData : System.Web.Services.WebService
             NewOpportunity.DisplayCloseDate.DateValue = opporty.DisplayCloseDate.DateValue;
             NewOpportunity.DisplayCloseDate.Value = opporty.DisplayCloseDate.Value;
             // Same shared static patterns as StartDate.
-            NewOpportunity.DisplayCloseDate.MxTimePattern = MxDateTime.MxTimePattern;
-            NewOpportunity.DisplayCloseDate.MxDatePattern = MxDateTime.MxDatePattern;
-            NewOpportunity.DisplayCloseDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+            NewOpportunity.DisplayCloseDate.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+            NewOpportunity.DisplayCloseDate.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+            NewOpportunity.DisplayCloseDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
             NewOpportunity.DisplayCloseDate.Key = opporty.DisplayCloseDate.Key;
             NewOpportunity.DisplayCloseDate.OptionListDefined = opporty.DisplayCloseDate.OptionListDefined;
             NewOpportunity.DisplayCloseDate.OptionListExclusive = opporty.DisplayCloseDate.OptionListExclusive;
@@ -373,9 +371,9 @@ public class ValrariaWebServiceData : System.Web.Services.WebService
             NewOpportunity.CreationDate.DateValue = opporty.CreationDate.DateValue;
             NewOpportunity.CreationDate.Value = opporty.CreationDate.Value;
             // Same shared static patterns as StartDate.
-            NewOpportunity.CreationDate.MxTimePattern = MxDateTime.MxTimePattern;
-            NewOpportunity.CreationDate.MxDatePattern = MxDateTime.MxDatePattern;
-            NewOpportunity.CreationDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+            NewOpportunity.CreationDate.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+            NewOpportunity.CreationDate.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+            NewOpportunity.CreationDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
             NewOpportunity.CreationDate.Key = opporty.CreationDate.Key;
             NewOpportunity.CreationDate.OptionListDefined = opporty.CreationDate.OptionListDefined;
             NewOpportunity.CreationDate.OptionListExclusive = opporty.CreationDate.OptionListExclusive;
@@ -391,9 +389,9 @@ public class ValrariaWebServiceData : System.Web.Services.WebService
             NewOpportunity.LastModifyDate.DateValue = opporty.LastModifyDate.DateValue;
             NewOpportunity.LastModifyDate.Value = opporty.LastModifyDate.Value;
             // Same shared static patterns as StartDate.
-            NewOpportunity.LastModifyDate.MxTimePattern = MxDateTime.MxTimePattern;
-            NewOpportunity.LastModifyDate.MxDatePattern = MxDateTime.MxDatePattern;
-            NewOpportunity.LastModifyDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+            NewOpportunity.LastModifyDate.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+            NewOpportunity.LastModifyDate.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+            NewOpportunity.LastModifyDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
             NewOpportunity.LastModifyDate.Key = opporty.LastModifyDate.Key;
             NewOpportunity.LastModifyDate.OptionListDefined = opporty.LastModifyDate.OptionListDefined;
             NewOpportunity.LastModifyDate.OptionListExclusive = opporty.LastModifyDate.OptionListExclusive;

@@ -20,6 +20,6 @@ namespace Valraria.Data
 	    /// <summary>Whether the setup is hidden from the lists.</summary>
 	    public MxBoolean VisibilityCheck = new MxBoolean();
 	    public string DisplayValue;
-	    public string QuotasViewColumnSetupKey;
+	    public const string QuotasViewColumnSetupKey = "ColumnSetup-QUOTASVIEW";
 	}
 }

@@ -4,25 +4,25 @@ namespace Valraria.Data
 {
 	public partial class Customization : MxAbObject
 	    {
-	        public string XmlTag_Customization;
-	        public string XmlTag_Customization_ID;
-	        public string XmlTag_Description;
-	        public string XmlTag_Customization_Entities;
-	        public string XmlTag_Customization_Entity;
-	        public string XmlTag_Class;
-	        public string XmlTag_String;
-	        public string XmlTag_Resource_Category;
-	        public string XmlTag_Resource_ID;
-	        public string XmlTag_Default_Value;
-	        public string XmlTag_Custom_Value;
-	        public string XmlTag_Comment;
-	        public string XmlTag_Modify_By;
-	        public string XmlTag_Last_Modify_Date;
-	        public string XmlTag_Customization_Strings;
-	        public string XmlTag_Type;
-	        public string XmlTag_Version;
-	        public string XmlTag_Customization_Entity_Search_Option;
-	        public string XmlTag_Customization_Entity_Replacement_Option;
+	        public const string XmlTag_Customization = "Customization";
+	        public const string XmlTag_Customization_ID = "Customization_ID";
+	        public const string XmlTag_Description = "Description";
+	        public const string XmlTag_Customization_Entities = "Customization_Entities";
+	        public const string XmlTag_Customization_Entity = "Customization_Entity";
+	        public const string XmlTag_Class = "Class";
+	        public const string XmlTag_String = "String";
+	        public const string XmlTag_Resource_Category = "Resource_Category";
+	        public const string XmlTag_Resource_ID = "Resource_ID";
+	        public const string XmlTag_Default_Value = "Default_Value";
+	        public const string XmlTag_Custom_Value = "Custom_Value";
+	        public const string XmlTag_Comment = "Comment";
+	        public const string XmlTag_Modify_By = "Modify_By";
+	        public const string XmlTag_Last_Modify_Date = "Last_Modify_Date";
+	        public const string XmlTag_Customization_Strings = "Customization_Strings";
+	        public const string XmlTag_Type = "Type";
+	        public const string XmlTag_Version = "Version";
+	        public const string XmlTag_Customization_Entity_Search_Option = "Customization_Entity_Search_Option";
+	        public const string XmlTag_Customization_Entity_Replacement_Option = "Customization_Entity_Replacement_Option";
 
 	        public string LastModifyDate;
 	        public string ModifiedBy;

@@ -75,13 +75,13 @@ namespace Valraria.Data
 
 	public class UdfSetupTable : UdfSetup
 	{
-	    public UdfSetupTableItem[] Items;
+	    public UdfSetupTableItemList Items = new UdfSetupTableItemList();
 	    public MxBoolean SingleSelection = new MxBoolean();
 
 	}
 
 	public class UdfSetupYesNoTable : UdfSetup
 	{
-	    public UdfSetupTableItem[] Items;
+	    public UdfSetupTableItemList Items = new UdfSetupTableItemList();
 	}
 }

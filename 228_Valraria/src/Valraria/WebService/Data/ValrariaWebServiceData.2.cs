@@ -17,7 +17,7 @@ namespace Valraria.WebService.Data {
 		/// A new object of type 'MECISyncSchedule'.
 		///</returns>
 		[WebMethod]
-		public bool CreateNewMECISyncSchedule(out MECISyncSchedule NewMECISyncSchedule, out Valraria.WebService.Data.ErrorMessage errMsg) {
+		public bool CreateNewMECISyncSchedule(out MECISyncSchedule NewMECISyncSchedule, out ErrorMessage errMsg) {
 
 			// The return value is the only success signal. It starts true and is cleared only in
 			// the MxException handler below.

@@ -13,7 +13,7 @@ namespace Valraria.WebService.Data
     /// </summary>
     [WebService (Namespace="Valraria.WebService.Data")]
 	[WebServiceBinding (ConformsTo=WsiProfiles.BasicProfile1_1)]
-    public class ValrariaWebServiceData : System.Web.Services.WebService
+    public partial class ValrariaWebServiceData : System.Web.Services.WebService
     {
         #region --CreateNewSearchCatalog--
         /// <summary>

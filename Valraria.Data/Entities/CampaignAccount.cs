@@ -1,0 +1,20 @@
+
+
+namespace Valraria.Data
+{
+	public class CampaignAccount : MxAbObject
+	{
+	    public CampaignAccount()
+	    {
+	    }
+
+
+	    public MxDateTime StartDate = new MxDateTime();
+	    public MxDateTime NextDate = new MxDateTime();
+	    public MxInteger Status = new MxInteger();
+	    public MxInteger ActCount = new MxInteger();
+	    public MxInteger ActFlag = new MxInteger();
+	    public MxString ClientName = new MxString();
+	    public MxString ClientEmail = new MxString();
+	}
+}

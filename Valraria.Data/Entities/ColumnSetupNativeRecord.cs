@@ -1,0 +1,16 @@
+
+
+namespace Valraria.Data
+{
+	public class ColumnSetupNativeRecord
+	{
+	    public int SetupId;
+	    public int TypeId;
+	    public int ColumnId;
+	    public int RowId;
+	    public int ColumnWidth;
+	    public int FieldType;
+	    public string FieldId;
+	    public string FieldPrefix;
+	}
+}

@@ -1,0 +1,16 @@
+
+
+namespace Valraria.Data
+{
+	public class NewsItem : MxAbObject
+	{
+	    public MxString Headline = new MxString();
+	    public MxString UserContext = new MxString();
+	    public MxInteger LinkType = new MxInteger();
+	    public MxInteger Importance = new MxInteger();
+	    public MxDateTime ReleaseDate = new MxDateTime();
+	    public MxString KeyWords = new MxString();
+	    public MxString Abstract = new MxString();
+	    public MxString StoryText = new MxString();
+	}
+}

@@ -1,0 +1,10 @@
+
+
+namespace Valraria.Data
+{
+	public class SecurityPrinting : Right
+	{
+	    public RightValues Access;
+	    public RightCodePrintings RightCode;
+	}
+}

@@ -1,0 +1,10 @@
+
+
+namespace Valraria.Data
+{
+	public class SecurityRole : Right
+	{
+	    public RightValues Access;
+	    public RightCodeUserRoles RightCode;
+	}
+}
