@@ -2,7 +2,7 @@
 
 namespace Valraria.Data
 {
-	public class Document : MxAbObject
+	public partial class Document : MxAbObject
 	{
 	    public MxInteger RecordId = new MxInteger();
 	    public MxString Owner = new MxString();

@@ -74,7 +74,7 @@ namespace Valraria.Data
 
 	/// <summary>The membership of a user in a group.</summary>
 	[Serializable]
-	public class GroupMember : MxAbObject
+	public partial class GroupMember : MxAbObject
 	{
 		public MxString GroupKey = new MxString();
 		public MxString UserKey = new MxString();
