@@ -1,4 +1,5 @@
 using System;
+using System.Reflection;
 
 namespace Valraria.Data
 {
@@ -33,14 +34,7 @@ namespace Valraria.Data
 	{
 		public string OwnerAddressBook;
 	}
-}
 
-namespace Valraria.Data
-{
-	using System.Collections;
-	using System.Reflection;
-
-	public class UdfSetupTableItemList : MxList<UdfSetupTableItem> { }
 	public class OpportunityStandingList : MxList<OpportunityStanding> { }
 	public class RightList : MxList<Right> { }
 
@@ -158,24 +152,6 @@ namespace Valraria.Data
 				if ((folder.ParentFolder ?? "") == (parentFolderKey ?? ""))
 					list.Add(OptionLists.Of(folder.Name.Value, folder.Key));
 			return list;
-		}
-	}
-
-	public partial class DetailFieldAccess
-	{
-		/// <summary>Whether a formula field of the record type names the field.</summary>
-		public bool IsFieldInUseByFormulas(string fieldKey, string parentKeyForTyping)
-		{
-			string ownerType = Udfs.OwnerType(parentKeyForTyping);
-			foreach (UdfSetup s in Udfs.Setups(Store))
-			{
-				MxString formula = s is UdfSetupAlphanumericFormula ? ((UdfSetupAlphanumericFormula)s).Formula
-					: s is UdfSetupNumericFormula ? ((UdfSetupNumericFormula)s).Formula
-					: s is UdfSetupDateFormula ? ((UdfSetupDateFormula)s).Formula : null;
-				if (formula != null && Udfs.OwnerType(s.Owner.Value) == ownerType && formula.Value.IndexOf(fieldKey, StringComparison.OrdinalIgnoreCase) >= 0)
-					return true;
-			}
-			return false;
 		}
 	}
 
