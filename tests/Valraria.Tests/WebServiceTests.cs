@@ -1,6 +1,8 @@
 extern alias webservice;
 using System;
+using System.Configuration;
 using System.IO;
+using System.Reflection;
 using System.Web;
 using Valraria.Data;
 using Xunit;
@@ -17,24 +19,36 @@ namespace Valraria.Tests
 
 		public WebServiceTests()
 		{
-			// The service keeps its AddressBookMaster in the application state of the request.
-			HttpContext.Current = new HttpContext(new HttpRequest("ValrariaWebServiceData.asmx", "http://localhost/WebService/ValrariaWebServiceData.asmx", ""), new HttpResponse(new StringWriter()));
 			AddressBookMaster.InitializeAddressBook("sales.db", "Sales", "sales.db", null, AddressBookMaster.MasterUserId, "SECRET", false);
 			addressBookKey = new GlobalAccess().ReadAddressBookList()[0].Key;
 		}
 
-		public void Dispose()
+		public void Dispose() { folder.Dispose(); }
+
+		/// <summary>
+		/// Calls the service as in a request: it keeps its AddressBookMaster in the application state. Mono's
+		/// web runtime, once a request exists, reads the app settings from a web.config; the test's own
+		/// configuration is put back afterwards for the other tests.
+		/// </summary>
+		private static bool InRequest(Func<bool> call)
 		{
-			HttpContext.Current = null;
-			folder.Dispose();
+			FieldInfo system = typeof(ConfigurationManager).GetField("configSystem", BindingFlags.NonPublic | BindingFlags.Static);
+			object testConfiguration = system.GetValue(null);
+			HttpContext.Current = new HttpContext(new HttpRequest("ValrariaWebServiceData.asmx", "http://localhost/WebService/ValrariaWebServiceData.asmx", ""), new HttpResponse(new StringWriter()));
+			try { return call(); }
+			finally
+			{
+				HttpContext.Current = null;
+				system.SetValue(null, testConfiguration);
+			}
 		}
 
 		[Fact]
 		public void LoginWebMethodReturnsALoginStringOfTheAddressBook()
 		{
 			string login = null;
-			ErrorMessage error;
-			Assert.True(new Service().AddressBookMasterLoginValrariaAuthSetup(addressBookKey, "master", "secret", ref login, out error));
+			ErrorMessage error = null;
+			Assert.True(InRequest(() => new Service().AddressBookMasterLoginValrariaAuthSetup(addressBookKey, "master", "secret", ref login, out error)));
 			Assert.Null(error);
 			Assert.Equal("MASTER", new AddressBookMaster(addressBookKey).CreateUserAccess(login).ReadLoggedInUser().UserId.Value);
 		}
@@ -43,8 +57,8 @@ namespace Valraria.Tests
 		public void WrongPasswordGivesTheServiceErrorMessage()
 		{
 			string login = null;
-			ErrorMessage error;
-			Assert.False(new Service().AddressBookMasterLoginValrariaAuthSetup(addressBookKey, "MASTER", "WRONG", ref login, out error));
+			ErrorMessage error = null;
+			Assert.False(InRequest(() => new Service().AddressBookMasterLoginValrariaAuthSetup(addressBookKey, "MASTER", "WRONG", ref login, out error)));
 			Assert.Equal("Invalid User ID or password.", error.Message);
 			Assert.Null(login);
 		}
