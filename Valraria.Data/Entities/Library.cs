@@ -4,7 +4,8 @@ using System.Xml.Serialization;
 namespace Valraria.Data
 {
 	[Serializable]
-	public class Library : MxAbObject
+	/// <summary>A file of the library that e-mails and campaigns use (attachments, message bodies); the dashboards keep theirs as LibraryItem.</summary>
+	public class LibraryObject : MxAbObject
 	{
 	    public MxString Name = new MxString();
 	    public MxString Extension = new MxString();
@@ -15,17 +16,17 @@ namespace Valraria.Data
 
 	    public LibraryItemType ItemType;
 	}
-	public class EmailAttachment : Library
+	public class EmailAttachment : LibraryObject
 	{
 	}
 	[Serializable]
-	public class MessageBodyTemplate : Library
+	public class MessageBodyTemplate : LibraryObject
 	{
 	}
 	public class MessageBodyItem : MessageBodyTemplate
 	{
 	}
-	public class AutoCampaignEmailAttachment : Library
+	public class AutoCampaignEmailAttachment : LibraryObject
 	{
 	    public bool IsEmbedded;
 	    public string ContentId;

@@ -74,17 +74,11 @@ namespace Valraria.Data
 		}
 
 		public EntityRightsAccess CreateEntityRightsAccess(string loginString) { return new EntityRightsAccess(loginString); }
-		public QuotaAccess CreateQuotaAccess(string loginString) { return new QuotaAccess(loginString); }
 	}
 
 	public partial class EntityRightsAccess : MxAccess
 	{
 		public EntityRightsAccess(string loginString) : base(loginString) { }
-	}
-
-	public partial class QuotaAccess : MxAccess
-	{
-		public QuotaAccess(string loginString) : base(loginString) { }
 	}
 
 	public partial class RightAccess
