@@ -3,8 +3,8 @@ using System.Xml.Serialization;
 
 namespace Valraria.Data
 {
-	[Serializable]
 	/// <summary>A file of the library that e-mails and campaigns use (attachments, message bodies); the dashboards keep theirs as LibraryItem.</summary>
+	[Serializable]
 	public class LibraryObject : MxAbObject
 	{
 	    public MxString Name = new MxString();
