@@ -2,7 +2,7 @@
 
 namespace Valraria.Data
 {
-	public class Column : MxAbObject
+	public partial class Column : MxAbObject
 	{
 	    public Column()
 	    {
