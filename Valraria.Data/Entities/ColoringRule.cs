@@ -2,7 +2,7 @@ using System.Xml.Serialization;
 
 namespace Valraria.Data
 {
-	public class ColoringRule : MxAbObject
+	public partial class ColoringRule : MxAbObject
 	{
 	    public MxString Name = new MxString();
 	    public MxString Creator = new MxString();
@@ -15,7 +15,7 @@ namespace Valraria.Data
 	    public MxDateTime LastModifyDate = new MxDateTime();
 	};
 
-	public class ColoringRuleData : MxAbObject
+	public partial class ColoringRuleData : MxAbObject
 	{
 	    public MxInteger TextColor = new MxInteger();
 	    public MxInteger BackColor = new MxInteger();
