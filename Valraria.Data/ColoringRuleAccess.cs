@@ -19,7 +19,6 @@ namespace Valraria.Data
 	{
 		public MxString RuleKey = new MxString();
 		public MxString SearchString = new MxString();
-		public string OwnerAddressBook;
 
 		public ColoringRuleData() { }
 
