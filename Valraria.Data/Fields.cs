@@ -93,7 +93,7 @@ namespace Valraria.Data
 	}
 
 	[Serializable]
-	public class MxLong : MxField
+	public partial class MxLong : MxField
 	{
 		private long val;
 		public MxLong() { }

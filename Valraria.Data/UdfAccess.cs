@@ -86,7 +86,8 @@ namespace Valraria.Data
 
 		private void FillItems(UdfSetup s)
 		{
-			UdfSetupTableItem[] items = TableItems(s.Key).ToArray();
+			UdfSetupTableItemList items = new UdfSetupTableItemList();
+			items.AddRange(TableItems(s.Key));
 			if (s is UdfSetupTable) ((UdfSetupTable)s).Items = items;
 			if (s is UdfSetupYesNoTable) ((UdfSetupYesNoTable)s).Items = items;
 		}
@@ -144,7 +145,7 @@ namespace Valraria.Data
 			if (setup.Owner.IsEmpty) setup.Owner.Value = UserKey;
 			setup.Deletable = true;
 			InsertObject(setup);
-			UdfSetupTableItem[] items = setup is UdfSetupTable ? ((UdfSetupTable)setup).Items : setup is UdfSetupYesNoTable ? ((UdfSetupYesNoTable)setup).Items : null;
+			UdfSetupTableItemList items = setup is UdfSetupTable ? ((UdfSetupTable)setup).Items : setup is UdfSetupYesNoTable ? ((UdfSetupYesNoTable)setup).Items : null;
 			if (items != null)
 				foreach (UdfSetupTableItem item in items) { UdfSetupTableItem i = item; i.Key = null; UdfSetupTableItemInsert(setup.Key, ref i); }
 		}

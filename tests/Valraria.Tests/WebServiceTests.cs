@@ -1,0 +1,66 @@
+extern alias webservice;
+using System;
+using System.Configuration;
+using System.IO;
+using System.Reflection;
+using System.Web;
+using Valraria.Data;
+using Xunit;
+using Service = webservice::ValrariaWebServiceData;
+using ErrorMessage = webservice::ErrorMessage;
+
+namespace Valraria.Tests
+{
+	[Collection("data folder")]
+	public class WebServiceTests : IDisposable
+	{
+		private readonly DataFolder folder = new DataFolder();
+		private readonly string addressBookKey;
+
+		public WebServiceTests()
+		{
+			AddressBookMaster.InitializeAddressBook("sales.db", "Sales", "sales.db", null, AddressBookMaster.MasterUserId, "SECRET", false);
+			addressBookKey = new GlobalAccess().ReadAddressBookList()[0].Key;
+		}
+
+		public void Dispose() { folder.Dispose(); }
+
+		/// <summary>
+		/// Calls the service as in a request: it keeps its AddressBookMaster in the application state. Mono's
+		/// web runtime, once a request exists, reads the app settings from a web.config; the test's own
+		/// configuration is put back afterwards for the other tests.
+		/// </summary>
+		private static bool InRequest(Func<bool> call)
+		{
+			FieldInfo system = typeof(ConfigurationManager).GetField("configSystem", BindingFlags.NonPublic | BindingFlags.Static);
+			object testConfiguration = system.GetValue(null);
+			HttpContext.Current = new HttpContext(new HttpRequest("ValrariaWebServiceData.asmx", "http://localhost/WebService/ValrariaWebServiceData.asmx", ""), new HttpResponse(new StringWriter()));
+			try { return call(); }
+			finally
+			{
+				HttpContext.Current = null;
+				system.SetValue(null, testConfiguration);
+			}
+		}
+
+		[Fact]
+		public void LoginWebMethodReturnsALoginStringOfTheAddressBook()
+		{
+			string login = null;
+			ErrorMessage error = null;
+			Assert.True(InRequest(() => new Service().AddressBookMasterLoginValrariaAuthSetup(addressBookKey, "master", "secret", ref login, out error)));
+			Assert.Null(error);
+			Assert.Equal("MASTER", new AddressBookMaster(addressBookKey).CreateUserAccess(login).ReadLoggedInUser().UserId.Value);
+		}
+
+		[Fact]
+		public void WrongPasswordGivesTheServiceErrorMessage()
+		{
+			string login = null;
+			ErrorMessage error = null;
+			Assert.False(InRequest(() => new Service().AddressBookMasterLoginValrariaAuthSetup(addressBookKey, "MASTER", "WRONG", ref login, out error)));
+			Assert.Equal("Invalid User ID or password.", error.Message);
+			Assert.Null(login);
+		}
+	}
+}
