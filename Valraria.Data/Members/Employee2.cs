@@ -20,15 +20,6 @@ namespace Valraria.Data
 			return list;
 		}
 	}
-
-	public partial class GlobalAccess
-	{
-		/// <summary>The file version of the data engine, which holds the module ("VALRARIA.DATA", "MAACCESS", "MACONFIG").</summary>
-		public string GetModuleVersionString(string moduleName)
-		{
-			return System.Diagnostics.FileVersionInfo.GetVersionInfo(typeof(GlobalAccess).Assembly.Location).FileVersion;
-		}
-	}
 }
 
 namespace Valraria.Data
@@ -39,9 +30,6 @@ namespace Valraria.Data
 
 	public partial class MxDateTime
 	{
-		/// <summary>The invariant form in which date and time values are stored.</summary>
-		public const string MxDateTimePattern = "yyyy-MM-dd HH:mm:ss";
-
 		internal static bool TryGet(MxDateTime field, out DateTime value)
 		{
 			value = DateTime.MinValue;
