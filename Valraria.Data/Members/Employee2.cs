@@ -70,32 +70,26 @@ namespace Valraria.Data
 		/// <summary>Puts off the alarms of the appointments until the time.</summary>
 		public void SnoozeAlarms(ArrayList keys, DateTime until)
 		{
-			foreach (string key in keys)
-			{
-				Appointment a = ReadObject<Appointment>(key);
-				a.SnoozeEndDateTime.Value = until.ToString(MxDateTime.MxDateTimePattern, CultureInfo.InvariantCulture);
-				UpdateObject(a);
-			}
+			ChangeEach(keys, delegate (Appointment a) { a.SnoozeEndDateTime.Value = until.ToString(MxDateTime.MxDateTimePattern, CultureInfo.InvariantCulture); });
 		}
 
 		public void TurnOffAlarm(ArrayList keys)
 		{
-			foreach (string key in keys)
-			{
-				Appointment a = ReadObject<Appointment>(key);
-				a.Alarm.Value = 0;
-				UpdateObject(a);
-			}
+			ChangeEach(keys, delegate (Appointment a) { a.Alarm.Value = 0; });
 		}
 
 		/// <summary>Marks the appointments done; their alarms go off with it.</summary>
 		public void MarkComplete(ArrayList keys)
 		{
+			ChangeEach(keys, delegate (Appointment a) { a.Completed.Value = 1; a.Alarm.Value = 0; });
+		}
+
+		private void ChangeEach(ArrayList keys, Action<Appointment> change)
+		{
 			foreach (string key in keys)
 			{
 				Appointment a = ReadObject<Appointment>(key);
-				a.Completed.Value = 1;
-				a.Alarm.Value = 0;
+				change(a);
 				UpdateObject(a);
 			}
 		}
