@@ -5,7 +5,7 @@ namespace Valraria.Data
 	[Serializable]
 	public class CSCaseList : MxList<CSCase> { }
 
-	public partial class CSCaseAccess : MxAccess
+	public partial class CSCaseAccess : MxAbAccess
 	{
 		public CSCaseAccess(string loginString) : base(loginString) { }
 	}

@@ -5,7 +5,7 @@ namespace Valraria.Data
 	[Serializable]
 	public class OpportunityList : MxList<Opportunity> { }
 
-	public partial class OpportunityAccess : MxAccess
+	public partial class OpportunityAccess : MxAbAccess
 	{
 		public OpportunityAccess(string loginString) : base(loginString) { }
 	}

@@ -236,4 +236,28 @@ namespace Valraria.Data
 			return u == null ? User.ComposeDeletedUserDisplayName(userKey) : OptionAccess.UserDisplayName(u);
 		}
 	}
+
+	public partial class AbEntry
+	{
+		/// <summary>
+		/// The key of the entry as the store holds it, from one that went through a URL or a form (a '+' read back
+		/// as a space or as "&amp;plus;"), so that keys from either side compare equal.
+		/// </summary>
+		public static string ToAbEntryKey(string key)
+		{
+			return (key ?? "").Trim().Replace("&plus;", "+").Replace(" ", "+");
+		}
+	}
+
+	public partial class EmailAccess
+	{
+		/// <summary>Adds to keys the address-book entries whose e-mail address is the address (case does not count).</summary>
+		public void ReadAbEntryKeyListForEmailAddress(string emailAddress, ref ArrayList keys)
+		{
+			string address = (emailAddress ?? "").Trim();
+			if (address.Length == 0) return;
+			foreach (AbEntry e in AbEntryAccess.AllEntries(Store))
+				if (string.Equals(e.EmailAddress1.Value, address, StringComparison.OrdinalIgnoreCase) && !keys.Contains(e.Key)) keys.Add(e.Key);
+		}
+	}
 }
