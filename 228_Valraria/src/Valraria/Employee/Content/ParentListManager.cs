@@ -90,7 +90,7 @@ namespace Valraria.Employee.Content
 					
 				case ObjectType.Contact:
 				case ObjectType.Individual:
-				case ObjectType.Organization:
+				case ObjectType.Company:
 					if (CurrentUser.Rights.AbEntryRead.Value)
 					{
 						AddToSearchString(AbEntry.ToAbEntryKey(ParentKey), ref sAbSearchString, true);
@@ -98,7 +98,7 @@ namespace Valraria.Employee.Content
 					}
 					break;
 
-				case ObjectType.CSCase:
+				case ObjectType.CsCase:
 					if (CurrentUser.Rights.CustomerServiceRead.Value)
 					{
 						AddToSearchString(Search.KEY(ParentKey), ref sCsSearchString);
@@ -406,7 +406,7 @@ namespace Valraria.Employee.Content
 						GetParentName(thisEntry.Key, ref sClientName, ref sClientContact, ref sClientKey, strResMgr);
 					break;
 
-				case ObjectType.Organization:
+				case ObjectType.Company:
 				case ObjectType.Individual:
 					sTemp = MaxData.getEntryName(FindAbEntry(parentKey));
 					sClientName = sTemp;
@@ -434,7 +434,7 @@ namespace Valraria.Employee.Content
 				// For a case or deal with a contact, the contact supplies the name. Without a
 				// contact, the parent entry is used. A missing record makes a null access throw,
 				// which leaves the client name empty.
-				case ObjectType.CSCase:
+				case ObjectType.CsCase:
 					try
 					{
 					CSCase thisCase = FindCsEntry(parentKey);
@@ -545,7 +545,7 @@ namespace Valraria.Employee.Content
 						GetParentKey(thisEntry.Key, ref sClientKey); 
 					break;
 
-				case ObjectType.Organization:
+				case ObjectType.Company:
 				case ObjectType.Individual:
 					sClientKey = parentKey;
 					break;
@@ -558,7 +558,7 @@ namespace Valraria.Employee.Content
 					}
 					break;
 
-				case ObjectType.CSCase:
+				case ObjectType.CsCase:
 					try
 					{
 						CSCase thisCase = FindCsEntry(parentKey);
