@@ -2,8 +2,6 @@ using System.Web;
 using System.Web.Services;
 using Valraria.Data;
 
-[WebService(Namespace = "Valraria.WebService.Data")]
-[WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
 public partial class ValrariaWebServiceData : System.Web.Services.WebService {
     /// <summary>
     /// Returns an end date, based on the current date, that reflects the end of the fiscal quarter. The global settings

@@ -200,9 +200,9 @@ public partial class ValrariaWebServiceData : WebService
             libDoc.CreationDate.TimeValue = lLibDoc.CreationDate.TimeValue;
             libDoc.CreationDate.DateValue = lLibDoc.CreationDate.DateValue;
             libDoc.CreationDate.Value = lLibDoc.CreationDate.Value;
-            libDoc.CreationDate.MxTimePattern = MxDateTime.MxTimePattern;
-            libDoc.CreationDate.MxDatePattern = MxDateTime.MxDatePattern;
-            libDoc.CreationDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+            libDoc.CreationDate.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+            libDoc.CreationDate.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+            libDoc.CreationDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
             libDoc.CreationDate.Key = lLibDoc.CreationDate.Key;
             libDoc.CreationDate.OptionListDefined = lLibDoc.CreationDate.OptionListDefined;
             libDoc.CreationDate.OptionListExclusive = lLibDoc.CreationDate.OptionListExclusive;
@@ -218,9 +218,9 @@ public partial class ValrariaWebServiceData : WebService
             libDoc.LastAccessDate.TimeValue = lLibDoc.LastAccessDate.TimeValue;
             libDoc.LastAccessDate.DateValue = lLibDoc.LastAccessDate.DateValue;
             libDoc.LastAccessDate.Value = lLibDoc.LastAccessDate.Value;
-            libDoc.LastAccessDate.MxTimePattern = MxDateTime.MxTimePattern;
-            libDoc.LastAccessDate.MxDatePattern = MxDateTime.MxDatePattern;
-            libDoc.LastAccessDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+            libDoc.LastAccessDate.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+            libDoc.LastAccessDate.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+            libDoc.LastAccessDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
             libDoc.LastAccessDate.Key = lLibDoc.LastAccessDate.Key;
             libDoc.LastAccessDate.OptionListDefined = lLibDoc.LastAccessDate.OptionListDefined;
             libDoc.LastAccessDate.OptionListExclusive = lLibDoc.LastAccessDate.OptionListExclusive;

@@ -14,7 +14,7 @@ public partial class ValrariaWebServiceData: WebService
     /// null whenever the call returns true.
     /// </summary>
     [WebMethod]
-    public bool NewsItemAccessUpdate(string sLoginString, ref ValrariaWebServiceData.NewsItem pNewsItem, out ValrariaWebServiceData.ErrorMessage errMsg)
+    public bool NewsItemAccessUpdate(string sLoginString, ref NewsItem pNewsItem, out ErrorMessage errMsg)
     {
         bool isOk = true;
         errMsg = null;
@@ -253,7 +253,7 @@ public partial class ValrariaWebServiceData: WebService
         catch (Valraria.Data.MxException ex)
         {
             isOk = false;
-            errMsg = new ValrariaWebServiceData.ErrorMessage();
+            errMsg = new ErrorMessage();
             errMsg.Detail = ex.ErrorDetail;
             errMsg.Message = ex.ErrorMessage;
         }
@@ -261,7 +261,7 @@ public partial class ValrariaWebServiceData: WebService
     }
     
     [WebMethod]
-    public bool UserAccessReadCorporateCurrencyKey(string sLoginString, ref string ReturnValue, out ValrariaWebServiceData.ErrorMessage errMsg)
+    public bool UserAccessReadCorporateCurrencyKey(string sLoginString, ref string ReturnValue, out ErrorMessage errMsg)
     {
         bool isOk = true;
         errMsg = null;
@@ -275,7 +275,7 @@ public partial class ValrariaWebServiceData: WebService
         catch (Valraria.Data.MxException ex)
         {
             isOk = false;
-            errMsg = new ValrariaWebServiceData.ErrorMessage();
+            errMsg = new ErrorMessage();
             errMsg.Detail = ex.ErrorDetail;
             errMsg.Message = ex.ErrorMessage;
         }
@@ -283,7 +283,7 @@ public partial class ValrariaWebServiceData: WebService
     }
     
     [WebMethod]
-    public bool AddressAccessGetQ4StartDate(string sLoginString, int fiscalYear, ref string ReturnValue, out ValrariaWebServiceData.ErrorMessage errMsg)
+    public bool AddressAccessGetQ4StartDate(string sLoginString, int fiscalYear, ref string ReturnValue, out ErrorMessage errMsg)
     {
         bool isOk = true;
         errMsg = null;
@@ -297,7 +297,7 @@ public partial class ValrariaWebServiceData: WebService
         catch (Valraria.Data.MxException ex)
         {
             isOk = false;
-            errMsg = new ValrariaWebServiceData.ErrorMessage();
+            errMsg = new ErrorMessage();
             errMsg.Detail = ex.ErrorDetail;
             errMsg.Message = ex.ErrorMessage;
         }
@@ -305,7 +305,7 @@ public partial class ValrariaWebServiceData: WebService
     }
     
     [WebMethod]
-    public bool DocumentAccessCalculateCorporateCurrencyEquivalent(string sLoginString, string sCurrencyKey, double dAmount, string sEffectiveDateTime, ref double ReturnValue, out ValrariaWebServiceData.ErrorMessage errMsg)
+    public bool DocumentAccessCalculateCorporateCurrencyEquivalent(string sLoginString, string sCurrencyKey, double dAmount, string sEffectiveDateTime, ref double ReturnValue, out ErrorMessage errMsg)
     {
         bool isOk = true;
         errMsg = null;
@@ -319,7 +319,7 @@ public partial class ValrariaWebServiceData: WebService
         catch (Valraria.Data.MxException ex)
         {
             isOk = false;
-            errMsg = new ValrariaWebServiceData.ErrorMessage();
+            errMsg = new ErrorMessage();
             errMsg.Detail = ex.ErrorDetail;
             errMsg.Message = ex.ErrorMessage;
         }
@@ -331,7 +331,7 @@ public partial class ValrariaWebServiceData: WebService
     /// back whatever the library leaves in it.
     /// </summary>
     [WebMethod]
-    public bool UserAccessGetMonthName(string sLoginString, ref ValrariaWebServiceData.FiscalYearStartMonth month, ref string ReturnValue, out ValrariaWebServiceData.ErrorMessage errMsg)
+    public bool UserAccessGetMonthName(string sLoginString, ref FiscalYearStartMonth month, ref string ReturnValue, out ErrorMessage errMsg)
     {
         bool isOk = true;
         errMsg = null;
@@ -344,12 +344,12 @@ public partial class ValrariaWebServiceData: WebService
             // number. The two enums must keep the same numbering, or the wrong month is looked up.
             Valraria.Data.FiscalYearStartMonth month_Valraria = ((Valraria.Data.FiscalYearStartMonth)(month));
             ReturnValue = pAccess.GetMonthName(month_Valraria);
-            month = ((ValrariaWebServiceData.FiscalYearStartMonth)(month_Valraria));
+            month = ((FiscalYearStartMonth)(month_Valraria));
         }
         catch (Valraria.Data.MxException ex)
         {
             isOk = false;
-            errMsg = new ValrariaWebServiceData.ErrorMessage();
+            errMsg = new ErrorMessage();
             errMsg.Detail = ex.ErrorDetail;
             errMsg.Message = ex.ErrorMessage;
         }
@@ -357,7 +357,7 @@ public partial class ValrariaWebServiceData: WebService
     }
     
     [WebMethod]
-    public bool OpportunityAccessUpdateOpportunityCompletionReason(string sLoginString, ref ValrariaWebServiceData.OpportunityCompletionReason pReason, out ValrariaWebServiceData.ErrorMessage errMsg)
+    public bool OpportunityAccessUpdateOpportunityCompletionReason(string sLoginString, ref OpportunityCompletionReason pReason, out ErrorMessage errMsg)
     {
         bool isOk = true;
         errMsg = null;
@@ -429,7 +429,7 @@ public partial class ValrariaWebServiceData: WebService
         catch (Valraria.Data.MxException ex)
         {
             isOk = false;
-            errMsg = new ValrariaWebServiceData.ErrorMessage();
+            errMsg = new ErrorMessage();
             errMsg.Detail = ex.ErrorDetail;
             errMsg.Message = ex.ErrorMessage;
         }
@@ -437,7 +437,7 @@ public partial class ValrariaWebServiceData: WebService
     }
     
     [WebMethod]
-    public bool MxSearchStringGetDateNextFiscalQuarterCode(ref string ReturnValue, out ValrariaWebServiceData.ErrorMessage errMsg)
+    public bool MxSearchStringGetDateNextFiscalQuarterCode(ref string ReturnValue, out ErrorMessage errMsg)
     {
         bool isOk = true;
         errMsg = null;
@@ -448,7 +448,7 @@ public partial class ValrariaWebServiceData: WebService
         catch (Valraria.Data.MxException ex)
         {
             isOk = false;
-            errMsg = new ValrariaWebServiceData.ErrorMessage();
+            errMsg = new ErrorMessage();
             errMsg.Detail = ex.ErrorDetail;
             errMsg.Message = ex.ErrorMessage;
         }
@@ -456,7 +456,7 @@ public partial class ValrariaWebServiceData: WebService
     }
     
     [WebMethod]
-    public bool AbEntryAccessGetNextQuarterEndDate(string sLoginString, ref string ReturnValue, out ValrariaWebServiceData.ErrorMessage errMsg)
+    public bool AbEntryAccessGetNextQuarterEndDate(string sLoginString, ref string ReturnValue, out ErrorMessage errMsg)
     {
         bool isOk = true;
         errMsg = null;
@@ -470,7 +470,7 @@ public partial class ValrariaWebServiceData: WebService
         catch (Valraria.Data.MxException ex)
         {
             isOk = false;
-            errMsg = new ValrariaWebServiceData.ErrorMessage();
+            errMsg = new ErrorMessage();
             errMsg.Detail = ex.ErrorDetail;
             errMsg.Message = ex.ErrorMessage;
         }
@@ -478,7 +478,7 @@ public partial class ValrariaWebServiceData: WebService
     }
     
     [WebMethod]
-    public bool UdfAccessGetQ1EndDate(string sLoginString, int fiscalYear, ref string ReturnValue, out ValrariaWebServiceData.ErrorMessage errMsg)
+    public bool UdfAccessGetQ1EndDate(string sLoginString, int fiscalYear, ref string ReturnValue, out ErrorMessage errMsg)
     {
         bool isOk = true;
         errMsg = null;
@@ -492,7 +492,7 @@ public partial class ValrariaWebServiceData: WebService
         catch (Valraria.Data.MxException ex)
         {
             isOk = false;
-            errMsg = new ValrariaWebServiceData.ErrorMessage();
+            errMsg = new ErrorMessage();
             errMsg.Detail = ex.ErrorDetail;
             errMsg.Message = ex.ErrorMessage;
         }
@@ -500,7 +500,7 @@ public partial class ValrariaWebServiceData: WebService
     }
     
     [WebMethod]
-    public bool FavoriteListAccessClearRecentEntryList(string sLoginString, out ValrariaWebServiceData.ErrorMessage errMsg)
+    public bool FavoriteListAccessClearRecentEntryList(string sLoginString, out ErrorMessage errMsg)
     {
         bool isOk = true;
         errMsg = null;
@@ -514,7 +514,7 @@ public partial class ValrariaWebServiceData: WebService
         catch (Valraria.Data.MxException ex)
         {
             isOk = false;
-            errMsg = new ValrariaWebServiceData.ErrorMessage();
+            errMsg = new ErrorMessage();
             errMsg.Detail = ex.ErrorDetail;
             errMsg.Message = ex.ErrorMessage;
         }
@@ -522,7 +522,7 @@ public partial class ValrariaWebServiceData: WebService
     }
     
     [WebMethod]
-    public bool MxAbAccessGetCurrentFiscalMonth(ref int ReturnValue, out ValrariaWebServiceData.ErrorMessage errMsg)
+    public bool MxAbAccessGetCurrentFiscalMonth(ref int ReturnValue, out ErrorMessage errMsg)
     {
         bool isOk = true;
         errMsg = null;
@@ -535,7 +535,7 @@ public partial class ValrariaWebServiceData: WebService
         catch (Valraria.Data.MxException ex)
         {
             isOk = false;
-            errMsg = new ValrariaWebServiceData.ErrorMessage();
+            errMsg = new ErrorMessage();
             errMsg.Detail = ex.ErrorDetail;
             errMsg.Message = ex.ErrorMessage;
         }
@@ -543,7 +543,7 @@ public partial class ValrariaWebServiceData: WebService
     }
     
     [WebMethod]
-    public bool OpportunityAccessReadSalesTeamList(string sLoginString, ref ValrariaWebServiceData.Option[] ReturnValue, out ValrariaWebServiceData.ErrorMessage errMsg)
+    public bool OpportunityAccessReadSalesTeamList(string sLoginString, ref Option[] ReturnValue, out ErrorMessage errMsg)
     {
         bool isOk = true;
         errMsg = null;
@@ -555,10 +555,10 @@ public partial class ValrariaWebServiceData: WebService
             Valraria.Data.OptionList pOptionList = pAccess.ReadSalesTeamList();
             // The array is sized from Count, so an empty sales team list gives a zero-length
             // array, not null.
-            ReturnValue = new ValrariaWebServiceData.Option[pOptionList.Count];
+            ReturnValue = new Option[pOptionList.Count];
             for (int i = 0; (i < pOptionList.Count); i = (i + 1))
             {
-                ReturnValue[i] = new ValrariaWebServiceData.Option();
+                ReturnValue[i] = new Option();
                 // Tag is cast to string in the same way and with the same limit as the news item
                 // fields.
                 ReturnValue[i].Tag = ((System.String)(pOptionList[i].Tag));
@@ -576,7 +576,7 @@ public partial class ValrariaWebServiceData: WebService
         catch (Valraria.Data.MxException ex)
         {
             isOk = false;
-            errMsg = new ValrariaWebServiceData.ErrorMessage();
+            errMsg = new ErrorMessage();
             errMsg.Detail = ex.ErrorDetail;
             errMsg.Message = ex.ErrorMessage;
         }
@@ -584,7 +584,7 @@ public partial class ValrariaWebServiceData: WebService
     }
     
     [WebMethod]
-    public bool AbEntryAccessUpdateOrderDesk(string sLoginString, string sourceKey, string targetKey, out ValrariaWebServiceData.ErrorMessage errMsg)
+    public bool AbEntryAccessUpdateOrderDesk(string sLoginString, string sourceKey, string targetKey, out ErrorMessage errMsg)
     {
         bool isOk = true;
         errMsg = null;
@@ -598,7 +598,7 @@ public partial class ValrariaWebServiceData: WebService
         catch (Valraria.Data.MxException ex)
         {
             isOk = false;
-            errMsg = new ValrariaWebServiceData.ErrorMessage();
+            errMsg = new ErrorMessage();
             errMsg.Detail = ex.ErrorDetail;
             errMsg.Message = ex.ErrorMessage;
         }

@@ -4,8 +4,6 @@ using System.Xml.Serialization;
 using System.Web.Services.Protocols;
 using System.Web;
 using Valraria.Data;
-[System.Web.Services.WebServiceBindingAttribute(ConformsTo=WsiProfiles.BasicProfile1_1)]
-[System.Web.Services.WebServiceAttribute(Namespace="Valraria.WebService.Data")]
 
 public partial class ValrariaWebServiceData : System.Web.Services.WebService {
 	/// <summary>

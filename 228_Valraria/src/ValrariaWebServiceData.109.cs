@@ -6,8 +6,6 @@ using System.Collections.Specialized;
 /// <summary>
 /// Valraria.WebService.Data abstracts functionalities in the Valraria namespace
 /// </summary>
-[WebService(Namespace = "Valraria.WebService.Data")]
-[WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
 public partial class ValrariaWebServiceData : System.Web.Services.WebService
 {
 	/// <summary>

@@ -266,9 +266,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             pConfigSetting.CreationDate.Value = configSetting.CreationDate.Value;
             // The date patterns come from the static MxDateTime members rather than from the
             // field, so every date field returns the same patterns.
-            pConfigSetting.CreationDate.MxTimePattern = MxDateTime.MxTimePattern;
-            pConfigSetting.CreationDate.MxDatePattern = MxDateTime.MxDatePattern;
-            pConfigSetting.CreationDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+            pConfigSetting.CreationDate.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+            pConfigSetting.CreationDate.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+            pConfigSetting.CreationDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
             pConfigSetting.CreationDate.Key = configSetting.CreationDate.Key;
             pConfigSetting.CreationDate.OptionListDefined = configSetting.CreationDate.OptionListDefined;
             pConfigSetting.CreationDate.OptionListExclusive = configSetting.CreationDate.OptionListExclusive;
@@ -283,9 +283,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             pConfigSetting.LastModifyDate.TimeValue = configSetting.LastModifyDate.TimeValue;
             pConfigSetting.LastModifyDate.DateValue = configSetting.LastModifyDate.DateValue;
             pConfigSetting.LastModifyDate.Value = configSetting.LastModifyDate.Value;
-            pConfigSetting.LastModifyDate.MxTimePattern = MxDateTime.MxTimePattern;
-            pConfigSetting.LastModifyDate.MxDatePattern = MxDateTime.MxDatePattern;
-            pConfigSetting.LastModifyDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+            pConfigSetting.LastModifyDate.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+            pConfigSetting.LastModifyDate.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+            pConfigSetting.LastModifyDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
             pConfigSetting.LastModifyDate.Key = configSetting.LastModifyDate.Key;
             pConfigSetting.LastModifyDate.OptionListDefined = configSetting.LastModifyDate.OptionListDefined;
             pConfigSetting.LastModifyDate.OptionListExclusive = configSetting.LastModifyDate.OptionListExclusive;

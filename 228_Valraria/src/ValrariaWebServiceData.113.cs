@@ -104,9 +104,9 @@ public partial class ValrariaWebServiceData : WebService
 				ReturnValue[i].CreationDate.Value = retVal[i].CreationDate.Value;
 				// The three pattern values come from static MxDateTime members, not from the list
 				// item, so every date field of every element carries the same patterns.
-				ReturnValue[i].CreationDate.MxTimePattern = MxDateTime.MxTimePattern;
-				ReturnValue[i].CreationDate.MxDatePattern = MxDateTime.MxDatePattern;
-				ReturnValue[i].CreationDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+				ReturnValue[i].CreationDate.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+				ReturnValue[i].CreationDate.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+				ReturnValue[i].CreationDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
 				ReturnValue[i].CreationDate.Key = retVal[i].CreationDate.Key;
 				ReturnValue[i].CreationDate.OptionListDefined = retVal[i].CreationDate.OptionListDefined;
 				ReturnValue[i].CreationDate.OptionListExclusive = retVal[i].CreationDate.OptionListExclusive;
@@ -121,9 +121,9 @@ public partial class ValrariaWebServiceData : WebService
 				ReturnValue[i].LastModifyDate.TimeValue = retVal[i].LastModifyDate.TimeValue;
 				ReturnValue[i].LastModifyDate.DateValue = retVal[i].LastModifyDate.DateValue;
 				ReturnValue[i].LastModifyDate.Value = retVal[i].LastModifyDate.Value;
-				ReturnValue[i].LastModifyDate.MxTimePattern = MxDateTime.MxTimePattern;
-				ReturnValue[i].LastModifyDate.MxDatePattern = MxDateTime.MxDatePattern;
-				ReturnValue[i].LastModifyDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+				ReturnValue[i].LastModifyDate.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+				ReturnValue[i].LastModifyDate.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+				ReturnValue[i].LastModifyDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
 				ReturnValue[i].LastModifyDate.Key = retVal[i].LastModifyDate.Key;
 				ReturnValue[i].LastModifyDate.OptionListDefined = retVal[i].LastModifyDate.OptionListDefined;
 				ReturnValue[i].LastModifyDate.OptionListExclusive = retVal[i].LastModifyDate.OptionListExclusive;
@@ -186,9 +186,9 @@ public partial class ValrariaWebServiceData : WebService
 				ReturnValue[i].CurrentRateEffectiveDate.TimeValue = retVal[i].CurrentRateEffectiveDate.TimeValue;
 				ReturnValue[i].CurrentRateEffectiveDate.DateValue = retVal[i].CurrentRateEffectiveDate.DateValue;
 				ReturnValue[i].CurrentRateEffectiveDate.Value = retVal[i].CurrentRateEffectiveDate.Value;
-				ReturnValue[i].CurrentRateEffectiveDate.MxTimePattern = MxDateTime.MxTimePattern;
-				ReturnValue[i].CurrentRateEffectiveDate.MxDatePattern = MxDateTime.MxDatePattern;
-				ReturnValue[i].CurrentRateEffectiveDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+				ReturnValue[i].CurrentRateEffectiveDate.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+				ReturnValue[i].CurrentRateEffectiveDate.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+				ReturnValue[i].CurrentRateEffectiveDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
 				ReturnValue[i].CurrentRateEffectiveDate.Key = retVal[i].CurrentRateEffectiveDate.Key;
 				ReturnValue[i].CurrentRateEffectiveDate.OptionListDefined = retVal[i].CurrentRateEffectiveDate.OptionListDefined;
 				ReturnValue[i].CurrentRateEffectiveDate.OptionListExclusive = retVal[i].CurrentRateEffectiveDate.OptionListExclusive;

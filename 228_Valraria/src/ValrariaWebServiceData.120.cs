@@ -3,8 +3,6 @@ using System.Web;
 using System.Web.Services;
 using Valraria.Data;
 
-[WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
-[WebService(Namespace="Valraria.WebService.Data")]
 public partial class ValrariaWebServiceData : System.Web.Services.WebService
 {
 
@@ -385,9 +383,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             // The three patterns are read from the static MxDateTime members, not from the
             // returned note. Every response therefore carries the process-wide patterns, whatever
             // the note itself held.
-            ReturnValue.DateTime.MxTimePattern = MxDateTime.MxTimePattern;
-            ReturnValue.DateTime.MxDatePattern = MxDateTime.MxDatePattern;
-            ReturnValue.DateTime.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+            ReturnValue.DateTime.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+            ReturnValue.DateTime.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+            ReturnValue.DateTime.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
             ReturnValue.DateTime.Key = tempReturnValue.DateTime.Key;
             ReturnValue.DateTime.OptionListDefined = tempReturnValue.DateTime.OptionListDefined;
             ReturnValue.DateTime.OptionListExclusive = tempReturnValue.DateTime.OptionListExclusive;

@@ -422,9 +422,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
                 ReturnValue[i].LastModifyDate.Value = tmpReturnValue[i].LastModifyDate.Value;
                 // The three patterns come from static MxDateTime members, not from the source
                 // entry, so every returned date field gets the same patterns.
-                ReturnValue[i].LastModifyDate.MxTimePattern = MxDateTime.MxTimePattern;
-                ReturnValue[i].LastModifyDate.MxDatePattern = MxDateTime.MxDatePattern;
-                ReturnValue[i].LastModifyDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+                ReturnValue[i].LastModifyDate.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+                ReturnValue[i].LastModifyDate.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+                ReturnValue[i].LastModifyDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
                 ReturnValue[i].LastModifyDate.Key = tmpReturnValue[i].LastModifyDate.Key;
                 ReturnValue[i].LastModifyDate.OptionListDefined = tmpReturnValue[i].LastModifyDate.OptionListDefined;
                 ReturnValue[i].LastModifyDate.OptionListExclusive = tmpReturnValue[i].LastModifyDate.OptionListExclusive;
@@ -440,9 +440,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
                 ReturnValue[i].CreationDate.TimeValue = tmpReturnValue[i].CreationDate.TimeValue;
                 ReturnValue[i].CreationDate.DateValue = tmpReturnValue[i].CreationDate.DateValue;
                 ReturnValue[i].CreationDate.Value = tmpReturnValue[i].CreationDate.Value;
-                ReturnValue[i].CreationDate.MxTimePattern = MxDateTime.MxTimePattern;
-                ReturnValue[i].CreationDate.MxDatePattern = MxDateTime.MxDatePattern;
-                ReturnValue[i].CreationDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+                ReturnValue[i].CreationDate.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+                ReturnValue[i].CreationDate.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+                ReturnValue[i].CreationDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
                 ReturnValue[i].CreationDate.Key = tmpReturnValue[i].CreationDate.Key;
                 ReturnValue[i].CreationDate.OptionListDefined = tmpReturnValue[i].CreationDate.OptionListDefined;
                 ReturnValue[i].CreationDate.OptionListExclusive = tmpReturnValue[i].CreationDate.OptionListExclusive;

@@ -5,8 +5,6 @@ using System.Web.Services;
 using System.Web.Services.Protocols;
 using Valraria.Data;
 
-[WebServiceBinding(ConformsTo=WsiProfiles.BasicProfile1_1)]
-[WebService(Namespace = "Valraria.WebService.Data")]
 public partial class ValrariaWebServiceData : System.Web.Services.WebService {
     /// <summary>
     /// Saves a colouring rule through the session given by the login string and echoes the
@@ -229,9 +227,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
             pColoringRule.CreationDate.Value = data.CreationDate.Value;
             // The patterns come from the static MxDateTime members rather than from the field, so
             // every date field reports the same patterns.
-            pColoringRule.CreationDate.MxTimePattern = MxDateTime.MxTimePattern;
-            pColoringRule.CreationDate.MxDatePattern = MxDateTime.MxDatePattern;
-            pColoringRule.CreationDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+            pColoringRule.CreationDate.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+            pColoringRule.CreationDate.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+            pColoringRule.CreationDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
             pColoringRule.CreationDate.Key = data.CreationDate.Key;
             pColoringRule.CreationDate.OptionListDefined = data.CreationDate.OptionListDefined;
             pColoringRule.CreationDate.OptionListExclusive = data.CreationDate.OptionListExclusive;
@@ -261,9 +259,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
             pColoringRule.LastModifyDate.TimeValue = data.LastModifyDate.TimeValue;
             pColoringRule.LastModifyDate.DateValue = data.LastModifyDate.DateValue;
             pColoringRule.LastModifyDate.Value = data.LastModifyDate.Value;
-            pColoringRule.LastModifyDate.MxTimePattern = MxDateTime.MxTimePattern;
-            pColoringRule.LastModifyDate.MxDatePattern = MxDateTime.MxDatePattern;
-            pColoringRule.LastModifyDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+            pColoringRule.LastModifyDate.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+            pColoringRule.LastModifyDate.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+            pColoringRule.LastModifyDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
             pColoringRule.LastModifyDate.Key = data.LastModifyDate.Key;
             pColoringRule.LastModifyDate.OptionListDefined = data.LastModifyDate.OptionListDefined;
             pColoringRule.LastModifyDate.OptionListExclusive = data.LastModifyDate.OptionListExclusive;

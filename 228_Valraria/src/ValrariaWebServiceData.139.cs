@@ -16,8 +16,6 @@ using Valraria.Data;
 ///
 /// ZMaxVWService.ValrariaWebServiceData mx = new ZMaxVWService.ValrariaWebServiceData();
 /// </summary>
-[WebService(Namespace = "Valraria.WebService.Data")]
-[WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
 public partial class ValrariaWebServiceData : System.Web.Services.WebService
 {
 
@@ -250,9 +248,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             ReturnValue.DateTime.Value = tempReturn.DateTime.Value;
             // The three pattern values are read from the static MxDateTime members, not from
             // tempReturn.DateTime. So they are the same for every note returned.
-            ReturnValue.DateTime.MxTimePattern = MxDateTime.MxTimePattern;
-            ReturnValue.DateTime.MxDatePattern = MxDateTime.MxDatePattern;
-            ReturnValue.DateTime.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+            ReturnValue.DateTime.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+            ReturnValue.DateTime.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+            ReturnValue.DateTime.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
             ReturnValue.DateTime.Key = tempReturn.DateTime.Key;
             ReturnValue.DateTime.OptionListDefined = tempReturn.DateTime.OptionListDefined;
             ReturnValue.DateTime.OptionListExclusive = tempReturn.DateTime.OptionListExclusive;

@@ -127,9 +127,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
                 // The three pattern values are taken from the static MxDateTime class, not from
                 // the record. They are the same for every record and every date field in the
                 // response.
-                ReturnValue[iIndex].CreationDate.MxTimePattern = MxDateTime.MxTimePattern;
-                ReturnValue[iIndex].CreationDate.MxDatePattern = MxDateTime.MxDatePattern;
-                ReturnValue[iIndex].CreationDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+                ReturnValue[iIndex].CreationDate.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+                ReturnValue[iIndex].CreationDate.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+                ReturnValue[iIndex].CreationDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
                 ReturnValue[iIndex].CreationDate.Key = oList[iIndex].CreationDate.Key;
                 ReturnValue[iIndex].CreationDate.OptionListDefined = oList[iIndex].CreationDate.OptionListDefined;
                 ReturnValue[iIndex].CreationDate.OptionListExclusive = oList[iIndex].CreationDate.OptionListExclusive;
@@ -385,9 +385,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
                 ReturnValue[iIndex].Date1.TimeValue = oList[iIndex].Date1.TimeValue;
                 ReturnValue[iIndex].Date1.DateValue = oList[iIndex].Date1.DateValue;
                 ReturnValue[iIndex].Date1.Value = oList[iIndex].Date1.Value;
-                ReturnValue[iIndex].Date1.MxTimePattern = MxDateTime.MxTimePattern;
-                ReturnValue[iIndex].Date1.MxDatePattern = MxDateTime.MxDatePattern;
-                ReturnValue[iIndex].Date1.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+                ReturnValue[iIndex].Date1.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+                ReturnValue[iIndex].Date1.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+                ReturnValue[iIndex].Date1.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
                 ReturnValue[iIndex].Date1.Key = oList[iIndex].Date1.Key;
                 ReturnValue[iIndex].Date1.OptionListDefined = oList[iIndex].Date1.OptionListDefined;
                 ReturnValue[iIndex].Date1.OptionListExclusive = oList[iIndex].Date1.OptionListExclusive;
@@ -402,9 +402,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
                 ReturnValue[iIndex].Date2.TimeValue = oList[iIndex].Date2.TimeValue;
                 ReturnValue[iIndex].Date2.DateValue = oList[iIndex].Date2.DateValue;
                 ReturnValue[iIndex].Date2.Value = oList[iIndex].Date2.Value;
-                ReturnValue[iIndex].Date2.MxTimePattern = MxDateTime.MxTimePattern;
-                ReturnValue[iIndex].Date2.MxDatePattern = MxDateTime.MxDatePattern;
-                ReturnValue[iIndex].Date2.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+                ReturnValue[iIndex].Date2.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+                ReturnValue[iIndex].Date2.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+                ReturnValue[iIndex].Date2.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
                 ReturnValue[iIndex].Date2.Key = oList[iIndex].Date2.Key;
                 ReturnValue[iIndex].Date2.OptionListDefined = oList[iIndex].Date2.OptionListDefined;
                 ReturnValue[iIndex].Date2.OptionListExclusive = oList[iIndex].Date2.OptionListExclusive;
@@ -419,9 +419,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
                 ReturnValue[iIndex].Date3.TimeValue = oList[iIndex].Date3.TimeValue;
                 ReturnValue[iIndex].Date3.DateValue = oList[iIndex].Date3.DateValue;
                 ReturnValue[iIndex].Date3.Value = oList[iIndex].Date3.Value;
-                ReturnValue[iIndex].Date3.MxTimePattern = MxDateTime.MxTimePattern;
-                ReturnValue[iIndex].Date3.MxDatePattern = MxDateTime.MxDatePattern;
-                ReturnValue[iIndex].Date3.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+                ReturnValue[iIndex].Date3.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+                ReturnValue[iIndex].Date3.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+                ReturnValue[iIndex].Date3.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
                 ReturnValue[iIndex].Date3.Key = oList[iIndex].Date3.Key;
                 ReturnValue[iIndex].Date3.OptionListDefined = oList[iIndex].Date3.OptionListDefined;
                 ReturnValue[iIndex].Date3.OptionListExclusive = oList[iIndex].Date3.OptionListExclusive;
@@ -436,9 +436,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
                 ReturnValue[iIndex].Date4.TimeValue = oList[iIndex].Date4.TimeValue;
                 ReturnValue[iIndex].Date4.DateValue = oList[iIndex].Date4.DateValue;
                 ReturnValue[iIndex].Date4.Value = oList[iIndex].Date4.Value;
-                ReturnValue[iIndex].Date4.MxTimePattern = MxDateTime.MxTimePattern;
-                ReturnValue[iIndex].Date4.MxDatePattern = MxDateTime.MxDatePattern;
-                ReturnValue[iIndex].Date4.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+                ReturnValue[iIndex].Date4.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+                ReturnValue[iIndex].Date4.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+                ReturnValue[iIndex].Date4.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
                 ReturnValue[iIndex].Date4.Key = oList[iIndex].Date4.Key;
                 ReturnValue[iIndex].Date4.OptionListDefined = oList[iIndex].Date4.OptionListDefined;
                 ReturnValue[iIndex].Date4.OptionListExclusive = oList[iIndex].Date4.OptionListExclusive;
@@ -527,9 +527,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
                 ReturnValue[iIndex].LastModifyDate.TimeValue = oList[iIndex].LastModifyDate.TimeValue;
                 ReturnValue[iIndex].LastModifyDate.DateValue = oList[iIndex].LastModifyDate.DateValue;
                 ReturnValue[iIndex].LastModifyDate.Value = oList[iIndex].LastModifyDate.Value;
-                ReturnValue[iIndex].LastModifyDate.MxTimePattern = MxDateTime.MxTimePattern;
-                ReturnValue[iIndex].LastModifyDate.MxDatePattern = MxDateTime.MxDatePattern;
-                ReturnValue[iIndex].LastModifyDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+                ReturnValue[iIndex].LastModifyDate.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+                ReturnValue[iIndex].LastModifyDate.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+                ReturnValue[iIndex].LastModifyDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
                 ReturnValue[iIndex].LastModifyDate.Key = oList[iIndex].LastModifyDate.Key;
                 ReturnValue[iIndex].LastModifyDate.OptionListDefined = oList[iIndex].LastModifyDate.OptionListDefined;
                 ReturnValue[iIndex].LastModifyDate.OptionListExclusive = oList[iIndex].LastModifyDate.OptionListExclusive;

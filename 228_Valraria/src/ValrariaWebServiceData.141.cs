@@ -219,9 +219,9 @@ public partial class ValrariaWebServiceData : WebService
         ReturnValue.DateTime.Value                  = mxObject.DateTime.Value;
         // The three pattern values come from MxDateTime itself, not from the record read for this
         // user. They are the same for every note returned.
-        ReturnValue.DateTime.MxTimePattern          = MxDateTime.MxTimePattern;
-        ReturnValue.DateTime.MxDatePattern          = MxDateTime.MxDatePattern;
-        ReturnValue.DateTime.MxDateTimePattern      = MxDateTime.MxDateTimePattern;
+        ReturnValue.DateTime.MxTimePattern          = Valraria.Data.MxDateTime.MxTimePattern;
+        ReturnValue.DateTime.MxDatePattern          = Valraria.Data.MxDateTime.MxDatePattern;
+        ReturnValue.DateTime.MxDateTimePattern      = Valraria.Data.MxDateTime.MxDateTimePattern;
         ReturnValue.DateTime.Key                    = mxObject.DateTime.Key;
         ReturnValue.DateTime.OptionListDefined      = mxObject.DateTime.OptionListDefined;
         ReturnValue.DateTime.OptionListExclusive    = mxObject.DateTime.OptionListExclusive;

@@ -8,6 +8,7 @@ using System.Security.Principal;
 using System.Web;
 using Valraria.Data;
 
+#if false // ErrorMessage is built from ErrorMessage.cs
 /// <summary>
 /// Carries the error text of a failed call back to the client. Detail and Message are copied from
 /// MxException.ErrorDetail and ErrorMessage; a successful call leaves the out parameter null
@@ -42,6 +43,7 @@ public class ErrorMessage
         }
     }
 }
+#endif
 
 public partial class ValrariaWebServiceData : System.Web.Services.WebService
 {

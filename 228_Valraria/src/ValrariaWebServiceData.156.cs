@@ -3,7 +3,6 @@ using System.Web.Services;
 using System.Web.Services.Protocols;
 using Valraria.Data;
 
-using Middle_Tier_Common;
 using System.Xml.Serialization;
 
 public partial class ValrariaWebServiceData : System.Web.Services.WebService

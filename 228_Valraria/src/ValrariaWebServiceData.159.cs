@@ -8,8 +8,6 @@ using Valraria.Data;
 /// <summary>
 /// Valraria Web Service exposing Data server functions to ASP.NET AJAX.
 /// </summary>
-[WebService(Namespace = "Valraria.WebService.Data")]
-[WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
 public partial class ValrariaWebServiceData : WebService
 {
     /// <summary>

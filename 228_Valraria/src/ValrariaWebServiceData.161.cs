@@ -175,11 +175,11 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 				// The three pattern values are read from static members of MxDateTime rather than
 				// from the source record, so every returned CreationDate carries the same
 				// patterns.
-				ReturnValue[i].CreationDate.MxTimePattern = MxDateTime.MxTimePattern;
+				ReturnValue[i].CreationDate.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
 
-				ReturnValue[i].CreationDate.MxDatePattern = MxDateTime.MxDatePattern;
+				ReturnValue[i].CreationDate.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
 
-				ReturnValue[i].CreationDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+				ReturnValue[i].CreationDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
 
 				ReturnValue[i].CreationDate.Key = objectReturnValue[i].CreationDate.Key;
 

@@ -387,9 +387,9 @@ ReturnValue[i].StartDate.DateValue = _r[i].StartDate.DateValue;
 ReturnValue[i].StartDate.Value = _r[i].StartDate.Value;
 // The three patterns come from the static MxDateTime settings, not from the source item, so every
 // subscriber in the reply carries the same patterns.
-ReturnValue[i].StartDate.MxTimePattern = MxDateTime.MxTimePattern;
-ReturnValue[i].StartDate.MxDatePattern = MxDateTime.MxDatePattern;
-ReturnValue[i].StartDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+ReturnValue[i].StartDate.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+ReturnValue[i].StartDate.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+ReturnValue[i].StartDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
 
 ReturnValue[i].StartDate.Key = _r[i].StartDate.Key;
 ReturnValue[i].StartDate.OptionListDefined = _r[i].StartDate.OptionListDefined;
@@ -407,9 +407,9 @@ ReturnValue[i].NextDate.NullPossible = _r[i].NextDate.NullPossible;
 ReturnValue[i].NextDate.TimeValue = _r[i].NextDate.TimeValue;
 ReturnValue[i].NextDate.DateValue = _r[i].NextDate.DateValue;
 ReturnValue[i].NextDate.Value = _r[i].NextDate.Value;
-ReturnValue[i].NextDate.MxTimePattern = MxDateTime.MxTimePattern;
-ReturnValue[i].NextDate.MxDatePattern = MxDateTime.MxDatePattern;
-ReturnValue[i].NextDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+ReturnValue[i].NextDate.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+ReturnValue[i].NextDate.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+ReturnValue[i].NextDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
 
 ReturnValue[i].NextDate.Key = _r[i].NextDate.Key;
 ReturnValue[i].NextDate.OptionListDefined = _r[i].NextDate.OptionListDefined;

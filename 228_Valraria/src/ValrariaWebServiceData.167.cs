@@ -7,8 +7,6 @@ using Valraria.Data;
 /// <summary>
 /// Data Access Web Service for Valraria
 /// </summary>
-[WebService(Namespace = "Valraria.WebService.Data")]
-[WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
 public partial class ValrariaWebServiceData : WebService {
 
     #region CustomizationAccess Methods

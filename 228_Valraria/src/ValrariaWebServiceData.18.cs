@@ -4,8 +4,6 @@ using Valraria.Data;
 using System.Web.Configuration;
 
 
-[WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
-[WebService(Namespace = "Valraria.WebService.Data")]
 public partial class ValrariaWebServiceData : System.Web.Services.WebService
 {
     [WebMethod]

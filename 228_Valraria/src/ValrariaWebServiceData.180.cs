@@ -155,9 +155,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         item.CreationDate.Value = myUdfSetupTableItem.CreationDate.Value;
         // The patterns come from static MxDateTime members, not from the inserted item, so they
         // are the same for every call.
-        item.CreationDate.MxTimePattern = MxDateTime.MxTimePattern;
-        item.CreationDate.MxDatePattern = MxDateTime.MxDatePattern;
-        item.CreationDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+        item.CreationDate.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+        item.CreationDate.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+        item.CreationDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
         item.CreationDate.Key = myUdfSetupTableItem.CreationDate.Key;
         item.CreationDate.OptionListDefined = myUdfSetupTableItem.CreationDate.OptionListDefined;
         item.CreationDate.OptionListExclusive = myUdfSetupTableItem.CreationDate.OptionListExclusive;

@@ -198,9 +198,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService    
             KeyFieldDefList.CreationDate.Value = mxKeyFieldDefList.CreationDate.Value;
             // The patterns come from the static MxDateTime members, not from this record. Every
             // returned date field therefore carries the same process-wide formats.
-            KeyFieldDefList.CreationDate.MxTimePattern = MxDateTime.MxTimePattern;
-            KeyFieldDefList.CreationDate.MxDatePattern = MxDateTime.MxDatePattern;
-            KeyFieldDefList.CreationDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+            KeyFieldDefList.CreationDate.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+            KeyFieldDefList.CreationDate.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+            KeyFieldDefList.CreationDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
             KeyFieldDefList.CreationDate.Key = mxKeyFieldDefList.CreationDate.Key;
             KeyFieldDefList.CreationDate.OptionListDefined = mxKeyFieldDefList.CreationDate.OptionListDefined;
             KeyFieldDefList.CreationDate.OptionListExclusive = mxKeyFieldDefList.CreationDate.OptionListExclusive;
@@ -215,9 +215,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService    
             KeyFieldDefList.LastModifiedDate.TimeValue = mxKeyFieldDefList.LastModifiedDate.TimeValue;
             KeyFieldDefList.LastModifiedDate.DateValue = mxKeyFieldDefList.LastModifiedDate.DateValue;
             KeyFieldDefList.LastModifiedDate.Value = mxKeyFieldDefList.LastModifiedDate.Value;
-            KeyFieldDefList.LastModifiedDate.MxTimePattern = MxDateTime.MxTimePattern;
-            KeyFieldDefList.LastModifiedDate.MxDatePattern = MxDateTime.MxDatePattern;
-            KeyFieldDefList.LastModifiedDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+            KeyFieldDefList.LastModifiedDate.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+            KeyFieldDefList.LastModifiedDate.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+            KeyFieldDefList.LastModifiedDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
             KeyFieldDefList.LastModifiedDate.Key = mxKeyFieldDefList.LastModifiedDate.Key;
             KeyFieldDefList.LastModifiedDate.OptionListDefined = mxKeyFieldDefList.LastModifiedDate.OptionListDefined;
             KeyFieldDefList.LastModifiedDate.OptionListExclusive = mxKeyFieldDefList.LastModifiedDate.OptionListExclusive;

@@ -4,8 +4,6 @@ using System.Web.Services;
 using System.Security.Principal;
 using Valraria.Data;
 
-[WebService( Namespace="Valraria.WebService.Data")]
-[WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
 public partial class ValrariaWebServiceData : System.Web.Services.WebService {
 
 	/// <summary>
@@ -110,9 +108,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
 				// Date patterns come from the static MxDateTime class, not from the task's own
 				// field, so every date field of every task carries the same patterns. The same
 				// applies to LeadDateTime, SnoozeEndDateTime and CreationDate below.
-				ReturnValue[i].DateTime.MxTimePattern = MxDateTime.MxTimePattern;
-				ReturnValue[i].DateTime.MxDatePattern = MxDateTime.MxDatePattern;
-				ReturnValue[i].DateTime.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+				ReturnValue[i].DateTime.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+				ReturnValue[i].DateTime.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+				ReturnValue[i].DateTime.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
 				ReturnValue[i].DateTime.Key = list[i].DateTime.Key;
 				ReturnValue[i].DateTime.OptionListDefined = list[i].DateTime.OptionListDefined;
 				ReturnValue[i].DateTime.OptionListExclusive = list[i].DateTime.OptionListExclusive;
@@ -168,9 +166,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
 				ReturnValue[i].LeadDateTime.TimeValue = list[i].LeadDateTime.TimeValue;
 				ReturnValue[i].LeadDateTime.DateValue = list[i].LeadDateTime.DateValue;
 				ReturnValue[i].LeadDateTime.Value = list[i].LeadDateTime.Value;
-				ReturnValue[i].LeadDateTime.MxTimePattern = MxDateTime.MxTimePattern;
-				ReturnValue[i].LeadDateTime.MxDatePattern = MxDateTime.MxDatePattern;
-				ReturnValue[i].LeadDateTime.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+				ReturnValue[i].LeadDateTime.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+				ReturnValue[i].LeadDateTime.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+				ReturnValue[i].LeadDateTime.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
 				ReturnValue[i].LeadDateTime.Key = list[i].LeadDateTime.Key;
 				ReturnValue[i].LeadDateTime.OptionListDefined = list[i].LeadDateTime.OptionListDefined;
 				ReturnValue[i].LeadDateTime.OptionListExclusive = list[i].LeadDateTime.OptionListExclusive;
@@ -185,9 +183,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
 				ReturnValue[i].SnoozeEndDateTime.TimeValue = list[i].SnoozeEndDateTime.TimeValue;
 				ReturnValue[i].SnoozeEndDateTime.DateValue = list[i].SnoozeEndDateTime.DateValue;
 				ReturnValue[i].SnoozeEndDateTime.Value = list[i].SnoozeEndDateTime.Value;
-				ReturnValue[i].SnoozeEndDateTime.MxTimePattern = MxDateTime.MxTimePattern;
-				ReturnValue[i].SnoozeEndDateTime.MxDatePattern = MxDateTime.MxDatePattern;
-				ReturnValue[i].SnoozeEndDateTime.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+				ReturnValue[i].SnoozeEndDateTime.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+				ReturnValue[i].SnoozeEndDateTime.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+				ReturnValue[i].SnoozeEndDateTime.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
 				ReturnValue[i].SnoozeEndDateTime.Key = list[i].SnoozeEndDateTime.Key;
 				ReturnValue[i].SnoozeEndDateTime.OptionListDefined = list[i].SnoozeEndDateTime.OptionListDefined;
 				ReturnValue[i].SnoozeEndDateTime.OptionListExclusive = list[i].SnoozeEndDateTime.OptionListExclusive;
@@ -284,9 +282,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
 				ReturnValue[i].CreationDate.TimeValue = list[i].CreationDate.TimeValue;
 				ReturnValue[i].CreationDate.DateValue = list[i].CreationDate.DateValue;
 				ReturnValue[i].CreationDate.Value = list[i].CreationDate.Value;
-				ReturnValue[i].CreationDate.MxTimePattern = MxDateTime.MxTimePattern;
-				ReturnValue[i].CreationDate.MxDatePattern = MxDateTime.MxDatePattern;
-				ReturnValue[i].CreationDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+				ReturnValue[i].CreationDate.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+				ReturnValue[i].CreationDate.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+				ReturnValue[i].CreationDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
 				ReturnValue[i].CreationDate.Key = list[i].CreationDate.Key;
 				ReturnValue[i].CreationDate.OptionListDefined = list[i].CreationDate.OptionListDefined;
 				ReturnValue[i].CreationDate.OptionListExclusive = list[i].CreationDate.OptionListExclusive;

@@ -10,9 +10,7 @@ using Valraria.Data;
 /// This namespace is part of the published contract. Clients generated against it match elements by
 /// it, so changing it breaks existing callers.
 /// </summary>
-[WebService(Namespace = "Valraria.WebService.Data")]
-[WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
-public class ValrariaWebServiceData : System.Web.Services.WebService
+public partial class ValrariaWebServiceData : System.Web.Services.WebService
 {
 	#region Valraria.Data.DetailFieldAccess.ReadUdfDefinitionAndUdfList 
 	/// <summary>

@@ -10,9 +10,7 @@ using Valraria.Data;
 /// The WS-I Basic Profile 1.1 binding limits the SOAP shapes this method may use. It also keeps the
 /// namespace below stable for generated client proxies.
 /// </summary>
-[WebServiceBinding(ConformsTo=System.Web.Services.WsiProfiles.BasicProfile1_1)]
-[WebService(Namespace="Valraria.WebService.Data")]
-public class ValrariaWebServiceData : WebService
+public partial class ValrariaWebServiceData : WebService
 {
     /// <summary>
     /// With ref and out, ASP.NET Web Services sends udfDef and ReturnValue in the request and

@@ -1,8 +1,6 @@
 using System.Web.Services;
 using Valraria.Data;
 
-[System.Web.Services.WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
-[WebService(Namespace = "Valraria.WebService.Data")]
 public partial class ValrariaWebServiceData : System.Web.Services.WebService
 {
         /// <summary>

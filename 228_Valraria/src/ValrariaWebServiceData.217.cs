@@ -7,8 +7,6 @@ using System.Data.SqlClient;
 /// <summary>
 /// This class contains web methods that read data through the Valraria data layer
 /// </summary>
-[WebService(Namespace = "Valraria.WebService.Data")]
-[WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
 public partial class ValrariaWebServiceData : System.Web.Services.WebService
 {
     /// <summary>

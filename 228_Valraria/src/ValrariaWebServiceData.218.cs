@@ -7,7 +7,6 @@ using System.Web.Services.Protocols;
 using Valraria.WebService;
 using Valraria.WebService.Data;
 using Valraria.Data;
-using Valraria.Client;
 
 
 public partial class ValrariaWebServiceData: WebService

@@ -2,8 +2,6 @@ using Valraria.Data;
 using System.Web;
 using System.Web.Services;
 
-[WebService(Namespace = "Valraria.WebService.Data")]
-[WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
 public partial class ValrariaWebServiceData : System.Web.Services.WebService
 {
     /// <summary>

@@ -9,19 +9,9 @@ using System.Web.UI.HtmlControls;
 
 using Valraria.Data;
 
-[WebService(Namespace = "Valraria.WebService.Data")]
-[WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
 
 public partial class ValrariaWebServiceData : System.Web.Services.WebService
 {
-	/// <summary>
-	/// Holds no state; each web method fetches its own AddressBookMaster through
-	/// GetAddressBookMaster.
-	/// </summary>
-	public ValrariaWebServiceData()
-	{
-        
-	}
 
     #region Current Project Methods
 

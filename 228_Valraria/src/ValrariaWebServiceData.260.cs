@@ -8,8 +8,6 @@ using Valraria.Data;
 /// <summary>
 /// MxWebServiceData
 /// </summary>
-[WebService(Namespace = "Valraria.WebService.Data")]
-[WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
 public partial class ValrariaWebServiceData : System.Web.Services.WebService {
 
     /// <summary>
@@ -238,9 +236,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
         KeyFieldDefList.CreationDate.Value = tmpKeyFieldDefList.CreationDate.Value;
         // The three patterns come from the static MxDateTime settings, not from the updated
         // object, so both date fields always report the same patterns.
-        KeyFieldDefList.CreationDate.MxTimePattern = MxDateTime.MxTimePattern;
-        KeyFieldDefList.CreationDate.MxDatePattern = MxDateTime.MxDatePattern;
-        KeyFieldDefList.CreationDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+        KeyFieldDefList.CreationDate.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+        KeyFieldDefList.CreationDate.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+        KeyFieldDefList.CreationDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
         KeyFieldDefList.CreationDate.Key = tmpKeyFieldDefList.CreationDate.Key;
         KeyFieldDefList.CreationDate.OptionListDefined = tmpKeyFieldDefList.CreationDate.OptionListDefined;
         KeyFieldDefList.CreationDate.OptionListExclusive = tmpKeyFieldDefList.CreationDate.OptionListExclusive;
@@ -255,9 +253,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
         KeyFieldDefList.LastModifiedDate.TimeValue = tmpKeyFieldDefList.LastModifiedDate.TimeValue;
         KeyFieldDefList.LastModifiedDate.DateValue = tmpKeyFieldDefList.LastModifiedDate.DateValue;
         KeyFieldDefList.LastModifiedDate.Value = tmpKeyFieldDefList.LastModifiedDate.Value;
-        KeyFieldDefList.LastModifiedDate.MxTimePattern = MxDateTime.MxTimePattern;
-        KeyFieldDefList.LastModifiedDate.MxDatePattern = MxDateTime.MxDatePattern;
-        KeyFieldDefList.LastModifiedDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+        KeyFieldDefList.LastModifiedDate.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+        KeyFieldDefList.LastModifiedDate.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+        KeyFieldDefList.LastModifiedDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
         KeyFieldDefList.LastModifiedDate.Key = tmpKeyFieldDefList.LastModifiedDate.Key;
         KeyFieldDefList.LastModifiedDate.OptionListDefined = tmpKeyFieldDefList.LastModifiedDate.OptionListDefined;
         KeyFieldDefList.LastModifiedDate.OptionListExclusive = tmpKeyFieldDefList.LastModifiedDate.OptionListExclusive;

@@ -3,7 +3,6 @@ using System.Web;
 using System.Web.Services;
 using System.Web.Services.Protocols;
 using Valraria.Data;
-using MxErrorMessage = Valraria.Data.ErrorMessage;
 using System.Resources;
 
 public partial class ValrariaWebServiceData : System.Web.Services.WebService

@@ -3,8 +3,6 @@ using System.Web.Services;
 using System.Collections;
 using Valraria.Data;
 
-[WebService(Namespace = "Valraria.WebService.Data")]
-[WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
 public partial class ValrariaWebServiceData : System.Web.Services.WebService {
     /// <summary>
     /// Every method here follows one contract: the bool result says whether the call finished, the

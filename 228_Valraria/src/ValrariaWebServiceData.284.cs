@@ -1,7 +1,6 @@
 using System.Web;
 using System.Web.Services;
 using Valraria.Data;
-using Valraria.Data.MessagePackage;
 
 public partial class ValrariaWebServiceData : WebService
 {

@@ -11,8 +11,6 @@ using Valraria.Data;
 ///Default Valraria Web service is a simple but practical Web service for Valraria Web methods.
 ///
 ///</summary>
-[WebService(Namespace = "Valraria.WebService.Data")]
-[WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
     public partial class ValrariaWebServiceData : System.Web.Services.WebService
 {
         /// <summary>

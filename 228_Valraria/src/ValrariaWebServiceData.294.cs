@@ -161,9 +161,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
                 itemList[i].CreationDate.Value = items[i].CreationDate.Value;
                 // The three patterns are read from MxDateTime, not from the stored item, so every
                 // returned element gets the same patterns.
-                itemList[i].CreationDate.MxTimePattern = MxDateTime.MxTimePattern;
-                itemList[i].CreationDate.MxDatePattern = MxDateTime.MxDatePattern;
-                itemList[i].CreationDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+                itemList[i].CreationDate.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+                itemList[i].CreationDate.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+                itemList[i].CreationDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
                 itemList[i].CreationDate.Key = items[i].CreationDate.Key;
                 itemList[i].CreationDate.OptionListDefined = items[i].CreationDate.OptionListDefined;
                 itemList[i].CreationDate.OptionListExclusive = items[i].CreationDate.OptionListExclusive;

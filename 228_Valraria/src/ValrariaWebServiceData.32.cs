@@ -398,9 +398,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             pNewsItem.ReleaseDate.Value = DataNewsItem.ReleaseDate.Value;
             // The three patterns come from the static MxDateTime members, not from the news item,
             // so every returned release date carries the same formats.
-            pNewsItem.ReleaseDate.MxTimePattern = MxDateTime.MxTimePattern;
-            pNewsItem.ReleaseDate.MxDatePattern = MxDateTime.MxDatePattern;
-            pNewsItem.ReleaseDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+            pNewsItem.ReleaseDate.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+            pNewsItem.ReleaseDate.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+            pNewsItem.ReleaseDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
             pNewsItem.ReleaseDate.Key = DataNewsItem.ReleaseDate.Key;
             pNewsItem.ReleaseDate.OptionListDefined = DataNewsItem.ReleaseDate.OptionListDefined;
             pNewsItem.ReleaseDate.OptionListExclusive = DataNewsItem.ReleaseDate.OptionListExclusive;

@@ -4,8 +4,6 @@ using System.Web.Services;
 using System.Web.Services.Protocols;
 using Valraria.Data;
 
-[WebService(Namespace = "Valraria.WebService.Data")]
-[WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
 public partial class ValrariaWebServiceData : WebService
 {
     /// <summary>
@@ -122,9 +120,9 @@ public partial class ValrariaWebServiceData : WebService
                 outputArray[i].RecurDataDate.Value = objLinks[i].RecurDataDate.Value;
                 // The three pattern strings come from the static MxDateTime, not from the source
                 // record, so every returned schedule carries the same format patterns.
-                outputArray[i].RecurDataDate.MxTimePattern = MxDateTime.MxTimePattern;
-                outputArray[i].RecurDataDate.MxDatePattern = MxDateTime.MxDatePattern;
-                outputArray[i].RecurDataDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+                outputArray[i].RecurDataDate.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+                outputArray[i].RecurDataDate.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+                outputArray[i].RecurDataDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
                 outputArray[i].RecurDataDate.Key = objLinks[i].RecurDataDate.Key;
                 outputArray[i].RecurDataDate.OptionListDefined = objLinks[i].RecurDataDate.OptionListDefined;
                 outputArray[i].RecurDataDate.OptionListExclusive = objLinks[i].RecurDataDate.OptionListExclusive;

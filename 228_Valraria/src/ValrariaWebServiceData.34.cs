@@ -11,10 +11,8 @@ using Valraria.Data;
 /// This is the Web Service that provides all the methods which will allow the developer 
 /// to perform UDF operations in Valraria CRM XE 7.5.
 /// </summary>
-[WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
-[WebService(Namespace = "Valraria.WebService.Data")]
 
-public class ValrariaWebServiceData : System.Web.Services.WebService
+public partial class ValrariaWebServiceData : System.Web.Services.WebService
 {
 	/// <summary>
 	/// Reads the user-defined field definitions held in inactive folders for the given login and

@@ -11,8 +11,6 @@ using Valraria.Data;
 /// ValrariaWebServiceData
 /// </summary>
 
-[WebService(Namespace = "Valraria.WebService.Data")]
-[WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
 
 public partial class ValrariaWebServiceData : System.Web.Services.WebService
 {

@@ -1,3 +1,4 @@
+using Valraria.Data;
 using System.Web.Services;
 using System.Web.Services.Protocols;
 

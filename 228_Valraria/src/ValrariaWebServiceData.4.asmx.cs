@@ -10,8 +10,6 @@ using System.Collections.Generic;
 
 
 
-[WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
-[WebService(Namespace = "Valraria.WebService.Data")]
 public partial class ValrariaWebServiceData : System.Web.Services.WebService
 {
 

@@ -205,9 +205,9 @@ public partial class ValrariaWebServiceData : WebService
 			KeyFieldDefList.CreationDate.Value = mSvrKeyFieldDefinitionList.CreationDate.Value;
 			// The three patterns come from the static MxDateTime values, not from the updated
 			// list. Every date field returned gets the same patterns.
-			KeyFieldDefList.CreationDate.MxTimePattern = MxDateTime.MxTimePattern;
-			KeyFieldDefList.CreationDate.MxDatePattern = MxDateTime.MxDatePattern;
-			KeyFieldDefList.CreationDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+			KeyFieldDefList.CreationDate.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+			KeyFieldDefList.CreationDate.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+			KeyFieldDefList.CreationDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
 			KeyFieldDefList.CreationDate.Key = mSvrKeyFieldDefinitionList.CreationDate.Key;
 			KeyFieldDefList.CreationDate.OptionListDefined = mSvrKeyFieldDefinitionList.CreationDate.OptionListDefined;
 			KeyFieldDefList.CreationDate.OptionListExclusive = mSvrKeyFieldDefinitionList.CreationDate.OptionListExclusive;
@@ -223,9 +223,9 @@ public partial class ValrariaWebServiceData : WebService
 			KeyFieldDefList.LastModifiedDate.DateValue = mSvrKeyFieldDefinitionList.LastModifiedDate.DateValue;
 			KeyFieldDefList.LastModifiedDate.Value = mSvrKeyFieldDefinitionList.LastModifiedDate.Value;
 			// These patterns use the same static MxDateTime source as CreationDate.
-			KeyFieldDefList.LastModifiedDate.MxTimePattern = MxDateTime.MxTimePattern;
-			KeyFieldDefList.LastModifiedDate.MxDatePattern = MxDateTime.MxDatePattern;
-			KeyFieldDefList.LastModifiedDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+			KeyFieldDefList.LastModifiedDate.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+			KeyFieldDefList.LastModifiedDate.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+			KeyFieldDefList.LastModifiedDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
 			KeyFieldDefList.LastModifiedDate.Key = mSvrKeyFieldDefinitionList.LastModifiedDate.Key;
 			KeyFieldDefList.LastModifiedDate.OptionListDefined = mSvrKeyFieldDefinitionList.LastModifiedDate.OptionListDefined;
 			KeyFieldDefList.LastModifiedDate.OptionListExclusive = mSvrKeyFieldDefinitionList.LastModifiedDate.OptionListExclusive;

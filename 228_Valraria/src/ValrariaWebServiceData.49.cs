@@ -287,9 +287,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             pColoringRule.CreationDate.Value = objpColoringRule.CreationDate.Value;
             // The three pattern properties come from the static MxDateTime patterns, not from the
             // rule's own date field, so every date field returns the same patterns.
-            pColoringRule.CreationDate.MxTimePattern = MxDateTime.MxTimePattern;
-            pColoringRule.CreationDate.MxDatePattern = MxDateTime.MxDatePattern;
-            pColoringRule.CreationDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+            pColoringRule.CreationDate.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+            pColoringRule.CreationDate.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+            pColoringRule.CreationDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
             pColoringRule.CreationDate.Key = objpColoringRule.CreationDate.Key;
             pColoringRule.CreationDate.OptionListDefined = objpColoringRule.CreationDate.OptionListDefined;
             pColoringRule.CreationDate.OptionListExclusive = objpColoringRule.CreationDate.OptionListExclusive;
@@ -319,9 +319,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             pColoringRule.LastModifyDate.TimeValue = objpColoringRule.LastModifyDate.TimeValue;
             pColoringRule.LastModifyDate.DateValue = objpColoringRule.LastModifyDate.DateValue;
             pColoringRule.LastModifyDate.Value = objpColoringRule.LastModifyDate.Value;
-            pColoringRule.LastModifyDate.MxTimePattern = MxDateTime.MxTimePattern;
-            pColoringRule.LastModifyDate.MxDatePattern = MxDateTime.MxDatePattern;
-            pColoringRule.LastModifyDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+            pColoringRule.LastModifyDate.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+            pColoringRule.LastModifyDate.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+            pColoringRule.LastModifyDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
             pColoringRule.LastModifyDate.Key = objpColoringRule.LastModifyDate.Key;
             pColoringRule.LastModifyDate.OptionListDefined = objpColoringRule.LastModifyDate.OptionListDefined;
             pColoringRule.LastModifyDate.OptionListExclusive = objpColoringRule.LastModifyDate.OptionListExclusive;

@@ -105,9 +105,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
                 ReturnValue[i].DateTime.Value = dl[i].DateTime.Value;
                 // The three pattern values come from static members of MxDateTime, not from the
                 // list item. They are the same for every document in the response.
-                ReturnValue[i].DateTime.MxTimePattern = MxDateTime.MxTimePattern;
-                ReturnValue[i].DateTime.MxDatePattern = MxDateTime.MxDatePattern;
-                ReturnValue[i].DateTime.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+                ReturnValue[i].DateTime.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+                ReturnValue[i].DateTime.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+                ReturnValue[i].DateTime.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
                 ReturnValue[i].DateTime.Key = dl[i].DateTime.Key;
                 ReturnValue[i].DateTime.OptionListDefined = dl[i].DateTime.OptionListDefined;
                 ReturnValue[i].DateTime.OptionListExclusive = dl[i].DateTime.OptionListExclusive;

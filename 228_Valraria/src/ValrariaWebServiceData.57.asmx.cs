@@ -169,9 +169,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             // The three pattern values come from static members of MxDateTime, not from the
             // DateTime field of the fetched template. They are the same for every template
             // returned.
-            ReturnValue.DateTime.MxTimePattern = MxDateTime.MxTimePattern;
-            ReturnValue.DateTime.MxDatePattern = MxDateTime.MxDatePattern;
-            ReturnValue.DateTime.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+            ReturnValue.DateTime.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+            ReturnValue.DateTime.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+            ReturnValue.DateTime.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
             ReturnValue.DateTime.Key = templDocTmpRetVal.DateTime.Key;
             ReturnValue.DateTime.OptionListDefined = templDocTmpRetVal.DateTime.OptionListDefined;
             ReturnValue.DateTime.OptionListExclusive = templDocTmpRetVal.DateTime.OptionListExclusive;

@@ -375,9 +375,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
                     itemList[webSvcIdx].CreationDate.Value = webSvcItemList[webSvcIdx].CreationDate.Value;
                     // The date patterns come from the static MxDateTime settings, not from the
                     // saved item, so they are the same for every entry.
-                    itemList[webSvcIdx].CreationDate.MxTimePattern = MxDateTime.MxTimePattern;
-                    itemList[webSvcIdx].CreationDate.MxDatePattern = MxDateTime.MxDatePattern;
-                    itemList[webSvcIdx].CreationDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+                    itemList[webSvcIdx].CreationDate.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+                    itemList[webSvcIdx].CreationDate.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+                    itemList[webSvcIdx].CreationDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
                     itemList[webSvcIdx].CreationDate.Key = webSvcItemList[webSvcIdx].CreationDate.Key;
                     itemList[webSvcIdx].CreationDate.OptionListDefined = webSvcItemList[webSvcIdx].CreationDate.OptionListDefined;
                     itemList[webSvcIdx].CreationDate.OptionListExclusive = webSvcItemList[webSvcIdx].CreationDate.OptionListExclusive;

@@ -5,8 +5,6 @@ using System.Xml.Serialization;
 
 using Valraria.Data;
 
-[WebService(Namespace = "Valraria.WebService.Data")]
-[System.Web.Services.WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
 public partial class ValrariaWebServiceData : System.Web.Services.WebService
 {
     [WebMethod]

@@ -3,8 +3,6 @@ using Valraria.Data;
 using System.Web.Services;
 using System.Web.Services.Protocols;
 
-[System.Web.Services.WebServiceBindingAttribute(ConformsTo = WsiProfiles.BasicProfile1_1)]
-[System.Web.Services.WebServiceAttribute(Namespace = "Valraria.WebService.Data")]
 public partial class ValrariaWebServiceData: System.Web.Services.WebService 
 {
 	[WebMethod]

@@ -4,25 +4,6 @@ using System.Web;
 using System.Web.Services;
 using System.Web.UI;
 using Valraria.Data;
-using Valraria.Data.Activity;
-using Valraria.Data.AddressBook;
-using Valraria.Data.Product;
-using Valraria.Data.Profile;
-using Valraria.Data.Attachment;
-using Valraria.Data.Messaging;
-using Valraria.Data.Opportunity;
-using Valraria.Data.Sale;
-using Valraria.Data.Configuration;
-using Valraria.Data.Campaign;
-using Valraria.Data.MailingTemplate;
-using Valraria.Data.AddressBookFolder;
-using Valraria.Data.Schedule;
-using Valraria.Data.Query.AddressBook;
-using Valraria.Data.Query.Activity;
-using Valraria.Data.Query.Product;
-using Valraria.Data.Query.Sale;
-using Valraria.Data.Query.Opportunity;
-using Valraria.Data.Query.Messaging;
 using System.Web.Services.Protocols;
 
 public partial class ValrariaWebServiceData : System.Web.Services.WebService

@@ -14,8 +14,6 @@ using Valraria.Data;
 /// since each individual method can have a specific AddressBookMaster that is
 /// created within it, one can send in values different than one used to log in.
 /// </summary>
-[WebService(Namespace="Valraria.WebService.Data")]
-[WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
 public partial class ValrariaWebServiceData : System.Web.Services.WebService {
 
 	/// <summary>
@@ -133,9 +131,9 @@ pColumnSetup.LastModifyDate.DateValue = TargetColumnSetup.LastModifyDate.DateVal
 pColumnSetup.LastModifyDate.Value = TargetColumnSetup.LastModifyDate.Value;
 // The date patterns come from the static MxDateTime members rather than from the updated object,
 // so the client gets the library's current patterns no matter what it sent in.
-pColumnSetup.LastModifyDate.MxTimePattern = MxDateTime.MxTimePattern;
-pColumnSetup.LastModifyDate.MxDatePattern = MxDateTime.MxDatePattern;
-pColumnSetup.LastModifyDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+pColumnSetup.LastModifyDate.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+pColumnSetup.LastModifyDate.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+pColumnSetup.LastModifyDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
 pColumnSetup.LastModifyDate.Key = TargetColumnSetup.LastModifyDate.Key;
 pColumnSetup.LastModifyDate.OptionListDefined = TargetColumnSetup.LastModifyDate.OptionListDefined;
 pColumnSetup.LastModifyDate.OptionListExclusive = TargetColumnSetup.LastModifyDate.OptionListExclusive;

@@ -6,8 +6,6 @@ using Valraria.Data;
 /// <summary>
 /// This Webservice contains methods which can be exposed for use by the client applications
 /// </summary>
-[WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
-[WebService(Namespace = "Valraria.WebService.Data")]
 public partial class ValrariaWebServiceData : System.Web.Services.WebService
 {
 

@@ -10,9 +10,7 @@ using System.Web.Services.Protocols;
 	/// errMsg. Only MxException is turned into that pair; any other exception escapes the method,
 	/// and ASP.NET reports it to the caller as a SOAP fault instead.
 	/// </summary>
-	[WebService(Namespace="Valraria.WebService.Data")]
-	[WebServiceBinding(ConformsTo=WsiProfiles.BasicProfile1_1)]
-	public class ValrariaWebServiceData : WebService
+	public partial class ValrariaWebServiceData : WebService
 	{
 		[WebMethod]
 		
@@ -360,9 +358,9 @@ using System.Web.Services.Protocols;
 						// The three patterns come from the static MxDateTime members, not from the
 						// source row, so every date field in every element carries the same
 						// patterns.
-						ReturnValue[i].CreationDate.MxTimePattern = MxDateTime.MxTimePattern;
-						ReturnValue[i].CreationDate.MxDatePattern = MxDateTime.MxDatePattern;
-						ReturnValue[i].CreationDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+						ReturnValue[i].CreationDate.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+						ReturnValue[i].CreationDate.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+						ReturnValue[i].CreationDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
 						ReturnValue[i].CreationDate.Key = CurrencyList_TT[i].CreationDate.Key;
 						ReturnValue[i].CreationDate.OptionListDefined = CurrencyList_TT[i].CreationDate.OptionListDefined;
 						ReturnValue[i].CreationDate.OptionListExclusive = CurrencyList_TT[i].CreationDate.OptionListExclusive;
@@ -377,9 +375,9 @@ using System.Web.Services.Protocols;
 						ReturnValue[i].LastModifyDate.TimeValue = CurrencyList_TT[i].LastModifyDate.TimeValue;
 						ReturnValue[i].LastModifyDate.DateValue = CurrencyList_TT[i].LastModifyDate.DateValue;
 						ReturnValue[i].LastModifyDate.Value = CurrencyList_TT[i].LastModifyDate.Value;
-						ReturnValue[i].LastModifyDate.MxTimePattern = MxDateTime.MxTimePattern;
-						ReturnValue[i].LastModifyDate.MxDatePattern = MxDateTime.MxDatePattern;
-						ReturnValue[i].LastModifyDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+						ReturnValue[i].LastModifyDate.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+						ReturnValue[i].LastModifyDate.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+						ReturnValue[i].LastModifyDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
 						ReturnValue[i].LastModifyDate.Key = CurrencyList_TT[i].LastModifyDate.Key;
 						ReturnValue[i].LastModifyDate.OptionListDefined = CurrencyList_TT[i].LastModifyDate.OptionListDefined;
 						ReturnValue[i].LastModifyDate.OptionListExclusive = CurrencyList_TT[i].LastModifyDate.OptionListExclusive;
@@ -441,9 +439,9 @@ using System.Web.Services.Protocols;
 						ReturnValue[i].CurrentRateEffectiveDate.TimeValue = CurrencyList_TT[i].CurrentRateEffectiveDate.TimeValue;
 						ReturnValue[i].CurrentRateEffectiveDate.DateValue = CurrencyList_TT[i].CurrentRateEffectiveDate.DateValue;
 						ReturnValue[i].CurrentRateEffectiveDate.Value = CurrencyList_TT[i].CurrentRateEffectiveDate.Value;
-						ReturnValue[i].CurrentRateEffectiveDate.MxTimePattern = MxDateTime.MxTimePattern;
-						ReturnValue[i].CurrentRateEffectiveDate.MxDatePattern = MxDateTime.MxDatePattern;
-						ReturnValue[i].CurrentRateEffectiveDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+						ReturnValue[i].CurrentRateEffectiveDate.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+						ReturnValue[i].CurrentRateEffectiveDate.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+						ReturnValue[i].CurrentRateEffectiveDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
 						ReturnValue[i].CurrentRateEffectiveDate.Key = CurrencyList_TT[i].CurrentRateEffectiveDate.Key;
 						ReturnValue[i].CurrentRateEffectiveDate.OptionListDefined = CurrencyList_TT[i].CurrentRateEffectiveDate.OptionListDefined;
 						ReturnValue[i].CurrentRateEffectiveDate.OptionListExclusive = CurrencyList_TT[i].CurrentRateEffectiveDate.OptionListExclusive;

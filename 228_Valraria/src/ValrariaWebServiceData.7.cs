@@ -5,16 +5,11 @@ using System.Security;
 using System.ComponentModel;
 using System.Web.Services;
 using System.Xml.Serialization;
-using Valraria.Attributes;
 using Valraria.Data;
-using Valraria.Statement;
-using Valraria.Enums;
 using System.Collections;
 
 #region ValrariaWebService
 
-[WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
-[System.Web.Services.WebServiceAttribute(Namespace = "Valraria.WebService.Data")]
 public partial class ValrariaWebServiceData : WebService
 {
     /// <Doc cat="Create" >

@@ -6,9 +6,7 @@ using Valraria.Data;
 /// Every public method of this class is exposed as a SOAP operation in this XML namespace. Renaming
 /// the namespace or the class changes the contract that generated client proxies bind to.
 /// </summary>
-[WebService(Namespace="Valraria.WebService.Data")]
-[WebServiceBinding(ConformsTo=WsiProfiles.BasicProfile1_1)]
-public class ValrariaWebServiceData : System.Web.Services.WebService
+public partial class ValrariaWebServiceData : System.Web.Services.WebService
 {
 	/// <summary>
 	/// Bridges the service's wire types to the data library. It rebuilds the caller's definition as

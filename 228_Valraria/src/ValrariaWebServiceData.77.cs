@@ -1,3 +1,4 @@
+using Valraria.Data;
 using System.Web.Services;
 using System.Xml.Serialization;
 using System.Web;

@@ -45,7 +45,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 	/// callers must check the returned flag before using it.
 	/// </summary>
 	[WebMethod]	
-	public bool ConfigSettingAccessGetConfigSetting(string sLoginString, string appCode, string taskCode, string keyCode, string subKeyCode, ref Valraria.WebService.Data.ConfigSetting ReturnValue, out ErrorMessage errMsg)
+	public bool ConfigSettingAccessGetConfigSetting(string sLoginString, string appCode, string taskCode, string keyCode, string subKeyCode, ref ConfigSetting ReturnValue, out ErrorMessage errMsg)
 	{
 		// The result is named ret because ReturnValue is already the name of the ref parameter
 		// carrying the setting.

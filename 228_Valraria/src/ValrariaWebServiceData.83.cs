@@ -150,9 +150,9 @@ public partial class ValrariaWebServiceData : WebService
             ReturnValue.DateTime.Value = Results.DateTime.Value;
             // The three pattern values come from static members of MxDateTime, not from the read
             // note, so every response carries the same patterns whatever note is read.
-            ReturnValue.DateTime.MxTimePattern = MxDateTime.MxTimePattern;
-            ReturnValue.DateTime.MxDatePattern = MxDateTime.MxDatePattern;
-            ReturnValue.DateTime.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+            ReturnValue.DateTime.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+            ReturnValue.DateTime.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+            ReturnValue.DateTime.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
             ReturnValue.DateTime.Key = Results.DateTime.Key;
             ReturnValue.DateTime.OptionListDefined = Results.DateTime.OptionListDefined;
             ReturnValue.DateTime.OptionListExclusive = Results.DateTime.OptionListExclusive;

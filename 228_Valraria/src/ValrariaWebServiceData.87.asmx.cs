@@ -1,3 +1,4 @@
+using Valraria.Data;
 using System.Web.Services;
 
 public partial class ValrariaWebServiceData : System.Web.Services.WebService {

@@ -212,9 +212,9 @@ public partial class ValrariaWebServiceData : WebService
 			CaseStatus.CreationDate.TimeValue = objUdfSetupTableItem.CreationDate.TimeValue;
 			CaseStatus.CreationDate.DateValue = objUdfSetupTableItem.CreationDate.DateValue;
 			CaseStatus.CreationDate.Value = objUdfSetupTableItem.CreationDate.Value;
-			CaseStatus.CreationDate.MxTimePattern = MxDateTime.MxTimePattern;
-			CaseStatus.CreationDate.MxDatePattern = MxDateTime.MxDatePattern;
-			CaseStatus.CreationDate.MxDateTimePattern = MxDateTime.MxDateTimePattern ;
+			CaseStatus.CreationDate.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+			CaseStatus.CreationDate.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+			CaseStatus.CreationDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern ;
 			CaseStatus.CreationDate.Key = objUdfSetupTableItem.CreationDate.Key;
 			CaseStatus.CreationDate.OptionListDefined = objUdfSetupTableItem.CreationDate.OptionListDefined;
 			CaseStatus.CreationDate.OptionListExclusive = objUdfSetupTableItem.CreationDate.OptionListExclusive;

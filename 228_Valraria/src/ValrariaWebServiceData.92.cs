@@ -3,8 +3,6 @@ using System.Web.Services;
 using System.Security;
 //Valraria specific
 using Valraria.Data;
-using Valraria.Utility;
-using Valraria.Enums;
 
 public partial class ValrariaWebServiceData : System.Web.Services.WebService
 {

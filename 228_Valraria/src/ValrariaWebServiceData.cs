@@ -4,9 +4,6 @@ using System.Web.Security;
 using System.Web.Services;
 
 using Valraria.Data;
-using Valraria.Data.DatabaseAccess;
-using Valraria.Data.EventCalendar;
-using Valraria.Data.ViewHelpers;
 
 public partial class ValrariaWebServiceData : System.Web.Services.WebService {
     /// <summary>

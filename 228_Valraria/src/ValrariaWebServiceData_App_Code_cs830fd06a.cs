@@ -2,8 +2,6 @@ using System.Xml.Serialization;
 using Valraria.Data;
 using System.Web.Services;
 
-[System.Web.Services.WebService(Namespace="Valraria.WebService.Data")]
-[System.Web.Services.WebServiceBinding(ConformsTo=System.Web.Services.WsiProfiles.BasicProfile1_1)]
 public partial class ValrariaWebServiceData : System.Web.Services.WebService
 {
 	/// <summary>

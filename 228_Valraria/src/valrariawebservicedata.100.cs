@@ -1,3 +1,4 @@
+using Valraria.Data;
 using System.ComponentModel;
 using System.Web;
 using System.Web.Services;

@@ -2,7 +2,7 @@
 
 namespace Valraria.Data
 {
-	public class FavoriteList : MxAbObject
+	public partial class FavoriteList : MxAbObject
 	{
 	    public FavoriteList()
 	    {

@@ -5,7 +5,7 @@ using Valraria.Data;
 
 namespace Valraria.WebService.Data
 {
-	public partial class ValrariaWebServiceData : WebService
+	public partial class ValrariaWebServiceData : System.Web.Services.WebService
 	{
 		/// <summary>
 		/// Updates the search text of a saved search. The caller's editable settings are copied

@@ -11,9 +11,7 @@ namespace Valraria.WebService.Data
     /// The service declares conformance to WS-I Basic Profile 1.1, which limits which SOAP and WSDL
     /// constructs its web methods may use.
     /// </summary>
-    [WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
-    [WebService(Namespace = "Valraria.WebService.Data")]
-    public class ValrariaWebServiceData : System.Web.Services.WebService
+    public partial class ValrariaWebServiceData : System.Web.Services.WebService
     {
         #region AbEntryAccess
 

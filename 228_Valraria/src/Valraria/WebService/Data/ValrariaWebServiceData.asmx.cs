@@ -5,8 +5,6 @@ namespace Valraria.WebService.Data {
     using Valraria.Data;
     
     
-    [System.Web.Services.WebServiceBinding(ConformsTo=System.Web.Services.WsiProfiles.BasicProfile1_1)]
-    [System.Web.Services.WebServiceAttribute(Namespace="Valraria.WebService.Data")]
     public partial class ValrariaWebServiceData : System.Web.Services.WebService {
         
         /// <summary>
