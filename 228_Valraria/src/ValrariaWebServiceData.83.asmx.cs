@@ -33,7 +33,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 			ReturnValue = false; 
 			// Only the detail and message text of the data-layer exception are copied to the
 			// caller. The exception object and its stack trace stay on the server.
-			errMsg = new Valraria.WebService.Data.ErrorMessage();
+			errMsg = new ErrorMessage();
 			errMsg.Detail = exp.ErrorDetail;
 			errMsg.Message = exp.ErrorMessage;
 		}
@@ -64,7 +64,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 			// A new wire object is built and every sub-field is copied one by one. If the
 			// data-layer ConfigSetting gains a field, it will not reach the client until a
 			// matching assignment is added here.
-			ReturnValue = new Valraria.WebService.Data.ConfigSetting();
+			ReturnValue = new ConfigSetting();
 			// RecordId, Flag and IntegerValue are numeric fields and carry minimum and maximum
 			// values. The text fields instead carry character limits and user/group key rules, so
 			// each block copies a different set of members.
@@ -261,7 +261,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 		catch(Valraria.Data.MxException exp)
 		{
 			ret = false; 
-			errMsg = new Valraria.WebService.Data.ErrorMessage();
+			errMsg = new ErrorMessage();
 			errMsg.Detail = exp.ErrorDetail;
 			errMsg.Message = exp.ErrorMessage;
 		}
@@ -286,7 +286,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 		catch(Valraria.Data.MxException exp)
 		{
 			ret = false; 
-			errMsg = new Valraria.WebService.Data.ErrorMessage();
+			errMsg = new ErrorMessage();
 			errMsg.Detail = exp.ErrorDetail;
 			errMsg.Message = exp.ErrorMessage;
 		}
@@ -312,7 +312,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 		catch(Valraria.Data.MxException exp)
 		{
 			ret = false; 
-			errMsg = new Valraria.WebService.Data.ErrorMessage();
+			errMsg = new ErrorMessage();
 			errMsg.Detail = exp.ErrorDetail;
 			errMsg.Message = exp.ErrorMessage;
 		}
@@ -337,7 +337,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 		catch(Valraria.Data.MxException exp)
 		{
 			ret = false; 
-			errMsg = new Valraria.WebService.Data.ErrorMessage();
+			errMsg = new ErrorMessage();
 			errMsg.Detail = exp.ErrorDetail;
 			errMsg.Message = exp.ErrorMessage;
 		}
@@ -364,7 +364,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 		catch(Valraria.Data.MxException exp)
 		{
 			ret = false; 
-			errMsg = new Valraria.WebService.Data.ErrorMessage();
+			errMsg = new ErrorMessage();
 			errMsg.Detail = exp.ErrorDetail;
 			errMsg.Message = exp.ErrorMessage;
 		}

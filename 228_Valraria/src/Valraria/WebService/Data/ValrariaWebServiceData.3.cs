@@ -230,7 +230,7 @@ namespace Valraria.WebService.Data
                     ((KeyFieldDefinition)udfDef).UserClass = ((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)udfdefinition).UserClass;
                     ((KeyFieldDefinition)udfDef).UserInt = ((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)udfdefinition).UserInt;
 
-                    ((KeyFieldDefinition)udfDef).Items = new Valraria.WebService.Data.Option[((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)udfdefinition).Items.Count];
+                    ((KeyFieldDefinition)udfDef).Items = new Option[((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)udfdefinition).Items.Count];
                     // The options array is recreated from the library's list, so the returned
                     // Items always mirror the library, whatever count the client sent. Each option
                     // must derive from MxAbObject and MxObject for the casts below to succeed.
@@ -273,7 +273,7 @@ namespace Valraria.WebService.Data
                     }
                     else if (((object)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)udfdefinition).Field).GetType() == typeof(Valraria.Data.MxInteger))
                     {
-                        ((KeyFieldDefinition)udfDef).Field = new Valraria.WebService.Data.MxInteger();
+                        ((KeyFieldDefinition)udfDef).Field = new MxInteger();
                         ((MxInteger)((KeyFieldDefinition)udfDef).Field).Value = ((Valraria.Data.MxInteger)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)udfdefinition).Field).Value;
                         ((MxInteger)((KeyFieldDefinition)udfDef).Field).MaximumValue = ((Valraria.Data.MxInteger)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)udfdefinition).Field).MaximumValue;
                         ((MxInteger)((KeyFieldDefinition)udfDef).Field).MinimumValue = ((Valraria.Data.MxInteger)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)udfdefinition).Field).MinimumValue;
@@ -290,7 +290,7 @@ namespace Valraria.WebService.Data
                     }
                     else if (((object)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)udfdefinition).Field).GetType() == typeof(Valraria.Data.MxString))
                     {
-                        ((KeyFieldDefinition)udfDef).Field = new Valraria.WebService.Data.MxString();
+                        ((KeyFieldDefinition)udfDef).Field = new MxString();
                         ((MxString)((KeyFieldDefinition)udfDef).Field).MustBeUserOrGroupKey = ((Valraria.Data.MxString)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)udfdefinition).Field).MustBeUserOrGroupKey;
                         ((MxString)((KeyFieldDefinition)udfDef).Field).MustBeUserKey = ((Valraria.Data.MxString)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)udfdefinition).Field).MustBeUserKey;
                         ((MxString)((KeyFieldDefinition)udfDef).Field).MaximumCharacters = ((Valraria.Data.MxString)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)udfdefinition).Field).MaximumCharacters;
@@ -309,7 +309,7 @@ namespace Valraria.WebService.Data
                     }
                     else if (((object)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)udfdefinition).Field).GetType() == typeof(Valraria.Data.MxBoolean))
                     {
-                        ((KeyFieldDefinition)udfDef).Field = new Valraria.WebService.Data.MxBoolean();
+                        ((KeyFieldDefinition)udfDef).Field = new MxBoolean();
                         ((MxBoolean)((KeyFieldDefinition)udfDef).Field).Value = ((Valraria.Data.MxBoolean)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)udfdefinition).Field).Value;
                         ((MxBoolean)((KeyFieldDefinition)udfDef).Field).Key = ((Valraria.Data.MxField)(Valraria.Data.MxBoolean)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)udfdefinition).Field).Key;
                         ((MxBoolean)((KeyFieldDefinition)udfDef).Field).OptionListDefined = ((Valraria.Data.MxField)(Valraria.Data.MxBoolean)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)udfdefinition).Field).OptionListDefined;
@@ -324,7 +324,7 @@ namespace Valraria.WebService.Data
                     }
                     else if (((object)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)udfdefinition).Field).GetType() == typeof(Valraria.Data.MxDouble))
                     {
-                        ((KeyFieldDefinition)udfDef).Field = new Valraria.WebService.Data.MxDouble();
+                        ((KeyFieldDefinition)udfDef).Field = new MxDouble();
                         ((MxDouble)((KeyFieldDefinition)udfDef).Field).DecimalPlaces = ((Valraria.Data.MxDouble)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)udfdefinition).Field).DecimalPlaces;
                         ((MxDouble)((KeyFieldDefinition)udfDef).Field).MaximumValue = ((Valraria.Data.MxDouble)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)udfdefinition).Field).MaximumValue;
                         ((MxDouble)((KeyFieldDefinition)udfDef).Field).MinimumValue = ((Valraria.Data.MxDouble)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)udfdefinition).Field).MinimumValue;
@@ -342,7 +342,7 @@ namespace Valraria.WebService.Data
                     }
                     else if (((object)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)udfdefinition).Field).GetType() == typeof(Valraria.Data.MxDateTime))
                     {
-                        ((KeyFieldDefinition)udfDef).Field = new Valraria.WebService.Data.MxDateTime();
+                        ((KeyFieldDefinition)udfDef).Field = new MxDateTime();
                         ((MxDateTime)((KeyFieldDefinition)udfDef).Field).NullPossible = ((Valraria.Data.MxDateTime)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)udfdefinition).Field).NullPossible;
                         ((MxDateTime)((KeyFieldDefinition)udfDef).Field).TimeValue = ((Valraria.Data.MxDateTime)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)udfdefinition).Field).TimeValue;
                         ((MxDateTime)((KeyFieldDefinition)udfDef).Field).DateValue = ((Valraria.Data.MxDateTime)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)udfdefinition).Field).DateValue;
@@ -363,7 +363,7 @@ namespace Valraria.WebService.Data
                     }
                     else if (((object)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)udfdefinition).Field).GetType() == typeof(Valraria.Data.MxLong))
                     {
-                        ((KeyFieldDefinition)udfDef).Field = new Valraria.WebService.Data.MxLong();
+                        ((KeyFieldDefinition)udfDef).Field = new MxLong();
                         ((MxLong)((KeyFieldDefinition)udfDef).Field).MaximumValue = ((Valraria.Data.MxLong)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)udfdefinition).Field).MaximumValue;
                         ((MxLong)((KeyFieldDefinition)udfDef).Field).MinimumValue = ((Valraria.Data.MxLong)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)udfdefinition).Field).MinimumValue;
                         ((MxLong)((KeyFieldDefinition)udfDef).Field).Value = ((Valraria.Data.MxLong)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)udfdefinition).Field).Value;
@@ -380,8 +380,8 @@ namespace Valraria.WebService.Data
                     }
                     else if (((object)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)udfdefinition).Field).GetType() == typeof(Valraria.Data.MxTable))
                     {
-                        ((KeyFieldDefinition)udfDef).Field = new Valraria.WebService.Data.MxTable();
-                        ((MxTable)((KeyFieldDefinition)udfDef).Field).Items = new Valraria.WebService.Data.Option[((Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)udfdefinition).Field).Items.Count];
+                        ((KeyFieldDefinition)udfDef).Field = new MxTable();
+                        ((MxTable)((KeyFieldDefinition)udfDef).Field).Items = new Option[((Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)udfdefinition).Field).Items.Count];
                         // Each option is cast to MxAbObject to read OwnerAddressBook and to
                         // MxObject to read Key, so every library option must derive from both
                         // types or the cast throws.
@@ -443,7 +443,7 @@ namespace Valraria.WebService.Data
 
                     // The options array is recreated from the library's list, so the returned
                     // Items always mirror the library, whatever count the client sent.
-                    udfDef.Items = new Valraria.WebService.Data.Option[udfdefinition.Items.Count];
+                    udfDef.Items = new Option[udfdefinition.Items.Count];
                     for (int i = 0; i < udfdefinition.Items.Count; i++)
                     {
                         udfDef.Items[i] = new Option();
@@ -498,7 +498,7 @@ namespace Valraria.WebService.Data
                         // Replacing udfDef.Field, instead of editing it, means the returned field
                         // type always follows the library's field type, whatever type the client
                         // sent.
-                        udfDef.Field = new Valraria.WebService.Data.MxInteger();
+                        udfDef.Field = new MxInteger();
                         ((MxInteger)udfDef.Field).Value = ((Valraria.Data.MxInteger)udfdefinition.Field).Value;
                         ((MxInteger)udfDef.Field).MaximumValue = ((Valraria.Data.MxInteger)udfdefinition.Field).MaximumValue;
                         ((MxInteger)udfDef.Field).MinimumValue = ((Valraria.Data.MxInteger)udfdefinition.Field).MinimumValue;
@@ -517,7 +517,7 @@ namespace Valraria.WebService.Data
                     {
                         // The string limits and user-key flags come from the library object, so
                         // the client sees the limits the library applies.
-                        udfDef.Field = new Valraria.WebService.Data.MxString();
+                        udfDef.Field = new MxString();
                         ((MxString)udfDef.Field).MustBeUserOrGroupKey = ((Valraria.Data.MxString)udfdefinition.Field).MustBeUserOrGroupKey;
                         ((MxString)udfDef.Field).MustBeUserKey = ((Valraria.Data.MxString)udfdefinition.Field).MustBeUserKey;
                         ((MxString)udfDef.Field).MaximumCharacters = ((Valraria.Data.MxString)udfdefinition.Field).MaximumCharacters;
@@ -537,7 +537,7 @@ namespace Valraria.WebService.Data
                     else if (((object)udfdefinition.Field).GetType() == typeof(Valraria.Data.MxBoolean))
                     {
                         // Boolean fields carry only the value plus the common field properties.
-                        udfDef.Field = new Valraria.WebService.Data.MxBoolean();
+                        udfDef.Field = new MxBoolean();
                         ((MxBoolean)udfDef.Field).Value = ((Valraria.Data.MxBoolean)udfdefinition.Field).Value;
                         ((MxBoolean)udfDef.Field).Key = ((Valraria.Data.MxField)(Valraria.Data.MxBoolean)udfdefinition.Field).Key;
                         ((MxBoolean)udfDef.Field).OptionListDefined = ((Valraria.Data.MxField)(Valraria.Data.MxBoolean)udfdefinition.Field).OptionListDefined;
@@ -554,7 +554,7 @@ namespace Valraria.WebService.Data
                     {
                         // DecimalPlaces and the range bounds are returned so that the client can
                         // format and check values the same way as the library.
-                        udfDef.Field = new Valraria.WebService.Data.MxDouble();
+                        udfDef.Field = new MxDouble();
                         ((MxDouble)udfDef.Field).DecimalPlaces = ((Valraria.Data.MxDouble)udfdefinition.Field).DecimalPlaces;
                         ((MxDouble)udfDef.Field).MaximumValue = ((Valraria.Data.MxDouble)udfdefinition.Field).MaximumValue;
                         ((MxDouble)udfDef.Field).MinimumValue = ((Valraria.Data.MxDouble)udfdefinition.Field).MinimumValue;
@@ -575,7 +575,7 @@ namespace Valraria.WebService.Data
                         // The three pattern values are read from static members of the library
                         // MxDateTime type, not from this field instance, so every date/time field
                         // returns the same patterns.
-                        udfDef.Field = new Valraria.WebService.Data.MxDateTime();
+                        udfDef.Field = new MxDateTime();
                         ((MxDateTime)udfDef.Field).NullPossible = ((Valraria.Data.MxDateTime)udfdefinition.Field).NullPossible;
                         ((MxDateTime)udfDef.Field).TimeValue = ((Valraria.Data.MxDateTime)udfdefinition.Field).TimeValue;
                         ((MxDateTime)udfDef.Field).DateValue = ((Valraria.Data.MxDateTime)udfdefinition.Field).DateValue;
@@ -597,7 +597,7 @@ namespace Valraria.WebService.Data
                     else if (((object)udfdefinition.Field).GetType() == typeof(Valraria.Data.MxLong))
                     {
                         // Long fields return their range bounds alongside the value.
-                        udfDef.Field = new Valraria.WebService.Data.MxLong();
+                        udfDef.Field = new MxLong();
                         ((MxLong)udfDef.Field).MaximumValue = ((Valraria.Data.MxLong)udfdefinition.Field).MaximumValue;
                         ((MxLong)udfDef.Field).MinimumValue = ((Valraria.Data.MxLong)udfdefinition.Field).MinimumValue;
                         ((MxLong)udfDef.Field).Value = ((Valraria.Data.MxLong)udfdefinition.Field).Value;
@@ -616,8 +616,8 @@ namespace Valraria.WebService.Data
                     {
                         // Table options are rebuilt into a new array sized from the library's
                         // Items.Count. An empty library list gives an empty array, not null.
-                        udfDef.Field = new Valraria.WebService.Data.MxTable();
-                        ((MxTable)udfDef.Field).Items = new Valraria.WebService.Data.Option[((Valraria.Data.MxTable)udfdefinition.Field).Items.Count];
+                        udfDef.Field = new MxTable();
+                        ((MxTable)udfDef.Field).Items = new Option[((Valraria.Data.MxTable)udfdefinition.Field).Items.Count];
                         // Each option is cast to MxAbObject to read OwnerAddressBook and to
                         // MxObject to read Key, so every library option must derive from both
                         // types or the cast throws.
