@@ -1,0 +1,164 @@
+extern alias webservice;
+using System;
+using System.Collections;
+using System.Configuration;
+using System.IO;
+using System.Reflection;
+using System.Web;
+using Valraria.Data;
+using Xunit;
+using Service = webservice::ValrariaWebServiceData;
+using EngineService = webservice::Valraria.WebService.Data.ValrariaWebServiceData;
+using ErrorMessage = webservice::ErrorMessage;
+using WebAddress = webservice::Address;
+using WebCompany = webservice::Company;
+using WebContact = webservice::Contact;
+using WebFavoriteList = webservice::FavoriteList;
+using WebSearchCatalog = webservice::SearchCatalog;
+using WebUdfDefinition = webservice::UdfDefinition;
+
+namespace Valraria.Tests
+{
+	/// <summary>The address book's web methods, called on the service classes as a request would.</summary>
+	[Collection("data folder")]
+	public class WebServiceS1Tests : IDisposable
+	{
+		private readonly DataFolder folder = new DataFolder();
+		private readonly AddressBookMaster master;
+		private readonly string login;
+		private readonly Company acme;
+		private readonly Company globex;
+		private readonly Contact bob;
+		private ErrorMessage error;
+
+		public WebServiceS1Tests()
+		{
+			AddressBookMaster.InitializeAddressBook("sales.db", "Sales", "sales.db", null, AddressBookMaster.MasterUserId, "SECRET", false);
+			master = new AddressBookMaster(new GlobalAccess().ReadAddressBookList()[0].Key);
+			login = master.Login("MASTER", "SECRET");
+			AbEntryAccess entries = master.CreateAbEntryAccess(login);
+			acme = new Company();
+			acme.CompanyName.Value = "Acme";
+			entries.Insert(acme);
+			globex = new Company();
+			globex.CompanyName.Value = "Globex";
+			entries.Insert(globex);
+			bob = new Contact();
+			bob.FirstName.Value = "Bob";
+			bob.LastName.Value = "Stone";
+			bob.ParentKey.Value = acme.Key;
+			entries.Insert(bob);
+		}
+
+		public void Dispose() { folder.Dispose(); }
+
+		/// <summary>As WebServiceTests: the service keeps its AddressBookMaster in the application state of a request.</summary>
+		private static bool InRequest(Func<bool> call)
+		{
+			FieldInfo system = typeof(ConfigurationManager).GetField("configSystem", BindingFlags.NonPublic | BindingFlags.Static);
+			object testConfiguration = system.GetValue(null);
+			HttpContext.Current = new HttpContext(new HttpRequest("ValrariaWebServiceData.asmx", "http://localhost/WebService/ValrariaWebServiceData.asmx", ""), new HttpResponse(new StringWriter()));
+			try { return call(); }
+			finally
+			{
+				HttpContext.Current = null;
+				system.SetValue(null, testConfiguration);
+			}
+		}
+
+		private WebCompany[] Companies(string search)
+		{
+			WebCompany[] found = null;
+			Assert.True(InRequest(() => new Service().AbEntryAccessReadCompanyOnlyList(login, search, 0, ref found, out error)));
+			return found;
+		}
+
+		[Fact]
+		public void CompaniesAndContactsAreFoundByName()
+		{
+			Assert.Equal("Acme", Assert.Single(Companies(MxSearchString.MakeLIKE("FullName", "A%"))).FullName.Value);
+			WebContact[] contacts = null;
+			Assert.True(InRequest(() => new Service().AbEntryAccessReadContactOnlyList(login, MxSearchString.MakeLIKE("LastName", "Sto%"), 0, ref contacts, out error)));
+			Assert.Equal(bob.Key, Assert.Single(contacts).Key);
+			Assert.Equal("Acme", contacts[0].CompanyName.Value);
+		}
+
+		[Fact]
+		public void AddressIsAddedToAnEntryAndUpdated()
+		{
+			WebAddress address = new WebAddress();
+			address.Description.Value = "Depot";
+			address.City.Value = "Nantes";
+			Assert.True(InRequest(() => new Service().AddressAccessInsert(login, ref address, acme.Key, out error)));
+			address.City.Value = "Rennes";
+			Assert.True(InRequest(() => new Service().AddressAccessUpdate(login, ref address, out error)));
+			Assert.Null(error);
+			Assert.Equal("Rennes", master.CreateAddressAccess(login).ReadList(MxSearchString.MakeKEY(address.Key), 0)[0].City.Value);
+		}
+
+		[Fact]
+		public void UdfValueIsSetAndReadWithItsDefinition()
+		{
+			UdfSetupAlphanumeric region = new UdfSetupAlphanumeric();
+			region.Name.Value = "Region";
+			region.ForAbEntry = true;
+			region.Company.Value = true;
+			master.CreateUdfAccess(login).UdfSetupInsert(region);
+
+			Assert.True(InRequest(() => new Service().UdfAccessSetFieldValue(login, region.Key, acme.Key, "North", null, out error)));
+			WebUdfDefinition[] definitions = null;
+			Assert.True(InRequest(() => new Service().UdfAccessReadUdfDefinitionAndUdfList(login, acme.Key, false, ref definitions, out error)));
+			Assert.Equal("Region", Assert.Single(definitions).FieldName);
+			Assert.Equal("North", ((webservice::MxString)definitions[0].Field).Value);
+		}
+
+		[Fact]
+		public void FavoriteListIsMadeAndItsMembersRead()
+		{
+			WebFavoriteList list = new WebFavoriteList();
+			list.Name.Value = "Prospects";
+			Assert.True(InRequest(() => new Service().FavoriteListAccessInsert(login, ref list, acme.Key, out error)));
+			master.CreateFavoriteListAccess(login).AddEntriesToFavoriteList(list.Key, new ArrayList { acme.Key, globex.Key });
+
+			Assert.Equal(2, Companies(MxSearchString.MakeFLIST(list.Key)).Length);
+			Assert.True(InRequest(() => new Service().FavoriteListAccessRemoveEntriesFromFavoriteList(login, list.Key, new ArrayList { acme.Key }, out error)));
+			Assert.Equal("Globex", Assert.Single(Companies(MxSearchString.MakeFLIST(list.Key))).FullName.Value);
+			WebFavoriteList[] lists = null;
+			Assert.True(InRequest(() => new Service().FavoriteListAccessReadList(login, "", 0, ref lists, out error)));
+			Assert.Equal("Prospects", Assert.Single(lists).Name.Value);
+		}
+
+		[Fact]
+		public void SavedSearchIsMadeAndFindsItsEntries()
+		{
+			WebSearchCatalog search = new WebSearchCatalog();
+			search.Name.Value = "A companies";
+			Assert.True(InRequest(() => new Service().SearchCatalogAccessInsert(login, ref search, "", out error)));
+			Assert.True(InRequest(() => new EngineService().SearchCatalogAccessSetSearchString(login, ref search, MxSearchString.MakeLIKE("FullName", "A%"), out error)));
+			string text = null;
+			Assert.True(InRequest(() => new Service().SearchCatalogAccessReadSearchString(login, search.Key, ref text, out error)));
+			Assert.Equal(acme.Key, Assert.Single(Companies(text)).Key);
+		}
+
+		[Fact]
+		public void ContactMovesToAnotherCompanyOnce()
+		{
+			string moved = null;
+			Assert.True(InRequest(() => new Service().AbEntryAccessMoveContact(login, bob.Key, globex.Key, true, false, "", false, true, true, false, true, ref moved, out error)));
+			Assert.Equal("Globex", ((Contact)master.CreateAbEntryAccess(login).ReadList(MxSearchString.MakeKEY(moved))[0]).CompanyName.Value);
+
+			Assert.False(InRequest(() => new Service().AbEntryAccessMoveContact(login, moved, globex.Key, false, false, "", false, false, false, false, false, ref moved, out error)));
+			Assert.Equal("The contact is already under this company.", error.Message);
+		}
+
+		[Fact]
+		public void ReadWithALoginStringThatIsNotLoggedInGivesTheServiceErrorMessage()
+		{
+			master.Logout(login);
+			WebCompany[] found = null;
+			Assert.False(InRequest(() => new Service().AbEntryAccessReadCompanyOnlyList(login, "", 0, ref found, out error)));
+			Assert.Equal("Not logged in.", error.Message);
+			Assert.Null(found);
+		}
+	}
+}
