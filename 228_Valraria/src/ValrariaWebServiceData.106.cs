@@ -172,8 +172,8 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 					                 (baseUdfList[i] as KeyFieldDefinition).Items[j].DisplayValue = (e[i] as Valraria.Data.KeyFieldDefinition).Items[j].DisplayValue;
 					                 (baseUdfList[i] as KeyFieldDefinition).Items[j].InternalOptionListId = (e[i] as Valraria.Data.KeyFieldDefinition).Items[j].InternalOptionListId;
 					                 (baseUdfList[i] as KeyFieldDefinition).Items[j].OptionListId = (e[i] as Valraria.Data.KeyFieldDefinition).Items[j].OptionListId;
-					                 (baseUdfList[i] as KeyFieldDefinition).Items[j].OwnerAddressBook = ((MxAbObject)(e[i] as Valraria.Data.KeyFieldDefinition).Items[j]).OwnerAddressBook;
-					                 (baseUdfList[i] as KeyFieldDefinition).Items[j].Key = ((MxObject)(e[i] as Valraria.Data.KeyFieldDefinition).Items[j]).Key;
+					                 (baseUdfList[i] as KeyFieldDefinition).Items[j].OwnerAddressBook = ((Valraria.Data.MxAbObject)(e[i] as Valraria.Data.KeyFieldDefinition).Items[j]).OwnerAddressBook;
+					                 (baseUdfList[i] as KeyFieldDefinition).Items[j].Key = ((Valraria.Data.MxObject)(e[i] as Valraria.Data.KeyFieldDefinition).Items[j]).Key;
 									}
                        (baseUdfList[i] as KeyFieldDefinition).TypeId = (e[i] as Valraria.Data.KeyFieldDefinition).TypeId;
                        (baseUdfList[i] as KeyFieldDefinition).DataType = (e[i] as Valraria.Data.KeyFieldDefinition).DataType;
@@ -330,8 +330,8 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 							    ((MxTable)(baseUdfList[i] as KeyFieldDefinition).Field).Items[j].DisplayValue = ((Valraria.Data.MxTable)(e[i] as Valraria.Data.KeyFieldDefinition).Field).Items[j].DisplayValue; 
 							    ((MxTable)(baseUdfList[i] as KeyFieldDefinition).Field).Items[j].InternalOptionListId = ((Valraria.Data.MxTable)(e[i] as Valraria.Data.KeyFieldDefinition).Field).Items[j].InternalOptionListId; 
 							    ((MxTable)(baseUdfList[i] as KeyFieldDefinition).Field).Items[j].OptionListId = ((Valraria.Data.MxTable)(e[i] as Valraria.Data.KeyFieldDefinition).Field).Items[j].OptionListId; 
-							    ((MxTable)(baseUdfList[i] as KeyFieldDefinition).Field).Items[j].OwnerAddressBook = ((MxAbObject)((Valraria.Data.MxTable)(e[i] as Valraria.Data.KeyFieldDefinition).Field).Items[j]).OwnerAddressBook; 
-							    ((MxTable)(baseUdfList[i] as KeyFieldDefinition).Field).Items[j].Key = ((MxObject)((Valraria.Data.MxTable)(e[i] as Valraria.Data.KeyFieldDefinition).Field).Items[j]).Key; 
+							    ((MxTable)(baseUdfList[i] as KeyFieldDefinition).Field).Items[j].OwnerAddressBook = ((Valraria.Data.MxAbObject)((Valraria.Data.MxTable)(e[i] as Valraria.Data.KeyFieldDefinition).Field).Items[j]).OwnerAddressBook; 
+							    ((MxTable)(baseUdfList[i] as KeyFieldDefinition).Field).Items[j].Key = ((Valraria.Data.MxObject)((Valraria.Data.MxTable)(e[i] as Valraria.Data.KeyFieldDefinition).Field).Items[j]).Key; 
 						    } 
 						    ((MxTable)(baseUdfList[i] as KeyFieldDefinition).Field).Key = ((Valraria.Data.MxField)(e[i] as Valraria.Data.KeyFieldDefinition).Field).Key; 
 						    ((MxTable)(baseUdfList[i] as KeyFieldDefinition).Field).OptionListDefined = ((Valraria.Data.MxField)(e[i] as Valraria.Data.KeyFieldDefinition).Field).OptionListDefined; 
@@ -399,8 +399,8 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 							// type does not expose directly. If an item is not of those types, the
 							// cast throws an InvalidCastException, which the catch below does not
 							// handle.
-							baseUdfList[i].Items[j].OwnerAddressBook = ((MxAbObject)e[i].Items[j]).OwnerAddressBook;
-							baseUdfList[i].Items[j].Key = ((MxObject)e[i].Items[j]).Key;
+							baseUdfList[i].Items[j].OwnerAddressBook = ((Valraria.Data.MxAbObject)e[i].Items[j]).OwnerAddressBook;
+							baseUdfList[i].Items[j].Key = ((Valraria.Data.MxObject)e[i].Items[j]).Key;
 						} 
                         // The type, data type, owner, key and folder come from the engine after
                         // propagation, so they may differ from what the caller sent.
@@ -576,8 +576,8 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 							    ((MxTable)baseUdfList[i].Field).Items[j].DisplayValue = ((Valraria.Data.MxTable)e[i].Field).Items[j].DisplayValue; 
 							    ((MxTable)baseUdfList[i].Field).Items[j].InternalOptionListId = ((Valraria.Data.MxTable)e[i].Field).Items[j].InternalOptionListId; 
 							    ((MxTable)baseUdfList[i].Field).Items[j].OptionListId = ((Valraria.Data.MxTable)e[i].Field).Items[j].OptionListId; 
-							    ((MxTable)baseUdfList[i].Field).Items[j].OwnerAddressBook = ((MxAbObject)((Valraria.Data.MxTable)e[i].Field).Items[j]).OwnerAddressBook; 
-							    ((MxTable)baseUdfList[i].Field).Items[j].Key = ((MxObject)((Valraria.Data.MxTable)e[i].Field).Items[j]).Key; 
+							    ((MxTable)baseUdfList[i].Field).Items[j].OwnerAddressBook = ((Valraria.Data.MxAbObject)((Valraria.Data.MxTable)e[i].Field).Items[j]).OwnerAddressBook; 
+							    ((MxTable)baseUdfList[i].Field).Items[j].Key = ((Valraria.Data.MxObject)((Valraria.Data.MxTable)e[i].Field).Items[j]).Key; 
 						    } 
 						    ((MxTable)baseUdfList[i].Field).Key = ((Valraria.Data.MxField)e[i].Field).Key; 
 						    ((MxTable)baseUdfList[i].Field).OptionListDefined = ((Valraria.Data.MxField)e[i].Field).OptionListDefined; 

@@ -119,7 +119,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             AddressBookMaster abMaster = this.GetAddressBookMaster();
             AbEntryAccess acc = (AbEntryAccess)abMaster.CreateAbEntryAccess(sLoginString);       
             acc.PopulateFieldLabels = false;
-            ReturnValue = ((MxAbAccess)acc).GetThisQuarterEndDate();
+            ReturnValue = ((MxAccess)acc).GetThisQuarterEndDate();
         }
         catch (MxException mxe)
         {
@@ -141,7 +141,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             AddressBookMaster abMaster = this.GetAddressBookMaster();
             OptionAccess acc = (OptionAccess)abMaster.CreateOptionAccess(sLoginString);       
             acc.PopulateFieldLabels = false;
-            ReturnValue = ((MxAbAccess)acc).GetThisQuarterStartDate();
+            ReturnValue = ((MxAccess)acc).GetThisQuarterStartDate();
         }
         catch (MxException mxe)
         {
@@ -163,7 +163,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             AddressBookMaster abMaster = this.GetAddressBookMaster();
             AppointmentAccess acc = (AppointmentAccess)abMaster.CreateAppointmentAccess(sLoginString);       
             acc.PopulateFieldLabels = false;
-            ReturnValue = ((MxAbAccess)acc).GetNextQuarterStartDate();
+            ReturnValue = ((MxAccess)acc).GetNextQuarterStartDate();
         }
         catch (MxException mxe)
         {

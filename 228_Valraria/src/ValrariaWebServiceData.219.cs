@@ -22,7 +22,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             searchCatalogAccess.PopulateFieldLabels = false;
             // The "as" cast yields null if the access object is not an MxAbAccess, so the call
             // would throw a NullReferenceException, which this catch does not handle.
-            ReturnValue = (searchCatalogAccess as MxAbAccess).ReadCurrencyPrefix(sCurrencyKey);
+            ReturnValue = (searchCatalogAccess as MxAccess).ReadCurrencyPrefix(sCurrencyKey);
         }
         catch (Valraria.Data.MxException exception)
         {
@@ -48,7 +48,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             abEntryAccess.PopulateFieldLabels = false;
             // The Q2 start date comes back as a string in the format MxAbAccess produces, not as a
             // DateTime.
-            ReturnValue = (abEntryAccess as MxAbAccess).GetQ2StartDate(fiscalYear);
+            ReturnValue = (abEntryAccess as MxAccess).GetQ2StartDate(fiscalYear);
         }
         catch (Valraria.Data.MxException exception)
         {
@@ -70,7 +70,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             Valraria.Data.AddressBookMaster ab = GetAddressBookMaster();
             TaskAccess taskAccess = ab.CreateTaskAccess(sLoginString);
             taskAccess.PopulateFieldLabels = false;
-            ReturnValue = (taskAccess as MxAbAccess).GetQ3StartDate(fiscalYear);
+            ReturnValue = (taskAccess as MxAccess).GetQ3StartDate(fiscalYear);
         }
         catch (Valraria.Data.MxException exception)
         {

@@ -19,7 +19,7 @@ public partial class ValrariaWebServiceData : WebService
             AddressBookMaster master = this.GetAddressBookMaster();
             ColoringRuleAccess access = master.CreateColoringRuleAccess(sLoginString);
             ((MxAccess)access).PopulateFieldLabels = false;
-            ReturnValue = ((MxAbAccess)access).GetLoggedInUserKey();
+            ReturnValue = ((MxAccess)access).GetLoggedInUserKey();
         }
         catch (MxException mxEx)
         {

@@ -48,7 +48,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
             ((Valraria.Data.MxAccess)appointmentAccess).PopulateFieldLabels = false;
             // Field labels are switched off on the access object before this single read; the year
             // itself does not depend on labels.
-            ReturnValue = ((Valraria.Data.MxAbAccess)appointmentAccess).GetCurrentFiscalYear();
+            ReturnValue = ((Valraria.Data.MxAccess)appointmentAccess).GetCurrentFiscalYear();
         } catch (Valraria.Data.MxException ex) {
             success = false;
             errMsg = new ErrorMessage();
@@ -214,7 +214,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
             ((Valraria.Data.MxAccess)detailFieldAccess).PopulateFieldLabels = false;
             // The date is returned as the string the data layer produces. No parsing or formatting
             // happens in this service.
-            ReturnValue = ((Valraria.Data.MxAbAccess)detailFieldAccess).GetQ4EndDate(fiscalYear);
+            ReturnValue = ((Valraria.Data.MxAccess)detailFieldAccess).GetQ4EndDate(fiscalYear);
         } catch (Valraria.Data.MxException ex) {
             success = false;
             errMsg = new ErrorMessage();
@@ -236,7 +236,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
             ((Valraria.Data.MxAccess)resourceAccess).PopulateFieldLabels = false;
             // No fiscal year is passed here. The data layer decides which quarter counts as the
             // last one.
-            ReturnValue = ((Valraria.Data.MxAbAccess)resourceAccess).GetLastQuarterEndDate();
+            ReturnValue = ((Valraria.Data.MxAccess)resourceAccess).GetLastQuarterEndDate();
         } catch (Valraria.Data.MxException ex) {
             success = false;
             errMsg = new ErrorMessage();

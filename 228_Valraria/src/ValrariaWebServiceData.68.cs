@@ -158,7 +158,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             ((MxAccess)oCompanyLibAccess).PopulateFieldLabels = false;
             // The casts reach PopulateFieldLabels and GetQ3EndDate through the MxAccess and
             // MxAbAccess types rather than through CompanyLibAccess itself.
-            ReturnValue = ((MxAbAccess)oCompanyLibAccess).GetQ3EndDate(fiscalYear);
+            ReturnValue = ((MxAccess)oCompanyLibAccess).GetQ3EndDate(fiscalYear);
             ReturnBool = true;
         }
 

@@ -23,6 +23,42 @@ namespace Valraria.Data
 		public void SetSearchString(SearchCatalog catalog, string searchString) { SetSearchString(catalog.Key, searchString); }
 	}
 
+	public partial class AbEntryAccess
+	{
+		/// <summary>The action plans of the source entry become the target's.</summary>
+		public void UpdateActionPlan(string sourceKey, string targetKey) { Relink<ActionPlan>(sourceKey, targetKey, "ParentKey"); }
+
+		/// <summary>Copies the documents of the source entry to the target; with deleteSource they move.</summary>
+		public void CopyDocuments(string sourceKey, string targetKey, bool deleteSource) { CopyOwned<Document>(sourceKey, targetKey, deleteSource, "ParentKey"); }
+	}
+
+	/// <summary>Members the web service calls on UdfAccess; DetailFieldAccess has them as its subclass.</summary>
+	public partial class UdfAccess
+	{
+		/// <summary>The value of the field with the number (its row in the store) for the record; a list's items are joined by the separator.</summary>
+		public string GetFieldValue(int fieldId, string parentKey, string separator)
+		{
+			string key = Store.Scalar("SELECT Key FROM MxObjects WHERE rowid = @p0", (long)fieldId) as string;
+			if (key == null || FindSetup(key) == null) throw new MxRecordNotFoundException("The field was not found.");
+			UdfValue v = Udfs.FindValue(Store, parentKey, key);
+			return v == null ? "" : v.Value.Value.Replace(ValueSeparator, separator ?? ValueSeparator);
+		}
+
+		public void LoadCurrentUserDefaultOpportunityEntryValues(ref UdfDefinitionList list) { LoadDefaults(ref list, "Opportunity"); }
+
+		/// <summary>Replaces the items of the table field with the given ones (those with a key keep it).</summary>
+		public void UdfSetupTableItemSet(string udfSetupKey, UdfSetupTableItemList items)
+		{
+			if (FindSetup(udfSetupKey) == null) throw new MxRecordNotFoundException("The field was not found.");
+			foreach (UdfSetupTableItem old in TableItems(udfSetupKey)) Store.Delete(typeof(UdfSetupTableItem), old.Key);
+			foreach (UdfSetupTableItem item in items)
+			{
+				item.SetupKey.Value = udfSetupKey;
+				SaveObject(item);
+			}
+		}
+	}
+
 	public abstract partial class MxAccess
 	{
 		/// <summary>
