@@ -2,7 +2,7 @@ using System;
 
 namespace Valraria.Data
 {
-	public class Email : MxAbObject
+	public partial class Email : MxAbObject
 	{
 	    public MxString From = new MxString();
 	    public MxString To = new MxString();

@@ -1,8 +1,6 @@
-
-
 namespace Valraria.Data
 {
-	public class NewsItem : MxAbObject
+	public partial class NewsItem : MxAbObject
 	{
 	    public MxString Headline = new MxString();
 	    public MxString UserContext = new MxString();
