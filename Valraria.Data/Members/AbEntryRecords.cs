@@ -31,12 +31,13 @@ namespace Valraria.Data
 			if (key == null || Array.IndexOf(types, Store.TypeOfKey(key)) < 0) throw new MxRecordNotFoundException("The record was not found.");
 			return key;
 		}
+
+		public string ReadCSCaseKeyFromIds(long dataMachineId, long sequenceNumber) { return KeyFromIds(dataMachineId, sequenceNumber, "CSCase"); }
 	}
 
 	public partial class AbEntryAccess
 	{
 		public string ReadAbEntryKeyFromIds(long dataMachineId, long sequenceNumber) { return KeyFromIds(dataMachineId, sequenceNumber, "Company", "Individual", "Contact", "AbEntry"); }
-		public string ReadCSCaseKeyFromIds(long dataMachineId, long sequenceNumber) { return KeyFromIds(dataMachineId, sequenceNumber, "CSCase"); }
 
 		/// <summary>The notes about the entry, the latest first.</summary>
 		public NoteList ReadNoteList(string key)

@@ -32,6 +32,22 @@ namespace Valraria.Data
 		public void CopyDocuments(string sourceKey, string targetKey, bool deleteSource) { CopyOwned<Document>(sourceKey, targetKey, deleteSource, "ParentKey"); }
 	}
 
+	public partial class DocumentAccess
+	{
+		public string ReadTemplateDocumentKeyFromIds(long dataMachineId, long sequenceNumber) { return KeyFromIds(dataMachineId, sequenceNumber, "TemplateDocument"); }
+	}
+
+	public partial class TaskAccess
+	{
+		/// <summary>The number of tasks of the entry (or of the contact).</summary>
+		public int ReadTaskCount(string parentKey)
+		{
+			int count = 0;
+			foreach (Task t in Store.ReadAll<Task>()) if (t.ParentKey.Value == parentKey || t.ParentContactKey.Value == parentKey) count++;
+			return count;
+		}
+	}
+
 	/// <summary>Members the web service calls on UdfAccess; DetailFieldAccess has them as its subclass.</summary>
 	public partial class UdfAccess
 	{
