@@ -1,10 +1,6 @@
 extern alias webservice;
 using System;
 using System.Collections;
-using System.Configuration;
-using System.IO;
-using System.Reflection;
-using System.Web;
 using Valraria.Data;
 using Xunit;
 using Service = webservice::ValrariaWebServiceData;
@@ -52,19 +48,7 @@ namespace Valraria.Tests
 
 		public void Dispose() { folder.Dispose(); }
 
-		/// <summary>As WebServiceTests: the service keeps its AddressBookMaster in the application state of a request.</summary>
-		private static bool InRequest(Func<bool> call)
-		{
-			FieldInfo system = typeof(ConfigurationManager).GetField("configSystem", BindingFlags.NonPublic | BindingFlags.Static);
-			object testConfiguration = system.GetValue(null);
-			HttpContext.Current = new HttpContext(new HttpRequest("ValrariaWebServiceData.asmx", "http://localhost/WebService/ValrariaWebServiceData.asmx", ""), new HttpResponse(new StringWriter()));
-			try { return call(); }
-			finally
-			{
-				HttpContext.Current = null;
-				system.SetValue(null, testConfiguration);
-			}
-		}
+		private static bool InRequest(Func<bool> call) { return WebServiceTests.InRequest(call); }
 
 		private WebCompany[] Companies(string search)
 		{

@@ -30,7 +30,7 @@ namespace Valraria.Tests
 		/// web runtime, once a request exists, reads the app settings from a web.config; the test's own
 		/// configuration is put back afterwards for the other tests.
 		/// </summary>
-		private static bool InRequest(Func<bool> call)
+		internal static bool InRequest(Func<bool> call)
 		{
 			FieldInfo system = typeof(ConfigurationManager).GetField("configSystem", BindingFlags.NonPublic | BindingFlags.Static);
 			object testConfiguration = system.GetValue(null);
