@@ -6,8 +6,6 @@ using Valraria.Data;
 /// <summary>
 /// This Webservice contains methods which can be exposed for use by the client applications
 /// </summary>
-[WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
-[WebService(Namespace = "Valraria.WebService.Data")]
 public partial class ValrariaWebServiceData : System.Web.Services.WebService
 {
 
@@ -160,7 +158,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             ((MxAccess)oCompanyLibAccess).PopulateFieldLabels = false;
             // The casts reach PopulateFieldLabels and GetQ3EndDate through the MxAccess and
             // MxAbAccess types rather than through CompanyLibAccess itself.
-            ReturnValue = ((MxAbAccess)oCompanyLibAccess).GetQ3EndDate(fiscalYear);
+            ReturnValue = ((MxAccess)oCompanyLibAccess).GetQ3EndDate(fiscalYear);
             ReturnBool = true;
         }
 
