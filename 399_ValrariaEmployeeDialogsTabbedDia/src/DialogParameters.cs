@@ -93,7 +93,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs
             return defaultValue;
         }
 
-        public DialogParameters(string CurrentUserID, Page page, UserAccess userAccess)
+        public DialogParameters(string CurrentUserID, Page page, Valraria.Data.UserAccess userAccess)
         {
             HttpRequest request = page.Request;
             HttpServerUtility server = page.Server;

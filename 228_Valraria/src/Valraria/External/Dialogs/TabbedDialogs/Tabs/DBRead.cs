@@ -43,7 +43,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs
 			UDFDefListSessionID = SessionId;
 		}
 
-		public DBRead(MaxData parentPage, AddressBookMaster master, string loginString, string SessionId)
+		public DBRead(MaxPage parentPage, AddressBookMaster master, string loginString, string SessionId)
 		{
 			Master = master;
 			LoginString = loginString;
