@@ -1,0 +1,108 @@
+using System;
+using System.IO;
+using System.Web;
+using System.Web.SessionState;
+using System.Web.UI;
+using Valraria.Data;
+using Xunit;
+using EmployeeDBRead = Valraria.Employee.Dialogs.TabbedDialogs.Tabs.DBRead;
+using ExternalDBRead = Valraria.External.Dialogs.TabbedDialogs.Tabs.DBRead;
+
+namespace Valraria.Tests
+{
+	[Collection("data folder")]
+	public class TabbedDialogTests : IDisposable
+	{
+		private readonly DataFolder folder = new DataFolder();
+		private readonly AddressBookMaster master;
+		private readonly string login;
+		private readonly Company acme;
+		private readonly Company globex;
+		private readonly UdfSetupAlphanumeric region;
+
+		public TabbedDialogTests()
+		{
+			AddressBookMaster.InitializeAddressBook("sales.db", "Sales", "sales.db", null, AddressBookMaster.MasterUserId, "SECRET", false);
+			master = new AddressBookMaster(new GlobalAccess().ReadAddressBookList()[0].Key);
+			login = master.Login("MASTER", "SECRET");
+			AbEntryAccess entries = master.CreateAbEntryAccess(login);
+			acme = new Company();
+			acme.CompanyName.Value = "Acme";
+			entries.Insert(acme);
+			globex = new Company();
+			globex.CompanyName.Value = "Globex";
+			entries.Insert(globex);
+			region = new UdfSetupAlphanumeric();
+			region.Name.Value = "Region";
+			region.ForAbEntry = true;
+			region.Company.Value = true;
+			UdfAccess udfs = master.CreateUdfAccess(login);
+			udfs.UdfSetupInsert(region);
+			udfs.SetFieldValue(region.Key, acme.Key, "North", null);
+			udfs.SetFieldValue(region.Key, globex.Key, "South", null);
+		}
+
+		private readonly object testConfiguration = ConfigSystem.GetValue(null);
+		private static readonly System.Reflection.FieldInfo ConfigSystem = typeof(System.Configuration.ConfigurationManager).GetField("configSystem",
+			System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+
+		public void Dispose()
+		{
+			HttpContext.Current = null;
+			ConfigSystem.SetValue(null, testConfiguration);
+			folder.Dispose();
+		}
+
+		/// <summary>A page of a request that has a session, as a tab page's dialog has.</summary>
+		private static Page PageWithSession()
+		{
+			Page page = new Page();
+			HttpContext context = new HttpContext(new HttpRequest("Dialog.aspx", "http://localhost/Employee/Dialogs/TabbedDialogs/Dialog.aspx", ""), new HttpResponse(new StringWriter()));
+			SessionStateUtility.AddHttpSessionStateToContext(context, new HttpSessionStateContainer("s",
+				new SessionStateItemCollection(), new HttpStaticObjectsCollection(), 20, true,
+				HttpCookieMode.UseCookies, SessionStateMode.InProc, false));
+			HttpContext.Current = context;
+			return page;
+		}
+
+		private static string Value(UdfDefinitionList list)
+		{
+			return ((UdfDefinition)Assert.Single(list)).Field.Text;
+		}
+
+		[Fact]
+		public void EmployeeTabReadsTheEntrysCustomFieldsAndKeepsThemInTheSession()
+		{
+			Page page = PageWithSession();
+			EmployeeDBRead read = new EmployeeDBRead(page, master, login, "AbUDFs");
+			Assert.Equal("North", Value(read.GetUdfDefList(acme.Key, true, false)));
+			Assert.NotNull(page.Session["AbUDFs"]);
+		}
+
+		[Fact]
+		public void CachedListIsGivenForAnotherEntryUntilTheDatabaseReadIsForced()
+		{
+			Page page = PageWithSession();
+			EmployeeDBRead read = new EmployeeDBRead(page, master, login, "AbUDFs");
+			read.GetUdfDefList(acme.Key, true, false);
+			Assert.Equal("North", Value(new EmployeeDBRead(page, master, login, "AbUDFs").GetUdfDefList(globex.Key, true, false)));
+			Assert.Equal("South", Value(read.GetUdfDefList(globex.Key, true, true)));
+			read.ClearUdfDefList();
+			Assert.Null(page.Session["AbUDFs"]);
+		}
+
+		[Fact]
+		public void CustomerPortalTabKeepsTheSystemFieldsApartFromTheCustomFields()
+		{
+			Valraria.Web.UI.MaxPage maxPage = new Valraria.Web.UI.MaxPage();
+			Page page = PageWithSession();
+			ExternalDBRead read = new ExternalDBRead(maxPage, master, login, "CaseUDFs");
+			Assert.Equal("North", Value(read.GetUdfDefList(acme.Key, true, false)));
+			read.GetSysUdfDefList(acme.Key, true, false);
+			Assert.NotNull(page.Session["CaseUDFs_sys"]);
+			read.ClearSysUdfDefList();
+			Assert.Null(page.Session["CaseUDFs_sys"]);
+			Assert.NotNull(page.Session["CaseUDFs"]);
+		}
+	}
+}
