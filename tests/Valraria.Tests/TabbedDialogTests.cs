@@ -25,13 +25,8 @@ namespace Valraria.Tests
 			AddressBookMaster.InitializeAddressBook("sales.db", "Sales", "sales.db", null, AddressBookMaster.MasterUserId, "SECRET", false);
 			master = new AddressBookMaster(new GlobalAccess().ReadAddressBookList()[0].Key);
 			login = master.Login("MASTER", "SECRET");
-			AbEntryAccess entries = master.CreateAbEntryAccess(login);
-			acme = new Company();
-			acme.CompanyName.Value = "Acme";
-			entries.Insert(acme);
-			globex = new Company();
-			globex.CompanyName.Value = "Globex";
-			entries.Insert(globex);
+			acme = NewCompany("Acme");
+			globex = NewCompany("Globex");
 			region = new UdfSetupAlphanumeric();
 			region.Name.Value = "Region";
 			region.ForAbEntry = true;
@@ -45,6 +40,14 @@ namespace Valraria.Tests
 		private readonly object testConfiguration = ConfigSystem.GetValue(null);
 		private static readonly System.Reflection.FieldInfo ConfigSystem = typeof(System.Configuration.ConfigurationManager).GetField("configSystem",
 			System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+
+		private Company NewCompany(string name)
+		{
+			Company company = new Company();
+			company.CompanyName.Value = name;
+			master.CreateAbEntryAccess(login).Insert(company);
+			return company;
+		}
 
 		public void Dispose()
 		{
