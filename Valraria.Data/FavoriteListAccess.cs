@@ -100,7 +100,7 @@ namespace Valraria.Data
 			int n = 0;
 			foreach (FavoriteListMember m in Store.ReadAll<FavoriteListMember>())
 				if (m.FavoriteList.Value == favoriteListKey && Store.TypeOfKey(m.Member.Value) != null
-					&& (objectType == null || new MxKey(m.Member.Value).IsForObject(objectType))) n++;
+					&& (objectType == null || new MxKey(m.Member.Value).IsOfKind(objectType))) n++;
 			return n;
 		}
 

@@ -21,14 +21,18 @@ namespace Valraria.Data
 			get { int dash = key.IndexOf('-'); return dash < 0 ? "" : key.Substring(0, dash); }
 		}
 
-		/// <summary>Whether the key is of an object of the type or of one of its subtypes (a Contact key is for "AbEntry").</summary>
+		/// <summary>Whether the key is of an object of the type itself (a Contact key is not for "AbEntry").</summary>
 		public bool IsForObject(string objectType)
 		{
-			string own = ObjectType;
-			if (own.Length == 0 || string.IsNullOrEmpty(objectType)) return false;
-			if (string.Equals(own, objectType, StringComparison.OrdinalIgnoreCase)) return true;
-			Type ownType = typeof(MxKey).Assembly.GetType("Valraria.Data." + own, false, true);
-			Type wanted = typeof(MxKey).Assembly.GetType("Valraria.Data." + objectType, false, true);
+			return ObjectType.Length > 0 && string.Equals(ObjectType, objectType, StringComparison.OrdinalIgnoreCase);
+		}
+
+		/// <summary>Whether the key is of an object of the type or of one of its subtypes (a Contact key is of "AbEntry").</summary>
+		internal bool IsOfKind(string objectType)
+		{
+			if (IsForObject(objectType)) return true;
+			Type ownType = typeof(MxKey).Assembly.GetType("Valraria.Data." + ObjectType, false, true);
+			Type wanted = string.IsNullOrEmpty(objectType) ? null : typeof(MxKey).Assembly.GetType("Valraria.Data." + objectType, false, true);
 			return ownType != null && wanted != null && wanted.IsAssignableFrom(ownType);
 		}
 

@@ -190,5 +190,15 @@ namespace Valraria.Tests
 			Assert.Equal(acme.Key, logging.LoggingDetailTable.Rows[0]["AbKey"]);
 			Assert.True(logging.IsRecipient(acme.Key));
 		}
+
+		[Fact]
+		public void ObjectTypeOfAnEntryKeyIsItsOwnKind()
+		{
+			Company company = new Company();
+			company.CompanyName.Value = "Hartley Ltd";
+			master.CreateAbEntryAccess(login).Insert(company);
+			Assert.Equal(Valraria.Employee.ObjectType.Company, Valraria.Employee.ObjectType.GetObjectType(company.Key));
+			Assert.False(new MxKey(company.Key).IsForObject("AbEntry"));
+		}
 	}
 }
