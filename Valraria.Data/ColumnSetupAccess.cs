@@ -4,9 +4,9 @@ using System.Globalization;
 namespace Valraria.Data
 {
 	[Serializable]
-	public class ColumnSetupList : MxList<ColumnSetup> { }
+	public partial class ColumnSetupList : MxList<ColumnSetup> { }
 	[Serializable]
-	public class ColumnList : MxList<Column> { }
+	public partial class ColumnList : MxList<Column> { }
 
 	/// <summary>The column setups of the lists (which columns a list of entries, cases, ... shows) and their columns.</summary>
 	public partial class ColumnSetupAccess : MxAccess

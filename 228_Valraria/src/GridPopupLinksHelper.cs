@@ -3,7 +3,7 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 
 using Valraria.Data;
-using AbEntry = Valraria.Employee.AbEntry;
+using AbEntry = Valraria.Data.AbEntry;
 
 /// <summary>
 /// Builds the Open, Edit and View links for one entry's grid popup as literal HTML, showing only

@@ -1,9 +1,6 @@
 using System;
-using Valraria.CompanyAbiliti;
 using Valraria.Web.UI;
 using Valraria.Web.UI.MaxGrid;
-using Valraria.Web.Globalization;
-using Valraria.Web.Services;
 using Valraria.Employee;
 using Valraria.Employee.Dialogs.TabbedDialogs;
 

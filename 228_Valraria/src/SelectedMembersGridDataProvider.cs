@@ -31,7 +31,7 @@ public class SelectedMembersGridDataProvider : MaxGrid2DataProvider
     private bool m_IsGlobalEdit;
     private AddressBookMaster m_AbMaster;
     private string m_LoginString;
-    private UserAccess m_UserAccess;
+    private Valraria.Data.UserAccess m_UserAccess;
 
     private StrResourceMgr m_StrResMgr;
     private string m_FullAccessMemberListStr;

@@ -130,6 +130,7 @@ namespace Valraria.Tests
 			public EntryGrid() : base(null, "", null) { }
 			public override void OnColumnData()
 			{
+				if (!ColumnSet.IsEmpty()) return;
 				ColumnSet.AddColumn(new MaxGrid2Column("Name", 120));
 				ColumnSet.AddColumn(new MaxGrid2Column("Hidden", 0));
 			}

@@ -8,15 +8,39 @@ using System.Web.UI.WebControls;
 namespace Valraria.Web.UI.MaxGrid
 {
 	/// <summary>
-	/// A grid of address-book records fed by a MaxGrid2DataProvider: a table of the shown columns with a
-	/// check box a row; the ticked keys post back as the field "&lt;UniqueID&gt;$sel".
+	/// A grid of address-book records fed by a MaxGrid2DataProvider: its toolbar, then a table of the shown
+	/// columns with a check box and a current-row choice a row. On a postback the ticked keys (the field
+	/// "&lt;UniqueID&gt;$sel") become the provider's Selection, the chosen row ("$cur") its current key, a changed
+	/// toolbar list ("$tb$&lt;Id&gt;") raises OnToolbarChange and a toolbar button ("$cmd") OnClientCommand;
+	/// "$page" picks the page shown.
 	/// </summary>
 	public partial class MaxGrid2 : WebControl
 	{
 		public const string SelectionSuffix = "$sel";
-		public MaxGrid2DataProvider DataProvider;
+		private MaxGrid2DataProvider dataProvider;
+		/// <summary>Whether the rows are shown a page at a time (else all).</summary>
+		public bool ShowPaging = true;
 
 		public MaxGrid2() : base(HtmlTextWriterTag.Table) { }
+
+		internal MaxGrid2(MaxGrid2DataProvider provider) : this() { dataProvider = provider; }
+
+		public MaxGrid2DataProvider DataProvider
+		{
+			get { return dataProvider; }
+			set
+			{
+				dataProvider = value;
+				if (value != null) value.Attach(this);
+			}
+		}
+
+		/// <summary>The key of the grid's current row.</summary>
+		public string CurrentKey
+		{
+			get { return dataProvider == null ? null : dataProvider.currentKey; }
+			set { if (dataProvider != null) dataProvider.currentKey = value; }
+		}
 
 		/// <summary>The keys ticked in the grid gridId of the page (in every grid when gridId is empty).</summary>
 		public static ArrayList SelectedKeysOf(Page page, string gridId)
@@ -34,43 +58,142 @@ namespace Valraria.Web.UI.MaxGrid
 			return keys;
 		}
 
+		/// <summary>The index of the data column of the shown column c: DATAnnnn by name, else the one after its sort column.</summary>
+		public static int DataColumnOf(DataTable table, int c)
+		{
+			string name = "DATA" + (c + 1).ToString("D4");
+			return table.Columns.Contains(name) ? table.Columns[name].Ordinal : 2 * c + 3;
+		}
+
+		protected override void OnLoad(EventArgs e)
+		{
+			base.OnLoad(e);
+			if (dataProvider == null || !Page.IsPostBack) return;
+			dataProvider.Attach(this);
+			HttpRequest request = Page.Request;
+			dataProvider.Selection = SelectedKeysOf(Page, UniqueID);
+			if (request.Form[UniqueID + "$cur"] != null) CurrentKey = request.Form[UniqueID + "$cur"];
+			dataProvider.OnToolbarData();
+			foreach (object part in dataProvider.Toolbar.Elements)
+			{
+				MaxGrid2ToolbarElement element = part as MaxGrid2ToolbarElement;
+				if (element != null) dataProvider.ChangeToolbarValue(element.Id, request.Form[UniqueID + "$tb$" + element.Id]);
+			}
+			string command = request.Form[UniqueID + "$cmd"];
+			if (!string.IsNullOrEmpty(command)) dataProvider.OnClientCommand(command, CurrentKey, new ArrayList());
+		}
+
 		protected override void RenderContents(HtmlTextWriter writer)
 		{
-			if (DataProvider == null) return;
-			DataProvider.OnColumnData();
-			DataTable table = DataProvider.OnInitAll();
+			if (dataProvider == null) return;
+			dataProvider.ClearResults();
+			dataProvider.OnToolbarData();
+			dataProvider.OnColumnData();
+			DataTable table = dataProvider.OnInitAll();
+			int shown = 0;
+			for (int c = 0; c < dataProvider.ColumnSet.Count; c++)
+				if (dataProvider.ColumnSet[c].Width != 0) shown++;
+			if (dataProvider.Toolbar.Elements.Count > 0)
+			{
+				writer.RenderBeginTag(HtmlTextWriterTag.Tr);
+				writer.AddAttribute(HtmlTextWriterAttribute.Colspan, (shown + 2).ToString());
+				writer.RenderBeginTag(HtmlTextWriterTag.Td);
+				foreach (MaxGrid2ToolbarPart part in dataProvider.Toolbar.Elements) part.Render(writer, UniqueID);
+				writer.RenderEndTag();
+				writer.RenderEndTag();
+			}
+			string error = dataProvider.ColumnSet.ExceptionMessage != string.Empty ? dataProvider.ColumnSet.ExceptionMessage : dataProvider.ErrorMessage;
+			if (!string.IsNullOrEmpty(error))
+			{
+				writer.RenderBeginTag(HtmlTextWriterTag.Tr);
+				writer.AddAttribute(HtmlTextWriterAttribute.Colspan, (shown + 2).ToString());
+				writer.AddAttribute(HtmlTextWriterAttribute.Class, "MaxGridError");
+				writer.RenderBeginTag(HtmlTextWriterTag.Td);
+				writer.WriteEncodedText(error);
+				writer.RenderEndTag();
+				writer.RenderEndTag();
+			}
 			writer.RenderBeginTag(HtmlTextWriterTag.Tr);
 			writer.RenderBeginTag(HtmlTextWriterTag.Th);
 			writer.RenderEndTag();
-			for (int c = 0; c < DataProvider.ColumnSet.Count; c++)
+			writer.RenderBeginTag(HtmlTextWriterTag.Th);
+			writer.RenderEndTag();
+			for (int c = 0; c < dataProvider.ColumnSet.Count; c++)
 			{
-				if (DataProvider.ColumnSet[c].Width == 0) continue;
-				writer.AddStyleAttribute(HtmlTextWriterStyle.Width, DataProvider.ColumnSet[c].Width + "px");
+				if (dataProvider.ColumnSet[c].Width == 0) continue;
+				writer.AddStyleAttribute(HtmlTextWriterStyle.Width, dataProvider.ColumnSet[c].Width + "px");
 				writer.RenderBeginTag(HtmlTextWriterTag.Th);
-				writer.WriteEncodedText(DataProvider.ColumnSet[c].Header);
+				writer.WriteEncodedText(dataProvider.ColumnSet[c].Header);
 				writer.RenderEndTag();
 			}
 			writer.RenderEndTag();
-			foreach (DataRow row in table.Rows)
+
+			int size = ShowPaging ? Math.Max(1, dataProvider.OnGetDefaultPageSize()) : Math.Max(1, table.Rows.Count);
+			int pages = (table.Rows.Count + size - 1) / size;
+			int page = 0;
+			if (ShowPaging && Page != null && Page.IsPostBack) int.TryParse(Page.Request.Form[UniqueID + "$page"], out page);
+			page = Math.Max(0, Math.Min(page, pages - 1));
+			ArrayList keys = new ArrayList();
+			for (int r = page * size; r < table.Rows.Count && r < (page + 1) * size; r++) keys.Add(Convert.ToString(table.Rows[r][0]));
+			dataProvider.PaintRows(keys);
+			Hashtable icons = new Hashtable();
+			if (dataProvider.ResultSet.Tables.Contains("IconData"))
+				foreach (DataRow icon in dataProvider.ResultSet.Tables["IconData"].Rows) icons[Convert.ToString(icon[0])] = Convert.ToString(icon[1]);
+			for (int r = page * size; r < table.Rows.Count && r < (page + 1) * size; r++)
 			{
+				DataRow row = table.Rows[r];
+				string key = Convert.ToString(row[0]);
+				string style = dataProvider.ColorData.StyleOf(key);
+				if (style != null) writer.AddAttribute(HtmlTextWriterAttribute.Style, style);
 				writer.RenderBeginTag(HtmlTextWriterTag.Tr);
-				writer.RenderBeginTag(HtmlTextWriterTag.Td);
-				writer.AddAttribute(HtmlTextWriterAttribute.Type, "checkbox");
-				writer.AddAttribute(HtmlTextWriterAttribute.Name, UniqueID + SelectionSuffix);
-				writer.AddAttribute(HtmlTextWriterAttribute.Value, Convert.ToString(row[0]));
-				writer.RenderBeginTag(HtmlTextWriterTag.Input);
-				writer.RenderEndTag();
-				writer.RenderEndTag();
-				for (int c = 0; c < DataProvider.ColumnSet.Count; c++)
+				RenderInput(writer, "checkbox", SelectionSuffix, key, dataProvider.Selection.Contains(key));
+				RenderInput(writer, "radio", "$cur", key, key == CurrentKey);
+				for (int c = 0; c < dataProvider.ColumnSet.Count; c++)
 				{
-					int data = 2 * c + 3;
-					if (DataProvider.ColumnSet[c].Width == 0 || data >= table.Columns.Count) continue;
+					int data = DataColumnOf(table, c);
+					if (dataProvider.ColumnSet[c].Width == 0 || data >= table.Columns.Count) continue;
 					writer.RenderBeginTag(HtmlTextWriterTag.Td);
+					string icon = dataProvider.ColumnSet[c].IncludeIcon ? icons[Convert.ToString(row[1])] as string : null;
+					if (icon != null)
+					{
+						writer.AddAttribute(HtmlTextWriterAttribute.Src, icon);
+						writer.RenderBeginTag(HtmlTextWriterTag.Img);
+						writer.RenderEndTag();
+					}
 					writer.WriteEncodedText(Convert.ToString(row[data]));
 					writer.RenderEndTag();
 				}
 				writer.RenderEndTag();
 			}
+			if (ShowPaging && pages > 1)
+			{
+				writer.RenderBeginTag(HtmlTextWriterTag.Tr);
+				writer.AddAttribute(HtmlTextWriterAttribute.Colspan, (shown + 2).ToString());
+				writer.RenderBeginTag(HtmlTextWriterTag.Td);
+				for (int p = 0; p < pages; p++)
+				{
+					writer.AddAttribute(HtmlTextWriterAttribute.Type, "submit");
+					writer.AddAttribute(HtmlTextWriterAttribute.Name, UniqueID + "$page");
+					writer.AddAttribute(HtmlTextWriterAttribute.Value, p.ToString());
+					if (p == page) writer.AddAttribute(HtmlTextWriterAttribute.Disabled, "disabled");
+					writer.RenderBeginTag(HtmlTextWriterTag.Input);
+					writer.RenderEndTag();
+				}
+				writer.RenderEndTag();
+				writer.RenderEndTag();
+			}
+		}
+
+		private void RenderInput(HtmlTextWriter writer, string type, string suffix, string key, bool isChecked)
+		{
+			writer.RenderBeginTag(HtmlTextWriterTag.Td);
+			writer.AddAttribute(HtmlTextWriterAttribute.Type, type);
+			writer.AddAttribute(HtmlTextWriterAttribute.Name, UniqueID + suffix);
+			writer.AddAttribute(HtmlTextWriterAttribute.Value, key);
+			if (isChecked) writer.AddAttribute(HtmlTextWriterAttribute.Checked, "checked");
+			writer.RenderBeginTag(HtmlTextWriterTag.Input);
+			writer.RenderEndTag();
+			writer.RenderEndTag();
 		}
 	}
 }

@@ -12,11 +12,16 @@ namespace Valraria.Web.UI.MaxGrid
 	{
 		public string Header;
 		public int Width;
+		/// <summary>Whether the column shows the row's type icon before its text.</summary>
+		public bool IncludeIcon;
 
-		public MaxGrid2Column(string header, int width)
+		public MaxGrid2Column(string header, int width) : this(header, width, false) { }
+
+		public MaxGrid2Column(string header, int width, bool includeIcon)
 		{
 			Header = header;
 			Width = width;
+			IncludeIcon = includeIcon;
 		}
 	}
 
@@ -24,9 +29,12 @@ namespace Valraria.Web.UI.MaxGrid
 	public class MaxGrid2ColumnSet
 	{
 		private readonly ArrayList columns = new ArrayList();
+		/// <summary>Why the columns could not be read (empty when they could).</summary>
+		public string ExceptionMessage = string.Empty;
 
 		public bool IsEmpty() { return columns.Count == 0; }
 		public void AddColumn(MaxGrid2Column column) { columns.Add(column); }
+		public void Clear() { columns.Clear(); }
 		public int Count { get { return columns.Count; } }
 		public MaxGrid2Column this[int index] { get { return (MaxGrid2Column)columns[index]; } }
 	}

@@ -39,7 +39,10 @@ namespace Valraria.Web.UI.MaxGrid
 
 	/// <summary>
 	/// Answers a grid's requests from its provider: "rows" (the default) gives the columns and one page of rows
-	/// (page, pageSize) as JSON; "delete" removes the rows of keys; "pagesize" sets the page size.
+	/// (page, pageSize) as JSON; "delete" removes the rows of keys; "pagesize" sets the page size; "client"
+	/// (commandId, key, params), "extra" (codeId, key), "toolbar" (id, value), "narrow", "add" and "update"
+	/// (key) and "report" (totals, keys) pass the grid's events to the provider and give what it left.
+	/// "selection" and "current" set the ticked keys and the current row first.
 	/// </summary>
 	public class MaxGrid2DataServerPage : Page
 	{
@@ -58,12 +61,14 @@ namespace Valraria.Web.UI.MaxGrid
 				Response.End();
 				return;
 			}
+			if (Request["selection"] != null) provider.Selection = Keys(Request["selection"]);
+			if (Request["current"] != null) provider.SetCurrentKey(Request["current"]);
 			string command = (Request["command"] ?? "rows").ToLowerInvariant();
+			if (command != "rows") provider.ClearResults();
 			if (command == "delete")
 			{
-				ArrayList keys = new ArrayList((Request["keys"] ?? "").Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries));
 				provider.RecordsToRemove.Clear();
-				provider.OnDeleteRecords(keys);
+				provider.OnDeleteRecords(Keys(Request["keys"]));
 				Response.Write(json.Serialize(new { removed = provider.RecordsToRemove }));
 			}
 			else if (command == "pagesize")
@@ -71,15 +76,51 @@ namespace Valraria.Web.UI.MaxGrid
 				provider.OnPageSizeChange(int.Parse(Request["pageSize"]));
 				Response.Write(json.Serialize(new { pageSize = provider.OnGetDefaultPageSize() }));
 			}
-			else
+			else if (command == "rows")
 				Response.Write(json.Serialize(Rows(provider, Request["page"], Request["pageSize"])));
+			else
+			{
+				if (command == "client") provider.OnClientCommand(Request["commandId"] ?? "", Request["key"], Keys(Request["params"]));
+				else if (command == "extra") { provider.OnBeforeExtraData(); provider.OnRowExtraData(Request["codeId"] ?? "", Request["key"]); }
+				else if (command == "toolbar") provider.ChangeToolbarValue(Request["id"], Request["value"]);
+				else if (command == "narrow") provider.OnNarrowBySelection();
+				else if (command == "add") provider.OnAddEntry(Request["key"]);
+				else if (command == "update") provider.OnUpdateEntry(Request["key"]);
+				else if (command == "report") provider.ReportExtraDataInXml(Request["totals"] == "1", Keys(Request["keys"]));
+				Response.Write(json.Serialize(Results(provider)));
+			}
 			Response.End();
 		}
 
-		/// <summary>The provider's shown columns and the rows of one page (page counts from 0).</summary>
+		private static ArrayList Keys(string list)
+		{
+			return new ArrayList((list ?? "").Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries));
+		}
+
+		/// <summary>What a command left for the client: its error, extra data, XML and the rows of its tables.</summary>
+		public static IDictionary Results(MaxGrid2DataProvider provider)
+		{
+			Hashtable result = new Hashtable();
+			result["error"] = provider.ErrorMessage;
+			result["extra"] = provider.ExtraData;
+			result["xml"] = provider.ResultXml == null ? null : provider.ResultXml.OuterXml;
+			Hashtable tables = new Hashtable();
+			foreach (DataTable t in provider.ResultSet.Tables)
+			{
+				ArrayList rows = new ArrayList();
+				foreach (DataRow r in t.Rows) rows.Add(Array.ConvertAll(r.ItemArray, Convert.ToString));
+				tables[t.TableName] = rows;
+			}
+			result["tables"] = tables;
+			return result;
+		}
+
+		/// <summary>The provider's shown columns and the rows of one page (page counts from 0), with the rows' colours and the errors.</summary>
 		public static IDictionary Rows(MaxGrid2DataProvider provider, string page, string pageSize)
 		{
-			if (provider.ColumnSet.IsEmpty()) provider.OnColumnData();
+			provider.ClearResults();
+			provider.OnToolbarData();
+			provider.OnColumnData();
 			DataTable table = provider.OnInitAll();
 			int size = string.IsNullOrEmpty(pageSize) ? provider.OnGetDefaultPageSize() : int.Parse(pageSize);
 			int first = (string.IsNullOrEmpty(page) ? 0 : int.Parse(page)) * size;
@@ -87,13 +128,19 @@ namespace Valraria.Web.UI.MaxGrid
 			for (int c = 0; c < provider.ColumnSet.Count; c++)
 				if (provider.ColumnSet[c].Width != 0) columns.Add(provider.ColumnSet[c].Header);
 			ArrayList rows = new ArrayList();
+			ArrayList keys = new ArrayList();
+			for (int r = first; r < table.Rows.Count && r < first + size; r++) keys.Add(Convert.ToString(table.Rows[r][0]));
+			provider.PaintRows(keys);
+			Hashtable colors = new Hashtable();
+			foreach (string key in keys)
+				if (provider.ColorData.StyleOf(key) != null) colors[key] = provider.ColorData.StyleOf(key);
 			for (int r = first; r < table.Rows.Count && r < first + size; r++)
 			{
 				ArrayList row = new ArrayList();
 				row.Add(Convert.ToString(table.Rows[r][0]));
 				for (int c = 0; c < provider.ColumnSet.Count; c++)
 				{
-					int data = 2 * c + 3;
+					int data = MaxGrid2.DataColumnOf(table, c);
 					if (provider.ColumnSet[c].Width != 0 && data < table.Columns.Count) row.Add(Convert.ToString(table.Rows[r][data]));
 				}
 				rows.Add(row);
@@ -102,6 +149,8 @@ namespace Valraria.Web.UI.MaxGrid
 			result["columns"] = columns;
 			result["rows"] = rows;
 			result["total"] = table.Rows.Count;
+			result["colors"] = colors;
+			result["error"] = provider.ColumnSet.ExceptionMessage != string.Empty ? provider.ColumnSet.ExceptionMessage : provider.ErrorMessage;
 			return result;
 		}
 	}

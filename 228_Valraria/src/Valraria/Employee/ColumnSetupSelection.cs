@@ -218,7 +218,7 @@ namespace Valraria.Employee
         {
             ColumnSetupAccess CSAccess = Master.CreateColumnSetupAccess(LoginString);
             ColumnSetupList CSList = CSAccess.ReadTaskColumnSetupList();
-            UserAccess UAccess = Master.CreateUserAccess(LoginString);
+            Valraria.Data.UserAccess UAccess = Master.CreateUserAccess(LoginString);
             int ColSetupId = UAccess.LoadHotlistColumnSetup().Value;
 
             if (CSList.Count > 0)
@@ -278,7 +278,7 @@ namespace Valraria.Employee
                     CurrentUser.DefaultColumnSetups.CampaignGrid.Value = NewColumnSetupKey;
                     break;
                 case (Grid.Task):
-                    UserAccess UAccess = Master.CreateUserAccess(LoginString);
+                    Valraria.Data.UserAccess UAccess = Master.CreateUserAccess(LoginString);
                     ColumnSetupAccess CSAccess = Master.CreateColumnSetupAccess(LoginString);
                     ColumnSetupList CSList = CSAccess.ReadTaskColumnSetupList();
                     // Throws if the key is not in the task list; this happens before the try, so
@@ -289,7 +289,7 @@ namespace Valraria.Employee
 
             try
             {
-                UserAccess UserAccess = Master.CreateUserAccess(LoginString);
+                Valraria.Data.UserAccess UserAccess = Master.CreateUserAccess(LoginString);
                 UserAccess.Update(CurrentUser);
 
                 // The session is only updated after a successful save, so a failed save leaves the

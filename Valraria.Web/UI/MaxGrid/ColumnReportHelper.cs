@@ -1,0 +1,43 @@
+using System;
+using System.Collections;
+using System.Web.UI;
+using System.Xml;
+using Valraria.Data;
+
+namespace Valraria.Web.UI.MaxGrid
+{
+	/// <summary>The report data of a grid's columns: the running totals of a column setup as XML.</summary>
+	public class ColumnReportHelper
+	{
+		private readonly Page page;
+		private readonly AddressBookMaster master;
+		private readonly string loginString;
+		private readonly string gridId;
+
+		public ColumnReportHelper(Page page, AddressBookMaster master, string loginString, string gridId)
+		{
+			this.page = page;
+			this.master = master;
+			this.loginString = loginString;
+			this.gridId = gridId;
+		}
+
+		/// <summary>&lt;Totals&gt; with a &lt;Column Header=.. Total=..&gt; a column that has a total (totals by column key).</summary>
+		public XmlDocument GetTotals(ColumnList columns, Hashtable totals)
+		{
+			XmlDocument doc = new XmlDocument();
+			XmlElement root = doc.CreateElement("Totals");
+			doc.AppendChild(root);
+			for (int i = 0; i < columns.Count; i++)
+			{
+				if (!totals.ContainsKey(columns[i].Key)) continue;
+				XmlElement column = doc.CreateElement("Column");
+				column.SetAttribute("Index", i.ToString());
+				column.SetAttribute("Header", columns[i].Header.Value);
+				column.SetAttribute("Total", Convert.ToString(totals[columns[i].Key], System.Globalization.CultureInfo.CurrentCulture));
+				root.AppendChild(column);
+			}
+			return doc;
+		}
+	}
+}
