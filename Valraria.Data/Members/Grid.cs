@@ -35,7 +35,7 @@ namespace Valraria.Data
 			AbEntryList list = new AbEntryList();
 			foreach (string key in RecentEntries.Keys(this))
 			{
-				AbEntry entry = Store.Read<AbEntry>(key);
+				AbEntry entry = Find(Store, key);
 				if (entry != null) list.Add(entry);
 			}
 			return list;
