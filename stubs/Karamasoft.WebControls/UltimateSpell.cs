@@ -27,3 +27,23 @@ namespace Karamasoft.WebControls.UltimateSpell
 		}
 	}
 }
+
+namespace Karamasoft.WebControls.UltimateSpell
+{
+	/// <summary>The spell checker as a toolbar button: its button, and whether OK posts the page back.</summary>
+	public class UltimateSpellButton : UltimateSpell
+	{
+		public bool PostBackOnOK;
+	}
+}
+
+namespace Karamasoft.WebControls.UltimateEditor
+{
+	/// <summary>Stand-in for the third-party HTML editor: a text area holding the HTML (EditorHtml).</summary>
+	public class UltimateEditor : System.Web.UI.WebControls.TextBox
+	{
+		public UltimateEditor() { TextMode = System.Web.UI.WebControls.TextBoxMode.MultiLine; }
+
+		public string EditorHtml { get { return Text; } set { Text = value; } }
+	}
+}

@@ -783,7 +783,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs
             AbEntry oEntry = ReadEntry(sAbEntryKey);
             if (oEntry == null) return false;
 
-            UserAccess oUserAccess = (UserAccess)Master.CreateUserAccess( LoginString );
+            Valraria.Data.UserAccess oUserAccess = (Valraria.Data.UserAccess)Master.CreateUserAccess( LoginString );
             ArrayList alUserKeys = new ArrayList();
             alUserKeys.Add("");
             alUserKeys.Add(oUser.Key);
@@ -1672,7 +1672,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs
                 AbEntry oEntryToTest = (AbEntry) Session["dupeCheckAbEntryToTest"];
                 AbEntryList oDupeList = (AbEntryList) Session["dupeCheckDuplicateList"];
                 
-                UserAccess oUserAccess = (UserAccess)Master.CreateUserAccess( LoginString );
+                Valraria.Data.UserAccess oUserAccess = (Valraria.Data.UserAccess)Master.CreateUserAccess( LoginString );
                 User oUser = (User) CurrentUser;
                 ArrayList alUserKeys = new ArrayList();
                 GroupList oGroupList = oUserAccess.ReadGroupList(oUser);

@@ -1,0 +1,79 @@
+using System;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+
+namespace Valraria.Web.UI.ActionsFooter
+{
+	public enum MaxActionEnum
+	{
+		None,
+		Insert,
+		Update,
+		Edit,
+		Delete,
+		Cancel,
+		Save
+	}
+
+	public class MaxActionEventArgs : EventArgs
+	{
+		public MaxActionEnum ActionButton;
+
+		public MaxActionEventArgs(MaxActionEnum actionButton) { ActionButton = actionButton; }
+	}
+
+	/// <summary>
+	/// The buttons at the foot of a tabbed dialog: Edit and Close while it views its entry, OK and Cancel
+	/// while it edits one. A click raises Action with the button (OK as Update; the dialog makes it Insert for a new entry).
+	/// </summary>
+	public class MaxActionsFooter : WebControl, INamingContainer
+	{
+		public delegate void ActionEventHandler(object sender, MaxActionEventArgs args);
+		public event ActionEventHandler Action;
+
+		private readonly Button btnAdd = new Button(), btnEdit = new Button(), btnDelete = new Button(), btnClose = new Button(),
+			btnDownload = new Button(), btnSave = new Button(), btnOK = new Button(), btnCancel = new Button();
+
+		public MaxActionsFooter() : base(HtmlTextWriterTag.Div)
+		{
+			CssClass = "actions_footer";
+		}
+
+		public void SetAddBtnText(string text) { btnAdd.Text = text; }
+		public void SetEditBtnText(string text) { btnEdit.Text = text; }
+		public void SetDeleteBtnText(string text) { btnDelete.Text = text; }
+		public void SetCloseBtnText(string text) { btnClose.Text = text; }
+		public void SetDownloadBtnText(string text) { btnDownload.Text = text; }
+		public void SetSaveBtnText(string text) { btnSave.Text = text; }
+		public void setOKBtnText(string text) { btnOK.Text = text; }
+		public void SetCancelBtnText(string text) { btnCancel.Text = text; }
+
+		public void DisableCancelButton() { btnCancel.Enabled = false; }
+
+		/// <summary>Shows the buttons of the dialog's mode.</summary>
+		public void SwitchMode()
+		{
+			bool edit = ((MaxTabbedDialog)Page).Mode == MaxTabbedDialogMode.Edit;
+			btnEdit.Visible = btnClose.Visible = !edit;
+			btnOK.Visible = btnCancel.Visible = edit;
+		}
+
+		protected override void OnInit(EventArgs e)
+		{
+			base.OnInit(e);
+			AddButton(btnEdit, "btnEdit", MaxActionEnum.Edit);
+			AddButton(btnOK, "btnOK", MaxActionEnum.Update);
+			AddButton(btnCancel, "btnCancel", MaxActionEnum.Cancel);
+			btnClose.ID = "btnClose";
+			btnClose.OnClientClick = "window.close();return false;";
+			Controls.Add(btnClose);
+		}
+
+		private void AddButton(Button button, string id, MaxActionEnum action)
+		{
+			button.ID = id;
+			button.Click += delegate { if (Action != null) Action(this, new MaxActionEventArgs(action)); };
+			Controls.Add(button);
+		}
+	}
+}

@@ -1,0 +1,24 @@
+using System.Collections;
+using System.Web.UI;
+
+namespace Valraria.Web.UI
+{
+	/// <summary>The keys of the entries that the session's pages last showed, one for each kind of object (the key's object type).</summary>
+	public class MaxPageKeyManager
+	{
+		private readonly Hashtable keys;
+
+		public MaxPageKeyManager(Page page)
+		{
+			keys = page.Session["__pageKeys"] as Hashtable;
+			if (keys == null) page.Session["__pageKeys"] = keys = new Hashtable();
+		}
+
+		/// <summary>Records the key as the last one shown of its kind; a null or empty key records nothing.</summary>
+		public void Update(string key)
+		{
+			if (string.IsNullOrEmpty(key)) return;
+			keys[Valraria.Employee.ObjectType.GetObjectType(key)] = key;
+		}
+	}
+}

@@ -1,0 +1,190 @@
+using System;
+using Valraria.Data;
+using Valraria.Web.UI.ActionsFooter;
+using Valraria.Web.UI.ContactList;
+using Valraria.Web.UI.MaxGrid;
+
+namespace Valraria.Web.UI
+{
+	/// <summary>What kind of entry an address-book dialog is making (None: it shows a stored entry).</summary>
+	public enum MaxTabbedAbDialogNewEntryMode
+	{
+		None,
+		AddContact,
+		AddCompany,
+		AddIndividual,
+		AddDefaultEntry,
+		AddContactFromList,
+		ModifyLoggedInUser
+	}
+
+	/// <summary>
+	/// The address-book dialog: its entry (a company, individual or contact) read from the address book, its
+	/// parent company, the contact list; OK stores the entry (Insert for a new one, Update for a stored one),
+	/// Cancel leaves it as stored.
+	/// </summary>
+	public class MaxTabbedAbDialog : MaxTabbedDialog
+	{
+		protected MaxContactList ContactList;
+		protected AbEntryAccess abEntryAccess;
+
+		protected override void OnInit(EventArgs e)
+		{
+			base.OnInit(e);
+			abEntryAccess = Master.CreateAbEntryAccess(LoginString);
+		}
+
+		private string EntrySessionKey
+		{
+			get
+			{
+				if (ViewState["__abDlgId"] == null) ViewState["__abDlgId"] = Guid.NewGuid().ToString("N");
+				return "__abDialogEntry" + ViewState["__abDlgId"];
+			}
+		}
+
+		public string CurrentEntryKey
+		{
+			get { return ViewState["__entryKey"] as string; }
+			set { ViewState["__entryKey"] = value; }
+		}
+
+		/// <summary>The dialog's entry: a stored one, or the new one being made (kept in the session between post-backs).</summary>
+		public AbEntry CurrentEntry
+		{
+			get
+			{
+				AbEntry entry = Session[EntrySessionKey] as AbEntry;
+				if (entry == null && !string.IsNullOrEmpty(CurrentEntryKey)) Session[EntrySessionKey] = entry = ReadEntry(CurrentEntryKey);
+				return entry;
+			}
+			set
+			{
+				Session[EntrySessionKey] = value;
+				if (value != null && !string.IsNullOrEmpty(value.Key)) CurrentEntryKey = value.Key;
+			}
+		}
+
+		/// <summary>The company of a contact; the entry itself otherwise.</summary>
+		public AbEntry ParentEntry
+		{
+			get { return Session[EntrySessionKey + "p"] as AbEntry; }
+		}
+
+		public string ContactParentKey
+		{
+			get { return ViewState["__contactParentKey"] as string; }
+			set { ViewState["__contactParentKey"] = value; }
+		}
+
+		public string PreviousEntryKey
+		{
+			get { return ViewState["__previousEntryKey"] as string; }
+			set { ViewState["__previousEntryKey"] = value; }
+		}
+
+		public MaxTabbedAbDialogNewEntryMode CurrentNewEntryMode
+		{
+			get { object o = ViewState["__newEntryMode"]; return o == null ? MaxTabbedAbDialogNewEntryMode.None : (MaxTabbedAbDialogNewEntryMode)o; }
+			set { ViewState["__newEntryMode"] = value; }
+		}
+
+		/// <summary>The stored entry of the key; null when there is none.</summary>
+		public AbEntry ReadEntry(string key)
+		{
+			if (string.IsNullOrEmpty(key)) return null;
+			AbEntryList list = abEntryAccess.ReadList(MxSearchString.MakeKEY(key));
+			return list.Count == 0 ? null : list[0];
+		}
+
+		public void SetParentEntry()
+		{
+			AbEntry entry = CurrentEntry;
+			Contact contact = entry as Contact;
+			Session[EntrySessionKey + "p"] = contact != null ? ReadEntry(contact.ParentKey.Value) : entry;
+		}
+
+		public void PrepareNewAbEntry() { PrepareNewAbEntry(CurrentNewEntryMode); }
+
+		/// <summary>Starts a new entry of the mode; a contact belongs to the parent entry's company.</summary>
+		public void PrepareNewAbEntry(MaxTabbedAbDialogNewEntryMode mode)
+		{
+			AbEntry entry;
+			switch (mode)
+			{
+				case MaxTabbedAbDialogNewEntryMode.AddCompany: entry = new Company(); break;
+				case MaxTabbedAbDialogNewEntryMode.AddIndividual:
+				case MaxTabbedAbDialogNewEntryMode.AddDefaultEntry: entry = new Individual(); break;
+				default:
+					Contact contact = new Contact();
+					AbEntry parent = ParentEntry;
+					if (parent != null) contact.ParentKey.Value = parent.Key;
+					entry = contact;
+					break;
+			}
+			abEntryAccess.RefreshMandatoryFieldProperty(entry);
+			CurrentNewEntryMode = mode;
+			Mode = MaxTabbedDialogMode.Edit;
+			Session[EntrySessionKey] = entry;
+		}
+
+		/// <summary>The dialog's entry read again from the address book.</summary>
+		public void UpdateCurrentEntry()
+		{
+			if (!string.IsNullOrEmpty(CurrentEntryKey)) CurrentEntry = ReadEntry(CurrentEntryKey);
+		}
+
+		/// <summary>Adds the new entry to the address book's grid (when the grid is open).</summary>
+		protected void AddEntryToList(string key)
+		{
+			MaxGrid2DataProvider provider = MaxGrid2DataServer.FindDataProvider(this, "abGrid");
+			if (provider != null) provider.OnAddEntry(key);
+		}
+
+		protected override void DoAction(MaxActionEventArgs args)
+		{
+			if (args.ActionButton == MaxActionEnum.Update && CurrentNewEntryMode != MaxTabbedAbDialogNewEntryMode.None)
+				args.ActionButton = MaxActionEnum.Insert;
+			base.DoAction(args);
+		}
+
+		/// <summary>Stores the entry on OK (Insert or Update), reads it again on Cancel; true when the address book changed.</summary>
+		protected override bool OnActionClick(MaxActionEventArgs args)
+		{
+			bool changed = false;
+			try
+			{
+				switch (args.ActionButton)
+				{
+					case MaxActionEnum.Insert:
+						AbEntry entry = CurrentEntry;
+						abEntryAccess.Insert(entry);
+						CurrentEntry = entry;
+						abEntryAccess.AddToRecentEntryList(entry.Key);
+						changed = true;
+						break;
+					case MaxActionEnum.Update:
+						abEntryAccess.Update(CurrentEntry);
+						changed = true;
+						break;
+					case MaxActionEnum.Cancel:
+						Session.Remove(EntrySessionKey);
+						break;
+				}
+			}
+			catch (MxException exc)
+			{
+				LogError(exc.Message.Length > 0 ? "The entry was not stored" : "", exc);
+				return false;
+			}
+			if (changed)
+			{
+				Dirty = true;
+				Mode = MaxTabbedDialogMode.View;
+				EnableToolbar(true);
+				return true;
+			}
+			return base.OnActionClick(args);
+		}
+	}
+}

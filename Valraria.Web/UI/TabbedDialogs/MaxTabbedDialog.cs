@@ -1,0 +1,185 @@
+using System;
+using System.IO;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Xml;
+using Karamasoft.WebControls.UltimateSpell;
+using Valraria.Web.UI.ActionsFooter;
+using Valraria.Web.UI.WindowTabs;
+
+namespace Valraria.Web
+{
+	/// <summary>The session of a dialog's post-back has ended (no login in it).</summary>
+	public class SessionExpireException : Exception
+	{
+		public SessionExpireException() : base("The session has expired.") { }
+	}
+}
+
+namespace Valraria.Web.UI
+{
+	public enum MaxTabbedDialogMode
+	{
+		View,
+		Edit
+	}
+
+	/// <summary>The entry a dialog was asked for is not there (deleted, or not readable by the user).</summary>
+	public class UnavailableEntryException : Exception
+	{
+		public UnavailableEntryException() : base("The entry is not available.") { }
+	}
+
+	/// <summary>
+	/// The pane under a dialog's window tabs: the selected tab's page (a user control under the tabs path),
+	/// when that page is there.
+	/// </summary>
+	public class MaxTabbedDialogContent : PlaceHolder
+	{
+		/// <summary>Shows the selected tab's page afresh.</summary>
+		public void RefreshContent()
+		{
+			Controls.Clear();
+			MaxWindowTab tab = ((MaxTabbedDialog)Page).CurrentTab;
+			if (tab == null || !File.Exists(Page.Server.MapPath(tab.Url))) return;
+			Control page = Page.LoadControl(tab.Url);
+			page.ID = "tab_" + tab.ID;
+			Controls.Add(page);
+		}
+
+		protected override void OnLoad(EventArgs e)
+		{
+			base.OnLoad(e);
+			if (Controls.Count == 0) RefreshContent();
+		}
+	}
+
+	/// <summary>
+	/// The tabbed dialogs: a toolbar, window tabs, the content pane of the selected tab and the actions footer;
+	/// the dialog views or edits its entry (Mode). The page holds the controls Toolbar, WindowTabs, Content and ActionsFooter.
+	/// </summary>
+	public partial class MaxTabbedDialog
+	{
+		public delegate void OnAfterEnableToolbarHandler(bool doEnable);
+		public event OnAfterEnableToolbarHandler OnAfterEnableToolbar;
+
+		protected Panel Toolbar;
+		protected MaxWindowTabs WindowTabs;
+		protected MaxTabbedDialogContent Content;
+		protected MaxActionsFooter ActionsFooter;
+		protected UltimateSpellButton spell;
+		protected string pageID = "";
+
+		/// <summary>Whether the last action changed the stored entry.</summary>
+		public bool Dirty;
+
+		public MaxTabbedDialogMode Mode
+		{
+			get { object o = ViewState["__dlgMode"]; return o == null ? MaxTabbedDialogMode.View : (MaxTabbedDialogMode)o; }
+			set { ViewState["__dlgMode"] = value; }
+		}
+
+		/// <summary>The index of the sub-tab that the next tab page opens at.</summary>
+		public int DesiredSubTabIndex
+		{
+			get { object o = Session["__desiredSubTabIndex"]; return o == null ? 0 : (int)o; }
+			set { Session["__desiredSubTabIndex"] = value; }
+		}
+
+		public MaxWindowTab CurrentTab { get { return WindowTabs.SelectedTab; } }
+
+		protected override void OnInit(EventArgs e)
+		{
+			base.OnInit(e);
+			if (Session["loggedInUser"] == null) throw new SessionExpireException();
+			ActionsFooter.Action += delegate(object sender, MaxActionEventArgs args) { DoAction(args); };
+			WindowTabs.TabClick += delegate { OnWindowTabClick(); };
+		}
+
+		protected virtual void DoAction(MaxActionEventArgs args)
+		{
+			OnActionClick(args);
+		}
+
+		/// <summary>Carries out a footer button's action; true when the stored entry changed.</summary>
+		protected virtual bool OnActionClick(MaxActionEventArgs args)
+		{
+			switch (args.ActionButton)
+			{
+				case MaxActionEnum.Edit:
+					Mode = MaxTabbedDialogMode.Edit;
+					EnableToolbar(false);
+					break;
+				case MaxActionEnum.Cancel:
+					Mode = MaxTabbedDialogMode.View;
+					EnableToolbar(true);
+					break;
+			}
+			return false;
+		}
+
+		/// <summary>A tab was clicked: its page is shown.</summary>
+		protected virtual void OnWindowTabClick()
+		{
+			Content.RefreshContent();
+		}
+
+		/// <summary>Disables the toolbar's buttons (while a new entry is made, before it is stored).</summary>
+		protected void DisableControls() { EnableToolbar(false); }
+
+		protected void EnableToolbar(bool doEnable)
+		{
+			foreach (Control c in Toolbar.Controls)
+			{
+				MaxToolbarButton button = c as MaxToolbarButton;
+				if (button != null) button.Disabled = !doEnable;
+			}
+			if (OnAfterEnableToolbar != null) OnAfterEnableToolbar(doEnable);
+		}
+
+		protected UltimateSpellButton InitSpellButton(string tooltip)
+		{
+			UltimateSpellButton button = new UltimateSpellButton();
+			button.ID = "spellButton";
+			button.ToolTip = tooltip;
+			return button;
+		}
+
+		/// <summary>The print button does nothing until the page's print script is there.</summary>
+		protected void DisablePrintButtonJSMethod(MaxToolbarButton button)
+		{
+			button.OnClickMethod = "if( typeof(doPrinting) == 'undefined') return false;" + button.OnClickMethod;
+		}
+
+		/// <summary>Adds the custom actions of config/customactions.xml for the page's id to the toolbar menu of that client id.</summary>
+		protected void LoadCustomActions(string menuClientId)
+		{
+			MaxToolbarDropdown menu = null;
+			foreach (Control c in Toolbar.Controls)
+				if (c is MaxToolbarDropdown && (c.ID == menuClientId || menuClientId.EndsWith("_" + c.ID))) menu = (MaxToolbarDropdown)c;
+			if (menu == null) return;
+			XmlDocument doc = new XmlDocument();
+			doc.Load(Request.PhysicalApplicationPath + "/config/customactions.xml");
+			foreach (XmlElement action in doc.SelectNodes("/CustomActions/Page[@id='" + pageID + "']/Action"))
+			{
+				MaxToolbarDropdownCommand command = new MaxToolbarDropdownCommand();
+				command.Text = action["Title"] == null ? "" : action["Title"].InnerText;
+				string url = action["Url"] == null ? "" : action["Url"].InnerText;
+				command.OnClickMethod = "window.open('" + url.Replace("'", "\\'") + "');return false;";
+				menu.Controls.Add(command);
+			}
+		}
+
+		/// <summary>Writes the error to the page's trace and shows its message.</summary>
+		protected void LogError(string message, Exception exc)
+		{
+			Trace.Warn(message, exc.Message, exc);
+			ClientScript.RegisterStartupScript(GetType(), "__dlgError", "alert(" + ScriptString(message + ": " + exc.Message) + ");", true);
+		}
+
+		protected static string ScriptString(string s)
+		{
+			return "'" + s.Replace("\\", "\\\\").Replace("'", "\\'").Replace("\r", "").Replace("\n", "\\n").Replace("<", "\\x3c") + "'";
+		}
+	}
+}

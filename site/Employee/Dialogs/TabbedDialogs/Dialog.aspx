@@ -1,0 +1,41 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="Valraria.Employee.Dialogs.TabbedDialogs.Dialog" %>
+<%@ Register TagPrefix="vw" Namespace="Valraria.Web.UI" Assembly="Valraria.Web" %>
+<%@ Register TagPrefix="vwt" Namespace="Valraria.Web.UI.WindowTabs" Assembly="Valraria.Web" %>
+<%@ Register TagPrefix="vwc" Namespace="Valraria.Web.UI.ContactList" Assembly="Valraria.Web" %>
+<%@ Register TagPrefix="vwa" Namespace="Valraria.Web.UI.ActionsFooter" Assembly="Valraria.Web" %>
+<%@ Register TagPrefix="ked" Namespace="Karamasoft.WebControls.UltimateEditor" Assembly="Karamasoft.WebControls" %>
+<!DOCTYPE html>
+<html>
+<head><title>Address Book</title></head>
+<body>
+<form id="Form1" runat="server">
+  <div id="pageTitle" runat="server"></div>
+  <input type="hidden" id="hidSelectedValues" runat="server" />
+  <input type="hidden" id="hidDialogKey" runat="server" />
+  <input type="hidden" id="hidEntryName" runat="server" />
+  <asp:Panel ID="panelExpiredSession" runat="server" Visible="false"><%= interfaceStringSessionExpired %> <%= interfaceStringExpireReason %></asp:Panel>
+  <asp:Panel ID="SavedNoteTextPanel" runat="server" Visible="false"><%= interfaceStringNoteNotSaved %> <%= interfaceStringNoteSaveHint %></asp:Panel>
+  <ked:UltimateEditor ID="UltimateEditor1" runat="server" style="display:none" />
+  <asp:Panel ID="Toolbar" runat="server" CssClass="toolbar" />
+  <asp:Panel ID="panelDuplicateEntries" runat="server">
+    <asp:Panel ID="panelDupeDecor" runat="server">
+      <div><%= interfaceStringDuplicateEntry %></div>
+      <asp:ListBox ID="lbDuplicates" runat="server" Rows="6" />
+      <asp:PlaceHolder ID="phExtraNotes" runat="server" />
+      <asp:RadioButtonList ID="rbDupeOptions" runat="server" />
+      <asp:Button ID="btnDupeCheckOk" runat="server" OnClick="btnDupeCheckOk_Click" />
+      <asp:Button ID="btnDupeCheckCancel" runat="server" OnClick="btnDupeCheckCancel_Click" />
+    </asp:Panel>
+  </asp:Panel>
+  <table width="100%"><tr>
+    <td valign="top" width="200"><vwc:MaxContactList ID="ContactList" runat="server" /></td>
+    <td valign="top">
+      <vwt:MaxWindowTabs ID="WindowTabs" runat="server" />
+      <vw:MaxTabbedDialogContent ID="Content" runat="server" />
+    </td>
+  </tr></table>
+  <vwa:MaxActionsFooter ID="ActionsFooter" runat="server" />
+  <asp:Panel ID="ScriptHolder" runat="server" />
+</form>
+</body>
+</html>
