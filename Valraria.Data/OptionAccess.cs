@@ -30,10 +30,10 @@ namespace Valraria.Data
 
 		public void SetUserAndGroupUniverseRestricted(bool restrict) { SaveSettingString("", "UserAndGroupUniverseRestricted", restrict ? "1" : "0"); }
 
-		/// <summary>The sorted users; when the user and group universe is restricted, only the logged-in user and those sharing a group with the user.</summary>
+		/// <summary>The sorted users (as OptionListUser); when the user and group universe is restricted, only the logged-in user and those sharing a group with the user.</summary>
 		public ArrayList GetSortedUsersFiltered()
 		{
-			if (!Restricted) return GetSortedUserList();
+			if (!Restricted) return OptionListUser.From(GetSortedUserList());
 			ArrayList mine = new ArrayList();
 			foreach (GroupMember m in Store.ReadAll<GroupMember>()) if (m.UserKey.Value == UserKey) mine.Add(m.GroupKey.Value);
 			ArrayList near = new ArrayList();
@@ -41,7 +41,7 @@ namespace Valraria.Data
 			foreach (GroupMember m in Store.ReadAll<GroupMember>()) if (mine.Contains(m.GroupKey.Value)) near.Add(m.UserKey.Value);
 			ArrayList list = new ArrayList();
 			foreach (User u in GetSortedUserList()) if (near.Contains(u.Key)) list.Add(u);
-			return list;
+			return OptionListUser.From(list);
 		}
 
 		/// <summary>The users whom the logged-in user's own setting lets see (or modify) the user's hotlist or calendar; administrators always may.</summary>

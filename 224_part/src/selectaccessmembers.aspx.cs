@@ -47,7 +47,7 @@ public class Dialogs_SelFullReadAccess : System.Web.UI.Page, IRequiresSessionSta
     }
 
     // Private Variables
-    private UserAccess uAccess = null;
+    private Valraria.Data.UserAccess uAccess = null;
     private AddressBookMaster abMaster = null;
     private OptionAccess OptAccess = null;
     private string LoginString = null;
@@ -239,9 +239,9 @@ public class Dialogs_SelFullReadAccess : System.Web.UI.Page, IRequiresSessionSta
         // The "def" query value chooses the right for new members: "Full" in any case gives full
         // right, anything else gives read.
         if (0 == String.Compare(Request.QueryString["def"], "Full", true))
-            gd.AddMember(key, name, SelectedMembersGridDataProvider.Permission.FullRight);
+            gd.AddMember(key, name, SelectedMembersGridDataProvider.Permission.FullAccess);
         else
-            gd.AddMember(key, name, SelectedMembersGridDataProvider.Permission.ReadRight);
+            gd.AddMember(key, name, SelectedMembersGridDataProvider.Permission.ReadAccess);
     }
 
     protected void UnassignButton_OnClick(object sender, EventArgs e)
@@ -277,7 +277,7 @@ public class Dialogs_SelFullReadAccess : System.Web.UI.Page, IRequiresSessionSta
     /// <summary>
     /// Gets all of the Valraria sync enabled users in the database. 
     /// </summary>
-    private Hashtable GetMaxSyncUsers(UserAccess uAccess, ArrayList allUsersListCropped)
+    private Hashtable GetMaxSyncUsers(Valraria.Data.UserAccess uAccess, ArrayList allUsersListCropped)
     {
         // MaxSync users are computed only once per session. Later calls return the cached table
         // even if a different user list is passed in.
@@ -332,7 +332,7 @@ public class Dialogs_SelFullReadAccess : System.Web.UI.Page, IRequiresSessionSta
 
         MultiUserControlData data = new MultiUserControlData(isMaxSyncEnabled, maxSyncUsers);
 
-        MultiUserControlPreferences prefs = new MultiUserControlPreferences(Session);
+        Valraria.Employee.MultiUserControlPreferences prefs = new Valraria.Employee.MultiUserControlPreferences(Session);
         // With grouping turned off, the "all users" grouping is always added, so the tree is never
         // empty of groups.
         if (prefs.DoGrouping.Value == true)

@@ -43,7 +43,7 @@ namespace Valraria.Data
 
 	    }
 
-	    public class EntityRights
+	    public partial class EntityRights
 	    {
 	        public EntityType Type;
 	        public System.Collections.Specialized.StringCollection ReadAccessMembers;

@@ -2,7 +2,7 @@
 
 namespace Valraria.Data
 {
-	public class OptionListUser
+	public partial class OptionListUser
 	{
 	    public string sDisplayName;
 	    public string sUserId;

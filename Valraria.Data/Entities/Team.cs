@@ -20,7 +20,7 @@ namespace Valraria.Data
 	    {
 	    }
 
-	    public class TeamMember : MxAbObject
+	    public partial class TeamMember : MxAbObject
 	    {
 	        public TeamMemberRights MemberRight;
 	        public TeamMemberRoles MemberRole;

@@ -108,4 +108,138 @@ namespace Valraria.Data
 		/// <summary>The name shown for the user of the id.</summary>
 		public string GetUserDisplayNameById(string userId) { return GetUserDisplayName(User.GetUserKeyFromId(userId)); }
 	}
+
+	public partial class OptionListUser : IComparable
+	{
+		/// <summary>The users (User) as the lists of users show them.</summary>
+		public static ArrayList From(ArrayList users)
+		{
+			ArrayList list = new ArrayList();
+			foreach (User u in users)
+			{
+				OptionListUser o = new OptionListUser();
+				o.sDisplayName = OptionAccess.UserDisplayName(u);
+				o.sUserId = u.UserId.Value;
+				o.sUserKey = u.Key;
+				o.isSalesManager = u.Rights.SalesManager.Value;
+				o.isSalesRepresentative = u.Rights.SalesRepresentative.Value;
+				o.isCustomerServiceManager = u.Rights.CustomerServiceManager.Value;
+				o.isCustomerServiceRepresentative = u.Rights.CustomerServiceRepresentative.Value;
+				o.bAllowValrariaOrPortalLogin = u.Rights.AllowValrariaLogin.Value || u.Rights.AllowPortalLogin.Value;
+				o.sDepartment = u.Details.Department.Value;
+				o.sDivision = u.Details.Division.Value;
+				o.sPhone1 = u.Details.Phone1.Value;
+				o.sEmailAddress = u.Details.EmailAddress.Value;
+				list.Add(o);
+			}
+			return list;
+		}
+
+		/// <summary>Users sort by the name shown.</summary>
+		public int CompareTo(object other)
+		{
+			OptionListUser o = other as OptionListUser;
+			return string.Compare(sDisplayName, o == null ? null : o.sDisplayName, StringComparison.CurrentCultureIgnoreCase);
+		}
+	}
+
+	public class GroupMemberList : MxList<GroupMember>
+	{
+		/// <summary>The member with its user and group named by their keys.</summary>
+		internal static GroupMember Named(GroupMember m)
+		{
+			m.User = m.UserKey.Value;
+			m.Group = m.GroupKey.Value;
+			return m;
+		}
+	}
+
+	public partial class GroupAccess
+	{
+		public GroupList ReadList() { return ReadList(""); }
+
+		public GroupMemberList GetGroupMemberList(string groupKey)
+		{
+			GroupMemberList list = new GroupMemberList();
+			foreach (GroupMember m in Store.ReadAll<GroupMember>())
+				if (m.GroupKey.Value == groupKey) list.Add(GroupMemberList.Named(m));
+			return list;
+		}
+
+		/// <summary>Whether the user belongs to the group.</summary>
+		public bool IsMemberOf(string groupKey, string userKey)
+		{
+			foreach (GroupMember m in Store.ReadAll<GroupMember>())
+				if (m.GroupKey.Value == groupKey && m.UserKey.Value == userKey) return true;
+			return false;
+		}
+	}
+
+	public class TeamList : MxList<Team> { }
+	public class TeamMemberList : MxList<TeamMember> { }
+
+	public partial class TeamMember
+	{
+		public MxString UserKey = new MxString();
+		public MxString TeamKey = new MxString();
+	}
+
+	public partial class TeamAccess
+	{
+		public TeamList ReadList()
+		{
+			TeamList list = new TeamList();
+			foreach (Team t in Store.ReadAll<Team>()) list.Add(t);
+			return list;
+		}
+
+		public TeamMemberList GetTeamMemberList(string teamKey)
+		{
+			TeamMemberList list = new TeamMemberList();
+			foreach (TeamMember m in Store.ReadAll<TeamMember>())
+				if (m.TeamKey.Value == teamKey)
+				{
+					m.User = m.UserKey.Value;
+					m.Team = m.TeamKey.Value;
+					list.Add(m);
+				}
+			return list;
+		}
+	}
+
+	public partial class AddressBookMaster
+	{
+		/// <summary>Whether the address book synchronises with Outlook (its MaxSyncEnabled setting).</summary>
+		public bool IsMaxSyncEnabled(string loginString) { return new UserAccess(loginString).SettingString("", "MaxSyncEnabled") == "1"; }
+	}
+
+	public partial class EntityRights
+	{
+		public EntityRights() { }
+
+		/// <summary>The rights of the members (key: "2" full access, "1" read access, "0" none).</summary>
+		public EntityRights(System.Collections.Specialized.NameValueCollection memberRights)
+		{
+			FullAccessMembers = new System.Collections.Specialized.StringCollection();
+			ReadAccessMembers = new System.Collections.Specialized.StringCollection();
+			foreach (string key in memberRights.AllKeys)
+			{
+				if (memberRights[key] == "2") FullAccessMembers.Add(key);
+				else if (memberRights[key] == "1") ReadAccessMembers.Add(key);
+			}
+		}
+
+		/// <summary>The keys of the members with full access, separated by '|'.</summary>
+		public string GetFullAccessMemberListStr() { return Join(FullAccessMembers); }
+
+		public string GetReadAccessMemberListStr() { return Join(ReadAccessMembers); }
+
+		private static string Join(System.Collections.Specialized.StringCollection keys)
+		{
+			if (keys == null) return "";
+			string[] list = new string[keys.Count];
+			keys.CopyTo(list, 0);
+			return string.Join("|", list);
+		}
+	}
 }

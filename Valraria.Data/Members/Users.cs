@@ -82,15 +82,15 @@ namespace Valraria.Data
 
 	public partial class GroupAccess
 	{
-		/// <summary>Each group's key with the list (ArrayList) of its members' user keys.</summary>
+		/// <summary>Each group's key with the list (GroupMemberList) of its members.</summary>
 		public Hashtable GetAllGroupsWithMembers()
 		{
 			Hashtable groups = new Hashtable();
-			foreach (Group g in Store.ReadAll<Group>()) groups[g.Key] = new ArrayList();
+			foreach (Group g in Store.ReadAll<Group>()) groups[g.Key] = new GroupMemberList();
 			foreach (GroupMember m in Store.ReadAll<GroupMember>())
 			{
-				ArrayList members = groups[m.GroupKey.Value] as ArrayList;
-				if (members != null) members.Add(m.UserKey.Value);
+				GroupMemberList members = groups[m.GroupKey.Value] as GroupMemberList;
+				if (members != null) members.Add(GroupMemberList.Named(m));
 			}
 			return groups;
 		}

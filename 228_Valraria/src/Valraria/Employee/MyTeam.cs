@@ -220,13 +220,13 @@ namespace Valraria.Employee
 
 	public class TeamsGroupType : MultiUserGroupType
 	{
-		public TeamsGroupType(TeamAccess tmAccess, UserAccess uAccess)
+		public TeamsGroupType(TeamAccess tmAccess, Valraria.Data.UserAccess uAccess)
 		  : base(MultiUserGroupEnum.Team, "Teams")
 		{
 			constr(tmAccess, uAccess);
 		}
 
-		public TeamsGroupType(TeamAccess tmAccess, UserAccess uAccess, string GroupName)
+		public TeamsGroupType(TeamAccess tmAccess, Valraria.Data.UserAccess uAccess, string GroupName)
 			: base(MultiUserGroupEnum.Team, GroupName)
 		{
 			constr(tmAccess, uAccess);
@@ -235,7 +235,7 @@ namespace Valraria.Employee
 		/// <summary>
 		/// Reads each team's member list once here; a team key already present is skipped.
 		/// </summary>
-		private void constr(TeamAccess tmAccess, UserAccess uAccess)
+		private void constr(TeamAccess tmAccess, Valraria.Data.UserAccess uAccess)
 		{
 			teamAccess = tmAccess;
 			userAccess = uAccess;
