@@ -113,27 +113,20 @@ namespace Valraria.Data
 		public string GetDescription(string favoriteListKey) { return ReadDescription<FavoriteList>(favoriteListKey); }
 		public void SetDescription(string favoriteListKey, string description) { SaveDescription<FavoriteList>(favoriteListKey, description); }
 
-		/// <summary>The user's recent entries, the latest first, each as a list item named after the entry.</summary>
+		/// <summary>The favourite lists that the user opened lately, the latest first.</summary>
 		public FavoriteListList ReadRecentEntryList()
 		{
 			FavoriteListList list = new FavoriteListList();
-			foreach (string key in RecentEntries.Keys(this))
+			foreach (string key in RecentEntries.Keys(this, "RecentFavoriteLists"))
 			{
-				AbEntry e = AbEntryAccess.Find(Store, key);
-				if (e == null) continue;
-				FavoriteList item = new FavoriteList();
-				item.Key = e.Key;
-				item.Name.Value = e.FullName.Value;
-				item.DisplayName = e.FullName.Value;
-				item.Owner.Value = e.Owner.Value;
-				item.ReadAccess.Value = e.ReadAccess.Value;
-				list.Add(item);
+				FavoriteList f = Store.Read<FavoriteList>(key);
+				if (f != null) list.Add(f);
 			}
 			return list;
 		}
 
-		public void AddToRecentEntryList(string key) { RecentEntries.Add(this, key); }
-		public void ClearRecentEntryList() { DeleteSetting(UserKey, "RecentEntries"); }
+		public void AddToRecentEntryList(string key) { RecentEntries.Add(this, key, "RecentFavoriteLists"); }
+		public void ClearRecentEntryList() { DeleteSetting(UserKey, "RecentFavoriteLists"); }
 	}
 
 	public partial class AddressBookMaster

@@ -26,21 +26,21 @@ namespace Valraria.Data
 	{
 		private const int Max = 10;
 
-		internal static List<string> Keys(MxAccess access)
+		internal static List<string> Keys(MxAccess access, string setting = "RecentEntries")
 		{
 			List<string> keys = new List<string>();
-			foreach (string k in access.SettingString(access.LoggedInUserKey, "RecentEntries").Split(','))
+			foreach (string k in access.SettingString(access.LoggedInUserKey, setting).Split(','))
 				if (k.Length > 0) keys.Add(k);
 			return keys;
 		}
 
-		internal static void Add(MxAccess access, string key)
+		internal static void Add(MxAccess access, string key, string setting = "RecentEntries")
 		{
-			List<string> keys = Keys(access);
+			List<string> keys = Keys(access, setting);
 			keys.Remove(key);
 			keys.Insert(0, key);
 			if (keys.Count > Max) keys.RemoveRange(Max, keys.Count - Max);
-			access.SaveSettingString(access.LoggedInUserKey, "RecentEntries", string.Join(",", keys.ToArray()));
+			access.SaveSettingString(access.LoggedInUserKey, setting, string.Join(",", keys.ToArray()));
 		}
 	}
 
