@@ -1,0 +1,114 @@
+using System;
+using System.IO;
+using System.Web;
+using System.Web.SessionState;
+using System.Web.UI.WebControls;
+using Valraria.Data;
+using Valraria.Web.UI;
+using Valraria.Web.UI.ActionsFooter;
+using Valraria.Web.UI.WindowTabs;
+using Xunit;
+
+namespace Valraria.Tests
+{
+	[Collection("data folder")]
+	public class AbDialogTests : IDisposable
+	{
+		private readonly DataFolder folder = new DataFolder();
+		private readonly AddressBookMaster master;
+		private readonly string login;
+		private readonly Company acme;
+
+		/// <summary>The address-book dialog of a session, with its footer, tabs and toolbar, as the page's markup gives them.</summary>
+		private class AbDialog : MaxTabbedAbDialog
+		{
+			// A field's initializer runs before the page's constructor, which must not find a request's context.
+			private readonly bool noRequest = NoRequest();
+
+			private static bool NoRequest()
+			{
+				HttpContext.Current = null;
+				return true;
+			}
+
+			public AbDialog(AddressBookMaster master, string login)
+			{
+				HttpContext context = new HttpContext(new HttpRequest("Dialog.aspx", "http://localhost/Employee/Dialogs/TabbedDialogs/Dialog.aspx", ""), new HttpResponse(new StringWriter()));
+				SessionStateUtility.AddHttpSessionStateToContext(context, new HttpSessionStateContainer("s",
+					new SessionStateItemCollection(), new HttpStaticObjectsCollection(), 20, true,
+					HttpCookieMode.UseCookies, SessionStateMode.InProc, false));
+				HttpContext.Current = context;
+				Session["maxAb"] = master;
+				Session["loginString"] = login;
+				ActionsFooter = new MaxActionsFooter();
+				WindowTabs = new MaxWindowTabs();
+				Toolbar = new Panel();
+				abEntryAccess = master.CreateAbEntryAccess(login);
+			}
+
+			public void Press(MaxActionEnum button) { DoAction(new MaxActionEventArgs(button)); }
+		}
+
+		public AbDialogTests()
+		{
+			AddressBookMaster.InitializeAddressBook("sales.db", "Sales", "sales.db", null, AddressBookMaster.MasterUserId, "SECRET", false);
+			master = new AddressBookMaster(new GlobalAccess().ReadAddressBookList()[0].Key);
+			login = master.Login("MASTER", "SECRET");
+			acme = new Company();
+			acme.CompanyName.Value = "Acme";
+			master.CreateAbEntryAccess(login).Insert(acme);
+		}
+
+		public void Dispose()
+		{
+			HttpContext.Current = null;
+			folder.Dispose();
+		}
+
+		[Fact]
+		public void OkOnAnEditedCompanyStoresItsNewName()
+		{
+			AbDialog dialog = new AbDialog(master, login);
+			dialog.CurrentEntry = dialog.ReadEntry(acme.Key);
+			dialog.Press(MaxActionEnum.Edit);
+			((Company)dialog.CurrentEntry).CompanyName.Value = "Acme Ltd";
+			dialog.Press(MaxActionEnum.Update);
+			Assert.Equal(MaxTabbedDialogMode.View, dialog.Mode);
+			Assert.Equal("Acme Ltd", ((Company)new AbDialog(master, login).ReadEntry(acme.Key)).CompanyName.Value);
+		}
+
+		[Fact]
+		public void OkOnANewCompanyAddsIt()
+		{
+			AbDialog dialog = new AbDialog(master, login);
+			dialog.PrepareNewAbEntry(MaxTabbedAbDialogNewEntryMode.AddCompany);
+			((Company)dialog.CurrentEntry).CompanyName.Value = "Globex";
+			dialog.Press(MaxActionEnum.Update);
+			Company stored = (Company)dialog.ReadEntry(dialog.CurrentEntryKey);
+			Assert.Equal("Globex", stored.CompanyName.Value);
+			Assert.Equal(2, master.CreateAbEntryAccess(login).ReadCompanyOnlyList("", 0).Count);
+		}
+
+		[Fact]
+		public void NewCompanyWithoutANameIsNotStoredAndStaysInEdit()
+		{
+			AbDialog dialog = new AbDialog(master, login);
+			dialog.PrepareNewAbEntry(MaxTabbedAbDialogNewEntryMode.AddCompany);
+			dialog.Press(MaxActionEnum.Update);
+			Assert.Equal(MaxTabbedDialogMode.Edit, dialog.Mode);
+			Assert.Single(master.CreateAbEntryAccess(login).ReadCompanyOnlyList("", 0));
+		}
+
+		[Fact]
+		public void CancelLeavesTheStoredEntryAsItWas()
+		{
+			AbDialog dialog = new AbDialog(master, login);
+			dialog.CurrentEntry = dialog.ReadEntry(acme.Key);
+			dialog.Press(MaxActionEnum.Edit);
+			((Company)dialog.CurrentEntry).CompanyName.Value = "Acme Ltd";
+			dialog.Press(MaxActionEnum.Cancel);
+			Assert.Equal("Acme", ((Company)dialog.CurrentEntry).CompanyName.Value);
+			Assert.Equal(MaxTabbedDialogMode.View, dialog.Mode);
+		}
+	}
+}
