@@ -31,7 +31,7 @@ namespace Valraria.Web.UI.ContactList
 			EntryImageIndividual = "", EntryImageCompanyLead = "", EntryImageContactLead = "", EntryImageIndividualLead = "";
 
 		private string addContactText = "Add contact";
-		private AbEntryList entries = new AbEntryList();
+		private AbEntryList entries;
 
 		public MaxContactList() : base(HtmlTextWriterTag.Div) { }
 
@@ -41,10 +41,12 @@ namespace Valraria.Web.UI.ContactList
 		public void LoadList()
 		{
 			entries = new AbEntryList();
+			if (CurrentEntry == null) return;
 			AbEntry top = ParentEntry ?? CurrentEntry;
-			if (top == null || top.Key == null || top.Key.Length == 0) return;
-			entries.Add(top);
-			if (top is Company)
+			if (top == null || string.IsNullOrEmpty(top.Key)) return;
+			// The stored entries only: a new entry joins the list once it is added.
+			foreach (AbEntry stored in abEntryAccess.ReadList(MxSearchString.MakeKEY(top.Key))) entries.Add(stored);
+			if (entries.Count > 0 && top is Company)
 				foreach (AbEntry contact in abEntryAccess.ReadContactList(top.Key)) entries.Add(contact);
 		}
 
@@ -54,7 +56,7 @@ namespace Valraria.Web.UI.ContactList
 		{
 			if (eventArgument == "new")
 			{
-				Dialog.PrepareNewAbEntry(MaxTabbedAbDialogNewEntryMode.AddContactFromList);
+				Dialog.AddContactFromList();
 				CurrentEntry = Dialog.CurrentEntry;
 				if (NewEntry != null) NewEntry(this, EventArgs.Empty);
 				return;
@@ -72,6 +74,18 @@ namespace Valraria.Web.UI.ContactList
 			if (entry is Company) return lead ? EntryImageCompanyLead : EntryImageCompany;
 			if (entry is Contact) return lead ? EntryImageContactLead : EntryImageContact;
 			return lead ? EntryImageIndividualLead : EntryImageIndividual;
+		}
+
+		protected override void OnPreRender(EventArgs e)
+		{
+			base.OnPreRender(e);
+			// On a post-back that did not load the list, it shows the dialog's entry.
+			if (entries == null)
+			{
+				CurrentEntry = Dialog.CurrentEntry;
+				ParentEntry = Dialog.ParentEntry;
+				LoadList();
+			}
 		}
 
 		protected override void RenderContents(HtmlTextWriter writer)

@@ -128,6 +128,17 @@ namespace Valraria.Web.UI
 			Session[EntrySessionKey] = entry;
 		}
 
+		/// <summary>Starts a new contact of the shown company (the contact list's "Add contact"); Cancel goes back to the company.</summary>
+		public void AddContactFromList()
+		{
+			PreviousEntryKey = CurrentEntryKey;
+			ContactParentKey = ParentEntry == null ? CurrentEntryKey : ParentEntry.Key;
+			PrepareNewAbEntry(MaxTabbedAbDialogNewEntryMode.AddContactFromList);
+			DisableControls();
+			ActionsFooter.SwitchMode();
+			Content.RefreshContent();
+		}
+
 		/// <summary>The dialog's entry read again from the address book.</summary>
 		public void UpdateCurrentEntry()
 		{
