@@ -65,13 +65,20 @@ namespace Valraria.Tests
 			folder.Dispose();
 		}
 
-		[Fact]
-		public void OkOnAnEditedCompanyStoresItsNewName()
+		/// <summary>The dialog opened on Acme, Edit pressed and the company's name changed.</summary>
+		private AbDialog AcmeRenamedInEdit()
 		{
 			AbDialog dialog = new AbDialog(master, login);
 			dialog.CurrentEntry = dialog.ReadEntry(acme.Key);
 			dialog.Press(MaxActionEnum.Edit);
 			((Company)dialog.CurrentEntry).CompanyName.Value = "Acme Ltd";
+			return dialog;
+		}
+
+		[Fact]
+		public void OkOnAnEditedCompanyStoresItsNewName()
+		{
+			AbDialog dialog = AcmeRenamedInEdit();
 			dialog.Press(MaxActionEnum.Update);
 			Assert.Equal(MaxTabbedDialogMode.View, dialog.Mode);
 			Assert.Equal("Acme Ltd", ((Company)new AbDialog(master, login).ReadEntry(acme.Key)).CompanyName.Value);
@@ -102,10 +109,7 @@ namespace Valraria.Tests
 		[Fact]
 		public void CancelLeavesTheStoredEntryAsItWas()
 		{
-			AbDialog dialog = new AbDialog(master, login);
-			dialog.CurrentEntry = dialog.ReadEntry(acme.Key);
-			dialog.Press(MaxActionEnum.Edit);
-			((Company)dialog.CurrentEntry).CompanyName.Value = "Acme Ltd";
+			AbDialog dialog = AcmeRenamedInEdit();
 			dialog.Press(MaxActionEnum.Cancel);
 			Assert.Equal("Acme", ((Company)dialog.CurrentEntry).CompanyName.Value);
 			Assert.Equal(MaxTabbedDialogMode.View, dialog.Mode);
