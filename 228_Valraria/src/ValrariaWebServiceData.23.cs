@@ -65,7 +65,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 
             // sLoggedInAbEntryKey is passed by ref to the library, so the caller gets back
             // whatever ExternalLoginAuth writes into it, even if ReturnValue is never set.
-            ReturnValue = abMaster.ExternalLoginAuth(sContext, sSubContext, sAlternateRequiredCategory, sUserId, sPassword, ref sLoggedInAbEntryKey);
+            ReturnValue = abMaster.ExternalLoginAuth(sContext, sSubContext, sAlternateRequiredCategory, sUserId, sPassword, out sLoggedInAbEntryKey);
         }
         catch (MxException ex)
         {

@@ -60,7 +60,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
 				// ReturnValue reports whether the credentials are valid, while the method result
 				// only reports whether the check itself ran without an MxException; a rejected
 				// login still returns true with ReturnValue false.
-				ReturnValue = Valraria.Data.AddressBookMaster.ValidateCredential(dbName,dbServer,loginName,password,ref isAdmin);
+				ReturnValue = Valraria.Data.AddressBookMaster.ValidateCredential(dbName,dbServer,loginName,password,out isAdmin);
 			} catch (Valraria.Data.MxException exception) {
 				success = false;
 				errMsg = new ErrorMessage();

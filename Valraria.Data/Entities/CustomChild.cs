@@ -2,7 +2,7 @@ using System;
 
 namespace Valraria.Data
 {
-	public class CustomChild : MxAbObject
+	public partial class CustomChild : MxAbObject
 	{
 	    public CustomChild()
 	    {
