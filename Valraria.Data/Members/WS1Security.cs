@@ -10,16 +10,21 @@ namespace Valraria.Data
 
 	/// <summary>
 	/// Security rights of an owner (a group or a user): each right is stored as its own record under
-	/// the key "owner key/right type/right code".
+	/// the key "owner key|right name"; a right's name is its type and code ("SecurityRole/Administrator"),
+	/// or for a plain right the key it is given.
 	/// </summary>
 	public partial class RightAccess
 	{
-		internal static readonly Type[] RightTypes = { typeof(SecurityPermissions), typeof(SecurityPrinting), typeof(SecurityRole), typeof(SecurityPrivilege) };
+		internal static readonly Type[] RightTypes = { typeof(Right), typeof(SecurityPermissions), typeof(SecurityPrinting), typeof(SecurityRole), typeof(SecurityPrivilege) };
 
-		internal static string RightKey(string ownerKey, Right right)
+		internal static string RightName(Right right)
 		{
 			FieldInfo code = right.GetType().GetField("RightCode");
-			return ownerKey + "/" + right.GetType().Name + "/" + (code == null ? "" : Convert.ToString(code.GetValue(right)));
+			if (code != null) return right.GetType().Name + "/" + Convert.ToString(code.GetValue(right));
+			string key = right.Key ?? "";
+			string name = key.Substring(key.IndexOf('|') + 1);
+			if (name.Length == 0) throw new MxValidationException("The right has no key.");
+			return name;
 		}
 
 		/// <summary>The rights stored for the owner, in the order of the right types.</summary>
@@ -29,7 +34,7 @@ namespace Valraria.Data
 			MethodInfo readAll = typeof(AbStore).GetMethod("ReadAll");
 			foreach (Type t in RightTypes)
 				foreach (Right r in (System.Collections.IEnumerable)readAll.MakeGenericMethod(t).Invoke(store, null))
-					if (r.Key.StartsWith(ownerKey + "/", StringComparison.Ordinal)) list.Add(r);
+					if (r.Key.StartsWith(ownerKey + "|", StringComparison.Ordinal)) list.Add(r);
 			return list;
 		}
 
@@ -38,7 +43,7 @@ namespace Valraria.Data
 		{
 			foreach (Right r in rights)
 			{
-				string key = RightKey(ownerKey, r);
+				string key = ownerKey + "|" + RightName(r);
 				if (insert && store.Read(r.GetType(), key)) throw new MxValidationException("The right already exists.");
 				r.Key = key;
 				store.Save(r);
@@ -48,9 +53,9 @@ namespace Valraria.Data
 		/// <summary>Deletes the owner's right with the key; fails when the owner has no such right.</summary>
 		public void Delete(string ownerKey, string rightKey)
 		{
-			if (rightKey != null && rightKey.StartsWith(ownerKey + "/", StringComparison.Ordinal))
+			if (!string.IsNullOrEmpty(rightKey))
 				foreach (Type t in RightTypes)
-					if (Store.Delete(t, rightKey)) return;
+					if (Store.Delete(t, rightKey.StartsWith(ownerKey + "|", StringComparison.Ordinal) ? rightKey : ownerKey + "|" + rightKey)) return;
 			throw new MxRecordNotFoundException("The right was not found.");
 		}
 
@@ -67,7 +72,7 @@ namespace Valraria.Data
 			{
 				Right c = (Right)Activator.CreateInstance(r.GetType());
 				foreach (FieldInfo f in r.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance)) f.SetValue(c, f.GetValue(r));
-				string suffix = RightKey("", r);
+				string suffix = "|" + RightName(r);
 				foreach (FieldInfo f in r.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
 				{
 					if (f.FieldType != typeof(RightValues) || (RightValues)f.GetValue(r) != RightValues.Default) continue;
@@ -164,12 +169,12 @@ namespace Valraria.Data
 			RightAccess.SaveRights(Store, groupKey, rightList, false);
 		}
 
-		/// <summary>Copies of the group's rights without keys, to be given to another group.</summary>
+		/// <summary>Copies of the group's rights keyed by their names, to be given to another group.</summary>
 		public RightList CloneGroupRights(string fromGroupKey)
 		{
 			ReadObject<Group>(fromGroupKey);
 			RightList list = RightAccess.ReadRights(Store, fromGroupKey);
-			foreach (Right r in list) r.Key = null;
+			foreach (Right r in list) r.Key = RightAccess.RightName(r);
 			return list;
 		}
 	}

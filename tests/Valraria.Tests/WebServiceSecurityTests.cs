@@ -1,0 +1,113 @@
+extern alias webservice;
+using System;
+using Valraria.Data;
+using Xunit;
+using Service = webservice::ValrariaWebServiceData;
+using ErrorMessage = webservice::ErrorMessage;
+using WebCustomChild = webservice::CustomChild;
+using WebCustomization = webservice::Customization;
+using WebCustomizationString = webservice::CustomizationString;
+using WebGroup = webservice::Group;
+using WebRight = webservice::Right;
+
+namespace Valraria.Tests
+{
+	/// <summary>The security groups, customizations and custom records of the data web service.</summary>
+	[Collection("data folder")]
+	public class WebServiceSecurityTests : IDisposable
+	{
+		private readonly DataFolder folder = new DataFolder();
+		private readonly AddressBookMaster master;
+		private readonly string login;
+		private ErrorMessage error;
+
+		public WebServiceSecurityTests()
+		{
+			AddressBookMaster.InitializeAddressBook("sales.db", "Sales", "sales.db", null, AddressBookMaster.MasterUserId, "SECRET", false);
+			master = new AddressBookMaster(new GlobalAccess().ReadAddressBookList()[0].Key);
+			login = master.Login("MASTER", "SECRET");
+		}
+
+		public void Dispose() { folder.Dispose(); }
+
+		private static bool InRequest(Func<bool> call) { return WebServiceTests.InRequest(call); }
+
+		private WebGroup NewGroup(string name)
+		{
+			WebGroup group = new WebGroup();
+			group.Name.Value = name;
+			group.Id.Value = name.ToUpperInvariant();
+			Assert.True(InRequest(() => new Service().GroupAccessInsert(login, ref group, out error)));
+			return group;
+		}
+
+		[Fact]
+		public void GroupRightsAreGivenAndClonedForAnotherGroup()
+		{
+			WebGroup sales = NewGroup("Sales");
+			WebRight right = new WebRight();
+			right.Key = "AbEntryRead";
+			WebRight[] rights = { right };
+			Assert.True(InRequest(() => new Service().GroupAccessCreateGroupRights(login, sales.Key, ref rights, out error)));
+			WebRight[] cloned = null;
+			Assert.True(InRequest(() => new Service().GroupAccessCloneGroupRights(login, sales.Key, ref cloned, out error)));
+			Assert.Equal("AbEntryRead", Assert.Single(cloned).Key);
+
+			WebGroup support = NewGroup("Support");
+			Assert.True(InRequest(() => new Service().GroupAccessCreateGroupRights(login, support.Key, ref cloned, out error)));
+			Assert.Single(master.CreateGroupAccess(login).CloneGroupRights(support.Key));
+		}
+
+		[Fact]
+		public void CustomizationStringIsSetAndRead()
+		{
+			WebCustomization customization = new WebCustomization();
+			customization.Description = "Field names";
+			Assert.True(InRequest(() => new Service().CustomizationAccessInsertCustomization(login, ref customization, out error)));
+			Assert.Equal(1, customization.CustomizationId);
+			WebCustomizationString str = new WebCustomizationString();
+			str.CustomizationId = customization.CustomizationId;
+			str.ResourceId = "CompanyName";
+			str.Value = "Firm";
+			Assert.True(InRequest(() => new Service().CustomizationAccessInsertCustomizationStr(login, ref str, out error)));
+			WebCustomizationString read = null;
+			Assert.True(InRequest(() => new Service().CustomizationAccessGetCustomizationStr(login, 1, "CompanyName", ref read, out error)));
+			Assert.Equal("Firm", read.Value);
+			Assert.Equal("MASTER", read.ModifiedBy);
+		}
+
+		[Fact]
+		public void ImportMergeKeepsTheStringsACustomizationHas()
+		{
+			const string xml = "<Customization><Customization_ID>0</Customization_ID><Description>Labels</Description><Customization_Strings>"
+				+ "<String><Resource_ID>Phone</Resource_ID><Custom_Value>Tel.</Custom_Value></String></Customization_Strings></Customization>";
+			int id = 0;
+			CustomizationAction action = CustomizationAction.Overwrite;
+			Assert.True(InRequest(() => new Service().AddressBookMasterImportXmlToDb(ref id, xml, ref action, login, out error)));
+			action = CustomizationAction.Merge;
+			Assert.True(InRequest(() => new Service().AddressBookMasterImportXmlToDb(ref id, xml.Replace("Tel.", "Phone no."), ref action, login, out error)));
+			Assert.Single(master.CreateCustomizationAccess(login).ReadCustomizationStrList(id, null));
+			Assert.Equal("Tel.", master.CreateCustomizationAccess(login).ReadCustomizationStrList(id, null)[0].Value);
+		}
+
+		[Fact]
+		public void CustomRecordIsAddedToAGroupAndFound()
+		{
+			WebGroup sales = NewGroup("Sales");
+			WebCustomChild child = new WebCustomChild();
+			child.Name.Value = "Quota notes";
+			Assert.True(InRequest(() => new Service().CustomAccessInsert(login, ref child, sales.Key, out error)));
+			WebCustomChild[] found = null;
+			Assert.True(InRequest(() => new Service().CustomAccessReadChildList(login, MxSearchString.MakeEQ("ParentKey", sales.Key), 0, ref found, out error)));
+			Assert.Equal("Quota notes", Assert.Single(found).Name.Value);
+			Assert.Equal("MASTER", found[0].Creator.Value);
+		}
+
+		[Fact]
+		public void DeletingAnUnknownCustomizationGivesTheErrorMessage()
+		{
+			Assert.False(InRequest(() => new Service().CustomizationAccessDeleteCustomization(login, "NOSUCHKEY", out error)));
+			Assert.Equal("The record was not found.", error.Message);
+		}
+	}
+}
