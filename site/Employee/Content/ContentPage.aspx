@@ -34,11 +34,23 @@ function loadMenu(id) {
 function sh_upex(el, url) { window.open(url); }
 function ddmh(el, state) {}
 function openddmenu(el, id) { var m = document.getElementById(id); if (m) m.style.display = m.style.display == 'block' ? 'none' : 'block'; return false; }
-function HM(cmd, url) { if (cmd == 'o') { top.location.href = url; } return false; }
+function HM(cmd, url) { if (cmd == 'o') { top.location.href = url; } else if (cmd == 'a') { window.open('../Dialogs/HelpAbout.aspx', 'about', 'width=520,height=480'); } return false; }
 function openPreferences() { document.getElementById('content').src = '../Dialogs/Preferences/TimeZone.aspx'; }
 function openTimeZone() { openPreferences(); }
 function hideTimeZone() { var t = document.getElementById('timezonereminder'); if (t) t.style.display = 'none'; }
 var mp = { switchMode: function () {} };
+// Alarms and notifications: CheckAlarms.aspx answers 1 when alarms are due, 2 when appointments wait for an answer.
+function checkAlarms() {
+  var r = new XMLHttpRequest();
+  r.open('GET', '../Dialogs/CheckAlarms.aspx');
+  r.onload = function () {
+    var c = r.responseText.replace(/\s+/g, '');
+    if (c == '1') window.open('../Dialogs/reminder.aspx', 'reminder', 'width=640,height=520');
+    else if (c == '2') window.open('../Dialogs/Notification.aspx', 'notification', 'width=520,height=460');
+  };
+  r.send();
+}
+setInterval(checkAlarms, 60000);
 </script>
 </head>
 <body>
