@@ -331,7 +331,7 @@ public partial class ValrariaWebServiceData : WebService
             // Whether the login itself succeeded is carried in the ReturnValue string produced by
             // ExternalLogin, which is returned unchanged.
             ReturnValue = MyAddressBookMaster.ExternalLogin(sContext, sSubContext, sAlternateRequiredCategory, sUserId, 
-                sPassword, ref sLoggedInAbEntryKey);
+                sPassword, out sLoggedInAbEntryKey);
         }
         catch (MxException ex)
         {

@@ -149,7 +149,7 @@ namespace Valraria.Data
 				m.Group = groupKey;
 				m.GroupId = group.Id.Value;
 				m.User = m.UserKey.Value;
-				m.UserName = u == null ? User.GetUserIdFromKey(m.UserKey.Value) : (u.Details.FirstName.Value + " " + u.Details.LastName.Value).Trim();
+				m.UserName = u == null ? User.GetUserIdFromKey(m.UserKey.Value) : OptionAccess.UserDisplayName(u);
 				list.Add(m);
 			}
 			return list;
