@@ -1,0 +1,133 @@
+using System;
+using System.Collections.Specialized;
+using System.IO;
+using Mono.Data.Sqlite;
+
+namespace Valraria.Data
+{
+	public partial class TerritoryAccess
+	{
+		/// <summary>Renames the territory (its name is what describes it).</summary>
+		public void SetDescription(string territoryKey, string description)
+		{
+			Territory t = ReadObject<Territory>(territoryKey);
+			t.Name.Value = description;
+			Update(t);
+		}
+	}
+
+	public partial class UserAccess
+	{
+		/// <summary>Whether the user synchronizes with a mobile device (the user's MaxSyncUser setting).</summary>
+		public bool IsMaxSyncUser(string userKey)
+		{
+			User user = ReadObject<User>(userKey);
+			foreach (ConfigSetting s in Store.ReadAll<ConfigSetting>())
+				if (s.ApplicationCode.Value == "AMGR" && s.TaskCode.Value == user.UserId.Value && s.KeyCode.Value == "MaxSyncUser")
+					return !s.IntegerValue.IsNull && s.IntegerValue.Value != 0;
+			return false;
+		}
+
+		/// <summary>
+		/// Deletes the user with the user's memberships and rights; the notes the user owns go to the user of
+		/// notesTransferTo, the cases the user owns to the user of casesTransferTo.
+		/// </summary>
+		public void Delete(string userKey, string notesTransferTo, string casesTransferTo)
+		{
+			User user = ReadObject<User>(userKey);
+			string notesTo = ReadObject<User>(notesTransferTo).UserId.Value;
+			string casesTo = ReadObject<User>(casesTransferTo).UserId.Value;
+			string id = user.UserId.Value;
+			foreach (Note n in Store.ReadAll<Note>())
+				if (string.Equals(n.Owner.Value, id, StringComparison.OrdinalIgnoreCase)) { n.Owner.Value = notesTo; SaveObject(n); }
+			foreach (CSCase c in Store.ReadAll<CSCase>())
+				if (string.Equals(c.CaseOwner.Value, id, StringComparison.OrdinalIgnoreCase)) { c.CaseOwner.Value = casesTo; SaveObject(c); }
+			foreach (GroupMember m in Store.ReadAll<GroupMember>())
+				if (m.UserKey.Value == userKey) Store.Delete(typeof(GroupMember), m.Key);
+			foreach (TeamMember m in Store.ReadAll<TeamMember>())
+				if (m.User == userKey) Store.Delete(typeof(TeamMember), m.Key);
+			foreach (Right r in RightAccess.ReadRights(Store, userKey)) Store.Delete(r.GetType(), r.Key);
+			DeleteObject<User>(userKey);
+		}
+	}
+
+	public partial class MECISyncScheduleAccess
+	{
+		/// <summary>Whether the user has a sync schedule for the table with the parent as its criteria.</summary>
+		public bool RecordExists(string userId, string syncTable, string parent)
+		{
+			foreach (MECISyncSchedule s in Store.ReadAll<MECISyncSchedule>())
+				if (string.Equals(s.MaxUserId.Value, userId, StringComparison.OrdinalIgnoreCase) && string.Equals(s.SyncTable.Value, syncTable, StringComparison.OrdinalIgnoreCase)
+					&& string.Equals(s.SyncCriteria.Value ?? "", parent ?? "", StringComparison.OrdinalIgnoreCase))
+					return true;
+			return false;
+		}
+	}
+
+	public partial class EntityRightsAccess
+	{
+		private static StringCollection Members(MxString field)
+		{
+			StringCollection members = new StringCollection();
+			if (!field.IsEmpty)
+				foreach (string k in field.Value.Split(',')) if (k.Trim().Length > 0) members.Add(k.Trim());
+			return members;
+		}
+
+		/// <summary>Who may read and who may change the address-book entry (its ReadAccess and Owner members).</summary>
+		public EntityRights Read(string entityKey)
+		{
+			AbEntry entry = (AbEntry)Store.Read<Company>(entityKey) ?? (AbEntry)Store.Read<Individual>(entityKey) ?? (AbEntry)Store.Read<Contact>(entityKey) ?? Store.Read<AbEntry>(entityKey);
+			if (entry == null) throw new MxRecordNotFoundException("The record was not found.");
+			EntityRights rights = new EntityRights();
+			rights.Type = EntityType.Entity_AbEntry;
+			rights.FullAccessMembers = Members(entry.Owner);
+			rights.ReadAccessMembers = Members(entry.ReadAccess);
+			return rights;
+		}
+	}
+
+	public partial class AddressBookMaster
+	{
+		/// <summary>The mobile login takes the address book's ID and password like the others (no Windows authentication).</summary>
+		public string LoginMaxMobileAuth() { return LoginAuth(); }
+
+		/// <summary>The system databases and the address-book databases of the data folder; SQLite files have no server login.</summary>
+		public static void GetDBListAuth(string server, ref StringCollection dbIdxList, ref StringCollection dbNameList)
+		{
+			dbIdxList = new StringCollection();
+			dbIdxList.Add(SystemDatabase);
+			dbNameList = new StringCollection();
+			foreach (string f in Directory.GetFiles(DataFolder, "*.db"))
+				if (Path.GetFileNameWithoutExtension(f) != SystemDatabase) dbNameList.Add(Path.GetFileNameWithoutExtension(f));
+		}
+
+		/// <summary>Whether the database of the data folder is an address-book database.</summary>
+		public static bool IsValrariaDBAuth(string server, string dbName)
+		{
+			string path = Path.Combine(DataFolder, DbFile(dbName));
+			if (!File.Exists(path)) return false;
+			using (SqliteConnection con = new SqliteConnection("Data Source=" + path + ";Version=3;Read Only=True;"))
+			using (SqliteCommand cmd = new SqliteCommand("SELECT COUNT(*) FROM sqlite_master WHERE type = 'table' AND name = 'MxObjects'", con))
+			{
+				con.Open();
+				return Convert.ToInt32(cmd.ExecuteScalar()) > 0;
+			}
+		}
+
+		/// <summary>Logs in to the address book kept in the database that the data source names.</summary>
+		public string LoginValrariaDSN(string dsn, string userId, string password)
+		{
+			foreach (AddressBook ab in new GlobalAccess().ReadAddressBookList())
+				if (string.Equals(Path.GetFileNameWithoutExtension(ab.Path.Value), dsn, StringComparison.OrdinalIgnoreCase))
+					return new AddressBookMaster(ab.Key).Login(userId, password);
+			throw new MxNotLoggedInException("No address book is kept in " + dsn + ".");
+		}
+
+		/// <summary>Whether the master configuration turns security off (SECURITY_DISABLED = YES).</summary>
+		public bool IsSecurityDisabled()
+		{
+			return string.Equals(new GlobalAccess().GetMaConfigString("", "", "SECURITY_DISABLED"), "YES", StringComparison.OrdinalIgnoreCase);
+		}
+	}
+}
