@@ -12,6 +12,7 @@ namespace Valraria.Data
 		public MxException(string errorMessage, string errorDetail) : base(errorMessage) { this.errorDetail = errorDetail ?? ""; }
 		public string ErrorMessage { get { return Message; } }
 		public string ErrorDetail { get { return errorDetail; } }
+		public override string Message { get { return AddressBookMaster.AlternateExceptionString(GetType().Name) ?? base.Message; } }
 		public override string ToString() { return Message; }
 	}
 

@@ -26,7 +26,7 @@ namespace Valraria.Data
 				if (field == null) continue;
 				field.FieldName = f.Name;
 				string label;
-				if (!custom.TryGetValue(GetType().Name + "." + f.Name, out label)) label = Words(f.Name);
+				if (!custom.TryGetValue(GetType().Name + "." + f.Name, out label)) label = AddressBookMaster.AlternateFieldString(GetType().Name + "." + f.Name) ?? Words(f.Name);
 				field.FieldLabel = field.Label = label;
 			}
 		}

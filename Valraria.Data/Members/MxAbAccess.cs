@@ -98,7 +98,7 @@ namespace Valraria.Data
 		}
 
 		/// <summary>The month's name in the access's culture.</summary>
-		public string GetMonthName(FiscalYearStartMonth month) { return CultureOf().DateTimeFormat.GetMonthName((int)month + 1); }
+		public string GetMonthName(FiscalYearStartMonth month) { return AddressBookMaster.AlternateCommonString(month.ToString()) ?? CultureOf().DateTimeFormat.GetMonthName((int)month + 1); }
 
 		/// <summary>The name of the month that the fiscal year starts in, which it gives out.</summary>
 		public string GetMonthName(out FiscalYearStartMonth month)

@@ -131,3 +131,31 @@ namespace Valraria.Data
 		}
 	}
 }
+
+namespace Valraria.Data
+{
+	public partial class AddressBookMaster
+	{
+		private static System.Resources.ResourceManager alternateFieldStrings, alternateCommonStrings, alternateExceptionStrings;
+
+		/// <summary>Field labels by "&lt;Type&gt;.&lt;Field&gt;" where the address book has no customised label.</summary>
+		public void SetAlternateFieldStringsResourceManager(System.Resources.ResourceManager rm) { alternateFieldStrings = rm; }
+
+		/// <summary>Common strings, such as the month names by their English names.</summary>
+		public void SetAlternateCommonStringsResourceManager(System.Resources.ResourceManager rm) { alternateCommonStrings = rm; }
+
+		/// <summary>Error messages by the name of the exception's type.</summary>
+		public void SetAlternateExceptionStringsMessagesResourceManager(System.Resources.ResourceManager rm) { alternateExceptionStrings = rm; }
+
+		internal static string AlternateFieldString(string name) { return AlternateString(alternateFieldStrings, name); }
+		internal static string AlternateCommonString(string name) { return AlternateString(alternateCommonStrings, name); }
+		internal static string AlternateExceptionString(string name) { return AlternateString(alternateExceptionStrings, name); }
+
+		private static string AlternateString(System.Resources.ResourceManager rm, string name)
+		{
+			if (rm == null) return null;
+			try { return rm.GetString(name); }
+			catch (System.Resources.MissingManifestResourceException) { return null; }
+		}
+	}
+}

@@ -14,6 +14,8 @@ namespace Valraria.Data
 
 	public partial class GroupAccess
 	{
+		public GroupList ReadList(string search, int max) { return ReadObjects<Group, GroupList>(search, max); }
+
 		public void Update(Group group) { UpdateObject(group); }
 
 		public bool IsMemberOf(string groupKey, string userKey)
