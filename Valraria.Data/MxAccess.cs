@@ -64,9 +64,10 @@ namespace Valraria.Data
 			Store.Save(obj);
 		}
 
-		/// <summary>Whether the favorite list holds the key; overridden where favorite lists are kept.</summary>
+		/// <summary>Whether the favorite list holds the key (or a record with the key meets a WNOTE or WDOC term); overridden where favorite lists are kept.</summary>
 		protected virtual bool InFavoriteList(string favoriteListKey, string key)
 		{
+			if (favoriteListKey.StartsWith("(")) return HasRelated(favoriteListKey, key);
 			return Convert.ToInt32(Store.Scalar("SELECT COUNT(*) FROM MxObjects WHERE Type = 'FavoriteListMember' AND Key = @p0", favoriteListKey + "/" + key)) > 0;
 		}
 

@@ -115,6 +115,7 @@ namespace Valraria.Data
 				case "KEY": return string.Equals(key, n.Args[0], StringComparison.OrdinalIgnoreCase);
 				case "LIST": foreach (string k in n.Args) if (string.Equals(key, k, StringComparison.OrdinalIgnoreCase)) return true; return false;
 				case "FLIST": return inList != null && inList(n.Args[0], key);
+				case "WNOTE": case "NWNOTE": case "WDOC": case "NWDOC": return (n.Op[0] == 'W') == (inList != null && inList(RelatedTerm(n), key));
 			}
 			throw new MxException("Unknown search term: " + n.Op);
 		}

@@ -9,6 +9,7 @@ using WebCustomization = webservice::Customization;
 using WebCustomizationString = webservice::CustomizationString;
 using WebGroup = webservice::Group;
 using WebRight = webservice::Right;
+using WebCompany = webservice::Company;
 
 namespace Valraria.Tests
 {
@@ -101,6 +102,29 @@ namespace Valraria.Tests
 			Assert.True(InRequest(() => new Service().CustomAccessReadChildList(login, MxSearchString.MakeEQ("ParentKey", sales.Key), 0, ref found, out error)));
 			Assert.Equal("Quota notes", Assert.Single(found).Name.Value);
 			Assert.Equal("MASTER", found[0].Creator.Value);
+		}
+
+		[Fact]
+		public void CompaniesWithADocumentAreFoundBySearchString()
+		{
+			AbEntryAccess entries = master.CreateAbEntryAccess(login);
+			Company acme = new Company();
+			acme.CompanyName.Value = "Acme";
+			entries.Insert(acme);
+			Company globex = new Company();
+			globex.CompanyName.Value = "Globex";
+			entries.Insert(globex);
+			Document contract = new Document(acme.Key);
+			contract.Description.Value = "Signed contract";
+			master.CreateDocumentAccess(login).Insert(contract, "contract.txt", new byte[] { 1, 2, 3 });
+			string search = null;
+			Assert.True(InRequest(() => new Service().MxSearchStringMakeWDOC("contract", "", "", "", "2", "", "", "", ref search, out error)));
+			WebCompany[] found = null;
+			Assert.True(InRequest(() => new Service().AbEntryAccessReadCompanyOnlyList(login, search, 0, ref found, out error)));
+			Assert.Equal(acme.Key, Assert.Single(found).Key);
+			search = MxSearchString.MakeNWDOC("contract", "", "", "", "", "", "", "");
+			Assert.True(InRequest(() => new Service().AbEntryAccessReadCompanyOnlyList(login, search, 0, ref found, out error)));
+			Assert.Equal(globex.Key, Assert.Single(found).Key);
 		}
 
 		[Fact]
