@@ -289,16 +289,13 @@ namespace Valraria.Data
 		public void SetDefaultStartupFavoriteList(string userKey, string moduleName, string favoriteListKey)
 		{
 			ReadObject<FavoriteList>(favoriteListKey);
-			ConfigSetting s = UserSetting(userKey, "DefaultStartupFavoriteList." + moduleName);
-			s.StringValue.Value = favoriteListKey;
-			Save(s);
+			SaveUserString(userKey, "DefaultStartupFavoriteList." + moduleName, favoriteListKey);
 		}
 
 		/// <summary>The key of the favorite list that the user's module opens with; empty when none is set.</summary>
 		public string GetDefaultStartupFavoriteList(string userKey, string moduleName)
 		{
-			ConfigSetting s = Find("AMGR", UserIdOf(userKey), "DefaultStartupFavoriteList." + moduleName);
-			return s == null || s.StringValue.IsNull ? "" : s.StringValue.Value;
+			return UserString(userKey, "DefaultStartupFavoriteList." + moduleName);
 		}
 	}
 

@@ -249,21 +249,33 @@ namespace Valraria.Data
 			return s;
 		}
 
+		private void SaveUserString(string userKey, string keyCode, string value)
+		{
+			ConfigSetting s = UserSetting(userKey, keyCode);
+			s.StringValue.Value = value;
+			Save(s);
+		}
+
+		/// <summary>The user's setting of the key; empty when unset.</summary>
+		private string UserString(string userKey, string keyCode)
+		{
+			ConfigSetting s = Find("AMGR", UserIdOf(userKey), keyCode);
+			return s == null || s.StringValue.IsNull ? "" : s.StringValue.Value;
+		}
+
 		/// <summary>Sets the user's default e-mail template of the format (the template's key).</summary>
 		public void SetDefaultEmailTemplate(string userKey, string emailTemplateKey, string format)
 		{
 			ReadObject<TemplateDocument>(emailTemplateKey);
-			ConfigSetting s = UserSetting(userKey, "DefaultEmailTemplate" + format);
-			s.StringValue.Value = emailTemplateKey;
-			Save(s);
+			SaveUserString(userKey, "DefaultEmailTemplate" + format, emailTemplateKey);
 		}
 
 		/// <summary>The user's default e-mail template of the format; fails when none is set.</summary>
 		public TemplateDocument GetDefaultEmailTemplate(string userKey, string format)
 		{
-			ConfigSetting s = Find("AMGR", UserIdOf(userKey), "DefaultEmailTemplate" + format);
-			if (s == null || s.StringValue.IsEmpty) throw new MxRecordNotFoundException("No default e-mail template is set.");
-			return ReadObject<TemplateDocument>(s.StringValue.Value);
+			string key = UserString(userKey, "DefaultEmailTemplate" + format);
+			if (key.Length == 0) throw new MxRecordNotFoundException("No default e-mail template is set.");
+			return ReadObject<TemplateDocument>(key);
 		}
 	}
 
