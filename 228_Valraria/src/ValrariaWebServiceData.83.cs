@@ -64,7 +64,7 @@ public partial class ValrariaWebServiceData : WebService
             oNoteaccess.PopulateFieldLabels = false;
             // If this read throws an MxException, ReturnValue is not replaced and keeps whatever
             // the caller passed in.
-            Note Results = oNoteaccess.ReadDefaultCSCaseNote( sUserKey );
+            Valraria.Data.Note Results = oNoteaccess.ReadDefaultCSCaseNote( sUserKey );
             // A new DefaultNote is built and each field copied member by member, so a member added
             // to the note is not returned until a matching assignment is added here.
             ReturnValue = new DefaultNote();

@@ -23,7 +23,7 @@ namespace Valraria.Data
 	    {
 	    }
 
-	public class CompanyLibDocInfo : CompanyLibInfo
+	public partial class CompanyLibDocInfo : CompanyLibInfo
 	    {
 	        public MxString Owner = new MxString();
 	        public MxString Creator = new MxString();

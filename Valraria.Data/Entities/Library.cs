@@ -26,7 +26,7 @@ namespace Valraria.Data
 	public class MessageBodyItem : MessageBodyTemplate
 	{
 	}
-	public class AutoCampaignEmailAttachment : LibraryObject
+	public partial class AutoCampaignEmailAttachment : LibraryObject
 	{
 	    public bool IsEmbedded;
 	    public string ContentId;

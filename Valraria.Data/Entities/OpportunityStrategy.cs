@@ -12,7 +12,7 @@ namespace Valraria.Data
 
 	/// <summary>A step of an opportunity strategy, in order, with its activities.</summary>
 	[Serializable]
-	public class OpportunityStep : MxAbObject
+	public partial class OpportunityStep : MxAbObject
 	{
 		public MxString Name = new MxString();
 		public MxString Description = new MxString();

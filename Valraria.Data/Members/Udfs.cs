@@ -26,7 +26,7 @@ namespace Valraria.Data
 			return t.Length == 0 ? "AbEntry" : t;
 		}
 
-		private static bool AppliesTo(UdfSetup s, string ownerType)
+		internal static bool AppliesTo(UdfSetup s, string ownerType)
 		{
 			switch (ownerType)
 			{
