@@ -1,0 +1,131 @@
+extern alias webservice;
+using System;
+using Valraria.Data;
+using Xunit;
+using Service = webservice::ValrariaWebServiceData;
+using ErrorMessage = webservice::ErrorMessage;
+using WebDefaultNote = webservice::DefaultNote;
+using WebOpportunityStage = webservice::OpportunityStage;
+
+namespace Valraria.Tests
+{
+	/// <summary>The web methods of the address book's other records: notes, tasks, appointments, cases, opportunity stages.</summary>
+	[Collection("data folder")]
+	public class WebServiceRecordsTests : IDisposable
+	{
+		private readonly DataFolder folder = new DataFolder();
+		private readonly AddressBookMaster master;
+		private readonly string login;
+		private readonly AbStore store;
+		private ErrorMessage error;
+
+		public WebServiceRecordsTests()
+		{
+			AddressBookMaster.InitializeAddressBook("sales.db", "Sales", "sales.db", null, AddressBookMaster.MasterUserId, "SECRET", false);
+			master = new AddressBookMaster(new GlobalAccess().ReadAddressBookList()[0].Key);
+			login = master.Login("MASTER", "SECRET");
+			store = new AbStore(master.CreateNoteAccess(login).GetLoggedInDbServer());
+		}
+
+		public void Dispose() { folder.Dispose(); }
+
+		private static bool InRequest(Func<bool> call) { return WebServiceTests.InRequest(call); }
+
+		private OpportunityStage Stage(string name, int from, int to)
+		{
+			OpportunityStage stage = new OpportunityStage();
+			stage.Name.Value = name;
+			stage.From.Value = from;
+			stage.To.Value = to;
+			store.Save(stage);
+			return stage;
+		}
+
+		private static WebOpportunityStage WebStage(OpportunityStage stage)
+		{
+			WebOpportunityStage web = new WebOpportunityStage();
+			web.Key = stage.Key;
+			web.Name.Value = stage.Name.Value;
+			web.From.Value = stage.From.Value;
+			web.To.Value = stage.To.Value;
+			return web;
+		}
+
+		[Fact]
+		public void OpportunityStageIsRenamedAndItsRangeKept()
+		{
+			WebOpportunityStage web = WebStage(Stage("Lead", 0, 20));
+			web.Name.Value = "Prospect";
+			Assert.True(InRequest(() => new Service().OpportunityAccessUpdateOpportunityStage(login, ref web, out error)));
+			OpportunityStage stored = store.Read<OpportunityStage>(web.Key);
+			Assert.Equal("Prospect", stored.Name.Value);
+			Assert.Equal(20, stored.To.Value);
+
+			web.From.Value = 50;
+			Assert.False(InRequest(() => new Service().OpportunityAccessUpdateOpportunityStage(login, ref web, out error)));
+			Assert.Equal("The stage's range must lie within 0 to 100 percent.", error.Message);
+		}
+
+		[Fact]
+		public void StagesThatOverlapOrLeaveAGapAreFound()
+		{
+			WebOpportunityStage[] stages = { WebStage(Stage("Lead", 0, 40)), WebStage(Stage("Proposal", 30, 60)), WebStage(Stage("Won", 70, 100)) };
+			bool incomplete = false;
+			Assert.True(InRequest(() => new Service().OpportunityAccessValidateOpportunityStages(login, ref stages, ref incomplete, out error)));
+			Assert.True(stages[0].IsOverlapping && stages[1].IsOverlapping && !stages[2].IsOverlapping);
+			Assert.True(incomplete);
+		}
+
+		[Fact]
+		public void LoggingTimeZoneOffsetSetForTasksIsTheAppointmentsToo()
+		{
+			Assert.True(InRequest(() => new Service().TaskAccessSetLoggingTimeZoneOffset(login, -5.5, out error)));
+			double offset = 0;
+			Assert.True(InRequest(() => new Service().AppointmentAccessGetLoggingTimeZoneOffset(login, ref offset, out error)));
+			Assert.Equal(-5.5, offset);
+		}
+
+		[Fact]
+		public void DeletingARecurringAppointmentForAllDeletesItsSetOnly()
+		{
+			Appointment[] set = new Appointment[3];
+			for (int i = 0; i < 3; i++)
+			{
+				set[i] = new Appointment();
+				set[i].Text.Value = i < 2 ? "Weekly review" : "Dentist";
+				set[i].IsRecurring.Value = 1;
+				set[i].RecurringFrequency.Value = 7;
+				set[i].RecurringStartDate.Value = "2026-01-05";
+				set[i].DateTime.Value = "2026-01-" + (5 + 7 * i).ToString("00") + " 09:00:00";
+				store.Save(set[i]);
+			}
+			Assert.True(InRequest(() => new Service().AppointmentAccessDelete(login, set[0].Key, false, true, out error)));
+			Assert.Null(store.Read<Appointment>(set[1].Key));
+			Assert.NotNull(store.Read<Appointment>(set[2].Key));
+		}
+
+		[Fact]
+		public void SolutionNoteOfACaseIsItsNotesText()
+		{
+			Note note = new Note();
+			note.Text.Value = "Replaced the fuse.";
+			master.CreateNoteAccess(login).Insert(note);
+			CSCase record = new CSCase();
+			record.Subject.Value = "No power";
+			record.SolutionId.Value = note.Key;
+			store.Save(record);
+			string text = null;
+			Assert.True(InRequest(() => new Service().CSCaseAccessGetSolutionNote(login, record.Key, ref text, out error)));
+			Assert.Equal("Replaced the fuse.", text);
+		}
+
+		[Fact]
+		public void DefaultNoteOfAnUnknownUserIsNotFound()
+		{
+			WebDefaultNote note = null;
+			Assert.False(InRequest(() => new Service().NoteAccessReadDefaultCSCaseNote(login, "User/NOBODY", ref note, out error)));
+			Assert.Equal("The user was not found.", error.Message);
+			Assert.Null(note);
+		}
+	}
+}
