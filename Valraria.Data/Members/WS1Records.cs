@@ -403,21 +403,6 @@ namespace Valraria.Data
 	{
 		/// <summary>Whether the logged-in user has set where e-mails are logged (the user's EmailLogging setting).</summary>
 		public bool IsEmailLoggingDefinedForLoggedInUser() { return UserSetting("EmailLogging").Length > 0; }
-
-		/// <summary>Adds to the list the keys of the entries with the e-mail address.</summary>
-		public void ReadAbEntryKeyListForEmailAddress(string email, ref ArrayList keys)
-		{
-			if (keys == null) keys = new ArrayList();
-			foreach (AbEntry e in AbEntries())
-				if (string.Equals(e.EmailAddress1.Value, email, StringComparison.OrdinalIgnoreCase)) keys.Add(e.Key);
-		}
-
-		private IEnumerable AbEntries()
-		{
-			foreach (Company c in Store.ReadAll<Company>()) yield return c;
-			foreach (Individual i in Store.ReadAll<Individual>()) yield return i;
-			foreach (Contact c in Store.ReadAll<Contact>()) yield return c;
-		}
 	}
 
 	public partial class OptionAccess

@@ -52,17 +52,6 @@ namespace Valraria.Data
 			foreach (Appointment a in Affected(ReadObject<Appointment>(appointmentKey), forAllGroup, forAllRecurring)) keys.Add(a.Key);
 			return keys;
 		}
-
-		/// <summary>The alarms of the appointments go off again at the time.</summary>
-		public void SnoozeAlarms(ArrayList appointmentKeyList, DateTime snoozeUntil)
-		{
-			foreach (object key in appointmentKeyList)
-			{
-				Appointment a = ReadObject<Appointment>(Convert.ToString(key, CultureInfo.InvariantCulture));
-				a.SnoozeEndDateTime.Value = snoozeUntil.ToString(MxDateTime.MxDateTimePattern, CultureInfo.InvariantCulture);
-				SaveObject(a);
-			}
-		}
 	}
 
 	public partial class CSCaseAccess
