@@ -32,7 +32,7 @@ public partial class ValrariaWebServiceData : WebService
 
             // Reset key only if valid key was provided.
             if (libDoc.Key != null && libDoc.Key.Length > 0)
-                ((MxObject)(lLibDoc)).ResetKey(libDoc.Key);
+                ((Valraria.Data.MxObject)(lLibDoc)).ResetKey(libDoc.Key);
                         // Set Field Owner 
             if (lLibDoc.Owner.Modifiable)
             {
@@ -377,7 +377,7 @@ public partial class ValrariaWebServiceData : WebService
 
             // Reset key only if valid key was provided.
             if (group.Key != null && group.Key.Length > 0)
-                ((MxObject)(lGroup)).ResetKey(group.Key);
+                ((Valraria.Data.MxObject)(lGroup)).ResetKey(group.Key);
                         // Set Field InternalGroupId 
             if (lGroup.InternalGroupId.Modifiable)
             {

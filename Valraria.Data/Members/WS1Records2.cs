@@ -137,6 +137,15 @@ namespace Valraria.Data
 				if (a.ActivityKey == key) Store.Delete(typeof(AutoCampaignEmailAttachment), a.Key);
 		}
 
+		public void RemoveEmailActivityAttachment(AutoCampaignEmailAttachment attachment) { DeleteObject<AutoCampaignEmailAttachment>(attachment.Key); }
+
+		/// <summary>Whether the address book holds a campaign reason with the id.</summary>
+		public bool IsCampaignReasonActive(int reasonId)
+		{
+			foreach (CampaignReason r in Store.ReadAll<CampaignReason>()) if (r.ReasonId == reasonId) return true;
+			return false;
+		}
+
 		/// <summary>The text (HTML) of the message body, kept apart from the item.</summary>
 		public string ReadMessageBodyText(string messageBodyKey)
 		{
@@ -171,6 +180,12 @@ namespace Valraria.Data
 	{
 		/// <summary>The documents of the folder ("" for the top) as options (name, key).</summary>
 		public OptionList ReadDocumentOptionList(string parentFolderKey) { return new DocumentAccess(LoginString).GetDocumentList(parentFolderKey); }
+
+		public void Update(CompanyLibDocInfo document)
+		{
+			if (document.Name.IsEmpty) throw new MxValidationException("The document has no name.");
+			UpdateObject(document);
+		}
 
 		/// <summary>Deletes the document of the library with its file.</summary>
 		public void DeleteDocument(string libDocKey)
