@@ -117,6 +117,13 @@ namespace Valraria.Data
 
 		public void Delete(string key) { DeleteObject<Opportunity>(key); }
 
+		/// <summary>Whether the opportunity is scheduled with a strategy: it has a strategy and a start date.</summary>
+		public bool ReadIsOpportunityScheduled(string opportunityKey)
+		{
+			Opportunity opportunity = ReadObject<Opportunity>(opportunityKey);
+			return !opportunity.Strategy.IsEmpty && !opportunity.StartDate.IsEmpty;
+		}
+
 		/// <summary>The key-field list the user shows opportunities with (the user's setting).</summary>
 		public string ReadKeyFieldSettings() { return UserSetting("OpportunityKeyFields"); }
 		public void SaveKeyFieldSettings(string keyFieldListKey) { SaveSettingString(UserKey, "OpportunityKeyFields", keyFieldListKey); }
