@@ -145,7 +145,7 @@ namespace Valraria.Data
 
 	public partial class ResourceAccess
 	{
-		/// <summary>The users whose keys are not listed, as resources named after them.</summary>
+		/// <summary>The users whose keys are not listed, as resources (of the Resources type) named after them.</summary>
 		internal static ResourceList UsersOtherThan(AbStore store, List<string> userKeys)
 		{
 			ResourceList list = new ResourceList();
@@ -156,6 +156,7 @@ namespace Valraria.Data
 				r.Key = u.Key;
 				r.OwnerAddressBook = u.OwnerAddressBook;
 				r.Name.Value = OptionAccess.UserDisplayName(u);
+				r.Type = ResourceType.Resources;
 				list.Add(r);
 			}
 			return list;
