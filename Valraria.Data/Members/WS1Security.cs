@@ -72,11 +72,12 @@ namespace Valraria.Data
 			{
 				Right c = (Right)Activator.CreateInstance(r.GetType());
 				foreach (FieldInfo f in r.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance)) f.SetValue(c, f.GetValue(r));
-				string suffix = "|" + RightName(r);
+				string suffix = null;
 				foreach (FieldInfo f in r.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
 				{
 					if (f.FieldType != typeof(RightValues) || (RightValues)f.GetValue(r) != RightValues.Default) continue;
 					RightValues v = RightValues.Default;
+					suffix = suffix ?? "|" + RightName(r);
 					foreach (RightList rights in groupRights)
 						foreach (Right gr in rights)
 							if (gr.GetType() == r.GetType() && gr.Key.EndsWith(suffix, StringComparison.Ordinal))
