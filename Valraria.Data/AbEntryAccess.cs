@@ -96,7 +96,7 @@ namespace Valraria.Data
 		public AbEntryList ReadList(string search) { return ReadList(search, 0); }
 
 		/// <summary>The entries that match, read whole: the user-defined fields of the list come with each entry's values.</summary>
-		public AbEntryList ReadListFull(string search, ArrayList udfList, int max) { return ReadList(search, max); }
+		public AbEntryList ReadListFull(string search, ArrayList udfList, int max) { return WithUdfFields(ReadList(search, max), udfList); }
 
 		public ArrayList ReadKeyList(string search, int max)
 		{

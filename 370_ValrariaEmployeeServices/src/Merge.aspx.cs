@@ -24,7 +24,7 @@ namespace Valraria.Employee.Services
                     if (mxkey.IsForObject("AbEntry") || mxkey.IsForObject("Company") || mxkey.IsForObject("Individual") || mxkey.IsForObject("Contact"))
                     {
                         AbEntryAccess abentryAccess = masterAccess.CreateAbEntryAccess(loginString);
-                        AbEntryList entryList = abentryAccess.ReadListFull(Search.KEY(key), typeIdList, 0);
+                        AbEntryList entryList = abentryAccess.ReadListFull(Valraria.Employee.Search.KEY(key), typeIdList, 0);
                         if (entryList.Count > 0)
                         {
                             entry = entryList[0];
@@ -36,7 +36,7 @@ namespace Valraria.Employee.Services
                     {
                         // NOTE: we need to retrieve the Opportunity entry together with the data set of its partners and competitors
                         OpportunityAccess oppAccess = masterAccess.CreateOpportunityAccess(loginString);
-                        OpportunityList oppList = oppAccess.ReadListFull(Search.KEY(key), typeIdList, 0);
+                        OpportunityList oppList = oppAccess.ReadListFull(Valraria.Employee.Search.KEY(key), typeIdList, 0);
                         if (oppList.Count > 0)
                         {
                            
@@ -55,7 +55,7 @@ namespace Valraria.Employee.Services
                             if (0 < key2.Length)
                             {
                                 AbEntryAccess abentryAccess = masterAccess.CreateAbEntryAccess(loginString);
-                                AbEntryList entryList = abentryAccess.ReadListFull(Search.KEY(key2), typeIdList, 0);
+                                AbEntryList entryList = abentryAccess.ReadListFull(Valraria.Employee.Search.KEY(key2), typeIdList, 0);
                                 if (entryList.Count > 0)
                                 {
                                     closestContact = entryList[0];
@@ -68,7 +68,7 @@ namespace Valraria.Employee.Services
                     else if (mxkey.IsForObject("CSCase"))
                     {
                         CSCaseAccess caseAccess = masterAccess.CreateCSCaseAccess(loginString);
-                        CSCaseList caseList = caseAccess.ReadListFull(Search.KEY(key), typeIdList, 0);
+                        CSCaseList caseList = caseAccess.ReadListFull(Valraria.Employee.Search.KEY(key), typeIdList, 0);
                         if (caseList.Count > 0)
                         {
                             CSCase mxCase = caseList[0];
@@ -84,7 +84,7 @@ namespace Valraria.Employee.Services
                             if (0 < key2.Length)
                             {
                                 AbEntryAccess abentryAccess = masterAccess.CreateAbEntryAccess(loginString);
-                                AbEntryList entryList = abentryAccess.ReadListFull(Search.KEY(key2), typeIdList, 0);
+                                AbEntryList entryList = abentryAccess.ReadListFull(Valraria.Employee.Search.KEY(key2), typeIdList, 0);
                                 if (entryList.Count > 0)
                                 {
                                     closestContact = entryList[0];

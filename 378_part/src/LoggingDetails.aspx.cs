@@ -78,7 +78,7 @@ public class Dialogs_Email_LoggingDetails : System.Web.UI.Page,
     {
         try
         {
-            UserAccess.CheckLogin(this);
+            Valraria.Employee.UserAccess.CheckLogin(this);
             AddressBookMaster ma = (AddressBookMaster)Session["maxAb"];
             m_StrResMgr = (StrResourceMgr)Session["StringResourceManager"];
             m_CurrentUser = (User)Session["loggedInUser"];
@@ -86,7 +86,7 @@ public class Dialogs_Email_LoggingDetails : System.Web.UI.Page,
         }
         catch
         {
-            StaticClasses.JavaScript.CloseWindow(this, "sessionexpired");
+            Valraria.Employee.StaticClasses.JavaScript.CloseWindow(this, "sessionexpired");
             m_SessionExpired = true;
             return;
         }

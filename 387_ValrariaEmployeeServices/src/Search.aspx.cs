@@ -128,7 +128,7 @@ namespace Valraria.Employee.Services
             else if (request.CompareTo("CURRENTUSER") == 0)
             {
                 AddressBookMaster ab = new AddressBookMaster();
-                UserAccess userAccess = ab.CreateUserAccess(loginString);
+                Valraria.Data.UserAccess userAccess = ab.CreateUserAccess(loginString);
                 User user = userAccess.ReadLoggedInUserLight();
                 XmlDocument doc = new XmlDocument();
                 XmlElement searchResults = doc.CreateElement("SearchResults");

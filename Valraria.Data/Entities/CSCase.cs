@@ -5,7 +5,7 @@ using System.Xml.Serialization;
 namespace Valraria.Data
 {
 	[Serializable]
-	public class CSCase : MxAbObject
+	public partial class CSCase : MxAbObject
 	{
 	    public ArrayList MonitoringUsers;
 	    public string DataMachineName;
