@@ -87,7 +87,12 @@ namespace Valraria.Data
 			string ownerType = OwnerType(ownerKey);
 			List<UdfDefinition> found = new List<UdfDefinition>();
 			foreach (UdfSetup s in Setups(store))
-				if ((udfKey == null || s.Key == udfKey) && AppliesTo(s, ownerType)) found.Add(Definition(s));
+				if ((udfKey == null || s.Key == udfKey) && AppliesTo(s, ownerType))
+				{
+					UdfDefinition d = Definition(s);
+					d.TypeId = UdfAccess.UdfTypeId(store, s.Key);
+					found.Add(d);
+				}
 			CompareInfo compare = Culture(cultureName).CompareInfo;
 			found.Sort(delegate (UdfDefinition a, UdfDefinition b) { return compare.Compare(SortValue(a), SortValue(b), CompareOptions.IgnoreCase); });
 			UdfDefinitionList list = new UdfDefinitionList();

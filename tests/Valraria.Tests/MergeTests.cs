@@ -1,0 +1,96 @@
+using System;
+using System.Collections;
+using Valraria.Data;
+using Xunit;
+
+namespace Valraria.Tests
+{
+	[Collection("data folder")]
+	public class MergeTests : IDisposable
+	{
+		private readonly DataFolder folder = new DataFolder();
+		private readonly AddressBookMaster master;
+		private readonly string login;
+
+		public MergeTests()
+		{
+			AddressBookMaster.InitializeAddressBook("sales.db", "Sales", "sales.db", null, AddressBookMaster.MasterUserId, "SECRET", false);
+			foreach (AddressBook ab in new GlobalAccess().ReadAddressBookList()) master = new AddressBookMaster(ab.Key);
+			login = master.Login("MASTER", "SECRET");
+		}
+
+		public void Dispose() { folder.Dispose(); }
+
+		private Company AddCompany(string name)
+		{
+			Company c = new Company();
+			c.CompanyName.Value = name;
+			master.CreateAbEntryAccess(login).Insert(c);
+			return c;
+		}
+
+		private string Merge(MxAbObject record, string text)
+		{
+			ColumnSetupAccess setups = master.CreateColumnSetupAccess(login);
+			Column c = new Column();
+			c.Text.Value = text;
+			string merged = "", plain = "";
+			c.MergeData(record, null, null, null, setups.GetUsersAndGroupsHash(), setups.GetCurrencyInfoHash(), setups.GetTerritoryHash(), ref merged, ref plain, "en-US");
+			return merged;
+		}
+
+		[Fact]
+		public void UrlMergeFillsTheEntrysFieldsAndUserDefinedFields()
+		{
+			Company acme = AddCompany("Acme & Sons");
+			UdfSetupAlphanumeric region = new UdfSetupAlphanumeric();
+			region.Name.Value = "Region";
+			region.ForAbEntry = true;
+			region.Company.Value = true;
+			UdfAccess udfs = master.CreateUdfAccess(login);
+			udfs.UdfSetupInsert(region);
+			UdfDefinition definition = udfs.ReadUdfDefinitionList(new AbEntry().Key)[0];
+			MxField value = definition.NewEmptyField(true);
+			value.Text = "North";
+			udfs.Insert(value, acme.Key);
+
+			AbEntry read = master.CreateAbEntryAccess(login).ReadListFull(MxSearchString.MakeKEY(acme.Key), new ArrayList { definition.TypeId }, 0)[0];
+			string url = Valraria.Employee.MaxData.EncodeSpecialCharForURL(Merge(read, "{C.CompanyName}")) + "?r=" + Merge(read, "{U." + definition.TypeId + "}");
+			Assert.Equal("Acme%20%26%20Sons?r=North", url);
+		}
+
+		[Fact]
+		public void FieldsTheRecordLacksMergeEmptyAndOwnersShowByName()
+		{
+			Company acme = AddCompany("Acme");
+			Assert.Equal("[]", Merge(acme, "[{C.NoSuchField}{U.999}]"));
+			Assert.Equal("", Merge(null, "{C.CompanyName}"));
+			acme.Creator.Value = User.GetUserKeyFromId("MASTER");
+			Assert.NotEqual(acme.Creator.Value, Merge(acme, "{C.Creator}"));
+		}
+
+		[Fact]
+		public void QuickDateSearchFindsTheEntriesCreatedInTheRange()
+		{
+			Company acme = AddCompany("Acme");
+			string today = Valraria.Employee.MaxData.ParseStringToMxDate(DateTime.Today.ToString("yyyy-MM-dd"));
+			string range = "RANGE(CreationDate, '" + Valraria.Employee.MaxData.ParseStringToMxDate("1900-01-01") + "','" + Valraria.Employee.MaxData.ParseStringToMxDate(DateTime.Today.AddDays(1).ToString("yyyy-MM-dd")) + "')";
+			string search = Valraria.Employee.Search.AND(Valraria.Employee.Search.EQ("AbEntryType", "Company"), range).Replace("'", "\"");
+			Assert.Equal(acme.Key, ((AbEntry)Assert.Single(master.CreateAbEntryAccess(login).ReadList(search))).Key);
+			string before = "RANGE(CreationDate, \"" + Valraria.Employee.MaxData.ParseStringToMxDate("1900-01-01") + "\",\"" + Valraria.Employee.MaxData.ParseStringToMxDate("1999-12-31") + "\")";
+			Assert.Empty(master.CreateAbEntryAccess(login).ReadList(before));
+			Assert.NotEmpty(today);
+		}
+
+		[Fact]
+		public void SearchServiceDefaultCaseTakesTheUsersDefaults()
+		{
+			CSCaseAccess cases = master.CreateCSCaseAccess(login);
+			DefaultCSCaseEntry defaults = cases.ReadDefaultCSCaseEntry(cases.GetLoggedInUserKey());
+			defaults.Description.Value = "Printer jam";
+			CSCase fresh = new CSCase(new AbEntry().Key, defaults);
+			Assert.Equal("Printer jam", fresh.Description.Value);
+			Assert.Equal(new AbEntry().Key, fresh.ParentKey);
+		}
+	}
+}
