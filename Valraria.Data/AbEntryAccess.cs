@@ -88,7 +88,7 @@ namespace Valraria.Data
 			foreach (AbEntry e in AllEntries(Store))
 			{
 				if (max > 0 && list.Count >= max) break;
-				if (string.IsNullOrEmpty(search) || MxSearchString.Matches(search, e.Key, AbStore.Values(e), InFavoriteList)) list.Add(e);
+				if (string.IsNullOrEmpty(search) || MxSearchString.Matches(search, e.Key, SearchValues(e), InFavoriteList)) list.Add(e);
 			}
 			return list;
 		}

@@ -78,6 +78,17 @@ namespace Valraria.Data
 		}
 	}
 
+	public partial class AbEntryAccess
+	{
+		/// <summary>The entry's values as searches see them, with its kind (Company, Individual, Contact) as AbEntryType.</summary>
+		private static Dictionary<string, string> SearchValues(AbEntry entry)
+		{
+			Dictionary<string, string> values = AbStore.Values(entry);
+			values["AbEntryType"] = entry.GetType().Name;
+			return values;
+		}
+	}
+
 	public partial class OpportunityAccess
 	{
 		public OpportunityList ReadListFull(string search, ArrayList udfList, int max) { return WithUdfFields(ReadObjects<Opportunity, OpportunityList>(search, max), udfList); }
