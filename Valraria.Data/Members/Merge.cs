@@ -110,6 +110,16 @@ namespace Valraria.Data
 		}
 	}
 
+	public partial class CampaignAccess
+	{
+		/// <summary>The automated campaign's activity with the key, of the kind (e-mail, fax, print) it was stored as; null when there is none.</summary>
+		public AutoCampaignActivity ReadAutomatedCampaignActivity(string key)
+		{
+			return (AutoCampaignActivity)Store.Read<AutoCampaignEmailActivity>(key) ?? (AutoCampaignActivity)Store.Read<AutoCampaignFaxActivity>(key)
+				?? (AutoCampaignActivity)Store.Read<AutoCampaignPrintActivity>(key) ?? Store.Read<AutoCampaignActivity>(key);
+		}
+	}
+
 	public partial class UserAccess
 	{
 		public User ReadLoggedInUserLight() { return ReadLoggedInUser(); }

@@ -92,5 +92,18 @@ namespace Valraria.Tests
 			Assert.Equal("Printer jam", fresh.Description.Value);
 			Assert.Equal(new AbEntry().Key, fresh.ParentKey);
 		}
+
+		[Fact]
+		public void ClickThroughDialogReadsTheEmailActivityOfTheKey()
+		{
+			AutoCampaignEmailActivity sent = new AutoCampaignEmailActivity();
+			sent.Subject.Value = "Spring offer";
+			sent.RedirectionURL.Value = "http://shop.example/spring";
+			new AbStore(System.IO.Path.Combine(folder.Path, "sales.db")).Save(sent);
+			AutoCampaignActivity read = master.CreateCampaignAccess(login).ReadAutomatedCampaignActivity(sent.Key);
+			Assert.IsType<AutoCampaignEmailActivity>(read);
+			Assert.Equal("http://shop.example/spring", ((AutoCampaignEmailActivity)read).RedirectionURL.Value);
+			Assert.Null(master.CreateCampaignAccess(login).ReadAutomatedCampaignActivity("AutoCampaignEmailActivity-none"));
+		}
 	}
 }
