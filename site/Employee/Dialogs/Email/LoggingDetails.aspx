@@ -10,7 +10,14 @@
 <asp:Panel ID="panAssignedEntries" runat="server">
   <asp:Label ID="lblEntriesAssignedTitle" runat="server" />
   <asp:Panel ID="panGridViewAssigned" runat="server">
-    <asp:GridView ID="gdvAssigned" runat="server" OnRowDataBound="gdvAssigned_RowDataBound" OnSelectedIndexChanged="gdvAssigned_SelectedIndexChanged" />
+    <asp:GridView ID="gdvAssigned" runat="server" AutoGenerateColumns="false" OnRowDataBound="gdvAssigned_RowDataBound" OnSelectedIndexChanged="gdvAssigned_SelectedIndexChanged">
+      <Columns>
+        <asp:TemplateField><ItemTemplate><asp:HiddenField ID="hdfRecvKey" runat="server" Value='<%# Eval("AbKey") %>' /><asp:Label ID="lblRecvName" runat="server" Text='<%# Eval("DisplayName") %>' /></ItemTemplate></asp:TemplateField>
+        <asp:TemplateField><ItemTemplate><asp:Label ID="lblRecvEmail" runat="server" Text='<%# Eval("Email") %>' /></ItemTemplate></asp:TemplateField>
+        <asp:TemplateField><ItemTemplate><asp:CheckBox ID="ckRecvNote" runat="server" Checked='<%# Eval("IsLogNote") %>' /></ItemTemplate></asp:TemplateField>
+        <asp:TemplateField><ItemTemplate><asp:CheckBox ID="ckRecvDocument" runat="server" Checked='<%# Eval("IsSaveDoc") %>' /></ItemTemplate></asp:TemplateField>
+      </Columns>
+    </asp:GridView>
   </asp:Panel>
   <asp:Button ID="btnRemove" runat="server" OnClick="btnRemove_Click" /> <asp:Button ID="btnAssignMore" runat="server" OnClick="btnAssignMore_Click" />
 </asp:Panel>
@@ -24,7 +31,12 @@
   <asp:Panel ID="panEntriesAvaiable" runat="server">
     <asp:Label ID="lblSearchResults" runat="server" />
     <asp:Panel ID="panGridViewResults" runat="server">
-      <asp:GridView ID="gdvResults" runat="server" AllowPaging="true" OnRowDataBound="gdvResults_RowDataBound" OnSelectedIndexChanged="gdvResults_SelectedIndexChanged" OnPageIndexChanged="gdvResults_PageIndexChanged" OnPageIndexChanging="gdvResults_PageIndexChanging" />
+      <asp:GridView ID="gdvResults" runat="server" AutoGenerateColumns="false" AllowPaging="true" OnRowDataBound="gdvResults_RowDataBound" OnSelectedIndexChanged="gdvResults_SelectedIndexChanged" OnPageIndexChanged="gdvResults_PageIndexChanged" OnPageIndexChanging="gdvResults_PageIndexChanging">
+        <Columns>
+          <asp:TemplateField><ItemTemplate><asp:HiddenField ID="hdfUserKey" runat="server" Value='<%# Eval("Key") %>' /><asp:Label ID="lblUserName" runat="server" Text='<%# Eval("Name") %>' /></ItemTemplate></asp:TemplateField>
+          <asp:TemplateField><ItemTemplate><asp:Label ID="lblUserEmail" runat="server" Text='<%# Eval("Email") %>' /></ItemTemplate></asp:TemplateField>
+        </Columns>
+      </asp:GridView>
     </asp:Panel>
     <asp:Button ID="btnAssign" runat="server" OnClick="btnAssign_Click" />
   </asp:Panel>
