@@ -1,5 +1,11 @@
 using System;
+using System.Collections;
+using System.IO;
+using System.Web;
+using System.Web.SessionState;
+using System.Web.UI;
 using Valraria.Data;
+using Valraria.Web.UI.MaxGrid;
 using Xunit;
 
 namespace Valraria.Tests
@@ -18,7 +24,35 @@ namespace Valraria.Tests
 			login = master.Login("MASTER", "SECRET");
 		}
 
-		public void Dispose() { folder.Dispose(); }
+		public void Dispose()
+		{
+			HttpContext.Current = null;
+			folder.Dispose();
+		}
+
+		/// <summary>A request of the Employee portal's session, logged in as MASTER, with the page that handles it.</summary>
+		private HttpSessionState Request()
+		{
+			// The portal's application path, as ASP.NET's host gives it, for the pages' resolved URLs.
+			if (AppDomain.CurrentDomain.GetData(".appVPath") == null)
+			{
+				AppDomain.CurrentDomain.SetData(".appVPath", "/Employee");
+				AppDomain.CurrentDomain.SetData(".appPath", AppDomain.CurrentDomain.BaseDirectory);
+			}
+			HttpContext context = new HttpContext(new HttpRequest("selectaccessmembers.aspx", "http://localhost/Employee/Dialogs/selectaccessmembers.aspx", ""), new HttpResponse(new StringWriter()));
+			SessionStateUtility.AddHttpSessionStateToContext(context, new HttpSessionStateContainer("grid", new SessionStateItemCollection(), new HttpStaticObjectsCollection(), 20, true, HttpCookieMode.UseCookies, SessionStateMode.InProc, false));
+			Page page = new Page();
+			page.AppRelativeVirtualPath = "~/Dialogs/selectaccessmembers.aspx";
+			context.Handler = page;
+			HttpContext.Current = context;
+			HttpSessionState session = context.Session;
+			session["maxAb"] = master;
+			session["loginString"] = login;
+			session["loggedInUser"] = master.CreateUserAccess(login).ReadLoggedInUser();
+			session["_CUSTOMIZATION_ON"] = "1";
+			session["StringResourceManager"] = new Valraria.Administrator.StrResourceMgr(Valraria.Administrator.CustomizationModuleType.CompanyManager, null, null, context);
+			return session;
+		}
 
 		private Company AddCompany(string name)
 		{
@@ -50,6 +84,44 @@ namespace Valraria.Tests
 			Assert.False(users.IsDisabledUser(User.GetUserKeyFromId("MASTER")));
 			Assert.True(users.IsDisabledUser(User.GetUserKeyFromId("NOBODY")));
 			Assert.Equal(User.ComposeDeletedUserDisplayName(User.GetUserKeyFromId("NOBODY")), master.CreateResourceAccess(login).GetUserDisplayNameById("NOBODY"));
+		}
+	
+		[Fact]
+		public void GridDataServerGivesTheAddressBookGridsRowsOfTheSearch()
+		{
+			HttpSessionState session = Request();
+			Company acme = AddCompany("Acme");
+			AddCompany("Bolt");
+			ColumnSetupAccess setups = master.CreateColumnSetupAccess(login);
+			ColumnSetup companies = new ColumnSetup();
+			companies.Name.Value = "Companies";
+			companies.ColumnSetupType.Value = "AbEntry";
+			setups.Insert(companies);
+			Column name = new Column();
+			name.Header.Value = "Company";
+			name.Text.Value = "{C.CompanyName}";
+			name.Width.Value = 20;
+			setups.UpdateColumnList(companies.Key, new ColumnList { name });
+			session[ABGridDataProvider.SearchStringSessionID] = MxSearchString.MakeLIST(new[] { acme.Key });
+			ABGridDataProvider grid = new ABGridDataProvider(master, login, (User)session["loggedInUser"]);
+			IDictionary rows = MaxGrid2DataServerPage.Rows(grid, null, null);
+			Assert.Equal(1, rows["total"]);
+			Assert.Equal(acme.Key, ((ArrayList)((ArrayList)rows["rows"])[0])[0]);
+			Assert.Contains("Acme", ((ArrayList)((ArrayList)rows["rows"])[0]).ToArray());
+		}
+
+		[Fact]
+		public void AFullAccessMemberLowersPublicToReadAccessAndTheListsComeBackByRight()
+		{
+			HttpSessionState session = Request();
+			SelectedMembersGridDataProvider members = new SelectedMembersGridDataProvider(master, login, (User)session["loggedInUser"],
+				(Valraria.Administrator.StrResourceMgr)session["StringResourceManager"], User.GetUserKeyFromId("*"), "", false);
+			Assert.Equal(1, MaxGrid2DataServerPage.Rows(members, null, null)["total"]);
+			members.AddMember(User.GetUserKeyFromId("MASTER"), "MASTER", SelectedMembersGridDataProvider.Permission.FullAccess);
+			EntityRights rights = new EntityRights(members.GetMemberRightCol());
+			Assert.Equal("User-MASTER", rights.GetFullAccessMemberListStr());
+			Assert.Equal("User-*", rights.GetReadAccessMemberListStr());
+			Assert.Equal("MASTER", members.GetMemberNameListStr(rights.GetFullAccessMemberListStr()));
 		}
 	}
 }
