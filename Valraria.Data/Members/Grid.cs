@@ -143,6 +143,7 @@ namespace Valraria.Data
 		}
 	}
 
+	[Serializable]
 	public class GroupMemberList : MxList<GroupMember>
 	{
 		/// <summary>The member with its user and group named by their keys.</summary>
@@ -157,14 +158,6 @@ namespace Valraria.Data
 	public partial class GroupAccess
 	{
 		public GroupList ReadList() { return ReadList(""); }
-
-		public GroupMemberList GetGroupMemberList(string groupKey)
-		{
-			GroupMemberList list = new GroupMemberList();
-			foreach (GroupMember m in Store.ReadAll<GroupMember>())
-				if (m.GroupKey.Value == groupKey) list.Add(GroupMemberList.Named(m));
-			return list;
-		}
 
 		/// <summary>Whether the user belongs to the group.</summary>
 		public bool IsMemberOf(string groupKey, string userKey)
@@ -210,7 +203,6 @@ namespace Valraria.Data
 	public partial class AddressBookMaster
 	{
 		/// <summary>Whether the address book synchronises with Outlook (its MaxSyncEnabled setting).</summary>
-		public bool IsMaxSyncEnabled(string loginString) { return new UserAccess(loginString).SettingString("", "MaxSyncEnabled") == "1"; }
 	}
 
 	public partial class EntityRights

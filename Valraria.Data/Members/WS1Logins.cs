@@ -18,15 +18,6 @@ namespace Valraria.Data
 
 	public partial class UserAccess
 	{
-		/// <summary>Whether the user synchronizes with a mobile device (the user's MaxSyncUser setting).</summary>
-		public bool IsMaxSyncUser(string userKey)
-		{
-			User user = ReadObject<User>(userKey);
-			foreach (ConfigSetting s in Store.ReadAll<ConfigSetting>())
-				if (s.ApplicationCode.Value == "AMGR" && s.TaskCode.Value == user.UserId.Value && s.KeyCode.Value == "MaxSyncUser")
-					return !s.IntegerValue.IsNull && s.IntegerValue.Value != 0;
-			return false;
-		}
 
 		/// <summary>
 		/// Deletes the user with the user's memberships and rights; the notes the user owns go to the user of

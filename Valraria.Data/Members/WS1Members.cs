@@ -7,9 +7,6 @@ using System.Xml;
 namespace Valraria.Data
 {
 	[Serializable]
-	public class TeamMemberList : MxList<TeamMember> { }
-
-	[Serializable]
 	public class CurrencyList : MxList<Currency> { }
 
 	public partial class GroupAccess
@@ -18,12 +15,6 @@ namespace Valraria.Data
 
 		public void Update(Group group) { UpdateObject(group); }
 
-		public bool IsMemberOf(string groupKey, string userKey)
-		{
-			foreach (GroupMember m in Store.ReadAll<GroupMember>())
-				if (m.GroupKey.Value == groupKey && m.UserKey.Value == userKey) return true;
-			return false;
-		}
 
 		/// <summary>Takes the user out of the group; fails when the user is not a member.</summary>
 		public void RemoveGroupMember(string groupKey, string userKey)
@@ -192,12 +183,6 @@ namespace Valraria.Data
 
 		public void Delete(Resource resource) { DeleteObject<Resource>(resource.Key); }
 
-		public string GetUserDisplayNameById(string userId)
-		{
-			User u = AddressBookMaster.FindUser(Store, userId);
-			if (u == null) throw new MxRecordNotFoundException("The user was not found.");
-			return OptionAccess.UserDisplayName(u);
-		}
 	}
 
 	public partial class RightAccess

@@ -5,9 +5,6 @@ using System.Reflection;
 
 namespace Valraria.Data
 {
-	[Serializable]
-	public class GroupMemberList : MxList<GroupMember> { }
-
 	/// <summary>
 	/// Security rights of an owner (a group or a user): each right is stored as its own record under
 	/// the key "owner key|right name"; a right's name is its type and code ("SecurityRole/Administrator"),
