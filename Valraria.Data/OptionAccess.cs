@@ -4,7 +4,7 @@ using System.Collections;
 namespace Valraria.Data
 {
 	[Serializable]
-	public class OptionList : MxList<Option> { }
+	public partial class OptionList : MxList<Option> { }
 
 	public partial class OptionAccess : MxAccess
 	{

@@ -6,7 +6,7 @@ using System.Text;
 using Valraria.Web.UI.MaxGrid;
 using Valraria.Data;
 using Valraria.Employee;
-using Valraria.Web.Integration.Outlook;
+using UserAccess = Valraria.Data.UserAccess;
 using Valraria.Administrator;
 using DataTable = System.Data.DataTable;
 
@@ -1110,14 +1110,14 @@ public class ActivitiesGridDataProvider : MaxGrid2DataProvider
 
     private string GenerateUsersList(Appointment appt, UserAccess userAccess)
     {
-        if (appt == null || appt.Users.Count == 0)
+        if (appt == null || appt.Users.Length == 0)
             return "";
 
         string users = "";
-        for (int i = 0; i < appt.Users.Count; i++)
+        for (int i = 0; i < appt.Users.Length; i++)
         {
             users += MaxData.GetUserDisplayNameByID(Page, userAccess, appt.Users[i].Id);
-            if (i < appt.Users.Count - 1)
+            if (i < appt.Users.Length - 1)
                 users += ", ";
         }
         return users;

@@ -39,7 +39,7 @@ namespace Valraria.Data
 
 	public partial class TaskAccess
 	{
-		public TaskList ReadList(string search) { return ReadObjects<Task, TaskList>(search); }
+		public TaskList ReadList(string search) { return ReadActivities(search, 0); }
 		public void Update(Task task) { UpdateObject(task); }
 	}
 
@@ -192,7 +192,7 @@ namespace Valraria.Data
 
 	public partial class TaskAccess
 	{
-		public TaskList ReadList(string search, int max) { return ReadObjects<Task, TaskList>(search, max); }
+		public TaskList ReadList(string search, int max) { return ReadActivities(search, max); }
 	}
 
 	public partial class NoteAccess

@@ -22,6 +22,18 @@ namespace Valraria.Web.UI.MaxGrid
 			this.gridId = gridId;
 		}
 
+		/// <summary>&lt;Tombstone Key=.. Name=..&gt;: the record the grid's rows belong to (its key given as the grid's id), named when it is an address-book entry.</summary>
+		public XmlDocument GetTombstoneXml()
+		{
+			XmlDocument doc = new XmlDocument();
+			XmlElement root = doc.CreateElement("Tombstone");
+			doc.AppendChild(root);
+			root.SetAttribute("Key", gridId ?? "");
+			AbEntryList entries = master.CreateAbEntryAccess(loginString).ReadList(MxSearchString.MakeKEY(gridId ?? ""), 1);
+			if (entries.Count > 0) root.SetAttribute("Name", entries[0].FullName.Value);
+			return doc;
+		}
+
 		/// <summary>&lt;Totals&gt; with a &lt;Column Header=.. Total=..&gt; a column that has a total (totals by column key).</summary>
 		public XmlDocument GetTotals(ColumnList columns, Hashtable totals)
 		{

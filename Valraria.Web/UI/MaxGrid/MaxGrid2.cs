@@ -89,7 +89,7 @@ namespace Valraria.Web.UI.MaxGrid
 			dataProvider.ClearResults();
 			dataProvider.OnToolbarData();
 			dataProvider.OnColumnData();
-			DataTable table = dataProvider.OnInitAll();
+			DataTable table = dataProvider.LoadRows();
 			int shown = 0;
 			for (int c = 0; c < dataProvider.ColumnSet.Count; c++)
 				if (dataProvider.ColumnSet[c].Width != 0) shown++;
@@ -160,7 +160,15 @@ namespace Valraria.Web.UI.MaxGrid
 						writer.RenderBeginTag(HtmlTextWriterTag.Img);
 						writer.RenderEndTag();
 					}
-					writer.WriteEncodedText(Convert.ToString(row[data]));
+					if (dataProvider.ColumnSet[c].HasCheckbox)
+					{
+						writer.AddAttribute(HtmlTextWriterAttribute.Type, "checkbox");
+						writer.AddAttribute(HtmlTextWriterAttribute.Disabled, "disabled");
+						if (Convert.ToString(row[data]).StartsWith("1")) writer.AddAttribute(HtmlTextWriterAttribute.Checked, "checked");
+						writer.RenderBeginTag(HtmlTextWriterTag.Input);
+						writer.RenderEndTag();
+					}
+					else writer.WriteEncodedText(Convert.ToString(row[data]));
 					writer.RenderEndTag();
 				}
 				writer.RenderEndTag();

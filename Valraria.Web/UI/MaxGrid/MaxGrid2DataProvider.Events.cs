@@ -89,7 +89,7 @@ namespace Valraria.Web.UI.MaxGrid
 
 		protected void SetResultXml(XmlDocument xml) { ResultXml = xml; }
 
-		protected void SendDataToClientAndMakeSureItIsExpected(string name, object[] data) { ExtraData[name] = data; }
+		protected void SendDataToClientAndMakeSureItIsExpected(string name, params object[] data) { ExtraData[name] = data; }
 
 		/// <summary>Puts the search for the rows read (their keys) in the session, or the search that shows none.</summary>
 		protected void ResetSearchString(string sessionId, DataTable table)

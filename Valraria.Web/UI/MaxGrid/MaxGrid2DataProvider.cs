@@ -8,7 +8,7 @@ using Valraria.Data;
 namespace Valraria.Web.UI.MaxGrid
 {
 	/// <summary>A column that a grid shows: its header and width in pixels (0 hides it).</summary>
-	public class MaxGrid2Column
+	public partial class MaxGrid2Column
 	{
 		public string Header;
 		public int Width;

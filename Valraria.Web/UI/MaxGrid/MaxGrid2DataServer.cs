@@ -61,6 +61,8 @@ namespace Valraria.Web.UI.MaxGrid
 				Response.End();
 				return;
 			}
+			provider.RequestParameters.Clear();
+			foreach (string name in Request.Params.AllKeys) if (name != null) provider.RequestParameters[name] = Request.Params[name];
 			if (Request["selection"] != null) provider.Selection = Keys(Request["selection"]);
 			if (Request["current"] != null) provider.SetCurrentKey(Request["current"]);
 			string command = (Request["command"] ?? "rows").ToLowerInvariant();
@@ -121,7 +123,7 @@ namespace Valraria.Web.UI.MaxGrid
 			provider.ClearResults();
 			provider.OnToolbarData();
 			provider.OnColumnData();
-			DataTable table = provider.OnInitAll();
+			DataTable table = provider.LoadRows();
 			int size = string.IsNullOrEmpty(pageSize) ? provider.OnGetDefaultPageSize() : int.Parse(pageSize);
 			int first = (string.IsNullOrEmpty(page) ? 0 : int.Parse(page)) * size;
 			ArrayList columns = new ArrayList();

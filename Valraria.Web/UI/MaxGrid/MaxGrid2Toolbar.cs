@@ -29,7 +29,7 @@ namespace Valraria.Web.UI.MaxGrid
 	/// A toolbar button ("Button": posts its Id as the field "&lt;grid&gt;$cmd") or list ("Select": posts its
 	/// value as "&lt;grid&gt;$tb$&lt;Id&gt;"; a changed value raises the provider's OnToolbarChange).
 	/// </summary>
-	public class MaxGrid2ToolbarElement : MaxGrid2ToolbarPart
+	public partial class MaxGrid2ToolbarElement : MaxGrid2ToolbarPart
 	{
 		public readonly string Id;
 		public string Label;
