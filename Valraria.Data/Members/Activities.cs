@@ -4,6 +4,18 @@ using System.Globalization;
 
 namespace Valraria.Data
 {
+	public partial class MxDateTime
+	{
+		/// <summary>Fills DateValue and TimeValue (invariant "yyyy-MM-dd" and "HH:mm:ss") from the value, as the activity lists show them.</summary>
+		internal static void Split(MxDateTime field)
+		{
+			DateTime d;
+			if (!TryGet(field, out d)) return;
+			field.DateValue = d.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture);
+			field.TimeValue = d.ToString("HH:mm:ss", CultureInfo.InvariantCulture);
+		}
+	}
+
 	public partial class OptionList
 	{
 		/// <summary>Removes the option at the index.</summary>
@@ -25,11 +37,17 @@ namespace Valraria.Data
 			return false;
 		}
 
+		/// <summary>The tasks that meet the search, their dates split and modifiable when the login's user owns them.</summary>
 		private TaskList ReadActivities(string search, int max)
 		{
 			TaskList list = new TaskList();
 			foreach (Task t in Store.ReadAll<Task>())
-				if ((max <= 0 || list.Count < max) && MatchesActivity(search, t)) list.Add(t);
+				if ((max <= 0 || list.Count < max) && MatchesActivity(search, t))
+				{
+					MxDateTime.Split(t.DateTime);
+					t.IsModifiable = t.Owner.Value == UserKey;
+					list.Add(t);
+				}
 			return list;
 		}
 
@@ -48,6 +66,9 @@ namespace Valraria.Data
 			return ReadList(search, new ArrayList(new string[] { actionPlanKey }), max);
 		}
 
+		/// <summary>Stores a new task (the hot list's and the wireless portal's task dialogs).</summary>
+		public void Insert(Task task) { InsertObject(task); }
+
 		public void Delete(string key) { DeleteObject<Task>(key); }
 	}
 
@@ -60,6 +81,9 @@ namespace Valraria.Data
 
 		public void Delete(string key) { Delete(key, false, false); }
 
+		/// <summary>Stores a new appointment (the calendar's and the wireless portal's appointment dialogs).</summary>
+		public void Insert(Appointment appointment) { InsertObject(appointment); }
+
 		/// <summary>Whether the user (by key) owns the appointment or attends it.</summary>
 		private static bool OfUser(Appointment a, string userKey)
 		{
@@ -68,6 +92,23 @@ namespace Valraria.Data
 				foreach (AppMember m in a.Users)
 					if (m.Key == userKey) return true;
 			return false;
+		}
+
+		/// <summary>
+		/// Readies a read appointment for the lists: its date split, its owner as its member when it holds none, and
+		/// modifiable when the login's user owns or attends it.
+		/// </summary>
+		internal void ForList(Appointment a)
+		{
+			MxDateTime.Split(a.DateTime);
+			if ((a.Users == null || a.Users.Length == 0) && !a.OwnerId.IsEmpty)
+			{
+				AppMember owner = new AppMember();
+				owner.Key = a.OwnerId.Value;
+				owner.Id = User.GetUserIdFromKey(a.OwnerId.Value);
+				a.Users = new AppMember[] { owner };
+			}
+			a.IsModifiable = OfUser(a, UserKey);
 		}
 
 		private static bool TryDate(string text, out DateTime date)
@@ -97,6 +138,7 @@ namespace Valraria.Data
 				bool ofParent = !string.IsNullOrEmpty(parentKey) && (a.ParentKey.Value == parentKey || (a.AbEntryKeys != null && a.AbEntryKeys.Contains(parentKey)));
 				bool ofPlan = actionPlanKeys != null && actionPlanKeys.Contains(a.ParentKey.Value);
 				if (string.IsNullOrEmpty(parentKey) ? !ofPlan : !(ofParent || (orParent && ofPlan))) continue;
+				ForList(a);
 				list.Add(a);
 			}
 			return list;

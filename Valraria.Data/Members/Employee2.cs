@@ -62,6 +62,7 @@ namespace Valraria.Data
 				if (!string.IsNullOrEmpty(parentKey) && a.ParentKey.Value != parentKey) continue;
 				if (hasFrom && MxDateTime.TryGet(a.EndDateTime, out d) && d < start) continue;
 				if (hasUntil && MxDateTime.TryGet(a.DateTime, out d) && d > end) continue;
+				ForList(a);
 				if (newestFirst) list.Insert(0, a); else list.Add(a);
 			}
 			return list;

@@ -1,0 +1,125 @@
+using System;
+using System.Collections;
+using System.IO;
+using System.Web;
+using System.Web.SessionState;
+using System.Web.UI;
+using Valraria.Data;
+using Valraria.Web.UI.MaxGrid;
+using Xunit;
+
+namespace Valraria.Tests
+{
+	[Collection("data folder")]
+	public class ActivitiesGridTests : IDisposable
+	{
+		private readonly DataFolder folder = new DataFolder();
+		private readonly AddressBookMaster master;
+		private readonly string login;
+		private readonly User me;
+		private readonly Company acme = new Company();
+
+		public ActivitiesGridTests()
+		{
+			AddressBookMaster.InitializeAddressBook("sales.db", "Sales", "sales.db", null, AddressBookMaster.MasterUserId, "SECRET", false);
+			foreach (AddressBook ab in new GlobalAccess().ReadAddressBookList()) master = new AddressBookMaster(ab.Key);
+			login = master.Login("MASTER", "SECRET");
+			me = master.CreateUserAccess(login).ReadLoggedInUser();
+			if (AppDomain.CurrentDomain.GetData(".appVPath") == null)
+			{
+				AppDomain.CurrentDomain.SetData(".appVPath", "/Employee");
+				AppDomain.CurrentDomain.SetData(".appPath", AppDomain.CurrentDomain.BaseDirectory);
+			}
+			HttpContext context = new HttpContext(new HttpRequest("Dialog.aspx", "http://localhost/Employee/Dialogs/TabbedDialogs/Dialog.aspx", ""), new HttpResponse(new StringWriter()));
+			SessionStateUtility.AddHttpSessionStateToContext(context, new HttpSessionStateContainer("activities", new SessionStateItemCollection(), new HttpStaticObjectsCollection(), 20, true, HttpCookieMode.UseCookies, SessionStateMode.InProc, false));
+			Page page = new Page();
+			page.AppRelativeVirtualPath = "~/Dialogs/TabbedDialogs/Dialog.aspx";
+			context.Handler = page;
+			HttpContext.Current = context;
+			context.Session["maxAb"] = master;
+			context.Session["loginString"] = login;
+			context.Session["loggedInUser"] = me;
+			// The user's time zone, as the portal's time-zone choice keeps it; the date filter counts its days in it.
+			Valraria.Portal.Shared.TimeZoneHelper.UpdateSession("UTC", false);
+			context.Session["StringResourceManager"] = new Valraria.Administrator.StrResourceMgr(Valraria.Administrator.CustomizationModuleType.CompanyManager, null, null, context);
+			acme.CompanyName.Value = "Acme";
+			master.CreateAbEntryAccess(login).Insert(acme);
+		}
+
+		public void Dispose()
+		{
+			HttpContext.Current = null;
+			folder.Dispose();
+		}
+
+		private Task AddTask(string parentKey, string text, int completed)
+		{
+			Task t = new Task();
+			t.Text.Value = text;
+			t.Owner.Value = me.Key;
+			t.ParentKey.Value = parentKey;
+			t.DateTime.Value = "2026-12-14 09:30:00";
+			t.Completed.Value = completed;
+			master.CreateTaskAccess(login).Insert(t);
+			return t;
+		}
+
+		private ActivitiesGridDataProvider Grid()
+		{
+			ActivitiesGridDataProvider grid = new ActivitiesGridDataProvider(master, login, me);
+			grid.ParentKey = acme.Key;
+			grid.OnToolbarData();
+			return grid;
+		}
+
+		private static ArrayList Texts(IDictionary rows)
+		{
+			ArrayList texts = new ArrayList();
+			foreach (ArrayList row in (ArrayList)rows["rows"]) texts.Add(row[1]);
+			texts.Sort();
+			return texts;
+		}
+
+		[Fact]
+		public void TheGridListsTheCompanysTasksAndWithTheBoxItsAppointments()
+		{
+			AddTask(acme.Key, "Call Acme", 0);
+			Company bolt = new Company();
+			bolt.CompanyName.Value = "Bolt";
+			master.CreateAbEntryAccess(login).Insert(bolt);
+			AddTask(bolt.Key, "Call Bolt", 0);
+			Appointment meeting = new Appointment();
+			meeting.Text.Value = "Meet Acme";
+			meeting.OwnerId.Value = me.Key;
+			meeting.ParentKey.Value = acme.Key;
+			meeting.DateTime.Value = "2026-12-15 14:00:00";
+			meeting.EndDateTime.Value = "2026-12-15 15:00:00";
+			AppMember member = new AppMember();
+			member.Key = me.Key;
+			member.Id = me.UserId.Value;
+			meeting.Users = new AppMember[] { member };
+			master.CreateAppointmentAccess(login).Insert(meeting);
+
+			ActivitiesGridDataProvider grid = Grid();
+			Assert.Equal(new ArrayList { "Call Acme" }, Texts(MaxGrid2DataServerPage.Rows(grid, null, null)));
+			grid.ChangeToolbarValue("ShowAppointmentsChk", "1");
+			IDictionary rows = MaxGrid2DataServerPage.Rows(grid, null, null);
+			Assert.Equal(new ArrayList { "Call Acme", "Meet Acme" }, Texts(rows));
+			Assert.Equal("A" + meeting.Key, ((ArrayList)((ArrayList)rows["rows"])[1])[0]);
+		}
+
+		[Fact]
+		public void CompletedTasksShowOnlyWithTheBoxAndAMissingRowStaysWhenDeleting()
+		{
+			Task done = AddTask(acme.Key, "Sent offer", 1);
+			ActivitiesGridDataProvider grid = Grid();
+			Assert.Equal(0, MaxGrid2DataServerPage.Rows(grid, null, null)["total"]);
+			grid.ChangeToolbarValue("ShowCompletedChk", "1");
+			Assert.Equal(new ArrayList { "Sent offer" }, Texts(MaxGrid2DataServerPage.Rows(grid, null, null)));
+
+			grid.OnDeleteRecords(new ArrayList { "T" + done.Key, "TTask-missing" });
+			Assert.Equal(new ArrayList { "T" + done.Key }, grid.RecordsToRemove);
+			Assert.Equal(0, MaxGrid2DataServerPage.Rows(grid, null, null)["total"]);
+		}
+	}
+}
