@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Web;
 using MaAccessLib;
+using Library = MaAccessLib.Library;
 using MaConfigLib;
 using Valraria.Data;
 using Microsoft.Win32;

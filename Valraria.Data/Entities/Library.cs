@@ -5,7 +5,7 @@ namespace Valraria.Data
 {
 	/// <summary>A file of the library that e-mails and campaigns use (attachments, message bodies); the dashboards keep theirs as LibraryItem.</summary>
 	[Serializable]
-	public class LibraryObject : MxAbObject
+	public class Library : MxAbObject
 	{
 	    public MxString Name = new MxString();
 	    public MxString Extension = new MxString();
@@ -16,17 +16,17 @@ namespace Valraria.Data
 
 	    public LibraryItemType ItemType;
 	}
-	public class EmailAttachment : LibraryObject
+	public class EmailAttachment : Library
 	{
 	}
 	[Serializable]
-	public class MessageBodyTemplate : LibraryObject
+	public class MessageBodyTemplate : Library
 	{
 	}
 	public class MessageBodyItem : MessageBodyTemplate
 	{
 	}
-	public partial class AutoCampaignEmailAttachment : LibraryObject
+	public partial class AutoCampaignEmailAttachment : Library
 	{
 	    public bool IsEmbedded;
 	    public string ContentId;
