@@ -218,12 +218,12 @@ namespace Valraria.Data
 
 	public partial class ActionPlanAccess
 	{
-		/// <summary>The action plan with the key, as a list (empty when there is none).</summary>
+		/// <summary>The action plan with the key, or the plans scheduled for the entry with the key (its parent or client), as a list.</summary>
 		public ActionPlanList ReadList(string actionPlanKey)
 		{
 			ActionPlanList list = new ActionPlanList();
-			ActionPlan plan = Store.Read<ActionPlan>(actionPlanKey ?? "");
-			if (plan != null) list.Add(plan);
+			foreach (ActionPlan plan in Store.ReadAll<ActionPlan>())
+				if (plan.Key == actionPlanKey || (!plan.IsTemplate && (plan.ParentKey.Value == actionPlanKey || plan.ClientKey.Value == actionPlanKey))) list.Add(plan);
 			return list;
 		}
 	}
