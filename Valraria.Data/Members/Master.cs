@@ -106,16 +106,6 @@ namespace Valraria.Data
 			throw new MxNtAuthenticationException("Enter your login name and password.");
 		}
 
-		private static List<AbEntry> Entries(AbStore store)
-		{
-			List<AbEntry> all = new List<AbEntry>();
-			foreach (Company e in store.ReadAll<Company>()) all.Add(e);
-			foreach (Individual e in store.ReadAll<Individual>()) all.Add(e);
-			foreach (Contact e in store.ReadAll<Contact>()) all.Add(e);
-			foreach (AbEntry e in store.ReadAll<AbEntry>()) all.Add(e);
-			return all;
-		}
-
 		/// <summary>
 		/// Creates a customer's login for the entry with the last name, e-mail address and portal PIN given;
 		/// the login name must be new.
@@ -127,7 +117,7 @@ namespace Valraria.Data
 				throw new MxExternalLoginCreateException("Last name, e-mail address, login name and password are required.");
 			AbStore store = StoreOf(Current);
 			AbEntry found = null;
-			foreach (AbEntry e in Entries(store))
+			foreach (AbEntry e in AbEntryAccess.AllEntries(store))
 				if (string.Equals(EntryLastName(e), lastName.Trim(), StringComparison.OrdinalIgnoreCase)
 					&& string.Equals(e.EmailAddress1.Value, email.Trim(), StringComparison.OrdinalIgnoreCase)
 					&& string.Equals(e.PortalPin.Value, pin ?? "", StringComparison.OrdinalIgnoreCase))
@@ -158,7 +148,7 @@ namespace Valraria.Data
 
 		private static AbEntry FindEntry(AbStore store, string key)
 		{
-			foreach (AbEntry e in Entries(store)) if (e.Key == key) return e;
+			foreach (AbEntry e in AbEntryAccess.AllEntries(store)) if (e.Key == key) return e;
 			return null;
 		}
 	}

@@ -41,22 +41,10 @@ namespace Valraria.Data
 			return list;
 		}
 
-		private ConfigSetting TimeZoneSetting(string userKey, bool create)
-		{
-			foreach (ConfigSetting s in Store.ReadAll<ConfigSetting>())
-				if (s.ApplicationCode.Value == "AMGR" && s.TaskCode.Value == userKey && s.KeyCode.Value == "TimeZone") return s;
-			if (!create) return null;
-			ConfigSetting n = new ConfigSetting();
-			n.ApplicationCode.Value = "AMGR";
-			n.TaskCode.Value = userKey;
-			n.KeyCode.Value = "TimeZone";
-			return n;
-		}
-
 		/// <summary>The user's time zone and whether it follows daylight saving; the zone stays null when none is stored.</summary>
 		public void GetUserTimeZoneInfo(string userKey, ref TimeZoneInfo timeZone, ref bool autoAdjustDaylight)
 		{
-			ConfigSetting s = TimeZoneSetting(userKey, false);
+			ConfigSetting s = Setting(userKey, "TimeZone", false);
 			if (s == null || s.StringValue.IsEmpty) return;
 			try { timeZone = TimeZoneInfo.FindSystemTimeZoneById(s.StringValue.Value); }
 			catch (TimeZoneNotFoundException) { return; }
@@ -65,7 +53,7 @@ namespace Valraria.Data
 
 		public void UpdateUserTimeZoneInfo(string userKey, string timeZoneId, bool autoAdjustDaylight)
 		{
-			ConfigSetting s = TimeZoneSetting(userKey, true);
+			ConfigSetting s = Setting(userKey, "TimeZone", true);
 			s.StringValue.Value = timeZoneId;
 			s.IntegerValue.Value = autoAdjustDaylight ? 1 : 0;
 			SaveObject(s);

@@ -252,7 +252,7 @@ namespace Valraria.Data
 		/// <summary>The ID of the user's time zone; empty when none is set.</summary>
 		public string GetUserTimeZoneID(string userKey)
 		{
-			ConfigSetting s = TimeZoneSetting(userKey, false);
+			ConfigSetting s = Setting(userKey, "TimeZone", false);
 			return s == null || s.StringValue.IsNull ? "" : s.StringValue.Value;
 		}
 	}
