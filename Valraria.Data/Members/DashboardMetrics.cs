@@ -43,16 +43,6 @@ namespace Valraria.Data
 
 	public partial class OpportunityAccess
 	{
-		public string ReadCorporateCurrencyKey() { return new ColumnSetupAccess(LoginString).ReadCorporateCurrencyKey(); }
-
-		/// <summary>The prefix (symbol) of a currency, a setting "CurrencyPrefix" under its key; empty when unset.</summary>
-		public string ReadCurrencyPrefix(string currencyKey)
-		{
-			foreach (ConfigSetting s in Store.ReadAll<ConfigSetting>())
-				if (s.ApplicationCode.Value == "AMGR" && s.KeyCode.Value == "CurrencyPrefix" && s.SubKeyCode.Value == currencyKey) return s.StringValue.Value ?? "";
-			return "";
-		}
-
 		public string GetSearchMetricValue(string metricId, string savedSearch, string function, string primaryField, string groupBy, string sortBy, int sortOrder)
 		{
 			return SearchMetric.Value(metricId, SearchMetric.Values(Store.ReadAll<Opportunity>(), SearchMetric.SavedSearch(LoginString, savedSearch)), function, primaryField, groupBy, sortBy, sortOrder);

@@ -79,7 +79,7 @@ namespace Valraria.Data
 		{
 			if (Store != null)
 				foreach (ConfigSetting s in Store.ReadAll<ConfigSetting>())
-					if (s.ApplicationCode.Value == "AMGR" && s.KeyCode.Value == "CurrencyPrefix" && s.SubKeyCode.Value == currencyKey) return s.StringValue.Value;
+					if (s.ApplicationCode.Value == "AMGR" && s.KeyCode.Value == "CurrencyPrefix" && s.SubKeyCode.Value == currencyKey) return s.StringValue.Value ?? "";
 			return "";
 		}
 
