@@ -18,10 +18,7 @@ using Dart.PowerTCP.Mail;
 using Valraria;
 using Valraria.Data;
 using Valraria.Administrator;
-using Valraria.Shell;
 using Valraria.Web;
-using Valraria.BusinessLogic;
-using Valraria.DataServer;
 using Valraria.Web.UI.MaxGrid;
 using ASP;
 

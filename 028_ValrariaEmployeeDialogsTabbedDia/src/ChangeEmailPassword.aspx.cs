@@ -8,11 +8,6 @@ using System.Resources;
 
 using Valraria.Administrator;
 using Valraria.Employee.StaticClasses;
-using Valraria.Employee.Globals;
-using Valraria.Services;
-using Valraria.Utility.Rendering;
-using Valraria.Utility.Security;
-using Valraria.Utility.Util;
 
 namespace Valraria.Employee.Dialogs.TabbedDialogs
 {

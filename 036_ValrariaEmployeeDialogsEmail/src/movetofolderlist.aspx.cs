@@ -41,7 +41,7 @@ namespace Valraria.Employee.Dialogs.Email
             // client script returns 'sessionexpired' to the opener and closes the dialog.
             try
             {
-                UserAccess.CheckLogin(this);
+                Valraria.Employee.UserAccess.CheckLogin(this);
                 AddressBookMaster ab = (AddressBookMaster)Session["maxAb"];
             }
             catch
@@ -58,7 +58,7 @@ namespace Valraria.Employee.Dialogs.Email
             TreeViewControl.SelectedNodeStyle.ForeColor = TreeViewControl.NodeStyle.ForeColor;
             TreeViewControl.RootNodeStyle.Font.Bold = true;
             
-            this.Page.RegisterClientScriptBlock("decl", "<script language=javascript>var colBtnUrl = '" + Valraria.Images.ABGrid.CollapseIcon + "'; var expBtnUrl = '" + Valraria.Images.ABGrid.ExpandIcon + "'; </script>");
+            this.Page.RegisterClientScriptBlock("decl", "<script language=javascript>var colBtnUrl = '" + Valraria.Employee.Images.ABGrid.CollapseIcon + "'; var expBtnUrl = '" + Valraria.Employee.Images.ABGrid.ExpandIcon + "'; </script>");
 
             // The tree is built only on the first request. On postback it is rebuilt in
             // TreeViewControl_SelectedNodeChanged, so the bold mark follows the new pick.

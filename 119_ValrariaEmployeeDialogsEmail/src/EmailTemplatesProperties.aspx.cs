@@ -8,7 +8,6 @@ using System.Web.UI.WebControls;
 using System.Web.SessionState;
 using Valraria.Data;
 using Valraria.Employee.StaticClasses;
-using Valraria.Utilities;
 namespace Valraria.Employee.Dialogs.Email
 {
 	/// <summary>
@@ -57,7 +56,7 @@ namespace Valraria.Employee.Dialogs.Email
 		private AddressBookMaster addressBookMaster;
 		private DocumentAccess oDocumentAccess;
 		private OptionAccess oOptionAccess;
-		private UserAccess userAccess;
+		private Valraria.Data.UserAccess userAccess;
 		private GroupAccess groupAccess;
 		private string m_sMode;
 		private string m_sKey = "";

@@ -54,7 +54,7 @@ namespace Valraria.Employee.Dialogs.Email {
         protected void Page_Load(Object sender, EventArgs e) {
             bool loginSuccessful = false;
             try {
-                LoginString = UserAccess.CheckLogin(this);
+                LoginString = Valraria.Employee.UserAccess.CheckLogin(this);
                 abMaster = (AddressBookMaster)(Session["maxAb"]);
                 loginSuccessful = true;
             }

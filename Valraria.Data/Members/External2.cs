@@ -101,6 +101,14 @@ namespace Valraria.Data
 
 	public partial class Email
 	{
+		/// <summary>Whether the text is one e-mail address; with requireDomain its host must be a domain (name@domain.tld).</summary>
+		public static bool IsValidEmailAddress(string address, bool requireDomain)
+		{
+			if (requireDomain) return IsValidEmailAddress(address);
+			try { return !string.IsNullOrEmpty(address) && new MailAddress(address).Address == address; }
+			catch (FormatException) { return false; }
+		}
+
 		/// <summary>Whether the text is one e-mail address (name@domain.tld).</summary>
 		public static bool IsValidEmailAddress(string address)
 		{

@@ -131,32 +131,64 @@ namespace Dart.PowerTCP.Mail
 		}
 
 		/// <summary>The mailboxes under the given one (the top level for an empty name).</summary>
-		internal List<Mailbox> List(string parent)
+		internal MailboxCollection List(string parent)
+		{
+			MailboxCollection boxes = new MailboxCollection(this, parent);
+			boxes.Refresh();
+			return boxes;
+		}
+
+		internal void List(string parent, MailboxCollection boxes)
 		{
 			List<string> lines;
 			string pattern = parent.Length == 0 ? "%" : parent + Delimiter + "%";
 			Command("LIST \"\" " + Quote(pattern), out lines);
-			List<Mailbox> boxes = new List<Mailbox>();
+			boxes.Clear();
 			foreach (string l in lines)
 			{
-				Match m = Regex.Match(l, "^\\* LIST \\([^)]*\\) (?:\"[^\"]*\"|NIL) (?:\"(?<n>(?:[^\"\\\\]|\\\\.)*)\"|\u0001(?<n>[^\u0001]*)\u0001|(?<n>\\S+))");
-				if (m.Success) boxes.Add(new Mailbox(this, m.Groups["n"].Value.Replace("\\\"", "\"")));
+				Match m = Regex.Match(l, "^\\* LIST \\((?<f>[^)]*)\\) (?:\"[^\"]*\"|NIL) (?:\"(?<n>(?:[^\"\\\\]|\\\\.)*)\"|\u0001(?<n>[^\u0001]*)\u0001|(?<n>\\S+))");
+				if (m.Success)
+				{
+					Mailbox box = new Mailbox(this, m.Groups["n"].Value.Replace("\\\"", "\""));
+					box.Selectable = m.Groups["f"].Value.IndexOf("\\Noselect", StringComparison.OrdinalIgnoreCase) < 0;
+					boxes.Add(box);
+				}
 			}
-			return boxes;
 		}
 
 		/// <summary>The top-level mailboxes.</summary>
-		public List<Mailbox> Mailboxes { get { return List(""); } }
+		public MailboxCollection Mailboxes { get { return List(""); } }
+
+		/// <summary>Sends NOOP (keeps the connection and reports new messages).</summary>
+		public ImapResponse Noop() { return new ImapResponse(Command("NOOP")); }
+
+		internal static string QuoteName(string s) { return Quote(s); }
 
 		/// <summary>The mailbox that Examine opened.</summary>
 		public Mailbox CurrentMailbox { get { return current; } }
 
-		/// <summary>Opens the mailbox (read-only) as the current one.</summary>
+		/// <summary>Opens the mailbox as the current one (selected, so that flags, moves and deletes can be made in it).</summary>
 		public void Examine(string fullName)
 		{
-			string reply = Command("EXAMINE " + Quote(fullName));
+			string reply = Command("SELECT " + Quote(fullName));
 			if (!IsOk(reply)) throw new IOException("The mailbox could not be opened: " + reply);
 			current = new Mailbox(this, fullName);
+		}
+
+		/// <summary>Sends APPEND with the message as a literal; returns the tagged reply.</summary>
+		internal string Append(string mailbox, string flags, DateTime date, byte[] message)
+		{
+			string t = "a" + (++tag);
+			WriteLine(t + " APPEND " + Quote(mailbox) + " (" + flags + ") \"" + date.ToString("dd-MMM-yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) + " +0000\" {" + message.Length + "}");
+			string cont = ReadLine();
+			if (!cont.StartsWith("+")) return cont;
+			stream.Write(message, 0, message.Length);
+			WriteLine("");
+			while (true)
+			{
+				string line = ReadLine();
+				if (line.StartsWith(t + " ")) return line;
+			}
 		}
 
 		public void Logout()
@@ -176,7 +208,7 @@ namespace Dart.PowerTCP.Mail
 	public class Mailbox
 	{
 		private readonly Imap imap;
-		public readonly string FullName;
+		public string FullName;
 
 		internal Mailbox(Imap imap, string fullName)
 		{
@@ -190,7 +222,42 @@ namespace Dart.PowerTCP.Mail
 			get { int i = FullName.LastIndexOf(imap.Delimiter); return i < 0 ? FullName : FullName.Substring(i + 1); }
 		}
 
-		public List<Mailbox> Mailboxes { get { return imap.List(FullName); } }
+		public MailboxCollection Mailboxes { get { return imap.List(FullName); } }
+
+		/// <summary>Whether messages can be kept in the mailbox (no \Noselect flag).</summary>
+		public bool Selectable = true;
+
+		/// <summary>All messages of the mailbox (it must be the current one).</summary>
+		public ImapMessageCollection Messages
+		{
+			get
+			{
+				ImapMessageCollection all = new ImapMessageCollection(imap, this);
+				all.AddRange(Search(new ArrayList()));
+				return all;
+			}
+		}
+
+		/// <summary>Changes the flags of the messages from first to last (by UID).</summary>
+		public ImapResponse Set(ImapMessage first, ImapMessage last, ImapFlagModifier modifier, ImapFlags flags)
+		{
+			return Store(first.Uid + ":" + last.Uid, modifier, flags);
+		}
+
+		/// <summary>Changes the flags of the messages in the list.</summary>
+		public ImapResponse Set(ArrayList messages, ImapFlagModifier modifier, ImapFlags flags)
+		{
+			List<string> uids = new List<string>();
+			foreach (ImapMessage m in messages) if (m != null) uids.Add(m.Uid);
+			if (uids.Count == 0) return new ImapResponse("a0 OK");
+			return Store(string.Join(",", uids.ToArray()), modifier, flags);
+		}
+
+		private ImapResponse Store(string set, ImapFlagModifier modifier, ImapFlags flags)
+		{
+			string op = modifier == ImapFlagModifier.Add ? "+FLAGS" : modifier == ImapFlagModifier.Remove ? "-FLAGS" : "FLAGS";
+			return new ImapResponse(imap.Command("UID STORE " + set + " " + op + " (" + ImapMessage.FlagNames(flags) + ")"));
+		}
 
 		/// <summary>The messages that match the criteria (each an IMAP search key, all must match).</summary>
 		public ImapMessage[] Search(ArrayList criteria)
@@ -239,15 +306,68 @@ namespace Dart.PowerTCP.Mail
 		internal void Fetch()
 		{
 			List<string> lines;
-			string reply = imap.Command("UID FETCH " + Uid + " (BODY.PEEK[])", out lines);
+			string reply = imap.Command("UID FETCH " + Uid + " (FLAGS INTERNALDATE BODY.PEEK[])", out lines);
 			if (!Imap.IsOk(reply)) throw new IOException("The message could not be read: " + reply);
 			foreach (string l in lines)
 			{
 				int a = l.IndexOf('\u0001'), b = l.LastIndexOf('\u0001');
-				if (a >= 0 && b > a) { message = new MessageStream(l.Substring(a + 1, b - a - 1)); return; }
+				if (a >= 0 && b > a)
+				{
+					ReadFlags(l.Substring(0, a));
+					message = new MessageStream(l.Substring(a + 1, b - a - 1));
+					return;
+				}
 			}
 			message = new MessageStream("");
 		}
+
+		private ImapFlags flags;
+		private bool flagsRead;
+		private string internalDate = "";
+
+		private void ReadFlags(string fetchLine)
+		{
+			Match f = Regex.Match(fetchLine, @"FLAGS \(([^)]*)\)");
+			flags = ImapFlags.None;
+			foreach (string n in f.Groups[1].Value.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries))
+				foreach (ImapFlags v in Enum.GetValues(typeof(ImapFlags)))
+					if (v != ImapFlags.None && string.Equals(n, "\\" + v, StringComparison.OrdinalIgnoreCase)) flags |= v;
+			Match d = Regex.Match(fetchLine, "INTERNALDATE \"([^\"]*)\"");
+			if (d.Success) internalDate = d.Groups[1].Value;
+			flagsRead = true;
+		}
+
+		private void ReadFlags()
+		{
+			if (flagsRead) return;
+			List<string> lines;
+			imap.Command("UID FETCH " + Uid + " (FLAGS INTERNALDATE)", out lines);
+			ReadFlags(string.Join(" ", lines.ToArray()));
+		}
+
+		internal static string FlagNames(ImapFlags flags)
+		{
+			List<string> names = new List<string>();
+			foreach (ImapFlags v in Enum.GetValues(typeof(ImapFlags)))
+				if (v != ImapFlags.None && v != ImapFlags.Recent && (flags & v) != 0) names.Add("\\" + v);
+			return string.Join(" ", names.ToArray());
+		}
+
+		private void SetFlag(ImapFlags flag, bool on)
+		{
+			string reply = imap.Command("UID STORE " + Uid + (on ? " +FLAGS" : " -FLAGS") + " (" + FlagNames(flag) + ")");
+			if (!Imap.IsOk(reply)) throw new IOException("The message could not be marked: " + reply);
+			ReadFlags();
+			if (on) flags |= flag; else flags &= ~flag;
+		}
+
+		/// <summary>Fetches the whole message; returns the message itself.</summary>
+		public ImapMessage Get() { Fetch(); return this; }
+
+		public bool Seen { get { ReadFlags(); return (flags & ImapFlags.Seen) != 0; } set { SetFlag(ImapFlags.Seen, value); } }
+		public bool Answered { get { ReadFlags(); return (flags & ImapFlags.Answered) != 0; } }
+		/// <summary>The date the server received the message (IMAP INTERNALDATE).</summary>
+		public string InternalDate { get { ReadFlags(); return internalDate; } }
 
 		/// <summary>The message, fetched on first use.</summary>
 		public MessageStream Message { get { if (message == null) Fetch(); return message; } }
@@ -274,6 +394,26 @@ namespace Dart.PowerTCP.Mail
 	/// <summary>A list of IMAP messages.</summary>
 	public class ImapMessageCollection : List<ImapMessage>
 	{
+		private readonly Imap imap;
+		private readonly Mailbox mailbox;
+
+		internal ImapMessageCollection(Imap imap, Mailbox mailbox) { this.imap = imap; this.mailbox = mailbox; }
+
+		/// <summary>Stores the message in the mailbox (IMAP APPEND) with the flags and date; returns it as now stored.</summary>
+		public ImapMessage Add(MessageStream message, ImapFlags flags, DateTime date)
+		{
+			string raw = message.ToRaw().Replace("\r\n", "\n").Replace("\n", "\r\n");
+			byte[] bytes = Encoding.GetEncoding("ISO-8859-1").GetBytes(raw);
+			string reply = imap.Append(mailbox.FullName, FlagNamesOf(flags), date, bytes);
+			if (!Imap.IsOk(reply)) throw new IOException("The message could not be stored: " + reply);
+			Match uid = Regex.Match(reply, @"APPENDUID \d+ (\d+)");
+			if (uid.Success) return new ImapMessage(imap, mailbox, uid.Groups[1].Value);
+			ImapMessage[] all = mailbox.Search(new ArrayList());
+			return all.Length > 0 ? all[all.Length - 1] : null;
+		}
+
+		private static string FlagNamesOf(ImapFlags flags) { return ImapMessage.FlagNames(flags); }
+
 		/// <summary>The message with the UID; null when none.</summary>
 		public ImapMessage this[string uid]
 		{
@@ -289,5 +429,70 @@ namespace Dart.PowerTCP.Mail
 		public string Username = "";
 		public string Password = "";
 		public bool Connected { get { return client != null && client.Connected; } }
+	}
+}
+
+namespace Dart.PowerTCP.Mail
+{
+	/// <summary>The system flags of an IMAP message.</summary>
+	[Flags]
+	public enum ImapFlags { None = 0, Seen = 1, Answered = 2, Flagged = 4, Deleted = 8, Draft = 16, Recent = 32 }
+
+	/// <summary>How Mailbox.Set changes the flags: replace them, add to them or take from them.</summary>
+	public enum ImapFlagModifier { Replace, Add, Remove }
+}
+
+namespace Dart.PowerTCP.Mail
+{
+	/// <summary>The mailboxes under one mailbox (or the top level); Refresh lists them again.</summary>
+	public class MailboxCollection : List<Mailbox>
+	{
+		private readonly Imap imap;
+		private readonly string parent;
+		internal MailboxCollection(Imap imap, string parent) { this.imap = imap; this.parent = parent; }
+		public void Refresh() { imap.List(parent, this); }
+	}
+
+	public enum ImapStatus { Ok, No, Bad }
+
+	/// <summary>The tagged reply of a command.</summary>
+	public class ImapResponse
+	{
+		public readonly string Text;
+		public readonly ImapStatus Status;
+		internal ImapResponse(string tagged)
+		{
+			Text = tagged;
+			string[] w = tagged.Split(' ');
+			Status = w.Length > 1 && w[1] == "OK" ? ImapStatus.Ok : w.Length > 1 && w[1] == "NO" ? ImapStatus.No : ImapStatus.Bad;
+		}
+	}
+
+	/// <summary>The IMAP search keys that the portals use.</summary>
+	public enum ImapCriterion { All, Since, Before, On, Seen, Unseen, Deleted, Undeleted, Subject, From, To, Body, Text }
+
+	/// <summary>One search key with its value; as text it is the key as IMAP writes it.</summary>
+	public class ImapSearchParameter
+	{
+		public readonly ImapCriterion Criterion;
+		public readonly string Value;
+		public ImapSearchParameter(ImapCriterion criterion, string value) { Criterion = criterion; Value = value ?? ""; }
+		public override string ToString()
+		{
+			string key = Criterion.ToString().ToUpperInvariant();
+			switch (Criterion)
+			{
+				case ImapCriterion.Since: case ImapCriterion.Before: case ImapCriterion.On: return key + " " + Value;
+				case ImapCriterion.Subject: case ImapCriterion.From: case ImapCriterion.To: case ImapCriterion.Body: case ImapCriterion.Text:
+					return key + " \"" + Value.Replace("\\", "\\\\").Replace("\"", "\\\"") + "\"";
+			}
+			return key;
+		}
+	}
+
+	/// <summary>A reply of the server that breaks the protocol, or a refused command.</summary>
+	public class ProtocolException : System.IO.IOException
+	{
+		public ProtocolException(string message) : base(message) { }
 	}
 }

@@ -31,9 +31,9 @@ namespace Dart.PowerTCP.Mail
 		public override string ToString() { return Friendly.Length > 0 ? "\"" + Friendly + "\" <" + Address + ">" : Address; }
 
 		/// <summary>The addresses of a header value, split at commas outside quotes and angle brackets.</summary>
-		public static List<MailAddress> ParseList(string value)
+		public static MailAddresses ParseList(string value)
 		{
-			List<MailAddress> list = new List<MailAddress>();
+			MailAddresses list = new MailAddresses();
 			if (string.IsNullOrEmpty(value)) return list;
 			StringBuilder sb = new StringBuilder();
 			bool quoted = false; int angle = 0;
@@ -50,13 +50,23 @@ namespace Dart.PowerTCP.Mail
 		}
 	}
 
-	/// <summary>The header lines of a message or part, unfolded, in order.</summary>
-	public class HeaderCollection : IEnumerable
+	/// <summary>A list of addresses (MailAddress); text added is parsed as one address.</summary>
+	public class MailAddresses : ArrayList
 	{
-		private readonly List<string> lines = new List<string>();
-		public void Add(string line) { lines.Add(line); }
-		public int Count { get { return lines.Count; } }
-		public IEnumerator GetEnumerator() { return lines.GetEnumerator(); }
+		public int Add(string text) { return base.Add(new MailAddress(text)); }
+		public new MailAddress this[int index] { get { return (MailAddress)base[index]; } }
+		public override string ToString()
+		{
+			List<string> s = new List<string>();
+			foreach (object a in this) s.Add(a.ToString());
+			return string.Join(", ", s.ToArray());
+		}
+	}
+
+	/// <summary>The header lines of a message or part ("Name: value"), unfolded, in order.</summary>
+	public class MailHeader : ArrayList
+	{
+		private List<string> lines { get { List<string> l = new List<string>(); foreach (object o in this) l.Add(o.ToString()); return l; } }
 
 		/// <summary>The value of the first header of the name; empty when none.</summary>
 		public string this[string name]
@@ -74,19 +84,16 @@ namespace Dart.PowerTCP.Mail
 	}
 
 	/// <summary>The parts of a message: all in order, and split into simple and complex (nested multipart) parts.</summary>
-	public class PartCollection : IEnumerable
+	public class PartCollection : ArrayList
 	{
-		private readonly List<Stream> all = new List<Stream>();
-		public readonly List<MessagePartStream> Simple = new List<MessagePartStream>();
-		public readonly List<MessageStream> Complex = new List<MessageStream>();
-		internal void Add(Stream part)
+		public readonly ArrayList Simple = new ArrayList();
+		public readonly ArrayList Complex = new ArrayList();
+		internal void AddPart(Stream part)
 		{
-			all.Add(part);
-			if (part is MessageStream) Complex.Add((MessageStream)part);
-			else if (part is MessagePartStream) Simple.Add((MessagePartStream)part);
+			Add(part);
+			if (part is MessageStream) Complex.Add(part);
+			else if (part is MessagePartStream) Simple.Add(part);
 		}
-		public int Count { get { return all.Count; } }
-		public IEnumerator GetEnumerator() { return all.GetEnumerator(); }
 	}
 
 	/// <summary>An attachment of a message; the stream holds its decoded content.</summary>
@@ -95,6 +102,7 @@ namespace Dart.PowerTCP.Mail
 		public string FileName = "";
 		public AttachmentStream() { }
 		public AttachmentStream(byte[] content) : base(content.Length) { Write(content, 0, content.Length); Position = 0; }
+		public Stream Content { get { return this; } }
 	}
 
 	/// <summary>An attachment that is a MIME part.</summary>
@@ -106,7 +114,6 @@ namespace Dart.PowerTCP.Mail
 		public string Header = "";
 		public MimeAttachmentStream(byte[] content) : base(content) { }
 		public string Type { get { return ContentType; } }
-		public Stream Content { get { return this; } }
 	}
 
 	/// <summary>A simple (not multipart) part of a message; the stream holds its decoded content.</summary>
@@ -116,6 +123,8 @@ namespace Dart.PowerTCP.Mail
 		public string ContentId = "";
 		public string FileName = "";
 		public string Header = "";
+		/// <summary>The part's Content-Transfer-Encoding (7bit, 8bit, base64 ...).</summary>
+		public string ContentEncoding = "7bit";
 		private readonly Encoding encoding;
 
 		public MessagePartStream(byte[] content, Encoding encoding) : base(content.Length)
@@ -127,25 +136,29 @@ namespace Dart.PowerTCP.Mail
 
 		public Stream Content { get { return this; } }
 		public string Text { get { return encoding.GetString(ToArray()); } }
+		public override string ToString() { return Header + "\r\n\r\n" + Text; }
 	}
 
 	/// <summary>The part of a message that is not MIME (uuencoded attachments); this parser finds none.</summary>
 	public class NonMimePart
 	{
-		public readonly List<AttachmentStream> Attachments = new List<AttachmentStream>();
+		public readonly ArrayList Attachments = new ArrayList();
 	}
 
 	/// <summary>A message or a nested multipart part: its header, addresses, text and parts.</summary>
 	public class MessageStream : MemoryStream
 	{
-		public readonly HeaderCollection Header = new HeaderCollection();
+		/// <summary>The header; a header put in its place is written when the message is stored again.</summary>
+		public MailHeader Header = new MailHeader();
 		public readonly PartCollection Parts = new PartCollection();
-		public readonly List<AttachmentStream> Attachments = new List<AttachmentStream>();
+		public readonly ArrayList Attachments = new ArrayList();
 		public readonly NonMimePart NonMime = new NonMimePart();
 		/// <summary>The content type, for example "multipart/related".</summary>
 		public string Type = "text/plain";
 		/// <summary>The decoded text of a message that has no parts.</summary>
 		public string Text = "";
+		/// <summary>The raw body (all after the header).</summary>
+		internal string RawBody = "";
 
 		public MessageStream() { }
 
@@ -158,10 +171,24 @@ namespace Dart.PowerTCP.Mail
 			Mime.Parse(this, raw ?? "");
 		}
 
-		public MailAddress From { get { List<MailAddress> l = MailAddress.ParseList(Header["From"]); return l.Count > 0 ? l[0] : new MailAddress(""); } }
-		public List<MailAddress> To { get { return MailAddress.ParseList(Header["To"]); } }
-		public List<MailAddress> CC { get { return MailAddress.ParseList(Header["Cc"]); } }
-		public List<MailAddress> BCC { get { return MailAddress.ParseList(Header["Bcc"]); } }
+		/// <summary>Parses a message read from the stream.</summary>
+		public MessageStream(Stream stream) : this(ReadAll(stream)) { }
+
+		private static string ReadAll(Stream stream)
+		{
+			MemoryStream ms = new MemoryStream();
+			stream.CopyTo(ms);
+			return Encoding.GetEncoding("ISO-8859-1").GetString(ms.ToArray());
+		}
+
+		/// <summary>The raw text of the message: its (current) header and its body.</summary>
+		public string ToRaw() { return Header.ToString() + "\r\n\r\n" + RawBody; }
+		public override string ToString() { return ToRaw(); }
+
+		public MailAddress From { get { MailAddresses l = MailAddress.ParseList(Header["From"]); return l.Count > 0 ? (MailAddress)l[0] : new MailAddress(""); } }
+		public MailAddresses To { get { return MailAddress.ParseList(Header["To"]); } }
+		public MailAddresses CC { get { return MailAddress.ParseList(Header["Cc"]); } }
+		public MailAddresses BCC { get { return MailAddress.ParseList(Header["Bcc"]); } }
 		public string Subject { get { return Mime.DecodeWords(Header["Subject"]); } }
 		public string Date { get { return Header["Date"]; } }
 	}
@@ -174,6 +201,7 @@ namespace Dart.PowerTCP.Mail
 		{
 			string body;
 			ReadHeader(raw, message.Header, out body);
+			message.RawBody = body;
 			string contentType = message.Header["Content-Type"];
 			message.Type = MediaType(contentType);
 			string boundary = Parameter(contentType, "boundary");
@@ -191,7 +219,7 @@ namespace Dart.PowerTCP.Mail
 
 		private static void AddPart(MessageStream message, string section)
 		{
-			HeaderCollection header = new HeaderCollection();
+			MailHeader header = new MailHeader();
 			string body;
 			ReadHeader(section, header, out body);
 			string contentType = header["Content-Type"];
@@ -200,7 +228,7 @@ namespace Dart.PowerTCP.Mail
 			if (type.StartsWith("multipart/"))
 			{
 				MessageStream nested = new MessageStream(section);
-				message.Parts.Add(nested);
+				message.Parts.AddPart(nested);
 				message.Attachments.AddRange(nested.Attachments);
 				return;
 			}
@@ -213,18 +241,18 @@ namespace Dart.PowerTCP.Mail
 			{
 				MimeAttachmentStream a = new MimeAttachmentStream(content);
 				a.ContentType = type; a.FileName = fileName; a.ContentId = contentId; a.Header = header.ToString();
-				message.Parts.Add(a);
+				message.Parts.AddPart(a);
 				message.Attachments.Add(a);
 			}
 			else
 			{
 				MessagePartStream p = new MessagePartStream(content, CharSet(contentType));
-				p.ContentType = type; p.FileName = fileName; p.ContentId = contentId; p.Header = header.ToString();
-				message.Parts.Add(p);
+				p.ContentType = type; p.ContentEncoding = header["Content-Transfer-Encoding"].Length > 0 ? header["Content-Transfer-Encoding"] : "7bit"; p.FileName = fileName; p.ContentId = contentId; p.Header = header.ToString();
+				message.Parts.AddPart(p);
 			}
 		}
 
-		private static void ReadHeader(string text, HeaderCollection header, out string body)
+		private static void ReadHeader(string text, MailHeader header, out string body)
 		{
 			int end = text.IndexOf("\r\n\r\n");
 			int skip = 4;

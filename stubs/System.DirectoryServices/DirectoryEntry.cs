@@ -83,6 +83,30 @@ namespace System.DirectoryServices
 		{
 			InnerList.AddRange(values);
 		}
+
+		/// <summary>The first value; null when there is none.</summary>
+		public object Value { get { return InnerList.Count > 0 ? InnerList[0] : null; } }
+	}
+
+	/// <summary>
+	/// A search of the Active Directory by an LDAP filter. No directory server serves this machine (the
+	/// domain that ADSI would bind to does not exist here), so the search fails as ADSI does when it
+	/// cannot reach a domain controller, with a COMException.
+	/// </summary>
+	public class DirectorySearcher
+	{
+		public readonly string Filter;
+		public DirectorySearcher(string filter) { Filter = filter; }
+		public SearchResultCollection FindAll() { throw new COMException("The server is not operational.", unchecked((int)0x8007203A)); }
+	}
+
+	public class SearchResultCollection : ReadOnlyCollectionBase { }
+
+	public class SearchResult
+	{
+		private readonly DirectoryEntry entry;
+		internal SearchResult(DirectoryEntry entry) { this.entry = entry; }
+		public DirectoryEntry GetDirectoryEntry() { return entry; }
 	}
 }
 

@@ -77,7 +77,7 @@ namespace Valraria.Web.UI.MaxGrid
 			string column = "SORT" + SortColumnIndex.ToString("D4");
 			if (SortColumnIndex <= 0 || !table.Columns.Contains(column)) return table;
 			DataView view = new DataView(table);
-			view.Sort = column;
+			view.Sort = column + (SortDirection ? "" : " DESC");
 			return view.ToTable();
 		}
 	}

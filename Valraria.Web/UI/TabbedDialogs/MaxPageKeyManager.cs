@@ -20,5 +20,8 @@ namespace Valraria.Web.UI
 			if (string.IsNullOrEmpty(key)) return;
 			keys[Valraria.Employee.ObjectType.GetObjectType(key)] = key;
 		}
+
+		/// <summary>The key last shown of the kind (an ObjectType value); empty when none.</summary>
+		public string GetKey(int objectType) { return keys[objectType] as string ?? string.Empty; }
 	}
 }

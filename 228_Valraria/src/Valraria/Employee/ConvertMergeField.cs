@@ -8,7 +8,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using Valraria.Data;
-using Valraria.Employee.AppCode;
 using Valraria.Administrator;
 
 namespace Valraria.Employee

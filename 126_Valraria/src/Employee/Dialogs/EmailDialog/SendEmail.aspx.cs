@@ -15,9 +15,8 @@ namespace Valraria.Employee.Dialogs.EmailDialog
     using Dart.PowerTCP.Mail;
 	using Valraria.Administrator;
 	using Valraria.Data;
-	using Valraria.Employee.StaticClasses.Email;
+	using static Valraria.Employee.StaticClasses.Email;
     using Valraria.Portal.Shared;
-    using Valraria.Shared.Web;
 	using Valraria.Web;
 	using Valraria.Web.UI;
 	using Valraria.Web.UI.MaxGrid;
@@ -98,7 +97,7 @@ namespace Valraria.Employee.Dialogs.EmailDialog
 		{			
 			try
 			{
-				LoginString = UserAccess.CheckLogin( this );
+				LoginString = Valraria.Employee.UserAccess.CheckLogin( this );
 				abMaster    = (AddressBookMaster) Session[ "maxAb" ];				
 				emailAccess = abMaster.CreateEmailAccess( LoginString );
 				abAccess    = abMaster.CreateAbEntryAccess(LoginString);

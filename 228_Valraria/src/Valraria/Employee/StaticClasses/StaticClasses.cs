@@ -105,7 +105,11 @@ namespace Valraria.Employee.StaticClasses
 			NothingSelected = 0,
 			OneKey = 1,
 			BunchOfKeys = 2,
-			KeyAndEmail = 3
+			KeyAndEmail = 3,
+			ValrariaClick2EmailEmpty = NothingSelected,
+			ValrariaClick2Email = OneKey,
+			ValrariaMultipleKeyClick2Email = BunchOfKeys,
+			ExternalEmailAddress = 4
 		}
 	}
 }

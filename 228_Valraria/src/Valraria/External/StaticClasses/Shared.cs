@@ -163,6 +163,10 @@ namespace Valraria.External.StaticClasses {
 			OneKey = 1,
 			BunchOfKeys = 2,
 			KeyAndEmail = 3,
+			None = NothingSelected,
+			SingleKey = OneKey,
+			MultipleKeys = BunchOfKeys,
+			EmailAddress = 4,
 		}
 	}
 

@@ -1,0 +1,384 @@
+using System;
+using System.Collections;
+using System.IO;
+using System.Net.Mail;
+using System.Text;
+using System.Text.RegularExpressions;
+
+namespace Valraria.Data
+{
+	[Serializable]
+	public class TemplateDocumentList : MxList<TemplateDocument> { }
+
+	// E-mail: sending through the address book's mail server, notes and documents of sent and received
+	// e-mails, the user's signature.
+	public partial class EmailAccess
+	{
+		/// <summary>The address book's setting of the Employee portal's mail set-up (ApplicationCode MA_EMPLOYEE, no task code).</summary>
+		private ConfigSetting MailSetting(string keyCode)
+		{
+			foreach (ConfigSetting s in Store.ReadAll<ConfigSetting>())
+				if (s.ApplicationCode.Value == "MA_EMPLOYEE" && string.IsNullOrEmpty(s.TaskCode.Value) && string.Equals(s.KeyCode.Value, keyCode, StringComparison.OrdinalIgnoreCase)) return s;
+			return null;
+		}
+
+		/// <summary>The logged-in user's e-mail address ("" when none).</summary>
+		private string UserEmailAddress()
+		{
+			User user = Store.Read<User>(UserKey);
+			return user == null ? "" : (user.Details.EmailAddress.Value ?? "").Trim();
+		}
+
+		public bool IsEmailAddressDefinedForLoggedInUser() { return UserEmailAddress().Length > 0; }
+
+		/// <summary>
+		/// Sends the e-mail from the logged-in user through the mail server of the address book's mail set-up
+		/// (SmtpServer, SmtpServerPort). Importance: 0 low, 1 normal, 2 high.
+		/// </summary>
+		private void Send(IEnumerable to, IEnumerable cc, IEnumerable bcc, string subject, string body, bool html, AttachmentList attachments, int importance)
+		{
+			ConfigSetting server = MailSetting("SmtpServer");
+			if (server == null || string.IsNullOrEmpty(server.StringValue.Value)) throw new MxValidationException("No mail server is set up.");
+			ConfigSetting port = MailSetting("SmtpServerPort");
+			string from = UserEmailAddress();
+			if (from.Length == 0) throw new MxValidationException("The user has no e-mail address.");
+			using (MailMessage message = new MailMessage())
+			{
+				message.From = new MailAddress(from);
+				AddAddresses(message.To, to);
+				AddAddresses(message.CC, cc);
+				AddAddresses(message.Bcc, bcc);
+				if (message.To.Count + message.CC.Count + message.Bcc.Count == 0) throw new MxValidationException("The e-mail has no recipient.");
+				message.Subject = subject ?? "";
+				message.Body = body ?? "";
+				message.IsBodyHtml = html;
+				message.BodyEncoding = Encoding.UTF8;
+				message.SubjectEncoding = Encoding.UTF8;
+				message.Priority = importance >= 2 ? MailPriority.High : importance <= 0 ? MailPriority.Low : MailPriority.Normal;
+				if (attachments != null)
+					foreach (Attachment a in attachments)
+					{
+						System.Net.Mail.Attachment part = new System.Net.Mail.Attachment(new MemoryStream(a.Data.ToArray()), a.Filename.Value);
+						if (!a.CID.IsEmpty) { part.ContentId = a.CID.Value; part.ContentDisposition.Inline = true; }
+						message.Attachments.Add(part);
+					}
+				int p = port == null || port.IntegerValue.IsNull || port.IntegerValue.Value <= 0 ? 25 : port.IntegerValue.Value;
+				using (SmtpClient smtp = new SmtpClient(server.StringValue.Value, p))
+					smtp.Send(message);
+			}
+		}
+
+		private static void AddAddresses(MailAddressCollection list, IEnumerable addresses)
+		{
+			if (addresses == null) return;
+			foreach (object a in addresses)
+			{
+				string s = Convert.ToString(a);
+				if (!string.IsNullOrEmpty(s) && s.Trim().Length > 0) list.Add(s.Trim());
+			}
+		}
+
+		private static ArrayList With(string first, ArrayList more)
+		{
+			ArrayList all = new ArrayList();
+			if (!string.IsNullOrEmpty(first)) all.Add(first);
+			if (more != null) all.AddRange(more);
+			return all;
+		}
+
+		/// <summary>Sends a text e-mail to the addresses; with no entry to log to, the note and document options are not used.</summary>
+		public void SendTextEmail(ArrayList to, ArrayList cc, ArrayList bcc, string subject, string body, AttachmentList attachments, int importance, bool includeBodyInNote, string noteText, bool saveAsDocument)
+		{
+			Send(to, cc, bcc, subject, body, false, attachments, importance);
+		}
+
+		public void SendHtmlEmail(ArrayList to, ArrayList cc, ArrayList bcc, string subject, string body, AttachmentList attachments, int importance, bool includeBodyInNote, string noteText, bool saveAsDocument)
+		{
+			Send(to, cc, bcc, subject, body, true, attachments, importance);
+		}
+
+		/// <summary>Sends a text e-mail to the entry's address and the other addresses, then logs a note of it to the entry and saves it there as a document when asked.</summary>
+		public void SendTextEmail(string abEntryKey, string email, ArrayList to, ArrayList cc, ArrayList bcc, string subject, string body, AttachmentList attachments, int importance, bool includeBodyInNote, string noteText, bool saveAsDocument)
+		{
+			SendTextEmail(abEntryKey, email, to, cc, bcc, subject, body, attachments, importance, includeBodyInNote, noteText, saveAsDocument, true);
+		}
+
+		public void SendTextEmail(string abEntryKey, string email, ArrayList to, ArrayList cc, ArrayList bcc, string subject, string body, AttachmentList attachments, int importance, bool includeBodyInNote, string noteText, bool saveAsDocument, bool logNote)
+		{
+			SendToEntry(abEntryKey, email, to, cc, bcc, subject, body, false, attachments, importance, includeBodyInNote, noteText, saveAsDocument, logNote);
+		}
+
+		public void SendHtmlEmail(string abEntryKey, string email, ArrayList to, ArrayList cc, ArrayList bcc, string subject, string body, AttachmentList attachments, int importance, bool includeBodyInNote, string noteText, bool saveAsDocument, bool logNote)
+		{
+			SendToEntry(abEntryKey, email, to, cc, bcc, subject, body, true, attachments, importance, includeBodyInNote, noteText, saveAsDocument, logNote);
+		}
+
+		private void SendToEntry(string abEntryKey, string email, ArrayList to, ArrayList cc, ArrayList bcc, string subject, string body, bool html, AttachmentList attachments, int importance, bool includeBodyInNote, string noteText, bool saveAsDocument, bool logNote)
+		{
+			ArrayList all = With(email, to);
+			Send(all, cc, bcc, subject, body, html, attachments, importance);
+			string toText = Join(all), ccText = Join(cc), bccText = Join(bcc);
+			if (saveAsDocument)
+				SaveEmailAsDocument(abEntryKey, DateTime.Now, UserEmailAddress(), toText, ccText, bccText, subject, body, html, attachments, importance, subject, "", "", false);
+			if (logNote)
+				InsertEmailNote(abEntryKey, toText, ccText, bccText, subject, html ? StripTags(body) : body, includeBodyInNote, noteText, saveAsDocument);
+		}
+
+		private static string Join(IEnumerable addresses)
+		{
+			ArrayList list = new ArrayList();
+			if (addresses != null) foreach (object a in addresses) if (Convert.ToString(a).Trim().Length > 0) list.Add(Convert.ToString(a).Trim());
+			return string.Join("; ", (string[])list.ToArray(typeof(string)));
+		}
+
+		internal static string StripTags(string html)
+		{
+			string s = Regex.Replace(html ?? "", @"<(br|/p|/div)[^>]*>", "\r\n", RegexOptions.IgnoreCase);
+			s = Regex.Replace(s, "<[^>]*>", "");
+			return System.Web.HttpUtility.HtmlDecode(s).Trim();
+		}
+
+		/// <summary>Logs a note of a sent e-mail to the record: recipients and subject, the user's text, and the body when asked.</summary>
+		public void InsertEmailNote(string parentKey, string to, string cc, string bcc, string subject, string body, bool includeBody, string noteText, bool savedAsDocument)
+		{
+			if (Store.TypeOfKey(parentKey ?? "") == null) throw new MxRecordNotFoundException("The record of the note was not found.");
+			StringBuilder text = new StringBuilder();
+			text.Append("E-mail to: ").Append(to);
+			if (!string.IsNullOrEmpty(cc)) text.Append("\r\nCc: ").Append(cc);
+			if (!string.IsNullOrEmpty(bcc)) text.Append("\r\nBcc: ").Append(bcc);
+			text.Append("\r\nSubject: ").Append(subject);
+			if (savedAsDocument) text.Append("\r\n(Saved as a document)");
+			if (!string.IsNullOrEmpty(noteText)) text.Append("\r\n\r\n").Append(noteText);
+			if (includeBody) text.Append("\r\n\r\n").Append(body);
+			Note note = new Note(parentKey);
+			note.Text.Value = text.ToString();
+			new NoteAccess(LoginString).Insert(note);
+		}
+
+		/// <summary>
+		/// Saves an e-mail to the entry as a document: the message as a file (.eml, with its attachments when asked) named
+		/// by the description; fails when the record is not an entry.
+		/// </summary>
+		public bool SaveEmailAsDocument(string parentKey, DateTime date, string from, string to, string cc, string bcc, string subject, string body, bool isHtml, AttachmentList attachments, int importance, string description, string longDescription, string category, bool includeAttachments)
+		{
+			string type = Store.TypeOfKey(parentKey ?? "");
+			if (type == null || AbEntryAccess.Find(Store, parentKey) == null) throw new MxRecordNotFoundException("The entry was not found.");
+			return SaveEmailDocument(parentKey, date, from, to, cc, bcc, subject, body, isHtml, attachments, importance, description, longDescription, category, includeAttachments);
+		}
+
+		public bool SaveEmailAsCSCaseDocument(string parentKey, DateTime date, string from, string to, string cc, string bcc, string subject, string body, bool isHtml, AttachmentList attachments, int importance, string description, string longDescription, string category, bool includeAttachments)
+		{
+			if (Store.Read<CSCase>(parentKey ?? "") == null) throw new MxRecordNotFoundException("The case was not found.");
+			return SaveEmailDocument(parentKey, date, from, to, cc, bcc, subject, body, isHtml, attachments, importance, description, longDescription, category, includeAttachments);
+		}
+
+		public bool SaveEmailAsOpportunityDocument(string parentKey, DateTime date, string from, string to, string cc, string bcc, string subject, string body, bool isHtml, AttachmentList attachments, int importance, string description, string longDescription, string category, bool includeAttachments)
+		{
+			if (Store.Read<Opportunity>(parentKey ?? "") == null) throw new MxRecordNotFoundException("The opportunity was not found.");
+			return SaveEmailDocument(parentKey, date, from, to, cc, bcc, subject, body, isHtml, attachments, importance, description, longDescription, category, includeAttachments);
+		}
+
+		private bool SaveEmailDocument(string parentKey, DateTime date, string from, string to, string cc, string bcc, string subject, string body, bool isHtml, AttachmentList attachments, int importance, string description, string longDescription, string category, bool includeAttachments)
+		{
+			StringBuilder mime = new StringBuilder();
+			string boundary = "=_" + Guid.NewGuid().ToString("N");
+			mime.Append("From: ").Append(from).Append("\r\nTo: ").Append(to);
+			if (!string.IsNullOrEmpty(cc)) mime.Append("\r\nCc: ").Append(cc);
+			if (!string.IsNullOrEmpty(bcc)) mime.Append("\r\nBcc: ").Append(bcc);
+			mime.Append("\r\nSubject: ").Append(subject).Append("\r\nDate: ").Append(date.ToString("r"));
+			mime.Append("\r\nX-Priority: ").Append(importance >= 2 ? 1 : importance <= 0 ? 5 : 3);
+			mime.Append("\r\nMIME-Version: 1.0\r\nContent-Type: multipart/mixed; boundary=\"").Append(boundary).Append("\"\r\n\r\n");
+			mime.Append("--").Append(boundary).Append("\r\nContent-Type: ").Append(isHtml ? "text/html" : "text/plain")
+				.Append("; charset=utf-8\r\nContent-Transfer-Encoding: base64\r\n\r\n")
+				.Append(Convert.ToBase64String(Encoding.UTF8.GetBytes(body ?? ""), Base64FormattingOptions.InsertLineBreaks)).Append("\r\n");
+			if (includeAttachments && attachments != null)
+				foreach (Attachment a in attachments)
+					mime.Append("--").Append(boundary).Append("\r\nContent-Type: application/octet-stream; name=\"").Append(a.Filename.Value)
+						.Append("\"\r\nContent-Disposition: attachment; filename=\"").Append(a.Filename.Value)
+						.Append("\"\r\nContent-Transfer-Encoding: base64\r\n\r\n")
+						.Append(Convert.ToBase64String(a.Data.ToArray(), Base64FormattingOptions.InsertLineBreaks)).Append("\r\n");
+			mime.Append("--").Append(boundary).Append("--\r\n");
+
+			Document document = new Document();
+			document.ParentKey = parentKey;
+			document.Description.Value = string.IsNullOrEmpty(description) ? subject : description;
+			document.LongDescription.Value = longDescription ?? "";
+			document.Category.Value = category ?? "";
+			document.DateTime.Value = date.ToString(MxDateTime.MxDateTimePattern);
+			string name = Regex.Replace(document.Description.Value ?? "", @"[\\/:*?""<>|]", "_");
+			new DocumentAccess(LoginString).Insert(document, (name.Length == 0 ? "email" : name) + ".eml", Encoding.UTF8.GetBytes(mime.ToString()));
+			return true;
+		}
+
+		/// <summary>The user's e-mail signature (HTML), as the preferences set it.</summary>
+		public void SetEmailSignature(string html, string applicationPath) { SaveSettingString(UserKey, "EmailSignature", html ?? ""); }
+
+		public void SetEmailSignatureOptions(bool enableAutoSignature, bool enableForForwardReply)
+		{
+			SaveSettingString(UserKey, "EmailAutoSignature", enableAutoSignature ? "1" : "0");
+			SaveSettingString(UserKey, "EmailSignatureForwardReply", enableForForwardReply ? "1" : "0");
+		}
+
+		/// <summary>The user's signature as HTML; its images are referred to where the signature keeps them.</summary>
+		public string GetEmailSignatureHtml(bool stripLegacyTag, string applicationPath, string applicationTempFolderPath) { return UserSetting("EmailSignature"); }
+
+		public string GetEmailSignatureHtmlForEdit(bool stripLegacyTag, string applicationPath, string applicationTempFolderPath) { return UserSetting("EmailSignature"); }
+
+		/// <summary>The user's signature as plain text.</summary>
+		public string GetEmailSignatureText() { return StripTags(UserSetting("EmailSignature")); }
+
+		/// <summary>The template's text for the editor; its images are referred to where the template keeps them.</summary>
+		public string DownloadEmailTemplateGraphics(string templateText, string applicationPath, string privateFolder) { return templateText ?? ""; }
+	}
+
+	public partial class DocumentAccess
+	{
+		/// <summary>The e-mail templates of the format ("TEXT" the .txt ones, "HTML" the .html ones, else all), by name; at most max (all when 0).</summary>
+		public TemplateDocumentList ReadTemplateDocumentList(string templateType, int max)
+		{
+			string type = string.Equals(templateType, "TEXT", StringComparison.OrdinalIgnoreCase) ? ".txt"
+				: string.Equals(templateType, "HTML", StringComparison.OrdinalIgnoreCase) ? ".html" : null;
+			ArrayList found = new ArrayList();
+			foreach (TemplateDocument t in Store.ReadAll<TemplateDocument>())
+				if (type == null || string.Equals(t.TemplateType.Value, type, StringComparison.OrdinalIgnoreCase)) found.Add(t);
+			found.Sort(Comparer<TemplateDocument>.By(t => t.Description.Value ?? ""));
+			TemplateDocumentList list = new TemplateDocumentList();
+			foreach (TemplateDocument t in found) { if (max > 0 && list.Count >= max) break; list.Add(t); }
+			return list;
+		}
+
+		/// <summary>Stores a new e-mail template (it needs a name); the path of the application is where its images would be kept.</summary>
+		public void InsertTemplateDocument(TemplateDocument template, string physicalPath)
+		{
+			if (template.Description.IsEmpty) throw new MxValidationException("An e-mail template needs a name.");
+			if (template.DateTime.IsNull) template.DateTime.Value = DateTime.Now.ToString(MxDateTime.MxDateTimePattern);
+			if (template.Creator.IsEmpty) template.Creator.Value = User.GetUserIdFromKey(UserKey);
+			template.DocumentBytes.Value = Encoding.UTF8.GetByteCount(template.TemplateText.Value ?? "");
+			InsertObject(template);
+		}
+
+		public void UpdateTemplateDocument(TemplateDocument template, string physicalPath)
+		{
+			template.DocumentBytes.Value = Encoding.UTF8.GetByteCount(template.TemplateText.Value ?? "");
+			UpdateObject(template);
+		}
+
+		public void DeleteTemplateDocument(string key) { DeleteObject<TemplateDocument>(key); }
+	}
+
+	[Serializable] public class MxSupportedDocumentTypeException : MxException { public MxSupportedDocumentTypeException(string m) : base(m) { } }
+	[Serializable] public class MxAppointmentLinkFromPersonalException : MxException { public MxAppointmentLinkFromPersonalException(string m) : base(m) { } }
+
+	[Serializable]
+	public class CompanyLibInfoList : MxList<CompanyLibInfo> { }
+
+	public partial class CompanyLibAccess
+	{
+		/// <summary>The documents and folders of the library that match the search string.</summary>
+		public CompanyLibInfoList ReadList(string search)
+		{
+			CompanyLibInfoList list = new CompanyLibInfoList();
+			foreach (CompanyLibInfo i in ReadObjects<CompanyLibFolderInfo, MxList<CompanyLibFolderInfo>>(search)) { i.DataType = LibraryDataType.Folder; list.Add(i); }
+			foreach (CompanyLibInfo i in ReadObjects<CompanyLibDocInfo, MxList<CompanyLibDocInfo>>(search)) list.Add(i);
+			return list;
+		}
+
+		/// <summary>The documents of the folder ("" for the top).</summary>
+		public CompanyLibInfoList ReadDocumentList(string folderKey)
+		{
+			CompanyLibInfoList list = new CompanyLibInfoList();
+			foreach (CompanyLibDocInfo d in Store.ReadAll<CompanyLibDocInfo>()) if ((d.ParentFolder ?? "") == (folderKey ?? "")) list.Add(d);
+			return list;
+		}
+
+		/// <summary>The folders within the folder ("" for the top).</summary>
+		public CompanyLibInfoList ReadFolderList(string folderKey)
+		{
+			CompanyLibInfoList list = new CompanyLibInfoList();
+			foreach (CompanyLibFolderInfo f in Store.ReadAll<CompanyLibFolderInfo>())
+				if ((f.ParentFolder ?? "") == (folderKey ?? "")) { f.DataType = LibraryDataType.Folder; list.Add(f); }
+			return list;
+		}
+	}
+
+	public partial class DocumentAccess
+	{
+		/// <summary>Writes the file of the document (or of the company library's document) into the folder; returns its path.</summary>
+		public string Download(string key, string folder)
+		{
+			Store.Execute("CREATE TABLE IF NOT EXISTS DocumentFiles (Key TEXT PRIMARY KEY, FileName TEXT NOT NULL, Content BLOB)");
+			Store.Execute("CREATE TABLE IF NOT EXISTS CompanyLibFiles (Key TEXT PRIMARY KEY, Path TEXT NOT NULL, Content BLOB)");
+			string name = Store.Scalar("SELECT FileName FROM DocumentFiles WHERE Key = @p0", key) as string;
+			byte[] content = Store.Scalar("SELECT Content FROM DocumentFiles WHERE Key = @p0", key) as byte[];
+			if (name == null)
+			{
+				name = Path.GetFileName(Store.Scalar("SELECT Path FROM CompanyLibFiles WHERE Key = @p0", key) as string ?? "");
+				content = Store.Scalar("SELECT Content FROM CompanyLibFiles WHERE Key = @p0", key) as byte[];
+				CompanyLibDocInfo doc = Store.Read<CompanyLibDocInfo>(key ?? "");
+				if (doc != null && !doc.Name.IsEmpty && Path.HasExtension(doc.Name.Value)) name = doc.Name.Value;
+			}
+			if (name == null || name.Length == 0) throw new MxRecordNotFoundException("The document was not found.");
+			if (content == null) throw new MxSupportedDocumentTypeException("The document has no file content.");
+			Directory.CreateDirectory(folder);
+			string path = Path.Combine(folder, Path.GetFileName(name));
+			File.WriteAllBytes(path, content);
+			return path;
+		}
+	}
+
+	public partial class AbEntryAccess
+	{
+		/// <summary>Sets each e-mail address of the table (its keys, in upper case) to the name of the first entry with that address.</summary>
+		public void PopulateAbEntryNamesInEmailHash(ref Hashtable emailToName)
+		{
+			foreach (AbEntry e in AllEntries(Store))
+			{
+				string address = (e.EmailAddress1.Value ?? "").Trim().ToUpperInvariant();
+				if (address.Length > 0 && emailToName.ContainsKey(address) && string.IsNullOrEmpty(emailToName[address] as string)) emailToName[address] = NameOf(e);
+			}
+		}
+
+		public AddressList ReadAddressList(AbEntry entry) { return ReadAddressList(entry.Key); }
+	}
+
+	public partial class AddressAccess
+	{
+		public AddressList ReadList(string search) { return ReadList(search, 0); }
+	}
+
+	public partial class CampaignAccess
+	{
+		/// <summary>
+		/// Adds a file to the automated campaign's e-mail activity: the file is copied beside the address book
+		/// (folder "Attachments"), where the attachment's path names it.
+		/// </summary>
+		public AutoCampaignEmailAttachment AddEmailActivityAttachment(string autoCampEmailActKey, string name, string extension, string description, string filePath, bool isEmbedded)
+		{
+			ReadObject<AutoCampaignEmailActivity>(autoCampEmailActKey);
+			if (!File.Exists(filePath)) throw new MxRecordNotFoundException("The file was not found.");
+			AutoCampaignEmailAttachment a = new AutoCampaignEmailAttachment();
+			a.ActivityKey = autoCampEmailActKey;
+			a.Name.Value = name;
+			a.FileName.Value = name;
+			a.Extension.Value = extension;
+			a.Description.Value = description;
+			a.IsEmbedded = isEmbedded;
+			a.Size.Value = (int)new FileInfo(filePath).Length;
+			InsertObject(a);
+			string folder = Path.Combine(Path.GetDirectoryName(Store.FilePath), "Attachments");
+			Directory.CreateDirectory(folder);
+			a.PathName.Value = Path.Combine(folder, a.Key + extension);
+			File.Copy(filePath, a.PathName.Value, true);
+			SaveObject(a);
+			return a;
+		}
+	}
+
+	internal class Comparer<T> : IComparer
+	{
+		private readonly Func<T, string> key;
+		private Comparer(Func<T, string> key) { this.key = key; }
+		public static Comparer<T> By(Func<T, string> key) { return new Comparer<T>(key); }
+		public int Compare(object x, object y) { return string.Compare(key((T)x), key((T)y), StringComparison.OrdinalIgnoreCase); }
+	}
+}
