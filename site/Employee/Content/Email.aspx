@@ -1,0 +1,69 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="Valraria.Employee.Content.Email" %>
+<%@ Register TagPrefix="mg" Namespace="Valraria.Web.UI.MaxGrid" Assembly="Valraria.Web" %>
+<!DOCTYPE html>
+<html>
+<head><title>Email</title>
+<style type="text/css">.emenu span { cursor:pointer; text-decoration:underline; margin-right:8px }</style>
+<script type="text/javascript">
+var emailOk = false;
+// The current row and the ticked rows of the message grid.
+function curKey() { var r = document.querySelector('input[name="emails$cur"]:checked'); return r ? r.value : ''; }
+function openDlg(url) { window.open(url, '_blank', 'width=760,height=600,resizable=yes,scrollbars=yes'); }
+function withKey(url) { var k = curKey(); if (k) openDlg(url + encodeURIComponent(k)); }
+// A grid command of the grid data server (mark as read, flags ...), then the page again.
+function gridExtra(code) {
+  var k = curKey(); if (!k) return;
+  var r = new XMLHttpRequest();
+  r.open('GET', '../MaxGrid/Server/MaxGridDataServer.aspx?gridId=emails&command=extra&codeId=' + code + '&key=' + encodeURIComponent(k));
+  r.onload = function () { document.forms[0].submit(); }; r.send();
+}
+</script>
+</head>
+<body>
+<form id="EmailForm" runat="server">
+<input type="hidden" id="hidPreviewFlag" runat="server" /><input type="hidden" id="hidIsDeletedItemsSelected" runat="server" />
+<input type="hidden" id="hidDeleteMessageAfterSave" runat="server" /><input type="hidden" id="hidTimerStarted" runat="server" />
+<input type="hidden" id="hidPreviousShowAbEntryFilter" runat="server" /><input type="hidden" id="hidFolderColumnWidth" runat="server" />
+<asp:Panel ID="panelLogin" runat="server">
+  <p><asp:Label ID="lblUsage" runat="server" /><br /><asp:Label ID="lblUsage2" runat="server" /></p>
+  <asp:Panel ID="panelIMAPLogin" runat="server">
+    <asp:Label ID="lblServer" runat="server" /> <asp:TextBox ID="txtServer" runat="server" /><br />
+    <asp:Label ID="lblUserID" runat="server" /> <asp:TextBox ID="txtUserId" runat="server" /><br />
+    <asp:Label ID="lblPassword" runat="server" /> <asp:TextBox ID="txtPassword" runat="server" TextMode="Password" />
+  </asp:Panel>
+  <asp:Panel ID="panelSMTPLogin" runat="server">
+    <asp:Label ID="lblSMTPServer" runat="server" /> <asp:TextBox ID="txtSMTPServer" runat="server" /><br />
+    <asp:Label ID="lblSMTPUserID" runat="server" /> <asp:TextBox ID="txtSMTPUserId" runat="server" /><br />
+    <asp:Label ID="lblSMTPPassword" runat="server" /> <asp:TextBox ID="txtSMTPPassword" runat="server" TextMode="Password" />
+  </asp:Panel>
+  <asp:Button ID="btnLogin" runat="server" />
+</asp:Panel>
+<asp:Panel ID="panelMain" runat="server">
+  <div class="emenu">
+    <span id="EDIT_COMPOSE" runat="server" onclick="openDlg('../Dialogs/EmailDialog/SendEmail.aspx')"></span>
+    <span id="EDIT_REPLY" runat="server" onclick="withKey('../Dialogs/EmailDialog/SendEmail.aspx?reply=')"></span>
+    <span id="EDIT_REPLYALL" runat="server" onclick="withKey('../Dialogs/EmailDialog/SendEmail.aspx?replyall=')"></span>
+    <span id="EDIT_FORWARD" runat="server" onclick="withKey('../Dialogs/EmailDialog/SendEmail.aspx?forward=')"></span>
+    <span id="EDIT_DELETE" runat="server"></span>
+    <span id="EDIT_MOVETO" runat="server" onclick="withKey('../Dialogs/Email/MoveTo.aspx?key=')"></span>
+    <span id="EDIT_MARKASREAD" runat="server" onclick="gridExtra('MARKASREAD')"></span>
+    <span id="EDIT_MARKASUNREAD" runat="server" onclick="gridExtra('MARKASUNREAD')"></span>
+    <span id="EDIT_FLAGMESSAGE" runat="server" onclick="gridExtra('FLAG')"></span>
+    <span id="EDIT_FLAGCOMPLETE" runat="server" onclick="gridExtra('FLAGCOMPLETED')"></span>
+    <span id="EDIT_CLEARFLAG" runat="server" onclick="gridExtra('CLEARFLAG')"></span>
+    <span id="EDIT_OPENABENTRY" runat="server" onclick="withKey('../Dialogs/Email/ViewEntry.aspx?key=')"></span>
+    <span id="PRINT_MESSAGE" runat="server" onclick="withKey('../Dialogs/Email/PrintMessage.aspx?key=')"></span>
+    <span id="SAVE_SELEMAILMSG" runat="server" onclick="withKey('../Dialogs/Email/SaveDocument.aspx?key=')"></span>
+    <span id="SAVE_SELEMAILMSGTOCASE" runat="server"></span><span id="SAVE_ASNEWABENTRY" runat="server"></span>
+    <span id="CREATE_CASE_FROM_EMAIL" runat="server"></span><span id="CREATE_APPT" runat="server"></span><span id="CREATE_TASK" runat="server"></span>
+    <span id="CREATE_PERSONALAPPT" runat="server"></span><span id="CREATE_PERSONALTASK" runat="server"></span><span id="ACTION_TIMETASK" runat="server"></span>
+    <span id="EDIT_SELECTALL" runat="server"></span><span id="EDIT_DESELECTALL" runat="server"></span><span id="EDIT_INVERTSELECTION" runat="server"></span>
+  </div>
+  <table><tr>
+    <td id="folderColumn" runat="server" valign="top"><asp:TreeView ID="FolderTree" runat="server" /></td>
+    <td valign="top"><mg:MaxGrid2 ID="emails" runat="server" /></td>
+  </tr></table>
+</asp:Panel>
+</form>
+</body>
+</html>
