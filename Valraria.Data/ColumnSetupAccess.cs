@@ -15,7 +15,7 @@ namespace Valraria.Data
 
 		public ColumnSetupList ReadAbEntryColumnSetupList() { return ReadList(MxSearchString.MakeEQ("ColumnSetupType", "AbEntry")); }
 		public ColumnSetupList ReadOpportunityColumnSetupList() { return ReadList(MxSearchString.MakeEQ("ColumnSetupType", "Opportunity")); }
-		public ColumnSetupList ReadTaskColumnSetupList() { return ReadList(MxSearchString.MakeEQ("ColumnSetupType", "Task")); }
+		public ColumnSetupList ReadTaskColumnSetupList() { EnsureDefaultTaskSetup(); return ReadList(MxSearchString.MakeEQ("ColumnSetupType", "Task")); }
 
 		public void Insert(ColumnSetup setup)
 		{

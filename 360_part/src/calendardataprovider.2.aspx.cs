@@ -9,6 +9,7 @@ using Valraria.Administrator;
 using Valraria.Employee;
 using Valraria.Employee.Content;
 using Valraria.Employee.Content.CalendarContent;
+using DateRange = Valraria.Employee.Content.CalendarContent.DateRange;
 using Valraria.Employee.Comparers;
 using Valraria.Employee.Dialogs.CalendarDialog;
 using Valraria.Employee.Dialogs.UDF;
@@ -19,7 +20,7 @@ public class AppointmentReader
     private const int CategoriesUdfTypeId = 60025;
 
     private StrResourceMgr m_StrResMgr;
-    private Valraria.Employee.Content.CalendarSession calendarSession;
+    private CalendarSession calendarSession;
     private ValrariaDataAccess mda;
     private CalendarLegend legend;
     private Valraria.Employee.Content.ParentListManager plManager;
@@ -31,7 +32,7 @@ public class AppointmentReader
     private System.Collections.Hashtable KeyTranslatorHash;
 
     /// Constructor
-    public AppointmentReader(ValrariaDataAccess mdaccess, Valraria.Employee.Content.CalendarSession cs, Page page, bool IsForPrintMode)
+    public AppointmentReader(ValrariaDataAccess mdaccess, CalendarSession cs, Page page, bool IsForPrintMode)
     {
         mda = mdaccess;
         calendarSession = cs;

@@ -10,6 +10,7 @@ using Valraria.Data;
 using Valraria.Employee;
 using Valraria.Employee.Comparers;
 using Valraria.Employee.Content.CalendarContent;
+using DateRange = Valraria.Employee.Content.CalendarContent.DateRange;
 using Valraria.Employee.SharedSources;
 using Valraria.Portal.Shared;
 using Valraria.Web;

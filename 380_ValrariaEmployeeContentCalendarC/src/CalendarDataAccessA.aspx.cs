@@ -40,7 +40,7 @@ namespace Valraria.Employee.Content.CalendarContent
         private CSCaseAccess m_cscaseAccess;
         private CampaignAccess m_camAccess;
         private OpportunityAccess m_oppAccess;
-        private UserAccess m_uAccess;
+        private Valraria.Data.UserAccess m_uAccess;
         private AppointmentAccess m_appAccess;
         private TaskAccess m_taskAccess;
         private OptionAccess m_optAccess;
@@ -127,7 +127,7 @@ namespace Valraria.Employee.Content.CalendarContent
             }
         }
 
-        private UserAccess uAccess
+        private Valraria.Data.UserAccess uAccess
         {
             get
             {
@@ -448,12 +448,12 @@ namespace Valraria.Employee.Content.CalendarContent
                     break;
                 case "DATERANGESTART":
                     DateRange _dateRange = new DateRange(CurrentViewMode, (CurrentUser.Calendar.StartOfWeekDay.Value + 1).ToString());
-                    _dateRange.CreateRange(CurrentDate, out StartDate, out EndDate);
+                    _dateRange.CreateRange(CurrentDate, ref StartDate, ref EndDate);
                     Output(ParsedDate(StartDate));
                     break;
                 case "DATERANGEEND":
                     _dateRange = new DateRange(CurrentViewMode, (CurrentUser.Calendar.StartOfWeekDay.Value + 1).ToString());
-                    _dateRange.CreateRange(CurrentDate, out StartDate, out EndDate);
+                    _dateRange.CreateRange(CurrentDate, ref StartDate, ref EndDate);
                     Output(ParsedDate(EndDate));
                     break;
                 case "1STDAYOFVIEW":
@@ -757,7 +757,7 @@ namespace Valraria.Employee.Content.CalendarContent
         private void OutputHolidays()
         {
             DateRange _dateRange = new DateRange(CurrentViewMode, (CurrentUser.Calendar.StartOfWeekDay.Value + 1).ToString());
-            _dateRange.CreateRange(System.DateTime.Parse(CurrentDate), out StartDate, out EndDate);
+            _dateRange.CreateRange(System.DateTime.Parse(CurrentDate), ref StartDate, ref EndDate);
             XmlDocument doc = new XmlDocument();
             XmlElement holidaysElem = doc.CreateElement("Holidays");
             if (CurrentUser.Calendar.IgnoreHolidays.Value == 0)
@@ -973,7 +973,7 @@ namespace Valraria.Employee.Content.CalendarContent
             XmlElement calendarInfo = doc.CreateElement("CalendarInfo");
             XmlElement apptsNode = doc.CreateElement("Appointments");
             DateRange _dateRange = new DateRange(CurrentViewMode, (CurrentUser.Calendar.StartOfWeekDay.Value + 1).ToString());
-            string DateRangeString = _dateRange.CreateRange(CurrentDate, out StartDate, out EndDate);
+            string DateRangeString = _dateRange.CreateRange(CurrentDate, ref StartDate, ref EndDate);
             TracePoint("DateRangeString set", true);
             ArrayList usersToQuery;
 
@@ -1598,7 +1598,7 @@ namespace Valraria.Employee.Content.CalendarContent
         private void PrepareTasks_XML()
         {
             DateRange _dateRange = new DateRange("daily", (CurrentUser.Calendar.StartOfWeekDay.Value + 1).ToString());
-            string DateRangeString = _dateRange.CreateRange(CurrentDate, out StartDate, out EndDate);
+            string DateRangeString = _dateRange.CreateRange(CurrentDate, ref StartDate, ref EndDate);
             XmlDocument doc = new XmlDocument();
             XmlElement taskInfo = doc.CreateElement("TaskInfo");
 

@@ -32,6 +32,7 @@ namespace Valraria.Data
 		{
 			if (string.IsNullOrEmpty(search) || MxSearchString.Parse(search) == null) return true;
 			System.Collections.Generic.IDictionary<string, string> values = AbStore.Values(task);
+			values["OwnerKey"] = task.Owner.Value;
 			foreach (string key in new string[] { task.Key, task.ParentKey.Value, task.ParentContactKey.Value })
 				if (!string.IsNullOrEmpty(key) && MxSearchString.Matches(search, key, values, InFavoriteList)) return true;
 			return false;
@@ -81,9 +82,6 @@ namespace Valraria.Data
 
 		public void Delete(string key) { Delete(key, false, false); }
 
-		/// <summary>Stores a new appointment (the calendar's and the wireless portal's appointment dialogs).</summary>
-		public void Insert(Appointment appointment) { InsertObject(appointment); }
-
 		/// <summary>Whether the user (by key) owns the appointment or attends it.</summary>
 		private static bool OfUser(Appointment a, string userKey)
 		{
@@ -128,7 +126,7 @@ namespace Valraria.Data
 			DateTime start, end, d;
 			bool hasFrom = TryDate(from, out start);
 			bool hasUntil = TryDate(until, out end);
-			foreach (Appointment a in Store.ReadAll<Appointment>())
+			foreach (Appointment a in AllAppointments())
 			{
 				if (!string.IsNullOrEmpty(key) && a.Key != key) continue;
 				if (!string.IsNullOrEmpty(ownerKey) && !OfUser(a, ownerKey)) continue;

@@ -43,7 +43,7 @@ namespace Valraria.Data
 			return Merge.Replace(template ?? "", delegate (Match m)
 			{
 				string name = m.Groups[1].Value, v;
-				if (name.StartsWith("C.", StringComparison.Ordinal)) values.TryGetValue(name.Substring(2), out v);
+				if (name.StartsWith("C.", StringComparison.Ordinal) || name.StartsWith("H.", StringComparison.Ordinal)) values.TryGetValue(name.Substring(2), out v);
 				else { UdfValue u = Udfs.FindValue(Store, key, name); v = u == null ? "" : u.Value.Value.Replace("\n", ", "); }
 				v = v ?? "";
 				if (usersAndGroups != null && usersAndGroups.ContainsKey(v)) v = Convert.ToString(usersAndGroups[v]);

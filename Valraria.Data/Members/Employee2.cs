@@ -45,29 +45,6 @@ namespace Valraria.Data
 
 	public partial class AppointmentAccess
 	{
-		/// <summary>
-		/// The appointments with the key (all when it is empty) that end on or after from and start on or before until
-		/// (each when given, invariant dates), of the owner and with the parent entry (each when given).
-		/// </summary>
-		public AppointmentList ReadListSpecial(string key, string from, string until, string ownerKey, string parentKey, bool newestFirst, int readOption)
-		{
-			AppointmentList list = new AppointmentList();
-			DateTime start, end, d;
-			bool hasFrom = DateTime.TryParse(from, CultureInfo.InvariantCulture, DateTimeStyles.None, out start);
-			bool hasUntil = DateTime.TryParse(until, CultureInfo.InvariantCulture, DateTimeStyles.None, out end);
-			foreach (Appointment a in Store.ReadAll<Appointment>())
-			{
-				if (!string.IsNullOrEmpty(key) && a.Key != key) continue;
-				if (!string.IsNullOrEmpty(ownerKey) && a.OwnerId.Value != ownerKey) continue;
-				if (!string.IsNullOrEmpty(parentKey) && a.ParentKey.Value != parentKey) continue;
-				if (hasFrom && MxDateTime.TryGet(a.EndDateTime, out d) && d < start) continue;
-				if (hasUntil && MxDateTime.TryGet(a.DateTime, out d) && d > end) continue;
-				ForList(a);
-				if (newestFirst) list.Insert(0, a); else list.Add(a);
-			}
-			return list;
-		}
-
 		/// <summary>Puts off the alarms of the appointments until the time.</summary>
 		public void SnoozeAlarms(ArrayList keys, DateTime until)
 		{
@@ -203,14 +180,6 @@ namespace Valraria.Data
 
 	public partial class AppointmentAccess
 	{
-		/// <summary>
-		/// Stores the changed appointment. A recurring appointment is one record that holds its rule, so the change
-		/// reaches all its occurrences whatever allOccurrences says.
-		/// </summary>
-		public void Update(Appointment appointment, bool notifyAttendees, bool allOccurrences)
-		{
-			UpdateObject(appointment);
-		}
 	}
 
 	[Serializable]

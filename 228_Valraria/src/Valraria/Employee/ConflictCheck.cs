@@ -13,7 +13,7 @@ namespace Valraria.Employee
     /// </summary>
     public class ConflictCheck
     {
-        public UserAccess uAccess;
+        public Valraria.Data.UserAccess uAccess;
         public AppointmentAccess appAccess;
         TaskAccess taskAccess;
         public Appointment currentAppt;
@@ -43,7 +43,7 @@ namespace Valraria.Employee
         /// <summary>
         /// This method is a singletone constructer to be used for appointments
         /// </summary>
-        public void PrepareCheckForAppointments(Page ParentPage, UserAccess userAccess, AppointmentAccess appointmentAccess, TaskAccess hlTaskAccess, Appointment currentAppointment, ListItemCollection AttendeeList, string currentUserKey, string LocationName)
+        public void PrepareCheckForAppointments(Page ParentPage, Valraria.Data.UserAccess userAccess, AppointmentAccess appointmentAccess, TaskAccess hlTaskAccess, Appointment currentAppointment, ListItemCollection AttendeeList, string currentUserKey, string LocationName)
         {
             page = ParentPage;
             uAccess = userAccess;
@@ -59,7 +59,7 @@ namespace Valraria.Employee
         /// Converts the member list to key/value list items so the checks below treat both
         /// overloads the same; a null list gives no attendees.
         /// </summary>
-        public void PrepareCheckForAppointments(Page ParentPage, UserAccess userAccess, AppointmentAccess appointmentAccess, TaskAccess hlTaskAccess, Appointment currentAppointment, AppMemberList AttendeeList, string currentUserKey, string LocationName)
+        public void PrepareCheckForAppointments(Page ParentPage, Valraria.Data.UserAccess userAccess, AppointmentAccess appointmentAccess, TaskAccess hlTaskAccess, Appointment currentAppointment, AppMemberList AttendeeList, string currentUserKey, string LocationName)
         {
             page = ParentPage;
             uAccess = userAccess;
@@ -82,7 +82,7 @@ namespace Valraria.Employee
         /// <summary>
         /// This method is a singletone constructer to be used for tasks
         /// </summary>
-        public void PrepareCheckForTasks(Page ParentPage, UserAccess userAccess, AppointmentAccess appointmentAccess, TaskAccess hlTaskAccess, Task currentHotlistTask, ListItemCollection AttendeesList)
+        public void PrepareCheckForTasks(Page ParentPage, Valraria.Data.UserAccess userAccess, AppointmentAccess appointmentAccess, TaskAccess hlTaskAccess, Task currentHotlistTask, ListItemCollection AttendeesList)
         {
             page = ParentPage;
             uAccess = userAccess;

@@ -351,7 +351,7 @@ namespace Valraria.Employee
         public const int String = 3;
     }
 
-    public class ObjectType
+    public partial class ObjectType
     {
         public const int Unknown = -1;
         public const int UnknownAbEntry = -2;

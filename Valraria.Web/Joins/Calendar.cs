@@ -1,0 +1,113 @@
+using System;
+using System.Drawing;
+using System.Drawing.Imaging;
+
+namespace Valraria.Employee.SharedSources { }
+namespace Valraria.Employee.Dialogs.CalendarDialog { }
+
+namespace Valraria.Employee
+{
+	public partial class ObjectType
+	{
+		public const int TaskType = Task;
+		public const int AppointmentType = Appointment;
+
+		public enum ObjectTypes
+		{
+			TaskType = Task,
+			AppointmentType = Appointment
+		}
+	}
+}
+
+/// <summary>The customization ids of the string resources (StrResourceMgr.GetString): the portal's own strings.</summary>
+public static class StringBank
+{
+	public static class AppType
+	{
+		public const int WebAdmin = -1;
+	}
+}
+
+/// <summary>The calendar's views, numbered as the user's default view (User.Calendar.DefaultCalendarView).</summary>
+public static class CalendarView
+{
+	public enum View
+	{
+		day = 0,
+		week = 1,
+		month = 2,
+		agenda = 3
+	}
+}
+
+namespace Valraria.Web
+{
+	/// <summary>Makes the calendar legend's images in a member's colour (hex RGB "RRGGBB").</summary>
+	public class ImageConvertor
+	{
+		private static Color Hex(string rgb)
+		{
+			int v = System.Convert.ToInt32(rgb, 16);
+			return Color.FromArgb((v >> 16) & 0xFF, (v >> 8) & 0xFF, v & 0xFF);
+		}
+
+		private static string Local(string path) { return path.Replace('\\', System.IO.Path.DirectorySeparatorChar); }
+
+		/// <summary>Saves the mask image with its pixels of colour from painted in colour to.</summary>
+		public void Convert(string maskPath, string from, string to, string outPath)
+		{
+			Color f = Hex(from), t = Hex(to);
+			using (Bitmap mask = new Bitmap(Local(maskPath)))
+			using (Bitmap image = new Bitmap(mask.Width, mask.Height))
+			{
+				for (int x = 0; x < mask.Width; x++)
+					for (int y = 0; y < mask.Height; y++)
+					{
+						Color c = mask.GetPixel(x, y);
+						image.SetPixel(x, y, c.R == f.R && c.G == f.G && c.B == f.B ? t : c);
+					}
+				image.Save(Local(outPath), ImageFormat.Gif);
+			}
+		}
+
+		/// <summary>Saves a box of the size filled with the colour.</summary>
+		public void Convert(int width, int height, string color, string outPath)
+		{
+			using (Bitmap image = new Bitmap(width, height))
+			using (Graphics g = Graphics.FromImage(image))
+			{
+				g.Clear(Hex(color));
+				image.Save(Local(outPath), ImageFormat.Gif);
+			}
+		}
+	}
+}
+
+namespace Valraria.Web.UI.MaxGrid
+{
+	public abstract partial class MaxGrid2DataProvider
+	{
+		/// <summary>Lets the provider read a toolbar element again (after the column setup changed).</summary>
+		public virtual void OnToolbarElementReload(string Id) { }
+	}
+
+	public partial class MaxGrid2ToolbarElement
+	{
+		/// <summary>Starts a group of the list's choices: a line between them.</summary>
+		public void AddGroup(string name) { AddItem("", "----------"); }
+	}
+
+	public partial class MaxGrid2Column
+	{
+		public bool HasLink;
+		public bool CheckCanChange;
+
+		public MaxGrid2Column(string header, int width, bool includeIcon, bool hasCheckbox, bool hasLink, bool checkCanChange) : this(header, width, includeIcon)
+		{
+			HasCheckbox = hasCheckbox;
+			HasLink = hasLink;
+			CheckCanChange = checkCanChange;
+		}
+	}
+}
