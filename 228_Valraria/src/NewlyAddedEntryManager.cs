@@ -8,7 +8,7 @@ using Valraria.Employee;
 /// Remembers, per object type, the most recently added entry key in the user's session, so a page
 /// can pick it up after a round trip.
 /// </summary>
-public class NewlyAddedEntryManager
+public partial class NewlyAddedEntryManager
 {
     const string NewlyAddedEntryManagerPurseSessionID = "NewlyAddedEntryManager$PurseSessionID";
 

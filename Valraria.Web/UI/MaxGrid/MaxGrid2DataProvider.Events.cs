@@ -94,15 +94,13 @@ namespace Valraria.Web.UI.MaxGrid
 		/// <summary>Puts the search for the rows read (their keys) in the session, or the search that shows none.</summary>
 		protected void ResetSearchString(string sessionId, DataTable table)
 		{
-			ArrayList keys = new ArrayList();
-			foreach (DataRow row in table.Rows) keys.Add(Convert.ToString(row[0]));
-			Session[sessionId] = keys.Count == 0 && SearchStringToClearGrid != null ? SearchStringToClearGrid : MxSearchString.MakeLIST(keys);
+			Session[sessionId] = ResetSearchString(table);
 		}
 
 		/// <summary>Narrows the session's search to the ticked keys.</summary>
 		protected void ResetSearchStringBySelection(string sessionId)
 		{
-			Session[sessionId] = Selection.Count == 0 && SearchStringToClearGrid != null ? SearchStringToClearGrid : MxSearchString.MakeLIST(Selection);
+			Session[sessionId] = ResetSearchStringBySelection();
 		}
 
 		public virtual void OnToolbarData() { }
@@ -125,6 +123,7 @@ namespace Valraria.Web.UI.MaxGrid
 		{
 			MaxGrid2ToolbarElement element = Toolbar.Find(id);
 			if (element == null || value == null || element.Value == value) return;
+			if (!element.HasItem(value)) element.AddNewItem(value, value);
 			element.Value = value;
 			OnToolbarChange(id, value);
 		}

@@ -13,7 +13,7 @@ namespace Valraria.Web.UI.MaxGrid
 	}
 
 	/// <summary>One choice of a toolbar list.</summary>
-	public class MaxGrid2ToolbarElementItem
+	public partial class MaxGrid2ToolbarElementItem
 	{
 		public readonly string KeyValue;
 		public readonly string Text;
@@ -76,7 +76,7 @@ namespace Valraria.Web.UI.MaxGrid
 			writer.AddAttribute(HtmlTextWriterAttribute.Type, "submit");
 			writer.AddAttribute(HtmlTextWriterAttribute.Name, gridName + "$cmd");
 			writer.AddAttribute(HtmlTextWriterAttribute.Value, Id);
-			writer.AddAttribute(HtmlTextWriterAttribute.Title, Label ?? "");
+			writer.AddAttribute(HtmlTextWriterAttribute.Title, Tooltip ?? Label ?? "");
 			if (!Enabled) writer.AddAttribute(HtmlTextWriterAttribute.Disabled, "disabled");
 			writer.RenderBeginTag(HtmlTextWriterTag.Button);
 			string image = Enabled ? Image : DisabledImage;
