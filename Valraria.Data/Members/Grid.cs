@@ -58,6 +58,13 @@ namespace Valraria.Data
 		{
 			Hashtable totals = new Hashtable();
 			ColumnList columns = ReadColumnList(columnSetupKey);
+			return RunningTotals(ReadColumnList(columnSetupKey), ReadAbEntryView(columnSetupKey, MxSearchString.MakeLIST(keys), 0, cultureName), cultureName);
+		}
+
+		/// <summary>The totals of the view's columns, by column key: the columns whose every value is a number.</summary>
+		private static Hashtable RunningTotals(ColumnList columns, DataTable view, string cultureName)
+		{
+			Hashtable totals = new Hashtable();
 			CultureInfo culture = string.IsNullOrEmpty(cultureName) ? CultureInfo.CurrentCulture : new CultureInfo(cultureName);
 			for (int i = 0; i < columns.Count; i++)
 			{
