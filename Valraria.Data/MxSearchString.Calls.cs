@@ -106,14 +106,14 @@ namespace Valraria.Data
 			while (pos < s.Length && (char.IsLetterOrDigit(s[pos]) || s[pos] == '_')) pos++;
 			n.Op = s.Substring(start, pos - start).ToUpperInvariant();
 			SkipSpace(s, ref pos);
-			if (n.Op.Length == 0 || pos >= s.Length || s[pos] != '(') throw new MxException("Invalid search string: " + s);
+			if (n.Op.Length == 0 || pos >= s.Length || s[pos] != '(') throw new MxProcessSearchStringException("Invalid search string: " + s);
 			pos++;
 			SkipSpace(s, ref pos);
 			if (pos < s.Length && s[pos] == ')') { pos++; return n; }
 			while (true)
 			{
 				SkipSpace(s, ref pos);
-				if (pos >= s.Length) throw new MxException("Invalid search string: " + s);
+				if (pos >= s.Length) throw new MxProcessSearchStringException("Invalid search string: " + s);
 				if (s[pos] == '"') n.Args.Add(ReadQuoted(s, ref pos));
 				else
 				{
@@ -130,10 +130,10 @@ namespace Valraria.Data
 					}
 				}
 				SkipSpace(s, ref pos);
-				if (pos >= s.Length) throw new MxException("Invalid search string: " + s);
+				if (pos >= s.Length) throw new MxProcessSearchStringException("Invalid search string: " + s);
 				if (s[pos] == ',') { pos++; continue; }
 				if (s[pos] == ')') { pos++; return n; }
-				throw new MxException("Invalid search string: " + s);
+				throw new MxProcessSearchStringException("Invalid search string: " + s);
 			}
 		}
 
@@ -156,7 +156,7 @@ namespace Valraria.Data
 				if (s[pos] == '\\' && pos + 1 < s.Length && s[pos + 1] == '"') pos++;
 				sb.Append(s[pos++]);
 			}
-			if (pos >= s.Length) throw new MxException("Invalid search string: " + s);
+			if (pos >= s.Length) throw new MxProcessSearchStringException("Invalid search string: " + s);
 			pos++;
 			return sb.ToString();
 		}

@@ -521,7 +521,7 @@ namespace Valraria.Employee.Content
                 Trace.Write("GetColumnSetupKey ...");
                 ColumnSetupSelection cs = new ColumnSetupSelection(this);
 
-                CurrentColSetupKey = cs.Get(ColumnSetupSelection.Grid.ABEntry, "*Default Address Book View");
+                CurrentColSetupKey = cs.Get(ColumnSetupSelection.Grid.AddressBook, "*Default Address Book View");
                 Trace.Write("SetColumnSetup ended.");
             }
         }

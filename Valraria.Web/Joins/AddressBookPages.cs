@@ -1,0 +1,162 @@
+using System;
+using System.Collections;
+using System.Web.UI;
+using System.Web.UI.HtmlControls;
+using System.Web.UI.WebControls;
+using System.Xml;
+using Valraria.Data;
+
+namespace Valraria.Web.UI
+{
+	/// <summary>A button of a grid's toolbar: its image, tooltip and the client call it makes.</summary>
+	public class MaxGridToolbarButton : WebControl
+	{
+		public string ImageUrl;
+		public string DisabledImageUrl;
+		public string ToolTipText;
+		public string OnClientClick;
+		public bool Disabled;
+
+		public MaxGridToolbarButton(string id, string imageUrl, string toolTip, string onClientClick)
+		{
+			ID = id;
+			ImageUrl = imageUrl;
+			ToolTipText = toolTip;
+			OnClientClick = onClientClick;
+		}
+
+		protected override void Render(HtmlTextWriter writer)
+		{
+			writer.AddAttribute(HtmlTextWriterAttribute.Id, ClientID);
+			writer.AddAttribute(HtmlTextWriterAttribute.Src, Disabled ? DisabledImageUrl : ImageUrl);
+			writer.AddAttribute(HtmlTextWriterAttribute.Title, ToolTipText ?? "");
+			if (!Disabled && !string.IsNullOrEmpty(OnClientClick))
+				writer.AddAttribute(HtmlTextWriterAttribute.Onclick, OnClientClick);
+			writer.RenderBeginTag(HtmlTextWriterTag.Img);
+			writer.RenderEndTag();
+		}
+	}
+
+	public partial class MaxPageKeyManager
+	{
+		/// <summary>Records the key as the one last shown in the list of that kind (1 address book, 2 cases ...); an empty key clears it.</summary>
+		public void Update(int listKind, string key)
+		{
+			keys[listKind] = key ?? "";
+		}
+	}
+
+	/// <summary>
+	/// The content pages' menus and panels: a menu command posts back its id in __MENUACTION
+	/// (menuAction(id) in the page), a panel posts __PANELPOSTBACK, the personal setup
+	/// __PERSONALIZE; each raises its event after the page's Load.
+	/// </summary>
+	public partial class MaxPage
+	{
+		public delegate void PanelPostBackEventHandler();
+		public delegate void MenuPostBackEventHandler(string menuId);
+		public delegate void PersonalizePostBackEventHandler();
+
+		public event PanelPostBackEventHandler PanelPostBack;
+		public event MenuPostBackEventHandler MenuPostBack;
+		public event PersonalizePostBackEventHandler PersonalizePostBack;
+
+		protected string pageSectionName = "";
+		public string PageSectionName { get { return pageSectionName; } }
+
+		public User CurrentUser { get { return Session["loggedInUser"] as User; } }
+
+		/// <summary>Set when the page's data changed, so that the next fill reads the database.</summary>
+		public bool ForceReadFlag;
+
+		/// <summary>Set by the "clear list" command; HandleClearView takes it up.</summary>
+		protected bool DoClearList;
+
+		/// <summary>Menu commands that the page removes when the user lacks the module's read right.</summary>
+		public ArrayList MenusToDisable;
+
+		/// <summary>The text of the page's status line.</summary>
+		public string StatusLine = "";
+
+		public int DEBUG_DBReadTimeInMilliseconds;
+
+		protected MaxPageKeyManager KeyManager
+		{
+			get { return new MaxPageKeyManager(this); }
+		}
+
+		/// <summary>The search that a cleared list runs: one that finds no record of the page's kind.</summary>
+		protected virtual string ClearingSearchString()
+		{
+			return "";
+		}
+
+		/// <summary>The search to run: the clearing search when the list was cleared, else the one given.</summary>
+		public string HandleClearView(string searchString)
+		{
+			if (!DoClearList) return searchString;
+			DoClearList = false;
+			return ClearingSearchString();
+		}
+
+		/// <summary>Hides the menu command of that id.</summary>
+		public void RemoveAccessToMenuCommand(string menuId)
+		{
+			Control c = FindControl(menuId);
+			if (c != null) c.Visible = false;
+		}
+
+		/// <summary>Adds the custom actions of config/customactions.xml for the page's module to the menu list of that id.</summary>
+		protected void LoadCustomActions(string menuListId)
+		{
+			HtmlGenericControl menu = FindControl(menuListId) as HtmlGenericControl;
+			string module = Session["CurrentModule"] as string;
+			if (menu == null || string.IsNullOrEmpty(module)) return;
+			XmlDocument doc = new XmlDocument();
+			doc.Load(Request.PhysicalApplicationPath + "/config/customactions.xml");
+			foreach (XmlElement action in doc.SelectNodes("/CustomActions/Page[@id='" + module.Replace("'", "") + "']/Action"))
+			{
+				HtmlAnchor link = new HtmlAnchor();
+				link.InnerText = action["Title"] == null ? "" : action["Title"].InnerText;
+				link.HRef = action["Url"] == null ? "" : action["Url"].InnerText;
+				link.Target = "_blank";
+				menu.Controls.Add(link);
+			}
+		}
+
+		protected override void OnLoad(EventArgs e)
+		{
+			base.OnLoad(e);
+			if (!IsPostBack) return;
+			string menuId = Request.Form["__MENUACTION"];
+			if (!string.IsNullOrEmpty(menuId) && MenuPostBack != null) MenuPostBack(menuId);
+			if (Request.Form["__PANELPOSTBACK"] == "1" && PanelPostBack != null) PanelPostBack();
+			if (Request.Form["__PERSONALIZE"] == "1" && PersonalizePostBack != null) PersonalizePostBack();
+		}
+
+		protected override void OnPreRender(EventArgs e)
+		{
+			base.OnPreRender(e);
+			if (MenuPostBack == null && PanelPostBack == null) return;
+			ClientScript.RegisterHiddenField("__MENUACTION", "");
+			ClientScript.RegisterHiddenField("__PANELPOSTBACK", "");
+			ClientScript.RegisterHiddenField("StatusLineText", StatusLine ?? "");
+			ClientScript.RegisterClientScriptBlock(typeof(MaxPage), "__menuAction",
+				"function menuAction(id) { var f = document.forms[0]; f.__MENUACTION.value = id; f.submit(); }\n" +
+				"function panelPostBack() { var f = document.forms[0]; f.__PANELPOSTBACK.value = '1'; f.submit(); }\n", true);
+			if (DEBUG_DBReadTimeInMilliseconds > 0) Trace.Write("DB read (ms)", DEBUG_DBReadTimeInMilliseconds.ToString());
+		}
+	}
+
+	public partial class MaxGridBase
+	{
+		/// <summary>The data column of the table that a sort expression names: a column of that name, else the DATA column whose caption it is.</summary>
+		public static string GetRealSortExpression(System.Data.DataTable table, string sortExpression)
+		{
+			if (table.Columns.Contains(sortExpression)) return sortExpression;
+			foreach (System.Data.DataColumn column in table.Columns)
+				if (column.Caption == sortExpression && column.ColumnName.StartsWith("DATA")) return column.ColumnName;
+			return sortExpression;
+		}
+	}
+}

@@ -1,0 +1,103 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="Valraria.Employee.Content.AddressBook" %>
+<%@ Register TagPrefix="mg" Namespace="Valraria.Web.UI.MaxGrid" Assembly="Valraria.Web" %>
+<!DOCTYPE html>
+<html>
+<head><title>Address Book</title>
+<script type="text/javascript">
+var emailOk = false;
+function currentKey() { var f = document.forms[0]; for (var i = 0; i < f.elements.length; i++) { var e = f.elements[i]; if (e.type == 'radio' && e.checked) return e.value; } return ''; }
+function openDlg(url) { window.open('../Dialogs/' + url, '_blank', 'width=780,height=600,resizable=yes,scrollbars=yes'); }
+function showStartupList() { openDlg('AddressBook/StartupList.aspx'); }
+</script>
+</head>
+<body>
+<form id="Form1" runat="server">
+<div id="menus">
+<ul id="ddmenulist1" runat="server">
+  <li><span id="EDIT_ADDCOMPANY" runat="server" onclick="openDlg('TabbedDialogs/Dialog.aspx?entryType=Valraria.Data.Company'); return false;"></span></li>
+  <li><span id="EDIT_ADDINDIVIDUAL" runat="server" onclick="openDlg('TabbedDialogs/Dialog.aspx?entryType=Valraria.Data.Individual'); return false;"></span></li>
+  <li><span id="EDIT_ADDCONTACT" runat="server" onclick="openDlg('TabbedDialogs/Dialog.aspx?entryType=Valraria.Data.Contact&amp;masterkey=' + currentKey()); return false;"></span></li>
+  <li><span id="EDIT_ADDCOMPANYLEAD" runat="server" onclick="openDlg('TabbedDialogs/Dialog.aspx?entryType=Valraria.Data.Company&amp;isLead=1'); return false;"></span></li>
+  <li><span id="EDIT_ADDINDIVIDUALLEAD" runat="server" onclick="openDlg('TabbedDialogs/Dialog.aspx?entryType=Valraria.Data.Individual&amp;isLead=1'); return false;"></span></li>
+  <li><span id="EDIT_ADDCONTACTLEAD" runat="server" onclick="openDlg('TabbedDialogs/Dialog.aspx?entryType=Valraria.Data.Contact&amp;isLead=1&amp;masterkey=' + currentKey()); return false;"></span></li>
+  <li><span id="EDIT__DELETE" runat="server" onclick="menuAction('EDIT__DELETE'); return false;"></span></li>
+  <li><span id="EDIT__GLOBAL_EDIT" runat="server" onclick="openDlg('TabbedDialogs/AbGlobalEdit.aspx'); return false;"></span></li>
+  <li><span id="DEFAULT_ENTRY" runat="server" onclick="menuAction('DEFAULT_ENTRY'); return false;"></span></li>
+  <li><span id="DEFAULT_NOTE" runat="server" onclick="menuAction('DEFAULT_NOTE'); return false;"></span></li>
+  <li><span id="EDIT_TERRITORY_MANAGEMENT" runat="server" onclick="menuAction('EDIT_TERRITORY_MANAGEMENT'); return false;"></span></li>
+  <li><span id="divBelowTM" runat="server" onclick="menuAction('divBelowTM'); return false;"></span></li>
+  <li><span id="ddmenucmd008" runat="server" onclick="menuAction('ddmenucmd008'); return false;"></span></li>
+  <li><span id="ddmenucmd009" runat="server" onclick="menuAction('ddmenucmd009'); return false;"></span></li>
+  <li><span id="ddmenucmd010" runat="server" onclick="menuAction('ddmenucmd010'); return false;"></span></li>
+  <li><span id="MAKE_SELECTED_LIST_CURRENT" runat="server" onclick="menuAction('MAKE_SELECTED_LIST_CURRENT'); return false;"></span></li>
+  <li><span id="MOVE_SELECTED_CONTACT" runat="server" onclick="openDlg('AddressBook/movecontact.aspx?key=' + currentKey()); return false;"></span></li>
+</ul>
+<ul id="ddmenulist2" runat="server">
+  <li><span id="VIEW_COLORINGRULES" runat="server" onclick="menuAction('VIEW_COLORINGRULES'); return false;"></span></li>
+  <li><span id="VIEW_COLUMNSETUP" runat="server" onclick="openDlg('ColumnSetups.aspx?grid=AddressBook'); return false;"></span></li>
+  <li><span id="VIEW_FAVLIST" runat="server" onclick="openDlg('FavoriteLists.aspx'); return false;"></span></li>
+  <li><span id="ADDTO_FAVLIST" runat="server" onclick="menuAction('ADDTO_FAVLIST'); return false;"></span></li>
+  <li><span id="REMFR_FAVLIST" runat="server" onclick="menuAction('REMFR_FAVLIST'); return false;"></span></li>
+  <li><span id="CLEAR_LIST" runat="server" onclick="menuAction('CLEAR_LIST'); return false;"></span></li>
+</ul>
+<ul id="ddmenulist3" runat="server">
+  <li><span id="UNDO_SEARCH" runat="server" onclick="menuAction('UNDO_SEARCH'); return false;"></span></li>
+  <li><span id="UNDO_CLEAR" runat="server" onclick="menuAction('UNDO_CLEAR'); return false;"></span></li>
+  <li><span id="REPEAT_ALL_FIELDS" runat="server" onclick="menuAction('REPEAT_ALL_FIELDS'); return false;"></span></li>
+  <li><span id="LAST_CATALOG_SEARCHES" runat="server" onclick="menuAction('LAST_CATALOG_SEARCHES'); return false;"></span></li>
+  <li><span id="LastSearchesEmpty" runat="server" onclick="menuAction('LastSearchesEmpty'); return false;"></span></li>
+  <li><span id="LastCatalogSearch0" runat="server" onclick="menuAction('LastCatalogSearch0'); return false;"></span></li>
+  <li><span id="LastCatalogSearch1" runat="server" onclick="menuAction('LastCatalogSearch1'); return false;"></span></li>
+  <li><span id="LastCatalogSearch2" runat="server" onclick="menuAction('LastCatalogSearch2'); return false;"></span></li>
+  <li><span id="LastCatalogSearch3" runat="server" onclick="menuAction('LastCatalogSearch3'); return false;"></span></li>
+  <li><span id="LastCatalogSearch4" runat="server" onclick="menuAction('LastCatalogSearch4'); return false;"></span></li>
+  <li><span id="LastCatalogSearch5" runat="server" onclick="menuAction('LastCatalogSearch5'); return false;"></span></li>
+  <li><span id="LastCatalogSearch6" runat="server" onclick="menuAction('LastCatalogSearch6'); return false;"></span></li>
+  <li><span id="LastCatalogSearch7" runat="server" onclick="menuAction('LastCatalogSearch7'); return false;"></span></li>
+  <li><span id="LastCatalogSearch8" runat="server" onclick="menuAction('LastCatalogSearch8'); return false;"></span></li>
+  <li><span id="LastCatalogSearch9" runat="server" onclick="menuAction('LastCatalogSearch9'); return false;"></span></li>
+  <li><span id="RESET_LAST_SEARCHES" runat="server" onclick="menuAction('RESET_LAST_SEARCHES'); return false;"></span></li>
+  <li><span id="ddmenucmd201" runat="server" onclick="openDlg('AdvSearchDlg.aspx'); return false;"></span></li>
+  <li><span id="ddmenucmd202" runat="server" onclick="menuAction('ddmenucmd202'); return false;"></span></li>
+  <li><span id="ddmenucmd203" runat="server" onclick="menuAction('ddmenucmd203'); return false;"></span></li>
+  <li><span id="ddmenucmd204" runat="server" onclick="menuAction('ddmenucmd204'); return false;"></span></li>
+  <li><span id="ddmenucmd205" runat="server" onclick="menuAction('ddmenucmd205'); return false;"></span></li>
+  <li><span id="ddmenucmd206" runat="server" onclick="menuAction('ddmenucmd206'); return false;"></span></li>
+  <li><span id="ddmenucmd207" runat="server" onclick="menuAction('ddmenucmd207'); return false;"></span></li>
+  <li><span id="ddmenucmd208" runat="server" onclick="menuAction('ddmenucmd208'); return false;"></span></li>
+  <li><span id="ddmenucmd209" runat="server" onclick="menuAction('ddmenucmd209'); return false;"></span></li>
+  <li><span id="ddmenucmd210" runat="server" onclick="menuAction('ddmenucmd210'); return false;"></span></li>
+  <li><span id="ddmenucmd211" runat="server" onclick="menuAction('ddmenucmd211'); return false;"></span></li>
+  <li><span id="ddmenucmd212" runat="server" onclick="menuAction('ddmenucmd212'); return false;"></span></li>
+  <li><span id="ddmenucmd213" runat="server" onclick="menuAction('ddmenucmd213'); return false;"></span></li>
+  <li><span id="ddmenucmd214" runat="server" onclick="menuAction('ddmenucmd214'); return false;"></span></li>
+  <li><span id="ddmenucmd215" runat="server" onclick="menuAction('ddmenucmd215'); return false;"></span></li>
+  <li><span id="SEARCH_NOTES" runat="server" onclick="menuAction('SEARCH_NOTES'); return false;"></span></li>
+  <li><span id="SEARCH_DOCUMENTS" runat="server" onclick="menuAction('SEARCH_DOCUMENTS'); return false;"></span></li>
+</ul>
+<ul id="ddmenulist4" runat="server">
+  <li><span id="ACTION_CREATEOPP" runat="server" onclick="menuAction('ACTION_CREATEOPP'); return false;"></span></li>
+  <li><span id="ACTION_CREATECASE" runat="server" onclick="menuAction('ACTION_CREATECASE'); return false;"></span></li>
+  <li><span id="ACTION_MAKECALL" runat="server" onclick="menuAction('ACTION_MAKECALL'); return false;"></span></li>
+  <li><span id="ACTION_RECVCALL" runat="server" onclick="menuAction('ACTION_RECVCALL'); return false;"></span></li>
+  <li><span id="ACTION_TIMETASK" runat="server" onclick="menuAction('ACTION_TIMETASK'); return false;"></span></li>
+  <li><span id="ACTION_CREATEAPPT" runat="server" onclick="menuAction('ACTION_CREATEAPPT'); return false;"></span></li>
+  <li><span id="ACTION_CREATETASK" runat="server" onclick="menuAction('ACTION_CREATETASK'); return false;"></span></li>
+  <li><span id="ACTION_SCHEDULEACTIONPLAN" runat="server" onclick="menuAction('ACTION_SCHEDULEACTIONPLAN'); return false;"></span></li>
+  <li><span id="ACTION_WRITEEMAIL" runat="server" onclick="menuAction('ACTION_WRITEEMAIL'); return false;"></span></li>
+  <li><span id="ACTION_DRAWMAP" runat="server" onclick="menuAction('ACTION_DRAWMAP'); return false;"></span></li>
+</ul>
+<ul id="ddmenulist5" runat="server">
+  <li><span id="PRINT_COLUMNREPORT" runat="server" onclick="openDlg('ColumnReport/PrintOptions.aspx?emp=1'); return false;"></span></li>
+</ul>
+</div>
+<asp:PlaceHolder ID="ActiveXHolder" runat="server" />
+<input type="hidden" id="hidContactSwitched" runat="server" />
+<input type="hidden" id="hidCurrentSortExpression" runat="server" />
+<input type="hidden" id="hidTimerStarted" runat="server" />
+<input type="hidden" id="hidCurrentColSetupKey" runat="server" />
+<mg:MaxGrid2 ID="abGrid" runat="server" />
+<asp:Panel ID="ScriptHolder" runat="server" />
+</form>
+</body>
+</html>
