@@ -47,11 +47,11 @@ namespace Valraria.External.Admin
 			// Session must already hold the string manager, the address book master and the login
 			// string. Each is cast or dereferenced without a check.
 			this.m_StrMgr = ((StrResourceMgr)(this.Session["StringResourceManager"]));
-			Valraria.Web.Utilities.ExternalSessionManagement.CheckAdminLogin(this, "default.aspx");
+			Valraria.External.ExternalSessionManagement.CheckAdminLogin(this, "default.aspx");
 			this.tcHeader.Text = this.m_StrMgr.GetString(StrType.RES, "GEN_TITLE_CONFMGR");
 			this.DataGrid1.Columns[0].HeaderText = this.m_StrMgr.GetString(StrType.RES, "GEN_COLHEADER_SECTION");
 			this.DataGrid1.Columns[6].HeaderText = this.m_StrMgr.GetString(StrType.RES, "GEN_COL_HEADER_VISIBLE");
-			this.PageCaption = Valraria.Web.Utilities.ExternalSessionManagement.GetPortalName(this);
+			this.PageCaption = Valraria.External.ExternalSessionManagement.GetPortalName(this);
 
 			// vCommand carries one letter followed by a section KeyCode, e.g. "TNews" shows News
 			// and "FNews" hides it. Any first letter other than "T" means hide. Values of two
@@ -101,7 +101,7 @@ namespace Valraria.External.Admin
 			// showModalDialog blocks until the dialog closes, and then the form is submitted. That
 			// postback rebuilds the grid with whatever the editor changed.
 			string strScript = "<script language=JavaScript>function " + sFunctionName + "(){";
-			strScript += "window.showModalDialog(\"" + Valraria.Web.Utilities.ExternalSessionManagement.GetFullPageUrl(this, "/Dialogs/" + sTargetPage)+ "\",window,";
+			strScript += "window.showModalDialog(\"" + Valraria.External.ExternalSessionManagement.GetFullPageUrl(this, "/Dialogs/" + sTargetPage)+ "\",window,";
 			strScript += "\"edge: Raised;help:no;resizable:no; status:yes; scroll:auto; caption:'WooHoo'; dialogWidth:" + iDialogWidth + "px; dialogHeight:" + iDialogHeight + "px; \" );";
 			strScript += "document.forms[0].submit();}</script>";
 			// The function name also serves as the script key, so each editor function is
@@ -122,7 +122,7 @@ namespace Valraria.External.Admin
 			}
 			// Limit the read to this portal's "Sections" settings. Other task codes, such as
 			// ForgottenCredentials, live under the same ApplicationCode.
-			string sFilter = "AND(EQ(ApplicationCode,\"" + Valraria.Web.Utilities.ExternalSessionManagement.GetPortalExtendedContext(this) + "\"),EQ(TaskCode,\"Sections\"))";
+			string sFilter = "AND(EQ(ApplicationCode,\"" + Valraria.External.ExternalSessionManagement.GetPortalExtendedContext(this) + "\"),EQ(TaskCode,\"Sections\"))";
 			ConfigSettingList oList = oAcc.ReadList( sFilter, 0 );
 			InitializeSettings(oAcc, oList);
 
@@ -156,7 +156,7 @@ namespace Valraria.External.Admin
 			}
 
 			// Partner portals are the only context that lists Leads and Opportunities.
-			bool bPartner = (0 == Valraria.Web.Utilities.ExternalSessionManagement.GetPortalContext(this).CompareTo("MA_PARTNER"));
+			bool bPartner = (0 == Valraria.External.ExternalSessionManagement.GetPortalContext(this).CompareTo("MA_PARTNER"));
 			bool bForgottenCredentialsDefined = this.IsForgottenCredentialsDefined(oAcc);
 			foreach( ConfigSetting oListSetting in oList )
 			{
@@ -229,7 +229,7 @@ namespace Valraria.External.Admin
 		private string GetLogoImage()
 		{
 			string sReturn = "";
-			string sPortalContext = Valraria.Web.Utilities.ExternalSessionManagement.GetPortalContext(this);
+			string sPortalContext = Valraria.External.ExternalSessionManagement.GetPortalContext(this);
 			
 			// Unknown portal contexts get no logo path, which leaves LogoImage empty.
 			if(0 == sPortalContext.CompareTo("MA_PARTNER"))
@@ -263,7 +263,7 @@ namespace Valraria.External.Admin
 			if( false == this.IsKeyCodeInList(oList, sKeyCode))
 			{
 				ConfigSetting oSetting = new ConfigSetting();
-				oSetting.ApplicationCode.Value = Valraria.Web.Utilities.ExternalSessionManagement.GetPortalExtendedContext(this);
+				oSetting.ApplicationCode.Value = Valraria.External.ExternalSessionManagement.GetPortalExtendedContext(this);
 				oSetting.TaskCode.Value = "Sections";
 				oSetting.KeyCode.Value = sKeyCode;
 				oSetting.SubKeyCode.Value = sSection;
@@ -278,7 +278,7 @@ namespace Valraria.External.Admin
 			bool bEmailFromSet = false;
 			bool bEmailSubjectSet = false;
 			bool bEmailTextSet = false;
-			ConfigSettingList oList = oAcc.ReadList("AND(EQ(ApplicationCode,\"" + Valraria.Web.Utilities.ExternalSessionManagement.GetPortalExtendedContext(this) + "\"), EQ(TaskCode,ForgottenCredentials))", 0);
+			ConfigSettingList oList = oAcc.ReadList("AND(EQ(ApplicationCode,\"" + Valraria.External.ExternalSessionManagement.GetPortalExtendedContext(this) + "\"), EQ(TaskCode,ForgottenCredentials))", 0);
 			foreach( ConfigSetting oSetting in oList)
 			{
 				if( 0 == oSetting.KeyCode.Value.CompareTo("EmailFrom"))
@@ -314,7 +314,7 @@ namespace Valraria.External.Admin
 			this.AddSectionSettingIfMissing(oAcc, oList, "ForgottenCredentials", true);
 			this.AddSectionSettingIfMissing(oAcc, oList, "GeneralSettings", true);
 			// Defaults for the partner-only sections are created only on partner portals.
-			if( 0 == Valraria.Web.Utilities.ExternalSessionManagement.GetPortalContext(this).CompareTo("MA_PARTNER"))
+			if( 0 == Valraria.External.ExternalSessionManagement.GetPortalContext(this).CompareTo("MA_PARTNER"))
 			{
 				this.AddSectionSettingIfMissing(oAcc, oList, "Opportunities", true);
 				this.AddSectionSettingIfMissing(oAcc, oList, "Leads", true);
@@ -364,7 +364,7 @@ namespace Valraria.External.Admin
 			{
 				bool bCreateSection = true;
 				ConfigSettingAccess oAcc = ((AddressBookMaster) this.Session["maxAb"] ).CreateConfigSettingAccess(this.Session["loginString"].ToString());
-				ConfigSettingList oList = oAcc.ReadList("EQ(ApplicationCode,\"" + Valraria.Web.Utilities.ExternalSessionManagement.GetPortalExtendedContext(this) + "\")", 0);
+				ConfigSettingList oList = oAcc.ReadList("EQ(ApplicationCode,\"" + Valraria.External.ExternalSessionManagement.GetPortalExtendedContext(this) + "\")", 0);
 				foreach( ConfigSetting oSetting in oList)
 				{
 					if( 0 == oSetting.TaskCode.Value.CompareTo("Sections") && 0 == (oSetting.KeyCode.Value.CompareTo(sSection)))
@@ -383,7 +383,7 @@ namespace Valraria.External.Admin
 				if(bCreateSection)
 				{
 					ConfigSetting oSetting = new ConfigSetting();
-					oSetting.ApplicationCode.Value = Valraria.Web.Utilities.ExternalSessionManagement.GetPortalExtendedContext(this);
+					oSetting.ApplicationCode.Value = Valraria.External.ExternalSessionManagement.GetPortalExtendedContext(this);
 					oSetting.TaskCode.Value = "Sections";
 					oSetting.KeyCode.Value = sSection;
 					oSetting.SubKeyCode.Value = sFriendly;

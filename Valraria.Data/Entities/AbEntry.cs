@@ -41,7 +41,7 @@ namespace Valraria.Data
 	}
 
 	[Serializable]
-	public class Individual : AbEntry
+	public partial class Individual : AbEntry
 	{
 	    public MxString MrMs = new MxString();
 	    public MxString FirstName = new MxString();
@@ -57,14 +57,14 @@ namespace Valraria.Data
 	public partial class DefaultEntry : Individual
 	{ }
 
-	public class Company : AbEntry
+	public partial class Company : AbEntry
 	{
 	    public MxString CompanyName = new MxString();
 	    public MxString Territory = new MxString();
 	    public MxInteger TerritoryStatus = new MxInteger();
 	}
 
-	public class Contact : AbEntry
+	public partial class Contact : AbEntry
 	{
 	    public MxString MrMs = new MxString();
 	    public MxString FirstName = new MxString();
