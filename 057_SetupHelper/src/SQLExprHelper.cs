@@ -90,7 +90,7 @@ namespace SetupHelper
         /// </summary>
         private static ServiceController GetSqlValrariaService()
         {
-            string serviceName = String.Format("MSSQL${0}", SQLParameter.ValrariaDBInstance);
+            string serviceName = String.Format("MSSQL${0}", SQLParameter.DefaultInstanceName);
 
             ServiceController[] svcs = ServiceController.GetServices();
             foreach (ServiceController sc in svcs)
@@ -111,7 +111,7 @@ namespace SetupHelper
         internal static string GetSqlEngineVersion()
         {
             RegistryKey regKey = Registry.LocalMachine.OpenSubKey(
-                String.Format(@"SOFTWARE\Microsoft\Microsoft SQL Server\{0}\MSSQLServer\CurrentVersion", SQLParameter.ValrariaDBInstance));
+                String.Format(@"SOFTWARE\Microsoft\Microsoft SQL Server\{0}\MSSQLServer\CurrentVersion", SQLParameter.DefaultInstanceName));
 
             if (regKey != null)
             {
