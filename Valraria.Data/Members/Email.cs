@@ -155,59 +155,11 @@ namespace Valraria.Data
 			new NoteAccess(LoginString).Insert(note);
 		}
 
-		/// <summary>
-		/// Saves an e-mail to the entry as a document: the message as a file (.eml, with its attachments when asked) named
-		/// by the description; fails when the record is not an entry.
-		/// </summary>
-		public bool SaveEmailAsDocument(string parentKey, DateTime date, string from, string to, string cc, string bcc, string subject, string body, bool isHtml, AttachmentList attachments, int importance, string description, string longDescription, string category, bool includeAttachments)
-		{
-			string type = Store.TypeOfKey(parentKey ?? "");
-			if (type == null || AbEntryAccess.Find(Store, parentKey) == null) throw new MxRecordNotFoundException("The entry was not found.");
-			return SaveEmailDocument(parentKey, date, from, to, cc, bcc, subject, body, isHtml, attachments, importance, description, longDescription, category, includeAttachments);
-		}
-
-		public bool SaveEmailAsCSCaseDocument(string parentKey, DateTime date, string from, string to, string cc, string bcc, string subject, string body, bool isHtml, AttachmentList attachments, int importance, string description, string longDescription, string category, bool includeAttachments)
-		{
-			if (Store.Read<CSCase>(parentKey ?? "") == null) throw new MxRecordNotFoundException("The case was not found.");
-			return SaveEmailDocument(parentKey, date, from, to, cc, bcc, subject, body, isHtml, attachments, importance, description, longDescription, category, includeAttachments);
-		}
-
-		public bool SaveEmailAsOpportunityDocument(string parentKey, DateTime date, string from, string to, string cc, string bcc, string subject, string body, bool isHtml, AttachmentList attachments, int importance, string description, string longDescription, string category, bool includeAttachments)
+		/// <summary>Keeps an e-mail as a document of the opportunity, as SaveEmailAsDocument does for an entry.</summary>
+		public bool SaveEmailAsOpportunityDocument(string parentKey, DateTime date, string from, string to, string cc, string bcc, string subject, string body, bool isHtml, AttachmentList attachments, int importance, string description, string category, string longDescription, bool received)
 		{
 			if (Store.Read<Opportunity>(parentKey ?? "") == null) throw new MxRecordNotFoundException("The opportunity was not found.");
-			return SaveEmailDocument(parentKey, date, from, to, cc, bcc, subject, body, isHtml, attachments, importance, description, longDescription, category, includeAttachments);
-		}
-
-		private bool SaveEmailDocument(string parentKey, DateTime date, string from, string to, string cc, string bcc, string subject, string body, bool isHtml, AttachmentList attachments, int importance, string description, string longDescription, string category, bool includeAttachments)
-		{
-			StringBuilder mime = new StringBuilder();
-			string boundary = "=_" + Guid.NewGuid().ToString("N");
-			mime.Append("From: ").Append(from).Append("\r\nTo: ").Append(to);
-			if (!string.IsNullOrEmpty(cc)) mime.Append("\r\nCc: ").Append(cc);
-			if (!string.IsNullOrEmpty(bcc)) mime.Append("\r\nBcc: ").Append(bcc);
-			mime.Append("\r\nSubject: ").Append(subject).Append("\r\nDate: ").Append(date.ToString("r"));
-			mime.Append("\r\nX-Priority: ").Append(importance >= 2 ? 1 : importance <= 0 ? 5 : 3);
-			mime.Append("\r\nMIME-Version: 1.0\r\nContent-Type: multipart/mixed; boundary=\"").Append(boundary).Append("\"\r\n\r\n");
-			mime.Append("--").Append(boundary).Append("\r\nContent-Type: ").Append(isHtml ? "text/html" : "text/plain")
-				.Append("; charset=utf-8\r\nContent-Transfer-Encoding: base64\r\n\r\n")
-				.Append(Convert.ToBase64String(Encoding.UTF8.GetBytes(body ?? ""), Base64FormattingOptions.InsertLineBreaks)).Append("\r\n");
-			if (includeAttachments && attachments != null)
-				foreach (Attachment a in attachments)
-					mime.Append("--").Append(boundary).Append("\r\nContent-Type: application/octet-stream; name=\"").Append(a.Filename.Value)
-						.Append("\"\r\nContent-Disposition: attachment; filename=\"").Append(a.Filename.Value)
-						.Append("\"\r\nContent-Transfer-Encoding: base64\r\n\r\n")
-						.Append(Convert.ToBase64String(a.Data.ToArray(), Base64FormattingOptions.InsertLineBreaks)).Append("\r\n");
-			mime.Append("--").Append(boundary).Append("--\r\n");
-
-			Document document = new Document();
-			document.ParentKey = parentKey;
-			document.Description.Value = string.IsNullOrEmpty(description) ? subject : description;
-			document.LongDescription.Value = longDescription ?? "";
-			document.Category.Value = category ?? "";
-			document.DateTime.Value = date.ToString(MxDateTime.MxDateTimePattern);
-			string name = Regex.Replace(document.Description.Value ?? "", @"[\\/:*?""<>|]", "_");
-			new DocumentAccess(LoginString).Insert(document, (name.Length == 0 ? "email" : name) + ".eml", Encoding.UTF8.GetBytes(mime.ToString()));
-			return true;
+			return SaveEmail(parentKey, date, from, to, cc, bcc, subject, body, isHtml, attachments, description, category, longDescription);
 		}
 
 		/// <summary>The user's e-mail signature (HTML), as the preferences set it.</summary>
@@ -371,6 +323,94 @@ namespace Valraria.Data
 			File.Copy(filePath, a.PathName.Value, true);
 			SaveObject(a);
 			return a;
+		}
+	}
+
+	// What the e-mail template merge reads.
+	public partial class MxAbObject
+	{
+		/// <summary>The text of the record's field with the name (a field of a part as "Part.Field"); "" when it has none.</summary>
+		public string FieldFullValue(string fieldName) { return FieldFullValueSpecial(fieldName) ?? ""; }
+
+		/// <summary>The text of the record's field with the name; null when the record has no such field.</summary>
+		public string FieldFullValueSpecial(string fieldName)
+		{
+			string value;
+			return AbStore.Values(this).TryGetValue(fieldName ?? "", out value) ? value ?? "" : null;
+		}
+	}
+
+	public partial class UserAccess
+	{
+		/// <summary>The user with the key; null when there is none.</summary>
+		public User GetUser(string userKey)
+		{
+			return string.IsNullOrEmpty(userKey) ? null : Store.Read<User>(userKey);
+		}
+	}
+
+	public partial class GroupAccess
+	{
+		/// <summary>The security group with the key; null when there is none.</summary>
+		public Group GetGroup(string groupKey)
+		{
+			return string.IsNullOrEmpty(groupKey) ? null : Store.Read<Group>(groupKey);
+		}
+	}
+
+	public partial class Territory
+	{
+		/// <summary>The name of an entry's territory status: 0 unassigned, 1 aligned by the territories' rules, 101 set by a user, 201 set by a sales manager; another status is shown as it is.</summary>
+		public static string GetTerritoryStatusString(string status)
+		{
+			switch (status)
+			{
+				case "0": return "Unassigned";
+				case "1": return "Aligned";
+				case "101": return "Set by user";
+				case "201": return "Set by sales manager";
+				default: return status;
+			}
+		}
+	}
+
+	public partial class CSCaseAccess
+	{
+		/// <summary>The names of the case's product and category.</summary>
+		public void ReadProductAndCategory(string caseKey, ref string productName, ref string categoryName)
+		{
+			CSCase c = ReadObject<CSCase>(caseKey);
+			productName = c.ProductName.Value ?? "";
+			categoryName = c.CategoryName.Value ?? "";
+		}
+	}
+
+	public partial class OpportunityAccess
+	{
+		/// <summary>The partner assigned to the opportunity (as a list); the table gets its key with the relation "Partner".</summary>
+		public AbEntryList ReadPartnerList(Opportunity opportunity, ref Hashtable relationships) { return Assigned(opportunity.PartnerAssigned.Value, "Partner", ref relationships); }
+
+		/// <summary>The competitor assigned to the opportunity (as a list); the table gets its key with the relation "Competitor".</summary>
+		public AbEntryList ReadCompetitorList(Opportunity opportunity, ref Hashtable relationships) { return Assigned(opportunity.CompetitorAssigned.Value, "Competitor", ref relationships); }
+
+		private AbEntryList Assigned(string key, string relation, ref Hashtable relationships)
+		{
+			if (relationships == null) relationships = new Hashtable();
+			AbEntryList list = new AbEntryList();
+			AbEntry entry = string.IsNullOrEmpty(key) ? null : AbEntryAccess.Find(Store, key);
+			if (entry != null) { list.Add(entry); relationships[entry.Key] = relation; }
+			return list;
+		}
+	}
+
+	public partial class Column
+	{
+		/// <summary>Whether the merge field ("C.&lt;field&gt;") is a field of the address-book entry (a contact has it).</summary>
+		public static bool IsAddressBookMergeField(string fieldValue)
+		{
+			if (fieldValue == null || !fieldValue.StartsWith("C.", StringComparison.Ordinal)) return false;
+			System.Reflection.FieldInfo f = typeof(Contact).GetField(fieldValue.Substring(2));
+			return f != null && typeof(MxField).IsAssignableFrom(f.FieldType);
 		}
 	}
 

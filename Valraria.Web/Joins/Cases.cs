@@ -81,14 +81,14 @@ namespace Valraria.Web.UI.MaxGrid
 		protected readonly Hashtable InternalColorData = new Hashtable();
 
 		/// <summary>Lets the painter colour each row of the table; the colours it records in InternalColorData are the rows' colours.</summary>
-		protected void ColorRows(DataTable table, MaxGrid2RowPainter painter)
+		protected void ColorRows(DataTable table, painterDelegate painter)
 		{
 			InternalColorData.Clear();
 			foreach (DataRow row in table.Rows) painter(row);
 			foreach (DictionaryEntry e in InternalColorData)
 			{
 				string[] names = (string[])e.Value;
-				ColorData.AddColor(new ArrayList(new object[] { e.Key }), System.Drawing.ColorTranslator.ToWin32(System.Drawing.Color.FromName(names[1])), System.Drawing.ColorTranslator.ToWin32(System.Drawing.Color.FromName(names[0])));
+				ColorData.AddColor(new ArrayList(new object[] { e.Key }), System.Drawing.ColorTranslator.ToWin32(System.Drawing.ColorTranslator.FromHtml(names[1])), System.Drawing.ColorTranslator.ToWin32(System.Drawing.ColorTranslator.FromHtml(names[0])));
 			}
 		}
 

@@ -22,21 +22,6 @@ namespace Valraria.Web.UI.MaxGrid
 	{
 		/// <summary>Gives a row's font style ("bold$" ...); it may put the row's text and back colours ("#rrggbb") in InternalColorData.</summary>
 		public delegate string painterDelegate(DataRow row);
-
-		/// <summary>The rows' text and back colours ("#rrggbb") by key, as a painter set them.</summary>
-		protected Hashtable InternalColorData = new Hashtable();
-
-		/// <summary>Paints each row of the table with the painter: the colours it sets go to the grid's colour data.</summary>
-		protected void ColorRows(DataTable table, painterDelegate painter)
-		{
-			InternalColorData.Clear();
-			foreach (DataRow row in table.Rows) painter(row);
-			foreach (DictionaryEntry e in InternalColorData)
-			{
-				string[] c = (string[])e.Value;
-				ColorData.AddColor(new ArrayList(new object[] { e.Key }), ColorTranslator.ToWin32(ColorTranslator.FromHtml(c[0])), ColorTranslator.ToWin32(ColorTranslator.FromHtml(c[1])));
-			}
-		}
 	}
 
 	public partial class MaxGrid2
@@ -117,5 +102,14 @@ namespace Valraria.Employee.Dialogs.Email
 			html.Append("</table><hr/><div>").Append(body).Append("</div>");
 			phMessage.Controls.Add(new System.Web.UI.LiteralControl(html.ToString()));
 		}
+	}
+}
+
+namespace Valraria.Wireless
+{
+	/// <summary>The resources of StrResourceMgr.GetString: the portal's own interface strings.</summary>
+	public static class ResourceID
+	{
+		public const int UIStrings = -1;
 	}
 }

@@ -399,9 +399,6 @@ namespace System.DirectoryServices
 			}
 			return Convert.ChangeType(value.InnerText, Type.GetType(type) ?? typeof(string), CultureInfo.InvariantCulture);
 		}
-
-		/// <summary>The first value; null when there is none.</summary>
-		public object Value { get { return InnerList.Count > 0 ? InnerList[0] : null; } }
 	}
 
 	/// <summary>

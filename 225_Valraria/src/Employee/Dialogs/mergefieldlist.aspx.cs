@@ -243,7 +243,7 @@ namespace Valraria.Employee.Dialogs {
     case 1: // AB Entry
      {
       list = Column.GetAbEntryMergeFieldList(abKey);
-      ColumnSetupProperties.CorrectFieldNames( this, ref list );
+      ConvertMergeField.CorrectFieldNames( this, ref list );
       // add the reserved entry type icon field
       Option option = new Option(-2,"Entry Type Icon","Y.888888","4"); // 4 is list style
       list.Add(option);
@@ -363,7 +363,7 @@ namespace Valraria.Employee.Dialogs {
      continue;
     }
 
-    Valraria.Employee.MaxField f = new MaxField(opt.DisplayValue, "[" + opt.FieldValue + "]", id);
+    Valraria.Employee.MaxField f = new Valraria.Employee.MaxField(opt.DisplayValue, "[" + opt.FieldValue + "]", id);
     
     // Added deleting the territory fields from the drop down list if not available
     if (!isTerritoryManagementAvailable && 

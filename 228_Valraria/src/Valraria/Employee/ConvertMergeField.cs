@@ -1235,7 +1235,7 @@ namespace Valraria.Employee
         #endregion
 
         #region CorrectFieldNames
-        private static void CorrectFieldNames(System.Web.UI.Page oPage, ref OptionList oFieldList)
+        internal static void CorrectFieldNames(System.Web.UI.Page oPage, ref OptionList oFieldList)
         {
             for (int i = 0; i < oFieldList.Count; i++)
             {
