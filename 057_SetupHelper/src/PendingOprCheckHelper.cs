@@ -52,10 +52,10 @@ namespace SetupHelper
                 {
                     return 2;
                 }
+                return 0;
             }
 
-            // Reached when only deletes were seen. The zero-pair case (empty array) also ends here
-            // and returns 1, not 0.
+            // Reached when only deletes were seen.
             return 1;
         }
 
