@@ -119,7 +119,7 @@ namespace System.DirectoryServices
 				using (RegistryKey key = Registry.LocalMachine.CreateSubKey(@"SYSTEM\CurrentControlSet\Services\W3SVC\Parameters"))
 					key.SetValue("MajorVersion", 6, RegistryValueKind.DWord);
 			}
-			catch (UnauthorizedAccessException)
+			catch (System.Security.SecurityException)
 			{
 			}
 		}
