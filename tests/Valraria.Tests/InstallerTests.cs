@@ -15,7 +15,7 @@ namespace Valraria.Tests
 	/// event log, IIS metabase and security store in a folder of their own.
 	/// </summary>
 	[Collection("installers")]
-	public class InstallerTests : IDisposable
+	public class InstallerTests : IDisposable, IClassFixture<InstallerTests.Display>
 	{
 		private static readonly string bin = Path.GetDirectoryName(typeof(InstallerTests).Assembly.Location);
 		private static readonly string config = Path.GetFileName(Path.GetDirectoryName(bin));
@@ -23,7 +23,26 @@ namespace Valraria.Tests
 		private static readonly string setupDir = Path.Combine(root, "SetupHelper/bin", config, "net48");
 		private static readonly string sqlSetup = Path.Combine(root, "stubs/SQLServerExpressSetup/bin", config, "net48/SQLEXPR_x64_ENU.exe");
 		private static readonly string dir = Path.Combine(Path.GetTempPath(), "installers-" + Guid.NewGuid().ToString("N"));
-		private static Process xvfb;
+
+		/// <summary>An X display (Xvfb) for the forms shown in this process, stopped after the class's tests.</summary>
+		public class Display : IDisposable
+		{
+			private readonly Process xvfb;
+
+			public Display()
+			{
+				int display = 90 + Process.GetCurrentProcess().Id % 100;
+				xvfb = Process.Start(new ProcessStartInfo("Xvfb", ":" + display + " -nolisten tcp") { UseShellExecute = false });
+				while (!File.Exists("/tmp/.X11-unix/X" + display)) Thread.Sleep(100);
+				Environment.SetEnvironmentVariable("DISPLAY", ":" + display);
+			}
+
+			public void Dispose()
+			{
+				xvfb.Kill();
+				xvfb.WaitForExit();
+			}
+		}
 
 		static InstallerTests()
 		{
@@ -45,8 +64,9 @@ namespace Valraria.Tests
 
 		private static int Run(string exe, out string output, params string[] args)
 		{
-			string line = "-a mono \"" + exe + "\" \"" + string.Join("\" \"", args) + "\"";
-			ProcessStartInfo psi = new ProcessStartInfo(exe.EndsWith("SetupHelper.exe") ? "xvfb-run" : "mono", exe.EndsWith("SetupHelper.exe") ? line : line.Substring(8)) { UseShellExecute = false, RedirectStandardOutput = true };
+			string line = "\"" + exe + "\" \"" + string.Join("\" \"", args) + "\"";
+			bool forms = exe.EndsWith("SetupHelper.exe");
+			ProcessStartInfo psi = new ProcessStartInfo(forms ? "xvfb-run" : "mono", forms ? "-a mono " + line : line) { UseShellExecute = false, RedirectStandardOutput = true };
 			using (Process p = Process.Start(psi)) { output = p.StandardOutput.ReadToEnd(); p.WaitForExit(); return p.ExitCode; }
 		}
 
@@ -76,14 +96,6 @@ namespace Valraria.Tests
 		/// <summary>Shows a wizard page of SetupHelper on Xvfb, fills it in once it is ready and presses Next.</summary>
 		private static string FillPage(string type, string page, List<string> args, Action<Form> fill)
 		{
-			if (xvfb == null)
-			{
-				int display = 90 + Process.GetCurrentProcess().Id % 100;
-				xvfb = Process.Start(new ProcessStartInfo("Xvfb", ":" + display + " -nolisten tcp") { UseShellExecute = false });
-				while (!File.Exists("/tmp/.X11-unix/X" + display)) Thread.Sleep(100);
-				Environment.SetEnvironmentVariable("DISPLAY", ":" + display);
-				AppDomain.CurrentDomain.ProcessExit += delegate { xvfb.Kill(); };
-			}
 			Exception error = null;
 			Thread ui = new Thread(delegate()
 			{
