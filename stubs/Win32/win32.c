@@ -1,4 +1,4 @@
-/* Stand-in for the Windows API functions that the installer helpers call through P/Invoke (kernel32's
+/* Stand-in for the Windows API functions that SetupHelper calls through P/Invoke (kernel32's
  * profile functions, user32's window functions), built as libwin32stub.so; each program's .config maps
  * kernel32.dll and user32.dll to it. Profile files are plain INI files as Windows keeps them ("[Section]",
  * "key=value" lines); a backslash in a file name is a folder separator, as on Windows. This machine has no

@@ -11,7 +11,7 @@ using Xunit;
 namespace Valraria.Tests
 {
 	/// <summary>
-	/// The installer helpers as programs (SetupHelper under Xvfb) and their forms, on the stand-ins' registry,
+	/// The installers as programs (SetupHelper under Xvfb) and their forms, on the stand-ins' registry,
 	/// event log, IIS metabase and security store in a folder of their own.
 	/// </summary>
 	[Collection("installers")]
