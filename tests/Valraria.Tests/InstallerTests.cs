@@ -24,7 +24,7 @@ namespace Valraria.Tests
 		private static readonly string sqlSetup = Path.Combine(root, "stubs/SQLServerExpressSetup/bin", config, "net48/SQLEXPR_x64_ENU.exe");
 		private static readonly string dir = Path.Combine(Path.GetTempPath(), "installers-" + Guid.NewGuid().ToString("N"));
 
-		/// <summary>An X display (Xvfb) for the forms shown in this process, stopped after the class's tests.</summary>
+		/// <summary>An X display (Xvfb) for the forms shown in this process, stopped (and the stand-ins' folder removed) after the class's tests.</summary>
 		public class Display : IDisposable
 		{
 			private readonly Process xvfb;
@@ -41,6 +41,7 @@ namespace Valraria.Tests
 			{
 				xvfb.Kill();
 				xvfb.WaitForExit();
+				Directory.Delete(dir, true);
 			}
 		}
 
