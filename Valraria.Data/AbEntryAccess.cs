@@ -43,7 +43,7 @@ namespace Valraria.Data
 	/// The entries of the address book: companies, individuals and contacts (a contact is under a
 	/// company, its ParentKey). Each kind is stored under its own type; searches go over all kinds.
 	/// </summary>
-	public partial class AbEntryAccess : MxAccess
+	public partial class AbEntryAccess : MxAbAccess
 	{
 		public AbEntryAccess(string loginString) : base(loginString) { }
 

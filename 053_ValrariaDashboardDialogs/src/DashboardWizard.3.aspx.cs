@@ -552,7 +552,7 @@ namespace Valraria.Dashboard.Dialogs
 
 									foreach (Option o in userTeams)
 									{
-										ddlTeam.Items.Add(new ListItem(o.DisplayValue, "LEAD" + User.GetUserIdFromKey(o.FieldValue)));
+										ddlTeam.Items.Add(new ListItem(o.DisplayValue, "LEAD" + Valraria.Data.User.GetUserIdFromKey(o.FieldValue)));
 										// This builds one equality term per managed user, joined
 										// with commas. The trailing comma is trimmed before the
 										// terms are combined with OR.
@@ -588,7 +588,7 @@ namespace Valraria.Dashboard.Dialogs
 									// here, false there.
 									quotaAccess.ReadSalesTeamsForLoggedInUser(true, ref salesTeams, ref userTeams);
 
-									ddlTeam.Items.Add(new ListItem(CurrentUser.DisplayName, User.GetUserIdFromKey(CurrentUser.Key)));
+									ddlTeam.Items.Add(new ListItem(CurrentUser.DisplayName, Valraria.Data.User.GetUserIdFromKey(CurrentUser.Key)));
 									foreach (Option o in salesTeams)
 									{
 										ddlTeam.Items.Add(new ListItem("[" + o.DisplayValue + "]", "TEAM" + Team.ConvertToTeamId(o.FieldValue)));

@@ -351,8 +351,8 @@ namespace Valraria.Dashboard.Dialogs
                 // The flag set here drives the 'newDashboard' return value in btnFinish_Click.
                 newDashboard = true;
                 dp.Dashboard_Name = txtDashboardName.Text;
-                dp.Owner = Valraria.Web.MaxData.GetUserIDByKey(this, userAccess, ddlFullAccess.SelectedValue);
-                dp.ReadAccess = Valraria.Web.MaxData.GetUserIDByKey(this, userAccess, ddlReadAccess.SelectedValue);
+                dp.Owner = MaxData.GetUserIDByKey(this, userAccess, ddlFullAccess.SelectedValue);
+                dp.ReadAccess = MaxData.GetUserIDByKey(this, userAccess, ddlReadAccess.SelectedValue);
                 dp.Dashboard_Description = txtDescription.Text;
                 dp.AvailableForWireless = ckbWireless.Checked;
                 // The new-dashboard overload fills dp by ref, including Dashboard_ID. The ID is
@@ -370,8 +370,8 @@ namespace Valraria.Dashboard.Dialogs
                 // FieldModified is used for edits so that changes can be tracked against the
                 // stored values.
                 dp.Dashboard_Name = this.FieldModified(dp.Dashboard_Name, txtDashboardName.Text);
-                dp.Owner = FieldModified(dp.Owner, Valraria.Web.MaxData.GetUserIDByKey(this, userAccess, ddlFullAccess.SelectedValue));
-                dp.ReadAccess = FieldModified(dp.ReadAccess, Valraria.Web.MaxData.GetUserIDByKey(this, userAccess, ddlReadAccess.SelectedValue));
+                dp.Owner = FieldModified(dp.Owner, MaxData.GetUserIDByKey(this, userAccess, ddlFullAccess.SelectedValue));
+                dp.ReadAccess = FieldModified(dp.ReadAccess, MaxData.GetUserIDByKey(this, userAccess, ddlReadAccess.SelectedValue));
                 dp.Dashboard_Description = FieldModified(dp.Dashboard_Description, txtDescription.Text);
                 dp.AvailableForWireless = FieldModified(dp.AvailableForWireless, ckbWireless.Checked);
                 saved = DsbG.SaveDashboard(dashboardPageType, sDB, sUID, dp);
@@ -399,10 +399,10 @@ namespace Valraria.Dashboard.Dialogs
             tempType.IndicatorDescription = this.FieldModified(tempType.IndicatorDescription, txtIndicatorDescription.Text);
             // "*" in the access lists means leave the current owner or reader unchanged.
             if (ddlIndicatorFullAccess.SelectedValue != "*")
-                tempType.Owner = this.FieldModified(tempType.Owner, Valraria.Web.MaxData.GetUserIDByKey(this, userAccess, ddlIndicatorFullAccess.SelectedValue));
+                tempType.Owner = this.FieldModified(tempType.Owner, MaxData.GetUserIDByKey(this, userAccess, ddlIndicatorFullAccess.SelectedValue));
 
             if (ddlIndicatorReadAccess.SelectedValue != "*")
-                tempType.ReadAccess = this.FieldModified(tempType.ReadAccess, Valraria.Web.MaxData.GetUserIDByKey(this, userAccess, ddlIndicatorReadAccess.SelectedValue));
+                tempType.ReadAccess = this.FieldModified(tempType.ReadAccess, MaxData.GetUserIDByKey(this, userAccess, ddlIndicatorReadAccess.SelectedValue));
 
             // Start, end and grid values are set only when the indicator is turning into a chart.
             // This must come before IndicatorDisplayType is overwritten below.
@@ -494,8 +494,8 @@ namespace Valraria.Dashboard.Dialogs
                     newType.IndicatorID = GenerateChartIndicatorID(dp);
                     newType.IndicatorTitle = this.txtIndicatorName.Text;
                     newType.IndicatorDescription = this.txtIndicatorDescription.Text;
-                    newType.Owner = Valraria.Web.MaxData.GetUserIDByKey(this, userAccess, ddlIndicatorFullAccess.SelectedValue);
-                    newType.ReadAccess = Valraria.Web.MaxData.GetUserIDByKey(this, userAccess, ddlIndicatorReadAccess.SelectedValue);
+                    newType.Owner = MaxData.GetUserIDByKey(this, userAccess, ddlIndicatorFullAccess.SelectedValue);
+                    newType.ReadAccess = MaxData.GetUserIDByKey(this, userAccess, ddlIndicatorReadAccess.SelectedValue);
                     newType.IndicatorDisplayType = int.Parse(hidIndicatorDisplayType.Value);
                     newType.CompoundIndicators = compoundIndicators;
                     newType.CompoundIndicatorValueColors = colorValues;
@@ -527,8 +527,8 @@ namespace Valraria.Dashboard.Dialogs
                 {
                     newType.IndicatorTitle = this.txtIndicatorName.Text;
                     newType.IndicatorDescription = this.txtIndicatorDescription.Text;
-                    newType.Owner = Valraria.Web.MaxData.GetUserIDByKey(this, userAccess, ddlIndicatorFullAccess.SelectedValue);
-                    newType.ReadAccess = Valraria.Web.MaxData.GetUserIDByKey(this, userAccess, ddlIndicatorReadAccess.SelectedValue);
+                    newType.Owner = MaxData.GetUserIDByKey(this, userAccess, ddlIndicatorFullAccess.SelectedValue);
+                    newType.ReadAccess = MaxData.GetUserIDByKey(this, userAccess, ddlIndicatorReadAccess.SelectedValue);
                     newType.IndicatorDisplayType = int.Parse(hidIndicatorDisplayType.Value);
                     // A single-metric indicator uses its metric ID as its own ID, so saving the
                     // same metric again updates rather than duplicates.
@@ -579,9 +579,9 @@ namespace Valraria.Dashboard.Dialogs
                     toBeUpdatedType.IndicatorTitle = FieldModified(toBeUpdatedType.IndicatorTitle, this.ddlIndicatorName.SelectedItem.Text);
                     toBeUpdatedType.IndicatorDescription = FieldModified(toBeUpdatedType.IndicatorDescription, this.txtIndicatorDescription.Text);
                     if (ddlIndicatorFullAccess.SelectedValue != "*")
-                        toBeUpdatedType.Owner = FieldModified(toBeUpdatedType.Owner, Valraria.Web.MaxData.GetUserIDByKey(this, userAccess, ddlIndicatorFullAccess.SelectedValue));
+                        toBeUpdatedType.Owner = FieldModified(toBeUpdatedType.Owner, MaxData.GetUserIDByKey(this, userAccess, ddlIndicatorFullAccess.SelectedValue));
                     if (ddlIndicatorReadAccess.SelectedValue != "*")
-                        toBeUpdatedType.ReadAccess = FieldModified(toBeUpdatedType.ReadAccess, Valraria.Web.MaxData.GetUserIDByKey(this, userAccess, ddlIndicatorReadAccess.SelectedValue));
+                        toBeUpdatedType.ReadAccess = FieldModified(toBeUpdatedType.ReadAccess, MaxData.GetUserIDByKey(this, userAccess, ddlIndicatorReadAccess.SelectedValue));
                     if (hidIndicatorDisplayType.Value == ((int)KeyIndicatorProperties.IndicatorTypes.CHART).ToString()
                         && toBeUpdatedType.IndicatorDisplayType != ((int)KeyIndicatorProperties.IndicatorTypes.CHART))
                         SetStartEndAndGridIntervalValues(ref toBeUpdatedType);
@@ -650,8 +650,8 @@ namespace Valraria.Dashboard.Dialogs
                     oldType.IndicatorDescription = FieldModified(toBeUpdatedType.IndicatorDescription, this.txtIndicatorDescription.Text);
                     // Unlike the chart branch, "*" is not checked here, so the access lists are
                     // applied as posted.
-                    oldType.Owner = FieldModified(toBeUpdatedType.Owner, Valraria.Web.MaxData.GetUserIDByKey(this, userAccess, ddlIndicatorFullAccess.SelectedValue));
-                    oldType.ReadAccess = FieldModified(toBeUpdatedType.ReadAccess, Valraria.Web.MaxData.GetUserIDByKey(this, userAccess, ddlIndicatorReadAccess.SelectedValue));
+                    oldType.Owner = FieldModified(toBeUpdatedType.Owner, MaxData.GetUserIDByKey(this, userAccess, ddlIndicatorFullAccess.SelectedValue));
+                    oldType.ReadAccess = FieldModified(toBeUpdatedType.ReadAccess, MaxData.GetUserIDByKey(this, userAccess, ddlIndicatorReadAccess.SelectedValue));
                     oldType.IndicatorDisplayType = FieldModified(toBeUpdatedType.IndicatorDisplayType, int.Parse(hidIndicatorDisplayType.Value));
 
                     if (hidIndicatorDisplayType.Value == ((int)KeyIndicatorProperties.IndicatorTypes.LIST_CONTROL).ToString())

@@ -250,11 +250,11 @@ namespace Valraria.Dashboard.Dialogs
 			// property controls.
 			if (ddlIndicatorName.SelectedValue.Substring(0, 4) == "FULL")
 			{
-				EnableIndicatorPropertiesControls(enabled: true);
+				EnableIndicatorPropertiesControls(enable: true);
 			}
 			else
 			{
-				EnableIndicatorPropertiesControls(enabled: false);
+				EnableIndicatorPropertiesControls(enable: false);
 			}
 		}
 

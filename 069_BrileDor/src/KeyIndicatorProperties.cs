@@ -16,7 +16,7 @@ namespace BrileDor
 {
 	// this class determines the properties of a key indicator
 	// and provides methods for reading and writing KIN files
-	public class KeyIndicatorProperties
+	public partial class KeyIndicatorProperties
 	{
 		/// <summary>
 		/// Values start at 1 and are stored as plain integers in the section, so reordering or

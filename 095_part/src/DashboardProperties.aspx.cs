@@ -14,6 +14,8 @@ using Valraria.Data;
 using BrileDor;
 using Valraria.Dashboard;
 
+namespace Valraria.Dashboard.Dialogs.Properties
+{
 public partial class DashboardProperties : System.Web.UI.Page
 {
     private const int OPTIONLIST_OWNER = 82001;    //OwnerList, ID = 82001
@@ -754,4 +756,5 @@ public partial class DashboardProperties : System.Web.UI.Page
         return dashboardGenerator;
     }
     #endregion Dashboard Generator Handle
+}
 }

@@ -267,7 +267,7 @@ namespace Valraria.Dashboard.Content
                 }
                 else
                 {
-                    this.Controls.Add(new LiteralControl(Valraria.Administrator.SessionManagement.ScriptEnclose("SelectImage('" + selectedFilename + "');")));
+                    this.Controls.Add(new LiteralControl(Valraria.Dashboard.SessionManagement.ScriptEnclose("SelectImage('" + selectedFilename + "');")));
                 }
             }
         }

@@ -12,9 +12,9 @@ namespace Valraria.Data
 	    public bool IsScheduledActionPlanAppointment;
 	    public ArrayList AbEntryNames;
 	    public ArrayList AbEntryKeys;
-	    public AppMember[] Locations;
-	    public AppMember[] Resources;
-	    public AppMember[] Users;
+	    public AppMemberList Locations = new AppMemberList();
+	    public AppMemberList Resources = new AppMemberList();
+	    public AppMemberList Users = new AppMemberList();
 	    public MxString OwnerId = new MxString();
 	    public MxInteger RecordId = new MxInteger();
 	    public MxDateTime DateTime = new MxDateTime();

@@ -9,7 +9,7 @@ namespace Valraria.Data
 
 	    [Serializable]  //so that webservices can use it
 
-	    public class Team : MxAbObject
+	    public partial class Team : MxAbObject
 	    {
 	        public int TeamId;
 	        public MxString Name= new MxString();

@@ -16,7 +16,7 @@ namespace Valraria.Dashboard
     /// key built from the input, so a name is read from the store at most once per session unless
     /// the lookup fails or finds nothing.
     /// </summary>
-    public class MaxData
+    public partial class MaxData
     {
         /// <summary>
         /// Bit flags meant to be combined with bitwise OR; each is a distinct power of two (1, 2,

@@ -8,7 +8,7 @@ namespace Valraria.Dashboard
     /// Numeric codes for record kinds as they are recognised from a key. The negative values mean
     /// the kind is not known.
     /// </summary>
-    public class ObjectType
+    public partial class ObjectType
     {
         public const int Unknown = -1;
 		public const int UnknownAbEntry = -2;
