@@ -14,6 +14,7 @@ using Valraria.Dashboard;
 using Valraria.Data;
 using Valraria.Web;
 using BrileDor;
+using MaxField = Valraria.Dashboard.MaxField;
 
 
 public partial class IndicatorProperties : Page, IRequiresSessionState

@@ -64,28 +64,6 @@ namespace Valraria.Data
 		}
 	}
 
-	public partial class AppointmentAccess
-	{
-		public AppMemberList GetAllLocations() { return Members(ResourceType.Locations); }
-
-		public AppMemberList GetAllResources() { return Members(ResourceType.Resources); }
-
-		private AppMemberList Members(ResourceType type)
-		{
-			AppMemberList list = new AppMemberList();
-			foreach (Resource r in Store.ReadAll<Resource>())
-				if (r.Type == type)
-				{
-					AppMember m = new AppMember();
-					m.Key = r.Key;
-					m.Id = r.Key;
-					m.DisplayName = r.Name.Value;
-					list.Add(m);
-				}
-			return list;
-		}
-	}
-
 	public partial class AddressBookMaster
 	{
 		/// <summary>Logs the user in to this address book.</summary>

@@ -23,6 +23,47 @@ namespace Valraria.Dashboard
 	{
 		public enum READONLY_MODE { READ_WRITE = 0, INDICATOR = 1 }
 	}
+
+	public partial class ObjectType
+	{
+		// the kinds of record under the names that the UDF dialogs' session ids use
+		public const int ENTRYTYPE_AB = AbEntry;
+		public const int ENTRYTYPE_CON = Contact;
+		public const int ENTRYTYPE_ORG = Company;
+		public const int ENTRYTYPE_SMGROUP = Individual;
+		public const int ENTRYTYPE_CASE = CsCase;
+		public const int ENTRYTYPE_OPPORTUNITY = Opportunity;
+		public const int ENTRYTYPE_CAMPAIGN = Campaign;
+		public const int ENTRYTYPE_KB = Article;
+		public const int ENTRYTYPE_APPOINTMENT = Appointment;
+	}
+
+	public partial class MaxData
+	{
+		/// <summary>The type ids of user-defined fields that the indicator dialogs leave out: notes are records of their own here, so no field is stored under a note's type id (0).</summary>
+		public enum IDUDFTYPE { IDTYPENOTE = 0 }
+	}
+}
+
+namespace Valraria.Dashboard.Comparers
+{
+	public class ListitemTextComparer : Valraria.Employee.Comparers.ListitemTextComparer { }
+
+	public class UDFComparer : Valraria.Employee.Comparers.UDFComparer { }
+
+	public class UDFItemComparerBySortIndex : Valraria.Employee.Comparers.UDFItemComparerBySortIndex { }
+
+	/// <summary>Sorts the dashboards' fields by label.</summary>
+	public class MaxFieldComparerByName : System.Collections.IComparer
+	{
+		public int Compare(object x, object y) { return System.Collections.Comparer.DefaultInvariant.Compare(((MaxField)x).Label, ((MaxField)y).Label); }
+	}
+
+	/// <summary>Sorts the dashboards' user-defined fields by sort index.</summary>
+	public class MaxFieldUDFComparer : System.Collections.IComparer
+	{
+		public int Compare(object x, object y) { return System.Collections.Comparer.DefaultInvariant.Compare(((MaxField)x).SortIndex, ((MaxField)y).SortIndex); }
+	}
 }
 
 namespace Valraria.Dashboard.Dialogs

@@ -7,5 +7,8 @@ namespace Valraria.Administrator
 		{
 			stringHTML = -1
 		}
+
+		/// <summary>A string of the HTML interface's set.</summary>
+		public string GetString(string name) { return GetString((int)eStringIndex.stringHTML, name); }
 	}
 }

@@ -1,6 +1,5 @@
 namespace Valraria.Dashboard.ControlFactory { }
 namespace Valraria.Dashboard.Globals { }
-namespace Valraria.Dashboard.Comparers { }
 namespace Valraria.Dashboard.Contract { }
 namespace Valraria.Dashboard.WebControls { }
 namespace Valraria.CompanyAbiliti { }

@@ -4,6 +4,7 @@
 <html>
 <head>
 <title>Dashboard</title>
+<script type="text/javascript" src="../Scripts/Dashboard.js"></script>
 </head>
 <body>
 <form id="DashboardsForm" runat="server">
@@ -27,12 +28,12 @@
 <div id="topDiv" runat="server">
   <asp:DropDownList ID="ddlDashboardsMenu" runat="server" AutoPostBack="true" OnSelectedIndexChanged="ddlDashboardsMenu_OnSelectedIndexChanged" />
   <div id="toolbarDiv" runat="server">
-    <vw:ImageLinkButton ID="mnuImbSave" runat="server" />
-    <vw:ImageLinkButton ID="mnuImbSaveAs" runat="server" />
-    <vw:ImageLinkButton ID="mnuImbProperties" runat="server" />
-    <vw:ImageLinkButton ID="mnuImbPrint" runat="server" />
-    <vw:ImageLinkButton ID="mnuImbWizard" runat="server" />
-    <vw:ImageLinkButton ID="mnuImbImport" runat="server" />
+    <vw:ImageLinkButton ID="mnuImbSave" runat="server" OnClientClick="return dashboardSave();" />
+    <vw:ImageLinkButton ID="mnuImbSaveAs" runat="server" OnClientClick="return dashboardSaveAs();" />
+    <vw:ImageLinkButton ID="mnuImbProperties" runat="server" OnClientClick="return dashboardProperties();" />
+    <vw:ImageLinkButton ID="mnuImbPrint" runat="server" OnClientClick="return dashboardPrint();" />
+    <vw:ImageLinkButton ID="mnuImbWizard" runat="server" OnClientClick="return dashboardWizard();" />
+    <vw:ImageLinkButton ID="mnuImbImport" runat="server" OnClientClick="return dashboardImport();" />
     <vw:ImageLinkButton ID="mnuImbRefresh" runat="server" />
     <vw:ImageLinkButton ID="mnuImbCancel" runat="server" />
   </div>

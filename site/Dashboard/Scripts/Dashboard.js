@@ -1,0 +1,47 @@
+// The Dashboard portal's client script: the content page's toolbar opens the dialogs, and each dialog's
+// answer (window.returnValue, set as it closes) comes back to the page that opened it.
+function $id(id) { return document.getElementById(id); }
+if (!window.showModalDialog) window.showModalDialog = function (url) { window.open(url, '_blank', 'width=720,height=600,resizable=yes,scrollbars=yes'); };
+window.addEventListener('unload', function () {
+	if (window.opener && window.opener.dialogClosed && window.returnValue !== undefined) window.opener.dialogClosed(window.returnValue);
+});
+function openDialog(url, done) {
+	window.dialogClosed = function (value) { window.dialogClosed = null; done(value); };
+	window.open(url, '_blank', 'width=720,height=600,resizable=yes,scrollbars=yes');
+	return false;
+}
+function post(url, done) { var x = new XMLHttpRequest(); x.open('POST', url, true); x.onload = function () { done(x.responseText); }; x.send(); }
+function refresh(cmd) { $id('hidRefreshCmd').value = cmd; document.forms[0].submit(); }
+function changed(value) { return value && value != 'notModified'; }
+// the content page's toolbar
+function dashboardSave() { post('Save.aspx?order=' + encodeURIComponent($id('hidOrder').value), function (t) { alert(t); refresh('save'); }); return false; }
+function dashboardSaveAs() {
+	return openDialog('../Dialogs/saveas.aspx', function (name) {
+		if (name) post('Save.aspx?order=' + encodeURIComponent($id('hidOrder').value) + '&name=' + name, function (t) { alert(t); refresh('saveAs'); });
+	});
+}
+function dashboardWizard() { return openDialog('../Dialogs/DashboardWizard.aspx?order=' + encodeURIComponent($id('hidOrder').value), function (v) { if (changed(v)) refresh('newDashboard'); }); }
+function dashboardProperties() { return openDialog('../Dialogs/Properties/DashboardProperties.aspx', function (v) { if (changed(v)) { $id('hidDashboardPropertiesModified').value = 'true'; refresh('properties'); } }); }
+function dashboardImport() { return openDialog('../Dialogs/Import.aspx', function (v) { if (v) refresh(v); }); }
+function dashboardPrint() { $id('hidMode').value = 'print'; window.print(); return false; }
+// the dialogs
+function IndicatorProperties(type, id) {
+	return openDialog('IndicatorProperties.aspx?indicatorType=' + type + '&indicatorID=' + id, function (v) { if (changed(v)) { $id('hidIndicatorsModified').value = 'true'; document.forms[0].submit(); } });
+}
+function Delete(id) {
+	post('../../Content/delete.aspx?dashboardID=' + encodeURIComponent(id), function () { window.returnValue = 'deleted'; window.close(); });
+	return false;
+}
+function SetCurrPage(direction, page) { $id('CurrentPage').value = page; }
+function EnableNextAndFinishButton(next) { $id('btnNext').disabled = !next; $id('btnFinish').disabled = next; }
+function onFinish() { }
+function SelectImage(id, type) {
+	if (type === undefined) {
+		$id('hidSelectedImgFilename').value = id;
+		var style = parent.document.getElementById('hidStyleImgFilename');
+		if (style) style.value = id;
+		return;
+	}
+	$id('hidSelectedIndicatorImg').value = id;
+	$id('hidIndicatorDisplayType').value = type;
+}
