@@ -61,15 +61,15 @@ namespace BrileDor
             LIST_CONTROL = 9
         }
 
-        /// <summary>The display types under their names in the wizard's default settings (the values of IndicatorType).</summary>
+        /// <summary>The display types under their names in the wizard's default settings (the values of IndicatorType; the chart's start, end and grid are set from the compound metrics of type 7).</summary>
         public enum IndicatorDisplay
         {
             I_ANGULAR_GAUGE = 1,
             I_RECTANGULAR_GAUGE = 2,
             I_THERMOMETER = 5,
             I_BAR = 6,
-            I_COMPOUND_BAR = 7,
-            I_COMPOUND_PIE = 8,
+            I_COMPOUND_PIE = 7,
+            I_COMPOUND_BAR = 8,
             I_LIST = 9
         }
 

@@ -5,7 +5,7 @@
 <body>
 <form id="DashboardWizardForm" runat="server">
 <div id="pageTitle" runat="server"></div>
-<input type="hidden" id="CurrentPage" runat="server" />
+<input type="hidden" id="CurrentPage" runat="server" value="0" />
 <input type="hidden" id="hidReadOnlyModeDashboard" runat="server" />
 <input type="hidden" id="hidReadOnlyModeIndicator" runat="server" />
 <input type="hidden" id="hidReadOnlyModeMetric" runat="server" />

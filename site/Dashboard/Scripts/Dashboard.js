@@ -25,14 +25,31 @@ function dashboardProperties() { return openDialog('../Dialogs/Properties/Dashbo
 function dashboardImport() { return openDialog('../Dialogs/Import.aspx', function (v) { if (v) refresh(v); }); }
 function dashboardPrint() { $id('hidMode').value = 'print'; window.print(); return false; }
 // the dialogs
+function ImgOnload(id) { var d = $id('loadingDiv_' + id); if (d) d.style.display = 'none'; }
+function isIndicatorLoading(div) { var d = $id('loadingDiv_' + div.id.replace('indicator_div_', '')); return d != null && d.style.display != 'none'; }
 function IndicatorProperties(type, id) {
-	return openDialog('IndicatorProperties.aspx?indicatorType=' + type + '&indicatorID=' + id, function (v) { if (changed(v)) { $id('hidIndicatorsModified').value = 'true'; document.forms[0].submit(); } });
+	var folder = location.pathname.indexOf('/Content/') >= 0 ? '../Dialogs/Properties/' : '';
+	return openDialog(folder + 'IndicatorProperties.aspx?indicatorType=' + type + '&indicatorID=' + id, function (v) { if (changed(v)) { $id('hidIndicatorsModified').value = 'true'; document.forms[0].submit(); } });
 }
 function Delete(id) {
 	post('../../Content/delete.aspx?dashboardID=' + encodeURIComponent(id), function () { window.returnValue = 'deleted'; window.close(); });
 	return false;
 }
-function SetCurrPage(direction, page) { $id('CurrentPage').value = page; }
+// the wizard: Next leaves a step only with its required entry (the page's own messages)
+function missing(id) { var c = $id(id); return c && !c.disabled && c.offsetParent !== null && c.value.replace(/\s/g, '') == ''; }
+function stepRefused(step) {
+	if (step == '1' && missing('txtDashboardName')) return JSS_MsgEmptyDashboardName;
+	if (step == '2' && missing('txtIndicatorName')) return JSS_MsgEmptyIndicatorName;
+	if (step == '4' && ($id('rbUseSQLMetric') || {}).checked && missing('ddlSQLMetric')) return JSS_MsgEmptyMetricName;
+	if (step == '14' && missing('txtReportURL')) return JSS_MsgEmptyReportURL;
+	return null;
+}
+function SetCurrPage(direction, page) {
+	var refused = direction == 'next' ? stepRefused($id('CurrentPage').value) : null;
+	if (refused) { alert(refused); if (window.event) window.event.preventDefault(); return false; }
+	$id('CurrentPage').value = page;
+	return true;
+}
 function EnableNextAndFinishButton(next) { $id('btnNext').disabled = !next; $id('btnFinish').disabled = next; }
 function onFinish() { }
 function SelectImage(id, type) {
