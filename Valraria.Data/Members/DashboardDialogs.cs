@@ -52,8 +52,10 @@ namespace Valraria.Data
 			foreach (TeamMember m in members)
 				if (m.UserKey.Value == UserKey && (memberTeams || m.MemberRole == TeamMemberRoles.Leader) && !teams.Contains(m.TeamKey.Value))
 					teams.Add(m.TeamKey.Value);
-			foreach (Team t in Store.ReadAll<Team>())
-				if (t is SalesTeam && teams.Contains(t.Key)) salesTeams.Add(new Option(0, t.Name.Value, t.Key));
+			List<Team> all = new List<Team>(Store.ReadAll<Team>());
+			all.AddRange(Store.ReadAll<SalesTeam>());
+			foreach (Team t in all)
+				if (teams.Contains(t.Key)) salesTeams.Add(new Option(0, t.Name.Value, t.Key));
 			foreach (TeamMember m in members)
 				if (teams.Contains(m.TeamKey.Value) && m.UserKey.Value != UserKey && !users.Contains(m.UserKey.Value))
 				{

@@ -1,0 +1,125 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Text.RegularExpressions;
+using BrileDor;
+using Valraria.Data;
+using Xunit;
+
+namespace Valraria.Tests
+{
+	/// <summary>What the dashboard wizard saves (a search metric and its key indicator), drawn by BrileDor as the content page shows it.</summary>
+	[Collection("data folder")]
+	public class DashboardDialogsTests : IDisposable
+	{
+		private readonly DataFolder folder = new DataFolder();
+		private readonly AddressBookMaster master;
+		private readonly string login, credential;
+		private const int PageType = 1;
+
+		public DashboardDialogsTests()
+		{
+			AddressBookMaster.InitializeAddressBook("sales.db", "Sales", "sales.db", null, AddressBookMaster.MasterUserId, "SECRET", false);
+			foreach (AddressBook ab in new GlobalAccess().ReadAddressBookList()) master = new AddressBookMaster(ab.Key);
+			login = master.Login("MASTER", "SECRET");
+			credential = master.AnalyzeString(login);
+		}
+
+		public void Dispose() { folder.Dispose(); }
+
+		private DashboardProperties SaveDashboardWithIndicator(MaxDashboards generator, int displayType, out MetricProperties metric)
+		{
+			DashboardProperties shown = new DashboardProperties();
+			generator.GetDashboardPage(PageType, "sales", "MASTER", credential, "", "", ref shown);
+			metric = new MetricProperties();
+			metric.IndicatorTitle = "Opportunities";
+			metric.Owner = "";
+			metric.IsSearchMetric = true;
+			metric.RecordsToSearch = "OPPORTUNITY";
+			metric.Function = "RECORD_COUNT";
+			Assert.True(generator.SaveMetric(PageType, "sales", "MASTER", metric));
+			DashboardProperties dashboard = new DashboardProperties();
+			dashboard.Owner = "";
+			KeyIndicatorProperties indicator = new KeyIndicatorProperties();
+			indicator.IndicatorID = metric.MetricID;
+			indicator.IndicatorTitle = "Opportunities";
+			indicator.IndicatorDisplayType = displayType;
+			indicator.IndicatorVisible = true;
+			indicator.IndicatorWidth = 162;
+			indicator.IndicatorHeight = 100;
+			dashboard.AddKeyIndicator(indicator);
+			Assert.True(generator.SaveDashboard(PageType, "sales", "MASTER", "Sales", ref dashboard));
+			return dashboard;
+		}
+
+		private Bitmap Image(MaxDashboards generator, DashboardProperties dashboard)
+		{
+			DashboardProperties shown = new DashboardProperties();
+			string page = generator.GetDashboardPage(PageType, "sales", "MASTER", credential, dashboard.Dashboard_ID, "", ref shown);
+			string runtimeId = Regex.Match(page, "RuntimeID=([0-9a-f-]+)").Groups[1].Value;
+			return new Bitmap(new MemoryStream(generator.GetIndicatorImgBytesStream(PageType, "sales", "MASTER", runtimeId)));
+		}
+
+		[Fact]
+		public void IndicatorOverOpportunitiesFollowsTheData()
+		{
+			MaxDashboards generator = new MaxDashboards();
+			MetricProperties metric;
+			SaveDashboardWithIndicator(generator, (int)MaxDashboards.INDICATORTYPE.ANGULAR_GAUGE, out metric);
+			Assert.Equal(metric.MetricID + "=0;", generator.GetMetricValue(PageType, "sales", "MASTER", metric.MetricID, (int)MaxDashboards.INDICATORTYPE.ANGULAR_GAUGE));
+
+			Opportunity opportunity = new Opportunity();
+			opportunity.Objective.Value = "Fleet renewal";
+			new AbStore(Path.Combine(folder.Path, "sales.db")).Save(opportunity);
+			Assert.Equal(metric.MetricID + "=1;", generator.GetMetricValue(PageType, "sales", "MASTER", metric.MetricID, (int)MaxDashboards.INDICATORTYPE.ANGULAR_GAUGE));
+		}
+
+		[Theory]
+		[InlineData(MaxDashboards.INDICATORTYPE.ANGULAR_GAUGE)]
+		[InlineData(MaxDashboards.INDICATORTYPE.LINEAR_GAUGE)]
+		[InlineData(MaxDashboards.INDICATORTYPE.NUMERIC_GAUGE)]
+		[InlineData(MaxDashboards.INDICATORTYPE.NUMERIC_LED)]
+		[InlineData(MaxDashboards.INDICATORTYPE.THERMOMETER)]
+		[InlineData(MaxDashboards.INDICATORTYPE.COLOR_BAR)]
+		public void GaugesAreDrawnAtTheIndicatorsSize(MaxDashboards.INDICATORTYPE type)
+		{
+			MaxDashboards generator = new MaxDashboards();
+			MetricProperties metric;
+			DashboardProperties dashboard = SaveDashboardWithIndicator(generator, (int)type, out metric);
+			using (Bitmap image = Image(generator, dashboard))
+				Assert.True(image.Width >= 162 && image.Height >= 100, image.Size.ToString());
+		}
+
+		[Fact]
+		public void SalesTeamsOfTheUserAreTheOnesLedOrJoined()
+		{
+			SalesTeam north = new SalesTeam(), south = new SalesTeam();
+			north.Name.Value = "North";
+			south.Name.Value = "South";
+			new AbStore(Path.Combine(folder.Path, "sales.db")).Save(north);
+			new AbStore(Path.Combine(folder.Path, "sales.db")).Save(south);
+			string masterKey = User.GetUserKeyFromId("MASTER"), annKey = User.GetUserKeyFromId("ANN");
+			AddMember(north.Key, masterKey, TeamMemberRoles.Leader);
+			AddMember(north.Key, annKey, TeamMemberRoles.Member);
+			AddMember(south.Key, masterKey, TeamMemberRoles.Member);
+
+			OptionList led = new OptionList(), ledUsers = new OptionList();
+			master.CreateQuotaAccess(login).ReadSalesTeamsForLoggedInUser(false, ref led, ref ledUsers);
+			Assert.Equal("North", ((Option)Assert.Single(led)).DisplayValue);
+			Assert.Equal(annKey, ((Option)Assert.Single(ledUsers)).FieldValue);
+
+			OptionList joined = new OptionList(), joinedUsers = new OptionList();
+			master.CreateQuotaAccess(login).ReadSalesTeamsForLoggedInUser(true, ref joined, ref joinedUsers);
+			Assert.Equal(2, joined.Count);
+		}
+
+		private void AddMember(string teamKey, string userKey, TeamMemberRoles role)
+		{
+			TeamMember member = new TeamMember();
+			member.TeamKey.Value = teamKey;
+			member.UserKey.Value = userKey;
+			member.MemberRole = role;
+			new AbStore(Path.Combine(folder.Path, "sales.db")).Save(member);
+		}
+	}
+}
