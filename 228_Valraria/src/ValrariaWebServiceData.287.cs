@@ -12,7 +12,7 @@ public partial class ValrariaWebServiceData : WebService
     /// unhandled.
     /// </summary>
     [WebMethod]
-    public bool EmailAccessGetGroupListForLoggedInUser(string sLoginString, ref ActualWebService.Group[] ReturnValue, out ActualWebService.ErrorMessage errMsg)
+    public bool EmailAccessGetGroupListForLoggedInUser(string sLoginString, ref ActualWebService.Group[] ReturnValue, out ErrorMessage errMsg)
     {
         // Stays true unless an MxException is caught; errMsg is null on success.
         bool bRetVal = true;
@@ -88,7 +88,7 @@ public partial class ValrariaWebServiceData : WebService
 			// On failure ReturnValue keeps whatever the caller passed in, or a partly filled array
 			// if the copy loop had started.
 			bRetVal = false;
-			errMsg = new ActualWebService.ErrorMessage();
+			errMsg = new ErrorMessage();
 			errMsg.Detail = ex.ErrorDetail;
 			errMsg.Message = ex.ErrorMessage;
 		}
@@ -101,7 +101,7 @@ public partial class ValrariaWebServiceData : WebService
     /// from the CRM error.
     /// </summary>
     [WebMethod]
-    public bool NoteAccessReadFiscalYearStartMonth(string sLoginString, ref ActualWebService.FiscalYearStartMonth ReturnValue, out ActualWebService.ErrorMessage errMsg)
+    public bool NoteAccessReadFiscalYearStartMonth(string sLoginString, ref ActualWebService.FiscalYearStartMonth ReturnValue, out ErrorMessage errMsg)
     {
         bool bRetVal = true;
         errMsg = null;
@@ -121,7 +121,7 @@ public partial class ValrariaWebServiceData : WebService
 			// On failure ReturnValue keeps the value the caller passed in, because the error is
 			// raised before it is assigned.
 			bRetVal = false;
-			errMsg = new ActualWebService.ErrorMessage();
+			errMsg = new ErrorMessage();
 			errMsg.Detail = ex.ErrorDetail;
 			errMsg.Message = ex.ErrorMessage;
 		}

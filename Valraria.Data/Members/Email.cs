@@ -138,6 +138,15 @@ namespace Valraria.Data
 			return System.Web.HttpUtility.HtmlDecode(s).Trim();
 		}
 
+		/// <summary>Logs a note of a sent e-mail to the record (the key names it whatever its kind).</summary>
+		public void InsertEmailNote(string parentKey, string to, string cc, string bcc, string subject, string body, bool includeBody, string noteText, bool savedAsDocument, int entityType)
+		{
+			InsertEmailNote(parentKey, to, cc, bcc, subject, body, includeBody, noteText, savedAsDocument);
+		}
+
+		/// <summary>Stores the e-mail record in the address book.</summary>
+		public void Insert(Email email) { InsertObject(email); }
+
 		/// <summary>Logs a note of a sent e-mail to the record: recipients and subject, the user's text, and the body when asked.</summary>
 		public void InsertEmailNote(string parentKey, string to, string cc, string bcc, string subject, string body, bool includeBody, string noteText, bool savedAsDocument)
 		{
@@ -411,6 +420,19 @@ namespace Valraria.Data
 			if (fieldValue == null || !fieldValue.StartsWith("C.", StringComparison.Ordinal)) return false;
 			System.Reflection.FieldInfo f = typeof(Contact).GetField(fieldValue.Substring(2));
 			return f != null && typeof(MxField).IsAssignableFrom(f.FieldType);
+		}
+	}
+
+	public partial class RightAccess
+	{
+		public RightList GetSecurityPrintingListByOwner(string ownerKey) { return GetPrintingList(ownerKey); }
+
+		/// <summary>The owner's privilege of the code; Default when the owner has none stored.</summary>
+		public SecurityPrivilege GetRightPrivilege(string ownerKey, RightCodePrivileges rightCode)
+		{
+			SecurityPrivilege p = new SecurityPrivilege();
+			p.RightCode = rightCode;
+			return Store.Read<SecurityPrivilege>(ownerKey + "|" + RightName(p)) ?? p;
 		}
 	}
 
