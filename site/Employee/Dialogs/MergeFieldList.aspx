@@ -1,0 +1,14 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="Valraria.Employee.Dialogs.MergeFieldList" %>
+<!DOCTYPE html>
+<html>
+<head runat="server"><title></title></head>
+<body>
+<form id="FieldsList" runat="server">
+<span id="pageTitle" runat="server"></span>
+<span id="lblWait" runat="server"></span>
+<asp:Panel ID="LoadingPanel" runat="server"></asp:Panel>
+<asp:TreeView ID="TreeViewControl" runat="server" />
+<asp:Panel ID="TreeViewPanel" runat="server"></asp:Panel>
+</form>
+</body>
+</html>
