@@ -1,0 +1,190 @@
+using System;
+using System.Collections;
+using System.IO;
+using System.Reflection;
+using System.Web;
+using System.Web.SessionState;
+using System.Web.UI;
+using Dart.PowerTCP.Mail;
+using Valraria.Data;
+using Xunit;
+
+namespace Valraria.Tests
+{
+	/// <summary>
+	/// E-mail through the local mail server that CI starts (.ci/run): mail taken on 127.0.0.1 by SMTP
+	/// (MAIL_SMTP_PORT, 10025) reaches the recipient's mailbox served by IMAP (MAIL_IMAP_PORT, 10143).
+	/// </summary>
+	[Collection("data folder")]
+	public class EmailPagesTests : IDisposable
+	{
+		private const string Address = "master@example.com", Password = "secret";
+		private static readonly int SmtpPort = Port("MAIL_SMTP_PORT", 10025), ImapPort = Port("MAIL_IMAP_PORT", 10143);
+		private readonly DataFolder folder = new DataFolder();
+		private readonly AddressBookMaster master;
+		private readonly string login;
+		private readonly Company acme = new Company();
+
+		private static int Port(string name, int port) { int p; return int.TryParse(Environment.GetEnvironmentVariable(name), out p) ? p : port; }
+
+		public EmailPagesTests()
+		{
+			AddressBookMaster.InitializeAddressBook("sales.db", "Sales", "sales.db", null, AddressBookMaster.MasterUserId, "SECRET", false);
+			foreach (AddressBook ab in new GlobalAccess().ReadAddressBookList()) master = new AddressBookMaster(ab.Key);
+			login = master.Login("MASTER", "SECRET");
+			UserAccess users = master.CreateUserAccess(login);
+			User user = users.ReadLoggedInUser();
+			user.Details.EmailAddress.Value = Address;
+			users.Update(user);
+			acme.CompanyName.Value = "Acme";
+			acme.EmailAddress1.Value = Address;
+			master.CreateAbEntryAccess(login).Insert(acme);
+		}
+
+		public void Dispose()
+		{
+			HttpContext.Current = null;
+			folder.Dispose();
+		}
+
+		/// <summary>The address book's mail set-up, as the Employee portal's login reads it.</summary>
+		private void SetUpMailServer()
+		{
+			ConfigSettingAccess settings = master.CreateConfigSettingAccess(login);
+			foreach (object[] s in new object[][] { new object[] { "SmtpServer", "127.0.0.1" }, new object[] { "SmtpServerPort", SmtpPort } })
+			{
+				ConfigSetting setting = new ConfigSetting();
+				setting.ApplicationCode.Value = "MA_EMPLOYEE";
+				setting.TaskCode.Value = "";
+				setting.KeyCode.Value = (string)s[0];
+				if (s[1] is int) setting.IntegerValue.Value = (int)s[1]; else setting.StringValue.Value = (string)s[1];
+				settings.Insert(setting);
+			}
+		}
+
+		private static Imap Mailbox(string name)
+		{
+			Imap imap = new Imap();
+			imap.Login("127.0.0.1", ImapPort, "", 0, Address, Password);
+			imap.Examine(name);
+			return imap;
+		}
+
+		/// <summary>The messages of the mailbox with the subject, waiting a little for the server to deliver them.</summary>
+		private static ImapMessage[] Find(Imap imap, string mailbox, string subject)
+		{
+			ImapMessage[] found = new ImapMessage[0];
+			for (int i = 0; i < 50 && found.Length == 0; i++)
+			{
+				imap.Examine(mailbox);
+				found = imap.CurrentMailbox.Search(new ArrayList { new ImapSearchParameter(ImapCriterion.Subject, subject) });
+				if (found.Length == 0) System.Threading.Thread.Sleep(100);
+			}
+			return found;
+		}
+
+		private void Send(string subject, bool saveAsDocument)
+		{
+			master.CreateEmailAccess(login).SendTextEmail(acme.Key, acme.EmailAddress1.Value, new ArrayList(), new ArrayList(), new ArrayList(),
+				subject, "Hello Acme", null, 1, true, "Offer sent", saveAsDocument, true);
+		}
+
+		/// <summary>A request of the Employee portal's session, logged in as MASTER, with the page that handles it.</summary>
+		private HttpSessionState Request(Page page, string path)
+		{
+			HttpContext context = new HttpContext(new HttpRequest(Path.GetFileName(path), "http://localhost/Employee/" + path, ""), new HttpResponse(new StringWriter()));
+			SessionStateUtility.AddHttpSessionStateToContext(context, new HttpSessionStateContainer("mail", new SessionStateItemCollection(), new HttpStaticObjectsCollection(), 20, false, HttpCookieMode.UseCookies, SessionStateMode.InProc, false));
+			context.Handler = page;
+			HttpContext.Current = context;
+			context.Session["maxAb"] = master;
+			context.Session["loginString"] = login;
+			context.Session["loggedInUser"] = master.CreateUserAccess(login).ReadLoggedInUser();
+			context.Session["StringResourceManager"] = new Valraria.Administrator.StrResourceMgr(Valraria.Administrator.CustomizationModuleType.CompanyManager, null, null, context);
+			return context.Session;
+		}
+
+		[Fact]
+		public void MailToAnEntryArrivesAtTheServerAndIsLoggedToTheEntry()
+		{
+			SetUpMailServer();
+			string subject = "Offer " + Guid.NewGuid().ToString("N");
+			Send(subject, false);
+			using (Imap imap = Mailbox("INBOX"))
+			{
+				ImapMessage[] found = Find(imap, "INBOX", subject);
+				Assert.Single(found);
+				Assert.Contains("Hello Acme", found[0].Message.Text);
+				Assert.Equal(Address, found[0].Message.From.Address);
+			}
+			Note note = (Note)Assert.Single(master.CreateNoteAccess(login).ReadList(""));
+			Assert.Equal(acme.Key, note.ParentKey.Value);
+			Assert.Contains(subject, note.Text.Value);
+			Assert.Contains("Offer sent", note.Text.Value);
+		}
+
+		[Fact]
+		public void MailSavedToTheEntryAsADocument()
+		{
+			SetUpMailServer();
+			Send("Contract", true);
+			Document document = (Document)Assert.Single(master.CreateDocumentAccess(login).ReadList(""));
+			Assert.Equal(acme.Key, document.ParentKey);
+			Assert.Equal("Contract", document.Description.Value);
+		}
+
+		[Fact]
+		public void MessageMovedToAFolderLeavesTheInbox()
+		{
+			SetUpMailServer();
+			string subject = "Move " + Guid.NewGuid().ToString("N");
+			Send(subject, false);
+			using (Imap imap = Mailbox("INBOX"))
+			{
+				imap.Command("CREATE \"Projects\"");
+				string uid = Assert.Single(Find(imap, "INBOX", subject)).Uid;
+				Valraria.Employee.Dialogs.Email.MoveTo page = new Valraria.Employee.Dialogs.Email.MoveTo();
+				HttpSessionState session = Request(page, "Dialogs/Email/MoveTo.aspx");
+				session["ImapConnection"] = imap;
+				session["emailWindowImapCriteria"] = new ArrayList { new ImapSearchParameter(ImapCriterion.Subject, subject) };
+				MethodInfo move = typeof(Valraria.Employee.Dialogs.Email.MoveTo).GetMethod("MoveMessages", BindingFlags.Instance | BindingFlags.NonPublic);
+				Assert.True((bool)move.Invoke(page, new object[] { imap, new ArrayList { uid }, "INBOX", "Projects" }));
+				Assert.Single(Find(imap, "Projects", subject));
+				imap.Examine("INBOX");
+				Assert.Empty(imap.CurrentMailbox.Search(new ArrayList { new ImapSearchParameter(ImapCriterion.Subject, subject) }));
+			}
+		}
+
+		[Fact]
+		public void TemplateMergeFillsTheEntrysFields()
+		{
+			DocumentAccess documents = master.CreateDocumentAccess(login);
+			TemplateDocument template = new TemplateDocument();
+			template.Description.Value = "Welcome";
+			template.TemplateType.Value = ".txt";
+			template.TemplateText.Value = "Dear [Company Name], welcome.";
+			documents.InsertTemplateDocument(template, "");
+			TemplateDocument stored = (TemplateDocument)Assert.Single(documents.ReadTemplateDocumentList("TEXT", 0));
+			Assert.Empty(documents.ReadTemplateDocumentList("HTML", 0));
+			Valraria.Employee.ConvertMergeField merge = new Valraria.Employee.ConvertMergeField();
+			Request(merge, "Dialogs/EmailDialog/SendEmail.aspx");
+			string text = merge.ConvertMergeFieldToValue(stored.TemplateText.Value, acme.Key, "", "", (Valraria.Administrator.StrResourceMgr)HttpContext.Current.Session["StringResourceManager"], "TEXT");
+			Assert.Equal("Dear Acme, welcome.", text);
+		}
+
+		[Fact]
+		public void TemplateWithoutANameIsRefused()
+		{
+			TemplateDocument template = new TemplateDocument();
+			template.TemplateType.Value = ".html";
+			Assert.Throws<MxValidationException>(() => master.CreateDocumentAccess(login).InsertTemplateDocument(template, ""));
+		}
+
+		[Fact]
+		public void SendingWithoutAMailServerIsRefused()
+		{
+			MxValidationException e = Assert.Throws<MxValidationException>(() => Send("No server", false));
+			Assert.Contains("mail server", e.Message);
+			Assert.Empty(master.CreateNoteAccess(login).ReadList(""));
+		}
+	}
+}
