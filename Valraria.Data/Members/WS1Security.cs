@@ -268,12 +268,11 @@ namespace Valraria.Data
 			SaveUserString(userKey, "DefaultEmailTemplate" + format, emailTemplateKey);
 		}
 
-		/// <summary>The user's default e-mail template of the format; fails when none is set.</summary>
+		/// <summary>The user's default e-mail template of the format; null when none is set (or it was deleted).</summary>
 		public TemplateDocument GetDefaultEmailTemplate(string userKey, string format)
 		{
 			string key = UserString(userKey, "DefaultEmailTemplate" + format);
-			if (key.Length == 0) throw new MxRecordNotFoundException("No default e-mail template is set.");
-			return ReadObject<TemplateDocument>(key);
+			return key.Length == 0 ? null : Store.Read<TemplateDocument>(key);
 		}
 	}
 
