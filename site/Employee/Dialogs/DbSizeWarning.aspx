@@ -9,7 +9,7 @@
 <asp:Table ID="tblItems" runat="server" />
 <p><asp:Label ID="lblSuggestionFoot" runat="server" /></p>
 <p><asp:CheckBox ID="chkNotAgain" runat="server" /></p>
-<asp:Button ID="btnClose" runat="server" />
+<asp:Button ID="btnClose" runat="server" OnClick="btnClose_Click" />
 </form>
 </body>
 </html>
