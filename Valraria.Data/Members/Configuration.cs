@@ -76,9 +76,10 @@ namespace Valraria.Data
 					v.Value.Value = value;
 					SaveObject(v);
 					string typeId = d.TypeId.ToString(CultureInfo.InvariantCulture);
-					if (!changed.Contains(typeId)) { changed.Add(typeId); more = true; }
+					if (!changed.Contains(typeId)) changed.Add(typeId);
+					more = true;
 				}
-				if (all || !more) break;
+				if (!more) break;
 			}
 		}
 
