@@ -208,7 +208,7 @@ namespace Valraria.Data
 			}
 		}
 
-		/// <summary>"metricId=value;" or, grouped, "group=value;" for each group, sorted by group (or by value when sortBy is "VALUE"); sortOrder 1 sorts down.</summary>
+		/// <summary>"metricId=value;" or, grouped, "metricId=group[s|e|p]value[s|e|p]group[s|e|p]value;" (as the dashboard pages read it), sorted by group (or by value when sortBy is "VALUE"); sortOrder 1 sorts down.</summary>
 		internal static string Value(string metricId, List<Dictionary<string, string>> records, string function, string primaryField, string groupBy, string sortBy, int sortOrder)
 		{
 			if (string.IsNullOrEmpty(groupBy))
@@ -229,9 +229,9 @@ namespace Valraria.Data
 			foreach (KeyValuePair<string, List<double>> g in groups) pairs.Add(new KeyValuePair<string, double>(g.Key, Apply(function, g.Value)));
 			if (string.Equals(sortBy, "VALUE", StringComparison.OrdinalIgnoreCase)) pairs.Sort((a, b) => a.Value.CompareTo(b.Value));
 			if (sortOrder == 1) pairs.Reverse();
-			StringBuilder sb = new StringBuilder();
-			foreach (KeyValuePair<string, double> p in pairs) sb.Append(p.Key).Append('=').Append(p.Value.ToString(CultureInfo.InvariantCulture)).Append(';');
-			return sb.ToString();
+			List<string> parts = new List<string>();
+			foreach (KeyValuePair<string, double> p in pairs) { parts.Add(p.Key); parts.Add(p.Value.ToString(CultureInfo.InvariantCulture)); }
+			return metricId + "=" + string.Join("[s|e|p]", parts) + ";";
 		}
 
 		/// <summary>The fields (',' or ';' separated) of at most rows records (all when rows is 0 or less), sorted by sortBy; sortOrder 1 sorts down.</summary>

@@ -37,7 +37,13 @@ namespace Valraria.Data
 
 	public partial class SearchCatalogAccess
 	{
-		public SearchCatalogList ReadList(string search) { return ReadObjects<SearchCatalog, SearchCatalogList>(search); }
+		public SearchCatalogList ReadList(string search)
+		{
+			// a new object's key (the pages' new Opportunity().Key, ...) asks for the saved searches of its kind: they keep no kind of their own, so all of them
+			MxSearchString.Node n = MxSearchString.Parse(search);
+			if (n != null && n.Op == "KEY" && !new MxKey(n.Args.Count > 0 ? n.Args[0] : "").IsForObject("SearchCatalog")) search = null;
+			return ReadObjects<SearchCatalog, SearchCatalogList>(search);
+		}
 	}
 
 	public partial class ColumnSetupAccess
