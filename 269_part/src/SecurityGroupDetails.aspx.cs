@@ -899,17 +899,17 @@ public partial class Content_SecurityGroupDetails :MaxAdminContentPage
                         RightValues oldPublicVal = (RightValues)ViewState["__OldAllowPublicEntriesVal"];
                         RightValues oldPrivateVal = (RightValues)ViewState["__OldAllowPrivateEntriesVal"];
 
-                        if ((oldPublicVal != publicVal && publicVal == RightValues.Full) ||
-                            (oldPrivateVal != privateVal && privateVal == RightValues.Full)
+                        if ((oldPublicVal != publicVal && publicVal == RightValues.Grant) ||
+                            (oldPrivateVal != privateVal && privateVal == RightValues.Grant)
                             )
                         {
                             updtAllowPubEntries = true;
 
-                            if (publicVal == RightValues.Full)
+                            if (publicVal == RightValues.Grant)
                             {
                                 updtPublic = true;
                             }
-                            else if (privateVal == RightValues.Full)
+                            else if (privateVal == RightValues.Grant)
                             {
                                 updtExpire = true;
                             }
@@ -972,14 +972,14 @@ public partial class Content_SecurityGroupDetails :MaxAdminContentPage
                             updtReset = true;
                             lblMessage.Text = m_StrResMgr.GetString(-1, "MSG_SG_ADDUSER_PUBLICCONFLICT");
 
-                            UpdatePrivilegeList(userKey, RightValues.Limited, RightValues.Full);
+                            UpdatePrivilegeList(userKey, RightValues.Deny, RightValues.Grant);
                         }
                         else if (cc == ConflictCode.PrivateAllowanceConflict)
                         {
                             updtReset = true;
                             lblMessage.Text = m_StrResMgr.GetString(-1, "MSG_SG_ADDUSER_PRIVATECONFLICT");
 
-                            UpdatePrivilegeList(userKey, RightValues.Full, RightValues.Limited);
+                            UpdatePrivilegeList(userKey, RightValues.Grant, RightValues.Deny);
                         }
                         #endregion
                     }
@@ -988,12 +988,12 @@ public partial class Content_SecurityGroupDetails :MaxAdminContentPage
                         if (updtPublic == true)
                         {
                             lblMessage.Text = m_StrResMgr.GetString(-1, "MSG_SG_ALLOWPUBLIC_OFF");
-                            UpdatePrivilegeList(userKey, RightValues.Limited, RightValues.Full);
+                            UpdatePrivilegeList(userKey, RightValues.Deny, RightValues.Grant);
                         }
                         else if (updtExpire == true)
                         {
                             lblMessage.Text = m_StrResMgr.GetString(-1, "MSG_SG_ALLOWPRIVATE_OFF");
-                            UpdatePrivilegeList(userKey, RightValues.Full, RightValues.Limited);
+                            UpdatePrivilegeList(userKey, RightValues.Grant, RightValues.Deny);
                         }
                     }
 
@@ -1097,12 +1097,12 @@ public partial class Content_SecurityGroupDetails :MaxAdminContentPage
         RightList grpPrivList = gpAccess.GetGroupPrivilegeRights(groupKey);
         foreach (SecurityPrivilege item in grpPrivList)
         {
-            if (item.RightCode == RightCodePrivileges.AllowPublicEntries && item.Access == RightValues.Full)
+            if (item.RightCode == RightCodePrivileges.AllowPublicEntries && item.Access == RightValues.Grant)
             {
                 gpPublicAllow = true;
                 break;
             }
-            if (item.RightCode == RightCodePrivileges.AllowPrivateEntries && item.Access == RightValues.Full)
+            if (item.RightCode == RightCodePrivileges.AllowPrivateEntries && item.Access == RightValues.Grant)
             {
                 gpPrivateAllow = true;
                 break;

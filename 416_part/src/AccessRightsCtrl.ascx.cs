@@ -250,12 +250,12 @@ public partial class Controls_AccessRightsCtrl : System.Web.UI.UserControl
         m_PerTbl.Rows.Add(dr);
 
         dr = m_PerTbl.NewRow();
-        dr["Id"] = RightCodePermissions.UserDefinedFields;
+        dr["Id"] = RightCodePermissions.UDFs;
         dr["Read"] = dr["Insert"] = dr["Modify"] = dr["Delete"] = TriStateCheckBox.CheckState.Checked;
         m_PerTbl.Rows.Add(dr);
 
         dr = m_PerTbl.NewRow();
-        dr["Id"] = RightCodePermissions.UserDefinedFieldsSetup;
+        dr["Id"] = RightCodePermissions.UdfSetup;
         dr["Read"] = dr["Insert"] = dr["Modify"] = dr["Delete"] = TriStateCheckBox.CheckState.Checked;
         m_PerTbl.Rows.Add(dr);
 
@@ -270,22 +270,22 @@ public partial class Controls_AccessRightsCtrl : System.Web.UI.UserControl
         m_PerTbl.Rows.Add(dr);
 
         dr = m_PerTbl.NewRow();
-        dr["Id"] = RightCodePermissions.MailAddress;
+        dr["Id"] = RightCodePermissions.MailingAddress;
         dr["Read"] = dr["Insert"] = dr["Modify"] = dr["Delete"] = TriStateCheckBox.CheckState.Checked;
         m_PerTbl.Rows.Add(dr);
 
         dr = m_PerTbl.NewRow();
-        dr["Id"] = RightCodePermissions.ContentLibrary;
+        dr["Id"] = RightCodePermissions.CompanyLibrary;
         dr["Read"] = dr["Insert"] = dr["Modify"] = dr["Delete"] = TriStateCheckBox.CheckState.Checked;
         m_PerTbl.Rows.Add(dr);
 
         dr = m_PerTbl.NewRow();
-        dr["Id"] = RightCodePermissions.OrdersDesk;
+        dr["Id"] = RightCodePermissions.OrderDesk;
         dr["Read"] = dr["Insert"] = dr["Modify"] = dr["Delete"] = TriStateCheckBox.CheckState.Checked;
         m_PerTbl.Rows.Add(dr);
 
         dr = m_PerTbl.NewRow();
-        dr["Id"] = RightCodePermissions.SalesPipeline;
+        dr["Id"] = RightCodePermissions.Opportunities;
         dr["Read"] = dr["Insert"] = dr["Modify"] = dr["Delete"] = TriStateCheckBox.CheckState.Checked;
         m_PerTbl.Rows.Add(dr);
 
@@ -300,7 +300,7 @@ public partial class Controls_AccessRightsCtrl : System.Web.UI.UserControl
         m_PerTbl.Rows.Add(dr);
 
         dr = m_PerTbl.NewRow();
-        dr["Id"] = RightCodePermissions.CaseManagement;
+        dr["Id"] = RightCodePermissions.CustomerService;
         dr["Read"] = dr["Insert"] = dr["Modify"] = dr["Delete"] = TriStateCheckBox.CheckState.Checked;
         m_PerTbl.Rows.Add(dr);
 
@@ -310,7 +310,7 @@ public partial class Controls_AccessRightsCtrl : System.Web.UI.UserControl
         m_PerTbl.Rows.Add(dr);
 
         dr = m_PerTbl.NewRow();
-        dr["Id"] = RightCodePermissions.UserGroupsSetup;
+        dr["Id"] = RightCodePermissions.UserAndGroupSetup;
         dr["Read"] = dr["Insert"] = dr["Modify"] = dr["Delete"] = TriStateCheckBox.CheckState.Checked;
         m_PerTbl.Rows.Add(dr);
 
@@ -332,7 +332,7 @@ public partial class Controls_AccessRightsCtrl : System.Web.UI.UserControl
         m_PerTbl.Rows.Add(dr);
 
         dr = m_PerTbl.NewRow();
-        dr["Id"] = RightCodePermissions.DashboardLibrary;
+        dr["Id"] = RightCodePermissions.Dashboard;
         dr["Read"] = dr["Insert"] = dr["Modify"] = dr["Delete"] = TriStateCheckBox.CheckState.Checked;
         m_PerTbl.Rows.Add(dr);
     }
@@ -341,22 +341,22 @@ public partial class Controls_AccessRightsCtrl : System.Web.UI.UserControl
     private void InitPrivilegeGrid()
     {
         DataRow dr = m_PriTbl.NewRow();
-        dr["Id"] = RightCodePrivileges.AllowChangeForEveryOthersItems;
+        dr["Id"] = RightCodePrivileges.AllowGlobalEdit;
         dr["Access"] = TriStateCheckBox.CheckState.Checked;
         m_PriTbl.Rows.Add(dr);
 
         dr = m_PriTbl.NewRow();
-        dr["Id"] = RightCodePrivileges.AllowPublicEntryToNotes;
+        dr["Id"] = RightCodePrivileges.AllowPublicEntries;
         dr["Access"] = TriStateCheckBox.CheckState.Checked;
         m_PriTbl.Rows.Add(dr);
 
         dr = m_PriTbl.NewRow();
-        dr["Id"] = RightCodePrivileges.AllowPrivateEntryToNotes;
+        dr["Id"] = RightCodePrivileges.AllowPrivateEntries;
         dr["Access"] = TriStateCheckBox.CheckState.Checked;
         m_PriTbl.Rows.Add(dr);
 
         dr = m_PriTbl.NewRow();
-        dr["Id"] = RightCodePrivileges.AllowMassTransfer;
+        dr["Id"] = RightCodePrivileges.AllowTransfer;
         dr["Access"] = TriStateCheckBox.CheckState.Checked;
         m_PriTbl.Rows.Add(dr);
 
@@ -371,7 +371,7 @@ public partial class Controls_AccessRightsCtrl : System.Web.UI.UserControl
         m_PriTbl.Rows.Add(dr);
 
         dr = m_PriTbl.NewRow();
-        dr["Id"] = RightCodePrivileges.AllowSync;
+        dr["Id"] = RightCodePrivileges.AllowSyncContacts;
         dr["Access"] = TriStateCheckBox.CheckState.Checked;
         m_PriTbl.Rows.Add(dr);
 
@@ -381,32 +381,32 @@ public partial class Controls_AccessRightsCtrl : System.Web.UI.UserControl
         m_PriTbl.Rows.Add(dr);
 
         dr = m_PriTbl.NewRow();
-        dr["Id"] = RightCodePrivileges.ModifyNotePropertiesControl;
+        dr["Id"] = RightCodePrivileges.ModifyNoteProperties;
         dr["Access"] = TriStateCheckBox.CheckState.Checked;
         m_PriTbl.Rows.Add(dr);
 
         dr = m_PriTbl.NewRow();
-        dr["Id"] = RightCodePrivileges.ModifyDistributionFields;
+        dr["Id"] = RightCodePrivileges.ModifyDistributionField;
         dr["Access"] = TriStateCheckBox.CheckState.Checked;
         m_PriTbl.Rows.Add(dr);
 
         dr = m_PriTbl.NewRow();
-        dr["Id"] = RightCodePrivileges.ModifyOthersNotes;
+        dr["Id"] = RightCodePrivileges.ModifyAndDelNotesOfOthers;
         dr["Access"] = TriStateCheckBox.CheckState.Checked;
         m_PriTbl.Rows.Add(dr);
 
         dr = m_PriTbl.NewRow();
-        dr["Id"] = RightCodePrivileges.ModifyOthersPrivateEntryItems;
+        dr["Id"] = RightCodePrivileges.ModifyPrivateEntriesOfOthers;
         dr["Access"] = TriStateCheckBox.CheckState.Checked;
         m_PriTbl.Rows.Add(dr);
 
         dr = m_PriTbl.NewRow();
-        dr["Id"] = RightCodePrivileges.ModifyOthersGeneralInfoFields;
+        dr["Id"] = RightCodePrivileges.ModifyGeneralInfoOfOthers;
         dr["Access"] = TriStateCheckBox.CheckState.Checked;
         m_PriTbl.Rows.Add(dr);
 
         dr = m_PriTbl.NewRow();
-        dr["Id"] = RightCodePrivileges.AllowManageCurrency;
+        dr["Id"] = RightCodePrivileges.AllowManageCurrrencies;
         dr["Access"] = TriStateCheckBox.CheckState.Checked;
         m_PriTbl.Rows.Add(dr);
     }
@@ -420,17 +420,17 @@ public partial class Controls_AccessRightsCtrl : System.Web.UI.UserControl
         m_RolTbl.Rows.Add(dr);
 
         dr = m_RolTbl.NewRow();
-        dr["Id"] = RightCodeUserRoles.CaseManager;
+        dr["Id"] = RightCodeUserRoles.CustomerServiceManager;
         dr["Access"] = TriStateCheckBox.CheckState.Checked;
         m_RolTbl.Rows.Add(dr);
 
         dr = m_RolTbl.NewRow();
-        dr["Id"] = RightCodeUserRoles.CaseRepresentative;
+        dr["Id"] = RightCodeUserRoles.CustomerServiceRepresentative;
         dr["Access"] = TriStateCheckBox.CheckState.Checked;
         m_RolTbl.Rows.Add(dr);
 
         dr = m_RolTbl.NewRow();
-        dr["Id"] = RightCodeUserRoles.KBApprover;
+        dr["Id"] = RightCodeUserRoles.KnowledgeBaseApprover;
         dr["Access"] = TriStateCheckBox.CheckState.Checked;
         m_RolTbl.Rows.Add(dr);
 
@@ -479,7 +479,7 @@ public partial class Controls_AccessRightsCtrl : System.Web.UI.UserControl
         m_PrnTbl.Rows.Add(dr);
 
         dr = m_PrnTbl.NewRow();
-        dr["Id"] = RightCodePrintings.CustomReports;
+        dr["Id"] = RightCodePrintings.CustomReport;
         dr["Access"] = TriStateCheckBox.CheckState.Checked;
         m_PrnTbl.Rows.Add(dr);
     }
@@ -664,7 +664,7 @@ public partial class Controls_AccessRightsCtrl : System.Web.UI.UserControl
                 }
                 for (int i = 0; i < m_RolTbl.Rows.Count; i++)
                 {
-                    if ((RightCodeUserRoles)m_RolTbl.Rows[i]["Id"] == RightCodeUserRoles.KBApprover)
+                    if ((RightCodeUserRoles)m_RolTbl.Rows[i]["Id"] == RightCodeUserRoles.KnowledgeBaseApprover)
                     {
                         m_RolTbl.Rows[i].Delete();
                         break;
@@ -806,11 +806,11 @@ public partial class Controls_AccessRightsCtrl : System.Web.UI.UserControl
             // list throws InvalidCastException.
             foreach (SecurityPrivilege privilege in userRightModifyList)
             {
-                if (privilege.RightCode == RightCodePrivileges.AllowPublicEntryToNotes && privilege.Access == RightValues.DenyAccess)
+                if (privilege.RightCode == RightCodePrivileges.AllowPublicEntries && privilege.Access == RightValues.Deny)
                 {
                     hasPrivilege1 = false;
                 }
-                if (privilege.RightCode == RightCodePrivileges.AllowPrivateEntryToNotes && privilege.Access == RightValues.DenyAccess)
+                if (privilege.RightCode == RightCodePrivileges.AllowPrivateEntries && privilege.Access == RightValues.Deny)
                 {
                     hasPrivilege2 = false;
                 }
@@ -825,13 +825,13 @@ public partial class Controls_AccessRightsCtrl : System.Web.UI.UserControl
                 // these changed values too.
                 foreach (SecurityPrivilege privilege in privilegeList)
                 {
-                    if (privilege.RightCode == RightCodePrivileges.AllowPublicEntryToNotes)
+                    if (privilege.RightCode == RightCodePrivileges.AllowPublicEntries)
                     {
-                        privilege.Access = RightValues.Allow;
+                        privilege.Access = RightValues.Grant;
                     }
-                    if (privilege.RightCode == RightCodePrivileges.AllowPrivateEntryToNotes)
+                    if (privilege.RightCode == RightCodePrivileges.AllowPrivateEntries)
                     {
-                        privilege.Access = RightValues.AllowUseIndividualProfile;
+                        privilege.Access = RightValues.Default;
                     }
                 }
             }
@@ -868,29 +868,29 @@ public partial class Controls_AccessRightsCtrl : System.Web.UI.UserControl
                 // A value outside the three handled cases leaves that cell unchanged.
                 switch (permission.Read)
                 {
-                    case RightValues.DenyAccess: dr["Read"] = TriStateCheckBox.CheckState.Unchecked; break;
-                    case RightValues.AllowUseIndividualProfile: dr["Read"] = TriStateCheckBox.CheckState.Grayed; break;
-                    case RightValues.Allow: dr["Read"] = TriStateCheckBox.CheckState.Checked; break;
+                    case RightValues.Deny: dr["Read"] = TriStateCheckBox.CheckState.Unchecked; break;
+                    case RightValues.Default: dr["Read"] = TriStateCheckBox.CheckState.Grayed; break;
+                    case RightValues.Grant: dr["Read"] = TriStateCheckBox.CheckState.Checked; break;
                 }
 
                 switch (permission.Insert)
                 {
-                    case RightValues.DenyAccess: dr["Insert"] = TriStateCheckBox.CheckState.Unchecked; break;
-                    case RightValues.AllowUseIndividualProfile: dr["Insert"] = TriStateCheckBox.CheckState.Grayed; break;
-                    case RightValues.Allow: dr["Insert"] = TriStateCheckBox.CheckState.Checked; break;
+                    case RightValues.Deny: dr["Insert"] = TriStateCheckBox.CheckState.Unchecked; break;
+                    case RightValues.Default: dr["Insert"] = TriStateCheckBox.CheckState.Grayed; break;
+                    case RightValues.Grant: dr["Insert"] = TriStateCheckBox.CheckState.Checked; break;
                 }
 
                 switch (permission.Modify)
                 {
-                    case RightValues.DenyAccess: dr["Modify"] = TriStateCheckBox.CheckState.Unchecked; break;
-                    case RightValues.AllowUseIndividualProfile: dr["Modify"] = TriStateCheckBox.CheckState.Grayed; break;
-                    case RightValues.Allow: dr["Modify"] = TriStateCheckBox.CheckState.Checked; break;
+                    case RightValues.Deny: dr["Modify"] = TriStateCheckBox.CheckState.Unchecked; break;
+                    case RightValues.Default: dr["Modify"] = TriStateCheckBox.CheckState.Grayed; break;
+                    case RightValues.Grant: dr["Modify"] = TriStateCheckBox.CheckState.Checked; break;
                 }
                 switch (permission.Delete)
                 {
-                    case RightValues.DenyAccess: dr["Delete"] = TriStateCheckBox.CheckState.Unchecked; break;
-                    case RightValues.AllowUseIndividualProfile: dr["Delete"] = TriStateCheckBox.CheckState.Grayed; break;
-                    case RightValues.Allow: dr["Delete"] = TriStateCheckBox.CheckState.Checked; break;
+                    case RightValues.Deny: dr["Delete"] = TriStateCheckBox.CheckState.Unchecked; break;
+                    case RightValues.Default: dr["Delete"] = TriStateCheckBox.CheckState.Grayed; break;
+                    case RightValues.Grant: dr["Delete"] = TriStateCheckBox.CheckState.Checked; break;
                 }
             }
         }
@@ -913,9 +913,9 @@ public partial class Controls_AccessRightsCtrl : System.Web.UI.UserControl
             {
                 switch (privilege.Access)
                 {
-                    case RightValues.DenyAccess: dr["Access"] = TriStateCheckBox.CheckState.Unchecked; break;
-                    case RightValues.AllowUseIndividualProfile: dr["Access"] = TriStateCheckBox.CheckState.Grayed; break;
-                    case RightValues.Allow: dr["Access"] = TriStateCheckBox.CheckState.Checked; break;
+                    case RightValues.Deny: dr["Access"] = TriStateCheckBox.CheckState.Unchecked; break;
+                    case RightValues.Default: dr["Access"] = TriStateCheckBox.CheckState.Grayed; break;
+                    case RightValues.Grant: dr["Access"] = TriStateCheckBox.CheckState.Checked; break;
                 }
             }
         }
@@ -936,9 +936,9 @@ public partial class Controls_AccessRightsCtrl : System.Web.UI.UserControl
             {
                 switch (userRole.Access)
                 {
-                    case RightValues.DenyAccess: dr["Access"] = TriStateCheckBox.CheckState.Unchecked; break;
-                    case RightValues.AllowUseIndividualProfile: dr["Access"] = TriStateCheckBox.CheckState.Grayed; break;
-                    case RightValues.Allow: dr["Access"] = TriStateCheckBox.CheckState.Checked; break;
+                    case RightValues.Deny: dr["Access"] = TriStateCheckBox.CheckState.Unchecked; break;
+                    case RightValues.Default: dr["Access"] = TriStateCheckBox.CheckState.Grayed; break;
+                    case RightValues.Grant: dr["Access"] = TriStateCheckBox.CheckState.Checked; break;
                 }
             }
         }
@@ -959,9 +959,9 @@ public partial class Controls_AccessRightsCtrl : System.Web.UI.UserControl
             {
                 switch (printing.Access)
                 {
-                    case RightValues.DenyAccess: dr["Access"] = TriStateCheckBox.CheckState.Unchecked; break;
-                    case RightValues.AllowUseIndividualProfile: dr["Access"] = TriStateCheckBox.CheckState.Grayed; break;
-                    case RightValues.Allow: dr["Access"] = TriStateCheckBox.CheckState.Checked; break;
+                    case RightValues.Deny: dr["Access"] = TriStateCheckBox.CheckState.Unchecked; break;
+                    case RightValues.Default: dr["Access"] = TriStateCheckBox.CheckState.Grayed; break;
+                    case RightValues.Grant: dr["Access"] = TriStateCheckBox.CheckState.Checked; break;
                 }
             }
         }
@@ -980,32 +980,32 @@ public partial class Controls_AccessRightsCtrl : System.Web.UI.UserControl
             right.RightCode = (RightCodePermissions)Convert.ToInt16(((HiddenField)row.FindControl("hdfPerId")).Value);
             switch (((TriStateCheckBox)row.FindControl("tchPerRead")).Value)
             {
-                case TriStateCheckBox.CheckState.Checked: right.Read = RightValues.Allow; break;
-                case TriStateCheckBox.CheckState.Unchecked: right.Read = RightValues.DenyAccess; break;
-                case TriStateCheckBox.CheckState.Grayed: right.Read = RightValues.AllowUseIndividualProfile; break;
+                case TriStateCheckBox.CheckState.Checked: right.Read = RightValues.Grant; break;
+                case TriStateCheckBox.CheckState.Unchecked: right.Read = RightValues.Deny; break;
+                case TriStateCheckBox.CheckState.Grayed: right.Read = RightValues.Default; break;
                 // Any state outside the three known ones maps to DenyAccess.
-                default: right.Read = RightValues.DenyAccess; break;
+                default: right.Read = RightValues.Deny; break;
             }
             switch (((TriStateCheckBox)row.FindControl("tchPerInsert")).Value)
             {
-                case TriStateCheckBox.CheckState.Checked: right.Insert = RightValues.Allow; break;
-                case TriStateCheckBox.CheckState.Unchecked: right.Insert = RightValues.DenyAccess; break;
-                case TriStateCheckBox.CheckState.Grayed: right.Insert = RightValues.AllowUseIndividualProfile; break;
-                default: right.Insert = RightValues.DenyAccess; break;
+                case TriStateCheckBox.CheckState.Checked: right.Insert = RightValues.Grant; break;
+                case TriStateCheckBox.CheckState.Unchecked: right.Insert = RightValues.Deny; break;
+                case TriStateCheckBox.CheckState.Grayed: right.Insert = RightValues.Default; break;
+                default: right.Insert = RightValues.Deny; break;
             }
             switch (((TriStateCheckBox)row.FindControl("tchPerModify")).Value)
             {
-                case TriStateCheckBox.CheckState.Checked: right.Modify = RightValues.Allow; break;
-                case TriStateCheckBox.CheckState.Unchecked: right.Modify = RightValues.DenyAccess; break;
-                case TriStateCheckBox.CheckState.Grayed: right.Modify = RightValues.AllowUseIndividualProfile; break;
-                default: right.Modify = RightValues.DenyAccess; break;
+                case TriStateCheckBox.CheckState.Checked: right.Modify = RightValues.Grant; break;
+                case TriStateCheckBox.CheckState.Unchecked: right.Modify = RightValues.Deny; break;
+                case TriStateCheckBox.CheckState.Grayed: right.Modify = RightValues.Default; break;
+                default: right.Modify = RightValues.Deny; break;
             }
             switch (((TriStateCheckBox)row.FindControl("tchPerDelete")).Value)
             {
-                case TriStateCheckBox.CheckState.Checked: right.Delete = RightValues.Allow; break;
-                case TriStateCheckBox.CheckState.Unchecked: right.Delete = RightValues.DenyAccess; break;
-                case TriStateCheckBox.CheckState.Grayed: right.Delete = RightValues.AllowUseIndividualProfile; break;
-                default: right.Delete = RightValues.DenyAccess; break;
+                case TriStateCheckBox.CheckState.Checked: right.Delete = RightValues.Grant; break;
+                case TriStateCheckBox.CheckState.Unchecked: right.Delete = RightValues.Deny; break;
+                case TriStateCheckBox.CheckState.Grayed: right.Delete = RightValues.Default; break;
+                default: right.Delete = RightValues.Deny; break;
             }
             rightList.Add(right);
         }
@@ -1026,10 +1026,10 @@ public partial class Controls_AccessRightsCtrl : System.Web.UI.UserControl
             right.RightCode = ((RightCodePrivileges)Convert.ToInt16(((HiddenField)row.FindControl("hdfPriId")).Value));
             switch (((TriStateCheckBox)row.FindControl("tchPriAccess")).Value)
             {
-                case TriStateCheckBox.CheckState.Checked: right.Access = RightValues.Allow; break;
-                case TriStateCheckBox.CheckState.Unchecked: right.Access = RightValues.DenyAccess; break;
-                case TriStateCheckBox.CheckState.Grayed: right.Access = RightValues.AllowUseIndividualProfile; break;
-                default: right.Access = RightValues.DenyAccess; break;
+                case TriStateCheckBox.CheckState.Checked: right.Access = RightValues.Grant; break;
+                case TriStateCheckBox.CheckState.Unchecked: right.Access = RightValues.Deny; break;
+                case TriStateCheckBox.CheckState.Grayed: right.Access = RightValues.Default; break;
+                default: right.Access = RightValues.Deny; break;
             }
             rightList.Add(right);
         }
@@ -1048,10 +1048,10 @@ public partial class Controls_AccessRightsCtrl : System.Web.UI.UserControl
             right.RightCode = (RightCodeUserRoles)Convert.ToInt16(((HiddenField)row.FindControl("hdfRolId")).Value);
             switch (((TriStateCheckBox)row.FindControl("tchRolAccess")).Value)
             {
-                case TriStateCheckBox.CheckState.Checked: right.Access = RightValues.Allow; break;
-                case TriStateCheckBox.CheckState.Unchecked: right.Access = RightValues.DenyAccess; break;
-                case TriStateCheckBox.CheckState.Grayed: right.Access = RightValues.AllowUseIndividualProfile; break;
-                default: right.Access = RightValues.DenyAccess; break;
+                case TriStateCheckBox.CheckState.Checked: right.Access = RightValues.Grant; break;
+                case TriStateCheckBox.CheckState.Unchecked: right.Access = RightValues.Deny; break;
+                case TriStateCheckBox.CheckState.Grayed: right.Access = RightValues.Default; break;
+                default: right.Access = RightValues.Deny; break;
             }
             rightList.Add(right);
         }
@@ -1069,10 +1069,10 @@ public partial class Controls_AccessRightsCtrl : System.Web.UI.UserControl
             right.RightCode = (RightCodePrintings)Convert.ToInt16(((HiddenField)row.FindControl("hdfPrnId")).Value);
             switch (((TriStateCheckBox)row.FindControl("tchPrnAccess")).Value)
             {
-                case TriStateCheckBox.CheckState.Checked: right.Access = RightValues.Allow; break;
-                case TriStateCheckBox.CheckState.Unchecked: right.Access = RightValues.DenyAccess; break;
-                case TriStateCheckBox.CheckState.Grayed: right.Access = RightValues.AllowUseIndividualProfile; break;
-                default: right.Access = RightValues.DenyAccess; break;
+                case TriStateCheckBox.CheckState.Checked: right.Access = RightValues.Grant; break;
+                case TriStateCheckBox.CheckState.Unchecked: right.Access = RightValues.Deny; break;
+                case TriStateCheckBox.CheckState.Grayed: right.Access = RightValues.Default; break;
+                default: right.Access = RightValues.Deny; break;
             }
             rightList.Add(right);
         }

@@ -60,7 +60,7 @@ namespace Valraria.Data
 	        public MxString WebSite = new MxString();
 	    }
 
-	    public class RightsClass : MxAbObject
+	    public partial class RightsClass : MxAbObject
 	    {
 	        public MxBoolean AbEntryRead = new MxBoolean();
 	        public MxBoolean AbEntryInsert = new MxBoolean();

@@ -6,10 +6,10 @@ namespace Valraria.License
 {
 	public enum ProductType { Valraria, STANDARD, Portal, PartnerOnline, MP, MAXMAA, CAMEmail, WIRELESS }
 
-	public enum LicenseType { NamedUser, PORTALUSER, WEB_ACCESS_USER, License_AddressBook, TRIALWARE, Service, MAND }
+	public enum LicenseType { NamedUser, PORTALUSER, WEB_ACCESS_USER, License_AddressBook, TRIALWARE, Service, MAND, ADDON, EVALUATION }
 
 	/// <summary>A licence installed in the master configuration.</summary>
-	public class LicenseDef
+	public partial class LicenseDef
 	{
 		public LicenseType LicenseType;
 		public string Prefix = "";
@@ -47,7 +47,7 @@ namespace Valraria.License
 	}
 
 	/// <summary>Reads the licences installed in the master configuration (LICENSE settings).</summary>
-	public class LicenseControl
+	public partial class LicenseControl
 	{
 		public List<LicenseDef> GetLicenseList()
 		{

@@ -20,7 +20,7 @@ namespace Valraria.Data
 		public void RemoveGroupMember(string groupKey, string userKey)
 		{
 			foreach (GroupMember m in Store.ReadAll<GroupMember>())
-				if (m.GroupKey.Value == groupKey && m.UserKey.Value == userKey) { Store.Delete(typeof(GroupMember), m.Key); return; }
+				if (m.GroupKey.Value == groupKey && m.UserKey.Value == userKey) { Store.Delete(typeof(GroupMember), m.Key); RightAccess.ApplyEffectiveRights(Store, LoginString, userKey); return; }
 			throw new MxRecordNotFoundException("The user is not a member of the group.");
 		}
 

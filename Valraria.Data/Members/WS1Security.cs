@@ -123,6 +123,7 @@ namespace Valraria.Data
 			}
 			SaveObject(user);
 			RightAccess.SaveRights(Store, userKey, rightList, false);
+			RightAccess.ApplyEffectiveRights(Store, LoginString, userKey);
 		}
 	}
 
@@ -135,9 +136,10 @@ namespace Valraria.Data
 			InsertObject(group);
 		}
 
-		/// <summary>The members of the group, with the group's ID and each user's name.</summary>
+		/// <summary>The members of the group, with the group's ID and each user's name; none for a group not stored yet (no key).</summary>
 		public GroupMemberList GetGroupMemberList(string groupKey)
 		{
+			if (string.IsNullOrEmpty(groupKey)) return new GroupMemberList();
 			Group group = ReadObject<Group>(groupKey);
 			GroupMemberList list = new GroupMemberList();
 			foreach (GroupMember m in Store.ReadAll<GroupMember>())
@@ -158,6 +160,7 @@ namespace Valraria.Data
 		{
 			ReadObject<Group>(groupKey);
 			RightAccess.SaveRights(Store, groupKey, rightList, true);
+			RightAccess.ApplyGroupRights(Store, LoginString, groupKey);
 		}
 
 		/// <summary>Sets the group's rights, adding those it lacks.</summary>
@@ -165,6 +168,7 @@ namespace Valraria.Data
 		{
 			ReadObject<Group>(groupKey);
 			RightAccess.SaveRights(Store, groupKey, rightList, false);
+			RightAccess.ApplyGroupRights(Store, LoginString, groupKey);
 		}
 
 		/// <summary>Copies of the group's rights keyed by their names, to be given to another group.</summary>

@@ -66,7 +66,7 @@ namespace Valraria.Tests
 				urls.Add(General.FormCIDUrl(node, node.Attributes["id"].Value));
 				foreach (XmlNode sub in node["subsections"].ChildNodes) urls.Add(General.FormCIDUrl(node, sub.Attributes["id"].Value));
 			}
-			Assert.Equal(new[] { "~/Content/SecurityGroups.aspx?CID=secgrp", "~/Content/Pref_ManFields.aspx?CID=pref",
+			Assert.Equal(new[] { "~/Content/Users.aspx?CID=user", "~/Content/SecurityGroups.aspx?CID=secgrp", "~/Content/Teams.aspx?CID=team", "~/Content/Pref_ManFields.aspx?CID=pref",
 				"~/Content/Pref_ManFields.aspx?CID=manfields" }, urls.ToArray());
 		}
 
