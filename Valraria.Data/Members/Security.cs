@@ -162,6 +162,8 @@ namespace Valraria.Data
 			if (AddressBookMaster.FindUser(Store, user.UserId.Value.Trim()) != null)
 				throw new MxValidationException("The User ID '" + user.UserId.Value + "' is already in use.");
 			user.UserId.Value = user.UserId.Value.Trim();
+			// Reading the address book is the individual's right: groups leave it to the user's own profile.
+			if (user.Rights.AbEntryRead.IsNull) user.Rights.AbEntryRead.Value = true;
 			InsertObject(user);
 			AddressBookMaster.SetPassword(Store, user.Key, password, false);
 		}

@@ -2,6 +2,8 @@ using System;
 using System.Collections.Specialized;
 using System.Web.UI;
 using System.Web.UI.WebControls;
+using Valraria.Administrator;
+using Valraria.Data;
 
 namespace Valraria.Administrator
 {
@@ -73,9 +75,7 @@ namespace Valraria.Web.UI.Webcontrols
 
 		protected override void Render(HtmlTextWriter writer)
 		{
-			writer.AddAttribute(HtmlTextWriterAttribute.Id, ClientID);
 			writer.AddAttribute(HtmlTextWriterAttribute.Name, UniqueID);
-			if (!IsEnabled) writer.AddAttribute(HtmlTextWriterAttribute.Disabled, "disabled");
 			if (AutoPostBack && Page != null) writer.AddAttribute(HtmlTextWriterAttribute.Onchange, Page.ClientScript.GetPostBackEventReference(this, ""));
 			AddAttributesToRender(writer);
 			writer.RenderBeginTag(HtmlTextWriterTag.Select);
@@ -234,4 +234,131 @@ public partial class Controls_AccessRightsCtrl
 	protected System.Web.UI.WebControls.GridView gdvPrivilege;
 	protected System.Web.UI.WebControls.GridView gdvUserRole;
 	protected System.Web.UI.WebControls.GridView gdvPrinting;
+}
+
+/// <summary>
+/// The Administrator's user details (Content/UserDetails.aspx): a new user (Flag holds 128, with the properties to
+/// copy from the user of Key: 16 basic information, 4 access rights, 2 groups and teams) or the user of Key, with
+/// the user's ID, names, department, e-mail address, password and whether the user may log in to the program and
+/// to the portals (a user allowed neither is disabled).
+/// </summary>
+public partial class Content_UserDetails : MaxAdminContentPage
+{
+	protected System.Web.UI.WebControls.Label SectionTitle;
+	protected System.Web.UI.WebControls.Label SectionSubTitle;
+	protected System.Web.UI.WebControls.HiddenField hdfUserKey;
+	protected System.Web.UI.WebControls.TextBox txtUserID;
+	protected System.Web.UI.WebControls.TextBox txtFirstName;
+	protected System.Web.UI.WebControls.TextBox txtLastName;
+	protected System.Web.UI.WebControls.TextBox txtDepartment;
+	protected System.Web.UI.WebControls.TextBox txtEmail;
+	protected System.Web.UI.WebControls.TextBox txtPassword;
+	protected System.Web.UI.WebControls.TextBox txtConfirmPassword;
+	protected System.Web.UI.WebControls.CheckBox chkValrariaAccess;
+	protected System.Web.UI.WebControls.CheckBox chkPortalAccess;
+	protected System.Web.UI.WebControls.Label lblErrMsg;
+
+	private StrResourceMgr m_StrResMgr;
+
+	private int Flag
+	{
+		get { int flag; return int.TryParse(Request.QueryString["Flag"], out flag) ? flag : 0; }
+	}
+
+	protected void Page_Load(object sender, EventArgs e)
+	{
+		m_StrResMgr = (StrResourceMgr)Session["StringResourceManager"];
+		((LeftPanelMenu)Master).SetTitle(m_StrResMgr.GetString(-1, "GEN_SECTION_TITLE_USER"));
+		SectionTitle.Text = m_StrResMgr.GetString(-1, "GEN_USER_SECTION_TITLE");
+		if (IsPostBack) return;
+		bool isNew = (Flag & 128) != 0;
+		SectionSubTitle.Text = m_StrResMgr.GetString(-1, isNew ? "GEN_USER_ADD_USER" : "GEN_USER_MODIFY_USER");
+		User user = CreateUserAccess().GetUser(Request.QueryString["Key"]);
+		chkValrariaAccess.Checked = chkPortalAccess.Checked = true;
+		if (user == null) return;
+		if (!isNew)
+		{
+			hdfUserKey.Value = user.Key;
+			txtUserID.Text = user.UserId.Value;
+			txtUserID.Enabled = false;
+			chkValrariaAccess.Checked = user.Rights.AllowValrariaLogin.IsNull || user.Rights.AllowValrariaLogin.Value;
+			chkPortalAccess.Checked = user.Rights.AllowPortalLogin.Value;
+		}
+		if (!isNew || (Flag & 16) != 0)
+		{
+			txtFirstName.Text = user.Details.FirstName.Value;
+			txtLastName.Text = user.Details.LastName.Value;
+			txtDepartment.Text = user.Details.Department.Value;
+			txtEmail.Text = isNew ? "" : user.Details.EmailAddress.Value;
+		}
+	}
+
+	protected void btnSave_Click(object sender, EventArgs e)
+	{
+		UserAccess userAccess = CreateUserAccess();
+		try
+		{
+			if (txtPassword.Text != txtConfirmPassword.Text)
+				throw new MxValidationException(m_StrResMgr.GetString(-1, "MSG_PASSWORD_NOT_MATCH"));
+			User user = hdfUserKey.Value.Length > 0 ? userAccess.GetUser(hdfUserKey.Value) : new User();
+			user.Details.FirstName.Value = txtFirstName.Text.Trim();
+			user.Details.LastName.Value = txtLastName.Text.Trim();
+			user.Details.Department.Value = txtDepartment.Text.Trim();
+			user.Details.EmailAddress.Value = txtEmail.Text.Trim();
+			user.Rights.AllowValrariaLogin.Value = chkValrariaAccess.Checked;
+			user.Rights.AllowPortalLogin.Value = chkPortalAccess.Checked;
+			if (hdfUserKey.Value.Length > 0)
+			{
+				userAccess.Update(user);
+				if (txtPassword.Text.Length > 0) userAccess.ChangePassword(user, "", txtPassword.Text, ref LoginString, true);
+			}
+			else
+			{
+				user.UserId.Value = txtUserID.Text;
+				userAccess.Insert(user, txtPassword.Text);
+				CopyProperties(user.Key, Request.QueryString["Key"], Flag);
+			}
+			Session["Content_Users_CurrentSelectedUser"] = user.Key;
+			Response.Redirect("Users.aspx?CID=user&CurrentKey=" + user.Key, false);
+		}
+		catch (MxException ex)
+		{
+			lblErrMsg.Text = ex.Message;
+		}
+	}
+
+	/// <summary>Gives the new user the access rights (4) and the groups and teams (2) of the user copied from.</summary>
+	private void CopyProperties(string userKey, string fromKey, int flag)
+	{
+		if (string.IsNullOrEmpty(fromKey)) return;
+		if ((flag & 2) != 0)
+		{
+			GroupAccess groupAccess = CreateGroupAccess();
+			foreach (Group g in CreateUserAccess().ReadGroupList(CreateUserAccess().GetUser(fromKey))) groupAccess.AddGroupMember(g.Key, userKey);
+			TeamAccess teamAccess = CreateTeamAccess();
+			foreach (Team t in teamAccess.ReadList())
+				foreach (TeamMember m in teamAccess.GetTeamMemberList(t.Key))
+					if (m.User == fromKey)
+					{
+						TeamMember copy = new TeamMember(t.Key, userKey);
+						copy.MemberRole = m.MemberRole;
+						copy.MemberRight = m.MemberRight;
+						teamAccess.AddTeamMember(copy);
+					}
+		}
+		if ((flag & 4) != 0)
+		{
+			UserAccess userAccess = CreateUserAccess();
+			RightList rights = new RightList();
+			foreach (RightList list in new RightList[] { userAccess.GetUserPermissionRights(fromKey), userAccess.GetUserPrivilegeRights(fromKey),
+				userAccess.GetUserUserRoleRights(fromKey), userAccess.GetUserPrintingRights(fromKey) })
+				foreach (Right r in list) { r.Key = null; rights.Add(r); }
+			userAccess.UpdateUserRights(userKey, rights);
+		}
+	}
+
+	protected void btnCancel_Click(object sender, EventArgs e)
+	{
+		Response.Redirect("Users.aspx?CID=user");
+	}
 }

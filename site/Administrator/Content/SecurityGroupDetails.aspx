@@ -18,7 +18,7 @@
           <p><asp:Label ID="lblName" runat="server" AssociatedControlID="txtName" /> <asp:TextBox ID="txtName" runat="server" /></p>
           <p><asp:Label ID="lblID" runat="server" AssociatedControlID="txtID" /> <asp:TextBox ID="txtID" runat="server" /></p>
           <asp:CustomValidator ID="vcmGeneral" runat="server" Display="Dynamic" ForeColor="Red" />
-          <uc:AccessRights ID="ucGroupRights" runat="server" />
+          <uc:AccessRights ID="ucGroupRights" runat="server" PageState="Modify" />
         </asp:Panel>
         <p><asp:Button ID="btnGrpInfoSave" runat="server" OnClick="btnGroupSave_Click" />
            <asp:Button ID="btnGrpInfoCancel" runat="server" CausesValidation="false" OnClick="btnGroupCancel_Click" /></p>

@@ -31,7 +31,8 @@
           </ItemTemplate>
         </asp:TemplateField>
         <asp:TemplateField SortExpression="DATA0001">
-          <ItemTemplate><asp:LinkButton ID="lnbUserId" runat="server" CommandName="Select" CausesValidation="false" Text='<%# Eval("DATA0001") %>' /></ItemTemplate>
+          <ItemTemplate><asp:HyperLink ID="hlkUserId" runat="server" Visible='<%# Eval("IsLnkButton") %>' NavigateUrl='<%# "UserDetails.aspx?CID=user&Key=" + Eval("KEY") %>' Text='<%# Eval("DATA0001") %>' />
+            <asp:LinkButton ID="lnbSelect" runat="server" CommandName="Select" CausesValidation="false" Text="&gt;" /></ItemTemplate>
         </asp:TemplateField>
         <asp:BoundField DataField="DisplayName" SortExpression="DisplayName" />
         <asp:BoundField DataField="DATA0003" SortExpression="DATA0003" />

@@ -1,0 +1,124 @@
+using System;
+using Valraria.Data;
+using Xunit;
+
+namespace Valraria.Tests
+{
+	/// <summary>
+	/// Users, security groups, teams and passwords as the Administrator's pages keep them (user details, security
+	/// group details, team details, the users' password view) and as the logins then see them.
+	/// </summary>
+	[Collection("data folder")]
+	public class SecurityPagesTests : IDisposable
+	{
+		private readonly DataFolder folder = new DataFolder();
+		private readonly AddressBookMaster master;
+		private readonly string login;
+
+		public SecurityPagesTests()
+		{
+			AddressBookMaster.InitializeAddressBook("sales.db", "Sales", "sales.db", null, AddressBookMaster.MasterUserId, "SECRET", false);
+			master = new AddressBookMaster(new GlobalAccess().ReadAddressBookList()[0].Key);
+			login = master.Login("MASTER", "SECRET");
+		}
+
+		public void Dispose() { folder.Dispose(); }
+
+		private User AddUser(string id, string password)
+		{
+			User user = new User();
+			user.UserId.Value = id;
+			user.Details.LastName.Value = "Lee";
+			master.CreateUserAccess(login).Insert(user, password);
+			return user;
+		}
+
+		[Fact]
+		public void AnAddedUserLogsInAndADuplicateUserIdIsRefused()
+		{
+			AddUser("ANN", "pw1");
+			MxValidationException ex = Assert.Throws<MxValidationException>(() => AddUser("ann", "pw2"));
+			Assert.Contains("already in use", ex.Message);
+			string annLogin = master.Login("ANN", "PW1");
+			Assert.True(master.CreateUserAccess(annLogin).GetLoggedInUser(annLogin).Rights.AbEntryRead.Value);
+		}
+
+		[Fact]
+		public void AMemberTakesTheGroupsRightsAndLosesThemWhenRemoved()
+		{
+			User ann = AddUser("ANN", "pw1");
+			GroupAccess groups = master.CreateGroupAccess(login);
+			Group group = new Group();
+			group.Name.Value = "Sales reps";
+			groups.Insert(group);
+			SecurityPermissions opportunities = new SecurityPermissions();
+			opportunities.RightCode = RightCodePermissions.Opportunities;
+			opportunities.Read = RightValues.Grant;
+			opportunities.Insert = RightValues.Deny;
+			RightList rights = new RightList();
+			rights.Add(opportunities);
+			groups.CreateGroupRights(group.Key, rights);
+
+			groups.AddGroupMember(group.Key, ann.Key);
+			User.RightsClass r = master.CreateUserAccess(login).GetUser(ann.Key).Rights;
+			Assert.True(r.OpportunityRead.Value);
+			Assert.False(r.OpportunityInsert.Value);
+			Assert.True(r.OpportunityModify.IsNull);
+			Assert.Equal(RightValues.Grant, ((SecurityPermissions)groups.GetGroupPermissionRights(group.Key)[(int)RightCodePermissions.Opportunities]).Read);
+
+			groups.RemoveGroupMember(group.Key, ann.Key);
+			SecurityPermissions own = new SecurityPermissions();
+			own.RightCode = RightCodePermissions.Opportunities;
+			own.Read = RightValues.Deny;
+			rights = new RightList();
+			rights.Add(own);
+			master.CreateUserAccess(login).UpdateUserRights(ann.Key, rights);
+			Assert.False(master.CreateUserAccess(login).GetUser(ann.Key).Rights.OpportunityRead.Value);
+		}
+
+		[Fact]
+		public void ATeamNeedsAUniqueNameAndKeepsItsMembers()
+		{
+			User ann = AddUser("ANN", "pw1");
+			TeamAccess teams = master.CreateTeamAccess(login);
+			Team team = new Team();
+			team.Name.Value = "North";
+			teams.Insert(team);
+			Team twin = new Team();
+			twin.Name.Value = "north ";
+			Assert.Throws<MxValidationException>(() => teams.Insert(twin));
+
+			teams.AddTeamMember(new TeamMember(team.Key, ann.Key));
+			Assert.Equal(ann.Key, teams.GetTeamMemberList(team.Key)[0].User);
+			teams.RemoveTeamMember(new TeamMember(team.Key, ann.Key));
+			Assert.Empty(teams.GetTeamMemberList(team.Key));
+			teams.Delete(team.Key);
+			Assert.Null(teams.GetTeam(team.Key));
+		}
+
+		[Fact]
+		public void AUserChangesTheirPasswordWithTheOldOneAndTheAdministratorWithout()
+		{
+			User ann = AddUser("ANN", "pw1");
+			string annLogin = master.Login("ANN", "pw1");
+			UserAccess asAnn = master.CreateUserAccess(annLogin);
+			Assert.Throws<MxValidationException>(() => asAnn.ChangePassword(ann, "wrong", "pw2", ref annLogin, false));
+			asAnn.ChangePassword(ann, "pw1", "pw2", ref annLogin, false);
+			Assert.Throws<MxValidationException>(() => asAnn.ChangePassword(master.CreateUserAccess(login).GetLoggedInUser(login), "", "x", ref annLogin, true));
+
+			string masterLogin = login;
+			master.CreateUserAccess(login).ChangePassword(ann, "", "pw3", ref masterLogin, true);
+			Assert.Throws<MxLoginException>(() => master.Login("ANN", "pw2"));
+			master.Login("ANN", "pw3");
+		}
+
+		[Fact]
+		public void ADisabledUserCannotLogIn()
+		{
+			User ann = AddUser("ANN", "pw1");
+			ann.Rights.AllowValrariaLogin.Value = false;
+			master.CreateUserAccess(login).Update(ann);
+			Assert.Throws<MxLoginDisabledException>(() => master.Login("ANN", "pw1"));
+		}
+	}
+}
