@@ -53,7 +53,7 @@ namespace Valraria.Employee.Dialogs.Preferences
         private string LoginString = String.Empty;
         private AddressBookMaster abMaster;
         private AbEntryAccess abAccess;
-        private UserAccess m_UserAccess;
+        private Valraria.Data.UserAccess m_UserAccess;
         private User currentUser;
         private ConfigSettingAccess cfgAccess;
 
@@ -157,8 +157,8 @@ namespace Valraria.Employee.Dialogs.Preferences
                 //===============
 
                 // === size of return addr ==
-                Preference p1 = new Preference(PreferenceType.ApplicationSetting,
-                                PreferenceChoiceType.ControlChoice);
+                Preference p1 = new Preference(PreferenceType.String,
+                                PreferenceChoiceType.MultipleChoice);
                 p1.LabelText = m_StrResMgr.GetString(-1,"GEN_PREF_MAX_RETURN");
 
                 // With no stored value the default is 500. A stored value that is not among the
@@ -180,8 +180,8 @@ namespace Valraria.Employee.Dialogs.Preferences
                 //=== blank udfs ===
                 string strAnswerYes = m_StrResMgr.GetString(-1, "GEN_PREF_OPTION_YES");
                 string strAnswerNo  = m_StrResMgr.GetString(-1, "GEN_PREF_OPTION_NO");
-                Preference p2 = new Preference(PreferenceType.ApplicationSetting,
-                                 PreferenceChoiceType.BoolChoice,
+                Preference p2 = new Preference(PreferenceType.String,
+                                 PreferenceChoiceType.YesNo,
                                  PreferenceBooleanType.YesNo);
                 p2.LabelText = m_StrResMgr.GetString(-1, "GEN_PREF_DISP_BLANK_UDF");
 
@@ -195,8 +195,8 @@ namespace Valraria.Employee.Dialogs.Preferences
                 Table1.Rows.Add(row);
 
                 //=== multi-select ===
-                Preference p3 = new Preference(PreferenceType.ApplicationSetting,
-                                 PreferenceChoiceType.BoolChoice,
+                Preference p3 = new Preference(PreferenceType.String,
+                                 PreferenceChoiceType.YesNo,
                                  PreferenceBooleanType.YesNo);
                 p3.LabelText = m_StrResMgr.GetString(-1, "GEN_PREF_ALLOW_MULTI_SEL");
 
@@ -210,8 +210,8 @@ namespace Valraria.Employee.Dialogs.Preferences
                 Table1.Rows.Add(row);
 
                 //=== ask addrbook startup ===
-                Preference p4 = new Preference(PreferenceType.ApplicationSetting,
-                                 PreferenceChoiceType.CheckBoxChoice);
+                Preference p4 = new Preference(PreferenceType.String,
+                                 PreferenceChoiceType.EnableDisable);
                 p4.LabelText = m_StrResMgr.GetString(-1, "GEN_PREF_ASK_AB_WHEN_START");
 
                 // in settings, exists means not to show
@@ -226,8 +226,8 @@ namespace Valraria.Employee.Dialogs.Preferences
 
                 //=== check database backup size on login ===
                 if (abMaster.GetDatabaseType(LoginString) == DatabaseType.Pervasive) {
-                    Preference p5 = new Preference(PreferenceType.UserSetting,
-                        PreferenceChoiceType.CheckBoxChoice);
+                    Preference p5 = new Preference(PreferenceType.String,
+                        PreferenceChoiceType.EnableDisable);
                     p5.LabelText = m_StrResMgr.GetString(-1, "GEN_PREF_CHECK_ABSIZE_ON_LOGIN");
 
                     if (pref.GetSetting("", "CheckDBSizeOnLogin") == null) {
@@ -447,7 +447,7 @@ namespace Valraria.Employee.Dialogs.Preferences
             // save static data to database
             pref.Save(abMaster, LoginString);
 
-            UserAccess userAccess = abMaster.CreateUserAccess(LoginString);
+            Valraria.Data.UserAccess userAccess = abMaster.CreateUserAccess(LoginString);
             userAccess.Update(currentUser);
 
             cfgAccess = abMaster.CreateConfigSettingAccess(LoginString);

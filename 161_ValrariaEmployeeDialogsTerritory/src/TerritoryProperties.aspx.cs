@@ -139,7 +139,7 @@ namespace Valraria.Employee.Dialogs.Territory
 			Valraria.Employee.Images.SetPortalFolderName(Session["PortalRootName"].ToString());
 
 			// Load Preferences 
-			Preferences prefer = new Preferences(this);
+			Valraria.Employee.Preferences prefer = new Valraria.Employee.Preferences(this);
 			ScAccess = m_maxAb.CreateSearchCatalogAccess(LoginString);
 			TerrAccess = m_maxAb.CreateTerritoryAccess(LoginString);
 

@@ -193,6 +193,7 @@ namespace Valraria.Data
 	        MSSQL=0,
 	        SQLServerExpress=MSSQLExpress,
 	        SQLite=2,
+	        Pervasive=3,
 	    }
 
 	    public enum MxAccessType : int

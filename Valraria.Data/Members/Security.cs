@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Reflection;
+using System.Collections;
 
 namespace Valraria.Data
 {
@@ -140,19 +141,33 @@ namespace Valraria.Data
 		}
 
 		/// <summary>
-		/// Sets a new password. A user changing their own password gives the old one, which must match; an
-		/// administrator (one with the right to modify users) sets another user's password without it.
+		/// Sets a new password. A user changing their own password gives the old one, which must match; another
+		/// user's password is set by one with the right to modify users, without it. With changeInAllAddressBooks,
+		/// the user's own password changes in each address book where a user of the same ID has the old password.
 		/// </summary>
-		public void ChangePassword(User user, string oldPassword, string newPassword, ref string loginString, bool administrator)
+		public void ChangePassword(User user, string oldPassword, string newPassword, ref string loginString, bool changeInAllAddressBooks)
 		{
 			if (user == null) throw new MxRecordNotFoundException("The user was not found.");
-			bool self = user.Key == UserKey;
-			User me = ReadObject<User>(UserKey);
-			if (!self && !(administrator && (me.Rights.UserModify.Value || me.Rights.Administrator.Value)))
-				throw new MxValidationException("You have no right to change the password of another user.");
-			if (self && AddressBookMaster.CheckPassword(Store, user.UserId.Value, oldPassword) == null)
-				throw new MxValidationException("The old password is not correct.");
+			if (string.IsNullOrEmpty(newPassword)) throw new MxUserChangePasswordException("The password was not changed.", "The new password is empty.");
+			if (user.Key != UserKey)
+			{
+				User me = ReadObject<User>(UserKey);
+				if (!me.Rights.UserModify.Value && !me.Rights.Administrator.Value)
+					throw new MxAccessDeniedException("You have no right to change the password of another user.");
+				AddressBookMaster.SetPassword(Store, ReadObject<User>(user.Key).Key, newPassword, false);
+				return;
+			}
+			if (AddressBookMaster.CheckPassword(Store, user.UserId.Value, oldPassword) == null)
+				throw new MxLoginException("The old password is not correct.");
 			AddressBookMaster.SetPassword(Store, user.Key, newPassword, false);
+			if (!changeInAllAddressBooks) return;
+			foreach (AddressBook ab in new GlobalAccess().ReadAddressBookList())
+			{
+				AbStore store = AddressBookMaster.StoreOf(ab);
+				if (store.FilePath == Store.FilePath) continue;
+				User other = AddressBookMaster.CheckPassword(store, user.UserId.Value, oldPassword);
+				if (other != null) AddressBookMaster.SetPassword(store, other.Key, newPassword, false);
+			}
 		}
 
 		/// <summary>Adds a user with the password; a user ID that another user has is refused.</summary>
@@ -302,6 +317,209 @@ namespace Valraria.Data
 			return sorted;
 		}
 	}
+}
+
+namespace Valraria.Data
+{
+	/// <summary>A new password that breaks a rule: the message and what is wrong.</summary>
+	[Serializable] public class MxUserChangePasswordException : MxException { public MxUserChangePasswordException(string m, string detail) : base(m, detail) { } }
+	/// <summary>The old password given for a customer login's password change is not its password.</summary>
+	[Serializable] public class MxChangePasswordOldPasswordCorrectException : MxException { public MxChangePasswordOldPasswordCorrectException(string m) : base(m) { } }
+	/// <summary>A search string (a territory's rules) that cannot be read.</summary>
+	[Serializable] public class MxProcessSearchStringException : MxException { public MxProcessSearchStringException(string m) : base(m) { } }
+
+	public partial class AbEntryAccess
+	{
+		/// <summary>Changes the password of the customer login of the entry; the old password must be its password.</summary>
+		public void ChangeExternalPassword(string entryKey, string oldPassword, string newPassword)
+		{
+			foreach (ExternalLoginRecord r in Store.ReadAll<ExternalLoginRecord>())
+			{
+				if (r.AbEntryKey.Value != entryKey) continue;
+				if (r.PasswordHash.Value != AddressBookMaster.Hash(r.Key, (oldPassword ?? "").ToUpperInvariant()))
+					throw new MxChangePasswordOldPasswordCorrectException("The old password is not correct.");
+				if (string.IsNullOrEmpty(newPassword)) throw new MxValidationException("The new password is empty.");
+				r.PasswordHash.Value = AddressBookMaster.Hash(r.Key, newPassword.ToUpperInvariant());
+				SaveObject(r);
+				return;
+			}
+			throw new MxRecordNotFoundException("The entry has no customer login.");
+		}
+	}
+
+	public partial class AbEntry
+	{
+		/// <summary>Gives the entry the values that the default entry holds (fields of the same name, and of its address).</summary>
+		public void ApplyDefaultEntry(DefaultEntry defaultEntry)
+		{
+			if (defaultEntry == null) return;
+			CopyFilled(defaultEntry, this);
+		}
+
+		private static void CopyFilled(object from, object to)
+		{
+			foreach (FieldInfo f in to.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
+			{
+				FieldInfo g = from.GetType().GetField(f.Name, BindingFlags.Public | BindingFlags.Instance);
+				if (g == null || f.Name == "Key" || f.Name == "ClientId" || f.Name == "ContactNumber") continue;
+				object source = g.GetValue(from), target = f.GetValue(to);
+				if (source is MxField && target is MxField)
+				{
+					if (!((MxField)source).IsNull && ((MxField)source).Text.Length > 0) ((MxField)target).Text = ((MxField)source).Text;
+				}
+				else if (source is Address && target is Address) CopyFilled(source, target);
+			}
+		}
+	}
+
+	public partial class GlobalAccess
+	{
+		/// <summary>
+		/// The user that the web service works as for the workspace (address book), and the key of that user's
+		/// company: the master configuration's WEBSERVICE_USERID and WEBSERVICE_COMPANYKEY of the workspace, by default
+		/// the MASTER user and no company.
+		/// </summary>
+		public void GetWebServiceInfo(string workspace, ref string userId, ref string companyKey)
+		{
+			userId = GetMaConfigString("WEBSERVICE", workspace ?? "", "WEBSERVICE_USERID");
+			if (userId.Length == 0) userId = AddressBookMaster.MasterUserId;
+			companyKey = GetMaConfigString("WEBSERVICE", workspace ?? "", "WEBSERVICE_COMPANYKEY");
+		}
+	}
+
+	public partial class OptionAccess
+	{
+		/// <summary>The user whose settings the Administrator edits: the user lists read afterwards leave that user out.</summary>
+		public void SetSelectedUserInAdmin(User user)
+		{
+			ArrayList users = new ArrayList(GetSortedUserList());
+			foreach (User u in GetSortedUserList()) if (u.Key == user.Key) users.Remove(u);
+			sortedUsers = users;
+		}
+	}
+}
+
+namespace Valraria.Data
+{
+	/// <summary>What the territory dialog keeps of a territory besides the territory itself: its description and its rules (a search string).</summary>
+	public class TerritorySetup : MxObject
+	{
+		public MxString Description = new MxString();
+		public MxString SearchString = new MxString();
+	}
+
+	/// <summary>The counts of the user's last alignment of entries to territories.</summary>
+	public class TerritoryAlignStats : MxObject
+	{
+		public int Retrieved, Aligned, Unassigned, Skipped, Failed;
+	}
+
+	public partial class TerritoryAccess
+	{
+		/// <summary>The status of an entry's territory as the rules set it; a user sets 101 and a sales manager 201.</summary>
+		public const int StatusSetByRules = 1;
+		public const int StatusSetByUser = 101;
+		public const int StatusSetByManager = 201;
+
+		/// <summary>Adds a territory, with its creator and creation date; it needs a name.</summary>
+		public void Insert(Territory territory)
+		{
+			if (territory.Name.IsEmpty || territory.Name.Value.Trim().Length == 0) throw new MxValidationException("The territory needs a name.");
+			territory.Creator.Value = User.GetUserIdFromKey(UserKey);
+			territory.CreationDate.Value = DateTime.Now.ToString(MxDateTime.MxDateTimePattern);
+			InsertObject(territory);
+		}
+
+		private TerritorySetup Setup(string territoryKey)
+		{
+			TerritorySetup s = Store.Read<TerritorySetup>("TerritorySetup-" + territoryKey);
+			if (s == null) { s = new TerritorySetup(); s.Key = "TerritorySetup-" + territoryKey; }
+			return s;
+		}
+
+		public void SetDescription(Territory territory, string description)
+		{
+			TerritorySetup s = Setup(ReadObject<Territory>(territory.Key).Key);
+			s.Description.Value = description ?? "";
+			SaveObject(s);
+		}
+
+		public string GetDescription(Territory territory)
+		{
+			return Setup(territory.Key).Description.Value ?? "";
+		}
+
+		/// <summary>The rules of the territory (a search string); "AND()", no rule, when none are kept.</summary>
+		public string ReadSearchStringForTerritory(string territoryKey)
+		{
+			string rules = string.IsNullOrEmpty(territoryKey) ? null : Setup(territoryKey).SearchString.Value;
+			return string.IsNullOrEmpty(rules) ? "AND()" : rules;
+		}
+
+		public void SaveSearchStringForTerritory(string territoryKey, string searchString)
+		{
+			if (MxSearchString.Parse(searchString) == null && searchString != "AND()") throw new MxProcessSearchStringException("The rules cannot be read: " + searchString);
+			TerritorySetup s = Setup(ReadObject<Territory>(territoryKey).Key);
+			s.SearchString.Value = searchString;
+			SaveObject(s);
+		}
+
+		/// <summary>
+		/// Aligns the companies and individuals that meet the search to the territories by their rules: each gets the
+		/// first territory (by alternate sort value, then name; a catch-all territory last) whose rules it meets, with
+		/// the status StatusSetByRules, or no territory. An entry whose territory a user set is skipped, and so is one
+		/// that a sales manager set unless overwriteSetByManager; resetOnly takes the territory from the entries instead.
+		/// The counts are kept for ReadAlignStats.
+		/// </summary>
+		public void AlignAbEntryList(string searchString, bool overwriteSetByManager, bool resetOnly)
+		{
+			List<Territory> territories = new List<Territory>(Store.ReadAll<Territory>());
+			territories.Sort(delegate(Territory a, Territory b)
+			{
+				int c = a.CatchAll.Value.CompareTo(b.CatchAll.Value);
+				if (c == 0) c = string.Compare(a.AlternateSortValue.Value, b.AlternateSortValue.Value, StringComparison.OrdinalIgnoreCase);
+				return c != 0 ? c : string.Compare(a.Name.Value, b.Name.Value, StringComparison.OrdinalIgnoreCase);
+			});
+			TerritoryAlignStats stats = new TerritoryAlignStats();
+			stats.Key = "TerritoryAlignStats-" + UserKey;
+			List<AbEntry> entries = new List<AbEntry>();
+			foreach (Company c in ReadObjects<Company, AbEntryList2<Company>>(searchString ?? "")) entries.Add(c);
+			foreach (Individual i in ReadObjects<Individual, AbEntryList2<Individual>>(searchString ?? "")) entries.Add(i);
+			foreach (AbEntry entry in entries)
+			{
+				stats.Retrieved++;
+				MxString territory = (MxString)entry.GetType().GetField("Territory").GetValue(entry);
+				MxInteger status = (MxInteger)entry.GetType().GetField("TerritoryStatus").GetValue(entry);
+				int current = status.IsNull ? 0 : status.Value;
+				if (current == StatusSetByUser || (current == StatusSetByManager && !overwriteSetByManager)) { stats.Skipped++; continue; }
+				try
+				{
+					Territory match = null;
+					if (!resetOnly)
+						foreach (Territory t in territories)
+						{
+							string rules = ReadSearchStringForTerritory(t.Key);
+							if (t.CatchAll.Value || (rules != "AND()" && MxSearchString.Matches(rules, entry.Key, AbStore.Values(entry), InFavoriteList))) { match = t; break; }
+						}
+					if (match == null) { territory.SetNull(); status.SetNull(); stats.Unassigned++; }
+					else { territory.Value = match.Key; status.Value = StatusSetByRules; stats.Aligned++; }
+					SaveObject(entry);
+				}
+				catch (MxException) { stats.Failed++; }
+			}
+			foreach (Territory t in territories) { t.LastApplyDate.Value = DateTime.Now.ToString(MxDateTime.MxDateTimePattern); SaveObject(t); }
+			SaveObject(stats);
+		}
+
+		/// <summary>The counts of the user's last alignment (all 0 before the first).</summary>
+		public void ReadAlignStats(ref int retrieved, ref int aligned, ref int unassigned, ref int skipped, ref int failed)
+		{
+			TerritoryAlignStats s = Store.Read<TerritoryAlignStats>("TerritoryAlignStats-" + UserKey) ?? new TerritoryAlignStats();
+			retrieved = s.Retrieved; aligned = s.Aligned; unassigned = s.Unassigned; skipped = s.Skipped; failed = s.Failed;
+		}
+	}
+
+	public class AbEntryList2<T> : MxList<T> { }
 }
 
 namespace Valraria.License

@@ -362,3 +362,7 @@ public partial class Content_UserDetails : MaxAdminContentPage
 		Response.Redirect("Users.aspx?CID=user");
 	}
 }
+
+// Namespaces that the icon bar properties and the customer portal's password pages name, holding nothing they use.
+namespace Valraria.Employee.UserControls.Private.Interface { }
+namespace Valraria.Data.Interfaces { }

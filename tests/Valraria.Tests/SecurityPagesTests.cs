@@ -102,9 +102,9 @@ namespace Valraria.Tests
 			User ann = AddUser("ANN", "pw1");
 			string annLogin = master.Login("ANN", "pw1");
 			UserAccess asAnn = master.CreateUserAccess(annLogin);
-			Assert.Throws<MxValidationException>(() => asAnn.ChangePassword(ann, "wrong", "pw2", ref annLogin, false));
+			Assert.Throws<MxLoginException>(() => asAnn.ChangePassword(ann, "wrong", "pw2", ref annLogin, false));
 			asAnn.ChangePassword(ann, "pw1", "pw2", ref annLogin, false);
-			Assert.Throws<MxValidationException>(() => asAnn.ChangePassword(master.CreateUserAccess(login).GetLoggedInUser(login), "", "x", ref annLogin, true));
+			Assert.Throws<MxAccessDeniedException>(() => asAnn.ChangePassword(master.CreateUserAccess(login).GetLoggedInUser(login), "", "x", ref annLogin, false));
 
 			string masterLogin = login;
 			master.CreateUserAccess(login).ChangePassword(ann, "", "pw3", ref masterLogin, true);

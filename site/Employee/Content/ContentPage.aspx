@@ -35,7 +35,7 @@ function sh_upex(el, url) { window.open(url); }
 function ddmh(el, state) {}
 function openddmenu(el, id) { var m = document.getElementById(id); if (m) m.style.display = m.style.display == 'block' ? 'none' : 'block'; return false; }
 function HM(cmd, url) { if (cmd == 'o') { top.location.href = url; } else if (cmd == 'a') { window.open('../Dialogs/HelpAbout.aspx', 'about', 'width=520,height=480'); } return false; }
-function openPreferences() { document.getElementById('content').src = '../Dialogs/Preferences/TimeZone.aspx'; }
+function openPreferences() { document.getElementById('content').src = '../Dialogs/Preferences/preferences.aspx'; }
 function openTimeZone() { openPreferences(); }
 function hideTimeZone() { var t = document.getElementById('timezonereminder'); if (t) t.style.display = 'none'; }
 var mp = { switchMode: function () {} };

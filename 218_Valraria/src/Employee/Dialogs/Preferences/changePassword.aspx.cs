@@ -111,7 +111,7 @@ namespace Valraria.Employee.Dialogs.Preferences
 
 		private bool ChangePassword()
 		{
-			string deploy = UserAccess.CheckLogin(this);
+			string deploy = Valraria.Employee.UserAccess.CheckLogin(this);
 			
 			// ChangePassword takes the login string by ref, so a copy is passed to leave the value
 			// given to CreateUserAccess unchanged.
