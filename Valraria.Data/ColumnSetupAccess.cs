@@ -47,6 +47,7 @@ namespace Valraria.Data
 		/// <summary>The columns of the setup in their order; with stripProblemColumns those with no field (text) are left out.</summary>
 		public ColumnList ReadColumnList(string columnSetupKey, bool stripProblemColumns)
 		{
+			if (columnSetupKey == ColumnSetup.QuotasViewColumnSetupKey) return QuotasViewColumns();
 			ReadObject<ColumnSetup>(columnSetupKey);
 			ColumnList list = new ColumnList();
 			foreach (ColumnRecord c in Store.ReadAll<ColumnRecord>())

@@ -139,7 +139,7 @@ public class OppGridDataProvider : Valraria.Web.UI.MaxGrid.MaxGrid2DataProvider
             // A column setup key handed over in Session["UseColumnSetup"] is copied to the
             // opportunity key before the list reloads.
             if (Session["UseColumnSetup"] != null)
-                Session["_opp_columnSetupKey"] = (Page as Valraria.Web.Opportunity.OppGridPage).Session["UseColumnSetup"] as string;
+                Session["_opp_columnSetupKey"] = Session["UseColumnSetup"] as string;
             LoadColumnSetupElement();
             ColumnSet.Clear();
         }
@@ -380,7 +380,7 @@ public class OppGridDataProvider : Valraria.Web.UI.MaxGrid.MaxGrid2DataProvider
             // This literal must match the value of CUSTOM_SEARCH_DD_ID, because a switch case
             // cannot use the constant's name unless it is a literal of the same text.
             case "CUSTOM_SEARCH_DD_ID":
-                SearchString = (Page as Valraria.Web.Opportunity.OppGridPage).Session[SearchStringSessionID] as String;
+                SearchString = Session[SearchStringSessionID] as String;
                 break;
             default:
                 break;
@@ -398,9 +398,9 @@ public class OppGridDataProvider : Valraria.Web.UI.MaxGrid.MaxGrid2DataProvider
     /// undo, and rebuilds the columns only when the column set was cleared.
     /// </summary>
     public override void OnColumnData() {
-        (Page as Valraria.Web.Opportunity.OppGridPage).Session[PrevColSetupIdSessionKey] = ColumnSetupElement.Value;
-        if ((Page as Valraria.Web.Opportunity.OppGridPage).Session[ColSetupIdSessionID] != null) {
-            int columnSetupId = Convert.ToInt32((Page as Valraria.Web.Opportunity.OppGridPage).Session[ColSetupIdSessionID]);
+        Session[PrevColSetupIdSessionKey] = ColumnSetupElement.Value;
+        if (Session[ColSetupIdSessionID] != null) {
+            int columnSetupId = Convert.ToInt32(Session[ColSetupIdSessionID]);
             foreach (object item in ColumnSetupElement.Items) {
                 Valraria.Web.UI.MaxGrid.MaxGrid2ToolbarElementItem mgItem = item as Valraria.Web.UI.MaxGrid.MaxGrid2ToolbarElementItem;
                 // The session id is compared against each item's key after ConvertToId. The first
@@ -412,7 +412,7 @@ public class OppGridDataProvider : Valraria.Web.UI.MaxGrid.MaxGrid2DataProvider
                     break;
                 }
             }
-            (Page as Valraria.Web.Opportunity.OppGridPage).Session.Remove(ColSetupIdSessionID);
+            Session.Remove(ColSetupIdSessionID);
         }
 
         // Check column setup
@@ -499,7 +499,7 @@ public class OppGridDataProvider : Valraria.Web.UI.MaxGrid.MaxGrid2DataProvider
         string SearchString = null;
         if (!IsDialogMode)
         {
-            SearchString = (Page as Valraria.Web.Opportunity.OppGridPage).Session[SearchStringSessionID] as string;
+            SearchString = Session[SearchStringSessionID] as string;
         }
 
         if (SearchString == null)
@@ -530,7 +530,7 @@ public class OppGridDataProvider : Valraria.Web.UI.MaxGrid.MaxGrid2DataProvider
         // grid.
         if (IsDialogMode)
         {
-            (Page as Valraria.Web.Opportunity.OppGridPage).Session.Remove(SearchStringSessionID);
+            Session.Remove(SearchStringSessionID);
         }
 
         return gridData;
@@ -722,7 +722,7 @@ public class OppGridDataProvider : Valraria.Web.UI.MaxGrid.MaxGrid2DataProvider
             case "LASTSEARCH":
                 SearchCatalogAccess searchCatalogAccess = Master.CreateSearchCatalogAccess(LoginString);
                 OptionAccess optionAccess = Master.CreateOptionAccess(LoginString);
-                (Page as Valraria.Web.Opportunity.OppGridPage).Session[SearchStringSessionID] =
+                Session[SearchStringSessionID] =
                     Valraria.Employee.MaxData.GetLastSearchString(Page.Page, searchCatalogAccess, optionAccess, (new Opportunity()).Key, AllKeys);
 
                 // As the client sets the list twice - saveListForUndo twice
@@ -738,8 +738,8 @@ public class OppGridDataProvider : Valraria.Web.UI.MaxGrid.MaxGrid2DataProvider
                     searchCondition = Search.EQ("Objective", "Haha.. Funny!");
                 }
 
-                (Page as Valraria.Web.Opportunity.OppGridPage).Session[SearchStringSessionID] = searchCondition;
-                (Page as Valraria.Web.Opportunity.OppGridPage).Session[ColSetupIdSessionID] = condition.ColumnSetupId;
+                Session[SearchStringSessionID] = searchCondition;
+                Session[ColSetupIdSessionID] = condition.ColumnSetupId;
                 break;
             case "CLEARUNDO":
                 searchHistory.Clear();
@@ -751,7 +751,7 @@ public class OppGridDataProvider : Valraria.Web.UI.MaxGrid.MaxGrid2DataProvider
                 break;
             case "RUNLASTCATALOGSEARCH":
                 SearchCatalogAccess runSearchCatalogAccess = Master.CreateSearchCatalogAccess(LoginString);
-                (Page as Valraria.Web.Opportunity.OppGridPage).Session[SearchStringSessionID] =
+                Session[SearchStringSessionID] =
                     runSearchCatalogAccess.ReadFullSearchString(ExtraParamsArray[0] as string);
 
                 // As the client sets the list twice - saveListForUndo twice

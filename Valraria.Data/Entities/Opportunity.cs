@@ -5,7 +5,7 @@ using System.Xml.Serialization;
 namespace Valraria.Data
 {
 	[Serializable]
-	public class Opportunity : MxAbObject
+	public partial class Opportunity : MxAbObject
 	{
 	    public ArrayList MonitoringUsers;
 	    public string ParentKey;

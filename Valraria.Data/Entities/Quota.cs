@@ -2,7 +2,7 @@ using System.Xml.Serialization;
 
 namespace Valraria.Data
 {
-	    public class Quota : MxAbObject
+	    public partial class Quota : MxAbObject
 	    {
 	        public bool IsModifiable;
 	        public MxString Name=new MxString();

@@ -49,10 +49,14 @@ namespace Valraria.Data
 		/// <summary>The totals of the setup's columns over the entries of the keys, by column key: the columns whose every value is a number.</summary>
 		public Hashtable GetAbEntryRunningTotals(string columnSetupKey, ArrayList keys, string cultureName)
 		{
+			if (keys == null || keys.Count == 0) return new Hashtable();
+			return RunningTotals(ReadColumnList(columnSetupKey), ReadAbEntryView(columnSetupKey, MxSearchString.MakeLIST(keys), 0, cultureName), cultureName);
+		}
+
+		/// <summary>The totals of the view's columns, by column key: the columns whose every value is a number.</summary>
+		private static Hashtable RunningTotals(ColumnList columns, DataTable view, string cultureName)
+		{
 			Hashtable totals = new Hashtable();
-			if (keys == null || keys.Count == 0) return totals;
-			ColumnList columns = ReadColumnList(columnSetupKey);
-			DataTable view = ReadAbEntryView(columnSetupKey, MxSearchString.MakeLIST(keys), 0, cultureName);
 			CultureInfo culture = string.IsNullOrEmpty(cultureName) ? CultureInfo.CurrentCulture : new CultureInfo(cultureName);
 			for (int i = 0; i < columns.Count; i++)
 			{

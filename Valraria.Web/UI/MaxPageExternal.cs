@@ -45,8 +45,5 @@ namespace Valraria.Web.UI
 	public class MaxPageExternal : MaxPage
 	{
 		protected Valraria.Administrator.StrResourceMgr m_StrMgr;
-		protected string pageSectionName = "";
-
-		public string PageSectionName { get { return pageSectionName; } }
 	}
 }

@@ -47,7 +47,7 @@ namespace Valraria.Web.UI.MaxGrid
 	{
 		protected readonly AddressBookMaster Master;
 		protected readonly string LoginString;
-		protected readonly User CurrentUser;
+		protected User CurrentUser;
 		public readonly MaxGrid2ColumnSet ColumnSet = new MaxGrid2ColumnSet();
 		/// <summary>The keys that OnDeleteRecords removed; the grid drops their rows.</summary>
 		public readonly ArrayList RecordsToRemove = new ArrayList();

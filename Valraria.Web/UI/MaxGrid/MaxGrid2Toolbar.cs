@@ -52,7 +52,11 @@ namespace Valraria.Web.UI.MaxGrid
 			DisabledImage = disabledImage;
 		}
 
-		public void AddItem(string keyValue, string text) { Items.Add(new MaxGrid2ToolbarElementItem(keyValue, text)); }
+		public void AddItem(string keyValue, string text)
+		{
+			Items.Add(new MaxGrid2ToolbarElementItem(keyValue, text));
+			if (NewItem != null) NewItem(this, keyValue, text);
+		}
 
 		public override void Render(HtmlTextWriter writer, string gridName)
 		{

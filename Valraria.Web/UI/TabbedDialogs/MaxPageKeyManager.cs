@@ -4,7 +4,7 @@ using System.Web.UI;
 namespace Valraria.Web.UI
 {
 	/// <summary>The keys of the entries that the session's pages last showed, one for each kind of object (the key's object type).</summary>
-	public class MaxPageKeyManager
+	public partial class MaxPageKeyManager
 	{
 		private readonly Hashtable keys;
 

@@ -13,7 +13,6 @@ using Valraria.Web;
 using Valraria.Web.UI;
 using Valraria.Administrator;
 using Valraria.Web.UI.MaxGrid;
-using Valraria.Email.Util;
 
 namespace Valraria.Employee.Content
 {
@@ -543,7 +542,7 @@ namespace Valraria.Employee.Content
 
                 StatusFilter.Value = statusFilterValue;
 
-                StatusFilter.FilterFormatString = Valraria.Data.Search.EQ("Status", "{0}");
+                StatusFilter.FilterFormatString = Search.EQ("Status", "{0}");
                 StatusFilter.AllOption = false;
                 StatusFilter.AddOption(new Option(0, m_StrResMgr.GetString(-1, "MNU_OPP_ALL"), "0"));
                 // Value "0" maps to an empty filter string, meaning no status restriction.

@@ -1,0 +1,115 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Data;
+using System.Globalization;
+
+namespace Valraria.Data
+{
+	public partial class Opportunity
+	{
+		/// <summary>The stored standing of an opportunity (its Status).</summary>
+		public enum StatusType { New = 0, Updated = 1, InProgress = 2, Won = 3, Lost = 4, Abandoned = 5, Suspended = 6 }
+	}
+
+	/// <summary>The numbers of the kinds of records that the portals keep newly added keys under.</summary>
+	public class MxObjType
+	{
+		public const int MX_OBJ_QUOTA_SUM = 23;
+	}
+
+	public partial class OpportunityAccess
+	{
+		public ArrayList ReadKeyList(string search) { return ReadKeyList(search, 0); }
+	}
+
+	public partial class QuotaAccess
+	{
+		public void Delete(string key) { DeleteObject<Quota>(key); }
+	}
+
+	public partial class ColumnSetupAccess
+	{
+		/// <summary>The totals of the setup's columns over the opportunities of the keys, by column key: the columns whose every value is a number.</summary>
+		public Hashtable GetOpportunityRunningTotals(string columnSetupKey, ArrayList keys, string cultureName)
+		{
+			if (keys == null || keys.Count == 0) return new Hashtable();
+			return RunningTotals(ReadColumnList(columnSetupKey), ReadOpportunityView(columnSetupKey, MxSearchString.MakeLIST(keys), 0, cultureName), cultureName);
+		}
+
+		/// <summary>The columns of the quotas' list: quota, owner, fiscal year, period, value and currency.</summary>
+		private static ColumnList QuotasViewColumns()
+		{
+			string[] headers = { "Quota", "Owner", "Fiscal year", "Period", "Value", "Currency" };
+			int[] widths = { 40, 30, 16, 16, 20, 16 };
+			ColumnList list = new ColumnList();
+			for (int i = 0; i < headers.Length; i++)
+			{
+				Column c = new Column();
+				c.Key = ColumnSetup.QuotasViewColumnSetupKey + "/" + i;
+				c.ColumnId.Value = i;
+				c.Header.Value = headers[i];
+				c.Width.Value = widths[i];
+				list.Add(c);
+			}
+			return list;
+		}
+
+		/// <summary>
+		/// The quotas that match the search, one row for each month (show 0, keys "M01"..."M12" before the
+		/// quota's key), quarter (1, "Q01"..."Q04") or year (2, "Y00") of their fiscal year; a period's value
+		/// is the quota's value shared by the milestone weights of its months (equal shares when no weight is set).
+		/// </summary>
+		public DataTable ReadQuotaView(string columnSetupKey, string search, int max, string cultureName, int show)
+		{
+			SetObjectCulture(cultureName);
+			CultureInfo culture = CultureOf();
+			DataTable table = new DataTable();
+			table.Locale = culture;
+			table.Columns.Add("KEY");
+			table.Columns.Add("TYPE");
+			for (int i = 1; i <= 6; i++)
+			{
+				table.Columns.Add("DATA" + i.ToString("D4", CultureInfo.InvariantCulture));
+				table.Columns.Add("SORT" + i.ToString("D4", CultureInfo.InvariantCulture));
+			}
+			int startMonth = (int)ReadFiscalYearStartMonth();
+			foreach (Quota q in ReadObjects<Quota, QuotaList>(search, max))
+			{
+				double[] weights = q.MonthWeights();
+				User owner = Store.Read<User>(q.ParentKey.Value ?? "");
+				Currency currency = Store.Read<Currency>(q.QuotaCurrencyKey.Value ?? "");
+				int periods = show == 0 ? 12 : show == 1 ? 4 : 1;
+				for (int p = 0; p < periods; p++)
+				{
+					int months = 12 / periods;
+					double value = 0;
+					for (int m = p * months; m < (p + 1) * months; m++) value += q.QuotaValue.IsNull ? 0 : q.QuotaValue.Value * weights[m];
+					string period = show == 0 ? culture.DateTimeFormat.GetMonthName((startMonth + p) % 12 + 1) : show == 1 ? "Q" + (p + 1) : q.FiscalYear.Text;
+					DataRow row = table.NewRow();
+					row[0] = (show == 0 ? "M" : show == 1 ? "Q" : "Y") + (show == 2 ? 0 : p + 1).ToString("D2", CultureInfo.InvariantCulture) + q.Key;
+					row[1] = "Quota";
+					string[] data = { q.Name.Value, owner == null ? "" : owner.UserId.Value, q.FiscalYear.Text, period, value.ToString("N2", culture), currency == null ? "" : currency.Name.Value };
+					string[] sort = { q.Name.Value, data[1], q.FiscalYear.Text, (p + 1).ToString("D2", CultureInfo.InvariantCulture), value.ToString("000000000000000.00", CultureInfo.InvariantCulture), data[5] };
+					for (int i = 0; i < data.Length; i++) { row[2 + 2 * i] = data[i] ?? ""; row[3 + 2 * i] = sort[i] ?? ""; }
+					table.Rows.Add(row);
+				}
+			}
+			return table;
+		}
+	}
+
+	public partial class Quota
+	{
+		/// <summary>The share of each month of the fiscal year in the quota: its milestone weights over their sum, or a twelfth each when none is set.</summary>
+		public double[] MonthWeights()
+		{
+			MxDouble[] fields = { QuotaWeightMonth1, QuotaWeightMonth2, QuotaWeightMonth3, QuotaWeightMonth4, QuotaWeightMonth5, QuotaWeightMonth6, QuotaWeightMonth7, QuotaWeightMonth8, QuotaWeightMonth9, QuotaWeightMonth10, QuotaWeightMonth11, QuotaWeightMonth12 };
+			double[] weights = new double[12];
+			double sum = 0;
+			for (int i = 0; i < 12; i++) { weights[i] = fields[i].IsNull ? 0 : fields[i].Value; sum += weights[i]; }
+			for (int i = 0; i < 12; i++) weights[i] = sum > 0 ? weights[i] / sum : 1.0 / 12;
+			return weights;
+		}
+	}
+}
