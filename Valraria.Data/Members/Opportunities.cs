@@ -18,9 +18,151 @@ namespace Valraria.Data
 		public const int MX_OBJ_QUOTA_SUM = 23;
 	}
 
+	public partial class Opportunity
+	{
+		public Opportunity() { }
+
+		/// <summary>A new opportunity of the entry, starting with the values of the default opportunity.</summary>
+		public Opportunity(string parentKey, Opportunity defaults)
+		{
+			if (defaults != null)
+				foreach (System.Reflection.FieldInfo f in typeof(Opportunity).GetFields())
+				{
+					MxField from = f.GetValue(defaults) as MxField, to = f.GetValue(this) as MxField;
+					if (from != null && to != null && !from.IsNull) to.Text = from.Text;
+				}
+			ParentKey = parentKey;
+		}
+	}
+
+	/// <summary>A partner or competitor (Kind) linked to an opportunity, with how it relates.</summary>
+	[Serializable]
+	public class OpportunityLink : MxAbObject
+	{
+		public MxString Opportunity = new MxString();
+		public MxString Entry = new MxString();
+		public MxString Kind = new MxString();
+		public MxString Description = new MxString();
+
+		internal static string KeyOf(string opportunityKey, string kind, string entryKey) { return "OpportunityLink-" + opportunityKey + "/" + kind + "/" + entryKey; }
+	}
+
+	/// <summary>
+	/// The opportunities of the address book: each belongs to an entry (ParentKey, with the entry's name),
+	/// has an objective that it cannot be stored without, a sales team and its leader, and its
+	/// partners and competitors as links.
+	/// </summary>
 	public partial class OpportunityAccess
 	{
 		public ArrayList ReadKeyList(string search) { return ReadKeyList(search, 0); }
+
+		public OpportunityList ReadList(string search, int max) { return ReadObjects<Opportunity, OpportunityList>(search, max); }
+
+		public Opportunity Read(string key) { return ReadObject<Opportunity>(key); }
+
+		private void Check(Opportunity opportunity)
+		{
+			if (opportunity.Objective.IsEmpty || opportunity.Objective.Value.Trim().Length == 0) throw new MxValidationException("The opportunity has no objective.");
+			AbEntry parent = AbEntryAccess.Find(Store, opportunity.ParentKey ?? "");
+			if (parent == null) throw new MxRecordNotFoundException("The entry of the opportunity was not found.");
+			opportunity.ParentName.Value = parent.FullName.Value;
+			Team team = Store.Read<Team>(opportunity.Team.Value ?? "");
+			if (team != null) opportunity.TeamName.Value = team.Name.Value;
+			opportunity.LastModifyDate.Text = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
+			opportunity.ModifiedBy.Value = UserKey;
+		}
+
+		/// <summary>Stores a new opportunity of its entry (new, created now by the user unless set); fails without an objective or entry.</summary>
+		public void Insert(Opportunity opportunity)
+		{
+			Check(opportunity);
+			opportunity.Key = null;
+			if (opportunity.Status.IsNull) opportunity.Status.Value = (int)Opportunity.StatusType.New;
+			if (opportunity.Creator.IsEmpty) opportunity.Creator.Value = UserKey;
+			opportunity.CreationDate.Text = opportunity.LastModifyDate.Text;
+			if (opportunity.StartDate.IsNull) opportunity.StartDate.Text = DateTime.Today.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture);
+			InsertObject(opportunity);
+		}
+
+		public void Update(Opportunity opportunity)
+		{
+			Check(opportunity);
+			UpdateObject(opportunity);
+		}
+
+		/// <summary>Marks mandatory the fields of the opportunity that the address book's mandatory fields name.</summary>
+		public void RefreshMandatoryFieldProperty(Opportunity opportunity) { new MandatoryFieldsAccess(LoginString).Apply(opportunity); }
+
+		/// <summary>The user's default opportunity (the values new ones start with); an empty one when the user has none.</summary>
+		public DefaultOpportunityEntry ReadDefaultOpportunityEntry(string userKey, bool forEdit)
+		{
+			DefaultOpportunityEntry d = Store.Read<DefaultOpportunityEntry>("DefaultOpportunity-" + userKey);
+			if (d != null) return d;
+			d = new DefaultOpportunityEntry();
+			d.Key = "DefaultOpportunity-" + userKey;
+			return d;
+		}
+
+		public void SetDefaultOpportunityEntry(DefaultOpportunityEntry entry, string userKey)
+		{
+			entry.Key = "DefaultOpportunity-" + userKey;
+			SaveObject(entry);
+		}
+
+		/// <summary>The users of the sales team, by name with their keys.</summary>
+		public OptionList ReadUserList(string teamKey)
+		{
+			OptionList list = new OptionList();
+			foreach (TeamMember m in Store.ReadAll<TeamMember>())
+				if (m.Team == teamKey)
+				{
+					User u = Store.Read<User>(m.User ?? "");
+					if (u != null) list.Add(new Option(0, u.UserId.Value, u.Key));
+				}
+			return list;
+		}
+
+		private AbEntryList Links(Opportunity opportunity, string kind, ref Hashtable descriptions)
+		{
+			if (descriptions == null) descriptions = new Hashtable();
+			AbEntryList list = new AbEntryList();
+			foreach (OpportunityLink l in Store.ReadAll<OpportunityLink>())
+			{
+				if (l.Opportunity.Value != opportunity.Key || l.Kind.Value != kind) continue;
+				AbEntry entry = AbEntryAccess.Find(Store, l.Entry.Value);
+				if (entry == null) continue;
+				list.Add(entry);
+				descriptions[entry.Key] = l.Description.Value;
+			}
+			return list;
+		}
+
+		private void Link(Opportunity opportunity, AbEntry entry, string kind, bool replace, string description)
+		{
+			string key = OpportunityLink.KeyOf(opportunity.Key, kind, entry.Key);
+			if (!replace && Store.Read<OpportunityLink>(key) != null) return;
+			OpportunityLink l = new OpportunityLink();
+			l.Key = key;
+			l.Opportunity.Value = opportunity.Key;
+			l.Entry.Value = entry.Key;
+			l.Kind.Value = kind;
+			l.Description.Value = description ?? "";
+			SaveObject(l);
+		}
+
+		/// <summary>The competitors of the opportunity; the table gets each one's key with its competing product.</summary>
+		public AbEntryList ReadCompetitorList(Opportunity opportunity, ref Hashtable products) { return Links(opportunity, "Competitor", ref products); }
+
+		/// <summary>The partners of the opportunity; the table gets each one's key with how it takes part.</summary>
+		public AbEntryList ReadPartnerList(Opportunity opportunity, ref Hashtable roles) { return Links(opportunity, "Partner", ref roles); }
+
+		public void AddCompetitorLink(Opportunity opportunity, AbEntry competitor, bool replace, string product) { Link(opportunity, competitor, "Competitor", replace, product); }
+
+		public void AddPartnerLink(Opportunity opportunity, AbEntry partner, bool replace, string role) { Link(opportunity, partner, "Partner", replace, role); }
+
+		public void DeleteCompetitorLink(Opportunity opportunity, string competitorKey) { DeleteObject<OpportunityLink>(OpportunityLink.KeyOf(opportunity.Key, "Competitor", competitorKey)); }
+
+		public void DeletePartnerLink(Opportunity opportunity, string partnerKey) { DeleteObject<OpportunityLink>(OpportunityLink.KeyOf(opportunity.Key, "Partner", partnerKey)); }
 	}
 
 	public partial class QuotaAccess

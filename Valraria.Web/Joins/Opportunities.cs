@@ -8,6 +8,8 @@ using Valraria.Data;
 
 namespace Valraria.Util { }
 
+namespace Valraria.Server.NetGate.MobileCompatibility { }
+
 namespace Valraria.Web.UI.MaxGrid
 {
 	public abstract partial class MaxGrid2DataProvider
