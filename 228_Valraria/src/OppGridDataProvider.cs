@@ -370,7 +370,7 @@ public class OppGridDataProvider : Valraria.Web.UI.MaxGrid.MaxGrid2DataProvider
                 // holds the numeric status values and not the member names.
                 SearchString = string.Format("OR(EQ(Status,{0}),EQ(Status, {1}),EQ(Status, {2}))",
                                               Enum.Format(typeof(Opportunity.StatusType), Opportunity.StatusType.New, "D"),
-                                              Enum.Format(typeof(Opportunity.StatusType), Opportunity.StatusType.Suspended, "D"),
+                                              Enum.Format(typeof(Opportunity.StatusType), Opportunity.StatusType.InProgress, "D"),
                                               Enum.Format(typeof(Opportunity.StatusType), Opportunity.StatusType.Updated, "D"));
                 break;
             case "2":

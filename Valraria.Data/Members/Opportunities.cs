@@ -165,8 +165,34 @@ namespace Valraria.Data
 		public void DeletePartnerLink(Opportunity opportunity, string partnerKey) { DeleteObject<OpportunityLink>(OpportunityLink.KeyOf(opportunity.Key, "Partner", partnerKey)); }
 	}
 
+	/// <summary>The sales quotas: a quota is a value for a fiscal year, of a user (ParentKey), in a currency.</summary>
 	public partial class QuotaAccess
 	{
+		public QuotaList ReadList(string search) { return ReadObjects<Quota, QuotaList>(search); }
+
+		private void Stamp(Quota quota)
+		{
+			if (quota.Name.IsEmpty) throw new MxValidationException("The quota has no name.");
+			quota.LastModifyDate.Text = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
+			quota.ModifiedBy.Value = UserKey;
+		}
+
+		public void Insert(Quota quota)
+		{
+			Stamp(quota);
+			quota.Key = null;
+			if (quota.Creator.IsEmpty) quota.Creator.Value = UserKey;
+			if (quota.ParentKey.IsEmpty) quota.ParentKey.Value = UserKey;
+			quota.CreationDate.Text = quota.LastModifyDate.Text;
+			InsertObject(quota);
+		}
+
+		public void Update(Quota quota)
+		{
+			Stamp(quota);
+			UpdateObject(quota);
+		}
+
 		public void Delete(string key) { DeleteObject<Quota>(key); }
 	}
 

@@ -1,0 +1,120 @@
+using System;
+using System.Collections;
+using System.Data;
+using System.IO;
+using System.Web;
+using System.Web.SessionState;
+using System.Web.UI;
+using Valraria.Data;
+using Valraria.Web.UI.MaxGrid;
+using Xunit;
+
+namespace Valraria.Tests
+{
+	[Collection("data folder")]
+	public class OpportunityPagesTests : IDisposable
+	{
+		private readonly DataFolder folder = new DataFolder();
+		private readonly AddressBookMaster master;
+		private readonly string login;
+
+		public OpportunityPagesTests()
+		{
+			AddressBookMaster.InitializeAddressBook("sales.db", "Sales", "sales.db", null, AddressBookMaster.MasterUserId, "SECRET", false);
+			foreach (AddressBook ab in new GlobalAccess().ReadAddressBookList()) master = new AddressBookMaster(ab.Key);
+			login = master.Login("MASTER", "SECRET");
+		}
+
+		public void Dispose()
+		{
+			HttpContext.Current = null;
+			folder.Dispose();
+		}
+
+		private HttpSessionState Request()
+		{
+			if (AppDomain.CurrentDomain.GetData(".appVPath") == null)
+			{
+				AppDomain.CurrentDomain.SetData(".appVPath", "/Employee");
+				AppDomain.CurrentDomain.SetData(".appPath", AppDomain.CurrentDomain.BaseDirectory);
+			}
+			HttpContext context = new HttpContext(new HttpRequest("Opportunities.aspx", "http://localhost/Employee/Content/Opportunities.aspx", ""), new HttpResponse(new StringWriter()));
+			SessionStateUtility.AddHttpSessionStateToContext(context, new HttpSessionStateContainer("opp", new SessionStateItemCollection(), new HttpStaticObjectsCollection(), 20, true, HttpCookieMode.UseCookies, SessionStateMode.InProc, false));
+			Page page = new Page();
+			page.AppRelativeVirtualPath = "~/Content/Opportunities.aspx";
+			context.Handler = page;
+			HttpContext.Current = context;
+			HttpSessionState session = context.Session;
+			session["maxAb"] = master;
+			session["loginString"] = login;
+			session["loggedInUser"] = master.CreateUserAccess(login).ReadLoggedInUser();
+			session["StringResourceManager"] = new Valraria.Administrator.StrResourceMgr(Valraria.Administrator.CustomizationModuleType.CompanyManager, null, null, context);
+			return session;
+		}
+
+		private Opportunity AddOpportunity(string objective, Opportunity.StatusType status)
+		{
+			Company acme = new Company();
+			acme.CompanyName.Value = "Acme";
+			master.CreateAbEntryAccess(login).Insert(acme);
+			Opportunity o = new Opportunity(acme.Key, null);
+			o.Objective.Value = objective;
+			o.Status.Value = (int)status;
+			master.CreateOpportunityAccess(login).Insert(o);
+			return o;
+		}
+
+		[Fact]
+		public void OpportunitiesGridListsTheCurrentOpportunitiesInTheChosenColumns()
+		{
+			HttpSessionState session = Request();
+			Opportunity open = AddOpportunity("Sell 10 trucks", Opportunity.StatusType.InProgress);
+			AddOpportunity("Sell a crane", Opportunity.StatusType.Won);
+			ColumnSetupAccess setups = master.CreateColumnSetupAccess(login);
+			ColumnSetup view = new ColumnSetup();
+			view.Name.Value = "*Default Opportunity View";
+			view.ColumnSetupType.Value = "Opportunity";
+			setups.Insert(view);
+			Column objective = new Column();
+			objective.Header.Value = "Objective";
+			objective.Text.Value = "{C.Objective} ({C.ParentName})";
+			objective.Width.Value = 20;
+			setups.UpdateColumnList(view.Key, new ColumnList { objective });
+			OppGridDataProvider grid = new OppGridDataProvider(master, login, (User)session["loggedInUser"]);
+			IDictionary rows = MaxGrid2DataServerPage.Rows(grid, null, null);
+			Assert.Equal(1, rows["total"]);
+			Assert.Equal(open.Key, ((ArrayList)((ArrayList)rows["rows"])[0])[0]);
+			Assert.Contains("Sell 10 trucks (Acme)", ((ArrayList)((ArrayList)rows["rows"])[0]).ToArray());
+		}
+
+		[Fact]
+		public void AnOpportunityWithoutObjectiveOrEntryIsRefused()
+		{
+			OpportunityAccess access = master.CreateOpportunityAccess(login);
+			Opportunity o = AddOpportunity("Sell 10 trucks", Opportunity.StatusType.New);
+			o.Objective.Value = " ";
+			Assert.Throws<MxValidationException>(() => access.Update(o));
+			o.Objective.Value = "Sell 10 trucks";
+			Assert.Throws<MxRecordNotFoundException>(() => access.Insert(new Opportunity("Company-NONE", o)));
+		}
+
+		[Fact]
+		public void QuotaListSharesTheQuotaByItsMilestoneWeights()
+		{
+			Quota q = new Quota();
+			q.Name.Value = "East";
+			q.FiscalYear.Value = 2026;
+			q.QuotaValue.Value = 1200;
+			q.QuotaWeightMonth1.Value = 3;
+			q.QuotaWeightMonth2.Value = 1;
+			master.CreateQuotaAccess(login).Insert(q);
+			DataTable months = master.CreateColumnSetupAccess(login).ReadQuotaView("", "", 0, "en-US", 0);
+			Assert.Equal(12, months.Rows.Count);
+			Assert.Equal("M01" + q.Key, months.Rows[0][0]);
+			Assert.Equal("900.00", months.Rows[0]["DATA0005"]);
+			Assert.Equal("0.00", months.Rows[2]["DATA0005"]);
+			DataTable quarters = master.CreateColumnSetupAccess(login).ReadQuotaView("", "", 0, "en-US", 1);
+			Assert.Equal("1,200.00", quarters.Rows[0]["DATA0005"]);
+		}
+	}
+}
