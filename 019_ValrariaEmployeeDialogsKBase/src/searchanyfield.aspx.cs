@@ -94,7 +94,7 @@ namespace Valraria.Employee.Dialogs.KBase
         private AddressBookMaster m_Ab;
         private ArticleAccess oArticleAccess;
         private DetailFieldAccess oUDFAcc;
-        private UserAccess uAccess;
+        private Valraria.Data.UserAccess uAccess;
         private OptionAccess oOptAccess;
         private string PortalRootName;
         private User oUser;
@@ -131,7 +131,7 @@ namespace Valraria.Employee.Dialogs.KBase
             {
                 LoginString = UserAccess.CheckLogin(this);
                 m_Ab = (AddressBookMaster)Session["maxAb"];
-                Valraria.Employee.StaticClasses.Images.SetPortalFolderName(Session["PortalRootName"].ToString());
+                Valraria.Employee.Images.SetPortalFolderName(Session["PortalRootName"].ToString());
                 oUser = (User)Session["loggedInUser"];
                 uAccess = m_Ab.CreateUserAccess(LoginString);
                 oArticleAccess = m_Ab.CreateArticleAccess(LoginString);

@@ -41,8 +41,8 @@ namespace Valraria.Employee.Dialogs.KBase
 
 		protected void Page_Load(object sender, System.EventArgs e)
 		{
-			LoginString = UserAccess.CheckLogin(this);
-			Valraria.Data.Images.SetPortalFolderName(Session["PortalRootName"].ToString());
+			LoginString = Valraria.Employee.UserAccess.CheckLogin(this);
+			Valraria.Employee.Images.SetPortalFolderName(Session["PortalRootName"].ToString());
 
 			sUDFDefKey = Request.QueryString["sDefKey"].ToString();
 

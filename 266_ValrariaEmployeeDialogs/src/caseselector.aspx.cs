@@ -167,7 +167,7 @@ namespace Valraria.Employee.Dialogs
 				// Any exception from the login check or the session read is treated as an expired
 				// session. The script sets returnValue before closing, so the opener can see why
 				// the window closed.
-				LoginString = Valraria.UtilityMethods.UserAccess.CheckLogin(this);
+				LoginString = Valraria.Employee.UserAccess.CheckLogin(this);
 				m_AddressBookMaster = (AddressBookMaster)Session["maxAb"];
 			}
 			catch

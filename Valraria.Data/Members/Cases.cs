@@ -1,6 +1,8 @@
 using System;
 using System.Collections;
 using System.Data;
+using System.IO;
+using System.Net.Mail;
 
 namespace Valraria.Data
 {
@@ -17,5 +19,285 @@ namespace Valraria.Data
 	public partial class CSCaseAccess
 	{
 		public ArrayList ReadKeyList(string search) { return ReadKeyList(search, 0); }
+
+		public CSCaseList ReadList(string search, int max) { return ReadObjects<CSCase, CSCaseList>(search, max); }
+
+		public string GetSolutionNote(CSCase record) { return GetSolutionNote(record.Key); }
+
+		public bool IsCustomerNotificationTemplateDefinedForCSCaseEscalate() { return IsNotificationTemplateDefined("CustomerEscalate"); }
+
+		/// <summary>The statuses a case can be assigned with: the Status field's options that are available for assignment.</summary>
+		public OptionList ReadStatusOptionListForAssign()
+		{
+			OptionList list = new OptionList();
+			foreach (Option o in ReadStatusOptionListForResolve())
+			{
+				string availability = SettingString("CSCaseStatusAvailability", o.Key ?? "");
+				if (availability.Length < 3 || availability[0] == '1') list.Add(o);
+			}
+			return list;
+		}
+
+		/// <summary>Stores a new case: it needs a subject; its number, creator, owner and dates are set when not given.</summary>
+		public void Insert(CSCase record)
+		{
+			if (record.Subject.IsEmpty) throw new MxValidationException("A case needs a subject.");
+			string now = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+			if (record.CreationDate.IsNull) record.CreationDate.Value = now;
+			record.LastModifyDate.Value = now;
+			if (record.Creator.IsEmpty) record.Creator.Value = UserKey;
+			if (record.CaseOwner.IsEmpty) record.CaseOwner.Value = UserKey;
+			record.ModifiedBy.Value = UserKey;
+			if (record.CaseNumber.IsEmpty) record.CaseNumber.Value = (Store.ReadAll<CSCase>().Count + 1).ToString();
+			InsertObject(record);
+			SaveMonitoringUsers(record);
+		}
+
+		/// <summary>Stores a case that exists, with the user and time of the change.</summary>
+		public void Update(CSCase record)
+		{
+			if (record.Subject.IsEmpty) throw new MxValidationException("A case needs a subject.");
+			record.LastModifyDate.Value = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+			record.ModifiedBy.Value = UserKey;
+			UpdateObject(record);
+			SaveMonitoringUsers(record);
+		}
+
+		private void SaveMonitoringUsers(CSCase record)
+		{
+			if (record.MonitoringUsers != null) SaveSettingString("CSCaseMonitoringUsers", record.Key, string.Join(",", (string[])record.MonitoringUsers.ToArray(typeof(string))));
+		}
+
+		/// <summary>The users who monitor the case (the keys kept for it when it was stored).</summary>
+		internal ArrayList MonitoringUserKeys(string caseKey)
+		{
+			return new ArrayList(SettingString("CSCaseMonitoringUsers", caseKey ?? "").Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries));
+		}
+
+		/// <summary>
+		/// Assigns (or escalates) the case to the user with the status; the note text is kept as a note of the case, the
+		/// users and the customer are mailed when asked (each needs its notification template), and a follow-up task is
+		/// put in the assignee's hot list when asked.
+		/// </summary>
+		public void Assign(CSCase record, bool escalate, int status, string assignTo, string noteText, bool notifyAssignee, bool notifyOwner, bool notifyCustomer, bool createFollowUp)
+		{
+			if (Store.Read<User>(assignTo ?? "") == null) throw new MxRecordNotFoundException("The user to assign the case to was not found.");
+			string step = escalate ? "Escalate" : "Assign";
+			if (notifyAssignee || notifyOwner) RequireTemplate("User" + step);
+			if (notifyCustomer) RequireTemplate("Customer" + step);
+			record.AssignedTo.Value = assignTo;
+			record.Status.Value = status;
+			Update(record);
+			AddNote(record, noteText);
+			if (createFollowUp)
+			{
+				Task task = new Task();
+				task.Owner.Value = assignTo;
+				task.Creator.Value = UserKey;
+				task.ParentKey.Value = record.Key;
+				task.ParentContactKey.Value = record.ContactKey.Value;
+				task.Text.Value = record.Subject.Value;
+				task.DateTime.Value = DateTime.Today.ToString("yyyy-MM-dd HH:mm:ss");
+				task.CreationDate.Value = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+				InsertObject(task);
+			}
+			string subject = "Case " + record.CaseNumber.Value + ": " + record.Subject.Value;
+			if (notifyAssignee) Mail(UserEmail(assignTo), "User" + step, subject, noteText);
+			if (notifyOwner) Mail(UserEmail(record.CaseOwner.Value), "User" + step, subject, noteText);
+			if (notifyCustomer) Mail(CustomerEmail(record), "Customer" + step, subject, noteText);
+		}
+
+		/// <summary>
+		/// Resolves the case: its status, who resolved it and when, the fee, the article it refers to, and the details as its
+		/// solution note; a draft article of the details is made when asked; the users and the customer are mailed when asked.
+		/// </summary>
+		public void Resolve(CSCase record, int status, string resolvedBy, int feeType, double fee, double billingRate, double billableTime, string articleNumber, string details, bool createDraftArticle, bool notifyAssignee, bool notifyOwner, bool notifyCustomer, bool userMailWithArticle, bool customerMailWithArticle)
+		{
+			if (notifyAssignee || notifyOwner) RequireTemplate("UserResolve");
+			if (notifyCustomer) RequireTemplate("CustomerResolve");
+			record.Status.Value = status;
+			record.ResolvedBy.Value = resolvedBy;
+			record.ResolvedDate.Value = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+			record.FeeType.Value = feeType;
+			record.Fee.Value = fee;
+			record.BillingRate.Value = billingRate;
+			record.BillableTime.Value = billableTime;
+			record.ArticleNumber.Value = articleNumber ?? "";
+			Note solution = AddNote(record, details);
+			if (solution != null) record.SolutionId.Value = solution.Key;
+			if (createDraftArticle && !string.IsNullOrEmpty(details))
+			{
+				Article article = new Article();
+				article.Name.Value = record.Subject.Value;
+				article.Description.Value = details;
+				article.Extension.Value = ".txt";
+				article.Data.Value = Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes(details));
+				new ArticleAccess(LoginString).Insert(article);
+				if (record.ArticleNumber.IsEmpty) record.ArticleNumber.Value = article.ArticleNumber.Value;
+			}
+			Update(record);
+			string subject = "Case " + record.CaseNumber.Value + " resolved: " + record.Subject.Value;
+			string articleText = userMailWithArticle || customerMailWithArticle ? ArticleText(record.ArticleNumber.Value) : "";
+			if (notifyAssignee) Mail(UserEmail(record.AssignedTo.Value), "UserResolve", subject, details + (userMailWithArticle ? articleText : ""));
+			if (notifyOwner) Mail(UserEmail(record.CaseOwner.Value), "UserResolve", subject, details + (userMailWithArticle ? articleText : ""));
+			if (notifyCustomer) Mail(CustomerEmail(record), "CustomerResolve", subject, details + (customerMailWithArticle ? articleText : ""));
+		}
+
+		private Note AddNote(CSCase record, string text)
+		{
+			if (string.IsNullOrEmpty(text)) return null;
+			Note note = new Note(record.Key);
+			note.Text.Value = text;
+			note.Owner.Value = UserKey;
+			new NoteAccess(LoginString).Insert(note);
+			return note;
+		}
+
+		private string ArticleText(string articleNumber)
+		{
+			if (string.IsNullOrEmpty(articleNumber)) return "";
+			foreach (Article a in Store.ReadAll<Article>())
+				if (a.ArticleNumber.Value == articleNumber) return "\r\n\r\n" + a.Name.Value + "\r\n" + a.Description.Value;
+			return "";
+		}
+
+		private void RequireTemplate(string notification)
+		{
+			if (!IsNotificationTemplateDefined(notification)) throw new MxFindObjectException("No e-mail template is set for the notification " + notification + ".");
+		}
+
+		private string UserEmail(string userKey)
+		{
+			User u = Store.Read<User>(userKey ?? "");
+			return u == null ? "" : u.Details.EmailAddress.Value;
+		}
+
+		private string CustomerEmail(CSCase record)
+		{
+			AbEntry entry = Store.Read<AbEntry>(record.ContactKey.IsEmpty ? record.ClientId.Value : record.ContactKey.Value);
+			return entry == null ? "" : entry.EmailAddress1.Value;
+		}
+
+		/// <summary>Mails the notification (its template's text, then the text) through the master configuration's SMTP_SERVER.</summary>
+		private void Mail(string to, string notification, string subject, string text)
+		{
+			if (string.IsNullOrEmpty(to)) return;
+			string server = new GlobalAccess().GetMaConfigString("", "", "SMTP_SERVER");
+			if (server.Length == 0) throw new MxValidationException("No mail server is set up.");
+			string from = UserEmail(UserKey);
+			using (SmtpClient smtp = new SmtpClient(server))
+				smtp.Send(from.Length > 0 ? from : to, to, subject, SettingString("CSCaseNotification", notification) + "\r\n\r\n" + text);
+		}
 	}
+
+	public partial class ArticleAccess
+	{
+		public ArticleList ReadList(string search, int max) { return ReadObjects<Article, ArticleList>(search, max); }
+
+		/// <summary>Stores a new article: it needs a title; its number, creator, owner and dates are set when not given.</summary>
+		public void Insert(Article article)
+		{
+			if (article.Name.IsEmpty) throw new MxValidationException("An article needs a title.");
+			string now = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+			article.CreationDate.Value = now;
+			article.LastModifyDate.Value = now;
+			if (article.Creator.IsEmpty) article.Creator.Value = UserKey;
+			if (article.Owner.IsEmpty) article.Owner.Value = UserKey;
+			if (article.ArticleNumber.IsEmpty) article.ArticleNumber.Value = "KB" + (Store.ReadAll<Article>().Count + 1);
+			InsertObject(article);
+		}
+
+		/// <summary>Stores a new article with the file's content.</summary>
+		public void Insert(Article article, string fileName, Stream data)
+		{
+			Insert(article);
+			SetData(article.Key, fileName, data);
+		}
+
+		public void Update(Article article)
+		{
+			if (article.Name.IsEmpty) throw new MxValidationException("An article needs a title.");
+			article.LastModifyDate.Value = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+			UpdateObject(article);
+		}
+
+		public void SetData(string key, string fileName, Stream data)
+		{
+			MemoryStream copy = new MemoryStream();
+			data.CopyTo(copy);
+			SetData(key, fileName, copy.ToArray());
+		}
+
+		/// <summary>Writes the article's content to a file in the folder; gives the file's path.</summary>
+		public string Download(string key, string folder)
+		{
+			Article article = ReadObject<Article>(key);
+			Directory.CreateDirectory(folder);
+			string path = Path.Combine(folder, article.ArticleNumber.Value + "." + article.Extension.Value.TrimStart('.'));
+			File.WriteAllBytes(path, Convert.FromBase64String(article.Data.Value));
+			return path;
+		}
+	}
+
+	public partial class UserAccess
+	{
+		public string GetUserEmailAddress(string userKey)
+		{
+			User u = Store.Read<User>(userKey ?? "");
+			return u == null ? "" : u.Details.EmailAddress.Value;
+		}
+
+		public string GetUsersFriendlyNameByKey(string userKey)
+		{
+			User u = Store.Read<User>(userKey ?? "");
+			return u == null ? User.ComposeDeletedUserDisplayName(userKey) : OptionAccess.UserDisplayName(u);
+		}
+
+		private UserList UsersOf(ArrayList keys)
+		{
+			UserList list = new UserList();
+			foreach (string k in keys) { User u = Store.Read<User>(k); if (u != null) list.Add(u); }
+			return list;
+		}
+
+		private ArrayList KeysOf(string kind)
+		{
+			return new ArrayList(SettingString(UserKey, kind + "MonitoringUsers").Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries));
+		}
+
+		/// <summary>The users who monitor the user's new cases (the user's setting).</summary>
+		public UserList ReadCaseMonitoringUserList() { return UsersOf(KeysOf("CSCase")); }
+		public UserList ReadOppMonitoringUserList() { return UsersOf(KeysOf("Opportunity")); }
+
+		/// <summary>The users who monitor the case.</summary>
+		public UserList ReadCaseMonitoringUserList(CSCase record) { return UsersOf(new CSCaseAccess(LoginString).MonitoringUserKeys(record.Key)); }
+
+		public UserList ReadOppMonitoringUserList(Opportunity record)
+		{
+			return UsersOf(record.MonitoringUsers ?? new ArrayList(SettingString("OpportunityMonitoringUsers", record.Key ?? "").Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries)));
+		}
+	}
+
+	public partial class OpportunityAccess
+	{
+		/// <summary>Stores an opportunity that exists, with the users who monitor it.</summary>
+		public void Update(Opportunity record)
+		{
+			UpdateObject(record);
+			if (record.MonitoringUsers != null) SaveSettingString("OpportunityMonitoringUsers", record.Key, string.Join(",", (string[])record.MonitoringUsers.ToArray(typeof(string))));
+		}
+	}
+}
+
+namespace Valraria.Data
+{
+	/// <summary>The type ids of the knowledge-base articles' user-defined fields.</summary>
+	public enum MxUdfType
+	{
+		KbArticleCategories = 60025,
+		KbArticleProdServ = 60028
+	}
+
+	[Serializable] public class MxMaAccessReadException : MxException { public MxMaAccessReadException(string m) : base(m) { } }
+	[Serializable] public class MxStringCheckCharacterCountException : MxException { public MxStringCheckCharacterCountException(string m) : base(m) { } }
 }

@@ -113,3 +113,249 @@ public partial class NewlyAddedEntryManager
 		public const int Article = Valraria.Employee.ObjectType.Article;
 	}
 }
+
+// Namespaces that the case and knowledge-base pages name in their using lists; no type of the program is declared in them.
+namespace Valraria.ClientSideLibrary { }
+namespace Valraria.Utilities { }
+namespace Valraria.Domain { }
+namespace Valraria.Infrastructure { }
+namespace Valraria.Struct { }
+namespace Valraria.Constants { }
+namespace Valraria.Addins.Outlook { }
+namespace Valraria.Forms { }
+namespace Valraria.MaxMsgPortal { }
+namespace Valraria.UtilityMethods { }
+namespace Valraria.Web.Utils { }
+namespace Valraria.Web.UI.Elements { }
+namespace Valraria.Web.UI.MaxccPopup { }
+namespace Valraria.Portal.StaticClasses { }
+namespace Valraria.Employee.Controls { }
+namespace Valraria.Employee.Reports.Wrappers { }
+
+namespace Valraria.Web.UI
+{
+	/// <summary>A button of a grid page's toolbar: its image, text and the script a click runs.</summary>
+	public class MaxGridToolbarButton
+	{
+		public string ID;
+		public string ImageUrl;
+		public string DisabledImageUrl;
+		public string Text;
+		public string ClientScript;
+		public bool Disabled;
+
+		public MaxGridToolbarButton(string id, string imageUrl, string text, string clientScript)
+		{
+			ID = id;
+			ImageUrl = imageUrl;
+			Text = text;
+			ClientScript = clientScript;
+		}
+	}
+
+	/// <summary>
+	/// A list filter of a grid page: its options, the chosen value, and the search the value gives
+	/// (FilterFormatString with the value for {0}, or the search set for a special value; the "all" option adds none).
+	/// </summary>
+	public class MaxGridFilter
+	{
+		public string ID;
+		public string Label;
+		public string Value;
+		public string FilterFormatString = "";
+		public bool AllOption;
+		public string AllOptionText = "All";
+		public string AllOptionValue = "";
+		public readonly OptionList Options = new OptionList();
+		private readonly Hashtable special = new Hashtable();
+
+		public MaxGridFilter(string id, string label, OptionList options, string value)
+		{
+			ID = id;
+			Label = label;
+			if (options != null) foreach (Option o in options) Options.Add(o);
+			Value = value;
+		}
+
+		/// <summary>The post-back argument that a change of the filter's value raises.</summary>
+		public string PostBackChangeValue { get { return "FilterChange:" + ID; } }
+
+		public void AddOption(Option option) { Options.Add(option); }
+
+		public bool HasOption(string value)
+		{
+			foreach (Option o in Options) if (o.FieldValue == value) return true;
+			return false;
+		}
+
+		/// <summary>The search that the value gives instead of FilterFormatString.</summary>
+		public void SpecialCaseForValue(string value, string search) { special[value] = search; }
+
+		/// <summary>The search joined with the filter's search (AND); the search alone when the filter adds none.</summary>
+		public string FilterString(string search)
+		{
+			string own;
+			if (Value != null && special.ContainsKey(Value)) own = (string)special[Value];
+			else if (string.IsNullOrEmpty(Value) || (AllOption && Value == AllOptionValue) || string.IsNullOrEmpty(FilterFormatString)) own = "";
+			else own = string.Format(FilterFormatString, Value);
+			if (string.IsNullOrEmpty(own)) return search ?? "";
+			return string.IsNullOrEmpty(search) ? own : MxSearchString.MakeAND(own, search);
+		}
+	}
+}
+
+namespace Valraria
+{
+	/// <summary>The footer's actions as the tab pages name them (ActionsFooter.MaxActionEnum).</summary>
+	public static class ActionsFooter
+	{
+		public enum MaxActionEnum
+		{
+			None = Valraria.Web.UI.ActionsFooter.MaxActionEnum.None,
+			Insert = Valraria.Web.UI.ActionsFooter.MaxActionEnum.Insert,
+			Update = Valraria.Web.UI.ActionsFooter.MaxActionEnum.Update,
+			Edit = Valraria.Web.UI.ActionsFooter.MaxActionEnum.Edit,
+			Delete = Valraria.Web.UI.ActionsFooter.MaxActionEnum.Delete,
+			Cancel = Valraria.Web.UI.ActionsFooter.MaxActionEnum.Cancel,
+			Save = Valraria.Web.UI.ActionsFooter.MaxActionEnum.Save
+		}
+	}
+}
+
+namespace Valraria.Web
+{
+	/// <summary>The base of the portals' dialog pages that read and show data of the address book.</summary>
+	public partial class MaxData : Valraria.Web.UI.MaxPage
+	{
+		/// <summary>Checks the session's login and address book; throws when the session holds none.</summary>
+		protected void OpenDB()
+		{
+			if (LoginString.Length == 0 || Master == null) throw new UnauthorizedAccessException("The session has no login; log in again.");
+		}
+	}
+}
+
+namespace Valraria.Web.UI
+{
+	public partial class MaxContentControl
+	{
+		/// <summary>Shows the tab's data afresh.</summary>
+		public virtual void RefreshContent() { }
+
+		/// <summary>Carries out a footer action on the tab's data; false stops the dialog's action.</summary>
+		public virtual bool DoAction(Valraria.ActionsFooter.MaxActionEnum Action) { return true; }
+
+		/// <summary>Hides the list and its label (with the text) when the list is empty or hide is asked.</summary>
+		public static void HideEmptyDropDownList(string text, System.Web.UI.WebControls.Label label, System.Web.UI.WebControls.ListControl list, bool hide)
+		{
+			label.Text = text;
+			label.Visible = list.Visible = !hide && list.Items.Count > 0;
+		}
+	}
+
+	/// <summary>A text box whose value can also be picked from a list (its text is the value).</summary>
+	public class ComboBox : System.Web.UI.WebControls.TextBox
+	{
+	}
+
+	public partial class MaxPage
+	{
+		/// <summary>The search that shows no records (a grid page's cleared list).</summary>
+		protected virtual string ClearingSearchString() { return ""; }
+	}
+
+	/// <summary>The base of the case dialog's tab pages.</summary>
+	public class MaxCaseContentControl : MaxContentControl
+	{
+	}
+
+	/// <summary>The case dialog.</summary>
+	public class MaxTabbedCaseDialog : MaxTabbedDialog
+	{
+		public virtual void EnableToolbarButtons() { }
+	}
+
+	/// <summary>The base of the global edit dialogs' tab pages.</summary>
+	public class MaxGlobalEditContentControl : MaxContentControl
+	{
+		public virtual bool SaveData() { return true; }
+	}
+
+	public class MaxCsCaseGlobalEditContentControl : MaxGlobalEditContentControl
+	{
+	}
+
+	/// <summary>The global edit dialog of cases.</summary>
+	public class MaxTabbedCsCaseGlobalEditDialog : MaxTabbedDialog
+	{
+		public virtual UdfDefinitionList SystemUDFs { get; set; }
+		public virtual UdfDefinitionList RegularUDFs { get; set; }
+	}
+}
+
+namespace Valraria.Employee
+{
+	/// <summary>The progress bar of a long page request: written to the response and sent at once.</summary>
+	public class Progress
+	{
+		private readonly System.Web.UI.Page page;
+
+		public Progress(System.Web.UI.Page page) { this.page = page; }
+
+		/// <summary>Writes the progress area.</summary>
+		public void InitShowProgress()
+		{
+			page.Response.Write("<div id=\"progress\"></div>");
+			page.Response.Flush();
+		}
+
+		public void ShowProgress(string text) { ShowProgress(text, "", -1); }
+
+		/// <summary>Shows the text, the detail and the percentage done (none when below 0).</summary>
+		public void ShowProgress(string text, string detail, int percent)
+		{
+			string html = System.Web.HttpUtility.HtmlEncode(text) + (string.IsNullOrEmpty(detail) ? "" : " " + System.Web.HttpUtility.HtmlEncode(detail)) + (percent < 0 ? "" : " " + percent + "%");
+			page.Response.Write("<script>var p=document.getElementById('progress');if(p)p.innerHTML=" + Valraria.Web.UI.ScriptText.Quote(html) + ";</script>");
+			page.Response.Flush();
+		}
+	}
+}
+
+namespace Valraria.Web.UI
+{
+	internal static class ScriptText
+	{
+		public static string Quote(string s) { return "'" + s.Replace("\\", "\\\\").Replace("'", "\\'").Replace("\r", "").Replace("\n", "\\n").Replace("<", "\\x3c") + "'"; }
+	}
+}
+
+namespace Valraria.Employee.Dialogs
+{
+	public partial class ArticleSearch
+	{
+		/// <summary>Fills the detailed search's lists: users as creators and owners, the articles' products, categories and statuses.</summary>
+		private void PopulateCombos()
+		{
+			string loginString = Valraria.Employee.UserAccess.CheckLogin(this);
+			AddressBookMaster master = (AddressBookMaster)Session["maxAB"];
+			Valraria.Data.UserList users = master.CreateUserAccess(loginString).ReadList("");
+			foreach (System.Web.UI.WebControls.DropDownList list in new System.Web.UI.WebControls.DropDownList[] { cmbCreator, cmbOwner })
+			{
+				list.Items.Clear();
+				list.Items.Add("");
+				foreach (Valraria.Data.User u in users) list.Items.Add(new System.Web.UI.WebControls.ListItem(u.UserId.Value, u.Key));
+			}
+			OptionAccess options = master.CreateOptionAccess(loginString);
+			Fill(cmbProduct, options.ReadList((MxField)new CSCase().Product));
+			Fill(cmbCategory, options.ReadList((MxField)new CSCase().Category));
+			Fill(cmbStatus, options.ReadList((MxField)new Article().Status));
+		}
+
+		private static void Fill(System.Web.UI.WebControls.DropDownList list, OptionList options)
+		{
+			list.Items.Clear();
+			list.Items.Add("");
+			foreach (Option o in options) list.Items.Add(new System.Web.UI.WebControls.ListItem(o.DisplayValue, o.FieldValue));
+		}
+	}
+}

@@ -83,7 +83,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs
 		private UdfDefinitionList udfDefList;
 		private UdfDefinitionList sysUdfDefList;
 		private UdfAccess eUdfAccess;
-		private UserAccess userAccess;
+		private Valraria.Data.UserAccess userAccess;
 		private GroupAccess groupAccess;
 		private OptionAccess optAccess;
 		private CSCaseAccess cscaseAccess;
@@ -137,7 +137,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs
 			try
 			{
 				// Check login
-				Valraria.Data.UserAccess.CheckLogin(this);
+				Valraria.Employee.UserAccess.CheckLogin(this);
 				// Without a key there is no case to print, so the panels keep their markup
 				// defaults and nothing is loaded.
 				if (Request["key"] == null)
@@ -336,7 +336,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs
 			}
 			
 			columnName = Server.HtmlEncode(def.FieldName) + ":";
-			UdfField myField = def.Field;
+			MxField myField = def.Field;
 			// The running counter keeps element IDs distinct when the same field name appears more
 			// than once; for a field "Serial No" and counter 3 the ID becomes
 			// "kudfviewFldSerial_No3".

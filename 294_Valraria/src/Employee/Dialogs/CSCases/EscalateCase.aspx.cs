@@ -68,7 +68,7 @@ namespace Valraria.Employee.Dialogs.CSCases
         private AddressBookMaster abMaster;
 
         private CSCaseAccess cscAccess;
-        private UserAccess uAccess;
+        private Valraria.Data.UserAccess uAccess;
         private CSCase currentCase;
 
         protected System.Web.Profile.DefaultProfile Profile {
@@ -366,7 +366,7 @@ namespace Valraria.Employee.Dialogs.CSCases
                 );
 
                 MaxPageKeyManager pageKeyManager = new MaxPageKeyManager(this);
-                pageKeyManager.Update(EntryType.CSCase, currentCase.Key);
+                pageKeyManager.Update(currentCase.Key);
 
                 this.Page.ClientScript.RegisterClientScriptBlock(this.GetType(), "closeWndOk", "window_close('1');", true);
             }

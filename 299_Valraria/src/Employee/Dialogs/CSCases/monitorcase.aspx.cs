@@ -47,7 +47,7 @@ namespace Valraria.Employee.Dialogs.CSCases
 
         private string LoginString;
         private AddressBookMaster abMaster;	
-		private UserAccess uAccess;
+		private Valraria.Data.UserAccess uAccess;
 
         /// <summary>
         /// Setting interface strings
@@ -552,9 +552,9 @@ namespace Valraria.Employee.Dialogs.CSCases
 	internal class MonitorUsers
     {
         private ArrayList Users;
-		private UserAccess userAccess;
+		private Valraria.Data.UserAccess userAccess;
 
-        public MonitorUsers(System.Web.UI.Page page, UserAccess uAccess, ArrayList unsortedKeys)
+        public MonitorUsers(System.Web.UI.Page page, Valraria.Data.UserAccess uAccess, ArrayList unsortedKeys)
         {
 			Users = new ArrayList();
 

@@ -177,7 +177,7 @@ namespace Valraria.Employee.Dialogs.CSCases
 		{
 			try
 			{
-				LoginString = UserAccess.CheckLogin(this);
+				LoginString = Valraria.Employee.UserAccess.CheckLogin(this);
 				abMaster = (AddressBookMaster)Session["maxAb"];
 			}
 			catch
@@ -658,7 +658,7 @@ namespace Valraria.Employee.Dialogs.CSCases
 
 				// get keys...
 				MaxPageKeyManager keyManager = new MaxPageKeyManager(this);
-				keyManager.Update(2, currentCase.Key);
+				keyManager.Update(currentCase.Key);
 
 				// Do the modal return
 				this.Page.ClientScript.RegisterClientScriptBlock(this.GetType(), "closeWndOk", "window_close('1');", true);

@@ -130,7 +130,7 @@ namespace Valraria.Employee.Dialogs.CSCases
                     CSCaseAccess cseAccess = m_maxAb.CreateCSCaseAccess(LoginString);
                     cseAccess.SetObjectCulture(MaxData.GetPortalCultureString(this));
 
-                    UserAccess uAccess = m_maxAb.CreateUserAccess(LoginString);
+                    Valraria.Data.UserAccess uAccess = m_maxAb.CreateUserAccess(LoginString);
 
                     CSCaseList cseList = null;
                     try
@@ -361,7 +361,7 @@ namespace Valraria.Employee.Dialogs.CSCases
                 SessionVars.AlertAndClose(this, m_StrResMgr.GetString(-1, "MSG_EXP_CS_MODIFY_RIGHT"));
             }
 
-            Valraria.Web.UI.Images.SetPortalFolderName(Session["PortalRootName"].ToString());
+            Valraria.Employee.Images.SetPortalFolderName(Session["PortalRootName"].ToString());
 
             return true;
 		}
@@ -419,7 +419,7 @@ namespace Valraria.Employee.Dialogs.CSCases
             }
 
             MaxPageKeyManager mgr = new MaxPageKeyManager(this.Page);
-            mgr.Update(2, theCase.Key);
+            mgr.Update(theCase.Key);
 
             //Close and Refresh.            
             this.Page.RegisterStartupScript("", SessionVars.ScriptEnclose("closeWindow();"));

@@ -627,7 +627,7 @@ namespace Valraria.Employee.Dialogs.KBase
 				}
 				catch(Exception x)
 				{
-					Valraria.Employee.StaticClasses.SessionVars.Alert( this, m_StrResMgr.GetString(-1, "MSG_EXP_KB_MODIFYING") + x.Message);
+					Valraria.Employee.SessionVars.Alert( this, m_StrResMgr.GetString(-1, "MSG_EXP_KB_MODIFYING") + x.Message);
 					return false; 
 				}
 				return true; 
@@ -694,7 +694,7 @@ namespace Valraria.Employee.Dialogs.KBase
 				} 
 				catch(Exception x)
 				{
-					Valraria.Employee.StaticClasses.SessionVars.Alert( this, m_StrResMgr.GetString(-1, "MSG_EXP_KB_INSERTING") + x.Message); 
+					Valraria.Employee.SessionVars.Alert( this, m_StrResMgr.GetString(-1, "MSG_EXP_KB_INSERTING") + x.Message); 
 					return false; 
 				}
 				return true; 
