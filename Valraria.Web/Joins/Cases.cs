@@ -134,25 +134,6 @@ namespace Valraria.Employee.Reports.Wrappers { }
 
 namespace Valraria.Web.UI
 {
-	/// <summary>A button of a grid page's toolbar: its image, text and the script a click runs.</summary>
-	public class MaxGridToolbarButton
-	{
-		public string ID;
-		public string ImageUrl;
-		public string DisabledImageUrl;
-		public string Text;
-		public string ClientScript;
-		public bool Disabled;
-
-		public MaxGridToolbarButton(string id, string imageUrl, string text, string clientScript)
-		{
-			ID = id;
-			ImageUrl = imageUrl;
-			Text = text;
-			ClientScript = clientScript;
-		}
-	}
-
 	/// <summary>
 	/// A list filter of a grid page: its options, the chosen value, and the search the value gives
 	/// (FilterFormatString with the value for {0}, or the search set for a special value; the "all" option adds none).
@@ -222,10 +203,10 @@ namespace Valraria
 	}
 }
 
-namespace Valraria.Web
+namespace Valraria.Employee
 {
 	/// <summary>The base of the portals' dialog pages that read and show data of the address book.</summary>
-	public partial class MaxData : Valraria.Web.UI.MaxPage
+	public partial class MaxData
 	{
 		/// <summary>Checks the session's login and address book; throws when the session holds none.</summary>
 		protected void OpenDB()
@@ -256,12 +237,6 @@ namespace Valraria.Web.UI
 	/// <summary>A text box whose value can also be picked from a list (its text is the value).</summary>
 	public class ComboBox : System.Web.UI.WebControls.TextBox
 	{
-	}
-
-	public partial class MaxPage
-	{
-		/// <summary>The search that shows no records (a grid page's cleared list).</summary>
-		protected virtual string ClearingSearchString() { return ""; }
 	}
 
 	/// <summary>The base of the case dialog's tab pages.</summary>

@@ -18,7 +18,7 @@ using System.Configuration;
 using System.Globalization;
 namespace Valraria.Employee
 {
-    public class MaxData : Valraria.Web.MaxData
+    public partial class MaxData : Valraria.Web.UI.MaxPage
     {
 
         public const int entryTypeAddressBook = 0;

@@ -19,7 +19,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs
 	/// <summary>
 	/// Class that controls the print preview of the Case Details dialog.
 	/// </summary>
-	public class CSPrintView : Valraria.Web.MaxData, IRequiresSessionState
+	public class CSPrintView : Valraria.Employee.MaxData, IRequiresSessionState
 	{
 		protected System.Web.UI.WebControls.Panel panelExpiredSession;
 		protected System.Web.UI.WebControls.Label labelCompany;
