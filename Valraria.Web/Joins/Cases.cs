@@ -334,3 +334,37 @@ namespace Valraria.Employee.Dialogs
 		}
 	}
 }
+
+namespace Valraria.Web.UI
+{
+	public partial class MaxPageKeyManager
+	{
+		/// <summary>The key last shown in the list of that kind; null when none.</summary>
+		public string GetKey(int listKind) { return keys[listKind] as string; }
+	}
+
+	public partial class MaxPage
+	{
+		/// <summary>Where the grid pages keep their list's search in the session (the key their grid providers and search dialogs use).</summary>
+		public string SearchStringSessionID
+		{
+			get
+			{
+				switch (GetType().Name)
+				{
+					case "CSCases": return "_cs_SearchString";
+					case "KBase": return "_kb_SearchString";
+					case "Opportunities": return "_opp_SearchString";
+					case "Quotas": return "_qua_SearchString";
+					default: return "_ab_SearchString";
+				}
+			}
+		}
+
+		/// <summary>A message shown to the user when the page is sent.</summary>
+		public string ErrorMessage
+		{
+			set { ClientScript.RegisterStartupScript(typeof(MaxPage), "__errorMessage", "alert(" + ScriptText.Quote(value ?? "") + ");", true); }
+		}
+	}
+}

@@ -967,7 +967,7 @@ namespace Valraria.Employee.Content
 					ForceReadFlag = true;
 					break;
 				case "MAKE_SELECTED_LIST_CURRENT":
-					Valraria.Employee.Content.Common.MakeSelectedListCurrent(this,"cases",SearchStringSessionID,ScriptHolder,"ddmenucmd005");
+					Valraria.Employee.Common.MakeSelectedListCurrent(this,"cases",SearchStringSessionID,ScriptHolder,"ddmenucmd005");
 					break;
 				case "CLEAR_LIST":
 					DoClearList = true;

@@ -658,7 +658,7 @@ namespace Valraria.Employee.Dialogs.CSCases
 
 				// get keys...
 				MaxPageKeyManager keyManager = new MaxPageKeyManager(this);
-				keyManager.Update(currentCase.Key);
+				keyManager.Update(2, currentCase.Key);
 
 				// Do the modal return
 				this.Page.ClientScript.RegisterClientScriptBlock(this.GetType(), "closeWndOk", "window_close('1');", true);

@@ -419,7 +419,7 @@ namespace Valraria.Employee.Dialogs.CSCases
             }
 
             MaxPageKeyManager mgr = new MaxPageKeyManager(this.Page);
-            mgr.Update(theCase.Key);
+            mgr.Update(2, theCase.Key);
 
             //Close and Refresh.            
             this.Page.RegisterStartupScript("", SessionVars.ScriptEnclose("closeWindow();"));

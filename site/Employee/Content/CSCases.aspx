@@ -1,0 +1,91 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="Valraria.Employee.Content.CSCases" %>
+<%@ Register TagPrefix="mg" Namespace="Valraria.Web.UI.MaxGrid" Assembly="Valraria.Web" %>
+<!DOCTYPE html>
+<html>
+<head><title>Customer Service</title>
+<script type="text/javascript">
+var emailOk = false;
+function currentKey() { var f = document.forms[0]; for (var i = 0; i < f.elements.length; i++) { var e = f.elements[i]; if (e.type == 'radio' && e.checked) return e.value; } return ''; }
+function openDlg(url) { window.open('../Dialogs/' + url, '_blank', 'width=780,height=600,resizable=yes,scrollbars=yes'); }
+function caseDlg(url) { var k = currentKey(); if (k == '') { alert(JSS_MsgSelCaseResolve); return; } openDlg(url + k); }
+function resolveCaseHandler() { caseDlg('CSCases/ResolveCase.aspx?key='); }
+function assignCaseHandler() { caseDlg('CSCases/AssignCase.aspx?key='); }
+function escalateCaseHandler() { caseDlg('CSCases/EscalateCase.aspx?key='); }
+</script>
+</head>
+<body>
+<form id="Form1" runat="server">
+<div id="menus">
+<ul id="ddmenulist1" runat="server">
+  <li><span id="EDIT_ADD_CASE" runat="server" onclick="openDlg('TabbedDialogs/CustomerCase.aspx'); return false;"></span></li>
+  <li><span id="EDIT_DELETE_CASE" runat="server" onclick="menuAction('EDIT_DELETE_CASE'); return false;"></span></li>
+  <li><span id="EDIT__GLOBAL_EDIT" runat="server" onclick="openDlg('TabbedDialogs/csglobaledit.aspx'); return false;"></span></li>
+  <li><span id="EDIT_CASE_MONITORING" runat="server" onclick="caseDlg('CSCases/monitorcase.aspx?mode=case&amp;key='); return false;"></span></li>
+  <li><span id="DEFAULT_ENTRY" runat="server" onclick="menuAction('DEFAULT_ENTRY'); return false;"></span></li>
+  <li><span id="DEFAULT_NOTE" runat="server" onclick="menuAction('DEFAULT_NOTE'); return false;"></span></li>
+  <li><span id="ddmenucmd005" runat="server" onclick="menuAction('ddmenucmd005'); return false;"></span></li>
+  <li><span id="ddmenucmd006" runat="server" onclick="menuAction('ddmenucmd006'); return false;"></span></li>
+  <li><span id="ddmenucmd007" runat="server" onclick="menuAction('ddmenucmd007'); return false;"></span></li>
+  <li><span id="MAKE_SELECTED_LIST_CURRENT" runat="server" onclick="menuAction('MAKE_SELECTED_LIST_CURRENT'); return false;"></span></li>
+  <li><a href="#" onclick="resolveCaseHandler(); return false;">Resolve</a></li>
+  <li><a href="#" onclick="assignCaseHandler(); return false;">Assign</a></li>
+  <li><a href="#" onclick="escalateCaseHandler(); return false;">Escalate</a></li>
+  <li><a href="#" onclick="caseDlg('TabbedDialogs/cs_print_view.aspx?key='); return false;">Print view</a></li>
+  <li><a href="#" onclick="caseDlg('TabbedDialogs/CSProperties.aspx?key='); return false;">Properties</a></li>
+</ul>
+<ul id="ddmenulist2" runat="server">
+  <li><span id="VIEW_COLORINGRULES" runat="server" onclick="menuAction('VIEW_COLORINGRULES'); return false;"></span></li>
+  <li><span id="VIEW_COLUMNSETUP" runat="server" onclick="openDlg('ColumnSetups.aspx?grid=CSCase'); return false;"></span></li>
+  <li><span id="VIEW_FAVLIST" runat="server" onclick="openDlg('FavoriteLists.aspx'); return false;"></span></li>
+  <li><span id="ADDTO_FAVLIST" runat="server" onclick="menuAction('ADDTO_FAVLIST'); return false;"></span></li>
+  <li><span id="REMFR_FAVLIST" runat="server" onclick="menuAction('REMFR_FAVLIST'); return false;"></span></li>
+  <li><span id="CLEAR_LIST" runat="server" onclick="menuAction('CLEAR_LIST'); return false;"></span></li>
+</ul>
+<ul id="ddmenulist3" runat="server">
+  <li><span id="UNDO_SEARCH" runat="server" onclick="menuAction('UNDO_SEARCH'); return false;"></span></li>
+  <li><span id="UNDO_CLEAR" runat="server" onclick="menuAction('UNDO_CLEAR'); return false;"></span></li>
+  <li><span id="REPEAT_ALL_FIELDS" runat="server" onclick="menuAction('REPEAT_ALL_FIELDS'); return false;"></span></li>
+  <li><span id="LAST_CATALOG_SEARCHES" runat="server" onclick="menuAction('LAST_CATALOG_SEARCHES'); return false;"></span></li>
+  <li><span id="LastSearchesEmpty" runat="server"></span></li>
+  <li><span id="LastCatalogSearch0" runat="server"></span></li>
+  <li><span id="LastCatalogSearch1" runat="server"></span></li>
+  <li><span id="LastCatalogSearch2" runat="server"></span></li>
+  <li><span id="LastCatalogSearch3" runat="server"></span></li>
+  <li><span id="LastCatalogSearch4" runat="server"></span></li>
+  <li><span id="LastCatalogSearch5" runat="server"></span></li>
+  <li><span id="LastCatalogSearch6" runat="server"></span></li>
+  <li><span id="LastCatalogSearch7" runat="server"></span></li>
+  <li><span id="LastCatalogSearch8" runat="server"></span></li>
+  <li><span id="LastCatalogSearch9" runat="server"></span></li>
+  <li><span id="RESET_LAST_SEARCHES" runat="server" onclick="menuAction('RESET_LAST_SEARCHES'); return false;"></span></li>
+  <li><span id="ddSearchAll" runat="server" onclick="menuAction('ddSearchAll'); return false;"></span></li>
+  <li><span id="ddSearch_CaseNumber" runat="server" onclick="menuAction('ddSearch_CaseNumber'); return false;"></span></li>
+  <li><span id="ddSearch_CaseOwner" runat="server" onclick="menuAction('ddSearch_CaseOwner'); return false;"></span></li>
+  <li><span id="ddSearch_Creator" runat="server" onclick="menuAction('ddSearch_Creator'); return false;"></span></li>
+  <li><span id="ddSearch_LastModifiedDate" runat="server" onclick="menuAction('ddSearch_LastModifiedDate'); return false;"></span></li>
+  <li><span id="SEARCH_NOTES" runat="server" onclick="menuAction('SEARCH_NOTES'); return false;"></span></li>
+  <li><span id="ddSearch_BasicFields" runat="server" onclick="openDlg('CSCases/SearchBasicFields.aspx'); return false;"></span></li>
+</ul>
+<ul id="ddmenulist4" runat="server">
+  <li><span id="ACTION_MAKECALL" runat="server" onclick="menuAction('ACTION_MAKECALL'); return false;"></span></li>
+  <li><span id="ACTION_RECVCALL" runat="server" onclick="menuAction('ACTION_RECVCALL'); return false;"></span></li>
+  <li><span id="ACTION_TIMETASK" runat="server" onclick="menuAction('ACTION_TIMETASK'); return false;"></span></li>
+  <li><span id="ACTION_CREATEAPPT" runat="server" onclick="menuAction('ACTION_CREATEAPPT'); return false;"></span></li>
+  <li><span id="ACTION_CREATETASK" runat="server" onclick="menuAction('ACTION_CREATETASK'); return false;"></span></li>
+  <li><span id="ACTION_WRITEEMAIL" runat="server" onclick="menuAction('ACTION_WRITEEMAIL'); return false;"></span></li>
+  <li><span id="ACTION_DRAWMAP" runat="server" onclick="menuAction('ACTION_DRAWMAP'); return false;"></span></li>
+</ul>
+<ul id="ddmenulist5" runat="server">
+  <li><span id="PRINT_COLUMNREPORT" runat="server" onclick="openDlg('ColumnReport/PrintOptions.aspx?emp=1'); return false;"></span></li>
+</ul>
+</div>
+<asp:PlaceHolder ID="ActiveXHolder" runat="server" />
+<input type="hidden" id="hidContactSwitched" runat="server" />
+<input type="hidden" id="hidCurrentSortExpression" runat="server" />
+<input type="hidden" id="hidTimerStarted" runat="server" />
+<input type="hidden" id="hidCurrentColSetupKey" runat="server" />
+<mg:MaxGrid2 ID="cases" runat="server" />
+<asp:Panel ID="ScriptHolder" runat="server" />
+</form>
+</body>
+</html>

@@ -1,0 +1,12 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="Valraria.Employee.Dialogs.KBase.DlgUDFs" %>
+<!DOCTYPE html>
+<html>
+<head runat="server"><title>Fields</title></head>
+<body>
+<form id="Form1" runat="server">
+<asp:Label ID="lblName" runat="server" />
+<asp:CheckBoxList ID="chkItems" runat="server" />
+<asp:Panel ID="Panel1" runat="server" />
+</form>
+</body>
+</html>
