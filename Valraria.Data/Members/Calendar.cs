@@ -488,14 +488,19 @@ namespace Valraria.Data
 		/// <summary>Gives the address book the hot list's default column setup when it has no hot-list setup yet.</summary>
 		internal void EnsureDefaultTaskSetup()
 		{
+			EnsureDefaultSetup("Task", DefaultHotlistSetupName, new string[,] { { "Done", "{H.COMPLETED}", "6" }, { "Date", "{H.DATETIME}", "24" }, { "Activity", "{H.TEXT}", "60" }, { "Priority", "{H.PRIORITY}", "10" } });
+		}
+
+		/// <summary>Gives the address book a column setup of the type (the name, the columns' headers, texts and widths) when it has none of that type yet.</summary>
+		internal void EnsureDefaultSetup(string type, string name, string[,] defaults)
+		{
 			foreach (ColumnSetup s in Store.ReadAll<ColumnSetup>())
-				if (s.ColumnSetupType.Value == "Task") return;
+				if (s.ColumnSetupType.Value == type) return;
 			ColumnSetup setup = new ColumnSetup();
-			setup.Name.Value = DefaultHotlistSetupName;
-			setup.ColumnSetupType.Value = "Task";
+			setup.Name.Value = name;
+			setup.ColumnSetupType.Value = type;
 			Insert(setup);
 			ColumnList columns = new ColumnList();
-			string[,] defaults = { { "Done", "{H.COMPLETED}", "6" }, { "Date", "{H.DATETIME}", "24" }, { "Activity", "{H.TEXT}", "60" }, { "Priority", "{H.PRIORITY}", "10" } };
 			for (int i = 0; i < defaults.GetLength(0); i++)
 			{
 				Column c = new Column();

@@ -8,6 +8,13 @@ namespace Valraria.Data
 {
 	public partial class ColumnSetupAccess
 	{
+		/// <summary>Gives the address book the cases' default column setup when it has no case setup yet.</summary>
+		private void EnsureDefaultCSCaseSetup()
+		{
+			EnsureDefaultSetup("CSCase", "*Default Customer Service View", new string[,] { { "Case", "{C.CaseNumber}", "10" }, { "Subject", "{C.Subject}", "40" },
+				{ "Status", "{C.Status}", "10" }, { "Assigned to", "{C.AssignedTo}", "20" }, { "Deadline", "{C.DeadlineDate}", "20" } });
+		}
+
 		/// <summary>The totals of the setup's columns over the cases of the keys, by column key: the columns whose every value is a number.</summary>
 		public Hashtable GetCSCaseRunningTotals(string columnSetupKey, ArrayList keys, string cultureName)
 		{

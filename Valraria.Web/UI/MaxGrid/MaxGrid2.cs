@@ -68,6 +68,7 @@ namespace Valraria.Web.UI.MaxGrid
 		protected override void OnLoad(EventArgs e)
 		{
 			base.OnLoad(e);
+			if (dataProvider == null && Page.IsPostBack) DataProvider = MaxGrid2DataServer.FindDataProvider(Page, ID);
 			if (dataProvider == null || !Page.IsPostBack) return;
 			dataProvider.Attach(this);
 			HttpRequest request = Page.Request;
