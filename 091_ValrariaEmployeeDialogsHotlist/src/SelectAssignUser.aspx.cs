@@ -34,7 +34,7 @@ namespace Valraria.Employee.Dialogs.Hotlist
 
 		private string LoginString;
 		private User CurrentUser;
-		private UserAccess uAccess;
+		private Valraria.Data.UserAccess uAccess;
 		private AddressBookMaster abMaster;
 
 		protected override void OnInit(EventArgs e)
@@ -413,7 +413,7 @@ namespace Valraria.Employee.Dialogs.Hotlist
             {
 				
 				//Get user name by key
-				string userName = Valraria.Data.MaxData.GetUserDisplayNameByKey(this , uAccess , userToAssign);
+				string userName = MaxData.GetUserDisplayNameByKey(this , uAccess , userToAssign);
 				ListItem li = new ListItem(userName, userToAssign);
                 // The selection is cleared before the new item is added, so only the new item ends
                 // up selected and Unassign then applies to it.

@@ -41,7 +41,7 @@ namespace Valraria.Employee.Dialogs.Hotlist
 
 		private string		LoginString;
 		private string		CurrentUser;
-		private UserAccess	uAccess;
+		private Valraria.Data.UserAccess	uAccess;
 		private AddressBookMaster abMaster;
 		private string sEntryKey;
 		#endregion

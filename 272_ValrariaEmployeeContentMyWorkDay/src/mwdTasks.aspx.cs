@@ -142,7 +142,7 @@ namespace Valraria.Employee.Content.MyWorkDay
 				String key = taskToComplete.Value;
 
 				Valraria.Data.TaskAccess tAccess = m_maxAb.CreateTaskAccess (LoginString);
-				Valraria.Data.TaskList list = tAccess.ReadList (Valraria.Data.Search.KEY (Server.UrlDecode (key)));
+				Valraria.Data.TaskList list = tAccess.ReadList (Valraria.Employee.Search.KEY (Server.UrlDecode (key)));
 				
 				if (list.Count > 0) {
 					Task completeTask = list[0];

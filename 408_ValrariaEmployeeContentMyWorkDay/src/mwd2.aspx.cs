@@ -11,7 +11,7 @@ using System.Web.Security;
 using Valraria.Employee.Comparers;
 using Valraria.Portal.Shared;
 using Valraria.Data;
-using Images = Valraria.Portal.Shared.Images;
+using Images = Valraria.Employee.Images;
 using Valraria.Administrator;
 
 namespace Valraria.Employee.Content.MyWorkDay

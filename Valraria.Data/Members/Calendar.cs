@@ -57,6 +57,13 @@ namespace Valraria.Data
 		Agenda = 3
 	}
 
+
+	public partial class ActionPlan
+	{
+		/// <summary>The user key that stands in a plan template for whoever the plan is scheduled for (the current user then).</summary>
+		public static string ComposeGenericCurrentUserKey() { return "User-@CURRENTUSER"; }
+	}
+
 	public partial class UserAccess
 	{
 		/// <summary>The users whose calendars the user may read (the user first), with the user's legend colours.</summary>
@@ -296,6 +303,29 @@ namespace Valraria.Data
 				list.Add(a);
 			}
 			return list;
+		}
+
+		/// <summary>
+		/// My work day's appointments of the user between the dates (MX dates), at most limit (all when 0 or less); with
+		/// carryForward only the unfinished ones.
+		/// </summary>
+		public AppointmentList ReadListForMyWorkDay(string userKey, string from, string until, bool carryForward, int limit)
+		{
+			AppointmentList list = new AppointmentList();
+			foreach (Appointment a in ReadListSpecial("", userKey, "", from, until, carryForward, 0))
+				if (limit <= 0 || list.Count < limit) list.Add(a);
+			return list;
+		}
+
+		/// <summary>Marks the appointment done or not done (its alarm goes off when done), with forAllOccurrences all of its recurring set.</summary>
+		public void MarkCompleteFull(string key, bool forAllOccurrences, bool complete)
+		{
+			foreach (Appointment a in Affected(ReadObject<Appointment>(key), false, forAllOccurrences))
+			{
+				a.Completed.Value = complete ? 1 : 0;
+				if (complete) a.Alarm.Value = 0;
+				SaveObject(a);
+			}
 		}
 
 		/// <summary>The starts of the occurrences of a recurring appointment (its own start alone when it does not recur).</summary>
