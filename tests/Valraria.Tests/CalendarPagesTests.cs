@@ -1,0 +1,146 @@
+using System;
+using System.Collections;
+using System.Data;
+using System.Globalization;
+using Valraria.Data;
+using Xunit;
+
+namespace Valraria.Tests
+{
+	[Collection("data folder")]
+	public class CalendarPagesTests : IDisposable
+	{
+		private readonly DataFolder folder = new DataFolder();
+		private readonly AddressBookMaster master;
+		private readonly string login;
+		private readonly AppointmentAccess appointments;
+		private const string Me = "User-MASTER";
+		private readonly string anna;
+
+		public CalendarPagesTests()
+		{
+			AddressBookMaster.InitializeAddressBook("sales.db", "Sales", "sales.db", null, AddressBookMaster.MasterUserId, "SECRET", false);
+			foreach (AddressBook ab in new GlobalAccess().ReadAddressBookList()) master = new AddressBookMaster(ab.Key);
+			login = master.Login("MASTER", "SECRET");
+			User u = new User();
+			u.UserId.Value = "ANNA";
+			new AbStore(System.IO.Path.Combine(folder.Path, "sales.db")).Save(u);
+			anna = u.Key;
+			appointments = master.CreateAppointmentAccess(login);
+		}
+
+		public void Dispose() { folder.Dispose(); }
+
+		private static string At(DateTime d) { return d.ToString(MxDateTime.MxDateTimePattern, CultureInfo.InvariantCulture); }
+
+		private static AppMember Member(string key)
+		{
+			AppMember m = new AppMember();
+			m.Key = key;
+			return m;
+		}
+
+		private Appointment Book(string text, DateTime start, int minutes, params string[] users)
+		{
+			Appointment a = new Appointment();
+			a.Text.Value = text;
+			a.DateTime.Value = At(start);
+			a.EndDateTime.Value = At(start.AddMinutes(minutes));
+			foreach (string user in users) a.Users.Add(Member(user));
+			return a;
+		}
+
+		private AppointmentList CalendarOf(string user, DateTime day)
+		{
+			return appointments.ReadListSpecial("", user, "", day.ToString("yyyy-MM-dd"), day.ToString("yyyy-MM-dd"), false, 0);
+		}
+
+		[Fact]
+		public void AnAppointmentWithAnotherUserAndAResourceStandsInBothCalendars()
+		{
+			master.CreateResourceAccess(login).InsertResource("Projector");
+			AppMember projector = appointments.GetAllResources()[0];
+			Appointment a = Book("Review", new DateTime(2026, 3, 2, 10, 0, 0), 60, Me, anna);
+			a.Resources.Add(projector);
+			appointments.Insert(a);
+
+			AppointmentList mine = CalendarOf(Me, new DateTime(2026, 3, 2)), hers = CalendarOf(anna, new DateTime(2026, 3, 2));
+			Assert.Single(mine);
+			Assert.Single(hers);
+			Assert.Equal(a.Key, mine[0].Key);
+			Assert.True(AppointmentAccess.IsTheSameAppointment(mine[0].Key, hers[0].Key));
+			Assert.Equal(2, hers[0].Users.Count);
+			Assert.Equal("Projector", appointments.GetAllResources()[0].DisplayName);
+			Assert.Equal(projector.Key, hers[0].Resources[0].Key);
+			Assert.Equal(0, hers[0].Rsvp.Value);
+			Assert.Empty(CalendarOf(Me, new DateTime(2026, 3, 3)));
+		}
+
+		[Fact]
+		public void OneOccurrenceOfARecurringAppointmentChangesAlone()
+		{
+			Appointment a = Book("Stand-up", new DateTime(2026, 3, 2, 9, 0, 0), 15, Me);
+			a.IsRecurring.Value = 1;
+			a.RecurringFrequency.Value = 0;
+			a.RecurringEndDate.Value = At(new DateTime(2026, 3, 4));
+			appointments.Insert(a);
+			Appointment second = CalendarOf(Me, new DateTime(2026, 3, 3))[0];
+			second.DateTime.Value = At(new DateTime(2026, 3, 3, 11, 0, 0));
+			second.EndDateTime.Value = At(new DateTime(2026, 3, 3, 11, 30, 0));
+			appointments.Update(second, false, false);
+
+			Assert.Equal("2026-03-03 11:00:00", CalendarOf(Me, new DateTime(2026, 3, 3))[0].DateTime.Value.Substring(0, 19));
+			Assert.Equal("2026-03-04 09:00:00", CalendarOf(Me, new DateTime(2026, 3, 4))[0].DateTime.Value.Substring(0, 19));
+
+			Appointment first = CalendarOf(Me, new DateTime(2026, 3, 2))[0];
+			first.DateTime.Value = At(new DateTime(2026, 3, 2, 8, 0, 0));
+			first.EndDateTime.Value = At(new DateTime(2026, 3, 2, 8, 15, 0));
+			appointments.Update(first, false, true);
+			Assert.Equal("2026-03-04 08:00:00", CalendarOf(Me, new DateTime(2026, 3, 4))[0].DateTime.Value.Substring(0, 19));
+		}
+
+		[Fact]
+		public void AnAppointmentThatEndsBeforeItStartsIsRefused()
+		{
+			Appointment a = Book("Backwards", new DateTime(2026, 3, 2, 10, 0, 0), -30, Me);
+			Assert.Throws<MxValidationException>(() => appointments.Insert(a));
+			Assert.Empty(CalendarOf(Me, new DateTime(2026, 3, 2)));
+		}
+
+		[Fact]
+		public void TheHotListShowsTheOwnersTasksInItsDefaultViewAndATaskIsReassigned()
+		{
+			TaskAccess tasks = master.CreateTaskAccess(login);
+			Task t = new Task();
+			t.Owner.Value = Me;
+			t.Text.Value = "Call back";
+			t.DateTime.Value = At(DateTime.Today.AddHours(9));
+			tasks.Insert(t);
+			ColumnSetupAccess setups = master.CreateColumnSetupAccess(login);
+			ColumnSetup view = setups.ReadTaskColumnSetupList()[0];
+			Assert.Equal(ColumnSetupAccess.DefaultHotlistSetupName, view.Name.Value);
+
+			TaskList read = null;
+			AppointmentList appts = null;
+			DataTable table = setups.ReadTaskView(view.Key, MxSearchString.MakeEQ("OwnerKey", Me), 0, "en-US", null, false, ref read, ref appts, false, Me);
+			Assert.Equal(t.Key, table.Rows[0]["KEY"]);
+			Assert.Equal("Call back", table.Rows[0]["DATA0003"]);
+
+			tasks.Reassign(read[0], anna);
+			Assert.Empty(tasks.ReadList(MxSearchString.MakeEQ("OwnerKey", Me)));
+			Assert.Single(tasks.ReadList(MxSearchString.MakeEQ("OwnerKey", anna)));
+		}
+
+		[Fact]
+		public void MyWorkDayCarriesForwardOnlyUnfinishedAppointments()
+		{
+			Appointment done = Book("Done", DateTime.Today.AddDays(-2).AddHours(9), 30, Me), open = Book("Open", DateTime.Today.AddDays(-1).AddHours(9), 30, Me);
+			appointments.Insert(done);
+			appointments.Insert(open);
+			appointments.MarkCompleteFull(done.Key, false, true);
+			AppointmentList list = appointments.ReadListForMyWorkDay(Me, "1900-01-01", DateTime.Today.ToString("yyyy-MM-dd"), true, 0);
+			Assert.Single(list);
+			Assert.Equal("Open", list[0].Text.Value);
+		}
+	}
+}
