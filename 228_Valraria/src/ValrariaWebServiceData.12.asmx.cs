@@ -1,5 +1,6 @@
 using System;
 using System.Web.Services;
+using Valraria.Data;
 
 public partial class ValrariaWebServiceData : System.Web.Services.WebService
 {

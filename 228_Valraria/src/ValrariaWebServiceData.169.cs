@@ -1,4 +1,5 @@
 using System.Web.Services;
+using Valraria.Data;
 
 public partial class ValrariaWebServiceData : System.Web.Services.WebService {
     

@@ -13,7 +13,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
     /// </summary>
     [WebMethod]
     public bool CompanyLibAccessGetQ4EndDate(string sLoginString, int fiscalYear, 
-        ref String ReturnValue, out Valraria.WebService.Data.ErrorMessage errMsg)
+        ref String ReturnValue, out ErrorMessage errMsg)
     {
         bool success = true;
         // An out parameter must be assigned on every path, so success leaves it null.
@@ -28,7 +28,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         catch (MxException ex)
         {
             success = false;
-            Valraria.WebService.Data.ErrorMessage err = new Valraria.WebService.Data.ErrorMessage();
+            ErrorMessage err = new ErrorMessage();
             err.Detail = ex.ErrorDetail;
             err.Message = ex.ErrorMessage;
             errMsg = err;

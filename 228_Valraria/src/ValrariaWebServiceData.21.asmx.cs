@@ -211,9 +211,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             pDefaultNote.DateTime.Value = pPDefaultNote.DateTime.Value;
             // The three patterns come from the static MxDateTime members, not from the saved note.
             // They are the same for every call.
-            pDefaultNote.DateTime.MxTimePattern = MxDateTime.MxTimePattern;
-            pDefaultNote.DateTime.MxDatePattern = MxDateTime.MxDatePattern;
-            pDefaultNote.DateTime.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+            pDefaultNote.DateTime.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+            pDefaultNote.DateTime.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+            pDefaultNote.DateTime.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
             pDefaultNote.DateTime.Key = pPDefaultNote.DateTime.Key;
             pDefaultNote.DateTime.OptionListDefined = pPDefaultNote.DateTime.OptionListDefined;
             pDefaultNote.DateTime.OptionListExclusive = pPDefaultNote.DateTime.OptionListExclusive;

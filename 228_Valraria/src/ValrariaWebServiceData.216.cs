@@ -12,8 +12,6 @@ using System.Web.SessionState;
 using Valraria.Data;
 
 
-[WebService(Namespace = "Valraria.WebService.Data")]
-[WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
 public partial class ValrariaWebServiceData : System.Web.Services.WebService
 {
 	#region NoteAccess

@@ -155,7 +155,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
             // Text and OwnerAddressBook are copied whenever the caller supplied them, with no
             // Modifiable check, unlike the fields above.
             if (null != pTemplateDocument.Text)
-                pTempTemplateDocument.Text = (XmlDocument) pTemplateDocument.Text;
+                pTempTemplateDocument.Text = pTemplateDocument.Text;
 
             if (null != pTemplateDocument.OwnerAddressBook)
                 pTempTemplateDocument.OwnerAddressBook = pTemplateDocument.OwnerAddressBook;
@@ -227,9 +227,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
             // The three date and time patterns come from static members of MxDateTime, not from
             // the saved object, so every response carries the same patterns whatever field they
             // belong to.
-            pTemplateDocument.DateTime.MxTimePattern = MxDateTime.MxTimePattern;
-            pTemplateDocument.DateTime.MxDatePattern = MxDateTime.MxDatePattern;
-            pTemplateDocument.DateTime.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+            pTemplateDocument.DateTime.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+            pTemplateDocument.DateTime.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+            pTemplateDocument.DateTime.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
             pTemplateDocument.DateTime.Key = pTempTemplateDocument.DateTime.Key;
             pTemplateDocument.DateTime.OptionListDefined = pTempTemplateDocument.DateTime.OptionListDefined;
             pTemplateDocument.DateTime.OptionListExclusive = pTempTemplateDocument.DateTime.OptionListExclusive;
@@ -368,7 +368,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
 
             // Text is assigned back without a null check, so a null on the saved object becomes
             // null in the response.
-            pTemplateDocument.Text = (XmlDocument) pTempTemplateDocument.Text;
+            pTemplateDocument.Text = pTempTemplateDocument.Text;
 
             pTemplateDocument.OwnerAddressBook = pTempTemplateDocument.OwnerAddressBook;
             // The key is copied back last. A caller that sent no key receives whatever key the

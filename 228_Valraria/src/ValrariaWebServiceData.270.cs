@@ -4,8 +4,6 @@ using System.Web.Services;
 using System.Web.Services.Protocols;
 using Valraria.Data;
 
-[WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
-[WebService(Namespace = "Valraria.WebService.Data")]
 public partial class ValrariaWebServiceData : System.Web.Services.WebService {
     /// <summary>
     /// Returns true on success; on MxException returns false with errMsg set instead of throwing,

@@ -7,9 +7,7 @@ using Valraria.Data;
 /// The XML namespace names this service's messages on the wire. Changing it changes the contract
 /// that existing SOAP clients were generated against.
 /// </summary>
-[WebService(Namespace = "Valraria.WebService.Data")]
-[WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
-public class ValrariaWebServiceData : System.Web.Services.WebService {
+public partial class ValrariaWebServiceData : System.Web.Services.WebService {
     /// <summary>
     /// Reads notes that match sSearchString, up to iMaxRecords, for the user identified by
     /// sLoginString. Every note is copied into the service's own Note or DefaultNote objects, field

@@ -1,11 +1,5 @@
 using System.Xml.Serialization;
 using System.Web.Services;
-using Valraria.WebServices.Common;
-using Valraria.WebServices.DataObjects;
-using Valraria.WebServices;
-using Valraria.WebServices.AddressBook;
-using Valraria.WebServices.Dataset;
-using Valraria.WebServices.Products;
 using Valraria.Data;
 
 /// <summary>

@@ -221,9 +221,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             pDefaultNote.DateTime.Value = np.DateTime.Value;
             // The pattern strings come from static members of MxDateTime, not from the saved note,
             // so they are the same for every call.
-            pDefaultNote.DateTime.MxTimePattern = MxDateTime.MxTimePattern;
-            pDefaultNote.DateTime.MxDatePattern = MxDateTime.MxDatePattern;
-            pDefaultNote.DateTime.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+            pDefaultNote.DateTime.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+            pDefaultNote.DateTime.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+            pDefaultNote.DateTime.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
             pDefaultNote.DateTime.Key = np.DateTime.Key;
             pDefaultNote.DateTime.OptionListDefined = np.DateTime.OptionListDefined;
             pDefaultNote.DateTime.OptionListExclusive = np.DateTime.OptionListExclusive;

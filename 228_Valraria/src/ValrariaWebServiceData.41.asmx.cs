@@ -4,8 +4,6 @@
  using Valraria.Data;
  using System.Security.Cryptography;
  
- [WebService(Namespace="Valraria.WebService.Data")]
- [WebServiceBinding(ConformsTo=WsiProfiles.BasicProfile1_1)]
  public partial class ValrariaWebServiceData : System.Web.Services.WebService
  {
  	[WebMethod]

@@ -121,9 +121,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
              // The three pattern properties come from static members of MxDateTime, not from the
              // source item. Every returned document therefore carries the same pattern strings,
              // whatever the stored item held.
-             ReturnValue[lpCount1].DateTime.MxTimePattern = MxDateTime.MxTimePattern;
-             ReturnValue[lpCount1].DateTime.MxDatePattern = MxDateTime.MxDatePattern;
-             ReturnValue[lpCount1].DateTime.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+             ReturnValue[lpCount1].DateTime.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+             ReturnValue[lpCount1].DateTime.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+             ReturnValue[lpCount1].DateTime.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
              ReturnValue[lpCount1].DateTime.Key = ReturnValueList[lpCount1].DateTime.Key;
              ReturnValue[lpCount1].DateTime.OptionListDefined = ReturnValueList[lpCount1].DateTime.OptionListDefined;
              ReturnValue[lpCount1].DateTime.OptionListExclusive = ReturnValueList[lpCount1].DateTime.OptionListExclusive;

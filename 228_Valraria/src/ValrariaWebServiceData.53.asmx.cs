@@ -1,18 +1,10 @@
 using System.Web;
 using System.Web.Services;
 using Valraria.Data;
-using Valraria.WebService;
-using Valraria.WebService.Settings;
-using Valraria.WebService.Utils;
-using Valraria.WebService.Connection;
 using System.Data.Common;
 using System.Data.OleDb;
 using System.Data.SqlClient;
-using Valraria.WebService.Security;
-using Valraria.SQLDWDataService;
 
-[WebService(Namespace = "Valraria.WebService.Data")]
-[WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
 public partial class ValrariaWebServiceData : System.Web.Services.WebService
 {
     // AddressBookMaster methods

@@ -1,5 +1,6 @@
 using System.Web;
 using System.Web.Services;
+using Valraria.Data;
 using System.Web.Services.Protocols;
 
 public partial class ValrariaWebServiceData : System.Web.Services.WebService

@@ -1,12 +1,11 @@
 using System;
 using System.Web;
 using System.Web.Services;
+using Valraria.Data;
 
 /// <summary>
 /// Valraria.WebService.Data
 /// </summary>
-[WebService(Namespace="Valraria.WebService.Data")]
-[WebServiceBinding(ConformsTo=WsiProfiles.BasicProfile1_1)]
 public partial class ValrariaWebServiceData : System.Web.Services.WebService
 {
 	[WebMethod]

@@ -12,8 +12,6 @@ namespace Valraria.WebService.Data
     /// <summary>
     /// Summary description for ValrariaWebServiceData
     /// </summary>
-    [WebService(Namespace = "Valraria.WebService.Data")]
-    [WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
     
     #region SetInformation
     public partial class ValrariaWebServiceData : System.Web.Services.WebService
