@@ -2,7 +2,7 @@
 
 namespace Valraria.Data
 {
-	public class Territory : MxAbObject
+	public partial class Territory : MxAbObject
 	{
 	    public MxString Name = new MxString();
 	    public MxString AccountManager = new MxString();

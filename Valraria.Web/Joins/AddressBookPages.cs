@@ -1,10 +1,12 @@
 using System;
 using System.Collections;
+using System.Text;
 using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Xml;
 using Valraria.Data;
+using Valraria.Web.UI.ActionsFooter;
 
 namespace Valraria.Web.UI
 {
@@ -157,6 +159,122 @@ namespace Valraria.Web.UI
 			foreach (System.Data.DataColumn column in table.Columns)
 				if (column.Caption == sortExpression && column.ColumnName.StartsWith("DATA")) return column.ColumnName;
 			return sortExpression;
+		}
+	}
+
+	/// <summary>The base of the address-book dialog's tab pages: the dialog and its entry.</summary>
+	public class MaxAbContentControl : MaxContentControl
+	{
+		protected MaxTabbedAbDialog TabDialog;
+		protected AbEntry CurrentEntry;
+
+		protected override void OnInit(EventArgs e)
+		{
+			TabDialog = Page as MaxTabbedAbDialog;
+			base.OnInit(e);
+		}
+
+		/// <summary>Drops the user-defined field lists of related entries that the tab pages keep in the session ("__addUdfList" + key).</summary>
+		protected void ClearAdditionalUdfLists()
+		{
+			ArrayList keys = new ArrayList();
+			foreach (string key in Session.Keys)
+				if (key.StartsWith("__addUdfList")) keys.Add(key);
+			foreach (string key in keys) Session.Remove(key);
+		}
+	}
+
+	public partial class MaxContentControl
+	{
+		/// <summary>Shows the tab page's content for the dialog's entry and mode.</summary>
+		public virtual void RefreshContent()
+		{
+		}
+
+		/// <summary>Carries out a footer action on the tab page; false when the tab page refuses it (the dialog then stays as it is).</summary>
+		public virtual bool DoAction(MaxActionEnum action)
+		{
+			return true;
+		}
+
+		/// <summary>Shows the label (with its text) and the list when the list has items and is not hidden; else hides both.</summary>
+		public static void HideEmptyDropDownList(string labelText, Label label, ListControl list, bool hide)
+		{
+			bool show = !hide && list.Items.Count > 0;
+			label.Text = labelText;
+			label.Visible = list.Visible = show;
+		}
+
+		/// <summary>The tab page's content changed: it is shown again.</summary>
+		protected void OnContentUpdate()
+		{
+			RefreshContent();
+		}
+	}
+
+	/// <summary>
+	/// A tab page's own buttons act through the client call doAction(ACTION.x), posted in __DLGACTION
+	/// and carried out as the footer's action.
+	/// </summary>
+	public partial class MaxTabbedDialog
+	{
+		protected override void OnLoadComplete(EventArgs e)
+		{
+			base.OnLoadComplete(e);
+			int action;
+			if (IsPostBack && int.TryParse(Request.Form["__DLGACTION"], out action) && Enum.IsDefined(typeof(MaxActionEnum), action))
+				DoAction(new MaxActionEventArgs((MaxActionEnum)action));
+		}
+
+		public void ClearCloseButtonOnClick() { ActionsFooter.GetButton(MaxActionEnum.Close).OnClientClick = "window.close();return false;"; }
+
+		/// <summary>The close button runs the script, then closes the window (the reason is not used).</summary>
+		public void SetCloseButtonOnClick(string script, string reason) { ActionsFooter.GetButton(MaxActionEnum.Close).OnClientClick = script + ";window.close();return false;"; }
+
+		public void ClearAddButtonOnClick() { ActionsFooter.GetButton(MaxActionEnum.Insert).OnClientClick = ""; }
+		public void ClearEditButtonOnClick() { ActionsFooter.GetButton(MaxActionEnum.Edit).OnClientClick = ""; }
+		public void ClearSaveButtonOnClick() { ActionsFooter.GetButton(MaxActionEnum.Save).OnClientClick = ""; }
+		public void SetSaveButtonOnClick(string script) { ActionsFooter.GetButton(MaxActionEnum.Save).OnClientClick = script; }
+		public void EnableEditButton() { ActionsFooter.GetButton(MaxActionEnum.Edit).Enabled = true; }
+		public void DisableEditButton() { ActionsFooter.GetButton(MaxActionEnum.Edit).Enabled = false; }
+		public void EnableSaveButton() { ActionsFooter.GetButton(MaxActionEnum.Save).Enabled = true; }
+		public void DisableSaveButton() { ActionsFooter.GetButton(MaxActionEnum.Save).Enabled = false; }
+		public void HideDownloadButton() { ActionsFooter.GetButton(MaxActionEnum.None).Visible = false; }
+		public void DisableDownloadButton() { ActionsFooter.GetButton(MaxActionEnum.None).Enabled = false; }
+		public void ShowActionsFooter() { ActionsFooter.Visible = true; }
+		public void HideActionsFooter() { ActionsFooter.Visible = false; }
+
+		/// <summary>Closes the dialog's window.</summary>
+		public void Close()
+		{
+			ClientScript.RegisterStartupScript(typeof(MaxTabbedDialog), "__dlgClose", "window.close();", true);
+		}
+
+		/// <summary>Sets the tooltip of the toolbar's button of that id.</summary>
+		public void SetToolbarButtonTooltip(string buttonId, string tooltip)
+		{
+			foreach (Control c in Toolbar.Controls)
+				if (c.ID == buttonId && c is WebControl) ((WebControl)c).ToolTip = tooltip;
+		}
+
+		protected override void OnPreRender(EventArgs e)
+		{
+			base.OnPreRender(e);
+			ClientScript.RegisterHiddenField("__DLGACTION", "");
+			StringBuilder actions = new StringBuilder("var ACTION = {");
+			foreach (string name in Enum.GetNames(typeof(MaxActionEnum)))
+				actions.Append(name).Append(": ").Append((int)Enum.Parse(typeof(MaxActionEnum), name)).Append(", ");
+			actions.Append("Last: -1 };\nfunction doAction(a) { var f = document.forms[0]; f.__DLGACTION.value = a; f.submit(); }\n");
+			ClientScript.RegisterClientScriptBlock(typeof(MaxTabbedDialog), "__dlgAction", actions.ToString(), true);
+		}
+	}
+
+	public partial class MaxTabbedAbDialog
+	{
+		/// <summary>The user's default entry (the values a new entry starts with), when the user has one.</summary>
+		public DefaultEntry DefaultEntry
+		{
+			get { return abEntryAccess.ReadDefaultEntry(CurrentUser.Key); }
 		}
 	}
 }

@@ -9,19 +9,19 @@ namespace Valraria.Web.UI
 	/// A combo box: a text box whose value may be typed or picked from its items (an HTML datalist).
 	/// The typed text posts back as Text; TextChanged is raised when it changes.
 	/// </summary>
-	public class MaxCombo2 : WebControl, IPostBackDataHandler
+	public class MaxCombo2 : TextBox, IPostBackDataHandler
 	{
 		private readonly ListItemCollection items = new ListItemCollection();
 
 		public ListItemCollection Items { get { return items; } }
 
-		public string Text
+		public override string Text
 		{
 			get { return (string)ViewState["Text"] ?? ""; }
 			set { ViewState["Text"] = value ?? ""; }
 		}
 
-		public event EventHandler TextChanged;
+		public new event EventHandler TextChanged;
 
 		protected override void OnPreRender(EventArgs e)
 		{
@@ -31,12 +31,7 @@ namespace Valraria.Web.UI
 
 		protected override void Render(HtmlTextWriter writer)
 		{
-			writer.AddAttribute(HtmlTextWriterAttribute.Id, ClientID);
-			writer.AddAttribute(HtmlTextWriterAttribute.Name, UniqueID);
-			writer.AddAttribute(HtmlTextWriterAttribute.Type, "text");
-			writer.AddAttribute(HtmlTextWriterAttribute.Value, Text);
 			writer.AddAttribute("list", ClientID + "_items");
-			if (!Enabled) writer.AddAttribute(HtmlTextWriterAttribute.Disabled, "disabled");
 			AddAttributesToRender(writer);
 			writer.RenderBeginTag(HtmlTextWriterTag.Input);
 			writer.RenderEndTag();
@@ -51,7 +46,7 @@ namespace Valraria.Web.UI
 			writer.RenderEndTag();
 		}
 
-		public bool LoadPostData(string postDataKey, NameValueCollection postCollection)
+		public new bool LoadPostData(string postDataKey, NameValueCollection postCollection)
 		{
 			string posted = postCollection[postDataKey];
 			if (posted == null || posted == Text) return false;
@@ -59,7 +54,7 @@ namespace Valraria.Web.UI
 			return true;
 		}
 
-		public void RaisePostDataChangedEvent()
+		public new void RaisePostDataChangedEvent()
 		{
 			if (TextChanged != null) TextChanged(this, EventArgs.Empty);
 		}

@@ -12,7 +12,9 @@ namespace Valraria.Web.UI.ActionsFooter
 		Edit,
 		Delete,
 		Cancel,
-		Save
+		Save,
+		Close,
+		Refresh
 	}
 
 	public class MaxActionEventArgs : EventArgs
@@ -49,6 +51,21 @@ namespace Valraria.Web.UI.ActionsFooter
 		public void SetCancelBtnText(string text) { btnCancel.Text = text; }
 
 		public void DisableCancelButton() { btnCancel.Enabled = false; }
+
+		/// <summary>The footer's button for an action: Edit, Update (OK), Save (OK), Cancel, Close.</summary>
+		public Button GetButton(MaxActionEnum action)
+		{
+			switch (action)
+			{
+				case MaxActionEnum.Edit: return btnEdit;
+				case MaxActionEnum.Update:
+				case MaxActionEnum.Save: return btnOK;
+				case MaxActionEnum.Cancel: return btnCancel;
+				case MaxActionEnum.Close: return btnClose;
+				case MaxActionEnum.Insert: return btnAdd;
+				default: return btnDownload;
+			}
+		}
 
 		/// <summary>Shows the buttons of the dialog's mode.</summary>
 		public void SwitchMode()

@@ -15,7 +15,13 @@ namespace Valraria.Web.UI
 		AddIndividual,
 		AddDefaultEntry,
 		AddContactFromList,
-		ModifyLoggedInUser
+		ModifyLoggedInUser,
+		DuplicateCheck,
+		NotNew,
+		InsertNew,
+		InsertCopy,
+		InsertCopyFieldsOnly,
+		InsertCopyFullPartial
 	}
 
 	/// <summary>
@@ -23,10 +29,10 @@ namespace Valraria.Web.UI
 	/// parent company, the contact list; OK stores the entry (Insert for a new one, Update for a stored one),
 	/// Cancel leaves it as stored.
 	/// </summary>
-	public class MaxTabbedAbDialog : MaxTabbedDialog
+	public partial class MaxTabbedAbDialog : MaxTabbedDialog
 	{
 		protected MaxContactList ContactList;
-		protected AbEntryAccess abEntryAccess;
+		public AbEntryAccess abEntryAccess;
 
 		protected override void OnInit(EventArgs e)
 		{
@@ -146,7 +152,7 @@ namespace Valraria.Web.UI
 		}
 
 		/// <summary>Adds the new entry to the address book's grid (when the grid is open).</summary>
-		protected void AddEntryToList(string key)
+		public void AddEntryToList(string key)
 		{
 			MaxGrid2DataProvider provider = MaxGrid2DataServer.FindDataProvider(this, "abGrid");
 			if (provider != null) provider.OnAddEntry(key);

@@ -21,7 +21,8 @@ namespace Valraria.Web.UI
 	public enum MaxTabbedDialogMode
 	{
 		View,
-		Edit
+		Edit,
+		New
 	}
 
 	/// <summary>The entry a dialog was asked for is not there (deleted, or not readable by the user).</summary>
@@ -36,6 +37,12 @@ namespace Valraria.Web.UI
 	/// </summary>
 	public class MaxTabbedDialogContent : PlaceHolder
 	{
+		/// <summary>The tab page shown, when it is a tab page of the dialogs.</summary>
+		public MaxContentControl TabControl
+		{
+			get { return Controls.Count == 0 ? null : Controls[0] as MaxContentControl; }
+		}
+
 		/// <summary>Shows the selected tab's page afresh.</summary>
 		public void RefreshContent()
 		{
@@ -98,6 +105,21 @@ namespace Valraria.Web.UI
 
 		protected virtual void DoAction(MaxActionEventArgs args)
 		{
+			// The tab page acts first (OK saves what it shows); when it refuses, the dialog stays as it is,
+			// and when it stored the entry itself (Dirty), the dialog goes back to viewing it.
+			MaxContentControl tab = Content == null ? null : Content.TabControl;
+			if (tab != null)
+			{
+				bool save = args.ActionButton == MaxActionEnum.Update || args.ActionButton == MaxActionEnum.Insert;
+				Dirty = false;
+				if (!tab.DoAction(save ? MaxActionEnum.Save : args.ActionButton)) return;
+				if (save && Dirty)
+				{
+					Mode = MaxTabbedDialogMode.View;
+					Content.RefreshContent();
+					return;
+				}
+			}
 			OnActionClick(args);
 		}
 

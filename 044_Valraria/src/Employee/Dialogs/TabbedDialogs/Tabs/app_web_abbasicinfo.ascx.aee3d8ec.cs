@@ -216,7 +216,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
 
         private DBRead dbRead = null;
 
-        private UserAccess      userAccess = null;
+        private Valraria.Data.UserAccess      userAccess = null;
         private UdfAccess       eUdfAccess = null;
         private DetailFieldAccess    dfUdfAccess = null;
         private GroupAccess     groupAccess = null;
@@ -1066,7 +1066,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
 
             // issue + DefaultEntry begin
             strbldFieldValue = strbldFieldValue.Append("<table class=\"section_inner\">");
-            UserAccess userAccess = TabDialog.Master.CreateUserAccess(TabDialog.LoginString);
+            Valraria.Data.UserAccess userAccess = TabDialog.Master.CreateUserAccess(TabDialog.LoginString);
             // issue + DefaultEntry end
 
             MyUdf udfDoNotSolicit = Valraria.Employee.UdfManager.GetMyUdfByID(sysUdfDefList, 60031);
