@@ -22,7 +22,7 @@ namespace Valraria.Employee.Dialogs.Email
         private string LoginString;
         private Valraria.Data.AddressBookMaster abMaster;
         private int r_id;
-        private Preferences prefs;
+        private Valraria.Employee.Preferences prefs;
 
         // HTML Elements.
         protected System.Web.UI.HtmlControls.HtmlGenericControl pageTitle;
@@ -82,7 +82,7 @@ namespace Valraria.Employee.Dialogs.Email
             CanContinue = LoadSettings();
             if (CanContinue)
             {
-                prefs = new Preferences(this);
+                prefs = new Valraria.Employee.Preferences(this);
                 prefs.Load(abMaster, LoginString, (Valraria.Data.User)Session["loggedInUser"], false);
                 PopulateForm();
             }

@@ -12,6 +12,7 @@ using Valraria.Web;
 using Valraria.Employee;
 using Valraria.Portal.Shared;
 using Valraria.Data;
+using DivTag = Valraria.Employee.DivTag;
 
 public class NewGUI_AddressBook_AddressBook : System.Web.UI.Page, System.Web.SessionState.IRequiresSessionState
 {

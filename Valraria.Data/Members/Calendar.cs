@@ -27,11 +27,12 @@ namespace Valraria.Data
 		public const int LocationType = -3;
 	}
 
-	/// <summary>The object types as the conflict check names them.</summary>
+	/// <summary>The object types as the conflict check and the quotas page name them.</summary>
 	public static class MxObjType
 	{
 		public const int MX_OBJ_APPOINTMENT = 8;
 		public const int MX_OBJ_TASK = 9;
+		public const int MX_OBJ_QUOTA_SUM = 23;
 	}
 
 	/// <summary>The record types that a new key is taken for.</summary>

@@ -290,6 +290,7 @@ namespace Valraria.Data
 		/// <summary>Stores an opportunity that exists, with the users who monitor it.</summary>
 		public void Update(Opportunity record)
 		{
+			Check(record);
 			UpdateObject(record);
 			if (record.MonitoringUsers != null) SaveSettingString("OpportunityMonitoringUsers", record.Key, string.Join(",", (string[])record.MonitoringUsers.ToArray(typeof(string))));
 		}

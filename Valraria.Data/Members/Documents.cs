@@ -9,9 +9,6 @@ namespace Valraria.Data
 	[Serializable]
 	public class CompanyLibInfoList : MxList<CompanyLibInfo> { }
 
-	[Serializable]
-	public class TemplateDocumentList : MxList<TemplateDocument> { }
-
 	public partial class Note
 	{
 		/// <summary>A new note of the parent record that starts with the default note's values.</summary>
@@ -185,31 +182,9 @@ namespace Valraria.Data
 			return list;
 		}
 
-		public void InsertTemplateDocument(TemplateDocument template, string applicationFolderPath)
-		{
-			if (template.Description.IsEmpty) throw new MxValidationException("The template has no name.");
-			if (template.DateTime.IsNull) template.DateTime.Value = System.DateTime.Now.ToString(MxDateTime.MxDateTimePattern);
-			if (template.Creator.IsEmpty) template.Creator.Value = UserKey;
-			InsertObject(template);
-		}
 
-		public void UpdateTemplateDocument(TemplateDocument template, string applicationFolderPath)
-		{
-			if (template.Description.IsEmpty) throw new MxValidationException("The template has no name.");
-			UpdateObject(template);
-		}
 
-		public void DeleteTemplateDocument(string key) { DeleteObject<TemplateDocument>(key); }
 
-		/// <summary>At most max templates (all when 0) of the type (all types when empty).</summary>
-		public TemplateDocumentList ReadTemplateDocumentList(string templateType, int max)
-		{
-			TemplateDocumentList list = new TemplateDocumentList();
-			foreach (TemplateDocument t in Store.ReadAll<TemplateDocument>())
-				if ((string.IsNullOrEmpty(templateType) || string.Equals(t.TemplateType.Value, templateType, StringComparison.OrdinalIgnoreCase)) && (max <= 0 || list.Count < max))
-					list.Add(t);
-			return list;
-		}
 	}
 
 	public partial class CompanyLibAccess
@@ -318,20 +293,5 @@ namespace Valraria.Data
 
 	public partial class AbEntryAccess
 	{
-		/// <summary>Changes the password of the entry's customer portal login; the old password must match.</summary>
-		public void ChangeExternalPassword(string entryKey, string oldPassword, string newPassword)
-		{
-			if (string.IsNullOrEmpty(newPassword)) throw new MxValidationException("The new password is empty.");
-			foreach (ExternalLoginRecord r in Store.ReadAll<ExternalLoginRecord>())
-			{
-				if (r.AbEntryKey.Value != entryKey) continue;
-				if (r.PasswordHash.Value != AddressBookMaster.Hash(r.Key, (oldPassword ?? "").ToUpperInvariant()))
-					throw new MxValidationException("The old password is not correct.");
-				r.PasswordHash.Value = AddressBookMaster.Hash(r.Key, newPassword.ToUpperInvariant());
-				SaveObject(r);
-				return;
-			}
-			throw new MxRecordNotFoundException("The entry has no customer portal login.");
-		}
 	}
 }

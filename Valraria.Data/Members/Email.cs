@@ -230,8 +230,6 @@ namespace Valraria.Data
 	[Serializable] public class MxSupportedDocumentTypeException : MxException { public MxSupportedDocumentTypeException(string m) : base(m) { } }
 	[Serializable] public class MxAppointmentLinkFromPersonalException : MxException { public MxAppointmentLinkFromPersonalException(string m) : base(m) { } }
 
-	[Serializable]
-	public class CompanyLibInfoList : MxList<CompanyLibInfo> { }
 
 	public partial class CompanyLibAccess
 	{
@@ -244,47 +242,11 @@ namespace Valraria.Data
 			return list;
 		}
 
-		/// <summary>The documents of the folder ("" for the top).</summary>
-		public CompanyLibInfoList ReadDocumentList(string folderKey)
-		{
-			CompanyLibInfoList list = new CompanyLibInfoList();
-			foreach (CompanyLibDocInfo d in Store.ReadAll<CompanyLibDocInfo>()) if ((d.ParentFolder ?? "") == (folderKey ?? "")) list.Add(d);
-			return list;
-		}
 
-		/// <summary>The folders within the folder ("" for the top).</summary>
-		public CompanyLibInfoList ReadFolderList(string folderKey)
-		{
-			CompanyLibInfoList list = new CompanyLibInfoList();
-			foreach (CompanyLibFolderInfo f in Store.ReadAll<CompanyLibFolderInfo>())
-				if ((f.ParentFolder ?? "") == (folderKey ?? "")) { f.DataType = LibraryDataType.Folder; list.Add(f); }
-			return list;
-		}
 	}
 
 	public partial class DocumentAccess
 	{
-		/// <summary>Writes the file of the document (or of the company library's document) into the folder; returns its path.</summary>
-		public string Download(string key, string folder)
-		{
-			Store.Execute("CREATE TABLE IF NOT EXISTS DocumentFiles (Key TEXT PRIMARY KEY, FileName TEXT NOT NULL, Content BLOB)");
-			Store.Execute("CREATE TABLE IF NOT EXISTS CompanyLibFiles (Key TEXT PRIMARY KEY, Path TEXT NOT NULL, Content BLOB)");
-			string name = Store.Scalar("SELECT FileName FROM DocumentFiles WHERE Key = @p0", key) as string;
-			byte[] content = Store.Scalar("SELECT Content FROM DocumentFiles WHERE Key = @p0", key) as byte[];
-			if (name == null)
-			{
-				name = Path.GetFileName(Store.Scalar("SELECT Path FROM CompanyLibFiles WHERE Key = @p0", key) as string ?? "");
-				content = Store.Scalar("SELECT Content FROM CompanyLibFiles WHERE Key = @p0", key) as byte[];
-				CompanyLibDocInfo doc = Store.Read<CompanyLibDocInfo>(key ?? "");
-				if (doc != null && !doc.Name.IsEmpty && Path.HasExtension(doc.Name.Value)) name = doc.Name.Value;
-			}
-			if (name == null || name.Length == 0) throw new MxRecordNotFoundException("The document was not found.");
-			if (content == null) throw new MxSupportedDocumentTypeException("The document has no file content.");
-			Directory.CreateDirectory(folder);
-			string path = Path.Combine(folder, Path.GetFileName(name));
-			File.WriteAllBytes(path, content);
-			return path;
-		}
 	}
 
 	public partial class AbEntryAccess
@@ -351,56 +313,23 @@ namespace Valraria.Data
 
 	public partial class UserAccess
 	{
-		/// <summary>The user with the key; null when there is none.</summary>
-		public User GetUser(string userKey)
-		{
-			return string.IsNullOrEmpty(userKey) ? null : Store.Read<User>(userKey);
-		}
 	}
 
 	public partial class GroupAccess
 	{
-		/// <summary>The security group with the key; null when there is none.</summary>
-		public Group GetGroup(string groupKey)
-		{
-			return string.IsNullOrEmpty(groupKey) ? null : Store.Read<Group>(groupKey);
-		}
 	}
 
 	public partial class Territory
 	{
-		/// <summary>The name of an entry's territory status: 0 unassigned, 1 aligned by the territories' rules, 101 set by a user, 201 set by a sales manager; another status is shown as it is.</summary>
-		public static string GetTerritoryStatusString(string status)
-		{
-			switch (status)
-			{
-				case "0": return "Unassigned";
-				case "1": return "Aligned";
-				case "101": return "Set by user";
-				case "201": return "Set by sales manager";
-				default: return status;
-			}
-		}
 	}
 
 	public partial class CSCaseAccess
 	{
-		/// <summary>The names of the case's product and category.</summary>
-		public void ReadProductAndCategory(string caseKey, ref string productName, ref string categoryName)
-		{
-			CSCase c = ReadObject<CSCase>(caseKey);
-			productName = c.ProductName.Value ?? "";
-			categoryName = c.CategoryName.Value ?? "";
-		}
 	}
 
 	public partial class OpportunityAccess
 	{
-		/// <summary>The partner assigned to the opportunity (as a list); the table gets its key with the relation "Partner".</summary>
-		public AbEntryList ReadPartnerList(Opportunity opportunity, ref Hashtable relationships) { return Assigned(opportunity.PartnerAssigned.Value, "Partner", ref relationships); }
 
-		/// <summary>The competitor assigned to the opportunity (as a list); the table gets its key with the relation "Competitor".</summary>
-		public AbEntryList ReadCompetitorList(Opportunity opportunity, ref Hashtable relationships) { return Assigned(opportunity.CompetitorAssigned.Value, "Competitor", ref relationships); }
 
 		private AbEntryList Assigned(string key, string relation, ref Hashtable relationships)
 		{

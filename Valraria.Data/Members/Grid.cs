@@ -57,7 +57,6 @@ namespace Valraria.Data
 		private Hashtable Totals(string columnSetupKey, DataTable view, string cultureName)
 		{
 			return RunningTotals(ReadColumnList(columnSetupKey), view, cultureName);
-			return RunningTotals(ReadColumnList(columnSetupKey), ReadAbEntryView(columnSetupKey, MxSearchString.MakeLIST(keys), 0, cultureName), cultureName);
 		}
 
 		/// <summary>The totals of the view's columns, by column key: the columns whose every value is a number.</summary>

@@ -12,11 +12,6 @@ namespace Valraria.Data
 		public enum StatusType { New = 0, Updated = 1, InProgress = 2, Won = 3, Lost = 4, Abandoned = 5, Suspended = 6 }
 	}
 
-	/// <summary>The numbers of the kinds of records that the portals keep newly added keys under.</summary>
-	public class MxObjType
-	{
-		public const int MX_OBJ_QUOTA_SUM = 23;
-	}
 
 	public partial class Opportunity
 	{
@@ -84,11 +79,6 @@ namespace Valraria.Data
 			InsertObject(opportunity);
 		}
 
-		public void Update(Opportunity opportunity)
-		{
-			Check(opportunity);
-			UpdateObject(opportunity);
-		}
 
 		/// <summary>Marks mandatory the fields of the opportunity that the address book's mandatory fields name.</summary>
 		public void RefreshMandatoryFieldProperty(Opportunity opportunity) { new MandatoryFieldsAccess(LoginString).Apply(opportunity); }

@@ -326,7 +326,6 @@ namespace Valraria.Data
 	/// <summary>The old password given for a customer login's password change is not its password.</summary>
 	[Serializable] public class MxChangePasswordOldPasswordCorrectException : MxException { public MxChangePasswordOldPasswordCorrectException(string m) : base(m) { } }
 	/// <summary>A search string (a territory's rules) that cannot be read.</summary>
-	[Serializable] public class MxProcessSearchStringException : MxException { public MxProcessSearchStringException(string m) : base(m) { } }
 
 	public partial class AbEntryAccess
 	{

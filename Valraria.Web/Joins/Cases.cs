@@ -150,6 +150,10 @@ namespace Valraria.Web.UI
 		public readonly OptionList Options = new OptionList();
 		private readonly Hashtable special = new Hashtable();
 
+		public MaxGridFilter(string id) : this(id, "", null, "") { }
+
+		public string LabelTitle { get { return Label; } set { Label = value; } }
+
 		public MaxGridFilter(string id, string label, OptionList options, string value)
 		{
 			ID = id;
@@ -220,18 +224,10 @@ namespace Valraria.Web.UI
 {
 	public partial class MaxContentControl
 	{
-		/// <summary>Shows the tab's data afresh.</summary>
-		public virtual void RefreshContent() { }
 
 		/// <summary>Carries out a footer action on the tab's data; false stops the dialog's action.</summary>
 		public virtual bool DoAction(Valraria.ActionsFooter.MaxActionEnum Action) { return true; }
 
-		/// <summary>Hides the list and its label (with the text) when the list is empty or hide is asked.</summary>
-		public static void HideEmptyDropDownList(string text, System.Web.UI.WebControls.Label label, System.Web.UI.WebControls.ListControl list, bool hide)
-		{
-			label.Text = text;
-			label.Visible = list.Visible = !hide && list.Items.Count > 0;
-		}
 	}
 
 	/// <summary>A text box whose value can also be picked from a list (its text is the value).</summary>
@@ -340,7 +336,6 @@ namespace Valraria.Web.UI
 	public partial class MaxPageKeyManager
 	{
 		/// <summary>The key last shown in the list of that kind; null when none.</summary>
-		public string GetKey(int listKind) { return keys[listKind] as string; }
 	}
 
 	public partial class MaxPage

@@ -302,7 +302,7 @@ namespace Valraria.Employee.Dialogs
 			}
 			else
 			{
-				Preferences preferences = new Preferences(this);
+				Valraria.Employee.Preferences preferences = new Valraria.Employee.Preferences(this);
 				preferences.Load(abMaster, LoginString, CurrentUser, false);
 				ShowHiddenCheckBox.Checked = new Common().SetShowHidden("UDF_EDIT", preferences);
 			}
@@ -463,7 +463,7 @@ namespace Valraria.Employee.Dialogs
 
 		private string SaveData()
 		{
-			Preferences preferences = new Preferences(this);
+			Valraria.Employee.Preferences preferences = new Valraria.Employee.Preferences(this);
 			User user = (User)Session["loggedInUser"];
 			preferences.Load(abMaster, LoginString, user, false);
 			new Common().SaveShowHidden(abMaster, LoginString, "UDF_EDIT", preferences, ShowHiddenCheckBox.Checked);

@@ -134,7 +134,7 @@ namespace Valraria.Employee.Dialogs
 
 			Valraria.Employee.Images.SetPortalFolderName(Session["PortalRootName"].ToString());
 
-			Preferences preferences = new Preferences(this);
+			Valraria.Employee.Preferences preferences = new Valraria.Employee.Preferences(this);
 
 			// Makes sure the postback script is emitted for OkButton.
 			Page.ClientScript.GetPostBackEventReference(new PostBackOptions(OkButton));

@@ -1147,7 +1147,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
                         TerritoryAccess territoryAccess = TabDialog.Master.CreateTerritoryAccess(TabDialog.LoginString);
 
                         strbldFieldValue = strbldFieldValue.Append(KeyFieldLine(territoryField, MaxData.GetTerritoryDisplayNameByKey(territoryAccess, territoryField.Value)));
-                        strbldFieldValue = strbldFieldValue.Append(KeyFieldLine(territoryStatus, Territory.GetTerritoryStatusString(territoryStatus.ToString())));
+                        strbldFieldValue = strbldFieldValue.Append(KeyFieldLine(territoryStatus, Valraria.Data.Territory.GetTerritoryStatusString(territoryStatus.ToString())));
                     }
                     BindTerrStatusDropDown(labelTerritoryStatus, fieldTerritoryStatus, territoryStatus, true);
                     BindDropDown(labelTerritory, fieldTerritory, territoryField, true);
@@ -3104,11 +3104,11 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
                     MarkIfMandatory(label, field);
 
                     ddl.Items.Clear();
-                    ddl.Items.Add(new ListItem(Territory.GetTerritoryStatusString("0"), "0"));
-                    ddl.Items.Add(new ListItem(Territory.GetTerritoryStatusString("1"), "1"));
-                    ddl.Items.Add(new ListItem(Territory.GetTerritoryStatusString("101"), "101"));
-                    ddl.Items.Add(new ListItem(Territory.GetTerritoryStatusString("102"), "102"));
-                    ddl.Items.Add(new ListItem(Territory.GetTerritoryStatusString("201"), "201"));
+                    ddl.Items.Add(new ListItem(Valraria.Data.Territory.GetTerritoryStatusString("0"), "0"));
+                    ddl.Items.Add(new ListItem(Valraria.Data.Territory.GetTerritoryStatusString("1"), "1"));
+                    ddl.Items.Add(new ListItem(Valraria.Data.Territory.GetTerritoryStatusString("101"), "101"));
+                    ddl.Items.Add(new ListItem(Valraria.Data.Territory.GetTerritoryStatusString("102"), "102"));
+                    ddl.Items.Add(new ListItem(Valraria.Data.Territory.GetTerritoryStatusString("201"), "201"));
                     //
                     // State and Country combo boxes are mandatory by default starting with 4.0.
                     //
