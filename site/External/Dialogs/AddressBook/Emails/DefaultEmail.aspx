@@ -1,0 +1,14 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="Valraria.External.Dialogs.AddressBook.Emails.DefaultEmail" %>
+<!DOCTYPE html>
+<html>
+<head runat="server"><title></title></head>
+<body>
+<form id="Form1" runat="server">
+<span id="pageTitle" runat="server"></span>
+<asp:Label ID="labelTitle" runat="server" />
+<asp:RadioButtonList ID="cblEmails" runat="server" />
+<asp:Button ID="btnOk" runat="server" />
+<asp:Button ID="btnCancel" runat="server" />
+</form>
+</body>
+</html>
