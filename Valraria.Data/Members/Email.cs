@@ -58,7 +58,7 @@ namespace Valraria.Data
 				if (attachments != null)
 					foreach (Attachment a in attachments)
 					{
-						System.Net.Mail.Attachment part = new System.Net.Mail.Attachment(new MemoryStream(a.Data.ToArray()), a.Filename.Value);
+						System.Net.Mail.Attachment part = new System.Net.Mail.Attachment(new MemoryStream(a.Data.ToArray()), Path.GetFileName(a.Filename.Value));
 						if (!a.CID.IsEmpty) { part.ContentId = a.CID.Value; part.ContentDisposition.Inline = true; }
 						message.Attachments.Add(part);
 					}

@@ -41,9 +41,9 @@ function gridExtra(code) {
 <asp:Panel ID="panelMain" runat="server">
   <div class="emenu">
     <span id="EDIT_COMPOSE" runat="server" onclick="openDlg('../Dialogs/EmailDialog/SendEmail.aspx')"></span>
-    <span id="EDIT_REPLY" runat="server" onclick="withKey('../Dialogs/EmailDialog/SendEmail.aspx?reply=')"></span>
-    <span id="EDIT_REPLYALL" runat="server" onclick="withKey('../Dialogs/EmailDialog/SendEmail.aspx?replyall=')"></span>
-    <span id="EDIT_FORWARD" runat="server" onclick="withKey('../Dialogs/EmailDialog/SendEmail.aspx?forward=')"></span>
+    <span id="EDIT_REPLY" runat="server"></span>
+    <span id="EDIT_REPLYALL" runat="server"></span>
+    <span id="EDIT_FORWARD" runat="server"></span>
     <span id="EDIT_DELETE" runat="server"></span>
     <span id="EDIT_MOVETO" runat="server" onclick="withKey('../Dialogs/Email/MoveTo.aspx?key=')"></span>
     <span id="EDIT_MARKASREAD" runat="server" onclick="gridExtra('MARKASREAD')"></span>

@@ -44,7 +44,7 @@
 <a href="../Email/EmailTemplates.aspx?templateType=HTML" target="_blank">Template</a>
 <a href="../Email/InsertImage.aspx" target="_blank">Insert image</a>
 <a href="../Email/CreateLink.aspx" target="_blank">Link</a>
-<a href="../Email/Attachments.aspx" target="_blank">Attach file</a>
+<a href="#" onclick="window.open('../Email/Attachments.aspx?messageFolderPath=' + encodeURIComponent(document.getElementById('hidMessageFolderPath').value)); return false;">Attach file</a>
 <a href="../MergeFieldList.aspx?ownertype=1" target="_blank">Merge field</a>
 <a href="../Email/UserEmailPicker.aspx" target="_blank">Users</a>
 <a href="../Email/SignatureSetup.aspx" target="_blank">Signature</a>
