@@ -92,8 +92,14 @@ namespace Valraria.Tests
 		/// <summary>A request of the Employee portal's session, logged in as MASTER, with the page that handles it.</summary>
 		private HttpSessionState Request(Page page, string path)
 		{
+			if (AppDomain.CurrentDomain.GetData(".appVPath") == null)
+			{
+				AppDomain.CurrentDomain.SetData(".appVPath", "/Employee");
+				AppDomain.CurrentDomain.SetData(".appPath", AppDomain.CurrentDomain.BaseDirectory);
+			}
 			HttpContext context = new HttpContext(new HttpRequest(Path.GetFileName(path), "http://localhost/Employee/" + path, ""), new HttpResponse(new StringWriter()));
 			SessionStateUtility.AddHttpSessionStateToContext(context, new HttpSessionStateContainer("mail", new SessionStateItemCollection(), new HttpStaticObjectsCollection(), 20, false, HttpCookieMode.UseCookies, SessionStateMode.InProc, false));
+			page.AppRelativeVirtualPath = "~/" + path;
 			context.Handler = page;
 			HttpContext.Current = context;
 			context.Session["maxAb"] = master;
@@ -120,6 +126,29 @@ namespace Valraria.Tests
 			Assert.Equal(acme.Key, note.ParentKey.Value);
 			Assert.Contains(subject, note.Text.Value);
 			Assert.Contains("Offer sent", note.Text.Value);
+		}
+
+		[Fact]
+		public void InboxGridListsTheMessageFromTheServer()
+		{
+			SetUpMailServer();
+			string subject = "Inbox " + Guid.NewGuid().ToString("N");
+			Send(subject, false);
+			using (Imap imap = Mailbox("INBOX")) Assert.Single(Find(imap, "INBOX", subject));
+			HttpSessionState session = Request(new Page(), "Content/Email.aspx");
+			foreach (string[] s in new string[][] { new[] { "ImapServer", "127.0.0.1" }, new[] { "ImapServerPort", ImapPort.ToString() }, new[] { "ImapUserId", Address },
+				new[] { "ImapPassword", Password }, new[] { "ImapSecurityString", "NONE" }, new[] { "ImapSentItemsFolder", "Sent Items" }, new[] { "emailSelectedMailbox", "INBOX" } })
+				session[s[0]] = s[1];
+			Valraria.Portal.Shared.TimeZoneHelper.UpdateSession("UTC", false);
+			// The e-mail page logs in and opens the folder before it asks the grid for rows.
+			string error = "";
+			Valraria.Employee.ImapUtility.GetImapConnection((Page)HttpContext.Current.Handler, null, ref error).Examine("INBOX");
+			EmailGridDataProvider grid = new EmailGridDataProvider(master, login, master.CreateUserAccess(login).ReadLoggedInUser());
+			grid.OnToolbarData();
+			ArrayList texts = new ArrayList();
+			foreach (ArrayList row in (ArrayList)Valraria.Web.UI.MaxGrid.MaxGrid2DataServerPage.Rows(grid, null, null)["rows"]) texts.AddRange(row);
+			Assert.True(texts.Contains(subject));
+			((Imap)session["ImapConnection"]).Dispose();
 		}
 
 		[Fact]
