@@ -458,7 +458,8 @@ namespace Valraria.Data
 
 		public void SaveSearchStringForTerritory(string territoryKey, string searchString)
 		{
-			if (!string.IsNullOrEmpty(searchString) && MxSearchString.Parse(searchString) == null && searchString != "AND()") throw new MxProcessSearchStringException("The rules cannot be read: " + searchString);
+			try { MxSearchString.Parse(searchString); }
+			catch (MxException) { throw new MxProcessSearchStringException("The rules cannot be read: " + searchString); }
 			TerritorySetup s = Setup(ReadObject<Territory>(territoryKey).Key);
 			s.SearchString.Value = searchString;
 			SaveObject(s);

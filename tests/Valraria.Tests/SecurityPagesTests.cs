@@ -120,5 +120,38 @@ namespace Valraria.Tests
 			master.CreateUserAccess(login).Update(ann);
 			Assert.Throws<MxLoginDisabledException>(() => master.Login("ANN", "pw1"));
 		}
+	
+		private Company AddCompany(string name, string city)
+		{
+			Company c = new Company();
+			c.CompanyName.Value = name;
+			c.CurrentAddress.City.Value = city;
+			master.CreateAbEntryAccess(login).Insert(c);
+			return c;
+		}
+
+		[Fact]
+		public void EntriesAreAlignedToTheTerritoryWhoseRulesTheyMeet()
+		{
+			TerritoryAccess territories = master.CreateTerritoryAccess(login);
+			Territory south = new Territory();
+			south.Name.Value = "South";
+			territories.Insert(south);
+			territories.SetDescription(south, "Lyon and around");
+			territories.SaveSearchStringForTerritory(south.Key, MxSearchString.MakeEQ("CurrentAddress.City", "Lyon"));
+			Assert.Throws<MxProcessSearchStringException>(() => territories.SaveSearchStringForTerritory(south.Key, "EQ(("));
+			Company lyon = AddCompany("Acme", "Lyon");
+			Company paris = AddCompany("Bolt", "Paris");
+			Company kept = AddCompany("Corp", "Lyon");
+			kept.TerritoryStatus.Value = TerritoryAccess.StatusSetByUser;
+			master.CreateAbEntryAccess(login).Update(kept);
+
+			territories.AlignAbEntryList("", false, false);
+			int retrieved = 0, aligned = 0, unassigned = 0, skipped = 0, failed = 0;
+			territories.ReadAlignStats(ref retrieved, ref aligned, ref unassigned, ref skipped, ref failed);
+			Assert.Equal(new[] { 3, 1, 1, 1, 0 }, new[] { retrieved, aligned, unassigned, skipped, failed });
+			Assert.Equal(south.Key, ((Company)master.CreateAbEntryAccess(login).ReadList(MxSearchString.MakeKEY(lyon.Key))[0]).Territory.Value);
+			Assert.Equal("Lyon and around", territories.GetDescription(south));
+		}
 	}
 }
