@@ -246,13 +246,28 @@ namespace Valraria.Data
 		public void Insert(Team team)
 		{
 			CheckName(team);
-			InsertObject(team);
+			Team stored = AsTeam(team);
+			InsertObject(stored);
+			team.Key = stored.Key;
 		}
 
 		public void Update(Team team)
 		{
 			CheckName(team);
-			UpdateObject(team);
+			UpdateObject(AsTeam(team));
+		}
+
+		/// <summary>A sales or marketing team as the team it is stored as, its kind in Type (0 sales, 1 marketing).</summary>
+		private static Team AsTeam(Team team)
+		{
+			if (team.GetType() == typeof(Team)) return team;
+			Team t = new Team();
+			t.Key = team.Key;
+			t.OwnerAddressBook = team.OwnerAddressBook;
+			t.TeamId = team.TeamId;
+			t.Name.Value = team.Name.Value;
+			t.Type = team is MarketingTeam ? 1 : 0;
+			return t;
 		}
 
 		private void CheckName(Team team)

@@ -24,7 +24,7 @@
       <ItemTemplate><asp:LinkButton ID="lnbName" runat="server" OnClick="lnbName_Click" Text='<%# GetTeamName(Container.DataItem) %>' /></ItemTemplate>
     </asp:TemplateField>
     <asp:TemplateField SortExpression="Type">
-      <ItemTemplate><%# GetTeamTypeStr(Eval("Type").ToString()) %></ItemTemplate>
+      <ItemTemplate><%# GetTeamTypeStr(((Valraria.Data.Team)Container.DataItem).Type.ToString()) %></ItemTemplate>
     </asp:TemplateField>
   </Columns>
 </asp:GridView>
