@@ -49,9 +49,9 @@ namespace Valraria.License
 	/// <summary>Reads the licences installed in the master configuration (LICENSE settings).</summary>
 	public partial class LicenseControl
 	{
-		public List<LicenseDef> GetLicenseList()
+		public LicenseDefList GetLicenseList()
 		{
-			List<LicenseDef> list = new List<LicenseDef>();
+			LicenseDefList list = new LicenseDefList();
 			foreach (Valraria.Data.ConfigSetting s in Valraria.Data.AddressBookMaster.ReadMasterSettings("LICENSE_KEY"))
 			{
 				string[] parts = s.StringValue.Value.Split('|');

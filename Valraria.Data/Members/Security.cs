@@ -343,6 +343,34 @@ namespace Valraria.Data
 	/// <summary>A search string (a territory's rules) that cannot be read.</summary>
 	[Serializable] public class MxProcessSearchStringException : MxException { public MxProcessSearchStringException(string m) : base(m) { } }
 
+	public partial class EmailAccess
+	{
+		/// <summary>Whether the logged-in user has an e-mail address (the sender of the mails the user starts).</summary>
+		public bool IsEmailAddressDefinedForLoggedInUser()
+		{
+			return !string.IsNullOrEmpty(ReadObject<User>(UserKey).Details.EmailAddress.Value);
+		}
+	}
+
+	public partial class UserAccess
+	{
+		/// <summary>
+		/// Mails the user the over-the-air set-up of the mobile program: the template's text followed by the sync URL,
+		/// from the logged-in user's address through the master configuration's SMTP_SERVER.
+		/// </summary>
+		public void InitMaxMobileWirelessDeployment(string userKey, string syncUrl, string templatePath)
+		{
+			User user = ReadObject<User>(userKey);
+			string from = ReadObject<User>(UserKey).Details.EmailAddress.Value;
+			string server = new GlobalAccess().GetMaConfigString("", "", "SMTP_SERVER");
+			if (string.IsNullOrEmpty(user.Details.EmailAddress.Value)) throw new MxValidationException("The user has no e-mail address.");
+			if (server.Length == 0 || string.IsNullOrEmpty(from)) throw new MxValidationException("No mail server or sender is set up.");
+			string body = System.IO.File.Exists(templatePath) ? System.IO.File.ReadAllText(templatePath) : "";
+			using (System.Net.Mail.SmtpClient smtp = new System.Net.Mail.SmtpClient(server))
+				smtp.Send(from, user.Details.EmailAddress.Value, "Mobile set-up", body + "\r\n" + syncUrl + "\r\n");
+		}
+	}
+
 	public partial class AbEntryAccess
 	{
 		/// <summary>Changes the password of the customer login of the entry; the old password must be its password.</summary>
@@ -541,6 +569,9 @@ namespace Valraria.Data
 namespace Valraria.License
 {
 	[Serializable]
+	public class LicenseDefList : List<LicenseDef> { }
+
+	[Serializable]
 	public partial class LicenseDef
 	{
 		/// <summary>The licence's name as column headers show it.</summary>
@@ -549,10 +580,26 @@ namespace Valraria.License
 
 	public partial class LicenseControl
 	{
-		/// <summary>The keys of the users of the login's address book that hold a licence of the type and prefix.</summary>
+		/// <summary>The IDs of the users of the login's address book that hold a licence of the type and prefix.</summary>
 		public List<string> GetEnabledUserList(string loginString, LicenseType type, string prefix)
 		{
-			return Valraria.Data.AddressBookMaster.UsersWithLicense(loginString, type.ToString(), prefix ?? "");
+			List<string> ids = new List<string>();
+			foreach (string key in Valraria.Data.AddressBookMaster.UsersWithLicense(loginString, type.ToString(), prefix ?? ""))
+				ids.Add(Valraria.Data.User.GetUserIdFromKey(key));
+			return ids;
+		}
+
+		/// <summary>
+		/// Gives the user (by ID) a licence of the type and prefix, or takes it; a licence is given only while the
+		/// installed licences of that type outnumber the users that hold one.
+		/// </summary>
+		public void UpdateUserLicense(string loginString, string userId, LicenseType type, string prefix, bool enable)
+		{
+			string userKey = Valraria.Data.User.GetUserKeyFromId(userId);
+			List<string> holders = Valraria.Data.AddressBookMaster.UsersWithLicense(loginString, type.ToString(), prefix ?? "");
+			if (enable && !holders.Contains(userKey) && GetInstalledLicenseCount(loginString, type, prefix) <= holders.Count)
+				throw new Valraria.Data.MxException("No free licence of this kind is installed.");
+			Valraria.Data.AddressBookMaster.SetUserLicense(loginString, userKey, type.ToString(), prefix ?? "", enable);
 		}
 	}
 }
@@ -561,6 +608,14 @@ namespace Valraria.Data
 {
 	public partial class AddressBookMaster
 	{
+		internal static void SetUserLicense(string loginString, string userKey, string licenseType, string prefix, bool enable)
+		{
+			string me;
+			AbStore store = StoreOfLogin(loginString, out me);
+			if (enable) store.Execute("INSERT OR IGNORE INTO UserLicenses (UserKey, LicenseType, Prefix) VALUES (@p0, @p1, @p2)", userKey, licenseType, prefix);
+			else store.Execute("DELETE FROM UserLicenses WHERE UserKey = @p0 AND LicenseType = @p1 AND Prefix = @p2", userKey, licenseType, prefix);
+		}
+
 		internal static List<string> UsersWithLicense(string loginString, string licenseType, string prefix)
 		{
 			string userKey;

@@ -366,3 +366,54 @@ public partial class Content_UserDetails : MaxAdminContentPage
 // Namespaces that the icon bar properties and the customer portal's password pages name, holding nothing they use.
 namespace Valraria.Employee.UserControls.Private.Interface { }
 namespace Valraria.Data.Interfaces { }
+// The namespace the mobile set-up page names, holding nothing it uses.
+namespace Valraria.Core { }
+
+public partial class Content_MaxMobile
+{
+	protected System.Web.UI.WebControls.Label SectionSubTitle;
+	protected System.Web.UI.WebControls.Label SectionTitle;
+	protected System.Web.UI.WebControls.Button btnAdvCancel;
+	protected System.Web.UI.WebControls.Button btnAdvOK;
+	protected System.Web.UI.WebControls.Button btnEditAdd;
+	protected System.Web.UI.WebControls.Button btnEditCancel;
+	protected System.Web.UI.WebControls.Button btnEditInit;
+	protected System.Web.UI.WebControls.Button btnEditOK;
+	protected System.Web.UI.WebControls.Button btnEditRemove;
+	protected System.Web.UI.WebControls.Button btnEditSelAll;
+	protected System.Web.UI.WebControls.Button btnModify;
+	protected System.Web.UI.WebControls.GridView gdvEditSelUsers;
+	protected System.Web.UI.WebControls.GridView gdvViewSelUsers;
+	protected System.Web.UI.WebControls.HiddenField hdfEditSelAllState;
+	protected System.Web.UI.WebControls.HiddenField hidSelectedKey;
+	protected System.Web.UI.WebControls.Label lblAdvApnName;
+	protected System.Web.UI.WebControls.Label lblAdvApnPwd;
+	protected System.Web.UI.WebControls.Label lblAdvGwIP;
+	protected System.Web.UI.WebControls.Label lblAdvGwName;
+	protected System.Web.UI.WebControls.Label lblAdvGwPort;
+	protected System.Web.UI.WebControls.Label lblAdvNoteMsg;
+	protected System.Web.UI.WebControls.Label lblAdvTitle;
+	protected System.Web.UI.WebControls.Label lblEditLicenseMsg;
+	protected System.Web.UI.WebControls.Label lblEditMsgEx;
+	protected System.Web.UI.WebControls.Label lblEditSyncUrl;
+	protected System.Web.UI.WebControls.Label lblEditSyncUrlTitle;
+	protected System.Web.UI.WebControls.Label lblEditUserAvaTitle;
+	protected System.Web.UI.WebControls.Label lblEditUserSelTitle;
+	protected System.Web.UI.WebControls.Label lblEditUserTitle;
+	protected System.Web.UI.WebControls.Label lblViewLicenseMsg;
+	protected System.Web.UI.WebControls.Label lblViewSyncUrl;
+	protected System.Web.UI.WebControls.Label lblViewSyncUrlTitle;
+	protected System.Web.UI.WebControls.Label lblViewUsersTitle;
+	protected System.Web.UI.WebControls.MultiView mtvPages;
+	protected System.Web.UI.WebControls.TextBox txtAdvApnName;
+	protected System.Web.UI.WebControls.TextBox txtAdvApnPwd;
+	protected System.Web.UI.WebControls.TextBox txtAdvGwIP;
+	protected System.Web.UI.WebControls.TextBox txtAdvGwName;
+	protected System.Web.UI.WebControls.TextBox txtAdvGwPort;
+	protected System.Web.UI.WebControls.TextBox txtEditSyncUrl;
+	protected System.Web.UI.WebControls.TextBox txtViewSyncUrl;
+	protected Controls_UserTreeCtrl utvUsers;
+	protected System.Web.UI.WebControls.View vueAdvancedPage;
+	protected System.Web.UI.WebControls.View vueEditPage;
+	protected System.Web.UI.WebControls.View vueViewPage;
+}

@@ -67,7 +67,7 @@ namespace Valraria.Tests
 				foreach (XmlNode sub in node["subsections"].ChildNodes) urls.Add(General.FormCIDUrl(node, sub.Attributes["id"].Value));
 			}
 			Assert.Equal(new[] { "~/Content/Users.aspx?CID=user", "~/Content/SecurityGroups.aspx?CID=secgrp", "~/Content/Teams.aspx?CID=team", "~/Content/Pref_ManFields.aspx?CID=pref",
-				"~/Content/Pref_ManFields.aspx?CID=manfields" }, urls.ToArray());
+				"~/Content/Pref_ManFields.aspx?CID=manfields", "~/Content/MaxMobile.aspx?CID=mobile" }, urls.ToArray());
 		}
 
 		[Fact]
