@@ -12,7 +12,7 @@
           <mobile:Image ID="mainLink" runat="server" />
           <mobile:SelectionList ID="DashboardsMenu" runat="server" SelectType="DropDown" />
           <mobile:Command ID="GetDashboard" runat="server" Text="OK" />
-          <mobile:LiteralText ID="DashboardData" runat="server" Text='<%# dashboardsData %>' />
+          <asp:Literal ID="DashboardData" runat="server" Text='<%# dashboardsData %>' />
         </ContentTemplate>
       </Choice>
     </mobile:DeviceSpecific>
