@@ -32,9 +32,15 @@ namespace Valraria.Data
 
 	public partial class SearchCatalogAccess
 	{
-		/// <summary>The key of the saved search of that name; empty when there is none.</summary>
+		/// <summary>The key of the saved search that a metric stores (its alternate id, as the wizard saves it, or its name); empty when there is none.</summary>
 		public string ReadSearchCatalogKey(string name)
 		{
+			long id;
+			if (long.TryParse(name, NumberStyles.None, CultureInfo.InvariantCulture, out id))
+			{
+				string key = Store.Scalar("SELECT Key FROM MxObjects WHERE rowid = @p0", id) as string;
+				if (key != null && new MxKey(key).IsForObject("SearchCatalog")) return key;
+			}
 			foreach (SearchCatalog c in Store.ReadAll<SearchCatalog>())
 				if (string.Equals(c.Name.Value, name, StringComparison.CurrentCultureIgnoreCase)) return c.Key;
 			return "";

@@ -74,6 +74,31 @@ namespace Valraria.Tests
 			Assert.Equal(metric.MetricID + "=1;", generator.GetMetricValue(PageType, "sales", "MASTER", metric.MetricID, (int)MaxDashboards.INDICATORTYPE.ANGULAR_GAUGE));
 		}
 
+		[Fact]
+		public void SavedSearchOfAMetricNarrowsItsRecords()
+		{
+			AbStore store = new AbStore(Path.Combine(folder.Path, "sales.db"));
+			foreach (string objective in new[] { "Fleet renewal", "Office move" })
+			{
+				Opportunity o = new Opportunity();
+				o.Objective.Value = objective;
+				store.Save(o);
+			}
+			SearchCatalogAccess catalogs = master.CreateSearchCatalogAccess(login);
+			SearchCatalog fleet = new SearchCatalog();
+			fleet.Name.Value = "Fleet";
+			catalogs.Insert(fleet, new Opportunity().Key);
+			catalogs.SetSearchString(fleet.Key, MxSearchString.MakeLIKE("Objective", "F%"));
+
+			MaxDashboards generator = new MaxDashboards();
+			MetricProperties metric;
+			SaveDashboardWithIndicator(generator, (int)MaxDashboards.INDICATORTYPE.ANGULAR_GAUGE, out metric);
+			metric.SavedSearchToUse = catalogs.ReadSearchCatalogAlternateID(fleet.Key);
+			Assert.True(generator.SaveMetric(PageType, "sales", "MASTER", metric));
+			Assert.Equal(metric.MetricID + "=1;", generator.GetMetricValue(PageType, "sales", "MASTER", metric.MetricID, (int)MaxDashboards.INDICATORTYPE.ANGULAR_GAUGE));
+			Assert.Equal(fleet.Key, ((SearchCatalog)Assert.Single(catalogs.ReadList(MxSearchString.MakeKEY(new Opportunity().Key)))).Key);
+		}
+
 		[Theory]
 		[InlineData(MaxDashboards.INDICATORTYPE.ANGULAR_GAUGE)]
 		[InlineData(MaxDashboards.INDICATORTYPE.LINEAR_GAUGE)]
