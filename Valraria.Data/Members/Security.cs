@@ -341,16 +341,6 @@ namespace Valraria.Data
 	/// <summary>The old password given for a customer login's password change is not its password.</summary>
 	[Serializable] public class MxChangePasswordOldPasswordCorrectException : MxException { public MxChangePasswordOldPasswordCorrectException(string m) : base(m) { } }
 	/// <summary>A search string (a territory's rules) that cannot be read.</summary>
-	[Serializable] public class MxProcessSearchStringException : MxException { public MxProcessSearchStringException(string m) : base(m) { } }
-
-	public partial class EmailAccess
-	{
-		/// <summary>Whether the logged-in user has an e-mail address (the sender of the mails the user starts).</summary>
-		public bool IsEmailAddressDefinedForLoggedInUser()
-		{
-			return !string.IsNullOrEmpty(ReadObject<User>(UserKey).Details.EmailAddress.Value);
-		}
-	}
 
 	public partial class UserAccess
 	{

@@ -68,6 +68,7 @@ namespace Valraria.Web.UI.MaxGrid
 		protected override void OnLoad(EventArgs e)
 		{
 			base.OnLoad(e);
+			if (dataProvider == null && Page.IsPostBack) DataProvider = MaxGrid2DataServer.FindDataProvider(Page, ID);
 			if (dataProvider == null || !Page.IsPostBack) return;
 			dataProvider.Attach(this);
 			HttpRequest request = Page.Request;
@@ -168,6 +169,7 @@ namespace Valraria.Web.UI.MaxGrid
 						writer.RenderBeginTag(HtmlTextWriterTag.Input);
 						writer.RenderEndTag();
 					}
+					else if (dataProvider.ColumnSet[c].IsHtml) writer.Write(Convert.ToString(row[data]));
 					else writer.WriteEncodedText(Convert.ToString(row[data]));
 					writer.RenderEndTag();
 				}

@@ -177,7 +177,7 @@ namespace Valraria.Employee.Dialogs.CSCases
 		{
 			try
 			{
-				LoginString = UserAccess.CheckLogin(this);
+				LoginString = Valraria.Employee.UserAccess.CheckLogin(this);
 				abMaster = (AddressBookMaster)Session["maxAb"];
 			}
 			catch
