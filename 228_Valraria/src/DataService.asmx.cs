@@ -8,8 +8,6 @@ using Valraria.Data;
 /// <summary>
 /// The methods simply wrap the access calls from Valraria.Data.dll
 /// </summary>
-[WebService(Namespace = "Valraria.WebService.Data")]
-[WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
 public partial class ValrariaWebServiceData : WebService
 {
     #region Web service methods

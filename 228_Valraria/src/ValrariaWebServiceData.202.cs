@@ -122,9 +122,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
                     (ReturnValue[sNoteCtr] as DefaultNote).DateTime.TimeValue = (sOpportunity[sNoteCtr] as Valraria.Data.DefaultNote).DateTime.TimeValue;
                     (ReturnValue[sNoteCtr] as DefaultNote).DateTime.DateValue = (sOpportunity[sNoteCtr] as Valraria.Data.DefaultNote).DateTime.DateValue;
                     (ReturnValue[sNoteCtr] as DefaultNote).DateTime.Value = (sOpportunity[sNoteCtr] as Valraria.Data.DefaultNote).DateTime.Value;
-                    (ReturnValue[sNoteCtr] as DefaultNote).DateTime.MxTimePattern = MxDateTime.MxTimePattern;
-                    (ReturnValue[sNoteCtr] as DefaultNote).DateTime.MxDatePattern = MxDateTime.MxDatePattern;
-                    (ReturnValue[sNoteCtr] as DefaultNote).DateTime.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+                    (ReturnValue[sNoteCtr] as DefaultNote).DateTime.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+                    (ReturnValue[sNoteCtr] as DefaultNote).DateTime.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+                    (ReturnValue[sNoteCtr] as DefaultNote).DateTime.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
                     (ReturnValue[sNoteCtr] as DefaultNote).DateTime.Key = (sOpportunity[sNoteCtr] as Valraria.Data.DefaultNote).DateTime.Key;
                     (ReturnValue[sNoteCtr] as DefaultNote).DateTime.OptionListDefined = (sOpportunity[sNoteCtr] as Valraria.Data.DefaultNote).DateTime.OptionListDefined;
                     (ReturnValue[sNoteCtr] as DefaultNote).DateTime.OptionListExclusive = (sOpportunity[sNoteCtr] as Valraria.Data.DefaultNote).DateTime.OptionListExclusive;
@@ -300,9 +300,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
                     // The three patterns come from the MxDateTime type itself, not from the source
                     // note, so every returned note carries the same patterns. The same is done in
                     // the DefaultNote branch, and the two branches should stay in step.
-                    ReturnValue[sNoteCtr].DateTime.MxTimePattern = MxDateTime.MxTimePattern;
-                    ReturnValue[sNoteCtr].DateTime.MxDatePattern = MxDateTime.MxDatePattern;
-                    ReturnValue[sNoteCtr].DateTime.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+                    ReturnValue[sNoteCtr].DateTime.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+                    ReturnValue[sNoteCtr].DateTime.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+                    ReturnValue[sNoteCtr].DateTime.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
                     ReturnValue[sNoteCtr].DateTime.Key = sOpportunity[sNoteCtr].DateTime.Key;
                     ReturnValue[sNoteCtr].DateTime.OptionListDefined = sOpportunity[sNoteCtr].DateTime.OptionListDefined;
                     ReturnValue[sNoteCtr].DateTime.OptionListExclusive = sOpportunity[sNoteCtr].DateTime.OptionListExclusive;

@@ -7,8 +7,6 @@ using System.Xml.Schema;
 using System.Net.Mail;
 using Valraria.Data;
 
-[WebService(Namespace = "Valraria.WebService.Data")]
-[WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
 public partial class ValrariaWebServiceData : System.Web.Services.WebService
 {
     #region CurrencyAccess Methods

@@ -5,12 +5,6 @@ using System.Xml.Serialization;
 
 
 using Valraria.Data;
-using Valraria.Web;
-using Valraria.Web.Classes;
-using Valraria.Web.ClassesV2;
-using Valraria.Web.Classes.Exceptions;
-using Valraria.Web.Classes.HelperMethods;
-using Valraria.Web.ScriptObjects;
 
 public partial class ValrariaWebServiceData : System.Web.Services.WebService {
 

@@ -7,8 +7,6 @@ using System.Web.UI;
 
 using Valraria.Data;
 
-[WebService(Namespace = "Valraria.WebService.Data")]
-[WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
 public partial class ValrariaWebServiceData : System.Web.Services.WebService {
     /// <summary>
     /// Saves the caller's default opportunity entry for the user given by sUserKey. It then refills

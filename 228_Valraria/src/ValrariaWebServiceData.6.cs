@@ -5,9 +5,7 @@ using Valraria.Data;
 /// <summary>
 /// WebService for Valraria OpportunityAccess field metadata wrapper.
 /// </summary>
-[WebService(Namespace = "Valraria.WebService.Data")]
-[WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
-public class ValrariaWebServiceData : System.Web.Services.WebService
+public partial class ValrariaWebServiceData : System.Web.Services.WebService
 {
     /// <summary>
     /// Web method that reads the default new-opportunity entry for one user and copies it into the

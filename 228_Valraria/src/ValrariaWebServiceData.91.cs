@@ -9,8 +9,6 @@ using System.Web.UI.HtmlControls;
 using System.Web;
 using System.Web.Services.Protocols;
 
-[System.Web.Services.WebServiceBinding(ConformsTo=System.Web.Services.WsiProfiles.BasicProfile1_1)]
-[System.Web.Services.WebServiceAttribute(Namespace = "Valraria.WebService.Data")]
 public partial class ValrariaWebServiceData : System.Web.Services.WebService {
     /// <summary>
     /// Reads quota records visible to the given login and copies each one, field by field, into

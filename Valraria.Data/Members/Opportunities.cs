@@ -56,6 +56,27 @@ namespace Valraria.Data
 	{
 		public ArrayList ReadKeyList(string search) { return ReadKeyList(search, 0); }
 
+		public void DeleteOpportunityStage(OpportunityStage stage) { DeleteObject<OpportunityStage>(stage.Key); }
+
+		public void DeleteOpportunityCompletionReason(OpportunityCompletionReason reason) { DeleteObject<OpportunityCompletionReason>(reason.Key); }
+
+		/// <summary>The names of the opportunity's product and category.</summary>
+		public void ReadProductAndCategory(string opportunityKey, ref string productName, ref string categoryName)
+		{
+			Opportunity o = ReadObject<Opportunity>(opportunityKey);
+			productName = o.ProductName.Value ?? "";
+			categoryName = o.CategoryName.Value ?? "";
+		}
+
+		/// <summary>The notes of the opportunity, in the order they were added.</summary>
+		public NoteList ReadNoteList(string opportunityKey)
+		{
+			ReadObject<Opportunity>(opportunityKey);
+			NoteList list = new NoteList();
+			foreach (Note n in Store.ReadAll<Note>()) if (n.ParentKey.Value == opportunityKey) list.Add(n);
+			return list;
+		}
+
 		public OpportunityList ReadList(string search, int max) { return ReadObjects<Opportunity, OpportunityList>(search, max); }
 
 		public Opportunity Read(string key) { return ReadObject<Opportunity>(key); }
@@ -170,11 +191,20 @@ namespace Valraria.Data
 	{
 		public QuotaList ReadList(string search) { return ReadObjects<Quota, QuotaList>(search); }
 
+		public QuotaList ReadList(string search, int max) { return ReadObjects<Quota, QuotaList>(search, max); }
+
 		private void Stamp(Quota quota)
 		{
 			if (quota.Name.IsEmpty) throw new MxValidationException("The quota has no name.");
 			quota.LastModifyDate.Text = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
 			quota.ModifiedBy.Value = UserKey;
+		}
+
+		/// <summary>Stores a new quota; a template is what new quotas can start from (the quota templates' list).</summary>
+		public void Insert(Quota quota, bool isTemplate)
+		{
+			quota.IsTemplate.Value = isTemplate;
+			Insert(quota);
 		}
 
 		public void Insert(Quota quota)
@@ -269,6 +299,8 @@ namespace Valraria.Data
 
 	public partial class Quota
 	{
+		public MxBoolean IsTemplate = new MxBoolean();
+
 		/// <summary>The share of each month of the fiscal year in the quota: its milestone weights over their sum, or a twelfth each when none is set.</summary>
 		public double[] MonthWeights()
 		{

@@ -1,3 +1,4 @@
+extern alias webservice;
 using System;
 using System.Collections;
 using System.Data;
@@ -8,6 +9,9 @@ using System.Web.UI;
 using Valraria.Data;
 using Valraria.Web.UI.MaxGrid;
 using Xunit;
+using Service = webservice::ValrariaWebServiceData;
+using ErrorMessage = webservice::ErrorMessage;
+using WebQuota = webservice::Quota;
 
 namespace Valraria.Tests
 {
@@ -115,6 +119,20 @@ namespace Valraria.Tests
 			Assert.Equal("0.00", months.Rows[2]["DATA0005"]);
 			DataTable quarters = master.CreateColumnSetupAccess(login).ReadQuotaView("", "", 0, "en-US", 1);
 			Assert.Equal("1,200.00", quarters.Rows[0]["DATA0005"]);
+		}
+
+		[Fact]
+		public void QuotaTemplateInsertedThroughTheServiceIsAmongTheTemplates()
+		{
+			WebQuota quota = new WebQuota();
+			quota.Name.Value = "Template East";
+			quota.FiscalYear.Value = 2026;
+			ErrorMessage error;
+			Assert.True(WebServiceTests.InRequest(() => new Service().QuotaAccessInsert(login, ref quota, true, out error)));
+			QuotaList templates = master.CreateQuotaAccess(login).ReadList(MxSearchString.MakeEQ("IsTemplate", "True"));
+			Assert.Equal("Template East", templates[0].Name.Value);
+			string product = "", category = "";
+			Assert.False(WebServiceTests.InRequest(() => new Service().OpportunityAccessReadProductAndCategory(login, "Opportunity-NONE", ref product, ref category, out error)));
 		}
 	}
 }
