@@ -561,7 +561,7 @@ namespace Valraria.Employee.Dialogs.Quotas
 						MxKey key = new MxKey(quota.ParentKey.Value);
 						if (key.IsForObject("User"))
 						{
-							UserAccess ua = m_Ab.CreateUserAccess(LoginString);
+							Valraria.Data.UserAccess ua = m_Ab.CreateUserAccess(LoginString);
 							try
 							{
 								User u = ua.ReadList(MxSearchString.MakeKEY(quota.ParentKey.Value))[0];
@@ -965,7 +965,7 @@ namespace Valraria.Employee.Dialogs.Quotas
 		private QuotaList oQuotaList;
 		private static Quota oQuota;
 		private static User oUser;
-		private UserAccess oUserAcc;
+		private Valraria.Data.UserAccess oUserAcc;
 		private GroupList oGroupList;
 		private static OptionAccess oOptAccess;
 		private OptionList oOptList;	

@@ -224,6 +224,40 @@ namespace Valraria.Data
 		}
 
 		public void Delete(string key) { DeleteObject<Quota>(key); }
+
+		public string GetDescription(Quota quota) { return GetDescription(quota.Key); }
+
+		public string GetDescription(string quotaKey) { return ReadDescription<Quota>(quotaKey); }
+
+		/// <summary>
+		/// Whom quotas can be given to: with onlyOwnTeams the sales teams the user is a member of (the first list);
+		/// else every sales team (the first list) and every user (the second list), by name with their keys.
+		/// </summary>
+		public void ReadSalesTeamsForLoggedInUser(bool onlyOwnTeams, ref OptionList teams, ref OptionList users)
+		{
+			teams = teams ?? new OptionList();
+			users = users ?? new OptionList();
+			List<Team> all = new List<Team>(Store.ReadAll<Team>());
+			foreach (SalesTeam t in Store.ReadAll<SalesTeam>()) all.Add(t);
+			foreach (Team t in all)
+			{
+				bool member = false;
+				foreach (TeamMember m in Store.ReadAll<TeamMember>()) if (m.Team == t.Key && m.User == UserKey) member = true;
+				if (!onlyOwnTeams || member) teams.Add(new Option(0, t.Name.Value, t.Key));
+			}
+			if (onlyOwnTeams) return;
+			foreach (User u in Store.ReadAll<User>()) users.Add(new Option(0, u.UserId.Value, u.Key));
+		}
+	}
+
+	public partial class TerritoryAccess
+	{
+		public TerritoryList ReadList(string search, int max) { return ReadObjects<Territory, TerritoryList>(search, max); }
+	}
+
+	public partial class CurrencyAccess
+	{
+		public CurrencyList ReadList() { return ReadList("", 0); }
 	}
 
 	public partial class ColumnSetupAccess
