@@ -89,15 +89,15 @@ namespace Valraria.Data
 			return false;
 		}
 
-		/// <summary>Whether the value equals the wanted one; a yes/no field ("1" or "0") equals "True" or "False".</summary>
+		/// <summary>Whether the value equals the wanted one; a yes/no field ("1" or "0") equals "True" or "Yes", "False" or "No".</summary>
 		private static bool EqualsValue(string v, string wanted)
 		{
 			if (string.Equals(wanted, NoValueAssignedCode, StringComparison.OrdinalIgnoreCase)) return string.IsNullOrEmpty(v);
 			DateTime from, to, d;
 			if (DateConstantRange(wanted, DateTime.Today, out from, out to))
 				return v != null && DateTime.TryParse(v, CultureInfo.InvariantCulture, DateTimeStyles.None, out d) && d >= from && d < to;
-			bool truth;
-			if ((v == "1" || v == "0") && bool.TryParse(wanted, out truth)) return (v == "1") == truth;
+			string w = wanted.ToLowerInvariant();
+			if ((v == "1" || v == "0") && (w == "true" || w == "yes" || w == "false" || w == "no")) return (v == "1") == (w == "true" || w == "yes");
 			return Compare(v ?? "", wanted) == 0;
 		}
 

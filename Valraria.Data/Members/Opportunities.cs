@@ -189,9 +189,14 @@ namespace Valraria.Data
 	/// <summary>The sales quotas: a quota is a value for a fiscal year, of a user (ParentKey), in a currency.</summary>
 	public partial class QuotaAccess
 	{
-		public QuotaList ReadList(string search) { return ReadObjects<Quota, QuotaList>(search); }
+		public QuotaList ReadList(string search) { return ReadList(search, 0); }
 
-		public QuotaList ReadList(string search, int max) { return ReadObjects<Quota, QuotaList>(search, max); }
+		/// <summary>The quotas of the search; a search written "SHOWALL(...)" reads them whoever may see them (every quota is read here).</summary>
+		public QuotaList ReadList(string search, int max)
+		{
+			if (search != null && search.StartsWith("SHOWALL", StringComparison.Ordinal)) search = search.Substring(7);
+			return ReadObjects<Quota, QuotaList>(search, max);
+		}
 
 		private void Stamp(Quota quota)
 		{

@@ -1,0 +1,63 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="Valraria.Employee.Dialogs.Quotas.QuotaProperties" %>
+<!DOCTYPE html>
+<html>
+<head><title>Quota</title>
+<script type="text/javascript">function window_close() { window.close(); }</script>
+</head>
+<body>
+<form id="Form1" runat="server">
+<h3 id="pageTitle" runat="server"></h3>
+<input type="hidden" id="weightM1" runat="server" />
+<input type="hidden" id="weightM2" runat="server" />
+<input type="hidden" id="weightM3" runat="server" />
+<input type="hidden" id="weightM4" runat="server" />
+<input type="hidden" id="weightM5" runat="server" />
+<input type="hidden" id="weightM6" runat="server" />
+<input type="hidden" id="weightM7" runat="server" />
+<input type="hidden" id="weightM8" runat="server" />
+<input type="hidden" id="weightM9" runat="server" />
+<input type="hidden" id="weightM10" runat="server" />
+<input type="hidden" id="weightM11" runat="server" />
+<input type="hidden" id="weightM12" runat="server" />
+<input type="hidden" id="selectedMilestone" runat="server" />
+<input type="hidden" id="currMode" runat="server" />
+<input type="hidden" id="keyValue" runat="server" />
+<input type="hidden" id="iType" runat="server" />
+<input type="hidden" id="curAction" runat="server" />
+<input type="hidden" id="ctx" runat="server" />
+<asp:HiddenField ID="hidSimpleDoubleQuota" runat="server" />
+<asp:HiddenField ID="hidCurrencyKey" runat="server" />
+<asp:Panel ID="panelInfo" runat="server">
+<asp:Table ID="TableQuotaInfo" runat="server" />
+<asp:Table ID="tableDetails" runat="server">
+  <asp:TableRow ID="DetTitleRow" runat="server"><asp:TableCell><%= interfaceStringQuotaOptionsHeader %></asp:TableCell></asp:TableRow>
+  <asp:TableRow runat="server"><asp:TableCell ID="namePrompt" runat="server"><%= interfaceStringQuotaNamePrompt %></asp:TableCell>
+    <asp:TableCell runat="server"><asp:DropDownList ID="ddlTemplate" runat="server" AutoPostBack="true" /><asp:TextBox ID="txtTemplateName" runat="server" /></asp:TableCell></asp:TableRow>
+  <asp:TableRow runat="server"><asp:TableCell runat="server"><%= interfaceStringQuotaParentPrompt %></asp:TableCell><asp:TableCell runat="server"><asp:DropDownList ID="ddlParent" runat="server" /></asp:TableCell></asp:TableRow>
+  <asp:TableRow runat="server"><asp:TableCell runat="server"><%= interfaceStringQuotaQuotaPrompt %></asp:TableCell><asp:TableCell runat="server"><asp:TextBox ID="txtQuota" runat="server" /><asp:Button ID="btnCurrency" runat="server" /></asp:TableCell></asp:TableRow>
+  <asp:TableRow runat="server"><asp:TableCell runat="server"><%= interfaceStringFiscalYearPrompt %></asp:TableCell><asp:TableCell runat="server"><asp:DropDownList ID="ddlFiscalYear" runat="server" /></asp:TableCell></asp:TableRow>
+  <asp:TableRow runat="server"><asp:TableCell runat="server"><%= interfaceStringFullAccessPrompt %></asp:TableCell><asp:TableCell runat="server"><asp:DropDownList ID="cmbOwner" runat="server" /></asp:TableCell></asp:TableRow>
+  <asp:TableRow runat="server"><asp:TableCell runat="server"><%= interfaceStringReadAccessPrompt %></asp:TableCell><asp:TableCell runat="server"><asp:DropDownList ID="cmbReadAccess" runat="server" /></asp:TableCell></asp:TableRow>
+</asp:Table>
+<asp:Table ID="tableMilestones" runat="server">
+  <asp:TableRow runat="server"><asp:TableCell runat="server"><%= interfaceStringQuotaMilestonesHeader %>
+    <asp:RadioButtonList ID="rbMilestoneView" runat="server" AutoPostBack="true" />
+    <asp:DataGrid ID="MilestoneGrid" runat="server" AutoGenerateColumns="false">
+      <Columns><asp:BoundColumn DataField="Name" /><asp:BoundColumn DataField="Column2" /><asp:BoundColumn DataField="HiddenKey" Visible="false" /></Columns>
+    </asp:DataGrid>
+    <asp:Button ID="btnModifyMilestoneWeight" runat="server" />
+    <%= interfaceStringMilestoneTotalsPrompt %> <asp:Label ID="lblMilestoneSummary" runat="server" /></asp:TableCell></asp:TableRow>
+</asp:Table>
+<%= interfaceStringQuotaDescriptionPrompt %><br />
+<asp:TextBox ID="txtDescription" runat="server" TextMode="MultiLine" />
+<asp:Table ID="Table" runat="server" />
+<asp:Label ID="lblErrorMsg" runat="server" />
+</asp:Panel>
+<asp:Panel ID="panelButtons" runat="server">
+<asp:Table ID="TableButtonsContent" runat="server"><asp:TableRow ID="ButtonRowContent" runat="server"><asp:TableCell runat="server">
+<asp:Button ID="btnOK2" runat="server" /><asp:Button ID="btnCancel2" runat="server" />
+</asp:TableCell></asp:TableRow></asp:Table>
+</asp:Panel>
+</form>
+</body>
+</html>
