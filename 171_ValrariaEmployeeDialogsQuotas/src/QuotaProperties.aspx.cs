@@ -512,7 +512,7 @@ namespace Valraria.Employee.Dialogs.Quotas
 					{
 						TerritoryList teams = ta.ReadList(acctManagers, 0);
 						SortedList sortedTeams = new SortedList();
-						foreach(Territory team in teams)
+						foreach(Valraria.Data.Territory team in teams)
 						{
 							String name = team.Name.ToString();
 							while (sortedTeams.ContainsKey(name))
@@ -540,7 +540,7 @@ namespace Valraria.Employee.Dialogs.Quotas
 						ddlParent.Items.Add(new ListItem("[" + option.DisplayValue + "]", option.FieldValue));
 					}
 					TerritoryList teams = ta.ReadList(MxSearchString.MakeEQ("AccountManager", oUser.Key), 0);
-					foreach (Territory team in teams)
+					foreach (Valraria.Data.Territory team in teams)
 					{
 						ddlParent.Items.Add(new ListItem("[" + team.Name.ToString() + "]", team.Key));
 					}
@@ -576,7 +576,7 @@ namespace Valraria.Employee.Dialogs.Quotas
 						{
 							try
 							{
-								Territory team = ta.ReadList(MxSearchString.MakeKEY(quota.ParentKey.Value))[0];
+								Valraria.Data.Territory team = ta.ReadList(MxSearchString.MakeKEY(quota.ParentKey.Value))[0];
 								ddlParent.Items.Add(new ListItem(team.Name.ToString(), team.Key));
 							}
 							catch

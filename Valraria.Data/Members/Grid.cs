@@ -50,7 +50,13 @@ namespace Valraria.Data
 		public Hashtable GetAbEntryRunningTotals(string columnSetupKey, ArrayList keys, string cultureName)
 		{
 			if (keys == null || keys.Count == 0) return new Hashtable();
-			return RunningTotals(ReadColumnList(columnSetupKey), ReadAbEntryView(columnSetupKey, MxSearchString.MakeLIST(keys), 0, cultureName), cultureName);
+			return Totals(columnSetupKey, ReadAbEntryView(columnSetupKey, MxSearchString.MakeLIST(keys), 0, cultureName), cultureName);
+		}
+
+		/// <summary>The totals of the setup's columns in the view, by column key: the columns whose every value is a number.</summary>
+		private Hashtable Totals(string columnSetupKey, DataTable view, string cultureName)
+		{
+			return RunningTotals(ReadColumnList(columnSetupKey), view, cultureName);
 		}
 
 		/// <summary>The totals of the view's columns, by column key: the columns whose every value is a number.</summary>

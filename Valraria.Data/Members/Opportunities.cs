@@ -12,11 +12,6 @@ namespace Valraria.Data
 		public enum StatusType { New = 0, Updated = 1, InProgress = 2, Won = 3, Lost = 4, Abandoned = 5, Suspended = 6 }
 	}
 
-	/// <summary>The numbers of the kinds of records that the portals keep newly added keys under.</summary>
-	public class MxObjType
-	{
-		public const int MX_OBJ_QUOTA_SUM = 23;
-	}
 
 	public partial class Opportunity
 	{
@@ -105,11 +100,6 @@ namespace Valraria.Data
 			InsertObject(opportunity);
 		}
 
-		public void Update(Opportunity opportunity)
-		{
-			Check(opportunity);
-			UpdateObject(opportunity);
-		}
 
 		/// <summary>Marks mandatory the fields of the opportunity that the address book's mandatory fields name.</summary>
 		public void RefreshMandatoryFieldProperty(Opportunity opportunity) { new MandatoryFieldsAccess(LoginString).Apply(opportunity); }
@@ -231,33 +221,6 @@ namespace Valraria.Data
 		public void Delete(string key) { DeleteObject<Quota>(key); }
 
 		public string GetDescription(Quota quota) { return GetDescription(quota.Key); }
-
-		public string GetDescription(string quotaKey) { return ReadDescription<Quota>(quotaKey); }
-
-		/// <summary>
-		/// Whom quotas can be given to: with onlyOwnTeams the sales teams the user is a member of (the first list);
-		/// else every sales team (the first list) and every user (the second list), by name with their keys.
-		/// </summary>
-		public void ReadSalesTeamsForLoggedInUser(bool onlyOwnTeams, ref OptionList teams, ref OptionList users)
-		{
-			teams = teams ?? new OptionList();
-			users = users ?? new OptionList();
-			List<Team> all = new List<Team>(Store.ReadAll<Team>());
-			foreach (SalesTeam t in Store.ReadAll<SalesTeam>()) all.Add(t);
-			foreach (Team t in all)
-			{
-				bool member = false;
-				foreach (TeamMember m in Store.ReadAll<TeamMember>()) if (m.Team == t.Key && m.User == UserKey) member = true;
-				if (!onlyOwnTeams || member) teams.Add(new Option(0, t.Name.Value, t.Key));
-			}
-			if (onlyOwnTeams) return;
-			foreach (User u in Store.ReadAll<User>()) users.Add(new Option(0, u.UserId.Value, u.Key));
-		}
-	}
-
-	public partial class TerritoryAccess
-	{
-		public TerritoryList ReadList(string search, int max) { return ReadObjects<Territory, TerritoryList>(search, max); }
 	}
 
 	public partial class CurrencyAccess
