@@ -7,6 +7,7 @@ using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using Valraria.Administrator;
+using MaxField = Valraria.Employee.MaxField;
 using Valraria.Data;
 using Valraria.Employee;
 using Valraria.Employee.Comparers;

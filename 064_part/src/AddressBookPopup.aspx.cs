@@ -21,7 +21,7 @@ public partial class Content_GridPopups_AddressBookPopup : Page
         try
         {
             // This checks if the user logged into the employee side.
-            UserAccess.CheckLogin(this);
+            Valraria.Employee.UserAccess.CheckLogin(this);
         }
         catch
         {

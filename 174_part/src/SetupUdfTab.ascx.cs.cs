@@ -211,7 +211,7 @@ public partial class Dialogs_TabbedDialogs_Tabs_SetupUdfTab : MaxContentControl
 		treeNode.Expanded = true;
 		treeNode.ShowCheckBox = false;
 
-		UserAccess ua = this.TabDialog.Master.CreateUserAccess(this.TabDialog.LoginString);
+		Valraria.Data.UserAccess ua = this.TabDialog.Master.CreateUserAccess(this.TabDialog.LoginString);
 		PopulateUdfTreeBranch(ua, udflist, "", treeNode, 0, true);
 		UdfTreeView.Nodes.Add(treeNode);
 	}
@@ -222,7 +222,7 @@ public partial class Dialogs_TabbedDialogs_Tabs_SetupUdfTab : MaxContentControl
 	/// aligned. For example, level 3 gives 245 - 60 = 185px. From level 13 onward, where 260 &gt;=
 	/// 245, the width is fixed at 5px.
 	/// </summary>
-	private static string MakeUdfTableNode(System.Web.HttpServerUtility Server, UserAccess ua, UdfSetup setup, TreeNode treeNode, int level, bool clickable)
+	private static string MakeUdfTableNode(System.Web.HttpServerUtility Server, Valraria.Data.UserAccess ua, UdfSetup setup, TreeNode treeNode, int level, bool clickable)
 	{
         int labelwidth = 245;
         int indentwidth = 20; //fixed ident width
@@ -307,7 +307,7 @@ public partial class Dialogs_TabbedDialogs_Tabs_SetupUdfTab : MaxContentControl
 		return @"<img style=""margin-right:5px;"" border=""0"" align=""absmiddle"" src=""../../images/Content/UDFs/ICO_UDF_" + strPath + "_16.gif" + @""" />";
 	}
 
-	private static string GetRequestedByCell(UserAccess ua, UdfSetup setup, string clickAttribute)
+	private static string GetRequestedByCell(Valraria.Data.UserAccess ua, UdfSetup setup, string clickAttribute)
 	{
         return @"<div style='margin-left:2px;float:left;width:185px;overflow:hidden;cursor:pointer;' onmouseover='this.style.textDecoration=""underline"";' onmouseout='this.style.textDecoration="""";'>" +
 			@"<span style=""white-space:nowrap;""" + clickAttribute + @">" +
@@ -406,7 +406,7 @@ public partial class Dialogs_TabbedDialogs_Tabs_SetupUdfTab : MaxContentControl
 	/// into folders. Each level scans the whole list, so the work grows with the number of folders
 	/// times the number of fields. An empty folderKey selects the top level.
 	/// </summary>
-	private void PopulateUdfTreeBranch(UserAccess ua, 
+	private void PopulateUdfTreeBranch(Valraria.Data.UserAccess ua, 
         UdfSetupList setupList, string folderKey, TreeNode node, int level, bool clickable)
     {
         bool bFirstSearch = true;

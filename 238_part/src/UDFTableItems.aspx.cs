@@ -5,7 +5,7 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using Valraria.Employee.Comparers;
 
-public class Dialogs_TabbedDialogs_Tabs_SetupUDFs_UDFTableItems : Valraria.Web.MaxData, System.Web.SessionState.IRequiresSessionState
+public class Dialogs_TabbedDialogs_Tabs_SetupUDFs_UDFTableItems : Valraria.Employee.MaxData, System.Web.SessionState.IRequiresSessionState
 {
   protected System.Web.UI.HtmlControls.HtmlTitle pageTitle;
   protected System.Web.UI.ScriptManager scriptManager;

@@ -6,6 +6,8 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using System.Web.SessionState;
+using System.Web.Profile;
+using ASP;
 using Valraria.Data;
 using Valraria.Administrator;
 

@@ -25,7 +25,7 @@ public partial class Dialogs_Search_AbNameSearch : System.Web.UI.Page, System.We
         try
         {
             // Make sure user is logged in
-            UserAccess.CheckLogin(this);
+            Valraria.External.UserAccess.CheckLogin(this);
 
             // Get the shared StrResourceMgr
             m_StrMgr = (StrResourceMgr)Session["StringResourceManager"];
@@ -77,7 +77,7 @@ public partial class Dialogs_Search_AbNameSearch : System.Web.UI.Page, System.We
     protected void btnOK_Click(object sender, EventArgs e)
     {
         // Make sure user is logged in
-        try { UserAccess.CheckLogin(this); }
+        try { Valraria.External.UserAccess.CheckLogin(this); }
         catch (Exception)
         {
             string sScript = "window.returnValue = '1'; window.close();";

@@ -13,6 +13,7 @@ using Valraria.Employee.StaticClasses;
 using Valraria.Web;
 using System.Text;
 using Valraria.Administrator;
+using MaxField = Valraria.Employee.MaxField;
 
 public class Dialogs_ColoringRules_ColoringRuleProperties : System.Web.UI.Page, System.Web.SessionState.IRequiresSessionState
 {   

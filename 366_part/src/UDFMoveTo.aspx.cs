@@ -11,7 +11,7 @@ using Valraria.Employee;
 using Valraria.Employee.StaticClasses;
 using Valraria.Web;
 using Valraria.Administrator;
-public class Dialogs_TabbedDialogs_Tabs_SetupUDFs_UDFMoveTo : Valraria.Web.MaxData, System.Web.SessionState.IRequiresSessionState
+public class Dialogs_TabbedDialogs_Tabs_SetupUDFs_UDFMoveTo : Valraria.Employee.MaxData, System.Web.SessionState.IRequiresSessionState
 {
     protected HtmlTitle pageTitle;
     protected HiddenField UdfMoveToMandatory;

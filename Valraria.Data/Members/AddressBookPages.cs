@@ -67,4 +67,22 @@ namespace Valraria.Data
 	{
 		public void DeletePartnerLink(AbEntry parent, string partnerKey) { DeletePartnerLink(parent.Key, partnerKey); }
 	}
+
+	/// <summary>An entry's lead status (its LeadStatus field).</summary>
+	public enum Lead { lsNotLead = 0, lsLead = 1 }
+
+	public partial class AddressAccess
+	{
+		/// <summary>Every address that the search finds.</summary>
+		public AddressList ReadList(string search) { return ReadList(search, 0); }
+	}
+
+	public partial class AbEntry
+	{
+		/// <summary>The shown value of the entry's field of that user-defined field id: its first e-mail address (58850); "" for an id the entry has no field of.</summary>
+		public string FieldViewValue(int fieldId, string cultureName)
+		{
+			return fieldId == 58850 ? EmailAddress1.ToFriendlyString(cultureName) : "";
+		}
+	}
 }

@@ -278,3 +278,30 @@ namespace Valraria.Web.UI
 		}
 	}
 }
+
+namespace Valraria.Administrator
+{
+	/// <summary>The customization id of a string that no customization changes.</summary>
+	public static class StrId_Unknown
+	{
+		public const int STRID_UNKNOWN = -1;
+	}
+}
+
+namespace Valraria.Employee
+{
+	public partial class MaxData
+	{
+		/// <summary>The page with the session's address book, login and user, for the search helpers.</summary>
+		protected Valraria.Web.MaxDataContainer Container
+		{
+			get { return new Valraria.Web.MaxDataContainer(this, Master, LoginString, CurrentUser); }
+		}
+
+		/// <summary>Checks the session's login and address book; throws when the session holds none.</summary>
+		protected void OpenDB()
+		{
+			if (LoginString.Length == 0 || Master == null) throw new UnauthorizedAccessException("The session has no login; log in again.");
+		}
+	}
+}

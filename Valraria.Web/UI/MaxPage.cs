@@ -19,6 +19,7 @@ namespace Valraria.Web.UI
 		public string LoginString
 		{
 			get { object o = Session["loginString"]; return o == null ? "" : o.ToString(); }
+			set { Session["loginString"] = value; }
 		}
 
 		/// <summary>The page's id: its path in the application, without extension, for example "Content/AddressBook".</summary>

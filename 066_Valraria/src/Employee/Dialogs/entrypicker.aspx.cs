@@ -113,7 +113,7 @@ namespace Valraria.Employee.Dialogs
             {                
                 prefs = new Preferences(this);
 
-                UserAccess thisUserAccess = abMaster.CreateUserAccess(LoginString);
+                Valraria.Data.UserAccess thisUserAccess = abMaster.CreateUserAccess(LoginString);
                 User user = thisUserAccess.ReadLoggedInUser();
                 prefs.Load(abMaster, LoginString, user, false);
 

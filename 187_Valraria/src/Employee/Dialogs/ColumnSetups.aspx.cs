@@ -185,7 +185,7 @@ namespace Valraria.Employee.Dialogs
 					grid = ColumnSetupSelection.Grid.Opportunity;
 					break;
 				case WINDOWMODE_CSCASE:
-					grid = ColumnSetupSelection.Grid.CSCCase;
+					grid = ColumnSetupSelection.Grid.CSCase;
 					break;
 				case WINDOWMODE_CAMPAIGN:
 					grid = ColumnSetupSelection.Grid.Campaign;
@@ -336,7 +336,7 @@ namespace Valraria.Employee.Dialogs
 			ArrayList userilist = new ArrayList();
 			userilist.Add( CurrentUser.Key );
 
-			UserAccess uauseraccess = (( AddressBookMaster )Session["maxAb"]).CreateUserAccess( Session["loginString"].ToString() );
+			Valraria.Data.UserAccess uauseraccess = (( AddressBookMaster )Session["maxAb"]).CreateUserAccess( Session["loginString"].ToString() );
 			GroupList glgrouplist = uauseraccess.ReadGroupList( CurrentUser );
 			foreach ( Group gdas in glgrouplist )
 			{
@@ -456,7 +456,7 @@ namespace Valraria.Employee.Dialogs
 					key = colSetupSel.Get( ColumnSetupSelection.Grid.Opportunity );
 					break;
 				case WINDOWMODE_CSCASE:
-					key = colSetupSel.Get( ColumnSetupSelection.Grid.CSCCase );
+					key = colSetupSel.Get( ColumnSetupSelection.Grid.CSCase );
 					break;
 				case WINDOWMODE_CAMPAIGN:
 					key = colSetupSel.Get( ColumnSetupSelection.Grid.Campaign );
@@ -598,7 +598,7 @@ namespace Valraria.Employee.Dialogs
 					colSetupSel.Put( ColumnSetupSelection.Grid.Opportunity, key );
 					break;
 				case WINDOWMODE_CSCASE:
-					colSetupSel.Put( ColumnSetupSelection.Grid.CSCCase, key );
+					colSetupSel.Put( ColumnSetupSelection.Grid.CSCase, key );
 					break;
 				case WINDOWMODE_CAMPAIGN:
 					colSetupSel.Put( ColumnSetupSelection.Grid.Campaign, key );

@@ -18,7 +18,7 @@ using System.Configuration;
 using System.Globalization;
 namespace Valraria.Employee
 {
-    public class MaxData
+    public partial class MaxData : Valraria.Web.UI.MaxPage
     {
 
         public const int entryTypeAddressBook = 0;
@@ -414,7 +414,7 @@ namespace Valraria.Employee
             }
             // A group key that is not found yields a deleted-user style name. This result is not
             // cached, so the read repeats on each call.
-            return User.ComposeDeletedUserDisplayName(GroupKey);
+            return Valraria.Data.User.ComposeDeletedUserDisplayName(GroupKey);
         }
 
         public static String GetTerritoryDisplayNameByKey(TerritoryAccess terrAccess, String territoryKey)
@@ -523,7 +523,7 @@ namespace Valraria.Employee
                         // When there is no user row, a known key gives the composed deleted name.
                         // An empty ID stays empty, and " (Deleted)" is appended at most once.
                         if (userKey != "") 
-                            userName = User.ComposeDeletedUserDisplayName(userKey);
+                            userName = Valraria.Data.User.ComposeDeletedUserDisplayName(userKey);
                         else if (UserID.Length == 0)
                             userName = "";
                         else if (!UserID.EndsWith("(Deleted)"))
@@ -590,13 +590,13 @@ namespace Valraria.Employee
                     {
                         // A key that is no longer in the user table may still encode "<MULTI>".
                         // That placeholder is kept so it is not shown as a deleted user.
-                        var userID = User.GetUserIdFromKey(UserKey);
+                        var userID = Valraria.Data.User.GetUserIdFromKey(UserKey);
                         if (0 == string.Compare(userID, "<MULTI>", true))
                         {
                             p.Session.Add(strSessionName, userID);
                             return userID;
                         }
-                        String newUserID = User.ComposeDeletedUserDisplayName(UserKey);
+                        String newUserID = Valraria.Data.User.ComposeDeletedUserDisplayName(UserKey);
                         p.Session.Add(strSessionName, newUserID);
                         return newUserID;
                     }

@@ -69,7 +69,7 @@ namespace Valraria.Employee.Dialogs
         private AbEntryAccess m_AbAccess;
         private ConfigSettingAccess m_CfgAccess;
         private FavoriteListAccess m_FavoriteListAccess;
-        private UserAccess m_UserAccess;
+        private Valraria.Data.UserAccess m_UserAccess;
         private User m_CurrentUser;
         private ColumnSetupAccess m_ColSetupAccess;
         private ArrayList m_UserGroupList;

@@ -162,7 +162,7 @@ namespace Valraria.Employee.Dialogs
 			// ownership by the user.
 			ArrayList alUsers = new ArrayList();
 			alUsers.Add(CurrentUser.Key);
-			UserAccess usrAccess = ((AddressBookMaster)Session["maxAb"]).CreateUserAccess(Session["loginString"].ToString());
+			Valraria.Data.UserAccess usrAccess = ((AddressBookMaster)Session["maxAb"]).CreateUserAccess(Session["loginString"].ToString());
 			Group currentGroup;
 			GroupList groupList;
 			groupList = usrAccess.ReadGroupList(CurrentUser);

@@ -14,7 +14,7 @@ using Valraria.Web.UI;
 using Valraria.Portal.Shared;
 using Valraria.Employee.Dialogs.TabbedDialogs.Tabs;
 
-public class ABPrintView : Valraria.Web.MaxData
+public class ABPrintView : Valraria.Employee.MaxData
 {
     protected string interfaceStringDialogTitle = "";
     protected string interfaceStringSessionTimeout = "";
@@ -120,7 +120,7 @@ public class ABPrintView : Valraria.Web.MaxData
     {
         try
         {
-            UserAccess.CheckLogin(this);
+            Valraria.Employee.UserAccess.CheckLogin(this);
 
             // Check to see if the key exists.
             if (Request["key"] == null)
@@ -155,7 +155,7 @@ public class ABPrintView : Valraria.Web.MaxData
         udfDefList = dbRead.GetUdfDefList(CurrentEntry.Key, true, true);
         sysUdfDefList = dbRead.GetSysUdfDefList(CurrentEntry.Key, true, true);
         eUdfAccess = Master.CreateUdfAccess(LoginString);
-        eUdfAccess.SetObjectCulture(Valraria.Web.MaxData.GetPortalCultureString(this));
+        eUdfAccess.SetObjectCulture(Valraria.Employee.MaxData.GetPortalCultureString(this));
         userAccess = Master.CreateUserAccess(LoginString);
         groupAccess = Master.CreateGroupAccess(LoginString);
         FillKeyFieldDropdown();
@@ -199,7 +199,7 @@ public class ABPrintView : Valraria.Web.MaxData
         StringBuilder sb = new StringBuilder("");
         UdfDefinitionList ul = null;
         UdfAccess eUdfAccess = Master.CreateUdfAccess(LoginString);
-        eUdfAccess.SetObjectCulture(Valraria.Web.MaxData.GetPortalCultureString(this));
+        eUdfAccess.SetObjectCulture(Valraria.Employee.MaxData.GetPortalCultureString(this));
 
         try
         {
@@ -403,7 +403,7 @@ public class ABPrintView : Valraria.Web.MaxData
         if (entityRights == null)
         {
             entityRights = new EntityRights();
-            entityRights.AddFullAccessMember(User.GetUserKeyFromId("*"));
+            entityRights.AddFullAccessMember(Valraria.Data.User.GetUserKeyFromId("*"));
         }
 
         string OwnerMemberList = entityRights.GetFullAccessMemberListStr();
@@ -419,7 +419,7 @@ public class ABPrintView : Valraria.Web.MaxData
 
         //Add partner
         System.Collections.Hashtable relationshipNames = new System.Collections.Hashtable();
-        AbEntryList partners = abEntryAccess.ReadPartnerList(CurrentEntry, out relationshipNames);
+        AbEntryList partners = abEntryAccess.ReadPartnerList(CurrentEntry, ref relationshipNames);
         string sPartnerReadable = "";
         string partnerFld = m_StrResMgr.GetString(-1, "GEN_ABOOK_PRINT_VIEW_PARTNER");
         if (partners.Count > 0 && sPartnerReadable == "")
@@ -458,9 +458,9 @@ public class ABPrintView : Valraria.Web.MaxData
 
         switch (ObjectType.GetObjectType(aKey))
         {
-            case (int)Valraria.Web.ObjectType.USER:
+            case Valraria.Employee.ObjectType.User:
                 return GetUserDisplayNameByKey(this.Page, userAccess, aKey);
-            case (int)Valraria.Web.ObjectType.GROUP:
+            case Valraria.Employee.ObjectType.Group:
                 return GetGroupDisplayNameByKey(this.Page, groupAccess, aKey);
             default:
                 throw new Exception(m_StrResMgr.GetString(-1, "MSG_EXP_ABOOK_PRINT_VIEW_UNABLE_IDENTIFY_OBJ"));

@@ -6,6 +6,7 @@ namespace Valraria.Employee.Dialogs.AdvSearch {
 	using System.Web.UI.HtmlControls;
 	using Valraria.Data;
 	using Administrator;	
+	using MaxField = Valraria.Employee.MaxField;
 	using System.Collections;
 	using Valraria.Web.UI;
 

@@ -8,7 +8,7 @@ namespace Valraria.Employee.Dialogs.AddressBook.FavoriteList
 	/// Dialog page that lists the favourite lists holding one contact, case or opportunity and lets
 	/// the user add the record to a list or remove it from one.
 	/// </summary>
-	public class ViewLists : Valraria.Web.MaxData, System.Web.SessionState.IRequiresSessionState
+	public class ViewLists : Valraria.Employee.MaxData, System.Web.SessionState.IRequiresSessionState
 	{
 		protected System.Web.Profile.DefaultProfile Profile
 		{
@@ -197,7 +197,7 @@ namespace Valraria.Employee.Dialogs.AddressBook.FavoriteList
 
 					// View and remove show only lists that already contain the record, matched
 					// with EQ on MemberKey.
-					Valraria.Data.FavoriteListList allFavLists = oFavoriteListAccess.ReadList(Valraria.Data.Search.EQ("MemberKey", CurrentEntryKey));
+					Valraria.Data.FavoriteListList allFavLists = oFavoriteListAccess.ReadList(Valraria.Employee.Search.EQ("MemberKey", CurrentEntryKey));
 					allFavLists = SortFavoriteListList(allFavLists);
 					foreach (Valraria.Data.FavoriteList aFavList in allFavLists)
 					{
