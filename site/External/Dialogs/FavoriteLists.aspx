@@ -1,0 +1,30 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="Valraria.External.Dialogs.FavoriteLists" %>
+<!DOCTYPE html>
+<html>
+<head id="Head1" runat="server"><title></title></head>
+<body>
+<form id="FavListsForm" runat="server">
+<input type="hidden" id="hidSelectedValues" runat="server" />
+<asp:Label ID="Label1" runat="server" />
+<asp:ListBox ID="FavoriteListBox" runat="server" />
+<asp:Table ID="Table4" runat="server" />
+<asp:Table ID="Table3" runat="server" />
+<asp:Table ID="Table6" runat="server" />
+<asp:Label ID="Label2" runat="server" />
+<asp:Label ID="Label3" runat="server" />
+<asp:TextBox ID="txtEntries" runat="server" />
+<asp:Label ID="Label4" runat="server" />
+<asp:TextBox ID="txtDescription" runat="server" />
+<asp:Table ID="Table8" runat="server" />
+<asp:Table ID="Table7" runat="server" />
+<asp:Button ID="AddButton" runat="server" />
+<asp:Button ID="SaveButton" runat="server" />
+<asp:Button ID="RetrieveButton" runat="server" />
+<asp:Button ID="PropertiesButton" runat="server" />
+<asp:Button ID="DeleteButton" runat="server" />
+<asp:Button ID="CloseButton" runat="server" />
+<asp:Table ID="Table2" runat="server" />
+<asp:Table ID="Table999" runat="server" />
+</form>
+</body>
+</html>

@@ -1,0 +1,28 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="Valraria.External.Dialogs.EditExternalPortalSystemField" %>
+<!DOCTYPE html>
+<html>
+<head id="Head1" runat="server"><title></title></head>
+<body>
+<form id="TableUDFForm" runat="server">
+<span id="pageTitle" runat="server"></span>
+<input type="hidden" id="hidSelectedValues" runat="server" />
+<asp:TextBox ID="udfName" runat="server" />
+<asp:Table runat="server"><asp:TableRow runat="server"><asp:TableCell ID="Tablecell3" runat="server" /></asp:TableRow></asp:Table>
+<asp:Table runat="server"><asp:TableRow runat="server"><asp:TableCell ID="Tablecell5" runat="server" /></asp:TableRow></asp:Table>
+<asp:Table runat="server"><asp:TableRow runat="server"><asp:TableCell ID="Tablecell6" runat="server" /></asp:TableRow></asp:Table>
+<asp:Table ID="AvailableValues" runat="server" />
+<asp:Table runat="server"><asp:TableRow runat="server"><asp:TableCell ID="Tablecell7" runat="server" /></asp:TableRow></asp:Table>
+<asp:ListBox ID="SelectedValues" runat="server" />
+<asp:Table runat="server"><asp:TableRow runat="server"><asp:TableCell ID="Tablecell8" runat="server" /></asp:TableRow></asp:Table>
+<asp:Table ID="ValueTable" runat="server" />
+<asp:Table runat="server"><asp:TableRow runat="server"><asp:TableCell ID="Tablecell1" runat="server" /></asp:TableRow></asp:Table>
+<asp:Table runat="server"><asp:TableRow ID="Tablerow1" runat="server" /></asp:Table>
+<asp:Button ID="OkButton" runat="server" />
+<asp:Button ID="CancelButton" runat="server" />
+<asp:Table ID="ButtonsTable" runat="server" />
+<asp:Table runat="server"><asp:TableRow runat="server"><asp:TableCell ID="Tablecell2" runat="server" /></asp:TableRow></asp:Table>
+<asp:Table runat="server"><asp:TableRow ID="Tablerow2" runat="server" /></asp:Table>
+<asp:Table ID="MainTable" runat="server" />
+</form>
+</body>
+</html>
