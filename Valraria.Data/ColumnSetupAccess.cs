@@ -13,7 +13,7 @@ namespace Valraria.Data
 	{
 		public ColumnSetupAccess(string loginString) : base(loginString) { }
 
-		public ColumnSetupList ReadAbEntryColumnSetupList() { return ReadList(MxSearchString.MakeEQ("ColumnSetupType", "AbEntry")); }
+		public ColumnSetupList ReadAbEntryColumnSetupList() { EnsureDefaultAbEntrySetup(); return ReadList(MxSearchString.MakeEQ("ColumnSetupType", "AbEntry")); }
 		public ColumnSetupList ReadOpportunityColumnSetupList() { return ReadList(MxSearchString.MakeEQ("ColumnSetupType", "Opportunity")); }
 		public ColumnSetupList ReadTaskColumnSetupList() { EnsureDefaultTaskSetup(); return ReadList(MxSearchString.MakeEQ("ColumnSetupType", "Task")); }
 

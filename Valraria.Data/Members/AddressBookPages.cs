@@ -85,4 +85,51 @@ namespace Valraria.Data
 			return fieldId == 58850 ? EmailAddress1.ToFriendlyString(cultureName) : "";
 		}
 	}
+
+	public partial class UserAccess
+	{
+		/// <summary>The name of the user with the key as lists show it; "" when the key is no user's.</summary>
+		public string GetUsersFriendlyNameByKey(string userKey)
+		{
+			User u = string.IsNullOrEmpty(userKey) ? null : Store.Read<User>(userKey);
+			return u == null ? "" : OptionAccess.UserDisplayName(u);
+		}
+	}
+
+	public partial class GroupAccess
+	{
+		public Group GetGroup(string groupKey)
+		{
+			Group g = string.IsNullOrEmpty(groupKey) ? null : Store.Read<Group>(groupKey);
+			if (g == null) throw new MxRecordNotFoundException("The group was not found.");
+			return g;
+		}
+	}
+
+	public partial class ColumnSetupAccess
+	{
+		public const string DefaultAbEntrySetupName = "*Default Address Book View";
+
+		/// <summary>Gives the address book the address-book list's default column setup (the one its page asks for) when it has no such setup yet.</summary>
+		internal void EnsureDefaultAbEntrySetup()
+		{
+			foreach (ColumnSetup s in Store.ReadAll<ColumnSetup>())
+				if (s.ColumnSetupType.Value == "AbEntry") return;
+			ColumnSetup setup = new ColumnSetup();
+			setup.Name.Value = DefaultAbEntrySetupName;
+			setup.ColumnSetupType.Value = "AbEntry";
+			Insert(setup);
+			ColumnList columns = new ColumnList();
+			string[,] defaults = { { "Name", "{C.FullName}", "40" }, { "Phone", "{C.Phone1}", "20" }, { "E-mail", "{C.EmailAddress1}", "30" } };
+			for (int i = 0; i < defaults.GetLength(0); i++)
+			{
+				Column c = new Column();
+				c.Header.Value = defaults[i, 0];
+				c.Text.Value = defaults[i, 1];
+				c.Width.Value = int.Parse(defaults[i, 2], System.Globalization.CultureInfo.InvariantCulture);
+				columns.Add(c);
+			}
+			UpdateColumnList(setup.Key, columns);
+		}
+	}
 }

@@ -1,0 +1,68 @@
+using System;
+using System.Data;
+using Valraria.Data;
+using Xunit;
+
+namespace Valraria.Tests
+{
+	[Collection("data folder")]
+	public class AddressBookPagesTests : IDisposable
+	{
+		private readonly DataFolder folder = new DataFolder();
+		private readonly AddressBookMaster master;
+		private readonly string login;
+
+		public AddressBookPagesTests()
+		{
+			AddressBookMaster.InitializeAddressBook("sales.db", "Sales", "sales.db", null, AddressBookMaster.MasterUserId, "SECRET", false);
+			foreach (AddressBook ab in new GlobalAccess().ReadAddressBookList()) master = new AddressBookMaster(ab.Key);
+			login = master.Login("MASTER", "SECRET");
+		}
+
+		public void Dispose() { folder.Dispose(); }
+
+		[Fact]
+		public void AddressBookListShowsEntriesInItsDefaultColumnSetup()
+		{
+			Company acme = new Company();
+			acme.CompanyName.Value = "Acme";
+			acme.Phone1.Value = "555-0100";
+			master.CreateAbEntryAccess(login).Insert(acme);
+			ColumnSetupAccess setups = master.CreateColumnSetupAccess(login);
+			ColumnSetup setup = (ColumnSetup)Assert.Single(setups.ReadAbEntryColumnSetupList());
+			Assert.Equal(ColumnSetupAccess.DefaultAbEntrySetupName, setup.Name.Value);
+			DataTable view = setups.ReadAbEntryView(setup.Key, MxSearchString.MakeLIKE("CompanyName", "Ac%"), 0, "en-US");
+			DataRow row = (DataRow)Assert.Single(view.Rows);
+			Assert.Contains("Acme", row.ItemArray);
+			Assert.Contains("555-0100", row.ItemArray);
+		}
+
+		[Fact]
+		public void EntryDialogsAccessListsBecomeTheEntrysOwnerAndReadAccess()
+		{
+			EntityRights rights = new EntityRights("User-ANNA|User-MASTER", "User-BOB");
+			AbEntryAccess access = master.CreateAbEntryAccess(login);
+			Company acme = new Company();
+			acme.CompanyName.Value = "Acme";
+			access.Insert(acme, rights);
+			AbEntry stored = access.ReadList(MxSearchString.MakeKEY(acme.Key), 0)[0];
+			Assert.Equal(rights.GetFullAccessFieldKey(), stored.Owner.Value);
+			Assert.Equal("User-BOB", stored.ReadAccess.Value);
+			Assert.True(access.IsFullAccessGranted(acme.Key));
+		}
+
+		[Fact]
+		public void FavouriteListOwnerIsNamedAsUserOrGroup()
+		{
+			Assert.Equal("MASTER", master.CreateUserAccess(login).GetUsersFriendlyNameByKey(User.GetUserKeyFromId("MASTER")));
+			Assert.Equal("", master.CreateUserAccess(login).GetUsersFriendlyNameByKey("Group-SALES"));
+			Assert.Throws<MxRecordNotFoundException>(() => master.CreateGroupAccess(login).GetGroup("Group-SALES"));
+		}
+
+		[Fact]
+		public void UnreadableSearchIsRefusedAsSuch()
+		{
+			Assert.Throws<MxProcessSearchStringException>(() => master.CreateAbEntryAccess(login).ReadList("AND(EQ(", 0));
+		}
+	}
+}
