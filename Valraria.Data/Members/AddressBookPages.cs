@@ -71,38 +71,12 @@ namespace Valraria.Data
 	/// <summary>An entry's lead status (its LeadStatus field).</summary>
 	public enum Lead { lsNotLead = 0, lsLead = 1 }
 
-	public partial class AddressAccess
-	{
-		/// <summary>Every address that the search finds.</summary>
-		public AddressList ReadList(string search) { return ReadList(search, 0); }
-	}
-
 	public partial class AbEntry
 	{
 		/// <summary>The shown value of the entry's field of that user-defined field id: its first e-mail address (58850); "" for an id the entry has no field of.</summary>
 		public string FieldViewValue(int fieldId, string cultureName)
 		{
 			return fieldId == 58850 ? EmailAddress1.ToFriendlyString(cultureName) : "";
-		}
-	}
-
-	public partial class UserAccess
-	{
-		/// <summary>The name of the user with the key as lists show it; "" when the key is no user's.</summary>
-		public string GetUsersFriendlyNameByKey(string userKey)
-		{
-			User u = string.IsNullOrEmpty(userKey) ? null : Store.Read<User>(userKey);
-			return u == null ? "" : OptionAccess.UserDisplayName(u);
-		}
-	}
-
-	public partial class GroupAccess
-	{
-		public Group GetGroup(string groupKey)
-		{
-			Group g = string.IsNullOrEmpty(groupKey) ? null : Store.Read<Group>(groupKey);
-			if (g == null) throw new MxRecordNotFoundException("The group was not found.");
-			return g;
 		}
 	}
 

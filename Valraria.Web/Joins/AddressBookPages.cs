@@ -297,11 +297,5 @@ namespace Valraria.Employee
 		{
 			get { return new Valraria.Web.MaxDataContainer(this, Master, LoginString, CurrentUser); }
 		}
-
-		/// <summary>Checks the session's login and address book; throws when the session holds none.</summary>
-		protected void OpenDB()
-		{
-			if (LoginString.Length == 0 || Master == null) throw new UnauthorizedAccessException("The session has no login; log in again.");
-		}
 	}
 }

@@ -52,14 +52,6 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
-		public void FavouriteListOwnerIsNamedAsUserOrGroup()
-		{
-			Assert.Equal("MASTER", master.CreateUserAccess(login).GetUsersFriendlyNameByKey(User.GetUserKeyFromId("MASTER")));
-			Assert.Equal("", master.CreateUserAccess(login).GetUsersFriendlyNameByKey("Group-SALES"));
-			Assert.Throws<MxRecordNotFoundException>(() => master.CreateGroupAccess(login).GetGroup("Group-SALES"));
-		}
-
-		[Fact]
 		public void UnreadableSearchIsRefusedAsSuch()
 		{
 			Assert.Throws<MxProcessSearchStringException>(() => master.CreateAbEntryAccess(login).ReadList("AND(EQ(", 0));

@@ -111,7 +111,7 @@ namespace Valraria.Employee.Dialogs
             // work after a failed session load.
             if ((CanContinue = LoadSettings()))
             {                
-                prefs = new Preferences(this);
+                prefs = new Valraria.Employee.Preferences(this);
 
                 Valraria.Data.UserAccess thisUserAccess = abMaster.CreateUserAccess(LoginString);
                 User user = thisUserAccess.ReadLoggedInUser();
@@ -1066,7 +1066,7 @@ namespace Valraria.Employee.Dialogs
         const int EMAILADDRESS2_UDF_ID = 58852;
         const int EMAILADDRESS3_UDF_ID = 58853;
 
-        Preferences prefs;
+        Valraria.Employee.Preferences prefs;
 
         #endregion
 
