@@ -299,3 +299,8 @@ namespace Valraria.Employee
 		}
 	}
 }
+
+// Namespaces that the address-book pages name in their using directives, whose members they do not call.
+namespace Valraria.Wireless.ErrorHandling { }
+namespace Valraria.Wireless.SessionState { }
+namespace Valraria.Wireless.Collections { }

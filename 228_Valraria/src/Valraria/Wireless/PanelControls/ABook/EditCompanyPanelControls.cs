@@ -1,6 +1,5 @@
 using System.Text;
 using System.Web.UI.MobileControls;
-using MLIC = Valraria.Log.InitContext;
 
 namespace Valraria.Wireless.PanelControls.ABook
 {
