@@ -2,7 +2,7 @@
 
 namespace Valraria.Data
 {
-	public class Article : MxAbObject
+	public partial class Article : MxAbObject
 	{
 	    public  MxInteger RecordId = new MxInteger();
 	    public MxString Creator = new MxString();

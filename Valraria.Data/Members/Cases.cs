@@ -27,7 +27,16 @@ namespace Valraria.Data
 	{
 		public ArrayList ReadKeyList(string search) { return ReadKeyList(search, 0); }
 
-		public CSCaseList ReadList(string search, int max) { return ReadObjects<CSCase, CSCaseList>(search, max); }
+		public CSCaseList ReadList(string search, int max) { return WithDates(ReadObjects<CSCase, CSCaseList>(search, max)); }
+
+		/// <summary>The cases with their dates split into date and time values, as the pages show them.</summary>
+		private static CSCaseList WithDates(CSCaseList list)
+		{
+			foreach (CSCase c in list)
+				foreach (MxDateTime d in new MxDateTime[] { c.CreationDate, c.LastModifyDate, c.DeadlineDate, c.ResolvedDate })
+					MxDateTime.Split(d);
+			return list;
+		}
 
 		public string GetSolutionNote(CSCase record) { return GetSolutionNote(record.Key); }
 
@@ -298,6 +307,25 @@ namespace Valraria.Data
 
 namespace Valraria.Data
 {
+	public partial class CSCase
+	{
+		/// <summary>The option lists of the case's list fields (each its own).</summary>
+		public const int StatusOptionListId = 82050;
+
+		private void SetOptionLists()
+		{
+			MxInteger[] fields = { Status, Priority, Severity, Type, Reason, Origin, Queue, Category, Product, FeeType };
+			for (int i = 0; i < fields.Length; i++) fields[i].OptionListId = StatusOptionListId + i;
+		}
+	}
+
+	public partial class Article
+	{
+		public const int StatusOptionListId = 82060;
+
+		public Article() { Status.OptionListId = StatusOptionListId; }
+	}
+
 	/// <summary>The type ids of the knowledge-base articles' user-defined fields.</summary>
 	public enum MxUdfType
 	{

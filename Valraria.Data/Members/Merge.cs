@@ -35,7 +35,7 @@ namespace Valraria.Data
 
 	public partial class CSCase
 	{
-		public CSCase() { }
+		public CSCase() { SetOptionLists(); }
 
 		/// <summary>A new case of the parent entry with the values of the user's default case.</summary>
 		public CSCase(string parentKey, DefaultCSCaseEntry defaults)
@@ -46,6 +46,7 @@ namespace Valraria.Data
 				if (from != null && to != null && !from.IsNull) to.Text = from.Text;
 			}
 			ParentKey = parentKey;
+			SetOptionLists();
 		}
 	}
 

@@ -7,7 +7,7 @@ namespace Valraria.Data
 
 	public partial class CSCaseAccess
 	{
-		public CSCaseList ReadList(string search) { return ReadObjects<CSCase, CSCaseList>(search); }
+		public CSCaseList ReadList(string search) { return WithDates(ReadObjects<CSCase, CSCaseList>(search)); }
 	}
 
 	public partial class OpportunityAccess
