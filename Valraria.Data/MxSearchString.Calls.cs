@@ -95,6 +95,7 @@ namespace Valraria.Data
 			DateTime from, to, d;
 			if (DateConstantRange(wanted, DateTime.Today, out from, out to))
 				return v != null && DateTime.TryParse(v, CultureInfo.InvariantCulture, DateTimeStyles.None, out d) && d >= from && d < to;
+			if (wanted.IndexOf('%') >= 0) return Like(v ?? "", wanted);
 			return Compare(v ?? "", wanted) == 0;
 		}
 

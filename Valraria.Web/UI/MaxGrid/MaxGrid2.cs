@@ -78,7 +78,11 @@ namespace Valraria.Web.UI.MaxGrid
 			foreach (object part in dataProvider.Toolbar.Elements)
 			{
 				MaxGrid2ToolbarElement element = part as MaxGrid2ToolbarElement;
-				if (element != null) dataProvider.ChangeToolbarValue(element.Id, request.Form[UniqueID + "$tb$" + element.Id]);
+				if (element == null) continue;
+				string value = request.Form[UniqueID + "$tb$" + element.Id];
+				// "$new" marks a choice that the page added to the list anew (a new search): it is raised as a new item again.
+				if (value != null && request.Form[UniqueID + "$tb$" + element.Id + "$new"] == "1") { element.RemoveItemByKey(value); element.Value = null; }
+				dataProvider.ChangeToolbarValue(element.Id, value);
 			}
 			string command = request.Form[UniqueID + "$cmd"];
 			if (!string.IsNullOrEmpty(command)) dataProvider.OnClientCommand(command, CurrentKey, new ArrayList());

@@ -8,6 +8,7 @@ var emailOk = false;
 function currentKey() { var f = document.forms[0]; for (var i = 0; i < f.elements.length; i++) { var e = f.elements[i]; if (e.type == 'radio' && e.checked) return e.value; } return ''; }
 function openDlg(url) { window.open('../Dialogs/' + url, '_blank', 'width=780,height=600,resizable=yes,scrollbars=yes'); }
 function caseDlg(url) { var k = currentKey(); if (k == '') { alert(JSS_MsgSelCaseResolve); return; } openDlg(url + k); }
+function dialogDone(v) { document.forms[0].submit(); }
 function resolveCaseHandler() { caseDlg('CSCases/ResolveCase.aspx?key='); }
 function assignCaseHandler() { caseDlg('CSCases/AssignCase.aspx?key='); }
 function escalateCaseHandler() { caseDlg('CSCases/EscalateCase.aspx?key='); }

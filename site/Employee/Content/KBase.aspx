@@ -6,6 +6,12 @@
 <script type="text/javascript">
 function currentKey() { var f = document.forms[0]; for (var i = 0; i < f.elements.length; i++) { var e = f.elements[i]; if (e.type == 'radio' && e.checked) return e.value; } return ''; }
 function openDlg(url) { window.open('../Dialogs/' + url, '_blank', 'width=780,height=600,resizable=yes,scrollbars=yes'); }
+function dialogDone(v) {
+  if (v != '1') { document.forms[0].submit(); return; }
+  var s = document.getElementsByName('articles$tb$StatusFilter')[0];
+  if (s) { var o = document.createElement('option'); o.value = 'CUSTOM_SEARCH_DD_ID'; o.text = 'Search'; s.add(o); s.value = o.value; var n = document.createElement('input'); n.type = 'hidden'; n.name = s.name + '$new'; n.value = '1'; s.form.appendChild(n); }
+  menuAction('ddSearchPhrase');
+}
 function openArticle() { var k = currentKey(); if (k != '') openDlg('KBase/contentarticleinfo.aspx?mode=edit&_key=' + k.substring(1)); }
 </script>
 </head>
@@ -13,8 +19,8 @@ function openArticle() { var k = currentKey(); if (k != '') openDlg('KBase/conte
 <form id="Form1" runat="server">
 <div id="menus">
 <ul id="ddmenulist1" runat="server">
-  <li><span id="ddAddArticle" runat="server" onclick="openDlg('KBase/contentarticleinfo.aspx?mode=addNew'); return false;"></span></li>
-  <li><span id="ddAddArticleBinary" runat="server" onclick="openDlg('KBase/contentarticleinfo.aspx?mode=addNewBinary'); return false;"></span></li>
+  <li><span id="ddAddArticle" runat="server" onclick="openDlg('KBase/contentarticleinfo.aspx?mode=addNew&amp;_key='); return false;"></span></li>
+  <li><span id="ddAddArticleBinary" runat="server" onclick="openDlg('KBase/contentarticleinfo.aspx?mode=addNewBinary&amp;_key='); return false;"></span></li>
   <li><span id="ddDeleteArticle" runat="server" onclick="menuAction('ddDeleteArticle'); return false;"></span></li>
   <li><a href="#" onclick="openArticle(); return false;">Open</a></li>
   <li><span id="ddmenucmd005" runat="server" onclick="menuAction('ddmenucmd005'); return false;"></span></li>

@@ -1,7 +1,11 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="Valraria.Employee.Dialogs.ArticleSearch" %>
 <!DOCTYPE html>
 <html>
-<head runat="server"><title>Article Search</title></head>
+<head runat="server"><title>Article Search</title>
+<script type="text/javascript">
+function window_close(v) { if (v && window.opener && window.opener.dialogDone) window.opener.dialogDone(v); window.close(); }
+</script>
+</head>
 <body>
 <form id="Form1" runat="server">
 <asp:Table runat="server"><asp:TableRow ID="DetTitleRow" runat="server"><asp:TableCell /></asp:TableRow></asp:Table>

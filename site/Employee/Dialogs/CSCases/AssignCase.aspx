@@ -1,7 +1,11 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="Valraria.Employee.Dialogs.CSCases.AssignCase" %>
 <!DOCTYPE html>
 <html>
-<head runat="server"><title>Assign Case</title></head>
+<head runat="server"><title>Assign Case</title>
+<script type="text/javascript">
+function window_close(v) { if (v && window.opener && window.opener.dialogDone) window.opener.dialogDone(v); window.close(); }
+</script>
+</head>
 <body>
 <form id="Form1" runat="server">
 <input type="hidden" id="CurrentUserKey" runat="server" />

@@ -1,8 +1,12 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="Valraria.Employee.Dialogs.KBase.AricleInfo" %>
-<%@ Register TagPrefix="ke" Namespace="Karamasoft.WebControls.UltimateEditor" Assembly="Karamasoft.WebControls" %>
+<%@ Register TagPrefix="ks" Namespace="Karamasoft.WebControls.UltimateSpell" Assembly="Karamasoft.WebControls" %>
 <!DOCTYPE html>
 <html>
-<head runat="server"><title>Article</title></head>
+<head runat="server"><title>Article</title>
+<script type="text/javascript">
+function window_close(v) { if (v && window.opener && window.opener.dialogDone) window.opener.dialogDone(v); window.close(); }
+</script>
+</head>
 <body>
 <form id="Form1" runat="server">
 <span id="pageTitle" runat="server"></span>
@@ -36,7 +40,7 @@
 <input type="file" id="fieldAttachment" runat="server" />
 <asp:Table runat="server"><asp:TableRow><asp:TableCell ID="ArticleContentBinaryCell" runat="server" /></asp:TableRow></asp:Table>
 <asp:Table ID="TableArticleContentBinary" runat="server" />
-<ke:UltimateSpell ID="UltimateSpell1" runat="server" />
+<ks:UltimateSpell ID="UltimateSpell1" runat="server" />
 <span id="btnSpellDiv1" runat="server"></span>
 <asp:Button ID="btnDownLoad2" runat="server" />
 <asp:Button ID="btnOK2" runat="server" />

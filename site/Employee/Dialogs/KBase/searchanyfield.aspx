@@ -2,7 +2,11 @@
 <%@ Register TagPrefix="mx" Namespace="Valraria.Web.UI" Assembly="Valraria.Web" %>
 <!DOCTYPE html>
 <html>
-<head runat="server"><title>Search</title></head>
+<head runat="server"><title>Search</title>
+<script type="text/javascript">
+function window_close(v) { if (v && window.opener && window.opener.dialogDone) window.opener.dialogDone(v); window.close(); }
+</script>
+</head>
 <body>
 <form id="Form1" runat="server">
 <input type="hidden" id="currMode" runat="server" />
