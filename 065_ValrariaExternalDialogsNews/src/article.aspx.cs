@@ -24,7 +24,7 @@ namespace Valraria.External.Dialogs.News
 		{
 	        ExternalSessionManagement.CheckMainLogin(this, "../../PopupTimeOut.aspx");
 
-			Valraria.Images.SetPortalFolderName(ExternalSessionManagement.GetFullPageUrl(this, ""));
+			Valraria.External.Images.SetPortalFolderName(ExternalSessionManagement.GetFullPageUrl(this, ""));
 
 			try 
 			{

@@ -15,7 +15,7 @@ using Valraria.Web.UI.MaxGrid;
 /// Session keys (search string, column setup to restore, undo flag, unresolved-status cache), so it
 /// persists across requests. Any non-empty ParentKey switches it to dialog mode.
 /// </summary>
-public class CSGridDataProvider : MaxGrid2DataProvider
+public partial class CSGridDataProvider : MaxGrid2DataProvider
 {
 	private const string RefreshButtonID	= "RefreshButton";
 

@@ -11,7 +11,7 @@ using Valraria.Administrator;
 using Valraria.Web.UI.MaxGrid;
 using Valraria.Employee;
 
-public class KBaseGridDataProvider : MaxGrid2DataProvider
+public partial class KBaseGridDataProvider : MaxGrid2DataProvider
 {
     private const string DB_FULL = "D";
     private const string DB_TEXT = "T";

@@ -658,7 +658,7 @@ namespace Valraria.External.Dialogs.CSCases
 
 		String sDefaultAssignedTo = "";
 		String sDefaultOwner = "";
-		UserAccess	userAccess;
+		Valraria.Data.UserAccess	userAccess;
 		// A user access is created only if the configuration names a default assignee or owner.
 		if ( (oWizConfig.DefaultAssignedTo.Length > 0) || (oWizConfig.DefaultOwner.Length > 0))
 

@@ -54,10 +54,42 @@ namespace Valraria.Data
 			return list;
 		}
 
-		/// <summary>Stores a new case: it needs a subject; its number, creator, owner and dates are set when not given.</summary>
+		/// <summary>Keeps the default response time of new cases (the time and its unit: M minutes, H hours, D days, W weeks).</summary>
+		public void SetCSCaseDefaultResponseTime(int time, string unit) { SaveSettingString("", "CSCaseDefaultResponseTime", time + "|" + (unit ?? "")); }
+
+		/// <summary>The default response time and its unit; 0 when none is set.</summary>
+		public int GetCSCaseDefaultResponseTime(ref string unit)
+		{
+			string[] parts = SettingString("", "CSCaseDefaultResponseTime").Split('|');
+			int time;
+			if (parts.Length < 2 || !int.TryParse(parts[0], out time)) return 0;
+			unit = parts[1];
+			return time;
+		}
+
+		public string GenerateDeadlineDateByResponseTimePreference() { return GenerateDeadlineDateByResponseTimePreference(DateTime.Now); }
+
+		/// <summary>The deadline of a case opened at the time: the time plus the default response time; empty when none is set.</summary>
+		public string GenerateDeadlineDateByResponseTimePreference(DateTime opened)
+		{
+			string unit = "";
+			int time = GetCSCaseDefaultResponseTime(ref unit);
+			if (time == 0) return "";
+			switch (unit.Length == 0 ? 'H' : char.ToUpperInvariant(unit[0]))
+			{
+				case 'M': opened = opened.AddMinutes(time); break;
+				case 'D': opened = opened.AddDays(time); break;
+				case 'W': opened = opened.AddDays(7 * time); break;
+				default: opened = opened.AddHours(time); break;
+			}
+			return opened.ToString("yyyy-MM-dd HH:mm:ss");
+		}
+
+		/// <summary>Stores a new case: it needs a subject; its number, creator, owner and dates are set when not given, its client is the entry it was opened for.</summary>
 		public void Insert(CSCase record)
 		{
 			if (record.Subject.IsEmpty) throw new MxValidationException("A case needs a subject.");
+			if (record.ClientId.IsEmpty && !string.IsNullOrEmpty(record.ParentKey)) record.ClientId.Value = record.ParentKey;
 			string now = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
 			if (record.CreationDate.IsNull) record.CreationDate.Value = now;
 			record.LastModifyDate.Value = now;
@@ -257,6 +289,8 @@ namespace Valraria.Data
 
 	public partial class UserAccess
 	{
+		public UserList ReadList() { return ReadList(""); }
+
 		public string GetUserEmailAddress(string userKey)
 		{
 			User u = Store.Read<User>(userKey ?? "");
@@ -294,6 +328,13 @@ namespace Valraria.Data
 		}
 	}
 
+	public partial class NewsItemAccess
+	{
+		public NewsItemList ReadList(string search) { return ReadList(search, 0); }
+
+		public void Delete(NewsItem item) { Delete(item.Key); }
+	}
+
 	public partial class OpportunityAccess
 	{
 		/// <summary>Stores an opportunity that exists, with the users who monitor it.</summary>
@@ -311,6 +352,13 @@ namespace Valraria.Data
 	{
 		/// <summary>The option lists of the case's list fields (each its own).</summary>
 		public const int StatusOptionListId = 82050;
+
+		/// <summary>A new case for the address-book entry.</summary>
+		public CSCase(string parentKey)
+		{
+			ParentKey = parentKey;
+			SetOptionLists();
+		}
 
 		private void SetOptionLists()
 		{

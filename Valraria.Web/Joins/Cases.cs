@@ -131,6 +131,7 @@ namespace Valraria.Web.UI.MaxccPopup { }
 namespace Valraria.Portal.StaticClasses { }
 namespace Valraria.Employee.Controls { }
 namespace Valraria.Employee.Reports.Wrappers { }
+namespace ValrariaWeb.Controls { }
 
 namespace Valraria.Web.UI
 {
@@ -203,10 +204,9 @@ namespace Valraria
 	}
 }
 
-namespace Valraria.Employee
+namespace Valraria.Web.UI
 {
-	/// <summary>The base of the portals' dialog pages that read and show data of the address book.</summary>
-	public partial class MaxData
+	public partial class MaxPage
 	{
 		/// <summary>Checks the session's login and address book; throws when the session holds none.</summary>
 		protected void OpenDB()
@@ -365,6 +365,69 @@ namespace Valraria.Web.UI
 		public string ErrorMessage
 		{
 			set { ClientScript.RegisterStartupScript(typeof(MaxPage), "__errorMessage", "alert(" + ScriptText.Quote(value ?? "") + ");", true); }
+		}
+	}
+}
+
+public partial class CSGridDataProvider
+{
+	/// <summary>The provider of the customer portal's cases grid; the strings come from the session's string manager.</summary>
+	public CSGridDataProvider(AddressBookMaster master, string logString, User curUser, Valraria.Administrator.StrResourceMgr strings)
+		: this(master, logString, curUser)
+	{
+	}
+}
+
+public partial class KBaseGridDataProvider
+{
+	/// <summary>The provider of the customer portal's articles grid; the strings come from the session's string manager.</summary>
+	public KBaseGridDataProvider(AddressBookMaster master, string logString, User curUser, Valraria.Administrator.StrResourceMgr strings)
+		: this(master, logString, curUser)
+	{
+	}
+}
+
+namespace Valraria.Web.UI.MaxGrid
+{
+	public partial class MaxGrid2
+	{
+		/// <summary>Whether the columns' headers sort the rows.</summary>
+		public bool AllowSorting;
+	}
+}
+
+namespace Valraria.Web.UI
+{
+	public partial class MaxPage
+	{
+		/// <summary>Takes the menu command of that id off the page's menus.</summary>
+		public void DisableMenuCommand(string menuId) { RemoveAccessToMenuCommand(menuId); }
+	}
+
+	public partial class MaxContentControl
+	{
+		public static void HideEmptyDropDownList(string text, System.Web.UI.WebControls.Label label, System.Web.UI.WebControls.ListControl list)
+		{
+			HideEmptyDropDownList(text, label, list, false);
+		}
+	}
+}
+
+namespace Valraria.Web.UI
+{
+	public partial class MaxPage
+	{
+		/// <summary>Adds a command (id, text) to the menu list of that id that opens the URL in a window of the width and height.</summary>
+		public void AddCustomMenuItem(string menuListId, string id, string text, string url, string width, string height, string features, string target)
+		{
+			System.Web.UI.HtmlControls.HtmlGenericControl list = FindControl(menuListId) as System.Web.UI.HtmlControls.HtmlGenericControl;
+			if (list == null) return;
+			System.Web.UI.HtmlControls.HtmlAnchor link = new System.Web.UI.HtmlControls.HtmlAnchor();
+			link.ID = id;
+			link.InnerText = text;
+			link.HRef = "#";
+			link.Attributes["onclick"] = "window.open(" + ScriptText.Quote(url) + ",'_blank','width=" + width + ",height=" + height + ",resizable=yes,scrollbars=yes');return false;";
+			list.Controls.Add(link);
 		}
 	}
 }

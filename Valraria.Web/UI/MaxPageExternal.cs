@@ -42,7 +42,7 @@ namespace Valraria.Web.UI
 	/// The base of the customer portal's content pages: the session's string table (read by each
 	/// page in OnInit) and the name of the page's section, shown as the page title.
 	/// </summary>
-	public class MaxPageExternal : MaxPage
+	public class MaxPageExternal : Valraria.External.MaxData
 	{
 		protected Valraria.Administrator.StrResourceMgr m_StrMgr;
 	}

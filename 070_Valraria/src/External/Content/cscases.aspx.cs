@@ -131,11 +131,11 @@ namespace Valraria.External.Content
 			bool CSInput = Convert.ToBoolean(Session["customerServiceAllowAdd"]);
 
 			//EDIT        
-			MenuItem editMenu = new MenuItem(m_StrMgr.GetString(-1, "MNU_CSCASE_EDIT"));
+			System.Web.UI.WebControls.MenuItem editMenu = new System.Web.UI.WebControls.MenuItem(m_StrMgr.GetString(-1, "MNU_CSCASE_EDIT"));
 			editMenu.Selectable = false;
 			if (CSInput)
 			{
-				editMenu.ChildItems.Add(new MenuItem(m_StrMgr.GetString(-1, "MNU_CSCASE_CREATE") + "...",
+				editMenu.ChildItems.Add(new System.Web.UI.WebControls.MenuItem(m_StrMgr.GetString(-1, "MNU_CSCASE_CREATE") + "...",
 					"CASEWIZARD",
 					"",
 					this.ConstructWizardLaunchScript("", width, height)));
@@ -143,7 +143,7 @@ namespace Valraria.External.Content
 
 			foreach (CustomCSCaseWizard wizard in wizards)
 			{
-				editMenu.ChildItems.Add(new MenuItem(wizard.MenuOption,
+				editMenu.ChildItems.Add(new System.Web.UI.WebControls.MenuItem(wizard.MenuOption,
 					"CASEWIZARD_" + wizard.Id,
 					"",
 					this.ConstructWizardLaunchScript("cm_CASEWIZARD_" + wizard.Id.ToString(), width, height)));
@@ -153,22 +153,22 @@ namespace Valraria.External.Content
 			// user who cannot add and has no custom wizards gets no Edit menu at all.
 			if (0 < editMenu.ChildItems.Count)
 			{
-				editMenu.ChildItems.Add(new MenuItem(m_StrMgr.GetString(-1, "MNU_SEL_ALL"), "EDIT_SELECTALL",
+				editMenu.ChildItems.Add(new System.Web.UI.WebControls.MenuItem(m_StrMgr.GetString(-1, "MNU_SEL_ALL"), "EDIT_SELECTALL",
 					"", "javascript: MG2_selectAll(GridID);"));
-				editMenu.ChildItems.Add(new MenuItem(m_StrMgr.GetString(-1, "MNU_DISSELECT_ALL"),
+				editMenu.ChildItems.Add(new System.Web.UI.WebControls.MenuItem(m_StrMgr.GetString(-1, "MNU_DISSELECT_ALL"),
 					"EDIT_DESELECTALL",
 					"",
 					"javascript: MG2_deselectAll(GridID);"));
-				editMenu.ChildItems.Add(new MenuItem(m_StrMgr.GetString(-1, "MNU_INV_SEL"), "EDIT_INVERTSELECT",
+				editMenu.ChildItems.Add(new System.Web.UI.WebControls.MenuItem(m_StrMgr.GetString(-1, "MNU_INV_SEL"), "EDIT_INVERTSELECT",
 					"", "javascript: MG2_inverseSelection(GridID);"));
 
 				ContentMenu.Items.Add(editMenu);
 			}
 
 			//SEARCH
-			MenuItem searchMenu = new MenuItem(m_StrMgr.GetString(-1, "MNU_CSCASE_SEARCH"));
+			System.Web.UI.WebControls.MenuItem searchMenu = new System.Web.UI.WebControls.MenuItem(m_StrMgr.GetString(-1, "MNU_CSCASE_SEARCH"));
 			searchMenu.Selectable = false;
-			searchMenu.ChildItems.Add(new MenuItem(m_StrMgr.GetString(-1, "MNU_CSCASE_SEARCH_ANY_FLD"),
+			searchMenu.ChildItems.Add(new System.Web.UI.WebControls.MenuItem(m_StrMgr.GetString(-1, "MNU_CSCASE_SEARCH_ANY_FLD"),
 				"ddSearchAny", "", "javascript:if ('1' == openModalWindow('../Dialogs/CSCases/SearchAnyField.aspx', 700, 248)) {menuAction('ddSearchAny'); addCustomSearchItem();}"));
 
 			//VIEW

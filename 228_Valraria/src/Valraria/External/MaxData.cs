@@ -12,7 +12,7 @@ namespace Valraria.External
 {
 
 
-    public class MaxData
+    public partial class MaxData : Valraria.Web.UI.MaxPage
     {
       
 
@@ -291,7 +291,7 @@ namespace Valraria.External
 					// happens when the read above returned no rows for another reason.
 					if (deletedUserKey != "")
 					{
-						sResult = User.ComposeDeletedUserDisplayName( deletedUserKey );
+						sResult = Valraria.Data.User.ComposeDeletedUserDisplayName( deletedUserKey );
 					}
                     else if ( UserID.Length == 0 )
 					{
@@ -361,7 +361,7 @@ namespace Valraria.External
 
                 // A key with no matching user gets the deleted-user display name instead of an ID.
                 // This result is not cached.
-                return User.ComposeDeletedUserDisplayName(UserKey);
+                return Valraria.Data.User.ComposeDeletedUserDisplayName(UserKey);
             }
             catch
             {

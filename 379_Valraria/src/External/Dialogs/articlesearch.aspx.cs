@@ -130,7 +130,7 @@ namespace Valraria.External.Dialogs
 			OptionAccess _oa;
 			OptionList _ol;
 
-			string strMaxUserName = UserAccess.CheckLogin(this);
+			string strMaxUserName = Valraria.External.UserAccess.CheckLogin(this);
 
 			_maxAB = (AddressBookMaster)Session["maxAB"];
 			_ua = _maxAB.CreateUserAccess(strMaxUserName);
