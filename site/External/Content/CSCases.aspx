@@ -1,0 +1,36 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="Valraria.External.Content.CSCases" %>
+<%@ Register TagPrefix="mx" TagName="Header" Src="../Header.ascx" %>
+<%@ Register TagPrefix="mg" Namespace="Valraria.Web.UI.MaxGrid" Assembly="Valraria.Web" %>
+<!DOCTYPE html>
+<html>
+<head>
+<title><%= PageSectionName %></title>
+<script type="text/javascript">
+function sh_up(el, id) { var url = secswitcher(id); if (url) document.location.href = url; }
+function sh_upex(el, url) { window.open(url); }
+function sh_setbg(el, id) {} function sh_clearbg(el, id) {} function sh_down(el) {}
+function sh(id, ml) { var c = document.getElementById('menublockcontent' + id); if (c) c.style.display = c.style.display == 'none' ? '' : 'none'; }
+function currentKey() { var f = document.forms[0]; for (var i = 0; i < f.elements.length; i++) { var e = f.elements[i]; if (e.type == 'radio' && e.checked) return e.value; } return ''; }
+function openModalWindow(url, w, h) { window.open(url, '_blank', 'width=' + w + ',height=' + h + ',resizable=yes,scrollbars=yes'); return ''; }
+if (!window.showModalDialog) window.showModalDialog = function (url, arg, features) { var w = /dialogWidth:(\d+)/.exec(features), h = /dialogHeight:(\d+)/.exec(features); return openModalWindow(url, w ? w[1] : 600, h ? h[1] : 500); };
+function menuAction(id) { var f = document.forms[0]; var a = f.__MENUACTION; if (!a) { a = document.createElement('input'); a.type = 'hidden'; a.name = '__MENUACTION'; f.appendChild(a); } a.value = id; f.submit(); }
+var csMaxGrid = { Reload: function () { document.forms[0].submit(); } };
+function dialogDone(v) { document.forms[0].submit(); }
+function addCustomSearchItem() {
+  var s = document.getElementsByName('cases$tb$QueueFilter')[0];
+  if (s) { var o = document.createElement('option'); o.value = 'CUSTOM_SEARCH_DD_ID'; o.text = 'Search'; s.add(o); s.value = o.value; var n = document.createElement('input'); n.type = 'hidden'; n.name = s.name + '$new'; n.value = '1'; s.form.appendChild(n); }
+}
+function viewCase() { var k = currentKey(); if (k != '') openModalWindow('../Dialogs/TabbedDialogs/CSPrintView.aspx?key=' + k, 700, 600); }
+</script>
+</head>
+<body>
+<form id="CasesForm" runat="server">
+<mx:Header ID="hdr" runat="server" />
+<asp:Menu ID="ContentMenu" runat="server" Orientation="Horizontal" />
+<span id="ddSearchAny" runat="server"></span>
+<a href="#" onclick="viewCase(); return false;">View</a>
+<mg:MaxGrid2 ID="cases" runat="server" />
+</div>
+</form>
+</body>
+</html>
