@@ -98,6 +98,7 @@ namespace Valraria.Data
 				return v != null && DateTime.TryParse(v, CultureInfo.InvariantCulture, DateTimeStyles.None, out d) && d >= from && d < to;
 			string w = wanted.ToLowerInvariant();
 			if ((v == "1" || v == "0") && (w == "true" || w == "yes" || w == "false" || w == "no")) return (v == "1") == (w == "true" || w == "yes");
+			if (wanted.IndexOf('%') >= 0) return Like(v ?? "", wanted);
 			return Compare(v ?? "", wanted) == 0;
 		}
 
