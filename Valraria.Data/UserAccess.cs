@@ -8,7 +8,7 @@ namespace Valraria.Data
 	[Serializable]
 	public class UserList : MxList<User> { }
 
-	public partial class UserAccess : MxAccess
+	public partial class UserAccess : MxAbAccess
 	{
 		public UserAccess(string loginString) : base(loginString) { }
 

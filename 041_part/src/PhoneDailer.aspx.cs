@@ -10,6 +10,7 @@ using System.Web.UI.HtmlControls;
 using System.Web.Profile;
 using Valraria.Data;
 using Valraria.Employee;
+using UserAccess = Valraria.Data.UserAccess;
 using Valraria.Administrator;
 
 public class Dialogs_PhoneDailer_PhoneTimer : System.Web.UI.Page, IRequiresSessionState

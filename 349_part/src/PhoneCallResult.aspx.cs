@@ -12,6 +12,7 @@ using Valraria.Administrator;
 using Valraria.Common;
 using Valraria.Data;
 using Valraria.Employee;
+using UserAccess = Valraria.Data.UserAccess;
 using Valraria.Settings;
 
 public partial class Dialogs_PhoneDailer_PhoneCallResult : System.Web.UI.Page {

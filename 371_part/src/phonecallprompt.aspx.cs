@@ -1,6 +1,7 @@
 using Valraria.Administrator;
 using Valraria.Data;
 using Valraria.Employee;
+using UserAccess = Valraria.Data.UserAccess;
 using System;
 using System.Web;
 using System.Web.Profile;

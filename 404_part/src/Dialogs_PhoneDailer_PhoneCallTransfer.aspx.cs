@@ -10,6 +10,7 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using Valraria.Data;
 using Valraria.Employee;
+using UserAccess = Valraria.Data.UserAccess;
 using Valraria.Employee.Comparers;
 
 public class Dialogs_PhoneDailer_PhoneCallTransfer : System.Web.UI.Page

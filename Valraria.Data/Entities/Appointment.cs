@@ -5,13 +5,13 @@ using System.Xml.Serialization;
 namespace Valraria.Data
 {
 	[Serializable]
-	public class Appointment : MxAbObject
+	public partial class Appointment : MxAbObject
 	{
 	    public bool IsModifiable;
 	    public bool IsTemplated;
 	    public bool IsScheduledActionPlanAppointment;
-	    public ArrayList AbEntryNames;
-	    public ArrayList AbEntryKeys;
+	    public ArrayList AbEntryNames = new ArrayList();
+	    public ArrayList AbEntryKeys = new ArrayList();
 	    public AppMemberList Locations = new AppMemberList();
 	    public AppMemberList Resources = new AppMemberList();
 	    public AppMemberList Users = new AppMemberList();

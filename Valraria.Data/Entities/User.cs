@@ -4,7 +4,7 @@ using System.Xml.Serialization;
 namespace Valraria.Data
 {
 	[Serializable]
-	public class AppMember : MxAbObject
+	public partial class AppMember : MxAbObject
 	{
 	    public AppMember()
 	    { }
@@ -173,7 +173,7 @@ namespace Valraria.Data
 
 	    public class CalendarClass : MxAbObject
 	    {
-	        public MxInteger IntervalMinutes = new MxInteger();
+	        public MxInteger IntervalMinutes = new MxInteger(15);
 	        public MxInteger DefaultCalendarView = new MxInteger();
 	        public MxInteger WorkingHoursFrom = new MxInteger();
 	        public MxInteger WorkingHoursTo = new MxInteger();

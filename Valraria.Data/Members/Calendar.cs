@@ -58,6 +58,73 @@ namespace Valraria.Data
 	}
 
 
+	public partial class AppMember
+	{
+		/// <summary>A member by its key (a user's, a resource's, a location's, or a location typed as text).</summary>
+		public AppMember(string key)
+		{
+			Key = key;
+			Id = key;
+			DisplayName = key;
+		}
+
+		/// <summary>The member's key: for a location typed as text, the text.</summary>
+		public static explicit operator string(AppMember member) { return member == null ? null : member.Key; }
+	}
+
+	public partial class AppMemberList
+	{
+		/// <summary>Adds the member with the key (a location typed as text is its own key).</summary>
+		public int Add(string key) { return Add(new AppMember(key)); }
+	}
+
+	public partial class Appointment
+	{
+		public Appointment() { }
+
+		/// <summary>A new appointment with the entry (an address-book entry's key), or for the record (a case's, an opportunity's ...).</summary>
+		public Appointment(string parentKey)
+		{
+			if (new MxKey(parentKey).IsOfKind("AbEntry")) AbEntryKeys.Add(parentKey);
+			else ParentKey.Value = parentKey ?? "";
+		}
+
+		private static OptionList Numbered(params string[] names)
+		{
+			OptionList list = new OptionList();
+			for (int i = 0; i < names.Length; i++) list.Add(new Option(0, names[i], (i + 1).ToString(CultureInfo.InvariantCulture)));
+			return list;
+		}
+
+		/// <summary>
+		/// The choices of RecurringOccurrences for the frequency: every 1 to 4 weeks (weekly), the first to the last
+		/// of the month (day of month, monthly).
+		/// </summary>
+		public OptionList GetRecurringOccurrencesList(MxInteger frequency)
+		{
+			switch (frequency.Value)
+			{
+				case 1: return Numbered("1", "2", "3", "4");
+				case 2: case 3: return Numbered("First", "Second", "Third", "Fourth", "Last");
+				default: return new OptionList();
+			}
+		}
+
+		/// <summary>The choices of RecurringDayOfWeek for the frequency: the days of the week (day of month also "Day" and "Weekday").</summary>
+		public OptionList GetRecurringDayOfWeekList(MxInteger frequency)
+		{
+			if (frequency.Value < 1 || frequency.Value > 3) return new OptionList();
+			OptionList list = new OptionList();
+			for (int i = 0; i < 7; i++) list.Add(new Option(0, CultureInfo.InvariantCulture.DateTimeFormat.DayNames[i], i.ToString(CultureInfo.InvariantCulture)));
+			if (frequency.Value == 2)
+			{
+				list.Add(new Option(0, "Day", "7"));
+				list.Add(new Option(0, "Weekday", "8"));
+			}
+			return list;
+		}
+	}
+
 	public partial class ActionPlan
 	{
 		/// <summary>The user key that stands in a plan template for whoever the plan is scheduled for (the current user then).</summary>
@@ -66,6 +133,9 @@ namespace Valraria.Data
 
 	public partial class UserAccess
 	{
+		/// <summary>All users of the address book.</summary>
+		public UserList ReadList() { return ReadList(""); }
+
 		/// <summary>The users whose calendars the user may read (the user first), with the user's legend colours.</summary>
 		public AppMemberList ReadCalendarAppMemberReadList(string userKey)
 		{
@@ -101,6 +171,14 @@ namespace Valraria.Data
 
 	public partial class OptionAccess
 	{
+		/// <summary>All users of the address book, sorted by name.</summary>
+		public UserList GetAllUsersLight()
+		{
+			UserList list = new UserList();
+			foreach (User u in GetSortedUserList()) list.Add(u);
+			return list;
+		}
+
 		internal bool Allows(User me, string grant) { return Allowed(me, grant); }
 	}
 
@@ -233,7 +311,7 @@ namespace Valraria.Data
 				while (r.Read())
 				{
 					Appointment a;
-					if (byKey.TryGetValue(r.GetString(0), out a)) MemberList(a, r.GetString(1)).Add(Member(r.GetString(2), r.GetString(3), r.GetString(4)));
+					if (byKey.TryGetValue(r.GetString(0), out a)) AddMember(a, r.GetString(1), r.GetString(2), r.GetString(3), r.GetString(4));
 				}
 			return all;
 		}
@@ -241,6 +319,17 @@ namespace Valraria.Data
 		private static AppMemberList MemberList(Appointment a, string kind)
 		{
 			return kind == "R" ? a.Resources : kind == "L" ? a.Locations : a.Users;
+		}
+
+		/// <summary>Adds a stored member: a user, resource or location, or (kind "E") an address-book entry the appointment is with, by key and name.</summary>
+		private static void AddMember(Appointment a, string kind, string key, string id, string rsvp)
+		{
+			if (kind == "E")
+			{
+				a.AbEntryKeys.Add(key);
+				a.AbEntryNames.Add(id);
+			}
+			else MemberList(a, kind).Add(Member(key, id, rsvp));
 		}
 
 		private static AppMember Member(string key, string id, string rsvp)
@@ -258,12 +347,14 @@ namespace Valraria.Data
 			a.Users = new AppMemberList();
 			a.Resources = new AppMemberList();
 			a.Locations = new AppMemberList();
+			a.AbEntryKeys = new ArrayList();
+			a.AbEntryNames = new ArrayList();
 			using (Mono.Data.Sqlite.SqliteConnection con = Store.Open())
 			using (Mono.Data.Sqlite.SqliteCommand cmd = new Mono.Data.Sqlite.SqliteCommand("SELECT Kind, MemberKey, Id, Rsvp FROM AppointmentMembers WHERE AppKey = @p0 ORDER BY rowid", con))
 			{
 				cmd.Parameters.AddWithValue("@p0", a.Key);
 				using (Mono.Data.Sqlite.SqliteDataReader r = cmd.ExecuteReader())
-					while (r.Read()) MemberList(a, r.GetString(0)).Add(Member(r.GetString(1), r.GetString(2), r.GetString(3)));
+					while (r.Read()) AddMember(a, r.GetString(0), r.GetString(1), r.GetString(2), r.GetString(3));
 			}
 		}
 
@@ -275,6 +366,9 @@ namespace Valraria.Data
 				foreach (AppMember m in MemberList(a, kind))
 					Store.Execute("INSERT INTO AppointmentMembers (AppKey, Kind, MemberKey, Id, Rsvp) VALUES (@p0, @p1, @p2, @p3, @p4)",
 						a.Key, kind, m.Key ?? "", m.Id ?? (kind == "U" ? User.GetUserIdFromKey(m.Key) : m.Key) ?? "", m.DisplayRsvp ?? "");
+			for (int i = 0; i < a.AbEntryKeys.Count; i++)
+				Store.Execute("INSERT INTO AppointmentMembers (AppKey, Kind, MemberKey, Id, Rsvp) VALUES (@p0, 'E', @p1, @p2, '')",
+					a.Key, Convert.ToString(a.AbEntryKeys[i]), i < a.AbEntryNames.Count ? Convert.ToString(a.AbEntryNames[i]) : "");
 		}
 
 		private static DateTime EndOfDayWhenDateOnly(DateTime d) { return d.TimeOfDay == TimeSpan.Zero ? d.AddDays(1).AddTicks(-1) : d; }
@@ -370,8 +464,8 @@ namespace Valraria.Data
 			c.Users.AddRange(a.Users);
 			c.Resources.AddRange(a.Resources);
 			c.Locations.AddRange(a.Locations);
-			c.AbEntryKeys = a.AbEntryKeys;
-			c.AbEntryNames = a.AbEntryNames;
+			c.AbEntryKeys = new ArrayList(a.AbEntryKeys);
+			c.AbEntryNames = new ArrayList(a.AbEntryNames);
 			return c;
 		}
 

@@ -4,6 +4,11 @@ using System.Drawing.Imaging;
 
 namespace Valraria.Employee.SharedSources { }
 namespace Valraria.Employee.Dialogs.CalendarDialog { }
+namespace Valraria.Wireless.TableOutput { }
+namespace Valraria.Common { }
+namespace Valraria.Settings { }
+namespace Valraria.Data.Exceptions { }
+namespace Valraria.Employee.Security { }
 
 namespace Valraria.Employee
 {
@@ -109,5 +114,33 @@ namespace Valraria.Web.UI.MaxGrid
 			HasLink = hasLink;
 			CheckCanChange = checkCanChange;
 		}
+	}
+}
+
+namespace Valraria.Wireless
+{
+	/// <summary>The object types of keys (as ObjectType.GetObjectType gives them) that the Wireless calendar pages tell apart.</summary>
+	public static class SchemaTable
+	{
+		public const int CSCase = ObjectType.CsCase;
+		public const int Opportunity = ObjectType.Opportunity;
+		public const int Appointment = ObjectType.Appointment;
+		/// <summary>A user's calendar (its key is the user's).</summary>
+		public const int AppCalendar = ObjectType.User;
+	}
+
+	public static class GlobalVar
+	{
+		public const int MINUTES_IN_HOUR = 60;
+		public const int MINUTES_IN_DAY = 24 * MINUTES_IN_HOUR;
+		public const int MINUTES_IN_WEEK = 7 * MINUTES_IN_DAY;
+	}
+}
+
+namespace Valraria.Wireless.Content.Calendar
+{
+	public partial class EditAppointment
+	{
+		protected System.Web.UI.MobileControls.Panel detailsApptPanel;
 	}
 }

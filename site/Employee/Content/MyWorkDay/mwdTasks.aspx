@@ -1,9 +1,10 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="Valraria.Employee.Content.MyWorkDay.mwdTasks" %>
 <!DOCTYPE html>
 <html>
-<head runat="server"><title id="pageTitle" runat="server"></title></head>
+<head><title>My Work Day</title></head>
 <body>
-<form id="form1" runat="server">
+<form runat="server">
+<h3 id="pageTitle" runat="server"></h3>
 <input type="hidden" id="taskToComplete" runat="server" />
 <input type="hidden" id="appToComplete" runat="server" />
 <input type="hidden" id="forAllUsers" runat="server" />
@@ -14,7 +15,10 @@
 <asp:ImageButton ID="btnGoToDate" runat="server" ImageUrl="~/images/spacer.gif" />
 <asp:ImageButton ID="btnPrint" runat="server" ImageUrl="~/images/spacer.gif" />
 </asp:TableCell></asp:TableRow></asp:Table>
-<div id="tasksGridContainer" runat="server"><asp:DataGrid ID="tasksGrid" runat="server" AutoGenerateColumns="true" ShowHeader="false" /></div>
+<div id="tasksGridContainer" runat="server"><asp:DataGrid ID="tasksGrid" runat="server" AutoGenerateColumns="false" ShowHeader="false"><Columns>
+<asp:BoundColumn DataField="Icon" /><asp:BoundColumn DataField="Activities" />
+<asp:TemplateColumn><ItemTemplate><%# ((System.Data.DataRowView)Container.DataItem)[2] %></ItemTemplate></asp:TemplateColumn>
+</Columns></asp:DataGrid></div>
 </form>
 </body>
 </html>

@@ -276,7 +276,7 @@ namespace Valraria.Wireless.PanelControls.Task
 			}
 
 			// add priority items
-            Priority.DataSource = MaxData.ReadOptionList(page, optAccess, new Appointment().Priority);
+            Priority.DataSource = MaxData.ReadOptionList(page, optAccess, new Valraria.Data.Appointment().Priority);
             Priority.DataValueField = "FieldValue";
             Priority.DataTextField = "DisplayValue";
             Priority.DataBind();
