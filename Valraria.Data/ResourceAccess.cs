@@ -5,7 +5,7 @@ namespace Valraria.Data
 	[Serializable]
 	public class LocationList : MxList<AppMember> { }
 
-	public partial class ResourceAccess : MxAccess
+	public partial class ResourceAccess : MxAbAccess
 	{
 		public ResourceAccess(string loginString) : base(loginString) { }
 	}

@@ -37,7 +37,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             // Only MxException is caught here; any other exception propagates as a SOAP fault,
             // leaving errMsg unset.
             result = false;
-            errMsg = new ValrariaWebServiceData.ErrorMessage();
+            errMsg = new ErrorMessage();
             errMsg.Detail = exMx.ErrorDetail;
             errMsg.Message = exMx.ErrorMessage;
         }

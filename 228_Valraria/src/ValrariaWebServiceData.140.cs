@@ -7,8 +7,6 @@ using Valraria.Data;
 using System.Xml.Serialization;
 
 
-[WebService(Namespace = "Valraria.WebService.Data")]
-[WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
 
 
 public partial class ValrariaWebServiceData : System.Web.Services.WebService

@@ -7,8 +7,6 @@ using Valraria.Data;
 /// <summary>
 /// data web service
 /// </summary>
-[WebService(Namespace = "Valraria.WebService.Data")]
-[WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
 public partial class ValrariaWebServiceData : System.Web.Services.WebService
 {
     /// <summary>

@@ -4,8 +4,6 @@ using System.Web.Services.Protocols;
 using Valraria.Data;
 using System.Xml.Serialization;
 
-[WebService(Namespace = "Valraria.WebService.Data")]
-[WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
 public partial class ValrariaWebServiceData : System.Web.Services.WebService {
     /// <summary>
     /// Every web method here follows one pattern: success is the return value, the setting comes

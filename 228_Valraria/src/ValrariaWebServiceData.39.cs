@@ -225,9 +225,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
                         pTask.DateTime.Value = ValrariaTask.DateTime.Value;
                         // The date and time patterns come from static MxDateTime members, not from
                         // the task. Every date field therefore gets the same patterns.
-                        pTask.DateTime.MxTimePattern = MxDateTime.MxTimePattern;
-                        pTask.DateTime.MxDatePattern = MxDateTime.MxDatePattern;
-                        pTask.DateTime.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+                        pTask.DateTime.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+                        pTask.DateTime.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+                        pTask.DateTime.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
                         pTask.DateTime.Key = ValrariaTask.DateTime.Key;
                         pTask.DateTime.OptionListDefined = ValrariaTask.DateTime.OptionListDefined;
                         pTask.DateTime.OptionListExclusive = ValrariaTask.DateTime.OptionListExclusive;
@@ -285,9 +285,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
                         pTask.LeadDateTime.TimeValue = ValrariaTask.LeadDateTime.TimeValue;
                         pTask.LeadDateTime.DateValue = ValrariaTask.LeadDateTime.DateValue;
                         pTask.LeadDateTime.Value = ValrariaTask.LeadDateTime.Value;
-                        pTask.LeadDateTime.MxTimePattern = MxDateTime.MxTimePattern;
-                        pTask.LeadDateTime.MxDatePattern = MxDateTime.MxDatePattern;
-                        pTask.LeadDateTime.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+                        pTask.LeadDateTime.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+                        pTask.LeadDateTime.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+                        pTask.LeadDateTime.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
                         pTask.LeadDateTime.Key = ValrariaTask.LeadDateTime.Key;
                         pTask.LeadDateTime.OptionListDefined = ValrariaTask.LeadDateTime.OptionListDefined;
                         pTask.LeadDateTime.OptionListExclusive = ValrariaTask.LeadDateTime.OptionListExclusive;
@@ -302,9 +302,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
                         pTask.SnoozeEndDateTime.TimeValue = ValrariaTask.SnoozeEndDateTime.TimeValue;
                         pTask.SnoozeEndDateTime.DateValue = ValrariaTask.SnoozeEndDateTime.DateValue;
                         pTask.SnoozeEndDateTime.Value = ValrariaTask.SnoozeEndDateTime.Value;
-                        pTask.SnoozeEndDateTime.MxTimePattern = MxDateTime.MxTimePattern;
-                        pTask.SnoozeEndDateTime.MxDatePattern = MxDateTime.MxDatePattern;
-                        pTask.SnoozeEndDateTime.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+                        pTask.SnoozeEndDateTime.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+                        pTask.SnoozeEndDateTime.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+                        pTask.SnoozeEndDateTime.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
                         pTask.SnoozeEndDateTime.Key = ValrariaTask.SnoozeEndDateTime.Key;
                         pTask.SnoozeEndDateTime.OptionListDefined = ValrariaTask.SnoozeEndDateTime.OptionListDefined;
                         pTask.SnoozeEndDateTime.OptionListExclusive = ValrariaTask.SnoozeEndDateTime.OptionListExclusive;
@@ -401,9 +401,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
                         pTask.CreationDate.TimeValue = ValrariaTask.CreationDate.TimeValue;
                         pTask.CreationDate.DateValue = ValrariaTask.CreationDate.DateValue;
                         pTask.CreationDate.Value = ValrariaTask.CreationDate.Value;
-                        pTask.CreationDate.MxTimePattern = MxDateTime.MxTimePattern;
-                        pTask.CreationDate.MxDatePattern = MxDateTime.MxDatePattern;
-                        pTask.CreationDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+                        pTask.CreationDate.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+                        pTask.CreationDate.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+                        pTask.CreationDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
                         pTask.CreationDate.Key = ValrariaTask.CreationDate.Key;
                         pTask.CreationDate.OptionListDefined = ValrariaTask.CreationDate.OptionListDefined;
                         pTask.CreationDate.OptionListExclusive = ValrariaTask.CreationDate.OptionListExclusive;

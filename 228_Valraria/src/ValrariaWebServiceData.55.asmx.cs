@@ -9,8 +9,6 @@ using Valraria.Data;
 /// <summary>
 /// Valraria - Data Web Service
 /// </summary>
-[WebServiceBinding( ConformsTo = WsiProfiles.BasicProfile1_1 )]
-[WebService( Namespace = "Valraria.WebService.Data" )]
 public partial class ValrariaWebServiceData : System.Web.Services.WebService
 {
     // new task session connect

@@ -2,7 +2,7 @@ using System;
 
 namespace Valraria.Data
 {
-	public class Task : MxAbObject
+	public partial class Task : MxAbObject
 	{
 	    public  MxBoolean Timeless = new MxBoolean();
 	    public  MxInteger RecordId = new MxInteger();

@@ -125,6 +125,72 @@ namespace Valraria.Data
 		}
 	}
 
+	public partial class MxSearchString
+	{
+		/// <summary>Stands in a search for the sales teams the logged-in user belongs to.</summary>
+		public const string AllMySalesTeamCode = "#ALLMYSALESTEAM#";
+	}
+
+	public partial class Task
+	{
+		public Task() { }
+
+		/// <summary>A new task for the record (its parent), with the contact it is with.</summary>
+		public Task(string parentKey, string parentContactKey)
+		{
+			ParentKey.Value = parentKey ?? "";
+			ParentContactKey.Value = parentContactKey ?? "";
+		}
+	}
+
+	public partial class TaskAccess
+	{
+		public void SetCarryForwardFlag(bool carryForward) { CarryForward = carryForward; }
+	}
+
+	public partial class AppointmentAccess
+	{
+		/// <summary>Whether the user's unfinished appointments are carried forward to today (the user's setting).</summary>
+		public bool CarryForward
+		{
+			get { return UserSetting("CarryForwardAppointments") == "1"; }
+			set { SaveSettingString(UserKey, "CarryForwardAppointments", value ? "1" : "0"); }
+		}
+
+		/// <summary>The name of the time zone that logged activities are shown in (the setting the tasks keep).</summary>
+		public string LoggingTimeZoneDisplay { get { return UserSetting("LoggingTimeZoneDisplay"); } }
+
+		/// <summary>
+		/// Books an appointment at the time (MX date) for the users (the login's user when none), with the entries,
+		/// the location (a location's key or its name as text) and the resources; gives back its key.
+		/// </summary>
+		public string QuickInsert(string dateTime, int durationMinutes, string subject, ArrayList userKeyList, ArrayList abEntryKeyList, string locationKeyOrString,
+			ArrayList resourceKeyList, ArrayList productKeyList, ArrayList categoryKeyList, string description, bool isPrivate, bool isCompleted, string priority,
+			int icon, int alarmLeadMinutes, int notificationLeadMinutes)
+		{
+			DateTime start;
+			if (!TryDate(dateTime, out start)) throw new MxValidationException("The appointment has no start.");
+			Appointment a = new Appointment();
+			a.DateTime.Value = MxDate(start);
+			a.EndDateTime.Value = MxDate(start.AddMinutes(durationMinutes));
+			a.Text.Value = string.IsNullOrEmpty(description) ? subject ?? "" : (subject ?? "") + "\r\n" + description;
+			if (userKeyList != null) foreach (string key in userKeyList) a.Users.Add(new AppMember(key));
+			if (abEntryKeyList != null) a.AbEntryKeys.AddRange(abEntryKeyList);
+			if (!string.IsNullOrEmpty(locationKeyOrString)) a.Locations.Add(locationKeyOrString);
+			if (resourceKeyList != null) foreach (string key in resourceKeyList) a.Resources.Add(new AppMember(key));
+			a.Private.Value = isPrivate ? 1 : 0;
+			a.Completed.Value = isCompleted ? 1 : 0;
+			a.Priority.Value = priority ?? "";
+			a.IconType.Value = icon;
+			a.Alarm.Value = alarmLeadMinutes > 0 ? 1 : 0;
+			a.LeadMinutes.Value = alarmLeadMinutes;
+			a.Email.Value = notificationLeadMinutes > 0 ? 1 : 0;
+			a.LeadEmailMinutes.Value = notificationLeadMinutes;
+			Insert(a);
+			return a.Key;
+		}
+	}
+
 	public partial class ActionPlan
 	{
 		/// <summary>The user key that stands in a plan template for whoever the plan is scheduled for (the current user then).</summary>

@@ -209,9 +209,9 @@ namespace Valraria.WebService.Data
                 pNewsItem.ReleaseDate.TimeValue = newsitem.ReleaseDate.TimeValue;
                 pNewsItem.ReleaseDate.DateValue = newsitem.ReleaseDate.DateValue;
                 pNewsItem.ReleaseDate.Value = newsitem.ReleaseDate.Value;
-                pNewsItem.ReleaseDate.MxTimePattern = MxDateTime.MxTimePattern;
-                pNewsItem.ReleaseDate.MxDatePattern = MxDateTime.MxDatePattern;
-                pNewsItem.ReleaseDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+                pNewsItem.ReleaseDate.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+                pNewsItem.ReleaseDate.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+                pNewsItem.ReleaseDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
                 pNewsItem.ReleaseDate.Key = newsitem.ReleaseDate.Key;
                 pNewsItem.ReleaseDate.OptionListDefined = newsitem.ReleaseDate.OptionListDefined;
                 pNewsItem.ReleaseDate.OptionListExclusive = newsitem.ReleaseDate.OptionListExclusive;

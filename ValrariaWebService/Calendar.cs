@@ -1,0 +1,2 @@
+namespace Valraria.WebService.Common { }
+namespace Valraria.Data.Reports { }
