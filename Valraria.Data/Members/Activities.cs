@@ -93,12 +93,13 @@ namespace Valraria.Data
 		}
 
 		/// <summary>
-		/// Readies a read appointment for the lists: its date split, its owner as its member when it holds none, and
+		/// Readies a read appointment for the lists: its start and end split, its owner as its member when it holds none, and
 		/// modifiable when the login's user owns or attends it.
 		/// </summary>
 		internal void ForList(Appointment a)
 		{
 			MxDateTime.Split(a.DateTime);
+			MxDateTime.Split(a.EndDateTime);
 			if ((a.Users == null || a.Users.Length == 0) && !a.OwnerId.IsEmpty)
 			{
 				AppMember owner = new AppMember();

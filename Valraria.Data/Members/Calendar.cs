@@ -194,7 +194,7 @@ namespace Valraria.Data
 	public partial class ActionPlan
 	{
 		/// <summary>The user key that stands in a plan template for whoever the plan is scheduled for (the current user then).</summary>
-		public static string ComposeGenericCurrentUserKey() { return "User-@CURRENTUSER"; }
+		public static string ComposeGenericCurrentUserKey() { return GenericCurrentUserKey; }
 	}
 
 	public partial class UserAccess
@@ -379,7 +379,27 @@ namespace Valraria.Data
 					Appointment a;
 					if (byKey.TryGetValue(r.GetString(0), out a)) AddMember(a, r.GetString(1), r.GetString(2), r.GetString(3), r.GetString(4));
 				}
+			Dictionary<string, string> names = new Dictionary<string, string>();
+			foreach (Appointment a in all) Name(a, names);
 			return all;
+		}
+
+		/// <summary>Gives the appointment's members the names of their users, resources and locations (a location typed as text is its name).</summary>
+		private void Name(Appointment a, Dictionary<string, string> names)
+		{
+			foreach (AppMemberList list in new AppMemberList[] { a.Users, a.Resources, a.Locations })
+				foreach (AppMember m in list)
+				{
+					string name;
+					if (!names.TryGetValue(m.Key, out name))
+					{
+						User u = m.Key.StartsWith("User-") ? Store.Read<User>(m.Key) : null;
+						Resource res = u == null ? Store.Read<Resource>(m.Key) : null;
+						name = u != null ? OptionAccess.UserDisplayName(u) : res != null ? res.Name.Value : m.Key;
+						names[m.Key] = name;
+					}
+					m.DisplayName = name;
+				}
 		}
 
 		private static AppMemberList MemberList(Appointment a, string kind)
@@ -422,6 +442,7 @@ namespace Valraria.Data
 				using (Mono.Data.Sqlite.SqliteDataReader r = cmd.ExecuteReader())
 					while (r.Read()) AddMember(a, r.GetString(0), r.GetString(1), r.GetString(2), r.GetString(3));
 			}
+			Name(a, new Dictionary<string, string>());
 		}
 
 		private void SaveMembers(Appointment a)

@@ -1,9 +1,17 @@
+extern alias webservice;
 using System;
 using System.Collections;
+using System.IO;
+using System.Web;
+using System.Web.SessionState;
+using System.Web.UI;
 using System.Data;
 using System.Globalization;
 using Valraria.Data;
 using Xunit;
+using Service = webservice::ValrariaWebServiceData;
+using ErrorMessage = webservice::ErrorMessage;
+using WebOption = webservice::Option;
 
 namespace Valraria.Tests
 {
@@ -29,7 +37,11 @@ namespace Valraria.Tests
 			appointments = master.CreateAppointmentAccess(login);
 		}
 
-		public void Dispose() { folder.Dispose(); }
+		public void Dispose()
+		{
+			HttpContext.Current = null;
+			folder.Dispose();
+		}
 
 		private static string At(DateTime d) { return d.ToString(MxDateTime.MxDateTimePattern, CultureInfo.InvariantCulture); }
 
@@ -141,6 +153,47 @@ namespace Valraria.Tests
 			AppointmentList list = appointments.ReadListForMyWorkDay(Me, "1900-01-01", DateTime.Today.ToString("yyyy-MM-dd"), true, 0);
 			Assert.Single(list);
 			Assert.Equal("Open", list[0].Text.Value);
+		}
+
+		[Fact]
+		public void ABookingThatOverlapsAnAttendeesAppointmentIsReportedAsAConflict()
+		{
+			appointments.Insert(Book("Review", new DateTime(2026, 3, 2, 10, 0, 0), 60, Me, anna));
+			if (AppDomain.CurrentDomain.GetData(".appVPath") == null)
+			{
+				AppDomain.CurrentDomain.SetData(".appVPath", "/Employee");
+				AppDomain.CurrentDomain.SetData(".appPath", AppDomain.CurrentDomain.BaseDirectory);
+			}
+			HttpContext context = new HttpContext(new HttpRequest("calendardataprovider.aspx", "http://localhost/Employee/Content/Calendar/calendardataprovider.aspx", ""), new HttpResponse(new StringWriter()));
+			SessionStateUtility.AddHttpSessionStateToContext(context, new HttpSessionStateContainer("cal", new SessionStateItemCollection(), new HttpStaticObjectsCollection(), 20, true, HttpCookieMode.UseCookies, SessionStateMode.InProc, false));
+			HttpContext.Current = context;
+			Page page = new Page();
+			context.Handler = page;
+			Appointment other = Book("Lunch", new DateTime(2026, 3, 2, 10, 30, 0), 60, anna);
+			AppMemberList attendees = new AppMemberList();
+			attendees.Add(Member(anna));
+			Valraria.Employee.ConflictCheck check = new Valraria.Employee.ConflictCheck();
+			check.PrepareCheckForAppointments(page, master.CreateUserAccess(login), appointments, master.CreateTaskAccess(login), other, attendees, Me, "");
+
+			Assert.True(check.IsThereAConflict(new DateTime(2026, 3, 2, 10, 30, 0), new DateTime(2026, 3, 2, 11, 30, 0)));
+			Assert.Single(check.ConflictGroups);
+			Assert.False(check.IsThereAConflict(new DateTime(2026, 3, 2, 14, 0, 0), new DateTime(2026, 3, 2, 15, 0, 0)));
+		}
+
+		[Fact]
+		public void TheDataWebServiceBooksAnAppointmentAndReadsTheHolidays()
+		{
+			ErrorMessage error = null;
+			string key = null;
+			Assert.True(WebServiceTests.InRequest(() => new Service().AppointmentAccessQuickInsert(login, "2026-03-02 09:00:00", 30, "Call", new ArrayList { anna }, new ArrayList(), "Room 1",
+				new ArrayList(), new ArrayList(), new ArrayList(), "", false, false, "", 0, 0, 0, ref key, out error)));
+			Assert.Equal("Room 1", (string)appointments.ReadListSpecial(key, "", "", "", "", false, 0)[0].Locations[0]);
+			Assert.Equal(anna, appointments.ReadListSpecial(key, "", "", "", "", false, 0)[0].OwnerId.Value);
+
+			new AbStore(Path.Combine(folder.Path, "sales.db")).Save(new Option(AppointmentAccess.HolidayOptionListId, "New Year", "9999-01-01"));
+			WebOption[] holidays = null;
+			Assert.True(WebServiceTests.InRequest(() => new Service().AppointmentAccessGetHolidays(login, "2026-12-01", "2027-01-31", ref holidays, out error)));
+			Assert.Equal("New Year", holidays[0].DisplayValue);
 		}
 	}
 }
