@@ -13,6 +13,7 @@ namespace Valraria.External
 
 
     public partial class MaxData : Valraria.Web.UI.MaxPage
+    public class MaxData : System.Web.UI.Page
     {
       
 
