@@ -221,7 +221,7 @@ namespace Valraria.Wireless.Content.Documents {
             this.Trace.Warn("PageLoad started...");
             // Access is checked before anything reads the session or query string, so later steps
             // run only after CheckAccess returns.
-            Valraria.Wireless.Security.SessionManagement.CheckAccess(this);
+            Valraria.Wireless.SessionManagement.CheckAccess(this);
             // Substitutions are cleared before this page registers its own back link, so the entry
             // set next is not affected by a previous page.
             Valraria.Wireless.BackLinkManagement.ClearSubst(this);
@@ -283,8 +283,8 @@ namespace Valraria.Wireless.Content.Documents {
         /// DisplayTombstone
         /// </summary>
         private void DisplayTombstone() {
-            Valraria.Data.AddressBookMaster abMaster = Valraria.Wireless.Security.SessionManagement.ABMaster(this);
-            string login = Valraria.Wireless.Security.SessionManagement.LoginString(this);
+            Valraria.Data.AddressBookMaster abMaster = Valraria.Wireless.SessionManagement.ABMaster(this);
+            string login = Valraria.Wireless.SessionManagement.LoginString(this);
             // Document access is tied to the current login, so getDocumentByKey looks up documents
             // through this user's access object.
             eAccess = abMaster.CreateDocumentAccess(login);
@@ -313,12 +313,12 @@ namespace Valraria.Wireless.Content.Documents {
         /// </summary>
         private void DisplayDocument() {
             Valraria.Data.Document currDoc = CurrentEntry;
-            Valraria.Data.AddressBookMaster abMaster = Valraria.Wireless.Security.SessionManagement.ABMaster(this);
-            string login = Valraria.Wireless.Security.SessionManagement.LoginString(this);
+            Valraria.Data.AddressBookMaster abMaster = Valraria.Wireless.SessionManagement.ABMaster(this);
+            string login = Valraria.Wireless.SessionManagement.LoginString(this);
             abMaster.CreateUserAccess(login);
             // The title joins the localized prefix with the parent's name kept in session under
             // "__doc_parentname"; the prefix must carry its own trailing space if one is wanted.
-            this.Title = (m_StrMgr.GetString(-1, "GEN_DOC_FOR") + Valraria.Wireless.Security.SessionManagement.GetSessionString(this, "__doc_parentname"));
+            this.Title = (m_StrMgr.GetString(-1, "GEN_DOC_FOR") + Valraria.Wireless.SessionManagement.GetSessionString(this, "__doc_parentname"));
             this.docDet.DisplayTitle(this.Title);
             this.docDet.DisplayField(m_StrMgr.GetString(-1, "FLD_DOC_NAME"), currDoc.Description);
             // Date and time are both taken from the same DateTime value and formatted separately

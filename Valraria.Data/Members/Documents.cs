@@ -6,6 +6,40 @@ using System.Text;
 
 namespace Valraria.Data
 {
+	/// <summary>The kinds of a record's document (its Type); nothing in the pages sets another than a file's.</summary>
+	public enum DocumentTypes : int
+	{
+		File = 0,
+		Email = 3,
+		URL = 4
+	}
+
+	public abstract partial class MxAccess
+	{
+		/// <summary>
+		/// At most max records (all when 0) that meet the search; a KEY term (or the field KEY) names the record or
+		/// the record it belongs to, so KEY(entry key) gives the entry's notes or documents.
+		/// </summary>
+		protected TList ReadRecords<T, TList>(string search, int max, Func<T, string> parentOf) where T : MxObject, new() where TList : MxList<T>, new()
+		{
+			TList list = new TList();
+			foreach (T record in Store.ReadAll<T>())
+			{
+				if (max > 0 && list.Count >= max) break;
+				System.Collections.Generic.IDictionary<string, string> values = AbStore.Values(record);
+				Document doc = record as Document;
+				if (doc != null && !values.ContainsKey("Name")) values["Name"] = doc.Description.Value ?? "";
+				foreach (string key in new string[] { record.Key, parentOf(record) })
+				{
+					if (string.IsNullOrEmpty(key)) continue;
+					values["Key"] = key;
+					if (MxSearchString.Matches(search, key, values, InFavoriteList)) { list.Add(record); break; }
+				}
+			}
+			return list;
+		}
+	}
+
 	[Serializable]
 	public class CompanyLibInfoList : MxList<CompanyLibInfo> { }
 
@@ -31,7 +65,10 @@ namespace Valraria.Data
 
 	public partial class NoteAccess
 	{
-		public NoteList ReadList(string search, int max) { return ReadObjects<Note, NoteList>(search, max); }
+		public NoteList ReadList(string search, int max) { return ReadRecords<Note, NoteList>(search, max, n => n.ParentKey.Value); }
+
+		public DefaultNote ReadDefaultCSCaseNoteText(string userKey) { return ReadDefaultNoteText("CSCase", userKey); }
+		public DefaultNote ReadDefaultAbEntryNoteText(string userKey) { return ReadDefaultNoteText("AbEntry", userKey); }
 
 		/// <summary>The number of notes of the record.</summary>
 		public int ReadNoteCount(string parentKey)
@@ -169,6 +206,35 @@ namespace Valraria.Data
 
 		/// <summary>The dashboards: the library documents of the category "Dashboard".</summary>
 		public OptionList ReadDashboardList() { return ReadListOfCategory("Dashboard"); }
+
+		/// <summary>
+		/// The company library's documents that meet the search, in the folder and the folders beneath it (the whole
+		/// library when folderKey is empty), by key with their names.
+		/// </summary>
+		public Hashtable ReadCompanyLibrarySearchHash(string search, string folderKey)
+		{
+			Hashtable result = new Hashtable();
+			foreach (CompanyLibDocInfo d in Store.ReadAll<CompanyLibDocInfo>())
+			{
+				if (!string.IsNullOrEmpty(folderKey) && !InFolder(d.ParentFolder, folderKey)) continue;
+				System.Collections.Generic.IDictionary<string, string> values = AbStore.Values(d);
+				values["LastModifyDate"] = d.LastAccessDate.IsNull ? d.CreationDate.Text : d.LastAccessDate.Text;
+				if (MxSearchString.Matches(search, d.Key, values, InFavoriteList)) result[d.Key] = d.Name.Value;
+			}
+			return result;
+		}
+
+		/// <summary>Whether the folder is the given one or lies beneath it.</summary>
+		private bool InFolder(string folder, string ancestor)
+		{
+			for (int depth = 0; !string.IsNullOrEmpty(folder) && depth < 100; depth++)
+			{
+				if (folder == ancestor) return true;
+				CompanyLibFolderInfo f = Store.Read<CompanyLibFolderInfo>(folder);
+				folder = f == null ? null : f.ParentFolder;
+			}
+			return false;
+		}
 
 		/// <summary>The folder and the folders above it, the folder first and the top one last, as options (name, key).</summary>
 		public OptionList GetParentFolderList(string folderKey)
@@ -333,5 +399,10 @@ namespace Valraria.Data
 			}
 			throw new MxRecordNotFoundException("The entry has no customer portal login.");
 		}
+	}
+
+	public partial class GroupAccess
+	{
+		public Group GetGroup(string groupKey) { return ReadObject<Group>(groupKey); }
 	}
 }

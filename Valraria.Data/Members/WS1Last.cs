@@ -25,7 +25,7 @@ namespace Valraria.Data
 	public partial class DocumentAccess
 	{
 		/// <summary>At most max documents that match the search string (all when max is 0 or less).</summary>
-		public DocumentList ReadList(string search, int max) { return ReadObjects<Document, DocumentList>(search, max); }
+		public DocumentList ReadList(string search, int max) { return ReadRecords<Document, DocumentList>(search, max, d => d.ParentKey); }
 	}
 
 	public partial class SearchCatalogAccess

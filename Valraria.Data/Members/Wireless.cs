@@ -7,12 +7,12 @@ namespace Valraria.Data
 
 	public partial class NoteAccess
 	{
-		public NoteList ReadList(string search) { return ReadObjects<Note, NoteList>(search); }
+		public NoteList ReadList(string search) { return ReadRecords<Note, NoteList>(search, 0, n => n.ParentKey.Value); }
 	}
 
 	public partial class DocumentAccess
 	{
-		public DocumentList ReadList(string search) { return ReadObjects<Document, DocumentList>(search); }
+		public DocumentList ReadList(string search) { return ReadRecords<Document, DocumentList>(search, 0, d => d.ParentKey); }
 	}
 
 	public partial class AddressBookMaster

@@ -10,6 +10,13 @@ namespace Valraria.Wireless
 			return AND(AND(a, b), c);
 		}
 
+		public static string AND(params string[] terms)
+		{
+			string result = "";
+			foreach (string term in terms) result = AND(result, term);
+			return result;
+		}
+
 		public static string OR(string a, string b, string c)
 		{
 			return OR(OR(a, b), c);

@@ -1,7 +1,6 @@
 using System.Web.UI.MobileControls;
 using System.Web.UI;
 
-using Utility;
 
 namespace Valraria.Wireless.PanelControls.Notes
 {
