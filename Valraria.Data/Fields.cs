@@ -149,7 +149,7 @@ namespace Valraria.Data
 		public string Value
 		{
 			get { return val; }
-			set { val = value ?? ""; isNull = string.IsNullOrEmpty(value); }
+			set { val = value ?? ""; isNull = string.IsNullOrEmpty(value); Split(this); }
 		}
 		public override string Text { get { return val; } set { Value = value; } }
 		public override void SetNull() { base.SetNull(); val = ""; }
