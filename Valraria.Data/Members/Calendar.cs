@@ -27,11 +27,12 @@ namespace Valraria.Data
 		public const int LocationType = -3;
 	}
 
-	/// <summary>The object types as the conflict check names them.</summary>
+	/// <summary>The object types as the conflict check and the quotas page name them.</summary>
 	public static class MxObjType
 	{
 		public const int MX_OBJ_APPOINTMENT = 8;
 		public const int MX_OBJ_TASK = 9;
+		public const int MX_OBJ_QUOTA_SUM = 23;
 	}
 
 	/// <summary>The record types that a new key is taken for.</summary>
@@ -55,6 +56,13 @@ namespace Valraria.Data
 		Weekly = 1,
 		Monthly = 2,
 		Agenda = 3
+	}
+
+
+	public partial class ActionPlan
+	{
+		/// <summary>The user key that stands in a plan template for whoever the plan is scheduled for (the current user then).</summary>
+		public static string ComposeGenericCurrentUserKey() { return "User-@CURRENTUSER"; }
 	}
 
 	public partial class UserAccess
@@ -298,6 +306,29 @@ namespace Valraria.Data
 			return list;
 		}
 
+		/// <summary>
+		/// My work day's appointments of the user between the dates (MX dates), at most limit (all when 0 or less); with
+		/// carryForward only the unfinished ones.
+		/// </summary>
+		public AppointmentList ReadListForMyWorkDay(string userKey, string from, string until, bool carryForward, int limit)
+		{
+			AppointmentList list = new AppointmentList();
+			foreach (Appointment a in ReadListSpecial("", userKey, "", from, until, carryForward, 0))
+				if (limit <= 0 || list.Count < limit) list.Add(a);
+			return list;
+		}
+
+		/// <summary>Marks the appointment done or not done (its alarm goes off when done), with forAllOccurrences all of its recurring set.</summary>
+		public void MarkCompleteFull(string key, bool forAllOccurrences, bool complete)
+		{
+			foreach (Appointment a in Affected(ReadObject<Appointment>(key), false, forAllOccurrences))
+			{
+				a.Completed.Value = complete ? 1 : 0;
+				if (complete) a.Alarm.Value = 0;
+				SaveObject(a);
+			}
+		}
+
 		/// <summary>The starts of the occurrences of a recurring appointment (its own start alone when it does not recur).</summary>
 		private static List<DateTime> Occurrences(Appointment a, DateTime first)
 		{
@@ -488,14 +519,19 @@ namespace Valraria.Data
 		/// <summary>Gives the address book the hot list's default column setup when it has no hot-list setup yet.</summary>
 		internal void EnsureDefaultTaskSetup()
 		{
+			EnsureDefaultSetup("Task", DefaultHotlistSetupName, new string[,] { { "Done", "{H.COMPLETED}", "6" }, { "Date", "{H.DATETIME}", "24" }, { "Activity", "{H.TEXT}", "60" }, { "Priority", "{H.PRIORITY}", "10" } });
+		}
+
+		/// <summary>Gives the address book a column setup of the type (the name, the columns' headers, texts and widths) when it has none of that type yet.</summary>
+		internal void EnsureDefaultSetup(string type, string name, string[,] defaults)
+		{
 			foreach (ColumnSetup s in Store.ReadAll<ColumnSetup>())
-				if (s.ColumnSetupType.Value == "Task") return;
+				if (s.ColumnSetupType.Value == type) return;
 			ColumnSetup setup = new ColumnSetup();
-			setup.Name.Value = DefaultHotlistSetupName;
-			setup.ColumnSetupType.Value = "Task";
+			setup.Name.Value = name;
+			setup.ColumnSetupType.Value = type;
 			Insert(setup);
 			ColumnList columns = new ColumnList();
-			string[,] defaults = { { "Done", "{H.COMPLETED}", "6" }, { "Date", "{H.DATETIME}", "24" }, { "Activity", "{H.TEXT}", "60" }, { "Priority", "{H.PRIORITY}", "10" } };
 			for (int i = 0; i < defaults.GetLength(0); i++)
 			{
 				Column c = new Column();
