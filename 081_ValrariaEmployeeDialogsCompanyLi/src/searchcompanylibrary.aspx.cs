@@ -3,7 +3,6 @@ namespace Valraria.Employee.Dialogs.CompanyLibrary
 	using System;
 	using Valraria.Administrator;
 	using Valraria.Data;
-	using Valraria.Services;
 	using Valraria.Employee.StaticClasses;
 
 	/// <summary>

@@ -8,7 +8,7 @@ using System.Web.UI.WebControls;
 using Valraria.Data;
 using Valraria.Employee;
 
-public partial class Dialogs_CompanyLibrary_MoveCompanyLibItem : Valraria.Web.MaxData, IRequiresSessionState
+public partial class Dialogs_CompanyLibrary_MoveCompanyLibItem : Valraria.Employee.MaxData, IRequiresSessionState
 {
 	private Valraria.Administrator.StrResourceMgr m_StrResMgr;
 

@@ -10,11 +10,10 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using Valraria.Administrator;
 using Valraria.Data;
-using Valraria.Web.UI.Script;
 using Valraria.Web.UI;
 using Valraria.Employee;
 
-public class Dialogs_CompanyLibrary_ModifyCompanyLibItemProp : Valraria.Web.MaxData, System.Web.SessionState.IRequiresSessionState
+public class Dialogs_CompanyLibrary_ModifyCompanyLibItemProp : Valraria.Employee.MaxData, System.Web.SessionState.IRequiresSessionState
 {
     protected HtmlTitle Title1;
     protected Label HeaderTitleLabel;

@@ -14,7 +14,7 @@ using Valraria.Administrator;
 using Microsoft.Win32;
 using System.IO;
 
-public partial class Dialogs_CompanyLibrary_AddCompanyLibItem : Valraria.Web.MaxData
+public partial class Dialogs_CompanyLibrary_AddCompanyLibItem : Valraria.Employee.MaxData
 {
     protected new System.Web.Profile.DefaultProfile Profile
     {

@@ -16,7 +16,6 @@ using Valraria.Data;
 using Valraria.Web.UI;
 using Valraria.Employee.Comparers;
 using Valraria.Administrator;
-using Valraria.Employee.Common;
 
 namespace Valraria.Employee.Content {
     public class CompanyLibrary : System.Web.UI.Page, IRequiresSessionState {

@@ -185,7 +185,9 @@ namespace Valraria.Data
 	        LinkedDocument=10,
 	        EmbededDocument=9,
 	        Note=5,
-	        Folder=0
+	        Folder=0,
+	        OLE=EmbededDocument,
+	        NOTE=Note
 	    }
 	    public enum DatabaseType : int
 	    {

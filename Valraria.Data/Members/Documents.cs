@@ -222,7 +222,7 @@ namespace Valraria.Data
 		}
 
 		/// <summary>Whether the folder is the given one or lies beneath it.</summary>
-		private bool InFolder(string folder, string ancestor)
+		internal bool InFolder(string folder, string ancestor)
 		{
 			for (int depth = 0; !string.IsNullOrEmpty(folder) && depth < 100; depth++)
 			{
@@ -284,6 +284,65 @@ namespace Valraria.Data
 
 		/// <summary>The folders and documents of the folder that meet the search string.</summary>
 		public CompanyLibInfoList ReadList(string parentFolderKey, string searchString) { return ReadItems(parentFolderKey, true, true, searchString); }
+
+		public CompanyLibDocInfo ReadDocumentInfo(string libDocKey) { return ReadObject<CompanyLibDocInfo>(libDocKey); }
+
+		/// <summary>Adds a folder within its parent folder (empty for the top); its name must be given.</summary>
+		public void Insert(CompanyLibFolderInfo folder)
+		{
+			if (folder.Name.IsEmpty) throw new MxValidationException("The folder has no name.");
+			if (!string.IsNullOrEmpty(folder.ParentFolder) && Store.Read<CompanyLibFolderInfo>(folder.ParentFolder) == null)
+				throw new MxRecordNotFoundException("The folder was not found.");
+			folder.DataType = LibraryDataType.Folder;
+			InsertObject(folder);
+		}
+
+		public void Update(CompanyLibFolderInfo folder)
+		{
+			if (folder.Name.IsEmpty) throw new MxValidationException("The folder has no name.");
+			UpdateObject(folder);
+		}
+
+		/// <summary>Adds a note to the library: a document whose content is the note's text (HTML).</summary>
+		public void Insert(CompanyLibDocInfo note, string noteText)
+		{
+			if (note.Name.IsEmpty) throw new MxValidationException("The note has no name.");
+			if (!string.IsNullOrEmpty(note.ParentFolder) && Store.Read<CompanyLibFolderInfo>(note.ParentFolder) == null)
+				throw new MxRecordNotFoundException("The folder was not found.");
+			note.DataType = LibraryDataType.Note;
+			if (note.CreationDate.IsNull) note.CreationDate.Value = DateTime.Now.ToString(MxDateTime.MxDateTimePattern);
+			if (note.Creator.IsEmpty) note.Creator.Value = UserKey;
+			InsertObject(note);
+			SaveDescription<CompanyLibDocInfo>(note.Key, noteText);
+		}
+
+		/// <summary>Puts the document or folder into the folder (empty for the top); a folder cannot go into itself or a folder beneath it.</summary>
+		public void Move(string itemKey, string parentFolderKey)
+		{
+			CompanyLibInfo item = (CompanyLibInfo)Store.Read<CompanyLibDocInfo>(itemKey ?? "") ?? Store.Read<CompanyLibFolderInfo>(itemKey ?? "");
+			if (item == null) throw new MxRecordNotFoundException("The record was not found.");
+			Move(item, parentFolderKey);
+		}
+
+		public void Move(CompanyLibInfo item, string parentFolderKey)
+		{
+			string target = parentFolderKey ?? "";
+			if (target.Length > 0 && Store.Read<CompanyLibFolderInfo>(target) == null) throw new MxRecordNotFoundException("The folder was not found.");
+			if (item is CompanyLibFolderInfo && target.Length > 0 && new DocumentAccess(LoginString).InFolder(target, item.Key))
+				throw new MxValidationException("A folder cannot be moved into itself.");
+			CompanyLibInfo stored = (CompanyLibInfo)Store.Read<CompanyLibDocInfo>(item.Key ?? "") ?? Store.Read<CompanyLibFolderInfo>(item.Key ?? "");
+			if (stored == null) throw new MxRecordNotFoundException("The record was not found.");
+			stored.ParentFolder = target;
+			item.ParentFolder = target;
+			SaveObject(stored);
+		}
+
+		public void DeleteFolder(string libFolderKey, bool recursive)
+		{
+			CompanyLibFolderInfo folder = new CompanyLibFolderInfo();
+			folder.Key = libFolderKey;
+			Delete(folder, recursive);
+		}
 
 		/// <summary>Deletes the folder; recursive deletes what it holds too, else a folder that holds anything is kept.</summary>
 		public void Delete(CompanyLibFolderInfo folder, bool recursive)
@@ -361,8 +420,4 @@ namespace Valraria.Data
 	{
 	}
 
-	public partial class GroupAccess
-	{
-		public Group GetGroup(string groupKey) { return ReadObject<Group>(groupKey); }
-	}
 }
