@@ -175,7 +175,12 @@ namespace Valraria.Data
 
 	public partial class NoteAccess
 	{
-		public void Update(Note note) { UpdateObject(note); }
+		/// <summary>Stores the note's fields; it stays with its record when the note names none.</summary>
+		public void Update(Note note)
+		{
+			if (note.ParentKey.IsEmpty) note.ParentKey.Value = ReadObject<Note>(note.Key).ParentKey.Value;
+			UpdateObject(note);
+		}
 	}
 
 	public partial class AppointmentAccess
