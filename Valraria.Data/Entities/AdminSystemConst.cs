@@ -12,6 +12,8 @@ namespace Valraria.Data
 	        Complete = 13,
 	        InProgress = 12,
 	        Pending = 11,
+	        Sending = InProgress,
+	        Suspended = SuspendedManually,
 
 	    }
 
@@ -31,7 +33,13 @@ namespace Valraria.Data
 	    {
 	        SuspendReasons=19,
 	        AbandonReasons =18,
-	        CompleteReasons= 17
+	        CompleteReasons= 17,
+	        CampaignWon = CompleteReasons,
+	        CampaignAbandoned = AbandonReasons,
+	        CampaignSuspended = SuspendReasons,
+	        Rejected = CompleteReasons,
+	        Abandoned = AbandonReasons,
+	        Paused = SuspendReasons,
 	    }
 
 	    public enum CampaignStatus:int
@@ -44,6 +52,10 @@ namespace Valraria.Data
 	        InProcess = 2,
 	        Updated = 1,
 	        New = 0,
+	        Planning = New,
+	        InProgress = InProcess,
+	        Won = Completed,
+	        Done = Completed,
 	    }
 
 	    public enum CampaignType:int
@@ -51,6 +63,15 @@ namespace Valraria.Data
 	        TraditionalCampaign = 30,
 	        OngoingAutomatedCampaign = 15,
 	        FixedDateAutomatedCampaign = 10,
+	        TYPE_TRADITIONAL = TraditionalCampaign,
+	        TYPE_ONGOING = OngoingAutomatedCampaign,
+	        TYPE_FIXED = FixedDateAutomatedCampaign,
+	        AutomatedCampaignOngoing = OngoingAutomatedCampaign,
+	        AutomatedCampaignFixedDate = FixedDateAutomatedCampaign,
+	        LifeEvent = OngoingAutomatedCampaign,
+	        CampaignMessage = OngoingAutomatedCampaign,
+	        Automatic = FixedDateAutomatedCampaign,
+	        Promotion = FixedDateAutomatedCampaign,
 	    }
 
 	    public enum ActivitySubscriberStatus:int

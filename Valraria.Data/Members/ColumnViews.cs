@@ -40,6 +40,11 @@ namespace Valraria.Data
 
 		private string Fill(string template, string key, Dictionary<string, string> values, Hashtable usersAndGroups)
 		{
+			return Fill(template, null, key, values, usersAndGroups);
+		}
+
+		private string Fill(string template, MxObject record, string key, Dictionary<string, string> values, Hashtable usersAndGroups)
+		{
 			return Merge.Replace(template ?? "", delegate (Match m)
 			{
 				string name = m.Groups[1].Value, v;
@@ -47,6 +52,7 @@ namespace Valraria.Data
 				else { UdfValue u = Udfs.FindValue(Store, key, name); v = u == null ? "" : u.Value.Value.Replace("\n", ", "); }
 				v = v ?? "";
 				if (usersAndGroups != null && usersAndGroups.ContainsKey(v)) v = Convert.ToString(usersAndGroups[v]);
+				if (OnColFieldMerging != null && record is MxAbObject) OnColFieldMerging((MxAbObject)record, m.Value, ref v);
 				return v;
 			});
 		}
@@ -72,7 +78,7 @@ namespace Valraria.Data
 				row[1] = record.GetType().Name + (entry != null && entry.LeadStatus.Value == 1 ? "_Lead" : "");
 				for (int i = 0; i < columns.Count; i++)
 				{
-					row[2 + 2 * i] = Fill(columns[i].Text.Value, record.Key, values, usersAndGroups);
+					row[2 + 2 * i] = Fill(columns[i].Text.Value, record, record.Key, values, usersAndGroups);
 					row[3 + 2 * i] = columns[i].SortText.IsEmpty ? row[2 + 2 * i] : Fill(columns[i].SortText.Value, record.Key, values, usersAndGroups);
 				}
 				table.Rows.Add(row);

@@ -168,6 +168,7 @@ namespace Valraria.Web.UI.MaxGrid
 						writer.RenderBeginTag(HtmlTextWriterTag.Input);
 						writer.RenderEndTag();
 					}
+					else if (dataProvider.ColumnSet[c].SuppressEncode) writer.Write(Convert.ToString(row[data]));
 					else writer.WriteEncodedText(Convert.ToString(row[data]));
 					writer.RenderEndTag();
 				}

@@ -1,0 +1,278 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+
+namespace Valraria.Data
+{
+	[Serializable]
+	public class CampaignReasonList : MxList<CampaignReason> { }
+
+	[Serializable]
+	public class AutoCampaignActivityList : MxList<AutoCampaignActivity> { }
+
+	[Serializable]
+	public class AutoCampaignSubscribedActivityStatusList : MxList<AutoCampaignSubscribedActivityStatus> { }
+
+	/// <summary>Called for each field that a column's text merges; may change the merged value.</summary>
+	public delegate bool ColumnSetup_FieldMergingHandler(MxAbObject record, string fieldId, ref string mergeValue);
+
+	public partial class ColumnSetupAccess
+	{
+		/// <summary>Raised for each field merged into a column's text of a view ("{M.Type}", "{C.Name}" ...).</summary>
+		public event ColumnSetup_FieldMergingHandler OnColFieldMerging;
+
+		/// <summary>The totals of the setup's columns over the campaigns of the keys, by column key (see GetAbEntryRunningTotals).</summary>
+		public Hashtable GetCampaignRunningTotals(string columnSetupKey, ArrayList keys, string cultureName)
+		{
+			if (keys == null || keys.Count == 0) return new Hashtable();
+			return Totals(columnSetupKey, ReadCampaignView(columnSetupKey, MxSearchString.MakeLIST(keys), 0, cultureName), cultureName);
+		}
+	}
+
+	public partial class CampaignAccess
+	{
+		/// <summary>The campaign reasons of the type (completion, suspension or abandon), in the order they were added.</summary>
+		public CampaignReasonList ReadCampaignReasonList(CampaignReasonType type)
+		{
+			CampaignReasonList list = new CampaignReasonList();
+			foreach (CampaignReason r in Store.ReadAll<CampaignReason>()) if (r.Type == type) list.Add(r);
+			return list;
+		}
+
+		/// <summary>The activities (e-mail, fax, print) of the automated campaign template, in the order they were added.</summary>
+		public AutoCampaignActivityList ReadAutomatedCampaignActivityList(string templateKey)
+		{
+			AutoCampaignActivityList list = new AutoCampaignActivityList();
+			foreach (AutoCampaignActivity a in AllActivities()) if (a.AutoCampaignTemplate == templateKey) list.Add(a);
+			return list;
+		}
+
+		private List<AutoCampaignActivity> AllActivities()
+		{
+			List<AutoCampaignActivity> all = new List<AutoCampaignActivity>();
+			foreach (AutoCampaignActivity a in Store.ReadAll<AutoCampaignEmailActivity>()) all.Add(a);
+			foreach (AutoCampaignActivity a in Store.ReadAll<AutoCampaignFaxActivity>()) all.Add(a);
+			foreach (AutoCampaignActivity a in Store.ReadAll<AutoCampaignPrintActivity>()) all.Add(a);
+			foreach (AutoCampaignActivity a in Store.ReadAll<AutoCampaignActivity>()) all.Add(a);
+			return all;
+		}
+
+		/// <summary>The states of the subscribers in the activities: of the campaign, of the activity, or both (null for any).</summary>
+		public AutoCampaignSubscribedActivityStatusList ReadSubscribedCampaignActivityStatusList(string campaignKey, string activityKey)
+		{
+			AutoCampaignSubscribedActivityStatusList list = new AutoCampaignSubscribedActivityStatusList();
+			foreach (AutoCampaignSubscribedActivityStatus s in Store.ReadAll<AutoCampaignSubscribedActivityStatus>())
+				if ((campaignKey == null || s.Campaign == campaignKey) && (activityKey == null || s.CampaignActivity == activityKey)) list.Add(s);
+			return list;
+		}
+
+		private string[] Recipients(string campaignKey, string activityKey, Predicate<AutoCampaignSubscribedActivityStatus> match)
+		{
+			List<string> keys = new List<string>();
+			foreach (AutoCampaignSubscribedActivityStatus s in ReadSubscribedCampaignActivityStatusList(campaignKey, activityKey))
+				if (match(s) && !keys.Contains(s.Subscriber)) keys.Add(s.Subscriber);
+			return keys.ToArray();
+		}
+
+		/// <summary>The entries that the activity (any of the campaign's when null) was run for.</summary>
+		public string[] RetrieveAllAbEntryKeys(string campaignKey, string activityKey) { return Recipients(campaignKey, activityKey, delegate (AutoCampaignSubscribedActivityStatus s) { return true; }); }
+
+		/// <summary>The entries that the activity failed to reach.</summary>
+		public string[] RetrieveUnsuccessfulAbEntryKeys(string campaignKey, string activityKey)
+		{
+			return Recipients(campaignKey, activityKey, delegate (AutoCampaignSubscribedActivityStatus s) { return s.ActivityStatus == ActivitySubscriberStatus.Failed || s.ActivityStatus == ActivitySubscriberStatus.TestFailed; });
+		}
+
+		/// <summary>The entries that opened the activity's e-mail.</summary>
+		public string[] RetrieveOpenedEmailAbEntryKeys(string campaignKey, string activityKey)
+		{
+			return Recipients(campaignKey, activityKey, delegate (AutoCampaignSubscribedActivityStatus s) { return s.NumberOfOpenedEmail.Value > 0; });
+		}
+
+		/// <summary>The entries that clicked one of the links ("ClickedLink", "ClickedLink1" ... "ClickedLink4"; any link when null).</summary>
+		public string[] RetrieveClickedThroughAbEntryKeys(string campaignKey, string activityKey, string[] links)
+		{
+			return Recipients(campaignKey, activityKey, delegate (AutoCampaignSubscribedActivityStatus s)
+			{
+				MxInteger[] counts = Clicks(s);
+				for (int i = 0; i < counts.Length; i++)
+					if (counts[i].Value > 0 && (links == null || Array.IndexOf(links, "ClickedLink" + (i == 0 ? "" : i.ToString())) >= 0)) return true;
+				return false;
+			});
+		}
+
+		/// <summary>The entries that unsubscribed through the activity's e-mail.</summary>
+		public string[] RetrieveUnsubscribedAbEntryKeys(string campaignKey, string activityKey)
+		{
+			return Recipients(campaignKey, activityKey, delegate (AutoCampaignSubscribedActivityStatus s) { return s.NumberOfUnsubscribedClicked.Value > 0; });
+		}
+
+		private static MxInteger[] Clicks(AutoCampaignSubscribedActivityStatus s)
+		{
+			return new MxInteger[] { s.NumberOfClickedLink, s.NumberOfClickedLink1, s.NumberOfClickedLink2, s.NumberOfClickedLink3, s.NumberOfClickedLink4 };
+		}
+
+		/// <summary>Subscribes the entry to the automated campaign (as a tester with test); null when it is subscribed already.</summary>
+		public AutoCampaignSubscriber AddAutoCampaignSubscriber(string campaignKey, string entryKey, bool test)
+		{
+			AutomatedCampaign campaign = ReadObject<AutomatedCampaign>(campaignKey);
+			AbEntryList entries = new AbEntryAccess(LoginString).ReadList(MxSearchString.MakeKEY(entryKey), 1);
+			if (entries.Count == 0) throw new MxRecordNotFoundException("The entry was not found.");
+			AbEntry entry = entries[0];
+			foreach (AutoCampaignSubscriber s in ReadAutoCampaignSubscriberList(campaignKey, test)) if (s.Subscriber == entryKey) return null;
+			AutoCampaignSubscriber subscriber = new AutoCampaignSubscriber();
+			subscriber.Campaign = campaign.Key;
+			subscriber.Subscriber = entryKey;
+			subscriber.SubscriberName = entry.FullName.Value;
+			subscriber.SubscriberEmail = entry.EmailAddress1.Value;
+			MxString[] phones = { entry.Phone1Description, entry.Phone2Description, entry.Phone3Description, entry.Phone4Description };
+			for (int i = 0; i < phones.Length && subscriber.SubscriberFax == null; i++)
+				if ((phones[i].Value ?? "").IndexOf("fax", StringComparison.OrdinalIgnoreCase) >= 0) subscriber.SubscriberFax = new MxString[] { entry.Phone1, entry.Phone2, entry.Phone3, entry.Phone4 }[i].Value;
+			subscriber.StartDate.Value = DateTime.Now.ToString(MxDateTime.MxDateTimePattern);
+			subscriber.Status = test ? ActivitySubscriberStatus.TestNew : ActivitySubscriberStatus.New;
+			InsertObject(subscriber);
+			Totals(campaign);
+			return subscriber;
+		}
+
+		public void AddAutoCampaignSubscribers(string campaignKey, AbEntryList entries, bool test)
+		{
+			foreach (AbEntry e in entries) AddAutoCampaignSubscriber(campaignKey, e.Key, test);
+		}
+
+		public void RemoveAutoCampaignSubscribers(string campaignKey, AbEntryList entries, bool test)
+		{
+			foreach (AbEntry e in entries)
+				foreach (AutoCampaignSubscriber s in ReadAutoCampaignSubscriberList(campaignKey, test))
+					if (s.Subscriber == e.Key) Store.Delete(typeof(AutoCampaignSubscriber), s.Key);
+			Totals(ReadObject<AutomatedCampaign>(campaignKey));
+		}
+
+		/// <summary>Runs the activities of the campaign's template for its testers (the e-mails are sent by the mail server).</summary>
+		public void RunTest(string campaignKey)
+		{
+			AutomatedCampaign campaign = ReadObject<AutomatedCampaign>(campaignKey);
+			foreach (AutoCampaignActivity act in ReadAutomatedCampaignActivityList(campaign.Template.Value)) Run(campaign, act, true);
+			campaign.TestStatus = AutomatedCampaignTestStatus.Tested;
+			SaveObject(campaign);
+		}
+
+		public void GetTestResults(string campaignKey, ref int succeeded, ref int failed)
+		{
+			succeeded = failed = 0;
+			foreach (AutoCampaignSubscribedActivityStatus s in ReadSubscribedCampaignActivityStatusList(campaignKey, null))
+				if (s.ActivityStatus == ActivitySubscriberStatus.TestComplete) succeeded++;
+				else if (s.ActivityStatus == ActivitySubscriberStatus.TestFailed) failed++;
+		}
+
+		/// <summary>Stores the activity; one set to Sending is run for the subscribers of each campaign of its template.</summary>
+		public void Update(AutoCampaignActivity activity)
+		{
+			if (activity.Name.IsEmpty) throw new MxValidationException("The activity has no name.");
+			UpdateObject(activity);
+			if (activity.Status != MarketingActivityStatus.Sending) return;
+			foreach (AutomatedCampaign campaign in Store.ReadAll<AutomatedCampaign>())
+				if (campaign.Template.Value == activity.AutoCampaignTemplate) Run(campaign, activity, false);
+		}
+
+		public void Insert(AutoCampaignActivity activity)
+		{
+			if (activity.Name.IsEmpty) throw new MxValidationException("The activity has no name.");
+			InsertObject(activity);
+		}
+
+		/// <summary>
+		/// Runs the activity for the campaign's subscribers (its testers with test) that it has not reached yet: one
+		/// state a subscriber, complete when the subscriber has an address for the activity (an e-mail or fax
+		/// address; print needs none), failed otherwise; the activity's counts and the campaign's totals follow.
+		/// </summary>
+		private void Run(AutomatedCampaign campaign, AutoCampaignActivity act, bool test)
+		{
+			AutoCampaignSubscribedActivityStatusList done = ReadSubscribedCampaignActivityStatusList(campaign.Key, act.Key);
+			foreach (AutoCampaignSubscriber sub in ReadAutoCampaignSubscriberList(campaign.Key, test))
+			{
+				if (sub.Status == ActivitySubscriberStatus.Unsubscribed) continue;
+				bool reached = false;
+				foreach (AutoCampaignSubscribedActivityStatus d in done) reached |= d.Subscriber == sub.Subscriber;
+				if (reached) continue;
+				string address = act.TypeId == MarketingPlanActivityType.Email ? sub.SubscriberEmail : act.TypeId == MarketingPlanActivityType.Fax ? sub.SubscriberFax : "-";
+				bool ok = !string.IsNullOrEmpty(address);
+				AutoCampaignSubscribedActivityStatus s = new AutoCampaignSubscribedActivityStatus();
+				s.Campaign = campaign.Key;
+				s.CampaignTemplate = act.AutoCampaignTemplate;
+				s.CampaignActivity = act.Key;
+				s.Subscriber = sub.Subscriber;
+				s.ActivityType = act.TypeId;
+				s.ActivityStatus = ok ? (test ? ActivitySubscriberStatus.TestComplete : ActivitySubscriberStatus.Complete) : (test ? ActivitySubscriberStatus.TestFailed : ActivitySubscriberStatus.Failed);
+				SaveObject(s);
+				if (test) continue;
+				if (ok) act.NumberOfSucceededSent.Value = act.NumberOfSucceededSent.Value + 1;
+				else act.NumberOfFailedSent.Value = act.NumberOfFailedSent.Value + 1;
+			}
+			if (act.StartTime.IsEmpty && !test) act.StartTime.Value = DateTime.Now.ToString(MxDateTime.MxDateTimePattern);
+			if (!test) { act.Status = MarketingActivityStatus.Complete; act.FinishTime.Value = DateTime.Now.ToString(MxDateTime.MxDateTimePattern); }
+			SaveObject(act);
+			Totals(campaign);
+		}
+
+		/// <summary>Sets the campaign's running totals from its subscribers and their states (each subscriber counted once).</summary>
+		private void Totals(AutomatedCampaign campaign)
+		{
+			campaign.TotalSubscribers.Value = ReadAutoCampaignSubscriberList(campaign.Key, false).Count;
+			campaign.TotalSent.Value = RetrieveAllAbEntryKeys(campaign.Key, null).Length - RetrieveUnsuccessfulAbEntryKeys(campaign.Key, null).Length;
+			campaign.TotalSubscribersOpenedEmails.Value = RetrieveOpenedEmailAbEntryKeys(campaign.Key, null).Length;
+			campaign.TotalSubscribersVisitedLandingPageUrl.Value = RetrieveClickedThroughAbEntryKeys(campaign.Key, null, null).Length;
+			campaign.TotalSubscribersUnsubscribed.Value = RetrieveUnsubscribedAbEntryKeys(campaign.Key, null).Length;
+			SaveObject(campaign);
+		}
+
+		/// <summary>
+		/// Records an e-mail's request (0 opened, 1 link clicked, 2 unsubscribe) of the subscriber in the activity of the
+		/// campaign (both by their numbers in the store); url is the landing page of the link (urlIndex 0 to 4).
+		/// False when the campaign, activity or subscriber is not the address book's.
+		/// </summary>
+		internal static bool RecordRequest(AbStore store, long campaignId, long activityId, string subscriberKey, int request, int urlIndex, out string url)
+		{
+			url = null;
+			string campaignKey = store.Scalar("SELECT Key FROM MxObjects WHERE rowid = @p0 AND Type = 'AutomatedCampaign'", campaignId) as string;
+			string activityKey = store.Scalar("SELECT Key FROM MxObjects WHERE rowid = @p0 AND Type LIKE 'AutoCampaign%Activity'", activityId) as string;
+			if (campaignKey == null || activityKey == null || urlIndex < 0 || urlIndex > 4) return false;
+			AutoCampaignSubscribedActivityStatus state = null;
+			foreach (AutoCampaignSubscribedActivityStatus s in store.ReadAll<AutoCampaignSubscribedActivityStatus>())
+				if (s.Campaign == campaignKey && s.CampaignActivity == activityKey && s.Subscriber == subscriberKey) state = s;
+			if (state == null) return false;
+			AutoCampaignActivity act = store.Read<AutoCampaignEmailActivity>(activityKey);
+			if (act == null) return false;
+			AutoCampaignEmailActivity mail = (AutoCampaignEmailActivity)act;
+			if (request == 0)
+			{
+				if (state.NumberOfOpenedEmail.Value == 0) act.NumberOfEmailOpened.Value = act.NumberOfEmailOpened.Value + 1;
+				state.NumberOfOpenedEmail.Value = state.NumberOfOpenedEmail.Value + 1;
+			}
+			else if (request == 1)
+			{
+				MxInteger[] clicks = Clicks(state);
+				MxInteger[] totals = { act.NumberOfEmailUrlClicked, act.NumberOfEmailUrlClicked1, act.NumberOfEmailUrlClicked2, act.NumberOfEmailUrlClicked3, act.NumberOfEmailUrlClicked4 };
+				MxString[] urls = { mail.RedirectionURL, mail.RedirectionURL1, mail.RedirectionURL2, mail.RedirectionURL3, mail.RedirectionURL4 };
+				clicks[urlIndex].Value = clicks[urlIndex].Value + 1;
+				totals[urlIndex].Value = totals[urlIndex].Value + 1;
+				url = urls[urlIndex].Value;
+			}
+			else if (request == 2)
+			{
+				if (state.NumberOfUnsubscribedClicked.Value == 0) act.NumberOfUnsubscribedClicked.Value = act.NumberOfUnsubscribedClicked.Value + 1;
+				state.NumberOfUnsubscribedClicked.Value = state.NumberOfUnsubscribedClicked.Value + 1;
+				foreach (AutoCampaignSubscriber sub in store.ReadAll<AutoCampaignSubscriber>())
+					if (sub.Campaign == campaignKey && sub.Subscriber == subscriberKey && sub.Status != ActivitySubscriberStatus.Unsubscribed)
+					{
+						sub.Status = sub.Status.ToString().StartsWith("Test") ? ActivitySubscriberStatus.TestUnsubscribed : ActivitySubscriberStatus.Unsubscribed;
+						store.Save(sub);
+					}
+			}
+			else return false;
+			store.Save(state);
+			store.Save(act);
+			return true;
+		}
+	}
+}
