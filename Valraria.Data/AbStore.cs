@@ -70,7 +70,9 @@ namespace Valraria.Data
 		public void Save(MxObject obj)
 		{
 			if (string.IsNullOrEmpty(obj.Key)) obj.Key = obj is User && !((User)obj).UserId.IsEmpty ? User.GetUserKeyFromId(((User)obj).UserId.Value) : MxKey.Make(obj.GetType(), NewKey());
-			Execute("INSERT OR REPLACE INTO MxObjects (Type, Key, Data) VALUES (@p0, @p1, @p2)", obj.GetType().Name, obj.Key, Serialize(obj));
+			// A stored object keeps its row, whose number is its sequence number.
+			if (Execute("UPDATE MxObjects SET Data = @p2 WHERE Type = @p0 AND Key = @p1", obj.GetType().Name, obj.Key, Serialize(obj)) == 0)
+				Execute("INSERT OR REPLACE INTO MxObjects (Type, Key, Data) VALUES (@p0, @p1, @p2)", obj.GetType().Name, obj.Key, Serialize(obj));
 		}
 
 		public bool Delete(Type type, string key)
@@ -146,6 +148,9 @@ namespace Valraria.Data
 					Collect(v, name + ".", values, depth + 1);
 			}
 		}
+
+		/// <summary>Gives the object to the stored values of the object from (its key excepted).</summary>
+		public static void Copy(object from, object to) { Deserialize(to, Serialize(from)); }
 
 		private static string Serialize(object obj)
 		{

@@ -147,7 +147,8 @@ namespace Campaigns
 				// A null out value casts to a null string, which the check before redirecting
 				// treats as no landing page.
 				sRedirectURL	= (string)oURL;
-				Marshal.ReleaseComObject(masHost);
+				if (Marshal.IsComObject(masHost))
+					Marshal.ReleaseComObject(masHost);
 			}
 			catch (COMException)
 			{

@@ -4,8 +4,8 @@ namespace Valraria.Data
 {
 	public partial class ActionPlan : MxAbObject
 	{
-	    public Appointment[] Appointments;
-	    public Task[] Tasks;
+	    public AppointmentList Appointments;
+	    public TaskList Tasks;
 	    public int ActivitiesCount;
 	    public bool IsTemplate;
 	    public bool SkipNonWorkDay;

@@ -31,6 +31,26 @@ namespace Valraria.Data
 
 	public partial class CampaignAccess
 	{
+		/// <summary>Stores a new campaign (traditional or automated); one without a name is refused.</summary>
+		public void Insert(Campaign campaign)
+		{
+			if (campaign.Name.IsEmpty) throw new MxValidationException("The campaign has no name.");
+			campaign.CreationDate.Value = DateTime.Now.ToString(MxDateTime.MxDateTimePattern);
+			campaign.Creator.Value = User.GetUserIdFromKey(UserKey);
+			if (campaign.Owner.IsEmpty) campaign.Owner.Value = UserKey;
+			InsertObject(campaign);
+		}
+
+		/// <summary>Stores the campaign; one without a name is refused. An automated campaign keeps its running totals.</summary>
+		public void Update(Campaign campaign)
+		{
+			if (campaign.Name.IsEmpty) throw new MxValidationException("The campaign has no name.");
+			campaign.LastModifyDate.Value = DateTime.Now.ToString(MxDateTime.MxDateTimePattern);
+			campaign.ModifiedBy.Value = User.GetUserIdFromKey(UserKey);
+			UpdateObject(campaign);
+			if (campaign is AutomatedCampaign) Totals((AutomatedCampaign)campaign);
+		}
+
 		/// <summary>The campaign reasons of the type (completion, suspension or abandon), in the order they were added.</summary>
 		public CampaignReasonList ReadCampaignReasonList(CampaignReasonType type)
 		{
@@ -273,6 +293,222 @@ namespace Valraria.Data
 			store.Save(state);
 			store.Save(act);
 			return true;
+		}
+	}
+}
+
+namespace MaAccessLib
+{
+	[System.Runtime.InteropServices.ComImport, System.Runtime.InteropServices.Guid("5F0B7C7E-2D43-4C1B-9A56-0E3C1E6A2B41"), System.Runtime.InteropServices.CoClass(typeof(MaHostClass))]
+	public partial interface MaHost
+	{
+		bool UpdateCampaignStatistics(string addressBookName, int campaignId, int activityId, string clientId, int contactNumber, int request, int urlIndex, ref object url);
+	}
+
+	public partial class MaHostClass
+	{
+		/// <summary>
+		/// Records an automated campaign e-mail's request (0 opened, 1 link clicked, 2 unsubscribe) in the address book of the
+		/// name (or database name): the campaign and the activity by their numbers, the subscribing entry by its key;
+		/// url is the landing page of a clicked link.
+		/// </summary>
+		public bool UpdateCampaignStatistics(string addressBookName, int campaignId, int activityId, string clientId, int contactNumber, int request, int urlIndex, ref object url)
+		{
+			Valraria.Data.AddressBook ab = Valraria.Data.AddressBookMaster.FindAddressBookByDatabase(addressBookName);
+			foreach (Valraria.Data.AddressBook b in Valraria.Data.AddressBookMaster.MasterStore.ReadAll<Valraria.Data.AddressBook>())
+				if (ab == null && string.Equals(b.Name.Value, addressBookName, StringComparison.OrdinalIgnoreCase)) ab = b;
+			if (ab == null) return false;
+			string landingPage;
+			bool recorded = Valraria.Data.CampaignAccess.RecordRequest(Valraria.Data.AddressBookMaster.StoreOf(ab), campaignId, activityId, clientId, request, urlIndex, out landingPage);
+			url = landingPage;
+			return recorded;
+		}
+	}
+}
+
+namespace Valraria.Data
+{
+	public partial class ActionPlan
+	{
+		public ActionPlan() { }
+
+		/// <summary>A new plan: a template with isTemplate.</summary>
+		public ActionPlan(bool isTemplate) { IsTemplate = isTemplate; }
+	}
+
+	/// <summary>
+	/// Action plans: a template holds appointments and tasks (their ParentKey the template's key) placed by their date offset
+	/// (DateOffset in DateOffsetUnit: 0 days, 1 weeks, 2 months, 3 years) and scheduled time; scheduling it for an entry
+	/// stores a plan of the entry and, from the plan's start date, its appointments and tasks (their ParentKey the plan's key).
+	/// </summary>
+	public partial class ActionPlanAccess
+	{
+		/// <summary>The template with the key, or all templates when the key is empty.</summary>
+		public ActionPlanList ReadTemplateList(string templateKey)
+		{
+			ActionPlanList list = new ActionPlanList();
+			foreach (ActionPlan plan in Store.ReadAll<ActionPlan>())
+				if (plan.IsTemplate && (string.IsNullOrEmpty(templateKey) || plan.Key == templateKey)) list.Add(plan);
+			return list;
+		}
+
+		public AppointmentList ReadTemplateAppointmentList(string planKey)
+		{
+			AppointmentList list = new AppointmentList();
+			foreach (ActionPlanAppointment a in Store.ReadAll<ActionPlanAppointment>()) if (a.ParentKey.Value == planKey) list.Add(a);
+			return list;
+		}
+
+		public TaskList ReadTemplateTaskList(string planKey)
+		{
+			TaskList list = new TaskList();
+			foreach (Task t in Store.ReadAll<Task>()) if (t.IsTemplated && t.ParentKey.Value == planKey) list.Add(t);
+			return list;
+		}
+
+		/// <summary>Stores a new template with its appointments and tasks.</summary>
+		public void Insert(ActionPlan plan)
+		{
+			Check(plan);
+			plan.IsTemplate = true;
+			plan.CreationDate.Value = DateTime.Now.ToString(MxDateTime.MxDateTimePattern);
+			plan.Creator.Value = User.GetUserIdFromKey(UserKey);
+			InsertObject(plan);
+			SaveActivities(plan);
+		}
+
+		/// <summary>Stores the template with its appointments and tasks, which replace the stored ones.</summary>
+		public void Update(ActionPlan plan)
+		{
+			Check(plan);
+			plan.LastModifyDate.Value = DateTime.Now.ToString(MxDateTime.MxDateTimePattern);
+			plan.ModifiedBy.Value = User.GetUserIdFromKey(UserKey);
+			UpdateObject(plan);
+			if (plan.Appointments == null && plan.Tasks == null) return;
+			DeleteActivities(plan.Key);
+			SaveActivities(plan);
+		}
+
+		/// <summary>Deletes the plan with its appointments and tasks.</summary>
+		public void Delete(string planKey)
+		{
+			DeleteObject<ActionPlan>(planKey);
+			DeleteActivities(planKey);
+		}
+
+		private static void Check(ActionPlan plan)
+		{
+			if (plan.Name.IsEmpty) throw new MxValidationException("The action plan has no name.");
+		}
+
+		private void DeleteActivities(string planKey)
+		{
+			foreach (Appointment a in ReadTemplateAppointmentList(planKey)) Store.Delete(typeof(ActionPlanAppointment), a.Key);
+			foreach (Task t in ReadTemplateTaskList(planKey)) Store.Delete(typeof(Task), t.Key);
+		}
+
+		private void SaveActivities(ActionPlan plan)
+		{
+			if (plan.Appointments != null)
+				foreach (Appointment a in plan.Appointments)
+				{
+					ActionPlanAppointment copy = new ActionPlanAppointment();
+					AbStore.Copy(a, copy);
+					copy.Key = null;
+					copy.IsTemplated = true;
+					copy.ParentKey.Value = plan.Key;
+					SaveObject(copy);
+					a.Key = copy.Key;
+				}
+			if (plan.Tasks != null)
+				foreach (Task t in plan.Tasks)
+				{
+					t.Key = null;
+					t.IsTemplated = true;
+					t.ParentKey.Value = plan.Key;
+					SaveObject(t);
+				}
+			plan.ActivitiesCount = (plan.Appointments == null ? 0 : plan.Appointments.Count) + (plan.Tasks == null ? 0 : plan.Tasks.Count);
+		}
+
+		/// <summary>Makes the plan a one-off plan of the user, starting today.</summary>
+		public void InitializeOneOffActionPlan(ActionPlan plan)
+		{
+			plan.IsTemplate = false;
+			plan.Owner.Value = UserKey;
+			plan.RequestedBy.Value = UserKey;
+			plan.StartDate.Value = DateTime.Today.ToString(MxDateTime.MxDateTimePattern);
+		}
+
+		/// <summary>
+		/// Schedules the plan for its entry (ParentKey, ClientKey) from its start date: a new plan of the entry with the
+		/// appointments and tasks, placed by their offsets (on a working day with SkipNonWorkDay), owned by the user.
+		/// </summary>
+		public void Schedule(ActionPlan plan, AppointmentList appointments, TaskList tasks, string userKey)
+		{
+			Check(plan);
+			DateTime start;
+			if (!MxDateTime.TryGet(plan.StartDate, out start)) throw new MxValidationException("The action plan has no start date.");
+			if (plan.ParentKey.IsEmpty) throw new MxValidationException("The action plan has no entry.");
+			ActionPlan scheduled = new ActionPlan(false);
+			AbStore.Copy(plan, scheduled);
+			scheduled.Key = null;
+			scheduled.IsTemplate = false;
+			scheduled.Owner.Value = userKey;
+			scheduled.CreationDate.Value = DateTime.Now.ToString(MxDateTime.MxDateTimePattern);
+			scheduled.Creator.Value = User.GetUserIdFromKey(UserKey);
+			scheduled.Appointments = null;
+			scheduled.Tasks = null;
+			scheduled.ActivitiesCount = (appointments == null ? 0 : appointments.Count) + (tasks == null ? 0 : tasks.Count);
+			InsertObject(scheduled);
+			plan.PlanId.Value = scheduled.Key;
+			if (appointments != null)
+				foreach (Appointment template in appointments)
+				{
+					Appointment a = new Appointment();
+					AbStore.Copy(template, a);
+					a.Key = null;
+					a.IsTemplated = false;
+					a.IsScheduledActionPlanAppointment = true;
+					a.ParentKey.Value = scheduled.Key;
+					a.OwnerId.Value = userKey;
+					a.Users = new AppMemberList();
+					DateTime day = Day(start, template.DateOffset.Value, template.DateOffsetUnit.Value, plan.SkipNonWorkDay);
+					DateTime from = At(day, template.ScheduledStartTime.Value);
+					DateTime until = At(day, template.ScheduledEndTime.Value);
+					if (until <= from) until = from.AddMinutes(template.DurationMinutes.Value > 0 ? template.DurationMinutes.Value : 60);
+					a.DateTime.Value = from.ToString(MxDateTime.MxDateTimePattern);
+					a.EndDateTime.Value = until.ToString(MxDateTime.MxDateTimePattern);
+					a.DurationMinutes.Value = (int)(until - from).TotalMinutes;
+					InsertObject(a);
+				}
+			if (tasks != null)
+				foreach (Task template in tasks)
+				{
+					Task t = new Task();
+					AbStore.Copy(template, t);
+					t.Key = null;
+					t.IsTemplated = false;
+					t.IsScheduledActionPlanTask = true;
+					t.ParentKey.Value = scheduled.Key;
+					t.Owner.Value = userKey;
+					DateTime day = Day(start, template.DateOffset.Value, template.DateOffsetUnit.Value, plan.SkipNonWorkDay);
+					t.DateTime.Value = At(day, template.ScheduledTime.Value).ToString(MxDateTime.MxDateTimePattern);
+					InsertObject(t);
+				}
+		}
+
+		private static DateTime Day(DateTime start, int offset, int unit, bool skipNonWorkDay)
+		{
+			DateTime day = unit == 1 ? start.AddDays(7 * offset) : unit == 2 ? start.AddMonths(offset) : unit == 3 ? start.AddYears(offset) : start.AddDays(offset);
+			while (skipNonWorkDay && (day.DayOfWeek == DayOfWeek.Saturday || day.DayOfWeek == DayOfWeek.Sunday)) day = day.AddDays(1);
+			return day.Date;
+		}
+
+		private static DateTime At(DateTime day, string time)
+		{
+			DateTime t;
+			return DateTime.TryParse(time, System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out t) ? day.Add(t.TimeOfDay) : day;
 		}
 	}
 }

@@ -92,7 +92,7 @@ namespace MaConfigLib
 namespace MaAccessLib
 {
 	/// <summary>The data engine's host: checks a login to an address-book database and creates its record objects.</summary>
-	public interface MaHost
+	public partial interface MaHost
 	{
 		bool CheckForLoginAccess(uint flags, string server, string userId, string password, string database, out uint status, out object passwordOrFederatedId, out object message, ref object dsn);
 		void Init(string application, string dsn, int mode, string user, string password);
@@ -101,7 +101,7 @@ namespace MaAccessLib
 		int ExecuteSQL(string sql, string loginInfo);
 	}
 
-	public class MaHostClass : MaHost
+	public partial class MaHostClass : MaHost
 	{
 		private const uint UserDisabled = 0x0200;
 		private string addressBookKey;

@@ -1,0 +1,144 @@
+using System;
+using System.Linq;
+using Valraria.Data;
+using Xunit;
+
+namespace Valraria.Tests
+{
+	[Collection("data folder")]
+	public class CampaignPagesTests : IDisposable
+	{
+		private readonly DataFolder folder = new DataFolder();
+		private readonly AddressBookMaster master;
+		private readonly string login;
+		private readonly CampaignAccess access;
+
+		public CampaignPagesTests()
+		{
+			AddressBookMaster.InitializeAddressBook("sales.db", "Sales", "sales.db", null, AddressBookMaster.MasterUserId, "SECRET", false);
+			foreach (AddressBook ab in new GlobalAccess().ReadAddressBookList()) master = new AddressBookMaster(ab.Key);
+			login = master.Login("MASTER", "SECRET");
+			access = master.CreateCampaignAccess(login);
+		}
+
+		public void Dispose() { folder.Dispose(); }
+
+		private Individual AddEntry(string first, string email)
+		{
+			Individual i = new Individual();
+			i.FirstName.Value = first;
+			i.LastName.Value = "Smith";
+			i.EmailAddress1.Value = email;
+			master.CreateAbEntryAccess(login).Insert(i);
+			return i;
+		}
+
+		/// <summary>An automated campaign with one e-mail activity, run for its two subscribers (one without an address).</summary>
+		private AutoCampaignEmailActivity RunCampaign(out AutomatedCampaign campaign, out Individual ann, out Individual bob)
+		{
+			campaign = new AutomatedCampaign();
+			campaign.Name.Value = "Spring";
+			campaign.Template.Value = "T1";
+			access.Insert(campaign);
+			AutoCampaignEmailActivity act = new AutoCampaignEmailActivity();
+			act.Name.Value = "First mail";
+			act.AutoCampaignTemplate = "T1";
+			act.TypeId = MarketingPlanActivityType.Email;
+			act.RedirectionURL1.Value = "http://example.org/offer";
+			access.Insert(act);
+			ann = AddEntry("Ann", "ann@example.org");
+			bob = AddEntry("Bob", "");
+			access.AddAutoCampaignSubscriber(campaign.Key, ann.Key, false);
+			access.AddAutoCampaignSubscriber(campaign.Key, bob.Key, false);
+			act.Status = MarketingActivityStatus.Sending;
+			access.Update(act);
+			return act;
+		}
+
+		private static long Id(AddressBookMaster master, string login, string key)
+		{
+			uint machine = 0, sequence = 0;
+			master.CreateFavoriteListAccess(login).GetDataMachineIdSequenceNumber(key, ref machine, ref sequence);
+			return sequence;
+		}
+
+		[Fact]
+		public void ActivityRunReachesTheSubscribersWithAnAddress()
+		{
+			AutomatedCampaign campaign; Individual ann, bob;
+			AutoCampaignEmailActivity act = RunCampaign(out campaign, out ann, out bob);
+
+			AutoCampaignActivity read = access.ReadAutomatedCampaignActivity(act.Key);
+			Assert.Equal(1, read.NumberOfSucceededSent.Value);
+			Assert.Equal(1, read.NumberOfFailedSent.Value);
+			Assert.Equal(new[] { bob.Key }, access.RetrieveUnsuccessfulAbEntryKeys(campaign.Key, act.Key));
+			Assert.Null(access.AddAutoCampaignSubscriber(campaign.Key, ann.Key, false));
+		}
+
+		[Fact]
+		public void RedirectRequestsAreCountedAndClicksGiveTheLandingPage()
+		{
+			AutomatedCampaign campaign; Individual ann, bob;
+			AutoCampaignEmailActivity act = RunCampaign(out campaign, out ann, out bob);
+			int campaignId = (int)Id(master, login, campaign.Key), actId = (int)Id(master, login, act.Key);
+			MaAccessLib.MaHost host = new MaAccessLib.MaHost();
+			object url = null;
+
+			Assert.True(host.UpdateCampaignStatistics("Sales", campaignId, actId, ann.Key, 0, 0, 0, ref url));
+			Assert.True(host.UpdateCampaignStatistics("Sales", campaignId, actId, ann.Key, 0, 1, 1, ref url));
+			Assert.Equal("http://example.org/offer", url);
+			Assert.True(host.UpdateCampaignStatistics("Sales", campaignId, actId, ann.Key, 0, 2, 0, ref url));
+			Assert.False(host.UpdateCampaignStatistics("Sales", campaignId, actId, "nobody", 0, 0, 0, ref url));
+
+			AutoCampaignActivity read = access.ReadAutomatedCampaignActivity(act.Key);
+			Assert.Equal(1, read.NumberOfEmailOpened.Value);
+			Assert.Equal(1, read.NumberOfEmailUrlClicked1.Value);
+			Assert.Equal(1, read.NumberOfUnsubscribedClicked.Value);
+			Assert.Equal(new[] { ann.Key }, access.RetrieveClickedThroughAbEntryKeys(campaign.Key, act.Key, new[] { "ClickedLink1" }));
+			Assert.Empty(access.RetrieveClickedThroughAbEntryKeys(campaign.Key, act.Key, new[] { "ClickedLink" }));
+			Assert.Equal(ActivitySubscriberStatus.Unsubscribed, access.ReadAutoCampaignSubscriberList(campaign.Key, false)[0].Status);
+		}
+
+		[Fact]
+		public void CampaignWithoutNameIsRefused()
+		{
+			Assert.Throws<MxValidationException>(() => access.Insert(new Campaign()));
+		}
+
+		[Fact]
+		public void ScheduledTemplateGivesTheEntryItsTasksAndAppointments()
+		{
+			ActionPlanAccess plans = master.CreateActionPlanAccess(login);
+			ActionPlan template = new ActionPlan(true);
+			template.Name.Value = "Follow-up";
+			template.Appointments = new AppointmentList();
+			ActionPlanAppointment meeting = new ActionPlanAppointment();
+			meeting.Text.Value = "Meeting";
+			meeting.DateOffset.Value = 2;
+			meeting.ScheduledStartTime.Value = "10:00";
+			meeting.ScheduledEndTime.Value = "11:00";
+			template.Appointments.Add(meeting);
+			template.Tasks = new TaskList();
+			Task call = new Task();
+			call.Text.Value = "Call";
+			call.DateOffset.Value = 1;
+			call.DateOffsetUnit.Value = 1;
+			template.Tasks.Add(call);
+			plans.Insert(template);
+			Individual ann = AddEntry("Ann", "ann@example.org");
+
+			ActionPlan plan = plans.ReadTemplateList(template.Key)[0];
+			plan.StartDate.Value = "2026-03-02 00:00:00";
+			plan.ParentKey.Value = plan.ClientKey.Value = ann.Key;
+			plans.Schedule(plan, plans.ReadTemplateAppointmentList(template.Key), plans.ReadTemplateTaskList(template.Key), master.CreateUserAccess(login).ReadLoggedInUser().Key);
+
+			ActionPlanList scheduled = plans.ReadList(ann.Key);
+			Assert.Single(scheduled);
+			AppointmentList appointments = master.CreateAppointmentAccess(login).ReadListSpecial(null, null, null, scheduled[0].Key, null, null, false, 0);
+			Assert.Equal("2026-03-04 10:00:00", Assert.Single(appointments.Cast<Appointment>()).DateTime.Value);
+			TaskList tasks = master.CreateTaskAccess(login).ReadList(null, scheduled[0].Key, 0);
+			Assert.Equal("2026-03-09 00:00:00", Assert.Single(tasks.Cast<Task>()).DateTime.Value);
+			Assert.Single(plans.ReadTemplateList(""));
+		}
+	}
+}
