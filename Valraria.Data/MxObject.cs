@@ -32,6 +32,7 @@ namespace Valraria.Data
 		public void AddRange(ICollection items) { InnerList.AddRange(items); }
 		public void Insert(int index, T item) { InnerList.Insert(index, item); }
 		public void Remove(T item) { InnerList.Remove(item); }
+		public void Remove(int index) { InnerList.RemoveAt(index); }
 		public bool Contains(T item) { return InnerList.Contains(item); }
 		public int IndexOf(T item) { return InnerList.IndexOf(item); }
 		public void Sort() { InnerList.Sort(); }

@@ -110,7 +110,7 @@ public class Dialogs_ActionPlan_ScheduleActionPlan : Page
 	private ActionPlanList apList;
 	private AbEntryAccess abAccess;
 	private DetailFieldAccess dfAccess;
-	private UserAccess uAccess;
+	private Valraria.Data.UserAccess uAccess;
 
 	private enum DialogMode
 	{
@@ -1080,7 +1080,7 @@ public class Dialogs_ActionPlan_ScheduleActionPlan : Page
 	}
 
 	private string CheckTaskAccess(string specialCurrentUserKey, string taskOwnerKey, string selectedUserKey, string currLoggedinUserKey,
-	                               UserAccess uAccess, ref string userName)
+	                               Valraria.Data.UserAccess uAccess, ref string userName)
 	{
 		GroupAccess groupAccess = ((AddressBookMaster) Session["maxAb"]).CreateGroupAccess(Session["loginString"] as string);
 		GroupList groupList = groupAccess.ReadList();
@@ -1136,7 +1136,7 @@ public class Dialogs_ActionPlan_ScheduleActionPlan : Page
 	    return false;
 	}
 
-	private string CheckApptAccess(string specialCurrentUserKey, string selectedUserKey, UserAccess uAccess, Appointment appt, string currLoggedinUserKey,
+	private string CheckApptAccess(string specialCurrentUserKey, string selectedUserKey, Valraria.Data.UserAccess uAccess, Appointment appt, string currLoggedinUserKey,
 	                               ref string userName)
 	{
 		bool hasRights = false;

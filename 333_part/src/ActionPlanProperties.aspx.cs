@@ -172,7 +172,7 @@ public class Dialogs_ActionPlan_ActionPlanProperties : System.Web.UI.Page, IRequ
         AddressBookMaster maxAb = ((AddressBookMaster)Session["maxAb"]);
         string loginString = Session["loginString"].ToString();
 
-        UserAccess ua = maxAb.CreateUserAccess(loginString);
+        Valraria.Data.UserAccess ua = maxAb.CreateUserAccess(loginString);
         OptionAccess oa = maxAb.CreateOptionAccess(loginString);
 
         // The user list is round-tripped through session, so later dialogs can reuse the sorted

@@ -16,6 +16,12 @@ namespace Valraria.Data
 	/// <summary>Called for each field that a column's text merges; may change the merged value.</summary>
 	public delegate bool ColumnSetup_FieldMergingHandler(MxAbObject record, string fieldId, ref string mergeValue);
 
+	public partial class OptionAccess
+	{
+		/// <summary>All the users of the address book, in the order they were added.</summary>
+		public UserList GetAllUsersLight() { return new UserAccess(LoginString).ReadListLight(); }
+	}
+
 	public partial class ColumnSetupAccess
 	{
 		/// <summary>Raised for each field merged into a column's text of a view ("{M.Type}", "{C.Name}" ...).</summary>
@@ -332,6 +338,9 @@ namespace Valraria.Data
 	{
 		public ActionPlan() { }
 
+		/// <summary>The key that stands, in a template's activities, for the user the plan is scheduled for.</summary>
+		public static string ComposeGenericCurrentUserKey() { return User.GetUserKeyFromId("@CURRENTUSER"); }
+
 		/// <summary>A new plan: a template with isTemplate.</summary>
 		public ActionPlan(bool isTemplate) { IsTemplate = isTemplate; }
 	}
@@ -388,6 +397,8 @@ namespace Valraria.Data
 			DeleteActivities(plan.Key);
 			SaveActivities(plan);
 		}
+
+		public void Delete(ActionPlan plan) { Delete(plan.Key); }
 
 		/// <summary>Deletes the plan with its appointments and tasks.</summary>
 		public void Delete(string planKey)
@@ -481,6 +492,7 @@ namespace Valraria.Data
 					a.EndDateTime.Value = until.ToString(MxDateTime.MxDateTimePattern);
 					a.DurationMinutes.Value = (int)(until - from).TotalMinutes;
 					InsertObject(a);
+					template.Key = a.Key;
 				}
 			if (tasks != null)
 				foreach (Task template in tasks)
@@ -495,6 +507,7 @@ namespace Valraria.Data
 					DateTime day = Day(start, template.DateOffset.Value, template.DateOffsetUnit.Value, plan.SkipNonWorkDay);
 					t.DateTime.Value = At(day, template.ScheduledTime.Value).ToString(MxDateTime.MxDateTimePattern);
 					InsertObject(t);
+					template.Key = t.Key;
 				}
 		}
 

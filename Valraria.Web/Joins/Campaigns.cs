@@ -18,3 +18,22 @@ namespace Valraria.Web.UI.MaxGrid
 		public bool SuppressEncode;
 	}
 }
+
+namespace Valraria.Structures { }
+namespace Valraria.DBOperations { }
+namespace Valraria.BusinessProcesses { }
+
+public partial class Dialogs_TabbedDialogs_Tabs_Activities_ActionPlanListFilter
+{
+	protected System.Web.UI.WebControls.Label DateFilterLabel;
+	protected System.Web.UI.WebControls.Label DateFilterFromLabel;
+	protected System.Web.UI.WebControls.Label DateFilterUntilLabel;
+	protected System.Web.UI.WebControls.TextBox DateFilterFromText;
+	protected System.Web.UI.WebControls.TextBox DateFilterUntilText;
+	protected System.Web.UI.WebControls.Label ModulesFilterLabel;
+	protected System.Web.UI.WebControls.CheckBoxList ModulesFilterCheckboxList;
+	protected System.Web.UI.WebControls.Label UserSelectorLabel;
+	protected System.Web.UI.WebControls.ListBox UserSelector;
+	protected System.Web.UI.WebControls.Button btnOk;
+	protected System.Web.UI.WebControls.Button btnCancel;
+}

@@ -20,6 +20,9 @@ namespace Karamasoft.WebControls.UltimateSpell
 		/// <summary>The button that starts the spell check.</summary>
 		public Button SpellButton { get { return spellButton; } }
 
+		/// <summary>The client ids of the controls whose text is checked (comma-separated).</summary>
+		public string ControlIdsToCheck { get; set; }
+
 		protected override void CreateChildControls()
 		{
 			spellButton.ID = "SpellButton";
