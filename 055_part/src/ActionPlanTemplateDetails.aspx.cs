@@ -24,7 +24,7 @@ public partial class Dialogs_ActionPlan_ActionPlanTemplateDetails : System.Web.U
     private StrResourceMgr m_StrResMgr;
     private ActionPlanAccess apAccess;
     private OptionAccess optAccess;
-    private UserAccess uAccess;
+    private Valraria.Data.UserAccess uAccess;
     private AddressBookMaster abMaster;
     private string LoginString;
     private string CurrentPlanKey;
@@ -726,7 +726,7 @@ public partial class Dialogs_ActionPlan_ActionPlanTemplateDetails : System.Web.U
         try
         {
             // get the current user login
-            this.LoginString = UserAccess.CheckLogin( this );
+            this.LoginString = Valraria.Employee.UserAccess.CheckLogin( this );
         }
         catch ( System.UnauthorizedAccessException )
         {
@@ -811,7 +811,7 @@ public partial class Dialogs_ActionPlan_ActionPlanTemplateDetails : System.Web.U
 
         try
         {
-            UserAccess.CheckLogin( this );
+            Valraria.Employee.UserAccess.CheckLogin( this );
         }
         catch ( System.UnauthorizedAccessException )
         {

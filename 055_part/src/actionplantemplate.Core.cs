@@ -7,7 +7,7 @@ using System.Web.UI.HtmlControls;
 using Valraria.Data;
 using Valraria.DBOperations;
 using Valraria.BusinessProcesses;
-using UltimateSpell;
+using Karamasoft.WebControls.UltimateSpell;
 using System.Resources;
 
 using Valraria;

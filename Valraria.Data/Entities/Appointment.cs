@@ -5,7 +5,7 @@ using System.Xml.Serialization;
 namespace Valraria.Data
 {
 	[Serializable]
-	public class Appointment : MxAbObject
+	public partial class Appointment : MxAbObject
 	{
 	    public bool IsModifiable;
 	    public bool IsTemplated;

@@ -4,7 +4,7 @@ using System.Xml.Serialization;
 namespace Valraria.Data
 {
 	[Serializable]
-	public class AppMember : MxAbObject
+	public partial class AppMember : MxAbObject
 	{
 	    public AppMember()
 	    { }

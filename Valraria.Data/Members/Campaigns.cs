@@ -334,6 +334,25 @@ namespace MaAccessLib
 
 namespace Valraria.Data
 {
+	public partial class AppMember
+	{
+		/// <summary>The member (user, resource or location) with the key.</summary>
+		public AppMember(string key) { Key = key; Id = key; }
+	}
+
+	public partial class Appointment
+	{
+		private string planKey, storedKey;
+
+		/// <summary>The key under which the appointment was stored with the action plan (its own key when it was not).</summary>
+		public string AdjustedKeyForActionPlan(ActionPlan plan)
+		{
+			return plan != null && planKey == plan.Key && storedKey != null ? storedKey : Key;
+		}
+
+		internal void StoredWith(ActionPlan plan, string key) { planKey = plan.Key; storedKey = key; }
+	}
+
 	public partial class ActionPlan
 	{
 		public ActionPlan() { }
@@ -429,15 +448,16 @@ namespace Valraria.Data
 					copy.IsTemplated = true;
 					copy.ParentKey.Value = plan.Key;
 					SaveObject(copy);
-					a.Key = copy.Key;
+					a.StoredWith(plan, copy.Key);
 				}
 			if (plan.Tasks != null)
 				foreach (Task t in plan.Tasks)
 				{
-					t.Key = null;
-					t.IsTemplated = true;
-					t.ParentKey.Value = plan.Key;
-					SaveObject(t);
+					Task copy = new Task();
+					AbStore.Copy(t, copy);
+					copy.IsTemplated = true;
+					copy.ParentKey.Value = plan.Key;
+					SaveObject(copy);
 				}
 			plan.ActivitiesCount = (plan.Appointments == null ? 0 : plan.Appointments.Count) + (plan.Tasks == null ? 0 : plan.Tasks.Count);
 		}
