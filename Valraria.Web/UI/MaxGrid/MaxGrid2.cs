@@ -174,6 +174,7 @@ namespace Valraria.Web.UI.MaxGrid
 						writer.RenderEndTag();
 					}
 					else if (dataProvider.ColumnSet[c].IsHtml) writer.Write(Convert.ToString(row[data]));
+					else if (dataProvider.ColumnSet[c].SuppressEncode) writer.Write(Convert.ToString(row[data]));
 					else writer.WriteEncodedText(Convert.ToString(row[data]));
 					writer.RenderEndTag();
 				}
