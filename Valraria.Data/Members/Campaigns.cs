@@ -19,7 +19,6 @@ namespace Valraria.Data
 	public partial class OptionAccess
 	{
 		/// <summary>All the users of the address book, in the order they were added.</summary>
-		public UserList GetAllUsersLight() { return new UserAccess(LoginString).ReadListLight(); }
 	}
 
 	public partial class ColumnSetupAccess
@@ -337,7 +336,6 @@ namespace Valraria.Data
 	public partial class AppMember
 	{
 		/// <summary>The member (user, resource or location) with the key.</summary>
-		public AppMember(string key) { Key = key; Id = key; }
 	}
 
 	public partial class Appointment
@@ -358,7 +356,6 @@ namespace Valraria.Data
 		public ActionPlan() { }
 
 		/// <summary>The key that stands, in a template's activities, for the user the plan is scheduled for.</summary>
-		public static string ComposeGenericCurrentUserKey() { return User.GetUserKeyFromId("@CURRENTUSER"); }
 
 		/// <summary>A new plan: a template with isTemplate.</summary>
 		public ActionPlan(bool isTemplate) { IsTemplate = isTemplate; }

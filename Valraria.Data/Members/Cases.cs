@@ -289,7 +289,6 @@ namespace Valraria.Data
 
 	public partial class UserAccess
 	{
-		public UserList ReadList() { return ReadList(""); }
 
 		public string GetUserEmailAddress(string userKey)
 		{

@@ -21,12 +21,6 @@ namespace Valraria.Data
 		public static string ConvertToTerritoryId(string territoryKey) { return Team.KeyId(territoryKey); }
 	}
 
-	public partial class MxSearchString
-	{
-		/// <summary>The sales teams of the current user, as a quota metric's team.</summary>
-		public const string AllMySalesTeamCode = "@MYSALESTEAMS";
-	}
-
 	public partial class TerritoryAccess
 	{
 		/// <summary>The territories that meet the search, at most max of them (all when max is 0 or less).</summary>

@@ -26,8 +26,6 @@ namespace Valraria.Web.UI.MaxGrid
 
 	public partial class MaxGrid2
 	{
-		/// <summary>Whether the rows may be ordered by a column.</summary>
-		public bool AllowSorting = true;
 
 		/// <summary>The order of the sort column: true ascending, false descending.</summary>
 		public bool SortDirection = true;

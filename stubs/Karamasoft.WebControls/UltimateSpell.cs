@@ -17,9 +17,6 @@ namespace Karamasoft.WebControls.UltimateSpell
 			spellButton.UseSubmitBehavior = false;
 		}
 
-		/// <summary>The client ids (comma-separated) of the fields that the spell check reads.</summary>
-		public string ControlIdsToCheck = "";
-
 		/// <summary>The button that starts the spell check.</summary>
 		public Button SpellButton { get { return spellButton; } }
 

@@ -13,7 +13,6 @@ namespace Valraria.External
 
 
     public partial class MaxData : Valraria.Web.UI.MaxPage
-    public class MaxData : System.Web.UI.Page
     {
       
 
