@@ -246,13 +246,28 @@ namespace Valraria.Data
 		public void Insert(Team team)
 		{
 			CheckName(team);
-			InsertObject(team);
+			Team stored = AsTeam(team);
+			InsertObject(stored);
+			team.Key = stored.Key;
 		}
 
 		public void Update(Team team)
 		{
 			CheckName(team);
-			UpdateObject(team);
+			UpdateObject(AsTeam(team));
+		}
+
+		/// <summary>A sales or marketing team as the team it is stored as, its kind in Type (0 sales, 1 marketing).</summary>
+		private static Team AsTeam(Team team)
+		{
+			if (team.GetType() == typeof(Team)) return team;
+			Team t = new Team();
+			t.Key = team.Key;
+			t.OwnerAddressBook = team.OwnerAddressBook;
+			t.TeamId = team.TeamId;
+			t.Name.Value = team.Name.Value;
+			t.Type = team is MarketingTeam ? 1 : 0;
+			return t;
 		}
 
 		private void CheckName(Team team)
@@ -326,6 +341,25 @@ namespace Valraria.Data
 	/// <summary>The old password given for a customer login's password change is not its password.</summary>
 	[Serializable] public class MxChangePasswordOldPasswordCorrectException : MxException { public MxChangePasswordOldPasswordCorrectException(string m) : base(m) { } }
 	/// <summary>A search string (a territory's rules) that cannot be read.</summary>
+
+	public partial class UserAccess
+	{
+		/// <summary>
+		/// Mails the user the over-the-air set-up of the mobile program: the template's text followed by the sync URL,
+		/// from the logged-in user's address through the master configuration's SMTP_SERVER.
+		/// </summary>
+		public void InitMaxMobileWirelessDeployment(string userKey, string syncUrl, string templatePath)
+		{
+			User user = ReadObject<User>(userKey);
+			string from = ReadObject<User>(UserKey).Details.EmailAddress.Value;
+			string server = new GlobalAccess().GetMaConfigString("", "", "SMTP_SERVER");
+			if (string.IsNullOrEmpty(user.Details.EmailAddress.Value)) throw new MxValidationException("The user has no e-mail address.");
+			if (server.Length == 0 || string.IsNullOrEmpty(from)) throw new MxValidationException("No mail server or sender is set up.");
+			string body = System.IO.File.Exists(templatePath) ? System.IO.File.ReadAllText(templatePath) : "";
+			using (System.Net.Mail.SmtpClient smtp = new System.Net.Mail.SmtpClient(server))
+				smtp.Send(from, user.Details.EmailAddress.Value, "Mobile set-up", body + "\r\n" + syncUrl + "\r\n");
+		}
+	}
 
 	public partial class AbEntryAccess
 	{
@@ -457,7 +491,8 @@ namespace Valraria.Data
 
 		public void SaveSearchStringForTerritory(string territoryKey, string searchString)
 		{
-			if (MxSearchString.Parse(searchString) == null && searchString != "AND()") throw new MxProcessSearchStringException("The rules cannot be read: " + searchString);
+			try { MxSearchString.Parse(searchString); }
+			catch (MxException) { throw new MxProcessSearchStringException("The rules cannot be read: " + searchString); }
 			TerritorySetup s = Setup(ReadObject<Territory>(territoryKey).Key);
 			s.SearchString.Value = searchString;
 			SaveObject(s);
@@ -524,6 +559,9 @@ namespace Valraria.Data
 namespace Valraria.License
 {
 	[Serializable]
+	public class LicenseDefList : List<LicenseDef> { }
+
+	[Serializable]
 	public partial class LicenseDef
 	{
 		/// <summary>The licence's name as column headers show it.</summary>
@@ -532,10 +570,26 @@ namespace Valraria.License
 
 	public partial class LicenseControl
 	{
-		/// <summary>The keys of the users of the login's address book that hold a licence of the type and prefix.</summary>
+		/// <summary>The IDs of the users of the login's address book that hold a licence of the type and prefix.</summary>
 		public List<string> GetEnabledUserList(string loginString, LicenseType type, string prefix)
 		{
-			return Valraria.Data.AddressBookMaster.UsersWithLicense(loginString, type.ToString(), prefix ?? "");
+			List<string> ids = new List<string>();
+			foreach (string key in Valraria.Data.AddressBookMaster.UsersWithLicense(loginString, type.ToString(), prefix ?? ""))
+				ids.Add(Valraria.Data.User.GetUserIdFromKey(key));
+			return ids;
+		}
+
+		/// <summary>
+		/// Gives the user (by ID) a licence of the type and prefix, or takes it; a licence is given only while the
+		/// installed licences of that type outnumber the users that hold one.
+		/// </summary>
+		public void UpdateUserLicense(string loginString, string userId, LicenseType type, string prefix, bool enable)
+		{
+			string userKey = Valraria.Data.User.GetUserKeyFromId(userId);
+			List<string> holders = Valraria.Data.AddressBookMaster.UsersWithLicense(loginString, type.ToString(), prefix ?? "");
+			if (enable && !holders.Contains(userKey) && GetInstalledLicenseCount(loginString, type, prefix) <= holders.Count)
+				throw new Valraria.Data.MxException("No free licence of this kind is installed.");
+			Valraria.Data.AddressBookMaster.SetUserLicense(loginString, userKey, type.ToString(), prefix ?? "", enable);
 		}
 	}
 }
@@ -544,6 +598,14 @@ namespace Valraria.Data
 {
 	public partial class AddressBookMaster
 	{
+		internal static void SetUserLicense(string loginString, string userKey, string licenseType, string prefix, bool enable)
+		{
+			string me;
+			AbStore store = StoreOfLogin(loginString, out me);
+			if (enable) store.Execute("INSERT OR IGNORE INTO UserLicenses (UserKey, LicenseType, Prefix) VALUES (@p0, @p1, @p2)", userKey, licenseType, prefix);
+			else store.Execute("DELETE FROM UserLicenses WHERE UserKey = @p0 AND LicenseType = @p1 AND Prefix = @p2", userKey, licenseType, prefix);
+		}
+
 		internal static List<string> UsersWithLicense(string loginString, string licenseType, string prefix)
 		{
 			string userKey;

@@ -17,11 +17,11 @@ namespace Karamasoft.WebControls.UltimateSpell
 			spellButton.UseSubmitBehavior = false;
 		}
 
-		/// <summary>The client ids (comma-separated) of the fields that the spell check reads.</summary>
-		public string ControlIdsToCheck = "";
-
 		/// <summary>The button that starts the spell check.</summary>
 		public Button SpellButton { get { return spellButton; } }
+
+		/// <summary>The client ids of the controls whose text is checked (comma-separated).</summary>
+		public string ControlIdsToCheck { get; set; }
 
 		protected override void CreateChildControls()
 		{

@@ -12,7 +12,7 @@ namespace Valraria.External
 {
 
 
-    public class MaxData : System.Web.UI.Page
+    public partial class MaxData : Valraria.Web.UI.MaxPage
     {
       
 
