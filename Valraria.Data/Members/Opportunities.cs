@@ -12,6 +12,38 @@ namespace Valraria.Data
 		public enum StatusType { New = 0, Updated = 1, InProgress = 2, Won = 3, Lost = 4, Abandoned = 5, Suspended = 6 }
 	}
 
+	/// <summary>An opportunity's status as the Wireless pages name it (the values of Opportunity.StatusType).</summary>
+	public enum MxStatusValue { New = 0, Updated = 1, Working = 2, Won = 3, Lost = 4, NoDecision = 5, Dormant = 6 }
+
+	public partial class UdfDefinition
+	{
+		public UdfDefinition() { }
+
+		/// <summary>A copy of the definition (its option items shared).</summary>
+		public UdfDefinition(UdfDefinition definition)
+		{
+			foreach (System.Reflection.FieldInfo f in typeof(UdfDefinition).GetFields()) f.SetValue(this, f.GetValue(definition));
+		}
+	}
+
+	public partial class AbEntryAccess
+	{
+		/// <summary>The opportunities of the entry (its own, or those whose contact it is).</summary>
+		public OpportunityList ReadOpportunityList(string key)
+		{
+			OpportunityList list = new OpportunityList();
+			foreach (Opportunity o in Store.ReadAll<Opportunity>()) if (o.ParentKey == key || o.ContactKey.Value == key) list.Add(o);
+			return list;
+		}
+
+		/// <summary>The cases of the entry (its own, or those whose contact it is).</summary>
+		public CSCaseList ReadCSCaseList(string key)
+		{
+			CSCaseList list = new CSCaseList();
+			foreach (CSCase c in Store.ReadAll<CSCase>()) if (c.ParentKey == key || c.ContactKey.Value == key) list.Add(c);
+			return list;
+		}
+	}
 
 	public partial class Opportunity
 	{
