@@ -6,7 +6,6 @@
 <style type="text/css">.ddmenulist { display:none; position:absolute; background:#fff; border:1px solid #808080 } .ddmenucommand { cursor:pointer }</style>
 <script type="text/javascript">
 function openddmenu(el, id) { var m = document.getElementById(id); if (m) m.style.display = m.style.display == 'block' ? 'none' : 'block'; return false; }
-function menuCommand(id) { __doPostBack('__menu', id); }
 var emailOk = false;
 </script>
 </head>
@@ -14,74 +13,74 @@ var emailOk = false;
 <form id="Form1" runat="server">
 <div class="headermenu"><% if (TopMenus != null) for (int i = 0; i < TopMenus.Count; i++) { %><span class="ddmenuhead" onclick="openddmenu(this, 'ddmenulist<%= i %>')"><%= ((Valraria.Web.UI.TopMenu)TopMenus[i]).Text %></span> <% } %></div>
 <div id="ddmenulist0" class="ddmenulist" runat="server">
-<div id="EDIT__ADDNEW" class="ddmenucommand" runat="server" onclick="menuCommand('EDIT__ADDNEW')"></div>
-<div id="EDIT__DELETE" class="ddmenucommand" runat="server" onclick="menuCommand('EDIT__DELETE')"></div>
-<div id="EDIT__GLOBAL_EDIT" class="ddmenucommand" runat="server" onclick="menuCommand('EDIT__GLOBAL_EDIT')"></div>
-<div id="EDIT_DEFAULTENTRY" class="ddmenucommand" runat="server" onclick="menuCommand('EDIT_DEFAULTENTRY')"></div>
-<div id="DEFAULT_NOTE" class="ddmenucommand" runat="server" onclick="menuCommand('DEFAULT_NOTE')"></div>
-<div id="EDIT_OPP_MONITORING" class="ddmenucommand" runat="server" onclick="menuCommand('EDIT_OPP_MONITORING')"></div>
-<div id="ddmenucmd008" class="ddmenucommand" runat="server" onclick="menuCommand('ddmenucmd008')"></div>
-<div id="ddmenucmd009" class="ddmenucommand" runat="server" onclick="menuCommand('ddmenucmd009')"></div>
-<div id="ddmenucmd010" class="ddmenucommand" runat="server" onclick="menuCommand('ddmenucmd010')"></div>
-<div id="MAKE_SELECTED_LIST_CURRENT" class="ddmenucommand" runat="server" onclick="menuCommand('MAKE_SELECTED_LIST_CURRENT')"></div>
+<div id="EDIT__ADDNEW" class="ddmenucommand" runat="server" onclick="menuAction('EDIT__ADDNEW')"></div>
+<div id="EDIT__DELETE" class="ddmenucommand" runat="server" onclick="menuAction('EDIT__DELETE')"></div>
+<div id="EDIT__GLOBAL_EDIT" class="ddmenucommand" runat="server" onclick="menuAction('EDIT__GLOBAL_EDIT')"></div>
+<div id="EDIT_DEFAULTENTRY" class="ddmenucommand" runat="server" onclick="menuAction('EDIT_DEFAULTENTRY')"></div>
+<div id="DEFAULT_NOTE" class="ddmenucommand" runat="server" onclick="menuAction('DEFAULT_NOTE')"></div>
+<div id="EDIT_OPP_MONITORING" class="ddmenucommand" runat="server" onclick="menuAction('EDIT_OPP_MONITORING')"></div>
+<div id="ddmenucmd008" class="ddmenucommand" runat="server" onclick="menuAction('ddmenucmd008')"></div>
+<div id="ddmenucmd009" class="ddmenucommand" runat="server" onclick="menuAction('ddmenucmd009')"></div>
+<div id="ddmenucmd010" class="ddmenucommand" runat="server" onclick="menuAction('ddmenucmd010')"></div>
+<div id="MAKE_SELECTED_LIST_CURRENT" class="ddmenucommand" runat="server" onclick="menuAction('MAKE_SELECTED_LIST_CURRENT')"></div>
 </div>
 <div id="ddmenulist1" class="ddmenulist" runat="server">
-<div id="VIEW_COLORINGRULES" class="ddmenucommand" runat="server" onclick="menuCommand('VIEW_COLORINGRULES')"></div>
-<div id="VIEW_COLUMNSETUP" class="ddmenucommand" runat="server" onclick="menuCommand('VIEW_COLUMNSETUP')"></div>
-<div id="VIEW_FAVLISTS" class="ddmenucommand" runat="server" onclick="menuCommand('VIEW_FAVLISTS')"></div>
-<div id="ADDTO_FAVLIST" class="ddmenucommand" runat="server" onclick="menuCommand('ADDTO_FAVLIST')"></div>
-<div id="REMFR_FAVLIST" class="ddmenucommand" runat="server" onclick="menuCommand('REMFR_FAVLIST')"></div>
-<div id="CLEAR_LIST" class="ddmenucommand" runat="server" onclick="menuCommand('CLEAR_LIST')"></div>
+<div id="VIEW_COLORINGRULES" class="ddmenucommand" runat="server" onclick="menuAction('VIEW_COLORINGRULES')"></div>
+<div id="VIEW_COLUMNSETUP" class="ddmenucommand" runat="server" onclick="menuAction('VIEW_COLUMNSETUP')"></div>
+<div id="VIEW_FAVLISTS" class="ddmenucommand" runat="server" onclick="menuAction('VIEW_FAVLISTS')"></div>
+<div id="ADDTO_FAVLIST" class="ddmenucommand" runat="server" onclick="menuAction('ADDTO_FAVLIST')"></div>
+<div id="REMFR_FAVLIST" class="ddmenucommand" runat="server" onclick="menuAction('REMFR_FAVLIST')"></div>
+<div id="CLEAR_LIST" class="ddmenucommand" runat="server" onclick="menuAction('CLEAR_LIST')"></div>
 </div>
 <div id="ddmenulist2" class="ddmenulist" runat="server">
-<div id="UNDO_SEARCH" class="ddmenucommand" runat="server" onclick="menuCommand('UNDO_SEARCH')"></div>
-<div id="UNDO_CLEAR" class="ddmenucommand" runat="server" onclick="menuCommand('UNDO_CLEAR')"></div>
-<div id="REPEAT_ALL_FIELDS" class="ddmenucommand" runat="server" onclick="menuCommand('REPEAT_ALL_FIELDS')"></div>
-<div id="LAST_CATALOG_SEARCHES" class="ddmenucommand" runat="server" onclick="menuCommand('LAST_CATALOG_SEARCHES')"></div>
-<div id="LastSearchesEmpty" class="ddmenucommand" runat="server" onclick="menuCommand('LastSearchesEmpty')"></div>
-<div id="LastCatalogSearch0" class="ddmenucommand" runat="server" onclick="menuCommand('LastCatalogSearch0')"></div>
-<div id="LastCatalogSearch1" class="ddmenucommand" runat="server" onclick="menuCommand('LastCatalogSearch1')"></div>
-<div id="LastCatalogSearch2" class="ddmenucommand" runat="server" onclick="menuCommand('LastCatalogSearch2')"></div>
-<div id="LastCatalogSearch3" class="ddmenucommand" runat="server" onclick="menuCommand('LastCatalogSearch3')"></div>
-<div id="LastCatalogSearch4" class="ddmenucommand" runat="server" onclick="menuCommand('LastCatalogSearch4')"></div>
-<div id="LastCatalogSearch5" class="ddmenucommand" runat="server" onclick="menuCommand('LastCatalogSearch5')"></div>
-<div id="LastCatalogSearch6" class="ddmenucommand" runat="server" onclick="menuCommand('LastCatalogSearch6')"></div>
-<div id="LastCatalogSearch7" class="ddmenucommand" runat="server" onclick="menuCommand('LastCatalogSearch7')"></div>
-<div id="LastCatalogSearch8" class="ddmenucommand" runat="server" onclick="menuCommand('LastCatalogSearch8')"></div>
-<div id="LastCatalogSearch9" class="ddmenucommand" runat="server" onclick="menuCommand('LastCatalogSearch9')"></div>
-<div id="RESET_LAST_SEARCHES" class="ddmenucommand" runat="server" onclick="menuCommand('RESET_LAST_SEARCHES')"></div>
-<div id="Search_AllFields" class="ddmenucommand" runat="server" onclick="menuCommand('Search_AllFields')"></div>
-<div id="Search_Status" class="ddmenucommand" runat="server" onclick="menuCommand('Search_Status')"></div>
-<div id="Search_CompanyIndividual" class="ddmenucommand" runat="server" onclick="menuCommand('Search_CompanyIndividual')"></div>
-<div id="Search_ContactName" class="ddmenucommand" runat="server" onclick="menuCommand('Search_ContactName')"></div>
-<div id="Search_Objective" class="ddmenucommand" runat="server" onclick="menuCommand('Search_Objective')"></div>
-<div id="Search_TeamName" class="ddmenucommand" runat="server" onclick="menuCommand('Search_TeamName')"></div>
-<div id="Search_Leader" class="ddmenucommand" runat="server" onclick="menuCommand('Search_Leader')"></div>
-<div id="Search_Stage" class="ddmenucommand" runat="server" onclick="menuCommand('Search_Stage')"></div>
-<div id="Search_Rating" class="ddmenucommand" runat="server" onclick="menuCommand('Search_Rating')"></div>
-<div id="Search_Revenue" class="ddmenucommand" runat="server" onclick="menuCommand('Search_Revenue')"></div>
-<asp:PlaceHolder ID="phSearchCurrency" runat="server"><div id="Search_Currency" class="ddmenucommand" runat="server" onclick="menuCommand('Search_Currency')"></div></asp:PlaceHolder>
-<div id="Search_Strategy" class="ddmenucommand" runat="server" onclick="menuCommand('Search_Strategy')"></div>
-<div id="Search_Partner" class="ddmenucommand" runat="server" onclick="menuCommand('Search_Partner')"></div>
-<div id="Search_Competitor" class="ddmenucommand" runat="server" onclick="menuCommand('Search_Competitor')"></div>
-<div id="Search_CloseDate" class="ddmenucommand" runat="server" onclick="menuCommand('Search_CloseDate')"></div>
-<div id="Search_Reason" class="ddmenucommand" runat="server" onclick="menuCommand('Search_Reason')"></div>
-<div id="Search_Creator" class="ddmenucommand" runat="server" onclick="menuCommand('Search_Creator')"></div>
-<div id="Search_Identification" class="ddmenucommand" runat="server" onclick="menuCommand('Search_Identification')"></div>
-<div id="SEARCH_NOTES" class="ddmenucommand" runat="server" onclick="menuCommand('SEARCH_NOTES')"></div>
-<div id="SEARCH_DOCUMENTS" class="ddmenucommand" runat="server" onclick="menuCommand('SEARCH_DOCUMENTS')"></div>
+<div id="UNDO_SEARCH" class="ddmenucommand" runat="server" onclick="menuAction('UNDO_SEARCH')"></div>
+<div id="UNDO_CLEAR" class="ddmenucommand" runat="server" onclick="menuAction('UNDO_CLEAR')"></div>
+<div id="REPEAT_ALL_FIELDS" class="ddmenucommand" runat="server" onclick="menuAction('REPEAT_ALL_FIELDS')"></div>
+<div id="LAST_CATALOG_SEARCHES" class="ddmenucommand" runat="server" onclick="menuAction('LAST_CATALOG_SEARCHES')"></div>
+<div id="LastSearchesEmpty" class="ddmenucommand" runat="server" onclick="menuAction('LastSearchesEmpty')"></div>
+<div id="LastCatalogSearch0" class="ddmenucommand" runat="server" onclick="menuAction('LastCatalogSearch0')"></div>
+<div id="LastCatalogSearch1" class="ddmenucommand" runat="server" onclick="menuAction('LastCatalogSearch1')"></div>
+<div id="LastCatalogSearch2" class="ddmenucommand" runat="server" onclick="menuAction('LastCatalogSearch2')"></div>
+<div id="LastCatalogSearch3" class="ddmenucommand" runat="server" onclick="menuAction('LastCatalogSearch3')"></div>
+<div id="LastCatalogSearch4" class="ddmenucommand" runat="server" onclick="menuAction('LastCatalogSearch4')"></div>
+<div id="LastCatalogSearch5" class="ddmenucommand" runat="server" onclick="menuAction('LastCatalogSearch5')"></div>
+<div id="LastCatalogSearch6" class="ddmenucommand" runat="server" onclick="menuAction('LastCatalogSearch6')"></div>
+<div id="LastCatalogSearch7" class="ddmenucommand" runat="server" onclick="menuAction('LastCatalogSearch7')"></div>
+<div id="LastCatalogSearch8" class="ddmenucommand" runat="server" onclick="menuAction('LastCatalogSearch8')"></div>
+<div id="LastCatalogSearch9" class="ddmenucommand" runat="server" onclick="menuAction('LastCatalogSearch9')"></div>
+<div id="RESET_LAST_SEARCHES" class="ddmenucommand" runat="server" onclick="menuAction('RESET_LAST_SEARCHES')"></div>
+<div id="Search_AllFields" class="ddmenucommand" runat="server" onclick="menuAction('Search_AllFields')"></div>
+<div id="Search_Status" class="ddmenucommand" runat="server" onclick="menuAction('Search_Status')"></div>
+<div id="Search_CompanyIndividual" class="ddmenucommand" runat="server" onclick="menuAction('Search_CompanyIndividual')"></div>
+<div id="Search_ContactName" class="ddmenucommand" runat="server" onclick="menuAction('Search_ContactName')"></div>
+<div id="Search_Objective" class="ddmenucommand" runat="server" onclick="menuAction('Search_Objective')"></div>
+<div id="Search_TeamName" class="ddmenucommand" runat="server" onclick="menuAction('Search_TeamName')"></div>
+<div id="Search_Leader" class="ddmenucommand" runat="server" onclick="menuAction('Search_Leader')"></div>
+<div id="Search_Stage" class="ddmenucommand" runat="server" onclick="menuAction('Search_Stage')"></div>
+<div id="Search_Rating" class="ddmenucommand" runat="server" onclick="menuAction('Search_Rating')"></div>
+<div id="Search_Revenue" class="ddmenucommand" runat="server" onclick="menuAction('Search_Revenue')"></div>
+<asp:PlaceHolder ID="phSearchCurrency" runat="server"><div id="Search_Currency" class="ddmenucommand" runat="server" onclick="menuAction('Search_Currency')"></div></asp:PlaceHolder>
+<div id="Search_Strategy" class="ddmenucommand" runat="server" onclick="menuAction('Search_Strategy')"></div>
+<div id="Search_Partner" class="ddmenucommand" runat="server" onclick="menuAction('Search_Partner')"></div>
+<div id="Search_Competitor" class="ddmenucommand" runat="server" onclick="menuAction('Search_Competitor')"></div>
+<div id="Search_CloseDate" class="ddmenucommand" runat="server" onclick="menuAction('Search_CloseDate')"></div>
+<div id="Search_Reason" class="ddmenucommand" runat="server" onclick="menuAction('Search_Reason')"></div>
+<div id="Search_Creator" class="ddmenucommand" runat="server" onclick="menuAction('Search_Creator')"></div>
+<div id="Search_Identification" class="ddmenucommand" runat="server" onclick="menuAction('Search_Identification')"></div>
+<div id="SEARCH_NOTES" class="ddmenucommand" runat="server" onclick="menuAction('SEARCH_NOTES')"></div>
+<div id="SEARCH_DOCUMENTS" class="ddmenucommand" runat="server" onclick="menuAction('SEARCH_DOCUMENTS')"></div>
 </div>
 <div id="ddmenulist3" class="ddmenulist" runat="server">
-<div id="ACTION_MAKECALL" class="ddmenucommand" runat="server" onclick="menuCommand('ACTION_MAKECALL')"></div>
-<div id="ACTION_RECVCALL" class="ddmenucommand" runat="server" onclick="menuCommand('ACTION_RECVCALL')"></div>
-<div id="ACTION_TIMETASK" class="ddmenucommand" runat="server" onclick="menuCommand('ACTION_TIMETASK')"></div>
-<div id="ACTION_CREATEAPPT" class="ddmenucommand" runat="server" onclick="menuCommand('ACTION_CREATEAPPT')"></div>
-<div id="ACTION_CREATETASK" class="ddmenucommand" runat="server" onclick="menuCommand('ACTION_CREATETASK')"></div>
-<div id="ACTION_WRITEEMAIL" class="ddmenucommand" runat="server" onclick="menuCommand('ACTION_WRITEEMAIL')"></div>
-<div id="ACTION_DRAWMAP" class="ddmenucommand" runat="server" onclick="menuCommand('ACTION_DRAWMAP')"></div>
+<div id="ACTION_MAKECALL" class="ddmenucommand" runat="server" onclick="menuAction('ACTION_MAKECALL')"></div>
+<div id="ACTION_RECVCALL" class="ddmenucommand" runat="server" onclick="menuAction('ACTION_RECVCALL')"></div>
+<div id="ACTION_TIMETASK" class="ddmenucommand" runat="server" onclick="menuAction('ACTION_TIMETASK')"></div>
+<div id="ACTION_CREATEAPPT" class="ddmenucommand" runat="server" onclick="menuAction('ACTION_CREATEAPPT')"></div>
+<div id="ACTION_CREATETASK" class="ddmenucommand" runat="server" onclick="menuAction('ACTION_CREATETASK')"></div>
+<div id="ACTION_WRITEEMAIL" class="ddmenucommand" runat="server" onclick="menuAction('ACTION_WRITEEMAIL')"></div>
+<div id="ACTION_DRAWMAP" class="ddmenucommand" runat="server" onclick="menuAction('ACTION_DRAWMAP')"></div>
 </div>
 <div id="ddmenulist4" class="ddmenulist" runat="server">
-<div id="PRINT_COLUMNREPORT" class="ddmenucommand" runat="server" onclick="menuCommand('PRINT_COLUMNREPORT')"></div>
+<div id="PRINT_COLUMNREPORT" class="ddmenucommand" runat="server" onclick="menuAction('PRINT_COLUMNREPORT')"></div>
 </div>
 <asp:PlaceHolder ID="ActiveXHolder" runat="server" />
 <input type="hidden" id="hidCurrentSortExpression" runat="server" />
