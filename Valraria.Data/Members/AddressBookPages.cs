@@ -67,4 +67,43 @@ namespace Valraria.Data
 	{
 		public void DeletePartnerLink(AbEntry parent, string partnerKey) { DeletePartnerLink(parent.Key, partnerKey); }
 	}
+
+	/// <summary>An entry's lead status (its LeadStatus field).</summary>
+	public enum Lead { lsNotLead = 0, lsLead = 1 }
+
+	public partial class AbEntry
+	{
+		/// <summary>The shown value of the entry's field of that user-defined field id: its first e-mail address (58850); "" for an id the entry has no field of.</summary>
+		public string FieldViewValue(int fieldId, string cultureName)
+		{
+			return fieldId == 58850 ? EmailAddress1.ToFriendlyString(cultureName) : "";
+		}
+	}
+
+	public partial class ColumnSetupAccess
+	{
+		public const string DefaultAbEntrySetupName = "*Default Address Book View";
+
+		/// <summary>Gives the address book the address-book list's default column setup (the one its page asks for) when it has no such setup yet.</summary>
+		internal void EnsureDefaultAbEntrySetup()
+		{
+			foreach (ColumnSetup s in Store.ReadAll<ColumnSetup>())
+				if (s.ColumnSetupType.Value == "AbEntry") return;
+			ColumnSetup setup = new ColumnSetup();
+			setup.Name.Value = DefaultAbEntrySetupName;
+			setup.ColumnSetupType.Value = "AbEntry";
+			Insert(setup);
+			ColumnList columns = new ColumnList();
+			string[,] defaults = { { "Name", "{C.FullName}", "40" }, { "Phone", "{C.Phone1}", "20" }, { "E-mail", "{C.EmailAddress1}", "30" } };
+			for (int i = 0; i < defaults.GetLength(0); i++)
+			{
+				Column c = new Column();
+				c.Header.Value = defaults[i, 0];
+				c.Text.Value = defaults[i, 1];
+				c.Width.Value = int.Parse(defaults[i, 2], System.Globalization.CultureInfo.InvariantCulture);
+				columns.Add(c);
+			}
+			UpdateColumnList(setup.Key, columns);
+		}
+	}
 }

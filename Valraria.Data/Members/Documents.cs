@@ -6,6 +6,40 @@ using System.Text;
 
 namespace Valraria.Data
 {
+	/// <summary>The kinds of a record's document (its Type); nothing in the pages sets another than a file's.</summary>
+	public enum DocumentTypes : int
+	{
+		File = 0,
+		Email = 3,
+		URL = 4
+	}
+
+	public abstract partial class MxAccess
+	{
+		/// <summary>
+		/// At most max records (all when 0) that meet the search; a KEY term (or the field KEY) names the record or
+		/// the record it belongs to, so KEY(entry key) gives the entry's notes or documents.
+		/// </summary>
+		protected TList ReadRecords<T, TList>(string search, int max, Func<T, string> parentOf) where T : MxObject, new() where TList : MxList<T>, new()
+		{
+			TList list = new TList();
+			foreach (T record in Store.ReadAll<T>())
+			{
+				if (max > 0 && list.Count >= max) break;
+				System.Collections.Generic.IDictionary<string, string> values = AbStore.Values(record);
+				Document doc = record as Document;
+				if (doc != null && !values.ContainsKey("Name")) values["Name"] = doc.Description.Value ?? "";
+				foreach (string key in new string[] { record.Key, parentOf(record) })
+				{
+					if (string.IsNullOrEmpty(key)) continue;
+					values["Key"] = key;
+					if (MxSearchString.Matches(search, key, values, InFavoriteList)) { list.Add(record); break; }
+				}
+			}
+			return list;
+		}
+	}
+
 	[Serializable]
 	public class CompanyLibInfoList : MxList<CompanyLibInfo> { }
 
@@ -28,7 +62,10 @@ namespace Valraria.Data
 
 	public partial class NoteAccess
 	{
-		public NoteList ReadList(string search, int max) { return ReadObjects<Note, NoteList>(search, max); }
+		public NoteList ReadList(string search, int max) { return ReadRecords<Note, NoteList>(search, max, n => n.ParentKey.Value); }
+
+		public DefaultNote ReadDefaultCSCaseNoteText(string userKey) { return ReadDefaultNoteText("CSCase", userKey); }
+		public DefaultNote ReadDefaultAbEntryNoteText(string userKey) { return ReadDefaultNoteText("AbEntry", userKey); }
 
 		/// <summary>The number of notes of the record.</summary>
 		public int ReadNoteCount(string parentKey)
@@ -167,6 +204,35 @@ namespace Valraria.Data
 		/// <summary>The dashboards: the library documents of the category "Dashboard".</summary>
 		public OptionList ReadDashboardList() { return ReadListOfCategory("Dashboard"); }
 
+		/// <summary>
+		/// The company library's documents that meet the search, in the folder and the folders beneath it (the whole
+		/// library when folderKey is empty), by key with their names.
+		/// </summary>
+		public Hashtable ReadCompanyLibrarySearchHash(string search, string folderKey)
+		{
+			Hashtable result = new Hashtable();
+			foreach (CompanyLibDocInfo d in Store.ReadAll<CompanyLibDocInfo>())
+			{
+				if (!string.IsNullOrEmpty(folderKey) && !InFolder(d.ParentFolder, folderKey)) continue;
+				System.Collections.Generic.IDictionary<string, string> values = AbStore.Values(d);
+				values["LastModifyDate"] = d.LastAccessDate.IsNull ? d.CreationDate.Text : d.LastAccessDate.Text;
+				if (MxSearchString.Matches(search, d.Key, values, InFavoriteList)) result[d.Key] = d.Name.Value;
+			}
+			return result;
+		}
+
+		/// <summary>Whether the folder is the given one or lies beneath it.</summary>
+		internal bool InFolder(string folder, string ancestor)
+		{
+			for (int depth = 0; !string.IsNullOrEmpty(folder) && depth < 100; depth++)
+			{
+				if (folder == ancestor) return true;
+				CompanyLibFolderInfo f = Store.Read<CompanyLibFolderInfo>(folder);
+				folder = f == null ? null : f.ParentFolder;
+			}
+			return false;
+		}
+
 		/// <summary>The folder and the folders above it, the folder first and the top one last, as options (name, key).</summary>
 		public OptionList GetParentFolderList(string folderKey)
 		{
@@ -218,6 +284,65 @@ namespace Valraria.Data
 
 		/// <summary>The folders and documents of the folder that meet the search string.</summary>
 		public CompanyLibInfoList ReadList(string parentFolderKey, string searchString) { return ReadItems(parentFolderKey, true, true, searchString); }
+
+		public CompanyLibDocInfo ReadDocumentInfo(string libDocKey) { return ReadObject<CompanyLibDocInfo>(libDocKey); }
+
+		/// <summary>Adds a folder within its parent folder (empty for the top); its name must be given.</summary>
+		public void Insert(CompanyLibFolderInfo folder)
+		{
+			if (folder.Name.IsEmpty) throw new MxValidationException("The folder has no name.");
+			if (!string.IsNullOrEmpty(folder.ParentFolder) && Store.Read<CompanyLibFolderInfo>(folder.ParentFolder) == null)
+				throw new MxRecordNotFoundException("The folder was not found.");
+			folder.DataType = LibraryDataType.Folder;
+			InsertObject(folder);
+		}
+
+		public void Update(CompanyLibFolderInfo folder)
+		{
+			if (folder.Name.IsEmpty) throw new MxValidationException("The folder has no name.");
+			UpdateObject(folder);
+		}
+
+		/// <summary>Adds a note to the library: a document whose content is the note's text (HTML).</summary>
+		public void Insert(CompanyLibDocInfo note, string noteText)
+		{
+			if (note.Name.IsEmpty) throw new MxValidationException("The note has no name.");
+			if (!string.IsNullOrEmpty(note.ParentFolder) && Store.Read<CompanyLibFolderInfo>(note.ParentFolder) == null)
+				throw new MxRecordNotFoundException("The folder was not found.");
+			note.DataType = LibraryDataType.Note;
+			if (note.CreationDate.IsNull) note.CreationDate.Value = DateTime.Now.ToString(MxDateTime.MxDateTimePattern);
+			if (note.Creator.IsEmpty) note.Creator.Value = UserKey;
+			InsertObject(note);
+			SaveDescription<CompanyLibDocInfo>(note.Key, noteText);
+		}
+
+		/// <summary>Puts the document or folder into the folder (empty for the top); a folder cannot go into itself or a folder beneath it.</summary>
+		public void Move(string itemKey, string parentFolderKey)
+		{
+			CompanyLibInfo item = (CompanyLibInfo)Store.Read<CompanyLibDocInfo>(itemKey ?? "") ?? Store.Read<CompanyLibFolderInfo>(itemKey ?? "");
+			if (item == null) throw new MxRecordNotFoundException("The record was not found.");
+			Move(item, parentFolderKey);
+		}
+
+		public void Move(CompanyLibInfo item, string parentFolderKey)
+		{
+			string target = parentFolderKey ?? "";
+			if (target.Length > 0 && Store.Read<CompanyLibFolderInfo>(target) == null) throw new MxRecordNotFoundException("The folder was not found.");
+			if (item is CompanyLibFolderInfo && target.Length > 0 && new DocumentAccess(LoginString).InFolder(target, item.Key))
+				throw new MxValidationException("A folder cannot be moved into itself.");
+			CompanyLibInfo stored = (CompanyLibInfo)Store.Read<CompanyLibDocInfo>(item.Key ?? "") ?? Store.Read<CompanyLibFolderInfo>(item.Key ?? "");
+			if (stored == null) throw new MxRecordNotFoundException("The record was not found.");
+			stored.ParentFolder = target;
+			item.ParentFolder = target;
+			SaveObject(stored);
+		}
+
+		public void DeleteFolder(string libFolderKey, bool recursive)
+		{
+			CompanyLibFolderInfo folder = new CompanyLibFolderInfo();
+			folder.Key = libFolderKey;
+			Delete(folder, recursive);
+		}
 
 		/// <summary>Deletes the folder; recursive deletes what it holds too, else a folder that holds anything is kept.</summary>
 		public void Delete(CompanyLibFolderInfo folder, bool recursive)
@@ -294,4 +419,5 @@ namespace Valraria.Data
 	public partial class AbEntryAccess
 	{
 	}
+
 }

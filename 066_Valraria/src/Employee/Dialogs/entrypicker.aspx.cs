@@ -111,9 +111,9 @@ namespace Valraria.Employee.Dialogs
             // work after a failed session load.
             if ((CanContinue = LoadSettings()))
             {                
-                prefs = new Preferences(this);
+                prefs = new Valraria.Employee.Preferences(this);
 
-                UserAccess thisUserAccess = abMaster.CreateUserAccess(LoginString);
+                Valraria.Data.UserAccess thisUserAccess = abMaster.CreateUserAccess(LoginString);
                 User user = thisUserAccess.ReadLoggedInUser();
                 prefs.Load(abMaster, LoginString, user, false);
 
@@ -1066,7 +1066,7 @@ namespace Valraria.Employee.Dialogs
         const int EMAILADDRESS2_UDF_ID = 58852;
         const int EMAILADDRESS3_UDF_ID = 58853;
 
-        Preferences prefs;
+        Valraria.Employee.Preferences prefs;
 
         #endregion
 
