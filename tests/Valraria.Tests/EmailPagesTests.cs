@@ -132,6 +132,8 @@ namespace Valraria.Tests
 		public void InboxGridListsTheMessageFromTheServer()
 		{
 			SetUpMailServer();
+			// the grid's first page shows the inbox of this test only
+			using (Imap imap = Mailbox("INBOX")) { imap.Command("SELECT INBOX"); imap.Command("STORE 1:* +FLAGS (\\Deleted)"); imap.Command("EXPUNGE"); }
 			string subject = "Inbox " + Guid.NewGuid().ToString("N");
 			Send(subject, false);
 			using (Imap imap = Mailbox("INBOX")) Assert.Single(Find(imap, "INBOX", subject));
