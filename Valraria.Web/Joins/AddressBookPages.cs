@@ -304,3 +304,12 @@ namespace Valraria.Employee
 namespace Valraria.Wireless.ErrorHandling { }
 namespace Valraria.Wireless.SessionState { }
 namespace Valraria.Wireless.Collections { }
+
+namespace Valraria.Wireless
+{
+	/// <summary>The string library's customization ids (NONE: a string that no customization changes).</summary>
+	public static class WRES
+	{
+		public enum got_str_library { NONE = -1 }
+	}
+}
