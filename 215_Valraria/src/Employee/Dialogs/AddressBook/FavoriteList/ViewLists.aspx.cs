@@ -222,7 +222,7 @@ namespace Valraria.Employee.Dialogs.AddressBook.FavoriteList
 
 					// Add shows only lists that do not yet contain the record, matched with NEQ on
 					// MemberKey, so the record cannot be added twice through this dialog.
-					Valraria.Data.FavoriteListList allFavLists = oFavoriteListAccess.ReadList(Valraria.Data.Search.NEQ("MemberKey", CurrentEntryKey));
+					Valraria.Data.FavoriteListList allFavLists = oFavoriteListAccess.ReadList(Valraria.Employee.Search.NEQ("MemberKey", CurrentEntryKey));
 					allFavLists = SortFavoriteListList(allFavLists);
 					foreach (Valraria.Data.FavoriteList aFavList in allFavLists)
 					{
