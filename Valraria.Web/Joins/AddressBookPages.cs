@@ -313,3 +313,27 @@ namespace Valraria.Wireless
 		public enum got_str_library { NONE = -1 }
 	}
 }
+
+namespace Valraria.Web.UI.MaxGrid
+{
+	/// <summary>
+	/// A grid that a module's frame asks for by request (the request manager): it answers with client script,
+	/// addGrid(id, html, extraScriptUrl), which puts the grid's rendered rows into the frame.
+	/// </summary>
+	public partial class MaxGrid2
+	{
+		/// <summary>Whether the grid is given as client script (Script) instead of markup in its page.</summary>
+		public bool IsScriptMode;
+
+		/// <summary>The address of a script that the module's page loads with the grid; empty for none.</summary>
+		public string ExtraScriptUrl = "";
+
+		public string Script()
+		{
+			System.IO.StringWriter html = new System.IO.StringWriter();
+			RenderControl(new System.Web.UI.HtmlTextWriter(html));
+			return string.Format("addGrid('{0}', '{1}', '{2}');", System.Web.HttpUtility.JavaScriptStringEncode(ClientID),
+				System.Web.HttpUtility.JavaScriptStringEncode(html.ToString()), System.Web.HttpUtility.JavaScriptStringEncode(ExtraScriptUrl ?? ""));
+		}
+	}
+}
