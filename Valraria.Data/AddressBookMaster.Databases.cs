@@ -97,7 +97,7 @@ namespace Valraria.Data
 		}
 
 		/// <summary>
-		/// Lists the address book in master.db. A database with no users gets its MASTER user, whose
+		/// Lists the address book in master.db and gives it the predefined fields it lacks. A database with no users gets its MASTER user, whose
 		/// password is the one given with the MASTER login; in one that has users, the login given must
 		/// be an administrator's.
 		/// </summary>
@@ -123,6 +123,7 @@ namespace Valraria.Data
 				if (user == null) throw new MxCheckLoginDbException("Invalid User ID or password.");
 				if (!user.Rights.Administrator.Value) throw new MxLoginWithoutAdminException(login + " is no administrator.");
 			}
+			SystemFields.Ensure(store);
 			AbStore masterStore = MasterStore;
 			AddressBook ab = null;
 			foreach (AddressBook a in masterStore.ReadAll<AddressBook>())

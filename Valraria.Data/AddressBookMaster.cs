@@ -118,6 +118,7 @@ namespace Valraria.Data
 			object mustChange = store.Scalar("SELECT MustChange FROM Passwords WHERE UserKey = @p0", user.Key);
 			if (Convert.ToInt32(mustChange) == 1)
 				throw new MxDbPasswordPolicyException("The password has expired.", addressBookKey + ":" + user.Key);
+			SystemFields.Ensure(store);
 			string loginString = addressBookKey + ":" + Guid.NewGuid().ToString("N");
 			store.Execute("INSERT INTO Logins (LoginString, UserKey, Created) VALUES (@p0, @p1, @p2)", loginString, user.Key, DateTime.UtcNow.ToString("o"));
 			return loginString;

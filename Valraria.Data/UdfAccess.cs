@@ -288,18 +288,18 @@ namespace Valraria.Data
 
 		public UdfDefinitionList ReadUdfDefinitionListForKeyFields(string parentKey) { return ReadUdfDefinitionList(parentKey); }
 
-		/// <summary>The alternate id of a field: its number in the store.</summary>
+		/// <summary>The alternate id of a field: its type id.</summary>
 		public string ReadUdfDefinitionAlternateID(string udfDefinitionKey)
 		{
 			GetSetup(udfDefinitionKey);
-			return Convert.ToString(Store.Scalar("SELECT rowid FROM MxObjects WHERE Key = @p0", udfDefinitionKey), CultureInfo.InvariantCulture);
+			return UdfTypeId(Store, udfDefinitionKey).ToString(CultureInfo.InvariantCulture);
 		}
 
 		public string ReadUdfDefinitionKey(string alternateId)
 		{
 			long id;
 			if (!long.TryParse(alternateId, NumberStyles.Integer, CultureInfo.InvariantCulture, out id)) throw new MxValidationException("The id is not a number.");
-			string key = Store.Scalar("SELECT Key FROM MxObjects WHERE rowid = @p0", id) as string;
+			string key = UdfKeyOf(Store, id);
 			if (key == null || FindSetup(key) == null) throw new MxRecordNotFoundException("The field was not found.");
 			return key;
 		}

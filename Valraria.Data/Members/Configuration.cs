@@ -29,10 +29,10 @@ namespace Valraria.Data
 	{
 		private static readonly Regex FormulaField = new Regex("\\{([^{}]+)\\}");
 
-		/// <summary>Sets the record's value of the field with the number (its row in the store).</summary>
+		/// <summary>Sets the record's value of the field with the number (its type id).</summary>
 		public void SetFieldValue(int fieldId, string parentKey, string value)
 		{
-			string key = Store.Scalar("SELECT Key FROM MxObjects WHERE rowid = @p0", (long)fieldId) as string;
+			string key = UdfKeyOf(Store, fieldId);
 			if (key == null || FindSetup(key) == null) throw new MxRecordNotFoundException("The field was not found.");
 			SetFieldValue(key, parentKey, value, null);
 		}

@@ -9,10 +9,11 @@ namespace Valraria.Data
 
 	public partial class UdfAccess
 	{
-		/// <summary>The type id of a user-defined field: the number its definition is stored under in the address book.</summary>
+		/// <summary>The type id of a user-defined field: a predefined field's fixed id, else the number its definition is stored under in the address book.</summary>
 		internal static int UdfTypeId(AbStore store, string udfKey)
 		{
-			return Convert.ToInt32(store.Scalar("SELECT rowid FROM MxObjects WHERE Key = @p0", udfKey));
+			int id = SystemFields.TypeIdOf(udfKey);
+			return id > 0 ? id : Convert.ToInt32(store.Scalar("SELECT rowid FROM MxObjects WHERE Key = @p0", udfKey));
 		}
 
 		/// <summary>

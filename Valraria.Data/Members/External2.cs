@@ -51,7 +51,7 @@ namespace Valraria.Data
 		{
 			string server = new GlobalAccess().GetMaConfigString("", "", "SMTP_SERVER");
 			if (server.Length == 0) throw new MxValidationException("No mail server is set up.");
-			string interestsKey = Store.Scalar("SELECT Key FROM MxObjects WHERE rowid = @p0", interestsTypeId) as string;
+			string interestsKey = UdfAccess.UdfKeyOf(Store, interestsTypeId);
 			List<string> topics = new List<string>(item.KeyWords.Value.Split(new string[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries));
 			List<string> sent = new List<string>();
 			using (SmtpClient smtp = new SmtpClient(server))

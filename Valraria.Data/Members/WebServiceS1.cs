@@ -51,10 +51,10 @@ namespace Valraria.Data
 	/// <summary>Members the web service calls on UdfAccess; DetailFieldAccess has them as its subclass.</summary>
 	public partial class UdfAccess
 	{
-		/// <summary>The value of the field with the number (its row in the store) for the record; a list's items are joined by the separator.</summary>
+		/// <summary>The value of the field with the number (its type id) for the record; a list's items are joined by the separator.</summary>
 		public string GetFieldValue(int fieldId, string parentKey, string separator)
 		{
-			string key = Store.Scalar("SELECT Key FROM MxObjects WHERE rowid = @p0", (long)fieldId) as string;
+			string key = UdfKeyOf(Store, fieldId);
 			if (key == null || FindSetup(key) == null) throw new MxRecordNotFoundException("The field was not found.");
 			UdfValue v = Udfs.FindValue(Store, parentKey, key);
 			return v == null ? "" : v.Value.Value.Replace(ValueSeparator, separator ?? ValueSeparator);

@@ -1,0 +1,102 @@
+using System;
+using System.Globalization;
+
+namespace Valraria.Data
+{
+	/// <summary>
+	/// The predefined (system) user-defined fields that every address book has, each under its fixed
+	/// type id: the e-mail addresses and web site of entries, their category, do-not-solicit and
+	/// maximum exchange distribution, and the products, categories and confidence rating of cases and
+	/// opportunities. A predefined field's key carries its type id ("UdfSetupTable-SYS60028").
+	/// </summary>
+	internal static class SystemFields
+	{
+		private const string Prefix = "SYS";
+
+		private sealed class Field
+		{
+			public int TypeId; public Type SetupType; public string Name; public string Records; public bool Single; public string[] Items;
+			public Field(int typeId, Type setupType, string name, string records, bool single, params string[] items)
+			{
+				TypeId = typeId; SetupType = setupType; Name = name; Records = records; Single = single; Items = items;
+			}
+		}
+
+		// Records: E = address-book entries, C = cases, O = opportunities, A = campaigns.
+		private static readonly Field[] All = new Field[]
+		{
+			new Field(58850, typeof(UdfSetupAlphanumeric), "E-mail Address 1", "E", false),
+			new Field(58851, typeof(UdfSetupAlphanumeric), "Web Site", "E", false),
+			new Field(58852, typeof(UdfSetupAlphanumeric), "E-mail Address 2", "E", false),
+			new Field(58853, typeof(UdfSetupAlphanumeric), "E-mail Address 3", "E", false),
+			new Field(59900, typeof(UdfSetupTable), "Max Exchange Distribution", "E", false),
+			new Field(60030, typeof(UdfSetupTable), "Category", "E", false),
+			new Field(60031, typeof(UdfSetupTable), "Do Not Solicit By", "E", false, "Phone", "Fax", "E-mail", "Mail"),
+			new Field(60025, typeof(UdfSetupTable), "Categories", "COA", false),
+			new Field(60028, typeof(UdfSetupTable), "Products", "COA", false),
+			new Field(60045, typeof(UdfSetupTable), "Confidence Rating", "O", true, "Low", "Medium", "High"),
+		};
+
+		private static string KeyOf(Field f) { return MxKey.Make(f.SetupType, Prefix + f.TypeId.ToString(CultureInfo.InvariantCulture)); }
+
+		/// <summary>The type id that a predefined field's key carries; 0 for any other key.</summary>
+		internal static int TypeIdOf(string key)
+		{
+			int dash = (key ?? "").IndexOf('-'), id;
+			if (dash < 0 || string.CompareOrdinal(key, dash + 1, Prefix, 0, Prefix.Length) != 0) return 0;
+			return int.TryParse(key.Substring(dash + 1 + Prefix.Length), NumberStyles.None, CultureInfo.InvariantCulture, out id) ? id : 0;
+		}
+
+		/// <summary>The key of the predefined field with the type id; null when no predefined field has it.</summary>
+		internal static string KeyOf(long typeId)
+		{
+			foreach (Field f in All) if (f.TypeId == typeId) return KeyOf(f);
+			return null;
+		}
+
+		/// <summary>Gives the address book each predefined field (with its items) that it lacks.</summary>
+		internal static void Ensure(AbStore store)
+		{
+			string now = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
+			foreach (Field f in All)
+			{
+				string key = KeyOf(f);
+				if (store.TypeOfKey(key) != null) continue;
+				UdfSetup s = (UdfSetup)Activator.CreateInstance(f.SetupType);
+				s.Key = key;
+				s.Name.Value = f.Name;
+				s.CreationDate.Text = now;
+				s.ForAbEntry = f.Records.IndexOf('E') >= 0;
+				s.ToCompany = s.ToIndividual = s.ToContact = s.ForAbEntry;
+				s.ForCSCase = f.Records.IndexOf('C') >= 0;
+				s.ForOpportunity = f.Records.IndexOf('O') >= 0;
+				s.ForCampaign = f.Records.IndexOf('A') >= 0;
+				s.Deletable = false;
+				if (s is UdfSetupTable) ((UdfSetupTable)s).SingleSelection.Value = f.Single;
+				store.Save(s);
+				for (int n = 0; n < f.Items.Length; n++)
+				{
+					UdfSetupTableItem item = new UdfSetupTableItem();
+					item.SetupKey.Value = key;
+					item.Name.Value = f.Items[n];
+					item.AlternateSortValue.Value = n.ToString("D4", CultureInfo.InvariantCulture);
+					item.CreationDate.Text = now;
+					item.IsSystemField.Value = true;
+					store.Save(item);
+				}
+			}
+		}
+	}
+
+	public partial class UdfAccess
+	{
+		/// <summary>The key of the field with the type id (a predefined field's, else the field stored under that number); null when none.</summary>
+		internal static string UdfKeyOf(AbStore store, long typeId)
+		{
+			string key = SystemFields.KeyOf(typeId);
+			if (key != null) return key;
+			key = store.Scalar("SELECT Key FROM MxObjects WHERE rowid = @p0", typeId) as string;
+			return SystemFields.TypeIdOf(key) > 0 ? null : key;
+		}
+	}
+}
