@@ -132,10 +132,11 @@ namespace Valraria.Tests
 			udfs.UdfSetupInsert(region);
 
 			udfs.SetFieldValue(region.Key, acme.Key, "North", null);
-			UdfDefinitionList list = udfs.ReadUdfDefinitionAndUdfList(acme.Key, false);
-			Assert.Equal("Region", list[0].FieldName);
-			Assert.Equal("North", list[0].Field.Text);
-			Assert.Equal("North", master.CreateDetailFieldAccess(login).ReadUdf(list[0], acme.Key).Text);
+			UdfDefinition d = null;
+			foreach (UdfDefinition x in udfs.ReadUdfDefinitionAndUdfList(acme.Key, false)) if (x.Key == region.Key) d = x;
+			Assert.Equal("Region", d.FieldName);
+			Assert.Equal("North", d.Field.Text);
+			Assert.Equal("North", master.CreateDetailFieldAccess(login).ReadUdf(d, acme.Key).Text);
 
 			UdfSetupAlphanumeric again = new UdfSetupAlphanumeric();
 			again.Name.Value = "region";

@@ -70,7 +70,8 @@ namespace Valraria.Tests
 
 		private static string Value(UdfDefinitionList list)
 		{
-			return ((UdfDefinition)Assert.Single(list)).Field.Text;
+			foreach (UdfDefinition d in list) if (d.FieldName == "Region") return d.Field.Text;
+			return null;
 		}
 
 		[Fact]

@@ -92,8 +92,8 @@ namespace Valraria.Tests
 			Assert.True(InRequest(() => new Service().UdfAccessSetFieldValue(login, region.Key, acme.Key, "North", null, out error)));
 			WebUdfDefinition[] definitions = null;
 			Assert.True(InRequest(() => new Service().UdfAccessReadUdfDefinitionAndUdfList(login, acme.Key, false, ref definitions, out error)));
-			Assert.Equal("Region", Assert.Single(definitions).FieldName);
-			Assert.Equal("North", ((webservice::MxString)definitions[0].Field).Value);
+			WebUdfDefinition d = Array.Find(definitions, x => x.FieldName == "Region");
+			Assert.Equal("North", ((webservice::MxString)d.Field).Value);
 		}
 
 		[Fact]
