@@ -13,8 +13,10 @@ namespace Valraria.Data
 
 	public partial class AbEntryAccess
 	{
+		/// <summary>Links the partner to the entry; with no partner picked (an empty key) there is nothing to link.</summary>
 		public void AddPartnerLink(AbEntry parent, string partnerKey, bool replace, string description)
 		{
+			if (string.IsNullOrEmpty(partnerKey)) return;
 			AddPartnerLink(parent.Key, partnerKey, replace, description);
 		}
 	}

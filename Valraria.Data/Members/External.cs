@@ -38,12 +38,11 @@ namespace Valraria.Data
 {
 	public partial class UdfAccess
 	{
-		/// <summary>Removes the record's value of the user-defined field (the field's Key names its definition).</summary>
+		/// <summary>Removes the record's value of the user-defined field (the field's Key names its definition), if it has one.</summary>
 		public void Delete(MxField field, string parentKey)
 		{
 			UdfValue v = Udfs.FindValue(Store, parentKey, field.Key);
-			if (v == null) throw new MxRecordNotFoundException("The field has no value to remove.");
-			DeleteObject<UdfValue>(v.Key);
+			if (v != null) DeleteObject<UdfValue>(v.Key);
 		}
 	}
 

@@ -166,10 +166,12 @@ namespace Valraria.Data
 			SaveObject(v);
 		}
 
+		/// <summary>Stores the changed value; the definitions carry an empty field for a record without a value, so that one gets its first.</summary>
 		public void Update(MxField field, string parentKey)
 		{
-			UdfValue v = Udfs.FindValue(Store, parentKey, field.Key);
-			if (v == null) throw new MxRecordNotFoundException("The field has no value to change.");
+			UdfValue v = Udfs.FindValue(Store, parentKey, field.Key) ?? new UdfValue();
+			v.ParentKey.Value = parentKey;
+			v.UdfKey.Value = field.Key;
 			v.Value.Value = field.Text;
 			SaveObject(v);
 		}

@@ -24,16 +24,20 @@ namespace Valraria.Tests
 		public void Dispose() { folder.Dispose(); }
 
 		[Fact]
-		public void NewEntryKeepsItsEmailInThePredefinedFieldOfItsFixedTypeId()
+		public void EntryDialogKeepsTheEmailInThePredefinedFieldOfItsFixedTypeId()
 		{
 			Company acme = new Company();
 			acme.CompanyName.Value = "Acme";
 			master.CreateAbEntryAccess(login).Insert(acme);
 			UdfAccess udfs = master.CreateUdfAccess(login);
-			udfs.SetFieldValue(58850, acme.Key, "info@acme.test");
-
 			UdfDefinitionList list = udfs.ReadUdfDefinitionAndUdfList(acme.Key, true);
-			Assert.Equal("info@acme.test", UdfManager.GetMyUdfByID(list, 58850).DisplayValue);
+			MxString email = (MxString)UdfManager.GetUdfDefByID(list, 58850).Field;
+			email.Value = "info@acme.test";
+			udfs.Update(email, acme.Key);
+			udfs.Delete(UdfManager.GetUdfDefByID(list, 58852).Field, acme.Key);
+
+			Assert.Equal("info@acme.test", udfs.GetFieldValue(58850, acme.Key, ", "));
+			Assert.Equal("info@acme.test", UdfManager.GetMyUdfByID(udfs.ReadUdfDefinitionAndUdfList(acme.Key, true), 58850).DisplayValue);
 			Assert.NotNull(UdfManager.GetUdfDefByID(list, 60031));
 			Assert.Null(UdfManager.GetUdfDefByID(list, 60028));
 		}
