@@ -13,7 +13,7 @@ namespace Valraria.Data
 	{
 		public ColumnSetupAccess(string loginString) : base(loginString) { }
 
-		public ColumnSetupList ReadAbEntryColumnSetupList() { return ReadList(MxSearchString.MakeEQ("ColumnSetupType", "AbEntry")); }
+		public ColumnSetupList ReadAbEntryColumnSetupList() { EnsureDefaultAbEntrySetup(); return ReadList(MxSearchString.MakeEQ("ColumnSetupType", "AbEntry")); }
 		public ColumnSetupList ReadOpportunityColumnSetupList() { return ReadList(MxSearchString.MakeEQ("ColumnSetupType", "Opportunity")); }
 		public ColumnSetupList ReadTaskColumnSetupList() { EnsureDefaultTaskSetup(); return ReadList(MxSearchString.MakeEQ("ColumnSetupType", "Task")); }
 
@@ -47,6 +47,7 @@ namespace Valraria.Data
 		/// <summary>The columns of the setup in their order; with stripProblemColumns those with no field (text) are left out.</summary>
 		public ColumnList ReadColumnList(string columnSetupKey, bool stripProblemColumns)
 		{
+			if (columnSetupKey == ColumnSetup.QuotasViewColumnSetupKey) return QuotasViewColumns();
 			ReadObject<ColumnSetup>(columnSetupKey);
 			ColumnList list = new ColumnList();
 			foreach (ColumnRecord c in Store.ReadAll<ColumnRecord>())

@@ -89,12 +89,16 @@ namespace Valraria.Data
 			return false;
 		}
 
+		/// <summary>Whether the value equals the wanted one; a yes/no field ("1" or "0") equals "True" or "Yes", "False" or "No".</summary>
 		private static bool EqualsValue(string v, string wanted)
 		{
 			if (string.Equals(wanted, NoValueAssignedCode, StringComparison.OrdinalIgnoreCase)) return string.IsNullOrEmpty(v);
 			DateTime from, to, d;
 			if (DateConstantRange(wanted, DateTime.Today, out from, out to))
 				return v != null && DateTime.TryParse(v, CultureInfo.InvariantCulture, DateTimeStyles.None, out d) && d >= from && d < to;
+			string w = wanted.ToLowerInvariant();
+			if ((v == "1" || v == "0") && (w == "true" || w == "yes" || w == "false" || w == "no")) return (v == "1") == (w == "true" || w == "yes");
+			if (wanted.IndexOf('%') >= 0) return Like(v ?? "", wanted);
 			return Compare(v ?? "", wanted) == 0;
 		}
 
@@ -106,14 +110,14 @@ namespace Valraria.Data
 			while (pos < s.Length && (char.IsLetterOrDigit(s[pos]) || s[pos] == '_')) pos++;
 			n.Op = s.Substring(start, pos - start).ToUpperInvariant();
 			SkipSpace(s, ref pos);
-			if (n.Op.Length == 0 || pos >= s.Length || s[pos] != '(') throw new MxException("Invalid search string: " + s);
+			if (n.Op.Length == 0 || pos >= s.Length || s[pos] != '(') throw new MxProcessSearchStringException("Invalid search string: " + s);
 			pos++;
 			SkipSpace(s, ref pos);
 			if (pos < s.Length && s[pos] == ')') { pos++; return n; }
 			while (true)
 			{
 				SkipSpace(s, ref pos);
-				if (pos >= s.Length) throw new MxException("Invalid search string: " + s);
+				if (pos >= s.Length) throw new MxProcessSearchStringException("Invalid search string: " + s);
 				if (s[pos] == '"') n.Args.Add(ReadQuoted(s, ref pos));
 				else
 				{
@@ -130,10 +134,10 @@ namespace Valraria.Data
 					}
 				}
 				SkipSpace(s, ref pos);
-				if (pos >= s.Length) throw new MxException("Invalid search string: " + s);
+				if (pos >= s.Length) throw new MxProcessSearchStringException("Invalid search string: " + s);
 				if (s[pos] == ',') { pos++; continue; }
 				if (s[pos] == ')') { pos++; return n; }
-				throw new MxException("Invalid search string: " + s);
+				throw new MxProcessSearchStringException("Invalid search string: " + s);
 			}
 		}
 
@@ -156,7 +160,7 @@ namespace Valraria.Data
 				if (s[pos] == '\\' && pos + 1 < s.Length && s[pos + 1] == '"') pos++;
 				sb.Append(s[pos++]);
 			}
-			if (pos >= s.Length) throw new MxException("Invalid search string: " + s);
+			if (pos >= s.Length) throw new MxProcessSearchStringException("Invalid search string: " + s);
 			pos++;
 			return sb.ToString();
 		}

@@ -27,11 +27,12 @@ namespace Valraria.Data
 		public const int LocationType = -3;
 	}
 
-	/// <summary>The object types as the conflict check names them.</summary>
+	/// <summary>The object types as the conflict check and the quotas page name them.</summary>
 	public static class MxObjType
 	{
 		public const int MX_OBJ_APPOINTMENT = 8;
 		public const int MX_OBJ_TASK = 9;
+		public const int MX_OBJ_QUOTA_SUM = 23;
 	}
 
 	/// <summary>The record types that a new key is taken for.</summary>
@@ -60,14 +61,6 @@ namespace Valraria.Data
 
 	public partial class AppMember
 	{
-		/// <summary>A member by its key (a user's, a resource's, a location's, or a location typed as text).</summary>
-		public AppMember(string key)
-		{
-			Key = key;
-			Id = key;
-			DisplayName = key;
-		}
-
 		/// <summary>The member's key: for a location typed as text, the text.</summary>
 		public static explicit operator string(AppMember member) { return member == null ? null : member.Key; }
 	}
@@ -123,12 +116,6 @@ namespace Valraria.Data
 			}
 			return list;
 		}
-	}
-
-	public partial class MxSearchString
-	{
-		/// <summary>Stands in a search for the sales teams the logged-in user belongs to.</summary>
-		public const string AllMySalesTeamCode = "#ALLMYSALESTEAM#";
 	}
 
 	public partial class Task
@@ -191,17 +178,8 @@ namespace Valraria.Data
 		}
 	}
 
-	public partial class ActionPlan
-	{
-		/// <summary>The user key that stands in a plan template for whoever the plan is scheduled for (the current user then).</summary>
-		public static string ComposeGenericCurrentUserKey() { return GenericCurrentUserKey; }
-	}
-
 	public partial class UserAccess
 	{
-		/// <summary>All users of the address book.</summary>
-		public UserList ReadList() { return ReadList(""); }
-
 		/// <summary>The users whose calendars the user may read (the user first), with the user's legend colours.</summary>
 		public AppMemberList ReadCalendarAppMemberReadList(string userKey)
 		{
@@ -237,14 +215,6 @@ namespace Valraria.Data
 
 	public partial class OptionAccess
 	{
-		/// <summary>All users of the address book, sorted by name.</summary>
-		public UserList GetAllUsersLight()
-		{
-			UserList list = new UserList();
-			foreach (User u in GetSortedUserList()) list.Add(u);
-			return list;
-		}
-
 		internal bool Allows(User me, string grant) { return Allowed(me, grant); }
 	}
 
@@ -699,14 +669,19 @@ namespace Valraria.Data
 		/// <summary>Gives the address book the hot list's default column setup when it has no hot-list setup yet.</summary>
 		internal void EnsureDefaultTaskSetup()
 		{
+			EnsureDefaultSetup("Task", DefaultHotlistSetupName, new string[,] { { "Done", "{H.COMPLETED}", "6" }, { "Date", "{H.DATETIME}", "24" }, { "Activity", "{H.TEXT}", "60" }, { "Priority", "{H.PRIORITY}", "10" } });
+		}
+
+		/// <summary>Gives the address book a column setup of the type (the name, the columns' headers, texts and widths) when it has none of that type yet.</summary>
+		internal void EnsureDefaultSetup(string type, string name, string[,] defaults)
+		{
 			foreach (ColumnSetup s in Store.ReadAll<ColumnSetup>())
-				if (s.ColumnSetupType.Value == "Task") return;
+				if (s.ColumnSetupType.Value == type) return;
 			ColumnSetup setup = new ColumnSetup();
-			setup.Name.Value = DefaultHotlistSetupName;
-			setup.ColumnSetupType.Value = "Task";
+			setup.Name.Value = name;
+			setup.ColumnSetupType.Value = type;
 			Insert(setup);
 			ColumnList columns = new ColumnList();
-			string[,] defaults = { { "Done", "{H.COMPLETED}", "6" }, { "Date", "{H.DATETIME}", "24" }, { "Activity", "{H.TEXT}", "60" }, { "Priority", "{H.PRIORITY}", "10" } };
 			for (int i = 0; i < defaults.GetLength(0); i++)
 			{
 				Column c = new Column();

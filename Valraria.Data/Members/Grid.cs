@@ -56,8 +56,13 @@ namespace Valraria.Data
 		/// <summary>The totals of the setup's columns in the view, by column key: the columns whose every value is a number.</summary>
 		private Hashtable Totals(string columnSetupKey, DataTable view, string cultureName)
 		{
+			return RunningTotals(ReadColumnList(columnSetupKey), view, cultureName);
+		}
+
+		/// <summary>The totals of the view's columns, by column key: the columns whose every value is a number.</summary>
+		private static Hashtable RunningTotals(ColumnList columns, DataTable view, string cultureName)
+		{
 			Hashtable totals = new Hashtable();
-			ColumnList columns = ReadColumnList(columnSetupKey);
 			CultureInfo culture = string.IsNullOrEmpty(cultureName) ? CultureInfo.CurrentCulture : new CultureInfo(cultureName);
 			for (int i = 0; i < columns.Count; i++)
 			{

@@ -4,7 +4,7 @@ using System.Web.UI;
 namespace Valraria.Web.UI
 {
 	/// <summary>The keys of the entries that the session's pages last showed, one for each kind of object (the key's object type).</summary>
-	public class MaxPageKeyManager
+	public partial class MaxPageKeyManager
 	{
 		private readonly Hashtable keys;
 
@@ -20,5 +20,8 @@ namespace Valraria.Web.UI
 			if (string.IsNullOrEmpty(key)) return;
 			keys[Valraria.Employee.ObjectType.GetObjectType(key)] = key;
 		}
+
+		/// <summary>The key last shown of the kind (an ObjectType value); empty when none.</summary>
+		public string GetKey(int objectType) { return keys[objectType] as string ?? string.Empty; }
 	}
 }

@@ -130,7 +130,7 @@ namespace Valraria.Employee.Dialogs.CSCases
                     CSCaseAccess cseAccess = m_maxAb.CreateCSCaseAccess(LoginString);
                     cseAccess.SetObjectCulture(MaxData.GetPortalCultureString(this));
 
-                    UserAccess uAccess = m_maxAb.CreateUserAccess(LoginString);
+                    Valraria.Data.UserAccess uAccess = m_maxAb.CreateUserAccess(LoginString);
 
                     CSCaseList cseList = null;
                     try
@@ -361,7 +361,7 @@ namespace Valraria.Employee.Dialogs.CSCases
                 SessionVars.AlertAndClose(this, m_StrResMgr.GetString(-1, "MSG_EXP_CS_MODIFY_RIGHT"));
             }
 
-            Valraria.Web.UI.Images.SetPortalFolderName(Session["PortalRootName"].ToString());
+            Valraria.Employee.Images.SetPortalFolderName(Session["PortalRootName"].ToString());
 
             return true;
 		}
