@@ -144,6 +144,27 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
+		public void TheHotListGridCompletesAndReassignsATask()
+		{
+			Page page = Request();
+			TaskAccess tasks = master.CreateTaskAccess(login);
+			Task t = new Task();
+			t.Owner.Value = Me;
+			t.Text.Value = "Call back";
+			t.DateTime.Value = At(DateTime.Today.AddHours(9));
+			tasks.Insert(t);
+			TaskGridDataProvider grid = new TaskGridDataProvider(master, login, (User)page.Session["loggedInUser"], (Valraria.Administrator.StrResourceMgr)page.Session["StringResourceManager"]);
+			grid.OnToolbarData();
+			Assert.Contains("Call back", ((ArrayList)((ArrayList)Valraria.Web.UI.MaxGrid.MaxGrid2DataServerPage.Rows(grid, null, null)["rows"])[0]).ToArray());
+
+			grid.OnClientCommand("COMPLETE", t.Key, new ArrayList { "false", "false", "true" });
+			Assert.Equal(1, tasks.ReadList(MxSearchString.MakeEQ("OwnerKey", Me))[0].Completed.Value);
+			page.Session["ReassignToUser"] = anna;
+			grid.OnClientCommand("REASSIGN", t.Key, new ArrayList());
+			Assert.Single(tasks.ReadList(MxSearchString.MakeEQ("OwnerKey", anna)));
+		}
+
+		[Fact]
 		public void MyWorkDayCarriesForwardOnlyUnfinishedAppointments()
 		{
 			Appointment done = Book("Done", DateTime.Today.AddDays(-2).AddHours(9), 30, Me), open = Book("Open", DateTime.Today.AddDays(-1).AddHours(9), 30, Me);
@@ -155,20 +176,34 @@ namespace Valraria.Tests
 			Assert.Equal("Open", list[0].Text.Value);
 		}
 
-		[Fact]
-		public void ABookingThatOverlapsAnAttendeesAppointmentIsReportedAsAConflict()
+		/// <summary>A request of the Employee portal's session, logged in as MASTER, with the page that handles it.</summary>
+		private Page Request()
 		{
-			appointments.Insert(Book("Review", new DateTime(2026, 3, 2, 10, 0, 0), 60, Me, anna));
 			if (AppDomain.CurrentDomain.GetData(".appVPath") == null)
 			{
 				AppDomain.CurrentDomain.SetData(".appVPath", "/Employee");
 				AppDomain.CurrentDomain.SetData(".appPath", AppDomain.CurrentDomain.BaseDirectory);
 			}
-			HttpContext context = new HttpContext(new HttpRequest("calendardataprovider.aspx", "http://localhost/Employee/Content/Calendar/calendardataprovider.aspx", ""), new HttpResponse(new StringWriter()));
+			HttpContext context = new HttpContext(new HttpRequest("Hotlist.aspx", "http://localhost/Employee/Content/Hotlist.aspx", ""), new HttpResponse(new StringWriter()));
 			SessionStateUtility.AddHttpSessionStateToContext(context, new HttpSessionStateContainer("cal", new SessionStateItemCollection(), new HttpStaticObjectsCollection(), 20, true, HttpCookieMode.UseCookies, SessionStateMode.InProc, false));
 			HttpContext.Current = context;
 			Page page = new Page();
+			page.AppRelativeVirtualPath = "~/Content/Hotlist.aspx";
 			context.Handler = page;
+			context.Session["maxAb"] = master;
+			context.Session["loginString"] = login;
+			context.Session["loggedInUser"] = master.CreateUserAccess(login).ReadLoggedInUser();
+			context.Session["_CUSTOMIZATION_ON"] = "1";
+			context.Session["StringResourceManager"] = new Valraria.Administrator.StrResourceMgr(Valraria.Administrator.CustomizationModuleType.CompanyManager, null, null, context);
+			Valraria.Portal.Shared.TimeZoneHelper.UpdateSession("UTC", false);
+			return page;
+		}
+
+		[Fact]
+		public void ABookingThatOverlapsAnAttendeesAppointmentIsReportedAsAConflict()
+		{
+			appointments.Insert(Book("Review", new DateTime(2026, 3, 2, 10, 0, 0), 60, Me, anna));
+			Page page = Request();
 			Appointment other = Book("Lunch", new DateTime(2026, 3, 2, 10, 30, 0), 60, anna);
 			AppMemberList attendees = new AppMemberList();
 			attendees.Add(Member(anna));
