@@ -160,7 +160,7 @@ namespace Valraria.Data
 			Appointment a = new Appointment();
 			a.DateTime.Value = MxDate(start);
 			a.EndDateTime.Value = MxDate(start.AddMinutes(durationMinutes));
-			a.Text.Value = string.IsNullOrEmpty(description) ? subject ?? "" : (subject ?? "") + "\r\n" + description;
+			a.Text.Value = subject ?? "";
 			if (userKeyList != null) foreach (string key in userKeyList) a.Users.Add(new AppMember(key));
 			if (abEntryKeyList != null) a.AbEntryKeys.AddRange(abEntryKeyList);
 			if (!string.IsNullOrEmpty(locationKeyOrString)) a.Locations.Add(locationKeyOrString);
@@ -174,6 +174,11 @@ namespace Valraria.Data
 			a.Email.Value = notificationLeadMinutes > 0 ? 1 : 0;
 			a.LeadEmailMinutes.Value = notificationLeadMinutes;
 			Insert(a);
+			if (!string.IsNullOrEmpty(description))
+			{
+				SetDescription(a.Key, description, false);
+				foreach (string key in newOrphanKeys.Keys) SetDescription(key, description, false);
+			}
 			return a.Key;
 		}
 	}
@@ -304,11 +309,11 @@ namespace Valraria.Data
 			return a != null && b != null && (IsTheSameAppointment(a.Key, b.Key) || SameGroup(a, b));
 		}
 
-		/// <summary>The description shown for the appointment: its text and when it is.</summary>
+		/// <summary>The description (the note) of the appointment, as SetDescription keeps it.</summary>
 		public string GetDescription(string key)
 		{
-			Appointment a = ReadObject<Appointment>(key);
-			return a.Text.Value + "\r\n" + a.DateTime.Value + " - " + a.EndDateTime.Value;
+			ReadObject<Appointment>(key);
+			return SettingString("AppointmentDescription", key);
 		}
 
 		/// <summary>The keys of the appointments that the last insert or update added (new attendees' copies, new occurrences); cleared by the call.</summary>

@@ -172,14 +172,11 @@ namespace Valraria.Data
 			foreach (Appointment a in Affected(ReadObject<Appointment>(key), forAllGroup, forAllRecurring)) Store.Delete(typeof(Appointment), a.Key);
 		}
 
-		/// <summary>Sets the text (activity) of the appointment, and of the others of its recurring set with forAllRecurring.</summary>
-		public void SetDescription(string key, string activity, bool forAllRecurring)
+		/// <summary>Sets the description (the note) of the appointment, and of the others of its recurring set with forAllRecurring.</summary>
+		public void SetDescription(string key, string description, bool forAllRecurring)
 		{
 			foreach (Appointment a in Affected(ReadObject<Appointment>(key), false, forAllRecurring))
-			{
-				a.Text.Value = activity ?? "";
-				SaveObject(a);
-			}
+				SaveSettingString("AppointmentDescription", a.Key, description ?? "");
 		}
 
 		/// <summary>The number of appointments of the entry.</summary>

@@ -221,9 +221,11 @@ namespace Valraria.Tests
 			ErrorMessage error = null;
 			string key = null;
 			Assert.True(WebServiceTests.InRequest(() => new Service().AppointmentAccessQuickInsert(login, "2026-03-02 09:00:00", 30, "Call", new ArrayList { anna }, new ArrayList(), "Room 1",
-				new ArrayList(), new ArrayList(), new ArrayList(), "", false, false, "", 0, 0, 0, ref key, out error)));
+				new ArrayList(), new ArrayList(), new ArrayList(), "Bring the offer", false, false, "", 0, 0, 0, ref key, out error)));
 			Assert.Equal("Room 1", (string)appointments.ReadListSpecial(key, "", "", "", "", false, 0)[0].Locations[0]);
 			Assert.Equal(anna, appointments.ReadListSpecial(key, "", "", "", "", false, 0)[0].OwnerId.Value);
+			Assert.Equal("Call", appointments.ReadListSpecial(key, "", "", "", "", false, 0)[0].Text.Value);
+			Assert.Equal("Bring the offer", appointments.GetDescription(key));
 
 			new AbStore(Path.Combine(folder.Path, "sales.db")).Save(new Option(AppointmentAccess.HolidayOptionListId, "New Year", "9999-01-01"));
 			WebOption[] holidays = null;
