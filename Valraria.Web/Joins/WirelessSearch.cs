@@ -13,7 +13,7 @@ namespace Valraria.Wireless
 		public static string AND(params string[] terms)
 		{
 			string result = "";
-			foreach (string term in terms) result = AND(result, term);
+			foreach (string term in terms) result = Valraria.Employee.Search.AND(result, term);
 			return result;
 		}
 
