@@ -356,6 +356,7 @@ namespace Valraria.Data
 		public ActionPlan() { }
 
 		/// <summary>The key that stands, in a template's activities, for the user the plan is scheduled for.</summary>
+		public static string ComposeGenericCurrentUserKey() { return GenericCurrentUserKey; }
 
 		/// <summary>A new plan: a template with isTemplate.</summary>
 		public ActionPlan(bool isTemplate) { IsTemplate = isTemplate; }

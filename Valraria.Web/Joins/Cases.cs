@@ -386,8 +386,6 @@ namespace Valraria.Web.UI.MaxGrid
 {
 	public partial class MaxGrid2
 	{
-		/// <summary>Whether the columns' headers sort the rows.</summary>
-		public bool AllowSorting;
 	}
 }
 
