@@ -144,7 +144,7 @@ public class Content_MyWorkDay_mwdDashboard : System.Web.UI.Page, IRequiresSessi
     {
         try
         {
-            LoginString = UserAccess.CheckLogin(this);
+            LoginString = Valraria.Employee.UserAccess.CheckLogin(this);
             m_maxAb = (Valraria.Data.AddressBookMaster)Session["maxAb"];
         }
         catch

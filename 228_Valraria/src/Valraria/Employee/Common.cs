@@ -301,7 +301,7 @@ namespace Valraria.Employee
             try
             {
                 /// First check if a <globalization> section exists in web.config
-                Configuration config = System.Web.Configuration.WebConfigurationManager.OpenWebConfiguration(System.Web.HttpContext.Current.Request.ApplicationPath + "/web.config");
+                System.Configuration.Configuration config = System.Web.Configuration.WebConfigurationManager.OpenWebConfiguration(System.Web.HttpContext.Current.Request.ApplicationPath + "/web.config");
                 System.Web.Configuration.GlobalizationSection section = (System.Web.Configuration.GlobalizationSection)config.GetSection("system.web/globalization");
                 if (section != null && !String.IsNullOrEmpty(section.Culture))
                 {

@@ -4,10 +4,7 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
-using Valraria.BusinessRule;
-using Valraria.Employee.Utilities;
 using Valraria.Web;
-using Valraria.Storage;
 using System.Web.Caching;
 
 namespace Valraria.Employee.Content.MyWorkDay
