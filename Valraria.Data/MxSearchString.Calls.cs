@@ -115,6 +115,7 @@ namespace Valraria.Data
 				SkipSpace(s, ref pos);
 				if (pos >= s.Length) throw new MxProcessSearchStringException("Invalid search string: " + s);
 				if (s[pos] == '"') n.Args.Add(ReadQuoted(s, ref pos));
+				else if (s[pos] == '(') n.Children.Add(ParseNode(s, ref pos));
 				else
 				{
 					int p = pos;

@@ -7,19 +7,19 @@ namespace Valraria.Wireless
 	{
 		public static string AND(string a, string b, string c)
 		{
-			return AND(AND(a, b), c);
+			return Valraria.Employee.Search.AND(Valraria.Employee.Search.AND(a, b), c);
 		}
 
 		public static string AND(params string[] terms)
 		{
 			string result = "";
-			foreach (string term in terms) result = AND(result, term);
+			foreach (string term in terms) result = Valraria.Employee.Search.AND(result, term);
 			return result;
 		}
 
 		public static string OR(string a, string b, string c)
 		{
-			return OR(OR(a, b), c);
+			return Valraria.Employee.Search.OR(Valraria.Employee.Search.OR(a, b), c);
 		}
 	}
 }

@@ -91,6 +91,17 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
+		public void RecordDocumentsAreFoundByTheirNameWithinTheRecord()
+		{
+			Document doc = new Document(company);
+			doc.Description.Value = "Renewal offer";
+			master.CreateDocumentAccess(login).Insert(doc, "offer.pdf", new byte[] { 1 });
+			DocumentAccess documents = master.CreateDocumentAccess(login);
+			Assert.Single(documents.ReadList(Valraria.Wireless.Search.AND(Valraria.Wireless.Search.KEY(company), MxSearchString.MakeLIKE("Name", "Ren%"))));
+			Assert.Empty(documents.ReadList(Valraria.Wireless.Search.AND(Valraria.Wireless.Search.KEY(company), MxSearchString.MakeLIKE("Name", "Zebra%"))));
+		}
+
+		[Fact]
 		public void LibraryFolderHoldsADocumentThatIsMovedAndDeletedWithTheFolder()
 		{
 			CompanyLibAccess library = master.CreateCompanyLibAccess(login);

@@ -4,7 +4,13 @@
   <mobile:DeviceSpecific ID="iPhone" runat="server">
     <Choice></Choice>
   </mobile:DeviceSpecific>
-  <mobile:Panel ID="ActionPanel" runat="server" />
+  <mobile:Panel ID="ActionPanel" runat="server">
+    <mobile:DeviceSpecific ID="DeviceSpecific1" runat="server">
+      <Choice>
+        <ContentTemplate></ContentTemplate>
+      </Choice>
+    </mobile:DeviceSpecific>
+  </mobile:Panel>
   <mobile:Panel ID="FolderPanel" runat="server">
     <mobile:DeviceSpecific ID="DeviceSpecific2" runat="server">
       <Choice>

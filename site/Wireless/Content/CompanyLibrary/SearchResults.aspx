@@ -4,7 +4,13 @@
   <mobile:DeviceSpecific ID="iPhone" runat="server">
     <Choice></Choice>
   </mobile:DeviceSpecific>
-  <mobile:Panel ID="SearchResultsPanel" runat="server" />
+  <mobile:Panel ID="SearchResultsPanel" runat="server">
+    <mobile:DeviceSpecific ID="DeviceSpecific2" runat="server">
+      <Choice>
+        <ContentTemplate></ContentTemplate>
+      </Choice>
+    </mobile:DeviceSpecific>
+  </mobile:Panel>
   <mobile:Panel ID="DocPanel" runat="server">
     <mobile:DeviceSpecific ID="DeviceSpecific1" runat="server">
       <Choice>

@@ -4,7 +4,13 @@
   <mobile:DeviceSpecific ID="iPhone" runat="server">
     <Choice></Choice>
   </mobile:DeviceSpecific>
-  <mobile:Panel ID="detailsPanel" runat="server" />
+  <mobile:Panel ID="detailsPanel" runat="server">
+    <mobile:DeviceSpecific ID="DeviceSpecific1" runat="server">
+      <Choice>
+        <ContentTemplate></ContentTemplate>
+      </Choice>
+    </mobile:DeviceSpecific>
+  </mobile:Panel>
   <mobile:Image ID="backLink" runat="server" />
   <mobile:Image ID="mainLink" runat="server" />
   <mobile:Label ID="lblABSpace" runat="server" BreakAfter="false" Text=" " />
