@@ -355,7 +355,7 @@ namespace Valraria.Data
 		{
 			OptionList list = new OptionList();
 			foreach (CompanyLibDocInfo d in Store.ReadAll<CompanyLibDocInfo>())
-				if ((d.ParentFolder ?? "") == (folderKey ?? "")) list.Add(OptionLists.Of(d.Name.Value, d.Key));
+				if ((d.ParentFolder ?? "") == (folderKey ?? "")) list.Add(CompanyLibAccess.OptionOf(d));
 			return list;
 		}
 

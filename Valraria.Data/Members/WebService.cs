@@ -144,7 +144,7 @@ namespace Valraria.Data
 			OptionList list = new OptionList();
 			foreach (CompanyLibFolderInfo folder in Store.ReadAll<CompanyLibFolderInfo>())
 				if ((folder.ParentFolder ?? "") == (parentFolderKey ?? ""))
-					list.Add(OptionLists.Of(folder.Name.Value, folder.Key));
+					list.Add(OptionOf(folder));
 			return list;
 		}
 	}

@@ -18,7 +18,7 @@ namespace Valraria.WebService.Data
     {
 
         [WebMethod]
-        public bool DocumentAccessGetParentFolderList(string sLoginString, string sFolderKey, ref Option[] ReturnValue, out MWS.Data.ErrorMessage errMsg)
+        public bool DocumentAccessGetParentFolderList(string sLoginString, string sFolderKey, ref Option[] ReturnValue, out ErrorMessage errMsg)
         {
             bool blnResult = true;
             // errMsg stays null on success; a non-null errMsg always pairs with a false return.
@@ -57,7 +57,7 @@ namespace Valraria.WebService.Data
                 // On failure ReturnValue keeps whatever it held before the throw, so callers
                 // should read it only when the result is true.
                 blnResult = false;
-                errMsg = new MWS.Data.ErrorMessage();
+                errMsg = new ErrorMessage();
                 errMsg.Detail = mxEx.ErrorDetail;
                 errMsg.Message = mxEx.ErrorMessage;
             }
@@ -65,7 +65,7 @@ namespace Valraria.WebService.Data
         }
 
         [WebMethod]
-        public bool EmailAccessGetMonthName(string sLoginString, ref FiscalYearStartMonth month, ref string ReturnValue, out MWS.Data.ErrorMessage errMsg)
+        public bool EmailAccessGetMonthName(string sLoginString, ref FiscalYearStartMonth month, ref string ReturnValue, out ErrorMessage errMsg)
         {
             bool blnResult = true;
             errMsg = null;
@@ -83,7 +83,7 @@ namespace Valraria.WebService.Data
             catch (MxException mxEx)
             {
                 blnResult = false;
-                errMsg = new MWS.Data.ErrorMessage();
+                errMsg = new ErrorMessage();
                 errMsg.Detail = mxEx.ErrorDetail;
                 errMsg.Message = mxEx.ErrorMessage;
             }
@@ -91,7 +91,7 @@ namespace Valraria.WebService.Data
         }
 
         [WebMethod]
-        public bool GroupAccessReadFiscalYearStartMonth(string sLoginString, ref FiscalYearStartMonth ReturnValue, out MWS.Data.ErrorMessage errMsg)
+        public bool GroupAccessReadFiscalYearStartMonth(string sLoginString, ref FiscalYearStartMonth ReturnValue, out ErrorMessage errMsg)
         {
             bool blnResult = true;
             errMsg = null;
@@ -109,7 +109,7 @@ namespace Valraria.WebService.Data
             catch (MxException mxEx)
             {
                 blnResult = false;
-                errMsg = new MWS.Data.ErrorMessage();
+                errMsg = new ErrorMessage();
                 errMsg.Detail = mxEx.ErrorDetail;
                 errMsg.Message = mxEx.ErrorMessage;
             }
@@ -117,7 +117,7 @@ namespace Valraria.WebService.Data
         }
 
         [WebMethod]
-        public bool CompanyLibAccessGetLastQuarterStartDate(string sLoginString, ref string ReturnValue, out MWS.Data.ErrorMessage errMsg)
+        public bool CompanyLibAccessGetLastQuarterStartDate(string sLoginString, ref string ReturnValue, out ErrorMessage errMsg)
         {
             bool blnResult = true;
             errMsg = null;
@@ -133,7 +133,7 @@ namespace Valraria.WebService.Data
             catch (MxException mxEx)
             {
                 blnResult = false;
-                errMsg = new MWS.Data.ErrorMessage();
+                errMsg = new ErrorMessage();
                 errMsg.Detail = mxEx.ErrorDetail;
                 errMsg.Message = mxEx.ErrorMessage;
             }
