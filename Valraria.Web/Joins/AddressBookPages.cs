@@ -278,3 +278,29 @@ namespace Valraria.Web.UI
 		}
 	}
 }
+
+namespace Valraria.Administrator
+{
+	/// <summary>The customization id of a string that no customization changes.</summary>
+	public static class StrId_Unknown
+	{
+		public const int STRID_UNKNOWN = -1;
+	}
+}
+
+namespace Valraria.Employee
+{
+	public partial class MaxData
+	{
+		/// <summary>The page with the session's address book, login and user, for the search helpers.</summary>
+		protected Valraria.Web.MaxDataContainer Container
+		{
+			get { return new Valraria.Web.MaxDataContainer(this, Master, LoginString, CurrentUser); }
+		}
+	}
+}
+
+// Namespaces that the address-book pages name in their using directives, whose members they do not call.
+namespace Valraria.Wireless.ErrorHandling { }
+namespace Valraria.Wireless.SessionState { }
+namespace Valraria.Wireless.Collections { }
