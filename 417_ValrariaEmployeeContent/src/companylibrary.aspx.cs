@@ -380,7 +380,7 @@ namespace Valraria.Employee.Content {
                 ClientScript.RegisterStartupScript(GetType(), "NOEMAIL", "var noemail=true;", true);
 
             SetSearchHash();
-            Valraria.Employee.Common.Images.SetPortalFolderName(this);
+            Valraria.Employee.Images.SetPortalFolderName(this);
             oDocAccess = Master.CreateDocumentAccess(LoginString);
             clAccess = Master.CreateCompanyLibAccess(LoginString);
             SetStatusManager();
@@ -610,9 +610,9 @@ namespace Valraria.Employee.Content {
         /// </summary>
         private string DefineDocImage(int iType) {
             switch (iType) {
-                case 0: return Valraria.Employee.Common.Images.CompanyLibrary.DocumentIcon; //doc
-                case 1: return Valraria.Employee.Common.Images.CompanyLibrary.NoteIcon; //note
-                default: return Valraria.Employee.Common.Images.CompanyLibrary.DocumentIcon;
+                case 0: return Valraria.Employee.Images.CompanyLibrary.DocumentIcon; //doc
+                case 1: return Valraria.Employee.Images.CompanyLibrary.NoteIcon; //note
+                default: return Valraria.Employee.Images.CompanyLibrary.DocumentIcon;
             }
         }
         /// <summary>

@@ -1,0 +1,63 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="Valraria.Employee.Content.CompanyLibrary" %>
+<%@ Register TagPrefix="vw" Namespace="Valraria.Web.UI" Assembly="Valraria.Web" %>
+<!DOCTYPE html>
+<html>
+<head runat="server"><title>Company Library</title></head>
+<body>
+<form id="Form1" runat="server">
+<asp:ScriptManager ID="TreeViewScriptManager" runat="server" />
+<input type="hidden" id="hidSubmitCmd" runat="server" />
+<input type="hidden" id="hidCurrentNodeKey" runat="server" />
+<input type="hidden" id="hidRootNodeKey" runat="server" />
+<input type="hidden" id="hidCurrentNodeParentKey" runat="server" />
+<input type="hidden" id="hidCurrentNodeType" runat="server" />
+<input type="hidden" id="hidSelectedNodeKeys" runat="server" />
+<input type="hidden" id="hidSearchedNodeKeys" runat="server" />
+<input type="hidden" id="hidTreeViewWidth" runat="server" />
+<input type="hidden" id="hidSplitterLoc" runat="server" />
+<input type="hidden" id="DocKeyToDownload" runat="server" />
+<input type="hidden" id="DocFileNameToDownload" runat="server" />
+<input type="hidden" id="CurrentFolderKey" runat="server" />
+<asp:CustomValidator ID="vcmError" runat="server" Display="None" />
+<asp:ValidationSummary ID="vsmMessage" runat="server" />
+<asp:PlaceHolder ID="WarningPanel" runat="server" />
+<div>
+  <asp:Label ID="labelNew" runat="server" />
+  <vw:ImageLinkButton ID="mnuImbAddDoc" runat="server" />
+  <vw:ImageLinkButton ID="mnuImbAddNote" runat="server" />
+  <vw:ImageLinkButton ID="mnuImbAddFolder" runat="server" />
+  <vw:ImageLinkButton ID="mnuImbDelete" runat="server" />
+  <vw:ImageLinkButton ID="mnuImbEmailDoc" runat="server" />
+  <vw:ImageLinkButton ID="mnuImbProp" runat="server" />
+  <vw:ImageLinkButton ID="mnuImbMoveTo" runat="server" />
+  <asp:CheckBox ID="mnuCkPreview" runat="server" />
+  <span id="ddCompLibSearchFilename" runat="server"></span>
+  <span id="ddCompLibSearchAuthor" runat="server"></span>
+  <span id="ddCompLibSearchCreationDate" runat="server"></span>
+  <span id="ddCompLibSearchLastModifiedDate" runat="server"></span>
+</div>
+<table width="100%"><tr>
+<td valign="top">
+  <div id="treeDiv" runat="server">
+    <asp:UpdatePanel ID="TreeViewUpdatePanel" runat="server"><ContentTemplate>
+      <asp:TreeView ID="TreeViewControl" runat="server" />
+    </ContentTemplate></asp:UpdatePanel>
+  </div>
+</td>
+<td id="MainCell" runat="server" valign="top">
+  <div id="divRight" runat="server">
+    <span id="lblSearchDocs" runat="server"></span>
+    <select id="SelectedDocList" runat="server" size="5"></select>
+    <input type="button" id="DownloadBtn" runat="server" value="Download" />
+  </div>
+</td>
+<td id="tdPreview" runat="server" valign="top">
+  <div id="divPreview" runat="server">
+    <asp:Label ID="lblNoteText" runat="server" />
+    <asp:TextBox ID="txtNoteText" runat="server" TextMode="MultiLine" ReadOnly="true" />
+  </div>
+</td>
+</tr></table>
+</form>
+</body>
+</html>
