@@ -4,7 +4,7 @@
 <html>
 <head runat="server"><title>Company Library</title></head>
 <body>
-<form id="Form1" runat="server">
+<form id="CompLibraryForm" runat="server">
 <asp:ScriptManager ID="TreeViewScriptManager" runat="server" />
 <input type="hidden" id="hidSubmitCmd" runat="server" />
 <input type="hidden" id="hidCurrentNodeKey" runat="server" />
@@ -18,6 +18,7 @@
 <input type="hidden" id="DocKeyToDownload" runat="server" />
 <input type="hidden" id="DocFileNameToDownload" runat="server" />
 <input type="hidden" id="CurrentFolderKey" runat="server" />
+<input type="hidden" id="hidTimerStarted" runat="server" />
 <asp:CustomValidator ID="vcmError" runat="server" Display="None" />
 <asp:ValidationSummary ID="vsmMessage" runat="server" />
 <asp:PlaceHolder ID="WarningPanel" runat="server" />
@@ -35,6 +36,9 @@
   <span id="ddCompLibSearchAuthor" runat="server"></span>
   <span id="ddCompLibSearchCreationDate" runat="server"></span>
   <span id="ddCompLibSearchLastModifiedDate" runat="server"></span>
+  <span id="ddCompLibClearSearch" runat="server"></span>
+  <span id="ddActions_Download" runat="server"></span>
+  <span id="ACTION_TIMETASK" runat="server"></span>
 </div>
 <table width="100%"><tr>
 <td valign="top">
