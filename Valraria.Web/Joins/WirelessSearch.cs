@@ -7,7 +7,7 @@ namespace Valraria.Wireless
 	{
 		public static string AND(string a, string b, string c)
 		{
-			return AND(AND(a, b), c);
+			return Valraria.Employee.Search.AND(Valraria.Employee.Search.AND(a, b), c);
 		}
 
 		public static string AND(params string[] terms)
@@ -19,7 +19,7 @@ namespace Valraria.Wireless
 
 		public static string OR(string a, string b, string c)
 		{
-			return OR(OR(a, b), c);
+			return Valraria.Employee.Search.OR(Valraria.Employee.Search.OR(a, b), c);
 		}
 	}
 }
