@@ -29,12 +29,21 @@ namespace Valraria.Data
 
 		public CSCaseList ReadList(string search, int max) { return WithDates(ReadObjects<CSCase, CSCaseList>(search, max)); }
 
-		/// <summary>The cases with their dates split into date and time values, as the pages show them.</summary>
-		private static CSCaseList WithDates(CSCaseList list)
+		/// <summary>The cases with their dates split into date and time values and the names of their list values, as the pages show them.</summary>
+		private CSCaseList WithDates(CSCaseList list)
 		{
+			if (list.Count == 0) return list;
+			Option[] options = Store.ReadAll<Option>().ToArray();
 			foreach (CSCase c in list)
+			{
 				foreach (MxDateTime d in new MxDateTime[] { c.CreationDate, c.LastModifyDate, c.DeadlineDate, c.ResolvedDate })
 					MxDateTime.Split(d);
+				MxInteger[] fields = { c.Status, c.Priority, c.Severity, c.Type, c.Reason, c.Origin, c.Queue, c.Category, c.Product, c.FeeType };
+				MxString[] names = { c.StatusName, c.PriorityName, c.SeverityName, c.TypeName, c.ReasonName, c.OriginName, c.QueueName, c.CategoryName, c.ProductName, c.FeeTypeName };
+				for (int i = 0; i < fields.Length; i++)
+					foreach (Option o in options)
+						if (o.OptionListId == fields[i].OptionListId && o.FieldValue == fields[i].Value.ToString() && names[i].IsEmpty) names[i].Value = o.DisplayValue;
+			}
 			return list;
 		}
 
@@ -124,15 +133,15 @@ namespace Valraria.Data
 
 		/// <summary>
 		/// Assigns (or escalates) the case to the user with the status; the note text is kept as a note of the case, the
-		/// users and the customer are mailed when asked (each needs its notification template), and a follow-up task is
+		/// users and the customer are mailed when asked and they have an address (each mail needs its notification template), and a follow-up task is
 		/// put in the assignee's hot list when asked.
 		/// </summary>
 		public void Assign(CSCase record, bool escalate, int status, string assignTo, string noteText, bool notifyAssignee, bool notifyOwner, bool notifyCustomer, bool createFollowUp)
 		{
 			if (Store.Read<User>(assignTo ?? "") == null) throw new MxRecordNotFoundException("The user to assign the case to was not found.");
 			string step = escalate ? "Escalate" : "Assign";
-			if (notifyAssignee || notifyOwner) RequireTemplate("User" + step);
-			if (notifyCustomer) RequireTemplate("Customer" + step);
+			if ((notifyAssignee && UserEmail(assignTo).Length > 0) || (notifyOwner && UserEmail(record.CaseOwner.Value).Length > 0)) RequireTemplate("User" + step);
+			if (notifyCustomer && CustomerEmail(record).Length > 0) RequireTemplate("Customer" + step);
 			record.AssignedTo.Value = assignTo;
 			record.Status.Value = status;
 			Update(record);
@@ -161,8 +170,8 @@ namespace Valraria.Data
 		/// </summary>
 		public void Resolve(CSCase record, int status, string resolvedBy, int feeType, double fee, double billingRate, double billableTime, string articleNumber, string details, bool createDraftArticle, bool notifyAssignee, bool notifyOwner, bool notifyCustomer, bool userMailWithArticle, bool customerMailWithArticle)
 		{
-			if (notifyAssignee || notifyOwner) RequireTemplate("UserResolve");
-			if (notifyCustomer) RequireTemplate("CustomerResolve");
+			if ((notifyAssignee && UserEmail(record.AssignedTo.Value).Length > 0) || (notifyOwner && UserEmail(record.CaseOwner.Value).Length > 0)) RequireTemplate("UserResolve");
+			if (notifyCustomer && CustomerEmail(record).Length > 0) RequireTemplate("CustomerResolve");
 			record.Status.Value = status;
 			record.ResolvedBy.Value = resolvedBy;
 			record.ResolvedDate.Value = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
@@ -222,7 +231,7 @@ namespace Valraria.Data
 
 		private string CustomerEmail(CSCase record)
 		{
-			AbEntry entry = Store.Read<AbEntry>(record.ContactKey.IsEmpty ? record.ClientId.Value : record.ContactKey.Value);
+			AbEntry entry = AbEntryAccess.Find(Store, record.ContactKey.IsEmpty ? record.ClientId.Value : record.ContactKey.Value);
 			return entry == null ? "" : entry.EmailAddress1.Value;
 		}
 

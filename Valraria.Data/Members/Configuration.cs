@@ -184,14 +184,9 @@ namespace Valraria.Data
 		{
 			if (string.IsNullOrEmpty(cscase.ParentKey) || AbEntryAccess.Find(Store, cscase.ParentKey) == null)
 				throw new MxRecordNotFoundException("The address-book entry of the case was not found.");
-			if (cscase.Subject.IsEmpty) throw new MxValidationException("The case has no subject.");
-			string userId = User.GetUserIdFromKey(UserKey);
-			if (cscase.Creator.IsEmpty) cscase.Creator.Value = userId;
-			if (cscase.CaseOwner.IsEmpty) cscase.CaseOwner.Value = UserKey;
-			if (cscase.CreationDate.IsNull) cscase.CreationDate.Value = DateTime.Now.ToString(MxDateTime.MxDateTimePattern);
 			if (!string.IsNullOrEmpty(products)) cscase.ProductName.Value = products;
 			if (!string.IsNullOrEmpty(categories)) cscase.CategoryName.Value = categories;
-			InsertObject(cscase);
+			Insert(cscase);
 		}
 	}
 

@@ -56,9 +56,16 @@ namespace Valraria.Tests
 		[Fact]
 		public void NotificationWithoutTemplateLeavesTheCaseAsItWas()
 		{
+			Individual customer = new Individual();
+			customer.LastName.Value = "Customer";
+			customer.EmailAddress1.Value = "carla@example.com";
+			new AbStore(Path.Combine(folder.Path, "cs.db")).Save(customer);
 			CSCaseAccess access = master.CreateCSCaseAccess(login);
-			CSCase c = NewCase(access);
-			Assert.Throws<MxFindObjectException>(() => access.Assign(c, false, 5, c.CaseOwner.Value, "", true, false, false, false));
+			CSCase c = new CSCase(customer.Key);
+			c.Subject.Value = "Printer jams";
+			c.ContactKey.Value = customer.Key;
+			access.Insert(c);
+			Assert.Throws<MxFindObjectException>(() => access.Assign(c, false, 5, c.CaseOwner.Value, "", false, false, true, false));
 			Assert.Equal(0, access.ReadList(MxSearchString.MakeKEY(c.Key))[0].Status.Value);
 		}
 

@@ -9,7 +9,7 @@ function window_close(v) { if (v && window.opener && window.opener.dialogDone) w
 <body>
 <form id="CaseWizardForm" runat="server">
 <span id="pageTitle" runat="server"></span>
-<input type="hidden" id="CurrentPage" runat="server" />
+<input type="hidden" id="CurrentPage" runat="server" value="1" />
 <input type="hidden" id="CurrentMode" runat="server" />
 <asp:Label ID="lblStep" runat="server" />
 <asp:Table runat="server"><asp:TableRow><asp:TableCell ID="cellOriginLabel" runat="server" /></asp:TableRow></asp:Table>
