@@ -1,7 +1,7 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="Valraria.External.Dialogs.News.NewsItem" %>
 <!DOCTYPE html>
 <html>
-<head runat="server"><title>News</title>
+<head><title><%= PageCaption %></title>
 <script type="text/javascript">
 function window_close(v) { if (v && window.opener && window.opener.dialogDone) window.opener.dialogDone(v); window.close(); }
 </script>
