@@ -82,7 +82,7 @@ namespace Valraria.External.Admin
                 new DataColumn(m_StrMgr.GetString(-1, "GEN_NewsColumnImportance")), 
                 new DataColumn(m_StrMgr.GetString(-1, "GEN_NewsColumnImportanceNumber")), 
                 new DataColumn(m_StrMgr.GetString(-1, "GEN_NewsColumnDateSort")), 
-                new DataColumn(" ")
+                new DataColumn("\u200B") // a blank header: Mono binds no column whose name is white space
             });
             foreach (NewsItem story in newsList)
 			{
