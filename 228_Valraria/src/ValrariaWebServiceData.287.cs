@@ -12,7 +12,7 @@ public partial class ValrariaWebServiceData : WebService
     /// unhandled.
     /// </summary>
     [WebMethod]
-    public bool EmailAccessGetGroupListForLoggedInUser(string sLoginString, ref ActualWebService.Group[] ReturnValue, out ActualWebService.ErrorMessage errMsg)
+    public bool EmailAccessGetGroupListForLoggedInUser(string sLoginString, ref Group[] ReturnValue, out ErrorMessage errMsg)
     {
         // Stays true unless an MxException is caught; errMsg is null on success.
         bool bRetVal = true;
@@ -27,10 +27,10 @@ public partial class ValrariaWebServiceData : WebService
 			ActualWebService.GroupList groupList = acc.GetGroupListForLoggedInUser(sLoginString);
 			// The array is sized from the list count, so a user in no groups gets an empty array
 			// rather than null.
-			ReturnValue = new ActualWebService.Group[groupList.Count];
+			ReturnValue = new Group[groupList.Count];
 			for (int i = 0; i < groupList.Count; i++)
 			{
-				ReturnValue[i] = new ActualWebService.Group();
+				ReturnValue[i] = new Group();
 				// Each field property is copied member by member, so this relies on the Group
 				// constructor already creating InternalGroupId, Name and Id; a property added to
 				// the field type is not copied until a line is added here.
@@ -88,7 +88,7 @@ public partial class ValrariaWebServiceData : WebService
 			// On failure ReturnValue keeps whatever the caller passed in, or a partly filled array
 			// if the copy loop had started.
 			bRetVal = false;
-			errMsg = new ActualWebService.ErrorMessage();
+			errMsg = new ErrorMessage();
 			errMsg.Detail = ex.ErrorDetail;
 			errMsg.Message = ex.ErrorMessage;
 		}
@@ -101,7 +101,7 @@ public partial class ValrariaWebServiceData : WebService
     /// from the CRM error.
     /// </summary>
     [WebMethod]
-    public bool NoteAccessReadFiscalYearStartMonth(string sLoginString, ref ActualWebService.FiscalYearStartMonth ReturnValue, out ActualWebService.ErrorMessage errMsg)
+    public bool NoteAccessReadFiscalYearStartMonth(string sLoginString, ref ActualWebService.FiscalYearStartMonth ReturnValue, out ErrorMessage errMsg)
     {
         bool bRetVal = true;
         errMsg = null;
@@ -121,7 +121,7 @@ public partial class ValrariaWebServiceData : WebService
 			// On failure ReturnValue keeps the value the caller passed in, because the error is
 			// raised before it is assigned.
 			bRetVal = false;
-			errMsg = new ActualWebService.ErrorMessage();
+			errMsg = new ErrorMessage();
 			errMsg.Detail = ex.ErrorDetail;
 			errMsg.Message = ex.ErrorMessage;
 		}

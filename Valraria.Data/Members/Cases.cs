@@ -298,7 +298,6 @@ namespace Valraria.Data
 
 	public partial class UserAccess
 	{
-		public UserList ReadList() { return ReadList(""); }
 
 		public string GetUserEmailAddress(string userKey)
 		{
@@ -349,6 +348,7 @@ namespace Valraria.Data
 		/// <summary>Stores an opportunity that exists, with the users who monitor it.</summary>
 		public void Update(Opportunity record)
 		{
+			Check(record);
 			UpdateObject(record);
 			if (record.MonitoringUsers != null) SaveSettingString("OpportunityMonitoringUsers", record.Key, string.Join(",", (string[])record.MonitoringUsers.ToArray(typeof(string))));
 		}

@@ -81,14 +81,14 @@ namespace Valraria.Web.UI.MaxGrid
 		protected readonly Hashtable InternalColorData = new Hashtable();
 
 		/// <summary>Lets the painter colour each row of the table; the colours it records in InternalColorData are the rows' colours.</summary>
-		protected void ColorRows(DataTable table, MaxGrid2RowPainter painter)
+		protected void ColorRows(DataTable table, painterDelegate painter)
 		{
 			InternalColorData.Clear();
 			foreach (DataRow row in table.Rows) painter(row);
 			foreach (DictionaryEntry e in InternalColorData)
 			{
 				string[] names = (string[])e.Value;
-				ColorData.AddColor(new ArrayList(new object[] { e.Key }), System.Drawing.ColorTranslator.ToWin32(System.Drawing.Color.FromName(names[1])), System.Drawing.ColorTranslator.ToWin32(System.Drawing.Color.FromName(names[0])));
+				ColorData.AddColor(new ArrayList(new object[] { e.Key }), System.Drawing.ColorTranslator.ToWin32(System.Drawing.ColorTranslator.FromHtml(names[1])), System.Drawing.ColorTranslator.ToWin32(System.Drawing.ColorTranslator.FromHtml(names[0])));
 			}
 		}
 
@@ -150,6 +150,10 @@ namespace Valraria.Web.UI
 		public string AllOptionValue = "";
 		public readonly OptionList Options = new OptionList();
 		private readonly Hashtable special = new Hashtable();
+
+		public MaxGridFilter(string id) : this(id, "", null, "") { }
+
+		public string LabelTitle { get { return Label; } set { Label = value; } }
 
 		public MaxGridFilter(string id, string label, OptionList options, string value)
 		{
@@ -220,18 +224,10 @@ namespace Valraria.Web.UI
 {
 	public partial class MaxContentControl
 	{
-		/// <summary>Shows the tab's data afresh.</summary>
-		public virtual void RefreshContent() { }
 
 		/// <summary>Carries out a footer action on the tab's data; false stops the dialog's action.</summary>
 		public virtual bool DoAction(Valraria.ActionsFooter.MaxActionEnum Action) { return true; }
 
-		/// <summary>Hides the list and its label (with the text) when the list is empty or hide is asked.</summary>
-		public static void HideEmptyDropDownList(string text, System.Web.UI.WebControls.Label label, System.Web.UI.WebControls.ListControl list, bool hide)
-		{
-			label.Text = text;
-			label.Visible = list.Visible = !hide && list.Items.Count > 0;
-		}
 	}
 
 	/// <summary>A text box whose value can also be picked from a list (its text is the value).</summary>
@@ -340,7 +336,6 @@ namespace Valraria.Web.UI
 	public partial class MaxPageKeyManager
 	{
 		/// <summary>The key last shown in the list of that kind; null when none.</summary>
-		public string GetKey(int listKind) { return keys[listKind] as string; }
 	}
 
 	public partial class MaxPage

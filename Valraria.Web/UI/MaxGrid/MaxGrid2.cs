@@ -173,6 +173,8 @@ namespace Valraria.Web.UI.MaxGrid
 						writer.RenderBeginTag(HtmlTextWriterTag.Input);
 						writer.RenderEndTag();
 					}
+					else if (dataProvider.ColumnSet[c].IsHtml) writer.Write(Convert.ToString(row[data]));
+					else if (dataProvider.ColumnSet[c].SuppressEncode) writer.Write(Convert.ToString(row[data]));
 					else writer.WriteEncodedText(Convert.ToString(row[data]));
 					writer.RenderEndTag();
 				}
