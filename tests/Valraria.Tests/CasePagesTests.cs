@@ -1,6 +1,11 @@
 using System;
+using System.Collections;
 using System.IO;
+using System.Web;
+using System.Web.SessionState;
+using System.Web.UI;
 using Valraria.Data;
+using Valraria.Web.UI.MaxGrid;
 using Xunit;
 
 namespace Valraria.Tests
@@ -19,7 +24,44 @@ namespace Valraria.Tests
 			login = master.Login("MASTER", "SECRET");
 		}
 
-		public void Dispose() { folder.Dispose(); }
+		public void Dispose()
+		{
+			HttpContext.Current = null;
+			folder.Dispose();
+		}
+
+		/// <summary>A request of the Employee portal's session, logged in as MASTER.</summary>
+		private HttpSessionState Request()
+		{
+			HttpContext context = new HttpContext(new HttpRequest("KBase.aspx", "http://localhost/Employee/Content/KBase.aspx", ""), new HttpResponse(new StringWriter()));
+			SessionStateUtility.AddHttpSessionStateToContext(context, new HttpSessionStateContainer("kb", new SessionStateItemCollection(), new HttpStaticObjectsCollection(), 20, true, HttpCookieMode.UseCookies, SessionStateMode.InProc, false));
+			context.Handler = new Page();
+			HttpContext.Current = context;
+			context.Session["loggedInUser"] = master.CreateUserAccess(login).ReadLoggedInUser();
+			context.Session["StringResourceManager"] = new Valraria.Administrator.StrResourceMgr(Valraria.Administrator.CustomizationModuleType.CompanyManager, null, null, context);
+			return context.Session;
+		}
+
+		[Fact]
+		public void KnowledgeBaseSearchNarrowsTheArticlesGrid()
+		{
+			HttpSessionState session = Request();
+			ArticleAccess articles = master.CreateArticleAccess(login);
+			foreach (string title in new[] { "Clearing paper jams", "Changing the toner" })
+			{
+				Article a = new Article();
+				a.Name.Value = title;
+				articles.Insert(a);
+			}
+			KBaseGridDataProvider grid = new KBaseGridDataProvider(master, login, (User)session["loggedInUser"]);
+			Assert.Equal(2, MaxGrid2DataServerPage.Rows(grid, null, null)["total"]);
+			// the phrase search's string, then the page adds the search to the status list anew
+			session["_kb_searchstring"] = Valraria.Employee.Search.OR(Valraria.Employee.Search.EQ("KEYWORDS", "jams"), Valraria.Employee.Search.EQ("NAME", "%jams%"));
+			grid.ChangeToolbarValue("StatusFilter", "CUSTOM_SEARCH_DD_ID");
+			IDictionary rows = MaxGrid2DataServerPage.Rows(grid, null, null);
+			Assert.Equal(1, rows["total"]);
+			Assert.Contains("Clearing paper jams", ((ArrayList)((ArrayList)rows["rows"])[0]).ToArray());
+		}
 
 		private CSCase NewCase(CSCaseAccess access)
 		{
