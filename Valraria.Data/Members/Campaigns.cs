@@ -336,6 +336,7 @@ namespace Valraria.Data
 	public partial class AppMember
 	{
 		/// <summary>The member (user, resource or location) with the key.</summary>
+		public AppMember(string key) { Key = key; Id = key; }
 	}
 
 	public partial class Appointment
@@ -541,5 +542,11 @@ namespace Valraria.Data
 			DateTime t;
 			return DateTime.TryParse(time, System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out t) ? day.Add(t.TimeOfDay) : day;
 		}
+	}
+
+	public partial class OptionAccess
+	{
+		/// <summary>The users of the address book (the light list the pickers show).</summary>
+		public UserList GetAllUsersLight() { return new UserAccess(LoginString).ReadListLight(); }
 	}
 }

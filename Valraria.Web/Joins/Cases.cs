@@ -386,6 +386,8 @@ namespace Valraria.Web.UI.MaxGrid
 {
 	public partial class MaxGrid2
 	{
+		/// <summary>Whether the rows may be ordered by a column.</summary>
+		public bool AllowSorting = true;
 	}
 }
 
