@@ -91,10 +91,11 @@ namespace BrileDor
 
         public void Read(string KINFile)
         {
-            // Splitting on '[' makes each section header lose its opening bracket, so each piece
-            // starts with a section name such as "SETTINGS]". A '[' inside any value also starts a
-            // new piece, which is why Write escapes the two free-text fields.
-            string[] strReadFileDesc = KINFile.Split('[');
+            // Splitting on a '[' that starts a line makes each section header lose its opening
+            // bracket, so each piece starts with a section name such as "SETTINGS]". A '[' inside
+            // a value, such as the "[MXEQ]" and "[MXNL]" escapes that Write puts in the two
+            // free-text fields, stays in its piece.
+            string[] strReadFileDesc = ("\n" + KINFile).Split(new string[] { "\n[" }, StringSplitOptions.None);
             string[] strTmp;
             string strAttribute;
             string strValue;
@@ -133,9 +134,7 @@ namespace BrileDor
                                         {
                                             case "Dashboard_Name":
                                                 // The unescape order mirrors Write: "[MXEQ]" becomes
-                                                // '=' and "[MXNL]" becomes "\r\n". Because Read
-                                                // first splits on '[', an escaped value does not
-                                                // reach this line whole.
+                                                // '=' and "[MXNL]" becomes "\r\n".
                                                 this.Dashboard_Name = strValue.Replace(szEqual, "=").Replace(szNewLine, "\r\n");
                                                 break;
                                             case "Dashboard_ID":

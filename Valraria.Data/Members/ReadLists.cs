@@ -42,7 +42,9 @@ namespace Valraria.Data
 			// a new object's key (the pages' new Opportunity().Key, ...) asks for the saved searches of its kind: they keep no kind of their own, so all of them
 			MxSearchString.Node n = MxSearchString.Parse(search);
 			if (n != null && n.Op == "KEY" && !new MxKey(n.Args.Count > 0 ? n.Args[0] : "").IsForObject("SearchCatalog")) search = null;
-			return ReadObjects<SearchCatalog, SearchCatalogList>(search);
+			SearchCatalogList list = ReadObjects<SearchCatalog, SearchCatalogList>(search);
+			foreach (SearchCatalog c in list) c.DisplayName = c.Name.Value;
+			return list;
 		}
 	}
 

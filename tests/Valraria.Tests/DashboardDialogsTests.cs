@@ -96,7 +96,9 @@ namespace Valraria.Tests
 			metric.SavedSearchToUse = catalogs.ReadSearchCatalogAlternateID(fleet.Key);
 			Assert.True(generator.SaveMetric(PageType, "sales", "MASTER", metric));
 			Assert.Equal(metric.MetricID + "=1;", generator.GetMetricValue(PageType, "sales", "MASTER", metric.MetricID, (int)MaxDashboards.INDICATORTYPE.ANGULAR_GAUGE));
-			Assert.Equal(fleet.Key, ((SearchCatalog)Assert.Single(catalogs.ReadList(MxSearchString.MakeKEY(new Opportunity().Key)))).Key);
+			SearchCatalog listed = (SearchCatalog)Assert.Single(catalogs.ReadList(MxSearchString.MakeKEY(new Opportunity().Key)));
+			Assert.Equal(fleet.Key, listed.Key);
+			Assert.Equal("Fleet", listed.DisplayName);
 		}
 
 		[Theory]
@@ -113,6 +115,30 @@ namespace Valraria.Tests
 			DashboardProperties dashboard = SaveDashboardWithIndicator(generator, (int)type, out metric);
 			using (Bitmap image = Image(generator, dashboard))
 				Assert.True(image.Width >= 162 && image.Height >= 100, image.Size.ToString());
+		}
+
+		[Fact]
+		public void ChartKeepsItsSizeWhenTheDashboardIsReadBack()
+		{
+			DashboardProperties dashboard = new DashboardProperties();
+			dashboard.Dashboard_Description = "Sales\r\nby stage";
+			KeyIndicatorProperties chart = new KeyIndicatorProperties();
+			chart.IndicatorID = "CHART12345678";
+			chart.IndicatorDescription = "a=b";
+			chart.IndicatorDisplayType = (int)MaxDashboards.INDICATORTYPE.BAR_CHART;
+			chart.IndicatorWidth = 320;
+			chart.IndicatorHeight = 280;
+			dashboard.AddKeyIndicator(chart);
+			string text = "";
+			dashboard.Write(ref text);
+
+			DashboardProperties read = new DashboardProperties();
+			read.Read(text);
+			Assert.Equal(1, read.GetNumberOfKeyIndicators());
+			KeyIndicatorProperties readChart = read.GetKeyIndicatorByID("CHART12345678");
+			Assert.Equal("Sales\r\nby stage", read.Dashboard_Description);
+			Assert.Equal(320, readChart.IndicatorWidth);
+			Assert.Equal(280, readChart.IndicatorHeight);
 		}
 
 		[Fact]

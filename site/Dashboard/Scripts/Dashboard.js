@@ -24,6 +24,36 @@ function dashboardWizard() { return openDialog('../Dialogs/DashboardWizard.aspx?
 function dashboardProperties() { return openDialog('../Dialogs/Properties/DashboardProperties.aspx', function (v) { if (changed(v)) { $id('hidDashboardPropertiesModified').value = 'true'; refresh('properties'); } }); }
 function dashboardImport() { return openDialog('../Dialogs/Import.aspx', function (v) { if (v) refresh(v); }); }
 function dashboardPrint() { $id('hidMode').value = 'print'; window.print(); return false; }
+// the content page: once loaded, each indicator's value is read again (BackgroundWorker.aspx) and its image reloaded
+function indicatorDivs() { return document.querySelectorAll('div[maxtype="maxindicator"]'); }
+function layoutOrder() {
+	var order = '', divs = indicatorDivs();
+	for (var i = 0; i < divs.length; i++) {
+		var td = divs[i].parentNode;
+		order += divs[i].id.replace('indicator_div_', '') + '|' + td.id + '|' + (td.querySelector('div[maxtype="maxindicator"]') == divs[i] ? '0' : '1') + '|';
+	}
+	return order;
+}
+function refreshIndicators(divs, i) {
+	if (i >= divs.length) return;
+	var id = divs[i].id.replace('indicator_div_', ''), img = $id('indicatorImg_' + id), m = img && /RuntimeID=([^&]+)/.exec(img.src);
+	if (!m) { refreshIndicators(divs, i + 1); return; }
+	var x = new XMLHttpRequest();
+	x.open('GET', 'BackgroundWorker.aspx?order=' + encodeURIComponent($id('hidOrder').value) + '&indicatorID=' + encodeURIComponent(id) + '&runtimeID=' + m[1], true);
+	x.onload = function () {
+		if (x.responseText == 'sessionExpired') { $id('hidSessionExpired').value = '1'; return; }
+		var loading = $id('loadingDiv_' + id);
+		if (loading) loading.style.display = 'inline';
+		img.src = img.src.replace(/&refresh=\d+/, '') + '&refresh=' + new Date().getTime();
+		refreshIndicators(divs, i + 1);
+	};
+	x.send();
+}
+window.addEventListener('load', function () {
+	if (!$id('DashboardsForm') || indicatorDivs().length == 0) return;
+	$id('hidOrder').value = layoutOrder();
+	refreshIndicators(indicatorDivs(), 0);
+});
 // the dialogs
 function ImgOnload(id) { var d = $id('loadingDiv_' + id); if (d) d.style.display = 'none'; }
 function isIndicatorLoading(div) { var d = $id('loadingDiv_' + div.id.replace('indicator_div_', '')); return d != null && d.style.display != 'none'; }
