@@ -56,7 +56,7 @@ public class Content_GridPopups_CampaignPopup : System.Web.UI.Page, IRequiresSes
         try
         {
             // Check user authentication
-            UserAccess.CheckLogin(this);
+            Valraria.Employee.UserAccess.CheckLogin(this);
         }
         catch
         {

@@ -40,7 +40,7 @@ public class Dialogs_Campaign_CampaignTemplateInfo : System.Web.UI.Page {
     private bool IsSessionValid() {
         // Any exception here, including one from CheckLogin, is treated as an expired session.
         try {
-            m_LoginString = UserAccess.CheckLogin(this);
+            m_LoginString = Valraria.Employee.UserAccess.CheckLogin(this);
             m_AbMaster = Session["maxAb"] as AddressBookMaster;
             m_CurrentUser = Session["loggedInUser"] as User;
 

@@ -35,8 +35,18 @@ namespace Valraria.Data
 		}
 	}
 
+	[Serializable]
+	public class MessageBodyTemplateList : MxList<MessageBodyTemplate> { }
+
 	public partial class CampaignAccess
 	{
+		/// <summary>The message body templates of the library, in the order they were added.</summary>
+		public MessageBodyTemplateList ReadMessageBodyTemplateList() { return ReadObjects<MessageBodyTemplate, MessageBodyTemplateList>(null); }
+
+		public AutoCampaignTemplate ReadAutomatedCampaignTemplate(string key) { return ReadObject<AutoCampaignTemplate>(key); }
+
+		public void DeleteMessageBodyTemplate(string key) { DeleteObject<MessageBodyTemplate>(key); }
+
 		/// <summary>Stores a new campaign (traditional or automated); one without a name is refused.</summary>
 		public void Insert(Campaign campaign)
 		{

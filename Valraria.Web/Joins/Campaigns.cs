@@ -115,3 +115,15 @@ public partial class Dialogs_ActionPlan_ActionPlanTemplateDetails
 	protected System.Web.UI.HtmlControls.HtmlInputHidden currentUserKey;
 	protected System.Web.UI.HtmlControls.HtmlInputHidden previousActivityKey;
 }
+
+namespace Valraria.Web.Configuration { }
+namespace Valraria.Web.UI.PopupWindow { }
+
+namespace Valraria.Employee.Content
+{
+	public partial class Campaigns
+	{
+		/// <summary>The session entry of the campaigns' search, which the campaign grid reads.</summary>
+		protected string SearchStringSessionID { get { return "_camp_searchstring"; } }
+	}
+}

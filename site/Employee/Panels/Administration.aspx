@@ -10,7 +10,7 @@
   <li id="liImport" runat="server"><a id="lblImport" runat="server" href="#"></a></li>
   <li id="liSetupUdf" runat="server"><a id="lblSetupUDF" runat="server" href="#"></a></li>
   <li id="SetupOption" runat="server"><a id="lblSetup" runat="server" href="#"></a></li>
-  <li id="ActionPlanLibraryOption" runat="server"><a id="lblActionPlanLibrary" runat="server" href="#"></a></li>
+  <li id="ActionPlanLibraryOption" runat="server"><a id="lblActionPlanLibrary" runat="server" href="../Dialogs/ActionPlan/ActionPlanLibrary.aspx" target="_blank"></a></li>
 </ul>
 </form>
 </body>

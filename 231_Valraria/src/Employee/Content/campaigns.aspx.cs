@@ -19,7 +19,7 @@ using MxGrid = Valraria.Web.UI.MaxGrid;
 
 namespace Valraria.Employee.Content
 {
-    public class Campaigns : MaxPage
+    public partial class Campaigns : MaxPage
     {
         private const string HiddenFieldForSorting = "campSortExpr";
         protected Valraria.Web.UI.MaxGrid.MaxGrid2 campaigns;

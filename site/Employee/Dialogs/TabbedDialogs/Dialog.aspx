@@ -6,7 +6,10 @@
 <%@ Register TagPrefix="ked" Namespace="Karamasoft.WebControls.UltimateEditor" Assembly="Karamasoft.WebControls" %>
 <!DOCTYPE html>
 <html>
-<head><title>Address Book</title></head>
+<head><title>Address Book</title>
+<script type="text/javascript">
+function scheduleActionPlan(key) { window.open('../ActionPlan/ScheduleActionPlan.aspx?currentEntryKey=' + encodeURIComponent(key), '_blank', 'width=760,height=620,resizable=yes'); return false; }
+</script></head>
 <body>
 <form id="Form1" runat="server">
   <div id="pageTitle" runat="server"></div>

@@ -1,0 +1,47 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="Dialogs_ActionPlan_ActionPlanTemplateDetails" %>
+<%@ Register TagPrefix="ks" Namespace="Karamasoft.WebControls.UltimateSpell" Assembly="Karamasoft.WebControls" %>
+<!DOCTYPE html>
+<html>
+<head runat="server"><title></title></head>
+<body>
+<form id="form1" runat="server">
+<asp:ScriptManager ID="ScriptManager1" runat="server" OnAsyncPostBackError="ScriptManager1_AsyncPostBackError" />
+<asp:PlaceHolder ID="scriptHolder" runat="server" />
+<asp:Label ID="pageTitle" runat="server" />
+<asp:Panel ID="panelExpiredSession" runat="server" Visible="false" />
+<asp:Panel ID="MainPanel" runat="server">
+<input type="hidden" id="__currkey" runat="server" />
+<input type="hidden" id="IsRequestedByChanged" runat="server" />
+<input type="hidden" id="confirmationDeleteMessage" runat="server" />
+<input type="hidden" id="currentActivityKey" runat="server" />
+<input type="hidden" id="currentActivityRow" runat="server" />
+<input type="hidden" id="currentActivityType" runat="server" />
+<input type="hidden" id="currentUserKey" runat="server" />
+<input type="hidden" id="previousActivityKey" runat="server" />
+<asp:Label ID="TemplateNameLabel" runat="server" /> <asp:TextBox ID="TemplateName" runat="server" /><br />
+<asp:Label ID="DescriptionLabel" runat="server" /> <asp:TextBox ID="Description" runat="server" TextMode="MultiLine" /><br />
+<ks:UltimateSpell ID="UltimateSpell" runat="server" />
+<asp:Label ID="TemplateAccessLabel" runat="server" /><br />
+<asp:Label ID="FullAccessLabel" runat="server" /> <asp:DropDownList ID="FullAccess" runat="server" AutoPostBack="true" OnSelectedIndexChanged="FullAccess_SelectedIndexChanged" /><br />
+<asp:Label ID="ReadAccessLabel" runat="server" /> <asp:DropDownList ID="ReadAccess" runat="server" /><br />
+<asp:Label ID="TemplateActivitiesLabel" runat="server" /><br />
+<asp:DataGrid ID="ActivitiesDataGrid" runat="server" />
+<asp:Button ID="AddButton" runat="server" OnClientClick="document.getElementById('addMenu').style.display='block'; return false;" />
+<span id="addMenu" style="display:none"><span id="ddAddAppointment" runat="server"></span> <span id="ddAddTask" runat="server"></span></span>
+<asp:Button ID="ModifyButton" runat="server" OnClick="ModifyButton_Click" />
+<asp:Button ID="DeleteButton" runat="server" OnClick="DeleteButton_Click" />
+<asp:Button ID="PropertiesButton" runat="server" OnClientClick="return false;" /><br />
+<asp:Label ID="ScheduleActivityLabel" runat="server" />
+<asp:TextBox ID="DateOffset" runat="server" AutoPostBack="true" />
+<asp:DropDownList ID="DateOffsetUnit" runat="server" AutoPostBack="true" />
+<asp:DropDownList ID="DateOffsetPosition" runat="server" AutoPostBack="true" /><br />
+<asp:Label ID="AssignedToLabel" runat="server" /> <asp:TextBox ID="AssignedTo" runat="server" ReadOnly="true" />
+<input type="hidden" id="AssignedToHiddenValue" runat="server" />
+<asp:Button ID="AssignedToButton" runat="server" Text="..." OnClick="AssignedToButton_Click" />
+<asp:CheckBox ID="PersonalCheckBox" runat="server" AutoPostBack="true" /><br />
+<asp:Button ID="OKButton" runat="server" OnClick="OKButton_Click" />
+<asp:Button ID="CancelButton" runat="server" OnClientClick="window.close(); return false;" />
+</asp:Panel>
+</form>
+</body>
+</html>
