@@ -186,7 +186,7 @@ namespace Valraria.Data
 		/// <summary>The description shown for the appointment: its text and when it is.</summary>
 		public string GetDescription(string key)
 		{
-			Appointment a = ReadObject<Appointment>(key);
+			Appointment a = Store.Read<ActionPlanAppointment>(key ?? "") ?? ReadObject<Appointment>(key);
 			return a.Text.Value + "\r\n" + a.DateTime.Value + " - " + a.EndDateTime.Value;
 		}
 

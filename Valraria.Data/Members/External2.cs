@@ -125,12 +125,13 @@ namespace Valraria.Data
 
 	public partial class OptionAccess
 	{
-		/// <summary>The options of the list with the id, or, when variable names one, of the list variable names.</summary>
+		/// <summary>The options of the list with the id, or, when variable names one, of the list variable names; a list that holds no options is one of users and groups.</summary>
 		public OptionList ReadList(int optionListId, string fieldName, string fieldValue, int variable)
 		{
 			MxField field = new MxField();
 			field.OptionListId = variable != 0 ? variable : optionListId;
-			return ReadList(field);
+			OptionList list = ReadList(field);
+			return list.Count > 0 ? list : UserOptions(true);
 		}
 	}
 }

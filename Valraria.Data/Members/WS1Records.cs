@@ -175,6 +175,8 @@ namespace Valraria.Data
 		/// <summary>Sets the text (activity) of the appointment, and of the others of its recurring set with forAllRecurring.</summary>
 		public void SetDescription(string key, string activity, bool forAllRecurring)
 		{
+			ActionPlanAppointment template = Store.Read<ActionPlanAppointment>(key ?? "");
+			if (template != null) { template.Text.Value = activity ?? ""; SaveObject(template); return; }
 			foreach (Appointment a in Affected(ReadObject<Appointment>(key), false, forAllRecurring))
 			{
 				a.Text.Value = activity ?? "";
