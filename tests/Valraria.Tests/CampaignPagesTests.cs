@@ -1,5 +1,10 @@
 using System;
+using System.Collections;
+using System.IO;
 using System.Linq;
+using System.Web;
+using System.Web.SessionState;
+using System.Web.UI;
 using Valraria.Data;
 using Xunit;
 
@@ -21,7 +26,32 @@ namespace Valraria.Tests
 			access = master.CreateCampaignAccess(login);
 		}
 
-		public void Dispose() { folder.Dispose(); }
+		public void Dispose()
+		{
+			HttpContext.Current = null;
+			folder.Dispose();
+		}
+
+		/// <summary>A request of the Employee portal's session, logged in as MASTER.</summary>
+		private HttpSessionState Request()
+		{
+			if (AppDomain.CurrentDomain.GetData(".appVPath") == null)
+			{
+				AppDomain.CurrentDomain.SetData(".appVPath", "/Employee");
+				AppDomain.CurrentDomain.SetData(".appPath", AppDomain.CurrentDomain.BaseDirectory);
+			}
+			HttpContext context = new HttpContext(new HttpRequest("Campaigns.aspx", "http://localhost/Employee/Content/Campaigns.aspx", ""), new HttpResponse(new StringWriter()));
+			SessionStateUtility.AddHttpSessionStateToContext(context, new HttpSessionStateContainer("camp", new SessionStateItemCollection(), new HttpStaticObjectsCollection(), 20, true, HttpCookieMode.UseCookies, SessionStateMode.InProc, false));
+			Page page = new Page();
+			page.AppRelativeVirtualPath = "~/Content/Campaigns.aspx";
+			context.Handler = page;
+			HttpContext.Current = context;
+			context.Session["maxAb"] = master;
+			context.Session["loginString"] = login;
+			context.Session["loggedInUser"] = master.CreateUserAccess(login).ReadLoggedInUser();
+			context.Session["StringResourceManager"] = new Valraria.Administrator.StrResourceMgr(Valraria.Administrator.CustomizationModuleType.CompanyManager, null, null, context);
+			return context.Session;
+		}
 
 		private Individual AddEntry(string first, string email)
 		{
@@ -97,6 +127,21 @@ namespace Valraria.Tests
 			Assert.Equal(new[] { ann.Key }, access.RetrieveClickedThroughAbEntryKeys(campaign.Key, act.Key, new[] { "ClickedLink1" }));
 			Assert.Empty(access.RetrieveClickedThroughAbEntryKeys(campaign.Key, act.Key, new[] { "ClickedLink" }));
 			Assert.Equal(ActivitySubscriberStatus.Unsubscribed, access.ReadAutoCampaignSubscriberList(campaign.Key, false)[0].Status);
+		}
+
+		[Fact]
+		public void CampaignGridListsTheEntriesThatClickedTheChosenLink()
+		{
+			AutomatedCampaign campaign; Individual ann, bob;
+			AutoCampaignEmailActivity act = RunCampaign(out campaign, out ann, out bob);
+			object url = null;
+			new MaAccessLib.MaHost().UpdateCampaignStatistics("Sales", (int)Id(master, login, campaign.Key), (int)Id(master, login, act.Key), ann.Key, 0, 1, 1, ref url);
+			HttpSessionState session = Request();
+
+			CampaignGridDataProvider grid = new CampaignGridDataProvider(master, login, (User)session["loggedInUser"]);
+			grid.OnClientCommand("RetrieveAbs", null, new ArrayList { "3", campaign.Key, act.Key, "ClickedLink1" });
+
+			Assert.Equal(MxSearchString.MakeLIST(new[] { ann.Key }), session["_ab_SearchString"]);
 		}
 
 		[Fact]
