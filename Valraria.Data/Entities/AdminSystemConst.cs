@@ -206,7 +206,9 @@ namespace Valraria.Data
 	        LinkedDocument=10,
 	        EmbededDocument=9,
 	        Note=5,
-	        Folder=0
+	        Folder=0,
+	        OLE=EmbededDocument,
+	        NOTE=Note
 	    }
 	    public enum DatabaseType : int
 	    {
@@ -214,6 +216,7 @@ namespace Valraria.Data
 	        MSSQL=0,
 	        SQLServerExpress=MSSQLExpress,
 	        SQLite=2,
+	        Pervasive=3,
 	    }
 
 	    public enum MxAccessType : int

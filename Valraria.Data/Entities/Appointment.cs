@@ -10,8 +10,8 @@ namespace Valraria.Data
 	    public bool IsModifiable;
 	    public bool IsTemplated;
 	    public bool IsScheduledActionPlanAppointment;
-	    public ArrayList AbEntryNames;
-	    public ArrayList AbEntryKeys;
+	    public ArrayList AbEntryNames = new ArrayList();
+	    public ArrayList AbEntryKeys = new ArrayList();
 	    public AppMemberList Locations = new AppMemberList();
 	    public AppMemberList Resources = new AppMemberList();
 	    public AppMemberList Users = new AppMemberList();

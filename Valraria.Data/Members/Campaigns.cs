@@ -19,7 +19,6 @@ namespace Valraria.Data
 	public partial class OptionAccess
 	{
 		/// <summary>All the users of the address book, in the order they were added.</summary>
-		public UserList GetAllUsersLight() { return new UserAccess(LoginString).ReadListLight(); }
 	}
 
 	public partial class ColumnSetupAccess
@@ -42,8 +41,6 @@ namespace Valraria.Data
 	{
 		/// <summary>The message body templates of the library, in the order they were added.</summary>
 		public MessageBodyTemplateList ReadMessageBodyTemplateList() { return ReadObjects<MessageBodyTemplate, MessageBodyTemplateList>(null); }
-
-		public AutoCampaignTemplate ReadAutomatedCampaignTemplate(string key) { return ReadObject<AutoCampaignTemplate>(key); }
 
 		public void DeleteMessageBodyTemplate(string key) { DeleteObject<MessageBodyTemplate>(key); }
 
@@ -347,7 +344,6 @@ namespace Valraria.Data
 	public partial class AppMember
 	{
 		/// <summary>The member (user, resource or location) with the key.</summary>
-		public AppMember(string key) { Key = key; Id = key; }
 	}
 
 	public partial class Appointment
@@ -368,7 +364,6 @@ namespace Valraria.Data
 		public ActionPlan() { }
 
 		/// <summary>The key that stands, in a template's activities, for the user the plan is scheduled for.</summary>
-		public static string ComposeGenericCurrentUserKey() { return User.GetUserKeyFromId("@CURRENTUSER"); }
 
 		/// <summary>A new plan: a template with isTemplate.</summary>
 		public ActionPlan(bool isTemplate) { IsTemplate = isTemplate; }

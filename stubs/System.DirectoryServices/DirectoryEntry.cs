@@ -400,6 +400,27 @@ namespace System.DirectoryServices
 			return Convert.ChangeType(value.InnerText, Type.GetType(type) ?? typeof(string), CultureInfo.InvariantCulture);
 		}
 	}
+
+	/// <summary>
+	/// A search of the Active Directory by an LDAP filter. No directory server serves this machine (the
+	/// domain that ADSI would bind to does not exist here), so the search fails as ADSI does when it
+	/// cannot reach a domain controller, with a COMException.
+	/// </summary>
+	public class DirectorySearcher
+	{
+		public readonly string Filter;
+		public DirectorySearcher(string filter) { Filter = filter; }
+		public SearchResultCollection FindAll() { throw new COMException("The server is not operational.", unchecked((int)0x8007203A)); }
+	}
+
+	public class SearchResultCollection : ReadOnlyCollectionBase { }
+
+	public class SearchResult
+	{
+		private readonly DirectoryEntry entry;
+		internal SearchResult(DirectoryEntry entry) { this.entry = entry; }
+		public DirectoryEntry GetDirectoryEntry() { return entry; }
+	}
 }
 
 namespace System.DirectoryServices.ActiveDirectory

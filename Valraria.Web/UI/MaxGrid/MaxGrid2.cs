@@ -68,6 +68,7 @@ namespace Valraria.Web.UI.MaxGrid
 		protected override void OnLoad(EventArgs e)
 		{
 			base.OnLoad(e);
+			if (dataProvider == null && Page.IsPostBack) DataProvider = MaxGrid2DataServer.FindDataProvider(Page, ID);
 			if (dataProvider == null || !Page.IsPostBack) return;
 			dataProvider.Attach(this);
 			HttpRequest request = Page.Request;
@@ -77,7 +78,11 @@ namespace Valraria.Web.UI.MaxGrid
 			foreach (object part in dataProvider.Toolbar.Elements)
 			{
 				MaxGrid2ToolbarElement element = part as MaxGrid2ToolbarElement;
-				if (element != null) dataProvider.ChangeToolbarValue(element.Id, request.Form[UniqueID + "$tb$" + element.Id]);
+				if (element == null) continue;
+				string value = request.Form[UniqueID + "$tb$" + element.Id];
+				// "$new" marks a choice that the page added to the list anew (a new search): it is raised as a new item again.
+				if (value != null && request.Form[UniqueID + "$tb$" + element.Id + "$new"] == "1") { element.RemoveItemByKey(value); element.Value = null; }
+				dataProvider.ChangeToolbarValue(element.Id, value);
 			}
 			string command = request.Form[UniqueID + "$cmd"];
 			if (!string.IsNullOrEmpty(command)) dataProvider.OnClientCommand(command, CurrentKey, new ArrayList());
@@ -168,6 +173,7 @@ namespace Valraria.Web.UI.MaxGrid
 						writer.RenderBeginTag(HtmlTextWriterTag.Input);
 						writer.RenderEndTag();
 					}
+					else if (dataProvider.ColumnSet[c].IsHtml) writer.Write(Convert.ToString(row[data]));
 					else if (dataProvider.ColumnSet[c].SuppressEncode) writer.Write(Convert.ToString(row[data]));
 					else writer.WriteEncodedText(Convert.ToString(row[data]));
 					writer.RenderEndTag();

@@ -8,7 +8,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using Valraria.Data;
-using Valraria.Employee.AppCode;
 using Valraria.Administrator;
 
 namespace Valraria.Employee
@@ -1236,7 +1235,7 @@ namespace Valraria.Employee
         #endregion
 
         #region CorrectFieldNames
-        private static void CorrectFieldNames(System.Web.UI.Page oPage, ref OptionList oFieldList)
+        internal static void CorrectFieldNames(System.Web.UI.Page oPage, ref OptionList oFieldList)
         {
             for (int i = 0; i < oFieldList.Count; i++)
             {
