@@ -9,8 +9,6 @@ using System.Web.Services.Protocols;
 using System.Xml.Serialization;
 using Valraria.Data;
 
-[WebService(Namespace = "Valraria.WebService.Data")]
-[WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
 public partial class ValrariaWebServiceData : System.Web.Services.WebService {
     /// <summary>
     /// Web method: returns true with ReturnValue set, or false with errMsg filled from the

@@ -1,7 +1,5 @@
 using System.Web.Services;
 
-[WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
-[WebService(Namespace = "Valraria.WebService.Data")]
 public partial class ValrariaWebServiceData : System.Web.Services.WebService {
     /// <summary>
     /// Returns true on success; on an MxException returns false with errMsg filled. ReturnValue

@@ -2,8 +2,6 @@ using System.Net.Mail;
 using System.Web.Services;
 using Valraria.Data;
 
-[WebService(Namespace="Valraria.WebService.Data")]
-[WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
 public partial class ValrariaWebServiceData : WebService
 {
     #region Campaign Access

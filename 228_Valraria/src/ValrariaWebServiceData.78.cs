@@ -6,7 +6,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
     /// ReturnValue keeps whatever it held before the failure.
     /// </summary>
     [System.Web.Services.WebMethodAttribute()]
-    public bool CampaignAccessAddEmailActivityAttachment(string sLoginString, string autoCampaignActKey, string fileName, string ext, string description, string attachedFilePath, bool embedded, ref Valraria.WebService.Data.AutoCampaignEmailAttachment ReturnValue, out Valraria.WebService.Data.ErrorMessage errMsg)
+    public bool CampaignAccessAddEmailActivityAttachment(string sLoginString, string autoCampaignActKey, string fileName, string ext, string description, string attachedFilePath, bool embedded, ref AutoCampaignEmailAttachment ReturnValue, out ErrorMessage errMsg)
     {
         // Stays true unless the MxException handler runs; any other exception type propagates to
         // the caller instead of being reported through errMsg.
@@ -33,7 +33,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             // A new instance replaces whatever the caller passed by ref. The nested field objects
             // such as PathName are assigned into without being created here, so this relies on the
             // web-service type creating them itself.
-            ReturnValue = new Valraria.WebService.Data.AutoCampaignEmailAttachment();
+            ReturnValue = new AutoCampaignEmailAttachment();
 
 
             // Each text field is copied member by member: key, value, length limits, option-list
@@ -192,7 +192,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             
             // Only the error detail and message are passed to the client, not the exception object
             // itself.
-            errMsg = new Valraria.WebService.Data.ErrorMessage();
+            errMsg = new ErrorMessage();
             errMsg.Detail = e.ErrorDetail;
             errMsg.Message= e.ErrorMessage;
         }

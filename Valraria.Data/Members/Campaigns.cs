@@ -16,6 +16,11 @@ namespace Valraria.Data
 	/// <summary>Called for each field that a column's text merges; may change the merged value.</summary>
 	public delegate bool ColumnSetup_FieldMergingHandler(MxAbObject record, string fieldId, ref string mergeValue);
 
+	public partial class CampaignAccountAccess
+	{
+		public void Delete(string key) { DeleteObject<CampaignAccount>(key); }
+	}
+
 	public partial class OptionAccess
 	{
 		/// <summary>All the users of the address book, in the order they were added.</summary>
@@ -41,6 +46,28 @@ namespace Valraria.Data
 	{
 		/// <summary>The message body templates of the library, in the order they were added.</summary>
 		public MessageBodyTemplateList ReadMessageBodyTemplateList() { return ReadObjects<MessageBodyTemplate, MessageBodyTemplateList>(null); }
+
+		/// <summary>Stores a new message body (an item of the library or a template) with its text; one without a name is refused.</summary>
+		public void InsertMessageBodyTemplate(MessageBodyTemplate template, string data)
+		{
+			if (template.Name.IsEmpty) throw new MxValidationException("The message body has no name.");
+			InsertObject(template);
+			Store.Execute("INSERT OR REPLACE INTO MxObjects (Type, Key, Data) VALUES ('MessageBodyData', @p0, @p1)", template.Key, data ?? "");
+		}
+
+		public void InsertMessageBody(MessageBodyItem item, string data) { InsertMessageBodyTemplate(item, data); }
+
+		public void UpdateMessageBodyTemplate(MessageBodyTemplate template)
+		{
+			if (template.Name.IsEmpty) throw new MxValidationException("The message body has no name.");
+			UpdateObject(template);
+		}
+
+		public MessageBodyItem GetCampaignActivityMessageBody(string messageBodyKey) { return ReadObject<MessageBodyItem>(messageBodyKey); }
+
+		public CampaignList ReadListFull(string search, ArrayList udfList, int max) { return WithUdfFields(ReadObjects<Campaign, CampaignList>(search, max), udfList); }
+
+		public void SaveKeyFieldSettings(string keyFieldListKey) { SaveSettingString(UserKey, "CampaignKeyFields", keyFieldListKey); }
 
 		public void DeleteMessageBodyTemplate(string key) { DeleteObject<MessageBodyTemplate>(key); }
 
