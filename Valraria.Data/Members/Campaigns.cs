@@ -5,6 +5,9 @@ using System.Collections.Generic;
 namespace Valraria.Data
 {
 	[Serializable]
+	public class AutomatedCampaignList : MxList<AutomatedCampaign> { }
+
+	[Serializable]
 	public class CampaignReasonList : MxList<CampaignReason> { }
 
 	[Serializable]
@@ -15,6 +18,18 @@ namespace Valraria.Data
 
 	/// <summary>Called for each field that a column's text merges; may change the merged value.</summary>
 	public delegate bool ColumnSetup_FieldMergingHandler(MxAbObject record, string fieldId, ref string mergeValue);
+
+	public abstract partial class MxAccess
+	{
+		/// <summary>The traditional and automated campaigns that match the search, at most max of them (all when max is 0 or less).</summary>
+		protected CampaignList ReadCampaigns(string search, int max)
+		{
+			CampaignList list = ReadObjects<Campaign, CampaignList>(search);
+			foreach (AutomatedCampaign c in ReadObjects<AutomatedCampaign, AutomatedCampaignList>(search)) list.Add(c);
+			while (max > 0 && list.Count > max) list.RemoveAt(list.Count - 1);
+			return list;
+		}
+	}
 
 	public partial class CampaignAccountAccess
 	{
@@ -65,7 +80,7 @@ namespace Valraria.Data
 
 		public MessageBodyItem GetCampaignActivityMessageBody(string messageBodyKey) { return ReadObject<MessageBodyItem>(messageBodyKey); }
 
-		public CampaignList ReadListFull(string search, ArrayList udfList, int max) { return WithUdfFields(ReadObjects<Campaign, CampaignList>(search, max), udfList); }
+		public CampaignList ReadListFull(string search, ArrayList udfList, int max) { return WithUdfFields(ReadCampaigns(search, max), udfList); }
 
 		public void SaveKeyFieldSettings(string keyFieldListKey) { SaveSettingString(UserKey, "CampaignKeyFields", keyFieldListKey); }
 

@@ -116,7 +116,7 @@ namespace Valraria.Data
 		public DataTable ReadCampaignView(string columnSetupKey, string search, int max, string cultureName, Hashtable usersAndGroups)
 		{
 			SetObjectCulture(cultureName);
-			return View(columnSetupKey, ReadObjects<Campaign, CampaignList>(search, max), usersAndGroups);
+			return View(columnSetupKey, ReadCampaigns(search, max), usersAndGroups);
 		}
 	}
 }

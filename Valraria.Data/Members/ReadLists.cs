@@ -17,7 +17,7 @@ namespace Valraria.Data
 
 	public partial class CampaignAccess
 	{
-		public CampaignList ReadList(string search) { return ReadObjects<Campaign, CampaignList>(search); }
+		public CampaignList ReadList(string search) { return ReadCampaigns(search, 0); }
 	}
 
 	public partial class ArticleAccess

@@ -1,0 +1,29 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="Valraria.Employee.Dialogs.Campaign.MessageLibrary" %>
+<!DOCTYPE html>
+<html>
+<head runat="server"><title>Message library</title></head>
+<body>
+<form id="MsgLibForm" runat="server">
+<input type="hidden" id="hidSelectedValues" runat="server" />
+<input type="hidden" id="currentKey" runat="server" />
+<input type="hidden" id="hidSource" runat="server" />
+<input type="hidden" id="hidNoRetrieveKeys" runat="server" />
+<input type="hidden" id="hidNoModifyKeys" runat="server" />
+<input type="hidden" id="hidEditorDocLoaded" runat="server" />
+<input type="hidden" id="hidOverwriteWarning" runat="server" />
+<asp:DataGrid ID="MessageGrid" runat="server" AutoGenerateColumns="false"><Columns><asp:BoundColumn DataField="Name" /><asp:BoundColumn DataField="Column2" /><asp:BoundColumn DataField="HiddenKey" /></Columns></asp:DataGrid>
+<asp:Button ID="RetrieveButton" runat="server" />
+<asp:Button ID="CloseButton" runat="server" />
+<asp:Button ID="PropertiesButton" runat="server" />
+<asp:Button ID="ModifyButton" runat="server" />
+<asp:Button ID="SaveAsButton" runat="server" />
+<asp:Button ID="ImportButton" runat="server" />
+<asp:Button ID="ExportButton" runat="server" />
+<asp:Button ID="DeleteButton" runat="server" />
+<asp:Table ID="Table4" runat="server" />
+<asp:Table ID="Table3" runat="server" />
+<asp:Table ID="Table2" runat="server" />
+<asp:Table ID="Table999" runat="server" />
+</form>
+</body>
+</html>
