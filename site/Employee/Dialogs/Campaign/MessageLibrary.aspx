@@ -11,7 +11,7 @@
 <input type="hidden" id="hidNoModifyKeys" runat="server" />
 <input type="hidden" id="hidEditorDocLoaded" runat="server" />
 <input type="hidden" id="hidOverwriteWarning" runat="server" />
-<asp:DataGrid ID="MessageGrid" runat="server" AutoGenerateColumns="false"><Columns><asp:BoundColumn DataField="Name" /><asp:BoundColumn DataField="Column2" /><asp:BoundColumn DataField="HiddenKey" /></Columns></asp:DataGrid>
+<asp:DataGrid ID="MessageGrid" runat="server" AutoGenerateColumns="false"><Columns><asp:BoundColumn DataField="Name" /><asp:BoundColumn DataField="Column2" /><asp:TemplateColumn><ItemTemplate><asp:Label ID="lblHiddenKey" runat="server" Text='<%# DataBinder.Eval(Container.DataItem, "HiddenKey") %>' /></ItemTemplate></asp:TemplateColumn></Columns></asp:DataGrid>
 <asp:Button ID="RetrieveButton" runat="server" />
 <asp:Button ID="CloseButton" runat="server" />
 <asp:Button ID="PropertiesButton" runat="server" />
