@@ -61,14 +61,6 @@ namespace Valraria.Data
 
 	public partial class AppMember
 	{
-		/// <summary>A member by its key (a user's, a resource's, a location's, or a location typed as text).</summary>
-		public AppMember(string key)
-		{
-			Key = key;
-			Id = key;
-			DisplayName = key;
-		}
-
 		/// <summary>The member's key: for a location typed as text, the text.</summary>
 		public static explicit operator string(AppMember member) { return member == null ? null : member.Key; }
 	}
@@ -126,12 +118,6 @@ namespace Valraria.Data
 		}
 	}
 
-	public partial class MxSearchString
-	{
-		/// <summary>Stands in a search for the sales teams the logged-in user belongs to.</summary>
-		public const string AllMySalesTeamCode = "#ALLMYSALESTEAM#";
-	}
-
 	public partial class Task
 	{
 		public Task() { }
@@ -174,7 +160,7 @@ namespace Valraria.Data
 			Appointment a = new Appointment();
 			a.DateTime.Value = MxDate(start);
 			a.EndDateTime.Value = MxDate(start.AddMinutes(durationMinutes));
-			a.Text.Value = string.IsNullOrEmpty(description) ? subject ?? "" : (subject ?? "") + "\r\n" + description;
+			a.Text.Value = subject ?? "";
 			if (userKeyList != null) foreach (string key in userKeyList) a.Users.Add(new AppMember(key));
 			if (abEntryKeyList != null) a.AbEntryKeys.AddRange(abEntryKeyList);
 			if (!string.IsNullOrEmpty(locationKeyOrString)) a.Locations.Add(locationKeyOrString);
@@ -188,21 +174,17 @@ namespace Valraria.Data
 			a.Email.Value = notificationLeadMinutes > 0 ? 1 : 0;
 			a.LeadEmailMinutes.Value = notificationLeadMinutes;
 			Insert(a);
+			if (!string.IsNullOrEmpty(description))
+			{
+				SetDescription(a.Key, description, false);
+				foreach (string key in newOrphanKeys.Keys) SetDescription(key, description, false);
+			}
 			return a.Key;
 		}
 	}
 
-	public partial class ActionPlan
-	{
-		/// <summary>The user key that stands in a plan template for whoever the plan is scheduled for (the current user then).</summary>
-		public static string ComposeGenericCurrentUserKey() { return GenericCurrentUserKey; }
-	}
-
 	public partial class UserAccess
 	{
-		/// <summary>All users of the address book.</summary>
-		public UserList ReadList() { return ReadList(""); }
-
 		/// <summary>The users whose calendars the user may read (the user first), with the user's legend colours.</summary>
 		public AppMemberList ReadCalendarAppMemberReadList(string userKey)
 		{
@@ -238,14 +220,6 @@ namespace Valraria.Data
 
 	public partial class OptionAccess
 	{
-		/// <summary>All users of the address book, sorted by name.</summary>
-		public UserList GetAllUsersLight()
-		{
-			UserList list = new UserList();
-			foreach (User u in GetSortedUserList()) list.Add(u);
-			return list;
-		}
-
 		internal bool Allows(User me, string grant) { return Allowed(me, grant); }
 	}
 
@@ -335,11 +309,11 @@ namespace Valraria.Data
 			return a != null && b != null && (IsTheSameAppointment(a.Key, b.Key) || SameGroup(a, b));
 		}
 
-		/// <summary>The description shown for the appointment: its text and when it is.</summary>
+		/// <summary>The description (the note) of the appointment, as SetDescription keeps it.</summary>
 		public string GetDescription(string key)
 		{
-			Appointment a = Store.Read<ActionPlanAppointment>(key ?? "") ?? ReadObject<Appointment>(key);
-			return a.Text.Value + "\r\n" + a.DateTime.Value + " - " + a.EndDateTime.Value;
+			if (Store.Read<ActionPlanAppointment>(key ?? "") == null) ReadObject<Appointment>(key);
+			return SettingString("AppointmentDescription", key);
 		}
 
 		/// <summary>The keys of the appointments that the last insert or update added (new attendees' copies, new occurrences); cleared by the call.</summary>
