@@ -361,6 +361,125 @@ namespace Valraria.Data
 		}
 	}
 
+	public partial class TerritoryAccess
+	{
+		/// <summary>The territories in their order (catch-all last, then by alternate sort value and name).</summary>
+		private List<Territory> Ordered()
+		{
+			List<Territory> territories = new List<Territory>(Store.ReadAll<Territory>());
+			territories.Sort(delegate(Territory a, Territory b)
+			{
+				int c = a.CatchAll.Value.CompareTo(b.CatchAll.Value);
+				if (c == 0) c = string.Compare(a.AlternateSortValue.Value, b.AlternateSortValue.Value, StringComparison.OrdinalIgnoreCase);
+				return c != 0 ? c : string.Compare(a.Name.Value, b.Name.Value, StringComparison.OrdinalIgnoreCase);
+			});
+			return territories;
+		}
+
+		public void MoveUp(string territoryKey) { Move(territoryKey, -1); }
+		public void MoveDown(string territoryKey) { Move(territoryKey, 1); }
+
+		/// <summary>Moves the territory one place in the order (which alignment follows) by numbering the alternate sort values.</summary>
+		private void Move(string territoryKey, int by)
+		{
+			List<Territory> territories = Ordered();
+			int i = territories.FindIndex(delegate(Territory t) { return t.Key == territoryKey; });
+			if (i < 0) throw new MxRecordNotFoundException("The territory was not found.");
+			int j = i + by;
+			if (j >= 0 && j < territories.Count && territories[j].CatchAll.Value == territories[i].CatchAll.Value)
+			{
+				Territory t = territories[i]; territories[i] = territories[j]; territories[j] = t;
+			}
+			for (int k = 0; k < territories.Count; k++)
+			{
+				territories[k].AlternateSortValue.Value = k.ToString("0000");
+				SaveObject(territories[k]);
+			}
+		}
+	}
+
+	public partial class TeamAccess
+	{
+		/// <summary>Adds the user to the team with the role and right; gives the member.</summary>
+		public TeamMember AddTeamMember(string teamKey, string userKey, string userName, TeamMemberRoles role, TeamMemberRights right)
+		{
+			TeamMember m = new TeamMember(teamKey, userKey);
+			m.UserName = userName;
+			m.MemberRole = role;
+			m.MemberRight = right;
+			AddTeamMember(m);
+			return m;
+		}
+	}
+
+	public partial class RightAccess
+	{
+		/// <summary>The rights stored for the owner (a user or a group).</summary>
+		public RightList GetRightListByOwner(string ownerKey) { return ReadRights(Store, ownerKey); }
+
+		/// <summary>The owner's user role of the code; Default when the owner has none stored.</summary>
+		public SecurityRole GetRightUserRole(string ownerKey, RightCodeUserRoles rightCode)
+		{
+			SecurityRole r = new SecurityRole();
+			r.RightCode = rightCode;
+			return Store.Read<SecurityRole>(ownerKey + "|" + RightName(r)) ?? r;
+		}
+	}
+
+	public partial class UserAccess
+	{
+		/// <summary>The user's own rights, as stored.</summary>
+		public RightList GetUserRights(string userKey)
+		{
+			ReadObject<User>(userKey);
+			return RightAccess.ReadRights(Store, userKey);
+		}
+	}
+
+	public partial class ResourceAccess
+	{
+		/// <summary>The resources (not the locations) of the address book.</summary>
+		public ResourceList GetRecourseList()
+		{
+			ResourceList list = new ResourceList();
+			foreach (Resource r in Store.ReadAll<Resource>())
+				if (r.Type == ResourceType.Resources) list.Add(r);
+			return list;
+		}
+	}
+
+	public partial class EntityRightsAccess
+	{
+		/// <summary>
+		/// Whether the user may change (full) and read the entry: an entry whose full access names no one is everyone's;
+		/// the user has the access a member list gives the user or one of the user's groups; full access reads too.
+		/// </summary>
+		public void CheckUserAccessRights(string entityKey, string userKey, ref bool fullPermission, ref bool readPermission)
+		{
+			EntityRights rights = Read(entityKey);
+			List<string> me = new List<string>(GroupAccess.GroupKeysOf(Store, userKey));
+			me.Add(userKey);
+			fullPermission = rights.FullAccessMembers.Count == 0;
+			readPermission = false;
+			foreach (string k in me)
+			{
+				if (rights.FullAccessMembers.Contains(k)) fullPermission = true;
+				if (rights.ReadAccessMembers.Contains(k)) readPermission = true;
+			}
+			readPermission |= fullPermission;
+		}
+	}
+
+	public partial class GroupAccess
+	{
+		internal static List<string> GroupKeysOf(AbStore store, string userKey)
+		{
+			List<string> keys = new List<string>();
+			foreach (GroupMember m in store.ReadAll<GroupMember>()) if (m.UserKey.Value == userKey) keys.Add(m.GroupKey.Value);
+			return keys;
+		}
+	}
+
 	public partial class AbEntryAccess
 	{
 		/// <summary>Changes the password of the customer login of the entry; the old password must be its password.</summary>
@@ -507,13 +626,7 @@ namespace Valraria.Data
 		/// </summary>
 		public void AlignAbEntryList(string searchString, bool overwriteSetByManager, bool resetOnly)
 		{
-			List<Territory> territories = new List<Territory>(Store.ReadAll<Territory>());
-			territories.Sort(delegate(Territory a, Territory b)
-			{
-				int c = a.CatchAll.Value.CompareTo(b.CatchAll.Value);
-				if (c == 0) c = string.Compare(a.AlternateSortValue.Value, b.AlternateSortValue.Value, StringComparison.OrdinalIgnoreCase);
-				return c != 0 ? c : string.Compare(a.Name.Value, b.Name.Value, StringComparison.OrdinalIgnoreCase);
-			});
+			List<Territory> territories = Ordered();
 			TerritoryAlignStats stats = new TerritoryAlignStats();
 			stats.Key = "TerritoryAlignStats-" + UserKey;
 			List<AbEntry> entries = new List<AbEntry>();
