@@ -12,7 +12,7 @@ public partial class ValrariaWebServiceData : WebService
     /// unhandled.
     /// </summary>
     [WebMethod]
-    public bool EmailAccessGetGroupListForLoggedInUser(string sLoginString, ref ActualWebService.Group[] ReturnValue, out ErrorMessage errMsg)
+    public bool EmailAccessGetGroupListForLoggedInUser(string sLoginString, ref global::Group[] ReturnValue, out ErrorMessage errMsg)
     {
         // Stays true unless an MxException is caught; errMsg is null on success.
         bool bRetVal = true;
@@ -27,10 +27,10 @@ public partial class ValrariaWebServiceData : WebService
 			ActualWebService.GroupList groupList = acc.GetGroupListForLoggedInUser(sLoginString);
 			// The array is sized from the list count, so a user in no groups gets an empty array
 			// rather than null.
-			ReturnValue = new ActualWebService.Group[groupList.Count];
+			ReturnValue = new global::Group[groupList.Count];
 			for (int i = 0; i < groupList.Count; i++)
 			{
-				ReturnValue[i] = new ActualWebService.Group();
+				ReturnValue[i] = new global::Group();
 				// Each field property is copied member by member, so this relies on the Group
 				// constructor already creating InternalGroupId, Name and Id; a property added to
 				// the field type is not copied until a line is added here.
