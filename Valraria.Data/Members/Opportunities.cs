@@ -12,6 +12,38 @@ namespace Valraria.Data
 		public enum StatusType { New = 0, Updated = 1, InProgress = 2, Won = 3, Lost = 4, Abandoned = 5, Suspended = 6 }
 	}
 
+	/// <summary>An opportunity's status as the Wireless pages name it (the values of Opportunity.StatusType).</summary>
+	public enum MxStatusValue { New = 0, Updated = 1, Working = 2, Won = 3, Lost = 4, NoDecision = 5, Dormant = 6 }
+
+	public partial class UdfDefinition
+	{
+		public UdfDefinition() { }
+
+		/// <summary>A copy of the definition (its option items shared).</summary>
+		public UdfDefinition(UdfDefinition definition)
+		{
+			foreach (System.Reflection.FieldInfo f in typeof(UdfDefinition).GetFields()) f.SetValue(this, f.GetValue(definition));
+		}
+	}
+
+	public partial class AbEntryAccess
+	{
+		/// <summary>The opportunities of the entry (its own, or those whose contact it is).</summary>
+		public OpportunityList ReadOpportunityList(string key)
+		{
+			OpportunityList list = new OpportunityList();
+			foreach (Opportunity o in Store.ReadAll<Opportunity>()) if (o.ParentKey == key || o.ContactKey.Value == key) list.Add(o);
+			return list;
+		}
+
+		/// <summary>The cases of the entry (its own, or those whose contact it is).</summary>
+		public CSCaseList ReadCSCaseList(string key)
+		{
+			CSCaseList list = new CSCaseList();
+			foreach (CSCase c in Store.ReadAll<CSCase>()) if (c.ParentKey == key || c.ContactKey.Value == key) list.Add(c);
+			return list;
+		}
+	}
 
 	public partial class Opportunity
 	{
@@ -50,6 +82,27 @@ namespace Valraria.Data
 	public partial class OpportunityAccess
 	{
 		public ArrayList ReadKeyList(string search) { return ReadKeyList(search, 0); }
+
+		public void DeleteOpportunityStage(OpportunityStage stage) { DeleteObject<OpportunityStage>(stage.Key); }
+
+		public void DeleteOpportunityCompletionReason(OpportunityCompletionReason reason) { DeleteObject<OpportunityCompletionReason>(reason.Key); }
+
+		/// <summary>The names of the opportunity's product and category.</summary>
+		public void ReadProductAndCategory(string opportunityKey, ref string productName, ref string categoryName)
+		{
+			Opportunity o = ReadObject<Opportunity>(opportunityKey);
+			productName = o.ProductName.Value ?? "";
+			categoryName = o.CategoryName.Value ?? "";
+		}
+
+		/// <summary>The notes of the opportunity, in the order they were added.</summary>
+		public NoteList ReadNoteList(string opportunityKey)
+		{
+			ReadObject<Opportunity>(opportunityKey);
+			NoteList list = new NoteList();
+			foreach (Note n in Store.ReadAll<Note>()) if (n.ParentKey.Value == opportunityKey) list.Add(n);
+			return list;
+		}
 
 		public OpportunityList ReadList(string search, int max) { return ReadObjects<Opportunity, OpportunityList>(search, max); }
 
@@ -158,13 +211,27 @@ namespace Valraria.Data
 	/// <summary>The sales quotas: a quota is a value for a fiscal year, of a user (ParentKey), in a currency.</summary>
 	public partial class QuotaAccess
 	{
-		public QuotaList ReadList(string search) { return ReadObjects<Quota, QuotaList>(search); }
+		public QuotaList ReadList(string search) { return ReadList(search, 0); }
+
+		/// <summary>The quotas of the search; a search written "SHOWALL(...)" reads them whoever may see them (every quota is read here).</summary>
+		public QuotaList ReadList(string search, int max)
+		{
+			if (search != null && search.StartsWith("SHOWALL", StringComparison.Ordinal)) search = search.Substring(7);
+			return ReadObjects<Quota, QuotaList>(search, max);
+		}
 
 		private void Stamp(Quota quota)
 		{
 			if (quota.Name.IsEmpty) throw new MxValidationException("The quota has no name.");
 			quota.LastModifyDate.Text = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
 			quota.ModifiedBy.Value = UserKey;
+		}
+
+		/// <summary>Stores a new quota; a template is what new quotas can start from (the quota templates' list).</summary>
+		public void Insert(Quota quota, bool isTemplate)
+		{
+			quota.IsTemplate.Value = isTemplate;
+			Insert(quota);
 		}
 
 		public void Insert(Quota quota)
@@ -184,6 +251,13 @@ namespace Valraria.Data
 		}
 
 		public void Delete(string key) { DeleteObject<Quota>(key); }
+
+		public string GetDescription(Quota quota) { return GetDescription(quota.Key); }
+	}
+
+	public partial class CurrencyAccess
+	{
+		public CurrencyList ReadList() { return ReadList("", 0); }
 	}
 
 	public partial class ColumnSetupAccess
@@ -259,6 +333,8 @@ namespace Valraria.Data
 
 	public partial class Quota
 	{
+		public MxBoolean IsTemplate = new MxBoolean();
+
 		/// <summary>The share of each month of the fiscal year in the quota: its milestone weights over their sum, or a twelfth each when none is set.</summary>
 		public double[] MonthWeights()
 		{
