@@ -21,18 +21,18 @@ namespace Valraria.Data
 
 		/// <summary>
 		/// Deletes the user with the user's memberships and rights; the notes the user owns go to the user of
-		/// notesTransferTo, the cases the user owns to the user of casesTransferTo.
+		/// notesTransferTo, the cases the user owns to the user of casesTransferTo (none when no key is given).
 		/// </summary>
 		public void Delete(string userKey, string notesTransferTo, string casesTransferTo)
 		{
 			User user = ReadObject<User>(userKey);
-			string notesTo = ReadObject<User>(notesTransferTo).UserId.Value;
-			string casesTo = ReadObject<User>(casesTransferTo).UserId.Value;
+			string notesTo = string.IsNullOrEmpty(notesTransferTo) ? null : ReadObject<User>(notesTransferTo).UserId.Value;
+			string casesTo = string.IsNullOrEmpty(casesTransferTo) ? null : ReadObject<User>(casesTransferTo).UserId.Value;
 			string id = user.UserId.Value;
 			foreach (Note n in Store.ReadAll<Note>())
-				if (string.Equals(n.Owner.Value, id, StringComparison.OrdinalIgnoreCase)) { n.Owner.Value = notesTo; SaveObject(n); }
+				if (notesTo != null && string.Equals(n.Owner.Value, id, StringComparison.OrdinalIgnoreCase)) { n.Owner.Value = notesTo; SaveObject(n); }
 			foreach (CSCase c in Store.ReadAll<CSCase>())
-				if (string.Equals(c.CaseOwner.Value, id, StringComparison.OrdinalIgnoreCase)) { c.CaseOwner.Value = casesTo; SaveObject(c); }
+				if (casesTo != null && string.Equals(c.CaseOwner.Value, id, StringComparison.OrdinalIgnoreCase)) { c.CaseOwner.Value = casesTo; SaveObject(c); }
 			foreach (GroupMember m in Store.ReadAll<GroupMember>())
 				if (m.UserKey.Value == userKey) Store.Delete(typeof(GroupMember), m.Key);
 			foreach (TeamMember m in Store.ReadAll<TeamMember>())
