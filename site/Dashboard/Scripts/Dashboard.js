@@ -92,3 +92,9 @@ function SelectImage(id, type) {
 	$id('hidSelectedIndicatorImg').value = id;
 	$id('hidIndicatorDisplayType').value = type;
 }
+// the access lists: in read-only mode (the page's hidden field, or the mode the page gives) the read access stays as it is
+function controlReadAccess(mode, full, read) {
+	var readOnly = typeof mode == 'number' ? mode != 0 : ($id(mode) || {}).value == '1';
+	var list = $id(read || 'ddlReadAccess');
+	if (list) list.disabled = readOnly;
+}
