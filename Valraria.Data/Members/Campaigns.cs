@@ -5,6 +5,9 @@ using System.Collections.Generic;
 namespace Valraria.Data
 {
 	[Serializable]
+	public class AutomatedCampaignList : MxList<AutomatedCampaign> { }
+
+	[Serializable]
 	public class CampaignReasonList : MxList<CampaignReason> { }
 
 	[Serializable]
@@ -15,6 +18,23 @@ namespace Valraria.Data
 
 	/// <summary>Called for each field that a column's text merges; may change the merged value.</summary>
 	public delegate bool ColumnSetup_FieldMergingHandler(MxAbObject record, string fieldId, ref string mergeValue);
+
+	public abstract partial class MxAccess
+	{
+		/// <summary>The traditional and automated campaigns that match the search, at most max of them (all when max is 0 or less).</summary>
+		protected CampaignList ReadCampaigns(string search, int max)
+		{
+			CampaignList list = ReadObjects<Campaign, CampaignList>(search);
+			foreach (AutomatedCampaign c in ReadObjects<AutomatedCampaign, AutomatedCampaignList>(search)) list.Add(c);
+			while (max > 0 && list.Count > max) list.RemoveAt(list.Count - 1);
+			return list;
+		}
+	}
+
+	public partial class CampaignAccountAccess
+	{
+		public void Delete(string key) { DeleteObject<CampaignAccount>(key); }
+	}
 
 	public partial class OptionAccess
 	{
@@ -34,8 +54,38 @@ namespace Valraria.Data
 		}
 	}
 
+	[Serializable]
+	public class MessageBodyTemplateList : MxList<MessageBodyTemplate> { }
+
 	public partial class CampaignAccess
 	{
+		/// <summary>The message body templates of the library, in the order they were added.</summary>
+		public MessageBodyTemplateList ReadMessageBodyTemplateList() { return ReadObjects<MessageBodyTemplate, MessageBodyTemplateList>(null); }
+
+		/// <summary>Stores a new message body (an item of the library or a template) with its text; one without a name is refused.</summary>
+		public void InsertMessageBodyTemplate(MessageBodyTemplate template, string data)
+		{
+			if (template.Name.IsEmpty) throw new MxValidationException("The message body has no name.");
+			InsertObject(template);
+			Store.Execute("INSERT OR REPLACE INTO MxObjects (Type, Key, Data) VALUES ('MessageBodyData', @p0, @p1)", template.Key, data ?? "");
+		}
+
+		public void InsertMessageBody(MessageBodyItem item, string data) { InsertMessageBodyTemplate(item, data); }
+
+		public void UpdateMessageBodyTemplate(MessageBodyTemplate template)
+		{
+			if (template.Name.IsEmpty) throw new MxValidationException("The message body has no name.");
+			UpdateObject(template);
+		}
+
+		public MessageBodyItem GetCampaignActivityMessageBody(string messageBodyKey) { return ReadObject<MessageBodyItem>(messageBodyKey); }
+
+		public CampaignList ReadListFull(string search, ArrayList udfList, int max) { return WithUdfFields(ReadCampaigns(search, max), udfList); }
+
+		public void SaveKeyFieldSettings(string keyFieldListKey) { SaveSettingString(UserKey, "CampaignKeyFields", keyFieldListKey); }
+
+		public void DeleteMessageBodyTemplate(string key) { DeleteObject<MessageBodyTemplate>(key); }
+
 		/// <summary>Stores a new campaign (traditional or automated); one without a name is refused.</summary>
 		public void Insert(Campaign campaign)
 		{
@@ -336,6 +386,7 @@ namespace Valraria.Data
 	public partial class AppMember
 	{
 		/// <summary>The member (user, resource or location) with the key.</summary>
+		public AppMember(string key) { Key = key; Id = key; }
 	}
 
 	public partial class Appointment
@@ -356,6 +407,7 @@ namespace Valraria.Data
 		public ActionPlan() { }
 
 		/// <summary>The key that stands, in a template's activities, for the user the plan is scheduled for.</summary>
+		public static string ComposeGenericCurrentUserKey() { return GenericCurrentUserKey; }
 
 		/// <summary>A new plan: a template with isTemplate.</summary>
 		public ActionPlan(bool isTemplate) { IsTemplate = isTemplate; }
@@ -540,5 +592,11 @@ namespace Valraria.Data
 			DateTime t;
 			return DateTime.TryParse(time, System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out t) ? day.Add(t.TimeOfDay) : day;
 		}
+	}
+
+	public partial class OptionAccess
+	{
+		/// <summary>The users of the address book (the light list the pickers show).</summary>
+		public UserList GetAllUsersLight() { return new UserAccess(LoginString).ReadListLight(); }
 	}
 }

@@ -6,6 +6,8 @@ namespace Valraria.Data
 {
 	public partial class UserAccess
 	{
+		public UserList ReadList() { return ReadList(""); }
+
 		/// <summary>All users, without reading their rights for each (the store reads them whole).</summary>
 		public UserList ReadListLight() { return ReadList(""); }
 
