@@ -14,7 +14,7 @@ namespace Valraria.Data
 
 	/// <summary>A strategy of the opportunity library: its roles and steps.</summary>
 	[Serializable]
-	public class OpportunityStrategy : MxAbObject
+	public partial class OpportunityStrategy : MxAbObject
 	{
 		public MxString Name = new MxString();
 		public MxBoolean Inactive = new MxBoolean();

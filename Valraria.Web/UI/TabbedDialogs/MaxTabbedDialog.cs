@@ -22,7 +22,8 @@ namespace Valraria.Web.UI
 	{
 		View,
 		Edit,
-		New
+		New,
+		Preview
 	}
 
 	/// <summary>The entry a dialog was asked for is not there (deleted, or not readable by the user).</summary>

@@ -11,6 +11,7 @@ namespace Valraria.Web.UI.WindowTabs
 	{
 		public string Text = "";
 		public string Url = "";
+		public string ContentUrl { get { return Url; } }
 	}
 
 	/// <summary>Whether the user may see the tab of the id (a tab without such a right is shown).</summary>

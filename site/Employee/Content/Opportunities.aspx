@@ -7,13 +7,16 @@
 <script type="text/javascript">
 function openddmenu(el, id) { var m = document.getElementById(id); if (m) m.style.display = m.style.display == 'block' ? 'none' : 'block'; return false; }
 var emailOk = false;
+function currentKey() { var f = document.forms[0]; for (var i = 0; i < f.elements.length; i++) { var e = f.elements[i]; if (e.type == 'radio' && e.checked) return e.value; } return ''; }
+function openDlg(url) { window.open('../Dialogs/' + url, '_blank', 'width=780,height=600,resizable=yes,scrollbars=yes'); }
 </script>
 </head>
 <body>
 <form id="Form1" runat="server">
 <div class="headermenu"><% if (TopMenus != null) for (int i = 0; i < TopMenus.Count; i++) { %><span class="ddmenuhead" onclick="openddmenu(this, 'ddmenulist<%= i %>')"><%= ((Valraria.Web.UI.TopMenu)TopMenus[i]).Text %></span> <% } %></div>
 <div id="ddmenulist0" class="ddmenulist" runat="server">
-<div id="EDIT__ADDNEW" class="ddmenucommand" runat="server" onclick="menuAction('EDIT__ADDNEW')"></div>
+<div id="EDIT__ADDNEW" class="ddmenucommand" runat="server" onclick="openDlg('TabbedDialogs/OpportunityTabDlg.aspx')"></div>
+<div class="ddmenucommand" onclick="openDlg('TabbedDialogs/OpportunityTabDlg.aspx?key=' + currentKey())">Open</div>
 <div id="EDIT__DELETE" class="ddmenucommand" runat="server" onclick="menuAction('EDIT__DELETE')"></div>
 <div id="EDIT__GLOBAL_EDIT" class="ddmenucommand" runat="server" onclick="menuAction('EDIT__GLOBAL_EDIT')"></div>
 <div id="EDIT_DEFAULTENTRY" class="ddmenucommand" runat="server" onclick="menuAction('EDIT_DEFAULTENTRY')"></div>

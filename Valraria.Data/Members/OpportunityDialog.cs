@@ -1,0 +1,50 @@
+using System;
+
+namespace Valraria.Data
+{
+	/// <summary>The opportunity does not use a strategy of its own (none was chosen for it).</summary>
+	[Serializable] public class MxOpportunityUsingStrategyException : MxException { public MxOpportunityUsingStrategyException(string m) : base(m) { } }
+
+	[Serializable] public class OpportunityRoleList : MxList<OpportunityRole> { }
+	[Serializable] public class OpportunitySuccessFactorList : MxList<OpportunitySuccessFactor> { }
+	[Serializable] public class OpportunityStepList : MxList<OpportunityStep> { }
+
+	/// <summary>
+	/// A strategy: its roles, success factors and steps. An opportunity's own strategy is a copy of a library
+	/// strategy (OriginalLibraryKey) that belongs to the opportunity (OpportunityKey).
+	/// </summary>
+	public partial class OpportunityStrategy
+	{
+		public MxString OpportunityKey = new MxString();
+		public MxString OriginalLibraryKey = new MxString();
+		public OpportunityRoleList Roles = new OpportunityRoleList();
+		public OpportunitySuccessFactorList SuccessFactors = new OpportunitySuccessFactorList();
+		public OpportunityStepList Steps = new OpportunityStepList();
+	}
+
+	public partial class OpportunityStep
+	{
+		public TaskList FollowUpTasks = new TaskList();
+	}
+
+	public partial class Opportunity
+	{
+		/// <summary>A new opportunity of the entry, starting with the values of the user's default opportunity.</summary>
+		public Opportunity(string parentKey, DefaultOpportunityEntry defaults, OpportunityAccess access) : this(parentKey, defaults)
+		{
+			access.RefreshMandatoryFieldProperty(this);
+		}
+	}
+
+	public partial class OpportunityAccess
+	{
+		/// <summary>The opportunity's own strategy; fails with MxOpportunityUsingStrategyException when it has none.</summary>
+		public OpportunityStrategy ReadOpportunityStrategy(string opportunityKey)
+		{
+			ReadObject<Opportunity>(opportunityKey);
+			foreach (OpportunityStrategy s in Store.ReadAll<OpportunityStrategy>())
+				if (s.OpportunityKey.Value == opportunityKey) return s;
+			throw new MxOpportunityUsingStrategyException("The opportunity uses no strategy.");
+		}
+	}
+}

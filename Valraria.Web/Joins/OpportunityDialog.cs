@@ -1,0 +1,232 @@
+using System;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using Valraria.Data;
+using Valraria.Web.UI.ActionsFooter;
+
+namespace Valraria.Web.UI
+{
+	/// <summary>How the opportunity dialog's entry was made: a stored one, or a new one from the common or the user's default.</summary>
+	public enum MaxTabbedOpportunityDialogNewEntryMode
+	{
+		NOT_NEW,
+		NEW_ENTRY_WITH_COMMON_DEFAULT,
+		NEW_ENTRY_WITH_DIFF_DEFAULT
+	}
+
+	/// <summary>
+	/// The opportunity dialog: its opportunity read from the address book (kept in the session between post-backs);
+	/// OK stores it (Insert for a new one, Update for a stored one), Cancel leaves it as stored.
+	/// </summary>
+	public class MaxTabbedOpportunityDialog : MaxTabbedDialog
+	{
+		public OpportunityAccess oppAccess;
+
+		protected override void OnInit(EventArgs e)
+		{
+			base.OnInit(e);
+			oppAccess = Master.CreateOpportunityAccess(LoginString);
+		}
+
+		private string EntrySessionKey
+		{
+			get
+			{
+				if (ViewState["__oppDlgId"] == null) ViewState["__oppDlgId"] = Guid.NewGuid().ToString("N");
+				return "__oppDialogEntry" + ViewState["__oppDlgId"];
+			}
+		}
+
+		public string CurrentEntryKey
+		{
+			get { return ViewState["__entryKey"] as string; }
+			set { ViewState["__entryKey"] = value; }
+		}
+
+		public Opportunity CurrentEntry
+		{
+			get
+			{
+				Opportunity entry = Session[EntrySessionKey] as Opportunity;
+				if (entry == null && !string.IsNullOrEmpty(CurrentEntryKey)) Session[EntrySessionKey] = entry = ReadEntry(CurrentEntryKey);
+				return entry;
+			}
+			set
+			{
+				Session[EntrySessionKey] = value;
+				if (value != null && !string.IsNullOrEmpty(value.Key)) CurrentEntryKey = value.Key;
+			}
+		}
+
+		/// <summary>The entry (company, individual or contact) a new opportunity is made for.</summary>
+		public string PreviousEntryKey
+		{
+			get { return ViewState["__previousEntryKey"] as string; }
+			set { ViewState["__previousEntryKey"] = value; }
+		}
+
+		public string ParentContactKey
+		{
+			get { return ViewState["__parentContactKey"] as string; }
+			set { ViewState["__parentContactKey"] = value; }
+		}
+
+		public MaxTabbedOpportunityDialogNewEntryMode CurrentNewEntryMode
+		{
+			get { object o = ViewState["__newEntryMode"]; return o == null ? MaxTabbedOpportunityDialogNewEntryMode.NOT_NEW : (MaxTabbedOpportunityDialogNewEntryMode)o; }
+			set { ViewState["__newEntryMode"] = value; }
+		}
+
+		/// <summary>The stored opportunity of the key; null when there is none.</summary>
+		public Opportunity ReadEntry(string key)
+		{
+			if (string.IsNullOrEmpty(key)) return null;
+			OpportunityList list = oppAccess.ReadList(MxSearchString.MakeKEY(key), 0);
+			return list.Count == 0 ? null : list[0];
+		}
+
+		public virtual void EnableToolbarButtons() { }
+
+		protected void EnableSpellButton(bool enable)
+		{
+			if (spell != null) spell.Enabled = enable;
+		}
+
+		protected override void DoAction(MaxActionEventArgs args)
+		{
+			if (args.ActionButton == MaxActionEnum.Update && CurrentNewEntryMode != MaxTabbedOpportunityDialogNewEntryMode.NOT_NEW)
+				args.ActionButton = MaxActionEnum.Insert;
+			base.DoAction(args);
+		}
+
+		/// <summary>Stores the opportunity on OK (Insert or Update), reads it again on Cancel; true when the address book changed.</summary>
+		protected override bool OnActionClick(MaxActionEventArgs args)
+		{
+			Opportunity entry = CurrentEntry;
+			try
+			{
+				switch (args.ActionButton)
+				{
+					case MaxActionEnum.Insert:
+						oppAccess.Insert(entry);
+						CurrentEntry = entry;
+						CurrentNewEntryMode = MaxTabbedOpportunityDialogNewEntryMode.NOT_NEW;
+						break;
+					case MaxActionEnum.Update:
+						oppAccess.Update(entry);
+						break;
+					default:
+						return base.OnActionClick(args);
+				}
+			}
+			catch (MxException exc)
+			{
+				LogError(((Valraria.Administrator.StrResourceMgr)Session["StringResourceManager"]).GetString(-1, "MSG_OPPT_UNABLE_CREATE_OPPT"), exc);
+				return false;
+			}
+			Dirty = true;
+			Mode = MaxTabbedDialogMode.View;
+			EnableToolbar(true);
+			return true;
+		}
+	}
+
+	/// <summary>The base of the opportunity dialog's tab pages: the dialog they stand in.</summary>
+	public class MaxOpportunityContentControl : MaxContentControl
+	{
+		public MaxTabbedOpportunityDialog TabDialog { get { return Page as MaxTabbedOpportunityDialog; } }
+	}
+
+	/// <summary>A toolbar bar showing a percentage (the opportunity's probability of closing) beside its label.</summary>
+	public class MaxToolbarProgressBar : WebControl
+	{
+		private readonly string label;
+
+		public MaxToolbarProgressBar(string label, string id, int width) : base(HtmlTextWriterTag.Span)
+		{
+			this.label = label;
+			ID = id;
+			Width = width;
+		}
+
+		public int Percentage
+		{
+			get { object o = ViewState["pct"]; return o == null ? 0 : (int)o; }
+			set { ViewState["pct"] = Math.Max(0, Math.Min(100, value)); }
+		}
+
+		protected override void RenderContents(HtmlTextWriter writer)
+		{
+			writer.WriteEncodedText(label + " " + Percentage + "%");
+		}
+	}
+}
+
+namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
+{
+	/// <summary>
+	/// The opportunity dialog's basic tab: the objective, the status and, for a completed opportunity, its
+	/// completion (close date, revenue won, whom it was lost to, comment); OK copies them into the dialog's entry.
+	/// </summary>
+	public class OpportunityBasicInfo : Valraria.Web.UI.MaxOpportunityContentControl
+	{
+		protected Panel panelView;
+		protected Panel panelEdit;
+		protected Label lblObjective;
+		protected Label lblStatus;
+		protected Label lblCompletion;
+		protected TextBox fieldObjective;
+		protected DropDownList fieldStatus;
+		protected TextBox fieldCloseDate;
+		protected TextBox fieldRevenue;
+		protected TextBox fieldLostTo;
+		protected TextBox fieldComment;
+
+		private static readonly string[] StatusNames = { "GEN_OPPT_NEW", "GEN_OPPT_UPDATED", "GEN_OPPT_IN_PROGRESS", "GEN_OPPT_WON", "GEN_OPPT_LOST", "GEN_OPPT_ABANDONED", "GEN_OPPT_SUSPENDED" };
+
+		private string StatusText(int status)
+		{
+			Valraria.Administrator.StrResourceMgr res = (Valraria.Administrator.StrResourceMgr)Session["StringResourceManager"];
+			return status >= 0 && status < StatusNames.Length ? res.GetString(-1, StatusNames[status]) : "";
+		}
+
+		protected void Page_Load(object sender, EventArgs e)
+		{
+			if (!IsPostBack || fieldStatus.Items.Count == 0) RefreshContent();
+		}
+
+		public override void RefreshContent()
+		{
+			Opportunity o = TabDialog.CurrentEntry;
+			if (o == null) return;
+			bool edit = TabDialog.Mode == Valraria.Web.UI.MaxTabbedDialogMode.Edit;
+			panelView.Visible = !edit;
+			panelEdit.Visible = edit;
+			lblObjective.Text = Server.HtmlEncode(o.Objective.Value);
+			lblStatus.Text = StatusText(o.Status.Value);
+			lblCompletion.Text = Server.HtmlEncode(o.CloseDate.Text + " " + o.ActualRevenue.Text + " " + o.LostTo.Value + " " + o.CompletionComment.Value);
+			fieldObjective.Text = o.Objective.Value;
+			fieldStatus.Items.Clear();
+			for (int i = 0; i < StatusNames.Length; i++) fieldStatus.Items.Add(new ListItem(StatusText(i), i.ToString()));
+			fieldStatus.SelectedValue = o.Status.Value.ToString();
+			fieldCloseDate.Text = o.CloseDate.Text;
+			fieldRevenue.Text = o.ActualRevenue.IsNull ? "" : o.ActualRevenue.Text;
+			fieldLostTo.Text = o.LostTo.Value;
+			fieldComment.Text = o.CompletionComment.Value;
+		}
+
+		/// <summary>On OK the typed values go into the dialog's entry, which the dialog then stores.</summary>
+		public override bool DoAction(MaxActionEnum action)
+		{
+			Opportunity o = TabDialog.CurrentEntry;
+			if (action != MaxActionEnum.Save || o == null || !panelEdit.Visible) return true;
+			o.Objective.Value = fieldObjective.Text.Trim();
+			o.Status.Value = int.Parse(fieldStatus.SelectedValue);
+			o.CloseDate.Text = fieldCloseDate.Text.Trim();
+			o.ActualRevenue.Text = fieldRevenue.Text.Trim();
+			o.LostTo.Value = fieldLostTo.Text.Trim();
+			o.CompletionComment.Value = fieldComment.Text.Trim();
+			return true;
+		}
+	}
+}

@@ -1,0 +1,14 @@
+<%@ Control Language="C#" AutoEventWireup="true" Inherits="Valraria.Employee.Dialogs.TabbedDialogs.Tabs.OpportunityBasicInfo" %>
+<asp:Panel ID="panelView" runat="server">
+  <div><asp:Label ID="lblObjective" runat="server" /></div>
+  <div><asp:Label ID="lblStatus" runat="server" /></div>
+  <div><asp:Label ID="lblCompletion" runat="server" /></div>
+</asp:Panel>
+<asp:Panel ID="panelEdit" runat="server">
+  <div>Objective <asp:TextBox ID="fieldObjective" runat="server" TextMode="MultiLine" Rows="3" Columns="60" /></div>
+  <div>Status <asp:DropDownList ID="fieldStatus" runat="server" /></div>
+  <div>Close date <asp:TextBox ID="fieldCloseDate" runat="server" /></div>
+  <div>Revenue <asp:TextBox ID="fieldRevenue" runat="server" /></div>
+  <div>Lost to <asp:TextBox ID="fieldLostTo" runat="server" /></div>
+  <div>Comment <asp:TextBox ID="fieldComment" runat="server" TextMode="MultiLine" Rows="3" Columns="60" /></div>
+</asp:Panel>

@@ -1,0 +1,111 @@
+using System;
+using System.IO;
+using System.Web;
+using System.Web.SessionState;
+using System.Web.UI.WebControls;
+using Valraria.Data;
+using Valraria.Web.UI;
+using Valraria.Web.UI.ActionsFooter;
+using Valraria.Web.UI.WindowTabs;
+using Xunit;
+
+namespace Valraria.Tests
+{
+	[Collection("data folder")]
+	public class OpportunityDialogTests : IDisposable
+	{
+		private readonly DataFolder folder = new DataFolder();
+		private readonly AddressBookMaster master;
+		private readonly string login;
+		private readonly Opportunity deal;
+
+		/// <summary>The opportunity dialog of a session, with its footer, tabs and toolbar, as the page's markup gives them.</summary>
+		private class OppDialog : MaxTabbedOpportunityDialog
+		{
+			private readonly bool noRequest = NoRequest();
+
+			private static bool NoRequest()
+			{
+				HttpContext.Current = null;
+				return true;
+			}
+
+			public OppDialog(AddressBookMaster master, string login)
+			{
+				HttpContext context = new HttpContext(new HttpRequest("OpportunityTabDlg.aspx", "http://localhost/Employee/Dialogs/TabbedDialogs/OpportunityTabDlg.aspx", ""), new HttpResponse(new StringWriter()));
+				SessionStateUtility.AddHttpSessionStateToContext(context, new HttpSessionStateContainer("s",
+					new SessionStateItemCollection(), new HttpStaticObjectsCollection(), 20, true,
+					HttpCookieMode.UseCookies, SessionStateMode.InProc, false));
+				HttpContext.Current = context;
+				Session["maxAb"] = master;
+				Session["loginString"] = login;
+				Session["StringResourceManager"] = new Valraria.Administrator.StrResourceMgr(Valraria.Administrator.CustomizationModuleType.CompanyManager, null, null, context);
+				ActionsFooter = new MaxActionsFooter();
+				WindowTabs = new MaxWindowTabs();
+				Toolbar = new Panel();
+				oppAccess = master.CreateOpportunityAccess(login);
+			}
+
+			public void Press(MaxActionEnum button) { DoAction(new MaxActionEventArgs(button)); }
+		}
+
+		public OpportunityDialogTests()
+		{
+			AddressBookMaster.InitializeAddressBook("sales.db", "Sales", "sales.db", null, AddressBookMaster.MasterUserId, "SECRET", false);
+			master = new AddressBookMaster(new GlobalAccess().ReadAddressBookList()[0].Key);
+			login = master.Login("MASTER", "SECRET");
+			Company acme = new Company();
+			acme.CompanyName.Value = "Acme";
+			master.CreateAbEntryAccess(login).Insert(acme);
+			deal = new Opportunity(acme.Key, null);
+			deal.Objective.Value = "Sell 10 licences";
+			master.CreateOpportunityAccess(login).Insert(deal);
+		}
+
+		public void Dispose()
+		{
+			HttpContext.Current = null;
+			folder.Dispose();
+		}
+
+		private OppDialog OpenedInEdit()
+		{
+			OppDialog dialog = new OppDialog(master, login);
+			dialog.CurrentEntry = dialog.ReadEntry(deal.Key);
+			dialog.Press(MaxActionEnum.Edit);
+			return dialog;
+		}
+
+		[Fact]
+		public void OkStoresTheTypedObjective()
+		{
+			OppDialog dialog = OpenedInEdit();
+			dialog.CurrentEntry.Objective.Value = "Sell 20 licences";
+			dialog.Press(MaxActionEnum.Update);
+			Assert.Equal(MaxTabbedDialogMode.View, dialog.Mode);
+			Assert.Equal("Sell 20 licences", master.CreateOpportunityAccess(login).Read(deal.Key).Objective.Value);
+		}
+
+		[Fact]
+		public void CompletedAsWonKeepsItsStatusAndRevenue()
+		{
+			OppDialog dialog = OpenedInEdit();
+			dialog.CurrentEntry.Status.Value = (int)Opportunity.StatusType.Won;
+			dialog.CurrentEntry.ActualRevenue.Value = 5000;
+			dialog.Press(MaxActionEnum.Update);
+			Opportunity stored = master.CreateOpportunityAccess(login).Read(deal.Key);
+			Assert.Equal((int)Opportunity.StatusType.Won, stored.Status.Value);
+			Assert.Equal(5000, stored.ActualRevenue.Value);
+		}
+
+		[Fact]
+		public void AnObjectiveLeftEmptyIsRefusedAndTheDialogStaysInEdit()
+		{
+			OppDialog dialog = OpenedInEdit();
+			dialog.CurrentEntry.Objective.Value = " ";
+			dialog.Press(MaxActionEnum.Update);
+			Assert.Equal(MaxTabbedDialogMode.Edit, dialog.Mode);
+			Assert.Equal("Sell 10 licences", master.CreateOpportunityAccess(login).Read(deal.Key).Objective.Value);
+		}
+	}
+}
