@@ -94,7 +94,7 @@ namespace Valraria.Data
 		public OptionList ReadSalesTeamList()
 		{
 			OptionList list = new OptionList();
-			foreach (SalesTeam t in Store.ReadAll<SalesTeam>()) list.Add(OptionLists.Of(t.Name.Value, t.Key));
+			foreach (Team t in Store.ReadAll<Team>()) if (t.Type == 0) list.Add(OptionLists.Of(t.Name.Value, t.Key));
 			return list;
 		}
 

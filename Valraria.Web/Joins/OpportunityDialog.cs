@@ -165,8 +165,8 @@ namespace Valraria.Web.UI
 namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
 {
 	/// <summary>
-	/// The opportunity dialog's basic tab: the objective, the status and, for a completed opportunity, its
-	/// completion (close date, revenue won, whom it was lost to, comment); OK copies them into the dialog's entry.
+	/// The opportunity dialog's basic tab: the objective, the sales team and its leader, the status and, for a completed
+	/// opportunity, its completion (close date, revenue won, whom it was lost to, comment); OK copies them into the dialog's entry.
 	/// </summary>
 	public class OpportunityBasicInfo : Valraria.Web.UI.MaxOpportunityContentControl
 	{
@@ -175,12 +175,15 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
 		protected Label lblObjective;
 		protected Label lblStatus;
 		protected Label lblCompletion;
+		protected Label lblTeam;
 		protected TextBox fieldObjective;
 		protected DropDownList fieldStatus;
 		protected TextBox fieldCloseDate;
 		protected TextBox fieldRevenue;
 		protected TextBox fieldLostTo;
 		protected TextBox fieldComment;
+		protected DropDownList fieldTeam;
+		protected DropDownList fieldLeader;
 
 		private static readonly string[] StatusNames = { "GEN_OPPT_NEW", "GEN_OPPT_UPDATED", "GEN_OPPT_IN_PROGRESS", "GEN_OPPT_WON", "GEN_OPPT_LOST", "GEN_OPPT_ABANDONED", "GEN_OPPT_SUSPENDED" };
 
@@ -213,6 +216,23 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
 			fieldRevenue.Text = o.ActualRevenue.IsNull ? "" : o.ActualRevenue.Text;
 			fieldLostTo.Text = o.LostTo.Value;
 			fieldComment.Text = o.CompletionComment.Value;
+			lblTeam.Text = Server.HtmlEncode(o.TeamName.Value);
+			Bind(fieldTeam, TabDialog.oppAccess.ReadSalesTeamList(), o.Team.Value);
+			Bind(fieldLeader, TabDialog.oppAccess.ReadUserList(o.Team.Value), o.TeamLeader.Value);
+		}
+
+		private static void Bind(DropDownList list, OptionList options, string selected)
+		{
+			list.Items.Clear();
+			list.Items.Add(new ListItem("", ""));
+			foreach (Option option in options) list.Items.Add(new ListItem(option.DisplayValue, option.FieldValue));
+			if (list.Items.FindByValue(selected ?? "") != null) list.SelectedValue = selected;
+		}
+
+		/// <summary>Another sales team was chosen: its users are offered as the leader.</summary>
+		protected void fieldTeam_SelectedIndexChanged(object sender, EventArgs e)
+		{
+			Bind(fieldLeader, TabDialog.oppAccess.ReadUserList(fieldTeam.SelectedValue), fieldLeader.SelectedValue);
 		}
 
 		/// <summary>On OK the typed values go into the dialog's entry, which the dialog then stores.</summary>
@@ -226,6 +246,8 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
 			o.ActualRevenue.Text = fieldRevenue.Text.Trim();
 			o.LostTo.Value = fieldLostTo.Text.Trim();
 			o.CompletionComment.Value = fieldComment.Text.Trim();
+			o.Team.Value = fieldTeam.SelectedValue;
+			o.TeamLeader.Value = fieldLeader.SelectedValue;
 			return true;
 		}
 	}

@@ -107,5 +107,18 @@ namespace Valraria.Tests
 			Assert.Equal(MaxTabbedDialogMode.Edit, dialog.Mode);
 			Assert.Equal("Sell 10 licences", master.CreateOpportunityAccess(login).Read(deal.Key).Objective.Value);
 		}
+
+		[Fact]
+		public void TheSalesTeamChosenFromTheTeamsListIsStoredByName()
+		{
+			SalesTeam north = new SalesTeam();
+			north.Name.Value = "North";
+			master.CreateTeamAccess(login).Insert(north);
+			OppDialog dialog = OpenedInEdit();
+			Option team = dialog.oppAccess.ReadSalesTeamList()[0];
+			dialog.CurrentEntry.Team.Value = team.FieldValue;
+			dialog.Press(MaxActionEnum.Update);
+			Assert.Equal("North", master.CreateOpportunityAccess(login).Read(deal.Key).TeamName.Value);
+		}
 	}
 }
