@@ -336,6 +336,7 @@ namespace Valraria.Data
 	public partial class AppMember
 	{
 		/// <summary>The member (user, resource or location) with the key.</summary>
+		public AppMember(string key) { Key = key; Id = key; }
 	}
 
 	public partial class Appointment
@@ -356,6 +357,7 @@ namespace Valraria.Data
 		public ActionPlan() { }
 
 		/// <summary>The key that stands, in a template's activities, for the user the plan is scheduled for.</summary>
+		public static string ComposeGenericCurrentUserKey() { return GenericCurrentUserKey; }
 
 		/// <summary>A new plan: a template with isTemplate.</summary>
 		public ActionPlan(bool isTemplate) { IsTemplate = isTemplate; }
@@ -540,5 +542,11 @@ namespace Valraria.Data
 			DateTime t;
 			return DateTime.TryParse(time, System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out t) ? day.Add(t.TimeOfDay) : day;
 		}
+	}
+
+	public partial class OptionAccess
+	{
+		/// <summary>The users of the address book (the light list the pickers show).</summary>
+		public UserList GetAllUsersLight() { return new UserAccess(LoginString).ReadListLight(); }
 	}
 }

@@ -386,8 +386,8 @@ namespace Valraria.Web.UI.MaxGrid
 {
 	public partial class MaxGrid2
 	{
-		/// <summary>Whether the columns' headers sort the rows.</summary>
-		public bool AllowSorting;
+		/// <summary>Whether the rows may be ordered by a column.</summary>
+		public bool AllowSorting = true;
 	}
 }
 
