@@ -167,7 +167,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs
 
         }
 
-        Opportunity opptAccess = Master.CreateOpportunityAccess(LoginString);
+        OpportunityAccess opptAccess = Master.CreateOpportunityAccess(LoginString);
 
         // Only the first match is used; ReadList is asked for at most one row, and an empty result
         // makes the [0] index throw.
