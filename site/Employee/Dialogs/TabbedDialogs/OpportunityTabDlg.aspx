@@ -10,6 +10,7 @@
 var emailOk = false;
 function openDialog(url, w, h) { window.open(url, '_blank', 'width=' + w + ',height=' + h + ',resizable=yes,scrollbars=yes'); }
 function UnbindConfirmClose() { }
+function doPrinting(key) { openDialog('OppPrintView.aspx?key=' + key, 740, 540); }
 </script>
 </head>
 <body>

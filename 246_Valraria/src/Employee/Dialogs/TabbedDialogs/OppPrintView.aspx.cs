@@ -141,7 +141,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs
 			try
 			{
 				// Gets the login string from the login dialog.
-				UserAccess.CheckLogin(this);
+				Valraria.Employee.UserAccess.CheckLogin(this);
 
 				// Session unavailable, nothing to do.
 				if ( Request["key"] == null )
