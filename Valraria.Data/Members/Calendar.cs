@@ -312,7 +312,7 @@ namespace Valraria.Data
 		/// <summary>The description (the note) of the appointment, as SetDescription keeps it.</summary>
 		public string GetDescription(string key)
 		{
-			ReadObject<Appointment>(key);
+			if (Store.Read<ActionPlanAppointment>(key ?? "") == null) ReadObject<Appointment>(key);
 			return SettingString("AppointmentDescription", key);
 		}
 

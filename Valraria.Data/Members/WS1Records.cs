@@ -175,6 +175,7 @@ namespace Valraria.Data
 		/// <summary>Sets the description (the note) of the appointment, and of the others of its recurring set with forAllRecurring.</summary>
 		public void SetDescription(string key, string description, bool forAllRecurring)
 		{
+			if (Store.Read<ActionPlanAppointment>(key ?? "") != null) { SaveSettingString("AppointmentDescription", key, description ?? ""); return; }
 			foreach (Appointment a in Affected(ReadObject<Appointment>(key), false, forAllRecurring))
 				SaveSettingString("AppointmentDescription", a.Key, description ?? "");
 		}
