@@ -14,7 +14,7 @@ namespace Valraria.Data
 
 	/// <summary>A strategy of the opportunity library: its roles and steps.</summary>
 	[Serializable]
-	public class OpportunityStrategy : MxAbObject
+	public partial class OpportunityStrategy : MxAbObject
 	{
 		public MxString Name = new MxString();
 		public MxBoolean Inactive = new MxBoolean();
@@ -94,7 +94,7 @@ namespace Valraria.Data
 		public OptionList ReadSalesTeamList()
 		{
 			OptionList list = new OptionList();
-			foreach (SalesTeam t in Store.ReadAll<SalesTeam>()) list.Add(OptionLists.Of(t.Name.Value, t.Key));
+			foreach (Team t in Store.ReadAll<Team>()) if (t.Type == 0) list.Add(OptionLists.Of(t.Name.Value, t.Key));
 			return list;
 		}
 
