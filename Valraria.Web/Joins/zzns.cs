@@ -10,3 +10,4 @@ namespace Valraria.Controls { }
 namespace Valraria.Web.Integration.UI { }
 namespace Valraria.Enumeration { }
 namespace MaxContainerCompatibility { }
+namespace MobiMax_Utilities { }

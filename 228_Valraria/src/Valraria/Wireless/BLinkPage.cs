@@ -106,7 +106,7 @@ namespace Valraria.Wireless
     /// <summary>
     /// Summary description for BackLinkManagement.
     /// </summary>
-    public class BackLinkManagement
+    public partial class BackLinkManagement
     {
         // Different names used in the back link infrastracture
         private const string

@@ -10,7 +10,7 @@ namespace Valraria.Wireless
 	/// </summary>
 
 	//=====================================		
-	public class UrlManagement
+	public partial class UrlManagement
 	//
 	//	Purpose--This class provides method to		
 	//	retrieve the relative URLs of the Mobile Pages.
