@@ -1,5 +1,6 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="Valraria.Wireless.Content.CSCases.EscalateCase" %>
 <%@ Register TagPrefix="mobile" Namespace="System.Web.UI.MobileControls" Assembly="MobileControls" %>
+<%@ Register TagPrefix="mx" Namespace="MiveNex" Assembly="Valraria.Web" %>
 <mobile:Form ID="Form1" runat="server" Title='<%# interfaceStringTitle %>'>
   <mobile:DeviceSpecific ID="iPhone" runat="server">
     <Choice></Choice>
@@ -24,7 +25,7 @@
           <mobile:Label ID="lblStatus" runat="server" />
           <mobile:SelectionList ID="status" runat="server" />
           <mobile:Label ID="lblNote" runat="server" />
-          <mobile:MultiLineInput ID="noteText" runat="server" />
+          <mx:MultiLineInput ID="noteText" runat="server" />
           <textarea id="textareaNoteText" runat="server" rows="5" cols="20"></textarea>
           <mobile:Label ID="lblActions" runat="server" Text='<%# interfaceStringActions %>' />
           <mobile:SelectionList ID="cbAction" runat="server" SelectType="CheckBox" />

@@ -1,5 +1,6 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="Valraria.Wireless.Content.CSCases.ResolveCase" %>
 <%@ Register TagPrefix="mobile" Namespace="System.Web.UI.MobileControls" Assembly="MobileControls" %>
+<%@ Register TagPrefix="mx" Namespace="MiveNex" Assembly="Valraria.Web" %>
 <mobile:Form ID="Form1" runat="server" Title='<%# interfaceStringTitle %>'>
   <mobile:DeviceSpecific ID="iPhone" runat="server">
     <Choice></Choice>
@@ -33,7 +34,7 @@
           <mobile:Label ID="lblCaseFee" runat="server" />
           <mobile:TextBox ID="caseFee" runat="server" />
           <mobile:Label ID="lblSolutionNotes" runat="server" />
-          <mobile:MultiLineInput ID="solutionNotes" runat="server" />
+          <mx:MultiLineInput ID="solutionNotes" runat="server" />
           <textarea id="textareaSolutionNotes" runat="server" rows="5" cols="20"></textarea>
           <mobile:Label ID="lblActions" runat="server" Text='<%# interfaceStringActions %>' />
           <mobile:SelectionList ID="cbAction" runat="server" SelectType="CheckBox" />
