@@ -252,7 +252,7 @@ namespace Valraria.Employee.Dialogs.CompanyLibrary
 				// An empty folder key tells the data layer to search the whole library.
 				string sFolderKey	= (bSearchEntireLib)? "" : m_sFolderKey;
 
-				string sLogin	= UserAccess.CheckLogin(this);
+				string sLogin	= Valraria.Employee.UserAccess.CheckLogin(this);
 				DocumentAccess da = ((AddressBookMaster)Session["maxAB"]).CreateDocumentAccess(sLogin);
 				System.Collections.Hashtable hsDocument	= da.ReadCompanyLibrarySearchHash(sSearchString, sFolderKey);
 

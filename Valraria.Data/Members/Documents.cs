@@ -312,6 +312,7 @@ namespace Valraria.Data
 			note.DataType = LibraryDataType.Note;
 			if (note.CreationDate.IsNull) note.CreationDate.Value = DateTime.Now.ToString(MxDateTime.MxDateTimePattern);
 			if (note.Creator.IsEmpty) note.Creator.Value = UserKey;
+			if (note.LastAccessDate.IsNull) note.LastAccessDate.Value = note.CreationDate.Value;
 			InsertObject(note);
 			SaveDescription<CompanyLibDocInfo>(note.Key, noteText);
 		}

@@ -381,6 +381,7 @@ namespace Valraria.Data
 			if (document.Name.IsEmpty) document.Name.Value = Path.GetFileName(documentFilePath ?? "");
 			if (document.CreationDate.IsNull) document.CreationDate.Value = DateTime.Now.ToString(MxDateTime.MxDateTimePattern);
 			if (document.Creator.IsEmpty) document.Creator.Value = UserKey;
+			if (document.LastAccessDate.IsNull) document.LastAccessDate.Value = document.CreationDate.Value;
 			InsertObject(document);
 			Store.Execute("CREATE TABLE IF NOT EXISTS CompanyLibFiles (Key TEXT PRIMARY KEY, Path TEXT NOT NULL, Content BLOB)");
 			Store.Execute("INSERT OR REPLACE INTO CompanyLibFiles (Key, Path, Content) VALUES (@p0, @p1, @p2)", document.Key, documentFilePath ?? "", content);

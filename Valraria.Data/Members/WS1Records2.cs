@@ -191,6 +191,7 @@ namespace Valraria.Data
 		public void Update(CompanyLibDocInfo document)
 		{
 			if (document.Name.IsEmpty) throw new MxValidationException("The document has no name.");
+			document.LastAccessDate.Value = DateTime.Now.ToString(MxDateTime.MxDateTimePattern);
 			UpdateObject(document);
 		}
 

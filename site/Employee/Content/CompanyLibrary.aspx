@@ -2,7 +2,24 @@
 <%@ Register TagPrefix="vw" Namespace="Valraria.Web.UI" Assembly="Valraria.Web" %>
 <!DOCTYPE html>
 <html>
-<head runat="server"><title>Company Library</title></head>
+<head runat="server"><title>Company Library</title>
+<script>
+function libVal(id) { return document.getElementById(id).value; }
+function tvwCmpLib_NodeImgClick(key, parentKey, isItem) {
+	document.getElementById('hidCurrentNodeKey').value = key;
+	document.getElementById('hidCurrentNodeType').value = isItem;
+	document.getElementById('hidSelectedNodeKeys').value = key;
+	document.getElementById('hidCurrentNodeParentKey').value = parentKey;
+}
+function libDlg(url, cmd) {
+	var folder = libVal('hidCurrentNodeType') == '1' ? '' : decodeURIComponent(libVal('hidCurrentNodeKey'));
+	var item = decodeURIComponent(libVal('hidCurrentNodeKey'));
+	if (folder == '') folder = libVal('hidRootNodeKey');
+	var w = window.open('../Dialogs/CompanyLibrary/' + url.replace('{f}', encodeURIComponent(folder)).replace('{i}', encodeURIComponent(item)).replace('{p}', encodeURIComponent(decodeURIComponent(libVal('hidCurrentNodeParentKey')))), 'libdlg');
+	var t = setInterval(function () { if (w.closed) { clearInterval(t); document.getElementById('hidSubmitCmd').value = cmd; document.forms[0].submit(); } }, 500);
+	return false;
+}
+</script></head>
 <body>
 <form id="CompLibraryForm" runat="server">
 <asp:ScriptManager ID="TreeViewScriptManager" runat="server" />
@@ -24,18 +41,18 @@
 <asp:PlaceHolder ID="WarningPanel" runat="server" />
 <div>
   <asp:Label ID="labelNew" runat="server" />
-  <vw:ImageLinkButton ID="mnuImbAddDoc" runat="server" />
-  <vw:ImageLinkButton ID="mnuImbAddNote" runat="server" />
-  <vw:ImageLinkButton ID="mnuImbAddFolder" runat="server" />
+  <vw:ImageLinkButton ID="mnuImbAddDoc" runat="server" OnClientClick="return libDlg('AddCompanyLibItem.aspx?type=doc&parentKey={f}', 'refreshByAdd');" />
+  <vw:ImageLinkButton ID="mnuImbAddNote" runat="server" OnClientClick="return libDlg('AddCompanyLibItem.aspx?type=note&parentKey={f}', 'refreshByAdd');" />
+  <vw:ImageLinkButton ID="mnuImbAddFolder" runat="server" OnClientClick="return libDlg('NewFolder.aspx?parentKey={f}', 'refreshByAdd');" />
   <vw:ImageLinkButton ID="mnuImbDelete" runat="server" />
   <vw:ImageLinkButton ID="mnuImbEmailDoc" runat="server" />
-  <vw:ImageLinkButton ID="mnuImbProp" runat="server" />
+  <vw:ImageLinkButton ID="mnuImbProp" runat="server" OnClientClick="return libDlg('ModifyCompanyLibItemProp.aspx?key={i}&parent={p}', 'refresh');" />
   <vw:ImageLinkButton ID="mnuImbMoveTo" runat="server" />
   <asp:CheckBox ID="mnuCkPreview" runat="server" />
-  <span id="ddCompLibSearchFilename" runat="server"></span>
-  <span id="ddCompLibSearchAuthor" runat="server"></span>
-  <span id="ddCompLibSearchCreationDate" runat="server"></span>
-  <span id="ddCompLibSearchLastModifiedDate" runat="server"></span>
+  <span id="ddCompLibSearchFilename" runat="server" onclick="libDlg('searchcompanylibrary.aspx?fld=fn&elf={f}', 'search');"></span>
+  <span id="ddCompLibSearchAuthor" runat="server" onclick="libDlg('searchcompanylibrary.aspx?fld=au&elf={f}', 'search');"></span>
+  <span id="ddCompLibSearchCreationDate" runat="server" onclick="libDlg('searchcompanylibrary.aspx?fld=cd&elf={f}', 'search');"></span>
+  <span id="ddCompLibSearchLastModifiedDate" runat="server" onclick="libDlg('searchcompanylibrary.aspx?fld=md&elf={f}', 'search');"></span>
   <span id="ddCompLibClearSearch" runat="server"></span>
   <span id="ddActions_Download" runat="server"></span>
   <span id="ACTION_TIMETASK" runat="server"></span>
