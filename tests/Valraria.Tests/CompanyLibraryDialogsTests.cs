@@ -1,0 +1,68 @@
+using System;
+using System.Collections;
+using System.IO;
+using Valraria.Data;
+using Xunit;
+
+namespace Valraria.Tests
+{
+	[Collection("data folder")]
+	public class CompanyLibraryDialogsTests : IDisposable
+	{
+		private readonly DataFolder folder = new DataFolder();
+		private readonly AddressBookMaster master;
+		private readonly string login;
+		private readonly CompanyLibAccess library;
+		private readonly string prices;
+
+		public CompanyLibraryDialogsTests()
+		{
+			AddressBookMaster.InitializeAddressBook("sales.db", "Sales", "sales.db", null, AddressBookMaster.MasterUserId, "SECRET", false);
+			master = new AddressBookMaster(new GlobalAccess().ReadAddressBookList()[0].Key);
+			login = master.Login("MASTER", "SECRET");
+			library = master.CreateCompanyLibAccess(login);
+			CompanyLibFolderInfo f = new CompanyLibFolderInfo();
+			f.Name.Value = "Price lists";
+			library.Insert(f);
+			prices = f.Key;
+		}
+
+		public void Dispose() { folder.Dispose(); }
+
+		private CompanyLibDocInfo AddDocument(string name)
+		{
+			string path = Path.Combine(folder.Path, "prices.txt");
+			File.WriteAllText(path, "Widget 10.00");
+			CompanyLibDocInfo doc = new CompanyLibDocInfo(LibraryDataType.OLE);
+			doc.ParentFolder = prices;
+			doc.Name.Value = name;
+			library.Insert(doc, path, false);
+			return doc;
+		}
+
+		[Fact]
+		public void DocumentAddedFromAFileIsListedInItsFolderWithItsDates()
+		{
+			CompanyLibDocInfo doc = AddDocument("Prices 2026");
+			CompanyLibInfoList items = library.ReadList(prices, null);
+			Assert.Single(items);
+			Assert.Equal("Prices 2026", items[0].Name.Value);
+			CompanyLibDocInfo read = library.ReadDocumentInfo(doc.Key);
+			Assert.Equal(12, read.Size.Value);
+			Assert.Equal(Convert.ToDateTime(read.CreationDate.ToString()), Convert.ToDateTime(read.LastAccessDate.ToString()));
+		}
+
+		[Fact]
+		public void RenamedDocumentIsFoundByAuthorAndAnEmptyNameIsRefused()
+		{
+			CompanyLibDocInfo doc = library.ReadDocumentInfo(AddDocument("Prices 2026").Key);
+			doc.Name.Value = "Prices 2026 final";
+			library.Update(doc);
+			Hashtable found = master.CreateDocumentAccess(login).ReadCompanyLibrarySearchHash(MxSearchString.MakeEQ("Creator", doc.Creator.Value), "");
+			Assert.Equal("Prices 2026 final", found[doc.Key]);
+
+			doc.Name.Value = "";
+			Assert.Throws<MxValidationException>(() => library.Update(doc));
+		}
+	}
+}
