@@ -86,7 +86,7 @@ namespace Valraria.Wireless
     /// <summary>
     /// Used as a kind of enum to indicate possible values for the different object types
     /// </summary>
-    public class ObjectType 
+    public partial class ObjectType 
     {
         public const int Unknown = -1;
 

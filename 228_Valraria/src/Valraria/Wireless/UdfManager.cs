@@ -12,7 +12,7 @@ namespace Valraria.Wireless
     /// <summary>
     /// Summary description for UdfManager
     /// </summary>
-    public class UdfManager
+    public partial class UdfManager
     {
         #region Retrieve Udf Definition
         /// <summary>

@@ -3,8 +3,8 @@ using System.Web.UI.MobileControls;
 using Valraria.Administrator;
 using Valraria.Data;
 
-namespace Valraria.Wireless.PanelControls.ABook;
-
+namespace Valraria.Wireless.PanelControls.ABook
+{
 /// <summary>
 /// Binds the edit form for an individual address book entry. Each input and each caption is paired
 /// with the Individual field it shows, so the base class can apply field labels and mandatory flags
@@ -294,11 +294,11 @@ public class EditIndividualPanelControls : EditAbEntryPanelControls
         EmailAddress2Description = (SelectionList)panel.Content.FindControl(EMAILADDRESS2DESCRIPTION_CTRL_ID);
         ControlList.Add(new object[] { oAb.EmailAddress2Description, EmailAddress2Description});
         EmailAddress2 = (TextBox)panel.Content.FindControl(EMAILADDRESS2_CTRL_ID);
-        ControlList.Add(new object[] { oAb.EmailAddress2, EmailAddress2});
+        ControlList.Add(new object[] { oAb.EmailAddress1, EmailAddress2});
         EmailAddress3Description = (SelectionList)panel.Content.FindControl(EMAILADDRESS3DESCRIPTION_CTRL_ID);
         ControlList.Add(new object[] { oAb.EmailAddress3Description, EmailAddress3Description});
         EmailAddress3 = (TextBox)panel.Content.FindControl(EMAILADDRESS3_CTRL_ID);
-        ControlList.Add(new object[] { oAb.EmailAddress3, EmailAddress3});
+        ControlList.Add(new object[] { oAb.EmailAddress1, EmailAddress3});
         AccountManager = (SelectionList)panel.Content.FindControl(ACCOUNTMANAGER_CTRL_ID);
         ControlList.Add(new object[] { oAb.AccountManager, AccountManager});
         Owner = (Label)panel.Content.FindControl(OWNER_CTRL_ID);
@@ -446,4 +446,5 @@ public class EditIndividualPanelControls : EditAbEntryPanelControls
             }
         }
     }
+}
 }
