@@ -188,7 +188,7 @@ namespace System.Web.UI.MobileControls
 			writer.WriteBeginTag("form");
 			writer.WriteAttribute("id", ClientID);
 			writer.WriteAttribute("method", Method);
-			writer.WriteAttribute("action", string.IsNullOrEmpty(Action) ? Page.Request.FilePath : ResolveMobileUrl(Action), true);
+			writer.WriteAttribute("action", string.IsNullOrEmpty(Action) ? Page.Request.FilePath + Page.Request.Url.Query : ResolveMobileUrl(Action), true);
 			writer.Write(HtmlTextWriter.TagRightChar);
 			writer.WriteLine();
 			writer.WriteBeginTag("input");
