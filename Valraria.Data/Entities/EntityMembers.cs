@@ -41,7 +41,7 @@ namespace Valraria.Data
 	public partial class User
 	{
 		private const string KeyPrefix = "User-";
-		private const string DeletedSuffix = " (deleted)";
+		private const string DeletedSuffix = " (Deleted)";
 
 		/// <summary>The key of the user with the user id: users are stored under "User-&lt;USERID&gt;".</summary>
 		public static string GetUserKeyFromId(string userId)
