@@ -25,23 +25,9 @@ namespace Valraria.Tests
 			foreach (AddressBook ab in new GlobalAccess().ReadAddressBookList()) master = new AddressBookMaster(ab.Key);
 			login = master.Login("MASTER", "SECRET");
 			me = master.CreateUserAccess(login).ReadLoggedInUser();
-			if (AppDomain.CurrentDomain.GetData(".appVPath") == null)
-			{
-				AppDomain.CurrentDomain.SetData(".appVPath", "/Employee");
-				AppDomain.CurrentDomain.SetData(".appPath", AppDomain.CurrentDomain.BaseDirectory);
-			}
-			HttpContext context = new HttpContext(new HttpRequest("Dialog.aspx", "http://localhost/Employee/Dialogs/TabbedDialogs/Dialog.aspx", ""), new HttpResponse(new StringWriter()));
-			SessionStateUtility.AddHttpSessionStateToContext(context, new HttpSessionStateContainer("activities", new SessionStateItemCollection(), new HttpStaticObjectsCollection(), 20, true, HttpCookieMode.UseCookies, SessionStateMode.InProc, false));
-			Page page = new Page();
-			page.AppRelativeVirtualPath = "~/Dialogs/TabbedDialogs/Dialog.aspx";
-			context.Handler = page;
-			HttpContext.Current = context;
-			context.Session["maxAb"] = master;
-			context.Session["loginString"] = login;
-			context.Session["loggedInUser"] = me;
+			EmployeeRequest.Open(new Page(), "Dialogs/TabbedDialogs/Dialog.aspx", master, login);
 			// The user's time zone, as the portal's time-zone choice keeps it; the date filter counts its days in it.
 			Valraria.Portal.Shared.TimeZoneHelper.UpdateSession("UTC", false);
-			context.Session["StringResourceManager"] = new Valraria.Administrator.StrResourceMgr(Valraria.Administrator.CustomizationModuleType.CompanyManager, null, null, context);
 			acme.CompanyName.Value = "Acme";
 			master.CreateAbEntryAccess(login).Insert(acme);
 		}

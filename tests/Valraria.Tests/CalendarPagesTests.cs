@@ -179,22 +179,8 @@ namespace Valraria.Tests
 		/// <summary>A request of the Employee portal's session, logged in as MASTER, with the page that handles it.</summary>
 		private Page Request()
 		{
-			if (AppDomain.CurrentDomain.GetData(".appVPath") == null)
-			{
-				AppDomain.CurrentDomain.SetData(".appVPath", "/Employee");
-				AppDomain.CurrentDomain.SetData(".appPath", AppDomain.CurrentDomain.BaseDirectory);
-			}
-			HttpContext context = new HttpContext(new HttpRequest("Hotlist.aspx", "http://localhost/Employee/Content/Hotlist.aspx", ""), new HttpResponse(new StringWriter()));
-			SessionStateUtility.AddHttpSessionStateToContext(context, new HttpSessionStateContainer("cal", new SessionStateItemCollection(), new HttpStaticObjectsCollection(), 20, true, HttpCookieMode.UseCookies, SessionStateMode.InProc, false));
-			HttpContext.Current = context;
 			Page page = new Page();
-			page.AppRelativeVirtualPath = "~/Content/Hotlist.aspx";
-			context.Handler = page;
-			context.Session["maxAb"] = master;
-			context.Session["loginString"] = login;
-			context.Session["loggedInUser"] = master.CreateUserAccess(login).ReadLoggedInUser();
-			context.Session["_CUSTOMIZATION_ON"] = "1";
-			context.Session["StringResourceManager"] = new Valraria.Administrator.StrResourceMgr(Valraria.Administrator.CustomizationModuleType.CompanyManager, null, null, context);
+			EmployeeRequest.Open(page, "Content/Hotlist.aspx", master, login)["_CUSTOMIZATION_ON"] = "1";
 			Valraria.Portal.Shared.TimeZoneHelper.UpdateSession("UTC", false);
 			return page;
 		}

@@ -33,25 +33,7 @@ namespace Valraria.Tests
 		}
 
 		/// <summary>A request of the Employee portal's session, logged in as MASTER.</summary>
-		private HttpSessionState Request()
-		{
-			if (AppDomain.CurrentDomain.GetData(".appVPath") == null)
-			{
-				AppDomain.CurrentDomain.SetData(".appVPath", "/Employee");
-				AppDomain.CurrentDomain.SetData(".appPath", AppDomain.CurrentDomain.BaseDirectory);
-			}
-			HttpContext context = new HttpContext(new HttpRequest("Campaigns.aspx", "http://localhost/Employee/Content/Campaigns.aspx", ""), new HttpResponse(new StringWriter()));
-			SessionStateUtility.AddHttpSessionStateToContext(context, new HttpSessionStateContainer("camp", new SessionStateItemCollection(), new HttpStaticObjectsCollection(), 20, true, HttpCookieMode.UseCookies, SessionStateMode.InProc, false));
-			Page page = new Page();
-			page.AppRelativeVirtualPath = "~/Content/Campaigns.aspx";
-			context.Handler = page;
-			HttpContext.Current = context;
-			context.Session["maxAb"] = master;
-			context.Session["loginString"] = login;
-			context.Session["loggedInUser"] = master.CreateUserAccess(login).ReadLoggedInUser();
-			context.Session["StringResourceManager"] = new Valraria.Administrator.StrResourceMgr(Valraria.Administrator.CustomizationModuleType.CompanyManager, null, null, context);
-			return context.Session;
-		}
+		private HttpSessionState Request() { return EmployeeRequest.Open(new Page(), "Content/Campaigns.aspx", master, login); }
 
 		private Individual AddEntry(string first, string email)
 		{

@@ -90,24 +90,7 @@ namespace Valraria.Tests
 		}
 
 		/// <summary>A request of the Employee portal's session, logged in as MASTER, with the page that handles it.</summary>
-		private HttpSessionState Request(Page page, string path)
-		{
-			if (AppDomain.CurrentDomain.GetData(".appVPath") == null)
-			{
-				AppDomain.CurrentDomain.SetData(".appVPath", "/Employee");
-				AppDomain.CurrentDomain.SetData(".appPath", AppDomain.CurrentDomain.BaseDirectory);
-			}
-			HttpContext context = new HttpContext(new HttpRequest(Path.GetFileName(path), "http://localhost/Employee/" + path, ""), new HttpResponse(new StringWriter()));
-			SessionStateUtility.AddHttpSessionStateToContext(context, new HttpSessionStateContainer("mail", new SessionStateItemCollection(), new HttpStaticObjectsCollection(), 20, false, HttpCookieMode.UseCookies, SessionStateMode.InProc, false));
-			page.AppRelativeVirtualPath = "~/" + path;
-			context.Handler = page;
-			HttpContext.Current = context;
-			context.Session["maxAb"] = master;
-			context.Session["loginString"] = login;
-			context.Session["loggedInUser"] = master.CreateUserAccess(login).ReadLoggedInUser();
-			context.Session["StringResourceManager"] = new Valraria.Administrator.StrResourceMgr(Valraria.Administrator.CustomizationModuleType.CompanyManager, null, null, context);
-			return context.Session;
-		}
+		private HttpSessionState Request(Page page, string path) { return EmployeeRequest.Open(page, path, master, login, false); }
 
 		[Fact]
 		public void MailToAnEntryArrivesAtTheServerAndIsLoggedToTheEntry()

@@ -33,24 +33,8 @@ namespace Valraria.Tests
 		/// <summary>A request of the Employee portal's session, logged in as MASTER, with the page that handles it.</summary>
 		private HttpSessionState Request()
 		{
-			// The portal's application path, as ASP.NET's host gives it, for the pages' resolved URLs.
-			if (AppDomain.CurrentDomain.GetData(".appVPath") == null)
-			{
-				AppDomain.CurrentDomain.SetData(".appVPath", "/Employee");
-				AppDomain.CurrentDomain.SetData(".appPath", AppDomain.CurrentDomain.BaseDirectory);
-			}
-			HttpContext context = new HttpContext(new HttpRequest("selectaccessmembers.aspx", "http://localhost/Employee/Dialogs/selectaccessmembers.aspx", ""), new HttpResponse(new StringWriter()));
-			SessionStateUtility.AddHttpSessionStateToContext(context, new HttpSessionStateContainer("grid", new SessionStateItemCollection(), new HttpStaticObjectsCollection(), 20, true, HttpCookieMode.UseCookies, SessionStateMode.InProc, false));
-			Page page = new Page();
-			page.AppRelativeVirtualPath = "~/Dialogs/selectaccessmembers.aspx";
-			context.Handler = page;
-			HttpContext.Current = context;
-			HttpSessionState session = context.Session;
-			session["maxAb"] = master;
-			session["loginString"] = login;
-			session["loggedInUser"] = master.CreateUserAccess(login).ReadLoggedInUser();
+			HttpSessionState session = EmployeeRequest.Open(new Page(), "Dialogs/selectaccessmembers.aspx", master, login);
 			session["_CUSTOMIZATION_ON"] = "1";
-			session["StringResourceManager"] = new Valraria.Administrator.StrResourceMgr(Valraria.Administrator.CustomizationModuleType.CompanyManager, null, null, context);
 			return session;
 		}
 

@@ -35,26 +35,7 @@ namespace Valraria.Tests
 			folder.Dispose();
 		}
 
-		private HttpSessionState Request()
-		{
-			if (AppDomain.CurrentDomain.GetData(".appVPath") == null)
-			{
-				AppDomain.CurrentDomain.SetData(".appVPath", "/Employee");
-				AppDomain.CurrentDomain.SetData(".appPath", AppDomain.CurrentDomain.BaseDirectory);
-			}
-			HttpContext context = new HttpContext(new HttpRequest("Opportunities.aspx", "http://localhost/Employee/Content/Opportunities.aspx", ""), new HttpResponse(new StringWriter()));
-			SessionStateUtility.AddHttpSessionStateToContext(context, new HttpSessionStateContainer("opp", new SessionStateItemCollection(), new HttpStaticObjectsCollection(), 20, true, HttpCookieMode.UseCookies, SessionStateMode.InProc, false));
-			Page page = new Page();
-			page.AppRelativeVirtualPath = "~/Content/Opportunities.aspx";
-			context.Handler = page;
-			HttpContext.Current = context;
-			HttpSessionState session = context.Session;
-			session["maxAb"] = master;
-			session["loginString"] = login;
-			session["loggedInUser"] = master.CreateUserAccess(login).ReadLoggedInUser();
-			session["StringResourceManager"] = new Valraria.Administrator.StrResourceMgr(Valraria.Administrator.CustomizationModuleType.CompanyManager, null, null, context);
-			return session;
-		}
+		private HttpSessionState Request() { return EmployeeRequest.Open(new Page(), "Content/Opportunities.aspx", master, login); }
 
 		private Opportunity AddOpportunity(string objective, Opportunity.StatusType status)
 		{

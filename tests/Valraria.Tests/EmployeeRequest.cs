@@ -1,0 +1,33 @@
+using System;
+using System.IO;
+using System.Web;
+using System.Web.SessionState;
+using System.Web.UI;
+using Valraria.Data;
+
+namespace Valraria.Tests
+{
+	/// <summary>A request of the Employee portal (`path` under it) whose session is logged in to the address book, with the page that handles it.</summary>
+	internal static class EmployeeRequest
+	{
+		internal static HttpSessionState Open(Page page, string path, AddressBookMaster master, string login, bool newSession = true)
+		{
+			// The portal's application path, as ASP.NET's host gives it, for the pages' resolved URLs.
+			if (AppDomain.CurrentDomain.GetData(".appVPath") == null)
+			{
+				AppDomain.CurrentDomain.SetData(".appVPath", "/Employee");
+				AppDomain.CurrentDomain.SetData(".appPath", AppDomain.CurrentDomain.BaseDirectory);
+			}
+			HttpContext context = new HttpContext(new HttpRequest(Path.GetFileName(path), "http://localhost/Employee/" + path, ""), new HttpResponse(new StringWriter()));
+			SessionStateUtility.AddHttpSessionStateToContext(context, new HttpSessionStateContainer("employee", new SessionStateItemCollection(), new HttpStaticObjectsCollection(), 20, newSession, HttpCookieMode.UseCookies, SessionStateMode.InProc, false));
+			page.AppRelativeVirtualPath = "~/" + path;
+			context.Handler = page;
+			HttpContext.Current = context;
+			context.Session["maxAb"] = master;
+			context.Session["loginString"] = login;
+			context.Session["loggedInUser"] = master.CreateUserAccess(login).ReadLoggedInUser();
+			context.Session["StringResourceManager"] = new Valraria.Administrator.StrResourceMgr(Valraria.Administrator.CustomizationModuleType.CompanyManager, null, null, context);
+			return context.Session;
+		}
+	}
+}
