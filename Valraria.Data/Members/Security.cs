@@ -439,13 +439,7 @@ namespace Valraria.Data
 	public partial class ResourceAccess
 	{
 		/// <summary>The resources (not the locations) of the address book.</summary>
-		public ResourceList GetRecourseList()
-		{
-			ResourceList list = new ResourceList();
-			foreach (Resource r in Store.ReadAll<Resource>())
-				if (r.Type == ResourceType.Resources) list.Add(r);
-			return list;
-		}
+		public ResourceList GetRecourseList() { return OfType(ResourceType.Resources); }
 	}
 
 	public partial class EntityRightsAccess

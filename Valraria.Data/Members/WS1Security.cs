@@ -216,11 +216,13 @@ namespace Valraria.Data
 	public partial class ResourceAccess
 	{
 		/// <summary>The resources that are locations.</summary>
-		public ResourceList GetLocationList()
+		public ResourceList GetLocationList() { return OfType(ResourceType.Locations); }
+
+		private ResourceList OfType(ResourceType type)
 		{
 			ResourceList list = new ResourceList();
 			foreach (Resource r in Store.ReadAll<Resource>())
-				if (r.Type == ResourceType.Locations) list.Add(r);
+				if (r.Type == type) list.Add(r);
 			return list;
 		}
 	}
