@@ -59,7 +59,7 @@ namespace Valraria.Wireless.Content.UDFs
             // reaches the field lookup or the delete.
             if (SessionManagement.CurrentUser(this).Rights.UdfDelete.Value == false)
             {
-                throw(new Valraria.Wireless.Content.NoRightsException(m_StrMgr.GetString(-1, "GEN_UDF_DEL")));
+                throw(new Valraria.Wireless.NoRightsException(m_StrMgr.GetString(-1, "GEN_UDF_DEL")));
             }
             Valraria.Data.UdfAccess udfAccess = SessionManagement.ABMaster(this).CreateUdfAccess(SessionManagement.LoginString(this));
             

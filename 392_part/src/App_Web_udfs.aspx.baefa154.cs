@@ -1,6 +1,6 @@
 #pragma warning disable 1591
 
-public partial class Content_UDFs : ValrariaWeb.AdminUI.Content.MaxAdminContentPage, System.Web.SessionState.IRequiresSessionState {
+public partial class Content_UDFs : MaxAdminContentPage, System.Web.SessionState.IRequiresSessionState {
     
     protected global::System.Web.Profile.DefaultProfile Profile {
         get {

@@ -8,7 +8,7 @@ using Valraria.Web.UI;
 using System.Collections;
 using System.Data;
 
-public partial class Content_UDFs : Valraria.MaxAdminContentPage
+public partial class Content_UDFs : MaxAdminContentPage
 {
     private void MakeSureButtonsAreDisabled()
     {

@@ -19,7 +19,7 @@ using Valraria.Administrator.Comparers;
 /// <summary>
 /// Manages UDFs dialog
 /// </summary>
-public partial class Content_UDFs : Valraria.Administrator.MaxAdminContentPage, System.Web.SessionState.IRequiresSessionState
+public partial class Content_UDFs : MaxAdminContentPage, System.Web.SessionState.IRequiresSessionState
 {
     protected void UdfFormulaSubmitButton_Click(object sender, EventArgs e)
     {

@@ -161,6 +161,7 @@ namespace Valraria.Data
 			MxField f;
 			if (DataType == (int)UdfDataType.Date || DataType == (int)UdfDataType.DateTime) f = new MxDateTime();
 			else if (DataType == (int)UdfDataType.Numeric || DataType == (int)UdfDataType.Double) f = new MxDouble();
+			else if (DataType == (int)UdfDataType.Table) f = new MxTable();
 			else f = new MxString();
 			if (withDefinition)
 			{

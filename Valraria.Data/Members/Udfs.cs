@@ -91,6 +91,7 @@ namespace Valraria.Data
 				{
 					UdfDefinition d = Definition(s);
 					d.TypeId = UdfAccess.UdfTypeId(store, s.Key);
+					if (d.DataType == (int)UdfDataType.Table) Items(store, d, cultureName);
 					found.Add(d);
 				}
 			CompareInfo compare = Culture(cultureName).CompareInfo;
@@ -98,6 +99,25 @@ namespace Valraria.Data
 			UdfDefinitionList list = new UdfDefinitionList();
 			foreach (UdfDefinition d in found) list.Add(d);
 			return list;
+		}
+
+		/// <summary>The table items of the definition's field as its options (value and text the item's name), in their order.</summary>
+		internal static void Items(AbStore store, UdfDefinition d, string cultureName)
+		{
+			List<UdfSetupTableItem> items = new List<UdfSetupTableItem>();
+			foreach (UdfSetupTableItem i in store.ReadAll<UdfSetupTableItem>()) if (i.SetupKey.Value == d.Key) items.Add(i);
+			CompareInfo compare = Culture(cultureName).CompareInfo;
+			items.Sort(delegate (UdfSetupTableItem a, UdfSetupTableItem b) { return compare.Compare(a.AlternateSortValue.IsEmpty ? a.Name.Value : a.AlternateSortValue.Value, b.AlternateSortValue.IsEmpty ? b.Name.Value : b.AlternateSortValue.Value, CompareOptions.IgnoreCase); });
+			d.Items = new OptionList();
+			foreach (UdfSetupTableItem i in items)
+			{
+				Option o = new Option(0, i.Name.Value, i.Name.Value);
+				o.Key = i.Key;
+				o.AlternateSortValue = i.AlternateSortValue.Value;
+				o.Inactive = i.IsInactive.Value;
+				o.Default = i.Default.Value != 0;
+				d.Items.Add(o);
+			}
 		}
 
 		private static string SortValue(UdfDefinition d) { return string.IsNullOrEmpty(d.AlternateSortValue) ? d.FieldName ?? "" : d.AlternateSortValue; }
