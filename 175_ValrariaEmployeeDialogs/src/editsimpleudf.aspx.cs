@@ -108,7 +108,7 @@ namespace Valraria.Employee.Dialogs
 			
 			try
 			{
-                LoginString = UserAccess.CheckLogin(this);
+                LoginString = Valraria.Employee.UserAccess.CheckLogin(this);
                 Images.SetPortalFolderName(Session["PortalRootName"].ToString());
 
 				abMaster = (AddressBookMaster)Session["maxAb"];
@@ -444,7 +444,7 @@ namespace Valraria.Employee.Dialogs
 			}
 			else
 			{
-				Preferences pref = new Preferences(this);
+				Valraria.Employee.Preferences pref = new Valraria.Employee.Preferences(this);
 				pref.Load(abMaster, LoginString, CurrentUser, false);
 				Common objGenFuncs = new Common();
                 showInactive = objGenFuncs.SetShowHidden("UDF_EDIT", pref);
@@ -608,7 +608,7 @@ namespace Valraria.Employee.Dialogs
 		/// </summary>
 		private void SaveShowInactivePreference()
 		{
-			Preferences pref = new Preferences(this);
+			Valraria.Employee.Preferences pref = new Valraria.Employee.Preferences(this);
             User user = (User)Session["loggedInUser"];
 			pref.Load(abMaster, LoginString, user, false);
 

@@ -50,6 +50,11 @@ namespace Valraria.Web.UI
 			Controls.Clear();
 			MaxWindowTab tab = ((MaxTabbedDialog)Page).CurrentTab;
 			if (tab == null || !File.Exists(Page.Server.MapPath(tab.Url))) return;
+			if (tab.Url.EndsWith(".aspx", StringComparison.OrdinalIgnoreCase))
+			{
+				Controls.Add(new MaxTabFrame(tab.Url));
+				return;
+			}
 			Control page = Page.LoadControl(tab.Url);
 			page.ID = "tab_" + tab.ID;
 			Controls.Add(page);

@@ -343,7 +343,7 @@ namespace Valraria.Employee
         }
     }
 
-    public class UdfType
+    public partial class UdfType
     {
         public const int Table = 0;
         public const int Date = 1;

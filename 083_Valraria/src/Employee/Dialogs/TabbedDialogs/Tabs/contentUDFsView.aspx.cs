@@ -563,7 +563,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
             {
                 bShowBlank = MaxData.ShowBlankUdfsFlag(this);
 
-                Preferences Prefs = new Preferences(this);
+                Valraria.Employee.Preferences Prefs = new Valraria.Employee.Preferences(this);
                 User LoggedInUser = (Valraria.Data.User)Session["loggedInUser"];
                 Prefs.Load(Master, LoginString, LoggedInUser, false);
 
@@ -1226,7 +1226,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
             // for the "UDF_TAB" key.
             DisplayTree();
 
-            Preferences Prefs = new Preferences(this);
+            Valraria.Employee.Preferences Prefs = new Valraria.Employee.Preferences(this);
             User LoggedInUser = (Valraria.Data.User)Session["loggedInUser"];
             Prefs.Load(Master, LoginString, LoggedInUser, false);
 
