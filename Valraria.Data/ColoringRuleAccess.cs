@@ -37,8 +37,21 @@ namespace Valraria.Data
 	{
 		public ColoringRuleAccess(string loginString) : base(loginString) { }
 
-		public ColoringRuleList ReadList(string search) { return ReadObjects<ColoringRule, ColoringRuleList>(search); }
-		public ColoringRuleList ReadList(string search, int max) { return ReadObjects<ColoringRule, ColoringRuleList>(search, max); }
+		public ColoringRuleList ReadList(string search)
+		{
+			// a new object's key (the pages' new AbEntry().Key, ...) asks for the rules of its kind: they keep no kind of their own, so all of them
+			MxSearchString.Node n = MxSearchString.Parse(search);
+			if (n != null && n.Op == "KEY" && !new MxKey(n.Args.Count > 0 ? n.Args[0] : "").IsForObject("ColoringRule")) search = null;
+			return ReadObjects<ColoringRule, ColoringRuleList>(search);
+		}
+		public ColoringRuleList ReadList(string search, int max)
+		{
+			ColoringRuleList all = ReadList(search);
+			if (max <= 0 || all.Count <= max) return all;
+			ColoringRuleList list = new ColoringRuleList();
+			for (int i = 0; i < max; i++) list.Add(all[i]);
+			return list;
+		}
 
 		public void Insert(ColoringRule rule)
 		{

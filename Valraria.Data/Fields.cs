@@ -56,7 +56,7 @@ namespace Valraria.Data
 	}
 
 	[Serializable]
-	public class MxString : MxField
+	public partial class MxString : MxField
 	{
 		private string val = "";
 		public bool MustBeUserKey;

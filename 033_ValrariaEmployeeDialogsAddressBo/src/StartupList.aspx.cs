@@ -187,7 +187,7 @@ namespace Valraria.Employee.Dialogs.AddressBook.StartupList
 				int index							= 0;
 				string previousKey			= abAccess.ReadDefaultStartupFavoriteList();
 
-				foreach (FavoriteList favoriteList in favoriteListList)
+				foreach (Valraria.Data.FavoriteList favoriteList in favoriteListList)
 				{
 					// When no stored key matches, selectedIndex stays 0 and the first list is
 					// preselected.

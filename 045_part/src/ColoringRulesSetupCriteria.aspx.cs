@@ -168,7 +168,7 @@ public class Dialogs_ColoringRules_ColoringRulesSetupCriteria : Page, IRequiresS
             // closes with a marker, and the rest of setup is skipped.
             this.IsSessionExpired = true;
             // session is expired, don't do anything, just close the dialog
-            StaticClasses.JavaScript.CloseWindow(this, "sessionexpired");
+            Valraria.Employee.StaticClasses.JavaScript.CloseWindow(this, "sessionexpired");
             return;
         }
 

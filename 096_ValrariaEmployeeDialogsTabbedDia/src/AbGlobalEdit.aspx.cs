@@ -192,7 +192,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.GlobalEdit.AddrBook
         private string GetWarningMessageSelectedOnly()
         {
             string warningStr = m_StrResMgr.GetString(-1, "MSG_AB_GLOBAL_EDIT_UNDO_WARNING");
-            AddressBook content = new AddressBook(this);
+            Valraria.Web.Integration.EmployeePortal.Content.AddressBook content = new Valraria.Web.Integration.EmployeePortal.Content.AddressBook(this);
             ArrayList selectedKeysList = content.GetSelectedKeysList();
             // Uses a count of at least 1 because an empty selection falls back to the single entry
             // from the query string in GetAbEntryList.
@@ -204,7 +204,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.GlobalEdit.AddrBook
         private string GetWarningMessageAll()
         {
             string warningStr = m_StrResMgr.GetString(-1, "MSG_AB_GLOBAL_EDIT_UNDO_WARNING");
-            AddressBook content = new AddressBook(this);
+            Valraria.Web.Integration.EmployeePortal.Content.AddressBook content = new Valraria.Web.Integration.EmployeePortal.Content.AddressBook(this);
             ArrayList currentKeysList = content.GetCurrentKeysList();
             warningStr = string.Format(warningStr, currentKeysList.Count);
             return warningStr;
@@ -213,7 +213,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.GlobalEdit.AddrBook
         private AbEntryList GetAbEntryList()
         {
             ArrayList entryKeysList = new ArrayList();
-            AddressBook content = new AddressBook(this);
+            Valraria.Web.Integration.EmployeePortal.Content.AddressBook content = new Valraria.Web.Integration.EmployeePortal.Content.AddressBook(this);
 
             string updateOption = "SelectedOnly";
             ReadCtrlValue("rblUpdateOpts", ref updateOption, updateOption);
@@ -513,7 +513,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.GlobalEdit.AddrBook
                         {
                             // Append does not check for duplicates, so a key already present is
                             // added a second time.
-                            case OprAction.Append:
+                            case OprAction.Add:
                                 foreach (String usrKey in fullAccessUsrKeys)
                                 {
                                     fullAccessMembers.Add(usrKey);
@@ -543,7 +543,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.GlobalEdit.AddrBook
                     {
                         switch (readAccessOpr)
                         {
-                            case OprAction.Append:
+                            case OprAction.Add:
                                 foreach (String usrKey in readAccessUsrKeys)
                                 {
                                     readAccessMembers.Add(usrKey);

@@ -59,7 +59,7 @@ namespace Valraria.Employee.Dialogs
         private string EPType;
         private bool bSearchForPartners;
         private bool bSearchForCompetitors;
-        private Preferences prefs;
+        private Valraria.Employee.Preferences prefs;
         private int maxRecords;
 
         protected new System.Web.Profile.DefaultProfile Profile
@@ -95,7 +95,7 @@ namespace Valraria.Employee.Dialogs
             // as PageChanged and ItemDataBound can check it.
             if (CanContinue = LoadSettings())
             {
-                this.prefs = new Preferences(this);
+                this.prefs = new Valraria.Employee.Preferences(this);
                 Valraria.Data.UserAccess _userAccess = abMaster.CreateUserAccess(LoginString);
                 User _user = _userAccess.ReadLoggedInUser();
                 this.prefs.Load(this.abMaster, this.LoginString, _user, false);

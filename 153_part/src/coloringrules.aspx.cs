@@ -261,7 +261,7 @@ public partial class Dialogs_ColoringRules_ColoringRules : Page, IRequiresSessio
     /// </summary>
     private ColoringRuleList SortRules(ColoringRuleList toBeSortedRules)
     {
-        Comparers.ColoringRulesComparer comparer = new ColoringRulesComparer();
+        ColoringRulesComparer comparer = new ColoringRulesComparer();
         System.Collections.ArrayList sorter = new System.Collections.ArrayList();
         sorter.AddRange(toBeSortedRules);
         sorter.Sort(comparer);

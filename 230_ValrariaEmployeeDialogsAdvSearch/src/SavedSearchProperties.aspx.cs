@@ -46,7 +46,7 @@ namespace Valraria.Employee.Dialogs.AdvSearch
         OptionAccess optionAccess;
         OptionList optList;
         OptionList optReadList;
-        UserAccess userAccess;
+        Valraria.Data.UserAccess userAccess;
         GroupAccess groupAccess;
         protected string interfaceStringPageTitle = "";
         ColumnSetupAccess m_ColSetupAccess = null;

@@ -94,7 +94,7 @@ protected System.Web.UI.HtmlControls.HtmlForm Form1;
 		{
 			// CheckLogin throwing is treated as an expired session; the rest of the page setup is
 			// skipped so no session value is read.
-			LoginString = UserAccess.CheckLogin(this);
+			LoginString = Valraria.Employee.UserAccess.CheckLogin(this);
 		}
 		catch
 		{

@@ -74,6 +74,7 @@ namespace Valraria.Data
 			if (entry == null) throw new MxRecordNotFoundException("The record was not found.");
 			EntityRights rights = new EntityRights();
 			rights.Type = EntityType.Entity_AbEntry;
+			rights.EntityKey = entityKey;
 			rights.FullAccessMembers = Members(entry.Owner);
 			rights.ReadAccessMembers = Members(entry.ReadAccess);
 			return rights;

@@ -288,7 +288,13 @@ namespace Dart.PowerTCP.Mail
 		}
 	}
 
-	public class ImapMessage
+	/// <summary>A message of a mail store: its content.</summary>
+	public abstract class MessageBase
+	{
+		public abstract MessageStream Message { get; }
+	}
+
+	public class ImapMessage : MessageBase
 	{
 		private readonly Imap imap;
 		private readonly Mailbox mailbox;
@@ -370,7 +376,7 @@ namespace Dart.PowerTCP.Mail
 		public string InternalDate { get { ReadFlags(); return internalDate; } }
 
 		/// <summary>The message, fetched on first use.</summary>
-		public MessageStream Message { get { if (message == null) Fetch(); return message; } }
+		public override MessageStream Message { get { if (message == null) Fetch(); return message; } }
 
 		/// <summary>Marks (or unmarks) the message deleted; Purge removes it.</summary>
 		public bool Delete

@@ -23,7 +23,8 @@ namespace Valraria.Web.UI
 		View,
 		Edit,
 		New,
-		Preview
+		Preview,
+		GlobalEdit
 	}
 
 	/// <summary>The entry a dialog was asked for is not there (deleted, or not readable by the user).</summary>
@@ -36,7 +37,7 @@ namespace Valraria.Web.UI
 	/// The pane under a dialog's window tabs: the selected tab's page (a user control under the tabs path),
 	/// when that page is there.
 	/// </summary>
-	public class MaxTabbedDialogContent : PlaceHolder
+	public partial class MaxTabbedDialogContent : PlaceHolder
 	{
 		/// <summary>The tab page shown, when it is a tab page of the dialogs.</summary>
 		public MaxContentControl TabControl

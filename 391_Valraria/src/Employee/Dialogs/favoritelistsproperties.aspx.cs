@@ -341,7 +341,7 @@ namespace Valraria.Employee.Dialogs
                 oFavoriteListAccess = addressBookMaster.CreateFavoriteListAccess(loginString);
                 oOptionAccess = addressBookMaster.CreateOptionAccess(loginString);
                 oOptionAccess.SetSortedUserList(Session["__optionAccessUserCache"]);
-                Session["__optionAccessUserCache"] = (SortedList)oOptionAccess.GetSortedUserList();
+                Session["__optionAccessUserCache"] = oOptionAccess.GetSortedUserList();
                 userAccess = addressBookMaster.CreateUserAccess(loginString);
                 groupAccess = addressBookMaster.CreateGroupAccess(loginString);
                 m_ColSetupAccess = addressBookMaster.CreateColumnSetupAccess(loginString);

@@ -329,7 +329,7 @@ namespace Valraria.Employee.Dialogs.AdvSearch
           // at this frame's hidden fields that were populated with choice so do:
           // show/hide-hidden...
          
-          Preferences prefs = new Preferences(this);
+          Valraria.Employee.Preferences prefs = new Valraria.Employee.Preferences(this);
           // Prefs are loaded first so SaveShowHidden writes the toggle into the current
           // preferences of this user.
           prefs.Load(this.m_maxAb, this.LoginString, this.oUser, false);

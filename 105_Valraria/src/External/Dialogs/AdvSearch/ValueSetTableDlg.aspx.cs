@@ -41,7 +41,7 @@ namespace Valraria.External.Dialogs.AdvSearch
 			OkButton.Attributes.Add("onclick", "return prepareResultString();");
 			if(Session["maxAb"] != null)
 			{
-				LoginString = UserAccess.CheckLogin(this);
+				LoginString = Valraria.External.UserAccess.CheckLogin(this);
 				m_maxAb = (AddressBookMaster) Session["maxAb"];
 			}
 			else

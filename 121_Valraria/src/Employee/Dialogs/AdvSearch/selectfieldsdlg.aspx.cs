@@ -83,7 +83,7 @@ namespace Valraria.Employee.Dialogs.AdvSearch
 
             // Retrieve settings
             // Assume have permissions here, settings used only to display fields etc...
-            Preferences pref = new Preferences(this);
+            Valraria.Employee.Preferences pref = new Valraria.Employee.Preferences(this);
             pref.Load(loggedInUserAB, loggedInUserLogonName, loggedInUser, false);
 
 

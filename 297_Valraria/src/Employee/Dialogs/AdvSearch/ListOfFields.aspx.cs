@@ -111,7 +111,7 @@ namespace Valraria.Employee.Dialogs.AdvSearch
 			TreeViewControl.SelectedNodeStyle.ForeColor = TreeViewControl.NodeStyle.ForeColor;
 			TreeViewControl.RootNodeStyle.Font.Bold = true;
 
-			Preferences prefs = new Preferences(this);
+			Valraria.Employee.Preferences prefs = new Valraria.Employee.Preferences(this);
 			prefs.Load(m_maxAb, LoginString, oUser, false); //system settings
 			
 			Valraria.Data.ConfigSetting setting = prefs.GetSetting("SearchAllMulti");
@@ -377,9 +377,9 @@ namespace Valraria.Employee.Dialogs.AdvSearch
 				return Images.UDF.Date;
 			else if (mxField.IsNumeric)
 				return Images.UDF.Numeric;
-			else if (mxField.Type == MaxFieldType.Text)
+			else if (mxField.Type == MaxFieldType.Simple)
 				return Images.UDF.AlphaNumeric;
-			else if (mxField.Type == MaxFieldType.Table)
+			else if (mxField.Type == MaxFieldType.UDF)
 				return Images.UDF.Table;
 			else
 				return Images.UDF.AlphaNumeric;
@@ -398,7 +398,7 @@ namespace Valraria.Employee.Dialogs.AdvSearch
 					return (udfDef.YesNoStyle) ? Images.UDF.YesNo : Images.UDF.Table;
 				case (short)UdfType.Date:
 					return (udfDef.FormulaStyle) ? Images.UDF.Formula : Images.UDF.Date;
-				case (short)UdfType.Numeric:
+				case (short)Valraria.Data.UdfDataType.Numeric:
 					return (udfDef.FormulaStyle) ? Images.UDF.Formula : Images.UDF.Numeric;
 				default:
 					return (udfDef.FormulaStyle) ? Images.UDF.Formula : Images.UDF.AlphaNumeric;

@@ -130,7 +130,7 @@ namespace Valraria.Employee.Dialogs.AdvSearch
 
 			if (field != null)
 			{
-				if (field.Type == MaxFieldType.Table)
+				if (field.Type == MaxFieldType.UDF)
 				{
 					DisplayUDFTableItems( ownerkey );
 				}
@@ -142,7 +142,7 @@ namespace Valraria.Employee.Dialogs.AdvSearch
 			
 			//Make sure we match the employee interface
 			User userAccessor = (User)Session["loggedInUser"];
-			Preferences prefs = new Preferences(this);
+			Valraria.Employee.Preferences prefs = new Valraria.Employee.Preferences(this);
 			prefs.Load(m_maxAb, LoginString, userAccessor, false);
 
 			if( !IsPostBack )

@@ -91,7 +91,7 @@ namespace Valraria.External.Dialogs.AdvSearch
 			{
 				// UDF fields are looked up by CurrentUDFKey under the owner's key; every other
 				// field type lists its search options directly.
-				if (field.Type == MaxFieldUser.UDF)
+				if (field.Type == MaxFieldType.UDF)
 					DisplayUDFTableItems(parentKey);
 				else
 					DisplaySimpleTableItems((MaxFieldUser)field);

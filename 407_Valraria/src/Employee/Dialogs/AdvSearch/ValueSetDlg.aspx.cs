@@ -140,7 +140,7 @@ namespace Valraria.Employee.Dialogs.AdvSearch {
             // window is closed before any field lookup runs.
             if (Session["maxAb"] != null)
             {
-                LoginString = UserAccess.CheckLogin(this);
+                LoginString = Valraria.Employee.UserAccess.CheckLogin(this);
                 m_maxAb = (Valraria.Data.AddressBookMaster)Session["maxAb"];
                 oUser = (Valraria.Data.User)Session["loggedInUser"];
             }
@@ -543,7 +543,7 @@ namespace Valraria.Employee.Dialogs.AdvSearch {
 
 		private void RedirectIfTable()
 		{
-			if (CurrentField.Type == UdfTypes.UDFTypeTable)
+			if (CurrentField.Type == MaxFieldType.UDF)
 			{
 				// A table field with no definition loads it from the user-defined fields and falls
 				// back to detail fields; if both lists are empty, list[0] throws.
@@ -562,7 +562,7 @@ namespace Valraria.Employee.Dialogs.AdvSearch {
 				// Detail-code tables are picked from a list in ValueSetTableDlg, and the query
 				// string is passed on, with the owner type rewritten to ABENTRY when the field was
 				// found in the contact set.
-				if (CurrentField.Definition != null && CurrentField.Definition.DataType == UdfDataTypes.UdfDataTypeDetailCode)
+				if (CurrentField.Definition != null && CurrentField.Definition.DataType == (int)UdfDataType.Table)
 				{
 					string s = Request.QueryString.ToString();
 					if(OwnerType == "ABENTRY")
@@ -573,7 +573,7 @@ namespace Valraria.Employee.Dialogs.AdvSearch {
 					Response.Redirect("ValueSetTableDlg.aspx?" + s);
 				}
 			}
-			else if (CurrentField.Type == UdfTypes.UDFTypeAbEntry)
+			else if (CurrentField.IsAbEntryKey)
 			{
 				Response.Redirect("ValueSetTableDlg.aspx?" + Request.QueryString);
 			}

@@ -46,7 +46,7 @@ namespace Valraria.External.Dialogs.AdvSearch
         }
 
         public TreeViewItem(MaxField field) {
-            if (field.Type == MaxField.ValueType.Simple || field.Type == MaxField.ValueType.SubSimple) {
+            if (field.Type == MaxFieldType.Simple || field.Type == MaxFieldType.SimpleTable) {
                 SimpleItem(field.Label, field.Key);
             }
             else {
