@@ -210,7 +210,7 @@ namespace Valraria.Employee.Dialogs.AdvSearch {
         {
             AbEntry _oSample = new AbEntry();
             OptionAccess _oOptionAccess;
-            string _sUserLoggedIn = UserAccess.CheckLogin(this);
+            string _sUserLoggedIn = Valraria.Employee.UserAccess.CheckLogin(this);
             AddressBookMaster _AbMaster = (AddressBookMaster) Session["maxAB"];
             _oOptionAccess = _AbMaster.CreateOptionAccess(_sUserLoggedIn);
 

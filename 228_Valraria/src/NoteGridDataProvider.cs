@@ -53,7 +53,7 @@ public class NoteGridDataProvider : MaxGrid2DataProvider
 	public override DataTable OnInitAll()
 	{
 		NoteAccess noteAccess = Master.CreateNoteAccess(LoginString);
-		UserAccess userAccess = Master.CreateUserAccess(LoginString);
+		Valraria.Data.UserAccess userAccess = Master.CreateUserAccess(LoginString);
 
 		ConstructSearchString();
 		NoteList noteList = null;
@@ -112,7 +112,7 @@ public class NoteGridDataProvider : MaxGrid2DataProvider
 		return columns;
 	}
 
-	private DataTable ConvertData(NoteList noteList, UserAccess userAccess)
+	private DataTable ConvertData(NoteList noteList, Valraria.Data.UserAccess userAccess)
 	{
 		DataTable dataTable = new DataTable("GridData");
 
@@ -137,7 +137,7 @@ public class NoteGridDataProvider : MaxGrid2DataProvider
 		}
 		return color;
 	}
-	private void ConvertRow(DataTable dataTable, Note note, UserAccess userAccess)
+	private void ConvertRow(DataTable dataTable, Note note, Valraria.Data.UserAccess userAccess)
 	{
 		DataRow dataRow = dataTable.NewRow();
 		dataRow[0] = note.Key;

@@ -194,7 +194,7 @@ namespace Valraria.Web.UI
 		/// <summary>Carries out a footer action on the tab page; false when the tab page refuses it (the dialog then stays as it is).</summary>
 		public virtual bool DoAction(MaxActionEnum action)
 		{
-			return true;
+			return DoAction((Valraria.ActionsFooter.MaxActionEnum)action);
 		}
 
 		/// <summary>Shows the label (with its text) and the list when the list has items and is not hidden; else hides both.</summary>

@@ -203,7 +203,12 @@ namespace Valraria
 			Edit = Valraria.Web.UI.ActionsFooter.MaxActionEnum.Edit,
 			Delete = Valraria.Web.UI.ActionsFooter.MaxActionEnum.Delete,
 			Cancel = Valraria.Web.UI.ActionsFooter.MaxActionEnum.Cancel,
-			Save = Valraria.Web.UI.ActionsFooter.MaxActionEnum.Save
+			Save = Valraria.Web.UI.ActionsFooter.MaxActionEnum.Save,
+			Close = Valraria.Web.UI.ActionsFooter.MaxActionEnum.Close,
+			Refresh = Valraria.Web.UI.ActionsFooter.MaxActionEnum.Refresh,
+			Add = Valraria.Web.UI.ActionsFooter.MaxActionEnum.Add,
+			Copy = Valraria.Web.UI.ActionsFooter.MaxActionEnum.Copy,
+			Download = Valraria.Web.UI.ActionsFooter.MaxActionEnum.Download
 		}
 	}
 }
@@ -241,7 +246,7 @@ namespace Valraria.Web.UI
 	}
 
 	/// <summary>The case dialog.</summary>
-	public class MaxTabbedCaseDialog : MaxTabbedDialog
+	public partial class MaxTabbedCaseDialog : MaxTabbedDialog
 	{
 		public virtual void EnableToolbarButtons() { }
 	}

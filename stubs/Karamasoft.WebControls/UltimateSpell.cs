@@ -62,6 +62,12 @@ namespace Karamasoft.WebControls.UltimateEditor
 		/// <summary>The most characters the editor takes (0: no limit).</summary>
 		public int MaxCharCount { get { return MaxLength; } set { MaxLength = value; } }
 
+		/// <summary>The most characters of HTML the editor takes (0: no limit).</summary>
+		public int MaxHtmlCount { get { return MaxLength; } set { MaxLength = value; } }
+
+		/// <summary>Whether the toolbars and the preview tab show; this editor renders neither.</summary>
+		public bool ToolbarsVisible = true, PreviewTabVisible = true;
+
 		/// <summary>The toolbar file (XML, in the application's folder) that LoadToolbarsFromXml reads.</summary>
 		public string EditorSource = "";
 

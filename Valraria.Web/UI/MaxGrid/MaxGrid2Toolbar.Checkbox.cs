@@ -98,6 +98,7 @@ namespace Valraria.Web.UI.MaxGrid
 			OnBeforeExtraData();
 			DataTable table = OnInitAll();
 			loaded = true;
+			if (InitData != null) InitData(table);
 			return Grid.Sort(table);
 		}
 	}

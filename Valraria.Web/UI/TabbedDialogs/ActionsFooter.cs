@@ -14,7 +14,10 @@ namespace Valraria.Web.UI.ActionsFooter
 		Cancel,
 		Save,
 		Close,
-		Refresh
+		Refresh,
+		Add,
+		Copy,
+		Download
 	}
 
 	public class MaxActionEventArgs : EventArgs
@@ -63,6 +66,7 @@ namespace Valraria.Web.UI.ActionsFooter
 				case MaxActionEnum.Cancel: return btnCancel;
 				case MaxActionEnum.Close: return btnClose;
 				case MaxActionEnum.Insert: return btnAdd;
+				case MaxActionEnum.Delete: return btnDelete;
 				default: return btnDownload;
 			}
 		}

@@ -49,12 +49,6 @@ namespace Valraria.Web.UI
 			}
 		}
 
-		public string CurrentEntryKey
-		{
-			get { return ViewState["__entryKey"] as string; }
-			set { ViewState["__entryKey"] = value; }
-		}
-
 		/// <summary>The dialog's entry: a stored one, or the new one being made (kept in the session between post-backs).</summary>
 		public AbEntry CurrentEntry
 		{

@@ -23,7 +23,9 @@ namespace Valraria.Web.UI
 		View,
 		Edit,
 		New,
-		Preview
+		Preview,
+		Add,
+		Undefined
 	}
 
 	/// <summary>The entry a dialog was asked for is not there (deleted, or not readable by the user).</summary>
@@ -75,7 +77,7 @@ namespace Valraria.Web.UI
 		protected MaxWindowTabs WindowTabs;
 		protected MaxTabbedDialogContent Content;
 		protected MaxActionsFooter ActionsFooter;
-		protected UltimateSpellButton spell;
+		public UltimateSpellButton spell;
 		protected string pageID = "";
 
 		/// <summary>Whether the last action changed the stored entry.</summary>
@@ -92,6 +94,13 @@ namespace Valraria.Web.UI
 		{
 			get { object o = Session["__desiredSubTabIndex"]; return o == null ? 0 : (int)o; }
 			set { Session["__desiredSubTabIndex"] = value; }
+		}
+
+		/// <summary>The key of the dialog's record.</summary>
+		public string CurrentEntryKey
+		{
+			get { return ViewState["__entryKey"] as string; }
+			set { ViewState["__entryKey"] = value; }
 		}
 
 		public MaxWindowTab CurrentTab { get { return WindowTabs.SelectedTab; } }

@@ -23,7 +23,7 @@ function showStartupList() { openDlg('AddressBook/StartupList.aspx'); }
   <li><span id="EDIT__DELETE" runat="server" onclick="menuAction('EDIT__DELETE'); return false;"></span></li>
   <li><span id="EDIT__GLOBAL_EDIT" runat="server" onclick="openDlg('TabbedDialogs/AbGlobalEdit.aspx'); return false;"></span></li>
   <li><span id="DEFAULT_ENTRY" runat="server" onclick="menuAction('DEFAULT_ENTRY'); return false;"></span></li>
-  <li><span id="DEFAULT_NOTE" runat="server" onclick="menuAction('DEFAULT_NOTE'); return false;"></span></li>
+  <li><span id="DEFAULT_NOTE" runat="server" onclick="openDlg('defaultnote.aspx'); return false;"></span></li>
   <li><span id="EDIT_TERRITORY_MANAGEMENT" runat="server" onclick="menuAction('EDIT_TERRITORY_MANAGEMENT'); return false;"></span></li>
   <li><span id="divBelowTM" runat="server" onclick="menuAction('divBelowTM'); return false;"></span></li>
   <li><span id="ddmenucmd008" runat="server" onclick="menuAction('ddmenucmd008'); return false;"></span></li>
@@ -72,8 +72,8 @@ function showStartupList() { openDlg('AddressBook/StartupList.aspx'); }
   <li><span id="ddmenucmd213" runat="server" onclick="menuAction('ddmenucmd213'); return false;"></span></li>
   <li><span id="ddmenucmd214" runat="server" onclick="menuAction('ddmenucmd214'); return false;"></span></li>
   <li><span id="ddmenucmd215" runat="server" onclick="menuAction('ddmenucmd215'); return false;"></span></li>
-  <li><span id="SEARCH_NOTES" runat="server" onclick="menuAction('SEARCH_NOTES'); return false;"></span></li>
-  <li><span id="SEARCH_DOCUMENTS" runat="server" onclick="menuAction('SEARCH_DOCUMENTS'); return false;"></span></li>
+  <li><span id="SEARCH_NOTES" runat="server" onclick="openDlg('AdvSearch/SearchNotes.aspx'); return false;"></span></li>
+  <li><span id="SEARCH_DOCUMENTS" runat="server" onclick="openDlg('AdvSearch/SearchDocuments.aspx'); return false;"></span></li>
 </ul>
 <ul id="ddmenulist4" runat="server">
   <li><span id="ACTION_CREATEOPP" runat="server" onclick="menuAction('ACTION_CREATEOPP'); return false;"></span></li>

@@ -20,7 +20,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
     using Valraria.Web.UI;
     using Valraria.Web.UI.ActionsFooter;
     using Valraria.Web.UI.MaxGrid;
-    using UltimateSpell;
+    using Karamasoft.WebControls.UltimateSpell;
 
     /// <summary>
     /// the documents tab correspond a address book entry
