@@ -62,6 +62,7 @@ namespace Valraria.Data
 
 		private static bool IsKind(UdfSetup s, string kind)
 		{
+			if (SystemFields.IsListOnly(s.Key)) return false;
 			switch (kind)
 			{
 				case "CSCase": return s.ForCSCase;

@@ -231,7 +231,7 @@ public partial class Content_Preferences : MaxAdminContentPage, System.Web.Sessi
 	/// <summary>
 	/// Use this enumeration to specify where the confirmation button should be
 	/// </summary>
-	enum ButtonLocation { Top = 0, Bottom = 1, Both = 2 }
+	enum ButtonLocation { Top = 0, Bottom = 1, Both = 2, NoButton = 3 }
 
 	/// <summary>
 	/// This method is used to dynamically create an UdfSetup tree

@@ -142,7 +142,7 @@ public partial class Content_Preferences : MaxAdminContentPage, System.Web.Sessi
                 // can flag problems (such as gaps) that the per-stage IsOverlapping flag does not.
                 bool overlaps2 = false;
                 // check again - they could have a missing stage in between - is this an overlap?!
-                oppAccess.ValidateOpportunityStages(oppStageList, out overlaps2);
+                oppAccess.ValidateOpportunityStages(oppStageList, ref overlaps2);
 
                 node.MemberList = oppStageList;
 

@@ -843,16 +843,16 @@ public partial class Content_Preferences : MaxAdminContentPage, IRequiresSession
         UdfDefinitionList oFullUdfList = new UdfDefinitionList();
 
         //  Address Book UDF Setup
-        oFullUdfList = this.CopyUdfList(oFullUdfList, oDetailFieldAccess.ReadUdfDefinitionList((new AbEntry()).Key));
+        oFullUdfList = CopyUdfList(oFullUdfList, oDetailFieldAccess.ReadUdfDefinitionList((new AbEntry()).Key));
 
         //  Campaign UDF Setup
-        oFullUdfList = this.CopyUdfList(oFullUdfList, oDetailFieldAccess.ReadUdfDefinitionList((new AutomatedCampaign()).Key));
+        oFullUdfList = CopyUdfList(oFullUdfList, oDetailFieldAccess.ReadUdfDefinitionList((new AutomatedCampaign()).Key));
 
         //  Case UDF Setup
-        oFullUdfList = this.CopyUdfList(oFullUdfList, oDetailFieldAccess.ReadUdfDefinitionList((new CSCase()).Key));
+        oFullUdfList = CopyUdfList(oFullUdfList, oDetailFieldAccess.ReadUdfDefinitionList((new CSCase()).Key));
 
         //  Sales UDF Setup
-        oFullUdfList = this.CopyUdfList(oFullUdfList, oDetailFieldAccess.ReadUdfDefinitionList((new Opportunity()).Key));
+        oFullUdfList = CopyUdfList(oFullUdfList, oDetailFieldAccess.ReadUdfDefinitionList((new Opportunity()).Key));
 
         return oFullUdfList;
     }

@@ -14,11 +14,6 @@ using Valraria.Administrator.Comparers;
 public partial class Content_Preferences : MaxAdminContentPage, System.Web.SessionState.IRequiresSessionState
 {
     // Fields
-    private StrResourceMgr m_StrResMgr;
-    private const string LocResSessionVarID = "LocResSessionVarID";
-    private const string KeyFieldsSessionVarID = "KeyFieldsStorage";
-    private const string KFDetailsVisibleStateSessionId = "__KFDetailsVisibleState";
-    private String ADD_NEW_VALUE_LINK;
 
     private ResourceList SortResourceList(ResourceList oList)
     {
@@ -133,7 +128,6 @@ public partial class Content_Preferences : MaxAdminContentPage, System.Web.Sessi
 
     #region Locations & resources
 
-    private ArrayList CheckedNodes { get; set; }
 
     private void PopulateTreeBranch(RootNode node)
     {

@@ -700,7 +700,7 @@ public partial class Content_Preferences : MaxAdminContentPage
 
         private void PopulateOpportunityTreeBranch(RootNode node)
         {
-            TreeNode AddNewNode = new TreeNode(Content_Preferences.ADD_NEW_VALUE_LINK, node.Node.Value);
+            TreeNode AddNewNode = new TreeNode(ADD_NEW_VALUE_LINK, node.Node.Value);
             node.Node.ChildNodes.Add(AddNewNode);
 
             //Sort MemberList and add members as child nodes

@@ -253,12 +253,6 @@ public partial class Content_Preferences : MaxAdminContentPage, System.Web.Sessi
 		}
 	}
 
-	private enum ButtonLocation 
-	{
-		Top,
-		Bottom,
-		Both
-	}
 
 	private void ClearSysNoItemSelectedMessage(ButtonLocation location)
 	{

@@ -2,7 +2,7 @@
 
 namespace Valraria.Data
 {
-	public class KeyFieldDefinitionList : MxAbObject
+	public partial class KeyFieldDefinitionList : MxAbObject
 	{
 	    public string DisplayName;
 	    public MxString Owner = new MxString();

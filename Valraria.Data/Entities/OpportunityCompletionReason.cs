@@ -2,7 +2,7 @@
 
 namespace Valraria.Data
 {
-	public class OpportunityCompletionReason : MxAbObject
+	public partial class OpportunityCompletionReason : MxAbObject
 	{
 	    public MxString Name = new MxString();
 	    public MxInteger StatusId = new MxInteger();

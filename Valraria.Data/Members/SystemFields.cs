@@ -22,7 +22,7 @@ namespace Valraria.Data
 			}
 		}
 
-		// Records: E = address-book entries, C = cases, O = opportunities, A = campaigns.
+		// Records: E = address-book entries, C = cases, O = opportunities, A = campaigns, L = none (a list only).
 		private static readonly Field[] All = new Field[]
 		{
 			new Field(58850, typeof(UdfSetupAlphanumeric), "E-mail Address 1", "E", false),
@@ -35,6 +35,23 @@ namespace Valraria.Data
 			new Field(60025, typeof(UdfSetupTable), "Categories", "COA", false),
 			new Field(60028, typeof(UdfSetupTable), "Products", "COA", false),
 			new Field(60045, typeof(UdfSetupTable), "Confidence Rating", "O", true, "Low", "Medium", "High"),
+			// lists that the Administrator's preferences keep, which are no field of a record (L)
+			new Field(60101, typeof(UdfSetupTable), "Address Book Document Category", "L", true),
+			new Field(60102, typeof(UdfSetupTable), "Address Book Note Category", "L", true),
+			new Field(60103, typeof(UdfSetupTable), "Campaign Document Category", "L", true),
+			new Field(60104, typeof(UdfSetupTable), "Campaign Note Category", "L", true),
+			new Field(60105, typeof(UdfSetupTable), "Company Library Document Category", "L", true),
+			new Field(60106, typeof(UdfSetupTable), "Case Document Category", "L", true),
+			new Field(60107, typeof(UdfSetupTable), "Case Note Category", "L", true),
+			new Field(60108, typeof(UdfSetupTable), "Opportunity Document Category", "L", true),
+			new Field(60109, typeof(UdfSetupTable), "Opportunity Note Category", "L", true),
+			new Field(60110, typeof(UdfSetupTable), "Billing Type", "L", true),
+			new Field(60111, typeof(UdfSetupTable), "Subject", "L", true),
+			new Field(60112, typeof(UdfSetupTable), "Origin", "L", true),
+			new Field(60113, typeof(UdfSetupTable), "Queue", "L", true),
+			new Field(60114, typeof(UdfSetupTable), "Reason", "L", true),
+			new Field(60115, typeof(UdfSetupTable), "Status", "L", true),
+			new Field(60116, typeof(UdfSetupTable), "Type", "L", true),
 		};
 
 		private static string KeyOf(Field f) { return MxKey.Make(f.SetupType, Prefix + f.TypeId.ToString(CultureInfo.InvariantCulture)); }
@@ -52,6 +69,14 @@ namespace Valraria.Data
 		{
 			foreach (Field f in All) if (f.TypeId == typeId) return KeyOf(f);
 			return null;
+		}
+
+		/// <summary>Whether the key is a predefined list that is no field of a record.</summary>
+		internal static bool IsListOnly(string key)
+		{
+			int id = TypeIdOf(key);
+			foreach (Field f in All) if (f.TypeId == id) return f.Records == "L";
+			return false;
 		}
 
 		/// <summary>Gives the address book each predefined field (with its items) that it lacks.</summary>

@@ -34,7 +34,9 @@ namespace Valraria.Administrator.UserGrouping
 	{
 		None,
 		Department,
-		Division
+		Division,
+		Enterprise,
+		Secondary
 	}
 }
 
