@@ -38,7 +38,20 @@ namespace Valraria.Web.UI
 				if (found == null) return;
 				eventArgument = "sel|" + found;
 			}
+			raiseSelection = true;
 			base.RaisePostBackEvent(eventArgument);
+			raiseSelection = false;
+		}
+
+		private bool raiseSelection;
+
+		// Mono raises SelectedNodeChanged also when the code sets a node's Selected; the event is raised
+		// once, for the node that the user selected, as ASP.NET does.
+		protected override void OnSelectedNodeChanged(EventArgs e)
+		{
+			if (onMono && !raiseSelection) return;
+			raiseSelection = false;
+			base.OnSelectedNodeChanged(e);
 		}
 
 		private delegate void NodeVisitor(TreeNode node, string indexPath);
