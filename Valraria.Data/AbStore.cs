@@ -66,10 +66,10 @@ namespace Valraria.Data
 			return Guid.NewGuid().ToString("N").Substring(0, 20).ToUpperInvariant();
 		}
 
-		/// <summary>Stores the object under its key, giving it a new key when it has none.</summary>
+		/// <summary>Stores the object under its key, giving it a new key when it has none (or only its kind's, as a new object has).</summary>
 		public void Save(MxObject obj)
 		{
-			if (string.IsNullOrEmpty(obj.Key)) obj.Key = obj is User && !((User)obj).UserId.IsEmpty ? User.GetUserKeyFromId(((User)obj).UserId.Value) : MxKey.Make(obj.GetType(), NewKey());
+			if (string.IsNullOrEmpty(obj.Key) || obj.Key.EndsWith("-")) obj.Key = obj is User && !((User)obj).UserId.IsEmpty ? User.GetUserKeyFromId(((User)obj).UserId.Value) : MxKey.Make(obj.GetType(), NewKey());
 			// A stored object keeps its row, whose number is its sequence number.
 			if (Execute("UPDATE MxObjects SET Data = @p2 WHERE Type = @p0 AND Key = @p1", obj.GetType().Name, obj.Key, Serialize(obj)) == 0)
 				Execute("INSERT OR REPLACE INTO MxObjects (Type, Key, Data) VALUES (@p0, @p1, @p2)", obj.GetType().Name, obj.Key, Serialize(obj));

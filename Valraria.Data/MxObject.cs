@@ -8,7 +8,8 @@ namespace Valraria.Data
 	public partial class MxObject
 	{
 		public string Key;
-		public MxObject() { }
+		/// <summary>A new object's key names its kind ("CSCase-", no id yet), as the portals ask for a kind by <c>new CSCase().Key</c>.</summary>
+		public MxObject() { Key = MxKey.Make(GetType(), ""); }
 	}
 
 	[Serializable]

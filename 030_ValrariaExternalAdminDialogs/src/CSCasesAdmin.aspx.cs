@@ -60,7 +60,7 @@ namespace Valraria.External.AdminDialogs
 		public string PageCaption;
 		public string ErrorLine;
 
-		private UserAccess oUserAccess;
+		private Valraria.Data.UserAccess oUserAccess;
 		private Valraria.Administrator.StrResourceMgr m_StrResMgr;
 
 		#region Internationalization

@@ -237,12 +237,12 @@ public class Content_GridPopups_CustomerServicePopup : System.Web.UI.Page
 
     private string GetMonitoringUserLine(User user)
     {
-        HtmlTag img = new HtmlTag("img");
+        Valraria.Employee.HtmlTag img = new Valraria.Employee.HtmlTag("img");
         if (user.Rights.AllowValrariaLogin.Value || user.Rights.AllowPortalLogin.Value || user.Rights.AllowWirelessLogin.Value || user.Rights.AllowWirelessLoginLite.Value)
         {
             // An empty key or the key for user id "*" gets the public icon instead of the enabled
             // icon.
-            if (user.Key.Length == 0 || user.Key.CompareTo(User.GetUserKeyFromId("*")) == 0)
+            if (user.Key.Length == 0 || user.Key.CompareTo(Valraria.Data.User.GetUserKeyFromId("*")) == 0)
             {
                 img.AddAttribute("src", ResolveClientUrl("~/images/userType_public.gif"));
             }

@@ -243,7 +243,7 @@ public partial class Dialogs_CSCases_MonitorCaseUserPicker : System.Web.UI.Page
 
 
         MultiUserControlData MUCData = new MultiUserControlData(maxSync, maxSyncUsers);
-        MultiUserControlPreferences MUCPref = new MultiUserControlPreferences(Session);
+        Valraria.Employee.MultiUserControlPreferences MUCPref = new Valraria.Employee.MultiUserControlPreferences(Session);
 
         Trace.Write("MUC Constructors done");
 

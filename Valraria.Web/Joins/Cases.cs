@@ -132,6 +132,8 @@ namespace Valraria.Portal.StaticClasses { }
 namespace Valraria.Employee.Controls { }
 namespace Valraria.Employee.Reports.Wrappers { }
 namespace ValrariaWeb.Controls { }
+namespace Valraria.Resource { }
+namespace Valraria.Addin { }
 
 namespace Valraria.Web.UI
 {
@@ -424,5 +426,14 @@ namespace Valraria.Web.UI
 			link.Attributes["onclick"] = "window.open(" + ScriptText.Quote(url) + ",'_blank','width=" + width + ",height=" + height + ",resizable=yes,scrollbars=yes');return false;";
 			list.Controls.Add(link);
 		}
+	}
+}
+
+namespace Valraria.BusinessRules
+{
+	/// <summary>The locale of a string resource: None for the interface's own strings (no customization, -1).</summary>
+	public static class DataLocale
+	{
+		public const int None = -1;
 	}
 }

@@ -436,10 +436,10 @@ using Valraria.Data.Cached;
         {
             public Int32 Compare(Object x, Object y)
             {
-              return Compare((Resource)x, (Resource)y);
+              return Compare((Valraria.Data.Resource)x, (Valraria.Data.Resource)y);
             }
 
-            private Int32 Compare(Resource x, Resource y)
+            private Int32 Compare(Valraria.Data.Resource x, Valraria.Data.Resource y)
             {
               return Comparer.DefaultInvariant.Compare(x.Name.Value, y.Name.Value);
             }

@@ -30,7 +30,7 @@ namespace Valraria.External.Dialogs.CSCases
 		private string key;
 		private AddressBookMaster abMaster;
 		private CSCaseAccess cscAccess;
-		private UserAccess uAccess;
+		private Valraria.Data.UserAccess uAccess;
 		private CSCase currentCase;
 
 		protected System.Web.Profile.DefaultProfile Profile
@@ -52,7 +52,7 @@ namespace Valraria.External.Dialogs.CSCases
 		{
 			try
 			{
-				LoginString = Valraria.Data.UserAccess.CheckLogin(this);
+				LoginString = Valraria.External.UserAccess.CheckLogin(this);
 				abMaster = (AddressBookMaster)Session["maxAb"];
 			}
 			catch

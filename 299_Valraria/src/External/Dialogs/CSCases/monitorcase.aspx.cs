@@ -26,7 +26,7 @@ namespace Valraria.External.Dialogs.CSCases
 
 		private string LoginString;
 		private AddressBookMaster abMaster;
-		private UserAccess uAccess;
+		private Valraria.Data.UserAccess uAccess;
 		
 		protected new DefaultProfile Profile { get { return (DefaultProfile) this.Context.Profile; }}
         protected new ASP.global_asax ApplicationInstance { get { return (ASP.global_asax) this.Context.ApplicationInstance; }}

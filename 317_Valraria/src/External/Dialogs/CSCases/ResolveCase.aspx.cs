@@ -41,7 +41,7 @@ namespace Valraria.External.Dialogs.CSCases
 		string key;
 		private AddressBookMaster abMaster;
 		private CSCase currentCase;
-		private UserAccess uAccess;
+		private Valraria.Data.UserAccess uAccess;
 		private ArticleAccess artAccess;
 		private User CurrentUser;
 
@@ -66,7 +66,7 @@ namespace Valraria.External.Dialogs.CSCases
 		{
 			try
 			{
-				LoginString = global::UserAccess.CheckLogin(this);
+				LoginString = Valraria.External.UserAccess.CheckLogin(this);
 				abMaster = (AddressBookMaster)Session["maxAb"];
 			}
 			catch

@@ -1,0 +1,21 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="Dialogs_CSCases_MonitorCaseUserPicker" %>
+<%@ Register TagPrefix="mu" Namespace="Valraria.Web.UI.MultiUser" Assembly="Valraria.Web" %>
+<!DOCTYPE html>
+<html>
+<head runat="server"><title><%= interfaceStringPageTitle %></title></head>
+<body>
+<form id="form1" runat="server">
+<input type="hidden" id="NoEmailMessageField" runat="server" />
+<table>
+<tr>
+  <td><mu:MultiUserControl ID="userList" runat="server" OnSelectedNodeChanged="userList_SelectedNodeChanged" /></td>
+  <td><asp:Button ID="AssignButton" runat="server" Text="&gt;&gt;" OnClick="AssignButton_Click" /><br />
+    <asp:Button ID="UnassignButton" runat="server" Text="&lt;&lt;" OnClick="UnassignButton_Click" /></td>
+  <td><%= interfaceStringReassignTo %><br /><asp:ListBox ID="AssignedUsers" runat="server" OnSelectedIndexChanged="AssignedUsers_SelectedIndexChanged" /></td>
+</tr>
+</table>
+<asp:Button ID="btnOk" runat="server" />
+<asp:Button ID="btnCancel" runat="server" />
+</form>
+</body>
+</html>

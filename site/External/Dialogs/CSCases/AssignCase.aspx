@@ -1,0 +1,27 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="Valraria.External.Dialogs.CSCases.AssignCase" %>
+<!DOCTYPE html>
+<html>
+<head><title>AssignCase</title></head>
+<body>
+<form id="Form1" runat="server">
+<input type="hidden" id="CurrentUserKey" runat="server" />
+<asp:Label ID="caseNumberLabel" runat="server" />
+<asp:Label ID="caseNumberValueLabel" runat="server" />
+<asp:Label ID="clientLabel" runat="server" />
+<asp:Label ID="clientValueLabel" runat="server" />
+<asp:Label ID="contactNameLabel" runat="server" />
+<asp:Label ID="contactNameValueLabel" runat="server" />
+<asp:Label ID="curAssigneeLabel" runat="server" />
+<asp:Label ID="curAssigneeValueLabel" runat="server" />
+<asp:Label ID="assignToLabel" runat="server" />
+<asp:DropDownList ID="assignToList" runat="server" />
+<asp:Label ID="statusLabel" runat="server" />
+<asp:DropDownList ID="status" runat="server" />
+<asp:Label ID="Label1" runat="server" />
+<asp:TextBox ID="NoteText" runat="server" />
+<asp:CheckBoxList ID="actionsCbList" runat="server" />
+<asp:Button ID="OkButton" runat="server" />
+<asp:Button ID="CancelButton" runat="server" />
+</form>
+</body>
+</html>

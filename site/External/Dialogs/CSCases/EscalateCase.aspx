@@ -1,0 +1,20 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="Valraria.External.Dialogs.CSCases.EscalateCase" %>
+<!DOCTYPE html>
+<html>
+<head><title>EscalateCase</title></head>
+<body>
+<form id="Form1" runat="server">
+<input type="hidden" id="CurrentUserKey" runat="server" />
+<asp:Label ID="caseNumber" runat="server" />
+<asp:Label ID="clientName" runat="server" />
+<asp:Label ID="contactName" runat="server" />
+<asp:Label ID="assignedTo" runat="server" />
+<asp:DropDownList ID="escalateTo" runat="server" />
+<asp:DropDownList ID="status" runat="server" />
+<asp:TextBox ID="noteText" runat="server" TextMode="MultiLine" />
+<asp:CheckBoxList ID="actionsCbList" runat="server" />
+<asp:Button ID="OkButton" runat="server" />
+<asp:Button ID="CancelButton" runat="server" />
+</form>
+</body>
+</html>
