@@ -1,6 +1,8 @@
 using System;
 using System.Drawing;
 using System.Drawing.Imaging;
+using System.Web.UI;
+using System.Web.UI.WebControls;
 
 namespace Valraria.Employee.SharedSources { }
 namespace Valraria.Employee.Dialogs.CalendarDialog { }
@@ -142,5 +144,64 @@ namespace Valraria.Wireless.Content.Calendar
 	public partial class EditAppointment
 	{
 		protected System.Web.UI.MobileControls.Panel detailsApptPanel;
+	}
+}
+
+namespace Valraria.Employee.DataSource { }
+namespace DBSys.DATATABLE_DTO { }
+namespace Valraria.Utils { }
+
+namespace Valraria.Web.UI
+{
+	/// <summary>A check box of a grid's toolbar (a filter that is on or off): its text, state and the client call its click makes.</summary>
+	public class MaxGridToolbarCheckbox : WebControl, IPostBackDataHandler
+	{
+		public string Text;
+		public bool Checked;
+		public string OnClientClick;
+		public bool Disabled;
+
+		public MaxGridToolbarCheckbox(string id, string text, bool isChecked, string onClientClick)
+		{
+			ID = id;
+			Text = text;
+			Checked = isChecked;
+			OnClientClick = onClientClick;
+		}
+
+		protected override void OnPreRender(EventArgs e)
+		{
+			base.OnPreRender(e);
+			if (Page != null)
+				Page.RegisterRequiresPostBack(this);
+		}
+
+		public bool LoadPostData(string postDataKey, System.Collections.Specialized.NameValueCollection postCollection)
+		{
+			if (!Disabled)
+				Checked = postCollection[postDataKey] != null;
+			return false;
+		}
+
+		public void RaisePostDataChangedEvent() { }
+
+		protected override void Render(HtmlTextWriter writer)
+		{
+			writer.AddAttribute(HtmlTextWriterAttribute.Type, "checkbox");
+			writer.AddAttribute(HtmlTextWriterAttribute.Id, ClientID);
+			writer.AddAttribute(HtmlTextWriterAttribute.Name, UniqueID);
+			if (Checked)
+				writer.AddAttribute(HtmlTextWriterAttribute.Checked, "checked");
+			if (Disabled)
+				writer.AddAttribute(HtmlTextWriterAttribute.Disabled, "disabled");
+			if (!string.IsNullOrEmpty(OnClientClick))
+				writer.AddAttribute(HtmlTextWriterAttribute.Onclick, OnClientClick);
+			writer.RenderBeginTag(HtmlTextWriterTag.Input);
+			writer.RenderEndTag();
+			writer.AddAttribute(HtmlTextWriterAttribute.For, ClientID);
+			writer.RenderBeginTag(HtmlTextWriterTag.Label);
+			writer.WriteEncodedText(Text ?? "");
+			writer.RenderEndTag();
+		}
 	}
 }
