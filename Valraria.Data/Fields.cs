@@ -56,7 +56,7 @@ namespace Valraria.Data
 	}
 
 	[Serializable]
-	public class MxString : MxField
+	public partial class MxString : MxField
 	{
 		private string val = "";
 		public bool MustBeUserKey;
@@ -75,7 +75,7 @@ namespace Valraria.Data
 	}
 
 	[Serializable]
-	public class MxInteger : MxField
+	public partial class MxInteger : MxField
 	{
 		private int val;
 		public int MinimumValue = int.MinValue;

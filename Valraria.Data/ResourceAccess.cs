@@ -3,7 +3,7 @@ using System;
 namespace Valraria.Data
 {
 	[Serializable]
-	public class LocationList : MxList<AppMember> { }
+	public partial class LocationList : MxList<AppMember> { }
 
 	public partial class ResourceAccess : MxAbAccess
 	{

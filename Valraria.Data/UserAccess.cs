@@ -3,7 +3,7 @@ using System;
 namespace Valraria.Data
 {
 	[Serializable]
-	public partial class AppMemberList : MxList<AppMember> { }
+	public partial class AppMemberList : LocationList { }
 
 	[Serializable]
 	public class UserList : MxList<User> { }

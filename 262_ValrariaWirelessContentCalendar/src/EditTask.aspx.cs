@@ -87,7 +87,7 @@ namespace Valraria.Wireless.Content.Calendar
 		protected void Page_Load(object sender, System.EventArgs e)
 		{
 			// Check Access
-			abMaster = SessionManagement.CheckAccess(this);
+			abMaster = (AddressBookMaster)SessionManagement.CheckAccess(this);
 			// This needs the string resource manager already in session. Its DataBind also
 			// refreshes the localized labels bound in the markup.
 			SetInterfaceStrings();   // for localization

@@ -11,7 +11,7 @@ namespace Resources {
     // with the /str option, or rebuild your VS project.
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "2.0.0.0")]
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-    public class Internal {
+    public partial class Internal {
         
         private static global::System.Resources.ResourceManager resourceMan;
         

@@ -65,10 +65,45 @@ namespace Valraria.Data
 		public static explicit operator string(AppMember member) { return member == null ? null : member.Key; }
 	}
 
-	public partial class AppMemberList
+	public partial class LocationList
 	{
 		/// <summary>Adds the member with the key (a location typed as text is its own key).</summary>
 		public int Add(string key) { return Add(new AppMember(key)); }
+	}
+
+	public partial class AppMemberList
+	{
+		/// <summary>The member with the key; an MxException when the list holds none.</summary>
+		public AppMember GetItem(string key)
+		{
+			foreach (AppMember member in this)
+				if (member.Key == key) return member;
+			throw new MxException("No member with the key " + key + ".");
+		}
+	}
+
+	public partial class MxInteger
+	{
+		public MxInteger(string fieldName, string label, int minimumValue, int maximumValue, bool modifiable)
+		{
+			FieldName = fieldName;
+			FieldLabel = label;
+			MinimumValue = minimumValue;
+			MaximumValue = maximumValue;
+			Modifiable = modifiable;
+		}
+	}
+
+	public partial class MxString
+	{
+		public MxString(string fieldName, string label, int minimumCharacters, int maximumCharacters, bool modifiable)
+		{
+			FieldName = fieldName;
+			FieldLabel = label;
+			MinimumCharacters = minimumCharacters;
+			MaximumCharacters = maximumCharacters;
+			Modifiable = modifiable;
+		}
 	}
 
 	public partial class Appointment
@@ -121,6 +156,9 @@ namespace Valraria.Data
 	public partial class Task
 	{
 		public Task() { }
+
+		/// <summary>A new task for the record (an entry, a case, an opportunity ...).</summary>
+		public Task(string parentKey) : this(parentKey, "") { }
 
 		/// <summary>A new task for the record (its parent), with the contact it is with.</summary>
 		public Task(string parentKey, string parentContactKey)

@@ -13,7 +13,7 @@ using Valraria.Data;
 namespace Valraria.External
 {
 	#region ExternalSessionManagement Class
-    public class ExternalSessionManagement
+    public partial class ExternalSessionManagement
 	{
 		private const string CultureForSortingSessionID = "_CultureForSorting";
 
