@@ -253,7 +253,7 @@ public class Dialogs_TabbedDialogs_Tabs_AutoCampaignAct : Valraria.Web.UI.MaxCon
     {
         try
         {
-            m_LoginString = UserAccess.CheckLogin(Page);
+            m_LoginString = Valraria.Employee.UserAccess.CheckLogin(Page);
             m_AbMaster = Session["maxAb"] as AddressBookMaster;
             m_CurrentUser = Session["loggedInUser"] as User;
             m_CampaignAccess = m_AbMaster.CreateCampaignAccess(m_LoginString);

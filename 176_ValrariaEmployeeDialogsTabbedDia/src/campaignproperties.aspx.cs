@@ -79,7 +79,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs
 					// and close button, with no error reported.
 					return;
 				}
-				Campaign   campaign = null;
+				Valraria.Data.Campaign   campaign = null;
 				// ReadList is asked for at most one match; indexing [0] assumes the key exists, so
 				// an unknown key fails here rather than showing an empty dialog.
 				campaign = Master.CreateCampaignAccess(LoginString).ReadList(Search.KEY(Request["key"]), 1)[0];

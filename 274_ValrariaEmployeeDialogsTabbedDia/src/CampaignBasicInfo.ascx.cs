@@ -19,6 +19,7 @@ using Valraria.Web;
 using Valraria.Web.UI;
 using Valraria.Web.UI.ActionsFooter;
 using Valraria.Web.UI.MaxGrid;
+using ValrariaWebSite;
 
 namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
 {
@@ -46,7 +47,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
         private UdfDefinitionList udfDefList;
         private UdfDefinitionList sysUdfDefList;
         private UdfAccess eUdfAccess;
-        private UserAccess userAccess;
+        private Valraria.Data.UserAccess userAccess;
         private GroupAccess groupAccess;
         private AbEntryAccess abEntryAccess;
         private OptionAccess optAccess;

@@ -4,7 +4,7 @@ using System.Xml.Serialization;
 namespace Valraria.Data
 {
 	[Serializable]
-	public class Campaign : MxAbObject
+	public partial class Campaign : MxAbObject
 	{
 	    public MxString Name = new MxString();
 	    public MxString Description = new MxString();

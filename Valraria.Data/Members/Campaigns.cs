@@ -93,6 +93,8 @@ namespace Valraria.Data
 			campaign.CreationDate.Value = DateTime.Now.ToString(MxDateTime.MxDateTimePattern);
 			campaign.Creator.Value = User.GetUserIdFromKey(UserKey);
 			if (campaign.Owner.IsEmpty) campaign.Owner.Value = UserKey;
+			campaign.LastUpdateDate.Value = campaign.CreationDate.Value;
+			campaign.ModifiedBy.Value = campaign.Creator.Value;
 			InsertObject(campaign);
 		}
 
@@ -102,6 +104,7 @@ namespace Valraria.Data
 			if (campaign.Name.IsEmpty) throw new MxValidationException("The campaign has no name.");
 			campaign.LastModifyDate.Value = DateTime.Now.ToString(MxDateTime.MxDateTimePattern);
 			campaign.ModifiedBy.Value = User.GetUserIdFromKey(UserKey);
+			campaign.LastUpdateDate.Value = campaign.LastModifyDate.Value;
 			UpdateObject(campaign);
 			if (campaign is AutomatedCampaign) Totals((AutomatedCampaign)campaign);
 		}
@@ -598,5 +601,125 @@ namespace Valraria.Data
 	{
 		/// <summary>The users of the address book (the light list the pickers show).</summary>
 		public UserList GetAllUsersLight() { return new UserAccess(LoginString).ReadListLight(); }
+	}
+}
+
+namespace Valraria.Data
+{
+	public partial class Campaign
+	{
+		/// <summary>The address book the campaign was read from, where its field set-ups are.</summary>
+		[NonSerialized] internal AbStore FieldStore;
+
+		/// <summary>Marks the products and services and the categories fields mandatory as their field set-ups in the address book say.</summary>
+		public void CheckMandatoryFields()
+		{
+			if (FieldStore == null) return;
+			IsProductsServicesMandatory = SystemFieldMandatory(60028);
+			IsCategoriesMandatory = SystemFieldMandatory(60025);
+		}
+
+		private bool SystemFieldMandatory(long typeId)
+		{
+			UdfSetupTable setup = FieldStore.Read<UdfSetupTable>(SystemFields.KeyOf(typeId));
+			return setup != null && setup.Mandatory.Value;
+		}
+	}
+
+	public partial class CampaignAccess
+	{
+		/// <summary>At most max campaigns (traditional and automated) that match the search (all when max is 0 or less).</summary>
+		public CampaignList ReadList(string search, int max)
+		{
+			CampaignList list = ReadCampaigns(search, max);
+			foreach (Campaign c in list) c.FieldStore = Store;
+			return list;
+		}
+
+		/// <summary>The key-field lists a campaign can be shown with.</summary>
+		public OptionList ReadKeyFieldListList(Campaign campaign) { return OptionLists.KeyFieldLists(Store, campaign); }
+
+		/// <summary>Ends the campaign's test: the testers' states of the test are dropped and the campaign counts as tested.</summary>
+		public void CancelTest(string campaignKey)
+		{
+			AutomatedCampaign campaign = ReadObject<AutomatedCampaign>(campaignKey);
+			foreach (AutoCampaignSubscribedActivityStatus s in Store.ReadAll<AutoCampaignSubscribedActivityStatus>())
+				if (s.Campaign == campaignKey && (s.ActivityStatus == ActivitySubscriberStatus.TestComplete || s.ActivityStatus == ActivitySubscriberStatus.TestFailed))
+					Store.Delete(typeof(AutoCampaignSubscribedActivityStatus), s.Key);
+			campaign.TestStatus = AutomatedCampaignTestStatus.Tested;
+			SaveObject(campaign);
+		}
+
+		/// <summary>Gives the activity a message body of its own, a copy of the library's message body (template) of the key.</summary>
+		public void SetCampaignActivityMessageBody(AutoCampaignActivity activity, string templateKey)
+		{
+			MessageBodyTemplate template = (MessageBodyTemplate)Store.Read<MessageBodyItem>(templateKey) ?? ReadObject<MessageBodyTemplate>(templateKey);
+			MessageBodyItem body = new MessageBodyItem();
+			body.Name.Value = template.Name.Value;
+			body.Description.Value = template.Description.Value;
+			body.Extension.Value = template.Extension.Value;
+			InsertMessageBodyTemplate(body, Store.Scalar("SELECT Data FROM MxObjects WHERE Type = 'MessageBodyData' AND Key = @p0", templateKey) as string);
+			activity.MessageBody = body.Key;
+			SaveObject(activity);
+		}
+
+		/// <summary>Drops the images embedded in the e-mail activity that its message body no longer shows (cid:&lt;content id&gt;).</summary>
+		public void FinalizeEmbeddedImages(AutoCampaignActivity activity)
+		{
+			if (string.IsNullOrEmpty(activity.MessageBody)) return;
+			string html = ReadMessageBodyText(activity.MessageBody);
+			foreach (AutoCampaignEmailAttachment a in ReadAutomatedCampaignEmailAttachmentList(activity.Key))
+				if (a.IsEmbedded && html.IndexOf("cid:" + a.ContentId, StringComparison.OrdinalIgnoreCase) < 0) RemoveEmailActivityAttachment(a);
+		}
+
+		/// <summary>Adds the file to the e-mail activity; an embedded one gets the content id that the message body names it by.</summary>
+		public AutoCampaignEmailAttachment AddEmailActivityAttachment(string autoCampEmailActKey, string filePath, bool isEmbedded)
+		{
+			string name = System.IO.Path.GetFileName(filePath);
+			AutoCampaignEmailAttachment a = AddEmailActivityAttachment(autoCampEmailActKey, name, System.IO.Path.GetExtension(name), name, filePath, isEmbedded);
+			if (!isEmbedded) return a;
+			a.ContentId = a.Key.Replace(":", "").Replace("-", "");
+			SaveObject(a);
+			return a;
+		}
+
+		public void RemoveEmailActivityAttachment(string attachmentKey) { DeleteObject<AutoCampaignEmailAttachment>(attachmentKey); }
+
+		/// <summary>The description of the message body (template) of the key.</summary>
+		public string GetMessageBodyDescription(string key)
+		{
+			MessageBodyTemplate template = (MessageBodyTemplate)Store.Read<MessageBodyItem>(key) ?? ReadObject<MessageBodyTemplate>(key);
+			return template.Description.Value;
+		}
+
+		/// <summary>Copies the embedded image of the content id into the folder; the path of the copy.</summary>
+		public string DownloadMessageBodyEmbeddedFile(string contentId, string folder)
+		{
+			foreach (AutoCampaignEmailAttachment a in Store.ReadAll<AutoCampaignEmailAttachment>())
+			{
+				if (a.ContentId != contentId) continue;
+				string path = System.IO.Path.Combine(folder, a.FileName.Value);
+				System.IO.File.Copy(a.PathName.Value, path, true);
+				return path;
+			}
+			throw new MxRecordNotFoundException("The embedded file was not found.");
+		}
+	}
+}
+
+namespace Valraria.Data
+{
+	/// <summary>The data type codes of UdfDefinition.DataType as the field editors compare them.</summary>
+	public static class MxUdfDataType
+	{
+		public const int Table = (int)UdfDataType.Table;
+		public const int Date = (int)UdfDataType.Date;
+		public const int Numeric = (int)UdfDataType.Numeric;
+	}
+
+	public partial class UdfAccess
+	{
+		/// <summary>Removes the record's value of the field; the value is kept as one text, so it goes as a whole whichever items the field names.</summary>
+		public void Delete(MxField field, string parentKey, bool wholeValue) { Delete(field, parentKey); }
 	}
 }

@@ -1,4 +1,5 @@
 using System;
+using Valraria.Data;
 
 /// <summary>The recipients of a campaign activity that the campaign grid's "retrieve entries" commands list.</summary>
 public enum MsgRecipientOptions
@@ -125,5 +126,177 @@ namespace Valraria.Employee.Content
 	{
 		/// <summary>The session entry of the campaigns' search, which the campaign grid reads.</summary>
 		protected string SearchStringSessionID { get { return "_camp_searchstring"; } }
+	}
+}
+
+namespace Valraria.Web.UI
+{
+	public partial class MaxTabbedDialog
+	{
+		/// <summary>The key of the dialog's entry.</summary>
+		public string CurrentEntryKey
+		{
+			get { return ViewState["__entryKey"] as string; }
+			set { ViewState["__entryKey"] = value; }
+		}
+
+		/// <summary>Whether the tab page was shown again in this request (a tab click, another entry).</summary>
+		public bool IsWindowSwitch;
+
+		/// <summary>
+		/// The client ids of the grids that the dialog's tab pages show (kept in the session): a dialog opened afresh
+		/// drops their data providers, so that its grids read the rows of its own entry.
+		/// </summary>
+		public System.Collections.ArrayList GridManager
+		{
+			get
+			{
+				System.Collections.ArrayList grids = Session["__dialogGrids"] as System.Collections.ArrayList;
+				if (grids == null) Session["__dialogGrids"] = grids = new System.Collections.ArrayList();
+				return grids;
+			}
+		}
+
+		/// <summary>False keeps the grids' data providers when the dialog opens.</summary>
+		protected virtual bool OnBeforeClearGridDataProviders() { return true; }
+
+		protected override void OnPreLoad(EventArgs e)
+		{
+			base.OnPreLoad(e);
+			if (IsPostBack || !OnBeforeClearGridDataProviders()) return;
+			foreach (string gridId in GridManager) MaxGrid.MaxGrid2DataServer.RemoveDataProvider(this, gridId);
+			GridManager.Clear();
+		}
+
+		public virtual void EnableToolbarButtons() { }
+
+		public void EnableSpellButton(bool enable)
+		{
+			if (spell != null) spell.Enabled = enable;
+		}
+	}
+
+	/// <summary>
+	/// The campaign dialog: its campaign read from the address book (kept in the session between post-backs); its
+	/// tab page stores the campaign on OK, after which the dialog views it again.
+	/// </summary>
+	public class MaxTabbedCampaignDialog : MaxTabbedDialog
+	{
+		public CampaignAccess campAccess;
+
+		protected override void OnInit(EventArgs e)
+		{
+			if (Master != null) campAccess = Master.CreateCampaignAccess(LoginString);
+			base.OnInit(e);
+		}
+
+		private string EntrySessionKey
+		{
+			get
+			{
+				if (ViewState["__campDlgId"] == null) ViewState["__campDlgId"] = Guid.NewGuid().ToString("N");
+				return "__campDialogEntry" + ViewState["__campDlgId"];
+			}
+		}
+
+		public Valraria.Data.Campaign CurrentEntry
+		{
+			get
+			{
+				Valraria.Data.Campaign entry = Session[EntrySessionKey] as Valraria.Data.Campaign;
+				if (entry == null && !string.IsNullOrEmpty(CurrentEntryKey)) Session[EntrySessionKey] = entry = ReadEntry(CurrentEntryKey);
+				return entry;
+			}
+			set
+			{
+				Session[EntrySessionKey] = value;
+				if (value != null && !string.IsNullOrEmpty(value.Key)) CurrentEntryKey = value.Key;
+			}
+		}
+
+		/// <summary>The stored campaign (traditional or automated) of the key; null when there is none.</summary>
+		public Valraria.Data.Campaign ReadEntry(string key)
+		{
+			if (string.IsNullOrEmpty(key)) return null;
+			CampaignList list = campAccess.ReadList(MxSearchString.MakeKEY(key), 0);
+			return list.Count == 0 ? null : list[0];
+		}
+
+		protected override bool OnActionClick(Valraria.Web.UI.ActionsFooter.MaxActionEventArgs args)
+		{
+			if (args.ActionButton != Valraria.Web.UI.ActionsFooter.MaxActionEnum.Update && args.ActionButton != Valraria.Web.UI.ActionsFooter.MaxActionEnum.Insert)
+				return base.OnActionClick(args);
+			// the tab page has stored the campaign
+			Dirty = true;
+			Mode = MaxTabbedDialogMode.View;
+			EnableToolbar(true);
+			return true;
+		}
+	}
+
+	/// <summary>The base of the campaign dialog's tab pages: the dialog they stand in.</summary>
+	public class MaxCampaignContentControl : MaxContentControl
+	{
+		protected MaxTabbedCampaignDialog TabDialog;
+
+		protected override void OnInit(EventArgs e)
+		{
+			TabDialog = Page as MaxTabbedCampaignDialog;
+			base.OnInit(e);
+		}
+	}
+
+	public partial class MaxContentControl
+	{
+		/// <summary>The dialog the tab page stands in.</summary>
+		public MaxTabbedDialog TabDialog { get { return Page as MaxTabbedDialog; } }
+	}
+}
+
+namespace Valraria.Web.UI.Controls { }
+namespace Valraria.Integration { }
+namespace Valraria.Administrator.Dialogs { }
+namespace Valraria.Managers { }
+namespace Valraria.BOL { }
+namespace Valraria.Shared { }
+namespace Valraria.Data.Metadata { }
+namespace Valraria.Employee.COM { }
+namespace Valraria.Utils { }
+
+namespace Valraria.Web.UI.MaxGrid
+{
+	public abstract partial class MaxGrid2DataProvider
+	{
+		/// <summary>Whether the grid shows the page that holds its current row.</summary>
+		public bool ForcePageSwitch;
+	}
+}
+
+/// <summary>The kinds of record whose newly added keys the campaign activities grid takes (ObjectType numbers).</summary>
+public static class TableType
+{
+	public const int CampaignActivity = Valraria.Employee.ObjectType.AutoCampaignActivity;
+	public const int ProspectCampaignActivity = Valraria.Employee.ObjectType.MarketingPlanActivity;
+}
+
+public partial class Dialogs_TabbedDialogs_AutoCampaignActivity
+{
+	protected System.Web.UI.WebControls.HiddenField hidFakePostbackCmd;
+	protected System.Web.UI.WebControls.HiddenField hidFakePostbackParams;
+}
+
+namespace Valraria.Employee
+{
+	/// <summary>The kind of record whose user-defined fields a field tree's top folder holds (its image).</summary>
+	public enum UdfDefFolderClass
+	{
+		Unknown,
+		ABEntry,
+		Company,
+		Individual,
+		Contact,
+		CSCase,
+		Opportunity,
+		Campaign
 	}
 }

@@ -137,6 +137,8 @@ namespace Valraria.Web.UI.MaxGrid
 			int pages = (table.Rows.Count + size - 1) / size;
 			int page = 0;
 			if (ShowPaging && Page != null && Page.IsPostBack) int.TryParse(Page.Request.Form[UniqueID + "$page"], out page);
+			if (dataProvider.ForcePageSwitch)
+				for (int r = 0; r < table.Rows.Count; r++) if (Convert.ToString(table.Rows[r][0]) == CurrentKey) page = r / size;
 			page = Math.Max(0, Math.Min(page, pages - 1));
 			ArrayList keys = new ArrayList();
 			for (int r = page * size; r < table.Rows.Count && r < (page + 1) * size; r++) keys.Add(Convert.ToString(table.Rows[r][0]));

@@ -14,7 +14,15 @@ namespace Valraria.Web.UI.ActionsFooter
 		Cancel,
 		Save,
 		Close,
-		Refresh
+		Refresh,
+		// the names of the campaign dialogs: OK saves the tab page, SAVE is the footer's OK, ADD its Edit
+		OK = Save,
+		MaxActionOk = Save,
+		SAVE = Update,
+		ADD = Edit,
+		CANCEL = Cancel,
+		CLOSE = Close,
+		DOWNLOAD = Refresh
 	}
 
 	public class MaxActionEventArgs : EventArgs

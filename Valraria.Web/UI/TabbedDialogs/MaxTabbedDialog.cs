@@ -23,7 +23,13 @@ namespace Valraria.Web.UI
 		View,
 		Edit,
 		New,
-		Preview
+		Preview,
+		// the names of the campaign dialogs: Display views the entry, ADD (the dialog's edit request) and ViewUpdate edit it, Add is a new one
+		Display = View,
+		DISPLAY = View,
+		ADD = Edit,
+		ViewUpdate = Edit,
+		Add = New
 	}
 
 	/// <summary>The entry a dialog was asked for is not there (deleted, or not readable by the user).</summary>
@@ -47,6 +53,8 @@ namespace Valraria.Web.UI
 		/// <summary>Shows the selected tab's page afresh.</summary>
 		public void RefreshContent()
 		{
+			// a tab page shown again after a tab click or another entry sets itself up afresh
+			if (Controls.Count > 0) ((MaxTabbedDialog)Page).IsWindowSwitch = true;
 			Controls.Clear();
 			MaxWindowTab tab = ((MaxTabbedDialog)Page).CurrentTab;
 			if (tab == null || !File.Exists(Page.Server.MapPath(tab.Url))) return;
@@ -59,6 +67,12 @@ namespace Valraria.Web.UI
 		{
 			base.OnLoad(e);
 			if (Controls.Count == 0) RefreshContent();
+		}
+
+		/// <summary>Carries out a footer action on the tab page shown; false when it refuses it.</summary>
+		public bool DoAction(MaxActionEnum action)
+		{
+			return TabControl == null || TabControl.DoAction(action);
 		}
 	}
 
@@ -75,7 +89,7 @@ namespace Valraria.Web.UI
 		protected MaxWindowTabs WindowTabs;
 		protected MaxTabbedDialogContent Content;
 		protected MaxActionsFooter ActionsFooter;
-		protected UltimateSpellButton spell;
+		public UltimateSpellButton spell;
 		protected string pageID = "";
 
 		/// <summary>Whether the last action changed the stored entry.</summary>

@@ -23,7 +23,12 @@ namespace Valraria.Employee
         /// <summary>
         /// Removing a user from collaboration.
         /// </summary>
-        Remove
+        Remove,
+
+        /// <summary>
+        /// Writing the field's value as it stands (the campaign dialog's OK)
+        /// </summary>
+        Edit = Replace
     }
 
 }
