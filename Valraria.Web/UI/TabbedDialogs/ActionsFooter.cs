@@ -18,6 +18,14 @@ namespace Valraria.Web.UI.ActionsFooter
 		Add,
 		Copy,
 		Download
+		// the names of the campaign dialogs: OK saves the tab page, SAVE is the footer's OK, ADD its Edit
+		OK = Save,
+		MaxActionOk = Save,
+		SAVE = Update,
+		ADD = Edit,
+		CANCEL = Cancel,
+		CLOSE = Close,
+		DOWNLOAD = Refresh
 	}
 
 	public class MaxActionEventArgs : EventArgs
