@@ -39,15 +39,8 @@ namespace Valraria.Data
 			public const int ForcedChoice = (int)UdfDataType.Table;
 		}
 
-		/// <summary>Gives the definition the field (value) it carries.</summary>
-		public void SetField(MxField field) { Field = field; }
 	}
 
-	/// <summary>The data type codes of user-defined fields under the global edit's names.</summary>
-	public static class MxUdfDataType
-	{
-		public const int Table = (int)UdfDataType.Table;
-	}
 
 	/// <summary>The value of a field that a global edit removes from the records.</summary>
 	[Serializable]

@@ -94,18 +94,6 @@ namespace Valraria.Data
 		}
 	}
 
-	public partial class MxString
-	{
-		public MxString(string fieldName, string label, int minimumCharacters, int maximumCharacters, bool modifiable)
-		{
-			FieldName = fieldName;
-			FieldLabel = label;
-			MinimumCharacters = minimumCharacters;
-			MaximumCharacters = maximumCharacters;
-			Modifiable = modifiable;
-		}
-	}
-
 	public partial class Appointment
 	{
 		public Appointment() { }
@@ -785,28 +773,10 @@ namespace Valraria.Data
 
 namespace Valraria.Data
 {
-	public class OpportunityCompletionReasonList : MxList<OpportunityCompletionReason> { }
 
 	public partial class OpportunityAccess
 	{
-		/// <summary>The completion reasons of the status (won, lost, abandoned ...).</summary>
-		public OpportunityCompletionReasonList ReadOpportunityCompletionReasonList(int statusId)
-		{
-			OpportunityCompletionReasonList list = new OpportunityCompletionReasonList();
-			foreach (OpportunityCompletionReason r in Store.ReadAll<OpportunityCompletionReason>())
-				if (r.StatusId.Value == statusId) list.Add(r);
-			return list;
-		}
 
-		/// <summary>The stages of the opportunity stages table, by their order.</summary>
-		public OpportunityStageList ReadOpportunityStageList()
-		{
-			List<OpportunityStage> stages = new List<OpportunityStage>(Store.ReadAll<OpportunityStage>());
-			stages.Sort(delegate(OpportunityStage a, OpportunityStage b) { return a.Order.Value.CompareTo(b.Order.Value); });
-			OpportunityStageList list = new OpportunityStageList();
-			foreach (OpportunityStage s in stages) list.Add(s);
-			return list;
-		}
 	}
 
 	public partial class AddressBookMaster

@@ -719,7 +719,5 @@ namespace Valraria.Data
 
 	public partial class UdfAccess
 	{
-		/// <summary>Removes the record's value of the field; the value is kept as one text, so it goes as a whole whichever items the field names.</summary>
-		public void Delete(MxField field, string parentKey, bool wholeValue) { Delete(field, parentKey); }
 	}
 }

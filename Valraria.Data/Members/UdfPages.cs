@@ -4,13 +4,6 @@ namespace Valraria.Data
 {
 	public partial class UdfAccess
 	{
-		/// <summary>The set-up of the cases' Products field, with its table items.</summary>
-		public UdfSetup ReadCSCaseProductUdfSetup()
-		{
-			UdfSetup s = GetSetup(UdfKeyOf(Store, ASSIGNED_PRODUCTS));
-			FillItems(s);
-			return s;
-		}
 	}
 
 	public partial class UdfSetupTableItem

@@ -133,12 +133,6 @@ namespace Valraria.Web.UI
 {
 	public partial class MaxTabbedDialog
 	{
-		/// <summary>The key of the dialog's entry.</summary>
-		public string CurrentEntryKey
-		{
-			get { return ViewState["__entryKey"] as string; }
-			set { ViewState["__entryKey"] = value; }
-		}
 
 		/// <summary>Whether the tab page was shown again in this request (a tab click, another entry).</summary>
 		public bool IsWindowSwitch;
@@ -167,8 +161,6 @@ namespace Valraria.Web.UI
 			foreach (string gridId in GridManager) MaxGrid.MaxGrid2DataServer.RemoveDataProvider(this, gridId);
 			GridManager.Clear();
 		}
-
-		public virtual void EnableToolbarButtons() { }
 
 		public void EnableSpellButton(bool enable)
 		{
@@ -248,8 +240,6 @@ namespace Valraria.Web.UI
 
 	public partial class MaxContentControl
 	{
-		/// <summary>The dialog the tab page stands in.</summary>
-		public MaxTabbedDialog TabDialog { get { return Page as MaxTabbedDialog; } }
 	}
 }
 
@@ -267,8 +257,6 @@ namespace Valraria.Web.UI.MaxGrid
 {
 	public abstract partial class MaxGrid2DataProvider
 	{
-		/// <summary>Whether the grid shows the page that holds its current row.</summary>
-		public bool ForcePageSwitch;
 	}
 }
 
@@ -285,18 +273,3 @@ public partial class Dialogs_TabbedDialogs_AutoCampaignActivity
 	protected System.Web.UI.WebControls.HiddenField hidFakePostbackParams;
 }
 
-namespace Valraria.Employee
-{
-	/// <summary>The kind of record whose user-defined fields a field tree's top folder holds (its image).</summary>
-	public enum UdfDefFolderClass
-	{
-		Unknown,
-		ABEntry,
-		Company,
-		Individual,
-		Contact,
-		CSCase,
-		Opportunity,
-		Campaign
-	}
-}

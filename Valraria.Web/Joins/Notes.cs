@@ -78,8 +78,6 @@ namespace Valraria.Web.UI
 
 	public partial class MaxTabbedDialog
 	{
-		/// <summary>The client ids of the grids that the tab pages show.</summary>
-		public readonly System.Collections.Specialized.StringCollection GridManager = new System.Collections.Specialized.StringCollection();
 
 		public void EnableAddButton() { ActionsFooter.GetButton(MaxActionEnum.Insert).Enabled = true; }
 		public void DisableAddButton() { ActionsFooter.GetButton(MaxActionEnum.Insert).Enabled = false; }
@@ -108,7 +106,6 @@ namespace Valraria.Web.UI.MaxGrid
 	{
 		/// <summary>The title of the grid's printed report, and the text that the report shows when the grid is empty.</summary>
 		public string DefaultReportTitle = "";
-		public string EmptyGridReporterErrorText = "";
 	}
 }
 
@@ -151,24 +148,6 @@ namespace Valraria.Web.UI
 		}
 	}
 
-	/// <summary>The campaign dialog: its campaign read by its key (kept in the session between post-backs).</summary>
-	public class MaxTabbedCampaignDialog : MaxTabbedDialog
-	{
-		public Valraria.Data.Campaign CurrentEntry
-		{
-			get
-			{
-				string sessionKey = "__campDialogEntry" + CurrentEntryKey;
-				Valraria.Data.Campaign entry = Session[sessionKey] as Valraria.Data.Campaign;
-				if (entry == null && !string.IsNullOrEmpty(CurrentEntryKey))
-				{
-					CampaignList list = Master.CreateCampaignAccess(LoginString).ReadList(MxSearchString.MakeKEY(CurrentEntryKey));
-					if (list.Count > 0) Session[sessionKey] = entry = list[0];
-				}
-				return entry;
-			}
-		}
-	}
 }
 
 namespace Valraria.Employee.Dialogs.AdvSearch

@@ -9,23 +9,6 @@ namespace Valraria.Addon { }
 namespace Valraria.Extensions { }
 namespace Valraria.Administrator.ModuleId { }
 
-namespace Valraria.Administrator.Preferences.KeyFields
-{
-	/// <summary>The kinds of record whose key fields are chosen from their user-defined fields.</summary>
-	public enum EntryTypeEnum
-	{
-		Company,
-		Individual,
-		Contact,
-		CompanyLead,
-		IndividualLead,
-		ContactLead,
-		Opportunity,
-		Campaign,
-		CSCase
-	}
-}
-
 namespace Valraria.Web.UI
 {
 	public partial class MaxTabbedDialog

@@ -17,7 +17,7 @@ namespace Valraria.Web.UI.ActionsFooter
 		Refresh,
 		Add,
 		Copy,
-		Download
+		Download,
 		// the names of the campaign dialogs: OK saves the tab page, SAVE is the footer's OK, ADD its Edit
 		OK = Save,
 		MaxActionOk = Save,
@@ -25,7 +25,7 @@ namespace Valraria.Web.UI.ActionsFooter
 		ADD = Edit,
 		CANCEL = Cancel,
 		CLOSE = Close,
-		DOWNLOAD = Refresh
+		DOWNLOAD = Download
 	}
 
 	public class MaxActionEventArgs : EventArgs

@@ -24,15 +24,14 @@ namespace Valraria.Web.UI
 		Edit,
 		New,
 		Preview,
-		GlobalEdit
+		GlobalEdit,
 		Add,
-		Undefined
-		// the names of the campaign dialogs: Display views the entry, ADD (the dialog's edit request) and ViewUpdate edit it, Add is a new one
+		Undefined,
+		// the names of the campaign dialogs: Display views the entry, ADD (the dialog's edit request) and ViewUpdate edit it
 		Display = View,
 		DISPLAY = View,
 		ADD = Edit,
-		ViewUpdate = Edit,
-		Add = New
+		ViewUpdate = Edit
 	}
 
 	/// <summary>The entry a dialog was asked for is not there (deleted, or not readable by the user).</summary>
