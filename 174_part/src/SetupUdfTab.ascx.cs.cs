@@ -487,10 +487,10 @@ public partial class Dialogs_TabbedDialogs_Tabs_SetupUdfTab : MaxContentControl
         PutCurrentCloneUdfSetupInSession(null);
 
         // Abentry is the default when UdfClient holds none of the known values.
-        UdfSetupFor enumForType = UdfSetupFor.Abentry;
+        UdfSetupFor enumForType = UdfSetupFor.AbEntry;
         if (0 == this.Session["UdfClient"].ToString().CompareTo("AB"))
         {
-            enumForType = UdfSetupFor.Abentry;
+            enumForType = UdfSetupFor.AbEntry;
         }
         else if (0 == this.Session["UdfClient"].ToString().CompareTo("OPP"))
         {
@@ -498,7 +498,7 @@ public partial class Dialogs_TabbedDialogs_Tabs_SetupUdfTab : MaxContentControl
         }
         else if (0 == this.Session["UdfClient"].ToString().CompareTo("CS"))
         {
-            enumForType = UdfSetupFor.Cscase;
+            enumForType = UdfSetupFor.CSCase;
         }
         else if (0 == this.Session["UdfClient"].ToString().CompareTo("CAM"))
         {

@@ -527,7 +527,7 @@ public partial class Content_UDFs : MaxAdminContentPage, System.Web.SessionState
         // Before HTML encoding, the address book name loses &, =, ?, |, % and backslash, and runs
         // of spaces are reduced. The name is placed into the markup of the root node, next to an
         // inline onclick handler.
-        string addrBookName = Server.HtmlEncode(SessionVars.GetAddressBookName(Session).Replace("&", "").Replace("=", "").Replace("?", "").Replace("|", "").Replace("%", "").Replace("\\", "").Replace("  ", " ").Replace("  ", " "));
+        string addrBookName = Server.HtmlEncode(Valraria.License.SessionVars.GetAddressBookName(Session).Replace("&", "").Replace("=", "").Replace("?", "").Replace("|", "").Replace("%", "").Replace("\\", "").Replace("  ", " ").Replace("  ", " "));
 
         // Clicking the root clears the hidden fields for the selected path and the newly created
         // node, so no field stays selected after the root is chosen.

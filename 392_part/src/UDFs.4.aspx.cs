@@ -21,13 +21,13 @@ public partial class Content_UDFs : MaxAdminContentPage, IRequiresSessionState
         PutCurrentCloneUdfSetupInSession(null);
 
         bool doNothing = false;
-        UdfSetupFor udfSetupFor = UdfSetupFor.AB;
+        UdfSetupFor udfSetupFor = UdfSetupFor.AbEntry;
         // If UdfClient matches none of these codes, the default of AB is kept.
-        if (Session["UdfClient"].ToString().CompareTo("AB") == 0) { udfSetupFor = UdfSetupFor.AB; }
-        else if (Session["UdfClient"].ToString().CompareTo("OPP") == 0) { udfSetupFor = UdfSetupFor.OPP; }
-        else if (Session["UdfClient"].ToString().CompareTo("CS") == 0) { udfSetupFor = UdfSetupFor.CS; }
-        else if (Session["UdfClient"].ToString().CompareTo("CAM") == 0) { udfSetupFor = UdfSetupFor.CAM; }
-        else if (Session["UdfClient"].ToString().CompareTo("USER") == 0) { udfSetupFor = UdfSetupFor.USER; }
+        if (Session["UdfClient"].ToString().CompareTo("AB") == 0) { udfSetupFor = UdfSetupFor.AbEntry; }
+        else if (Session["UdfClient"].ToString().CompareTo("OPP") == 0) { udfSetupFor = UdfSetupFor.Opportunity; }
+        else if (Session["UdfClient"].ToString().CompareTo("CS") == 0) { udfSetupFor = UdfSetupFor.CSCase; }
+        else if (Session["UdfClient"].ToString().CompareTo("CAM") == 0) { udfSetupFor = UdfSetupFor.Campaign; }
+        else if (Session["UdfClient"].ToString().CompareTo("USER") == 0) { udfSetupFor = UdfSetupFor.User; }
 
         string parentKey = CurrentSelectedTreeNodeValuePath.Value;
         // A value path longer than 3 characters has the form "type@key". keys[1] is the key of the
@@ -669,7 +669,7 @@ public partial class Content_UDFs : MaxAdminContentPage, IRequiresSessionState
     void SetupAccessRightsEnableEvents(DropDownList ddlOwner, DropDownList ddlReadAccess, string controlScript)
     {
         ddlOwner.Attributes.Add("onchange", controlScript);
-        this.Controls.Add(new LiteralControl(Valraria.Administrator.SessionVars.ScriptEnclose(controlScript)));
+        this.Controls.Add(new LiteralControl(Valraria.Employee.SessionVars.ScriptEnclose(controlScript)));
 
         // Index 0 is the first owner entry. When it is chosen, read access is reset to its first
         // entry and locked.

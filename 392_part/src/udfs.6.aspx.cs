@@ -667,7 +667,7 @@ public partial class Content_UDFs : MaxAdminContentPage, System.Web.SessionState
             addMenuFieldScript = "return false;";
         }
             RegisterStartupScript("openDDMenu",
-            Valraria.Administrator.SessionVars.ScriptEnclose(addMenuFieldScript));
+            Valraria.Employee.SessionVars.ScriptEnclose(addMenuFieldScript));
     }
 
     protected void AddFieldDDMenu2_OnClick(object sender, System.EventArgs e)
@@ -761,20 +761,20 @@ public partial class Content_UDFs : MaxAdminContentPage, System.Web.SessionState
     protected void UdfFormulaReturnType_SelectedIndexChanged(object sender, EventArgs e)
     {
         // Address book is the default when none of the other target flags is set.
-        UdfSetupFor TheUdfSetupFor = UdfSetupFor.eDatabaseTableAbEntry;
+        UdfSetupFor TheUdfSetupFor = UdfSetupFor.AbEntry;
         UdfSetup prevUdfSetup = GetCurrentUdfSetupFromSession();
 
         // I have to work out what the current formula type is from scratch without checking prevUdfSetup.IsFormula or .a property like it
         // since the previous formula type may have been changed. Not much of a problem since a formula object doesn't store any hidden
         // sizeable amount of attributes.
         if (prevUdfSetup.ForCampaign)
-            TheUdfSetupFor = UdfSetupFor.eDatabaseTableCampaign;
+            TheUdfSetupFor = UdfSetupFor.Campaign;
         else if (prevUdfSetup.ForCSCase)
-            TheUdfSetupFor = UdfSetupFor.eDatabaseTableCase;
+            TheUdfSetupFor = UdfSetupFor.CSCase;
         else if (prevUdfSetup.ForOpportunity)
-            TheUdfSetupFor = UdfSetupFor.eDatabaseTableOpportunity;
+            TheUdfSetupFor = UdfSetupFor.Opportunity;
         else if (prevUdfSetup.ForUser)
-            TheUdfSetupFor = UdfSetupFor.eDatabaseTableUser;
+            TheUdfSetupFor = UdfSetupFor.User;
 
         // "A", "N" and "D" replace the session setup with a new alphanumeric, numeric or date
         // formula; any other value keeps the previous setup. The new object does not copy the

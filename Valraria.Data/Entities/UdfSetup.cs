@@ -4,7 +4,7 @@ using System.Xml.Serialization;
 namespace Valraria.Data
 {
 	[Serializable]
-	public class UdfSetup : MxAbObject
+	public partial class UdfSetup : MxAbObject
 	{
 	    public  MxString Name = new MxString();
 	    public  MxString AlternateSortValue = new MxString();
@@ -30,35 +30,35 @@ namespace Valraria.Data
 	    public bool ForAbEntry;
 	    public bool Deletable;
 	}
-	public class UdfSetupAlphanumeric : UdfSetup
+	public partial class UdfSetupAlphanumeric : UdfSetup
 	{
 	    public MxInteger MaximumCharacters = new MxInteger();
 	    public MxBoolean Encrypted = new MxBoolean();
 	}
-	public class UdfSetupAlphanumericFormula : UdfSetup
+	public partial class UdfSetupAlphanumericFormula : UdfSetup
 	{
 	    public MxInteger MaximumCharacters = new MxInteger();
 	    public MxBoolean Encrypted = new MxBoolean();
 	    public MxString Formula = new MxString();
 	}
-	public class UdfSetupNumeric : UdfSetup
+	public partial class UdfSetupNumeric : UdfSetup
 	{
 	    public MxInteger DecimalPlaces = new MxInteger();
 	}
-	public class UdfSetupNumericFormula : UdfSetup
+	public partial class UdfSetupNumericFormula : UdfSetup
 	{
 	    public MxInteger DecimalPlaces = new MxInteger();
 	    public MxString Formula = new MxString();
 
 	}
-	public class UdfSetupDate : UdfSetup
+	public partial class UdfSetupDate : UdfSetup
 	{
 	    public MxBoolean IncludeInHotlist = new MxBoolean();
 	    public MxBoolean AnnuallyRecurringEvent = new MxBoolean();
 	    public MxBoolean AnnuallyRecurringEventWithYear = new MxBoolean();
 	}
 
-	public class UdfSetupDateFormula : UdfSetup
+	public partial class UdfSetupDateFormula : UdfSetup
 	{
 	    public MxBoolean IncludeInHotlist = new MxBoolean();
 	    public MxBoolean AnnuallyRecurringEvent = new MxBoolean();
@@ -67,20 +67,20 @@ namespace Valraria.Data
 
 	}
 
-	public class UdfSetupFolder : UdfSetup
+	public partial class UdfSetupFolder : UdfSetup
 	{
 
 	}
 
 
-	public class UdfSetupTable : UdfSetup
+	public partial class UdfSetupTable : UdfSetup
 	{
 	    public UdfSetupTableItemList Items = new UdfSetupTableItemList();
 	    public MxBoolean SingleSelection = new MxBoolean();
 
 	}
 
-	public class UdfSetupYesNoTable : UdfSetup
+	public partial class UdfSetupYesNoTable : UdfSetup
 	{
 	    public UdfSetupTableItemList Items = new UdfSetupTableItemList();
 	}

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 
 namespace Valraria.Data
 {
@@ -59,6 +60,100 @@ namespace Valraria.Data
 			if (text.Length > 0) Value = text;
 			DateValue = dateValue;
 			TimeValue = timeValue;
+		}
+	}
+}
+
+namespace Valraria.Data
+{
+	public partial class UdfSetup
+	{
+		public UdfSetup() { }
+
+		/// <summary>A new field set-up for the records of the kind.</summary>
+		public UdfSetup(UdfSetupFor setupFor)
+		{
+			ForAbEntry = setupFor == UdfSetupFor.AbEntry;
+			ForCSCase = setupFor == UdfSetupFor.CSCase;
+			ForOpportunity = setupFor == UdfSetupFor.Opportunity;
+			ForCampaign = setupFor == UdfSetupFor.Campaign;
+			ForUser = setupFor == UdfSetupFor.User;
+			ForResult = setupFor == UdfSetupFor.Result;
+			Deletable = true;
+		}
+	}
+
+	public partial class UdfSetupAlphanumeric
+	{
+		public UdfSetupAlphanumeric() { }
+		public UdfSetupAlphanumeric(UdfSetupFor setupFor) : base(setupFor) { }
+	}
+
+	public partial class UdfSetupAlphanumericFormula
+	{
+		public UdfSetupAlphanumericFormula() { }
+		public UdfSetupAlphanumericFormula(UdfSetupFor setupFor) : base(setupFor) { }
+	}
+
+	public partial class UdfSetupNumeric
+	{
+		public UdfSetupNumeric() { }
+		public UdfSetupNumeric(UdfSetupFor setupFor) : base(setupFor) { }
+	}
+
+	public partial class UdfSetupNumericFormula
+	{
+		public UdfSetupNumericFormula() { }
+		public UdfSetupNumericFormula(UdfSetupFor setupFor) : base(setupFor) { }
+	}
+
+	public partial class UdfSetupDate
+	{
+		public UdfSetupDate() { }
+		public UdfSetupDate(UdfSetupFor setupFor) : base(setupFor) { }
+	}
+
+	public partial class UdfSetupDateFormula
+	{
+		public UdfSetupDateFormula() { }
+		public UdfSetupDateFormula(UdfSetupFor setupFor) : base(setupFor) { }
+	}
+
+	public partial class UdfSetupFolder
+	{
+		public UdfSetupFolder() { }
+		public UdfSetupFolder(UdfSetupFor setupFor) : base(setupFor) { }
+	}
+
+	public partial class UdfSetupTable
+	{
+		public UdfSetupTable() { }
+		public UdfSetupTable(UdfSetupFor setupFor) : base(setupFor) { }
+	}
+
+	public partial class UdfSetupYesNoTable
+	{
+		public UdfSetupYesNoTable() { }
+		public UdfSetupYesNoTable(UdfSetupFor setupFor) : base(setupFor) { }
+	}
+
+	public partial class UdfAccess
+	{
+		public void SetUdfSetupDescription(UdfSetup setup, string description) { SetUdfSetupDescription(setup.Key, description); }
+
+		/// <summary>Works out the set-up's formula for an empty record of the kind of the object; an MxValidationException says why it cannot be.</summary>
+		public void VerifyFormula(UdfSetup setup, MxAbObject testObject)
+		{
+			string formula = FormulaOf(setup);
+			if (string.IsNullOrEmpty(formula)) throw new MxValidationException("The field has no formula.");
+			UdfDefinitionList definitions = new UdfDefinitionList();
+			foreach (UdfSetup s in Udfs.Setups(Store))
+			{
+				UdfDefinition d = Udfs.Definition(s);
+				d.TypeId = UdfTypeId(Store, s.Key);
+				definitions.Add(d);
+			}
+			EvaluateFormula(setup, formula, "", testObject == null ? new Dictionary<string, string>() : AbStore.Values(testObject), definitions);
 		}
 	}
 }

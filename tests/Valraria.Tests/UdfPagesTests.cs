@@ -1,0 +1,99 @@
+using System;
+using Valraria.Data;
+using Xunit;
+
+namespace Valraria.Tests
+{
+	[Collection("data folder")]
+	public class UdfPagesTests : IDisposable
+	{
+		private readonly DataFolder folder = new DataFolder();
+		private readonly AddressBookMaster master;
+		private readonly string login;
+		private readonly Company acme = new Company();
+
+		public UdfPagesTests()
+		{
+			AddressBookMaster.InitializeAddressBook("udf.db", "Udf", "udf.db", null, AddressBookMaster.MasterUserId, "SECRET", false);
+			master = new AddressBookMaster(new GlobalAccess().ReadAddressBookList()[0].Key);
+			login = master.Login("MASTER", "SECRET");
+			acme.CompanyName.Value = "Acme";
+			master.CreateAbEntryAccess(login).Insert(acme);
+		}
+
+		public void Dispose() { folder.Dispose(); }
+
+		private UdfDefinition Definition(UdfAccess udfs, string key)
+		{
+			foreach (UdfDefinition d in udfs.ReadUdfDefinitionAndUdfList(acme.Key, true)) if (d.Key == key) return d;
+			return null;
+		}
+
+		[Fact]
+		public void ATableFieldDefinedForEntriesIsSetAndChangedByItsItems()
+		{
+			// As the field pages do: a set-up made for the address book's entries, its items, then the value's items.
+			UdfAccess udfs = master.CreateUdfAccess(login);
+			UdfSetupTable region = new UdfSetupTable(UdfSetupFor.AbEntry);
+			region.Name.Value = "Region";
+			region.Company.Value = true;
+			udfs.UdfSetupInsert(region);
+			foreach (string name in new[] { "North", "South" })
+			{
+				UdfSetupTableItem item = new UdfSetupTableItem();
+				item.Name.Value = name;
+				udfs.UdfSetupTableItemInsert(region.Key, ref item);
+			}
+			UdfDefinition d = Definition(udfs, region.Key);
+			Assert.Equal(2, d.Items.Count);
+			MxTable value = (MxTable)d.Field;
+			value.Items.Add(d.Items[0]);
+			udfs.Update(value, acme.Key);
+			value.Items.Clear();
+			value.Items.Add(d.Items[1]);
+			udfs.Update(value, acme.Key);
+			MxTable stored = (MxTable)Definition(udfs, region.Key).Field;
+			Assert.Equal("South", stored.Text);
+			Assert.Single(stored.Items);
+		}
+
+		[Fact]
+		public void ASimpleFieldValueIsDeletedAsTheWirelessDeletePageDoes()
+		{
+			UdfAccess udfs = master.CreateUdfAccess(login);
+			UdfSetupAlphanumeric note = new UdfSetupAlphanumeric(UdfSetupFor.AbEntry);
+			note.Name.Value = "Note";
+			note.Company.Value = true;
+			udfs.UdfSetupInsert(note);
+			udfs.SetFieldValue(note.Key, acme.Key, "call back", null);
+			UdfDefinition d = Definition(udfs, note.Key);
+			Assert.Equal("call back", d.Field.Text);
+			udfs.Delete(d.Field, acme.Key);
+			Assert.True(Definition(udfs, note.Key).Field.IsEmpty);
+		}
+
+		[Fact]
+		public void AFormulaThatCannotBeWorkedOutIsRefused()
+		{
+			UdfAccess udfs = master.CreateUdfAccess(login);
+			UdfSetupNumericFormula total = new UdfSetupNumericFormula(UdfSetupFor.AbEntry);
+			total.Name.Value = "Total";
+			total.Formula.Value = "1 +";
+			Assert.Throws<MxValidationException>(() => udfs.VerifyFormula(total, new AbEntry()));
+			total.Formula.Value = "1 + 2";
+			udfs.VerifyFormula(total, new AbEntry());
+		}
+
+		[Fact]
+		public void ASetupMadeForCasesIsListedWithTheCasesFields()
+		{
+			UdfAccess udfs = master.CreateUdfAccess(login);
+			UdfSetupDate due = new UdfSetupDate(UdfSetupFor.CSCase);
+			due.Name.Value = "Due";
+			udfs.UdfSetupInsert(due);
+			Assert.Contains(udfs.ReadCSCaseUdfSetupList(), s => s.Key == due.Key);
+			Assert.DoesNotContain(udfs.ReadAbEntryUdfSetupList(), s => s.Key == due.Key);
+			Assert.Equal("Products", udfs.ReadCSCaseProductUdfSetup().Name.Value);
+		}
+	}
+}
