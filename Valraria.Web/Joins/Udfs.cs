@@ -96,6 +96,8 @@ namespace Valraria.Web.UI.MaxGrid
 
 namespace Valraria.Web.UI
 {
+	using Valraria.Data;
+
 	/// <summary>A tab page that is a page of its own (.aspx), shown in a frame with the dialog's entry key and mode.</summary>
 	public class MaxTabFrame : System.Web.UI.Control
 	{
@@ -122,6 +124,28 @@ namespace Valraria.Web.UI
 
 	public partial class MaxTabbedAbDialog
 	{
+		/// <summary>
+		/// Stores the field values that the entry's field tab changed: its definitions are kept in the session under
+		/// "AbUDFs" (system fields under "AbUDFs_sys"), each change marked in UserInt (1 a new value, 2 a changed one,
+		/// empty to remove, 4 a removed one).
+		/// </summary>
+		protected void SaveTabUdfs(string key)
+		{
+			UdfAccess udfs = Master.CreateUdfAccess(LoginString);
+			foreach (string id in new string[] { "AbUDFs", "AbUDFs_sys" })
+			{
+				UdfDefinitionList list = Session[id] as UdfDefinitionList;
+				if (list == null) continue;
+				foreach (UdfDefinition d in list)
+				{
+					if (d.Field == null || (d.UserInt & 7) == 0) continue;
+					if ((d.UserInt & 4) > 0 || ((d.UserInt & 1) == 0 && d.Field.IsEmpty)) udfs.Delete(d.Field, key);
+					else udfs.Update(d.Field, key);
+					d.UserInt &= ~7;
+				}
+			}
+		}
+
 		/// <summary>The dialog's mode and its entry's key (a new entry's parent company as parentKey).</summary>
 		public override string TabPageQuery
 		{

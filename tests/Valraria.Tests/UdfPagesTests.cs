@@ -29,6 +29,12 @@ namespace Valraria.Tests
 			return null;
 		}
 
+		private static bool Lists(UdfSetupList list, string key)
+		{
+			foreach (UdfSetup s in list) if (s.Key == key) return true;
+			return false;
+		}
+
 		[Fact]
 		public void ATableFieldDefinedForEntriesIsSetAndChangedByItsItems()
 		{
@@ -91,8 +97,8 @@ namespace Valraria.Tests
 			UdfSetupDate due = new UdfSetupDate(UdfSetupFor.CSCase);
 			due.Name.Value = "Due";
 			udfs.UdfSetupInsert(due);
-			Assert.Contains(udfs.ReadCSCaseUdfSetupList(), s => s.Key == due.Key);
-			Assert.DoesNotContain(udfs.ReadAbEntryUdfSetupList(), s => s.Key == due.Key);
+			Assert.True(Lists(udfs.ReadCSCaseUdfSetupList(), due.Key));
+			Assert.False(Lists(udfs.ReadAbEntryUdfSetupList(), due.Key));
 			Assert.Equal("Products", udfs.ReadCSCaseProductUdfSetup().Name.Value);
 		}
 	}

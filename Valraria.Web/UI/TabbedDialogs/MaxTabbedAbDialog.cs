@@ -182,6 +182,7 @@ namespace Valraria.Web.UI
 						break;
 					case MaxActionEnum.Update:
 						abEntryAccess.Update(CurrentEntry);
+						SaveTabUdfs(CurrentEntry.Key);
 						changed = true;
 						break;
 					case MaxActionEnum.Cancel:
