@@ -1407,7 +1407,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs.SetupUDFs
                 }
                 else if (CurrentUdfSetup.ForCampaign)
                 {
-                    mxAbObject = new Campaign();
+                    mxAbObject = new Valraria.Data.Campaign();
                 }
                 else if (CurrentUdfSetup.ForCSCase)
                 {

@@ -521,3 +521,27 @@ public partial class Content_UDFs
 	protected System.Web.UI.HtmlControls.HtmlGenericControl FormulaAttrRetainYear;
 	protected System.Web.UI.WebControls.Label UdfFormulaDecPlacesValidator;
 }
+
+namespace Valraria.Employee
+{
+	/// <summary>The kinds of a searchable field (MaxField.Type) that the field trees show without a definition.</summary>
+	public static class ACCSortOrderType
+	{
+		public const int Simple = 0, Table = 2;
+	}
+}
+
+/// <summary>The field set-up tab of the set-up dialog (Dialogs/TabbedDialogs/Tabs/SetupUdfTab.ascx).</summary>
+public partial class Dialogs_TabbedDialogs_Tabs_SetupUdfTab
+{
+	protected Valraria.Web.UI.MaxTabbedDialog TabDialog { get { return Page as Valraria.Web.UI.MaxTabbedDialog; } }
+	protected System.Web.UI.WebControls.Panel MainUdfPanel;
+	protected Valraria.Web.UI.ValuePathTreeView UdfTreeView;
+	protected System.Web.UI.HtmlControls.HtmlInputHidden FieldsInFormulas;
+	protected System.Web.UI.HtmlControls.HtmlInputHidden CurrentSelectedTreeNodeValuePath;
+	protected System.Web.UI.HtmlControls.HtmlInputHidden hidNewlyCreatedNode;
+	protected System.Web.UI.WebControls.Label lblName;
+	protected System.Web.UI.WebControls.Label lblType;
+	protected System.Web.UI.WebControls.Label lblReqBy;
+	protected System.Web.UI.WebControls.Button HiddenPostbackButton;
+}

@@ -23,7 +23,8 @@ namespace Valraria.Web.UI
 		View,
 		Edit,
 		New,
-		Preview
+		Preview,
+		ReadWrite
 	}
 
 	/// <summary>The entry a dialog was asked for is not there (deleted, or not readable by the user).</summary>

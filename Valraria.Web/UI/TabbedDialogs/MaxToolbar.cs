@@ -17,6 +17,8 @@ namespace Valraria.Web.UI
 		public bool Disabled;
 		/// <summary>Disabled while the dialog views (not edits) its entry.</summary>
 		public bool DisabledInViewMode;
+		/// <summary>Disabled for want of the user's rights.</summary>
+		public bool DisabledAccess;
 
 		public event EventHandler Click;
 
@@ -28,7 +30,7 @@ namespace Valraria.Web.UI
 			get
 			{
 				MaxTabbedDialog dialog = Page as MaxTabbedDialog;
-				return Disabled || (DisabledInViewMode && dialog != null && dialog.Mode == MaxTabbedDialogMode.View);
+				return Disabled || DisabledAccess || (DisabledInViewMode && dialog != null && dialog.Mode == MaxTabbedDialogMode.View);
 			}
 		}
 
@@ -72,6 +74,7 @@ namespace Valraria.Web.UI
 		public new int Width;
 
 		public MaxToolbarDropdown() { Alignment = ""; }
+		public MaxToolbarDropdown(int width) : this() { Width = width; }
 
 		protected override void Render(HtmlTextWriter writer)
 		{

@@ -70,6 +70,8 @@ namespace Valraria.Web.UI.WindowTabs
 		/// Adds the tabs of the dialog (the dialog element of the id) that the rights allow; a tab's url is
 		/// under tabsPath. Gives the first tab.
 		/// </summary>
+		public MaxWindowTab LoadFromXML(string dialogId, string xmlPath, string tabsPath) { return LoadFromXML(dialogId, xmlPath, tabsPath, null); }
+
 		public MaxWindowTab LoadFromXML(string dialogId, string xmlPath, string tabsPath, MaxWindowTabAccessRight[] rights)
 		{
 			XmlDocument doc = new XmlDocument();
