@@ -24,5 +24,13 @@ namespace Valraria.Data
 	                base.Text = value;
 	            }
 	        }
+
+	        /// <summary>The chosen items' texts, separated by commas (a table whose items were chosen one by one is not null).</summary>
+	        public override string ToFriendlyString(string cultureName)
+	        {
+	            string[] texts = new string[Items.Count];
+	            for (int i = 0; i < Items.Count; i++) texts[i] = Items[i].DisplayValue;
+	            return string.Join(", ", texts);
+	        }
 	    }
 }

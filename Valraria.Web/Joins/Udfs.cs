@@ -139,7 +139,7 @@ namespace Valraria.Web.UI
 				foreach (UdfDefinition d in list)
 				{
 					if (d.Field == null || (d.UserInt & 7) == 0) continue;
-					if ((d.UserInt & 4) > 0 || ((d.UserInt & 1) == 0 && d.Field.IsEmpty)) udfs.Delete(d.Field, key);
+					if ((d.UserInt & 4) > 0 || ((d.UserInt & 1) == 0 && d.Field.Text.Length == 0)) udfs.Delete(d.Field, key);
 					else udfs.Update(d.Field, key);
 					d.UserInt &= ~7;
 				}
