@@ -32,6 +32,7 @@ namespace Valraria.Web.UI
 		DISPLAY = View,
 		ADD = Edit,
 		ViewUpdate = Edit
+		ReadWrite
 	}
 
 	/// <summary>The entry a dialog was asked for is not there (deleted, or not readable by the user).</summary>
