@@ -51,7 +51,11 @@ namespace Valraria.Data
 			ReadObject<ColumnSetup>(columnSetupKey);
 			ColumnList list = new ColumnList();
 			foreach (ColumnRecord c in Store.ReadAll<ColumnRecord>())
-				if (c.Setup.Value == columnSetupKey && !(stripProblemColumns && c.Column.Text.IsEmpty)) list.Add(c.Column);
+				if (c.Setup.Value == columnSetupKey && !(stripProblemColumns && c.Column.Text.IsEmpty))
+				{
+					if (string.IsNullOrEmpty(c.Column.Key)) c.Column.ComposeKey();
+					list.Add(c.Column);
+				}
 			return list;
 		}
 

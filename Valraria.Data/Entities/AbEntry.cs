@@ -30,8 +30,8 @@ namespace Valraria.Data
 	    public MxDateTime CreationDate = new MxDateTime();
 	    public MxString Creator = new MxString();
 	    public MxString ModifiedBy = new MxString();
-	    public MxString Owner = new MxString();
-	    public MxString ReadAccess = new MxString();
+	    public MxString Owner = new MxString() { MustBeUserOrGroupKey = true };
+	    public MxString ReadAccess = new MxString() { MustBeUserOrGroupKey = true };
 	    public MxString PortalPin = new MxString();
 	    public MxString AccountManager = new MxString();
 	    public MxInteger LeadStatus = new MxInteger();

@@ -123,9 +123,30 @@ namespace System.Web.UI.MobileControls
 		}
 	}
 
-	/// <summary>Base of the list controls: items bound from a data source or added by code.</summary>
+	/// <summary>The items of a list written in its markup as &lt;Item Text="..." Value="..." Selected="..." /&gt;.</summary>
+	public class ListControlBuilder : ControlBuilder
+	{
+		public override Type GetChildControlType(string tagName, IDictionary attribs)
+		{
+			return string.Equals(tagName, "Item", StringComparison.OrdinalIgnoreCase) ? typeof(MobileListItem) : null;
+		}
+
+		public override bool AllowWhitespaceLiterals()
+		{
+			return false;
+		}
+	}
+
+	/// <summary>Base of the list controls: items bound from a data source, written in the markup or added by code.</summary>
+	[ControlBuilder(typeof(ListControlBuilder))]
 	public abstract class ListControlBase : MobileControl
 	{
+		protected override void AddParsedSubObject(object obj)
+		{
+			if (obj is MobileListItem)
+				items.Add((MobileListItem)obj);
+		}
+
 		private readonly MobileListItemCollection items = new MobileListItemCollection();
 
 		public MobileListItemCollection Items

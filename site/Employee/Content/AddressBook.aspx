@@ -33,7 +33,7 @@ function showStartupList() { openDlg('AddressBook/StartupList.aspx'); }
   <li><span id="MOVE_SELECTED_CONTACT" runat="server" onclick="openDlg('AddressBook/movecontact.aspx?key=' + currentKey()); return false;"></span></li>
 </ul>
 <ul id="ddmenulist2" runat="server">
-  <li><span id="VIEW_COLORINGRULES" runat="server" onclick="menuAction('VIEW_COLORINGRULES'); return false;"></span></li>
+  <li><span id="VIEW_COLORINGRULES" runat="server" onclick="openDlg('ColoringRules/ColoringRules.aspx?gridId=abGrid'); return false;"></span></li>
   <li><span id="VIEW_COLUMNSETUP" runat="server" onclick="openDlg('ColumnSetups.aspx?grid=AddressBook'); return false;"></span></li>
   <li><span id="VIEW_FAVLIST" runat="server" onclick="openDlg('FavoriteLists.aspx'); return false;"></span></li>
   <li><span id="ADDTO_FAVLIST" runat="server" onclick="menuAction('ADDTO_FAVLIST'); return false;"></span></li>

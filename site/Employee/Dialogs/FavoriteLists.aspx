@@ -23,10 +23,10 @@
 <asp:TextBox ID="txtDescription" runat="server" />
 <asp:Table ID="Table8" runat="server" />
 <asp:Table ID="Table7" runat="server" />
-<asp:Button ID="AddButton" runat="server" OnClick="AddButton_Click" />
+<asp:Button ID="AddButton" runat="server" OnClick="AddButton_Click" OnClientClick="window.open('FavoriteListsProperties.aspx?mode=ADD', '_blank', 'width=440,height=320'); return false;" />
 <asp:Button ID="SaveButton" runat="server" OnClick="SaveButton_Click" />
 <asp:Button ID="RetrieveButton" runat="server" OnClick="RetrieveButton_Click" />
-<asp:Button ID="PropertiesButton" runat="server" OnClick="PropertiesButton_Click" />
+<asp:Button ID="PropertiesButton" runat="server" OnClick="PropertiesButton_Click" OnClientClick="window.open('FavoriteListsProperties.aspx?mode=PROP&amp;key=' + encodeURIComponent(document.getElementById('hidCurrentFavListKey').value), '_blank', 'width=440,height=320'); return false;" />
 <asp:Button ID="DeleteButton" runat="server" OnClick="DeleteButton_Click" />
 <asp:Button ID="CloseButton" runat="server" OnClick="CloseButton_Click" />
 <asp:Table ID="Table2" runat="server" />

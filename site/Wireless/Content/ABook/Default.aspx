@@ -14,7 +14,9 @@
           <mobile:TextBox ID="searchFor" runat="server" />
           <mobile:Label ID="lblMatching" runat="server" Text='<%# interfaceStringMatching %>' />
           <mobile:SelectionList ID="findMatching" runat="server" SelectType="CheckBox" />
-          <mobile:SelectionList ID="showPhones" runat="server" SelectType="CheckBox" />
+          <mobile:SelectionList ID="showPhones" runat="server" SelectType="CheckBox">
+            <Item Text="Show phone numbers" Value="1" />
+          </mobile:SelectionList>
           <mobile:Label ID="lblFavoriteList" runat="server" Text='<%# interfaceStringFavoriteList %>' />
           <mobile:SelectionList ID="favoriteList" runat="server" />
           <mobile:Command ID="Command1" runat="server" Text='<%# interfaceStringSearch %>' />

@@ -1,0 +1,47 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="Valraria.Employee.Dialogs.AdvSearch.ValueSetDlg" %>
+<!DOCTYPE html>
+<html>
+<head><title>Values</title><script type="text/javascript">
+function window_close(r) { window.close(); }
+function validateInput(n) { return true; }
+</script></head>
+<body>
+<form id="Form1" runat="server">
+<div id="pageTitle" runat="server"></div>
+<input type="hidden" id="EntryPickerResult" runat="server" />
+<input type="hidden" id="hidPrevDateSel" runat="server" />
+<asp:Panel ID="panDateHeader" runat="server">
+  <asp:Label ID="lblFldNameTitle" runat="server" />
+  <asp:Label ID="FieldName" runat="server" />
+  <asp:RadioButton ID="rbRollingDate" runat="server" GroupName="panDateHeader" />
+  <asp:DropDownList ID="ddlRollingDate" runat="server" />
+  <asp:RadioButton ID="rbSpecifiedDate" runat="server" GroupName="panDateHeader" />
+</asp:Panel>
+<input type="hidden" id="hidDateValueFrom" runat="server" />
+<input type="hidden" id="hidDateValueTo" runat="server" />
+<asp:Panel ID="panSep" runat="server">
+  <asp:Label ID="lblEnterOrChangeValues" runat="server" />
+  <asp:Label ID="LabelFrom" runat="server" />
+  <asp:TextBox ID="TextValueFrom" runat="server" />
+  <Valraria.Web.UI.MaxDatePicker id="TextDateValueFrom" runat="server" />
+  <asp:Button ID="EntryPickerButton" runat="server" />
+  <asp:PlaceHolder ID="EntryPickerButtonPlaceHolder" runat="server" />
+  <asp:Label ID="LabelTo" runat="server" />
+  <asp:TextBox ID="TextValueTo" runat="server" />
+  <Valraria.Web.UI.MaxDatePicker id="TextDateValueTo" runat="server" />
+  <div id="divItems" runat="server"></div>
+</asp:Panel>
+<asp:Panel ID="Panel1" runat="server">
+  <asp:RadioButtonList ID="SearchConditions" runat="server" />
+</asp:Panel>
+<div id="divCond" runat="server"></div>
+<asp:Button ID="ActionAdd" runat="server" />
+<asp:Button ID="ActionChange" runat="server" />
+<asp:Button ID="ActionRemove" runat="server" />
+<asp:ListBox ID="ValuesList" runat="server" />
+<asp:CheckBox ID="ckSearchNoVal" runat="server" />
+<asp:Button ID="OkButton" runat="server" />
+<asp:Button ID="CancelButton" runat="server" />
+</form>
+</body>
+</html>

@@ -1,0 +1,41 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="Dialogs_ColoringRules_ColoringRulesSetupCriteria" %>
+<!DOCTYPE html>
+<html>
+<head><title>Coloring Rule Criteria</title><script type="text/javascript">
+function window_close(r) { window.close(); }
+function validateInput(n) { return true; }
+</script></head>
+<body>
+<form id="formColoringRuleSetupCriteria" runat="server">
+<input type="hidden" id="ColorPickerUrlHolder" runat="server" />
+<input type="hidden" id="TextColorField" runat="server" />
+<input type="hidden" id="BackColorField" runat="server" />
+<asp:Panel ID="TableFieldPanel" runat="server">
+  <asp:Label ID="DetailsLabel" runat="server" />
+  <asp:Label ID="NameLabel" runat="server" />
+  <asp:TextBox ID="NameTextBox" runat="server" />
+  <asp:CheckBox ID="ckRollingDateRange" runat="server" />
+  <asp:Label ID="ValueLabel" runat="server" />
+  <asp:DropDownList ID="TableValueList" runat="server" />
+</asp:Panel>
+<asp:Panel ID="DateFieldPanel" runat="server">
+  <MaxDatePicker id="DateValueTextBox" runat="server" />
+  <div id="divDateValueTextBoxWrapper" runat="server"></div>
+  <asp:DropDownList ID="ddlRollingDate" runat="server" />
+</asp:Panel>
+<asp:Panel ID="RegularFieldPanel" runat="server">
+  <asp:TextBox ID="RegularValueTextBox" runat="server" />
+</asp:Panel>
+<asp:Panel ID="BooleanFieldPanel" runat="server">
+  <asp:DropDownList ID="BooleanFieldDropdown" runat="server" />
+</asp:Panel>
+<asp:Label ID="ColorSettingsLabel" runat="server" />
+<asp:Label ID="TextColorLabel" runat="server" />
+<asp:Button ID="TextColorPickerButton" runat="server" />
+<asp:Label ID="BackColorLabel" runat="server" />
+<asp:Button ID="BackColorPickerButton" runat="server" />
+<asp:Button ID="OkButton" runat="server" />
+<asp:Button ID="CancelButton" runat="server" />
+</form>
+</body>
+</html>

@@ -1,0 +1,33 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="Valraria.Employee.Dialogs.FavoriteListsProperties" %>
+<!DOCTYPE html>
+<html>
+<head><title>Favorite List Properties</title><script type="text/javascript">
+function window_close(r) { window.close(); }
+function validateInput(n) { return true; }
+</script></head>
+<body>
+<form id="form1" runat="server">
+<input type="hidden" id="hidSelectedValues" runat="server" />
+<input type="hidden" id="hidDispWarningMsg" runat="server" />
+<HtmlHead id="head" runat="server" />
+<asp:Label ID="Label1" runat="server" />
+<asp:Label ID="Label2" runat="server" />
+<asp:TextBox ID="txtName" runat="server" />
+<asp:Label ID="Label3" runat="server" />
+<asp:TextBox ID="txtDescription" runat="server" TextMode="MultiLine" />
+<asp:Label ID="Label5" runat="server" />
+<asp:Label ID="labelFullAccess" runat="server" />
+<asp:DropDownList ID="fieldFullAccess" runat="server" />
+<asp:Label ID="Label16" runat="server" />
+<asp:Label ID="labelReadAccess" runat="server" />
+<asp:DropDownList ID="fieldReadAccess" runat="server" />
+<asp:Label ID="lblColSetupSectName" runat="server" />
+<asp:Label ID="lblColSetupTitle" runat="server" />
+<asp:DropDownList ID="ddlColSetups" runat="server" />
+<Karamasoft.WebControls.UltimateSpell.UltimateSpell id="UltimateSpell" runat="server" />
+<div id="btnSpellDiv" runat="server"></div>
+<asp:Button ID="OkButton" runat="server" />
+<asp:Button ID="CancelButton" runat="server" />
+</form>
+</body>
+</html>

@@ -1,0 +1,109 @@
+using System;
+using System.Collections;
+using System.Web;
+using Valraria.Data;
+using Xunit;
+
+namespace Valraria.Tests
+{
+	[Collection("data folder")]
+	public class AbDialogsTests : IDisposable
+	{
+		private readonly DataFolder folder = new DataFolder();
+		private readonly AddressBookMaster master;
+		private readonly string login;
+
+		public AbDialogsTests()
+		{
+			AddressBookMaster.InitializeAddressBook("sales.db", "Sales", "sales.db", null, AddressBookMaster.MasterUserId, "SECRET", false);
+			foreach (AddressBook ab in new GlobalAccess().ReadAddressBookList()) master = new AddressBookMaster(ab.Key);
+			login = master.Login("MASTER", "SECRET");
+		}
+
+		public void Dispose()
+		{
+			HttpContext.Current = null;
+			folder.Dispose();
+		}
+
+		private Company NewCompany(string name)
+		{
+			Company c = new Company();
+			c.CompanyName.Value = name;
+			master.CreateAbEntryAccess(login).Insert(c);
+			return c;
+		}
+
+		[Fact]
+		public void GlobalEditReadsTheChosenEntriesAndStoresTheirNewAccess()
+		{
+			Company a = NewCompany("Acme"), b = NewCompany("Bolt");
+			NewCompany("Crane");
+			// the filter that the global edit builds from the chosen keys
+			AbEntryList list = master.CreateAbEntryAccess(login).ReadList(string.Format("OR(AND(KEY(\"{0}\")),AND(KEY(\"{1}\")))", a.Key, b.Key));
+			Assert.Equal(2, list.Count);
+			EntityRightsAccess rights = master.CreateEntityRightsAccess(login);
+			EntityRights r = rights.Read(a.Key);
+			string me = User.GetUserKeyFromId("MASTER");
+			r.Reset(me, me);
+			rights.Update(r);
+			Assert.Equal(me, rights.Read(a.Key).GetFullAccessMemberListStr());
+		}
+
+		[Fact]
+		public void ColoringRuleMadeForTheAddressBookIsListedWithItsRows()
+		{
+			ColoringRuleAccess access = master.CreateColoringRuleAccess(login);
+			ColoringRule rule = new ColoringRule(new AbEntry().Key);
+			rule.Name.Value = "Paris in red";
+			access.Insert(rule);
+			ColoringRuleDataList rows = new ColoringRuleDataList();
+			rows.Add(new ColoringRuleData(rule, 0xFF0000, 0xFFFFFF, 0, "(LIKE =City =Paris)"));
+			access.SaveColoringRuleDataList(rule, rows);
+			ColoringRuleList all = access.ReadList(Valraria.Employee.Search.KEY(new AbEntry().Key));
+			Assert.Equal(1, all.Count);
+			Assert.Equal("Paris in red", all[0].Name.Value);
+			ColoringRule read = access.ReadList(Valraria.Employee.Search.KEY(rule.Key), 1)[0];
+			Assert.Equal(0xFF0000, access.ReadColoringRuleDataList(read)[0].TextColor.Value);
+		}
+
+		[Fact]
+		public void ColumnSetupPropertiesKeepTheColumnsInTheOrderOfTheirIds()
+		{
+			ColumnList columns = new ColumnList();
+			foreach (int id in new[] { 2, 0, 1 })
+			{
+				Column c = new Column();
+				c.ColumnId.Value = id;
+				c.Header.Value = "C" + id;
+				columns.Add(ColumnList.KeyOf(c), c);
+			}
+			Assert.True(columns.ContainsKey("00000001"));
+			columns.Remove("00000001");
+			Assert.Equal("C0", columns.GetByIndex(0).Header.Value);
+			Assert.Equal("C2", columns.GetByIndex(1).Header.Value);
+			Assert.Equal(2, columns.Count);
+		}
+
+		[Fact]
+		public void SavedSearchKeepsItsDescription()
+		{
+			SearchCatalogAccess access = master.CreateSearchCatalogAccess(login);
+			SearchCatalog catalog = new SearchCatalog(new AbEntry().Key);
+			catalog.Name.Value = "Paris";
+			access.Insert(catalog);
+			access.SetDescription(catalog, "entries in Paris");
+			Assert.Equal("entries in Paris", access.GetDescription(catalog));
+		}
+
+		[Fact]
+		public void LogChangeIsAChangeOnlyWhenTheValueDiffers()
+		{
+			Assert.False(new LogChange("MASTER", "City", "Paris", "Paris", 0).IsChanged());
+			LogChange change = new LogChange("MASTER", "City", "Paris", "Paris", 0);
+			change.Update("Lyon");
+			Assert.True(change.IsChanged());
+			Assert.Equal("MASTER changed City from 'Paris' to 'Lyon'", change.ToString());
+		}
+	}
+}
