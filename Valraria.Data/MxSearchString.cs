@@ -100,8 +100,9 @@ namespace Valraria.Data
 		private static bool Matches(Node n, string key, IDictionary<string, string> values, Func<string, string, bool> inList)
 		{
 			string v = null;
-			if (n.Args.Count > 0 && n.Op != "KEY" && n.Op != "LIST" && n.Op != "FLIST")
-				values.TryGetValue(n.Args[0], out v);
+			// an entry's address fields are searched by their own names (City, ZipCode, ...): they are its current address's
+			if (n.Args.Count > 0 && n.Op != "KEY" && n.Op != "LIST" && n.Op != "FLIST" && !values.TryGetValue(n.Args[0], out v))
+				values.TryGetValue("CurrentAddress." + n.Args[0], out v);
 			switch (n.Op)
 			{
 				case "AND": foreach (Node c in n.Children) if (!Matches(c, key, values, inList)) return false; return true;

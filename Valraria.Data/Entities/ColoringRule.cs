@@ -7,8 +7,8 @@ namespace Valraria.Data
 	    public MxString Name = new MxString();
 	    public MxString Creator = new MxString();
 	    public MxInteger ObjectType = new MxInteger();
-	    public MxString Owner = new MxString();
-	    public MxString ReadAccess = new MxString();
+	    public MxString Owner = new MxString() { MustBeUserOrGroupKey = true };
+	    public MxString ReadAccess = new MxString() { MustBeUserOrGroupKey = true };
 	    public MxBoolean IsPrivate = new MxBoolean();
 	    public MxDateTime CreationDate = new MxDateTime();
 	    public MxString ModifiedBy = new MxString();

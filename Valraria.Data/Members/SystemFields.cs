@@ -32,6 +32,7 @@ namespace Valraria.Data
 			new Field(59900, typeof(UdfSetupTable), "Max Exchange Distribution", "E", false),
 			new Field(60030, typeof(UdfSetupTable), "Category", "E", false),
 			new Field(60031, typeof(UdfSetupTable), "Do Not Solicit By", "E", false, "Phone", "Fax", "E-mail", "Mail"),
+			new Field(60035, typeof(UdfSetupAlphanumeric), "External Site Login ID", "E", false),
 			new Field(60025, typeof(UdfSetupTable), "Categories", "COA", false),
 			new Field(60028, typeof(UdfSetupTable), "Products", "COA", false),
 			new Field(60045, typeof(UdfSetupTable), "Confidence Rating", "O", true, "Low", "Medium", "High"),

@@ -58,13 +58,19 @@ namespace Valraria.Tests
 			rule.Name.Value = "Paris in red";
 			access.Insert(rule);
 			ColoringRuleDataList rows = new ColoringRuleDataList();
-			rows.Add(new ColoringRuleData(rule, 0xFF0000, 0xFFFFFF, 0, "(LIKE =City =Paris)"));
+			rows.Add(new ColoringRuleData(rule, 0xFF0000, 0xFFFFFF, 0, "AND(LIKE(City, \"Par%\"))"));
 			access.SaveColoringRuleDataList(rule, rows);
 			ColoringRuleList all = access.ReadList(Valraria.Employee.Search.KEY(new AbEntry().Key));
 			Assert.Equal(1, all.Count);
 			Assert.Equal("Paris in red", all[0].Name.Value);
 			ColoringRule read = access.ReadList(Valraria.Employee.Search.KEY(rule.Key), 1)[0];
 			Assert.Equal(0xFF0000, access.ReadColoringRuleDataList(read)[0].TextColor.Value);
+			// the rows that the rule paints: the entries of its search, an address field named as the advanced search names it
+			Company paris = NewCompany("Acme");
+			paris.CurrentAddress.City.Value = "Paris";
+			master.CreateAbEntryAccess(login).Update(paris);
+			NewCompany("Bolt");
+			Assert.Equal(new ArrayList { paris.Key }, master.CreateAbEntryAccess(login).ReadKeyList("AND(LIKE(City, \"Par%\"))", 0));
 		}
 
 		[Fact]

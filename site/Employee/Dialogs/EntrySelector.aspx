@@ -16,7 +16,7 @@ function validateInput(n) { return true; }
 <input type="button" id="OkButton" runat="server" />
 <input type="button" id="CancelButton" runat="server" />
 <asp:Label ID="labelForGrid" runat="server" />
-<DataGrid id="contactGrid" runat="server" />
+<asp:DataGrid ID="contactGrid" runat="server" />
 </form>
 </body>
 </html>

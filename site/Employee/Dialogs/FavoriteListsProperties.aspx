@@ -1,7 +1,8 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="Valraria.Employee.Dialogs.FavoriteListsProperties" %>
+<%@ Register TagPrefix="ks" Namespace="Karamasoft.WebControls.UltimateSpell" Assembly="Karamasoft.WebControls" %>
 <!DOCTYPE html>
 <html>
-<head><title>Favorite List Properties</title><script type="text/javascript">
+<head id="head" runat="server"><title>Favorite List Properties</title><script type="text/javascript">
 function window_close(r) { window.close(); }
 function validateInput(n) { return true; }
 </script></head>
@@ -9,7 +10,6 @@ function validateInput(n) { return true; }
 <form id="form1" runat="server">
 <input type="hidden" id="hidSelectedValues" runat="server" />
 <input type="hidden" id="hidDispWarningMsg" runat="server" />
-<HtmlHead id="head" runat="server" />
 <asp:Label ID="Label1" runat="server" />
 <asp:Label ID="Label2" runat="server" />
 <asp:TextBox ID="txtName" runat="server" />
@@ -24,7 +24,7 @@ function validateInput(n) { return true; }
 <asp:Label ID="lblColSetupSectName" runat="server" />
 <asp:Label ID="lblColSetupTitle" runat="server" />
 <asp:DropDownList ID="ddlColSetups" runat="server" />
-<Karamasoft.WebControls.UltimateSpell.UltimateSpell id="UltimateSpell" runat="server" />
+<ks:UltimateSpell ID="UltimateSpell" runat="server" />
 <div id="btnSpellDiv" runat="server"></div>
 <asp:Button ID="OkButton" runat="server" />
 <asp:Button ID="CancelButton" runat="server" />

@@ -1,4 +1,5 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="Valraria.External.Dialogs.ColumnSetupProperties" %>
+<%@ Register TagPrefix="vw" Namespace="Valraria.Web.UI" Assembly="Valraria.Web" %>
 <!DOCTYPE html>
 <html>
 <head><title>Column Setup Properties</title><script type="text/javascript">
@@ -43,7 +44,7 @@ function validateInput(n) { return true; }
   <asp:Table ID="Table7" runat="server" />
 </asp:Panel>
 <asp:Panel ID="panelPreview" runat="server">
-  <Valraria.Web.UI.MaxGridBase id="previewGrid" runat="server" />
+  <vw:MaxGridBase ID="previewGrid" runat="server" />
   <div id="gridframe" runat="server"></div>
 </asp:Panel>
 <asp:Panel ID="panelMain" runat="server">

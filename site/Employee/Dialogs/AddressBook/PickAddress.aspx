@@ -10,7 +10,7 @@ function validateInput(n) { return true; }
 <div id="pageTitle" runat="server"></div>
 <asp:Panel ID="panelExpiredSession" runat="server">
 </asp:Panel>
-<TableCell id="tcAddress" runat="server" />
+<asp:Table ID="tblAddress" runat="server"><asp:TableRow runat="server"><asp:TableCell ID="tcAddress" runat="server" /></asp:TableRow></asp:Table>
 <asp:Label ID="lblDescription" runat="server" />
 <asp:DropDownList ID="ddlDescription" runat="server" />
 <asp:Label ID="lblDepartment" runat="server" />

@@ -9,7 +9,7 @@ function validateInput(n) { return true; }
 <form id="FieldsList" runat="server">
 <div id="pageTitle" runat="server"></div>
 <input type="hidden" id="SelectedIdList" runat="server" />
-<TreeView id="TreeViewControl" runat="server" />
+<asp:TreeView ID="TreeViewControl" runat="server" />
 <asp:PlaceHolder ID="placeholder" runat="server" />
 <asp:CheckBox ID="ShowHiddenCheckBox" runat="server" />
 </form>

@@ -6,7 +6,7 @@ function window_close(r) { window.close(); }
 function validateInput(n) { return true; }
 </script></head>
 <body>
-<form id="form1" runat="server">
+<form id="Form1" runat="server">
 <asp:Table ID="CodeList" runat="server" />
 <asp:CheckBox ID="ShowHiddenCheckBox" runat="server" />
 </form>

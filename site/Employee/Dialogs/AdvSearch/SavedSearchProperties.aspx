@@ -1,14 +1,14 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="Valraria.Employee.Dialogs.AdvSearch.SavedSearchProperties" %>
+<%@ Register TagPrefix="ks" Namespace="Karamasoft.WebControls.UltimateSpell" Assembly="Karamasoft.WebControls" %>
 <!DOCTYPE html>
 <html>
-<head runat="server"><title id="pageTitle" runat="server">Saved Search Properties</title><script type="text/javascript">
+<head id="head" runat="server"><title id="pageTitle" runat="server">Saved Search Properties</title><script type="text/javascript">
 function window_close(r) { window.close(); }
 function validateInput(n) { return true; }
 </script></head>
 <body>
 <form id="Form1" runat="server">
 <input type="hidden" id="hidDispWarningMsg" runat="server" />
-<HtmlHead id="head" runat="server" />
 <asp:Label ID="DetailsGroupLabel" runat="server" />
 <asp:Label ID="NameLabel" runat="server" />
 <asp:TextBox ID="NameTextbox" runat="server" />
@@ -21,7 +21,7 @@ function validateInput(n) { return true; }
 <asp:Label ID="lblColSetupSectName" runat="server" />
 <asp:Label ID="lblColSetupTitle" runat="server" />
 <asp:DropDownList ID="ddlColSetups" runat="server" />
-<Karamasoft.WebControls.UltimateSpell.UltimateSpell id="UltimateSpell" runat="server" />
+<ks:UltimateSpell ID="UltimateSpell" runat="server" />
 <div id="btnSpellDiv" runat="server"></div>
 <asp:Button ID="OkButton" runat="server" />
 <asp:Button ID="CancelButton" runat="server" />

@@ -1,4 +1,5 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="Valraria.Employee.Dialogs.AdvSearch.ValueSetDlg" %>
+<%@ Register TagPrefix="vw" Namespace="Valraria.Web.UI" Assembly="Valraria.Web" %>
 <!DOCTYPE html>
 <html>
 <head><title>Values</title><script type="text/javascript">
@@ -23,12 +24,12 @@ function validateInput(n) { return true; }
   <asp:Label ID="lblEnterOrChangeValues" runat="server" />
   <asp:Label ID="LabelFrom" runat="server" />
   <asp:TextBox ID="TextValueFrom" runat="server" />
-  <Valraria.Web.UI.MaxDatePicker id="TextDateValueFrom" runat="server" />
+  <vw:MaxDatePicker ID="TextDateValueFrom" runat="server" />
   <asp:Button ID="EntryPickerButton" runat="server" />
   <asp:PlaceHolder ID="EntryPickerButtonPlaceHolder" runat="server" />
   <asp:Label ID="LabelTo" runat="server" />
   <asp:TextBox ID="TextValueTo" runat="server" />
-  <Valraria.Web.UI.MaxDatePicker id="TextDateValueTo" runat="server" />
+  <vw:MaxDatePicker ID="TextDateValueTo" runat="server" />
   <div id="divItems" runat="server"></div>
 </asp:Panel>
 <asp:Panel ID="Panel1" runat="server">

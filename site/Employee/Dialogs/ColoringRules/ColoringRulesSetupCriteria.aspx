@@ -1,4 +1,5 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="Dialogs_ColoringRules_ColoringRulesSetupCriteria" %>
+<%@ Register TagPrefix="vw" Namespace="Valraria.Web.UI" Assembly="Valraria.Web" %>
 <!DOCTYPE html>
 <html>
 <head><title>Coloring Rule Criteria</title><script type="text/javascript">
@@ -19,7 +20,7 @@ function validateInput(n) { return true; }
   <asp:DropDownList ID="TableValueList" runat="server" />
 </asp:Panel>
 <asp:Panel ID="DateFieldPanel" runat="server">
-  <MaxDatePicker id="DateValueTextBox" runat="server" />
+  <vw:MaxDatePicker ID="DateValueTextBox" runat="server" />
   <div id="divDateValueTextBoxWrapper" runat="server"></div>
   <asp:DropDownList ID="ddlRollingDate" runat="server" />
 </asp:Panel>

@@ -10,7 +10,7 @@ function validateInput(n) { return true; }
 <asp:Panel ID="panelExpiredSession" runat="server">
 </asp:Panel>
 <asp:Panel ID="pnlAdd" runat="server">
-  <asp:RadioButtonList ID="rbListAdd" runat="server" />
+  <asp:RadioButtonList ID="rbListAdd" runat="server"><asp:ListItem Value="Individual" /><asp:ListItem Value="Company" /><asp:ListItem Value="CompanyAndContact" /></asp:RadioButtonList>
 </asp:Panel>
 <asp:Button ID="btnOk" runat="server" />
 <asp:Button ID="btnCancel" runat="server" />
