@@ -17,10 +17,14 @@ namespace Valraria.Data
 		public ColumnSetupList ReadOpportunityColumnSetupList() { return ReadList(MxSearchString.MakeEQ("ColumnSetupType", "Opportunity")); }
 		public ColumnSetupList ReadTaskColumnSetupList() { EnsureDefaultTaskSetup(); return ReadList(MxSearchString.MakeEQ("ColumnSetupType", "Task")); }
 
+		private static readonly string[] SetupTypes = { "AbEntry", "Opportunity", "CSCase", "Campaign", "Task" };
+
 		public void Insert(ColumnSetup setup)
 		{
 			if (setup.Name.IsEmpty) throw new MxValidationException("The column setup has no name.");
 			if (setup.Owner.IsEmpty) setup.Owner.Value = UserKey;
+			// the setup dialogs give the kind of records as the object type (0 entries, 1 opportunities, 2 cases, 3 campaigns, 4 tasks)
+			if (setup.ColumnSetupType.IsEmpty && setup.ObjectType.Value >= 0 && setup.ObjectType.Value < SetupTypes.Length) setup.ColumnSetupType.Value = SetupTypes[setup.ObjectType.Value];
 			setup.ColumnSetupId.Value = NextNumber<ColumnSetup>();
 			setup.Key = ColumnSetup.ConvertToKey(setup.ColumnSetupId.Value);
 			setup.LastModifyDate.Text = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);

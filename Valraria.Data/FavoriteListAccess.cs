@@ -22,6 +22,9 @@ namespace Valraria.Data
 
 		public FavoriteListList ReadList(string search, int max)
 		{
+			// a new object's key (the pages' new AbEntry().Key, ...) asks for the lists of its kind: they keep no kind of their own, so all of them
+			MxSearchString.Node n = MxSearchString.Parse(search);
+			if (n != null && n.Op == "KEY" && !new MxKey(n.Args.Count > 0 ? n.Args[0] : "").IsForObject("FavoriteList")) search = null;
 			string member = MemberKey(MxSearchString.Parse(search));
 			FavoriteListList list = new FavoriteListList();
 			foreach (FavoriteList f in Store.ReadAll<FavoriteList>())
