@@ -1,6 +1,8 @@
 using System;
 using System.Drawing;
 using System.Drawing.Imaging;
+using System.Web.UI;
+using System.Web.UI.WebControls;
 
 namespace Valraria.Employee.SharedSources { }
 namespace Valraria.Employee.Dialogs.CalendarDialog { }
@@ -143,4 +145,12 @@ namespace Valraria.Wireless.Content.Calendar
 	{
 		protected System.Web.UI.MobileControls.Panel detailsApptPanel;
 	}
+}
+
+namespace Valraria.Employee.DataSource { }
+namespace DBSys.DATATABLE_DTO { }
+namespace Valraria.Utils { }
+
+namespace Valraria.Web.UI
+{
 }

@@ -24,7 +24,14 @@ namespace Valraria.Web.UI
 		Edit,
 		New,
 		Preview,
-		GlobalEdit
+		GlobalEdit,
+		Add,
+		Undefined,
+		// the names of the campaign dialogs: Display views the entry, ADD (the dialog's edit request) and ViewUpdate edit it
+		Display = View,
+		DISPLAY = View,
+		ADD = Edit,
+		ViewUpdate = Edit
 	}
 
 	/// <summary>The entry a dialog was asked for is not there (deleted, or not readable by the user).</summary>
@@ -48,9 +55,16 @@ namespace Valraria.Web.UI
 		/// <summary>Shows the selected tab's page afresh.</summary>
 		public void RefreshContent()
 		{
+			// a tab page shown again after a tab click or another entry sets itself up afresh
+			if (Controls.Count > 0) ((MaxTabbedDialog)Page).IsWindowSwitch = true;
 			Controls.Clear();
 			MaxWindowTab tab = ((MaxTabbedDialog)Page).CurrentTab;
 			if (tab == null || !File.Exists(Page.Server.MapPath(tab.Url))) return;
+			if (tab.Url.EndsWith(".aspx", StringComparison.OrdinalIgnoreCase))
+			{
+				Controls.Add(new MaxTabFrame(tab.Url));
+				return;
+			}
 			Control page = Page.LoadControl(tab.Url);
 			page.ID = "tab_" + tab.ID;
 			Controls.Add(page);
@@ -60,6 +74,12 @@ namespace Valraria.Web.UI
 		{
 			base.OnLoad(e);
 			if (Controls.Count == 0) RefreshContent();
+		}
+
+		/// <summary>Carries out a footer action on the tab page shown; false when it refuses it.</summary>
+		public bool DoAction(MaxActionEnum action)
+		{
+			return TabControl == null || TabControl.DoAction(action);
 		}
 	}
 
@@ -76,7 +96,7 @@ namespace Valraria.Web.UI
 		protected MaxWindowTabs WindowTabs;
 		protected MaxTabbedDialogContent Content;
 		protected MaxActionsFooter ActionsFooter;
-		protected UltimateSpellButton spell;
+		public UltimateSpellButton spell;
 		protected string pageID = "";
 
 		/// <summary>Whether the last action changed the stored entry.</summary>
@@ -93,6 +113,13 @@ namespace Valraria.Web.UI
 		{
 			get { object o = Session["__desiredSubTabIndex"]; return o == null ? 0 : (int)o; }
 			set { Session["__desiredSubTabIndex"] = value; }
+		}
+
+		/// <summary>The key of the dialog's record.</summary>
+		public string CurrentEntryKey
+		{
+			get { return ViewState["__entryKey"] as string; }
+			set { ViewState["__entryKey"] = value; }
 		}
 
 		public MaxWindowTab CurrentTab { get { return WindowTabs.SelectedTab; } }
