@@ -8,7 +8,7 @@ namespace Valraria.Data
 	public partial class MxObject
 	{
 		public string Key;
-		public MxObject() { }
+		public MxObject() { NameFields(); }
 	}
 
 	[Serializable]

@@ -155,11 +155,15 @@ namespace Valraria.Data
 		/// <summary>Writes the document's file into the folder; its path. A library note is written as an HTML file.</summary>
 		public string Download(string key, string folder)
 		{
-			string body = "", type = "", name = "";
-			GetText(key, ref body, ref type, ref name);
 			string fileName;
 			byte[] data = Content(key, out fileName);
-			if (data == null) { data = Encoding.UTF8.GetBytes(body); fileName = key + ".htm"; }
+			if (data == null)
+			{
+				string body = "", type = "", name = "";
+				GetText(key, ref body, ref type, ref name);
+				data = Encoding.UTF8.GetBytes(body);
+				fileName = key + ".htm";
+			}
 			Directory.CreateDirectory(folder);
 			string path = Path.Combine(folder, string.IsNullOrEmpty(fileName) ? key : fileName);
 			File.WriteAllBytes(path, data);

@@ -118,7 +118,7 @@ namespace Valraria.Data
 			if (string.IsNullOrEmpty(document.ParentKey) || Store.TypeOfKey(document.ParentKey) == null)
 				throw new MxRecordNotFoundException("The record of the document was not found.");
 			if (document.DateTime.IsNull) document.DateTime.Value = System.DateTime.Now.ToString(MxDateTime.MxDateTimePattern);
-			if (document.Creator.IsEmpty) document.Creator.Value = User.GetUserIdFromKey(UserKey);
+			if (document.Creator.IsEmpty) document.Creator.Value = UserKey;
 			if (content != null) document.DocumentBytes.Value = content.Length;
 			InsertObject(document);
 			Store.Execute("CREATE TABLE IF NOT EXISTS DocumentFiles (Key TEXT PRIMARY KEY, FileName TEXT NOT NULL, Content BLOB)");

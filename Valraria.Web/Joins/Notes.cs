@@ -51,7 +51,11 @@ namespace Valraria.Web.UI
 				int action;
 				if (Parent != null && Page.IsPostBack && int.TryParse(Page.Request.Form["__TABACTION"], out action)
 					&& System.Enum.IsDefined(typeof(Valraria.Web.UI.ActionsFooter.MaxActionEnum), action))
+				{
+					// as the dialog's own Edit, the tab page's Edit finds the dialog editing
+					if (action == (int)Valraria.Web.UI.ActionsFooter.MaxActionEnum.Edit && TabDialog != null) TabDialog.Mode = MaxTabbedDialogMode.Edit;
 					DoAction((Valraria.Web.UI.ActionsFooter.MaxActionEnum)action);
+				}
 			};
 		}
 
@@ -193,7 +197,7 @@ namespace Valraria.Employee.Dialogs.AdvSearch
 			}
 			if (ticked == 0) return "";
 			if (ticked == types.Items.Count) return clause;
-			return "AND(" + clause + ", " + (ticked == 1 ? or : "OR(" + or + ")") + ")";
+			return "AND(" + (ticked == 1 ? or : "OR(" + or + ")") + ", " + clause + ")";
 		}
 	}
 
@@ -202,9 +206,12 @@ namespace Valraria.Employee.Dialogs.AdvSearch
 		/// <summary>The search for records with notes that meet the criteria typed.</summary>
 		private string ConstructSearchString()
 		{
+			// all types ticked: any type (a note may have none)
 			string types = "";
+			int ticked = 0;
 			foreach (ListItem item in cklistNoteTypes.Items)
-				if (item.Selected) types += (types.Length > 0 ? "," : "") + item.Value;
+				if (item.Selected) { ticked++; types += (types.Length > 0 ? "," : "") + item.Value; }
+			if (ticked == cklistNoteTypes.Items.Count) types = "";
 			string clause = GenerateNoteClause(txtText.Text.Trim(), txtFromDate.Text, txtUntilDate.Text,
 				chkManualNote.Checked ? cmbCategory.SelectedValue : "", types, cmbCreator.SelectedValue, cmbOwner.SelectedValue,
 				chkSearchAllDates.Checked, chkFullText.Checked);

@@ -85,7 +85,9 @@ namespace Valraria.Web.UI.MaxGrid
 				dataProvider.ChangeToolbarValue(element.Id, value);
 			}
 			string command = request.Form[UniqueID + "$cmd"];
-			if (!string.IsNullOrEmpty(command)) dataProvider.OnClientCommand(command, CurrentKey, new ArrayList());
+			// the toolbar's delete button deletes the ticked rows (else the current one), as the data server's delete does
+			if (command == "DeleteBtn") dataProvider.OnDeleteRecords(dataProvider.Selection.Count > 0 || string.IsNullOrEmpty(CurrentKey) ? dataProvider.Selection : new ArrayList(new string[] { CurrentKey }));
+			else if (!string.IsNullOrEmpty(command)) dataProvider.OnClientCommand(command, CurrentKey, new ArrayList());
 		}
 
 		protected override void RenderContents(HtmlTextWriter writer)

@@ -21,7 +21,13 @@ namespace Valraria.Web.UI
 		InsertNew,
 		InsertCopy,
 		InsertCopyFieldsOnly,
-		InsertCopyFullPartial
+		InsertCopyFullPartial,
+		// the names of the customer portal's older dialog
+		CompanyMode = AddCompany,
+		IndividualMode = AddIndividual,
+		ContactMode = AddContact,
+		DefaultMode = AddDefaultEntry,
+		NotNewMode = NotNew
 	}
 
 	/// <summary>

@@ -25,7 +25,16 @@ namespace Valraria.Web.UI
 		New,
 		Preview,
 		Add,
-		Undefined
+		Undefined,
+		// the names of the customer portal's older dialogs: its entries' modes and its documents' own ones
+		view = View,
+		edit = Edit,
+		add = Add,
+		ReadOnlyMode = View,
+		NewEntryMode = New,
+		MyDocuments,
+		MyDocumentEdit,
+		MyAttachments
 	}
 
 	/// <summary>The entry a dialog was asked for is not there (deleted, or not readable by the user).</summary>
@@ -151,9 +160,11 @@ namespace Valraria.Web.UI
 		}
 
 		/// <summary>A tab was clicked: its page is shown.</summary>
+		/// <summary>Shows the tab page of the tab clicked, set up for the dialog's entry and mode.</summary>
 		protected virtual void OnWindowTabClick()
 		{
 			Content.RefreshContent();
+			if (Content.TabControl != null) Content.TabControl.RefreshContent();
 		}
 
 		/// <summary>Disables the toolbar's buttons (while a new entry is made, before it is stored).</summary>

@@ -10,11 +10,10 @@ using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using Valraria.Data;
 using Valraria.Shared;
-using InterfaceStrings = Valraria.Administrator.InterfaceStrings;
-using SessionVars = Valraria.External.StaticClasses.SessionVars;
-using UserAccess = Valraria.External.StaticClasses.UserAccess;
-using MaxData = Valraria.External.StaticClasses.MaxData;
-using Images = Valraria.External.StaticClasses.Images;
+using SessionVars = Valraria.External.SessionVars;
+using UserAccess = Valraria.External.UserAccess;
+using MaxData = Valraria.External.MaxData;
+using Images = Valraria.External.Images;
 
 #endregion
 

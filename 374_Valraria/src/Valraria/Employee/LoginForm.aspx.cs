@@ -734,7 +734,8 @@ namespace Valraria.Employee
 
 		private bool LoginPortal()
 		{
-			LoadValue("PortalRootName", Request.Url.AbsolutePath.ToLower().Replace("/default.aspx", ""));
+			// the portal's own path as the server names it (a lower-cased one names no folder where paths keep their case)
+			LoadValue("PortalRootName", Request.ApplicationPath);
 			LoadValue("_CookiesName", LoginForm.CookiesName);
 			string strAddressBookKey = "";
 			bool bUseWindowsAuthentication = false;

@@ -15,6 +15,7 @@ using Valraria.Data;
 using Valraria.Data.Views;
 using Valraria.External;
 using Valraria.Administrator;
+using ASP;
 using MaxActionsFooter = Valraria.Web.UI.ActionsFooter;
 
 namespace Valraria.External.Dialogs.TabbedDialogs

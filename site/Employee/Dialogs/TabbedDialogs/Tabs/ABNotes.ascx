@@ -11,7 +11,6 @@ function noteGridCommand(e) {
   var b = e.target.closest ? e.target.closest('button') : null;
   if (!b || !/\$cmd$/.test(b.name)) return;
   if (b.value == 'AddBtn') { e.preventDefault(); tabAction(ACTION.Add); }
-  else if (b.value == 'DeleteBtn') { e.preventDefault(); tabAction(ACTION.Delete); }
 }
 document.addEventListener('click', noteGridCommand, true);
 </script>

@@ -2,12 +2,11 @@
 <%@ Register TagPrefix="vw" Namespace="Valraria.Web.UI" Assembly="Valraria.Web" %>
 <%@ Register TagPrefix="mg" Namespace="Valraria.Web.UI.MaxGrid" Assembly="Valraria.Web" %>
 <script type="text/javascript">
-function deleteCurrentRows() { tabAction(ACTION.Delete); }
+function deleteCurrentRows() { var b = document.querySelector('button[value="DeleteBtn"]'); if (b) b.click(); }
 function docGridCommand(e) {
   var b = e.target.closest ? e.target.closest('button') : null;
   if (!b || !/\$cmd$/.test(b.name)) return;
   if (b.value == 'AddBtn') { e.preventDefault(); tabAction(ACTION.Add); }
-  else if (b.value == 'DeleteBtn') { e.preventDefault(); tabAction(ACTION.Delete); }
   else if (b.value == 'DownloadBtn') { e.preventDefault(); tabAction(ACTION.Download); }
 }
 document.addEventListener('click', docGridCommand, true);
@@ -20,7 +19,6 @@ document.addEventListener('click', docGridCommand, true);
   <input type="button" value="Add" onclick="tabAction(ACTION.Add)" />
   <input type="button" value="Edit" onclick="tabAction(ACTION.Edit)" />
   <input type="button" value="Download" onclick="tabAction(ACTION.Download)" />
-  <input type="button" value="Delete" onclick="tabAction(ACTION.Delete)" />
 </asp:View>
 <asp:View ID="panelEdit" runat="server">
   <div><asp:Label ID="docLabel" runat="server" /></div>

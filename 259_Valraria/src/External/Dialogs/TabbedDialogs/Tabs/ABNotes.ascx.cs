@@ -15,7 +15,6 @@ using Valraria.External.UserAndGroupControls;
 using Valraria.External.DateTimeControls;
 using Valraria.Web.UI.MaxGrid;
 using Label=System.Web.UI.WebControls.Label;
-using Menu=Valraria.Web.UI.Menu;
 using Panel=System.Web.UI.WebControls.Panel;
 using Valraria.Web.UI.ActionsFooter;
 using Valraria.Administrator;
