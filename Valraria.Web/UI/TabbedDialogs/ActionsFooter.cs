@@ -17,7 +17,15 @@ namespace Valraria.Web.UI.ActionsFooter
 		Refresh,
 		Add,
 		Copy,
-		Download
+		Download,
+		// the names of the campaign dialogs: OK saves the tab page, SAVE is the footer's OK, ADD its Edit
+		OK = Save,
+		MaxActionOk = Save,
+		SAVE = Update,
+		ADD = Edit,
+		CANCEL = Cancel,
+		CLOSE = Close,
+		DOWNLOAD = Download
 	}
 
 	public class MaxActionEventArgs : EventArgs

@@ -24,6 +24,7 @@ namespace Valraria.Web.UI
 		Edit,
 		New,
 		Preview,
+		GlobalEdit,
 		Add,
 		Undefined,
 		// the names of the customer portal's older dialogs: its entries' modes and its documents' own ones
@@ -34,7 +35,12 @@ namespace Valraria.Web.UI
 		NewEntryMode = New,
 		MyDocuments,
 		MyDocumentEdit,
-		MyAttachments
+		MyAttachments,
+		// the names of the campaign dialogs: Display views the entry, ADD (the dialog's edit request) and ViewUpdate edit it
+		Display = View,
+		DISPLAY = View,
+		ADD = Edit,
+		ViewUpdate = Edit
 	}
 
 	/// <summary>The entry a dialog was asked for is not there (deleted, or not readable by the user).</summary>
@@ -47,7 +53,7 @@ namespace Valraria.Web.UI
 	/// The pane under a dialog's window tabs: the selected tab's page (a user control under the tabs path),
 	/// when that page is there.
 	/// </summary>
-	public class MaxTabbedDialogContent : PlaceHolder
+	public partial class MaxTabbedDialogContent : PlaceHolder
 	{
 		/// <summary>The tab page shown, when it is a tab page of the dialogs.</summary>
 		public MaxContentControl TabControl
@@ -58,9 +64,16 @@ namespace Valraria.Web.UI
 		/// <summary>Shows the selected tab's page afresh.</summary>
 		public void RefreshContent()
 		{
+			// a tab page shown again after a tab click or another entry sets itself up afresh
+			if (Controls.Count > 0) ((MaxTabbedDialog)Page).IsWindowSwitch = true;
 			Controls.Clear();
 			MaxWindowTab tab = ((MaxTabbedDialog)Page).CurrentTab;
 			if (tab == null || !File.Exists(Page.Server.MapPath(tab.Url))) return;
+			if (tab.Url.EndsWith(".aspx", StringComparison.OrdinalIgnoreCase))
+			{
+				Controls.Add(new MaxTabFrame(tab.Url));
+				return;
+			}
 			Control page = Page.LoadControl(tab.Url);
 			page.ID = "tab_" + tab.ID;
 			Controls.Add(page);
@@ -70,6 +83,12 @@ namespace Valraria.Web.UI
 		{
 			base.OnLoad(e);
 			if (Controls.Count == 0) RefreshContent();
+		}
+
+		/// <summary>Carries out a footer action on the tab page shown; false when it refuses it.</summary>
+		public bool DoAction(MaxActionEnum action)
+		{
+			return TabControl == null || TabControl.DoAction(action);
 		}
 	}
 
