@@ -1,0 +1,75 @@
+using System;
+using Valraria.Data;
+using Xunit;
+
+namespace Valraria.Tests
+{
+	/// <summary>The lists, reasons and monitoring users that the Administrator's preferences page keeps.</summary>
+	[Collection("data folder")]
+	public class AdminPreferencesTests : IDisposable
+	{
+		private readonly DataFolder folder = new DataFolder();
+		private readonly AddressBookMaster master;
+		private readonly string login;
+
+		public AdminPreferencesTests()
+		{
+			AddressBookMaster.InitializeAddressBook("sales.db", "Sales", "sales.db", null, AddressBookMaster.MasterUserId, "SECRET", false);
+			master = new AddressBookMaster(new GlobalAccess().ReadAddressBookList()[0].Key);
+			login = master.Login("MASTER", "SECRET");
+		}
+
+		public void Dispose() { folder.Dispose(); }
+
+		[Fact]
+		public void ANoteCategoryIsKeptInItsListWhichIsNoFieldOfTheEntries()
+		{
+			UdfAccess udfs = master.CreateUdfAccess(login);
+			UdfSetup list = udfs.ReadAbEntryNoteCategoryUdfSetup();
+			UdfSetupTableItem item = new UdfSetupTableItem();
+			item.Name.Value = "Complaint";
+			udfs.UdfSetupTableItemInsert(list.Key, ref item);
+
+			Assert.Equal("Complaint", ((UdfSetupTable)udfs.ReadAbEntryNoteCategoryUdfSetup()).Items[0].Name.Value);
+			foreach (UdfSetup s in udfs.ReadAbEntryUdfSetupList()) Assert.NotEqual(list.Key, s.Key);
+			UdfSetupTableItem again = new UdfSetupTableItem();
+			again.Name.Value = "complaint";
+			Assert.Throws<MxValidationException>(() => udfs.UdfSetupTableItemInsert(list.Key, ref again));
+		}
+
+		[Fact]
+		public void ACampaignReasonIsActiveOnceACampaignHasIt()
+		{
+			CampaignAccess campaigns = master.CreateCampaignAccess(login);
+			CampaignReason reason = new CampaignReason();
+			reason.Type = CampaignReasonType.SuspendReasons;
+			Assert.Throws<MxValidationException>(() => campaigns.Insert(reason));
+			reason.Name.Value = "Budget";
+			campaigns.Insert(reason);
+			Assert.Single(campaigns.ReadCampaignReasonList(CampaignReasonType.SuspendReasons));
+			Assert.False(campaigns.IsCampaignReasonActive(reason.Key));
+
+			Campaign campaign = new Campaign();
+			campaign.Name.Value = "Spring";
+			campaign.Reason.Value = reason.Key;
+			campaigns.Insert(campaign);
+			Assert.True(campaigns.IsCampaignReasonActive(reason.Key));
+		}
+
+		[Fact]
+		public void TheMonitoringUsersOfNewCasesAreKeptForTheUser()
+		{
+			UserAccess users = master.CreateUserAccess(login);
+			User ann = new User();
+			ann.UserId.Value = "ANN";
+			ann.Details.LastName.Value = "Lee";
+			users.Insert(ann, "pw");
+			UserList chosen = new UserList();
+			chosen.Add(ann);
+			users.UpdateCaseMonitoringUserList(chosen);
+
+			Assert.Equal(ann.Key, users.ReadCaseMonitoringUserList()[0].Key);
+			Assert.Empty(users.ReadOppMonitoringUserList());
+		}
+	}
+}
