@@ -186,7 +186,7 @@ public partial class Dialogs_Preferences : System.Web.UI.Page
         if (!IsPostBack)
         {
             AddressBookMaster maxAb = (AddressBookMaster)Session["maxAb"];
-            UserAccess maxUA = maxAb.CreateUserAccess(Session["loginString"].ToString());
+            Valraria.Data.UserAccess maxUA = maxAb.CreateUserAccess(Session["loginString"].ToString());
             EmailAccess emailAccess = maxAb.CreateEmailAccess(Session["loginString"].ToString());
 
             Valraria.Data.User currentUser = maxUA.GetLoggedInUser((string)Session["loginString"]);
@@ -700,7 +700,7 @@ public partial class Dialogs_Preferences : System.Web.UI.Page
             if (index == 0)
             {
                 AddressBookMaster maxAb = (AddressBookMaster)Session["maxAb"];
-                UserAccess maxUA = maxAb.CreateUserAccess(Session["loginString"].ToString());
+                Valraria.Data.UserAccess maxUA = maxAb.CreateUserAccess(Session["loginString"].ToString());
 
                 string displayName = global::Valraria.Employee.MaxData.GetUserDisplayNameByKey(this, maxUA, keyValue);
                 aList.Add(new Option(0, displayName, keyValue));
@@ -1026,7 +1026,7 @@ public partial class Dialogs_Preferences : System.Web.UI.Page
         else
         {
             // Sacrifice performance on easier-to-code
-            UserAccess isoUA = maxAb.CreateUserAccess(Session["loginString"].ToString());
+            Valraria.Data.UserAccess isoUA = maxAb.CreateUserAccess(Session["loginString"].ToString());
             Valraria.Data.User isoLoggedInUser = isoUA.GetLoggedInUser((string)Session["loginString"]);
             currentUser.Calendar.AddModifyMultiUserAppointments.Value = isoLoggedInUser.Calendar.AddModifyMultiUserAppointments.Value;
         }
@@ -1408,7 +1408,7 @@ public partial class Dialogs_Preferences : System.Web.UI.Page
             AddressBookMaster maxAB = (AddressBookMaster)Session["maxAb"];
 
             string loginString = Session["loginString"].ToString();
-            UserAccess usrAccess = maxAB.CreateUserAccess(loginString);
+            Valraria.Data.UserAccess usrAccess = maxAB.CreateUserAccess(loginString);
             EmailAccess emailAccess = maxAB.CreateEmailAccess(loginString);
 
 

@@ -28,6 +28,7 @@ namespace Valraria.Data
 
 		internal static bool AppliesTo(UdfSetup s, string ownerType)
 		{
+			if (SystemFields.IsListOnly(s.Key)) return false;
 			switch (ownerType)
 			{
 				case "CSCase": return s.ForCSCase;

@@ -221,11 +221,6 @@ public partial class Content_Teams
 	protected System.Web.UI.WebControls.GridView gdvTeams;
 }
 
-public partial class Controls_GroupTeamListCtrl
-{
-	protected System.Web.UI.WebControls.GridView gdvGroupTeam;
-}
-
 public partial class Controls_AccessRightsCtrl
 {
 	protected System.Web.UI.WebControls.Label lblPermission;
@@ -418,4 +413,32 @@ public partial class Content_MaxMobile
 	protected System.Web.UI.WebControls.View vueAdvancedPage;
 	protected System.Web.UI.WebControls.View vueEditPage;
 	protected System.Web.UI.WebControls.View vueViewPage;
+}
+
+namespace Valraria.External.Dialogs.Preferences
+{
+	public partial class Personalize
+	{
+		/// <summary>
+		/// Reads the visitor's fields with their values into the session (where the field editor that the
+		/// dialog opens finds them) and keeps the keys of the interests (the entry's category) and
+		/// do-not-solicit fields, with the interests' value.
+		/// </summary>
+		private void ReadUDFList()
+		{
+			if (Session["maxAb"] == null || Session["loginString"] == null || Session["visitorKey"] == null) return;
+			Valraria.Data.UdfDefinitionList list = ((Valraria.Data.AddressBookMaster)Session["maxAb"]).CreateDetailFieldAccess(Session["loginString"].ToString())
+				.ReadUdfDefinitionAndUdfList(Session["visitorKey"].ToString(), true);
+			Session[Valraria.External.SessionVars.UDFDefList] = list;
+			foreach (Valraria.Data.UdfDefinition d in list)
+			{
+				if (d.TypeId == 60030)
+				{
+					m_sInterestsUdfKey = d.Key;
+					m_sInterestsValue = d.Field.Text ?? "";
+				}
+				else if (d.TypeId == 60031) m_sDoNotSolicitByUdfKey = d.Key;
+			}
+		}
+	}
 }
