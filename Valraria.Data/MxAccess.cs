@@ -7,7 +7,7 @@ namespace Valraria.Data
 	/// The base of the *Access classes: a live login of an address book, and reading, searching,
 	/// saving and deleting its objects.
 	/// </summary>
-	public abstract partial class MxAccess
+	public partial class MxAccess
 	{
 		protected readonly string LoginString;
 		protected readonly AbStore Store;

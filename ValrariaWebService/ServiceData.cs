@@ -13,3 +13,7 @@ namespace Valraria.WebService.Data
 		}
 	}
 }
+
+namespace Valraria.WS.Data { }
+namespace Valraria.WebService.Utility { }
+

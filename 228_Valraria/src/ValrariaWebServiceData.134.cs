@@ -207,9 +207,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
         ReturnValue[i].CreationDate.Value =  objMxCampaignReasonList[i].CreationDate.Value;
         // The three date patterns come from static MxDateTime members rather than from the list
         // item, so every reason in the result carries the same patterns.
-        ReturnValue[i].CreationDate.MxTimePattern =  MxDateTime.MxTimePattern;
-        ReturnValue[i].CreationDate.MxDatePattern =  MxDateTime.MxDatePattern;
-        ReturnValue[i].CreationDate.MxDateTimePattern =  MxDateTime.MxDateTimePattern;
+        ReturnValue[i].CreationDate.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+        ReturnValue[i].CreationDate.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+        ReturnValue[i].CreationDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
         ReturnValue[i].CreationDate.Key =  objMxCampaignReasonList[i].CreationDate.Key;
         ReturnValue[i].CreationDate.OptionListDefined =  objMxCampaignReasonList[i].CreationDate.OptionListDefined;
         ReturnValue[i].CreationDate.OptionListExclusive =  objMxCampaignReasonList[i].CreationDate.OptionListExclusive;

@@ -182,9 +182,9 @@ public bool ArticleAccessReadList(string sLoginString,
 					((Article)ReturnValue[ i ]).CreationDate.TimeValue = l[ i ].CreationDate.TimeValue;
 					((Article)ReturnValue[ i ]).CreationDate.DateValue = l[ i ].CreationDate.DateValue;
 					((Article)ReturnValue[ i ]).CreationDate.Value = l[ i ].CreationDate.Value;
-					((Article)ReturnValue[ i ]).CreationDate.MxTimePattern = MxDateTime.MxTimePattern;
-					((Article)ReturnValue[ i ]).CreationDate.MxDatePattern = MxDateTime.MxDatePattern;
-					((Article)ReturnValue[ i ]).CreationDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+					((Article)ReturnValue[ i ]).CreationDate.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+					((Article)ReturnValue[ i ]).CreationDate.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+					((Article)ReturnValue[ i ]).CreationDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
 					((Article)ReturnValue[ i ]).CreationDate.Key = l[ i ].CreationDate.Key;
 					((Article)ReturnValue[ i ]).CreationDate.OptionListDefined = l[ i ].CreationDate.OptionListDefined;
 					((Article)ReturnValue[ i ]).CreationDate.OptionListExclusive = l[ i ].CreationDate.OptionListExclusive;
@@ -199,9 +199,9 @@ public bool ArticleAccessReadList(string sLoginString,
 					((Article)ReturnValue[ i ]).LastModifyDate.TimeValue = l[ i ].LastModifyDate.TimeValue;
 					((Article)ReturnValue[ i ]).LastModifyDate.DateValue = l[ i ].LastModifyDate.DateValue;
 					((Article)ReturnValue[ i ]).LastModifyDate.Value = l[ i ].LastModifyDate.Value;
-					((Article)ReturnValue[ i ]).LastModifyDate.MxTimePattern = MxDateTime.MxTimePattern;
-					((Article)ReturnValue[ i ]).LastModifyDate.MxDatePattern = MxDateTime.MxDatePattern;
-					((Article)ReturnValue[ i ]).LastModifyDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+					((Article)ReturnValue[ i ]).LastModifyDate.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+					((Article)ReturnValue[ i ]).LastModifyDate.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+					((Article)ReturnValue[ i ]).LastModifyDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
 					((Article)ReturnValue[ i ]).LastModifyDate.Key = l[ i ].LastModifyDate.Key;
 					((Article)ReturnValue[ i ]).LastModifyDate.OptionListDefined = l[ i ].LastModifyDate.OptionListDefined;
 					((Article)ReturnValue[ i ]).LastModifyDate.OptionListExclusive = l[ i ].LastModifyDate.OptionListExclusive;

@@ -3,8 +3,6 @@ using System.Web.Services;
 using System.Web.Services.Protocols;
 
 /// <remarks/>
-[WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
-[WebService(Namespace="Valraria.WebService.Data")]
 public partial class ValrariaWebServiceData : System.Web.Services.WebService {
     
     /// <remarks/>

@@ -13,8 +13,6 @@ using System.Web.Services.Protocols;
  * @class ValrariaWebServiceData
  * @brief ASP.NET WebService for data access via the Valraria Web Service.
  */
-[WebService(Namespace = "Valraria.WebService.Data")]
-[WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
 public partial class ValrariaWebServiceData : System.Web.Services.WebService
 {
     /// <summary>Get the Q2 start date for the specified fiscal year.</summary>

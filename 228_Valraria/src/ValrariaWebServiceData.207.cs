@@ -5,8 +5,6 @@ using Valraria.Data;
   /// <summary>
   /// Webservice interface to the address book data layer
   /// </summary>
-  [WebService(Namespace="Valraria.WebService.Data")]
-  [WebServiceBinding(ConformsTo=WsiProfiles.BasicProfile1_1)]
   public partial class ValrariaWebServiceData : System.Web.Services.WebService
   {
     #region public methods

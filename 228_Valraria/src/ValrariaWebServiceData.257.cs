@@ -5,6 +5,7 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using Valraria.WebService.Data;
+using CustomizationAction = Valraria.Data.CustomizationAction;
 using System.Web.Services;
 
 public partial class ValrariaWebServiceData : System.Web.Services.WebService

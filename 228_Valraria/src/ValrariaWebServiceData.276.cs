@@ -6,8 +6,6 @@ using System.Web.Services.Protocols;
 using Valraria;
 using Valraria.Data;
 
-[WebService(Namespace = "Valraria.WebService.Data")]
-[WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
 public partial class ValrariaWebServiceData : System.Web.Services.WebService {
     #region TeamAccessGetThisQuarterStartDate
 

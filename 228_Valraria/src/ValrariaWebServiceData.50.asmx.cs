@@ -2,8 +2,6 @@ using System.Web;
 using System.Web.Services;
 using Valraria.Data;
 
-[WebService(Namespace="Valraria.WebService.Data")]
-[WebServiceBinding(ConformsTo=WsiProfiles.BasicProfile1_1)]
 public partial class ValrariaWebServiceData : System.Web.Services.WebService {
 	/// <summary>
 	/// Every web method here follows one shape. It returns true on success. When an MxException is
@@ -137,9 +135,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
 				// The three pattern values come from the static MxDateTime members, not from the
 				// source item. Every returned ReleaseDate therefore carries the same patterns
 				// whatever the stored record holds.
-				ReturnValue[i].ReleaseDate.MxTimePattern = MxDateTime.MxTimePattern;
-				ReturnValue[i].ReleaseDate.MxDatePattern = MxDateTime.MxDatePattern;
-				ReturnValue[i].ReleaseDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+				ReturnValue[i].ReleaseDate.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+				ReturnValue[i].ReleaseDate.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+				ReturnValue[i].ReleaseDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
 				ReturnValue[i].ReleaseDate.Key = anewslist[i].ReleaseDate.Key;
 				ReturnValue[i].ReleaseDate.OptionListDefined = anewslist[i].ReleaseDate.OptionListDefined;
 				ReturnValue[i].ReleaseDate.OptionListExclusive = anewslist[i].ReleaseDate.OptionListExclusive;

@@ -6,10 +6,6 @@ using Valraria.Data;
 ///  Web service data layer for Valraria.
 ///  All CIM data access functionality to Master(s) resides here.
 /// </summary>
-[WebService(
-    Namespace="Valraria.WebService.Data")]
-[WebServiceBinding(
-    ConformsTo = WsiProfiles.BasicProfile1_1)]
 public partial class ValrariaWebServiceData : System.Web.Services.WebService
 {
     /// <summary>

@@ -132,9 +132,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
                 ReturnValue[i].DateTime.Value = documentList[i].DateTime.Value;
                 // The three pattern values are read from the static MxDateTime members rather than
                 // from the document, so every document in the result carries the same patterns.
-                ReturnValue[i].DateTime.MxTimePattern = MxDateTime.MxTimePattern;
-                ReturnValue[i].DateTime.MxDatePattern = MxDateTime.MxDatePattern;
-                ReturnValue[i].DateTime.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+                ReturnValue[i].DateTime.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+                ReturnValue[i].DateTime.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+                ReturnValue[i].DateTime.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
                 ReturnValue[i].DateTime.Key = documentList[i].DateTime.Key;
                 ReturnValue[i].DateTime.OptionListDefined = documentList[i].DateTime.OptionListDefined;
                 ReturnValue[i].DateTime.OptionListExclusive = documentList[i].DateTime.OptionListExclusive;

@@ -11,9 +11,7 @@ using Valraria.Data;
 /// result into the service's own types. It returns true on success, or false with errMsg filled
 /// from an MxException.
 /// </summary>
-[WebService(Namespace="Valraria.WebService.Data")]
-[WebServiceBinding(ConformsTo=System.Web.Services.WsiProfiles.BasicProfile1_1)]
-public class ValrariaWebServiceData : System.Web.Services.WebService
+public partial class ValrariaWebServiceData : System.Web.Services.WebService
 {
     /// <summary>
     /// Returns the documents attached to one customer-service case. The bool result reports

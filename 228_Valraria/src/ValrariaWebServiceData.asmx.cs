@@ -2,8 +2,6 @@ using System.Web;
 using System.Web.Services;
 using Valraria.Data;
 
-[System.Web.Services.WebServiceBinding(ConformsTo = System.Web.Services.WsiProfiles.BasicProfile1_1)]
-[WebService(Namespace = "Valraria.WebService.Data")]    
 public partial class ValrariaWebServiceData : System.Web.Services.WebService
 {
     [WebMethod]
@@ -99,7 +97,8 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         try
         {
             // This call is static and needs no login string, unlike the other methods here.
-            ReturnValue = Valraria.Data.AddressBookMaster.GetSupportedDBCollations();
+            ReturnValue = new System.Collections.Specialized.StringCollection();
+            ReturnValue.AddRange(Valraria.Data.AddressBookMaster.GetSupportedDBCollations());
         }
         catch (Valraria.Data.MxException e)
         {

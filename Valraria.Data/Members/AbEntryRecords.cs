@@ -13,7 +13,7 @@ namespace Valraria.Data
 	/// The ids that devices keep for records: the machine id of the address book (always 1, one store)
 	/// and the record's sequence number (its row in the store).
 	/// </summary>
-	public abstract partial class MxAccess
+	public partial class MxAccess
 	{
 		internal const uint DataMachineId = 1;
 

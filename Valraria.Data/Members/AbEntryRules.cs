@@ -39,7 +39,7 @@ namespace Valraria.Data
 		public static int ConvertToRecordId(string coloringRuleKey) { return ColumnSetup.ConvertToId(coloringRuleKey); }
 	}
 
-	public abstract partial class MxAccess
+	public partial class MxAccess
 	{
 		/// <summary>The next free number of the objects of type T stored under "&lt;Type&gt;-&lt;n&gt;".</summary>
 		internal int NextNumber<T>() where T : MxObject, new()

@@ -44,7 +44,7 @@ namespace Valraria.Data
 		}
 	}
 
-	public abstract partial class MxAccess
+	public partial class MxAccess
 	{
 		internal string LoggedInUserKey { get { return UserKey; } }
 

@@ -145,7 +145,7 @@ namespace Valraria.Data
 		}
 
 		/// <summary>The name of the time zone that logged activities are shown in (the setting the tasks keep).</summary>
-		public string LoggingTimeZoneDisplay { get { return UserSetting("LoggingTimeZoneDisplay"); } }
+		public string LoggingTimeZoneDisplay { get { return UserSetting("LoggingTimeZoneDisplay"); } set { SaveSettingString(UserKey, "LoggingTimeZoneDisplay", value); } }
 
 		/// <summary>
 		/// Books an appointment at the time (MX date) for the users (the login's user when none), with the entries,

@@ -19,7 +19,7 @@ namespace Valraria.Data
 	/// <summary>Called for each field that a column's text merges; may change the merged value.</summary>
 	public delegate bool ColumnSetup_FieldMergingHandler(MxAbObject record, string fieldId, ref string mergeValue);
 
-	public abstract partial class MxAccess
+	public partial class MxAccess
 	{
 		/// <summary>The traditional and automated campaigns that match the search, at most max of them (all when max is 0 or less).</summary>
 		protected CampaignList ReadCampaigns(string search, int max)

@@ -14,7 +14,7 @@ namespace Valraria.Data
 		URL = 4
 	}
 
-	public abstract partial class MxAccess
+	public partial class MxAccess
 	{
 		/// <summary>
 		/// At most max records (all when 0) that meet the search; a KEY term (or the field KEY) names the record or

@@ -59,7 +59,7 @@ namespace Valraria.Data
 		}
 	}
 
-	public abstract partial class MxAccess
+	public partial class MxAccess
 	{
 		/// <summary>Puts into each record's FieldList its values of the user-defined fields with the type ids.</summary>
 		protected TList WithUdfFields<TList>(TList records, ArrayList typeIds) where TList : CollectionBase

@@ -8,10 +8,10 @@ namespace Valraria.Data
 	/// names are given in, the fiscal year (its start month is an address-book setting) and its
 	/// quarters, and a description kept for an object by its key.
 	/// </summary>
-	public abstract partial class MxAccess
+	public partial class MxAccess
 	{
 		/// <summary>An access without a login: no address book is read, and the fiscal year starts in January.</summary>
-		protected MxAccess() { }
+		public MxAccess() { }
 
 		protected string ObjectCulture = "";
 

@@ -28,7 +28,7 @@ namespace Valraria.Data
 		public CompanyLibDocInfo(LibraryDataType dataType) { DataType = dataType; }
 	}
 
-	public abstract partial class MxAccess
+	public partial class MxAccess
 	{
 		/// <summary>Deletes the record stored under the key as one of the types; fails when none.</summary>
 		protected void DeleteAny(string key, params string[] types)

@@ -4,7 +4,7 @@ using System.Globalization;
 
 namespace Valraria.Data
 {
-	public abstract partial class MxAccess
+	public partial class MxAccess
 	{
 		/// <summary>The keys of at most max records of type T that match the search string (all when max is 0 or less).</summary>
 		protected ArrayList ReadKeys<T, TList>(string search, int max) where T : MxObject, new() where TList : MxList<T>, new()

@@ -75,7 +75,7 @@ namespace Valraria.Data
 		}
 	}
 
-	public abstract partial class MxAccess
+	public partial class MxAccess
 	{
 		/// <summary>
 		/// The amount in the corporate currency: an amount in the corporate currency (or with no currency)
