@@ -28,3 +28,32 @@ namespace Valraria.Administrator.Preferences.KeyFields
 		CSCase = 8
 	}
 }
+
+namespace Valraria.Administrator.Dialogs
+{
+	// the kinds of records whose merge fields the list shows (its ownertype parameter)
+	public enum MergeFieldTypes
+	{
+		Contact = 1,
+		Opportunity = 2,
+		Case = 3,
+		Campaign = 4,
+		Task = 5
+	}
+
+	public partial class MergeFieldList
+	{
+		protected System.Web.UI.WebControls.TreeView TreeViewControl;
+		protected System.Web.UI.HtmlControls.HtmlGenericControl lblWait;
+	}
+}
+
+namespace Valraria.License
+{
+	public static partial class SessionVars
+	{
+		public static string ScriptEnclose(string script) { return Valraria.Employee.SessionVars.ScriptEnclose(script); }
+
+		public static void Alert(System.Web.UI.Page page, string msg) { Valraria.Employee.SessionVars.Alert(page, msg); }
+	}
+}

@@ -1,4 +1,5 @@
 using System;
+using SessionVars = Valraria.License.SessionVars;
 using System.ComponentModel;
 using System.Data;
 using System.Web;

@@ -1,4 +1,5 @@
 using System;
+using SessionVars = Valraria.License.SessionVars;
 using System.Data;
 using System.Collections;
 using System.Collections.Generic;
