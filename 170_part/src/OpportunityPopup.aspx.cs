@@ -9,7 +9,6 @@ using System.Web.UI.WebControls.WebParts;
 using Valraria.Employee;
 using Valraria.Employee.Dialogs.TabbedDialogs.Tabs;
 using Valraria.Data;
-using Valraria.Employee.Search;
 using Valraria.Administrator;
 
 public class Content_GridPopups_OpportunityPopup : System.Web.UI.Page, System.Web.SessionState.IRequiresSessionState
@@ -264,7 +263,7 @@ public class Content_GridPopups_OpportunityPopup : System.Web.UI.Page, System.We
 
     private string GetMonitoringUserLine(User user)
     {
-        HtmlTag imageTag = new HtmlTag("img");
+        Valraria.Employee.HtmlTag imageTag = new Valraria.Employee.HtmlTag("img");
         if (user.Rights.AllowValrariaLogin.Value ||
             user.Rights.AllowPortalLogin.Value ||
             user.Rights.AllowWirelessLogin.Value ||

@@ -124,7 +124,7 @@ namespace Valraria.Employee.Dialogs.OpportunityRelated
         private void LoadForm()
         {
             // Load Team Leader
-            UserAccess ua = Master.CreateUserAccess(LoginString);
+            Valraria.Data.UserAccess ua = Master.CreateUserAccess(LoginString);
             UserList users = ua.ReadPegboardUsersList();
 
             FieldLeader.DataSource = users;
@@ -260,7 +260,7 @@ namespace Valraria.Employee.Dialogs.OpportunityRelated
         {
             String strCurrentSearch = string.Empty;
 
-            strCurrentSearch = Valraria.Data.Search.EQ(FieldName, SearchValue);
+            strCurrentSearch = Valraria.Employee.Search.EQ(FieldName, SearchValue);
 
             if (SearchString == string.Empty)
             {
@@ -268,7 +268,7 @@ namespace Valraria.Employee.Dialogs.OpportunityRelated
             }
             else
             {
-                SearchString = Valraria.Data.Search.AND(SearchString, strCurrentSearch);
+                SearchString = Valraria.Employee.Search.AND(SearchString, strCurrentSearch);
             }
 
         }
@@ -282,7 +282,7 @@ namespace Valraria.Employee.Dialogs.OpportunityRelated
         {
             String strCurrentSearch = string.Empty;
 
-            strCurrentSearch = Valraria.Data.Search.RANGE(FieldName, MaxData.ParseDateTimeToMxDate(DateFrom), MaxData.ParseDateTimeToMxDate(DateTo));
+            strCurrentSearch = Valraria.Employee.Search.RANGE(FieldName, MaxData.ParseDateTimeToMxDate(DateFrom), MaxData.ParseDateTimeToMxDate(DateTo));
 
             if (SearchString == string.Empty)
             {
@@ -290,7 +290,7 @@ namespace Valraria.Employee.Dialogs.OpportunityRelated
             }
             else
             {
-                SearchString = Valraria.Data.Search.AND(SearchString, strCurrentSearch);
+                SearchString = Valraria.Employee.Search.AND(SearchString, strCurrentSearch);
             }
         }
 

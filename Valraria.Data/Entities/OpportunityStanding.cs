@@ -2,7 +2,7 @@
 
 namespace Valraria.Data
 {
-	public class OpportunityStanding : MxAbObject
+	public partial class OpportunityStanding : MxAbObject
 	{
 	    public MxString Name = new MxString();
 	    public MxInteger Score = new MxInteger();

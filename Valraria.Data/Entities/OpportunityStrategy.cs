@@ -4,7 +4,7 @@ namespace Valraria.Data
 {
 	/// <summary>A role that a strategy weighs in an opportunity.</summary>
 	[Serializable]
-	public class OpportunityRole : MxAbObject
+	public partial class OpportunityRole : MxAbObject
 	{
 		public MxString Name = new MxString();
 		public MxInteger Weight = new MxInteger();
@@ -26,7 +26,7 @@ namespace Valraria.Data
 
 	/// <summary>An activity of a strategy step, in order.</summary>
 	[Serializable]
-	public class OpportunityActivity : MxAbObject
+	public partial class OpportunityActivity : MxAbObject
 	{
 		public MxString Name = new MxString();
 		public MxInteger Order = new MxInteger();

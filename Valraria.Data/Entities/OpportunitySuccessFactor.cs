@@ -2,7 +2,7 @@
 
 namespace Valraria.Data
 {
-	public class OpportunitySuccessFactor : MxAbObject
+	public partial class OpportunitySuccessFactor : MxAbObject
 	{
 	    public MxString Name = new MxString();
 	    public MxString Description = new MxString();

@@ -103,7 +103,7 @@ namespace Valraria.Data
 		{
 			ArrayList strategies = new ArrayList();
 			foreach (OpportunityStrategy s in Store.ReadAll<OpportunityStrategy>())
-				if (includeInactive || !s.Inactive.Value) strategies.Add(s);
+				if ((includeInactive || !s.Inactive.Value) && s.OpportunityKey.IsEmpty) strategies.Add(s);
 			if (sortByName) strategies.Sort(new ByName());
 			OptionList list = new OptionList();
 			foreach (OpportunityStrategy s in strategies) list.Add(OptionLists.Of(s.Name.Value, s.Key));

@@ -47,10 +47,13 @@ namespace Valraria.Data
 
 	public partial class Opportunity
 	{
-		public Opportunity() { }
+		/// <summary>The option list of the Strategy field: the strategies of the library.</summary>
+		public const int StrategyOptionListId = 82070;
+
+		public Opportunity() { Strategy.OptionListId = StrategyOptionListId; }
 
 		/// <summary>A new opportunity of the entry, starting with the values of the default opportunity.</summary>
-		public Opportunity(string parentKey, Opportunity defaults)
+		public Opportunity(string parentKey, Opportunity defaults) : this()
 		{
 			if (defaults != null)
 				foreach (System.Reflection.FieldInfo f in typeof(Opportunity).GetFields())

@@ -43,7 +43,7 @@ namespace Valraria.Data
 		{
 			ReadObject<Opportunity>(opportunityKey);
 			foreach (OpportunityStrategy s in Store.ReadAll<OpportunityStrategy>())
-				if (s.OpportunityKey.Value == opportunityKey) return s;
+				if (s.OpportunityKey.Value == opportunityKey) { ReadStrategyParts(s); return s; }
 			throw new MxOpportunityUsingStrategyException("The opportunity uses no strategy.");
 		}
 	}

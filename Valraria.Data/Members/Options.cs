@@ -11,6 +11,7 @@ namespace Valraria.Data
 		/// <summary>The options of the field's option list, in the order they were added.</summary>
 		public OptionList ReadList(MxField field)
 		{
+			if (field.OptionListId == Opportunity.StrategyOptionListId) return new OpportunityAccess(LoginString).ReadLibraryOpportunityStrategyList(false, true);
 			OptionList list = new OptionList();
 			foreach (Option o in Store.ReadAll<Option>())
 				if (o.OptionListId == field.OptionListId && !o.Inactive) list.Add(o);

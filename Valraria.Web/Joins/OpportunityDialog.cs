@@ -124,6 +124,14 @@ namespace Valraria.Web.UI
 				LogError(((Valraria.Administrator.StrResourceMgr)Session["StringResourceManager"]).GetString(-1, "MSG_OPPT_UNABLE_CREATE_OPPT"), exc);
 				return false;
 			}
+			// A strategy scheduled in the strategy tab becomes the opportunity's own, once the opportunity is stored.
+			OpportunityStrategy strategy = Session[Valraria.Employee.Dialogs.TabbedDialogs.Tabs.StrategySession.CurrentStrategy] as OpportunityStrategy;
+			if (strategy != null && Valraria.Employee.Dialogs.TabbedDialogs.Tabs.StrategySession.IsStrategyScheduled(this))
+			{
+				oppAccess.UpdateOpportunityStrategy(entry, strategy);
+				oppAccess.Update(entry);
+				Valraria.Employee.Dialogs.TabbedDialogs.Tabs.StrategySession.Clear(this);
+			}
 			Dirty = true;
 			Mode = MaxTabbedDialogMode.View;
 			EnableToolbar(true);
@@ -184,6 +192,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
 		protected TextBox fieldComment;
 		protected DropDownList fieldTeam;
 		protected DropDownList fieldLeader;
+		protected System.Web.UI.HtmlControls.HtmlGenericControl strategyFrame;
 
 		private static readonly string[] StatusNames = { "GEN_OPPT_NEW", "GEN_OPPT_UPDATED", "GEN_OPPT_IN_PROGRESS", "GEN_OPPT_WON", "GEN_OPPT_LOST", "GEN_OPPT_ABANDONED", "GEN_OPPT_SUSPENDED" };
 
@@ -217,6 +226,13 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
 			fieldLostTo.Text = o.LostTo.Value;
 			fieldComment.Text = o.CompletionComment.Value;
 			lblTeam.Text = Server.HtmlEncode(o.TeamName.Value);
+			if (!string.IsNullOrEmpty(o.Key))
+			{
+				// The strategies page reads the opportunity from the session.
+				Session[StrategySession.CurrentOpportunity] = o;
+				strategyFrame.Attributes["src"] = string.Format("Tabs/Strategies.aspx?mode={0}&key={1}&currentstrategykey={2}&isscheduled={3}", edit ? "edit" : "view",
+					Server.UrlEncode(o.Key), Server.UrlEncode(o.Strategy.Value), TabDialog.oppAccess.ReadIsOpportunityScheduled(o.Key) ? "1" : "0");
+			}
 			Bind(fieldTeam, TabDialog.oppAccess.ReadSalesTeamList(), o.Team.Value);
 			Bind(fieldLeader, TabDialog.oppAccess.ReadUserList(o.Team.Value), o.TeamLeader.Value);
 		}
@@ -248,6 +264,19 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
 			o.CompletionComment.Value = fieldComment.Text.Trim();
 			o.Team.Value = fieldTeam.SelectedValue;
 			o.TeamLeader.Value = fieldLeader.SelectedValue;
+			// The strategy chosen in the strategies page; a scheduled one gives its start and close dates.
+			OpportunityStrategy strategy = Session[StrategySession.CurrentStrategy] as OpportunityStrategy;
+			if (strategy != null)
+			{
+				o.Strategy.Value = strategy.OriginalLibraryKey.IsEmpty ? strategy.Key : strategy.OriginalLibraryKey.Value;
+				o.StrategyName.Value = strategy.Name.Value;
+				if (StrategySession.IsStrategyScheduled(Page))
+				{
+					o.StartDate.Value = Valraria.Employee.MaxData.ParseDateTimeToMxDate(StrategySession.get_StrategyScheduleDate(Page));
+					if (Session[StrategySession.ScheduledStrategyCloseDate] != null)
+						o.CloseDate.Value = Valraria.Employee.MaxData.ParseDateTimeToMxDate((DateTime)Session[StrategySession.ScheduledStrategyCloseDate]);
+				}
+			}
 			return true;
 		}
 	}

@@ -14,3 +14,5 @@
   <div>Lost to <asp:TextBox ID="fieldLostTo" runat="server" /></div>
   <div>Comment <asp:TextBox ID="fieldComment" runat="server" TextMode="MultiLine" Rows="3" Columns="60" /></div>
 </asp:Panel>
+<iframe id="strategyFrame" runat="server" style="width:100%;height:450px"></iframe>
+<input type="hidden" id="CurrentStrategyKey" /><input type="hidden" id="IsScheduled" />

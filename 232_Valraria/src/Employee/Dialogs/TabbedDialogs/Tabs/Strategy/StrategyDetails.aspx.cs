@@ -59,7 +59,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs.Strategy
 				{
 					Valraria.Data.OpportunityStrategy StrategyLoaded = (Valraria.Data.OpportunityStrategy)Session["___strat__CurrentStrategy"]; 
 					
-					int key = ((Valraria.Data.MxObject) StrategyLoaded).Key;
+					string key = ((Valraria.Data.MxObject) StrategyLoaded).Key;
 
 					this.StrategyName.Text =   StrategyLoaded.Name.Value;
 					this.StrategyDescription.Text = StrategyLoaded.Description.Value;

@@ -111,7 +111,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs.Strategy {
                 this.PopulateForm();
             }
             // OK stays disabled unless the current user has full rights on the strategy.
-            this.OkButton.Enabled = Valraria.Employee.Dialogs.TabbedDialogs.Tabs.Strategy.StrategySession.DoesCurrentUserHaveFullRights(this);
+            this.OkButton.Enabled = Valraria.Employee.Dialogs.TabbedDialogs.Tabs.StrategySession.DoesCurrentUserHaveFullRights(this);
         }
         
         /// <summary>
@@ -135,7 +135,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs.Strategy {
                 if ((stepKey == null)) {
                     return;
                 }
-                this.CurrentStep = Valraria.Employee.Dialogs.TabbedDialogs.Tabs.Strategy.StrategySession.GetStepByKey(this, stepKey);
+                this.CurrentStep = Valraria.Employee.Dialogs.TabbedDialogs.Tabs.StrategySession.GetStepByKey(this, stepKey);
                 if ((this.CurrentStep == null)) {
                     return;
                 }
@@ -149,7 +149,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs.Strategy {
                 this.CurrentStep.SetFieldLabels(this.Session["CurrentAddressBookKey"].ToString());
             }
             // Registers the step as the session's current step in both modes.
-            Valraria.Employee.Dialogs.TabbedDialogs.Tabs.Strategy.StrategySession.SetCurrentStep(this, this.CurrentStep);
+            Valraria.Employee.Dialogs.TabbedDialogs.Tabs.StrategySession.SetCurrentStep(this, this.CurrentStep);
         }
         
         private void PopulateForm() {

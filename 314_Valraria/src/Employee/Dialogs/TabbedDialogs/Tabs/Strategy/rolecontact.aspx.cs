@@ -85,7 +85,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs.Strategy
 		{
 			try
 			{
-				UserAccess.CheckLogin(this);
+				Valraria.Employee.UserAccess.CheckLogin(this);
 			}
 			catch
 			{

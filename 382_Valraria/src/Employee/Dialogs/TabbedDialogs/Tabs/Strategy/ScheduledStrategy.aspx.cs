@@ -76,7 +76,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs.Strategy
 					return;
 				
 				// login
-				LoginString = UserAccess.CheckLogin(this);
+				LoginString = Valraria.Employee.UserAccess.CheckLogin(this);
 				Master = (Valraria.Data.AddressBookMaster) Session["maxAb"];
 				Valraria.Data.OpportunityAccess m_OppAccess = (Valraria.Data.OpportunityAccess) Master.CreateOpportunityAccess(LoginString);
 			
@@ -146,7 +146,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs.Strategy
 
 			// log in, capture master, init UserAccess
 			bAlreadyScheduled = true;
-			LoginString = UserAccess.CheckLogin(this);
+			LoginString = Valraria.Employee.UserAccess.CheckLogin(this);
 			Master = (Valraria.Data.AddressBookMaster) Session["maxAb"];
 
 			Valraria.Data.OpportunityStrategy strat;

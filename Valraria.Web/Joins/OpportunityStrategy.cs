@@ -1,0 +1,17 @@
+using System;
+
+namespace Valraria.BusinessRule { }
+namespace ValrariaControls { }
+
+namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs.Strategy
+{
+	public partial class StrategyDetails
+	{
+		protected System.Web.UI.WebControls.Label StrategyName;
+		protected System.Web.UI.WebControls.Label StrategyDescription;
+		protected System.Web.UI.WebControls.Label StrategyCost;
+		protected System.Web.UI.WebControls.Label StrategyDuration;
+		protected System.Web.UI.WebControls.Label StrategyDurationUnit;
+		protected System.Web.UI.WebControls.Button CloseButton;
+	}
+}
