@@ -1,0 +1,121 @@
+using System;
+using System.IO;
+using Valraria.Data;
+using Xunit;
+
+namespace Valraria.Tests
+{
+	[Collection("data folder")]
+	public class OpportunityStrategyTests : IDisposable
+	{
+		private readonly DataFolder folder = new DataFolder();
+		private readonly OpportunityAccess access;
+		private readonly Opportunity deal;
+		private readonly OpportunityStrategy library = new OpportunityStrategy();
+		private readonly OpportunitySuccessFactor budget = new OpportunitySuccessFactor();
+		private readonly OpportunityStanding approved = new OpportunityStanding();
+
+		/// <summary>An opportunity of Acme, and a library strategy (a role, a success factor with two standings, a step with an activity) as the library stores it.</summary>
+		public OpportunityStrategyTests()
+		{
+			AddressBookMaster.InitializeAddressBook("sales.db", "Sales", "sales.db", null, AddressBookMaster.MasterUserId, "SECRET", false);
+			AddressBookMaster master = new AddressBookMaster(new GlobalAccess().ReadAddressBookList()[0].Key);
+			string login = master.Login("MASTER", "SECRET");
+			Company acme = new Company();
+			acme.CompanyName.Value = "Acme";
+			master.CreateAbEntryAccess(login).Insert(acme);
+			access = master.CreateOpportunityAccess(login);
+			deal = new Opportunity(acme.Key, null);
+			deal.Objective.Value = "Sell 10 licences";
+			access.Insert(deal);
+
+			AbStore store = new AbStore(Path.Combine(folder.Path, "sales.db"));
+			library.Name.Value = "Enterprise sale";
+			store.Save(library);
+			OpportunityRole role = new OpportunityRole();
+			role.Name.Value = "Decision maker";
+			role.Weight.Value = 100;
+			role.StrategyKey = library.Key;
+			store.Save(role);
+			budget.Name.Value = "Budget";
+			budget.Weight.Value = 100;
+			budget.StrategyKey = library.Key;
+			store.Save(budget);
+			approved.Name.Value = "Approved";
+			approved.Score.Value = 80;
+			approved.ParentKey = budget.Key;
+			store.Save(approved);
+			OpportunityStanding none = new OpportunityStanding();
+			none.Name.Value = "None";
+			none.Score.Value = 10;
+			none.ParentKey = budget.Key;
+			store.Save(none);
+			OpportunityStep step = new OpportunityStep();
+			step.Name.Value = "Qualify";
+			step.Cost.Value = 100;
+			step.StrategyKey = library.Key;
+			store.Save(step);
+			OpportunityActivity call = new OpportunityActivity();
+			call.Name.Value = "Call";
+			call.Cost.Value = 25;
+			call.StepKey = step.Key;
+			store.Save(call);
+		}
+
+		public void Dispose() { folder.Dispose(); }
+
+		[Fact]
+		public void ScheduledStrategyBecomesTheOpportunitysOwnCopy()
+		{
+			OpportunityStrategy chosen = access.ReadLibraryOpportunityStrategy(library.Key);
+			chosen.SuccessFactors[0].SetSelectedStanding(approved.Key);
+			access.UpdateOpportunityStrategy(deal, chosen);
+
+			OpportunityStrategy own = access.ReadOpportunityStrategy(deal.Key);
+			Assert.NotEqual(library.Key, own.Key);
+			Assert.Equal(library.Key, own.OriginalLibraryKey.Value);
+			Assert.Equal(library.Key, deal.Strategy.Value);
+			Assert.Equal("Decision maker", own.Roles[0].Name.Value);
+			Assert.Equal("Call", own.Steps[0].Activities[0].Name.Value);
+			Assert.Equal(2, own.SuccessFactors[0].Standings.Count);
+			Assert.Equal(80, own.DisplayProbabilityOfClose.Value);
+			Assert.Equal(125, own.DisplayCost.Value);
+			// the library keeps its own parts, and lists no opportunity's copy
+			Assert.Single(access.ReadLibraryOpportunityStrategy(library.Key).Steps);
+			Assert.Single(access.ReadLibraryOpportunityStrategyList(false, true));
+		}
+
+		[Fact]
+		public void RemovingTheStrategyLeavesTheOpportunityWithoutOne()
+		{
+			access.UpdateOpportunityStrategy(deal, access.ReadLibraryOpportunityStrategy(library.Key));
+			access.UpdateOpportunityStrategy(deal, null);
+			Assert.Equal("", deal.Strategy.Value);
+			Assert.Throws<MxOpportunityUsingStrategyException>(() => access.ReadOpportunityStrategy(deal.Key));
+		}
+
+		[Fact]
+		public void AChangedSuccessFactorKeepsItsWeightAndTheOthersShareTheRest()
+		{
+			OpportunitySuccessFactorList factors = new OpportunitySuccessFactorList();
+			int[] weights = { 50, 30, 20 };
+			foreach (int w in weights)
+			{
+				OpportunitySuccessFactor f = new OpportunitySuccessFactor();
+				f.Weight.Value = w;
+				factors.Add(f);
+			}
+			factors[0].Weight.Value = 80;
+			OpportunitySuccessFactor.Reweight(ref factors, factors[0]);
+			Assert.Equal(new[] { 80, 12, 8 }, new[] { factors[0].Weight.Value, factors[1].Weight.Value, factors[2].Weight.Value });
+		}
+
+		[Fact]
+		public void AnOpportunitysCopyIsNotALibraryStrategy()
+		{
+			access.UpdateOpportunityStrategy(deal, access.ReadLibraryOpportunityStrategy(library.Key));
+			string copyKey = access.ReadOpportunityStrategy(deal.Key).Key;
+			Assert.Throws<MxRecordNotFoundException>(() => access.ReadLibraryOpportunityStrategy(copyKey));
+		}
+	}
+}
