@@ -2,6 +2,10 @@ using System;
 
 namespace Valraria.BusinessRule { }
 namespace ValrariaControls { }
+namespace ValrariaWebSite { }
+namespace Interop.MonthCalendarCtrl { }
+namespace Valraria.External.Dialogs.UDF { }
+namespace Valraria.External.Dialogs.BasicDialogs { }
 
 namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs.Strategy
 {

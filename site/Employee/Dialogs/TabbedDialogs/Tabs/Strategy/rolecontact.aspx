@@ -6,7 +6,7 @@
 <form id="Form1" runat="server">
 <input type="hidden" id="contactKey" runat="server" />
 <asp:Label ID="RoleName" runat="server" />
-<asp:ListBox ID="ContactList" runat="server" />
+<asp:ListBox ID="ContactList" runat="server" AutoPostBack="true" />
 <asp:Button ID="NewButton" runat="server" OnClick="NewButton_Click" />
 <asp:Button ID="ModifyButton" runat="server" OnClick="ModifyButton_Click" />
 <asp:Button ID="DeleteButton" runat="server" OnClick="DeleteButton_Click" />

@@ -465,11 +465,11 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs.Strategy
                 
                 // The step key may name either a step or one of its activities; in the latter case
                 // the owning step is found by scanning every activity of every step.
-                if (ObjectType.GetObjectType(stepKey) == (int)MAXObjects.MAX_OBJECT_TYPE.OPPORTUNITY_STEP)
+                if (ObjectType.GetObjectType(stepKey) == ObjectType.OpportunityStep)
                 {
                     step = StrategySession.GetStepByKey(this, stepKey);
                 }
-                else if (ObjectType.GetObjectType(stepKey) == (int)MAXObjects.MAX_OBJECT_TYPE.OPPORTUNITY_ACTIVITY)
+                else if (ObjectType.GetObjectType(stepKey) == ObjectType.OpportunityActivity)
                 {
                     foreach (OpportunityStep checkStep in CurrentStrategy.Steps)
                     {

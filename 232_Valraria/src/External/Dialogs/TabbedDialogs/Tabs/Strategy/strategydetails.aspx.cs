@@ -67,7 +67,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs.Strategy
 				if(Session["___strat__CurrentStrategy"]!=null)
 				{
 					OpportunityStrategy strat = (OpportunityStrategy) Session["___strat__CurrentStrategy"];
-					int key = strat.Key;
+					string key = strat.Key;
 					StrategyName.Text = strat.Name.Value;
 					StrategyDescription.Text = strat.Description.Value;
 					// Currency format "C" follows the culture of the request thread.

@@ -108,7 +108,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs.Strategy
 			SetInterfaceStrings();
 			RegisterStartupScript("", "<script language=javascript>PP_PORTAL_TYPE = 1;</script>");
 			Initialize();
-			Valraria.External.Dialogs.Images.SetPortalFolderName(Session["PortalRootName"].ToString());
+			Valraria.External.Images.SetPortalFolderName(Session["PortalRootName"].ToString());
 			Form_Load();
 			MoreButton.Disabled = true;
 			MoreButton.Attributes["className"] = "disabledButton";
@@ -390,9 +390,9 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs.Strategy
 			string TaskText = ((Valraria.Data.Task)(activity.ActivityTask)).Text.Value.Replace("\r\n", " ");
 			if (TaskText == "")
 				TaskText = activity.Description.Value.Replace("\r\n", " ");
-			string IconPath = Valraria.External.Dialogs.Images.ImageUrlOfTaskIcon(activity.ActivityTask.IconType.Value);
+			string IconPath = Valraria.External.Images.ImageUrlOfTaskIcon(activity.ActivityTask.IconType.Value);
 			if (activity.ActivityTask.IconType.Value == 0)
-				IconPath = Valraria.External.Dialogs.Images.ImageUrlTransparentIcon(0);
+				IconPath = Valraria.External.Images.ImageUrlTransparentIcon(0);
 
 			JS = String.Format(JS,																					// javascript format string
 				parent.Key,																							// step key
@@ -423,9 +423,9 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs.Strategy
 
 			string JS = "addActivityToStep(\"{0}\", \"{1}\",\"{2}\",\"{3}\",\"{4}\",\"{5}\",\"{6}\",\"{7}\");\n";
 
-			string IconPath = Valraria.External.Dialogs.Images.ImageUrlOfTaskIcon(followUp.IconType.Value);
+			string IconPath = Valraria.External.Images.ImageUrlOfTaskIcon(followUp.IconType.Value);
 			if (followUp.IconType.Value == 0)
-				IconPath = Valraria.External.Dialogs.Images.ImageUrlTransparentIcon(0);
+				IconPath = Valraria.External.Images.ImageUrlTransparentIcon(0);
 
 			JS = String.Format(JS,																					// javascript format string
 				parent.Key,																							// step key

@@ -77,7 +77,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs.Strategy
 			if (Session["___strat__CurrentStrategy"] != null)
 			{
 				OpportunityStrategy sNew = (OpportunityStrategy) Session["___strat__CurrentStrategy"];
-				int key = sNew.Key;
+				string key = sNew.Key;
 				StrategyName.Text = sNew.Name.Value;
 
 				// A strategy with no steps needs no start date, so it is scheduled at once and the
@@ -141,7 +141,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs.Strategy
 
 			LoginString = UserAccess.CheckLogin(this);
 			Master = (AddressBookMaster) Session["maxAb"];
-			UserAccess MyUA = Master.CreateUserAccess(LoginString);
+			Valraria.Data.UserAccess MyUA = Master.CreateUserAccess(LoginString);
 
             System.DateTime StartDate = System.DateTime.Today;
 

@@ -1,0 +1,20 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="Valraria.External.Dialogs.TabbedDialogs.Tabs.Strategy.ScheduledStrategy" %>
+<%@ Register TagPrefix="vw" Namespace="Valraria.Web.UI" Assembly="Valraria.Web" %>
+<!DOCTYPE html>
+<html>
+<head><title>ScheduledStrategy</title></head>
+<body>
+<form id="Form1" runat="server">
+<div id="pageTitle" runat="server"></div>
+<asp:Panel ID="ScheduleForm" runat="server">
+  <asp:Label ID="StrategyName" runat="server" />
+  <vw:MaxDatePicker ID="StrategyStartDate" runat="server" />
+</asp:Panel>
+<asp:Panel ID="ThankYouPanel" runat="server">
+  <asp:Label ID="ThankYouLabel" runat="server" />
+</asp:Panel>
+<asp:Button ID="OkButton" runat="server" OnClick="OkButton_Click" />
+<asp:Button ID="CloseButton" runat="server" />
+</form>
+</body>
+</html>

@@ -1,0 +1,21 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="Valraria.External.Dialogs.TabbedDialogs.Tabs.Strategy.StrategySuccessFactor" %>
+<!DOCTYPE html>
+<html>
+<head><title>StrategySuccessFactor</title></head>
+<body>
+<form id="Form1" runat="server">
+<div id="Title" runat="server"></div>
+<asp:TextBox ID="SuccessFactorName" runat="server" />
+<asp:TextBox ID="SuccessFactorDescription" runat="server" TextMode="MultiLine" />
+<asp:TextBox ID="SuccessFactorWeight" runat="server" />
+<asp:ListBox ID="StandingsList" runat="server" />
+<asp:Button ID="NewButton" runat="server" />
+<asp:Button ID="ModifyButton" runat="server" />
+<asp:Button ID="DeleteButton" runat="server" />
+<asp:TextBox ID="Comments" runat="server" />
+<asp:Label ID="lblRequiredFld" runat="server" />
+<asp:Button ID="OkButton" runat="server" />
+<asp:Button ID="CloseButton" runat="server" />
+</form>
+</body>
+</html>
