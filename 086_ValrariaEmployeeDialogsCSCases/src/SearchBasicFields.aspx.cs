@@ -187,7 +187,7 @@ namespace Valraria.Employee.Dialogs.CSCases
         {
             try
             {
-                LoginString = UserAccess.CheckLogin(this);
+                LoginString = Valraria.Employee.UserAccess.CheckLogin(this);
 
                 m_maxAb = (AddressBookMaster)Session["maxAb"];
             }

@@ -84,7 +84,7 @@ namespace Valraria.Employee.Dialogs
 		private AddressBookMaster m_AddressBookMaster;
 		private CSCaseAccess m_CaseAccess;
 
-		private Preferences prefs;
+		private Valraria.Employee.Preferences prefs;
 		private int maxRecords;
 
 
@@ -136,7 +136,7 @@ namespace Valraria.Employee.Dialogs
 			// check whether the session was usable.
 			if (CanContinue = LoadSettings())
 			{
-				prefs = new Preferences(this);
+				prefs = new Valraria.Employee.Preferences(this);
 				Valraria.Data.UserAccess userAccess = m_AddressBookMaster.CreateUserAccess(LoginString);
 				User oUser = userAccess.ReadLoggedInUser();
 				prefs.Load(m_AddressBookMaster, LoginString, oUser, false);

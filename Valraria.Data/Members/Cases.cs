@@ -384,10 +384,17 @@ namespace Valraria.Data
 	}
 
 	/// <summary>The type ids of the knowledge-base articles' user-defined fields.</summary>
-	public enum MxUdfType
+	public static class MxUdfType
 	{
-		KbArticleCategories = 60025,
-		KbArticleProdServ = 60028
+		public const int KbArticleCategories = 60025;
+		public const int KbArticleProdServ = 60028;
+
+		/// <summary>The type ids of the cases' products (a table) and categories (a table shown as a menu).</summary>
+		public enum BaseType
+		{
+			TABLEMENU = 60025,
+			TABLE = 60028
+		}
 	}
 
 	[Serializable] public class MxMaAccessReadException : MxException { public MxMaAccessReadException(string m) : base(m) { } }

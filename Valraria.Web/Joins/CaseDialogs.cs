@@ -11,3 +11,25 @@ public partial class Dialogs_CSCases_MonitorCaseUserPicker
 	protected System.Web.UI.WebControls.Button btnOk;
 	protected System.Web.UI.WebControls.Button btnCancel;
 }
+
+namespace Valraria.External
+{
+	public partial class UdfType
+	{
+		/// <summary>The type ids of the articles' products and categories (the predefined table fields).</summary>
+		public const int KBProduct = 60028;
+		public const int KBCategory = 60025;
+	}
+}
+
+namespace Valraria.Administrator
+{
+	/// <summary>The string ids of the resource manager: INVALID_ID asks for a string by its name alone (no customization).</summary>
+	public static class StrResources
+	{
+		public enum StrId
+		{
+			INVALID_ID = -1
+		}
+	}
+}

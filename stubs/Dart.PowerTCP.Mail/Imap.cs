@@ -288,7 +288,19 @@ namespace Dart.PowerTCP.Mail
 		}
 	}
 
-	public class ImapMessage
+	/// <summary>A message with its MIME content, as the earlier message API gives it.</summary>
+	public abstract class MessageBase
+	{
+		public abstract MessageStream Message { get; }
+	}
+
+	/// <summary>The answer of a message request of the earlier API: Get fetches the message.</summary>
+	public abstract class GetMessageResult : MessageBase
+	{
+		public abstract ImapMessage Get();
+	}
+
+	public class ImapMessage : GetMessageResult
 	{
 		private readonly Imap imap;
 		private readonly Mailbox mailbox;
@@ -362,7 +374,7 @@ namespace Dart.PowerTCP.Mail
 		}
 
 		/// <summary>Fetches the whole message; returns the message itself.</summary>
-		public ImapMessage Get() { Fetch(); return this; }
+		public override ImapMessage Get() { Fetch(); return this; }
 
 		public bool Seen { get { ReadFlags(); return (flags & ImapFlags.Seen) != 0; } set { SetFlag(ImapFlags.Seen, value); } }
 		public bool Answered { get { ReadFlags(); return (flags & ImapFlags.Answered) != 0; } }
@@ -370,7 +382,7 @@ namespace Dart.PowerTCP.Mail
 		public string InternalDate { get { ReadFlags(); return internalDate; } }
 
 		/// <summary>The message, fetched on first use.</summary>
-		public MessageStream Message { get { if (message == null) Fetch(); return message; } }
+		public override MessageStream Message { get { if (message == null) Fetch(); return message; } }
 
 		/// <summary>Marks (or unmarks) the message deleted; Purge removes it.</summary>
 		public bool Delete

@@ -230,7 +230,7 @@ namespace Valraria.External {
 	/// <summary>
 	/// Provides the mapping of friendly type names that correspond to real types in the UdfDefinition class
 	/// </summary>
-	public class UdfType {
+	public partial class UdfType {
         public const int Table = 0;
         public const int Date = 1;
         public const int Alphanumeric = 2;

@@ -221,7 +221,7 @@ namespace Valraria.Employee.Dialogs.KBase
 		{
 			SetInterfaceStrings();
 
-			LoginString = UserAccess.CheckLogin(this);
+			LoginString = Valraria.Employee.UserAccess.CheckLogin(this);
 			m_Ab = (AddressBookMaster) (System.Web.HttpContext.Current.Session["maxAb"]);
 			oUser = (User) (Session["loggedInUser"]);
 			uAccess = m_Ab.CreateUserAccess(LoginString);

@@ -63,7 +63,7 @@ namespace Valraria.External.Dialogs.KBase
 		private AddressBookMaster	m_Ab;
 		private ArticleAccess		articleAccess;
 		private DetailFieldAccess	oUDFAcc;
-		private UserAccess			uAccess;
+		private Valraria.Data.UserAccess			uAccess;
 		private OptionAccess		optAccess;
 		private Valraria.Data.User  oUser;
 		/// <summary>

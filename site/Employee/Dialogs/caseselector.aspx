@@ -1,0 +1,32 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="Valraria.Employee.Dialogs.CaseSelector" %>
+<!DOCTYPE html>
+<html>
+<head runat="server"><title id="pageTitle" runat="server"></title>
+<script type="text/javascript">
+function caseChosen() { var k = document.getElementById('currentKey').value; if (window.opener && window.opener.dialogDone) window.opener.dialogDone(k); window.returnValue = k; window.close(); }
+</script>
+</head>
+<body>
+<form id="Form1" runat="server">
+<input type="hidden" id="currentKey" runat="server" />
+<asp:RadioButtonList ID="searchForEntry" runat="server" AutoPostBack="true" />
+<asp:CheckBox ID="chkShowUnresolvedOnly" runat="server" />
+<asp:Panel ID="panelSearch" runat="server">
+<table>
+<tr><td><asp:Label ID="lblCaseNumber" runat="server" /></td><td><asp:TextBox ID="txtCaseNumber" runat="server" /></td></tr>
+<tr><td><asp:Label ID="lblParentName" runat="server" /></td><td><asp:TextBox ID="txtParentName" runat="server" /></td></tr>
+<tr><td><asp:Label ID="lblContactName" runat="server" /></td><td><asp:TextBox ID="txtContactName" runat="server" /></td></tr>
+<tr><td><asp:Label ID="lblSubject" runat="server" /></td><td><asp:TextBox ID="txtSubject" runat="server" /></td></tr>
+<tr><td><asp:Label ID="lblStatus" runat="server" /></td><td><asp:DropDownList ID="ddlStatus" runat="server" /></td></tr>
+<tr><td><asp:Label ID="lblAssignedTo" runat="server" /></td><td><asp:DropDownList ID="ddlAssignedTo" runat="server" /></td></tr>
+</table>
+</asp:Panel>
+<asp:Button ID="searchButton" runat="server" />
+<br /><asp:Label ID="labelForGrid" runat="server" />
+<asp:DataGrid ID="contactGrid" runat="server" AllowPaging="true" />
+<iframe id="pleaseWaitIframe" runat="server" style="display:none"></iframe>
+<input type="button" id="OkButton" runat="server" onclick="caseChosen()" />
+<input type="button" id="CancelButton" runat="server" onclick="window.close()" />
+</form>
+</body>
+</html>
