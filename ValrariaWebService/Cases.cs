@@ -4,3 +4,4 @@ namespace Valraria.WebServices.DataObjects { }
 namespace Valraria.WebServices.AddressBook { }
 namespace Valraria.WebServices.Dataset { }
 namespace Valraria.WebServices.Products { }
+namespace BmpEncoderDecoder { }

@@ -5,8 +5,6 @@ using System.Web.Services;
 using System.Web.Services.Protocols;
 using Valraria.Data;
 
-[WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
-[WebService(Namespace = "Valraria.WebService.Data")]
 public partial class ValrariaWebServiceData : System.Web.Services.WebService {
 
 

@@ -258,9 +258,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             // The three patterns come from the static MxDateTime properties, not from the source
             // field. Every date field therefore gets the same pattern values at the moment this
             // runs.
-            ReturnValue.DeadlineDate.MxTimePattern = MxDateTime.MxTimePattern;
-            ReturnValue.DeadlineDate.MxDatePattern = MxDateTime.MxDatePattern;
-            ReturnValue.DeadlineDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+            ReturnValue.DeadlineDate.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+            ReturnValue.DeadlineDate.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+            ReturnValue.DeadlineDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
             ReturnValue.DeadlineDate.Key = oldReturnValue.DeadlineDate.Key;
             ReturnValue.DeadlineDate.OptionListDefined = oldReturnValue.DeadlineDate.OptionListDefined;
             ReturnValue.DeadlineDate.OptionListExclusive = oldReturnValue.DeadlineDate.OptionListExclusive;
@@ -275,9 +275,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             ReturnValue.CreationDate.TimeValue = oldReturnValue.CreationDate.TimeValue;
             ReturnValue.CreationDate.DateValue = oldReturnValue.CreationDate.DateValue;
             ReturnValue.CreationDate.Value = oldReturnValue.CreationDate.Value;
-            ReturnValue.CreationDate.MxTimePattern = MxDateTime.MxTimePattern;
-            ReturnValue.CreationDate.MxDatePattern = MxDateTime.MxDatePattern;
-            ReturnValue.CreationDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+            ReturnValue.CreationDate.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+            ReturnValue.CreationDate.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+            ReturnValue.CreationDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
             ReturnValue.CreationDate.Key = oldReturnValue.CreationDate.Key;
             ReturnValue.CreationDate.OptionListDefined = oldReturnValue.CreationDate.OptionListDefined;
             ReturnValue.CreationDate.OptionListExclusive = oldReturnValue.CreationDate.OptionListExclusive;
@@ -292,9 +292,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             ReturnValue.LastModifyDate.TimeValue = oldReturnValue.LastModifyDate.TimeValue;
             ReturnValue.LastModifyDate.DateValue = oldReturnValue.LastModifyDate.DateValue;
             ReturnValue.LastModifyDate.Value = oldReturnValue.LastModifyDate.Value;
-            ReturnValue.LastModifyDate.MxTimePattern = MxDateTime.MxTimePattern;
-            ReturnValue.LastModifyDate.MxDatePattern = MxDateTime.MxDatePattern;
-            ReturnValue.LastModifyDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+            ReturnValue.LastModifyDate.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+            ReturnValue.LastModifyDate.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+            ReturnValue.LastModifyDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
             ReturnValue.LastModifyDate.Key = oldReturnValue.LastModifyDate.Key;
             ReturnValue.LastModifyDate.OptionListDefined = oldReturnValue.LastModifyDate.OptionListDefined;
             ReturnValue.LastModifyDate.OptionListExclusive = oldReturnValue.LastModifyDate.OptionListExclusive;
@@ -309,9 +309,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             ReturnValue.ResolvedDate.TimeValue = oldReturnValue.ResolvedDate.TimeValue;
             ReturnValue.ResolvedDate.DateValue = oldReturnValue.ResolvedDate.DateValue;
             ReturnValue.ResolvedDate.Value = oldReturnValue.ResolvedDate.Value;
-            ReturnValue.ResolvedDate.MxTimePattern = MxDateTime.MxTimePattern;
-            ReturnValue.ResolvedDate.MxDatePattern = MxDateTime.MxDatePattern;
-            ReturnValue.ResolvedDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+            ReturnValue.ResolvedDate.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+            ReturnValue.ResolvedDate.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+            ReturnValue.ResolvedDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
             ReturnValue.ResolvedDate.Key = oldReturnValue.ResolvedDate.Key;
             ReturnValue.ResolvedDate.OptionListDefined = oldReturnValue.ResolvedDate.OptionListDefined;
             ReturnValue.ResolvedDate.OptionListExclusive = oldReturnValue.ResolvedDate.OptionListExclusive;

@@ -714,9 +714,9 @@ public partial class ValrariaWebServiceData : WebService
 		   pDefaultCSCaseEntry.DeadlineDate.Value = defaultCSCaseEntry.DeadlineDate.Value;
 		   // The patterns come from the static MxDateTime members rather than from the entry.
 		   // Every date field therefore gets the same pattern strings.
-		   pDefaultCSCaseEntry.DeadlineDate.MxTimePattern = MxDateTime.MxTimePattern;
-		   pDefaultCSCaseEntry.DeadlineDate.MxDatePattern = MxDateTime.MxDatePattern;
-		   pDefaultCSCaseEntry.DeadlineDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+		   pDefaultCSCaseEntry.DeadlineDate.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+		   pDefaultCSCaseEntry.DeadlineDate.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+		   pDefaultCSCaseEntry.DeadlineDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
 		   pDefaultCSCaseEntry.DeadlineDate.Key = defaultCSCaseEntry.DeadlineDate.Key;
 		   pDefaultCSCaseEntry.DeadlineDate.OptionListDefined = defaultCSCaseEntry.DeadlineDate.OptionListDefined;
 		   pDefaultCSCaseEntry.DeadlineDate.OptionListExclusive = defaultCSCaseEntry.DeadlineDate.OptionListExclusive;
@@ -731,9 +731,9 @@ public partial class ValrariaWebServiceData : WebService
 		   pDefaultCSCaseEntry.CreationDate.TimeValue = defaultCSCaseEntry.CreationDate.TimeValue;
 		   pDefaultCSCaseEntry.CreationDate.DateValue = defaultCSCaseEntry.CreationDate.DateValue;
 		   pDefaultCSCaseEntry.CreationDate.Value = defaultCSCaseEntry.CreationDate.Value;
-		   pDefaultCSCaseEntry.CreationDate.MxTimePattern = MxDateTime.MxTimePattern;
-		   pDefaultCSCaseEntry.CreationDate.MxDatePattern = MxDateTime.MxDatePattern;
-		   pDefaultCSCaseEntry.CreationDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+		   pDefaultCSCaseEntry.CreationDate.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+		   pDefaultCSCaseEntry.CreationDate.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+		   pDefaultCSCaseEntry.CreationDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
 		   pDefaultCSCaseEntry.CreationDate.Key = defaultCSCaseEntry.CreationDate.Key;
 		   pDefaultCSCaseEntry.CreationDate.OptionListDefined = defaultCSCaseEntry.CreationDate.OptionListDefined;
 		   pDefaultCSCaseEntry.CreationDate.OptionListExclusive = defaultCSCaseEntry.CreationDate.OptionListExclusive;
@@ -748,9 +748,9 @@ public partial class ValrariaWebServiceData : WebService
 		   pDefaultCSCaseEntry.LastModifyDate.TimeValue = defaultCSCaseEntry.LastModifyDate.TimeValue;
 		   pDefaultCSCaseEntry.LastModifyDate.DateValue = defaultCSCaseEntry.LastModifyDate.DateValue;
 		   pDefaultCSCaseEntry.LastModifyDate.Value = defaultCSCaseEntry.LastModifyDate.Value;
-		   pDefaultCSCaseEntry.LastModifyDate.MxTimePattern = MxDateTime.MxTimePattern;
-		   pDefaultCSCaseEntry.LastModifyDate.MxDatePattern = MxDateTime.MxDatePattern;
-		   pDefaultCSCaseEntry.LastModifyDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+		   pDefaultCSCaseEntry.LastModifyDate.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+		   pDefaultCSCaseEntry.LastModifyDate.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+		   pDefaultCSCaseEntry.LastModifyDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
 		   pDefaultCSCaseEntry.LastModifyDate.Key = defaultCSCaseEntry.LastModifyDate.Key;
 		   pDefaultCSCaseEntry.LastModifyDate.OptionListDefined = defaultCSCaseEntry.LastModifyDate.OptionListDefined;
 		   pDefaultCSCaseEntry.LastModifyDate.OptionListExclusive = defaultCSCaseEntry.LastModifyDate.OptionListExclusive;
@@ -765,9 +765,9 @@ public partial class ValrariaWebServiceData : WebService
 		   pDefaultCSCaseEntry.ResolvedDate.TimeValue = defaultCSCaseEntry.ResolvedDate.TimeValue;
 		   pDefaultCSCaseEntry.ResolvedDate.DateValue = defaultCSCaseEntry.ResolvedDate.DateValue;
 		   pDefaultCSCaseEntry.ResolvedDate.Value = defaultCSCaseEntry.ResolvedDate.Value;
-		   pDefaultCSCaseEntry.ResolvedDate.MxTimePattern = MxDateTime.MxTimePattern;
-		   pDefaultCSCaseEntry.ResolvedDate.MxDatePattern = MxDateTime.MxDatePattern;
-		   pDefaultCSCaseEntry.ResolvedDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+		   pDefaultCSCaseEntry.ResolvedDate.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+		   pDefaultCSCaseEntry.ResolvedDate.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+		   pDefaultCSCaseEntry.ResolvedDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
 		   pDefaultCSCaseEntry.ResolvedDate.Key = defaultCSCaseEntry.ResolvedDate.Key;
 		   pDefaultCSCaseEntry.ResolvedDate.OptionListDefined = defaultCSCaseEntry.ResolvedDate.OptionListDefined;
 		   pDefaultCSCaseEntry.ResolvedDate.OptionListExclusive = defaultCSCaseEntry.ResolvedDate.OptionListExclusive;

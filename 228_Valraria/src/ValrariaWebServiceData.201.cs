@@ -168,9 +168,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
             pArticle.CreationDate.Value = oArticle.CreationDate.Value;
             // The date patterns come from the static MxDateTime settings, not from the record.
             // Every date field returned therefore carries the same patterns.
-            pArticle.CreationDate.MxTimePattern = MxDateTime.MxTimePattern;
-            pArticle.CreationDate.MxDatePattern = MxDateTime.MxDatePattern;
-            pArticle.CreationDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+            pArticle.CreationDate.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+            pArticle.CreationDate.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+            pArticle.CreationDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
             pArticle.CreationDate.Key = oArticle.CreationDate.Key;
             pArticle.CreationDate.OptionListDefined = oArticle.CreationDate.OptionListDefined;
             pArticle.CreationDate.OptionListExclusive = oArticle.CreationDate.OptionListExclusive;
@@ -185,9 +185,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
             pArticle.LastModifyDate.TimeValue = oArticle.LastModifyDate.TimeValue;
             pArticle.LastModifyDate.DateValue = oArticle.LastModifyDate.DateValue;
             pArticle.LastModifyDate.Value = oArticle.LastModifyDate.Value;
-            pArticle.LastModifyDate.MxTimePattern = MxDateTime.MxTimePattern;
-            pArticle.LastModifyDate.MxDatePattern = MxDateTime.MxDatePattern;
-            pArticle.LastModifyDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+            pArticle.LastModifyDate.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+            pArticle.LastModifyDate.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+            pArticle.LastModifyDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
             pArticle.LastModifyDate.Key = oArticle.LastModifyDate.Key;
             pArticle.LastModifyDate.OptionListDefined = oArticle.LastModifyDate.OptionListDefined;
             pArticle.LastModifyDate.OptionListExclusive = oArticle.LastModifyDate.OptionListExclusive;

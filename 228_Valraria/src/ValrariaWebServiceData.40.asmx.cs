@@ -14,9 +14,7 @@ using BmpEncoderDecoder;
 /// The namespace in the attribute identifies the service in its WSDL and SOAP messages. Changing it
 /// changes the contract that existing clients were generated against.
 /// </summary>
-[WebService(Namespace = "Valraria.WebService.Data")]
-[WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
-public class ValrariaWebServiceData : WebService
+public partial class ValrariaWebServiceData : WebService
 {
     /// <summary>
     /// Read the list of notes for the specified service task.

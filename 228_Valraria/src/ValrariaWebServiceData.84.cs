@@ -283,9 +283,9 @@ public partial class ValrariaWebServiceData : WebService {
             Rule.CreationDate.Value = hRule.CreationDate.Value;
             // The date patterns come from static MxDateTime settings, not from the saved rule, so
             // they are the same for every rule.
-            Rule.CreationDate.MxTimePattern = MxDateTime.MxTimePattern;
-            Rule.CreationDate.MxDatePattern = MxDateTime.MxDatePattern;
-            Rule.CreationDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+            Rule.CreationDate.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+            Rule.CreationDate.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+            Rule.CreationDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
             Rule.CreationDate.Key = hRule.CreationDate.Key;
             Rule.CreationDate.OptionListDefined = hRule.CreationDate.OptionListDefined;
             Rule.CreationDate.OptionListExclusive = hRule.CreationDate.OptionListExclusive;
@@ -315,9 +315,9 @@ public partial class ValrariaWebServiceData : WebService {
             Rule.LastModifyDate.TimeValue = hRule.LastModifyDate.TimeValue;
             Rule.LastModifyDate.DateValue = hRule.LastModifyDate.DateValue;
             Rule.LastModifyDate.Value = hRule.LastModifyDate.Value;
-            Rule.LastModifyDate.MxTimePattern = MxDateTime.MxTimePattern;
-            Rule.LastModifyDate.MxDatePattern = MxDateTime.MxDatePattern;
-            Rule.LastModifyDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+            Rule.LastModifyDate.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+            Rule.LastModifyDate.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+            Rule.LastModifyDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
             Rule.LastModifyDate.Key = hRule.LastModifyDate.Key;
             Rule.LastModifyDate.OptionListDefined = hRule.LastModifyDate.OptionListDefined;
             Rule.LastModifyDate.OptionListExclusive = hRule.LastModifyDate.OptionListExclusive;

@@ -28,7 +28,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
             // A fresh Article is filled instead of passing the caller's object to Update. Only
             // fields that report Modifiable on this new object take the caller's data, so values
             // sent for read-only fields are dropped rather than sent to the store.
-            Article pArticle1 = new Article();
+            Valraria.Data.Article pArticle1 = new Valraria.Data.Article();
             // The key is reset only for a non-null, non-empty key. Otherwise the new Article keeps
             // whatever key its constructor gave it.
             if (pArticle.Key != null && pArticle.Key.Length > 0)
@@ -173,9 +173,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
             pArticle.CreationDate.Value = pArticle1.CreationDate.Value;
             // The three date patterns come from the static MxDateTime members, not from pArticle1,
             // so both date fields report the same patterns on every call.
-            pArticle.CreationDate.MxTimePattern = MxDateTime.MxTimePattern;
-            pArticle.CreationDate.MxDatePattern = MxDateTime.MxDatePattern;
-            pArticle.CreationDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+            pArticle.CreationDate.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+            pArticle.CreationDate.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+            pArticle.CreationDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
             pArticle.CreationDate.Key = pArticle1.CreationDate.Key;
             pArticle.CreationDate.OptionListDefined = pArticle1.CreationDate.OptionListDefined;
             pArticle.CreationDate.OptionListExclusive = pArticle1.CreationDate.OptionListExclusive;
@@ -192,9 +192,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
             pArticle.LastModifyDate.Value = pArticle1.LastModifyDate.Value;
             // These patterns are taken from MxDateTime, the same source as the CreationDate
             // patterns above.
-            pArticle.LastModifyDate.MxTimePattern = MxDateTime.MxTimePattern;
-            pArticle.LastModifyDate.MxDatePattern = MxDateTime.MxDatePattern;
-            pArticle.LastModifyDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+            pArticle.LastModifyDate.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+            pArticle.LastModifyDate.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+            pArticle.LastModifyDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
             pArticle.LastModifyDate.Key = pArticle1.LastModifyDate.Key;
             pArticle.LastModifyDate.OptionListDefined = pArticle1.LastModifyDate.OptionListDefined;
             pArticle.LastModifyDate.OptionListExclusive = pArticle1.LastModifyDate.OptionListExclusive;

@@ -1,6 +1,7 @@
 using System.Web;
 using System.Web.Services;
 using System.Web.Services.Protocols;
+using Valraria.Data;
 
 /// <summary>
 /// Summary description for ValrariaWebServiceData

@@ -166,9 +166,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
                 ReturnValue[intCampaignAccount].StartDate.TimeValue = (CampaignAccountListResult[intCampaignAccount]).StartDate.TimeValue;
                 ReturnValue[intCampaignAccount].StartDate.DateValue = (CampaignAccountListResult[intCampaignAccount]).StartDate.DateValue;
                 ReturnValue[intCampaignAccount].StartDate.Value = (CampaignAccountListResult[intCampaignAccount]).StartDate.Value;
-                ReturnValue[intCampaignAccount].StartDate.MxTimePattern = MxDateTime.MxTimePattern;
-                ReturnValue[intCampaignAccount].StartDate.MxDatePattern = MxDateTime.MxDatePattern;
-                ReturnValue[intCampaignAccount].StartDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+                ReturnValue[intCampaignAccount].StartDate.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+                ReturnValue[intCampaignAccount].StartDate.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+                ReturnValue[intCampaignAccount].StartDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
                 ReturnValue[intCampaignAccount].StartDate.Key = (CampaignAccountListResult[intCampaignAccount]).StartDate.Key;
                 ReturnValue[intCampaignAccount].StartDate.OptionListDefined = (CampaignAccountListResult[intCampaignAccount]).StartDate.OptionListDefined;
                 ReturnValue[intCampaignAccount].StartDate.OptionListExclusive = (CampaignAccountListResult[intCampaignAccount]).StartDate.OptionListExclusive;
@@ -183,9 +183,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
                 ReturnValue[intCampaignAccount].NextDate.TimeValue = (CampaignAccountListResult[intCampaignAccount]).NextDate.TimeValue;
                 ReturnValue[intCampaignAccount].NextDate.DateValue = (CampaignAccountListResult[intCampaignAccount]).NextDate.DateValue;
                 ReturnValue[intCampaignAccount].NextDate.Value = (CampaignAccountListResult[intCampaignAccount]).NextDate.Value;
-                ReturnValue[intCampaignAccount].NextDate.MxTimePattern = MxDateTime.MxTimePattern;
-                ReturnValue[intCampaignAccount].NextDate.MxDatePattern = MxDateTime.MxDatePattern;
-                ReturnValue[intCampaignAccount].NextDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+                ReturnValue[intCampaignAccount].NextDate.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+                ReturnValue[intCampaignAccount].NextDate.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+                ReturnValue[intCampaignAccount].NextDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
                 ReturnValue[intCampaignAccount].NextDate.Key = (CampaignAccountListResult[intCampaignAccount]).NextDate.Key;
                 ReturnValue[intCampaignAccount].NextDate.OptionListDefined = (CampaignAccountListResult[intCampaignAccount]).NextDate.OptionListDefined;
                 ReturnValue[intCampaignAccount].NextDate.OptionListExclusive = (CampaignAccountListResult[intCampaignAccount]).NextDate.OptionListExclusive;

@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 
 namespace Valraria.Data
 {
@@ -24,6 +25,100 @@ namespace Valraria.Data
 			if (solution == null) return;
 			record.SolutionId.Value = solution.Key;
 			Update(record);
+		}
+
+		/// <summary>The key field list the user shows on cases.</summary>
+		public string ReadKeyFieldSettings() { return UserSetting("CSCaseKeyFields"); }
+
+		/// <summary>Whether a case's "assigned to" may be changed in the case dialog (the address book's setting; yes unless switched off).</summary>
+		public bool GetCSCaseAssignedToModifiable() { return SettingString("", "CSCaseAssignedToModifiable") != "0"; }
+
+		public void SetCSCaseAssignedModifiable(bool modifiable) { SaveSettingString("", "CSCaseAssignedToModifiable", modifiable ? "1" : "0"); }
+
+		/// <summary>Keeps the user's default case: the values the user's new cases start with.</summary>
+		public void SetDefaultCSCaseEntry(DefaultCSCaseEntry entry, string userKey)
+		{
+			entry.Key = "DefaultCSCaseEntry-" + userKey;
+			SaveObject(entry);
+		}
+
+		public bool IsUserNotificationTemplateDefinedForCSCaseAssign() { return IsNotificationTemplateDefined("UserAssign"); }
+
+		/// <summary>The notes of the case, in the order they were added.</summary>
+		public NoteList ReadNoteList(string caseKey)
+		{
+			ReadObject<CSCase>(caseKey);
+			NoteList list = new NoteList();
+			foreach (Note n in Store.ReadAll<Note>()) if (n.ParentKey.Value == caseKey) list.Add(n);
+			return list;
+		}
+	}
+
+	public partial class ArticleAccess
+	{
+		/// <summary>Stores the new article with the file's content.</summary>
+		public void Insert(Article article, string fileName, byte[] data) { Insert(article, fileName, new MemoryStream(data ?? new byte[0])); }
+	}
+
+	public partial class GroupAccess
+	{
+		/// <summary>The membership of the user in the group (null when the user is not a member).</summary>
+		internal GroupMember MemberOf(string groupKey, string userKey)
+		{
+			foreach (GroupMember m in Store.ReadAll<GroupMember>())
+				if (m.GroupKey.Value == groupKey && m.UserKey.Value == userKey) return m;
+			return null;
+		}
+	}
+
+	public partial class RightAccess
+	{
+		/// <summary>The privileges kept for the owner (a user or a group).</summary>
+		public RightList GetSecurityPrivilegeListByOwner(string ownerKey) { return AllOfType(Store, ownerKey ?? "", typeof(SecurityPrivilege)); }
+	}
+
+	[Serializable]
+	public class CampaignAccountList : MxList<CampaignAccount> { }
+
+	public partial class CampaignAccountAccess
+	{
+		public CampaignAccountList ReadList(string search, int max) { return ReadObjects<CampaignAccount, CampaignAccountList>(search, max); }
+	}
+
+	public partial class CampaignAccess
+	{
+		public string GetMessageBodyDescription(string messageBodyKey) { return ReadObject<MessageBodyItem>(messageBodyKey).Description.Value ?? ""; }
+	}
+
+	public partial class OpportunityAccess
+	{
+		/// <summary>Whether the completion reason is one of the address book's (a deleted reason is no longer active).</summary>
+		public bool IsCompletionReasonActive(string reasonKey) { return Store.Read<OpportunityCompletionReason>(reasonKey ?? "") != null; }
+	}
+
+	public partial class ColoringRule
+	{
+		/// <summary>The key of the kind of record the rule colours (a new record's key: "AbEntry-", "CSCase-" ...).</summary>
+		public string ParentKey;
+
+		public ColoringRule() { }
+
+		/// <summary>A new rule for the records of the parent key's kind.</summary>
+		public ColoringRule(string parentKey) { ParentKey = parentKey; }
+	}
+
+	public partial class AddressBookMaster
+	{
+		/// <summary>
+		/// Checks the database by the server's own (integrated) login: the address book of the name must be there; no
+		/// integrated login is an administrator's here (the administrator logs in with DbAdminUser).
+		/// </summary>
+		public static bool ValidateCredentialAuth(string dbName, string dbServer, ref bool isAdmin)
+		{
+			isAdmin = false;
+			foreach (AddressBook ab in MasterStore.ReadAll<AddressBook>())
+				if (string.Equals(ab.Name.Value, dbName, StringComparison.OrdinalIgnoreCase)) return true;
+			return false;
 		}
 	}
 }

@@ -214,12 +214,14 @@ namespace Valraria.Data
 		}
 
 		/// <summary>Adds the user to the group, which then gives the user its rights.</summary>
-		public void AddGroupMember(string groupKey, string userKey)
+		public GroupMember AddGroupMember(string groupKey, string userKey)
 		{
 			ReadObject<Group>(groupKey);
 			ReadObject<User>(userKey);
-			if (!IsMemberOf(groupKey, userKey)) InsertObject(new GroupMember(groupKey, userKey));
+			GroupMember member = MemberOf(groupKey, userKey);
+			if (member == null) InsertObject(member = new GroupMember(groupKey, userKey));
 			RightAccess.ApplyEffectiveRights(Store, LoginString, userKey);
+			return member;
 		}
 	}
 
