@@ -19,7 +19,12 @@
 <asp:DropDownList ID="status" runat="server" />
 <asp:Label ID="Label1" runat="server" />
 <asp:TextBox ID="NoteText" runat="server" />
-<asp:CheckBoxList ID="actionsCbList" runat="server" />
+<asp:CheckBoxList ID="actionsCbList" runat="server">
+  <asp:ListItem>Notify the assignee by e-mail</asp:ListItem>
+  <asp:ListItem>Notify the case owner by e-mail</asp:ListItem>
+  <asp:ListItem>Notify the customer by e-mail</asp:ListItem>
+  <asp:ListItem>Create a follow-up task</asp:ListItem>
+</asp:CheckBoxList>
 <asp:Button ID="OkButton" runat="server" />
 <asp:Button ID="CancelButton" runat="server" />
 </form>

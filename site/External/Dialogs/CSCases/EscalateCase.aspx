@@ -12,8 +12,13 @@
 <asp:DropDownList ID="escalateTo" runat="server" />
 <asp:DropDownList ID="status" runat="server" />
 <asp:TextBox ID="noteText" runat="server" TextMode="MultiLine" />
-<asp:CheckBoxList ID="actionsCbList" runat="server" />
-<asp:Button ID="OkButton" runat="server" />
+<asp:CheckBoxList ID="actionsCbList" runat="server">
+  <asp:ListItem>Notify the assignee by e-mail</asp:ListItem>
+  <asp:ListItem>Notify the case owner by e-mail</asp:ListItem>
+  <asp:ListItem>Notify the customer by e-mail</asp:ListItem>
+  <asp:ListItem>Create a follow-up task</asp:ListItem>
+</asp:CheckBoxList>
+<asp:Button ID="OkButton" runat="server" OnClick="OkButton_Click" />
 <asp:Button ID="CancelButton" runat="server" />
 </form>
 </body>

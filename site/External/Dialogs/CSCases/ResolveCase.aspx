@@ -25,7 +25,10 @@
 <asp:TextBox ID="articleTitle" runat="server" />
 <asp:Button ID="BrowseButton" runat="server" />
 <asp:Button ID="DetailsButton" runat="server" />
-<asp:CheckBoxList ID="actionsList" runat="server" />
+<asp:CheckBoxList ID="actionsList" runat="server">
+  <asp:ListItem>Notify the assignee by e-mail</asp:ListItem>
+  <asp:ListItem>Notify the case owner by e-mail</asp:ListItem>
+</asp:CheckBoxList>
 <asp:CheckBoxList ID="attachmentsList" runat="server" />
 </form>
 </body>
