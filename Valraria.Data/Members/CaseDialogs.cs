@@ -30,11 +30,6 @@ namespace Valraria.Data
 		/// <summary>The key field list the user shows on cases.</summary>
 		public string ReadKeyFieldSettings() { return UserSetting("CSCaseKeyFields"); }
 
-		/// <summary>Whether a case's "assigned to" may be changed in the case dialog (the address book's setting; yes unless switched off).</summary>
-		public bool GetCSCaseAssignedToModifiable() { return SettingString("", "CSCaseAssignedToModifiable") != "0"; }
-
-		public void SetCSCaseAssignedModifiable(bool modifiable) { SaveSettingString("", "CSCaseAssignedToModifiable", modifiable ? "1" : "0"); }
-
 		/// <summary>Keeps the user's default case: the values the user's new cases start with.</summary>
 		public void SetDefaultCSCaseEntry(DefaultCSCaseEntry entry, string userKey)
 		{
@@ -83,28 +78,6 @@ namespace Valraria.Data
 	public partial class CampaignAccountAccess
 	{
 		public CampaignAccountList ReadList(string search, int max) { return ReadObjects<CampaignAccount, CampaignAccountList>(search, max); }
-	}
-
-	public partial class CampaignAccess
-	{
-		public string GetMessageBodyDescription(string messageBodyKey) { return ReadObject<MessageBodyItem>(messageBodyKey).Description.Value ?? ""; }
-	}
-
-	public partial class OpportunityAccess
-	{
-		/// <summary>Whether the completion reason is one of the address book's (a deleted reason is no longer active).</summary>
-		public bool IsCompletionReasonActive(string reasonKey) { return Store.Read<OpportunityCompletionReason>(reasonKey ?? "") != null; }
-	}
-
-	public partial class ColoringRule
-	{
-		/// <summary>The key of the kind of record the rule colours (a new record's key: "AbEntry-", "CSCase-" ...).</summary>
-		public string ParentKey;
-
-		public ColoringRule() { }
-
-		/// <summary>A new rule for the records of the parent key's kind.</summary>
-		public ColoringRule(string parentKey) { ParentKey = parentKey; }
 	}
 
 	public partial class AddressBookMaster

@@ -9,8 +9,7 @@ namespace Valraria.Web.UI
 {
 	/// <summary>
 	/// The grid's current row: each row is known by the value of its data's Key column; a click on a row posts
-	/// back, makes it the current row and raises RowClick. The Key column is not shown, nor (unless told)
-	/// the SORT columns.
+	/// back, makes it the current row and raises RowClick.
 	/// </summary>
 	public partial class MaxGridBase : IPostBackEventHandler
 	{
@@ -24,19 +23,14 @@ namespace Valraria.Web.UI
 			set { ViewState["CurrentKey"] = value ?? ""; }
 		}
 
-		public bool HideSortingColumns
+		protected override void OnInit(EventArgs e)
 		{
-			get { object o = ViewState["HideSortingColumns"]; return o == null || (bool)o; }
-			set { ViewState["HideSortingColumns"] = value; }
+			base.OnInit(e);
+			ItemDataBound += KeepRowKey;
 		}
 
-		/// <summary>Keeps the current row when the bound rows hold it, else makes the first row current (none when there are no rows).</summary>
-		public void ResetCurrentRow(string sortExpression)
-		{
-			if (!rowKeys.Contains(CurrentKey)) CurrentKey = rowKeys.Count > 0 ? rowKeys[0] : "";
-		}
-
-		protected override void OnItemDataBound(DataGridItemEventArgs e)
+		/// <summary>Keeps the row's key; the Key column is not shown, nor the SORT columns when HideSortingColumns is set.</summary>
+		private void KeepRowKey(object sender, DataGridItemEventArgs e)
 		{
 			DataView view = DataSource as DataView;
 			if (view != null && AutoGenerateColumns)
@@ -49,7 +43,6 @@ namespace Valraria.Web.UI
 			DataRowView row = e.Item.DataItem as DataRowView;
 			if (row != null && row.Row.Table.Columns.Contains("Key")) rowKeys.Add(Convert.ToString(row["Key"]));
 			else if (e.Item.ItemIndex >= 0) rowKeys.Add("");
-			base.OnItemDataBound(e);
 		}
 
 		protected override void Render(HtmlTextWriter writer)

@@ -288,7 +288,7 @@ namespace Dart.PowerTCP.Mail
 		}
 	}
 
-	/// <summary>A message with its MIME content, as the earlier message API gives it.</summary>
+	/// <summary>A message of a mail store: its content.</summary>
 	public abstract class MessageBase
 	{
 		public abstract MessageStream Message { get; }
