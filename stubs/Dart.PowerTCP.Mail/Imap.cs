@@ -294,7 +294,13 @@ namespace Dart.PowerTCP.Mail
 		public abstract MessageStream Message { get; }
 	}
 
-	public class ImapMessage : MessageBase
+	/// <summary>The answer of a message request of the earlier API: Get fetches the message.</summary>
+	public abstract class GetMessageResult : MessageBase
+	{
+		public abstract ImapMessage Get();
+	}
+
+	public class ImapMessage : GetMessageResult
 	{
 		private readonly Imap imap;
 		private readonly Mailbox mailbox;
@@ -368,7 +374,7 @@ namespace Dart.PowerTCP.Mail
 		}
 
 		/// <summary>Fetches the whole message; returns the message itself.</summary>
-		public ImapMessage Get() { Fetch(); return this; }
+		public override ImapMessage Get() { Fetch(); return this; }
 
 		public bool Seen { get { ReadFlags(); return (flags & ImapFlags.Seen) != 0; } set { SetFlag(ImapFlags.Seen, value); } }
 		public bool Answered { get { ReadFlags(); return (flags & ImapFlags.Answered) != 0; } }
