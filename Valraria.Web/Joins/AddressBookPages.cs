@@ -11,7 +11,7 @@ using Valraria.Web.UI.ActionsFooter;
 namespace Valraria.Web.UI
 {
 	/// <summary>A button of a grid's toolbar: its image, tooltip and the client call it makes.</summary>
-	public class MaxGridToolbarButton : WebControl
+	public partial class MaxGridToolbarButton : WebControl
 	{
 		public string ImageUrl;
 		public string DisabledImageUrl;

@@ -22,7 +22,15 @@ namespace Valraria.Employee
 		public enum ObjectTypes
 		{
 			TaskType = Task,
-			AppointmentType = Appointment
+			AppointmentType = Appointment,
+			AddressBookType = AbEntry,
+			AddressBookAccountPersonType = Company,
+			AddressBookAccountContactType = Contact,
+			AddressBookAccessoryType = Individual,
+			CSCaseType = CsCase,
+			OpportunityType = Opportunity,
+			CampaignType = Campaign,
+			ActionPlanType = ActionPlan
 		}
 	}
 }

@@ -139,7 +139,7 @@ namespace Valraria.Web.UI
 	/// A list filter of a grid page: its options, the chosen value, and the search the value gives
 	/// (FilterFormatString with the value for {0}, or the search set for a special value; the "all" option adds none).
 	/// </summary>
-	public class MaxGridFilter
+	public partial class MaxGridFilter
 	{
 		public string ID;
 		public string Label;

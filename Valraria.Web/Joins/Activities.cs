@@ -1,0 +1,61 @@
+using System;
+using System.Web;
+using System.Web.UI.WebControls;
+using Valraria.Web.UI;
+
+namespace Valraria.Web.UI
+{
+	public partial class MaxGridBase
+	{
+		/// <summary>The HTML of a grid cell's check box: checked for a value other than 0, clickable (calling the script) when enabled.</summary>
+		public static string PrepareCheckboxCodeType2(int completed, bool enabled, string onClick)
+		{
+			return "<input type=\"checkbox\"" + (completed != 0 ? " checked=\"checked\"" : "")
+				+ (enabled ? " onclick=\"" + HttpUtility.HtmlAttributeEncode(onClick ?? "") + "\"" : " disabled=\"disabled\"") + " />";
+		}
+	}
+
+	public partial class MaxGridFilter
+	{
+		public Unit Width;
+	}
+
+	public partial class MaxGridToolbarButton
+	{
+		/// <summary>Whether the button stands at the right end of the toolbar.</summary>
+		public bool AlignToRight;
+
+		/// <summary>A button that shows its text (when textButton) instead of an image.</summary>
+		public MaxGridToolbarButton(string id, string text, string onClientClick, bool textButton)
+			: this(id, textButton ? "" : text, text, onClientClick)
+		{
+		}
+	}
+
+	public partial class MaxTabbedDialog
+	{
+		/// <summary>The key of the dialog's entry (kept in the view state, as the address-book and opportunity dialogs keep it).</summary>
+		public string CurrentEntryKey
+		{
+			get { return ViewState["__entryKey"] as string; }
+			set { ViewState["__entryKey"] = value; }
+		}
+
+		public void HideEditButton() { ActionsFooter.GetButton(Valraria.Web.UI.ActionsFooter.MaxActionEnum.Edit).Visible = false; }
+		public void HideOKButton() { ActionsFooter.GetButton(Valraria.Web.UI.ActionsFooter.MaxActionEnum.Update).Visible = false; }
+	}
+}
+
+namespace Valraria.Web.UI.MaxGrid
+{
+	public partial class MaxGrid2
+	{
+		/// <summary>The text the grid shows when its data cannot be read.</summary>
+		public string EmptyGridReporterErrorText = "";
+	}
+}
+
+public partial class Dialogs_TabbedDialogs_Tabs_Activities
+{
+	protected MaxTabbedDialog TabDialog { get { return Page as MaxTabbedDialog; } }
+}
