@@ -91,7 +91,7 @@ namespace Valraria.Employee.Dialogs.Hotlist {
 		private bool DoGeneralSettingsOnLoad()
 		{
 			try {
-				LoginString = UserAccess.CheckLogin( this );
+				LoginString = Valraria.Employee.UserAccess.CheckLogin( this );
 
 				Images.SetPortalFolderName( Session["PortalRootName"].ToString() );
 
@@ -203,7 +203,7 @@ namespace Valraria.Employee.Dialogs.Hotlist {
 			catch(Exception exp)
 			{
 				string javaStr = "alert(\"Exception: " + exp.Message + "\");window_close('0');";
-				this.Page.RegisterStartupScript("", Valraria.Data.SessionVars.ScriptEnclose(javaStr));
+				this.Page.RegisterStartupScript("", Valraria.Employee.SessionVars.ScriptEnclose(javaStr));
 				return false;
 			}
 
@@ -220,7 +220,7 @@ namespace Valraria.Employee.Dialogs.Hotlist {
 			}
 
 			// Input validation
-			Valraria.Data.MaxData.RestrictInputForInteger(ScheduleActivityUnitText, false);
+			Valraria.Employee.MaxData.RestrictInputForInteger(ScheduleActivityUnitText, false);
 			ScheduleActivityUnitText.MaxLength = 2;
 
 			btnCancel.Attributes["onclick"] = "window_close();return false;";
@@ -654,7 +654,7 @@ namespace Valraria.Employee.Dialogs.Hotlist {
 				{
 					case 1:	//if abEntry
 						ParentName = m_StrResMgr.GetString(-1, "GEN_HOTLIST_ABOOK_ENTRY");
-						Valraria.Data.AbEntry abEntry = Valraria.Data.MaxData.getEntryByKey(this.abAccess, parentKey);
+						Valraria.Data.AbEntry abEntry = Valraria.Employee.MaxData.getEntryByKey(this.abAccess, parentKey);
 						if(abEntry == null)
 							companyName = m_StrResMgr.GetString(-1, "GEN_HOTLIST_PRIVATE_ENTRY");
 						return GetParentName(abEntry.Key);
@@ -663,7 +663,7 @@ namespace Valraria.Employee.Dialogs.Hotlist {
 					case 10: 
 					case 12:
 						ParentName = m_StrResMgr.GetString(-1, "GEN_HOTLIST_ABOOK_ENTRY");
-						companyName = Valraria.Data.MaxData.getEntryNameLastFirstDashCompany(this.addressBookMaster, LoginString, MaxData.getEntryByKey(abAccess, parentKey));
+						companyName = Valraria.Employee.MaxData.getEntryNameLastFirstDashCompany(this.addressBookMaster, LoginString, MaxData.getEntryByKey(abAccess, parentKey));
 						if(companyName != null)
 						{
 							OpenButton.Visible = true;
@@ -676,11 +676,11 @@ namespace Valraria.Employee.Dialogs.Hotlist {
 					case 11:
 						ParentName = m_StrResMgr.GetString(-1, "GEN_HOTLIST_ABOOK_ENTRY");
 						companyName = m_StrResMgr.GetString(-1, "GEN_HOTLIST_UNIDENTIFIED_CONTACT");
-						Valraria.Data.Contact contact = (Valraria.Data.Contact)Valraria.Data.MaxData.getEntryByKey(abAccess, parentKey);
+						Valraria.Data.Contact contact = (Valraria.Data.Contact)Valraria.Employee.MaxData.getEntryByKey(abAccess, parentKey);
 						if(contact != null)
 						{
-							contactName = Valraria.Data.MaxData.getEntryName(contact);
-							string parentNameOfContact = Valraria.Data.MaxData.findParentNameOfContact(abAccess, contact);
+							contactName = Valraria.Employee.MaxData.getEntryName(contact);
+							string parentNameOfContact = Valraria.Employee.MaxData.findParentNameOfContact(abAccess, contact);
 							companyName = String.Format( "{0} - {1}", contactName, parentNameOfContact );
 							if(companyName.Length > CHECKBOX_TEXT_LEN)
                                 companyName = companyName.Substring(0, CHECKBOX_TEXT_LEN) + "...";
@@ -690,17 +690,17 @@ namespace Valraria.Employee.Dialogs.Hotlist {
 						break;
 					case 2:
 						ParentName = m_StrResMgr.GetString(-1, "GEN_HOTLIST_CS_CASE");
-						Valraria.Data.CSCase cscase = Valraria.Data.MaxData.getCSCaseByKey(csCaseAccess, parentKey);
-						string caseCompanyName = Valraria.Data.MaxData.getEntryName(Valraria.Data.MaxData.getEntryByKey(this.abAccess, cscase.ParentKey));
+						Valraria.Data.CSCase cscase = Valraria.Employee.MaxData.getCSCaseByKey(csCaseAccess, parentKey);
+						string caseCompanyName = Valraria.Employee.MaxData.getEntryName(Valraria.Employee.MaxData.getEntryByKey(this.abAccess, cscase.ParentKey));
 
 						if(cscase.ContactKey.Value != string.Empty)
 						{
 							try
 							{
-								contactName = Valraria.Data.MaxData.getEntryName(
-									Valraria.Data.MaxData.getEntryByKey(this.abAccess, cscase.ContactKey.Value ));
-								parentName = Valraria.Data.MaxData.findParentNameOfContact(
-									this.abAccess, (Valraria.Data.Contact) Valraria.Data.MaxData.getEntryByKey(
+								contactName = Valraria.Employee.MaxData.getEntryName(
+									Valraria.Employee.MaxData.getEntryByKey(this.abAccess, cscase.ContactKey.Value ));
+								parentName = Valraria.Employee.MaxData.findParentNameOfContact(
+									this.abAccess, (Valraria.Data.Contact) Valraria.Employee.MaxData.getEntryByKey(
 										this.abAccess, cscase.ContactKey.Value ) );
 								contactName = contactName +	" - " + parentName;
 							}
@@ -710,10 +710,10 @@ namespace Valraria.Employee.Dialogs.Hotlist {
 								// This would be the name of a Lead under a Company.
 								try
 								{
-									contactName = Valraria.Data.MaxData.getEntryName(
-										Valraria.Data.MaxData.getEntryByKey(this.abAccess, parentContactKey ));
-									parentName = Valraria.Data.MaxData.findParentNameOfContact(
-										this.abAccess, (Valraria.Data.Contact) Valraria.Data.MaxData.getEntryByKey(
+									contactName = Valraria.Employee.MaxData.getEntryName(
+										Valraria.Employee.MaxData.getEntryByKey(this.abAccess, parentContactKey ));
+									parentName = Valraria.Employee.MaxData.findParentNameOfContact(
+										this.abAccess, (Valraria.Data.Contact) Valraria.Employee.MaxData.getEntryByKey(
 										this.abAccess, parentContactKey ) );
 									contactName = contactName +	" - " + parentName;
 								}
@@ -746,25 +746,25 @@ namespace Valraria.Employee.Dialogs.Hotlist {
 						break;
 					case 4:
 						ParentName = m_StrResMgr.GetString(-1, "GEN_HOTLIST_OPPT");
-						Valraria.Data.Campaign campaign = Valraria.Data.MaxData.getCampaignEntryByKey(caAccess, parentKey);
+						Valraria.Data.Campaign campaign = Valraria.Employee.MaxData.getCampaignEntryByKey(caAccess, parentKey);
 						companyName = "Campaing name:" + campaign.Name.Value + "<br>";
 						companyName = companyName + "Start date:" + 
 							Convert.ToDateTime(campaign.StartDate.Value).ToLongDateString();
 						break;
 					case 3:
 						ParentName = m_StrResMgr.GetString(-1, "GEN_HOTLIST_OPPT");
-						Valraria.Data.Opportunity opp = Valraria.Data.MaxData.getOppEntryByKey(this.oppAccess, parentKey);
-						string oppParentName = Valraria.Data.MaxData.getEntryName(Valraria.Data.MaxData.getEntryByKey(
+						Valraria.Data.Opportunity opp = Valraria.Employee.MaxData.getOppEntryByKey(this.oppAccess, parentKey);
+						string oppParentName = Valraria.Employee.MaxData.getEntryName(Valraria.Employee.MaxData.getEntryByKey(
 							this.abAccess, opp.ParentKey));
 						contactName = oppParentName;
 						if(opp.ContactKey.Value != string.Empty)
 						{
 							try
 							{
-								companyName = Valraria.Data.MaxData.getEntryName(
-									Valraria.Data.MaxData.getEntryByKey(this.abAccess, opp.ContactKey.Value));
-								parentName = Valraria.Data.MaxData.findParentNameOfContact(
-									this.abAccess, (Valraria.Data.Contact) Valraria.Data.MaxData.getEntryByKey(
+								companyName = Valraria.Employee.MaxData.getEntryName(
+									Valraria.Employee.MaxData.getEntryByKey(this.abAccess, opp.ContactKey.Value));
+								parentName = Valraria.Employee.MaxData.findParentNameOfContact(
+									this.abAccess, (Valraria.Data.Contact) Valraria.Employee.MaxData.getEntryByKey(
 									this.abAccess, opp.ContactKey.Value ) );
 								contactName = companyName +	" - " + parentName;
 
@@ -775,10 +775,10 @@ namespace Valraria.Employee.Dialogs.Hotlist {
 								// This would be the name of a Lead under a Company.
 								try
 								{
-									companyName = Valraria.Data.MaxData.getEntryName(
-										Valraria.Data.MaxData.getEntryByKey(this.abAccess, parentContactKey ));
-									parentName = Valraria.Data.MaxData.findParentNameOfContact(
-										this.abAccess, (Valraria.Data.Contact) Valraria.Data.MaxData.getEntryByKey(
+									companyName = Valraria.Employee.MaxData.getEntryName(
+										Valraria.Employee.MaxData.getEntryByKey(this.abAccess, parentContactKey ));
+									parentName = Valraria.Employee.MaxData.findParentNameOfContact(
+										this.abAccess, (Valraria.Data.Contact) Valraria.Employee.MaxData.getEntryByKey(
 										this.abAccess, parentContactKey ) );
 									contactName = companyName +	" - " + parentName;
 								}
@@ -1042,7 +1042,7 @@ namespace Valraria.Employee.Dialogs.Hotlist {
 				try 
 				{
 					if ( DateTextBox.Enabled )
-						aTask.DateTime.DateValue = Valraria.Data.MaxData.ParseStringToMxDate( DateTextBox.Text );
+						aTask.DateTime.DateValue = Valraria.Employee.MaxData.ParseStringToMxDate( DateTextBox.Text );
 				} catch( Exception ex ) {
 					JavaScript.SetFocusOn( this, DateTextBox.ClientID );
 					SessionVars.Alert( this, m_StrResMgr.GetString(-1, "MSG_HOTLIST_INVALID_DATE") );
@@ -1060,7 +1060,7 @@ namespace Valraria.Employee.Dialogs.Hotlist {
 							if ( timeValue.Hour == 0 && timeValue.Minute == 0 && timeValue.Second == 0 )
 								timeValue = timeValue.AddSeconds( 1 );
 
-							aTask.DateTime.TimeValue = Valraria.Data.MaxData.ParseDateTimeToMxDateTime( timeValue );
+							aTask.DateTime.TimeValue = Valraria.Employee.MaxData.ParseDateTimeToMxDateTime( timeValue );
 						}
 						else
 						{
@@ -1094,7 +1094,7 @@ namespace Valraria.Employee.Dialogs.Hotlist {
 				{
 					DateTime time = DateTime.Parse(new DateTime(2000, 1, 1).ToShortDateString() + " " + ScheduleStartTimeText.Text);
                     
-					aTask.ScheduledTime.Value = Valraria.Data.MaxData.ParseDateTimeToMxDateTime( time, false );
+					aTask.ScheduledTime.Value = Valraria.Employee.MaxData.ParseDateTimeToMxDateTime( time, false );
 				}
 				catch( Exception ex ) 
 				{
@@ -1247,7 +1247,7 @@ namespace Valraria.Employee.Dialogs.Hotlist {
 					cc.PrepareCheckForTasks( this, userAccess, appAccess, taskAccess, currentTask, lb.Items );
 				}
 				DateTime tempTime = DateTime.Parse( MaxData.ParseMxDateToDateTime( currentTask.DateTime ) );
-				if ( cc.IsThereAConflict( tempTime, out conflicts ) ) 
+				if ( cc.IsThereAConflict( tempTime, ref conflicts ) ) 
 				{
 					string allJs = "";
 					// build js for each conflict:
@@ -1274,7 +1274,7 @@ namespace Valraria.Employee.Dialogs.Hotlist {
 					}
 					string allJs2 = "{ \n" + allJs + "\n}\n";
 					allJs2 += "ccheck_Action(); \n\n";
-					this.Page.RegisterStartupScript( "ccheck", Valraria.Data.SessionVars.ScriptEnclose( allJs2 ) );
+					this.Page.RegisterStartupScript( "ccheck", Valraria.Employee.SessionVars.ScriptEnclose( allJs2 ) );
 					return false;
 				}
 			}

@@ -815,3 +815,15 @@ namespace Valraria.Data
 		public string LoginMaxMobile(string userId, string password) { return Login(userId, password); }
 	}
 }
+
+namespace Valraria.Data
+{
+	/// <summary>An option list that a field needs is not defined in the address book.</summary>
+	[Serializable] public class MxOptionListDefinedException : MxException { public MxOptionListDefinedException(string m) : base(m) { } }
+
+	public partial class Task
+	{
+		/// <summary>The key of the scheduled action plan that the task belongs to (its parent), empty for another task.</summary>
+		public string GetActionPlanKey() { return IsScheduledActionPlanTask ? ParentKey.Value : ""; }
+	}
+}

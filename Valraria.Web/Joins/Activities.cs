@@ -58,4 +58,22 @@ namespace Valraria.Web.UI.MaxGrid
 public partial class Dialogs_TabbedDialogs_Tabs_Activities
 {
 	protected MaxTabbedDialog TabDialog { get { return Page as MaxTabbedDialog; } }
+
+	/// <summary>The frame's source is set by script on every showing of the tab, a post-back of the dialog too.</summary>
+	protected override void OnLoad(EventArgs e)
+	{
+		base.OnLoad(e);
+		if (IsPostBack) RefreshContent();
+	}
+}
+
+namespace Valraria.Web.UI.MaxGrid
+{
+	/// <summary>The grid reads its posted selection, toolbar values and command when it loads; a page may still register it for post data.</summary>
+	public partial class MaxGrid2 : System.Web.UI.IPostBackDataHandler
+	{
+		public bool LoadPostData(string postDataKey, System.Collections.Specialized.NameValueCollection postCollection) { return false; }
+
+		public void RaisePostDataChangedEvent() { }
+	}
 }

@@ -32,6 +32,16 @@ namespace Valraria.Employee
 			CampaignType = Campaign,
 			ActionPlanType = ActionPlan
 		}
+
+		/// <summary>The names the hot list's task dialog gives the object types.</summary>
+		public const int TYPE_TASKOBJECT = Task;
+		public const int TYPE_APPOINTMENTOBJECT = Appointment;
+		public const int TYPE_ACTIONPLANOBJECT = ActionPlan;
+		public const int TYPE_ACTIONPLANTASKOBJECT = ActionPlanTask;
+		public const int TYPE_OPPPLANTASKOBJECT = OpportunityActivity;
+		public const int TYPE_OPPTOBJECT = Opportunity;
+		public const int TYPE_CASECASEOBJECT = CsCase;
+		public const int TYPE_CAMPAIGNOBJECT = Campaign;
 	}
 }
 

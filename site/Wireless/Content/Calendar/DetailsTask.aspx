@@ -1,0 +1,5 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="Valraria.Wireless.Content.Calendar.DetailsTask" %>
+<%@ Register TagPrefix="mobile" Namespace="System.Web.UI.MobileControls" Assembly="MobileControls" %>
+<mobile:Form ID="Form1" runat="server">
+  <mobile:Panel ID="detailsTaskPanel" runat="server" />
+</mobile:Form>
