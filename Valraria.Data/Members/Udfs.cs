@@ -32,7 +32,8 @@ namespace Valraria.Data
 			{
 				case "CSCase": return s.ForCSCase;
 				case "Opportunity": return s.ForOpportunity;
-				case "Campaign": return s.ForCampaign;
+				case "Campaign":
+				case "AutomatedCampaign": return s.ForCampaign;
 				case "User": return s.ForUser;
 				case "Company": return s.ForAbEntry && (s.ToCompany || s.Company.Value);
 				case "Individual": return s.ForAbEntry && (s.ToIndividual || s.Individual.Value);

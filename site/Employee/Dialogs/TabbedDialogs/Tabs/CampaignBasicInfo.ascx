@@ -184,6 +184,6 @@
 <asp:Table ID="tblUdfContent" runat="server"><asp:TableRow ID="ContentRow" runat="server"><asp:TableCell ID="cellUdf" runat="server"><asp:Table ID="tblUdfTreeView" runat="server"><asp:TableRow ID="TableRow1" runat="server"><asp:TableCell ID="TableCell1" runat="server"><asp:Panel ID="panelBasicInfo" runat="server"><asp:Panel ID="panelViewBasicInfo" runat="server"><asp:Label ID="fieldTemplateDescription" runat="server" /></asp:Panel></asp:Panel></asp:TableCell><asp:TableCell ID="TableCell2" runat="server"></asp:TableCell><asp:TableCell ID="TableCell3" runat="server"></asp:TableCell><asp:TableCell ID="TableCell4" runat="server"></asp:TableCell><asp:TableCell ID="TableCell5" runat="server"></asp:TableCell></asp:TableRow><asp:TableRow ID="TableRow2" runat="server"><asp:TableCell ID="cellTreeView" runat="server"><asp:TreeView ID="tvwUdfs" runat="server" /></asp:TableCell></asp:TableRow></asp:Table></asp:TableCell></asp:TableRow><asp:TableRow ID="TableRow3" runat="server"><asp:TableCell ID="TableCell6" runat="server"><asp:CheckBox ID="chkShowHidden" runat="server" AutoPostBack="true" OnCheckedChanged="chkShowHidden_CheckedChanged" /></asp:TableCell></asp:TableRow></asp:Table>
 </asp:View>
 </asp:MultiView>
-<asp:Button ID="btnEdit" runat="server" OnClientClick="doAction(ACTION.Edit) />
-<asp:Button ID="btnSave" runat="server" OnClientClick="doAction(ACTION.Update) />
-<asp:Button ID="btnCancel" runat="server" OnClientClick="doAction(ACTION.Cancel) />
+<asp:Button ID="btnEdit" runat="server" OnClientClick="doAction(ACTION.Edit);return false;" />
+<asp:Button ID="btnSave" runat="server" OnClientClick="doAction(ACTION.Update);return false;" />
+<asp:Button ID="btnCancel" runat="server" OnClientClick="doAction(ACTION.Cancel);return false;" />
