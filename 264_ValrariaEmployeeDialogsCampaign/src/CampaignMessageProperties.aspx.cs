@@ -28,7 +28,7 @@ namespace Valraria.Employee.Dialogs.Campaign
         private AddressBookMaster addressBookMaster;
         private OptionAccess oOptionAccess;
         private CampaignAccess oCampaignAccess;
-        private UserAccess userAccess;
+        private Valraria.Data.UserAccess userAccess;
         private GroupAccess groupAccess;
         protected DefaultProfile Profile { get { return (DefaultProfile) this.Context.Profile; } }
         protected ASP.global_asax ApplicationInstance { get { return (ASP.global_asax)this.Context.ApplicationInstance; } }

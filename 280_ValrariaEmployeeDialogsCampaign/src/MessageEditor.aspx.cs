@@ -96,7 +96,7 @@ namespace Valraria.Employee.Dialogs.Campaign
             try
             {
                 // Valraria 9 
-                LoginString = UserAccess.CheckLogin(this);
+                LoginString = Valraria.Employee.UserAccess.CheckLogin(this);
 
                 // Tracking id
                 string mid = hidMid.Value;

@@ -130,7 +130,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs
 		{
 			try
 			{
-				UserAccess.CheckLogin((System.Web.UI.Page)this);
+				Valraria.Employee.UserAccess.CheckLogin((System.Web.UI.Page)this);
 				Response.Cache.SetCacheability(HttpCacheability.NoCache);
 
 				// Without a key the page renders with empty fields; nothing is read and the

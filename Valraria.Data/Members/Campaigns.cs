@@ -723,3 +723,25 @@ namespace Valraria.Data
 		public void Delete(MxField field, string parentKey, bool wholeValue) { Delete(field, parentKey); }
 	}
 }
+
+namespace Valraria.Data
+{
+	public partial class AutoCampaignEmailAttachment
+	{
+		/// <summary>The image tags (&lt;img ...&gt;) of the HTML, in their order.</summary>
+		public static ArrayList GetImageTags(string html)
+		{
+			ArrayList tags = new ArrayList();
+			foreach (System.Text.RegularExpressions.Match m in System.Text.RegularExpressions.Regex.Matches(html ?? "", @"<img\b[^>]*>", System.Text.RegularExpressions.RegexOptions.IgnoreCase))
+				tags.Add(m.Value);
+			return tags;
+		}
+
+		/// <summary>The src of an image tag, "" when it has none.</summary>
+		public static string GetSrcPropertyFromImageTag(string imageTag)
+		{
+			System.Text.RegularExpressions.Match m = System.Text.RegularExpressions.Regex.Match(imageTag ?? "", @"\bsrc\s*=\s*(?:""([^""]*)""|'([^']*)'|([^\s>]+))", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+			return !m.Success ? "" : m.Groups[1].Success ? m.Groups[1].Value : m.Groups[2].Success ? m.Groups[2].Value : m.Groups[3].Value;
+		}
+	}
+}

@@ -300,3 +300,38 @@ namespace Valraria.Employee
 		Campaign
 	}
 }
+
+namespace Valraria.Administrator
+{
+	public partial class StrResourceMgr
+	{
+		/// <summary>The string resources a page names (the Employee portal's own, the default).</summary>
+		public enum STR_RESOURCE_ID
+		{
+			IS_RESOURCE_EMPLOYEE_ASP = -1
+		}
+	}
+}
+
+namespace Valraria.Employee.Dialogs.Campaign
+{
+	public partial class CampaignMessageProperties
+	{
+		/// <summary>
+		/// Fills the form: the users and groups that may own the message body, and for a stored one (PROP, SAVEAS)
+		/// its name without the extension, its description and its owner; a new one is the user's own.
+		/// </summary>
+		private void PopulateForm()
+		{
+			MessageBodyTemplate template = hidKey.Value.Length == 0 ? null : ReadMessageBodyTemplate(hidKey.Value);
+			optList = oOptionAccess.ReadAllUsersAndGroups(template == null ? new MxString() : template.Owner, template == null);
+			MaxData.BindOptionList(fieldFullAccess, optList);
+			string owner = template == null ? ((User)Session["loggedInUser"]).Key : template.Owner.Value;
+			System.Web.UI.WebControls.ListItem item = fieldFullAccess.Items.FindByValue(owner);
+			if (item != null) fieldFullAccess.SelectedIndex = fieldFullAccess.Items.IndexOf(item);
+			if (template == null) return;
+			txtName.Text = RemoveExtension(template.Name.Value);
+			txtDescription.Text = ReadMessageBodyDescription(template.Key);
+		}
+	}
+}

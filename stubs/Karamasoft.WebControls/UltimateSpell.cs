@@ -62,6 +62,9 @@ namespace Karamasoft.WebControls.UltimateEditor
 		/// <summary>The most characters the editor takes (0: no limit).</summary>
 		public int MaxCharCount { get { return MaxLength; } set { MaxLength = value; } }
 
+		/// <summary>The most characters of HTML the editor takes (0: no limit); the HTML is the text here.</summary>
+		public int MaxHtmlCount { get { return MaxLength; } set { MaxLength = value; } }
+
 		/// <summary>The toolbar file (XML, in the application's folder) that LoadToolbarsFromXml reads.</summary>
 		public string EditorSource = "";
 

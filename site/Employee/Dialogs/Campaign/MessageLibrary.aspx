@@ -1,7 +1,16 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="Valraria.Employee.Dialogs.Campaign.MessageLibrary" %>
 <!DOCTYPE html>
 <html>
-<head runat="server"><title>Message library</title></head>
+<head runat="server"><title>Message library</title>
+<script type="text/javascript">
+function currentMsgKey() { return document.getElementById('currentKey').value; }
+function openMsgDlg(url) { window.open(url, '_blank', 'width=640,height=560,resizable=yes,scrollbars=yes'); return false; }
+function OnPropButtonClick() { return currentMsgKey() ? openMsgDlg('CampaignMessageProperties.aspx?mode=PROP&key=' + encodeURIComponent(currentMsgKey())) : false; }
+function OnSaveButtonClick() { return currentMsgKey() ? openMsgDlg('CampaignMessageProperties.aspx?mode=SAVEAS&key=' + encodeURIComponent(currentMsgKey())) : false; }
+function OnEditButtonClick() { return currentMsgKey() ? openMsgDlg('MessageEditor.aspx?src=grid&key=' + encodeURIComponent(currentMsgKey())) : false; }
+function OnDeleteButtonClick() { document.getElementById('hidSelectedValues').value = currentMsgKey(); return currentMsgKey() != ''; }
+window.onload = function () { var g = document.getElementById('MessageGrid'); if (!g) return; for (var i = 1; i < g.rows.length; i++) g.rows[i].onclick = function () { var k = this.getElementsByTagName('span'); if (k.length) document.getElementById('currentKey').value = k[k.length - 1].innerHTML; }; };
+</script></head>
 <body>
 <form id="MsgLibForm" runat="server">
 <input type="hidden" id="hidSelectedValues" runat="server" />

@@ -1,0 +1,32 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="Valraria.Employee.Dialogs.Campaign.MessageEditor" %>
+<%@ Register TagPrefix="ked" Namespace="Karamasoft.WebControls.UltimateEditor" Assembly="Karamasoft.WebControls" %>
+<%@ Register TagPrefix="ksp" Namespace="Karamasoft.WebControls.UltimateSpell" Assembly="Karamasoft.WebControls" %>
+<!DOCTYPE html>
+<html>
+<head><title>Message editor</title></head>
+<body>
+<form id="Form1" runat="server">
+<div id="pageTitle" runat="server"></div>
+<input type="hidden" id="hidHtmlMode" runat="server" />
+<input type="hidden" id="hidCurrentKey" runat="server" />
+<input type="hidden" id="hidSource" runat="server" />
+<input type="hidden" id="hidForceReload" runat="server" />
+<input type="hidden" id="hidCurrentKeyToBringIn" runat="server" />
+<input type="hidden" id="hidFilename" runat="server" />
+<input type="hidden" id="hidSaved" runat="server" />
+<input type="hidden" id="hidCloseAfterSave" runat="server" />
+<input type="hidden" id="hidTypeOfSave" runat="server" />
+<input type="hidden" id="hidMid" runat="server" />
+<asp:Panel ID="panelExpiredSession" runat="server">
+</asp:Panel>
+<asp:Label ID="lblMessageFormatPrompt" runat="server" />
+<asp:DropDownList ID="ddlMessageFormat" runat="server" />
+<div id="additionalControls" runat="server"></div>
+<ked:UltimateEditor ID="UltimateEditor1" runat="server" />
+<ksp:UltimateSpell ID="UltimateSpell" runat="server" />
+<asp:Button ID="btnOk" runat="server" />
+<asp:Button ID="btnCancel" runat="server" />
+<asp:Table runat="server"><asp:TableRow runat="server"><asp:TableCell ID="buttons" runat="server" /></asp:TableRow></asp:Table>
+</form>
+</body>
+</html>
