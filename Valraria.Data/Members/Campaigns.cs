@@ -745,3 +745,16 @@ namespace Valraria.Data
 		}
 	}
 }
+
+namespace Valraria.Data
+{
+	public partial class ColumnSetupAccess
+	{
+		/// <summary>Gives the address book the campaigns' default column setup when it has no campaign setup yet.</summary>
+		private void EnsureDefaultCampaignSetup()
+		{
+			EnsureDefaultSetup("Campaign", "*Default Campaings View", new string[,] { { "Name", "{C.Name}", "30" }, { "Start date", "{C.StartDate}", "20" },
+				{ "Subscribers", "{C.TotalSubscribers}", "10" }, { "Sent", "{C.TotalSent}", "10" }, { "Description", "{C.Description}", "30" } });
+		}
+	}
+}

@@ -135,7 +135,7 @@ namespace Valraria.Data
 	public partial class ColumnSetupAccess
 	{
 		public ColumnSetupList ReadCSCaseColumnSetupList() { EnsureDefaultCSCaseSetup(); return ReadList(MxSearchString.MakeEQ("ColumnSetupType", "CSCase")); }
-		public ColumnSetupList ReadCampaignColumnSetupList() { return ReadList(MxSearchString.MakeEQ("ColumnSetupType", "Campaign")); }
+		public ColumnSetupList ReadCampaignColumnSetupList() { EnsureDefaultCampaignSetup(); return ReadList(MxSearchString.MakeEQ("ColumnSetupType", "Campaign")); }
 
 		/// <summary>Every user's and group's key with its display name.</summary>
 		public Hashtable GetUsersAndGroupsHash()

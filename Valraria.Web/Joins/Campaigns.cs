@@ -249,7 +249,8 @@ namespace Valraria.Web.UI
 	public partial class MaxContentControl
 	{
 		/// <summary>The dialog the tab page stands in.</summary>
-		public MaxTabbedDialog TabDialog { get { return Page as MaxTabbedDialog; } }
+		private MaxTabbedDialog tabDialog;
+		public MaxTabbedDialog TabDialog { get { return tabDialog ?? Page as MaxTabbedDialog; } set { tabDialog = value; } }
 	}
 }
 
@@ -332,6 +333,156 @@ namespace Valraria.Employee.Dialogs.Campaign
 			if (template == null) return;
 			txtName.Text = RemoveExtension(template.Name.Value);
 			txtDescription.Text = ReadMessageBodyDescription(template.Key);
+		}
+	}
+}
+
+namespace Valraria.Web.UI
+{
+	public partial class MaxTabbedDialog
+	{
+		public void EnableAddButton() { ActionsFooter.GetButton(Valraria.Web.UI.ActionsFooter.MaxActionEnum.Insert).Enabled = true; }
+		public void DisableAddButton() { ActionsFooter.GetButton(Valraria.Web.UI.ActionsFooter.MaxActionEnum.Insert).Enabled = false; }
+		public void EnableDeleteButton() { ActionsFooter.GetButton(Valraria.Web.UI.ActionsFooter.MaxActionEnum.Delete).Enabled = true; }
+		public void DisableDeleteButton() { ActionsFooter.GetButton(Valraria.Web.UI.ActionsFooter.MaxActionEnum.Delete).Enabled = false; }
+	}
+
+	public partial class MaxContentControl
+	{
+		/// <summary>The key of the row the tab page's list last had selected.</summary>
+		public string SelectedKey
+		{
+			get { return ViewState["__selectedKey"] as string ?? ""; }
+			set { ViewState["__selectedKey"] = value; }
+		}
+	}
+
+	/// <summary>
+	/// The list grid of the older pages: each row (a view's KEY, TYPE, SORTnnnn/DATAnnnn columns) with a tick box
+	/// (Selection) and a radio for the current row (CurrentKey, whose click posts back as RowClick); the column
+	/// setups to choose from (ColumnSetupChange) and the records a page (RecPerPageChange) above it; the type's
+	/// icon (TypeIcons) before each row; "Access denied." instead of the rows when AccessDenied.
+	/// </summary>
+	public partial class MaxGridBase
+	{
+		public event EventHandler RecPerPageChange;
+		public event EventHandler ColumnSetupChange;
+		public event EventHandler RowClick;
+
+		public bool AccessDenied;
+		public ColumnSetupList ColumnSetupList;
+		public ColumnList ColumnList;
+		public System.Collections.Hashtable TypeIcons;
+
+		public System.Collections.ArrayList Selection
+		{
+			get
+			{
+				System.Collections.ArrayList keys = ViewState["__sel"] as System.Collections.ArrayList;
+				if (keys == null) ViewState["__sel"] = keys = new System.Collections.ArrayList();
+				return keys;
+			}
+		}
+
+		public string CurrentKey
+		{
+			get { return ViewState["__cur"] as string ?? ""; }
+			set { ViewState["__cur"] = value ?? ""; }
+		}
+
+		public void RemoveSelection(string key) { Selection.Remove(key); }
+
+		/// <summary>Keeps the current row when the rows bound hold it, else makes the first row current.</summary>
+		public void ResetCurrentRow(string sortExpression)
+		{
+			System.Data.DataView view = DataSource as System.Data.DataView;
+			if (view == null) return;
+			foreach (System.Data.DataRowView row in view) if (Convert.ToString(row[0]) == CurrentKey) return;
+			CurrentKey = view.Count == 0 ? "" : Convert.ToString(view[0][0]);
+		}
+
+		protected override void OnLoad(EventArgs e)
+		{
+			base.OnLoad(e);
+			if (!Page.IsPostBack) return;
+			System.Web.HttpRequest request = Page.Request;
+			if (request.Form[UniqueID + "$shown"] != null)
+			{
+				Selection.Clear();
+				string ticked = request.Form[UniqueID + "$sel"];
+				if (!string.IsNullOrEmpty(ticked)) Selection.AddRange(ticked.Split(','));
+			}
+			string current = request.Form[UniqueID + "$cur"];
+			if (current != null && current != CurrentKey)
+			{
+				CurrentKey = current;
+				if (RowClick != null) RowClick(this, EventArgs.Empty);
+			}
+			string setup = request.Form[UniqueID + "$cs"];
+			if (setup != null && setup != CurrentColumnSetup)
+			{
+				CurrentColumnSetup = setup;
+				if (ColumnSetupChange != null) ColumnSetupChange(this, EventArgs.Empty);
+			}
+			int size;
+			if (int.TryParse(request.Form[UniqueID + "$pp"], out size) && size > 0 && size != PageSize)
+			{
+				PageSize = size;
+				if (RecPerPageChange != null) RecPerPageChange(this, EventArgs.Empty);
+			}
+		}
+
+		protected override void OnItemDataBound(System.Web.UI.WebControls.DataGridItemEventArgs e)
+		{
+			base.OnItemDataBound(e);
+			System.Web.UI.WebControls.TableCell cell = new System.Web.UI.WebControls.TableCell();
+			System.Data.DataRowView row = e.Item.DataItem as System.Data.DataRowView;
+			if (row != null)
+			{
+				string key = System.Web.HttpUtility.HtmlAttributeEncode(Convert.ToString(row[0]));
+				cell.Text = "<input type=\"checkbox\" name=\"" + UniqueID + "$sel\" value=\"" + key + "\"" + (Selection.Contains(row[0]) ? " checked" : "") + " />"
+					+ "<input type=\"radio\" name=\"" + UniqueID + "$cur\" value=\"" + key + "\"" + (CurrentKey == Convert.ToString(row[0]) ? " checked" : "") + " onclick=\"this.form.submit()\" />";
+				string icon = TypeIcons == null || row.Row.Table.Columns.Count < 2 ? null : TypeIcons[Convert.ToString(row[1])] as string;
+				if (icon != null) cell.Text += "<img src=\"" + System.Web.HttpUtility.HtmlAttributeEncode(icon) + "\" />";
+			}
+			e.Item.Cells.AddAt(0, cell);
+		}
+
+		protected override void Render(System.Web.UI.HtmlTextWriter writer)
+		{
+			writer.Write("<input type=\"hidden\" name=\"" + UniqueID + "$shown\" value=\"1\" />");
+			if (ColumnSetupList != null && ColumnSetupList.Count > 0)
+			{
+				writer.Write("<select name=\"" + UniqueID + "$cs\" onchange=\"this.form.submit()\">");
+				foreach (ColumnSetup setup in ColumnSetupList)
+					writer.Write("<option value=\"" + System.Web.HttpUtility.HtmlAttributeEncode(setup.Key) + "\"" + (setup.Key == CurrentColumnSetup ? " selected" : "") + ">" + System.Web.HttpUtility.HtmlEncode(setup.Name.Value) + "</option>");
+				writer.Write("</select>");
+			}
+			writer.Write("<select name=\"" + UniqueID + "$pp\" onchange=\"this.form.submit()\">");
+			foreach (int size in new int[] { 10, 20, 50, 100 })
+				writer.Write("<option" + (size == PageSize ? " selected" : "") + ">" + size + "</option>");
+			writer.Write("</select>");
+			if (AccessDenied) { writer.Write("<div>Access denied.</div>"); return; }
+			base.Render(writer);
+		}
+	}
+}
+
+namespace Valraria.External.Content
+{
+	public partial class Campaigns
+	{
+		/// <summary>Where the campaigns list keeps its search in the session.</summary>
+		protected new string SearchStringSessionID { get { return "_camp_searchstring"; } }
+
+		private string GetSearchString() { return Session[SearchStringSessionID] as string; }
+
+		/// <summary>Keeps the rows read (their keys) as the list's search.</summary>
+		private void ResetSearchString(System.Data.DataTable table)
+		{
+			System.Collections.ArrayList keys = new System.Collections.ArrayList();
+			foreach (System.Data.DataRow row in table.Rows) keys.Add(Convert.ToString(row[0]));
+			Session[SearchStringSessionID] = MxSearchString.MakeLIST(keys);
 		}
 	}
 }

@@ -71,6 +71,7 @@ namespace Valraria.Web.UI.ActionsFooter
 				case MaxActionEnum.Cancel: return btnCancel;
 				case MaxActionEnum.Close: return btnClose;
 				case MaxActionEnum.Insert: return btnAdd;
+				case MaxActionEnum.Delete: return btnDelete;
 				default: return btnDownload;
 			}
 		}

@@ -26,7 +26,7 @@ namespace Valraria.Employee
         /// the remembered choice for that grid.
         /// </summary>
         public enum Grid { AddressBook, CSCase, Opportunity, Campaign, CSCaseFollowing, OpportunityFollowing,
-            CampaignFollowing, Task, None };
+            CampaignFollowing, Task, None, CAMPAIGNS = Campaign };
 
         private Grid m_Grid;
         private System.Web.SessionState.HttpSessionState Session;

@@ -14,7 +14,7 @@ using Valraria.Administrator;
 
 namespace Valraria.External.Content 
 {
-	public class Campaigns : Valraria.Web.UI.MaxPageExternal, System.Web.SessionState.IRequiresSessionState
+	public partial class Campaigns : Valraria.Web.UI.MaxPageExternal, System.Web.SessionState.IRequiresSessionState
 	{
 		private const string HiddenFieldForSorting = "campSortExpr";
 		protected Valraria.Web.UI.MaxGridBase campaigns;
