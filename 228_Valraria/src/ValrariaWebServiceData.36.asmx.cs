@@ -116,9 +116,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
                 // The three pattern values are read from the MxDateTime type itself, not from the
                 // instance r, so every returned note carries the same patterns whatever note was
                 // read.
-                ReturnValue.DateTime.MxTimePattern = MxDateTime.MxTimePattern;
-                ReturnValue.DateTime.MxDatePattern = MxDateTime.MxDatePattern;
-                ReturnValue.DateTime.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+                ReturnValue.DateTime.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+                ReturnValue.DateTime.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+                ReturnValue.DateTime.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
                 ReturnValue.DateTime.Key = r.DateTime.Key;
                 ReturnValue.DateTime.OptionListDefined = r.DateTime.OptionListDefined;
                 ReturnValue.DateTime.OptionListExclusive = r.DateTime.OptionListExclusive;

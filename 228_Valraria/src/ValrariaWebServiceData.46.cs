@@ -107,9 +107,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 				// Every date field of every task in the response therefore carries the same
 				// patterns, and the same holds for LeadDateTime, SnoozeEndDateTime and
 				// CreationDate below.
-				ReturnValue[i].DateTime.MxTimePattern = MxDateTime.MxTimePattern;
-				ReturnValue[i].DateTime.MxDatePattern = MxDateTime.MxDatePattern;
-				ReturnValue[i].DateTime.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+				ReturnValue[i].DateTime.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+				ReturnValue[i].DateTime.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+				ReturnValue[i].DateTime.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
 				ReturnValue[i].DateTime.Key = taskList[i].DateTime.Key;
 				ReturnValue[i].DateTime.OptionListDefined = taskList[i].DateTime.OptionListDefined;
 				ReturnValue[i].DateTime.OptionListExclusive = taskList[i].DateTime.OptionListExclusive;
@@ -170,9 +170,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 				ReturnValue[i].LeadDateTime.TimeValue = taskList[i].LeadDateTime.TimeValue;
 				ReturnValue[i].LeadDateTime.DateValue = taskList[i].LeadDateTime.DateValue;
 				ReturnValue[i].LeadDateTime.Value = taskList[i].LeadDateTime.Value;
-				ReturnValue[i].LeadDateTime.MxTimePattern = MxDateTime.MxTimePattern;
-				ReturnValue[i].LeadDateTime.MxDatePattern = MxDateTime.MxDatePattern;
-				ReturnValue[i].LeadDateTime.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+				ReturnValue[i].LeadDateTime.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+				ReturnValue[i].LeadDateTime.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+				ReturnValue[i].LeadDateTime.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
 				ReturnValue[i].LeadDateTime.Key = taskList[i].LeadDateTime.Key;
 				ReturnValue[i].LeadDateTime.OptionListDefined = taskList[i].LeadDateTime.OptionListDefined;
 				ReturnValue[i].LeadDateTime.OptionListExclusive = taskList[i].LeadDateTime.OptionListExclusive;
@@ -187,9 +187,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 				ReturnValue[i].SnoozeEndDateTime.TimeValue = taskList[i].SnoozeEndDateTime.TimeValue;
 				ReturnValue[i].SnoozeEndDateTime.DateValue = taskList[i].SnoozeEndDateTime.DateValue;
 				ReturnValue[i].SnoozeEndDateTime.Value = taskList[i].SnoozeEndDateTime.Value;
-				ReturnValue[i].SnoozeEndDateTime.MxTimePattern = MxDateTime.MxTimePattern;
-				ReturnValue[i].SnoozeEndDateTime.MxDatePattern = MxDateTime.MxDatePattern;
-				ReturnValue[i].SnoozeEndDateTime.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+				ReturnValue[i].SnoozeEndDateTime.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+				ReturnValue[i].SnoozeEndDateTime.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+				ReturnValue[i].SnoozeEndDateTime.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
 				ReturnValue[i].SnoozeEndDateTime.Key = taskList[i].SnoozeEndDateTime.Key;
 				ReturnValue[i].SnoozeEndDateTime.OptionListDefined = taskList[i].SnoozeEndDateTime.OptionListDefined;
 				ReturnValue[i].SnoozeEndDateTime.OptionListExclusive = taskList[i].SnoozeEndDateTime.OptionListExclusive;
@@ -290,9 +290,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 				ReturnValue[i].CreationDate.TimeValue = taskList[i].CreationDate.TimeValue;
 				ReturnValue[i].CreationDate.DateValue = taskList[i].CreationDate.DateValue;
 				ReturnValue[i].CreationDate.Value = taskList[i].CreationDate.Value;
-				ReturnValue[i].CreationDate.MxTimePattern = MxDateTime.MxTimePattern;
-				ReturnValue[i].CreationDate.MxDatePattern = MxDateTime.MxDatePattern;
-				ReturnValue[i].CreationDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+				ReturnValue[i].CreationDate.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+				ReturnValue[i].CreationDate.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+				ReturnValue[i].CreationDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
 				ReturnValue[i].CreationDate.Key = taskList[i].CreationDate.Key;
 				ReturnValue[i].CreationDate.OptionListDefined = taskList[i].CreationDate.OptionListDefined;
 				ReturnValue[i].CreationDate.OptionListExclusive = taskList[i].CreationDate.OptionListExclusive;
