@@ -1,0 +1,131 @@
+using System;
+using System.IO;
+using System.Linq;
+using Valraria.Data;
+using Xunit;
+
+namespace Valraria.Tests
+{
+	[Collection("data folder")]
+	public class CampaignDialogTests : IDisposable
+	{
+		private readonly DataFolder folder = new DataFolder();
+		private readonly AddressBookMaster master;
+		private readonly string login;
+		private readonly CampaignAccess access;
+
+		public CampaignDialogTests()
+		{
+			AddressBookMaster.InitializeAddressBook("sales.db", "Sales", "sales.db", null, AddressBookMaster.MasterUserId, "SECRET", false);
+			foreach (AddressBook ab in new GlobalAccess().ReadAddressBookList()) master = new AddressBookMaster(ab.Key);
+			login = master.Login("MASTER", "SECRET");
+			access = master.CreateCampaignAccess(login);
+		}
+
+		public void Dispose() { folder.Dispose(); }
+
+		private AutomatedCampaign AddCampaign()
+		{
+			AutomatedCampaign campaign = new AutomatedCampaign();
+			campaign.Name.Value = "Spring";
+			campaign.Template.Value = "T1";
+			access.Insert(campaign);
+			return campaign;
+		}
+
+		private AutoCampaignEmailActivity AddActivity()
+		{
+			AutoCampaignEmailActivity act = new AutoCampaignEmailActivity();
+			act.Name.Value = "First mail";
+			act.AutoCampaignTemplate = "T1";
+			act.TypeId = MarketingPlanActivityType.Email;
+			access.Insert(act);
+			return act;
+		}
+
+		[Fact]
+		public void CampaignDialogReadsTheCampaignWithItsProductAndCategoryFields()
+		{
+			AutomatedCampaign campaign = AddCampaign();
+
+			Campaign read = access.ReadList(MxSearchString.MakeKEY(campaign.Key), 0)[0];
+			read.CheckMandatoryFields();
+			UdfDefinitionList fields = master.CreateDetailFieldAccess(login).ReadUdfDefinitionAndUdfList(campaign.Key, true);
+
+			Assert.Equal("Spring", read.Name.Value);
+			Assert.False(read.IsProductsServicesMandatory);
+			Assert.Contains(fields.Cast<UdfDefinition>(), d => d.TypeId == 60028);
+			Assert.Contains(fields.Cast<UdfDefinition>(), d => d.TypeId == 60025);
+		}
+
+		[Fact]
+		public void CampaignsListShowsTheCampaignsInTheDefaultColumnSetup()
+		{
+			AddCampaign();
+			ColumnSetupAccess setups = master.CreateColumnSetupAccess(login);
+
+			ColumnSetupList list = setups.ReadCampaignColumnSetupList();
+			System.Data.DataTable view = setups.ReadCampaignView(list[0].Key, "", 0, "en-US");
+
+			Assert.Equal("*Default Campaings View", list[0].Name.Value);
+			Assert.Equal("Spring", view.Rows[0]["DATA0001"]);
+		}
+
+		[Fact]
+		public void ActivityGetsItsOwnCopyOfTheLibrarysMessageBody()
+		{
+			AddCampaign();
+			AutoCampaignEmailActivity act = AddActivity();
+			MessageBodyTemplate template = new MessageBodyTemplate();
+			template.Name.Value = "Letter.html";
+			access.InsertMessageBodyTemplate(template, "<p>Hello</p>");
+
+			access.SetCampaignActivityMessageBody(act, template.Key);
+
+			Assert.NotEqual(template.Key, act.MessageBody);
+			Assert.Equal("<p>Hello</p>", access.ReadMessageBodyText(act.MessageBody));
+		}
+
+		[Fact]
+		public void EmbeddedImageThatTheBodyNoLongerShowsIsDropped()
+		{
+			AddCampaign();
+			AutoCampaignEmailActivity act = AddActivity();
+			string file = Path.Combine(folder.Path, "logo.png");
+			File.WriteAllText(file, "png");
+			AutoCampaignEmailAttachment kept = access.AddEmailActivityAttachment(act.Key, file, true);
+			AutoCampaignEmailAttachment dropped = access.AddEmailActivityAttachment(act.Key, file, true);
+			MessageBodyItem body = new MessageBodyItem();
+			body.Name.Value = "MessageBody.html";
+			access.InsertMessageBody(body, "<img src=\"cid:" + kept.ContentId + "\">");
+			act.MessageBody = body.Key;
+
+			access.FinalizeEmbeddedImages(act);
+
+			Assert.Equal(new[] { kept.Key }, access.ReadAutomatedCampaignEmailAttachmentList(act.Key).Cast<AutoCampaignEmailAttachment>().Select(a => a.Key).ToArray());
+			Assert.Equal("cid:" + kept.ContentId, AutoCampaignEmailAttachment.GetSrcPropertyFromImageTag("<img alt='x' src=\"cid:" + kept.ContentId + "\">"));
+			Assert.NotEqual(kept.ContentId, dropped.ContentId);
+		}
+
+		[Fact]
+		public void CancelledTestLeavesNoTestResults()
+		{
+			AutomatedCampaign campaign = AddCampaign();
+			AddActivity();
+			Individual ann = new Individual();
+			ann.FirstName.Value = "Ann";
+			ann.EmailAddress1.Value = "ann@example.org";
+			master.CreateAbEntryAccess(login).Insert(ann);
+			access.AddAutoCampaignSubscriber(campaign.Key, ann.Key, true);
+			access.RunTest(campaign.Key);
+			int succeeded = 0, failed = 0;
+			access.GetTestResults(campaign.Key, ref succeeded, ref failed);
+			Assert.Equal(1, succeeded);
+
+			access.CancelTest(campaign.Key);
+
+			access.GetTestResults(campaign.Key, ref succeeded, ref failed);
+			Assert.Equal(0, succeeded + failed);
+		}
+	}
+}
