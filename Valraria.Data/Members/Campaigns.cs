@@ -721,3 +721,38 @@ namespace Valraria.Data
 	{
 	}
 }
+
+namespace Valraria.Data
+{
+	public partial class AutoCampaignEmailAttachment
+	{
+		/// <summary>The image tags (&lt;img ...&gt;) of the HTML, in their order.</summary>
+		public static ArrayList GetImageTags(string html)
+		{
+			ArrayList tags = new ArrayList();
+			foreach (System.Text.RegularExpressions.Match m in System.Text.RegularExpressions.Regex.Matches(html ?? "", @"<img\b[^>]*>", System.Text.RegularExpressions.RegexOptions.IgnoreCase))
+				tags.Add(m.Value);
+			return tags;
+		}
+
+		/// <summary>The src of an image tag, "" when it has none.</summary>
+		public static string GetSrcPropertyFromImageTag(string imageTag)
+		{
+			System.Text.RegularExpressions.Match m = System.Text.RegularExpressions.Regex.Match(imageTag ?? "", @"\bsrc\s*=\s*(?:""([^""]*)""|'([^']*)'|([^\s>]+))", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+			return !m.Success ? "" : m.Groups[1].Success ? m.Groups[1].Value : m.Groups[2].Success ? m.Groups[2].Value : m.Groups[3].Value;
+		}
+	}
+}
+
+namespace Valraria.Data
+{
+	public partial class ColumnSetupAccess
+	{
+		/// <summary>Gives the address book the campaigns' default column setup when it has no campaign setup yet.</summary>
+		private void EnsureDefaultCampaignSetup()
+		{
+			EnsureDefaultSetup("Campaign", "*Default Campaings View", new string[,] { { "Name", "{C.Name}", "30" }, { "Start date", "{C.StartDate}", "20" },
+				{ "Subscribers", "{C.TotalSubscribers}", "10" }, { "Sent", "{C.TotalSent}", "10" }, { "Description", "{C.Description}", "30" } });
+		}
+	}
+}
