@@ -181,10 +181,6 @@ namespace Valraria.Data
 	public partial class Column
 	{
 		// the merge fields of the records with their standard labels (no address book's own labels)
-		public static OptionList GetAbEntryMergeFieldList() { return GetAbEntryMergeFieldList(null); }
-		public static OptionList GetCSCaseMergeFieldList() { return GetCSCaseMergeFieldList(null); }
-		public static OptionList GetOpportunityMergeFieldList() { return GetOpportunityMergeFieldList(null); }
-		public static OptionList GetCampaignMergeFieldList() { return GetCampaignMergeFieldList(null); }
 		public static OptionList GetTaskMergeFieldList() { return GetTaskMergeFieldList(null); }
 	}
 }

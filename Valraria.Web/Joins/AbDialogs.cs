@@ -239,6 +239,7 @@ namespace Valraria.Web.UI
 				bool ticked = text == "1" || string.Equals(text, bool.TrueString, StringComparison.OrdinalIgnoreCase);
 				e.Item.Cells[cell].Text = "<input type=\"checkbox\" disabled=\"disabled\"" + (ticked ? " checked=\"checked\"" : "") + " />";
 			}
+			AddSelectionCell(e);
 		}
 	}
 }

@@ -34,24 +34,8 @@ namespace Valraria.Web.UI
 
 	public partial class MaxTabbedDialog
 	{
-		/// <summary>The key of the dialog's entry (kept in the view state, as the address-book and opportunity dialogs keep it).</summary>
-		public string CurrentEntryKey
-		{
-			get { return ViewState["__entryKey"] as string; }
-			set { ViewState["__entryKey"] = value; }
-		}
-
 		public void HideEditButton() { ActionsFooter.GetButton(Valraria.Web.UI.ActionsFooter.MaxActionEnum.Edit).Visible = false; }
 		public void HideOKButton() { ActionsFooter.GetButton(Valraria.Web.UI.ActionsFooter.MaxActionEnum.Update).Visible = false; }
-	}
-}
-
-namespace Valraria.Web.UI.MaxGrid
-{
-	public partial class MaxGrid2
-	{
-		/// <summary>The text the grid shows when its data cannot be read.</summary>
-		public string EmptyGridReporterErrorText = "";
 	}
 }
 

@@ -240,9 +240,6 @@ namespace Valraria.Web.UI
 
 	public partial class MaxContentControl
 	{
-		/// <summary>The dialog the tab page stands in.</summary>
-		private MaxTabbedDialog tabDialog;
-		public MaxTabbedDialog TabDialog { get { return tabDialog ?? Page as MaxTabbedDialog; } set { tabDialog = value; } }
 	}
 }
 
@@ -274,22 +271,6 @@ public partial class Dialogs_TabbedDialogs_AutoCampaignActivity
 {
 	protected System.Web.UI.WebControls.HiddenField hidFakePostbackCmd;
 	protected System.Web.UI.WebControls.HiddenField hidFakePostbackParams;
-}
-
-namespace Valraria.Employee
-{
-	/// <summary>The kind of record whose user-defined fields a field tree's top folder holds (its image).</summary>
-	public enum UdfDefFolderClass
-	{
-		Unknown,
-		ABEntry,
-		Company,
-		Individual,
-		Contact,
-		CSCase,
-		Opportunity,
-		Campaign
-	}
 }
 
 namespace Valraria.Administrator
@@ -331,20 +312,10 @@ namespace Valraria.Web.UI
 {
 	public partial class MaxTabbedDialog
 	{
-		public void EnableAddButton() { ActionsFooter.GetButton(Valraria.Web.UI.ActionsFooter.MaxActionEnum.Insert).Enabled = true; }
-		public void DisableAddButton() { ActionsFooter.GetButton(Valraria.Web.UI.ActionsFooter.MaxActionEnum.Insert).Enabled = false; }
-		public void EnableDeleteButton() { ActionsFooter.GetButton(Valraria.Web.UI.ActionsFooter.MaxActionEnum.Delete).Enabled = true; }
-		public void DisableDeleteButton() { ActionsFooter.GetButton(Valraria.Web.UI.ActionsFooter.MaxActionEnum.Delete).Enabled = false; }
 	}
 
 	public partial class MaxContentControl
 	{
-		/// <summary>The key of the row the tab page's list last had selected.</summary>
-		public string SelectedKey
-		{
-			get { return ViewState["__selectedKey"] as string ?? ""; }
-			set { ViewState["__selectedKey"] = value; }
-		}
 	}
 
 	/// <summary>
@@ -357,11 +328,8 @@ namespace Valraria.Web.UI
 	{
 		public event EventHandler RecPerPageChange;
 		public event EventHandler ColumnSetupChange;
-		public event EventHandler RowClick;
 
 		public bool AccessDenied;
-		public ColumnSetupList ColumnSetupList;
-		public ColumnList ColumnList;
 		public System.Collections.Hashtable TypeIcons;
 
 		public System.Collections.ArrayList Selection
@@ -374,22 +342,7 @@ namespace Valraria.Web.UI
 			}
 		}
 
-		public string CurrentKey
-		{
-			get { return ViewState["__cur"] as string ?? ""; }
-			set { ViewState["__cur"] = value ?? ""; }
-		}
-
 		public void RemoveSelection(string key) { Selection.Remove(key); }
-
-		/// <summary>Keeps the current row when the rows bound hold it, else makes the first row current.</summary>
-		public void ResetCurrentRow(string sortExpression)
-		{
-			System.Data.DataView view = DataSource as System.Data.DataView;
-			if (view == null) return;
-			foreach (System.Data.DataRowView row in view) if (Convert.ToString(row[0]) == CurrentKey) return;
-			CurrentKey = view.Count == 0 ? "" : Convert.ToString(view[0][0]);
-		}
 
 		protected override void OnLoad(EventArgs e)
 		{
@@ -422,9 +375,10 @@ namespace Valraria.Web.UI
 			}
 		}
 
-		protected override void OnItemDataBound(System.Web.UI.WebControls.DataGridItemEventArgs e)
+		/// <summary>The tick box and the current row's radio before a row of a grid that shows its rows' type icons.</summary>
+		private void AddSelectionCell(System.Web.UI.WebControls.DataGridItemEventArgs e)
 		{
-			base.OnItemDataBound(e);
+			if (TypeIcons == null) return;
 			System.Web.UI.WebControls.TableCell cell = new System.Web.UI.WebControls.TableCell();
 			System.Data.DataRowView row = e.Item.DataItem as System.Data.DataRowView;
 			if (row != null)
@@ -438,8 +392,10 @@ namespace Valraria.Web.UI
 			e.Item.Cells.AddAt(0, cell);
 		}
 
-		protected override void Render(System.Web.UI.HtmlTextWriter writer)
+		/// <summary>The column setups and page sizes above a grid that shows its rows' type icons; false when access is denied.</summary>
+		private bool RenderListControls(System.Web.UI.HtmlTextWriter writer)
 		{
+			if (TypeIcons == null && !AccessDenied) return true;
 			writer.Write("<input type=\"hidden\" name=\"" + UniqueID + "$shown\" value=\"1\" />");
 			if (ColumnSetupList != null && ColumnSetupList.Count > 0)
 			{
@@ -452,8 +408,8 @@ namespace Valraria.Web.UI
 			foreach (int size in new int[] { 10, 20, 50, 100 })
 				writer.Write("<option" + (size == PageSize ? " selected" : "") + ">" + size + "</option>");
 			writer.Write("</select>");
-			if (AccessDenied) { writer.Write("<div>Access denied.</div>"); return; }
-			base.Render(writer);
+			if (AccessDenied) { writer.Write("<div>Access denied.</div>"); return false; }
+			return true;
 		}
 	}
 }

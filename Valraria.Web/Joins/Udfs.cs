@@ -505,15 +505,6 @@ public partial class Content_UDFs
 	protected System.Web.UI.WebControls.Label UdfFormulaDecPlacesValidator;
 }
 
-namespace Valraria.Employee
-{
-	/// <summary>The kinds of a searchable field (MaxField.Type) that the field trees show without a definition.</summary>
-	public static class ACCSortOrderType
-	{
-		public const int Simple = 0, Table = 2;
-	}
-}
-
 /// <summary>The field set-up tab of the set-up dialog (Dialogs/TabbedDialogs/Tabs/SetupUdfTab.ascx).</summary>
 public partial class Dialogs_TabbedDialogs_Tabs_SetupUdfTab
 {

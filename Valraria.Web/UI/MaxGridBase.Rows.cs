@@ -54,7 +54,7 @@ namespace Valraria.Web.UI
 				item.Attributes["onclick"] = Page.ClientScript.GetPostBackEventReference(this, key, true);
 				if (key.Length > 0 && key == CurrentKey) item.BackColor = SystemColors.Highlight;
 			}
-			base.Render(writer);
+			if (RenderListControls(writer)) base.Render(writer);
 		}
 
 		public void RaisePostBackEvent(string eventArgument)

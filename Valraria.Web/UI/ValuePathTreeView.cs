@@ -52,23 +52,6 @@ namespace Valraria.Web.UI
 			if (onMono && !raiseSelection) return;
 			raiseSelection = false;
 			base.OnSelectedNodeChanged(e);
-			raising = true;
-			try { base.RaisePostBackEvent(eventArgument); }
-			finally { raising = false; }
-		}
-
-		private bool raising, inEvent;
-
-		/// <summary>
-		/// Raises SelectedNodeChanged for the node that the post-back selects only: Mono's TreeView raises it also when
-		/// a handler selects a node (TreeNode.Selected), which ASP.NET's does not.
-		/// </summary>
-		protected override void OnSelectedNodeChanged(EventArgs e)
-		{
-			if (onMono && (!raising || inEvent)) return;
-			inEvent = true;
-			try { base.OnSelectedNodeChanged(e); }
-			finally { inEvent = false; }
 		}
 
 		private delegate void NodeVisitor(TreeNode node, string indexPath);

@@ -68,9 +68,6 @@ namespace Karamasoft.WebControls.UltimateEditor
 		/// <summary>Whether the toolbars and the preview tab show; this editor renders neither.</summary>
 		public bool ToolbarsVisible = true, PreviewTabVisible = true;
 
-		/// <summary>The most characters of HTML the editor takes (0: no limit); the HTML is the text here.</summary>
-		public int MaxHtmlCount { get { return MaxLength; } set { MaxLength = value; } }
-
 		/// <summary>The toolbar file (XML, in the application's folder) that LoadToolbarsFromXml reads.</summary>
 		public string EditorSource = "";
 

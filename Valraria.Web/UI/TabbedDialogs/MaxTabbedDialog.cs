@@ -40,7 +40,7 @@ namespace Valraria.Web.UI
 		Display = View,
 		DISPLAY = View,
 		ADD = Edit,
-		ViewUpdate = Edit
+		ViewUpdate = Edit,
 		ReadWrite
 	}
 
@@ -179,7 +179,6 @@ namespace Valraria.Web.UI
 			return false;
 		}
 
-		/// <summary>A tab was clicked: its page is shown.</summary>
 		/// <summary>Shows the tab page of the tab clicked, set up for the dialog's entry and mode.</summary>
 		protected virtual void OnWindowTabClick()
 		{
