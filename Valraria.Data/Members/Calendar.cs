@@ -65,10 +65,33 @@ namespace Valraria.Data
 		public static explicit operator string(AppMember member) { return member == null ? null : member.Key; }
 	}
 
-	public partial class AppMemberList
+	public partial class LocationList
 	{
 		/// <summary>Adds the member with the key (a location typed as text is its own key).</summary>
 		public int Add(string key) { return Add(new AppMember(key)); }
+	}
+
+	public partial class AppMemberList
+	{
+		/// <summary>The member with the key; an MxException when the list holds none.</summary>
+		public AppMember GetItem(string key)
+		{
+			foreach (AppMember member in this)
+				if (member.Key == key) return member;
+			throw new MxException("No member with the key " + key + ".");
+		}
+	}
+
+	public partial class MxInteger
+	{
+		public MxInteger(string fieldName, string label, int minimumValue, int maximumValue, bool modifiable)
+		{
+			FieldName = fieldName;
+			FieldLabel = label;
+			MinimumValue = minimumValue;
+			MaximumValue = maximumValue;
+			Modifiable = modifiable;
+		}
 	}
 
 	public partial class Appointment
@@ -121,6 +144,9 @@ namespace Valraria.Data
 	public partial class Task
 	{
 		public Task() { }
+
+		/// <summary>A new task for the record (an entry, a case, an opportunity ...).</summary>
+		public Task(string parentKey) : this(parentKey, "") { }
 
 		/// <summary>A new task for the record (its parent), with the contact it is with.</summary>
 		public Task(string parentKey, string parentContactKey)
@@ -742,5 +768,20 @@ namespace Valraria.Data
 			DataTable view = ReadTaskView(columnSetupKey, MxSearchString.MakeLIST(keys), 0, cultureName, null, false, ref tasks, ref appointments, false, "");
 			return Totals(columnSetupKey, view, cultureName);
 		}
+	}
+}
+
+namespace Valraria.Data
+{
+
+	public partial class OpportunityAccess
+	{
+
+	}
+
+	public partial class AddressBookMaster
+	{
+		/// <summary>The mobile login: the user's ID and password, as the other logins take them.</summary>
+		public string LoginMaxMobile(string userId, string password) { return Login(userId, password); }
 	}
 }

@@ -9,23 +9,6 @@ namespace Valraria.Addon { }
 namespace Valraria.Extensions { }
 namespace Valraria.Administrator.ModuleId { }
 
-namespace Valraria.Administrator.Preferences.KeyFields
-{
-	/// <summary>The kinds of record whose key fields are chosen from their user-defined fields.</summary>
-	public enum EntryTypeEnum
-	{
-		Company,
-		Individual,
-		Contact,
-		CompanyLead,
-		IndividualLead,
-		ContactLead,
-		Opportunity,
-		Campaign,
-		CSCase
-	}
-}
-
 namespace Valraria.Web.UI
 {
 	public partial class MaxTabbedDialog
@@ -520,15 +503,6 @@ public partial class Content_UDFs
 	protected System.Web.UI.HtmlControls.HtmlGenericControl FormulaAttrAnnuallyRecurringEvent;
 	protected System.Web.UI.HtmlControls.HtmlGenericControl FormulaAttrRetainYear;
 	protected System.Web.UI.WebControls.Label UdfFormulaDecPlacesValidator;
-}
-
-namespace Valraria.Employee
-{
-	/// <summary>The kinds of a searchable field (MaxField.Type) that the field trees show without a definition.</summary>
-	public static class ACCSortOrderType
-	{
-		public const int Simple = 0, Table = 2;
-	}
 }
 
 /// <summary>The field set-up tab of the set-up dialog (Dialogs/TabbedDialogs/Tabs/SetupUdfTab.ascx).</summary>

@@ -38,23 +38,20 @@ namespace Valraria.Web.UI
 				if (found == null) return;
 				eventArgument = "sel|" + found;
 			}
-			raising = true;
-			try { base.RaisePostBackEvent(eventArgument); }
-			finally { raising = false; }
+			raiseSelection = true;
+			base.RaisePostBackEvent(eventArgument);
+			raiseSelection = false;
 		}
 
-		private bool raising, inEvent;
+		private bool raiseSelection;
 
-		/// <summary>
-		/// Raises SelectedNodeChanged for the node that the post-back selects only: Mono's TreeView raises it also when
-		/// a handler selects a node (TreeNode.Selected), which ASP.NET's does not.
-		/// </summary>
+		// Mono raises SelectedNodeChanged also when the code sets a node's Selected; the event is raised
+		// once, for the node that the user selected, as ASP.NET does.
 		protected override void OnSelectedNodeChanged(EventArgs e)
 		{
-			if (onMono && (!raising || inEvent)) return;
-			inEvent = true;
-			try { base.OnSelectedNodeChanged(e); }
-			finally { inEvent = false; }
+			if (onMono && !raiseSelection) return;
+			raiseSelection = false;
+			base.OnSelectedNodeChanged(e);
 		}
 
 		private delegate void NodeVisitor(TreeNode node, string indexPath);

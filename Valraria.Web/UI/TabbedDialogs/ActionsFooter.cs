@@ -14,7 +14,18 @@ namespace Valraria.Web.UI.ActionsFooter
 		Cancel,
 		Save,
 		Close,
-		Refresh
+		Refresh,
+		Add,
+		Copy,
+		Download,
+		// the names of the campaign dialogs: OK saves the tab page, SAVE is the footer's OK, ADD its Edit
+		OK = Save,
+		MaxActionOk = Save,
+		SAVE = Update,
+		ADD = Edit,
+		CANCEL = Cancel,
+		CLOSE = Close,
+		DOWNLOAD = Download
 	}
 
 	public class MaxActionEventArgs : EventArgs
@@ -63,6 +74,7 @@ namespace Valraria.Web.UI.ActionsFooter
 				case MaxActionEnum.Cancel: return btnCancel;
 				case MaxActionEnum.Close: return btnClose;
 				case MaxActionEnum.Insert: return btnAdd;
+				case MaxActionEnum.Delete: return btnDelete;
 				default: return btnDownload;
 			}
 		}
