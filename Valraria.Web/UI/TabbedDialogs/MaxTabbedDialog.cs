@@ -42,6 +42,7 @@ namespace Valraria.Web.UI
 		ADD = Edit,
 		ViewUpdate = Edit,
 		ReadWrite
+		ReadWrite = Undefined + 1
 	}
 
 	/// <summary>The entry a dialog was asked for is not there (deleted, or not readable by the user).</summary>
