@@ -20,7 +20,7 @@ function validateInput(n) { return true; }
 <asp:DropDownList ID="ReadAccessDropDownList" runat="server" />
 <asp:Label ID="lblColSetupSectName" runat="server" />
 <asp:Label ID="lblColSetupTitle" runat="server" />
-<asp:DropDownList ID="ddlColSetups" runat="server" />
+<asp:DropDownList ID="ddlColSetups" runat="server" OnSelectedIndexChanged="ddlColSetups_SelectedIndexChanged" AutoPostBack="true" />
 <ks:UltimateSpell ID="UltimateSpell" runat="server" />
 <div id="btnSpellDiv" runat="server"></div>
 <asp:Button ID="OkButton" runat="server" />

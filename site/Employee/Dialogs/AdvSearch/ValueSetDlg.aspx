@@ -36,13 +36,13 @@ function validateInput(n) { return true; }
   <asp:RadioButtonList ID="SearchConditions" runat="server" />
 </asp:Panel>
 <div id="divCond" runat="server"></div>
-<asp:Button ID="ActionAdd" runat="server" />
-<asp:Button ID="ActionChange" runat="server" />
-<asp:Button ID="ActionRemove" runat="server" />
+<asp:Button ID="ActionAdd" runat="server" OnClick="ActionAdd_Click" />
+<asp:Button ID="ActionChange" runat="server" OnClick="ActionChange_Click" />
+<asp:Button ID="ActionRemove" runat="server" OnClick="ActionRemove_Click" />
 <asp:ListBox ID="ValuesList" runat="server" />
-<asp:CheckBox ID="ckSearchNoVal" runat="server" />
-<asp:Button ID="OkButton" runat="server" />
-<asp:Button ID="CancelButton" runat="server" />
+<asp:CheckBox ID="ckSearchNoVal" runat="server" OnCheckedChanged="ckSearchNoVal_CheckedChanged" AutoPostBack="true" />
+<asp:Button ID="OkButton" runat="server" OnClick="OkButton_Click" />
+<asp:Button ID="CancelButton" runat="server" OnClick="CancelButton_Click" />
 </form>
 </body>
 </html>
