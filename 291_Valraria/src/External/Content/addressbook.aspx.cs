@@ -12,6 +12,8 @@ using Valraria.Web.UI.MaxGrid;
 
 namespace Valraria.External.Content
 {
+	using MenuItem = System.Web.UI.WebControls.MenuItem;
+
 	/// <summary>
 	/// The address book page. It shows entries in a MaxGrid2, sets menu labels from the session
 	/// string manager and builds the edit and search menus.

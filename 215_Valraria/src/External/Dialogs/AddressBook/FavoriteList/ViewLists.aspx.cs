@@ -134,7 +134,7 @@ namespace Valraria.External.Dialogs.AddressBook.FavoriteList
 							pageTitle.InnerText = m_StrMgr.GetString(-1, "FLD_FAVLIST_VIEW");
 						}
 
-						foreach(FavoriteList fl in AllFavoriteLists)
+						foreach(Valraria.Data.FavoriteList fl in AllFavoriteLists)
 						{
 							// Each list's entries are read with a "FLIST(key)" filter, so this
 							// takes one read per favourite list. Cost grows with the number of
@@ -161,7 +161,7 @@ namespace Valraria.External.Dialogs.AddressBook.FavoriteList
 						CloseButton.Text = "Cancel";
 						pageTitle.InnerText = "Add to Favorite List";
 
-						foreach(FavoriteList fl in AllFavoriteLists)
+						foreach(Valraria.Data.FavoriteList fl in AllFavoriteLists)
 						{
 							AbEntryList entries = oAbEntryAccess.ReadList("FLIST(" + fl.Key + ")");
 							bool Found = false;
