@@ -132,6 +132,8 @@ namespace Valraria.Portal.StaticClasses { }
 namespace Valraria.Employee.Controls { }
 namespace Valraria.Employee.Reports.Wrappers { }
 namespace ValrariaWeb.Controls { }
+namespace Valraria.Resource { }
+namespace Valraria.Addin { }
 
 namespace Valraria.Web.UI
 {
@@ -203,7 +205,12 @@ namespace Valraria
 			Edit = Valraria.Web.UI.ActionsFooter.MaxActionEnum.Edit,
 			Delete = Valraria.Web.UI.ActionsFooter.MaxActionEnum.Delete,
 			Cancel = Valraria.Web.UI.ActionsFooter.MaxActionEnum.Cancel,
-			Save = Valraria.Web.UI.ActionsFooter.MaxActionEnum.Save
+			Save = Valraria.Web.UI.ActionsFooter.MaxActionEnum.Save,
+			Close = Valraria.Web.UI.ActionsFooter.MaxActionEnum.Close,
+			Refresh = Valraria.Web.UI.ActionsFooter.MaxActionEnum.Refresh,
+			Add = Valraria.Web.UI.ActionsFooter.MaxActionEnum.Add,
+			Copy = Valraria.Web.UI.ActionsFooter.MaxActionEnum.Copy,
+			Download = Valraria.Web.UI.ActionsFooter.MaxActionEnum.Download
 		}
 	}
 }
@@ -241,7 +248,7 @@ namespace Valraria.Web.UI
 	}
 
 	/// <summary>The case dialog.</summary>
-	public class MaxTabbedCaseDialog : MaxTabbedDialog
+	public partial class MaxTabbedCaseDialog : MaxTabbedDialog
 	{
 		public virtual void EnableToolbarButtons() { }
 	}
@@ -424,5 +431,14 @@ namespace Valraria.Web.UI
 			link.Attributes["onclick"] = "window.open(" + ScriptText.Quote(url) + ",'_blank','width=" + width + ",height=" + height + ",resizable=yes,scrollbars=yes');return false;";
 			list.Controls.Add(link);
 		}
+	}
+}
+
+namespace Valraria.BusinessRules
+{
+	/// <summary>The locale of a string resource: None for the interface's own strings (no customization, -1).</summary>
+	public static class DataLocale
+	{
+		public const int None = -1;
 	}
 }
