@@ -97,6 +97,35 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
+		public void ATeamTakesAnotherTeamsMembersAndAnOwnersRightsAreGivenOnce()
+		{
+			User ann = AddUser("ANN", "pw1");
+			TeamAccess teams = master.CreateTeamAccess(login);
+			Team north = new Team(), south = new Team();
+			north.Name.Value = "North";
+			south.Name.Value = "South";
+			teams.Insert(north);
+			teams.Insert(south);
+			teams.AddTeamMember(new TeamMember(north.Key, ann.Key));
+			Assert.Single(teams.AddMembersFromTeam(south.Key, north.Key));
+			Assert.True(teams.IsMemberOf(south.Key, ann.Key));
+			Assert.Empty(teams.RemoveMembersInTeam(south.Key, north.Key));
+			Assert.Throws<MxRecordNotFoundException>(() => teams.GetTeamMember(south.Key, ann.Key));
+
+			RightAccess rights = master.CreateRightAccess(login);
+			SecurityPermissions opportunities = new SecurityPermissions();
+			opportunities.RightCode = RightCodePermissions.Opportunities;
+			opportunities.Read = RightValues.Grant;
+			RightList list = new RightList();
+			list.Add(opportunities);
+			rights.CreateRightsByOwner(ann.Key, list);
+			Assert.True(master.CreateUserAccess(login).GetUser(ann.Key).Rights.OpportunityRead.Value);
+			Assert.Throws<MxValidationException>(() => rights.CreateRightsByOwner(ann.Key, list));
+			rights.RemoveRightsByOwner(ann.Key);
+			Assert.Empty(rights.GetRightListByOwner(ann.Key));
+		}
+
+		[Fact]
 		public void AUserChangesTheirPasswordWithTheOldOneAndTheAdministratorWithout()
 		{
 			User ann = AddUser("ANN", "pw1");
