@@ -107,7 +107,8 @@ namespace Valraria.Data
 			return list;
 		}
 
-		public OpportunityList ReadList(string search, int max) { return ReadObjects<Opportunity, OpportunityList>(search, max); }
+		/// <summary>The opportunities that meet the search; a KEY term names the opportunity or the entry it belongs to.</summary>
+		public OpportunityList ReadList(string search, int max) { return ReadRecords<Opportunity, OpportunityList>(search, max, o => o.ParentKey); }
 
 		public Opportunity Read(string key) { return ReadObject<Opportunity>(key); }
 

@@ -19,3 +19,63 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs.Strategy
 		protected System.Web.UI.WebControls.Button CloseButton;
 	}
 }
+
+namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
+{
+	public partial class ABOpportunities
+	{
+		private Valraria.Web.UI.MaxTabbedDialog tabDialog;
+
+		/// <summary>The address-book dialog the tab stands in (its page, until the tab's set-up names it).</summary>
+		protected Valraria.Web.UI.MaxTabbedDialog TabDialog
+		{
+			get { return tabDialog ?? Page as Valraria.Web.UI.MaxTabbedDialog; }
+			set { tabDialog = value; }
+		}
+	}
+}
+
+namespace Valraria.Web.UI
+{
+	using Valraria.Web.UI.ActionsFooter;
+
+	public partial class MaxTabbedDialog
+	{
+		/// <summary>The ids of the grids that the dialog's tab pages show.</summary>
+		public readonly System.Collections.Generic.List<string> GridManager = new System.Collections.Generic.List<string>();
+
+		public void SetAddButtonOnClick(string script) { ActionsFooter.GetButton(MaxActionEnum.Insert).OnClientClick = script; }
+		public void SetEditButtonOnClick(string script) { ActionsFooter.GetButton(MaxActionEnum.Edit).OnClientClick = script; }
+		/// <summary>The footer's delete button, where the footer has one.</summary>
+		private System.Web.UI.WebControls.Button DeleteButton { get { return ActionsFooter.FindControl("btnDelete") as System.Web.UI.WebControls.Button; } }
+
+		public void SetDeleteButtonOnClick(string script) { if (DeleteButton != null) DeleteButton.OnClientClick = script; }
+		public void EnableAddButton() { ActionsFooter.GetButton(MaxActionEnum.Insert).Enabled = true; }
+		public void DisableAddButton() { ActionsFooter.GetButton(MaxActionEnum.Insert).Enabled = false; }
+		public void EnableDeleteButton() { if (DeleteButton != null) DeleteButton.Enabled = true; }
+		public void DisableDeleteButton() { if (DeleteButton != null) DeleteButton.Enabled = false; }
+
+		/// <summary>Disables the footer's button named ADD, EDIT, DELETE or SAVE, which the user's rights do not allow.</summary>
+		public void LockButton(string button)
+		{
+			if (button == "DELETE") DisableDeleteButton();
+			else ActionsFooter.GetButton(button == "ADD" ? MaxActionEnum.Insert : button == "EDIT" ? MaxActionEnum.Edit : MaxActionEnum.Save).Enabled = false;
+		}
+
+		/// <summary>The client script that posts the dialog back as its OK button does.</summary>
+		public string SaveButtonPostbackReference()
+		{
+			return ClientScript.GetPostBackEventReference(ActionsFooter.GetButton(MaxActionEnum.Update), "");
+		}
+	}
+}
+
+namespace Valraria.Web.UI.MaxGrid
+{
+	public partial class MaxGrid2
+	{
+		/// <summary>The title of the grid's report, and the text shown when the report would be empty.</summary>
+		public string DefaultReportTitle = "";
+		public string EmptyGridReporterErrorText = "";
+	}
+}

@@ -117,5 +117,13 @@ namespace Valraria.Tests
 			string copyKey = access.ReadOpportunityStrategy(deal.Key).Key;
 			Assert.Throws<MxRecordNotFoundException>(() => access.ReadLibraryOpportunityStrategy(copyKey));
 		}
+
+		[Fact]
+		public void AnEntrysKeyReadsItsOpportunities()
+		{
+			OpportunityList list = access.ReadList(MxSearchString.MakeKEY(deal.ParentKey), 0);
+			Assert.Single(list);
+			Assert.Equal(deal.Key, list[0].Key);
+		}
 	}
 }

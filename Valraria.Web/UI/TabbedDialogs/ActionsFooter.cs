@@ -14,7 +14,9 @@ namespace Valraria.Web.UI.ActionsFooter
 		Cancel,
 		Save,
 		Close,
-		Refresh
+		Refresh,
+		Find,
+		New
 	}
 
 	public class MaxActionEventArgs : EventArgs

@@ -145,6 +145,7 @@ namespace Valraria.Web.UI
 		protected virtual void OnWindowTabClick()
 		{
 			Content.RefreshContent();
+			if (Content.TabControl != null) Content.TabControl.RefreshContent();
 		}
 
 		/// <summary>Disables the toolbar's buttons (while a new entry is made, before it is stored).</summary>

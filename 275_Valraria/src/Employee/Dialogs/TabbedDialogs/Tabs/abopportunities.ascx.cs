@@ -16,11 +16,11 @@ using Valraria.Web.UI.MaxGrid;
 
 namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
 {
-	public class ABOpportunities : MaxContentControl
+	public partial class ABOpportunities : MaxContentControl
 	{
 		public ABOpportunities() { }
 
-		const MaxTabbedDialogMode MyViewMode = MaxTabbedDialogMode.iView;
+		const MaxTabbedDialogMode MyViewMode = MaxTabbedDialogMode.View;
 		private const string HiddenFieldForSorting = "oppSortExpr";
 
 		protected MaxGrid2 oppsDialogGrid;
@@ -105,10 +105,10 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
 
 			// These flags repeat the server-side checks in SecurityAccess so client script can
 			// apply the same add, edit and delete rules on the grid.
-			json.AddAttribute("oppRead", ((Valraria.Web.MaxData)TabDialog).CurrentUser.Rights.OpportunityRead.Value);
-			json.AddAttribute("oppInsert", ((Valraria.Web.MaxData)TabDialog).CurrentUser.Rights.OpportunityInsert.Value);
-			json.AddAttribute("oppModify", ((Valraria.Web.MaxData)TabDialog).CurrentUser.Rights.OpportunityModify.Value);
-			json.AddAttribute("oppDelete", ((Valraria.Web.MaxData)TabDialog).CurrentUser.Rights.OpportunityDelete.Value);
+			json.AddAttribute("oppRead", TabDialog.CurrentUser.Rights.OpportunityRead.Value);
+			json.AddAttribute("oppInsert", TabDialog.CurrentUser.Rights.OpportunityInsert.Value);
+			json.AddAttribute("oppModify", TabDialog.CurrentUser.Rights.OpportunityModify.Value);
+			json.AddAttribute("oppDelete", TabDialog.CurrentUser.Rights.OpportunityDelete.Value);
 
 			string data = outputJsonObject("rightsData", json);
 
@@ -139,8 +139,8 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
 			TabDialog = (MaxTabbedDialog)Parent.Parent.Parent;
 			TabDialog.HideDownloadButton();
 
-			if (TabDialog.Mode == MaxTabbedDialogMode.iWizard)
-				TabDialog.Mode = MaxTabbedDialogMode.iView;
+			if (TabDialog.Mode == MaxTabbedDialogMode.New)
+				TabDialog.Mode = MaxTabbedDialogMode.View;
 
 			CurrentEntry = ((MaxTabbedAbDialog)TabDialog).CurrentEntry;
 
@@ -149,17 +149,17 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
 
 			// The mode is always forced to view here, so the wizard check above has no lasting
 			// effect and panelEdit is never shown by this method.
-			TabDialog.Mode = MaxTabbedDialogMode.iView;
+			TabDialog.Mode = MaxTabbedDialogMode.View;
 
-			panelView.Visible = TabDialog.Mode == MaxTabbedDialogMode.iView;
-			panelEdit.Visible = TabDialog.Mode == MaxTabbedDialogMode.iEdit;
+			panelView.Visible = TabDialog.Mode == MaxTabbedDialogMode.View;
+			panelEdit.Visible = TabDialog.Mode == MaxTabbedDialogMode.Edit;
 
 			SecurityAccess();
 
 			TabDialog.SetDeleteButtonOnClick("deleteCurrentRows(); return false;");
 
 			TabDialog.ClearAddButtonOnClick();
-            TabDialog.SetAddButtonOnClick(String.Format("return addNewOpportunity('{0}');", Server.UrlEncode(TabDialog.CurrentEntryKey)));
+            TabDialog.SetAddButtonOnClick(String.Format("return addNewOpportunity('{0}');", Server.UrlEncode(((MaxTabbedAbDialog)TabDialog).CurrentEntryKey)));
 
 			TabDialog.ClearEditButtonOnClick();
             TabDialog.SetEditButtonOnClick("return openOpportunity();");
@@ -212,7 +212,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
 
 			if (null == dp)
 			{
-				dp = new OppGridDataProvider(((Valraria.Web.MaxData)TabDialog).Master, TabDialog.LoginString, TabDialog.CurrentUser);
+				dp = new OppGridDataProvider(TabDialog.Master, TabDialog.LoginString, TabDialog.CurrentUser);
 			}
 
 			dp.ParentKey = CurrentEntry.Key;
@@ -255,16 +255,16 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
 					return true;
 
 				case Valraria.Web.UI.ActionsFooter.MaxActionEnum.Find:
-					TabDialog.Mode = MaxTabbedDialogMode.iView;
+					TabDialog.Mode = MaxTabbedDialogMode.View;
 					OnContentUpdate();
 					break;
 
 				case Valraria.Web.UI.ActionsFooter.MaxActionEnum.Save:
-					TabDialog.Mode = MaxTabbedDialogMode.iView;
+					TabDialog.Mode = MaxTabbedDialogMode.View;
 					break;
 
 				case Valraria.Web.UI.ActionsFooter.MaxActionEnum.New:
-					TabDialog.Mode = MaxTabbedDialogMode.iView;
+					TabDialog.Mode = MaxTabbedDialogMode.View;
 					break;
 
 				case Valraria.Web.UI.ActionsFooter.MaxActionEnum.Delete:
@@ -272,7 +272,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
 					break;
 
 				case Valraria.Web.UI.ActionsFooter.MaxActionEnum.Cancel:
-					TabDialog.Mode = MaxTabbedDialogMode.iView;
+					TabDialog.Mode = MaxTabbedDialogMode.View;
 					panelView.Visible = true;
 					break;
 			}
@@ -287,7 +287,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
 		private void InsertOpportunity()
 		{
 			string webUrl = TabDialog.SaveButtonPostbackReference();
-			jscript.openDialogAndThen(Page, "TabDialogFrame.aspx?TabDialog=Opportunity&masterKey=" + Server.UrlEncode(TabDialog.CurrentEntryKey), 682, 570, webUrl);
+			jscript.openDialogAndThen(Page, "TabDialogFrame.aspx?TabDialog=Opportunity&masterKey=" + Server.UrlEncode(((MaxTabbedAbDialog)TabDialog).CurrentEntryKey), 682, 570, webUrl);
 		}
 
 		private void DeleteOpps()
