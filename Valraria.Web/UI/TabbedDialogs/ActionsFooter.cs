@@ -26,6 +26,8 @@ namespace Valraria.Web.UI.ActionsFooter
 		CANCEL = Cancel,
 		CLOSE = Close,
 		DOWNLOAD = Download
+		Find,
+		New
 	}
 
 	public class MaxActionEventArgs : EventArgs
