@@ -254,17 +254,16 @@ namespace Valraria.Web.UI
 	}
 
 	/// <summary>The base of the global edit dialogs' tab pages.</summary>
-	public class MaxGlobalEditContentControl : MaxContentControl
+	public partial class MaxGlobalEditContentControl : MaxContentControl
 	{
-		public virtual bool SaveData() { return true; }
 	}
 
-	public class MaxCsCaseGlobalEditContentControl : MaxGlobalEditContentControl
+	public partial class MaxCsCaseGlobalEditContentControl : MaxGlobalEditContentControl
 	{
 	}
 
 	/// <summary>The global edit dialog of cases.</summary>
-	public class MaxTabbedCsCaseGlobalEditDialog : MaxTabbedDialog
+	public partial class MaxTabbedCsCaseGlobalEditDialog : MaxTabbedDialog
 	{
 		public virtual UdfDefinitionList SystemUDFs { get; set; }
 		public virtual UdfDefinitionList RegularUDFs { get; set; }

@@ -28,7 +28,11 @@ namespace Valraria.Employee
         /// <summary>
         /// Writing the field's value as it stands (the campaign dialog's OK)
         /// </summary>
-        Edit = Replace
+        Edit = Replace,
+
+        ActionAdd = Add,
+        ActionReplace = Replace,
+        ActionRemove = Remove
     }
 
 }

@@ -1,0 +1,19 @@
+<%@ Control Language="C#" AutoEventWireup="true" Inherits="Valraria.Employee.Dialogs.TabbedDialogs.Tabs.CsGlobalEditRules" %>
+<h4 id="header1" runat="server"></h4>
+<asp:RadioButtonList ID="UdfRules" runat="server">
+  <asp:ListItem Value="Add" Selected="True" /><asp:ListItem Value="Replace" />
+</asp:RadioButtonList>
+<h4 id="header2" runat="server"></h4>
+<asp:Label ID="lblApplyTo" runat="server" />
+<asp:RadioButtonList ID="UpdateOptions" runat="server">
+  <asp:ListItem Value="SelectedOnly" Selected="True" /><asp:ListItem Value="All" />
+</asp:RadioButtonList>
+<h4 id="header3" runat="server"></h4>
+<asp:Label ID="lblPSRules" runat="server" />
+<asp:RadioButtonList ID="rblPSCRules" runat="server">
+  <asp:ListItem Value="Add" Selected="True" /><asp:ListItem Value="Replace" /><asp:ListItem Value="Remove" />
+</asp:RadioButtonList>
+<asp:Label ID="lblCategories" runat="server" />
+<asp:RadioButtonList ID="rblCategoryRules" runat="server">
+  <asp:ListItem Value="Add" Selected="True" /><asp:ListItem Value="Replace" /><asp:ListItem Value="Remove" />
+</asp:RadioButtonList>
