@@ -56,7 +56,7 @@ namespace Valraria.Employee.Dialogs.Email
             }
             Response.Cache.SetCacheability(HttpCacheability.NoCache);
 
-            embeddedImageDir = Session["applicationPath"] + @"Temp\" + Session.SessionID + @"\";
+            embeddedImageDir = Session["applicationPath"] + "Temp" + Path.DirectorySeparatorChar + Session.SessionID + Path.DirectorySeparatorChar;
             System.IO.Directory.CreateDirectory(embeddedImageDir);
 
             MaxData.RestrictInputForInteger(txtBorderThickness, false);
@@ -144,7 +144,7 @@ namespace Valraria.Employee.Dialogs.Email
             string imageFileName = Path.GetFileName(imageFile.FileName);
             string imageFullPath = Path.GetFullPath(Path.Combine(embeddedImageDir, imageFileName));
             if (imageFileName.Length == 0 ||
-                !string.Equals(Path.GetDirectoryName(imageFullPath).TrimEnd('\\') + @"\",
+                !string.Equals(Path.GetDirectoryName(imageFullPath).TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar,
                     Path.GetFullPath(embeddedImageDir), StringComparison.OrdinalIgnoreCase))
             {
                 SessionVars.Alert(this, m_StrResMgr.GetString(-1, "GEN_INSERT_IMAGE_FILE_TYPE_NOT_SUPPORTED"));
