@@ -41,19 +41,8 @@ namespace Valraria.Web.UI
 
 	public partial class MaxTabbedDialog
 	{
-		/// <summary>The ids of the grids that the dialog's tab pages show.</summary>
-		public readonly System.Collections.Generic.List<string> GridManager = new System.Collections.Generic.List<string>();
-
 		public void SetAddButtonOnClick(string script) { ActionsFooter.GetButton(MaxActionEnum.Insert).OnClientClick = script; }
 		public void SetEditButtonOnClick(string script) { ActionsFooter.GetButton(MaxActionEnum.Edit).OnClientClick = script; }
-		/// <summary>The footer's delete button, where the footer has one.</summary>
-		private System.Web.UI.WebControls.Button DeleteButton { get { return ActionsFooter.FindControl("btnDelete") as System.Web.UI.WebControls.Button; } }
-
-		public void SetDeleteButtonOnClick(string script) { if (DeleteButton != null) DeleteButton.OnClientClick = script; }
-		public void EnableAddButton() { ActionsFooter.GetButton(MaxActionEnum.Insert).Enabled = true; }
-		public void DisableAddButton() { ActionsFooter.GetButton(MaxActionEnum.Insert).Enabled = false; }
-		public void EnableDeleteButton() { if (DeleteButton != null) DeleteButton.Enabled = true; }
-		public void DisableDeleteButton() { if (DeleteButton != null) DeleteButton.Enabled = false; }
 
 		/// <summary>Disables the footer's button named ADD, EDIT, DELETE or SAVE, which the user's rights do not allow.</summary>
 		public void LockButton(string button)
@@ -70,12 +59,3 @@ namespace Valraria.Web.UI
 	}
 }
 
-namespace Valraria.Web.UI.MaxGrid
-{
-	public partial class MaxGrid2
-	{
-		/// <summary>The title of the grid's report, and the text shown when the report would be empty.</summary>
-		public string DefaultReportTitle = "";
-		public string EmptyGridReporterErrorText = "";
-	}
-}

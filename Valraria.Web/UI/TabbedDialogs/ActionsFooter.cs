@@ -18,6 +18,8 @@ namespace Valraria.Web.UI.ActionsFooter
 		Add,
 		Copy,
 		Download,
+		Find,
+		New,
 		// the names of the campaign dialogs: OK saves the tab page, SAVE is the footer's OK, ADD its Edit
 		OK = Save,
 		MaxActionOk = Save,
@@ -26,8 +28,6 @@ namespace Valraria.Web.UI.ActionsFooter
 		CANCEL = Cancel,
 		CLOSE = Close,
 		DOWNLOAD = Download
-		Find,
-		New
 	}
 
 	public class MaxActionEventArgs : EventArgs

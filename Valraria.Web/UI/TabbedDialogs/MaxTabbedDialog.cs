@@ -27,22 +27,21 @@ namespace Valraria.Web.UI
 		GlobalEdit,
 		Add,
 		Undefined,
+		MyDocuments,
+		MyDocumentEdit,
+		MyAttachments,
+		ReadWrite,
 		// the names of the customer portal's older dialogs: its entries' modes and its documents' own ones
 		view = View,
 		edit = Edit,
 		add = Add,
 		ReadOnlyMode = View,
 		NewEntryMode = New,
-		MyDocuments,
-		MyDocumentEdit,
-		MyAttachments,
 		// the names of the campaign dialogs: Display views the entry, ADD (the dialog's edit request) and ViewUpdate edit it
 		Display = View,
 		DISPLAY = View,
 		ADD = Edit,
-		ViewUpdate = Edit,
-		ReadWrite
-		ReadWrite = Undefined + 1
+		ViewUpdate = Edit
 	}
 
 	/// <summary>The entry a dialog was asked for is not there (deleted, or not readable by the user).</summary>
