@@ -26,7 +26,7 @@ namespace Valraria.Tests
 			context.Session["maxAb"] = master;
 			context.Session["loginString"] = login;
 			context.Session["loggedInUser"] = master.CreateUserAccess(login).ReadLoggedInUser();
-			context.Session["StringResourceManager"] = new Valraria.Administrator.StrResourceMgr(Valraria.Administrator.CustomizationModuleType.CompanyManager, null, null, context);
+			context.Session["StringResourceManager"] = new Valraria.Administrator.StrResourceMgr(Valraria.Administrator.CustomizationModuleType.CompanyManager, null, Resources.Employee.ResourceManager, context);
 			return context.Session;
 		}
 	}
