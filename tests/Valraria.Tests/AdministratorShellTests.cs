@@ -66,7 +66,9 @@ namespace Valraria.Tests
 				urls.Add(General.FormCIDUrl(node, node.Attributes["id"].Value));
 				foreach (XmlNode sub in node["subsections"].ChildNodes) urls.Add(General.FormCIDUrl(node, sub.Attributes["id"].Value));
 			}
-			Assert.Equal(new[] { "~/Content/Users.aspx?CID=user", "~/Content/SecurityGroups.aspx?CID=secgrp", "~/Content/Teams.aspx?CID=team", "~/Content/Preferences.aspx?CID=pref",
+			Assert.Equal(new[] { "~/Content/Users.aspx?CID=user", "~/Content/SecurityGroups.aspx?CID=secgrp", "~/Content/Teams.aspx?CID=team",
+				"~/Content/UDFs.aspx?CID=udf", "~/Content/UDFs.aspx?CID=udfab", "~/Content/UDFs.aspx?CID=udfcs", "~/Content/UDFs.aspx?CID=udfopp",
+				"~/Content/UDFs.aspx?CID=udfcam", "~/Content/UDFs.aspx?CID=udfuser", "~/Content/Preferences.aspx?CID=pref",
 				"~/Content/Preferences.aspx?CID=ab", "~/Content/Preferences.aspx?CID=opps", "~/Content/Preferences.aspx?CID=camps", "~/Content/Preferences.aspx?CID=cases",
 				"~/Content/Preferences.aspx?CID=keyfields", "~/Content/Preferences.aspx?CID=systemfields", "~/Content/Preferences.aspx?CID=locres",
 				"~/Content/Preferences.aspx?CID=email", "~/Content/Preferences.aspx?CID=usergroupoptions", "~/Content/Preferences.aspx?CID=manfields",
