@@ -175,3 +175,12 @@ namespace Valraria.Data
 		public bool Leads;
 	}
 }
+
+namespace Valraria.Data
+{
+	public partial class Column
+	{
+		// the merge fields of the records with their standard labels (no address book's own labels)
+		public static OptionList GetTaskMergeFieldList() { return GetTaskMergeFieldList(null); }
+	}
+}

@@ -171,7 +171,7 @@ namespace Valraria.Data
 		}
 
 		/// <summary>The name of the time zone that logged activities are shown in (the setting the tasks keep).</summary>
-		public string LoggingTimeZoneDisplay { get { return UserSetting("LoggingTimeZoneDisplay"); } }
+		public string LoggingTimeZoneDisplay { get { return UserSetting("LoggingTimeZoneDisplay"); } set { SaveSettingString(UserKey, "LoggingTimeZoneDisplay", value); } }
 
 		/// <summary>
 		/// Books an appointment at the time (MX date) for the users (the login's user when none), with the entries,
@@ -783,5 +783,17 @@ namespace Valraria.Data
 	{
 		/// <summary>The mobile login: the user's ID and password, as the other logins take them.</summary>
 		public string LoginMaxMobile(string userId, string password) { return Login(userId, password); }
+	}
+}
+
+namespace Valraria.Data
+{
+	/// <summary>An option list that a field needs is not defined in the address book.</summary>
+	[Serializable] public class MxOptionListDefinedException : MxException { public MxOptionListDefinedException(string m) : base(m) { } }
+
+	public partial class Task
+	{
+		/// <summary>The key of the scheduled action plan that the task belongs to (its parent), empty for another task.</summary>
+		public string GetActionPlanKey() { return IsScheduledActionPlanTask ? ParentKey.Value : ""; }
 	}
 }

@@ -19,7 +19,7 @@ namespace Valraria.Data
 	/// <summary>Called for each field that a column's text merges; may change the merged value.</summary>
 	public delegate bool ColumnSetup_FieldMergingHandler(MxAbObject record, string fieldId, ref string mergeValue);
 
-	public abstract partial class MxAccess
+	public partial class MxAccess
 	{
 		/// <summary>The traditional and automated campaigns that match the search, at most max of them (all when max is 0 or less).</summary>
 		protected CampaignList ReadCampaigns(string search, int max)
@@ -719,5 +719,40 @@ namespace Valraria.Data
 
 	public partial class UdfAccess
 	{
+	}
+}
+
+namespace Valraria.Data
+{
+	public partial class AutoCampaignEmailAttachment
+	{
+		/// <summary>The image tags (&lt;img ...&gt;) of the HTML, in their order.</summary>
+		public static ArrayList GetImageTags(string html)
+		{
+			ArrayList tags = new ArrayList();
+			foreach (System.Text.RegularExpressions.Match m in System.Text.RegularExpressions.Regex.Matches(html ?? "", @"<img\b[^>]*>", System.Text.RegularExpressions.RegexOptions.IgnoreCase))
+				tags.Add(m.Value);
+			return tags;
+		}
+
+		/// <summary>The src of an image tag, "" when it has none.</summary>
+		public static string GetSrcPropertyFromImageTag(string imageTag)
+		{
+			System.Text.RegularExpressions.Match m = System.Text.RegularExpressions.Regex.Match(imageTag ?? "", @"\bsrc\s*=\s*(?:""([^""]*)""|'([^']*)'|([^\s>]+))", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+			return !m.Success ? "" : m.Groups[1].Success ? m.Groups[1].Value : m.Groups[2].Success ? m.Groups[2].Value : m.Groups[3].Value;
+		}
+	}
+}
+
+namespace Valraria.Data
+{
+	public partial class ColumnSetupAccess
+	{
+		/// <summary>Gives the address book the campaigns' default column setup when it has no campaign setup yet.</summary>
+		private void EnsureDefaultCampaignSetup()
+		{
+			EnsureDefaultSetup("Campaign", "*Default Campaings View", new string[,] { { "Name", "{C.Name}", "30" }, { "Start date", "{C.StartDate}", "20" },
+				{ "Subscribers", "{C.TotalSubscribers}", "10" }, { "Sent", "{C.TotalSent}", "10" }, { "Description", "{C.Description}", "30" } });
+		}
 	}
 }

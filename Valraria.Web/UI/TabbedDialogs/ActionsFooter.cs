@@ -25,7 +25,9 @@ namespace Valraria.Web.UI.ActionsFooter
 		ADD = Edit,
 		CANCEL = Cancel,
 		CLOSE = Close,
-		DOWNLOAD = Download
+		DOWNLOAD = Download,
+		Find,
+		New
 	}
 
 	public class MaxActionEventArgs : EventArgs

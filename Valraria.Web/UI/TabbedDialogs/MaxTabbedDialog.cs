@@ -27,6 +27,15 @@ namespace Valraria.Web.UI
 		GlobalEdit,
 		Add,
 		Undefined,
+		// the names of the customer portal's older dialogs: its entries' modes and its documents' own ones
+		view = View,
+		edit = Edit,
+		add = Add,
+		ReadOnlyMode = View,
+		NewEntryMode = New,
+		MyDocuments,
+		MyDocumentEdit,
+		MyAttachments,
 		// the names of the campaign dialogs: Display views the entry, ADD (the dialog's edit request) and ViewUpdate edit it
 		Display = View,
 		DISPLAY = View,
@@ -170,10 +179,11 @@ namespace Valraria.Web.UI
 			return false;
 		}
 
-		/// <summary>A tab was clicked: its page is shown.</summary>
+		/// <summary>Shows the tab page of the tab clicked, set up for the dialog's entry and mode.</summary>
 		protected virtual void OnWindowTabClick()
 		{
 			Content.RefreshContent();
+			if (Content.TabControl != null) Content.TabControl.RefreshContent();
 		}
 
 		/// <summary>Disables the toolbar's buttons (while a new entry is made, before it is stored).</summary>
