@@ -28,6 +28,9 @@ namespace Valraria.Web.UI.ActionsFooter
 		CANCEL = Cancel,
 		CLOSE = Close,
 		DOWNLOAD = Download
+		DOWNLOAD = Download,
+		Find,
+		New
 	}
 
 	public class MaxActionEventArgs : EventArgs
