@@ -62,7 +62,7 @@ namespace Valraria.Web.UI
 	/// The global edit dialog of address-book entries: its tab pages keep what the user chose in the dialog's storage
 	/// (MainContentDataStorage, saved when a tab is left and read again when it is shown); the dialog reads them with ReadCtrlValue.
 	/// </summary>
-	public class MaxTabbedAbGlobalEditDialog : MaxTabbedAbDialog
+	public class MaxTabbedAbGlobalEditDialog : MaxTabbedAbDialog, IGlobalEditDialog
 	{
 		private bool storageFresh;
 
@@ -76,7 +76,7 @@ namespace Valraria.Web.UI
 		public bool DisableTabsOnEdit;
 
 		/// <summary>Whether this request shows a tab that the user switched to (its page restores its values).</summary>
-		public bool IsWindowSwitch;
+		public bool IsWindowSwitch { get; private set; }
 
 		/// <summary>The tab pages' values; new when the dialog opens.</summary>
 		public PortalDataStorage MainContentDataStorage
@@ -94,8 +94,8 @@ namespace Valraria.Web.UI
 			}
 		}
 
-		/// <summary>The page's selection of entries (the hidden field hidSelectedValues).</summary>
-		public HtmlInputHidden SelectedValuesField { get { return (HtmlInputHidden)FindControl("hidSelectedValues"); } }
+		/// <summary>The page's selection of entries (its hidden field hidSelectedValues).</summary>
+		HtmlInputHidden IGlobalEditDialog.hidSelectedValues { get { return (HtmlInputHidden)FindControl("hidSelectedValues"); } }
 
 		/// <summary>Keeps the values of the tab page shown.</summary>
 		public void SaveContentData()
@@ -125,10 +125,33 @@ namespace Valraria.Web.UI
 		}
 	}
 
+	/// <summary>What the global edit dialogs give their tab pages: the entry, the selection and the tabs' stored values.</summary>
+	public interface IGlobalEditDialog
+	{
+		string CurrentEntryKey { get; }
+		bool IsWindowSwitch { get; }
+		HtmlInputHidden hidSelectedValues { get; }
+		PortalDataStorage MainContentDataStorage { get; }
+		void SaveContentData();
+	}
+
+	public partial class MaxGlobalEditContentControl
+	{
+		/// <summary>The global edit dialog that shows the tab page.</summary>
+		public IGlobalEditDialog TabDialog { get { return Page as IGlobalEditDialog; } }
+
+		/// <summary>Shows the stored value of the control again.</summary>
+		protected void RestoreCtrlValue(Control c)
+		{
+			object o = TabDialog.MainContentDataStorage[CtrlKey(c)];
+			if (o != null) SetControlValue(c, o.ToString());
+		}
+	}
+
 	/// <summary>The tab pages of the address-book global edit.</summary>
 	public class MaxAbGlobalEditContentControl : MaxGlobalEditContentControl
 	{
-		public MaxTabbedAbGlobalEditDialog TabDialog { get { return (MaxTabbedAbGlobalEditDialog)Page; } }
+		public new MaxTabbedAbGlobalEditDialog TabDialog { get { return (MaxTabbedAbGlobalEditDialog)Page; } }
 
 		/// <summary>Keeps the value of every input of the tab page in the dialog's storage.</summary>
 		public override bool SaveData()
@@ -145,13 +168,6 @@ namespace Valraria.Web.UI
 				if (value != null && !string.IsNullOrEmpty(c.ID)) SaveControlData(CtrlKey(c), value, storage);
 				if (c.HasControls()) SaveControls(c, storage);
 			}
-		}
-
-		/// <summary>Shows the stored value of the control again.</summary>
-		protected void RestoreCtrlValue(Control c)
-		{
-			object o = TabDialog.MainContentDataStorage[CtrlKey(c)];
-			if (o != null) SetControlValue(c, o.ToString());
 		}
 	}
 

@@ -254,7 +254,7 @@ namespace Valraria.Web.UI
 	}
 
 	/// <summary>The base of the global edit dialogs' tab pages.</summary>
-	public class MaxGlobalEditContentControl : MaxContentControl
+	public partial class MaxGlobalEditContentControl : MaxContentControl
 	{
 		public virtual bool SaveData() { return true; }
 	}
