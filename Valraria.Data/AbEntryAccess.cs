@@ -85,10 +85,18 @@ namespace Valraria.Data
 		{
 			AbEntryList list = new AbEntryList();
 			MxSearchString.Parse(search);
+			// an entry's partner (the customer portal's visitor whose lead it is) as the searches' PartnerKey
+			Dictionary<string, string> partners = new Dictionary<string, string>();
+			if (!string.IsNullOrEmpty(search) && search.IndexOf("PartnerKey", StringComparison.OrdinalIgnoreCase) >= 0)
+				foreach (PartnerLink p in Store.ReadAll<PartnerLink>())
+					if (!partners.ContainsKey(p.ParentKey.Value)) partners[p.ParentKey.Value] = p.PartnerKey.Value;
 			foreach (AbEntry e in AllEntries(Store))
 			{
 				if (max > 0 && list.Count >= max) break;
-				if (string.IsNullOrEmpty(search) || MxSearchString.Matches(search, e.Key, SearchValues(e), InFavoriteList)) list.Add(e);
+				Dictionary<string, string> values = SearchValues(e);
+				string partner;
+				if (partners.TryGetValue(e.Key, out partner)) values["PartnerKey"] = partner;
+				if (string.IsNullOrEmpty(search) || MxSearchString.Matches(search, e.Key, values, InFavoriteList)) list.Add(e);
 			}
 			return list;
 		}

@@ -12,3 +12,16 @@ namespace Valraria.Web.UI.MaxGrid
 		public int PageSize { get { return dataProvider == null ? 0 : dataProvider.OnGetDefaultPageSize(); } }
 	}
 }
+
+namespace Valraria.External.Content
+{
+	public partial class AddressBook
+	{
+		/// <summary>The list shows the visitor's search (the address-name search keeps it as "partner_ss_override": the visitor's leads that meet it).</summary>
+		protected override void OnPreLoad(System.EventArgs e)
+		{
+			if (Session["partner_ss_override"] != null) Session[ABGridDataProvider.SearchStringSessionID] = Session["partner_ss_override"];
+			base.OnPreLoad(e);
+		}
+	}
+}

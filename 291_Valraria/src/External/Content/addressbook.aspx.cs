@@ -18,7 +18,7 @@ namespace Valraria.External.Content
 	/// The address book page. It shows entries in a MaxGrid2, sets menu labels from the session
 	/// string manager and builds the edit and search menus.
 	/// </summary>
-	public class AddressBook : MaxPageExternal, System.Web.SessionState.IRequiresSessionState
+	public partial class AddressBook : MaxPageExternal, System.Web.SessionState.IRequiresSessionState
 	{
 
 		protected System.Web.Profile.DefaultProfile Profile { get { return (System.Web.Profile.DefaultProfile)this.Context.Profile; } }

@@ -16,7 +16,7 @@
 <asp:DropDownList ID="ddlLastModified" runat="server" />
 <asp:Label ID="lblAbEntryType" runat="server" />
 <asp:CheckBoxList ID="cblAbEntryType" runat="server" />
-<asp:Button ID="btnOK" runat="server" />
+<asp:Button ID="btnOK" runat="server" OnClick="btnOK_Click" />
 <asp:Button ID="btnCancel" runat="server" />
 </form>
 </body>
