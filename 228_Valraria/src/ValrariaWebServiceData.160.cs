@@ -202,9 +202,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
                         // The three date patterns are taken from the static MxDateTime members,
                         // not from this record. Every date field therefore returns the same
                         // patterns.
-                        pCurrency.CreationDate.MxTimePattern = MxDateTime.MxTimePattern;
-                        pCurrency.CreationDate.MxDatePattern = MxDateTime.MxDatePattern;
-                        pCurrency.CreationDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+                        pCurrency.CreationDate.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+                        pCurrency.CreationDate.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+                        pCurrency.CreationDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
                         pCurrency.CreationDate.Key = mxCurrency.CreationDate.Key;
                         pCurrency.CreationDate.OptionListDefined = mxCurrency.CreationDate.OptionListDefined;
                         pCurrency.CreationDate.OptionListExclusive = mxCurrency.CreationDate.OptionListExclusive;
@@ -219,9 +219,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
                         pCurrency.LastModifyDate.TimeValue = mxCurrency.LastModifyDate.TimeValue;
                         pCurrency.LastModifyDate.DateValue = mxCurrency.LastModifyDate.DateValue;
                         pCurrency.LastModifyDate.Value = mxCurrency.LastModifyDate.Value;
-                        pCurrency.LastModifyDate.MxTimePattern = MxDateTime.MxTimePattern;
-                        pCurrency.LastModifyDate.MxDatePattern = MxDateTime.MxDatePattern;
-                        pCurrency.LastModifyDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+                        pCurrency.LastModifyDate.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+                        pCurrency.LastModifyDate.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+                        pCurrency.LastModifyDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
                         pCurrency.LastModifyDate.Key = mxCurrency.LastModifyDate.Key;
                         pCurrency.LastModifyDate.OptionListDefined = mxCurrency.LastModifyDate.OptionListDefined;
                         pCurrency.LastModifyDate.OptionListExclusive = mxCurrency.LastModifyDate.OptionListExclusive;
@@ -281,9 +281,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
                         pCurrency.CurrentRateEffectiveDate.TimeValue = mxCurrency.CurrentRateEffectiveDate.TimeValue;
                         pCurrency.CurrentRateEffectiveDate.DateValue = mxCurrency.CurrentRateEffectiveDate.DateValue;
                         pCurrency.CurrentRateEffectiveDate.Value = mxCurrency.CurrentRateEffectiveDate.Value;
-                        pCurrency.CurrentRateEffectiveDate.MxTimePattern = MxDateTime.MxTimePattern;
-                        pCurrency.CurrentRateEffectiveDate.MxDatePattern = MxDateTime.MxDatePattern;
-                        pCurrency.CurrentRateEffectiveDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+                        pCurrency.CurrentRateEffectiveDate.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+                        pCurrency.CurrentRateEffectiveDate.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+                        pCurrency.CurrentRateEffectiveDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
                         pCurrency.CurrentRateEffectiveDate.Key = mxCurrency.CurrentRateEffectiveDate.Key;
                         pCurrency.CurrentRateEffectiveDate.OptionListDefined = mxCurrency.CurrentRateEffectiveDate.OptionListDefined;
                         pCurrency.CurrentRateEffectiveDate.OptionListExclusive = mxCurrency.CurrentRateEffectiveDate.OptionListExclusive;

@@ -406,9 +406,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
             pCurrency.CreationDate.Value = obj.CreationDate.Value;
             // The date patterns come from MxDateTime rather than from obj, so every date field
             // reports the same patterns.
-            pCurrency.CreationDate.MxTimePattern = MxDateTime.MxTimePattern;
-            pCurrency.CreationDate.MxDatePattern = MxDateTime.MxDatePattern;
-            pCurrency.CreationDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+            pCurrency.CreationDate.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+            pCurrency.CreationDate.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+            pCurrency.CreationDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
             pCurrency.CreationDate.Key = obj.CreationDate.Key;
             pCurrency.CreationDate.OptionListDefined = obj.CreationDate.OptionListDefined;
             pCurrency.CreationDate.OptionListExclusive = obj.CreationDate.OptionListExclusive;
@@ -424,9 +424,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
             pCurrency.LastModifyDate.TimeValue = obj.LastModifyDate.TimeValue;
             pCurrency.LastModifyDate.DateValue = obj.LastModifyDate.DateValue;
             pCurrency.LastModifyDate.Value = obj.LastModifyDate.Value;
-            pCurrency.LastModifyDate.MxTimePattern = MxDateTime.MxTimePattern;
-            pCurrency.LastModifyDate.MxDatePattern = MxDateTime.MxDatePattern;
-            pCurrency.LastModifyDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+            pCurrency.LastModifyDate.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+            pCurrency.LastModifyDate.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+            pCurrency.LastModifyDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
             pCurrency.LastModifyDate.Key = obj.LastModifyDate.Key;
             pCurrency.LastModifyDate.OptionListDefined = obj.LastModifyDate.OptionListDefined;
             pCurrency.LastModifyDate.OptionListExclusive = obj.LastModifyDate.OptionListExclusive;
@@ -489,9 +489,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
             pCurrency.CurrentRateEffectiveDate.TimeValue = obj.CurrentRateEffectiveDate.TimeValue;
             pCurrency.CurrentRateEffectiveDate.DateValue = obj.CurrentRateEffectiveDate.DateValue;
             pCurrency.CurrentRateEffectiveDate.Value = obj.CurrentRateEffectiveDate.Value;
-            pCurrency.CurrentRateEffectiveDate.MxTimePattern = MxDateTime.MxTimePattern;
-            pCurrency.CurrentRateEffectiveDate.MxDatePattern = MxDateTime.MxDatePattern;
-            pCurrency.CurrentRateEffectiveDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+            pCurrency.CurrentRateEffectiveDate.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+            pCurrency.CurrentRateEffectiveDate.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+            pCurrency.CurrentRateEffectiveDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
             pCurrency.CurrentRateEffectiveDate.Key = obj.CurrentRateEffectiveDate.Key;
             pCurrency.CurrentRateEffectiveDate.OptionListDefined = obj.CurrentRateEffectiveDate.OptionListDefined;
             pCurrency.CurrentRateEffectiveDate.OptionListExclusive = obj.CurrentRateEffectiveDate.OptionListExclusive;

@@ -369,3 +369,54 @@ namespace Valraria.Data
 		}
 	}
 }
+
+namespace Valraria.Data
+{
+	public partial class OpportunityAccess
+	{
+		public void DeleteCompetitorLink(string opportunityKey, string competitorKey) { DeleteObject<OpportunityLink>(OpportunityLink.KeyOf(opportunityKey, "Competitor", competitorKey)); }
+	}
+
+	public partial class CurrencyAccess
+	{
+		/// <summary>Stores a new currency (a name is required) with its rate from the date given.</summary>
+		public void Insert(Currency currency, double rate, DateTime effectiveDate)
+		{
+			if (currency.Name.IsEmpty && currency.ShortName.IsEmpty) throw new MxValidationException("The currency has no name.");
+			currency.CreationDate.Value = DateTime.Now.ToString(MxDateTime.MxDateTimePattern);
+			currency.Creator.Value = UserKey;
+			SetRate(currency, rate, effectiveDate);
+			InsertObject(currency);
+		}
+
+		/// <summary>Stores the changed currency with its rate from the date given.</summary>
+		public void Update(Currency currency, double rate, DateTime effectiveDate)
+		{
+			SetRate(currency, rate, effectiveDate);
+			UpdateObject(currency);
+		}
+
+		private void SetRate(Currency currency, double rate, DateTime effectiveDate)
+		{
+			currency.CurrentRate.Value = rate;
+			currency.CurrentRateEffectiveDate.Value = effectiveDate.ToString(MxDateTime.MxDateTimePattern);
+			currency.LastModifyDate.Value = DateTime.Now.ToString(MxDateTime.MxDateTimePattern);
+			currency.ModifiedBy.Value = UserKey;
+		}
+	}
+
+	public partial class ConfigSettingAccess
+	{
+		/// <summary>Whether partners are notified (the address book's setting PartnerNotificationOn, "1" or "True").</summary>
+		public bool GetPartnerNotificationOnBool()
+		{
+			string value = SettingString("", "PartnerNotificationOn");
+			return value == "1" || string.Equals(value, "True", StringComparison.OrdinalIgnoreCase);
+		}
+	}
+
+	public partial class CSCaseAccess
+	{
+		public bool IsCustomerNotificationTemplateDefinedForCSCaseCreate() { return IsNotificationTemplateDefined("CustomerCreate"); }
+	}
+}

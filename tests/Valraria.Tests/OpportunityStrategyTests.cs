@@ -125,5 +125,17 @@ namespace Valraria.Tests
 			Assert.Single(list);
 			Assert.Equal(deal.Key, list[0].Key);
 		}
+
+		[Fact]
+		public void ACurrencyIsStoredWithItsRateAndNeedsAName()
+		{
+			AddressBookMaster master = new AddressBookMaster(new GlobalAccess().ReadAddressBookList()[0].Key);
+			CurrencyAccess currencies = master.CreateCurrencyAccess(master.Login("MASTER", "SECRET"));
+			Currency euro = new Currency();
+			euro.Name.Value = "Euro";
+			currencies.Insert(euro, 1.08, new DateTime(2026, 12, 1));
+			Assert.Equal(1.08, currencies.ReadList()[0].CurrentRate.Value);
+			Assert.Throws<MxValidationException>(() => currencies.Insert(new Currency(), 1, DateTime.Today));
+		}
 	}
 }
