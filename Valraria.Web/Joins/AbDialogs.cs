@@ -16,28 +16,10 @@ namespace Valraria.UICommon { }
 
 namespace Valraria.Web.Integration.EmployeePortal.Content
 {
-	/// <summary>The address book's list (grid abGrid of Content/AddressBook.aspx) as the session keeps it.</summary>
-	public class AddressBook
+	/// <summary>The address book's list (grid abGrid of Content/AddressBook.aspx).</summary>
+	public class AddressBook : GridList
 	{
-		private readonly Page page;
-
-		public AddressBook(Page page) { this.page = page; }
-
-		private MaxGrid2DataProvider Provider { get { return MaxGrid2DataServer.FindDataProvider(page, "abGrid"); } }
-
-		/// <summary>The keys ticked in the list.</summary>
-		public ArrayList GetSelectedKeysList()
-		{
-			MaxGrid2DataProvider provider = Provider;
-			return provider == null ? new ArrayList() : new ArrayList(provider.Selection);
-		}
-
-		/// <summary>The keys of every entry in the list.</summary>
-		public ArrayList GetCurrentKeysList()
-		{
-			MaxGrid2DataProvider provider = Provider;
-			return provider == null ? new ArrayList() : provider.AllKeys;
-		}
+		public AddressBook(Page page) : base(page, "abGrid") { }
 	}
 }
 

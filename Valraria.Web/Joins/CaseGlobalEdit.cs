@@ -121,19 +121,24 @@ namespace Valraria.Web.UI
 			value = o != null ? o.ToString() : defaultValue;
 		}
 
-		/// <summary>Gives the field the stored value of the control (as the field stores text); an empty value leaves it empty.</summary>
-		public void ReadCtrlValue(string ctrlId, MxField field)
-		{
-			object o = MainContentDataStorage[ctrlId];
-			if (o != null) field.Text = o.ToString();
-		}
+		/// <summary>
+		/// Gives the field the stored value of the control, marking it (Tag) as one to change: 1 to give the cases the
+		/// value, -1 to empty it (the list's remove item); a field with no value chosen keeps no mark.
+		/// </summary>
+		public void ReadCtrlValue(string ctrlId, MxField field) { ReadCtrlValue(ctrlId, field, null); }
 
-		/// <summary>As ReadCtrlValue, a stored value equal to emptyValue (the list's "no change" item) leaving the field empty.</summary>
-		public void ReadCtrlValue(string ctrlId, MxInteger field, int emptyValue)
+		/// <summary>As ReadCtrlValue, a stored value equal to noChangeValue counting as no value chosen.</summary>
+		public void ReadCtrlValue(string ctrlId, MxField field, int noChangeValue) { ReadCtrlValue(ctrlId, field, noChangeValue.ToString()); }
+
+		private void ReadCtrlValue(string ctrlId, MxField field, string noChangeValue)
 		{
 			object o = MainContentDataStorage[ctrlId];
-			if (o == null || o.ToString() == emptyValue.ToString()) field.SetNull();
-			else field.Text = o.ToString();
+			string value = o == null ? "" : o.ToString();
+			field.Tag = null;
+			if (value.Length == 0 || value == noChangeValue) return;
+			if (value == "___RemoveItem___") { field.Tag = -1; return; }
+			field.Text = value;
+			field.Tag = 1;
 		}
 
 		protected override void OnWindowTabClick()
@@ -153,14 +158,15 @@ namespace Valraria.Web.UI
 
 namespace Valraria.Web.Integration.EmployeePortal.Content
 {
-	/// <summary>The cases' list (grid "cases" of Content/CSCases.aspx) as the session keeps it.</summary>
-	public class Case
+	/// <summary>A page's list (its grid of that id) as the session keeps it: the keys ticked and all its keys.</summary>
+	public class GridList
 	{
 		private readonly Page page;
+		private readonly string gridId;
 
-		public Case(Page page) { this.page = page; }
+		public GridList(Page page, string gridId) { this.page = page; this.gridId = gridId; }
 
-		private MaxGrid2DataProvider Provider { get { return MaxGrid2DataServer.FindDataProvider(page, "cases"); } }
+		private MaxGrid2DataProvider Provider { get { return MaxGrid2DataServer.FindDataProvider(page, gridId); } }
 
 		/// <summary>The keys ticked in the list.</summary>
 		public ArrayList GetSelectedKeysList()
@@ -169,11 +175,17 @@ namespace Valraria.Web.Integration.EmployeePortal.Content
 			return provider == null ? new ArrayList() : new ArrayList(provider.Selection);
 		}
 
-		/// <summary>The keys of every case in the list.</summary>
+		/// <summary>The keys of every record in the list.</summary>
 		public ArrayList GetCurrentKeysList()
 		{
 			MaxGrid2DataProvider provider = Provider;
 			return provider == null ? new ArrayList() : provider.AllKeys;
 		}
+	}
+
+	/// <summary>The cases' list (grid "cases" of Content/CSCases.aspx).</summary>
+	public class Case : GridList
+	{
+		public Case(Page page) : base(page, "cases") { }
 	}
 }
