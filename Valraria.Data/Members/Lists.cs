@@ -103,7 +103,7 @@ namespace Valraria.Data
 		{
 			ArrayList strategies = new ArrayList();
 			foreach (OpportunityStrategy s in Store.ReadAll<OpportunityStrategy>())
-				if (includeInactive || !s.Inactive.Value) strategies.Add(s);
+				if ((includeInactive || !s.Inactive.Value) && s.OpportunityKey.IsEmpty) strategies.Add(s);
 			if (sortByName) strategies.Sort(new ByName());
 			OptionList list = new OptionList();
 			foreach (OpportunityStrategy s in strategies) list.Add(OptionLists.Of(s.Name.Value, s.Key));
@@ -135,7 +135,7 @@ namespace Valraria.Data
 	public partial class ColumnSetupAccess
 	{
 		public ColumnSetupList ReadCSCaseColumnSetupList() { EnsureDefaultCSCaseSetup(); return ReadList(MxSearchString.MakeEQ("ColumnSetupType", "CSCase")); }
-		public ColumnSetupList ReadCampaignColumnSetupList() { return ReadList(MxSearchString.MakeEQ("ColumnSetupType", "Campaign")); }
+		public ColumnSetupList ReadCampaignColumnSetupList() { EnsureDefaultCampaignSetup(); return ReadList(MxSearchString.MakeEQ("ColumnSetupType", "Campaign")); }
 
 		/// <summary>Every user's and group's key with its display name.</summary>
 		public Hashtable GetUsersAndGroupsHash()

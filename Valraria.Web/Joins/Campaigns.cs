@@ -273,3 +273,162 @@ public partial class Dialogs_TabbedDialogs_AutoCampaignActivity
 	protected System.Web.UI.WebControls.HiddenField hidFakePostbackParams;
 }
 
+namespace Valraria.Administrator
+{
+	public partial class StrResourceMgr
+	{
+		/// <summary>The string resources a page names (the Employee portal's own, the default).</summary>
+		public enum STR_RESOURCE_ID
+		{
+			IS_RESOURCE_EMPLOYEE_ASP = -1
+		}
+	}
+}
+
+namespace Valraria.Employee.Dialogs.Campaign
+{
+	public partial class CampaignMessageProperties
+	{
+		/// <summary>
+		/// Fills the form: the users and groups that may own the message body, and for a stored one (PROP, SAVEAS)
+		/// its name without the extension, its description and its owner; a new one is the user's own.
+		/// </summary>
+		private void PopulateForm()
+		{
+			MessageBodyTemplate template = hidKey.Value.Length == 0 ? null : ReadMessageBodyTemplate(hidKey.Value);
+			optList = oOptionAccess.ReadAllUsersAndGroups(template == null ? new MxString() : template.Owner, template == null);
+			MaxData.BindOptionList(fieldFullAccess, optList);
+			string owner = template == null ? ((User)Session["loggedInUser"]).Key : template.Owner.Value;
+			System.Web.UI.WebControls.ListItem item = fieldFullAccess.Items.FindByValue(owner);
+			if (item != null) fieldFullAccess.SelectedIndex = fieldFullAccess.Items.IndexOf(item);
+			if (template == null) return;
+			txtName.Text = RemoveExtension(template.Name.Value);
+			txtDescription.Text = ReadMessageBodyDescription(template.Key);
+		}
+	}
+}
+
+namespace Valraria.Web.UI
+{
+	public partial class MaxTabbedDialog
+	{
+	}
+
+	public partial class MaxContentControl
+	{
+	}
+
+	/// <summary>
+	/// The list grid of the older pages: each row (a view's KEY, TYPE, SORTnnnn/DATAnnnn columns) with a tick box
+	/// (Selection) and a radio for the current row (CurrentKey, whose click posts back as RowClick); the column
+	/// setups to choose from (ColumnSetupChange) and the records a page (RecPerPageChange) above it; the type's
+	/// icon (TypeIcons) before each row; "Access denied." instead of the rows when AccessDenied.
+	/// </summary>
+	public partial class MaxGridBase
+	{
+		public event EventHandler RecPerPageChange;
+		public event EventHandler ColumnSetupChange;
+
+		public bool AccessDenied;
+		public System.Collections.Hashtable TypeIcons;
+
+		public System.Collections.ArrayList Selection
+		{
+			get
+			{
+				System.Collections.ArrayList keys = ViewState["__sel"] as System.Collections.ArrayList;
+				if (keys == null) ViewState["__sel"] = keys = new System.Collections.ArrayList();
+				return keys;
+			}
+		}
+
+		public void RemoveSelection(string key) { Selection.Remove(key); }
+
+		protected override void OnLoad(EventArgs e)
+		{
+			base.OnLoad(e);
+			if (!Page.IsPostBack) return;
+			System.Web.HttpRequest request = Page.Request;
+			if (request.Form[UniqueID + "$shown"] != null)
+			{
+				Selection.Clear();
+				string ticked = request.Form[UniqueID + "$sel"];
+				if (!string.IsNullOrEmpty(ticked)) Selection.AddRange(ticked.Split(','));
+			}
+			string current = request.Form[UniqueID + "$cur"];
+			if (current != null && current != CurrentKey)
+			{
+				CurrentKey = current;
+				if (RowClick != null) RowClick(this, EventArgs.Empty);
+			}
+			string setup = request.Form[UniqueID + "$cs"];
+			if (setup != null && setup != CurrentColumnSetup)
+			{
+				CurrentColumnSetup = setup;
+				if (ColumnSetupChange != null) ColumnSetupChange(this, EventArgs.Empty);
+			}
+			int size;
+			if (int.TryParse(request.Form[UniqueID + "$pp"], out size) && size > 0 && size != PageSize)
+			{
+				PageSize = size;
+				if (RecPerPageChange != null) RecPerPageChange(this, EventArgs.Empty);
+			}
+		}
+
+		/// <summary>The tick box and the current row's radio before a row of a grid that shows its rows' type icons.</summary>
+		private void AddSelectionCell(System.Web.UI.WebControls.DataGridItemEventArgs e)
+		{
+			if (TypeIcons == null) return;
+			System.Web.UI.WebControls.TableCell cell = new System.Web.UI.WebControls.TableCell();
+			System.Data.DataRowView row = e.Item.DataItem as System.Data.DataRowView;
+			if (row != null)
+			{
+				string key = System.Web.HttpUtility.HtmlAttributeEncode(Convert.ToString(row[0]));
+				cell.Text = "<input type=\"checkbox\" name=\"" + UniqueID + "$sel\" value=\"" + key + "\"" + (Selection.Contains(row[0]) ? " checked" : "") + " />"
+					+ "<input type=\"radio\" name=\"" + UniqueID + "$cur\" value=\"" + key + "\"" + (CurrentKey == Convert.ToString(row[0]) ? " checked" : "") + " onclick=\"this.form.submit()\" />";
+				string icon = TypeIcons == null || row.Row.Table.Columns.Count < 2 ? null : TypeIcons[Convert.ToString(row[1])] as string;
+				if (icon != null) cell.Text += "<img src=\"" + System.Web.HttpUtility.HtmlAttributeEncode(icon) + "\" />";
+			}
+			e.Item.Cells.AddAt(0, cell);
+		}
+
+		/// <summary>The column setups and page sizes above a grid that shows its rows' type icons; false when access is denied.</summary>
+		private bool RenderListControls(System.Web.UI.HtmlTextWriter writer)
+		{
+			if (TypeIcons == null && !AccessDenied) return true;
+			writer.Write("<input type=\"hidden\" name=\"" + UniqueID + "$shown\" value=\"1\" />");
+			if (ColumnSetupList != null && ColumnSetupList.Count > 0)
+			{
+				writer.Write("<select name=\"" + UniqueID + "$cs\" onchange=\"this.form.submit()\">");
+				foreach (ColumnSetup setup in ColumnSetupList)
+					writer.Write("<option value=\"" + System.Web.HttpUtility.HtmlAttributeEncode(setup.Key) + "\"" + (setup.Key == CurrentColumnSetup ? " selected" : "") + ">" + System.Web.HttpUtility.HtmlEncode(setup.Name.Value) + "</option>");
+				writer.Write("</select>");
+			}
+			writer.Write("<select name=\"" + UniqueID + "$pp\" onchange=\"this.form.submit()\">");
+			foreach (int size in new int[] { 10, 20, 50, 100 })
+				writer.Write("<option" + (size == PageSize ? " selected" : "") + ">" + size + "</option>");
+			writer.Write("</select>");
+			if (AccessDenied) { writer.Write("<div>Access denied.</div>"); return false; }
+			return true;
+		}
+	}
+}
+
+namespace Valraria.External.Content
+{
+	public partial class Campaigns
+	{
+		/// <summary>Where the campaigns list keeps its search in the session.</summary>
+		protected new string SearchStringSessionID { get { return "_camp_searchstring"; } }
+
+		private string GetSearchString() { return Session[SearchStringSessionID] as string; }
+
+		/// <summary>Keeps the rows read (their keys) as the list's search.</summary>
+		private void ResetSearchString(System.Data.DataTable table)
+		{
+			System.Collections.ArrayList keys = new System.Collections.ArrayList();
+			foreach (System.Data.DataRow row in table.Rows) keys.Add(Convert.ToString(row[0]));
+			Session[SearchStringSessionID] = MxSearchString.MakeLIST(keys);
+		}
+	}
+}

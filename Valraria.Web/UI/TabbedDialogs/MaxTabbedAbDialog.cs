@@ -21,7 +21,13 @@ namespace Valraria.Web.UI
 		InsertNew,
 		InsertCopy,
 		InsertCopyFieldsOnly,
-		InsertCopyFullPartial
+		InsertCopyFullPartial,
+		// the names of the customer portal's older dialog
+		CompanyMode = AddCompany,
+		IndividualMode = AddIndividual,
+		ContactMode = AddContact,
+		DefaultMode = AddDefaultEntry,
+		NotNewMode = NotNew
 	}
 
 	/// <summary>
@@ -176,6 +182,7 @@ namespace Valraria.Web.UI
 						break;
 					case MaxActionEnum.Update:
 						abEntryAccess.Update(CurrentEntry);
+						SaveTabUdfs(CurrentEntry.Key);
 						changed = true;
 						break;
 					case MaxActionEnum.Cancel:
