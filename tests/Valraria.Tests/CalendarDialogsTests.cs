@@ -2,6 +2,7 @@ extern alias webservice;
 using System;
 using System.Reflection;
 using System.Web;
+using System.Web.SessionState;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using Valraria.Data;
@@ -19,11 +20,12 @@ namespace Valraria.Tests
 		private readonly DataFolder folder = new DataFolder();
 		private readonly AddressBookMaster master;
 		private readonly string login;
+		private readonly string addressBookKey;
 
 		public CalendarDialogsTests()
 		{
 			AddressBookMaster.InitializeAddressBook("sales.db", "Sales", "sales.db", null, AddressBookMaster.MasterUserId, "SECRET", false);
-			foreach (AddressBook ab in new GlobalAccess().ReadAddressBookList()) master = new AddressBookMaster(ab.Key);
+			foreach (AddressBook ab in new GlobalAccess().ReadAddressBookList()) master = new AddressBookMaster(addressBookKey = ab.Key);
 			login = master.Login("MASTER", "SECRET");
 		}
 
@@ -42,11 +44,50 @@ namespace Valraria.Tests
 		private LocationsDlg TypeLocation(Appointment appointment, string text)
 		{
 			LocationsDlg dlg = new LocationsDlg();
-			EmployeeRequest.Open(dlg, "Dialogs/Calendar/Locationsdlg.aspx", master, login)["CurrentAppointment"] = appointment;
+			HttpSessionState session = EmployeeRequest.Open(dlg, "Dialogs/Calendar/Locationsdlg.aspx", master, login);
+			session["CurrentAppointment"] = appointment;
+			session["StringResourceManager"] = new Valraria.Administrator.StrResourceMgr(Valraria.Administrator.CustomizationModuleType.CompanyManager, Resources.Employee.ResourceManager, null, HttpContext.Current);
 			Set(dlg, "m_StrResMgr", dlg.Session["StringResourceManager"]);
 			Set(dlg, "newLocation", new TextBox { Text = text });
 			typeof(LocationsDlg).GetMethod("btnOk_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dlg, new object[] { null, EventArgs.Empty });
 			return dlg;
+		}
+
+		/// <summary>The page with a new control in each control field that the markup would fill.</summary>
+		private static T WithControls<T>(T page) where T : Page
+		{
+			foreach (FieldInfo f in typeof(T).GetFields(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public))
+				if (typeof(Control).IsAssignableFrom(f.FieldType) && !f.FieldType.IsAbstract && f.GetValue(page) == null && f.FieldType.GetConstructor(Type.EmptyTypes) != null)
+					f.SetValue(page, Activator.CreateInstance(f.FieldType));
+			return page;
+		}
+
+		private static void Call(object page, string method, params object[] args)
+		{
+			page.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(page, args);
+		}
+
+		[Fact]
+		public void TheTaskDialogStoresTheTypedTask()
+		{
+			Company company = new Company();
+			company.CompanyName.Value = "Harbour Freight";
+			master.CreateAbEntryAccess(login).Insert(company);
+			Valraria.Employee.Dialogs.Hotlist.HotlistForm dlg = WithControls(new Valraria.Employee.Dialogs.Hotlist.HotlistForm());
+			HttpSessionState session = EmployeeRequest.Open(dlg, "Dialogs/Hotlist/HotlistTask.aspx", master, login, false, "mode=new&forActivities=1&key=" + HttpUtility.UrlEncode(company.Key));
+			session["PortalRootName"] = "Employee";
+			session["CurrentAddressBookKey"] = addressBookKey;
+			Valraria.Portal.Shared.TimeZoneHelper.UpdateSession("UTC", false);
+			Call(dlg, "Page_Load", null, EventArgs.Empty);
+			Set(dlg, "ActivityTextbox", new TextBox { Text = "Call the harbour master" });
+			((TextBox)typeof(Valraria.Employee.Dialogs.Hotlist.HotlistForm).GetField("DateTextBox", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dlg)).Text = "2026-12-14";
+			((System.Web.UI.HtmlControls.HtmlInputHidden)typeof(Valraria.Employee.Dialogs.Hotlist.HotlistForm).GetField("currentIcon", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dlg)).Value = "0";
+			object[] args = { false };
+			Assert.True((bool)typeof(Valraria.Employee.Dialogs.Hotlist.HotlistForm).GetMethod("SaveInput", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dlg, args));
+
+			TaskList tasks = master.CreateTaskAccess(login).ReadList("");
+			Assert.Single(tasks);
+			Assert.Equal("Call the harbour master", tasks[0].Text.Value);
 		}
 
 		[Fact]

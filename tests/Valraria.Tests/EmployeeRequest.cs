@@ -10,7 +10,7 @@ namespace Valraria.Tests
 	/// <summary>A request of the Employee portal (`path` under it) whose session is logged in to the address book, with the page that handles it.</summary>
 	internal static class EmployeeRequest
 	{
-		internal static HttpSessionState Open(Page page, string path, AddressBookMaster master, string login, bool newSession = true)
+		internal static HttpSessionState Open(Page page, string path, AddressBookMaster master, string login, bool newSession = true, string query = "")
 		{
 			// The portal's application path, as ASP.NET's host gives it, for the pages' resolved URLs.
 			if (AppDomain.CurrentDomain.GetData(".appVPath") == null)
@@ -18,7 +18,7 @@ namespace Valraria.Tests
 				AppDomain.CurrentDomain.SetData(".appVPath", "/Employee");
 				AppDomain.CurrentDomain.SetData(".appPath", AppDomain.CurrentDomain.BaseDirectory);
 			}
-			HttpContext context = new HttpContext(new HttpRequest(Path.GetFileName(path), "http://localhost/Employee/" + path, ""), new HttpResponse(new StringWriter()));
+			HttpContext context = new HttpContext(new HttpRequest(Path.GetFileName(path), "http://localhost/Employee/" + path + (query.Length > 0 ? "?" + query : ""), query), new HttpResponse(new StringWriter()));
 			SessionStateUtility.AddHttpSessionStateToContext(context, new HttpSessionStateContainer("employee", new SessionStateItemCollection(), new HttpStaticObjectsCollection(), 20, newSession, HttpCookieMode.UseCookies, SessionStateMode.InProc, false));
 			page.AppRelativeVirtualPath = "~/" + path;
 			context.Handler = page;
