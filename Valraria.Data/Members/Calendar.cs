@@ -94,18 +94,6 @@ namespace Valraria.Data
 		}
 	}
 
-	public partial class MxString
-	{
-		public MxString(string fieldName, string label, int minimumCharacters, int maximumCharacters, bool modifiable)
-		{
-			FieldName = fieldName;
-			FieldLabel = label;
-			MinimumCharacters = minimumCharacters;
-			MaximumCharacters = maximumCharacters;
-			Modifiable = modifiable;
-		}
-	}
-
 	public partial class Appointment
 	{
 		public Appointment() { }
@@ -183,7 +171,7 @@ namespace Valraria.Data
 		}
 
 		/// <summary>The name of the time zone that logged activities are shown in (the setting the tasks keep).</summary>
-		public string LoggingTimeZoneDisplay { get { return UserSetting("LoggingTimeZoneDisplay"); } }
+		public string LoggingTimeZoneDisplay { get { return UserSetting("LoggingTimeZoneDisplay"); } set { SaveSettingString(UserKey, "LoggingTimeZoneDisplay", value); } }
 
 		/// <summary>
 		/// Books an appointment at the time (MX date) for the users (the login's user when none), with the entries,
@@ -785,28 +773,10 @@ namespace Valraria.Data
 
 namespace Valraria.Data
 {
-	public class OpportunityCompletionReasonList : MxList<OpportunityCompletionReason> { }
 
 	public partial class OpportunityAccess
 	{
-		/// <summary>The completion reasons of the status (won, lost, abandoned ...).</summary>
-		public OpportunityCompletionReasonList ReadOpportunityCompletionReasonList(int statusId)
-		{
-			OpportunityCompletionReasonList list = new OpportunityCompletionReasonList();
-			foreach (OpportunityCompletionReason r in Store.ReadAll<OpportunityCompletionReason>())
-				if (r.StatusId.Value == statusId) list.Add(r);
-			return list;
-		}
 
-		/// <summary>The stages of the opportunity stages table, by their order.</summary>
-		public OpportunityStageList ReadOpportunityStageList()
-		{
-			List<OpportunityStage> stages = new List<OpportunityStage>(Store.ReadAll<OpportunityStage>());
-			stages.Sort(delegate(OpportunityStage a, OpportunityStage b) { return a.Order.Value.CompareTo(b.Order.Value); });
-			OpportunityStageList list = new OpportunityStageList();
-			foreach (OpportunityStage s in stages) list.Add(s);
-			return list;
-		}
 	}
 
 	public partial class AddressBookMaster

@@ -47,10 +47,13 @@ namespace Valraria.Data
 
 	public partial class Opportunity
 	{
-		public Opportunity() { }
+		/// <summary>The option list of the Strategy field: the strategies of the library.</summary>
+		public const int StrategyOptionListId = 82070;
+
+		public Opportunity() { Strategy.OptionListId = StrategyOptionListId; }
 
 		/// <summary>A new opportunity of the entry, starting with the values of the default opportunity.</summary>
-		public Opportunity(string parentKey, Opportunity defaults)
+		public Opportunity(string parentKey, Opportunity defaults) : this()
 		{
 			if (defaults != null)
 				foreach (System.Reflection.FieldInfo f in typeof(Opportunity).GetFields())
@@ -104,7 +107,8 @@ namespace Valraria.Data
 			return list;
 		}
 
-		public OpportunityList ReadList(string search, int max) { return ReadObjects<Opportunity, OpportunityList>(search, max); }
+		/// <summary>The opportunities that meet the search; a KEY term names the opportunity or the entry it belongs to.</summary>
+		public OpportunityList ReadList(string search, int max) { return ReadRecords<Opportunity, OpportunityList>(search, max, o => o.ParentKey); }
 
 		public Opportunity Read(string key) { return ReadObject<Opportunity>(key); }
 

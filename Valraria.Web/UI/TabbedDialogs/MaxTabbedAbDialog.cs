@@ -21,7 +21,13 @@ namespace Valraria.Web.UI
 		InsertNew,
 		InsertCopy,
 		InsertCopyFieldsOnly,
-		InsertCopyFullPartial
+		InsertCopyFullPartial,
+		// the names of the customer portal's older dialog
+		CompanyMode = AddCompany,
+		IndividualMode = AddIndividual,
+		ContactMode = AddContact,
+		DefaultMode = AddDefaultEntry,
+		NotNewMode = NotNew
 	}
 
 	/// <summary>
@@ -47,12 +53,6 @@ namespace Valraria.Web.UI
 				if (ViewState["__abDlgId"] == null) ViewState["__abDlgId"] = Guid.NewGuid().ToString("N");
 				return "__abDialogEntry" + ViewState["__abDlgId"];
 			}
-		}
-
-		public string CurrentEntryKey
-		{
-			get { return ViewState["__entryKey"] as string; }
-			set { ViewState["__entryKey"] = value; }
 		}
 
 		/// <summary>The dialog's entry: a stored one, or the new one being made (kept in the session between post-backs).</summary>
@@ -182,6 +182,7 @@ namespace Valraria.Web.UI
 						break;
 					case MaxActionEnum.Update:
 						abEntryAccess.Update(CurrentEntry);
+						SaveTabUdfs(CurrentEntry.Key);
 						changed = true;
 						break;
 					case MaxActionEnum.Cancel:
