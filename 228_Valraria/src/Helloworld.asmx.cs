@@ -107,9 +107,9 @@ public partial class ValrariaWebServiceData : WebService
                 // These three patterns come from static members of MxDateTime, not from the
                 // document being copied. Every element in the array therefore gets the same
                 // pattern strings.
-                ReturnValue[i].DateTime.MxTimePattern = MxDateTime.MxTimePattern;
-                ReturnValue[i].DateTime.MxDatePattern = MxDateTime.MxDatePattern;
-                ReturnValue[i].DateTime.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+                ReturnValue[i].DateTime.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+                ReturnValue[i].DateTime.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+                ReturnValue[i].DateTime.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
                 ReturnValue[i].DateTime.Key = documentList[i].DateTime.Key;
                 ReturnValue[i].DateTime.OptionListDefined = documentList[i].DateTime.OptionListDefined;
                 ReturnValue[i].DateTime.OptionListExclusive = documentList[i].DateTime.OptionListExclusive;

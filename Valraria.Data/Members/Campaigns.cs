@@ -758,3 +758,32 @@ namespace Valraria.Data
 		}
 	}
 }
+
+namespace Valraria.Data
+{
+	public partial class CampaignAccess
+	{
+		private void ReadCampaign(string campaignKey)
+		{
+			if (ReadCampaigns(MxSearchString.MakeKEY(campaignKey), 1).Count == 0) throw new MxRecordNotFoundException("The record was not found.");
+		}
+
+		/// <summary>The notes of the campaign, in the order they were added.</summary>
+		public NoteList ReadNoteList(string campaignKey)
+		{
+			ReadCampaign(campaignKey);
+			NoteList list = new NoteList();
+			foreach (Note n in Store.ReadAll<Note>()) if (n.ParentKey.Value == campaignKey) list.Add(n);
+			return list;
+		}
+
+		/// <summary>The documents of the campaign, in the order they were added.</summary>
+		public DocumentList ReadDocumentList(string campaignKey)
+		{
+			ReadCampaign(campaignKey);
+			DocumentList list = new DocumentList();
+			foreach (Document d in Store.ReadAll<Document>()) if (d.ParentKey == campaignKey) list.Add(d);
+			return list;
+		}
+	}
+}

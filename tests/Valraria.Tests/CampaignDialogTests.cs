@@ -127,5 +127,19 @@ namespace Valraria.Tests
 			access.GetTestResults(campaign.Key, ref succeeded, ref failed);
 			Assert.Equal(0, succeeded + failed);
 		}
+
+		[Fact]
+		public void CampaignNotesAreReadAndAnUnknownCampaignIsRefused()
+		{
+			AutomatedCampaign campaign = AddCampaign();
+			Note note = new Note();
+			note.ParentKey.Value = campaign.Key;
+			note.Text.Value = "Call back";
+			master.CreateNoteAccess(login).Insert(note);
+
+			Assert.Equal("Call back", access.ReadNoteList(campaign.Key)[0].Text.Value);
+			Assert.Empty(access.ReadDocumentList(campaign.Key));
+			Assert.Throws<MxRecordNotFoundException>(() => access.ReadNoteList("AutomatedCampaign-NONE"));
+		}
 	}
 }
