@@ -134,23 +134,6 @@ namespace Valraria.Web.UI
 	public class MaxAbGlobalEditContentControl : MaxGlobalEditContentControl
 	{
 		public new MaxTabbedAbGlobalEditDialog TabDialog { get { return (MaxTabbedAbGlobalEditDialog)Page; } }
-
-		/// <summary>Keeps the value of every input of the tab page in the dialog's storage.</summary>
-		public override bool SaveData()
-		{
-			SaveControls(this, TabDialog.MainContentDataStorage);
-			return true;
-		}
-
-		private void SaveControls(Control parent, Hashtable storage)
-		{
-			foreach (Control c in parent.Controls)
-			{
-				string value = ControlValue(c);
-				if (value != null && !string.IsNullOrEmpty(c.ID)) SaveControlData(CtrlKey(c), value, storage);
-				if (c.HasControls()) SaveControls(c, storage);
-			}
-		}
 	}
 
 	public partial class MaxContentControl

@@ -13,19 +13,8 @@ namespace Valraria.Web.UI
 	{
 	}
 
-	/// <summary>What a global edit's tab pages read of their dialog: the stored values, the dialog's entry and the page's selection.</summary>
-	public interface IGlobalEditDialog
-	{
-		Hashtable MainContentDataStorage { get; }
-		string CurrentEntryKey { get; }
-		HtmlInputHidden hidSelectedValues { get; }
-		bool IsWindowSwitch { get; }
-	}
-
 	public partial class MaxGlobalEditContentControl
 	{
-		public new IGlobalEditDialog TabDialog { get { return Page as IGlobalEditDialog; } }
-
 		/// <summary>Keeps the value of every input of the tab page in the dialog's storage.</summary>
 		public virtual bool SaveData()
 		{
@@ -41,13 +30,6 @@ namespace Valraria.Web.UI
 				if (value != null && !string.IsNullOrEmpty(c.ID)) SaveControlData(CtrlKey(c), value, storage);
 				if (c.HasControls()) SaveControls(c, storage);
 			}
-		}
-
-		/// <summary>Shows the stored value of the control again.</summary>
-		protected void RestoreCtrlValue(Control c)
-		{
-			object o = TabDialog.MainContentDataStorage[CtrlKey(c)];
-			if (o != null) SetControlValue(c, o.ToString());
 		}
 	}
 
@@ -98,7 +80,7 @@ namespace Valraria.Web.UI
 			}
 		}
 
-		Hashtable IGlobalEditDialog.MainContentDataStorage { get { return MainContentDataStorage; } }
+		PortalDataStorage IGlobalEditDialog.MainContentDataStorage { get { return MainContentDataStorage; } }
 
 		/// <summary>The page's selection of cases (the hidden field hidSelectedValues).</summary>
 		public HtmlInputHidden hidSelectedValues { get { return (HtmlInputHidden)FindControl("hidSelectedValues"); } }
