@@ -18,6 +18,8 @@ namespace Valraria.Web.UI.ActionsFooter
 		Add,
 		Copy,
 		Download,
+		Find,
+		New,
 		// the names of the campaign dialogs: OK saves the tab page, SAVE is the footer's OK, ADD its Edit
 		OK = Save,
 		MaxActionOk = Save,
@@ -25,9 +27,7 @@ namespace Valraria.Web.UI.ActionsFooter
 		ADD = Edit,
 		CANCEL = Cancel,
 		CLOSE = Close,
-		DOWNLOAD = Download,
-		Find,
-		New
+		DOWNLOAD = Download
 	}
 
 	public class MaxActionEventArgs : EventArgs
