@@ -47,7 +47,7 @@ function libDlg(url, cmd) {
   <vw:ImageLinkButton ID="mnuImbDelete" runat="server" />
   <vw:ImageLinkButton ID="mnuImbEmailDoc" runat="server" />
   <vw:ImageLinkButton ID="mnuImbProp" runat="server" OnClientClick="return libDlg('ModifyCompanyLibItemProp.aspx?key={i}&parent={p}', 'refresh');" />
-  <vw:ImageLinkButton ID="mnuImbMoveTo" runat="server" />
+  <vw:ImageLinkButton ID="mnuImbMoveTo" runat="server" OnClientClick="return libDlg('MoveCompanyLibItem.aspx', 'refresh');" />
   <asp:CheckBox ID="mnuCkPreview" runat="server" />
   <span id="ddCompLibSearchFilename" runat="server" onclick="libDlg('searchcompanylibrary.aspx?fld=fn&elf={f}', 'search');"></span>
   <span id="ddCompLibSearchAuthor" runat="server" onclick="libDlg('searchcompanylibrary.aspx?fld=au&elf={f}', 'search');"></span>
