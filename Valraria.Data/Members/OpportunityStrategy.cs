@@ -420,3 +420,40 @@ namespace Valraria.Data
 		public bool IsCustomerNotificationTemplateDefinedForCSCaseCreate() { return IsNotificationTemplateDefined("CustomerCreate"); }
 	}
 }
+
+namespace Valraria.Data
+{
+	public partial class NoteAccess
+	{
+		public void SetDefaultOpportunityNote(DefaultNote note, string userKey) { SetDefaultNote("Opportunity", note, userKey); }
+	}
+
+	public partial class TeamAccess
+	{
+		/// <summary>Adds to the team the users of the group who may read opportunities and are not members yet; the members added.</summary>
+		public TeamMemberList AddMembersFromGroup(string teamKey, string groupKey)
+		{
+			ReadObject<Team>(teamKey);
+			TeamMemberList members = GetTeamMemberList(teamKey);
+			TeamMemberList added = new TeamMemberList();
+			foreach (GroupMember g in Store.ReadAll<GroupMember>())
+			{
+				if (g.GroupKey.Value != groupKey) continue;
+				User user = Store.Read<User>(g.UserKey.Value);
+				if (user == null || !user.Rights.OpportunityRead.Value) continue;
+				bool member = false;
+				foreach (TeamMember m in members) member |= m.UserKey.Value == user.Key;
+				foreach (TeamMember m in added) member |= m.UserKey.Value == user.Key;
+				if (member) continue;
+				TeamMember newMember = new TeamMember();
+				newMember.TeamKey.Value = teamKey;
+				newMember.UserKey.Value = user.Key;
+				newMember.User = user.Key;
+				newMember.Team = teamKey;
+				Store.Save(newMember);
+				added.Add(newMember);
+			}
+			return added;
+		}
+	}
+}
