@@ -457,3 +457,12 @@ namespace Valraria.Data
 		}
 	}
 }
+
+namespace Valraria.Data
+{
+	public partial class UdfAccess
+	{
+		/// <summary>Keeps the description of a table field's item, which GetUdfSetupTableItemDescription reads.</summary>
+		public void SetUdfSetupTableItemDescription(string udfSetupTableItemKey, string description) { SaveDescription<UdfSetupTableItem>(udfSetupTableItemKey, description); }
+	}
+}
