@@ -58,17 +58,17 @@ function showStartupList() { openDlg('AddressBook/StartupList.aspx'); }
   <li><span id="LastCatalogSearch9" runat="server" onclick="menuAction('LastCatalogSearch9'); return false;"></span></li>
   <li><span id="RESET_LAST_SEARCHES" runat="server" onclick="menuAction('RESET_LAST_SEARCHES'); return false;"></span></li>
   <li><span id="ddmenucmd201" runat="server" onclick="openDlg('AdvSearchDlg.aspx'); return false;"></span></li>
-  <li><span id="ddmenucmd202" runat="server" onclick="menuAction('ddmenucmd202'); return false;"></span></li>
-  <li><span id="ddmenucmd203" runat="server" onclick="menuAction('ddmenucmd203'); return false;"></span></li>
-  <li><span id="ddmenucmd204" runat="server" onclick="menuAction('ddmenucmd204'); return false;"></span></li>
-  <li><span id="ddmenucmd205" runat="server" onclick="menuAction('ddmenucmd205'); return false;"></span></li>
-  <li><span id="ddmenucmd206" runat="server" onclick="menuAction('ddmenucmd206'); return false;"></span></li>
-  <li><span id="ddmenucmd207" runat="server" onclick="menuAction('ddmenucmd207'); return false;"></span></li>
-  <li><span id="ddmenucmd208" runat="server" onclick="menuAction('ddmenucmd208'); return false;"></span></li>
-  <li><span id="ddmenucmd209" runat="server" onclick="menuAction('ddmenucmd209'); return false;"></span></li>
-  <li><span id="ddmenucmd210" runat="server" onclick="menuAction('ddmenucmd210'); return false;"></span></li>
-  <li><span id="ddmenucmd211" runat="server" onclick="menuAction('ddmenucmd211'); return false;"></span></li>
-  <li><span id="ddmenucmd212" runat="server" onclick="menuAction('ddmenucmd212'); return false;"></span></li>
+  <li><span id="ddmenucmd202" runat="server" onclick="openDlg('QuickSearchDlg.aspx?t=AbEntry&amp;r=1&amp;c=LastName&amp;s=' + encodeURIComponent(this.innerText)); return false;"></span></li>
+  <li><span id="ddmenucmd203" runat="server" onclick="openDlg('QuickSearchDlg.aspx?t=AbEntry&amp;r=1&amp;c=FirstName&amp;s=' + encodeURIComponent(this.innerText)); return false;"></span></li>
+  <li><span id="ddmenucmd204" runat="server" onclick="openDlg('QuickSearchDlg.aspx?t=AbEntry&amp;r=1&amp;c=CompanyName&amp;s=' + encodeURIComponent(this.innerText)); return false;"></span></li>
+  <li><span id="ddmenucmd205" runat="server" onclick="openDlg('QuickSearchDlg.aspx?t=AbEntry&amp;r=1&amp;c=EmailAddresses&amp;s=' + encodeURIComponent(this.innerText)); return false;"></span></li>
+  <li><span id="ddmenucmd206" runat="server" onclick="openDlg('QuickSearchDlg.aspx?t=AbEntry&amp;r=1&amp;c=City&amp;s=' + encodeURIComponent(this.innerText)); return false;"></span></li>
+  <li><span id="ddmenucmd207" runat="server" onclick="openDlg('QuickSearchDlg.aspx?t=AbEntry&amp;r=1&amp;c=StateProvince&amp;s=' + encodeURIComponent(this.innerText)); return false;"></span></li>
+  <li><span id="ddmenucmd208" runat="server" onclick="openDlg('QuickSearchDlg.aspx?t=AbEntry&amp;r=1&amp;c=ZipCode&amp;s=' + encodeURIComponent(this.innerText)); return false;"></span></li>
+  <li><span id="ddmenucmd209" runat="server" onclick="openDlg('QuickSearchDlg.aspx?t=AbEntry&amp;r=1&amp;c=ClientId&amp;s=' + encodeURIComponent(this.innerText)); return false;"></span></li>
+  <li><span id="ddmenucmd210" runat="server" onclick="openDlg('QuickSearchDlg.aspx?t=AbEntry&amp;r=1&amp;c=Phones&amp;s=' + encodeURIComponent(this.innerText)); return false;"></span></li>
+  <li><span id="ddmenucmd211" runat="server" onclick="openDlg('QuickSearchDlg.aspx?t=AbEntry&amp;r=1&amp;c=AddressLine1&amp;s=' + encodeURIComponent(this.innerText)); return false;"></span></li>
+  <li><span id="ddmenucmd212" runat="server" onclick="openDlg('QuickSearchDlg.aspx?t=AbEntry&amp;r=1&amp;c=AddressLine2&amp;s=' + encodeURIComponent(this.innerText)); return false;"></span></li>
   <li><span id="ddmenucmd213" runat="server" onclick="menuAction('ddmenucmd213'); return false;"></span></li>
   <li><span id="ddmenucmd214" runat="server" onclick="menuAction('ddmenucmd214'); return false;"></span></li>
   <li><span id="ddmenucmd215" runat="server" onclick="menuAction('ddmenucmd215'); return false;"></span></li>

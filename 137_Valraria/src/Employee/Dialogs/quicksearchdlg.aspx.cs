@@ -61,7 +61,7 @@ namespace Valraria.Employee.Dialogs {
 		private bool IsSearchForOwner;
 		private bool DoForceEQ;
 		private Valraria.Data.User CurrentUser;
-		private MaxField CurrentField;
+		private Valraria.Employee.MaxField CurrentField;
 		private bool IsAlreadyInitialized;
 		private bool InitResult;
 		private bool IsNarrowListDisabled;
@@ -184,7 +184,7 @@ namespace Valraria.Employee.Dialogs {
 			try
 			{
 
-				LoginString			= UserAccess.CheckLogin(this);
+				LoginString			= Valraria.Employee.UserAccess.CheckLogin(this);
 
 				abMaster			= ((AddressBookMaster)Session["maxAb"]);
 				
@@ -694,7 +694,7 @@ namespace Valraria.Employee.Dialogs {
 			{
 				MaxFields mxOppFields			= new MaxOpportunityFields (Session, this.abMaster, LoginString, 
 																			((Valraria.Data.User)Session["loggedInUser"]).Rights.UdfRead.Value);
-				MaxField CurrentField			= mxOppFields.GetFieldByIndex(24);
+				Valraria.Employee.MaxField CurrentField			= mxOppFields.GetFieldByIndex(24);
 				OptionAccess optionAccess		= this.abMaster.CreateOptionAccess(LoginString);
                 optionAccess.SetSortedUserList(Session["__optionAccessUserCache"]);
                 Session["__optionAccessUserCache"] = optionAccess.GetSortedUserList();
@@ -988,7 +988,7 @@ namespace Valraria.Employee.Dialogs {
 			this.ModifyCurrentListOptions.Items.Add(new ListItem(this.m_StrResMgr.GetString(-1,"MNU_ADV_SEARCH_NARROW_LIST"), "Narrow"));
 			this.ModifyCurrentListOptions.Items.Add(new ListItem(this.m_StrResMgr.GetString(-1,"MNU_ADV_SEARCH_REPLACE_LIST"), "Replace"));
 
-			LiteralControl HeadingControl = new LiteralControl ("<b>" + this.m_StrResMgr.GetString(-1,"GEN_ADV_SEARCH_MODIFY_CURR_ENTRIES_LIST") + "</b><br/>");
+			System.Web.UI.LiteralControl HeadingControl = new System.Web.UI.LiteralControl ("<b>" + this.m_StrResMgr.GetString(-1,"GEN_ADV_SEARCH_MODIFY_CURR_ENTRIES_LIST") + "</b><br/>");
 			
 			if (this.ModType != "CSCASE")			
 			{
