@@ -1,0 +1,84 @@
+using System;
+using System.Reflection;
+using System.Web;
+using System.Web.SessionState;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using Valraria.Data;
+using Valraria.Employee.Dialogs;
+using Xunit;
+
+namespace Valraria.Tests
+{
+	[Collection("data folder")]
+	public class QuickSearchTests : IDisposable
+	{
+		private readonly DataFolder folder = new DataFolder();
+		private readonly AddressBookMaster master;
+		private readonly string login;
+
+		public QuickSearchTests()
+		{
+			AddressBookMaster.InitializeAddressBook("sales.db", "Sales", "sales.db", null, AddressBookMaster.MasterUserId, "SECRET", false);
+			foreach (AddressBook ab in new GlobalAccess().ReadAddressBookList()) master = new AddressBookMaster(ab.Key);
+			login = master.Login("MASTER", "SECRET");
+			foreach (string name in new[] { "Bolt Industries", "Harbour Freight" })
+			{
+				Company company = new Company();
+				company.CompanyName.Value = name;
+				master.CreateAbEntryAccess(login).Insert(company);
+			}
+		}
+
+		public void Dispose()
+		{
+			HttpContext.Current = null;
+			folder.Dispose();
+		}
+
+		private static object Call(object page, string method, params object[] args)
+		{
+			return page.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(page, args);
+		}
+
+		private static T Control<T>(object page, string field)
+		{
+			return (T)page.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(page);
+		}
+
+		/// <summary>The dialog as the address book's quick-search menu opens it, with the typed text searched on OK.</summary>
+		private HttpSessionState Search(string query, string text, Action<QuickSearchDlg> change = null)
+		{
+			QuickSearchDlg dlg = new QuickSearchDlg();
+			foreach (FieldInfo f in typeof(QuickSearchDlg).GetFields(BindingFlags.Instance | BindingFlags.NonPublic))
+				if (typeof(Control).IsAssignableFrom(f.FieldType) && f.FieldType.GetConstructor(Type.EmptyTypes) != null)
+					f.SetValue(dlg, Activator.CreateInstance(f.FieldType));
+			HttpSessionState session = EmployeeRequest.Open(dlg, "Dialogs/QuickSearchDlg.aspx", master, login, false, query);
+			session["PortalRootName"] = "Employee";
+			typeof(Page).GetMethod("SetContext", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dlg, new object[] { HttpContext.Current });
+			Control<CheckBox>(dlg, "SearchAllDatesCheckBox").Checked = true;
+			Call(dlg, "SetInterfaceStrings");
+			Call(dlg, "Page_Load", null, EventArgs.Empty);
+			Control<TextBox>(dlg, "dlgSearchText").Text = text;
+			if (change != null) change(dlg);
+			Call(dlg, "searchButton_Click", null, EventArgs.Empty);
+			return session;
+		}
+
+		[Fact]
+		public void TheNameSearchListsTheMatchingEntries()
+		{
+			HttpSessionState session = Search("t=AbEntry&r=1&c=CompanyName&s=Company", "Bolt");
+			AbEntryList found = master.CreateAbEntryAccess(login).ReadList((string)session["_ab_searchstring"]);
+			Assert.Single(found);
+			Assert.Equal("Bolt Industries", ((Company)found[0]).CompanyName.Value);
+		}
+
+		[Fact]
+		public void NoEntryKindTickedStoresNoSearch()
+		{
+			HttpSessionState session = Search("t=AbEntry&c=CompanyName&s=Company", "Bolt", dlg => Control<CheckBoxList>(dlg, "FindMatching").ClearSelection());
+			Assert.Null(session["_ab_searchstring"]);
+		}
+	}
+}
