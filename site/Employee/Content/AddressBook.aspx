@@ -69,8 +69,8 @@ function showStartupList() { openDlg('AddressBook/StartupList.aspx'); }
   <li><span id="ddmenucmd210" runat="server" onclick="openDlg('QuickSearchDlg.aspx?t=AbEntry&amp;r=1&amp;c=Phones&amp;s=' + encodeURIComponent(this.innerText)); return false;"></span></li>
   <li><span id="ddmenucmd211" runat="server" onclick="openDlg('QuickSearchDlg.aspx?t=AbEntry&amp;r=1&amp;c=AddressLine1&amp;s=' + encodeURIComponent(this.innerText)); return false;"></span></li>
   <li><span id="ddmenucmd212" runat="server" onclick="openDlg('QuickSearchDlg.aspx?t=AbEntry&amp;r=1&amp;c=AddressLine2&amp;s=' + encodeURIComponent(this.innerText)); return false;"></span></li>
-  <li><span id="ddmenucmd213" runat="server" onclick="menuAction('ddmenucmd213'); return false;"></span></li>
-  <li><span id="ddmenucmd214" runat="server" onclick="menuAction('ddmenucmd214'); return false;"></span></li>
+  <li><span id="ddmenucmd213" runat="server" onclick="openDlg('QuickSearchDlgDate.aspx?t=AbEntry&amp;doRange=true&amp;c=LastModifyDate&amp;s=' + encodeURIComponent(this.innerText)); return false;"></span></li>
+  <li><span id="ddmenucmd214" runat="server" onclick="openDlg('QuickSearchDlgDate.aspx?t=AbEntry&amp;c=LastModifyDate&amp;s=' + encodeURIComponent(this.innerText)); return false;"></span></li>
   <li><span id="ddmenucmd215" runat="server" onclick="menuAction('ddmenucmd215'); return false;"></span></li>
   <li><span id="SEARCH_NOTES" runat="server" onclick="openDlg('AdvSearch/SearchNotes.aspx'); return false;"></span></li>
   <li><span id="SEARCH_DOCUMENTS" runat="server" onclick="openDlg('AdvSearch/SearchDocuments.aspx'); return false;"></span></li>
