@@ -79,6 +79,8 @@ namespace Valraria.Web.UI
 		/// <summary>The page's selection of entries (its hidden field hidSelectedValues).</summary>
 		HtmlInputHidden IGlobalEditDialog.hidSelectedValues { get { return (HtmlInputHidden)FindControl("hidSelectedValues"); } }
 
+		Hashtable IGlobalEditDialog.MainContentDataStorage { get { return MainContentDataStorage; } }
+
 		/// <summary>Keeps the values of the tab page shown.</summary>
 		public void SaveContentData()
 		{
@@ -107,50 +109,10 @@ namespace Valraria.Web.UI
 		}
 	}
 
-	/// <summary>What the global edit dialogs give their tab pages: the entry, the selection and the tabs' stored values.</summary>
-	public interface IGlobalEditDialog
-	{
-		string CurrentEntryKey { get; }
-		bool IsWindowSwitch { get; }
-		HtmlInputHidden hidSelectedValues { get; }
-		PortalDataStorage MainContentDataStorage { get; }
-		void SaveContentData();
-	}
-
-	public partial class MaxGlobalEditContentControl
-	{
-		/// <summary>The global edit dialog that shows the tab page.</summary>
-		public IGlobalEditDialog TabDialog { get { return Page as IGlobalEditDialog; } }
-
-		/// <summary>Shows the stored value of the control again.</summary>
-		protected void RestoreCtrlValue(Control c)
-		{
-			object o = TabDialog.MainContentDataStorage[CtrlKey(c)];
-			if (o != null) SetControlValue(c, o.ToString());
-		}
-	}
-
 	/// <summary>The tab pages of the address-book global edit.</summary>
 	public class MaxAbGlobalEditContentControl : MaxGlobalEditContentControl
 	{
 		public new MaxTabbedAbGlobalEditDialog TabDialog { get { return (MaxTabbedAbGlobalEditDialog)Page; } }
-
-		/// <summary>Keeps the value of every input of the tab page in the dialog's storage.</summary>
-		public override bool SaveData()
-		{
-			SaveControls(this, TabDialog.MainContentDataStorage);
-			return true;
-		}
-
-		private void SaveControls(Control parent, Hashtable storage)
-		{
-			foreach (Control c in parent.Controls)
-			{
-				string value = ControlValue(c);
-				if (value != null && !string.IsNullOrEmpty(c.ID)) SaveControlData(CtrlKey(c), value, storage);
-				if (c.HasControls()) SaveControls(c, storage);
-			}
-		}
 	}
 
 	public partial class MaxContentControl

@@ -110,6 +110,7 @@ namespace Valraria.Web.UI.MaxGrid
 	{
 		/// <summary>The title of the grid's printed report, and the text that the report shows when the grid is empty.</summary>
 		public string DefaultReportTitle = "";
+		public string EmptyGridReporterErrorText = "";
 	}
 }
 

@@ -28,9 +28,6 @@ namespace Valraria.Web.UI.ActionsFooter
 		CANCEL = Cancel,
 		CLOSE = Close,
 		DOWNLOAD = Download
-		DOWNLOAD = Download,
-		Find,
-		New
 	}
 
 	public class MaxActionEventArgs : EventArgs

@@ -42,8 +42,6 @@ namespace Valraria.Web.UI
 		DISPLAY = View,
 		ADD = Edit,
 		ViewUpdate = Edit
-		ViewUpdate = Edit,
-		ReadWrite = Undefined + 1
 	}
 
 	/// <summary>The entry a dialog was asked for is not there (deleted, or not readable by the user).</summary>
