@@ -423,11 +423,6 @@ namespace Valraria.Data
 
 namespace Valraria.Data
 {
-	public partial class NoteAccess
-	{
-		public void SetDefaultOpportunityNote(DefaultNote note, string userKey) { SetDefaultNote("Opportunity", note, userKey); }
-	}
-
 	public partial class TeamAccess
 	{
 		/// <summary>Adds to the team the users of the group who may read opportunities and are not members yet; the members added.</summary>
