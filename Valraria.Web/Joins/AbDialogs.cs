@@ -79,8 +79,6 @@ namespace Valraria.Web.UI
 		/// <summary>The page's selection of entries (its hidden field hidSelectedValues).</summary>
 		HtmlInputHidden IGlobalEditDialog.hidSelectedValues { get { return (HtmlInputHidden)FindControl("hidSelectedValues"); } }
 
-		Hashtable IGlobalEditDialog.MainContentDataStorage { get { return MainContentDataStorage; } }
-
 		/// <summary>Keeps the values of the tab page shown.</summary>
 		public void SaveContentData()
 		{
@@ -106,6 +104,29 @@ namespace Valraria.Web.UI
 			SaveContentData();
 			IsWindowSwitch = true;
 			base.OnWindowTabClick();
+		}
+	}
+
+	/// <summary>What the global edit dialogs give their tab pages: the entry, the selection and the tabs' stored values.</summary>
+	public interface IGlobalEditDialog
+	{
+		string CurrentEntryKey { get; }
+		bool IsWindowSwitch { get; }
+		HtmlInputHidden hidSelectedValues { get; }
+		PortalDataStorage MainContentDataStorage { get; }
+		void SaveContentData();
+	}
+
+	public partial class MaxGlobalEditContentControl
+	{
+		/// <summary>The global edit dialog that shows the tab page.</summary>
+		public IGlobalEditDialog TabDialog { get { return Page as IGlobalEditDialog; } }
+
+		/// <summary>Shows the stored value of the control again.</summary>
+		protected void RestoreCtrlValue(Control c)
+		{
+			object o = TabDialog.MainContentDataStorage[CtrlKey(c)];
+			if (o != null) SetControlValue(c, o.ToString());
 		}
 	}
 
