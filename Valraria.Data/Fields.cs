@@ -143,8 +143,8 @@ namespace Valraria.Data
 	{
 		private string val = "";
 		public int NullPossible;
-		public string DateValue;
-		public string TimeValue;
+		public string DateValue = "";
+		public string TimeValue = "";
 		public MxDateTime() { }
 		public string Value
 		{
