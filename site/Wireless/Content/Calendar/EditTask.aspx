@@ -18,6 +18,7 @@
           <mobile:SelectionList ID="fromAmPm" runat="server" />
           <mobile:Label ID="lblActivity" runat="server" Text='<%# interfaceStringActivity %>' />
           <mx:MultiLineInput ID="activity" runat="server" />
+          <textarea id="textareaActivity" runat="server"></textarea>
           <mobile:Label ID="lblPriority" runat="server" Text='<%# interfaceStringPriority %>' />
           <mobile:SelectionList ID="priority" runat="server" />
           <mobile:SelectionList ID="completion" runat="server" />
