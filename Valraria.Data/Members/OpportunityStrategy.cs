@@ -369,3 +369,95 @@ namespace Valraria.Data
 		}
 	}
 }
+
+namespace Valraria.Data
+{
+	public partial class OpportunityAccess
+	{
+		public void DeleteCompetitorLink(string opportunityKey, string competitorKey) { DeleteObject<OpportunityLink>(OpportunityLink.KeyOf(opportunityKey, "Competitor", competitorKey)); }
+	}
+
+	public partial class CurrencyAccess
+	{
+		/// <summary>Stores a new currency (a name is required) with its rate from the date given.</summary>
+		public void Insert(Currency currency, double rate, DateTime effectiveDate)
+		{
+			if (currency.Name.IsEmpty && currency.ShortName.IsEmpty) throw new MxValidationException("The currency has no name.");
+			currency.CreationDate.Value = DateTime.Now.ToString(MxDateTime.MxDateTimePattern);
+			currency.Creator.Value = UserKey;
+			SetRate(currency, rate, effectiveDate);
+			InsertObject(currency);
+		}
+
+		/// <summary>Stores the changed currency with its rate from the date given.</summary>
+		public void Update(Currency currency, double rate, DateTime effectiveDate)
+		{
+			SetRate(currency, rate, effectiveDate);
+			UpdateObject(currency);
+		}
+
+		private void SetRate(Currency currency, double rate, DateTime effectiveDate)
+		{
+			currency.CurrentRate.Value = rate;
+			currency.CurrentRateEffectiveDate.Value = effectiveDate.ToString(MxDateTime.MxDateTimePattern);
+			currency.LastModifyDate.Value = DateTime.Now.ToString(MxDateTime.MxDateTimePattern);
+			currency.ModifiedBy.Value = UserKey;
+		}
+	}
+
+	public partial class ConfigSettingAccess
+	{
+		/// <summary>Whether partners are notified (the address book's setting PartnerNotificationOn, "1" or "True").</summary>
+		public bool GetPartnerNotificationOnBool()
+		{
+			string value = SettingString("", "PartnerNotificationOn");
+			return value == "1" || string.Equals(value, "True", StringComparison.OrdinalIgnoreCase);
+		}
+	}
+
+	public partial class CSCaseAccess
+	{
+		public bool IsCustomerNotificationTemplateDefinedForCSCaseCreate() { return IsNotificationTemplateDefined("CustomerCreate"); }
+	}
+}
+
+namespace Valraria.Data
+{
+	public partial class TeamAccess
+	{
+		/// <summary>Adds to the team the users of the group who may read opportunities and are not members yet; the members added.</summary>
+		public TeamMemberList AddMembersFromGroup(string teamKey, string groupKey)
+		{
+			ReadObject<Team>(teamKey);
+			TeamMemberList members = GetTeamMemberList(teamKey);
+			TeamMemberList added = new TeamMemberList();
+			foreach (GroupMember g in Store.ReadAll<GroupMember>())
+			{
+				if (g.GroupKey.Value != groupKey) continue;
+				User user = Store.Read<User>(g.UserKey.Value);
+				if (user == null || !user.Rights.OpportunityRead.Value) continue;
+				bool member = false;
+				foreach (TeamMember m in members) member |= m.UserKey.Value == user.Key;
+				foreach (TeamMember m in added) member |= m.UserKey.Value == user.Key;
+				if (member) continue;
+				TeamMember newMember = new TeamMember();
+				newMember.TeamKey.Value = teamKey;
+				newMember.UserKey.Value = user.Key;
+				newMember.User = user.Key;
+				newMember.Team = teamKey;
+				Store.Save(newMember);
+				added.Add(newMember);
+			}
+			return added;
+		}
+	}
+}
+
+namespace Valraria.Data
+{
+	public partial class UdfAccess
+	{
+		/// <summary>Keeps the description of a table field's item, which GetUdfSetupTableItemDescription reads.</summary>
+		public void SetUdfSetupTableItemDescription(string udfSetupTableItemKey, string description) { SaveDescription<UdfSetupTableItem>(udfSetupTableItemKey, description); }
+	}
+}

@@ -16,28 +16,10 @@ namespace Valraria.UICommon { }
 
 namespace Valraria.Web.Integration.EmployeePortal.Content
 {
-	/// <summary>The address book's list (grid abGrid of Content/AddressBook.aspx) as the session keeps it.</summary>
-	public class AddressBook
+	/// <summary>The address book's list (grid abGrid of Content/AddressBook.aspx).</summary>
+	public class AddressBook : GridList
 	{
-		private readonly Page page;
-
-		public AddressBook(Page page) { this.page = page; }
-
-		private MaxGrid2DataProvider Provider { get { return MaxGrid2DataServer.FindDataProvider(page, "abGrid"); } }
-
-		/// <summary>The keys ticked in the list.</summary>
-		public ArrayList GetSelectedKeysList()
-		{
-			MaxGrid2DataProvider provider = Provider;
-			return provider == null ? new ArrayList() : new ArrayList(provider.Selection);
-		}
-
-		/// <summary>The keys of every entry in the list.</summary>
-		public ArrayList GetCurrentKeysList()
-		{
-			MaxGrid2DataProvider provider = Provider;
-			return provider == null ? new ArrayList() : provider.AllKeys;
-		}
+		public AddressBook(Page page) : base(page, "abGrid") { }
 	}
 }
 
@@ -62,7 +44,7 @@ namespace Valraria.Web.UI
 	/// The global edit dialog of address-book entries: its tab pages keep what the user chose in the dialog's storage
 	/// (MainContentDataStorage, saved when a tab is left and read again when it is shown); the dialog reads them with ReadCtrlValue.
 	/// </summary>
-	public class MaxTabbedAbGlobalEditDialog : MaxTabbedAbDialog
+	public class MaxTabbedAbGlobalEditDialog : MaxTabbedAbDialog, IGlobalEditDialog
 	{
 		private bool storageFresh;
 
@@ -76,7 +58,7 @@ namespace Valraria.Web.UI
 		public bool DisableTabsOnEdit;
 
 		/// <summary>Whether this request shows a tab that the user switched to (its page restores its values).</summary>
-		public bool IsWindowSwitch;
+		public bool IsWindowSwitch { get; private set; }
 
 		/// <summary>The tab pages' values; new when the dialog opens.</summary>
 		public PortalDataStorage MainContentDataStorage
@@ -94,8 +76,8 @@ namespace Valraria.Web.UI
 			}
 		}
 
-		/// <summary>The page's selection of entries (the hidden field hidSelectedValues).</summary>
-		public HtmlInputHidden SelectedValuesField { get { return (HtmlInputHidden)FindControl("hidSelectedValues"); } }
+		/// <summary>The page's selection of entries (its hidden field hidSelectedValues).</summary>
+		HtmlInputHidden IGlobalEditDialog.hidSelectedValues { get { return (HtmlInputHidden)FindControl("hidSelectedValues"); } }
 
 		/// <summary>Keeps the values of the tab page shown.</summary>
 		public void SaveContentData()
@@ -125,27 +107,20 @@ namespace Valraria.Web.UI
 		}
 	}
 
-	/// <summary>The tab pages of the address-book global edit.</summary>
-	public class MaxAbGlobalEditContentControl : MaxGlobalEditContentControl
+	/// <summary>What the global edit dialogs give their tab pages: the entry, the selection and the tabs' stored values.</summary>
+	public interface IGlobalEditDialog
 	{
-		public MaxTabbedAbGlobalEditDialog TabDialog { get { return (MaxTabbedAbGlobalEditDialog)Page; } }
+		string CurrentEntryKey { get; }
+		bool IsWindowSwitch { get; }
+		HtmlInputHidden hidSelectedValues { get; }
+		PortalDataStorage MainContentDataStorage { get; }
+		void SaveContentData();
+	}
 
-		/// <summary>Keeps the value of every input of the tab page in the dialog's storage.</summary>
-		public override bool SaveData()
-		{
-			SaveControls(this, TabDialog.MainContentDataStorage);
-			return true;
-		}
-
-		private void SaveControls(Control parent, Hashtable storage)
-		{
-			foreach (Control c in parent.Controls)
-			{
-				string value = ControlValue(c);
-				if (value != null && !string.IsNullOrEmpty(c.ID)) SaveControlData(CtrlKey(c), value, storage);
-				if (c.HasControls()) SaveControls(c, storage);
-			}
-		}
+	public partial class MaxGlobalEditContentControl
+	{
+		/// <summary>The global edit dialog that shows the tab page.</summary>
+		public IGlobalEditDialog TabDialog { get { return Page as IGlobalEditDialog; } }
 
 		/// <summary>Shows the stored value of the control again.</summary>
 		protected void RestoreCtrlValue(Control c)
@@ -153,6 +128,12 @@ namespace Valraria.Web.UI
 			object o = TabDialog.MainContentDataStorage[CtrlKey(c)];
 			if (o != null) SetControlValue(c, o.ToString());
 		}
+	}
+
+	/// <summary>The tab pages of the address-book global edit.</summary>
+	public class MaxAbGlobalEditContentControl : MaxGlobalEditContentControl
+	{
+		public new MaxTabbedAbGlobalEditDialog TabDialog { get { return (MaxTabbedAbGlobalEditDialog)Page; } }
 	}
 
 	public partial class MaxContentControl

@@ -64,19 +64,6 @@ namespace Valraria.Employee
 	}
 }
 
-namespace Valraria.Web.UI.MaxGrid
-{
-	public partial class MaxGrid2
-	{
-		/// <summary>The message that a report of the grid gives while the grid is empty.</summary>
-		public string EmptyGridReporterErrorText
-		{
-			get { return ViewState["EmptyGridReporterErrorText"] as string ?? ""; }
-			set { ViewState["EmptyGridReporterErrorText"] = value; }
-		}
-	}
-}
-
 namespace Valraria.Web.UI
 {
 	using Valraria.Data;
