@@ -423,6 +423,10 @@ namespace Valraria.Data
 
 namespace Valraria.Data
 {
+	public partial class NoteAccess
+	{
+	}
+
 	public partial class TeamAccess
 	{
 		/// <summary>Adds to the team the users of the group who may read opportunities and are not members yet; the members added.</summary>
