@@ -425,7 +425,6 @@ namespace Valraria.Data
 {
 	public partial class NoteAccess
 	{
-		public void SetDefaultOpportunityNote(DefaultNote note, string userKey) { SetDefaultNote("Opportunity", note, userKey); }
 	}
 
 	public partial class TeamAccess

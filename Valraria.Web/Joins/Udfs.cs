@@ -506,16 +506,3 @@ public partial class Dialogs_TabbedDialogs_Tabs_SetupUdfTab
 	protected System.Web.UI.WebControls.Label lblReqBy;
 	protected System.Web.UI.WebControls.Button HiddenPostbackButton;
 }
-
-namespace Valraria.Web.UI.MaxGrid
-{
-	public partial class MaxGrid2
-	{
-		/// <summary>The message that a report of the grid gives while the grid is empty.</summary>
-		public string EmptyGridReporterErrorText
-		{
-			get { return ViewState["EmptyGridReporterErrorText"] as string ?? ""; }
-			set { ViewState["EmptyGridReporterErrorText"] = value; }
-		}
-	}
-}

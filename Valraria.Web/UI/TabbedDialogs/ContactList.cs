@@ -16,7 +16,7 @@ namespace Valraria.Web.UI.ContactList
 	/// The list beside an address-book dialog: the company (or individual) and its contacts. A click on an
 	/// entry makes it the dialog's entry (EntryChange); "Add contact" starts a new contact of the company (NewEntry).
 	/// </summary>
-	public class MaxContactList : WebControl, IPostBackEventHandler
+	public partial class MaxContactList : WebControl, IPostBackEventHandler
 	{
 		public delegate void MaxContactListEventHandler(object sender, MaxContactListEventArgs args);
 		public event MaxContactListEventHandler EntryChange;

@@ -27,7 +27,8 @@ namespace Valraria.Web.UI
 		IndividualMode = AddIndividual,
 		ContactMode = AddContact,
 		DefaultMode = AddDefaultEntry,
-		NotNewMode = NotNew
+		NotNewMode = NotNew,
+		AbEntryMode = AddContactFromList
 	}
 
 	/// <summary>

@@ -20,7 +20,7 @@ using MaxActionsFooter = Valraria.Web.UI.ActionsFooter;
 
 namespace Valraria.External.Dialogs.TabbedDialogs
 {
-	public class Dialog : MaxTabbedAbDialog
+	public partial class Dialog : MaxTabbedAbDialog
 	{
 		protected System.Web.UI.HtmlControls.HtmlGenericControl pageTitle;
 		protected System.Web.UI.WebControls.Panel panelExpiredSession;
