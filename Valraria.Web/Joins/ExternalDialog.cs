@@ -26,3 +26,37 @@ namespace Valraria.External.Dialogs.TabbedDialogs
 		}
 	}
 }
+
+namespace Valraria.External
+{
+	public partial class ObjectType
+	{
+		public const int UserGroup = Group;
+	}
+
+	/// <summary>The codes of the user-defined fields' data types, as the customer portal's entry tab compares them.</summary>
+	public static class DataType
+	{
+		public const int DateTime = (int)Valraria.Data.UdfDataType.DateTime;
+		public const int Float = (int)Valraria.Data.UdfDataType.Double;
+		/// <summary>A yes/no field: the address book defines none of this kind.</summary>
+		public const int Boolean = -1;
+	}
+
+	/// <summary>The string sets that the customer portal's pages ask the string manager for: Portal is the portal's own strings.</summary>
+	public static class StringResourceType
+	{
+		public const int Portal = Valraria.Administrator.StrResourceMgr.ResType.Main;
+	}
+
+	/// <summary>What a user-defined field's definition holds in its UserInt bits.</summary>
+	public static class Query
+	{
+		[System.Flags]
+		public enum UdfOptions
+		{
+			/// <summary>The definition's field carries no stored value.</summary>
+			NoData = 8
+		}
+	}
+}

@@ -27,7 +27,11 @@ namespace Valraria.Web.UI.ActionsFooter
 		ADD = Edit,
 		CANCEL = Cancel,
 		CLOSE = Close,
-		DOWNLOAD = Download
+		DOWNLOAD = Download,
+		// the names of the customer portal's older entry tab: IGNORE drops the changes
+		EDIT = Edit,
+		IGNORE = Cancel,
+		NEW = New
 	}
 
 	public class MaxActionEventArgs : EventArgs

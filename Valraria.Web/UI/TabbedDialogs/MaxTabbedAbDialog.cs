@@ -27,7 +27,9 @@ namespace Valraria.Web.UI
 		IndividualMode = AddIndividual,
 		ContactMode = AddContact,
 		DefaultMode = AddDefaultEntry,
-		NotNewMode = NotNew,
+		NotNewMode = None,
+		NO_NEW_ENTRY = None,
+		NEA_AS_VIEWER = ModifyLoggedInUser,
 		AbEntryMode = AddContactFromList
 	}
 

@@ -37,6 +37,9 @@ namespace Valraria.Web.UI
 		add = Add,
 		ReadOnlyMode = View,
 		NewEntryMode = New,
+		ViewEntry = View,
+		UpdateEntry = Edit,
+		NewEntry = New,
 		// the names of the campaign dialogs: Display views the entry, ADD (the dialog's edit request) and ViewUpdate edit it
 		Display = View,
 		DISPLAY = View,

@@ -240,7 +240,7 @@ namespace Valraria.External {
     /// <summary>
     /// Object types as mapped to the canned 'relationship' instances
     /// </summary>
-    public class ObjectType {
+    public partial class ObjectType {
         public const int Unknown = -1;
         public const int AbEntry = 1;
         public const int Company = 10;

@@ -89,7 +89,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs
 		private UdfDefinitionList udfDefList, sysUdfDefList;
 		private Valraria.External.Dialogs.TabbedDialogs.Tabs.DBRead dbRead;
 
-		private UserAccess userAccess;
+		private Valraria.Data.UserAccess userAccess;
 		private UdfAccess eUdfAccess;
 		private GroupAccess groupAccess;
 		private AbEntryAccess abEntryAccess;

@@ -138,7 +138,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs
         private UdfDefinitionList udfDefList;
         private UdfDefinitionList sysUdfDefList;
         private DBRead dbRead;
-        private UserAccess userAccess;
+        private Valraria.Data.UserAccess userAccess;
         private UdfAccess eUdfAccess;
         private DetailFieldAccess dfUdfAccess;
         private GroupAccess groupAccess;
@@ -635,7 +635,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs
             string output = "";
             output = "<table width=\"100%\">";
 
-            UserAccess userAcc = TabDialog.Master.CreateUserAccess(TabDialog.LoginString);
+            Valraria.Data.UserAccess userAcc = TabDialog.Master.CreateUserAccess(TabDialog.LoginString);
 
             MyUdf udfDonSol = UdfManager.GetMyUdfByID(sysUdfDefList, 60031);
             output += KeyFieldLine(udfDonSol.definition);
@@ -927,7 +927,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs
                 
         private void ContactDetails_Edit()
         {
-            UserAccess userAcc = TabDialog.Master.CreateUserAccess(TabDialog.LoginString);
+            Valraria.Data.UserAccess userAcc = TabDialog.Master.CreateUserAccess(TabDialog.LoginString);
 
             MyUdf udfDonSol = UdfManager.GetMyUdfByID(sysUdfDefList, 60031);
             BindField(labelDoNotSolicit, fieldDoNotSolicit, udfDonSol);
