@@ -376,6 +376,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.GlobalEdit.AddrBook
 
             m_oProgress.ShowProgress(m_StrResMgr.GetString(-1, "GEN_GLOBAL_UDF"));
             UpdateUDFs(abEntry);
+            MaxGlobalEditContentControl.AddGlobalNote(this, abEntry.Key);
         }
 
         private ArrayList MakeListFromUserString(string s)

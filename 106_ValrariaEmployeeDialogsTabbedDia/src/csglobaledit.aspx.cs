@@ -373,6 +373,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.GlobalEdit.CSCases
 
             m_oProgress.ShowProgress(m_StrResMgr.GetString(-1, "GEN_GLOBAL_UDF"));
             UpdateUDFs(cs);
+            MaxGlobalEditContentControl.AddGlobalNote(this, cs.Key);
         }
 
         /// <summary>

@@ -82,9 +82,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs {
         private void LoadDialogData() {
             Hashtable hashtable = this.TabDialog.MainContentDataStorage;
             if ((hashtable != null)) {
-                // The client posts the editor HTML under its client ID plus "h", so the stored
-                // entry is found by that key rather than by the editor's UniqueID used in
-                // SaveData.
+                // The editor HTML is stored under its client ID plus "h" (see SaveData).
                 string editorID = (this.UltimateEditor1.ClientID + "h");
                 foreach (object key in hashtable.Keys) {
                     if ((key.ToString() == editorID)) {
@@ -170,9 +168,9 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs {
         }
         public override bool SaveData() {
             Hashtable store = this.TabDialog.MainContentDataStorage;
-            // The editor HTML is stored directly under the UniqueID, while the other fields go
-            // through SaveControlData.
-            store[this.UltimateEditor1.UniqueID] = this.UltimateEditor1.EditorHtml;
+            // The editor HTML is stored HTML-encoded under its client ID plus "h", as the client posts it,
+            // while the other fields go through SaveControlData.
+            store[this.UltimateEditor1.ClientID + "h"] = this.Server.HtmlEncode(this.UltimateEditor1.EditorHtml);
             MaxGlobalEditContentControl.SaveControlData(this.hidMarkImportant.UniqueID, this.hidMarkImportant.Value, store);
             MaxGlobalEditContentControl.SaveControlData(this.noteCategory.UniqueID, this.noteCategory.SelectedValue, store);
             MaxGlobalEditContentControl.SaveControlData(this.noteReadAccess.UniqueID, this.noteReadAccess.SelectedValue, store);

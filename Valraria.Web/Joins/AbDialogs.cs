@@ -108,7 +108,7 @@ namespace Valraria.Web.UI
 	}
 
 	/// <summary>What the global edit dialogs give their tab pages: the entry, the selection and the tabs' stored values.</summary>
-	public interface IGlobalEditDialog
+	public partial interface IGlobalEditDialog
 	{
 		string CurrentEntryKey { get; }
 		bool IsWindowSwitch { get; }
@@ -141,7 +141,7 @@ namespace Valraria.Web.UI
 		/// <summary>The key of a control's value in a dialog's storage: its id.</summary>
 		protected string CtrlKey(Control c) { return c.ID; }
 
-		protected void SaveControlData(string key, string value, Hashtable storage) { storage[key] = value; }
+		protected static void SaveControlData(string key, string value, Hashtable storage) { storage[key] = value; }
 
 		/// <summary>The value an input control shows (null for a control that is no input).</summary>
 		protected static string ControlValue(Control c)
