@@ -96,9 +96,20 @@ namespace Valraria.Employee.Dialogs.Email
 			string[,] lines = { { "From", sender }, { "Sent", sent }, { "To", to }, { "Cc", cc }, { "Bcc", bcc }, { "Subject", subject }, { "Attachments", attachments } };
 			for (int i = 0; i < lines.GetLength(0); i++)
 				if (!string.IsNullOrEmpty(lines[i, 1]))
-					html.Append("<tr><td><b>").Append(lines[i, 0]).Append(":</b></td><td>").Append(Server.HtmlEncode(lines[i, 1])).Append("</td></tr>");
+					html.Append("<tr><td><b>").Append(lines[i, 0]).Append(":</b></td><td>").Append(i == 6 ? AttachmentLinks(attachments) : Server.HtmlEncode(lines[i, 1])).Append("</td></tr>");
 			html.Append("</table><hr/><div>").Append(body).Append("</div>");
 			phMessage.Controls.Add(new System.Web.UI.LiteralControl(html.ToString()));
+		}
+
+		/// <summary>The attachments' names, each opening the attachment of the message on the server (OpenAttachment.aspx).</summary>
+		private string AttachmentLinks(string attachments)
+		{
+			if (string.IsNullOrEmpty(messageId))
+				return Server.HtmlEncode(attachments);
+			System.Collections.Generic.List<string> links = new System.Collections.Generic.List<string>();
+			foreach (string name in attachments.Split(new string[] { ", " }, System.StringSplitOptions.None))
+				links.Add("<a href=\"OpenAttachment.aspx?key=" + Server.UrlEncode(messageId) + "&amp;name=" + Server.UrlEncode(name) + "\">" + Server.HtmlEncode(name) + "</a>");
+			return string.Join(", ", links.ToArray());
 		}
 	}
 }
