@@ -8,8 +8,8 @@ namespace Valraria.Data
 	{
 	    public bool bTextOnly;
 	    public MxInteger RecordId = new MxInteger();
-	    public MxString Owner = new MxString();
-	    public MxString ReadAccess = new MxString();
+	    public MxString Owner = new MxString() { MustBeUserOrGroupKey = true };
+	    public MxString ReadAccess = new MxString() { MustBeUserOrGroupKey = true };
 	    public MxInteger Type = new MxInteger();
 	    public MxString TypeName = new MxString();
 	    public MxDateTime DateTime = new MxDateTime();

@@ -40,7 +40,7 @@ namespace Valraria.Web.UI
 				else if (key.EndsWith("noteCategory")) note.Category.Value = value;
 				else if (key.EndsWith("hidMarkImportant")) note.Important.Value = value == "ON";
 			}
-			if (note.RichText.Value == string.Empty || !dialog.CurrentUser.Rights.NoteInsert.Value) return;
+			if (note.RichText.Value.Trim().Length == 0 || !dialog.CurrentUser.Rights.NoteInsert.Value) return;
 			note.Text.Value = note.RichText.Value;
 			dialog.Master.CreateNoteAccess(dialog.LoginString).Insert(note);
 		}
