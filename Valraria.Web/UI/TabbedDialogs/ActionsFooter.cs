@@ -107,7 +107,8 @@ namespace Valraria.Web.UI.ActionsFooter
 		private void AddButton(Button button, string id, MaxActionEnum action)
 		{
 			button.ID = id;
-			button.Click += delegate { if (Action != null) Action(this, new MaxActionEventArgs(action)); };
+			// after Edit the footer shows the buttons of the mode the dialog took, also where the dialog binds nothing on Edit
+			button.Click += delegate { if (Action != null) Action(this, new MaxActionEventArgs(action)); if (action == MaxActionEnum.Edit) SwitchMode(); };
 			Controls.Add(button);
 		}
 	}

@@ -110,6 +110,21 @@
 <asp:DropDownList ID="fieldReportsTo" runat="server" /><br />
 <asp:Label ID="labelAccManager" runat="server" />
 <asp:DropDownList ID="fieldAccManager" runat="server" /><br />
+<asp:Label ID="labelFullAccess" runat="server" />
+<asp:Label ID="labelReadAccess" runat="server" />
+<asp:DropDownList ID="fieldFullAccess" runat="server" /><br />
+<asp:DropDownList ID="fieldReadAccess" runat="server" /><br />
+<asp:Label ID="labelPartner" runat="server" />
+<asp:TextBox ID="fieldPartner" runat="server" /><br />
+<asp:Label ID="labelLead" runat="server" />
+<asp:DropDownList ID="fieldLead" runat="server" /><br />
+<asp:Label ID="labelLeadStatus" runat="server" />
+<asp:TextBox ID="fieldLeadStatus" runat="server" /><br />
+<asp:Button ID="buttonLeadStatus" runat="server" /><br />
+<asp:Label ID="labelMaxExchDist" runat="server" />
+<asp:TextBox ID="fieldMaxExchDist" runat="server" /><br />
+<asp:Button ID="buttonMaxExchDist" runat="server" /><br />
+<asp:TextBox ID="fieldPartnerHidden" runat="server" style="display:none" /><br />
 </asp:Panel>
 </asp:Panel>
 <asp:Panel ID="panelViewUDFs" runat="server" />

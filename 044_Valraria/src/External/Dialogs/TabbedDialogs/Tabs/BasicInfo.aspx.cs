@@ -1092,7 +1092,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs
         {
             switch (Action)
             {
-                case MaxActionEnum.SAVE:
+                case MaxActionEnum.OK:
                     //If save is successfull switch to display mode
                     if (SaveEntry())
                     {
