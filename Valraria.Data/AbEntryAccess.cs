@@ -140,7 +140,9 @@ namespace Valraria.Data
 		/// full access names the user or a group of the user, or any for an administrator.</summary>
 		public bool IsFullAccessGranted(string key)
 		{
-			AbEntry e = Get(key);
+			// an entry not stored yet is a new one, its maker's to fill in
+			AbEntry e = Find(Store, key);
+			if (e == null) return true;
 			User me = Store.Read<User>(UserKey);
 			if (me != null && (me.Rights.Administrator.Value || me.Rights.AllowModifyOtherUsersPrivateEntries.Value)) return true;
 			string owner = e.Owner.Value;
