@@ -12,7 +12,11 @@ namespace Valraria.Data
 			string type = new MxKey(key).ObjectType;
 			return type == typeof(DefaultEntry).Name ? typeof(AbEntry).Name + key.Substring(type.Length) : key;
 		}
+	}
 
+	/// <summary>The basic fields of an address-book entry or an opportunity.</summary>
+	public partial class MxAbObject
+	{
 		/// <summary>Makes the basic field that the definition stands for (by its field name) mandatory or not, as the definition is.</summary>
 		public void SetBasicFieldMandatoryProperty(UdfDefinition definition)
 		{

@@ -150,7 +150,7 @@ namespace Valraria.Web.UI
 	{
 		private readonly string label;
 
-		public MaxToolbarProgressBar(string label, string id, int width) : base(HtmlTextWriterTag.Span)
+		public MaxToolbarProgressBar(string label, string id, int width = 100) : base(HtmlTextWriterTag.Span)
 		{
 			this.label = label;
 			ID = id;

@@ -8,7 +8,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs
 	public class OppStatus
 	{
 		public enum NativeStatus { New = 0, Won = 1, Abandoned = 2, InProgress = 3, LostTo = 4, Suspended = 5, Update = 6 }
-		public enum RealStatus { New = 0, Update = 1, InProgress = 2, Won = 3, LostTo = 4, Abandoned = 5, Suspended = 6 }
+		public enum RealStatus { New = 0, Update = 1, InProgress = 2, Won = 3, LostTo = 4, Abandoned = 5, Suspended = 6, NoChange = 7 }
 
 		/// <summary>
 		/// Index with a real status to get its native code, e.g. real Update (1) gives native 6.
