@@ -52,6 +52,14 @@ namespace Valraria.Web.UI
 			value = o != null ? o.ToString() : defaultValue;
 		}
 
+		/// <summary>A strategy with steps sets the opportunity's start and its probability of closing: these are then no field to edit.</summary>
+		public void AdjustFieldModifiability(string strategyKey)
+		{
+			bool free = oppAccess.ReadOpportunityStepCount(strategyKey) == 0;
+			CurrentEntry.StartDate.Modifiable = free;
+			CurrentEntry.ProbabilityClosing.Modifiable = free;
+		}
+
 		/// <summary>Whether this request shows a tab that the user switched to (its page restores its values).</summary>
 		public bool IsWindowSwitch { get; private set; }
 
@@ -93,6 +101,15 @@ namespace Valraria.Web.UI
 	{
 		public ArrayList Competitors = new ArrayList();
 		public ArrayList Partners = new ArrayList();
+	}
+
+	public partial class MaxGlobalEditContentControl
+	{
+		/// <summary>Shows the stored value of the control when the key is the control's.</summary>
+		protected void LoadControlData(string key, Control c, Hashtable storage)
+		{
+			if (key == CtrlKey(c) && storage[key] != null) SetControlValue(c, storage[key].ToString());
+		}
 	}
 
 	/// <summary>The tab pages of the opportunities' global edit.</summary>

@@ -7,7 +7,8 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
 	public class OppStatus
 	{
 		public enum NativeStatus {New,Won,InProgress,LostTo,Update,Abandoned,Suspended};
-		public enum RealStatus {New,Update,InProgress,Won,LostTo,Abandoned,Suspended};
+		public enum RealStatus {New,Update,InProgress,Won,LostTo,Abandoned,Suspended,
+			statusNew = New, statusUpdated = Update, statusOpen = InProgress, statusWon = Won, statusLost = LostTo, statusAbandoned = Abandoned, statusSuspended = Suspended};
 
 		// All real values start at 0, corresponding to RealStatus. 
 		private static int[] myStatus = {(int)OppStatus.NativeStatus.New,(int)OppStatus.NativeStatus.Update,(int)OppStatus.NativeStatus.InProgress,(int)OppStatus.NativeStatus.Won,(int)OppStatus.NativeStatus.LostTo,(int)OppStatus.NativeStatus.Abandoned,(int)OppStatus.NativeStatus.Suspended};
