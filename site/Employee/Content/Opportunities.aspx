@@ -18,7 +18,7 @@ function openDlg(url) { window.open('../Dialogs/' + url, '_blank', 'width=780,he
 <div id="EDIT__ADDNEW" class="ddmenucommand" runat="server" onclick="openDlg('TabbedDialogs/OpportunityTabDlg.aspx')"></div>
 <div class="ddmenucommand" onclick="openDlg('TabbedDialogs/OpportunityTabDlg.aspx?key=' + currentKey())">Open</div>
 <div id="EDIT__DELETE" class="ddmenucommand" runat="server" onclick="menuAction('EDIT__DELETE')"></div>
-<div id="EDIT__GLOBAL_EDIT" class="ddmenucommand" runat="server" onclick="menuAction('EDIT__GLOBAL_EDIT')"></div>
+<div id="EDIT__GLOBAL_EDIT" class="ddmenucommand" runat="server" onclick="openDlg('TabbedDialogs/OppGlobalEdit.aspx')"></div>
 <div id="EDIT_DEFAULTENTRY" class="ddmenucommand" runat="server" onclick="menuAction('EDIT_DEFAULTENTRY')"></div>
 <div id="DEFAULT_NOTE" class="ddmenucommand" runat="server" onclick="menuAction('DEFAULT_NOTE')"></div>
 <div id="EDIT_OPP_MONITORING" class="ddmenucommand" runat="server" onclick="menuAction('EDIT_OPP_MONITORING')"></div>

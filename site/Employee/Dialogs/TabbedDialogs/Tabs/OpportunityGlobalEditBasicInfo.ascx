@@ -1,0 +1,93 @@
+<%@ Control Language="C#" AutoEventWireup="true" Inherits="Valraria.Employee.Dialogs.TabbedDialogs.Tabs.OpportunityGlobalEditBasicInfo" %>
+<%@ Register TagPrefix="vw" Namespace="Valraria.Web.UI" Assembly="Valraria.Web" %>
+<input type="hidden" id="UdfCollectionCodeHolder" runat="server" />
+<input type="hidden" id="CurrentServerDate" runat="server" />
+<input type="hidden" id="CurrentRevenue" runat="server" />
+<input type="hidden" id="hidContactKey" runat="server" />
+<input type="hidden" id="SelectedContactKey" runat="server" />
+<input type="hidden" id="hidStartDateValue" runat="server" />
+<input type="hidden" id="hidCloseDateValue" runat="server" />
+<asp:Panel ID="panelBasicInfo" runat="server">
+  <asp:Button ID="btnSubTabBI" runat="server" />
+  <asp:Button ID="btnSubTabUDFs" runat="server" />
+  <asp:Button ID="btnSales" runat="server" />
+  <asp:Button ID="btnCompPartns" runat="server" />
+  <asp:Button ID="btnStatus" runat="server" />
+  <asp:Label ID="labelContact" runat="server" />
+  <asp:DropDownList ID="ddlContactName" runat="server" />
+  <asp:Button ID="btnPickupContact" runat="server" />
+  <asp:Label ID="labelObjective" runat="server" />
+  <vw:MaxCombo2 ID="mcbObjective" runat="server" />
+  <asp:Label ID="labelProduct" runat="server" />
+  <asp:TextBox ID="fieldProduct" runat="server" />
+  <asp:Button ID="btnProduct" runat="server" />
+  <asp:Label ID="labelCategory" runat="server" />
+  <asp:TextBox ID="fieldCategory" runat="server" />
+  <asp:Button ID="btnCategory" runat="server" />
+  <asp:Label ID="labelDescription" runat="server" />
+  <asp:TextBox ID="fieldDescription" runat="server" TextMode="MultiLine" />
+  <input type="button" id="btnPickupDesc" runat="server" />
+  <asp:Label ID="labelStage" runat="server" />
+  <asp:DropDownList ID="fieldStage" runat="server" />
+  <asp:Label ID="labelConfidence" runat="server" />
+  <asp:DropDownList ID="fieldConfidence" runat="server" />
+  <asp:Label ID="labelStatus" runat="server" />
+  <asp:TextBox ID="fieldStatus" runat="server" />
+  <asp:Label ID="labelRevenueCurrency" runat="server" />
+  <asp:DropDownList ID="fieldRevenueCurrency" runat="server" />
+  <asp:Label ID="labelStartDate" runat="server" />
+  <asp:DropDownList ID="ddlStartDate" runat="server" />
+  <asp:TextBox ID="fieldStartDate" runat="server" />
+  <asp:PlaceHolder ID="StartDateCalendarButton" runat="server" />
+  <asp:Label ID="labelCloseDate" runat="server" />
+  <asp:DropDownList ID="ddlCloseDate" runat="server" />
+  <asp:Label ID="labelNextAction" runat="server" />
+  <asp:DropDownList ID="fieldNextAction" runat="server" />
+  <asp:Label ID="labelRevenue" runat="server" />
+  <vw:MaxCombo2 ID="mcbRevenue" runat="server" />
+  <asp:TextBox ID="fieldRevenue" runat="server" />
+  <asp:Label ID="labelCost" runat="server" />
+  <vw:MaxCombo2 ID="mcbCost" runat="server" />
+  <asp:TextBox ID="fieldCost" runat="server" />
+  <asp:Label ID="labelSalesTeam" runat="server" />
+  <asp:DropDownList ID="fieldSalesTeam" runat="server" />
+  <asp:Label ID="labelOwner" runat="server" />
+  <asp:DropDownList ID="fieldOwner" runat="server" />
+</asp:Panel>
+<asp:Panel ID="panelViewUDFs" runat="server">
+  <asp:Table ID="tblUdfTreeView" runat="server"><asp:TableRow ID="ContentRow" runat="server"><asp:TableCell ID="cellTreeView" runat="server"><asp:TreeView ID="tvwUdfs" runat="server" /></asp:TableCell><asp:TableCell ID="cellUdf" runat="server"><asp:Table ID="tblUdfContent" runat="server" /></asp:TableCell></asp:TableRow></asp:Table>
+  <asp:Table ID="tblUdfContent2" runat="server" />
+  <asp:CheckBox ID="chkShowHidden" runat="server" />
+</asp:Panel>
+<input type="hidden" id="CurrentStrategyKey" runat="server" />
+<input type="hidden" id="IsScheduled" runat="server" />
+<asp:Panel ID="panelSales" runat="server">
+</asp:Panel>
+<input type="hidden" id="competitorKey" runat="server" />
+<input type="hidden" id="partnerKey" runat="server" />
+<asp:Panel ID="panelCompPartns" runat="server">
+  <asp:ListBox ID="listCompetitors" runat="server" />
+  <asp:Button ID="btnAssignCompetitor" runat="server" />
+  <asp:Button ID="btnUnassignCompetitor" runat="server" />
+  <asp:TextBox ID="txtCommentsCompetitor" runat="server" />
+  <asp:ListBox ID="listPartners" runat="server" />
+  <asp:Button ID="btnAssignPartner" runat="server" />
+  <asp:Button ID="btnUnassignPartner" runat="server" />
+  <asp:TextBox ID="txtCommentsPartner" runat="server" />
+</asp:Panel>
+<input type="hidden" id="hidStatus" runat="server" />
+<input type="hidden" id="hidAlreadyClosed" runat="server" />
+<input type="hidden" id="hidCloseDate" runat="server" />
+<input type="hidden" id="hidPreviousComment" runat="server" />
+<asp:Panel ID="panelStatus" runat="server">
+  <asp:Label ID="labelStatusRevenue" runat="server" />
+  <asp:HiddenField ID="hidRevenue_Status" runat="server" />
+  <asp:TextBox ID="fieldStatusRevenue" runat="server" />
+  <asp:DropDownList ID="dropdownCompetitors" runat="server" />
+  <asp:Label ID="labelCompletionDate" runat="server" />
+  <vw:MaxDatePicker ID="fieldCompletionDate" runat="server" />
+  <asp:Label ID="labelReason" runat="server" />
+  <asp:DropDownList ID="fieldReason" runat="server" />
+  <asp:Label ID="labelComment" runat="server" />
+  <asp:TextBox ID="fieldComment" runat="server" />
+</asp:Panel>
