@@ -16,8 +16,21 @@ namespace Valraria.Web.UI
 	{
 		private bool storageFresh;
 
-		public virtual UdfDefinitionList SystemUDFs { get; set; }
-		public virtual UdfDefinitionList RegularUDFs { get; set; }
+		/// <summary>The opportunities' system fields (60000 and up) and user-defined fields; read again once set to null.</summary>
+		public virtual UdfDefinitionList SystemUDFs { get { return ReadUdfs(true); } set { Session["__globalEditUdfs_" + SessionTag + true] = value; } }
+		public virtual UdfDefinitionList RegularUDFs { get { return ReadUdfs(false); } set { Session["__globalEditUdfs_" + SessionTag + false] = value; } }
+
+		private UdfDefinitionList ReadUdfs(bool system)
+		{
+			UdfDefinitionList list = Session["__globalEditUdfs_" + SessionTag + system] as UdfDefinitionList;
+			if (list != null) return list;
+			UdfDefinitionList systemList = new UdfDefinitionList(), regularList = new UdfDefinitionList();
+			foreach (UdfDefinition d in Master.CreateUdfAccess(LoginString).ReadUdfDefinitionList(CurrentEntry.Key))
+				(d.TypeId >= 60000 ? systemList : regularList).Add(d);
+			SystemUDFs = systemList;
+			RegularUDFs = regularList;
+			return system ? systemList : regularList;
+		}
 
 		/// <summary>The name under which the dialog keeps its data in the session.</summary>
 		public string SessionTag = "GlobalEditSessionTag";
