@@ -1,0 +1,79 @@
+using System;
+using Valraria.Data;
+using Valraria.Employee.Dialogs.TabbedDialogs;
+using Xunit;
+using TabStatus = Valraria.Employee.Dialogs.TabbedDialogs.Tabs.OppStatus;
+
+namespace Valraria.Tests
+{
+	[Collection("data folder")]
+	public class OppGlobalEditTests : IDisposable
+	{
+		private readonly DataFolder folder = new DataFolder();
+		private readonly AddressBookMaster master;
+		private readonly string login;
+
+		public OppGlobalEditTests()
+		{
+			AddressBookMaster.InitializeAddressBook("sales.db", "Sales", "sales.db", null, AddressBookMaster.MasterUserId, "SECRET", false);
+			master = new AddressBookMaster(new GlobalAccess().ReadAddressBookList()[0].Key);
+			login = master.Login("MASTER", "SECRET");
+		}
+
+		public void Dispose() { folder.Dispose(); }
+
+		private Opportunity NewOpportunity(string objective)
+		{
+			Company acme = new Company();
+			acme.CompanyName.Value = "Acme";
+			master.CreateAbEntryAccess(login).Insert(acme);
+			Opportunity o = new Opportunity(acme.Key, null);
+			o.Objective.Value = objective;
+			master.CreateOpportunityAccess(login).Insert(o);
+			return o;
+		}
+
+		[Fact]
+		public void GlobalEditGivesBothTickedOpportunitiesTheObjectiveAndStatus()
+		{
+			Opportunity a = NewOpportunity("Sell 3 trucks"), b = NewOpportunity("Lease 2 vans");
+			NewOpportunity("Other");
+			OpportunityAccess access = master.CreateOpportunityAccess(login);
+			// the filter the dialog builds from the ticked keys, and the status the tab sends (native Won)
+			OpportunityList list = access.ReadList(string.Format("OR(AND(KEY(\"{0}\")),AND(KEY(\"{1}\")))", a.Key, b.Key), 0);
+			Assert.Equal(2, list.Count);
+			int status = new OppStatus().NativeToReal((int)OppStatus.NativeStatus.Won);
+			foreach (Opportunity o in list)
+			{
+				o.Objective.Value = "Sell 5 trucks";
+				o.Status.Value = status;
+				access.Update(o);
+			}
+			foreach (string key in new[] { a.Key, b.Key })
+			{
+				Opportunity read = access.ReadList(MxSearchString.MakeKEY(key), 0)[0];
+				Assert.Equal("Sell 5 trucks", read.Objective.Value);
+				Assert.Equal((int)OppStatus.RealStatus.Won, read.Status.Value);
+			}
+		}
+
+		[Fact]
+		public void TheTabsStatusNamesAreTheRealStatuses()
+		{
+			Assert.Equal(TabStatus.RealStatus.Won, TabStatus.RealStatus.statusWon);
+			Assert.Equal(TabStatus.RealStatus.InProgress, TabStatus.RealStatus.statusOpen);
+			Assert.Equal((int)TabStatus.NativeStatus.LostTo, TabStatus.RealToNative((int)TabStatus.RealStatus.statusLost));
+		}
+
+		[Fact]
+		public void AMandatoryObjectiveDefinitionMakesTheOpportunitysObjectiveMandatory()
+		{
+			Opportunity o = new Opportunity();
+			UdfDefinition d = new UdfDefinition();
+			d.FieldName = "Objective";
+			d.Mandatory = true;
+			o.SetBasicFieldMandatoryProperty(d);
+			Assert.True(o.Objective.Mandatory);
+		}
+	}
+}
