@@ -1,0 +1,105 @@
+using System;
+using System.Collections;
+using System.IO;
+using System.Reflection;
+using System.Web;
+using System.Web.UI;
+using Dart.PowerTCP.Mail;
+using Valraria.Data;
+using Xunit;
+
+namespace Valraria.Tests
+{
+	/// <summary>An e-mail's attachment opened from the message of the mailbox, through the local mail server (.ci/run).</summary>
+	[Collection("data folder")]
+	public class EmailAttachmentTests : IDisposable
+	{
+		private const string Address = "master@example.com";
+		private readonly DataFolder folder = new DataFolder();
+		private readonly AddressBookMaster master;
+		private readonly string login;
+
+		private static int Port(string name, int port) { int p; return int.TryParse(Environment.GetEnvironmentVariable(name), out p) ? p : port; }
+
+		public EmailAttachmentTests()
+		{
+			AddressBookMaster.InitializeAddressBook("sales.db", "Sales", "sales.db", null, AddressBookMaster.MasterUserId, "SECRET", false);
+			foreach (AddressBook ab in new GlobalAccess().ReadAddressBookList()) master = new AddressBookMaster(ab.Key);
+			login = master.Login("MASTER", "SECRET");
+			UserAccess users = master.CreateUserAccess(login);
+			User user = users.ReadLoggedInUser();
+			user.Details.EmailAddress.Value = Address;
+			users.Update(user);
+		}
+
+		public void Dispose()
+		{
+			HttpContext.Current = null;
+			folder.Dispose();
+		}
+
+		/// <summary>What OpenAttachment.aspx answers for the message and name, with the mailbox open as the e-mail page leaves it.</summary>
+		private MemoryStream Open(Imap imap, string key, string name)
+		{
+			Valraria.Employee.Dialogs.Email.OpenAttachment page = new Valraria.Employee.Dialogs.Email.OpenAttachment();
+			EmployeeRequest.Open(page, "Dialogs/Email/OpenAttachment.aspx", master, login, false, "key=" + key + "&name=" + name)["ImapConnection"] = imap;
+			// the request, as the page's ProcessRequest hands it on
+			HttpContext context = HttpContext.Current;
+			foreach (FieldInfo f in typeof(Page).GetFields(BindingFlags.Instance | BindingFlags.NonPublic))
+				if (f.FieldType == typeof(HttpContext)) f.SetValue(page, context);
+				else if (f.FieldType == typeof(HttpRequest)) f.SetValue(page, context.Request);
+				else if (f.FieldType == typeof(HttpResponse)) f.SetValue(page, context.Response);
+			MemoryStream output = new MemoryStream();
+			HttpContext.Current.Response.Filter = output;
+			try
+			{
+				typeof(Valraria.Employee.Dialogs.Email.OpenAttachment).GetMethod("Page_Load", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { page, EventArgs.Empty });
+			}
+			catch (TargetInvocationException e) when (e.InnerException is System.Threading.ThreadAbortException)
+			{
+				System.Threading.Thread.ResetAbort();
+			}
+			context.Response.Flush();
+			return output;
+		}
+
+		[Fact]
+		public void AttachmentOpensWithTheSameBytes()
+		{
+			ConfigSettingAccess settings = master.CreateConfigSettingAccess(login);
+			foreach (object[] s in new object[][] { new object[] { "SmtpServer", "127.0.0.1" }, new object[] { "SmtpServerPort", Port("MAIL_SMTP_PORT", 10025) } })
+			{
+				ConfigSetting setting = new ConfigSetting();
+				setting.ApplicationCode.Value = "MA_EMPLOYEE";
+				setting.TaskCode.Value = "";
+				setting.KeyCode.Value = (string)s[0];
+				if (s[1] is int) setting.IntegerValue.Value = (int)s[1]; else setting.StringValue.Value = (string)s[1];
+				settings.Insert(setting);
+			}
+			byte[] data = new byte[5000];
+			new Random(7).NextBytes(data);
+			Attachment attachment = new Attachment();
+			attachment.Filename.Value = "prices.bin";
+			attachment.Data.Write(data, 0, data.Length);
+			AttachmentList attachments = new AttachmentList();
+			attachments.Add(attachment);
+			string subject = "Prices " + Guid.NewGuid().ToString("N");
+			master.CreateEmailAccess(login).SendTextEmail(new ArrayList { Address }, new ArrayList(), new ArrayList(), subject, "Attached", attachments, 1, false, "", false);
+			using (Imap imap = new Imap())
+			{
+				imap.Login("127.0.0.1", Port("MAIL_IMAP_PORT", 10143), "", 0, Address, "secret");
+				ImapMessage[] found = new ImapMessage[0];
+				for (int i = 0; i < 50 && found.Length == 0; i++)
+				{
+					imap.Examine("INBOX");
+					found = imap.CurrentMailbox.Search(new ArrayList { new ImapSearchParameter(ImapCriterion.Subject, subject) });
+					if (found.Length == 0) System.Threading.Thread.Sleep(100);
+				}
+				string uid = Assert.Single(found).Uid;
+				Assert.Equal(data, Open(imap, uid, "prices.bin").ToArray());
+				Open(imap, uid, "other.bin");
+				Assert.Equal(404, HttpContext.Current.Response.StatusCode);
+			}
+		}
+	}
+}
