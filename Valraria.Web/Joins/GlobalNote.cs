@@ -18,10 +18,10 @@ namespace Valraria.Web.UI
 		/// <summary>Whether this tab page was shown before this request (false on the first request and when its tab was switched to).</summary>
 		protected bool Custom_IsPostBack { get { return Page.IsPostBack && !TabDialog.IsWindowSwitch; } }
 
-		/// <summary>Shows the stored value under key again when key is the control's.</summary>
+		/// <summary>Shows the stored value under key again when key is the control's (its unique id, or its id as SaveData keeps it).</summary>
 		protected void LoadControlData(string key, Control c, Hashtable storage)
 		{
-			if (key == c.UniqueID) SetControlValue(c, storage[key] as string);
+			if ((key == c.UniqueID || key == CtrlKey(c)) && storage[key] != null) SetControlValue(c, storage[key].ToString());
 		}
 
 		/// <summary>

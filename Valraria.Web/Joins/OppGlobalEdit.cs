@@ -116,15 +116,6 @@ namespace Valraria.Web.UI
 		public ArrayList Partners = new ArrayList();
 	}
 
-	public partial class MaxGlobalEditContentControl
-	{
-		/// <summary>Shows the stored value of the control when the key is the control's.</summary>
-		protected void LoadControlData(string key, Control c, Hashtable storage)
-		{
-			if (key == CtrlKey(c) && storage[key] != null) SetControlValue(c, storage[key].ToString());
-		}
-	}
-
 	/// <summary>The tab pages of the opportunities' global edit.</summary>
 	public class MaxOpportunityGlobalEditContentControl : MaxGlobalEditContentControl
 	{
