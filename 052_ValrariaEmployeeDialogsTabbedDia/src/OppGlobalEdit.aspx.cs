@@ -308,7 +308,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.GlobalEdit.Opportunity
                     // If nothing is selected in "selected only" mode, the edit falls back to the
                     // single record passed in the query string. This matches the warning text,
                     // which counts 1 when the selection is empty.
-                    retKeyList.Add(Request.QueryString["key"]);
+                    if (Request.QueryString["key"] != null) retKeyList.Add(Request.QueryString["key"]);
                 }
                 else
                 {
