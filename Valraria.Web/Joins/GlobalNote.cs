@@ -18,12 +18,6 @@ namespace Valraria.Web.UI
 		/// <summary>Whether this tab page was shown before this request (false on the first request and when its tab was switched to).</summary>
 		protected bool Custom_IsPostBack { get { return Page.IsPostBack && !TabDialog.IsWindowSwitch; } }
 
-		/// <summary>Shows the stored value under key again when key is the control's.</summary>
-		protected void LoadControlData(string key, Control c, Hashtable storage)
-		{
-			if (key == c.UniqueID) SetControlValue(c, storage[key] as string);
-		}
-
 		/// <summary>
 		/// Adds the note kept by the global edit's note tab (its editor under "UltimateEditor1h", HTML-encoded) to the
 		/// record; nothing when no text was entered or the user may not add notes.
