@@ -140,9 +140,9 @@ namespace Valraria.Data
 		/// full access names the user or a group of the user, or any for an administrator.</summary>
 		public bool IsFullAccessGranted(string key)
 		{
-			// an entry not stored yet is a new one, its maker's to fill in
-			AbEntry e = Find(Store, key);
-			if (e == null) return true;
+			// a new entry (a key without an id, as the store gives one on saving) is its maker's to fill in
+			if (string.IsNullOrEmpty(key) || key.EndsWith("-")) return true;
+			AbEntry e = Get(key);
 			User me = Store.Read<User>(UserKey);
 			if (me != null && (me.Rights.Administrator.Value || me.Rights.AllowModifyOtherUsersPrivateEntries.Value)) return true;
 			string owner = e.Owner.Value;
