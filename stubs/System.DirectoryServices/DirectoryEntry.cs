@@ -122,6 +122,9 @@ namespace System.DirectoryServices
 			catch (System.Security.SecurityException)
 			{
 			}
+			catch (System.UnauthorizedAccessException)
+			{
+			}
 		}
 
 		private static void Save(XmlDocument doc)
