@@ -141,7 +141,6 @@ namespace Valraria.Data
 		public bool IsFullAccessGranted(string key)
 		{
 			// a new entry (no key, or one that names only its kind, "Company-") is its maker's to fill in
-			// a new entry (a key without an id, as the store gives one on saving) is its maker's to fill in
 			if (string.IsNullOrEmpty(key) || key.EndsWith("-")) return true;
 			AbEntry e = Get(key);
 			User me = Store.Read<User>(UserKey);
