@@ -68,7 +68,7 @@ namespace Valraria.Data
 		}
 
 		/// <summary>Stores a new task (the hot list's and the wireless portal's task dialogs).</summary>
-		public void Insert(Task task) { InsertObject(task); }
+		public void Insert(Task task) { MxDateTime.Join(task.DateTime); InsertObject(task); }
 
 		public void Delete(string key) { DeleteObject<Task>(key); }
 	}

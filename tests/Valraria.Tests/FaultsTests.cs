@@ -1,0 +1,38 @@
+using System;
+using Valraria.Data;
+using Xunit;
+
+namespace Valraria.Tests
+{
+	[Collection("data folder")]
+	public class FaultsTests : IDisposable
+	{
+		private readonly DataFolder folder = new DataFolder();
+		private readonly AddressBookMaster master;
+		private readonly string login;
+
+		public FaultsTests()
+		{
+			AddressBookMaster.InitializeAddressBook("sales.db", "Sales", "sales.db", null, AddressBookMaster.MasterUserId, "SECRET", false);
+			foreach (AddressBook ab in new GlobalAccess().ReadAddressBookList()) master = new AddressBookMaster(ab.Key);
+			login = master.Login("MASTER", "SECRET");
+		}
+
+		public void Dispose() { folder.Dispose(); }
+
+		[Fact]
+		public void ATaskIsStoredWithTheDateAndTimeTheDialogSetInItsParts()
+		{
+			Task task = new Task();
+			task.Text.Value = "Call the harbour master";
+			task.DateTime.DateValue = "2026-12-14";
+			task.DateTime.TimeValue = "2026-12-13 10:30:00.000";
+			TaskAccess access = master.CreateTaskAccess(login);
+			access.Insert(task);
+
+			Task stored = access.ReadList("")[0];
+			Assert.Equal("2026-12-14", stored.DateTime.DateValue);
+			Assert.Equal("10:30:00", stored.DateTime.TimeValue);
+		}
+	}
+}
