@@ -103,6 +103,8 @@ namespace Valraria.Web.UI
 		protected override bool OnActionClick(MaxActionEventArgs args)
 		{
 			Opportunity entry = CurrentEntry;
+			// Opened with no address book entry to belong to (the page shows why), there is nothing to store.
+			if (entry == null && (args.ActionButton == MaxActionEnum.Insert || args.ActionButton == MaxActionEnum.Update)) return false;
 			try
 			{
 				switch (args.ActionButton)
