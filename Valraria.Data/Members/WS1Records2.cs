@@ -117,11 +117,11 @@ namespace Valraria.Data
 
 		public void Delete(string key) { DeleteObject<Opportunity>(key); }
 
-		/// <summary>Whether the opportunity is scheduled with a strategy: it has a strategy and a start date.</summary>
+		/// <summary>Whether the opportunity is stored and scheduled with a strategy: it has a strategy and a start date.</summary>
 		public bool ReadIsOpportunityScheduled(string opportunityKey)
 		{
-			Opportunity opportunity = ReadObject<Opportunity>(opportunityKey);
-			return !opportunity.Strategy.IsEmpty && !opportunity.StartDate.IsEmpty;
+			Opportunity opportunity = Store.Read<Opportunity>(opportunityKey);
+			return opportunity != null && !opportunity.Strategy.IsEmpty && !opportunity.StartDate.IsEmpty;
 		}
 
 		/// <summary>The key-field list the user shows opportunities with (the user's setting).</summary>

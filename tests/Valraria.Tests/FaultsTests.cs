@@ -34,5 +34,11 @@ namespace Valraria.Tests
 			Assert.Equal("2026-12-14", stored.DateTime.DateValue);
 			Assert.Equal("10:30:00", stored.DateTime.TimeValue);
 		}
+
+		[Fact]
+		public void AnOpportunityNotYetStoredIsNotScheduled()
+		{
+			Assert.False(master.CreateOpportunityAccess(login).ReadIsOpportunityScheduled(new Opportunity().Key));
+		}
 	}
 }
