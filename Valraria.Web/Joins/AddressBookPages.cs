@@ -173,7 +173,10 @@ namespace Valraria.Web.UI
 			TabDialog = Page as MaxTabbedAbDialog;
 			base.OnInit(e);
 		}
+	}
 
+	public partial class MaxContentControl
+	{
 		/// <summary>Drops the user-defined field lists of related entries that the tab pages keep in the session ("__addUdfList" + key).</summary>
 		protected void ClearAdditionalUdfLists()
 		{
@@ -182,10 +185,7 @@ namespace Valraria.Web.UI
 				if (key.StartsWith("__addUdfList")) keys.Add(key);
 			foreach (string key in keys) Session.Remove(key);
 		}
-	}
 
-	public partial class MaxContentControl
-	{
 		/// <summary>Shows the tab page's content for the dialog's entry and mode.</summary>
 		public virtual void RefreshContent()
 		{

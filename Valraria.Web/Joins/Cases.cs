@@ -210,7 +210,17 @@ namespace Valraria
 			Refresh = Valraria.Web.UI.ActionsFooter.MaxActionEnum.Refresh,
 			Add = Valraria.Web.UI.ActionsFooter.MaxActionEnum.Add,
 			Copy = Valraria.Web.UI.ActionsFooter.MaxActionEnum.Copy,
-			Download = Valraria.Web.UI.ActionsFooter.MaxActionEnum.Download
+			Download = Valraria.Web.UI.ActionsFooter.MaxActionEnum.Download,
+			View = Valraria.Web.UI.ActionsFooter.MaxActionEnum.View,
+			NewEntry = Valraria.Web.UI.ActionsFooter.MaxActionEnum.NewEntry,
+			OpenEntry = Valraria.Web.UI.ActionsFooter.MaxActionEnum.OpenEntry,
+			CloseEntry = Valraria.Web.UI.ActionsFooter.MaxActionEnum.CloseEntry,
+			DeleteEntry = Valraria.Web.UI.ActionsFooter.MaxActionEnum.DeleteEntry,
+			SaveEntry = Valraria.Web.UI.ActionsFooter.MaxActionEnum.SaveEntry,
+			actionSave = Valraria.Web.UI.ActionsFooter.MaxActionEnum.Save,
+			actionCancel = Valraria.Web.UI.ActionsFooter.MaxActionEnum.Cancel,
+			actionClose = Valraria.Web.UI.ActionsFooter.MaxActionEnum.Close,
+			actionSaveAndClose = Valraria.Web.UI.ActionsFooter.MaxActionEnum.SaveAndClose
 		}
 	}
 }
@@ -243,7 +253,7 @@ namespace Valraria.Web.UI
 	}
 
 	/// <summary>The base of the case dialog's tab pages.</summary>
-	public class MaxCaseContentControl : MaxContentControl
+	public partial class MaxCaseContentControl : MaxContentControl
 	{
 	}
 

@@ -150,6 +150,11 @@ namespace Valraria.Web.UI
 				}
 				return entry;
 			}
+			set
+			{
+				if (value != null && !string.IsNullOrEmpty(value.Key)) CurrentEntryKey = value.Key;
+				Session["__caseDialogEntry" + CurrentEntryKey] = value;
+			}
 		}
 	}
 

@@ -20,6 +20,14 @@ namespace Valraria.Web.UI.ActionsFooter
 		Download,
 		Find,
 		New,
+		// the case dialog's own actions, passed to its tab pages
+		View,
+		NewEntry,
+		OpenEntry,
+		CloseEntry,
+		DeleteEntry,
+		SaveEntry,
+		SaveAndClose,
 		// the names of the campaign dialogs: OK saves the tab page, SAVE is the footer's OK, ADD its Edit
 		OK = Save,
 		MaxActionOk = Save,
@@ -31,7 +39,12 @@ namespace Valraria.Web.UI.ActionsFooter
 		// the names of the customer portal's older entry tab: IGNORE drops the changes
 		EDIT = Edit,
 		IGNORE = Cancel,
-		NEW = New
+		NEW = New,
+		// the names of the case dialog's basic tab
+		actionSave = Save,
+		actionCancel = Cancel,
+		actionClose = Close,
+		actionSaveAndClose = SaveAndClose
 	}
 
 	public class MaxActionEventArgs : EventArgs
@@ -65,6 +78,9 @@ namespace Valraria.Web.UI.ActionsFooter
 		public void SetDownloadBtnText(string text) { btnDownload.Text = text; }
 		public void SetSaveBtnText(string text) { btnSave.Text = text; }
 		public void setOKBtnText(string text) { btnOK.Text = text; }
+
+		/// <summary>The script that posts the page back as a click on OK.</summary>
+		public string GetSaveButtonPostbackReference() { return Page.ClientScript.GetPostBackEventReference(btnOK, ""); }
 		public void SetCancelBtnText(string text) { btnCancel.Text = text; }
 
 		public void DisableCancelButton() { btnCancel.Enabled = false; }

@@ -44,7 +44,10 @@ namespace Valraria.Web.UI
 		Display = View,
 		DISPLAY = View,
 		ADD = Edit,
-		ViewUpdate = Edit
+		ViewUpdate = Edit,
+		// the names of the case dialogs: Modify edits the case, Insert is a new one's first showing
+		Modify = Edit,
+		Insert = Add
 	}
 
 	/// <summary>The entry a dialog was asked for is not there (deleted, or not readable by the user).</summary>
