@@ -5,6 +5,7 @@ using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using System.Web.SessionState;
 using Valraria.Employee;
+using StaticClasses = Valraria.Employee.StaticClasses;
 
 public class Dialogs_Calendar_AppointmentOptions : System.Web.UI.Page, IRequiresSessionState
 {

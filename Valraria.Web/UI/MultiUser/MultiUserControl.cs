@@ -56,7 +56,7 @@ namespace Valraria.Web.UI.MultiUser
 	}
 
 	/// <summary>The users of the multi-user control in their groupings, loaded into the control's tree.</summary>
-	public class MultiUserControlData
+	public partial class MultiUserControlData
 	{
 		private readonly bool isMaxSyncEnabled;
 		private readonly Hashtable maxSyncUsers;
