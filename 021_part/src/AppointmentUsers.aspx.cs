@@ -4,6 +4,7 @@ using System.Collections;
 using System.Data;
 using System.Web.UI.WebControls;
 using Valraria.Data;
+using UserAccess = Valraria.Data.UserAccess;
 using Valraria.Web.UI.MultiUser;
 using Valraria.Employee;
 

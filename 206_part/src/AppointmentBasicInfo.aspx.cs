@@ -17,7 +17,9 @@ using Valraria.Employee.Dialogs.Calendar;
 using Valraria.Employee.Dialogs.UDF;
 using Valraria.Administrator;
 using Valraria.Data;
+using UserAccess = Valraria.Data.UserAccess;
 using Valraria.Web.UI;
+using ActionsFooter = Valraria.Web.UI.ActionsFooter;
 using Valraria.Web.UI.MultiUser;
 
 public partial class Dialogs_TabbedDialogs_Tabs_AppointmentBasicInfo : MaxAppointmentContentControl
@@ -185,7 +187,7 @@ public partial class Dialogs_TabbedDialogs_Tabs_AppointmentBasicInfo : MaxAppoin
     protected void Page_Load(object sender, EventArgs e)
     {
         SetInterfaceStrings();
-        uAccess = ((Valraria.Web.MaxData)TabDialog).Master.CreateUserAccess(((Valraria.Web.MaxData)TabDialog).LoginString);
+        uAccess = ((Valraria.Web.UI.MaxPage)TabDialog).Master.CreateUserAccess(((Valraria.Web.UI.MaxPage)TabDialog).LoginString);
         if (!IsPostBack)
         {
 
@@ -255,7 +257,7 @@ public partial class Dialogs_TabbedDialogs_Tabs_AppointmentBasicInfo : MaxAppoin
         {
             ScheduleStartLabel.Width = Unit.Pixel(95);
         }
-        btnSubTabUsers.Visible = ((Valraria.Web.MaxData)TabDialog).CurrentUser.Calendar.AddModifyMultiUserAppointments.Value;
+        btnSubTabUsers.Visible = ((Valraria.Web.UI.MaxPage)TabDialog).CurrentUser.Calendar.AddModifyMultiUserAppointments.Value;
 
         ScheduleActivityUnitText.MaxLength = 2;
         FromText.MaxLength = 8;
@@ -346,12 +348,12 @@ public partial class Dialogs_TabbedDialogs_Tabs_AppointmentBasicInfo : MaxAppoin
         // add the current user name ahead of it.
         if (currentUserOfficeString.IndexOf("{0}") == -1)
         {
-            currentUserPlaceName = ((Valraria.Web.MaxData)TabDialog).CurrentUser.DisplayName + currentUserOfficeString;
+            currentUserPlaceName = ((Valraria.Web.UI.MaxPage)TabDialog).CurrentUser.DisplayName + currentUserOfficeString;
         }
         else
         {
             // We have {0} within the instance interface language string, so proceed with insert.
-            currentUserPlaceName = string.Format(currentUserOfficeString, ((Valraria.Web.MaxData)TabDialog).CurrentUser.DisplayName);
+            currentUserPlaceName = string.Format(currentUserOfficeString, ((Valraria.Web.UI.MaxPage)TabDialog).CurrentUser.DisplayName);
         }
         // Current user's office.
         //If user office happen to coincide with last place entry ignore to not have it twice.
@@ -491,7 +493,7 @@ public partial class Dialogs_TabbedDialogs_Tabs_AppointmentBasicInfo : MaxAppoin
     private void LoadFromTimeCombo()
     {
         // Get the user's calendar incremental interval minutes. 
-        int interval = ((Valraria.Web.MaxData)TabDialog).CurrentUser.Calendar.IntervalMinutes.Value;
+        int interval = ((Valraria.Web.UI.MaxPage)TabDialog).CurrentUser.Calendar.IntervalMinutes.Value;
 
         DateTime startTime = new DateTime(1900, 1, 1, 0, 0, 0);
         do
@@ -504,7 +506,7 @@ public partial class Dialogs_TabbedDialogs_Tabs_AppointmentBasicInfo : MaxAppoin
     private void LoadUntilTimeCombo()
     {
         // Get the user's calendar incremental interval minutes. 
-        int interval = ((Valraria.Web.MaxData)TabDialog).CurrentUser.Calendar.IntervalMinutes.Value;
+        int interval = ((Valraria.Web.UI.MaxPage)TabDialog).CurrentUser.Calendar.IntervalMinutes.Value;
 
         DateTime startTime = new DateTime(1900, 1, 1, 0, 0, 0);
         do
@@ -654,7 +656,7 @@ public partial class Dialogs_TabbedDialogs_Tabs_AppointmentBasicInfo : MaxAppoin
     {
         if (maxSyncUsers == null)
         {
-            isMaxSyncEnabled = ((Valraria.Web.MaxData)TabDialog).Master.IsMaxSyncEnabled(((Valraria.Web.MaxData)TabDialog).LoginString);
+            isMaxSyncEnabled = ((Valraria.Web.UI.MaxPage)TabDialog).Master.IsMaxSyncEnabled(((Valraria.Web.UI.MaxPage)TabDialog).LoginString);
             maxSyncUsers = GetMaxSyncUsers(uAccess, allUsersListCropped);
         }
     }
@@ -756,7 +758,7 @@ public partial class Dialogs_TabbedDialogs_Tabs_AppointmentBasicInfo : MaxAppoin
         }
         else
         {
-            apptKey = ((Valraria.Web.MaxData)TabDialog).CurrentUser.Key;
+            apptKey = ((Valraria.Web.UI.MaxPage)TabDialog).CurrentUser.Key;
         }
 
         Images.SetPortalFolderName(Page);
@@ -823,7 +825,7 @@ public partial class Dialogs_TabbedDialogs_Tabs_AppointmentBasicInfo : MaxAppoin
                 DataRow r = dtResponses.NewRow();
                 r["key"] = ContactEntry.Key;
                 r["Icon"] = MaxData.getImageUrlForRelatedEntry(ContactEntry);
-                r["Name"] = Server.HtmlEncode(MaxData.getEntryNameDashCompany(((Valraria.Web.MaxData)TabDialog).Master, ((Valraria.Web.MaxData)TabDialog).LoginString, ContactEntry));
+                r["Name"] = Server.HtmlEncode(MaxData.getEntryNameDashCompany(((Valraria.Web.UI.MaxPage)TabDialog).Master, ((Valraria.Web.UI.MaxPage)TabDialog).LoginString, ContactEntry));
                 r["Phone"] = ContactEntry.Phone1.Value;
                 r["Response"] = "";
                 r["Type"] = AttendeeType.Parent;
@@ -837,7 +839,7 @@ public partial class Dialogs_TabbedDialogs_Tabs_AppointmentBasicInfo : MaxAppoin
                 DataRow r = dtResponses.NewRow();
                 r["key"] = ForLinkAbEntry.Key;
                 r["Icon"] = MaxData.getImageUrlForRelatedEntry(ForLinkAbEntry);
-                r["Name"] = Server.HtmlEncode(MaxData.getEntryNameDashCompany(((Valraria.Web.MaxData)TabDialog).Master, ((Valraria.Web.MaxData)TabDialog).LoginString, ForLinkAbEntry));
+                r["Name"] = Server.HtmlEncode(MaxData.getEntryNameDashCompany(((Valraria.Web.UI.MaxPage)TabDialog).Master, ((Valraria.Web.UI.MaxPage)TabDialog).LoginString, ForLinkAbEntry));
                 r["Phone"] = ForLinkAbEntry.Phone1.Value;
                 r["Response"] = "";
                 r["Type"] = AttendeeType.Parent;
@@ -854,7 +856,7 @@ public partial class Dialogs_TabbedDialogs_Tabs_AppointmentBasicInfo : MaxAppoin
                 DataRow r = dtResponses.NewRow();
                 r["key"] = ForLinkAbEntry.Key;
                 r["Icon"] = MaxData.getImageUrlForRelatedEntry(ForLinkAbEntry);
-                r["Name"] = Server.HtmlEncode(MaxData.getEntryNameDashCompany(((Valraria.Web.MaxData)TabDialog).Master, ((Valraria.Web.MaxData)TabDialog).LoginString, ForLinkAbEntry));
+                r["Name"] = Server.HtmlEncode(MaxData.getEntryNameDashCompany(((Valraria.Web.UI.MaxPage)TabDialog).Master, ((Valraria.Web.UI.MaxPage)TabDialog).LoginString, ForLinkAbEntry));
                 r["Phone"] = ForLinkAbEntry.Phone1.Value;
                 r["Response"] = "";
                 r["Type"] = AttendeeType.Parent;
@@ -890,7 +892,7 @@ public partial class Dialogs_TabbedDialogs_Tabs_AppointmentBasicInfo : MaxAppoin
                     DataRow r = dtResponses.NewRow();
                     r["key"] = entry.Key;
                     r["Icon"] = MaxData.getImageUrlByEntry(entry);
-                    r["Name"] = Server.HtmlEncode(MaxData.getEntryNameDashCompany(((Valraria.Web.MaxData)TabDialog).Master, ((Valraria.Web.MaxData)TabDialog).LoginString, entry));
+                    r["Name"] = Server.HtmlEncode(MaxData.getEntryNameDashCompany(((Valraria.Web.UI.MaxPage)TabDialog).Master, ((Valraria.Web.UI.MaxPage)TabDialog).LoginString, entry));
                     r["Phone"] = entry.Phone1.Value;
                     r["Response"] = "";
 
@@ -1619,7 +1621,7 @@ public partial class Dialogs_TabbedDialogs_Tabs_AppointmentBasicInfo : MaxAppoin
                 }
         }
 
-        User CurrentLoginUser = ((Valraria.Web.MaxData)TabDialog).CurrentUser;
+        User CurrentLoginUser = ((Valraria.Web.UI.MaxPage)TabDialog).CurrentUser;
         if (((IsCase(ParentKey)) && CurrentLoginUser.Rights.CustomerServiceRead.Value) ||
         (IsOpportunity(ParentKey) && CurrentLoginUser.Rights.OpportunityRead.Value))
         {
@@ -1845,7 +1847,7 @@ public partial class Dialogs_TabbedDialogs_Tabs_AppointmentBasicInfo : MaxAppoin
             {
                 return true;
             }
-            string currentLoggedInUserId = ((Valraria.Web.MaxData)TabDialog).CurrentUser.UserId.Value;
+            string currentLoggedInUserId = ((Valraria.Web.UI.MaxPage)TabDialog).CurrentUser.UserId.Value;
             foreach (AppMember member in Users)
             {
                 if (member.Id == currentLoggedInUserId)
@@ -2455,7 +2457,7 @@ public partial class Dialogs_TabbedDialogs_Tabs_AppointmentBasicInfo : MaxAppoin
     /// </summary>
     private void HandleEmailNotifications()
     {
-        if ((((Valraria.Web.MaxData)TabDialog).CurrentUser.Calendar.EmailAppointmentNotification.Value == 0) || ((Valraria.Web.MaxData)TabDialog).CurrentUser.Details.EmailAddress.ToString().Trim().Length == 0)
+        if ((((Valraria.Web.UI.MaxPage)TabDialog).CurrentUser.Calendar.EmailAppointmentNotification.Value == 0) || ((Valraria.Web.UI.MaxPage)TabDialog).CurrentUser.Details.EmailAddress.ToString().Trim().Length == 0)
         {
             //send no notifications, ever, and clear them out.
             Session["MostRecentLoggedNoteForAppointment"] = "";
@@ -2466,7 +2468,7 @@ public partial class Dialogs_TabbedDialogs_Tabs_AppointmentBasicInfo : MaxAppoin
         bool loggedInUserAttendsAppt = false;
         foreach (AppMember member in CurrentAppt.Users)
         {
-            if (member.Key.CompareTo(((Valraria.Web.MaxData)TabDialog).CurrentUser.Key) == 0)
+            if (member.Key.CompareTo(((Valraria.Web.UI.MaxPage)TabDialog).CurrentUser.Key) == 0)
             {
                 loggedInUserAttendsAppt = true;
                 break;
@@ -2478,11 +2480,11 @@ public partial class Dialogs_TabbedDialogs_Tabs_AppointmentBasicInfo : MaxAppoin
             if (0 < Session["MostRecentLoggedNoteForAppointment"].ToString().Length)
             {
                 //send notifications, if applicable.
-                suppressEmail = ((Valraria.Web.MaxData)TabDialog).CurrentUser.Calendar.EmailAppointmentNotification.Value.ToString();
+                suppressEmail = ((Valraria.Web.UI.MaxPage)TabDialog).CurrentUser.Calendar.EmailAppointmentNotification.Value.ToString();
             }
         }
-        if ((((Valraria.Web.MaxData)TabDialog).CurrentUser.Details.EmailAddress.ToString().Trim().Length == 0 &&
-            ((Valraria.Web.MaxData)TabDialog).CurrentUser.Calendar.EmailAppointmentNotification.Value != 0))
+        if ((((Valraria.Web.UI.MaxPage)TabDialog).CurrentUser.Details.EmailAddress.ToString().Trim().Length == 0 &&
+            ((Valraria.Web.UI.MaxPage)TabDialog).CurrentUser.Calendar.EmailAppointmentNotification.Value != 0))
         {
             Page.ClientScript.RegisterClientScriptBlock(GetType(), "SendEmail", "saveEmailNotificationSetting('444');", true);
         }
@@ -2572,7 +2574,7 @@ public partial class Dialogs_TabbedDialogs_Tabs_AppointmentBasicInfo : MaxAppoin
                     // completed to completed in Edit mode. It also needs fewer than two linked
                     // entries and the user must not suppress follow-ups. fromModifyDialog is true
                     // in Add mode, so it blocks the follow-up there.
-                    if ((OldInstance.Completed.Value == 0) && (Appt.Completed.Value == 1) && !((Valraria.Web.MaxData)TabDialog).CurrentUser.Calendar.SuppressFollowUp.Value && !fromModifyDialog && Appt.AbEntryKeys.Count < 2)
+                    if ((OldInstance.Completed.Value == 0) && (Appt.Completed.Value == 1) && !((Valraria.Web.UI.MaxPage)TabDialog).CurrentUser.Calendar.SuppressFollowUp.Value && !fromModifyDialog && Appt.AbEntryKeys.Count < 2)
                     {
                         doFollowUp = true;
                     }
@@ -2639,7 +2641,7 @@ public partial class Dialogs_TabbedDialogs_Tabs_AppointmentBasicInfo : MaxAppoin
                 string ownerName = "";
                 foreach (AppMember member in Users)
                 {
-                    if (member.Key == ((Valraria.Web.MaxData)TabDialog).CurrentUser.Key)
+                    if (member.Key == ((Valraria.Web.UI.MaxPage)TabDialog).CurrentUser.Key)
                     {
                         doesCurrentUserOwnAppt = true;
                         break;
@@ -2648,7 +2650,7 @@ public partial class Dialogs_TabbedDialogs_Tabs_AppointmentBasicInfo : MaxAppoin
                 {
                     if (doesCurrentUserOwnAppt)
                     {
-                        ownerName = ((Valraria.Web.MaxData)TabDialog).CurrentUser.DisplayName;
+                        ownerName = ((Valraria.Web.UI.MaxPage)TabDialog).CurrentUser.DisplayName;
                     }
                     else
                     {
@@ -2937,7 +2939,7 @@ public partial class Dialogs_TabbedDialogs_Tabs_AppointmentBasicInfo : MaxAppoin
         }
 
         // First, return no question if the flag tells us to.
-        if (((Valraria.Web.MaxData)TabDialog).CurrentUser.Calendar.IgnoreConflictChecking.Value == 1)
+        if (((Valraria.Web.UI.MaxPage)TabDialog).CurrentUser.Calendar.IgnoreConflictChecking.Value == 1)
         {
             return bAskQuestion;
         }
@@ -2989,7 +2991,7 @@ public partial class Dialogs_TabbedDialogs_Tabs_AppointmentBasicInfo : MaxAppoin
     /// <returns></returns>
     private bool NonWorkdayCheck(DateTime dtStart, DateTime dtUntil, ref string dayName)
     {
-        if (((Valraria.Web.MaxData)TabDialog).CurrentUser.Calendar.IgnoreHolidays.Value == 0)
+        if (((Valraria.Web.UI.MaxPage)TabDialog).CurrentUser.Calendar.IgnoreHolidays.Value == 0)
         {
             OptionList li = TabDialog.ApptAccess.GetHolidays( Valraria.Employee.MaxData.ParseDateTimeToMxDate(dtStart), Valraria.Employee.MaxData.ParseDateTimeToMxDate(dtUntil));
             if (li.Count > 0)
@@ -3010,19 +3012,19 @@ public partial class Dialogs_TabbedDialogs_Tabs_AppointmentBasicInfo : MaxAppoin
         DayOfWeek DOW = dtStart.DayOfWeek;
         dayName = DOW.ToString();
 
-        if (((((Valraria.Web.MaxData)TabDialog).CurrentUser.Calendar.WorkMonday.Value == false) && (DOW == DayOfWeek.Monday))
+        if (((((Valraria.Web.UI.MaxPage)TabDialog).CurrentUser.Calendar.WorkMonday.Value == false) && (DOW == DayOfWeek.Monday))
             ||
-            ((((Valraria.Web.MaxData)TabDialog).CurrentUser.Calendar.WorkTuesday.Value == false) && (DOW == DayOfWeek.Tuesday))
+            ((((Valraria.Web.UI.MaxPage)TabDialog).CurrentUser.Calendar.WorkTuesday.Value == false) && (DOW == DayOfWeek.Tuesday))
             ||
-            ((((Valraria.Web.MaxData)TabDialog).CurrentUser.Calendar.WorkWednesday.Value == false) && (DOW == DayOfWeek.Wednesday))
+            ((((Valraria.Web.UI.MaxPage)TabDialog).CurrentUser.Calendar.WorkWednesday.Value == false) && (DOW == DayOfWeek.Wednesday))
             ||
-            ((((Valraria.Web.MaxData)TabDialog).CurrentUser.Calendar.WorkThursday.Value == false) && (DOW == DayOfWeek.Thursday))
+            ((((Valraria.Web.UI.MaxPage)TabDialog).CurrentUser.Calendar.WorkThursday.Value == false) && (DOW == DayOfWeek.Thursday))
             ||
-            ((((Valraria.Web.MaxData)TabDialog).CurrentUser.Calendar.WorkFriday.Value == false) && (DOW == DayOfWeek.Friday))
+            ((((Valraria.Web.UI.MaxPage)TabDialog).CurrentUser.Calendar.WorkFriday.Value == false) && (DOW == DayOfWeek.Friday))
             ||
-            ((((Valraria.Web.MaxData)TabDialog).CurrentUser.Calendar.WorkSaturday.Value == false) && (DOW == DayOfWeek.Saturday))
+            ((((Valraria.Web.UI.MaxPage)TabDialog).CurrentUser.Calendar.WorkSaturday.Value == false) && (DOW == DayOfWeek.Saturday))
             ||
-            ((((Valraria.Web.MaxData)TabDialog).CurrentUser.Calendar.WorkSunday.Value == false) && (DOW == DayOfWeek.Sunday)))
+            ((((Valraria.Web.UI.MaxPage)TabDialog).CurrentUser.Calendar.WorkSunday.Value == false) && (DOW == DayOfWeek.Sunday)))
         {
             return true;
         }
@@ -3927,7 +3929,7 @@ public partial class Dialogs_TabbedDialogs_Tabs_AppointmentBasicInfo : MaxAppoin
         string location = "";
         location = LocationDropDownList.Text;
         TabDialog.ApptAccess.SetSortedUserList(Session["__optionAccessUserCache"]);
-        cCheck.PrepareCheckForAppointments(Page, uAccess, TabDialog.ApptAccess, ((Valraria.Web.MaxData)TabDialog).Master.CreateTaskAccess(((Valraria.Web.MaxData)TabDialog).LoginString), Appt, Users, ((Valraria.Web.MaxData)TabDialog).CurrentUser.Key, location);
+        cCheck.PrepareCheckForAppointments(Page, uAccess, TabDialog.ApptAccess, ((Valraria.Web.UI.MaxPage)TabDialog).Master.CreateTaskAccess(((Valraria.Web.UI.MaxPage)TabDialog).LoginString), Appt, Users, ((Valraria.Web.UI.MaxPage)TabDialog).CurrentUser.Key, location);
 
         if (cCheck.IsThereAConflict(dtStart, dtEnd))
         {

@@ -369,7 +369,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs
                     newAppt.Text.Value = apptText;
                     return newAppt;
                 case 3:
-                    Opportunity opp = MaxData.getOppEntryByKey(this.OppAccess, sParentKey);
+                    Valraria.Data.Opportunity opp = MaxData.getOppEntryByKey(this.OppAccess, sParentKey);
                     newAppt = new Appointment(opp);
                     if (opp.ContactKey.Value != string.Empty)
                         newAppt.AbEntryKeys.Add(opp.ContactKey.Value);
@@ -378,7 +378,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs
                     newAppt.Text.Value = apptText;
                     return newAppt;
                 case 4:
-                    Campaign campaign = MaxData.getCampaignEntryByKey(this.CampAccess, sParentKey);
+                    Valraria.Data.Campaign campaign = MaxData.getCampaignEntryByKey(this.CampAccess, sParentKey);
                     newAppt = new Appointment(campaign);
                     newAppt.Text.Value = apptText;
                     return newAppt;

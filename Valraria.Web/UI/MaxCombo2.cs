@@ -9,7 +9,7 @@ namespace Valraria.Web.UI
 	/// A combo box: a text box whose value may be typed or picked from its items (an HTML datalist).
 	/// The typed text posts back as Text; TextChanged is raised when it changes.
 	/// </summary>
-	public class MaxCombo2 : TextBox, IPostBackDataHandler
+	public partial class MaxCombo2 : TextBox, IPostBackDataHandler
 	{
 		private readonly ListItemCollection items = new ListItemCollection();
 

@@ -45,7 +45,7 @@ namespace Valraria.Web.UI.ActionsFooter
 	/// The buttons at the foot of a tabbed dialog: Edit and Close while it views its entry, OK and Cancel
 	/// while it edits one. A click raises Action with the button (OK as Update; the dialog makes it Insert for a new entry).
 	/// </summary>
-	public class MaxActionsFooter : WebControl, INamingContainer
+	public partial class MaxActionsFooter : WebControl, INamingContainer
 	{
 		public delegate void ActionEventHandler(object sender, MaxActionEventArgs args);
 		public event ActionEventHandler Action;

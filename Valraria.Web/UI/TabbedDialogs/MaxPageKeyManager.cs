@@ -19,6 +19,7 @@ namespace Valraria.Web.UI
 		{
 			if (string.IsNullOrEmpty(key)) return;
 			keys[Valraria.Employee.ObjectType.GetObjectType(key)] = key;
+			keys["__last"] = key;
 		}
 
 		/// <summary>The key last shown of the kind (an ObjectType value); empty when none.</summary>

@@ -71,6 +71,7 @@ namespace Valraria.Web.UI
 	public class MaxToolbarDropdown : MaxToolbarButton
 	{
 		public string DownArrowImageUrl = "";
+		public string ContainerCssClass = "";
 		public new int Width;
 
 		public MaxToolbarDropdown() { Alignment = ""; }
@@ -78,7 +79,7 @@ namespace Valraria.Web.UI
 
 		protected override void Render(HtmlTextWriter writer)
 		{
-			writer.AddAttribute(HtmlTextWriterAttribute.Class, "toolbar_dropdown");
+			writer.AddAttribute(HtmlTextWriterAttribute.Class, ("toolbar_dropdown " + ContainerCssClass).Trim());
 			writer.RenderBeginTag(HtmlTextWriterTag.Span);
 			writer.AddAttribute(HtmlTextWriterAttribute.Href, "#");
 			writer.AddAttribute(HtmlTextWriterAttribute.Onclick, IsDisabled ? "return false;" :

@@ -1,0 +1,32 @@
+namespace Valraria.Data
+{
+	public partial class Appointment
+	{
+		/// <summary>A new appointment about the case, the opportunity or the campaign (its parent).</summary>
+		public Appointment(CSCase csCase) : this(csCase.Key) { }
+		public Appointment(Opportunity opportunity) : this(opportunity.Key) { }
+		public Appointment(Campaign campaign) : this(campaign.Key) { }
+
+		/// <summary>The key of the scheduled action plan that the appointment belongs to (its parent), empty for another appointment.</summary>
+		public string GetActionPlanKey() { return IsScheduledActionPlanAppointment ? ParentKey.Value : ""; }
+
+		/// <summary>The entry that the action plan's appointment is about (its first entry), empty when none.</summary>
+		public string GetActionPlanAssociatedEntryKey() { return AbEntryKeys.Count > 0 ? (string)AbEntryKeys[0] : ""; }
+	}
+
+	public partial class AppointmentAccess
+	{
+		/// <summary>
+		/// Stores the new appointment as Insert does; the product and category (user-defined fields of appointments)
+		/// are not stored (no part shows where appointments keep them), the users are told through their
+		/// notification list as any new group appointment.
+		/// </summary>
+		public void Insert(Appointment appointment, string productId, string categoriesId, bool notifyUsers) { Insert(appointment); }
+
+		/// <summary>Stores the changed appointment as Update does; product and category as with Insert.</summary>
+		public void Update(Appointment appointment, string productId, string categoriesId, bool allUsers, bool allOccurrences)
+		{
+			Update(appointment, allUsers, allOccurrences);
+		}
+	}
+}
