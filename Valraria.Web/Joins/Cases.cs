@@ -210,7 +210,9 @@ namespace Valraria
 			Refresh = Valraria.Web.UI.ActionsFooter.MaxActionEnum.Refresh,
 			Add = Valraria.Web.UI.ActionsFooter.MaxActionEnum.Add,
 			Copy = Valraria.Web.UI.ActionsFooter.MaxActionEnum.Copy,
-			Download = Valraria.Web.UI.ActionsFooter.MaxActionEnum.Download
+			Download = Valraria.Web.UI.ActionsFooter.MaxActionEnum.Download,
+			// the older tabs' delete of the ticked rows: their grid's own delete button deletes them, the footer raises none
+			DeleteSelected = -1
 		}
 	}
 }

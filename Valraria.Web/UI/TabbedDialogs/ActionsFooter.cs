@@ -31,7 +31,14 @@ namespace Valraria.Web.UI.ActionsFooter
 		// the names of the customer portal's older entry tab: IGNORE drops the changes
 		EDIT = Edit,
 		IGNORE = Cancel,
-		NEW = New
+		NEW = New,
+		// the names of the customer portal's notes tab: back leaves the tab, del deletes the ticked notes
+		back = Close,
+		add = Add,
+		save = Save,
+		cancel = Cancel,
+		del = Delete,
+		edit = Edit
 	}
 
 	public class MaxActionEventArgs : EventArgs

@@ -49,7 +49,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs
 		private int ErrorMode = 0;
 		private string SortExpression = "";
 		private GroupAccess groupAccess;
-		private UserAccess userAccess;
+		private Valraria.Data.UserAccess userAccess;
 		private NoteAccess noteAccess;
 		private OptionAccess optionAccess;
 		private MxObject CurrentEntry;

@@ -32,7 +32,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs
         protected System.Web.UI.HtmlControls.HtmlGenericControl winTabContent;
         protected TableRow rowUpload;
         private DocumentAccess docAccess;
-        private UserAccess userAccess;
+        private Valraria.Data.UserAccess userAccess;
         private GroupAccess groupAccess;
         private User CurrentUser;
         private MxObject CurrentEntry;
@@ -512,8 +512,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs
 				provider = new DocsGridDataProvider( 
                     ( AddressBookMaster ) Session[ "maxab" ],
                     Session[ "loginstring" ] as string,
-                    CurrentUser, 
-                    m_StrMgr );
+                    CurrentUser );
             
                 docsGrid.SortDirection = true;
             }
