@@ -45,6 +45,13 @@ namespace Valraria.Web.UI.ActionsFooter
 		actionCancel = Cancel,
 		actionClose = Close,
 		actionSaveAndClose = SaveAndClose
+		// the names of the customer portal's notes tab: back leaves the tab, del deletes the ticked notes
+		back = Close,
+		add = Add,
+		save = Save,
+		cancel = Cancel,
+		del = Delete,
+		edit = Edit
 	}
 
 	public class MaxActionEventArgs : EventArgs
