@@ -20,6 +20,14 @@ namespace Valraria.Web.UI.ActionsFooter
 		Download,
 		Find,
 		New,
+		// the case dialog's own actions, passed to its tab pages
+		View,
+		NewEntry,
+		OpenEntry,
+		CloseEntry,
+		DeleteEntry,
+		SaveEntry,
+		SaveAndClose,
 		// the names of the campaign dialogs: OK saves the tab page, SAVE is the footer's OK, ADD its Edit
 		OK = Save,
 		MaxActionOk = Save,
@@ -31,7 +39,19 @@ namespace Valraria.Web.UI.ActionsFooter
 		// the names of the customer portal's older entry tab: IGNORE drops the changes
 		EDIT = Edit,
 		IGNORE = Cancel,
-		NEW = New
+		NEW = New,
+		// the names of the case dialog's basic tab
+		actionSave = Save,
+		actionCancel = Cancel,
+		actionClose = Close,
+		actionSaveAndClose = SaveAndClose,
+		// the names of the customer portal's notes tab: back leaves the tab, del deletes the ticked notes
+		back = Close,
+		add = Add,
+		save = Save,
+		cancel = Cancel,
+		del = Delete,
+		edit = Edit
 	}
 
 	public class MaxActionEventArgs : EventArgs
@@ -45,7 +65,7 @@ namespace Valraria.Web.UI.ActionsFooter
 	/// The buttons at the foot of a tabbed dialog: Edit and Close while it views its entry, OK and Cancel
 	/// while it edits one. A click raises Action with the button (OK as Update; the dialog makes it Insert for a new entry).
 	/// </summary>
-	public class MaxActionsFooter : WebControl, INamingContainer
+	public partial class MaxActionsFooter : WebControl, INamingContainer
 	{
 		public delegate void ActionEventHandler(object sender, MaxActionEventArgs args);
 		public event ActionEventHandler Action;
@@ -65,6 +85,9 @@ namespace Valraria.Web.UI.ActionsFooter
 		public void SetDownloadBtnText(string text) { btnDownload.Text = text; }
 		public void SetSaveBtnText(string text) { btnSave.Text = text; }
 		public void setOKBtnText(string text) { btnOK.Text = text; }
+
+		/// <summary>The script that posts the page back as a click on OK.</summary>
+		public string GetSaveButtonPostbackReference() { return Page.ClientScript.GetPostBackEventReference(btnOK, ""); }
 		public void SetCancelBtnText(string text) { btnCancel.Text = text; }
 
 		public void DisableCancelButton() { btnCancel.Enabled = false; }
