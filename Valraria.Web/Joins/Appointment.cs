@@ -84,23 +84,27 @@ namespace Valraria.Web.UI
 		{
 			get
 			{
-				Appointment a = Session["__apptDlgEntry" + DialogId] as Appointment;
+				Appointment a = Session[EntrySessionKey] as Appointment;
 				if (a == null && !string.IsNullOrEmpty(CurrentEntryKey))
 				{
 					a = ReadEntry(CurrentEntryKey);
-					Session["__apptDlgEntry" + DialogId] = a;
+					Session[EntrySessionKey] = a;
 				}
 				return a;
 			}
-			set { Session["__apptDlgEntry" + DialogId] = value; }
+			set { Session[EntrySessionKey] = value; }
 		}
 
-		public string DialogId
+		/// <summary>The dialog's id in config/DialogTabs.xml.</summary>
+		public string DialogId { get { return "appt"; } }
+
+		/// <summary>This dialog window's own session slot.</summary>
+		private string EntrySessionKey
 		{
 			get
 			{
 				if (ViewState["__apptDlgId"] == null) ViewState["__apptDlgId"] = Guid.NewGuid().ToString("N");
-				return (string)ViewState["__apptDlgId"];
+				return "__apptDlgEntry" + ViewState["__apptDlgId"];
 			}
 		}
 
@@ -138,7 +142,7 @@ namespace Valraria.Web.UI
 		/// <summary>Closes the dialog's window, handing ReturnValue to the page that opened it.</summary>
 		public void Close()
 		{
-			Session.Remove("__apptDlgEntry" + DialogId);
+			Session.Remove(EntrySessionKey);
 			ClientScript.RegisterStartupScript(GetType(), "__apptClose", "window.returnValue=" + ScriptString(ReturnValue) + ";if(window.opener&&window.opener.refreshGrid)window.opener.refreshGrid();window.close();", true);
 		}
 	}
