@@ -173,7 +173,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs
                 string downloadFileName = Server.UrlEncode( savedFileName.Substring( chopBeginIx, savedFileNameLength - chopBeginIx ) );
 
                 
-                downloadFileName = Session[ "PortalRootName" ].ToString() + "/Temp/" + Session.SessionID + "/" + downloadFileName;
+                downloadFileName = Request.ApplicationPath + "/Temp/" + Session.SessionID + "/" + downloadFileName;
                 
                 string host = Request.Url.AbsoluteUri.Substring ( 0, Request.Url.AbsoluteUri.IndexOf ( Request.Url.AbsolutePath ) );
                 string url = host + Request.ApplicationPath + "/Content/DownloadFile.aspx";
@@ -215,7 +215,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs
 
             TabDialog = ( MaxTabbedDialog ) Parent.Parent.Parent;
 
-            if ( MaxTabbedDialogMode.MyAttachments == TabDialog.Mode )
+            if ( MaxTabbedDialogMode.MyAttachments == TabDialog.Mode || MaxTabbedDialogMode.View == TabDialog.Mode )
             {
                 TabDialog.Mode = MaxTabbedDialogMode.MyDocuments;
             }
