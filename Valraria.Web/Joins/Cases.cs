@@ -220,7 +220,7 @@ namespace Valraria
 			actionSave = Valraria.Web.UI.ActionsFooter.MaxActionEnum.Save,
 			actionCancel = Valraria.Web.UI.ActionsFooter.MaxActionEnum.Cancel,
 			actionClose = Valraria.Web.UI.ActionsFooter.MaxActionEnum.Close,
-			actionSaveAndClose = Valraria.Web.UI.ActionsFooter.MaxActionEnum.SaveAndClose
+			actionSaveAndClose = Valraria.Web.UI.ActionsFooter.MaxActionEnum.SaveAndClose,
 			// the older tabs' delete of the ticked rows: their grid's own delete button deletes them, the footer raises none
 			DeleteSelected = -1
 		}

@@ -44,7 +44,7 @@ namespace Valraria.Web.UI.ActionsFooter
 		actionSave = Save,
 		actionCancel = Cancel,
 		actionClose = Close,
-		actionSaveAndClose = SaveAndClose
+		actionSaveAndClose = SaveAndClose,
 		// the names of the customer portal's notes tab: back leaves the tab, del deletes the ticked notes
 		back = Close,
 		add = Add,
