@@ -47,7 +47,12 @@ namespace Valraria.Data
 			return list;
 		}
 
-		public string GetSolutionNote(CSCase record) { return GetSolutionNote(record.Key); }
+		/// <summary>The case's solution note; "" when it has none (as a new case or the user's default case).</summary>
+		public string GetSolutionNote(CSCase record)
+		{
+			Note solution = record.SolutionId.IsEmpty ? null : Store.Read<Note>(record.SolutionId.Value);
+			return solution == null ? "" : solution.Text.Value;
+		}
 
 		public bool IsCustomerNotificationTemplateDefinedForCSCaseEscalate() { return IsNotificationTemplateDefined("CustomerEscalate"); }
 

@@ -145,8 +145,8 @@
 <asp:TextBox ID="fieldEditBillingRate" runat="server" />
 <asp:Label ID="labelEditCaseFee" runat="server" />
 <asp:TextBox ID="fieldEditCaseFee" runat="server" />
-<asp:Button ID="btnEdit" runat="server" />
-<asp:Button ID="btnSave" runat="server" />
-<asp:Button ID="btnCancel" runat="server" />
+<asp:Button ID="btnEdit" runat="server" OnClientClick="doAction(ACTION.Edit);return false;" />
+<asp:Button ID="btnSave" runat="server" OnClientClick="doAction(ACTION.Save);return false;" />
+<asp:Button ID="btnCancel" runat="server" OnClientClick="doAction(ACTION.Cancel);return false;" />
 <vw:MaxDatePicker ID="fieldEditCloseDate" runat="server" />
 <asp:TextBox ID="fieldEditCloseTime" runat="server" />
