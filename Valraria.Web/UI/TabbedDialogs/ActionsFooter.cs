@@ -44,7 +44,14 @@ namespace Valraria.Web.UI.ActionsFooter
 		actionSave = Save,
 		actionCancel = Cancel,
 		actionClose = Close,
-		actionSaveAndClose = SaveAndClose
+		actionSaveAndClose = SaveAndClose,
+		// the names of the customer portal's notes tab: back leaves the tab, del deletes the ticked notes
+		back = Close,
+		add = Add,
+		save = Save,
+		cancel = Cancel,
+		del = Delete,
+		edit = Edit
 	}
 
 	public class MaxActionEventArgs : EventArgs
@@ -58,7 +65,7 @@ namespace Valraria.Web.UI.ActionsFooter
 	/// The buttons at the foot of a tabbed dialog: Edit and Close while it views its entry, OK and Cancel
 	/// while it edits one. A click raises Action with the button (OK as Update; the dialog makes it Insert for a new entry).
 	/// </summary>
-	public class MaxActionsFooter : WebControl, INamingContainer
+	public partial class MaxActionsFooter : WebControl, INamingContainer
 	{
 		public delegate void ActionEventHandler(object sender, MaxActionEventArgs args);
 		public event ActionEventHandler Action;
