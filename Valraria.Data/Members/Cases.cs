@@ -47,7 +47,12 @@ namespace Valraria.Data
 			return list;
 		}
 
-		public string GetSolutionNote(CSCase record) { return GetSolutionNote(record.Key); }
+		/// <summary>The text of the note that is the case's solution; empty when the case has none. A case not yet saved (the default entry, a new case) is not read again.</summary>
+		public string GetSolutionNote(CSCase record)
+		{
+			Note solution = record.SolutionId.IsEmpty ? null : Store.Read<Note>(record.SolutionId.Value);
+			return solution == null ? "" : solution.Text.Value;
+		}
 
 		public bool IsCustomerNotificationTemplateDefinedForCSCaseEscalate() { return IsNotificationTemplateDefined("CustomerEscalate"); }
 

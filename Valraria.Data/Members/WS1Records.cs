@@ -216,13 +216,7 @@ namespace Valraria.Data
 
 	public partial class CSCaseAccess
 	{
-		/// <summary>The text of the note that is the case's solution; empty when the case has none.</summary>
-		public string GetSolutionNote(string caseKey)
-		{
-			CSCase record = ReadObject<CSCase>(caseKey);
-			Note solution = record.SolutionId.IsEmpty ? null : Store.Read<Note>(record.SolutionId.Value);
-			return solution == null ? "" : solution.Text.Value;
-		}
+		public string GetSolutionNote(string caseKey) { return GetSolutionNote(ReadObject<CSCase>(caseKey)); }
 
 		/// <summary>Whether the address book names an e-mail template for the notification (CSCaseNotification settings).</summary>
 		private bool IsNotificationTemplateDefined(string notification) { return SettingString("CSCaseNotification", notification).Length > 0; }
