@@ -14,11 +14,13 @@ namespace Valraria.Web.UI
 			if (keys == null) page.Session["__pageKeys"] = keys = new Hashtable();
 		}
 
-		/// <summary>Records the key as the last one shown of its kind; a null or empty key records nothing.</summary>
+		/// <summary>Records the key as the last one shown of its kind (a company, contact or individual as an address-book entry, kind 1); a null or empty key records nothing.</summary>
 		public void Update(string key)
 		{
 			if (string.IsNullOrEmpty(key)) return;
-			keys[Valraria.Employee.ObjectType.GetObjectType(key)] = key;
+			int kind = Valraria.Employee.ObjectType.GetObjectType(key);
+			if (kind >= Valraria.Employee.ObjectType.Company && kind <= Valraria.Employee.ObjectType.Individual) kind = Valraria.Employee.ObjectType.AbEntry;
+			keys[kind] = key;
 		}
 
 		/// <summary>The key last shown of the kind (an ObjectType value); empty when none.</summary>
