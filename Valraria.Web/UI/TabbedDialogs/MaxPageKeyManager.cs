@@ -18,11 +18,10 @@ namespace Valraria.Web.UI
 		public void Update(string key)
 		{
 			if (string.IsNullOrEmpty(key)) return;
-			keys[Valraria.Employee.ObjectType.GetObjectType(key)] = key;
-			keys["__last"] = key;
 			int kind = Valraria.Employee.ObjectType.GetObjectType(key);
-			if (kind >= Valraria.Employee.ObjectType.Company && kind <= Valraria.Employee.ObjectType.Individual) kind = Valraria.Employee.ObjectType.AbEntry;
 			keys[kind] = key;
+			keys["__last"] = key;
+			if (kind >= Valraria.Employee.ObjectType.Company && kind <= Valraria.Employee.ObjectType.Individual) keys[Valraria.Employee.ObjectType.AbEntry] = key;
 		}
 
 		/// <summary>The key last shown of the kind (an ObjectType value); empty when none.</summary>
