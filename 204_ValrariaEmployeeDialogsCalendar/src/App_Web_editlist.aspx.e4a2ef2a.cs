@@ -91,7 +91,7 @@ namespace Valraria.Employee.Dialogs.Calendar
 		}
 
 		private AppointmentAccess appAccess;
-		private UserAccess uAccess;
+		private Valraria.Data.UserAccess uAccess;
 		private OptionAccess optAccess;
 		private User CurrentUser;
 		AddressBookMaster m_maxAb;
@@ -109,11 +109,11 @@ namespace Valraria.Employee.Dialogs.Calendar
 				// if there is no login, must be a bad session
 			catch
 			{ 
-				Page.RegisterStartupScript( "SessionExpired", StaticClasses.SessionVars.ScriptEnclose( "window.returnValue='sessionexpired'; window.close();" ) );
+				Page.RegisterStartupScript( "SessionExpired", SessionVars.ScriptEnclose( "window.returnValue='sessionexpired'; window.close();" ) );
 				return;
 			} // end of exception
 
-			StaticClasses.Images.SetPortalFolderName( Session["PortalRootName"] );
+			Images.SetPortalFolderName( Session["PortalRootName"] );
 			// Get the current user from the session
 			CurrentUser = (User) Session["loggedInUser"];
 
@@ -225,7 +225,7 @@ namespace Valraria.Employee.Dialogs.Calendar
 			return availableListCropped;
 		}
 		
-		private Hashtable GetMaxSyncUsers(UserAccess uAccess, ArrayList allUsersListCropped)
+		private Hashtable GetMaxSyncUsers(Valraria.Data.UserAccess uAccess, ArrayList allUsersListCropped)
 		{
 			// The table is built once per session from the first list passed in. Later calls
 			// return the cached table even if the list differs.
@@ -542,7 +542,7 @@ namespace Valraria.Employee.Dialogs.Calendar
 			{
 				// A failure anywhere above shows one alert. Updates already written before the
 				// failure stay written.
-				StaticClasses.SessionVars.Alert( this, String.Format(m_StrResMgr.GetString(-1, "MSG_EXP_EDIT_LIST"), exp.Message) );
+				SessionVars.Alert( this, String.Format(m_StrResMgr.GetString(-1, "MSG_EXP_EDIT_LIST"), exp.Message) );
 			}
 		}
 

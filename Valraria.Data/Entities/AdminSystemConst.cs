@@ -102,6 +102,7 @@ namespace Valraria.Data
 	        User=4,
 	        Campaign=3,
 	        Opportunity=1,
+	        PhoneDialer=Result,
 	    }
 
 	    public enum MandatoryFieldsOwner:int

@@ -10,6 +10,7 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using Valraria.Data;
 using Valraria.Web.UI;
+using Valraria.Web.UI.MaxGrid;
 
 namespace Valraria.External.Dialogs.TabbedDialogs.Tabs {
     

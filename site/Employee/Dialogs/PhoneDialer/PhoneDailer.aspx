@@ -1,0 +1,56 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="Dialogs_PhoneDailer_PhoneTimer" %>
+<%@ Register TagPrefix="ks" Namespace="Karamasoft.WebControls.UltimateSpell" Assembly="Karamasoft.WebControls" %>
+<!DOCTYPE html>
+<html>
+<head id="Head1" runat="server"><title id="pageTitle" runat="server">Phone Call</title>
+<script type="text/javascript">
+var started = new Date(), pausedAt = null, paused = 0, bPersonalTask = false;
+function el(id) { return document.getElementById(id); }
+function duration() { var ms = (pausedAt || new Date()) - started - paused, s = Math.floor(ms / 1000); return Math.floor(s / 3600) + ':' + ('0' + Math.floor(s / 60) % 60).slice(-2) + ':' + ('0' + s % 60).slice(-2); }
+function tick() { if (el('hidTimer')) el('hidTimer').value = duration(); document.title = duration(); }
+function onHangup() { pausedAt = new Date(); tick(); }
+function trackDuration() { var r = new XMLHttpRequest(); r.open('GET', 'PhoneCallChangeTrack.aspx?duration=' + encodeURIComponent(duration()), false); r.send(null); }
+function resultUrl(key, visible) { return 'PhoneCallResult.aspx?key=' + key + '&duration=' + encodeURIComponent(duration()) + '&subject=' + encodeURIComponent(el('txtSubject').value) + '&name=' + encodeURIComponent(el('txtName').value) + '&selectedPhoneNumber=' + encodeURIComponent(el('hidSelectedPhoneNumber').value) + '&receive=' + el('hidReceiveMode').value + '&selectedResult=' + encodeURIComponent(el('hidSelectedResult').value) + (visible ? '' : '&visible=false'); }
+function onSave(switched, showResult) { trackDuration(); var key = '_INITENTRY'; if (switched == 'true') { var to = window.open('PhoneCallSaving.aspx', 'phonesave', 'width=400,height=250'); } window.open(resultUrl(key, showResult == 'True'), 'phoneresult', 'width=420,height=360'); }
+function selectPhoneResultOnly() { window.open('PhoneCallResult.aspx?selectResultOnly=true', 'phoneresult', 'width=420,height=360'); }
+function onCancel(state) { if (confirm(typeof JSS_CloseWithoutSave != 'undefined' ? JSS_CloseWithoutSave : 'Close without saving?')) { el('hidSaveResponse').value = '__discard'; document.forms[0].submit(); window.close(); } }
+function showHotlistPrompt() { }
+function onSaveInKB() { }
+setInterval(tick, 1000);
+</script>
+</head>
+<body>
+<form id="form1" runat="server">
+<asp:Panel ID="panelExpiredSession" runat="server" Visible="false"><%= interfaceStringSessionExpired %></asp:Panel>
+<table id="mainTable" runat="server"><tr><td>
+<asp:Label ID="lblSubject" runat="server" /> <asp:TextBox ID="txtSubject" runat="server" /> <asp:Button ID="btnSubject" runat="server" Text="..." OnClientClick="window.open('EditSubjectList.aspx', 'subjects', 'width=420,height=360'); return false;" /><br />
+<asp:Label ID="lblName" runat="server" /> <asp:TextBox ID="txtName" runat="server" ReadOnly="true" /> <asp:Label ID="lblDoNotSolicit" runat="server" /><br />
+<asp:TextBox ID="txtNote" runat="server" TextMode="MultiLine" Rows="8" Columns="50" /><br />
+<div id="btnSpellDiv" runat="server"><ks:UltimateSpell ID="UltimateSpell" runat="server" /></div>
+<asp:Button ID="btnHangup" runat="server" />
+<asp:Button ID="btnPause" runat="server" OnClientClick="if (pausedAt) { paused += new Date() - pausedAt; pausedAt = null; } else pausedAt = new Date(); return false;" />
+<asp:Button ID="btnReset" runat="server" OnClientClick="started = new Date(); paused = 0; pausedAt = null; return false;" />
+<asp:Button ID="btnTransfer" runat="server" OnClientClick="window.open('PhoneCallTransfer.aspx', 'phonetransfer', 'width=420,height=360'); return false;" />
+<asp:Button ID="btnResult" runat="server" Visible="false" />
+<asp:Button ID="btnSave" runat="server" Visible="false" />
+<asp:Button ID="btnCancel" runat="server" />
+</td></tr></table>
+<input type="hidden" id="hidCurrentUserName" runat="server" />
+<input type="hidden" id="hidCurrentUserKey" runat="server" />
+<input type="hidden" id="hidCurrentAbEntryKey" runat="server" />
+<input type="hidden" id="hidCurrentEntryKey" runat="server" />
+<input type="hidden" id="hidSelectedPhoneNumber" runat="server" />
+<input type="hidden" id="hidTimer" runat="server" />
+<input type="hidden" id="hidContactSwitched" runat="server" />
+<input type="hidden" id="hidSessionExpired" runat="server" />
+<input type="hidden" id="hidSaveResponse" runat="server" />
+<input type="hidden" id="hidReceiveMode" runat="server" />
+<input type="hidden" id="hidSelectedResult" runat="server" />
+<input type="hidden" id="hidDialogMode" runat="server" />
+<input type="hidden" id="hidShowResultButton" runat="server" />
+<input type="hidden" id="hidTotalPausedTime" runat="server" />
+<input type="hidden" id="hidNoLogging" runat="server" />
+<iframe id="switchFrame" style="display:none" src="PhoneCallSwitch.aspx?init=true&amp;switchAbEntryKey=<%= Server.UrlEncode(hidCurrentAbEntryKey.Value) %>"></iframe>
+</form>
+</body>
+</html>
