@@ -33,14 +33,14 @@ namespace Valraria.Data
 		/// <summary>The sorted users (as OptionListUser); when the user and group universe is restricted, only the logged-in user and those sharing a group with the user.</summary>
 		public ArrayList GetSortedUsersFiltered()
 		{
-			if (!Restricted) return OptionListUser.From(GetSortedUserList());
+			if (!Restricted) return OptionListUser.From(SortedUsers());
 			ArrayList mine = new ArrayList();
 			foreach (GroupMember m in Store.ReadAll<GroupMember>()) if (m.UserKey.Value == UserKey) mine.Add(m.GroupKey.Value);
 			ArrayList near = new ArrayList();
 			near.Add(UserKey);
 			foreach (GroupMember m in Store.ReadAll<GroupMember>()) if (mine.Contains(m.GroupKey.Value)) near.Add(m.UserKey.Value);
 			ArrayList list = new ArrayList();
-			foreach (User u in GetSortedUserList()) if (near.Contains(u.Key)) list.Add(u);
+			foreach (User u in SortedUsers()) if (near.Contains(u.Key)) list.Add(u);
 			return OptionListUser.From(list);
 		}
 
@@ -51,7 +51,7 @@ namespace Valraria.Data
 			string grant = hotlist ? (modify ? me.Calendar.HotlistUserModify.Value : me.Calendar.HotlistUserBusy.Value)
 				: (modify ? me.Calendar.UserModify.Value : me.Calendar.UserBusy.Value);
 			OptionList list = new OptionList();
-			foreach (User u in GetSortedUserList())
+			foreach (User u in SortedUsers())
 				if (u.Key != me.Key && Allowed(u, grant)) list.Add(new Option(0, UserDisplayName(u), u.Key));
 			return list;
 		}

@@ -33,7 +33,7 @@ namespace Valraria.Data
 		private OptionList UserOptions(bool withGroups)
 		{
 			OptionList list = new OptionList();
-			foreach (User u in GetSortedUserList())
+			foreach (User u in SortedUsers())
 				list.Add(new Option(0, UserDisplayName(u), u.Key));
 			if (withGroups)
 				foreach (Group g in Store.ReadAll<Group>())
@@ -48,8 +48,8 @@ namespace Valraria.Data
 			return name.Length > 0 ? name : u.UserId.Value;
 		}
 
-		/// <summary>The users of the address book sorted by name; kept once read (see SetSortedUserList).</summary>
-		public ArrayList GetSortedUserList()
+		/// <summary>The users (User) of the address book sorted by name; kept once read.</summary>
+		internal ArrayList SortedUsers()
 		{
 			if (sortedUsers == null)
 			{
@@ -60,8 +60,16 @@ namespace Valraria.Data
 			return sortedUsers;
 		}
 
-		/// <summary>Gives the access a sorted user list read before (null to read it again).</summary>
-		public void SetSortedUserList(object users) { sortedUsers = users as ArrayList; }
+		/// <summary>The users of the address book sorted by name, as the lists of users show them (OptionListUser); kept once read (see SetSortedUserList).</summary>
+		public ArrayList GetSortedUserList()
+		{
+			if (sortedOptionUsers == null) sortedOptionUsers = OptionListUser.From(SortedUsers());
+			return sortedOptionUsers;
+		}
+
+		/// <summary>Gives the access a sorted user list read before by GetSortedUserList (null to read it again).</summary>
+		public void SetSortedUserList(object users) { sortedOptionUsers = users as ArrayList; }
+		private ArrayList sortedOptionUsers;
 
 		private class UserNameComparer : IComparer
 		{
@@ -110,7 +118,7 @@ namespace Valraria.Data
 		{
 			User me = LoggedInUser();
 			OptionList list = new OptionList();
-			foreach (User u in GetSortedUserList())
+			foreach (User u in SortedUsers())
 			{
 				string grant = hotlist ? (modify ? u.Calendar.HotlistUserModify.Value : u.Calendar.HotlistUserBusy.Value)
 					: (modify ? u.Calendar.UserModify.Value : u.Calendar.UserBusy.Value);

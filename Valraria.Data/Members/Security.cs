@@ -540,9 +540,10 @@ namespace Valraria.Data
 		/// <summary>The user whose settings the Administrator edits: the user lists read afterwards leave that user out.</summary>
 		public void SetSelectedUserInAdmin(User user)
 		{
-			ArrayList users = new ArrayList(GetSortedUserList());
-			foreach (User u in GetSortedUserList()) if (u.Key == user.Key) users.Remove(u);
+			ArrayList users = new ArrayList(SortedUsers());
+			foreach (User u in SortedUsers()) if (u.Key == user.Key) users.Remove(u);
 			sortedUsers = users;
+			sortedOptionUsers = null;
 		}
 	}
 }

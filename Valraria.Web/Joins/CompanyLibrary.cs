@@ -55,9 +55,9 @@ namespace Valraria.Employee.Dialogs.CompanyLibrary
 			OptionAccess oa = ((AddressBookMaster)Session["maxAB"]).CreateOptionAccess(sLogin);
 			User current = (User)Session["loggedInUser"];
 			ddl.Items.Clear();
-			foreach (User u in oa.GetSortedUserList())
+			foreach (OptionListUser u in oa.GetSortedUserList())
 			{
-				ddl.Items.Add(new ListItem(string.IsNullOrEmpty(u.DisplayName) ? u.UserId.Value : u.DisplayName, u.Key));
+				ddl.Items.Add(new ListItem(u.sDisplayName, u.sUserKey));
 			}
 			ListItem mine = current == null ? null : ddl.Items.FindByValue(current.Key);
 			if (mine != null)

@@ -1,0 +1,108 @@
+using System;
+using System.Reflection;
+using System.Web;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using Valraria.Data;
+using Xunit;
+
+namespace Valraria.Tests
+{
+	[Collection("data folder")]
+	public class PhoneCallTests : IDisposable
+	{
+		private readonly DataFolder folder = new DataFolder();
+		private readonly AddressBookMaster master;
+		private readonly string login;
+		private readonly Company acme = new Company();
+		private readonly string bookKey;
+
+		public PhoneCallTests()
+		{
+			AddressBookMaster.InitializeAddressBook("sales.db", "Sales", "sales.db", null, AddressBookMaster.MasterUserId, "SECRET", false);
+			foreach (AddressBook ab in new GlobalAccess().ReadAddressBookList()) master = new AddressBookMaster(bookKey = ab.Key);
+			login = master.Login("MASTER", "SECRET");
+			acme.CompanyName.Value = "Acme";
+			acme.Phone1.Value = "555-0100";
+			master.CreateAbEntryAccess(login).Insert(acme);
+		}
+
+		public void Dispose()
+		{
+			HttpContext.Current = null;
+			folder.Dispose();
+		}
+
+		private T Open<T>(string path) where T : Page, new()
+		{
+			T page = new T();
+			EmployeeRequest.Open(page, path, master, login, false)["CurrentAddressBookKey"] = bookKey;
+			// the request and a new control in each control field, as the page's ProcessRequest and markup give them
+			foreach (FieldInfo f in typeof(Page).GetFields(BindingFlags.Instance | BindingFlags.NonPublic))
+				if (f.FieldType == typeof(HttpContext)) f.SetValue(page, HttpContext.Current);
+				else if (f.FieldType == typeof(HttpRequest)) f.SetValue(page, HttpContext.Current.Request);
+				else if (f.FieldType == typeof(HttpResponse)) f.SetValue(page, HttpContext.Current.Response);
+			foreach (FieldInfo f in typeof(T).GetFields(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public))
+				if (typeof(Control).IsAssignableFrom(f.FieldType) && !f.FieldType.IsAbstract && f.FieldType.GetConstructor(Type.EmptyTypes) != null)
+					f.SetValue(page, Activator.CreateInstance(f.FieldType));
+			Valraria.Portal.Shared.TimeZoneHelper.UpdateSession("UTC", false);
+			return page;
+		}
+
+		private static void Set(object page, string field, object value)
+		{
+			page.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).SetValue(page, value);
+		}
+
+		private static void Call(object page, string method)
+		{
+			page.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { null, EventArgs.Empty });
+		}
+
+		[Fact]
+		public void AHungUpCallIsLoggedAsAPhoneCallNoteOfTheEntry()
+		{
+			Dialogs_PhoneDailer_PhoneCallResult page = Open<Dialogs_PhoneDailer_PhoneCallResult>("Dialogs/PhoneDialer/PhoneCallResult.aspx");
+			page.Session["__phoneCurrentEntry"] = page.Session["__phoneCurrentAbEntry"] = acme;
+			page.Session["__phoneNote"] = "Asked for the price list";
+			page.Session["phoneCallDuration"] = "0:02:10";
+			Set(page, "abMaster", master);
+			Set(page, "sSubject", "Prices");
+			((System.Web.UI.HtmlControls.HtmlInputHidden)typeof(Dialogs_PhoneDailer_PhoneCallResult).GetField("hidSelectedResult", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(page)).Value = "Left a message";
+			page.GetType().GetMethod("SaveNote", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, null);
+
+			NoteList notes = master.CreateNoteAccess(login).ReadList(MxSearchString.MakeEQ("ParentKey", acme.Key));
+			Assert.Single(notes);
+			Assert.Equal(2, notes[0].Type.Value);
+			Assert.Equal("Asked for the price list\r\n\r\nPhone Call: Acme\r\nNumber Called: 555-0100\r\nPhone Description: \r\nSubject: Prices\r\nResult: Left a message\r\nDuration: 0:02:10", notes[0].Text.Value);
+			Assert.Null(page.Session["__phoneCurrentEntry"]);
+		}
+
+		[Fact]
+		public void AResultItemIsAddedToThePhoneCallResultListAndAnEmptyOneIsNot()
+		{
+			string list = null;
+			foreach (UdfDefinition d in master.CreateDetailFieldAccess(login).ReadUdfDefinitionAndUdfList(new AbEntry().Key, true))
+				if (d.Key.EndsWith("SYS60002")) list = d.Key;
+			Assert.NotNull(list);
+
+			foreach (string text in new[] { "  ", "Left a message" })
+			{
+				Dialogs_PhoneDailer_PhoneCallResultItem page = Open<Dialogs_PhoneDailer_PhoneCallResultItem>("Dialogs/PhoneDialer/PhoneCallResultItem.aspx");
+				Set(page, "abMaster", master);
+				Set(page, "resultListUDFKey", list);
+				Set(page, "txtItem", new TextBox { Text = text });
+				Call(page, "btnOk_Click");
+			}
+			UdfSetupTable table = (UdfSetupTable)master.CreateUdfAccess(login).ReadAbEntryUdfSetupList(MxSearchString.MakeKEY(list), true)[0];
+			Assert.Equal(new[] { "Left a message" }, Array.ConvertAll(table.Items.ToArray(), i => ((UdfSetupTableItem)i).Name.Value));
+		}
+
+		[Fact]
+		public void TheSortedUsersAreListedAsTheUserListsShowThem()
+		{
+			foreach (object u in master.CreateOptionAccess(login).GetSortedUserList())
+				Assert.Equal("MASTER", ((OptionListUser)u).sUserId);
+		}
+	}
+}
