@@ -78,8 +78,8 @@ function showStartupList() { openDlg('AddressBook/StartupList.aspx'); }
 <ul id="ddmenulist4" runat="server">
   <li><span id="ACTION_CREATEOPP" runat="server" onclick="menuAction('ACTION_CREATEOPP'); return false;"></span></li>
   <li><span id="ACTION_CREATECASE" runat="server" onclick="menuAction('ACTION_CREATECASE'); return false;"></span></li>
-  <li><span id="ACTION_MAKECALL" runat="server" onclick="menuAction('ACTION_MAKECALL'); return false;"></span></li>
-  <li><span id="ACTION_RECVCALL" runat="server" onclick="menuAction('ACTION_RECVCALL'); return false;"></span></li>
+  <li><span id="ACTION_MAKECALL" runat="server" onclick="openDlg('PhoneDialer/PhoneDailer.aspx?gridID=ABGRID&amp;selectedEntryKey=' + encodeURIComponent(currentKey())); return false;"></span></li>
+  <li><span id="ACTION_RECVCALL" runat="server" onclick="openDlg('PhoneDialer/PhoneDailer.aspx?mode=RECEIVE'); return false;"></span></li>
   <li><span id="ACTION_TIMETASK" runat="server" onclick="menuAction('ACTION_TIMETASK'); return false;"></span></li>
   <li><span id="ACTION_CREATEAPPT" runat="server" onclick="menuAction('ACTION_CREATEAPPT'); return false;"></span></li>
   <li><span id="ACTION_CREATETASK" runat="server" onclick="menuAction('ACTION_CREATETASK'); return false;"></span></li>

@@ -68,8 +68,8 @@ function escalateCaseHandler() { caseDlg('CSCases/EscalateCase.aspx?key='); }
   <li><span id="ddSearch_BasicFields" runat="server" onclick="openDlg('CSCases/SearchBasicFields.aspx'); return false;"></span></li>
 </ul>
 <ul id="ddmenulist4" runat="server">
-  <li><span id="ACTION_MAKECALL" runat="server" onclick="menuAction('ACTION_MAKECALL'); return false;"></span></li>
-  <li><span id="ACTION_RECVCALL" runat="server" onclick="menuAction('ACTION_RECVCALL'); return false;"></span></li>
+  <li><span id="ACTION_MAKECALL" runat="server" onclick="openDlg('PhoneDialer/PhoneDailer.aspx?gridID=CASES&amp;selectedEntryKey=' + encodeURIComponent(currentKey())); return false;"></span></li>
+  <li><span id="ACTION_RECVCALL" runat="server" onclick="openDlg('PhoneDialer/PhoneDailer.aspx?mode=RECEIVE'); return false;"></span></li>
   <li><span id="ACTION_TIMETASK" runat="server" onclick="menuAction('ACTION_TIMETASK'); return false;"></span></li>
   <li><span id="ACTION_CREATEAPPT" runat="server" onclick="menuAction('ACTION_CREATEAPPT'); return false;"></span></li>
   <li><span id="ACTION_CREATETASK" runat="server" onclick="menuAction('ACTION_CREATETASK'); return false;"></span></li>

@@ -74,8 +74,8 @@ function openDlg(url) { window.open('../Dialogs/' + url, '_blank', 'width=780,he
 <div id="SEARCH_DOCUMENTS" class="ddmenucommand" runat="server" onclick="menuAction('SEARCH_DOCUMENTS')"></div>
 </div>
 <div id="ddmenulist3" class="ddmenulist" runat="server">
-<div id="ACTION_MAKECALL" class="ddmenucommand" runat="server" onclick="menuAction('ACTION_MAKECALL')"></div>
-<div id="ACTION_RECVCALL" class="ddmenucommand" runat="server" onclick="menuAction('ACTION_RECVCALL')"></div>
+<div id="ACTION_MAKECALL" class="ddmenucommand" runat="server" onclick="openDlg('PhoneDialer/PhoneDailer.aspx?gridID=OPPGRID&amp;selectedEntryKey=' + encodeURIComponent(currentKey()))"></div>
+<div id="ACTION_RECVCALL" class="ddmenucommand" runat="server" onclick="openDlg('PhoneDialer/PhoneDailer.aspx?mode=RECEIVE')"></div>
 <div id="ACTION_TIMETASK" class="ddmenucommand" runat="server" onclick="menuAction('ACTION_TIMETASK')"></div>
 <div id="ACTION_CREATEAPPT" class="ddmenucommand" runat="server" onclick="menuAction('ACTION_CREATEAPPT')"></div>
 <div id="ACTION_CREATETASK" class="ddmenucommand" runat="server" onclick="menuAction('ACTION_CREATETASK')"></div>

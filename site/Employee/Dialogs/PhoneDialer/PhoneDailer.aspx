@@ -25,7 +25,6 @@ setInterval(tick, 1000);
 <table id="mainTable" runat="server"><tr><td>
 <asp:Label ID="lblSubject" runat="server" /> <asp:TextBox ID="txtSubject" runat="server" /> <asp:Button ID="btnSubject" runat="server" Text="..." OnClientClick="window.open('EditSubjectList.aspx', 'subjects', 'width=420,height=360'); return false;" /><br />
 <asp:Label ID="lblName" runat="server" /> <asp:TextBox ID="txtName" runat="server" ReadOnly="true" /> <asp:Label ID="lblDoNotSolicit" runat="server" /><br />
-<asp:TextBox ID="txtNote" runat="server" TextMode="MultiLine" Rows="8" Columns="50" /><br />
 <div id="btnSpellDiv" runat="server"><ks:UltimateSpell ID="UltimateSpell" runat="server" /></div>
 <asp:Button ID="btnHangup" runat="server" />
 <asp:Button ID="btnPause" runat="server" OnClientClick="if (pausedAt) { paused += new Date() - pausedAt; pausedAt = null; } else pausedAt = new Date(); return false;" />
@@ -35,6 +34,7 @@ setInterval(tick, 1000);
 <asp:Button ID="btnSave" runat="server" Visible="false" />
 <asp:Button ID="btnCancel" runat="server" />
 </td></tr></table>
+<asp:TextBox ID="txtNote" runat="server" TextMode="MultiLine" Rows="8" Columns="50" />
 <input type="hidden" id="hidCurrentUserName" runat="server" />
 <input type="hidden" id="hidCurrentUserKey" runat="server" />
 <input type="hidden" id="hidCurrentAbEntryKey" runat="server" />
