@@ -67,8 +67,13 @@ namespace Valraria.Data
 			return ReadList(search, new ArrayList(new string[] { actionPlanKey }), max);
 		}
 
-		/// <summary>Stores a new task (the hot list's and the wireless portal's task dialogs).</summary>
-		public void Insert(Task task) { MxDateTime.Join(task.DateTime); InsertObject(task); }
+		/// <summary>Stores a new task (the hot list's and the wireless portal's task dialogs); one that names no owner is the login's user's.</summary>
+		public void Insert(Task task)
+		{
+			if (string.IsNullOrEmpty(task.Owner.Value)) task.Owner.Value = UserKey;
+			MxDateTime.Join(task.DateTime);
+			InsertObject(task);
+		}
 
 		public void Delete(string key) { DeleteObject<Task>(key); }
 	}

@@ -104,5 +104,17 @@ namespace Valraria.Tests
 			foreach (object u in master.CreateOptionAccess(login).GetSortedUserList())
 				Assert.Equal("MASTER", ((OptionListUser)u).sUserId);
 		}
+
+		[Fact]
+		public void ATaskStoredWithoutOwnerIsTheLoggedInUsersAndListedForItsEntry()
+		{
+			TaskAccess tasks = master.CreateTaskAccess(login);
+			Task t = new Task();
+			t.Text.Value = "Confirm the order";
+			t.ParentKey.Value = acme.Key;
+			t.DateTime.Value = "2026-12-14 09:30:00";
+			tasks.Insert(t);
+			Assert.Single(tasks.ReadList(MxSearchString.MakeAND(MxSearchString.MakeKEY(acme.Key), MxSearchString.MakeEQ("Owner", "User-MASTER"))));
+		}
 	}
 }
