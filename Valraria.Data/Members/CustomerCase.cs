@@ -2,8 +2,14 @@ namespace Valraria.Data
 {
 	public partial class CSCase
 	{
-		/// <summary>A new case of the parent entry with the values of the user's default case.</summary>
-		public CSCase(string parentKey, DefaultCSCaseEntry defaults, CSCaseAccess access) : this(parentKey, defaults) { }
+		/// <summary>A new case of the parent entry with the values of the user's default case; a list or amount the default leaves unset holds 0 (none chosen), as the case dialog reads it.</summary>
+		public CSCase(string parentKey, DefaultCSCaseEntry defaults, CSCaseAccess access) : this(parentKey, defaults)
+		{
+			foreach (MxInteger f in new MxInteger[] { Status, Priority, Severity, Type, Reason, Origin, Queue, Category, Product, FeeType })
+				if (f.IsNull) f.Value = 0;
+			foreach (MxDouble f in new MxDouble[] { Fee, BillingRate, BillableTime })
+				if (f.IsNull) f.Value = 0;
+		}
 	}
 
 	public partial class CSCaseAccess

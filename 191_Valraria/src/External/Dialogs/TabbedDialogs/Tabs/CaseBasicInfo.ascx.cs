@@ -22,6 +22,8 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs
     using jscript=Valraria.External.Dialogs.TabbedDialogs.jscript;
 	using Valraria.External.Dialogs.TabbedDialogs;
 	using Valraria.External;
+	using UserAccess = Valraria.Data.UserAccess;
+	using HtmlTag = Valraria.External.HtmlTag;
 
     /// <summary>
     ///		Summary description for CaseBasicInfo.
