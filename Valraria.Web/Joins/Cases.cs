@@ -222,7 +222,13 @@ namespace Valraria
 			actionClose = Valraria.Web.UI.ActionsFooter.MaxActionEnum.Close,
 			actionSaveAndClose = Valraria.Web.UI.ActionsFooter.MaxActionEnum.SaveAndClose,
 			// the older tabs' delete of the ticked rows: their grid's own delete button deletes them, the footer raises none
-			DeleteSelected = -1
+			DeleteSelected = -1,
+			// the customer portal's older case tabs: OK and Edit of the case, OK of its entry dialog; the footer raises no toggle nor new-entry save
+			SaveCase = Valraria.Web.UI.ActionsFooter.MaxActionEnum.Save,
+			EditCase = Valraria.Web.UI.ActionsFooter.MaxActionEnum.Edit,
+			SaveEdit = Valraria.Web.UI.ActionsFooter.MaxActionEnum.Save,
+			ContentToggle = -2,
+			SaveNew = -3
 		}
 	}
 }

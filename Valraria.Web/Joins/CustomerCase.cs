@@ -63,7 +63,7 @@ namespace Valraria.Web.UI
 
 	public partial class MaxCaseContentControl
 	{
-		public new MaxTabbedCaseDialog TabDialog { get { return Page as MaxTabbedCaseDialog; } }
+		public new MaxTabbedCaseDialog TabDialog { get { return Page as MaxTabbedCaseDialog; } set { base.TabDialog = value; } }
 
 		protected CSCase CurrentEntry { get { return TabDialog.CurrentEntry; } }
 	}

@@ -47,7 +47,8 @@ namespace Valraria.Web.UI
 		ViewUpdate = Edit,
 		// the names of the case dialogs: Modify edits the case, Insert is a new one's first showing
 		Modify = Edit,
-		Insert = Add
+		Insert = Add,
+		addNew = Add
 	}
 
 	/// <summary>The entry a dialog was asked for is not there (deleted, or not readable by the user).</summary>

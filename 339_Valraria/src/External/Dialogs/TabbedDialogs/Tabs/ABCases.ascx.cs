@@ -343,7 +343,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs {
                 TabDialog.Mode = MaxTabbedDialogMode.View;
             }
             CurrentEntry = ((MaxTabbedAbDialog)TabDialog).CurrentEntry;
-            CurrentUser = ((Valraria.Web.MaxData)TabDialog).CurrentUser;
+            CurrentUser = TabDialog.CurrentUser;
             panelView.Visible = TabDialog.Mode == MaxTabbedDialogMode.View;
             panelEdit.Visible = TabDialog.Mode == MaxTabbedDialogMode.Edit;
             caseAccess = TabDialog.Master.CreateCSCaseAccess(TabDialog.LoginString);
