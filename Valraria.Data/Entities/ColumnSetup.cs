@@ -2,6 +2,8 @@
 
 namespace Valraria.Data
 {
+	/// <summary>Column setup lists are bound to list controls by their DisplayValue and Key.</summary>
+	[System.ComponentModel.TypeDescriptionProvider(typeof(FieldDescriptionProvider))]
 	public partial class ColumnSetup : MxAbObject
 	{
 	    public ColumnSetup()
@@ -19,7 +21,9 @@ namespace Valraria.Data
 	    public MxString ColumnSetupType = new MxString();
 	    /// <summary>Whether the setup is hidden from the lists.</summary>
 	    public MxBoolean VisibilityCheck = new MxBoolean();
-	    public string DisplayValue;
+	    private string displayValue;
+	    /// <summary>The text the lists show for the setup: its name unless another is given.</summary>
+	    public string DisplayValue { get { return displayValue ?? Name.Value; } set { displayValue = value; } }
 	    public const string QuotasViewColumnSetupKey = "ColumnSetup-QUOTASVIEW";
 	}
 }

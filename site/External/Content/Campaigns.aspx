@@ -24,7 +24,7 @@ function tickAll(v) { var f = document.forms[0]; for (var i = 0; i < f.elements.
   <li><span id="ddmenucmd007" runat="server" onclick="tickAll(2); return false;"></span></li>
 </ul>
 <ul id="menuView">
-  <li><span id="VIEW_COLUMNSETUP" runat="server" onclick="window.open('../Dialogs/ColumnSetups.aspx', '_blank', 'width=600,height=500'); return false;"></span></li>
+  <li><span id="VIEW_COLUMNSETUP" runat="server" onclick="window.open('../Dialogs/ColumnSetups.aspx?windowmode=4', '_blank', 'width=600,height=500'); return false;"></span></li>
 </ul>
 <vw:MaxGridBase ID="campaigns" runat="server" AllowSorting="true" />
 </form>

@@ -1,7 +1,9 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="Valraria.External.Dialogs.ColumnSetups" %>
 <!DOCTYPE html>
 <html>
-<head id="Head1" runat="server"><title></title></head>
+<head id="Head1" runat="server"><title></title><script type="text/javascript">
+if (!window.showModalDialog) window.showModalDialog = function (url) { window.open(url, '_blank', 'width=540,height=580,resizable=yes'); };
+</script></head>
 <body>
 <form id="FavListsForm" runat="server">
 <input type="hidden" id="hidSelectedValues" runat="server" />

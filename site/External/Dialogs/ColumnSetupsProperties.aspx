@@ -5,6 +5,8 @@
 <head><title>Column Setup Properties</title><script type="text/javascript">
 function window_close(r) { window.close(); }
 function validateInput(n) { return true; }
+function callMergeFieldDlg(wm) { window.open('SelectMergeFieldsDlg.aspx?ownertype=' + wm, '_blank', 'width=420,height=520,resizable=yes'); }
+function mergeFieldChosen(v) { var t = document.getElementById('txtTemplate'); if (v && t) t.value += '[' + v + ']'; }
 </script></head>
 <body>
 <form id="ColumnSetupsProperties" runat="server">

@@ -4,7 +4,7 @@
 <head><title>Merge fields</title>
 <script type="text/javascript">
 function doCancel() { window.returnValue = ''; window.close(); }
-function doSubmit() { window.returnValue = document.getElementById('SelectedMergeField').value; window.close(); }
+function doSubmit() { var v = document.getElementById('SelectedMergeField').value; window.returnValue = v; if (window.opener && window.opener.mergeFieldChosen) window.opener.mergeFieldChosen(v); window.close(); }
 </script>
 </head>
 <body>

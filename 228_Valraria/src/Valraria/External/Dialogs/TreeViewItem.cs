@@ -56,7 +56,7 @@ namespace Valraria.External.Dialogs {
     public TreeViewItem(MaxField field)
     {
       // Simple and ad hoc fields have no UdfDefinition, so they get the plain alphanumeric icon.
-      if (field.Type == MaxField.DataTypes.SimpleField || field.Type == MaxField.DataTypes.AdHocField)
+      if (field.Type == MaxFieldType.Simple || field.Type == MaxFieldType.SimpleTable)
       {
         SimpleItem(field.Label, field.Key);
       }
