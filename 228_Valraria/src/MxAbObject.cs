@@ -60,7 +60,7 @@ using System.Xml.Serialization;
 [XmlInclude(typeof(CustomizationString))]
 [XmlInclude(typeof(CompanyLibInfo))]
 [XmlInclude(typeof(ColoringRule))]
-public class MxAbObject : MxObject
+public partial class MxAbObject : MxObject
 {
     // A plain string with no initializer, so it is null unless set. Every subclass inherits it,
     // including the nested parts of User.

@@ -20,7 +20,7 @@ using Valraria.Data;
     [XmlInclude(typeof(MxTable))]
     [XmlInclude(typeof(MxString))]
     [Serializable]  //so that webservices can use it
-    public class MxField
+    public partial class MxField
     {
         public string Key;       
         public bool OptionListDefined;

@@ -12,7 +12,7 @@ using System.Xml.Serialization;
 /// </summary>
 [Serializable]
 [System.Xml.Serialization.XmlInclude(typeof(MxAbObject))]
-public class MxObject
+public partial class MxObject
 {
     public MxObject()
     {}

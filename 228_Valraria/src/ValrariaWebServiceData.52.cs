@@ -163,9 +163,9 @@ public partial class ValrariaWebServiceData : WebService
           ((AutomatedCampaign)ReturnValue[i]).StartDate.TimeValue = ((Valraria.Data.Campaign)((Valraria.Data.AutomatedCampaign)oCampList[i])).StartDate.TimeValue;
           ((AutomatedCampaign)ReturnValue[i]).StartDate.DateValue = ((Valraria.Data.Campaign)((Valraria.Data.AutomatedCampaign)oCampList[i])).StartDate.DateValue;
           ((AutomatedCampaign)ReturnValue[i]).StartDate.Value = ((Valraria.Data.Campaign)((Valraria.Data.AutomatedCampaign)oCampList[i])).StartDate.Value;
-          ((AutomatedCampaign)ReturnValue[i]).StartDate.MxTimePattern = MxDateTime.MxTimePattern;
-          ((AutomatedCampaign)ReturnValue[i]).StartDate.MxDatePattern = MxDateTime.MxDatePattern;
-          ((AutomatedCampaign)ReturnValue[i]).StartDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+          ((AutomatedCampaign)ReturnValue[i]).StartDate.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+          ((AutomatedCampaign)ReturnValue[i]).StartDate.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+          ((AutomatedCampaign)ReturnValue[i]).StartDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
           ((AutomatedCampaign)ReturnValue[i]).StartDate.Key = ((MxField)((Valraria.Data.Campaign)((Valraria.Data.AutomatedCampaign)oCampList[i])).StartDate).Key;
           ((AutomatedCampaign)ReturnValue[i]).StartDate.OptionListDefined = ((MxField)((Valraria.Data.Campaign)((Valraria.Data.AutomatedCampaign)oCampList[i])).StartDate).OptionListDefined;
           ((AutomatedCampaign)ReturnValue[i]).StartDate.OptionListExclusive = ((MxField)((Valraria.Data.Campaign)((Valraria.Data.AutomatedCampaign)oCampList[i])).StartDate).OptionListExclusive;
@@ -180,9 +180,9 @@ public partial class ValrariaWebServiceData : WebService
           ((AutomatedCampaign)ReturnValue[i]).CompletionDate.TimeValue = ((Valraria.Data.Campaign)((Valraria.Data.AutomatedCampaign)oCampList[i])).CompletionDate.TimeValue;
           ((AutomatedCampaign)ReturnValue[i]).CompletionDate.DateValue = ((Valraria.Data.Campaign)((Valraria.Data.AutomatedCampaign)oCampList[i])).CompletionDate.DateValue;
           ((AutomatedCampaign)ReturnValue[i]).CompletionDate.Value = ((Valraria.Data.Campaign)((Valraria.Data.AutomatedCampaign)oCampList[i])).CompletionDate.Value;
-          ((AutomatedCampaign)ReturnValue[i]).CompletionDate.MxTimePattern = MxDateTime.MxTimePattern;
-          ((AutomatedCampaign)ReturnValue[i]).CompletionDate.MxDatePattern = MxDateTime.MxDatePattern;
-          ((AutomatedCampaign)ReturnValue[i]).CompletionDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+          ((AutomatedCampaign)ReturnValue[i]).CompletionDate.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+          ((AutomatedCampaign)ReturnValue[i]).CompletionDate.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+          ((AutomatedCampaign)ReturnValue[i]).CompletionDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
           ((AutomatedCampaign)ReturnValue[i]).CompletionDate.Key = ((MxField)((Valraria.Data.Campaign)((Valraria.Data.AutomatedCampaign)oCampList[i])).CompletionDate).Key;
           ((AutomatedCampaign)ReturnValue[i]).CompletionDate.OptionListDefined = ((MxField)((Valraria.Data.Campaign)((Valraria.Data.AutomatedCampaign)oCampList[i])).CompletionDate).OptionListDefined;
           ((AutomatedCampaign)ReturnValue[i]).CompletionDate.OptionListExclusive = ((MxField)((Valraria.Data.Campaign)((Valraria.Data.AutomatedCampaign)oCampList[i])).CompletionDate).OptionListExclusive;
@@ -197,9 +197,9 @@ public partial class ValrariaWebServiceData : WebService
           ((AutomatedCampaign)ReturnValue[i]).CreationDate.TimeValue = ((Valraria.Data.Campaign)((Valraria.Data.AutomatedCampaign)oCampList[i])).CreationDate.TimeValue;
           ((AutomatedCampaign)ReturnValue[i]).CreationDate.DateValue = ((Valraria.Data.Campaign)((Valraria.Data.AutomatedCampaign)oCampList[i])).CreationDate.DateValue;
           ((AutomatedCampaign)ReturnValue[i]).CreationDate.Value = ((Valraria.Data.Campaign)((Valraria.Data.AutomatedCampaign)oCampList[i])).CreationDate.Value;
-          ((AutomatedCampaign)ReturnValue[i]).CreationDate.MxTimePattern = MxDateTime.MxTimePattern;
-          ((AutomatedCampaign)ReturnValue[i]).CreationDate.MxDatePattern = MxDateTime.MxDatePattern;
-          ((AutomatedCampaign)ReturnValue[i]).CreationDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+          ((AutomatedCampaign)ReturnValue[i]).CreationDate.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+          ((AutomatedCampaign)ReturnValue[i]).CreationDate.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+          ((AutomatedCampaign)ReturnValue[i]).CreationDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
           ((AutomatedCampaign)ReturnValue[i]).CreationDate.Key = ((MxField)((Valraria.Data.Campaign)((Valraria.Data.AutomatedCampaign)oCampList[i])).CreationDate).Key;
           ((AutomatedCampaign)ReturnValue[i]).CreationDate.OptionListDefined = ((MxField)((Valraria.Data.Campaign)((Valraria.Data.AutomatedCampaign)oCampList[i])).CreationDate).OptionListDefined;
           ((AutomatedCampaign)ReturnValue[i]).CreationDate.OptionListExclusive = ((MxField)((Valraria.Data.Campaign)((Valraria.Data.AutomatedCampaign)oCampList[i])).CreationDate).OptionListExclusive;
@@ -214,9 +214,9 @@ public partial class ValrariaWebServiceData : WebService
           ((AutomatedCampaign)ReturnValue[i]).LastModifyDate.TimeValue = ((Valraria.Data.Campaign)((Valraria.Data.AutomatedCampaign)oCampList[i])).LastModifyDate.TimeValue;
           ((AutomatedCampaign)ReturnValue[i]).LastModifyDate.DateValue = ((Valraria.Data.Campaign)((Valraria.Data.AutomatedCampaign)oCampList[i])).LastModifyDate.DateValue;
           ((AutomatedCampaign)ReturnValue[i]).LastModifyDate.Value = ((Valraria.Data.Campaign)((Valraria.Data.AutomatedCampaign)oCampList[i])).LastModifyDate.Value;
-          ((AutomatedCampaign)ReturnValue[i]).LastModifyDate.MxTimePattern = MxDateTime.MxTimePattern;
-          ((AutomatedCampaign)ReturnValue[i]).LastModifyDate.MxDatePattern = MxDateTime.MxDatePattern;
-          ((AutomatedCampaign)ReturnValue[i]).LastModifyDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+          ((AutomatedCampaign)ReturnValue[i]).LastModifyDate.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+          ((AutomatedCampaign)ReturnValue[i]).LastModifyDate.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+          ((AutomatedCampaign)ReturnValue[i]).LastModifyDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
           ((AutomatedCampaign)ReturnValue[i]).LastModifyDate.Key = ((MxField)((Valraria.Data.Campaign)((Valraria.Data.AutomatedCampaign)oCampList[i])).LastModifyDate).Key;
           ((AutomatedCampaign)ReturnValue[i]).LastModifyDate.OptionListDefined = ((MxField)((Valraria.Data.Campaign)((Valraria.Data.AutomatedCampaign)oCampList[i])).LastModifyDate).OptionListDefined;
           ((AutomatedCampaign)ReturnValue[i]).LastModifyDate.OptionListExclusive = ((MxField)((Valraria.Data.Campaign)((Valraria.Data.AutomatedCampaign)oCampList[i])).LastModifyDate).OptionListExclusive;
@@ -363,9 +363,9 @@ public partial class ValrariaWebServiceData : WebService
           ((AutomatedCampaign)ReturnValue[i]).CalculatedRevenueDate.TimeValue = ((Valraria.Data.Campaign)((Valraria.Data.AutomatedCampaign)oCampList[i])).CalculatedRevenueDate.TimeValue;
           ((AutomatedCampaign)ReturnValue[i]).CalculatedRevenueDate.DateValue = ((Valraria.Data.Campaign)((Valraria.Data.AutomatedCampaign)oCampList[i])).CalculatedRevenueDate.DateValue;
           ((AutomatedCampaign)ReturnValue[i]).CalculatedRevenueDate.Value = ((Valraria.Data.Campaign)((Valraria.Data.AutomatedCampaign)oCampList[i])).CalculatedRevenueDate.Value;
-          ((AutomatedCampaign)ReturnValue[i]).CalculatedRevenueDate.MxTimePattern = MxDateTime.MxTimePattern;
-          ((AutomatedCampaign)ReturnValue[i]).CalculatedRevenueDate.MxDatePattern = MxDateTime.MxDatePattern;
-          ((AutomatedCampaign)ReturnValue[i]).CalculatedRevenueDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+          ((AutomatedCampaign)ReturnValue[i]).CalculatedRevenueDate.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+          ((AutomatedCampaign)ReturnValue[i]).CalculatedRevenueDate.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+          ((AutomatedCampaign)ReturnValue[i]).CalculatedRevenueDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
           ((AutomatedCampaign)ReturnValue[i]).CalculatedRevenueDate.Key = ((MxField)((Valraria.Data.Campaign)((Valraria.Data.AutomatedCampaign)oCampList[i])).CalculatedRevenueDate).Key;
           ((AutomatedCampaign)ReturnValue[i]).CalculatedRevenueDate.OptionListDefined = ((MxField)((Valraria.Data.Campaign)((Valraria.Data.AutomatedCampaign)oCampList[i])).CalculatedRevenueDate).OptionListDefined;
           ((AutomatedCampaign)ReturnValue[i]).CalculatedRevenueDate.OptionListExclusive = ((MxField)((Valraria.Data.Campaign)((Valraria.Data.AutomatedCampaign)oCampList[i])).CalculatedRevenueDate).OptionListExclusive;
@@ -423,9 +423,9 @@ public partial class ValrariaWebServiceData : WebService
           ((AutomatedCampaign)ReturnValue[i]).LastUpdateDate.TimeValue = ((Valraria.Data.Campaign)((Valraria.Data.AutomatedCampaign)oCampList[i])).LastUpdateDate.TimeValue;
           ((AutomatedCampaign)ReturnValue[i]).LastUpdateDate.DateValue = ((Valraria.Data.Campaign)((Valraria.Data.AutomatedCampaign)oCampList[i])).LastUpdateDate.DateValue;
           ((AutomatedCampaign)ReturnValue[i]).LastUpdateDate.Value = ((Valraria.Data.Campaign)((Valraria.Data.AutomatedCampaign)oCampList[i])).LastUpdateDate.Value;
-          ((AutomatedCampaign)ReturnValue[i]).LastUpdateDate.MxTimePattern = MxDateTime.MxTimePattern;
-          ((AutomatedCampaign)ReturnValue[i]).LastUpdateDate.MxDatePattern = MxDateTime.MxDatePattern;
-          ((AutomatedCampaign)ReturnValue[i]).LastUpdateDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+          ((AutomatedCampaign)ReturnValue[i]).LastUpdateDate.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+          ((AutomatedCampaign)ReturnValue[i]).LastUpdateDate.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+          ((AutomatedCampaign)ReturnValue[i]).LastUpdateDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
           ((AutomatedCampaign)ReturnValue[i]).LastUpdateDate.Key = ((MxField)((Valraria.Data.Campaign)((Valraria.Data.AutomatedCampaign)oCampList[i])).LastUpdateDate).Key;
           ((AutomatedCampaign)ReturnValue[i]).LastUpdateDate.OptionListDefined = ((MxField)((Valraria.Data.Campaign)((Valraria.Data.AutomatedCampaign)oCampList[i])).LastUpdateDate).OptionListDefined;
           ((AutomatedCampaign)ReturnValue[i]).LastUpdateDate.OptionListExclusive = ((MxField)((Valraria.Data.Campaign)((Valraria.Data.AutomatedCampaign)oCampList[i])).LastUpdateDate).OptionListExclusive;
@@ -623,9 +623,9 @@ public partial class ValrariaWebServiceData : WebService
           // The three patterns come from the static MxDateTime members, not from the source field.
           // So every date field of every campaign in the response carries the same patterns,
           // whatever the source field held.
-          ReturnValue[i].StartDate.MxTimePattern = MxDateTime.MxTimePattern;
-          ReturnValue[i].StartDate.MxDatePattern = MxDateTime.MxDatePattern;
-          ReturnValue[i].StartDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+          ReturnValue[i].StartDate.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+          ReturnValue[i].StartDate.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+          ReturnValue[i].StartDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
           // From here on, the date uses the same MxField members as the text fields. The
           // date-specific members above are the only difference between the two kinds.
           ReturnValue[i].StartDate.Key = ((MxField)oCampList[i].StartDate).Key;
@@ -644,9 +644,9 @@ public partial class ValrariaWebServiceData : WebService
           ReturnValue[i].CompletionDate.TimeValue = oCampList[i].CompletionDate.TimeValue;
           ReturnValue[i].CompletionDate.DateValue = oCampList[i].CompletionDate.DateValue;
           ReturnValue[i].CompletionDate.Value = oCampList[i].CompletionDate.Value;
-          ReturnValue[i].CompletionDate.MxTimePattern = MxDateTime.MxTimePattern;
-          ReturnValue[i].CompletionDate.MxDatePattern = MxDateTime.MxDatePattern;
-          ReturnValue[i].CompletionDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+          ReturnValue[i].CompletionDate.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+          ReturnValue[i].CompletionDate.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+          ReturnValue[i].CompletionDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
           ReturnValue[i].CompletionDate.Key = ((MxField)oCampList[i].CompletionDate).Key;
           ReturnValue[i].CompletionDate.OptionListDefined = ((MxField)oCampList[i].CompletionDate).OptionListDefined;
           ReturnValue[i].CompletionDate.OptionListExclusive = ((MxField)oCampList[i].CompletionDate).OptionListExclusive;
@@ -663,9 +663,9 @@ public partial class ValrariaWebServiceData : WebService
           ReturnValue[i].CreationDate.TimeValue = oCampList[i].CreationDate.TimeValue;
           ReturnValue[i].CreationDate.DateValue = oCampList[i].CreationDate.DateValue;
           ReturnValue[i].CreationDate.Value = oCampList[i].CreationDate.Value;
-          ReturnValue[i].CreationDate.MxTimePattern = MxDateTime.MxTimePattern;
-          ReturnValue[i].CreationDate.MxDatePattern = MxDateTime.MxDatePattern;
-          ReturnValue[i].CreationDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+          ReturnValue[i].CreationDate.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+          ReturnValue[i].CreationDate.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+          ReturnValue[i].CreationDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
           ReturnValue[i].CreationDate.Key = ((MxField)oCampList[i].CreationDate).Key;
           ReturnValue[i].CreationDate.OptionListDefined = ((MxField)oCampList[i].CreationDate).OptionListDefined;
           ReturnValue[i].CreationDate.OptionListExclusive = ((MxField)oCampList[i].CreationDate).OptionListExclusive;
@@ -682,9 +682,9 @@ public partial class ValrariaWebServiceData : WebService
           ReturnValue[i].LastModifyDate.TimeValue = oCampList[i].LastModifyDate.TimeValue;
           ReturnValue[i].LastModifyDate.DateValue = oCampList[i].LastModifyDate.DateValue;
           ReturnValue[i].LastModifyDate.Value = oCampList[i].LastModifyDate.Value;
-          ReturnValue[i].LastModifyDate.MxTimePattern = MxDateTime.MxTimePattern;
-          ReturnValue[i].LastModifyDate.MxDatePattern = MxDateTime.MxDatePattern;
-          ReturnValue[i].LastModifyDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+          ReturnValue[i].LastModifyDate.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+          ReturnValue[i].LastModifyDate.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+          ReturnValue[i].LastModifyDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
           ReturnValue[i].LastModifyDate.Key = ((MxField)oCampList[i].LastModifyDate).Key;
           ReturnValue[i].LastModifyDate.OptionListDefined = ((MxField)oCampList[i].LastModifyDate).OptionListDefined;
           ReturnValue[i].LastModifyDate.OptionListExclusive = ((MxField)oCampList[i].LastModifyDate).OptionListExclusive;
@@ -853,9 +853,9 @@ public partial class ValrariaWebServiceData : WebService
           ReturnValue[i].CalculatedRevenueDate.TimeValue = oCampList[i].CalculatedRevenueDate.TimeValue;
           ReturnValue[i].CalculatedRevenueDate.DateValue = oCampList[i].CalculatedRevenueDate.DateValue;
           ReturnValue[i].CalculatedRevenueDate.Value = oCampList[i].CalculatedRevenueDate.Value;
-          ReturnValue[i].CalculatedRevenueDate.MxTimePattern = MxDateTime.MxTimePattern;
-          ReturnValue[i].CalculatedRevenueDate.MxDatePattern = MxDateTime.MxDatePattern;
-          ReturnValue[i].CalculatedRevenueDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+          ReturnValue[i].CalculatedRevenueDate.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+          ReturnValue[i].CalculatedRevenueDate.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+          ReturnValue[i].CalculatedRevenueDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
           ReturnValue[i].CalculatedRevenueDate.Key = ((MxField)oCampList[i].CalculatedRevenueDate).Key;
           ReturnValue[i].CalculatedRevenueDate.OptionListDefined = ((MxField)oCampList[i].CalculatedRevenueDate).OptionListDefined;
           ReturnValue[i].CalculatedRevenueDate.OptionListExclusive = ((MxField)oCampList[i].CalculatedRevenueDate).OptionListExclusive;
@@ -921,9 +921,9 @@ public partial class ValrariaWebServiceData : WebService
           ReturnValue[i].LastUpdateDate.TimeValue = oCampList[i].LastUpdateDate.TimeValue;
           ReturnValue[i].LastUpdateDate.DateValue = oCampList[i].LastUpdateDate.DateValue;
           ReturnValue[i].LastUpdateDate.Value = oCampList[i].LastUpdateDate.Value;
-          ReturnValue[i].LastUpdateDate.MxTimePattern = MxDateTime.MxTimePattern;
-          ReturnValue[i].LastUpdateDate.MxDatePattern = MxDateTime.MxDatePattern;
-          ReturnValue[i].LastUpdateDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+          ReturnValue[i].LastUpdateDate.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
+          ReturnValue[i].LastUpdateDate.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
+          ReturnValue[i].LastUpdateDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
           ReturnValue[i].LastUpdateDate.Key = ((MxField)oCampList[i].LastUpdateDate).Key;
           ReturnValue[i].LastUpdateDate.OptionListDefined = ((MxField)oCampList[i].LastUpdateDate).OptionListDefined;
           ReturnValue[i].LastUpdateDate.OptionListExclusive = ((MxField)oCampList[i].LastUpdateDate).OptionListExclusive;

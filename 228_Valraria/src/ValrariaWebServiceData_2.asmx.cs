@@ -243,37 +243,37 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
                 else if (lReturnVal[i].GetType() == typeof(Valraria.Data.SecurityPermissions))
                 {
                     ReturnValue[i] = new SecurityPermissions();
-                    ((ReturnValue[i] as ValrariaWebServiceData.SecurityPermissions).Delete) = ((lReturnVal[i] as Valraria.Data.SecurityPermissions).Delete);
-                    ((ReturnValue[i] as ValrariaWebServiceData.SecurityPermissions).Modify) = ((lReturnVal[i] as Valraria.Data.SecurityPermissions).Modify);
-                    ((ReturnValue[i] as ValrariaWebServiceData.SecurityPermissions).Insert) = ((lReturnVal[i] as Valraria.Data.SecurityPermissions).Insert);
-                    ((ReturnValue[i] as ValrariaWebServiceData.SecurityPermissions).Read) = ((lReturnVal[i] as Valraria.Data.SecurityPermissions).Read);
-                    ((ReturnValue[i] as ValrariaWebServiceData.SecurityPermissions).RightCode) = ((lReturnVal[i] as Valraria.Data.SecurityPermissions).RightCode);
-                    ((ReturnValue[i] as ValrariaWebServiceData.SecurityPermissions).OwnerAddressBook) = ((lReturnVal[i] as Valraria.Data.SecurityPermissions).OwnerAddressBook);
-                    ((ReturnValue[i] as ValrariaWebServiceData.SecurityPermissions).Key) = ((lReturnVal[i] as Valraria.Data.SecurityPermissions).Key);
+                    ((ReturnValue[i] as SecurityPermissions).Delete) = ((lReturnVal[i] as Valraria.Data.SecurityPermissions).Delete);
+                    ((ReturnValue[i] as SecurityPermissions).Modify) = ((lReturnVal[i] as Valraria.Data.SecurityPermissions).Modify);
+                    ((ReturnValue[i] as SecurityPermissions).Insert) = ((lReturnVal[i] as Valraria.Data.SecurityPermissions).Insert);
+                    ((ReturnValue[i] as SecurityPermissions).Read) = ((lReturnVal[i] as Valraria.Data.SecurityPermissions).Read);
+                    ((ReturnValue[i] as SecurityPermissions).RightCode) = ((lReturnVal[i] as Valraria.Data.SecurityPermissions).RightCode);
+                    ((ReturnValue[i] as SecurityPermissions).OwnerAddressBook) = ((lReturnVal[i] as Valraria.Data.SecurityPermissions).OwnerAddressBook);
+                    ((ReturnValue[i] as SecurityPermissions).Key) = ((lReturnVal[i] as Valraria.Data.SecurityPermissions).Key);
                 }
                 else if (lReturnVal[i].GetType() == typeof(Valraria.Data.SecurityPrinting))
                 {
                     ReturnValue[i] = new SecurityPrinting();
-                    ((ReturnValue[i] as ValrariaWebServiceData.SecurityPrinting).Access) = ((lReturnVal[i] as Valraria.Data.SecurityPrinting).Access);
-                    ((ReturnValue[i] as ValrariaWebServiceData.SecurityPrinting).RightCode) = ((lReturnVal[i] as Valraria.Data.SecurityPrinting).RightCode);
-                    ((ReturnValue[i] as ValrariaWebServiceData.SecurityPrinting).OwnerAddressBook) = ((lReturnVal[i] as Valraria.Data.SecurityPrinting).OwnerAddressBook);
-                    ((ReturnValue[i] as ValrariaWebServiceData.SecurityPrinting).Key) = ((lReturnVal[i] as Valraria.Data.SecurityPrinting).Key);
+                    ((ReturnValue[i] as SecurityPrinting).Access) = ((lReturnVal[i] as Valraria.Data.SecurityPrinting).Access);
+                    ((ReturnValue[i] as SecurityPrinting).RightCode) = ((lReturnVal[i] as Valraria.Data.SecurityPrinting).RightCode);
+                    ((ReturnValue[i] as SecurityPrinting).OwnerAddressBook) = ((lReturnVal[i] as Valraria.Data.SecurityPrinting).OwnerAddressBook);
+                    ((ReturnValue[i] as SecurityPrinting).Key) = ((lReturnVal[i] as Valraria.Data.SecurityPrinting).Key);
                 }
                 else if (lReturnVal[i].GetType() == typeof(Valraria.Data.SecurityRole))
                 {
                     ReturnValue[i] = new SecurityRole();
-                    ((ReturnValue[i] as ValrariaWebServiceData.SecurityRole).Access) = ((lReturnVal[i] as Valraria.Data.SecurityRole).Access);
-                    ((ReturnValue[i] as ValrariaWebServiceData.SecurityRole).RightCode) = ((lReturnVal[i] as Valraria.Data.SecurityRole).RightCode);
-                    ((ReturnValue[i] as ValrariaWebServiceData.SecurityRole).OwnerAddressBook) = ((lReturnVal[i] as Valraria.Data.SecurityRole).OwnerAddressBook);
-                    ((ReturnValue[i] as ValrariaWebServiceData.SecurityRole).Key) = ((lReturnVal[i] as Valraria.Data.SecurityRole).Key);
+                    ((ReturnValue[i] as SecurityRole).Access) = ((lReturnVal[i] as Valraria.Data.SecurityRole).Access);
+                    ((ReturnValue[i] as SecurityRole).RightCode) = ((lReturnVal[i] as Valraria.Data.SecurityRole).RightCode);
+                    ((ReturnValue[i] as SecurityRole).OwnerAddressBook) = ((lReturnVal[i] as Valraria.Data.SecurityRole).OwnerAddressBook);
+                    ((ReturnValue[i] as SecurityRole).Key) = ((lReturnVal[i] as Valraria.Data.SecurityRole).Key);
                 }
                 else if (lReturnVal[i].GetType() == typeof(Valraria.Data.SecurityPrivilege))
                 {
                     ReturnValue[i] = new SecurityPrivilege();
-                    ((ReturnValue[i] as ValrariaWebServiceData.SecurityPrivilege).Access) = ((lReturnVal[i] as Valraria.Data.SecurityPrivilege).Access);
-                    ((ReturnValue[i] as ValrariaWebServiceData.SecurityPrivilege).RightCode) = ((lReturnVal[i] as Valraria.Data.SecurityPrivilege).RightCode);
-                    ((ReturnValue[i] as ValrariaWebServiceData.SecurityPrivilege).OwnerAddressBook) = ((lReturnVal[i] as Valraria.Data.SecurityPrivilege).OwnerAddressBook);
-                    ((ReturnValue[i] as ValrariaWebServiceData.SecurityPrivilege).Key) = ((lReturnVal[i] as Valraria.Data.SecurityPrivilege).Key);
+                    ((ReturnValue[i] as SecurityPrivilege).Access) = ((lReturnVal[i] as Valraria.Data.SecurityPrivilege).Access);
+                    ((ReturnValue[i] as SecurityPrivilege).RightCode) = ((lReturnVal[i] as Valraria.Data.SecurityPrivilege).RightCode);
+                    ((ReturnValue[i] as SecurityPrivilege).OwnerAddressBook) = ((lReturnVal[i] as Valraria.Data.SecurityPrivilege).OwnerAddressBook);
+                    ((ReturnValue[i] as SecurityPrivilege).Key) = ((lReturnVal[i] as Valraria.Data.SecurityPrivilege).Key);
                 }
                 else
                 {

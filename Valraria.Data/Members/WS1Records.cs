@@ -142,7 +142,11 @@ namespace Valraria.Data
 	public partial class AppointmentAccess
 	{
 		/// <summary>The offset from UTC in hours of the time zone that logged activities are shown in (the setting the tasks keep).</summary>
-		public double LoggingTimeZoneOffset { get { return TaskAccess.LoggingOffset(UserSetting("LoggingTimeZoneOffset")); } }
+		public double LoggingTimeZoneOffset
+		{
+			get { return TaskAccess.LoggingOffset(UserSetting("LoggingTimeZoneOffset")); }
+			set { SaveSettingString(UserKey, "LoggingTimeZoneOffset", value.ToString("R", CultureInfo.InvariantCulture)); }
+		}
 
 		/// <summary>Appointments of one recurring set share the recurrence, its start, the text and the creator.</summary>
 		private static bool SameRecurringSet(Appointment a, Appointment b)

@@ -62,7 +62,7 @@ namespace Valraria.WebService.Data
 				// below. A null pCampaign throws here, before any data-layer call, and because
 				// that exception is not an MxException it leaves the method instead of becoming
 				// errMsg.
-				if (pCampaign.GetType()==typeof(Valraria.WebService.Data.AutomatedCampaign))
+				if (pCampaign.GetType()==typeof(AutomatedCampaign))
 				{
 					pMxCampaign = new Valraria.Data.AutomatedCampaign();
 
