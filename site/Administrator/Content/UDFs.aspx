@@ -2,6 +2,9 @@
 <%@ Register TagPrefix="vw" Namespace="Valraria.Web.UI" Assembly="Valraria.Web" %>
 <asp:Content ContentPlaceHolderID="MaxAdminPageContent" runat="server">
 <asp:ScriptManager ID="ScrManager" runat="server" />
+<script type="text/javascript">
+function callMergeFieldDlg(ownerType, targ, expired) { window.open('../Dialogs/selectmergefieldsdlg.aspx?ownertype=' + ownerType + '&targ=' + encodeURIComponent(targ), 'mergefields', 'width=480,height=520,resizable=yes'); return false; }
+</script>
 <h2><asp:Image ID="SectionImage" runat="server" /> <asp:Label ID="SectionTitle" runat="server" /></h2>
 <h3><asp:Label ID="SectionSubTitle" runat="server" /></h3>
 <asp:Table ID="HomePageTable" runat="server" />

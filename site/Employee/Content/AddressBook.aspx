@@ -24,7 +24,7 @@ function showStartupList() { openDlg('AddressBook/StartupList.aspx'); }
   <li><span id="EDIT__GLOBAL_EDIT" runat="server" onclick="openDlg('TabbedDialogs/AbGlobalEdit.aspx'); return false;"></span></li>
   <li><span id="DEFAULT_ENTRY" runat="server" onclick="menuAction('DEFAULT_ENTRY'); return false;"></span></li>
   <li><span id="DEFAULT_NOTE" runat="server" onclick="openDlg('defaultnote.aspx'); return false;"></span></li>
-  <li><span id="EDIT_TERRITORY_MANAGEMENT" runat="server" onclick="menuAction('EDIT_TERRITORY_MANAGEMENT'); return false;"></span></li>
+  <li><span id="EDIT_TERRITORY_MANAGEMENT" runat="server" onclick="openDlg('Territory/TerritoryProperties.aspx'); return false;"></span></li>
   <li><span id="divBelowTM" runat="server" onclick="menuAction('divBelowTM'); return false;"></span></li>
   <li><span id="ddmenucmd008" runat="server" onclick="menuAction('ddmenucmd008'); return false;"></span></li>
   <li><span id="ddmenucmd009" runat="server" onclick="menuAction('ddmenucmd009'); return false;"></span></li>

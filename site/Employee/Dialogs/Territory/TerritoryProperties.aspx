@@ -3,7 +3,7 @@
 <html>
 <head runat="server"><title><%# interfaceStringDialogTitle %></title>
 <script type="text/javascript">
-function callValueSetDlg(key, ownerType, askThere) { return false; }
+function callValueSetDlg(key, ownerType, askThere) { window.open('../AdvSearch/SelectFieldsDlg.aspx?ownertype=' + ownerType, 'valueset', 'width=600,height=500,resizable=yes'); return false; }
 function callValueSetChangeDlg(ownerType) { return false; }
 </script></head>
 <body>
