@@ -600,6 +600,8 @@ namespace Valraria.Employee.Dialogs.Territory
 
 			// The value stored is fieldString, and the entry-type filter is not included in it.
 			TerrAccess.SaveSearchStringForTerritory(CurrentTerritory.Key, fieldString);
+			// The dialog is done with the territory: the next one opens the territory of its own key, or a new one.
+			Session.Remove("currentTerritoryForEditing");
 
 			this.Page.RegisterStartupScript("", SessionVars.ScriptEnclose("window.returnValue=\"success\"; window.close();")); 
 
@@ -639,6 +641,7 @@ namespace Valraria.Employee.Dialogs.Territory
 		{ 
 			// Cancel returns a value other than "success", so the opener can tell the two outcomes
 			// apart.
+			Session.Remove("currentTerritoryForEditing");
 			this.Page.RegisterStartupScript("", SessionVars.ScriptEnclose("window.returnValue=\"successBlaBlaBla\"; window.close();"));
 		}
 

@@ -5,6 +5,8 @@
 <script type="text/javascript">
 function callValueSetDlg(key, ownerType, askThere) { window.open('../AdvSearch/SelectFieldsDlg.aspx?ownertype=' + ownerType, 'valueset', 'width=600,height=500,resizable=yes'); return false; }
 function callValueSetChangeDlg(ownerType) { return false; }
+function setListBoxIndex(i) { var l = document.getElementById('SearchInputList'); if (l && i >= 0 && i < l.options.length) l.selectedIndex = i; }
+function enableButtons() { }
 </script></head>
 <body>
 <form id="Form1" runat="server">
@@ -15,6 +17,7 @@ function callValueSetChangeDlg(ownerType) { return false; }
 <p><%# interfaceStringAcctMgr %> <asp:DropDownList ID="cbTerritoryAccountManager" runat="server" /></p>
 <h4><%# interfaceStringMatchFld %></h4>
 <asp:ListBox ID="SearchInputList" runat="server" Rows="6" />
+<script type="text/javascript">var theList = document.getElementById('SearchInputList');</script>
 <p><asp:Button ID="ActionAdd" runat="server" /> <asp:Button ID="ActionChange" runat="server" />
    <asp:Button ID="ActionRemove" runat="server" /> <asp:Button ID="ActionExpression" runat="server" /></p>
 <p><%# interfaceStringSearchCondition %> <asp:RadioButtonList ID="SearchConditions" runat="server" /></p>
