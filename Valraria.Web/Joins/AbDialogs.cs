@@ -29,6 +29,19 @@ namespace Valraria.Web.UI
 	[Serializable]
 	public class PortalDataStorage : Hashtable
 	{
+		/// <summary>The stored value of the control of that id; value stays as it is when none is stored.</summary>
+		public void ReadCtrlValue(string ctrlId, ref string value)
+		{
+			object o = this[ctrlId];
+			if (o != null) value = o.ToString();
+		}
+
+		/// <summary>The stored value of the control of that id, else defaultValue.</summary>
+		public void ReadCtrlValue(string ctrlId, ref string value, string defaultValue)
+		{
+			value = defaultValue;
+			ReadCtrlValue(ctrlId, ref value);
+		}
 	}
 
 	public partial class MaxTabbedDialogContent
@@ -41,24 +54,17 @@ namespace Valraria.Web.UI
 	}
 
 	/// <summary>
-	/// The global edit dialog of address-book entries: its tab pages keep what the user chose in the dialog's storage
-	/// (MainContentDataStorage, saved when a tab is left and read again when it is shown); the dialog reads them with ReadCtrlValue.
+	/// What the global edit dialogs (of entries, cases and opportunities) share: their tab pages keep what the user chose
+	/// in the dialog's storage (MainContentDataStorage, saved when a tab is left and read again when it is shown); the
+	/// dialog reads them with ReadCtrlValue.
 	/// </summary>
-	public class MaxTabbedAbGlobalEditDialog : MaxTabbedAbDialog, IGlobalEditDialog
+	public partial class MaxTabbedDialog
 	{
-		private bool storageFresh;
-
-		public virtual UdfDefinitionList SystemUDFs { get; set; }
-		public virtual UdfDefinitionList RegularUDFs { get; set; }
-
 		/// <summary>The name under which the dialog keeps its data in the session.</summary>
 		public string SessionTag = "GlobalEditSessionTag";
 
 		/// <summary>Whether the tabs may not be switched while editing (the global edit always edits).</summary>
 		public bool DisableTabsOnEdit;
-
-		/// <summary>Whether this request shows a tab that the user switched to (its page restores its values).</summary>
-		public bool IsWindowSwitch { get; private set; }
 
 		/// <summary>The tab pages' values; new when the dialog opens.</summary>
 		public PortalDataStorage MainContentDataStorage
@@ -67,44 +73,33 @@ namespace Valraria.Web.UI
 			{
 				string key = "__globalEditStorage_" + SessionTag;
 				PortalDataStorage storage = Session[key] as PortalDataStorage;
-				if (storage == null || (!IsPostBack && !storageFresh))
-				{
-					Session[key] = storage = new PortalDataStorage();
-					storageFresh = true;
-				}
+				if (storage == null || (!IsPostBack && Context.Items[key] == null))
+					Session[key] = Context.Items[key] = storage = NewContentDataStorage();
 				return storage;
 			}
 		}
 
-		/// <summary>The page's selection of entries (its hidden field hidSelectedValues).</summary>
-		HtmlInputHidden IGlobalEditDialog.hidSelectedValues { get { return (HtmlInputHidden)FindControl("hidSelectedValues"); } }
+		protected virtual PortalDataStorage NewContentDataStorage() { return new PortalDataStorage(); }
 
-		/// <summary>Keeps the values of the tab page shown.</summary>
+		/// <summary>The page's selection of records (its hidden field hidSelectedValues).</summary>
+		public HtmlInputHidden hidSelectedValues { get { return (HtmlInputHidden)FindControl("hidSelectedValues"); } }
+
+		/// <summary>Keeps the values of the global edit tab page shown.</summary>
 		public void SaveContentData()
 		{
 			if (Content != null && Content.InnerContent != null) Content.InnerContent.SaveData();
 		}
 
-		/// <summary>The stored value of the control of that id; value stays as it is when none is stored.</summary>
-		public void ReadCtrlValue(string ctrlId, ref string value)
-		{
-			object o = MainContentDataStorage[ctrlId];
-			if (o != null) value = o.ToString();
-		}
+		public void ReadCtrlValue(string ctrlId, ref string value) { MainContentDataStorage.ReadCtrlValue(ctrlId, ref value); }
 
-		/// <summary>The stored value of the control of that id, else defaultValue.</summary>
-		public void ReadCtrlValue(string ctrlId, ref string value, string defaultValue)
-		{
-			object o = MainContentDataStorage[ctrlId];
-			value = o != null ? o.ToString() : defaultValue;
-		}
+		public void ReadCtrlValue(string ctrlId, ref string value, string defaultValue) { MainContentDataStorage.ReadCtrlValue(ctrlId, ref value, defaultValue); }
+	}
 
-		protected override void OnWindowTabClick()
-		{
-			SaveContentData();
-			IsWindowSwitch = true;
-			base.OnWindowTabClick();
-		}
+	/// <summary>The global edit dialog of address-book entries.</summary>
+	public class MaxTabbedAbGlobalEditDialog : MaxTabbedAbDialog, IGlobalEditDialog
+	{
+		public virtual UdfDefinitionList SystemUDFs { get; set; }
+		public virtual UdfDefinitionList RegularUDFs { get; set; }
 	}
 
 	/// <summary>What the global edit dialogs give their tab pages: the entry, the selection and the tabs' stored values.</summary>

@@ -135,7 +135,7 @@ namespace Valraria.Web.UI
 	{
 
 		/// <summary>Whether the tab page was shown again in this request (a tab click, another entry).</summary>
-		public bool IsWindowSwitch;
+		public bool IsWindowSwitch { get; set; }
 
 		/// <summary>
 		/// The client ids of the grids that the dialog's tab pages show (kept in the session): a dialog opened afresh
@@ -182,28 +182,10 @@ namespace Valraria.Web.UI
 			base.OnInit(e);
 		}
 
-		private string EntrySessionKey
-		{
-			get
-			{
-				if (ViewState["__campDlgId"] == null) ViewState["__campDlgId"] = Guid.NewGuid().ToString("N");
-				return "__campDialogEntry" + ViewState["__campDlgId"];
-			}
-		}
-
 		public Valraria.Data.Campaign CurrentEntry
 		{
-			get
-			{
-				Valraria.Data.Campaign entry = Session[EntrySessionKey] as Valraria.Data.Campaign;
-				if (entry == null && !string.IsNullOrEmpty(CurrentEntryKey)) Session[EntrySessionKey] = entry = ReadEntry(CurrentEntryKey);
-				return entry;
-			}
-			set
-			{
-				Session[EntrySessionKey] = value;
-				if (value != null && !string.IsNullOrEmpty(value.Key)) CurrentEntryKey = value.Key;
-			}
+			get { return KeptEntry<Valraria.Data.Campaign>(ReadEntry); }
+			set { KeepEntry(value); }
 		}
 
 		/// <summary>The stored campaign (traditional or automated) of the key; null when there is none.</summary>

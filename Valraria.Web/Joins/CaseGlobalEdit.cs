@@ -33,30 +33,12 @@ namespace Valraria.Web.UI
 		}
 	}
 
-	/// <summary>
-	/// The global edit of cases: its entry (a new case) holds the values to give the chosen cases; its tab pages keep
-	/// what the user chose in the dialog's storage, saved when a tab is left, and the dialog reads them with ReadCtrlValue.
-	/// </summary>
+	/// <summary>The global edit of cases: its entry (a new case) holds the values to give the chosen cases.</summary>
 	public partial class MaxTabbedCsCaseGlobalEditDialog : IGlobalEditDialog
 	{
 		public CSCaseAccess cscaseAccess;
 
-		/// <summary>The name under which the dialog keeps its data in the session.</summary>
-		public string SessionTag = "GlobalEditSessionTag";
-
-		/// <summary>Whether the tabs may not be switched while editing.</summary>
-		public bool DisableTabsOnEdit;
-
-		/// <summary>Whether this request shows a tab that the user switched to (its page restores its values).</summary>
-		public bool IsWindowSwitch { get; set; }
-
 		public CSCase CurrentEntry;
-
-		public string CurrentEntryKey
-		{
-			get { return ViewState["__entryKey"] as string; }
-			set { ViewState["__entryKey"] = value; }
-		}
 
 		protected override void OnInit(EventArgs e)
 		{
@@ -65,43 +47,9 @@ namespace Valraria.Web.UI
 		}
 
 		/// <summary>The tab pages' values; new when the dialog opens.</summary>
-		public ValrariaDomainContext MainContentDataStorage
-		{
-			get
-			{
-				string key = "__globalEditStorage_" + SessionTag;
-				ValrariaDomainContext storage = Session[key] as ValrariaDomainContext;
-				if (storage == null || (!IsPostBack && Context.Items[key] == null))
-				{
-					Session[key] = storage = new ValrariaDomainContext();
-					Context.Items[key] = storage;
-				}
-				return storage;
-			}
-		}
+		public new ValrariaDomainContext MainContentDataStorage { get { return (ValrariaDomainContext)base.MainContentDataStorage; } }
 
-		PortalDataStorage IGlobalEditDialog.MainContentDataStorage { get { return MainContentDataStorage; } }
-
-		/// <summary>The page's selection of cases (the hidden field hidSelectedValues).</summary>
-		public HtmlInputHidden hidSelectedValues { get { return (HtmlInputHidden)FindControl("hidSelectedValues"); } }
-
-		/// <summary>Keeps the values of the tab page shown.</summary>
-		public void SaveContentData()
-		{
-			if (Content != null && Content.InnerContent != null) Content.InnerContent.SaveData();
-		}
-
-		public void ReadCtrlValue(string ctrlId, ref string value)
-		{
-			object o = MainContentDataStorage[ctrlId];
-			if (o != null) value = o.ToString();
-		}
-
-		public void ReadCtrlValue(string ctrlId, ref string value, string defaultValue)
-		{
-			object o = MainContentDataStorage[ctrlId];
-			value = o != null ? o.ToString() : defaultValue;
-		}
+		protected override PortalDataStorage NewContentDataStorage() { return new ValrariaDomainContext(); }
 
 		/// <summary>
 		/// Gives the field the stored value of the control, marking it (Tag) as one to change: 1 to give the cases the
@@ -121,13 +69,6 @@ namespace Valraria.Web.UI
 			if (value == "___RemoveItem___") { field.Tag = -1; return; }
 			field.Text = value;
 			field.Tag = 1;
-		}
-
-		protected override void OnWindowTabClick()
-		{
-			SaveContentData();
-			IsWindowSwitch = true;
-			base.OnWindowTabClick();
 		}
 	}
 

@@ -49,6 +49,13 @@ namespace Valraria.Web.UI
 			set { ViewState["__newEntryMode"] = value; }
 		}
 
+		/// <summary>The dialog's case: a stored one, or the new one being made (kept in the session between post-backs).</summary>
+		public CSCase CurrentEntry
+		{
+			get { return KeptEntry<CSCase>(ReadEntry); }
+			set { KeepEntry(value); }
+		}
+
 		/// <summary>The stored case of the key; null when there is none.</summary>
 		public CSCase ReadEntry(string key)
 		{

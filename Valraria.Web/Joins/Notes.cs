@@ -130,36 +130,6 @@ namespace Valraria.Employee
 	}
 }
 
-namespace Valraria.Web.UI
-{
-	using Valraria.Data;
-
-	public partial class MaxTabbedCaseDialog
-	{
-		/// <summary>The dialog's case, read by its key (kept in the session between post-backs).</summary>
-		public CSCase CurrentEntry
-		{
-			get
-			{
-				string sessionKey = "__caseDialogEntry" + CurrentEntryKey;
-				CSCase entry = Session[sessionKey] as CSCase;
-				if (entry == null && !string.IsNullOrEmpty(CurrentEntryKey))
-				{
-					CSCaseList list = Master.CreateCSCaseAccess(LoginString).ReadList(MxSearchString.MakeKEY(CurrentEntryKey));
-					if (list.Count > 0) Session[sessionKey] = entry = list[0];
-				}
-				return entry;
-			}
-			set
-			{
-				if (value != null && !string.IsNullOrEmpty(value.Key)) CurrentEntryKey = value.Key;
-				Session["__caseDialogEntry" + CurrentEntryKey] = value;
-			}
-		}
-	}
-
-}
-
 namespace Valraria.Employee.Dialogs.AdvSearch
 {
 	using System.Web.UI.WebControls;

@@ -14,8 +14,6 @@ namespace Valraria.Web.UI
 	/// </summary>
 	public class MaxTabbedOpportunityGlobalEditDialog : MaxTabbedOpportunityDialog, IGlobalEditDialog
 	{
-		private bool storageFresh;
-
 		/// <summary>The opportunities' system fields (60000 and up) and user-defined fields; read again once set to null.</summary>
 		public virtual UdfDefinitionList SystemUDFs { get { return ReadUdfs(true); } set { Session["__globalEditUdfs_" + SessionTag + true] = value; } }
 		public virtual UdfDefinitionList RegularUDFs { get { return ReadUdfs(false); } set { Session["__globalEditUdfs_" + SessionTag + false] = value; } }
@@ -32,12 +30,6 @@ namespace Valraria.Web.UI
 			return system ? systemList : regularList;
 		}
 
-		/// <summary>The name under which the dialog keeps its data in the session.</summary>
-		public string SessionTag = "GlobalEditSessionTag";
-
-		/// <summary>Whether the tabs may not be switched while editing.</summary>
-		public bool DisableTabsOnEdit;
-
 		/// <summary>The competitors and partners to link to every chosen opportunity, kept while the dialog is open.</summary>
 		public OpportunityLinkStorage CompetitorsPartnersStorage
 		{
@@ -51,60 +43,12 @@ namespace Valraria.Web.UI
 
 		public void ClearCompetitorsPartnersStorage() { Session.Remove("__globalEditLinks_" + SessionTag); }
 
-		/// <summary>The stored value of the control of that id; value stays as it is when none is stored.</summary>
-		public void ReadCtrlValue(string ctrlId, ref string value)
-		{
-			object o = MainContentDataStorage[ctrlId];
-			if (o != null) value = o.ToString();
-		}
-
-		/// <summary>The stored value of the control of that id, else defaultValue.</summary>
-		public void ReadCtrlValue(string ctrlId, ref string value, string defaultValue)
-		{
-			object o = MainContentDataStorage[ctrlId];
-			value = o != null ? o.ToString() : defaultValue;
-		}
-
 		/// <summary>A strategy with steps sets the opportunity's start and its probability of closing: these are then no field to edit.</summary>
 		public void AdjustFieldModifiability(string strategyKey)
 		{
 			bool free = oppAccess.ReadOpportunityStepCount(strategyKey) == 0;
 			CurrentEntry.StartDate.Modifiable = free;
 			CurrentEntry.ProbabilityClosing.Modifiable = free;
-		}
-
-		/// <summary>Whether this request shows a tab that the user switched to (its page restores its values).</summary>
-		public bool IsWindowSwitch { get; private set; }
-
-		/// <summary>The tab pages' values; new when the dialog opens.</summary>
-		public PortalDataStorage MainContentDataStorage
-		{
-			get
-			{
-				string key = "__globalEditStorage_" + SessionTag;
-				PortalDataStorage storage = Session[key] as PortalDataStorage;
-				if (storage == null || (!IsPostBack && !storageFresh))
-				{
-					Session[key] = storage = new PortalDataStorage();
-					storageFresh = true;
-				}
-				return storage;
-			}
-		}
-
-		HtmlInputHidden IGlobalEditDialog.hidSelectedValues { get { return (HtmlInputHidden)FindControl("hidSelectedValues"); } }
-
-		/// <summary>Keeps the values of the tab page shown.</summary>
-		public void SaveContentData()
-		{
-			if (Content != null && Content.InnerContent != null) Content.InnerContent.SaveData();
-		}
-
-		protected override void OnWindowTabClick()
-		{
-			SaveContentData();
-			IsWindowSwitch = true;
-			base.OnWindowTabClick();
 		}
 	}
 

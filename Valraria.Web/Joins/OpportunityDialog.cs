@@ -28,15 +28,6 @@ namespace Valraria.Web.UI
 			oppAccess = Master.CreateOpportunityAccess(LoginString);
 		}
 
-		private string EntrySessionKey
-		{
-			get
-			{
-				if (ViewState["__oppDlgId"] == null) ViewState["__oppDlgId"] = Guid.NewGuid().ToString("N");
-				return "__oppDialogEntry" + ViewState["__oppDlgId"];
-			}
-		}
-
 		public string CurrentEntryKey
 		{
 			get { return ViewState["__entryKey"] as string; }
@@ -45,17 +36,8 @@ namespace Valraria.Web.UI
 
 		public Opportunity CurrentEntry
 		{
-			get
-			{
-				Opportunity entry = Session[EntrySessionKey] as Opportunity;
-				if (entry == null && !string.IsNullOrEmpty(CurrentEntryKey)) Session[EntrySessionKey] = entry = ReadEntry(CurrentEntryKey);
-				return entry;
-			}
-			set
-			{
-				Session[EntrySessionKey] = value;
-				if (value != null && !string.IsNullOrEmpty(value.Key)) CurrentEntryKey = value.Key;
-			}
+			get { return KeptEntry<Opportunity>(ReadEntry); }
+			set { KeepEntry(value); }
 		}
 
 		/// <summary>The entry (company, individual or contact) a new opportunity is made for.</summary>

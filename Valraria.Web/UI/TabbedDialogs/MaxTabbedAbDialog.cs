@@ -49,29 +49,11 @@ namespace Valraria.Web.UI
 			abEntryAccess = Master.CreateAbEntryAccess(LoginString);
 		}
 
-		private string EntrySessionKey
-		{
-			get
-			{
-				if (ViewState["__abDlgId"] == null) ViewState["__abDlgId"] = Guid.NewGuid().ToString("N");
-				return "__abDialogEntry" + ViewState["__abDlgId"];
-			}
-		}
-
 		/// <summary>The dialog's entry: a stored one, or the new one being made (kept in the session between post-backs).</summary>
 		public AbEntry CurrentEntry
 		{
-			get
-			{
-				AbEntry entry = Session[EntrySessionKey] as AbEntry;
-				if (entry == null && !string.IsNullOrEmpty(CurrentEntryKey)) Session[EntrySessionKey] = entry = ReadEntry(CurrentEntryKey);
-				return entry;
-			}
-			set
-			{
-				Session[EntrySessionKey] = value;
-				if (value != null && !string.IsNullOrEmpty(value.Key)) CurrentEntryKey = value.Key;
-			}
+			get { return KeptEntry<AbEntry>(ReadEntry); }
+			set { KeepEntry(value); }
 		}
 
 		/// <summary>The company of a contact; the entry itself otherwise.</summary>

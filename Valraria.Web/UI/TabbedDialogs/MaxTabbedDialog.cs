@@ -185,9 +185,10 @@ namespace Valraria.Web.UI
 			return false;
 		}
 
-		/// <summary>Shows the tab page of the tab clicked, set up for the dialog's entry and mode.</summary>
+		/// <summary>Keeps the values of the tab page left (a global edit's), then shows the tab page of the tab clicked, set up for the dialog's entry and mode.</summary>
 		protected virtual void OnWindowTabClick()
 		{
+			SaveContentData();
 			Content.RefreshContent();
 			if (Content.TabControl != null) Content.TabControl.RefreshContent();
 		}
