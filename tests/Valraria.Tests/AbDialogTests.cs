@@ -12,11 +12,8 @@ using Xunit;
 namespace Valraria.Tests
 {
 	[Collection("data folder")]
-	public class AbDialogTests : IDisposable
+	public class AbDialogTests : SalesAddressBook
 	{
-		private readonly DataFolder folder = new DataFolder();
-		private readonly AddressBookMaster master;
-		private readonly string login;
 		private readonly Company acme;
 
 		/// <summary>The address-book dialog of a session, with its footer, tabs and toolbar, as the page's markup gives them.</summary>
@@ -51,18 +48,9 @@ namespace Valraria.Tests
 
 		public AbDialogTests()
 		{
-			AddressBookMaster.InitializeAddressBook("sales.db", "Sales", "sales.db", null, AddressBookMaster.MasterUserId, "SECRET", false);
-			master = new AddressBookMaster(new GlobalAccess().ReadAddressBookList()[0].Key);
-			login = master.Login("MASTER", "SECRET");
 			acme = new Company();
 			acme.CompanyName.Value = "Acme";
 			master.CreateAbEntryAccess(login).Insert(acme);
-		}
-
-		public void Dispose()
-		{
-			HttpContext.Current = null;
-			folder.Dispose();
 		}
 
 		/// <summary>The dialog opened on Acme, Edit pressed and the company's name changed.</summary>

@@ -11,31 +11,19 @@ using Xunit;
 namespace Valraria.Tests
 {
 	[Collection("data folder")]
-	public class ActivitiesGridTests : IDisposable
+	public class ActivitiesGridTests : SalesAddressBook
 	{
-		private readonly DataFolder folder = new DataFolder();
-		private readonly AddressBookMaster master;
-		private readonly string login;
 		private readonly User me;
 		private readonly Company acme = new Company();
 
 		public ActivitiesGridTests()
 		{
-			AddressBookMaster.InitializeAddressBook("sales.db", "Sales", "sales.db", null, AddressBookMaster.MasterUserId, "SECRET", false);
-			foreach (AddressBook ab in new GlobalAccess().ReadAddressBookList()) master = new AddressBookMaster(ab.Key);
-			login = master.Login("MASTER", "SECRET");
 			me = master.CreateUserAccess(login).ReadLoggedInUser();
 			EmployeeRequest.Open(new Page(), "Dialogs/TabbedDialogs/Dialog.aspx", master, login);
 			// The user's time zone, as the portal's time-zone choice keeps it; the date filter counts its days in it.
 			Valraria.Portal.Shared.TimeZoneHelper.UpdateSession("UTC", false);
 			acme.CompanyName.Value = "Acme";
 			master.CreateAbEntryAccess(login).Insert(acme);
-		}
-
-		public void Dispose()
-		{
-			HttpContext.Current = null;
-			folder.Dispose();
 		}
 
 		private Task AddTask(string parentKey, string text, int completed)

@@ -6,21 +6,8 @@ using Xunit;
 namespace Valraria.Tests
 {
 	[Collection("data folder")]
-	public class AddressBookPagesTests : IDisposable
+	public class AddressBookPagesTests : SalesAddressBook
 	{
-		private readonly DataFolder folder = new DataFolder();
-		private readonly AddressBookMaster master;
-		private readonly string login;
-
-		public AddressBookPagesTests()
-		{
-			AddressBookMaster.InitializeAddressBook("sales.db", "Sales", "sales.db", null, AddressBookMaster.MasterUserId, "SECRET", false);
-			foreach (AddressBook ab in new GlobalAccess().ReadAddressBookList()) master = new AddressBookMaster(ab.Key);
-			login = master.Login("MASTER", "SECRET");
-		}
-
-		public void Dispose() { folder.Dispose(); }
-
 		[Fact]
 		public void AddressBookListShowsEntriesInItsDefaultColumnSetup()
 		{

@@ -6,23 +6,8 @@ using Xunit;
 namespace Valraria.Tests
 {
 	[Collection("data folder")]
-	public class AddressBookTests : IDisposable
+	public class AddressBookTests : SalesAddressBook
 	{
-		private readonly DataFolder folder = new DataFolder();
-		private readonly AddressBookMaster master;
-		private readonly string login;
-
-		public AddressBookTests()
-		{
-			AddressBookMaster.InitializeAddressBook("sales.db", "Sales", "sales.db", null, AddressBookMaster.MasterUserId, "SECRET", false);
-			string key = null;
-			foreach (AddressBook ab in new GlobalAccess().ReadAddressBookList()) if (ab.Name.Value == "Sales") key = ab.Key;
-			master = new AddressBookMaster(key);
-			login = master.Login("MASTER", "SECRET");
-		}
-
-		public void Dispose() { folder.Dispose(); }
-
 		private Company AddCompany(string name)
 		{
 			Company c = new Company();

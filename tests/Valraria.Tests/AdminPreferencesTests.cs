@@ -6,21 +6,8 @@ namespace Valraria.Tests
 {
 	/// <summary>The lists, reasons and monitoring users that the Administrator's preferences page keeps.</summary>
 	[Collection("data folder")]
-	public class AdminPreferencesTests : IDisposable
+	public class AdminPreferencesTests : SalesAddressBook
 	{
-		private readonly DataFolder folder = new DataFolder();
-		private readonly AddressBookMaster master;
-		private readonly string login;
-
-		public AdminPreferencesTests()
-		{
-			AddressBookMaster.InitializeAddressBook("sales.db", "Sales", "sales.db", null, AddressBookMaster.MasterUserId, "SECRET", false);
-			master = new AddressBookMaster(new GlobalAccess().ReadAddressBookList()[0].Key);
-			login = master.Login("MASTER", "SECRET");
-		}
-
-		public void Dispose() { folder.Dispose(); }
-
 		[Fact]
 		public void ANoteCategoryIsKeptInItsListWhichIsNoFieldOfTheEntries()
 		{

@@ -15,26 +15,8 @@ using WebStage = webservice::OpportunityStage;
 namespace Valraria.Tests
 {
 	[Collection("data folder")]
-	public class CalendarDialogsTests : IDisposable
+	public class CalendarDialogsTests : SalesAddressBook
 	{
-		private readonly DataFolder folder = new DataFolder();
-		private readonly AddressBookMaster master;
-		private readonly string login;
-		private readonly string addressBookKey;
-
-		public CalendarDialogsTests()
-		{
-			AddressBookMaster.InitializeAddressBook("sales.db", "Sales", "sales.db", null, AddressBookMaster.MasterUserId, "SECRET", false);
-			foreach (AddressBook ab in new GlobalAccess().ReadAddressBookList()) master = new AddressBookMaster(addressBookKey = ab.Key);
-			login = master.Login("MASTER", "SECRET");
-		}
-
-		public void Dispose()
-		{
-			HttpContext.Current = null;
-			folder.Dispose();
-		}
-
 		private static void Set(object page, string field, object value)
 		{
 			page.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).SetValue(page, value);
@@ -76,7 +58,7 @@ namespace Valraria.Tests
 			Valraria.Employee.Dialogs.Hotlist.HotlistForm dlg = WithControls(new Valraria.Employee.Dialogs.Hotlist.HotlistForm());
 			HttpSessionState session = EmployeeRequest.Open(dlg, "Dialogs/Hotlist/HotlistTask.aspx", master, login, false, "mode=new&forActivities=1&key=" + HttpUtility.UrlEncode(company.Key));
 			session["PortalRootName"] = "Employee";
-			session["CurrentAddressBookKey"] = addressBookKey;
+			session["CurrentAddressBookKey"] = new GlobalAccess().ReadAddressBookList()[0].Key;
 			Valraria.Portal.Shared.TimeZoneHelper.UpdateSession("UTC", false);
 			Call(dlg, "Page_Load", null, EventArgs.Empty);
 			Set(dlg, "ActivityTextbox", new TextBox { Text = "Call the harbour master" });

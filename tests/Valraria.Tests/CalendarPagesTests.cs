@@ -16,31 +16,19 @@ using WebOption = webservice::Option;
 namespace Valraria.Tests
 {
 	[Collection("data folder")]
-	public class CalendarPagesTests : IDisposable
+	public class CalendarPagesTests : SalesAddressBook
 	{
-		private readonly DataFolder folder = new DataFolder();
-		private readonly AddressBookMaster master;
-		private readonly string login;
 		private readonly AppointmentAccess appointments;
 		private const string Me = "User-MASTER";
 		private readonly string anna;
 
 		public CalendarPagesTests()
 		{
-			AddressBookMaster.InitializeAddressBook("sales.db", "Sales", "sales.db", null, AddressBookMaster.MasterUserId, "SECRET", false);
-			foreach (AddressBook ab in new GlobalAccess().ReadAddressBookList()) master = new AddressBookMaster(ab.Key);
-			login = master.Login("MASTER", "SECRET");
 			User u = new User();
 			u.UserId.Value = "ANNA";
 			new AbStore(System.IO.Path.Combine(folder.Path, "sales.db")).Save(u);
 			anna = u.Key;
 			appointments = master.CreateAppointmentAccess(login);
-		}
-
-		public void Dispose()
-		{
-			HttpContext.Current = null;
-			folder.Dispose();
 		}
 
 		private static string At(DateTime d) { return d.ToString(MxDateTime.MxDateTimePattern, CultureInfo.InvariantCulture); }

@@ -7,22 +7,14 @@ using Xunit;
 namespace Valraria.Tests
 {
 	[Collection("data folder")]
-	public class CampaignDialogTests : IDisposable
+	public class CampaignDialogTests : SalesAddressBook
 	{
-		private readonly DataFolder folder = new DataFolder();
-		private readonly AddressBookMaster master;
-		private readonly string login;
 		private readonly CampaignAccess access;
 
 		public CampaignDialogTests()
 		{
-			AddressBookMaster.InitializeAddressBook("sales.db", "Sales", "sales.db", null, AddressBookMaster.MasterUserId, "SECRET", false);
-			foreach (AddressBook ab in new GlobalAccess().ReadAddressBookList()) master = new AddressBookMaster(ab.Key);
-			login = master.Login("MASTER", "SECRET");
 			access = master.CreateCampaignAccess(login);
 		}
-
-		public void Dispose() { folder.Dispose(); }
 
 		private AutomatedCampaign AddCampaign()
 		{

@@ -11,25 +11,13 @@ using Xunit;
 namespace Valraria.Tests
 {
 	[Collection("data folder")]
-	public class CampaignPagesTests : IDisposable
+	public class CampaignPagesTests : SalesAddressBook
 	{
-		private readonly DataFolder folder = new DataFolder();
-		private readonly AddressBookMaster master;
-		private readonly string login;
 		private readonly CampaignAccess access;
 
 		public CampaignPagesTests()
 		{
-			AddressBookMaster.InitializeAddressBook("sales.db", "Sales", "sales.db", null, AddressBookMaster.MasterUserId, "SECRET", false);
-			foreach (AddressBook ab in new GlobalAccess().ReadAddressBookList()) master = new AddressBookMaster(ab.Key);
-			login = master.Login("MASTER", "SECRET");
 			access = master.CreateCampaignAccess(login);
-		}
-
-		public void Dispose()
-		{
-			HttpContext.Current = null;
-			folder.Dispose();
 		}
 
 		/// <summary>A request of the Employee portal's session, logged in as MASTER.</summary>

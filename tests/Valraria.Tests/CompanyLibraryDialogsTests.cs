@@ -7,27 +7,19 @@ using Xunit;
 namespace Valraria.Tests
 {
 	[Collection("data folder")]
-	public class CompanyLibraryDialogsTests : IDisposable
+	public class CompanyLibraryDialogsTests : SalesAddressBook
 	{
-		private readonly DataFolder folder = new DataFolder();
-		private readonly AddressBookMaster master;
-		private readonly string login;
 		private readonly CompanyLibAccess library;
 		private readonly string prices;
 
 		public CompanyLibraryDialogsTests()
 		{
-			AddressBookMaster.InitializeAddressBook("sales.db", "Sales", "sales.db", null, AddressBookMaster.MasterUserId, "SECRET", false);
-			master = new AddressBookMaster(new GlobalAccess().ReadAddressBookList()[0].Key);
-			login = master.Login("MASTER", "SECRET");
 			library = master.CreateCompanyLibAccess(login);
 			CompanyLibFolderInfo f = new CompanyLibFolderInfo();
 			f.Name.Value = "Price lists";
 			library.Insert(f);
 			prices = f.Key;
 		}
-
-		public void Dispose() { folder.Dispose(); }
 
 		private CompanyLibDocInfo AddDocument(string name)
 		{

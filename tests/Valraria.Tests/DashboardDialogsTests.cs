@@ -10,22 +10,15 @@ namespace Valraria.Tests
 {
 	/// <summary>What the dashboard wizard saves (a search metric and its key indicator), drawn by BrileDor as the content page shows it.</summary>
 	[Collection("data folder")]
-	public class DashboardDialogsTests : IDisposable
+	public class DashboardDialogsTests : SalesAddressBook
 	{
-		private readonly DataFolder folder = new DataFolder();
-		private readonly AddressBookMaster master;
-		private readonly string login, credential;
+		private readonly string credential;
 		private const int PageType = 1;
 
 		public DashboardDialogsTests()
 		{
-			AddressBookMaster.InitializeAddressBook("sales.db", "Sales", "sales.db", null, AddressBookMaster.MasterUserId, "SECRET", false);
-			foreach (AddressBook ab in new GlobalAccess().ReadAddressBookList()) master = new AddressBookMaster(ab.Key);
-			login = master.Login("MASTER", "SECRET");
 			credential = master.AnalyzeString(login);
 		}
-
-		public void Dispose() { folder.Dispose(); }
 
 		private DashboardProperties SaveDashboardWithIndicator(MaxDashboards generator, int displayType, out MetricProperties metric)
 		{

@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Web;
+using Valraria.Data;
 
 namespace Valraria.Tests
 {
@@ -18,6 +20,27 @@ namespace Valraria.Tests
 		public void Dispose()
 		{
 			try { Directory.Delete(Path, true); } catch (IOException) { }
+		}
+	}
+
+	/// <summary>A new data folder holding the address book Sales (sales.db), and MASTER's login to it (password SECRET).</summary>
+	public abstract class SalesAddressBook : IDisposable
+	{
+		protected readonly DataFolder folder = new DataFolder();
+		protected readonly AddressBookMaster master;
+		protected readonly string login;
+
+		protected SalesAddressBook()
+		{
+			AddressBookMaster.InitializeAddressBook("sales.db", "Sales", "sales.db", null, AddressBookMaster.MasterUserId, "SECRET", false);
+			master = new AddressBookMaster(new GlobalAccess().ReadAddressBookList()[0].Key);
+			login = master.Login("MASTER", "SECRET");
+		}
+
+		public virtual void Dispose()
+		{
+			HttpContext.Current = null;
+			folder.Dispose();
 		}
 	}
 }

@@ -14,25 +14,17 @@ using WebLibInfo = webservice::CompanyLibInfo;
 namespace Valraria.Tests
 {
 	[Collection("data folder")]
-	public class DocumentPagesTests : IDisposable
+	public class DocumentPagesTests : SalesAddressBook
 	{
-		private readonly DataFolder folder = new DataFolder();
-		private readonly AddressBookMaster master;
-		private readonly string login;
 		private readonly string company;
 
 		public DocumentPagesTests()
 		{
-			AddressBookMaster.InitializeAddressBook("sales.db", "Sales", "sales.db", null, AddressBookMaster.MasterUserId, "SECRET", false);
-			master = new AddressBookMaster(new GlobalAccess().ReadAddressBookList()[0].Key);
-			login = master.Login("MASTER", "SECRET");
 			Company c = new Company();
 			c.CompanyName.Value = "Acme Ltd";
 			master.CreateAbEntryAccess(login).Insert(c);
 			company = c.Key;
 		}
-
-		public void Dispose() { folder.Dispose(); }
 
 		private WebNote AddNote(string text, int type)
 		{

@@ -12,30 +12,18 @@ namespace Valraria.Tests
 {
 	/// <summary>An e-mail's attachment opened from the message of the mailbox, through the local mail server (.ci/run).</summary>
 	[Collection("data folder")]
-	public class EmailAttachmentTests : IDisposable
+	public class EmailAttachmentTests : SalesAddressBook
 	{
 		private const string Address = "master@example.com";
-		private readonly DataFolder folder = new DataFolder();
-		private readonly AddressBookMaster master;
-		private readonly string login;
 
 		private static int Port(string name, int port) { int p; return int.TryParse(Environment.GetEnvironmentVariable(name), out p) ? p : port; }
 
 		public EmailAttachmentTests()
 		{
-			AddressBookMaster.InitializeAddressBook("sales.db", "Sales", "sales.db", null, AddressBookMaster.MasterUserId, "SECRET", false);
-			foreach (AddressBook ab in new GlobalAccess().ReadAddressBookList()) master = new AddressBookMaster(ab.Key);
-			login = master.Login("MASTER", "SECRET");
 			UserAccess users = master.CreateUserAccess(login);
 			User user = users.ReadLoggedInUser();
 			user.Details.EmailAddress.Value = Address;
 			users.Update(user);
-		}
-
-		public void Dispose()
-		{
-			HttpContext.Current = null;
-			folder.Dispose();
 		}
 
 		/// <summary>What OpenAttachment.aspx answers for the message and name, with the mailbox open as the e-mail page leaves it.</summary>

@@ -16,22 +16,16 @@ namespace Valraria.Tests
 	/// (MAIL_SMTP_PORT, 10025) reaches the recipient's mailbox served by IMAP (MAIL_IMAP_PORT, 10143).
 	/// </summary>
 	[Collection("data folder")]
-	public class EmailPagesTests : IDisposable
+	public class EmailPagesTests : SalesAddressBook
 	{
 		private const string Address = "master@example.com", Password = "secret";
 		private static readonly int SmtpPort = Port("MAIL_SMTP_PORT", 10025), ImapPort = Port("MAIL_IMAP_PORT", 10143);
-		private readonly DataFolder folder = new DataFolder();
-		private readonly AddressBookMaster master;
-		private readonly string login;
 		private readonly Company acme = new Company();
 
 		private static int Port(string name, int port) { int p; return int.TryParse(Environment.GetEnvironmentVariable(name), out p) ? p : port; }
 
 		public EmailPagesTests()
 		{
-			AddressBookMaster.InitializeAddressBook("sales.db", "Sales", "sales.db", null, AddressBookMaster.MasterUserId, "SECRET", false);
-			foreach (AddressBook ab in new GlobalAccess().ReadAddressBookList()) master = new AddressBookMaster(ab.Key);
-			login = master.Login("MASTER", "SECRET");
 			UserAccess users = master.CreateUserAccess(login);
 			User user = users.ReadLoggedInUser();
 			user.Details.EmailAddress.Value = Address;
@@ -39,12 +33,6 @@ namespace Valraria.Tests
 			acme.CompanyName.Value = "Acme";
 			acme.EmailAddress1.Value = Address;
 			master.CreateAbEntryAccess(login).Insert(acme);
-		}
-
-		public void Dispose()
-		{
-			HttpContext.Current = null;
-			folder.Dispose();
 		}
 
 		/// <summary>The address book's mail set-up, as the Employee portal's login reads it.</summary>

@@ -9,22 +9,14 @@ using Xunit;
 namespace Valraria.Tests
 {
 	[Collection("data folder")]
-	public class EmployeeS0Tests : IDisposable
+	public class EmployeeS0Tests : SalesAddressBook
 	{
-		private readonly DataFolder folder = new DataFolder();
-		private readonly AddressBookMaster master;
-		private readonly string login;
 		private readonly AbStore store;
 
 		public EmployeeS0Tests()
 		{
-			AddressBookMaster.InitializeAddressBook("sales.db", "Sales", "sales.db", null, AddressBookMaster.MasterUserId, "SECRET", false);
-			foreach (AddressBook ab in new GlobalAccess().ReadAddressBookList()) master = new AddressBookMaster(ab.Key);
-			login = master.Login("MASTER", "SECRET");
 			store = new AbStore(System.IO.Path.Combine(folder.Path, "sales.db"));
 		}
-
-		public void Dispose() { folder.Dispose(); }
 
 		private static string At(int minutes) { return DateTime.Now.AddMinutes(minutes).ToString(MxDateTime.MxDateTimePattern, CultureInfo.InvariantCulture); }
 

@@ -6,25 +6,8 @@ using Xunit;
 namespace Valraria.Tests
 {
 	[Collection("data folder")]
-	public class Faults2Tests : IDisposable
+	public class Faults2Tests : SalesAddressBook
 	{
-		private readonly DataFolder folder = new DataFolder();
-		private readonly AddressBookMaster master;
-		private readonly string login;
-
-		public Faults2Tests()
-		{
-			AddressBookMaster.InitializeAddressBook("sales.db", "Sales", "sales.db", null, AddressBookMaster.MasterUserId, "SECRET", false);
-			foreach (AddressBook ab in new GlobalAccess().ReadAddressBookList()) master = new AddressBookMaster(ab.Key);
-			login = master.Login("MASTER", "SECRET");
-		}
-
-		public void Dispose()
-		{
-			HttpContext.Current = null;
-			folder.Dispose();
-		}
-
 		[Fact]
 		public void NewCaseDefaultEntryHasNoSolutionNote()
 		{

@@ -12,21 +12,15 @@ namespace Valraria.Tests
 {
 	/// <summary>The data web service's global-namespace methods, called on the service as a request would.</summary>
 	[Collection("data folder")]
-	public class GlobalHelpersTests : IDisposable
+	public class GlobalHelpersTests : SalesAddressBook
 	{
-		private readonly DataFolder folder = new DataFolder();
 		private readonly AbStore store;
-		private readonly string login;
 		private ErrorMessage error;
 
 		public GlobalHelpersTests()
 		{
-			AddressBookMaster.InitializeAddressBook("sales.db", "Sales", "sales.db", null, AddressBookMaster.MasterUserId, "SECRET", false);
-			login = new AddressBookMaster(new GlobalAccess().ReadAddressBookList()[0].Key).Login("MASTER", "SECRET");
 			store = new AbStore(Path.Combine(folder.Path, "sales.db"));
 		}
-
-		public void Dispose() { folder.Dispose(); }
 
 		[Fact]
 		public void AutomatedCampaignTemplatesComeBackWithTheirNamesAndTypes()

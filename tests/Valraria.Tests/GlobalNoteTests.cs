@@ -9,9 +9,8 @@ using Xunit;
 namespace Valraria.Tests
 {
 	[Collection("data folder")]
-	public class GlobalNoteTests : IDisposable
+	public class GlobalNoteTests : SalesAddressBook
 	{
-		private readonly DataFolder folder = new DataFolder();
 		private readonly Dialog dialog = new Dialog();
 
 		/// <summary>A global edit dialog as the note tab sees it: its storage, address book and user.</summary>
@@ -29,16 +28,9 @@ namespace Valraria.Tests
 
 		public GlobalNoteTests()
 		{
-			AddressBookMaster.InitializeAddressBook("sales.db", "Sales", "sales.db", null, AddressBookMaster.MasterUserId, "SECRET", false);
-			foreach (AddressBook ab in new GlobalAccess().ReadAddressBookList()) dialog.Master = new AddressBookMaster(ab.Key);
-			dialog.LoginString = dialog.Master.Login("MASTER", "SECRET");
+			dialog.Master = master;
+			dialog.LoginString = login;
 			dialog.CurrentUser = dialog.Master.CreateUserAccess(dialog.LoginString).ReadLoggedInUser();
-		}
-
-		public void Dispose()
-		{
-			HttpContext.Current = null;
-			folder.Dispose();
 		}
 
 		private string NewCompany(string name)

@@ -11,25 +11,8 @@ using Xunit;
 namespace Valraria.Tests
 {
 	[Collection("data folder")]
-	public class GridTests : IDisposable
+	public class GridTests : SalesAddressBook
 	{
-		private readonly DataFolder folder = new DataFolder();
-		private readonly AddressBookMaster master;
-		private readonly string login;
-
-		public GridTests()
-		{
-			AddressBookMaster.InitializeAddressBook("sales.db", "Sales", "sales.db", null, AddressBookMaster.MasterUserId, "SECRET", false);
-			foreach (AddressBook ab in new GlobalAccess().ReadAddressBookList()) master = new AddressBookMaster(ab.Key);
-			login = master.Login("MASTER", "SECRET");
-		}
-
-		public void Dispose()
-		{
-			HttpContext.Current = null;
-			folder.Dispose();
-		}
-
 		/// <summary>A request of the Employee portal's session, logged in as MASTER, with the page that handles it.</summary>
 		private HttpSessionState Request()
 		{

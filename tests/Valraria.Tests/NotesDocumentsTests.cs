@@ -9,28 +9,16 @@ using Xunit;
 namespace Valraria.Tests
 {
 	[Collection("data folder")]
-	public class NotesDocumentsTests : IDisposable
+	public class NotesDocumentsTests : SalesAddressBook
 	{
-		private readonly DataFolder folder = new DataFolder();
-		private readonly AddressBookMaster master;
-		private readonly string login;
 		private readonly string company;
 
 		public NotesDocumentsTests()
 		{
-			AddressBookMaster.InitializeAddressBook("sales.db", "Sales", "sales.db", null, AddressBookMaster.MasterUserId, "SECRET", false);
-			master = new AddressBookMaster(new GlobalAccess().ReadAddressBookList()[0].Key);
-			login = master.Login("MASTER", "SECRET");
 			Company c = new Company();
 			c.CompanyName.Value = "Acme Ltd";
 			master.CreateAbEntryAccess(login).Insert(c);
 			company = c.Key;
-		}
-
-		public void Dispose()
-		{
-			HttpContext.Current = null;
-			folder.Dispose();
 		}
 
 		private void AddNote(string text, int type)

@@ -7,21 +7,8 @@ using TabStatus = Valraria.Employee.Dialogs.TabbedDialogs.Tabs.OppStatus;
 namespace Valraria.Tests
 {
 	[Collection("data folder")]
-	public class OppGlobalEditTests : IDisposable
+	public class OppGlobalEditTests : SalesAddressBook
 	{
-		private readonly DataFolder folder = new DataFolder();
-		private readonly AddressBookMaster master;
-		private readonly string login;
-
-		public OppGlobalEditTests()
-		{
-			AddressBookMaster.InitializeAddressBook("sales.db", "Sales", "sales.db", null, AddressBookMaster.MasterUserId, "SECRET", false);
-			master = new AddressBookMaster(new GlobalAccess().ReadAddressBookList()[0].Key);
-			login = master.Login("MASTER", "SECRET");
-		}
-
-		public void Dispose() { folder.Dispose(); }
-
 		private Opportunity NewOpportunity(string objective)
 		{
 			Company acme = new Company();

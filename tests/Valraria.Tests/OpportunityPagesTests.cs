@@ -16,25 +16,8 @@ using WebQuota = webservice::Quota;
 namespace Valraria.Tests
 {
 	[Collection("data folder")]
-	public class OpportunityPagesTests : IDisposable
+	public class OpportunityPagesTests : SalesAddressBook
 	{
-		private readonly DataFolder folder = new DataFolder();
-		private readonly AddressBookMaster master;
-		private readonly string login;
-
-		public OpportunityPagesTests()
-		{
-			AddressBookMaster.InitializeAddressBook("sales.db", "Sales", "sales.db", null, AddressBookMaster.MasterUserId, "SECRET", false);
-			foreach (AddressBook ab in new GlobalAccess().ReadAddressBookList()) master = new AddressBookMaster(ab.Key);
-			login = master.Login("MASTER", "SECRET");
-		}
-
-		public void Dispose()
-		{
-			HttpContext.Current = null;
-			folder.Dispose();
-		}
-
 		private HttpSessionState Request() { return EmployeeRequest.Open(new Page(), "Content/Opportunities.aspx", master, login); }
 
 		private Opportunity AddOpportunity(string objective, Opportunity.StatusType status)

@@ -6,9 +6,8 @@ using Xunit;
 namespace Valraria.Tests
 {
 	[Collection("data folder")]
-	public class OpportunityStrategyTests : IDisposable
+	public class OpportunityStrategyTests : SalesAddressBook
 	{
-		private readonly DataFolder folder = new DataFolder();
 		private readonly OpportunityAccess access;
 		private readonly Opportunity deal;
 		private readonly OpportunityStrategy library = new OpportunityStrategy();
@@ -18,9 +17,6 @@ namespace Valraria.Tests
 		/// <summary>An opportunity of Acme, and a library strategy (a role, a success factor with two standings, a step with an activity) as the library stores it.</summary>
 		public OpportunityStrategyTests()
 		{
-			AddressBookMaster.InitializeAddressBook("sales.db", "Sales", "sales.db", null, AddressBookMaster.MasterUserId, "SECRET", false);
-			AddressBookMaster master = new AddressBookMaster(new GlobalAccess().ReadAddressBookList()[0].Key);
-			string login = master.Login("MASTER", "SECRET");
 			Company acme = new Company();
 			acme.CompanyName.Value = "Acme";
 			master.CreateAbEntryAccess(login).Insert(acme);
@@ -61,8 +57,6 @@ namespace Valraria.Tests
 			call.StepKey = step.Key;
 			store.Save(call);
 		}
-
-		public void Dispose() { folder.Dispose(); }
 
 		[Fact]
 		public void ScheduledStrategyBecomesTheOpportunitysOwnCopy()

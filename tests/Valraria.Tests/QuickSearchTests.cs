@@ -11,29 +11,16 @@ using Xunit;
 namespace Valraria.Tests
 {
 	[Collection("data folder")]
-	public class QuickSearchTests : IDisposable
+	public class QuickSearchTests : SalesAddressBook
 	{
-		private readonly DataFolder folder = new DataFolder();
-		private readonly AddressBookMaster master;
-		private readonly string login;
-
 		public QuickSearchTests()
 		{
-			AddressBookMaster.InitializeAddressBook("sales.db", "Sales", "sales.db", null, AddressBookMaster.MasterUserId, "SECRET", false);
-			foreach (AddressBook ab in new GlobalAccess().ReadAddressBookList()) master = new AddressBookMaster(ab.Key);
-			login = master.Login("MASTER", "SECRET");
 			foreach (string name in new[] { "Bolt Industries", "Harbour Freight" })
 			{
 				Company company = new Company();
 				company.CompanyName.Value = name;
 				master.CreateAbEntryAccess(login).Insert(company);
 			}
-		}
-
-		public void Dispose()
-		{
-			HttpContext.Current = null;
-			folder.Dispose();
 		}
 
 		private static object Call(object page, string method, params object[] args)

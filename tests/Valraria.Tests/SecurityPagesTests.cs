@@ -9,21 +9,8 @@ namespace Valraria.Tests
 	/// group details, team details, the users' password view) and as the logins then see them.
 	/// </summary>
 	[Collection("data folder")]
-	public class SecurityPagesTests : IDisposable
+	public class SecurityPagesTests : SalesAddressBook
 	{
-		private readonly DataFolder folder = new DataFolder();
-		private readonly AddressBookMaster master;
-		private readonly string login;
-
-		public SecurityPagesTests()
-		{
-			AddressBookMaster.InitializeAddressBook("sales.db", "Sales", "sales.db", null, AddressBookMaster.MasterUserId, "SECRET", false);
-			master = new AddressBookMaster(new GlobalAccess().ReadAddressBookList()[0].Key);
-			login = master.Login("MASTER", "SECRET");
-		}
-
-		public void Dispose() { folder.Dispose(); }
-
 		private User AddUser(string id, string password)
 		{
 			User user = new User();

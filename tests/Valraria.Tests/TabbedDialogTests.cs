@@ -11,20 +11,14 @@ using ExternalDBRead = Valraria.External.Dialogs.TabbedDialogs.Tabs.DBRead;
 namespace Valraria.Tests
 {
 	[Collection("data folder")]
-	public class TabbedDialogTests : IDisposable
+	public class TabbedDialogTests : SalesAddressBook
 	{
-		private readonly DataFolder folder = new DataFolder();
-		private readonly AddressBookMaster master;
-		private readonly string login;
 		private readonly Company acme;
 		private readonly Company globex;
 		private readonly UdfSetupAlphanumeric region;
 
 		public TabbedDialogTests()
 		{
-			AddressBookMaster.InitializeAddressBook("sales.db", "Sales", "sales.db", null, AddressBookMaster.MasterUserId, "SECRET", false);
-			master = new AddressBookMaster(new GlobalAccess().ReadAddressBookList()[0].Key);
-			login = master.Login("MASTER", "SECRET");
 			acme = NewCompany("Acme");
 			globex = NewCompany("Globex");
 			region = new UdfSetupAlphanumeric();
@@ -49,11 +43,10 @@ namespace Valraria.Tests
 			return company;
 		}
 
-		public void Dispose()
+		public override void Dispose()
 		{
-			HttpContext.Current = null;
 			ConfigSystem.SetValue(null, testConfiguration);
-			folder.Dispose();
+			base.Dispose();
 		}
 
 		/// <summary>A page of a request that has a session, as a tab page's dialog has.</summary>

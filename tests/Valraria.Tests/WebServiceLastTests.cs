@@ -11,27 +11,19 @@ namespace Valraria.Tests
 {
 	/// <summary>The data web service's documents, logged notes and sales team rights, called as a request would.</summary>
 	[Collection("data folder")]
-	public class WebServiceLastTests : IDisposable
+	public class WebServiceLastTests : SalesAddressBook
 	{
-		private readonly DataFolder folder = new DataFolder();
-		private readonly AddressBookMaster master;
-		private readonly string login;
 		private readonly string userKey;
 		private readonly Company acme;
 		private ErrorMessage error;
 
 		public WebServiceLastTests()
 		{
-			AddressBookMaster.InitializeAddressBook("sales.db", "Sales", "sales.db", null, AddressBookMaster.MasterUserId, "SECRET", false);
-			master = new AddressBookMaster(new GlobalAccess().ReadAddressBookList()[0].Key);
-			login = master.Login("MASTER", "SECRET");
 			userKey = master.CreateUserAccess(login).ReadLoggedInUser().Key;
 			acme = new Company();
 			acme.CompanyName.Value = "Acme";
 			master.CreateAbEntryAccess(login).Insert(acme);
 		}
-
-		public void Dispose() { folder.Dispose(); }
 
 		private static bool InRequest(Func<bool> call) { return WebServiceTests.InRequest(call); }
 

@@ -11,23 +11,15 @@ namespace Valraria.Tests
 {
 	/// <summary>The web methods of the address book's other records: notes, tasks, appointments, cases, opportunity stages.</summary>
 	[Collection("data folder")]
-	public class WebServiceRecordsTests : IDisposable
+	public class WebServiceRecordsTests : SalesAddressBook
 	{
-		private readonly DataFolder folder = new DataFolder();
-		private readonly AddressBookMaster master;
-		private readonly string login;
 		private readonly AbStore store;
 		private ErrorMessage error;
 
 		public WebServiceRecordsTests()
 		{
-			AddressBookMaster.InitializeAddressBook("sales.db", "Sales", "sales.db", null, AddressBookMaster.MasterUserId, "SECRET", false);
-			master = new AddressBookMaster(new GlobalAccess().ReadAddressBookList()[0].Key);
-			login = master.Login("MASTER", "SECRET");
 			store = new AbStore(master.CreateNoteAccess(login).GetLoggedInDbServer());
 		}
-
-		public void Dispose() { folder.Dispose(); }
 
 		private static bool InRequest(Func<bool> call) { return WebServiceTests.InRequest(call); }
 

@@ -17,11 +17,8 @@ namespace Valraria.Tests
 {
 	/// <summary>The address book's web methods, called on the service classes as a request would.</summary>
 	[Collection("data folder")]
-	public class WebServiceS1Tests : IDisposable
+	public class WebServiceS1Tests : SalesAddressBook
 	{
-		private readonly DataFolder folder = new DataFolder();
-		private readonly AddressBookMaster master;
-		private readonly string login;
 		private readonly Company acme;
 		private readonly Company globex;
 		private readonly Contact bob;
@@ -29,9 +26,6 @@ namespace Valraria.Tests
 
 		public WebServiceS1Tests()
 		{
-			AddressBookMaster.InitializeAddressBook("sales.db", "Sales", "sales.db", null, AddressBookMaster.MasterUserId, "SECRET", false);
-			master = new AddressBookMaster(new GlobalAccess().ReadAddressBookList()[0].Key);
-			login = master.Login("MASTER", "SECRET");
 			AbEntryAccess entries = master.CreateAbEntryAccess(login);
 			acme = new Company();
 			acme.CompanyName.Value = "Acme";
@@ -45,8 +39,6 @@ namespace Valraria.Tests
 			bob.ParentKey.Value = acme.Key;
 			entries.Insert(bob);
 		}
-
-		public void Dispose() { folder.Dispose(); }
 
 		private static bool InRequest(Func<bool> call) { return WebServiceTests.InRequest(call); }
 

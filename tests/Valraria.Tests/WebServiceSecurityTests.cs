@@ -15,21 +15,9 @@ namespace Valraria.Tests
 {
 	/// <summary>The security groups, customizations and custom records of the data web service.</summary>
 	[Collection("data folder")]
-	public class WebServiceSecurityTests : IDisposable
+	public class WebServiceSecurityTests : SalesAddressBook
 	{
-		private readonly DataFolder folder = new DataFolder();
-		private readonly AddressBookMaster master;
-		private readonly string login;
 		private ErrorMessage error;
-
-		public WebServiceSecurityTests()
-		{
-			AddressBookMaster.InitializeAddressBook("sales.db", "Sales", "sales.db", null, AddressBookMaster.MasterUserId, "SECRET", false);
-			master = new AddressBookMaster(new GlobalAccess().ReadAddressBookList()[0].Key);
-			login = master.Login("MASTER", "SECRET");
-		}
-
-		public void Dispose() { folder.Dispose(); }
 
 		private static bool InRequest(Func<bool> call) { return WebServiceTests.InRequest(call); }
 
