@@ -94,5 +94,13 @@ namespace Valraria.Tests
 			Assert.True(change.IsChanged());
 			Assert.Equal("MASTER changed City from 'Paris' to 'Lyon'", change.ToString());
 		}
+
+		[Fact]
+		public void RemoveMarkerShowsRemoveWhateverItHolds()
+		{
+			MxField marker = new Valraria.Employee.MxRemove();
+			marker.Text = "42";
+			Assert.Equal("Remove", marker.ToFriendlyString());
+		}
 	}
 }

@@ -238,5 +238,15 @@ namespace Valraria.Tests
 			Assert.Equal("2026-04-01", other.GetQ1StartDate(2026));
 			Assert.Equal("2027-03-31", other.GetQ4EndDate(2026));
 		}
+
+		[Fact]
+		public void ObjectTypeOfAnEntryKeyIsItsOwnKind()
+		{
+			Company company = new Company();
+			company.CompanyName.Value = "Hartley Ltd";
+			master.CreateAbEntryAccess(login).Insert(company);
+			Assert.Equal(Valraria.Employee.ObjectType.Company, Valraria.Employee.ObjectType.GetObjectType(company.Key));
+			Assert.False(new MxKey(company.Key).IsForObject("AbEntry"));
+		}
 	}
 }

@@ -120,5 +120,20 @@ namespace Valraria.Tests
 			Assert.True(WebServiceTests.InRequest(() => new Service().OpportunityAccessReadOpportunityStageList(login, ref stages, out error)));
 			Assert.Equal(new[] { "Prospect", "Closing" }, Array.ConvertAll(stages, st => st.Name.Value));
 		}
+
+		[Fact]
+		public void ATaskIsStoredWithTheDateAndTimeTheDialogSetInItsParts()
+		{
+			Task task = new Task();
+			task.Text.Value = "Call the harbour master";
+			task.DateTime.DateValue = "2026-12-14";
+			task.DateTime.TimeValue = "2026-12-13 10:30:00.000";
+			TaskAccess access = master.CreateTaskAccess(login);
+			access.Insert(task);
+
+			Task stored = access.ReadList("")[0];
+			Assert.Equal("2026-12-14", stored.DateTime.DateValue);
+			Assert.Equal("10:30:00", stored.DateTime.TimeValue);
+		}
 	}
 }

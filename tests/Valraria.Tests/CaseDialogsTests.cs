@@ -9,21 +9,8 @@ using WebNote = webservice::Note;
 namespace Valraria.Tests
 {
 	[Collection("data folder")]
-	public class CaseDialogsTests : IDisposable
+	public class CaseDialogsTests : SalesAddressBook
 	{
-		private readonly DataFolder folder = new DataFolder();
-		private readonly AddressBookMaster master;
-		private readonly string login;
-
-		public CaseDialogsTests()
-		{
-			AddressBookMaster.InitializeAddressBook("desk.db", "Desk", "desk.db", null, AddressBookMaster.MasterUserId, "SECRET", false);
-			master = new AddressBookMaster(new GlobalAccess().ReadAddressBookList()[0].Key);
-			login = master.Login("MASTER", "SECRET");
-		}
-
-		public void Dispose() { folder.Dispose(); }
-
 		private CSCase NewCase(CSCaseAccess access)
 		{
 			CSCase c = new CSCase();
@@ -68,6 +55,26 @@ namespace Valraria.Tests
 			Assert.Equal("Cable replaced", notes[0].Text.Value);
 			Assert.False(WebServiceTests.InRequest(() => new Service().CSCaseAccessReadNoteList(login, "CSCase-NONE", ref notes, out error)));
 			Assert.NotNull(error);
+		}
+
+		[Fact]
+		public void NewCaseDefaultEntryHasNoSolutionNote()
+		{
+			CSCaseAccess cases = master.CreateCSCaseAccess(login);
+			Assert.Equal("", cases.GetSolutionNote(cases.ReadDefaultCSCaseEntry("MASTER")));
+			Assert.Throws<MxRecordNotFoundException>(() => cases.GetSolutionNote("no such case"));
+		}
+
+		[Fact]
+		public void ShownCompanyIsTheAddressBookKeyANewCaseTakes()
+		{
+			Company c = new Company();
+			c.CompanyName.Value = "Widgets";
+			master.CreateAbEntryAccess(login).Insert(c);
+			System.Web.UI.Page page = new System.Web.UI.Page();
+			EmployeeRequest.Open(page, "Dialogs/TabbedDialogs/Dialog.aspx", master, login);
+			new Valraria.Web.UI.MaxPageKeyManager(page).Update(c.Key);
+			Assert.Equal(c.Key, new Valraria.Web.UI.MaxPageKeyManager(page).GetKey(1));
 		}
 	}
 }

@@ -11,25 +11,8 @@ using Xunit;
 namespace Valraria.Tests
 {
 	[Collection("data folder")]
-	public class CasePagesTests : IDisposable
+	public class CasePagesTests : SalesAddressBook
 	{
-		private readonly DataFolder folder = new DataFolder();
-		private readonly AddressBookMaster master;
-		private readonly string login;
-
-		public CasePagesTests()
-		{
-			AddressBookMaster.InitializeAddressBook("cs.db", "Service", "cs.db", null, AddressBookMaster.MasterUserId, "SECRET", false);
-			foreach (AddressBook ab in new GlobalAccess().ReadAddressBookList()) master = new AddressBookMaster(ab.Key);
-			login = master.Login("MASTER", "SECRET");
-		}
-
-		public void Dispose()
-		{
-			HttpContext.Current = null;
-			folder.Dispose();
-		}
-
 		/// <summary>A request of the Employee portal's session, logged in as MASTER.</summary>
 		private HttpSessionState Request()
 		{
@@ -101,7 +84,7 @@ namespace Valraria.Tests
 			Individual customer = new Individual();
 			customer.LastName.Value = "Customer";
 			customer.EmailAddress1.Value = "carla@example.com";
-			new AbStore(Path.Combine(folder.Path, "cs.db")).Save(customer);
+			new AbStore(Path.Combine(folder.Path, "sales.db")).Save(customer);
 			CSCaseAccess access = master.CreateCSCaseAccess(login);
 			CSCase c = new CSCase(customer.Key);
 			c.Subject.Value = "Printer jams";

@@ -5,17 +5,13 @@ using Xunit;
 namespace Valraria.Tests
 {
 	[Collection("data folder")]
-	public class CustomerCaseTests : IDisposable
+	public class CustomerCaseTests : SalesAddressBook
 	{
-		private readonly DataFolder folder = new DataFolder();
 		private readonly CSCaseAccess access;
 		private readonly Contact ann;
 
 		public CustomerCaseTests()
 		{
-			AddressBookMaster.InitializeAddressBook("desk.db", "Desk", "desk.db", null, AddressBookMaster.MasterUserId, "SECRET", false);
-			AddressBookMaster master = new AddressBookMaster(new GlobalAccess().ReadAddressBookList()[0].Key);
-			string login = master.Login("MASTER", "SECRET");
 			Company acme = new Company();
 			acme.CompanyName.Value = "Acme";
 			master.CreateAbEntryAccess(login).Insert(acme);
@@ -24,8 +20,6 @@ namespace Valraria.Tests
 			master.CreateAbEntryAccess(login).Insert(ann);
 			access = master.CreateCSCaseAccess(login);
 		}
-
-		public void Dispose() { folder.Dispose(); }
 
 		[Fact]
 		public void NewCaseOfAContactIsStoredAndChanged()

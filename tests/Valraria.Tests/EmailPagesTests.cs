@@ -188,5 +188,25 @@ namespace Valraria.Tests
 			Assert.Contains("mail server", e.Message);
 			Assert.Empty(master.CreateNoteAccess(login).ReadList(""));
 		}
+
+		[Fact]
+		public void EmailLoggingFindsTheEntriesOfARecipientsAddress()
+		{
+			Company acme = new Company();
+			acme.CompanyName.Value = "Acme";
+			acme.EmailAddress1.Value = "Sales@Acme.example";
+			master.CreateAbEntryAccess(login).Insert(acme);
+			Company other = new Company();
+			other.CompanyName.Value = "Other";
+			master.CreateAbEntryAccess(login).Insert(other);
+
+			Valraria.Employee.LoggingDetailSession logging = new Valraria.Employee.LoggingDetailSession();
+			logging.Update(new System.Collections.Generic.List<string> { "sales@acme.example", "nobody@example.org" }, true, false,
+				master.CreateAbEntryAccess(login), master.CreateEmailAccess(login), null);
+
+			Assert.Single(logging.LoggingDetailTable.Rows);
+			Assert.Equal(acme.Key, logging.LoggingDetailTable.Rows[0]["AbKey"]);
+			Assert.True(logging.IsRecipient(acme.Key));
+		}
 	}
 }

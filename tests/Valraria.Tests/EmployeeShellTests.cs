@@ -1,30 +1,62 @@
 using System;
+using System.Collections;
+using System.Data;
+using System.Globalization;
 using Valraria.Data;
 using Xunit;
 
 namespace Valraria.Tests
 {
 	[Collection("data folder")]
-	public class EmployeeShellTests : IDisposable
+	public class EmployeeShellTests : SalesAddressBook
 	{
-		private readonly DataFolder folder = new DataFolder();
-		public void Dispose() { folder.Dispose(); }
+		private readonly AbStore store;
 
-		private static UserAccess LogIn()
+		public EmployeeShellTests()
 		{
-			AddressBookMaster.InitializeAddressBook("sales.db", "Sales", "sales.db", null, AddressBookMaster.MasterUserId, "SECRET", false);
-			foreach (AddressBook ab in new GlobalAccess().ReadAddressBookList())
-			{
-				AddressBookMaster master = new AddressBookMaster(ab.Key);
-				return master.CreateUserAccess(master.Login("MASTER", "SECRET"));
-			}
-			throw new Exception("not listed");
+			store = new AbStore(System.IO.Path.Combine(folder.Path, "sales.db"));
+		}
+
+		private static string At(int minutes) { return DateTime.Now.AddMinutes(minutes).ToString(MxDateTime.MxDateTimePattern, CultureInfo.InvariantCulture); }
+
+		private Task SaveTask(string owner, int minutes, int alarm, int completed)
+		{
+			Task t = new Task();
+			t.Owner.Value = owner;
+			t.DateTime.Value = At(minutes);
+			t.Alarm.Value = alarm;
+			t.Completed.Value = completed;
+			t.Text.Value = "Call back";
+			store.Save(t);
+			return t;
+		}
+
+		private Appointment SaveAppointment(string owner, string creator, int minutes)
+		{
+			Appointment a = new Appointment();
+			a.OwnerId.Value = owner;
+			a.Creator.Value = creator;
+			a.DateTime.Value = At(minutes);
+			a.EndDateTime.Value = At(minutes + 60);
+			a.Alarm.Value = 1;
+			a.Completed.Value = 0;
+			a.Rsvp.Value = 0;
+			a.Text.Value = "Review";
+			store.Save(a);
+			return a;
+		}
+
+		private static ArrayList Keys(DataTable table)
+		{
+			ArrayList keys = new ArrayList();
+			foreach (DataRow row in table.Rows) keys.Add(row["Key"]);
+			return keys;
 		}
 
 		[Fact]
 		public void UpdatingAnUnknownUserFails()
 		{
-			UserAccess access = LogIn();
+			UserAccess access = master.CreateUserAccess(login);
 			User nobody = new User();
 			nobody.Key = "User-NOBODY";
 			Assert.Throws<MxRecordNotFoundException>(() => access.Update(nobody));
@@ -44,21 +76,90 @@ namespace Valraria.Tests
 		[Fact]
 		public void RestrictedUniverseHoldsTheUserAndTheMembersOfTheUsersGroups()
 		{
-			UserAccess access = LogIn();
-			AbStore store = new AbStore(System.IO.Path.Combine(folder.Path, "sales.db"));
 			Group sales = new Group();
 			sales.Name.Value = "Sales";
 			store.Save(sales);
 			store.Save(Member(sales.Key, "User-MASTER"));
 			store.Save(Member(sales.Key, "User-ANNA"));
 			store.Save(Member("Group-OTHER", "User-BOB"));
-
-			AddressBookMaster master = null;
-			foreach (AddressBook ab in new GlobalAccess().ReadAddressBookList()) master = new AddressBookMaster(ab.Key);
-			OptionAccess options = master.CreateOptionAccess(master.Login("MASTER", "SECRET"));
+			OptionAccess options = master.CreateOptionAccess(login);
 			Assert.False(options.IsUserAndGroupUniverseRestricted());
 			System.Collections.ArrayList keys = options.ReadUserAndGroupUniverseKeyList();
 			Assert.Equal(new object[] { "User-MASTER", sales.Key, "User-ANNA" }, keys.ToArray());
+		}
+
+		[Fact]
+		public void ReminderHoldsTheUsersDueOpenAlarms()
+		{
+			Task due = SaveTask("User-MASTER", -5, 1, 0);
+			SaveTask("User-MASTER", 30, 1, 0);
+			SaveTask("User-MASTER", -5, 0, 0);
+			SaveTask("User-MASTER", -5, 1, 1);
+			SaveTask("User-ANNA", -5, 1, 0);
+			Appointment meeting = SaveAppointment("User-MASTER", "User-MASTER", -1);
+
+			DataTable alarms = master.CreateUserAccess(login).ReadAlarms("User-MASTER");
+
+			Assert.Equal(new object[] { due.Key, meeting.Key }, Keys(alarms).ToArray());
+			// the follow-up prompt after completing one tells tasks from appointments by the key
+			Assert.Equal(Valraria.Employee.ObjectType.Task, Valraria.Employee.ObjectType.GetObjectType(due.Key));
+			Assert.Equal(Valraria.Employee.ObjectType.Appointment, Valraria.Employee.ObjectType.GetObjectType(meeting.Key));
+		}
+
+		[Fact]
+		public void SnoozedAlarmComesBackWhenTheSnoozeEnds()
+		{
+			Appointment meeting = SaveAppointment("User-MASTER", "User-MASTER", -1);
+			AppointmentAccess appointments = master.CreateAppointmentAccess(login);
+			UserAccess users = master.CreateUserAccess(login);
+
+			appointments.SnoozeAlarms(new ArrayList { meeting.Key }, DateTime.Now.AddMinutes(5));
+			Assert.Empty(Keys(users.ReadAlarms("User-MASTER")));
+
+			appointments.SnoozeAlarms(new ArrayList { meeting.Key }, DateTime.Now.AddMinutes(-1));
+			Assert.Equal(new object[] { meeting.Key }, Keys(users.ReadAlarms("User-MASTER")).ToArray());
+		}
+
+		[Fact]
+		public void SnoozingAnAppointmentThatIsGoneFails()
+		{
+			AppointmentAccess appointments = master.CreateAppointmentAccess(login);
+			Assert.Throws<MxRecordNotFoundException>(() => appointments.SnoozeAlarms(new ArrayList { "Appointment-GONE" }, DateTime.Now));
+		}
+
+		[Fact]
+		public void NotificationHoldsInvitationsUntilTheyAreAnswered()
+		{
+			Appointment invitation = SaveAppointment("User-MASTER", "User-ANNA", 60);
+			SaveAppointment("User-MASTER", "User-MASTER", 60);
+			SaveAppointment("User-MASTER", "User-ANNA", -120);
+			UserAccess users = master.CreateUserAccess(login);
+			Assert.Equal(new object[] { invitation.Key }, Keys(users.ReadNotifications("User-MASTER")).ToArray());
+
+			AppointmentAccess appointments = master.CreateAppointmentAccess(login);
+			Appointment answered = appointments.ReadListSpecial(invitation.Key, "", "", "", "", false, QueryReadOption.ENTRYTYPEONLY)[0];
+			answered.Rsvp.Value = 1;
+			appointments.Update(answered, false, false);
+			Assert.Empty(Keys(users.ReadNotifications("User-MASTER")));
+		}
+
+		[Fact]
+		public void HelpAboutShowsTheDataEngineVersionAndTheTrial()
+		{
+			string version = System.Diagnostics.FileVersionInfo.GetVersionInfo(typeof(GlobalAccess).Assembly.Location).FileVersion;
+			GlobalAccess global = new GlobalAccess();
+			Assert.Equal(version, global.GetModuleVersionString("VALRARIA.DATA"));
+			Assert.Equal(version, global.GetModuleVersionString("MAACCESS"));
+			Assert.Equal("", global.GetModuleVersionString("OTHER"));
+			Assert.True(new Valraria.License.TrialFullControl(Valraria.License.ProductType.MAXMAA).IsTrialVersion());
+		}
+
+		[Fact]
+		public void ListItemsSortByTheirText()
+		{
+			ArrayList items = new ArrayList { new System.Web.UI.WebControls.ListItem("Visit", "2"), new System.Web.UI.WebControls.ListItem("Call", "1") };
+			items.Sort(new Valraria.Employee.Comparers.ListitemTextComparer());
+			Assert.Equal("Call", ((System.Web.UI.WebControls.ListItem)items[0]).Text);
 		}
 
 		[Fact]
@@ -76,11 +177,8 @@ namespace Valraria.Tests
 		}
 
 		/// <summary>Saves a group of links through the portal's link access and reads them back as XML.</summary>
-		private static string SaveLinks(int count)
+		private string SaveLinks(int count)
 		{
-			UserAccess unused = LogIn();
-			AddressBookMaster master = null;
-			foreach (AddressBook ab in new GlobalAccess().ReadAddressBookList()) master = new AddressBookMaster(ab.Key);
 			System.Web.SessionState.HttpSessionStateContainer state = new System.Web.SessionState.HttpSessionStateContainer("s",
 				new System.Web.SessionState.SessionStateItemCollection(), null, 20, true,
 				System.Web.HttpCookieMode.UseCookies, System.Web.SessionState.SessionStateMode.InProc, false);
@@ -88,7 +186,7 @@ namespace Valraria.Tests
 				typeof(System.Web.SessionState.HttpSessionState), System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance,
 				null, new object[] { state }, null);
 			session["maxAb"] = master;
-			session["loginString"] = master.Login("MASTER", "SECRET");
+			session["loginString"] = login;
 
 			System.Data.DataSet links = new System.Data.DataSet("ExtLinksDS");
 			System.Data.DataTable groups = links.Tables.Add("Groups");

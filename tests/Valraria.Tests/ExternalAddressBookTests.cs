@@ -5,18 +5,12 @@ using Xunit;
 namespace Valraria.Tests
 {
 	[Collection("data folder")]
-	public class ExternalAddressBookTests : IDisposable
+	public class ExternalAddressBookTests : SalesAddressBook
 	{
-		private readonly DataFolder folder = new DataFolder();
-
-		public void Dispose() { folder.Dispose(); }
-
 		[Fact]
 		public void VisitorsNameSearchListsOnlyTheEntriesWhoseLeadHeIs()
 		{
-			AddressBookMaster.InitializeAddressBook("sales.db", "Sales", "sales.db", null, AddressBookMaster.MasterUserId, "SECRET", false);
-			AddressBookMaster master = new AddressBookMaster(new GlobalAccess().ReadAddressBookList()[0].Key);
-			AbEntryAccess entries = master.CreateAbEntryAccess(master.Login("MASTER", "SECRET"));
+			AbEntryAccess entries = master.CreateAbEntryAccess(login);
 			Company acme = new Company(), bolt = new Company();
 			acme.CompanyName.Value = "Acme Ltd";
 			bolt.CompanyName.Value = "Acme Bolts";

@@ -7,17 +7,11 @@ using Xunit;
 namespace Valraria.Tests
 {
 	[Collection("data folder")]
-	public class ExternalNotesTests : IDisposable
+	public class ExternalNotesTests : SalesAddressBook
 	{
-		private readonly DataFolder folder = new DataFolder();
-
-		public void Dispose() { folder.Dispose(); }
-
 		[Fact]
 		public void CustomerAddsANoteAndADocumentToItsLeadAndReadsThemBack()
 		{
-			AddressBookMaster.InitializeAddressBook("sales.db", "Sales", "sales.db", null, AddressBookMaster.MasterUserId, "SECRET", false);
-			AddressBookMaster master = new AddressBookMaster(new GlobalAccess().ReadAddressBookList()[0].Key);
 			Individual bob = new Individual();
 			bob.LastName.Value = "Stone";
 			bob.EmailAddress1.Value = "bob@example.com";

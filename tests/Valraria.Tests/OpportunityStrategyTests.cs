@@ -131,5 +131,11 @@ namespace Valraria.Tests
 			Assert.Equal(1.08, currencies.ReadList()[0].CurrentRate.Value);
 			Assert.Throws<MxValidationException>(() => currencies.Insert(new Currency(), 1, DateTime.Today));
 		}
+
+		[Fact]
+		public void AnOpportunityNotYetStoredIsNotScheduled()
+		{
+			Assert.False(master.CreateOpportunityAccess(login).ReadIsOpportunityScheduled(new Opportunity().Key));
+		}
 	}
 }

@@ -5,23 +5,15 @@ using Xunit;
 namespace Valraria.Tests
 {
 	[Collection("data folder")]
-	public class UdfPagesTests : IDisposable
+	public class UdfPagesTests : SalesAddressBook
 	{
-		private readonly DataFolder folder = new DataFolder();
-		private readonly AddressBookMaster master;
-		private readonly string login;
 		private readonly Company acme = new Company();
 
 		public UdfPagesTests()
 		{
-			AddressBookMaster.InitializeAddressBook("udf.db", "Udf", "udf.db", null, AddressBookMaster.MasterUserId, "SECRET", false);
-			master = new AddressBookMaster(new GlobalAccess().ReadAddressBookList()[0].Key);
-			login = master.Login("MASTER", "SECRET");
 			acme.CompanyName.Value = "Acme";
 			master.CreateAbEntryAccess(login).Insert(acme);
 		}
-
-		public void Dispose() { folder.Dispose(); }
 
 		private UdfDefinition Definition(UdfAccess udfs, string key)
 		{

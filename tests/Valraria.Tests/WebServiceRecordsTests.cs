@@ -5,20 +5,24 @@ using Xunit;
 using Service = webservice::ValrariaWebServiceData;
 using ErrorMessage = webservice::ErrorMessage;
 using WebDefaultNote = webservice::DefaultNote;
+using WebDocument = webservice::Document;
 using WebOpportunityStage = webservice::OpportunityStage;
 
 namespace Valraria.Tests
 {
-	/// <summary>The web methods of the address book's other records: notes, tasks, appointments, cases, opportunity stages.</summary>
+	/// <summary>The web methods of the address book's other records: notes, documents, tasks, appointments, cases, opportunity stages.</summary>
 	[Collection("data folder")]
 	public class WebServiceRecordsTests : SalesAddressBook
 	{
 		private readonly AbStore store;
+		private readonly Company acme = new Company();
 		private ErrorMessage error;
 
 		public WebServiceRecordsTests()
 		{
 			store = new AbStore(master.CreateNoteAccess(login).GetLoggedInDbServer());
+			acme.CompanyName.Value = "Acme";
+			master.CreateAbEntryAccess(login).Insert(acme);
 		}
 
 		private static bool InRequest(Func<bool> call) { return WebServiceTests.InRequest(call); }
@@ -118,6 +122,38 @@ namespace Valraria.Tests
 			Assert.False(InRequest(() => new Service().NoteAccessReadDefaultCSCaseNote(login, "User/NOBODY", ref note, out error)));
 			Assert.Equal("The user was not found.", error.Message);
 			Assert.Null(note);
+		}
+
+		[Fact]
+		public void DocumentsAreReadUpToTheMaximum()
+		{
+			foreach (string name in new[] { "offer", "contract" })
+			{
+				Document document = new Document();
+				document.ParentKey = acme.Key;
+				document.Description.Value = name;
+				master.CreateDocumentAccess(login).Insert(document, name + ".txt", new byte[] { 1 });
+			}
+			WebDocument[] found = null;
+			Assert.True(InRequest(() => new Service().DocumentAccessReadList(login, "", 1, ref found, out error)));
+			Assert.Single(found);
+		}
+
+		[Fact]
+		public void MostRecentLoggedNoteIsTheUsersLatest()
+		{
+			NoteAccess notes = master.CreateNoteAccess(login);
+			foreach (string[] n in new[] { new[] { "2026-03-01 09:00:00", "Called back" }, new[] { "2026-01-05 10:00:00", "First call" } })
+			{
+				Note note = new Note();
+				note.ParentKey.Value = acme.Key;
+				note.DateTime.Value = n[0];
+				note.Text.Value = n[1];
+				notes.Insert(note);
+			}
+			string text = null;
+			Assert.True(InRequest(() => new Service().AppointmentAccessGetMostRecentLoggedNote(login, ref text, out error)));
+			Assert.Equal("Called back", text);
 		}
 	}
 }

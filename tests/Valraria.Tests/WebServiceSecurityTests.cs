@@ -1,5 +1,6 @@
 extern alias webservice;
 using System;
+using System.IO;
 using Valraria.Data;
 using Xunit;
 using Service = webservice::ValrariaWebServiceData;
@@ -13,7 +14,7 @@ using WebCompany = webservice::Company;
 
 namespace Valraria.Tests
 {
-	/// <summary>The security groups, customizations and custom records of the data web service.</summary>
+	/// <summary>The security groups, sales team rights, customizations and custom records of the data web service.</summary>
 	[Collection("data folder")]
 	public class WebServiceSecurityTests : SalesAddressBook
 	{
@@ -120,6 +121,43 @@ namespace Valraria.Tests
 		{
 			Assert.False(InRequest(() => new Service().CustomizationAccessDeleteCustomization(login, "NOSUCHKEY", out error)));
 			Assert.Equal("The record was not found.", error.Message);
+		}
+
+		[Fact]
+		public void StandardTeamMemberMayModifyButNotMore()
+		{
+			string team = TeamWithMaster(TeamMemberRights.Standard);
+			string capabilities = "MODIFYEXTRA";
+			Assert.True(InRequest(() => new Service().OpportunityAccessEvaluateCurrentUserInSalesTeam(login, team, "", ref capabilities, out error)));
+			Assert.Equal("MODIFY", capabilities);
+			capabilities = "MODIFYEXTRA";
+			Assert.True(InRequest(() => new Service().OpportunityAccessEvaluateCurrentUserInSalesTeam(login, TeamWithMaster(TeamMemberRights.Audit), "", ref capabilities, out error)));
+			Assert.Equal("", capabilities);
+		}
+
+		[Fact]
+		public void SalesTeamRightsOfAKeyThatIsNoTeamAreAFault()
+		{
+			Company acme = new Company();
+			acme.CompanyName.Value = "Acme";
+			master.CreateAbEntryAccess(login).Insert(acme);
+			string capabilities = "MODIFYEXTRA";
+			Assert.False(InRequest(() => new Service().OpportunityAccessEvaluateCurrentUserInSalesTeam(login, acme.Key, "", ref capabilities, out error)));
+			Assert.NotNull(error);
+			Assert.Equal("MODIFYEXTRA", capabilities);
+		}
+		private string TeamWithMaster(TeamMemberRights right)
+		{
+			AbStore store = new AbStore(Path.Combine(folder.Path, "sales.db"));
+			Team team = new Team();
+			team.Name.Value = "North";
+			store.Save(team);
+			TeamMember member = new TeamMember();
+			member.Team = team.Key;
+			member.User = master.CreateUserAccess(login).ReadLoggedInUser().Key;
+			member.MemberRight = right;
+			store.Save(member);
+			return team.Key;
 		}
 	}
 }

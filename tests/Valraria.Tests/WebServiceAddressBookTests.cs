@@ -17,14 +17,14 @@ namespace Valraria.Tests
 {
 	/// <summary>The address book's web methods, called on the service classes as a request would.</summary>
 	[Collection("data folder")]
-	public class WebServiceS1Tests : SalesAddressBook
+	public class WebServiceAddressBookTests : SalesAddressBook
 	{
 		private readonly Company acme;
 		private readonly Company globex;
 		private readonly Contact bob;
 		private ErrorMessage error;
 
-		public WebServiceS1Tests()
+		public WebServiceAddressBookTests()
 		{
 			AbEntryAccess entries = master.CreateAbEntryAccess(login);
 			acme = new Company();
