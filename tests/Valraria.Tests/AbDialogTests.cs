@@ -1,7 +1,5 @@
 using System;
-using System.IO;
 using System.Web;
-using System.Web.SessionState;
 using System.Web.UI.WebControls;
 using Valraria.Data;
 using Valraria.Web.UI;
@@ -30,13 +28,7 @@ namespace Valraria.Tests
 
 			public AbDialog(AddressBookMaster master, string login)
 			{
-				HttpContext context = new HttpContext(new HttpRequest("Dialog.aspx", "http://localhost/Employee/Dialogs/TabbedDialogs/Dialog.aspx", ""), new HttpResponse(new StringWriter()));
-				SessionStateUtility.AddHttpSessionStateToContext(context, new HttpSessionStateContainer("s",
-					new SessionStateItemCollection(), new HttpStaticObjectsCollection(), 20, true,
-					HttpCookieMode.UseCookies, SessionStateMode.InProc, false));
-				HttpContext.Current = context;
-				Session["maxAb"] = master;
-				Session["loginString"] = login;
+				EmployeeRequest.Open(this, "Dialogs/TabbedDialogs/Dialog.aspx", master, login);
 				ActionsFooter = new MaxActionsFooter();
 				WindowTabs = new MaxWindowTabs();
 				Toolbar = new Panel();

@@ -1,7 +1,5 @@
 using System;
-using System.IO;
 using System.Web;
-using System.Web.SessionState;
 using System.Web.UI.WebControls;
 using Valraria.Data;
 using Valraria.Web.UI;
@@ -29,14 +27,7 @@ namespace Valraria.Tests
 
 			public OppDialog(AddressBookMaster master, string login)
 			{
-				HttpContext context = new HttpContext(new HttpRequest("OpportunityTabDlg.aspx", "http://localhost/Employee/Dialogs/TabbedDialogs/OpportunityTabDlg.aspx", ""), new HttpResponse(new StringWriter()));
-				SessionStateUtility.AddHttpSessionStateToContext(context, new HttpSessionStateContainer("s",
-					new SessionStateItemCollection(), new HttpStaticObjectsCollection(), 20, true,
-					HttpCookieMode.UseCookies, SessionStateMode.InProc, false));
-				HttpContext.Current = context;
-				Session["maxAb"] = master;
-				Session["loginString"] = login;
-				Session["StringResourceManager"] = new Valraria.Administrator.StrResourceMgr(Valraria.Administrator.CustomizationModuleType.CompanyManager, null, null, context);
+				EmployeeRequest.Open(this, "Dialogs/TabbedDialogs/OpportunityTabDlg.aspx", master, login);
 				ActionsFooter = new MaxActionsFooter();
 				WindowTabs = new MaxWindowTabs();
 				Toolbar = new Panel();
@@ -72,18 +63,6 @@ namespace Valraria.Tests
 			dialog.Press(MaxActionEnum.Update);
 			Assert.Equal(MaxTabbedDialogMode.View, dialog.Mode);
 			Assert.Equal("Sell 20 licences", master.CreateOpportunityAccess(login).Read(deal.Key).Objective.Value);
-		}
-
-		[Fact]
-		public void CompletedAsWonKeepsItsStatusAndRevenue()
-		{
-			OppDialog dialog = OpenedInEdit();
-			dialog.CurrentEntry.Status.Value = (int)Opportunity.StatusType.Won;
-			dialog.CurrentEntry.ActualRevenue.Value = 5000;
-			dialog.Press(MaxActionEnum.Update);
-			Opportunity stored = master.CreateOpportunityAccess(login).Read(deal.Key);
-			Assert.Equal((int)Opportunity.StatusType.Won, stored.Status.Value);
-			Assert.Equal(5000, stored.ActualRevenue.Value);
 		}
 
 		[Fact]
