@@ -9,7 +9,6 @@ using Valraria.Web.UI.MaxGrid;
 namespace Valraria.Employee.UtilityClasses { }
 namespace Valraria.Configuration { }
 namespace Valraria.Employee.Strings { }
-namespace Valraria.Utils { }
 namespace Valraria.Web.ServerApi { }
 namespace Valraria.Administrator.Dbase2 { }
 namespace Valraria.UICommon { }

@@ -230,10 +230,8 @@ namespace Valraria.Integration { }
 namespace Valraria.Administrator.Dialogs { }
 namespace Valraria.Managers { }
 namespace Valraria.BOL { }
-namespace Valraria.Shared { }
 namespace Valraria.Data.Metadata { }
 namespace Valraria.Employee.COM { }
-namespace Valraria.Utils { }
 
 namespace Valraria.Web.UI.MaxGrid
 {
