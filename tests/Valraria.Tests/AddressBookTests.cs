@@ -6,23 +6,8 @@ using Xunit;
 namespace Valraria.Tests
 {
 	[Collection("data folder")]
-	public class AddressBookTests : IDisposable
+	public class AddressBookTests : SalesAddressBook
 	{
-		private readonly DataFolder folder = new DataFolder();
-		private readonly AddressBookMaster master;
-		private readonly string login;
-
-		public AddressBookTests()
-		{
-			AddressBookMaster.InitializeAddressBook("sales.db", "Sales", "sales.db", null, AddressBookMaster.MasterUserId, "SECRET", false);
-			string key = null;
-			foreach (AddressBook ab in new GlobalAccess().ReadAddressBookList()) if (ab.Name.Value == "Sales") key = ab.Key;
-			master = new AddressBookMaster(key);
-			login = master.Login("MASTER", "SECRET");
-		}
-
-		public void Dispose() { folder.Dispose(); }
-
 		private Company AddCompany(string name)
 		{
 			Company c = new Company();
@@ -252,6 +237,16 @@ namespace Valraria.Tests
 			Assert.Equal(FiscalYearStartMonth.April, other.ReadFiscalYearStartMonth());
 			Assert.Equal("2026-04-01", other.GetQ1StartDate(2026));
 			Assert.Equal("2027-03-31", other.GetQ4EndDate(2026));
+		}
+
+		[Fact]
+		public void ObjectTypeOfAnEntryKeyIsItsOwnKind()
+		{
+			Company company = new Company();
+			company.CompanyName.Value = "Hartley Ltd";
+			master.CreateAbEntryAccess(login).Insert(company);
+			Assert.Equal(Valraria.Employee.ObjectType.Company, Valraria.Employee.ObjectType.GetObjectType(company.Key));
+			Assert.False(new MxKey(company.Key).IsForObject("AbEntry"));
 		}
 	}
 }

@@ -15,26 +15,8 @@ using WebStage = webservice::OpportunityStage;
 namespace Valraria.Tests
 {
 	[Collection("data folder")]
-	public class CalendarDialogsTests : IDisposable
+	public class CalendarDialogsTests : SalesAddressBook
 	{
-		private readonly DataFolder folder = new DataFolder();
-		private readonly AddressBookMaster master;
-		private readonly string login;
-		private readonly string addressBookKey;
-
-		public CalendarDialogsTests()
-		{
-			AddressBookMaster.InitializeAddressBook("sales.db", "Sales", "sales.db", null, AddressBookMaster.MasterUserId, "SECRET", false);
-			foreach (AddressBook ab in new GlobalAccess().ReadAddressBookList()) master = new AddressBookMaster(addressBookKey = ab.Key);
-			login = master.Login("MASTER", "SECRET");
-		}
-
-		public void Dispose()
-		{
-			HttpContext.Current = null;
-			folder.Dispose();
-		}
-
 		private static void Set(object page, string field, object value)
 		{
 			page.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).SetValue(page, value);
@@ -76,7 +58,7 @@ namespace Valraria.Tests
 			Valraria.Employee.Dialogs.Hotlist.HotlistForm dlg = WithControls(new Valraria.Employee.Dialogs.Hotlist.HotlistForm());
 			HttpSessionState session = EmployeeRequest.Open(dlg, "Dialogs/Hotlist/HotlistTask.aspx", master, login, false, "mode=new&forActivities=1&key=" + HttpUtility.UrlEncode(company.Key));
 			session["PortalRootName"] = "Employee";
-			session["CurrentAddressBookKey"] = addressBookKey;
+			session["CurrentAddressBookKey"] = new GlobalAccess().ReadAddressBookList()[0].Key;
 			Valraria.Portal.Shared.TimeZoneHelper.UpdateSession("UTC", false);
 			Call(dlg, "Page_Load", null, EventArgs.Empty);
 			Set(dlg, "ActivityTextbox", new TextBox { Text = "Call the harbour master" });
@@ -137,6 +119,21 @@ namespace Valraria.Tests
 			ErrorMessage error = null;
 			Assert.True(WebServiceTests.InRequest(() => new Service().OpportunityAccessReadOpportunityStageList(login, ref stages, out error)));
 			Assert.Equal(new[] { "Prospect", "Closing" }, Array.ConvertAll(stages, st => st.Name.Value));
+		}
+
+		[Fact]
+		public void ATaskIsStoredWithTheDateAndTimeTheDialogSetInItsParts()
+		{
+			Task task = new Task();
+			task.Text.Value = "Call the harbour master";
+			task.DateTime.DateValue = "2026-12-14";
+			task.DateTime.TimeValue = "2026-12-13 10:30:00.000";
+			TaskAccess access = master.CreateTaskAccess(login);
+			access.Insert(task);
+
+			Task stored = access.ReadList("")[0];
+			Assert.Equal("2026-12-14", stored.DateTime.DateValue);
+			Assert.Equal("10:30:00", stored.DateTime.TimeValue);
 		}
 	}
 }
