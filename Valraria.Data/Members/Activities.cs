@@ -186,4 +186,20 @@ namespace Valraria.Data
 			return list;
 		}
 	}
+
+	public partial class UserAccess
+	{
+		/// <summary>The users whose hot lists the user may change (the user first).</summary>
+		public UserList ReadHotlistUserModifyList(string userKey)
+		{
+			UserList list = new UserList();
+			User me = Store.Read<User>(userKey ?? "");
+			if (me == null) return list;
+			OptionAccess options = new OptionAccess(LoginString);
+			list.Add(me);
+			foreach (User u in Store.ReadAll<User>())
+				if (u.Key != me.Key && options.Allows(me, u.Calendar.HotlistUserModify.Value)) list.Add(u);
+			return list;
+		}
+	}
 }

@@ -7,6 +7,51 @@ namespace Valraria.Web.UI
 {
 	public partial class MaxGridBase
 	{
+		private readonly System.Collections.Generic.List<object> toolbar = new System.Collections.Generic.List<object>();
+		private readonly System.Collections.Generic.Dictionary<string, string> customIcons = new System.Collections.Generic.Dictionary<string, string>();
+
+		/// <summary>Adds a button to the toolbar above the grid.</summary>
+		public void AddToolbarButton(MaxGridToolbarButton button) { toolbar.Add(button); }
+
+		/// <summary>Adds a check box to the toolbar above the grid; a state posted that differs raises FilterChange with its id.</summary>
+		public void AddToolbarButton(Valraria.Web.UI.MaxGrid.MaxGridToolbarCheckbox box)
+		{
+			toolbar.Add(box);
+			string posted = Page.IsPostBack ? Page.Request.Form[UniqueID + "$tb$" + box.Id] : null;
+			if (posted == null || posted == box.Value) return;
+			box.Value = posted;
+			if (FilterChange != null) FilterChange(this, box.Id);
+		}
+
+		private void RenderToolbar(System.Web.UI.HtmlTextWriter writer)
+		{
+			foreach (object part in toolbar)
+			{
+				MaxGridToolbarButton button = part as MaxGridToolbarButton;
+				if (button == null) { ((Valraria.Web.UI.MaxGrid.MaxGridToolbarCheckbox)part).Render(writer, UniqueID); continue; }
+				if (string.IsNullOrEmpty(button.ImageUrl))
+					writer.Write("<input type=\"button\" value=\"" + HttpUtility.HtmlAttributeEncode(button.ToolTipText) + "\" onclick=\"" + HttpUtility.HtmlAttributeEncode(button.OnClientClick) + "\" />");
+				else button.RenderControl(writer);
+			}
+		}
+
+		/// <summary>No row is ticked any more.</summary>
+		public void RemoveSelections() { Selection.Clear(); }
+
+		/// <summary>Puts the image before the text of the cell (row of the page, column of the data source's row).</summary>
+		public void AddCustomIcon(int row, int column, string imageUrl)
+		{
+			if (row < 0 || row >= Items.Count || column < 0 || column >= Items[row].Cells.Count) return;
+			Items[row].Cells[column].Text = "<img src=\"" + imageUrl + "\" />" + Items[row].Cells[column].Text;
+		}
+
+		/// <summary>Shows the cells of the column (by its index in the data source's row) as the check boxes their code (PrepareCheckboxCodeType2) makes.</summary>
+		public void ConvertToCheckboxType2(int column)
+		{
+			foreach (DataGridItem item in Items)
+				if (column >= 0 && column < item.Cells.Count) item.Cells[column].Text = HttpUtility.HtmlDecode(item.Cells[column].Text);
+		}
+
 		/// <summary>The HTML of a grid cell's check box: checked for a value other than 0, clickable (calling the script) when enabled.</summary>
 		public static string PrepareCheckboxCodeType2(int completed, bool enabled, string onClick)
 		{
@@ -18,6 +63,15 @@ namespace Valraria.Web.UI
 	public partial class MaxGridFilter
 	{
 		public Unit Width;
+
+		/// <summary>The search joined with the filter's search, its value URL-decoded first (as the page keeps it encoded).</summary>
+		public string FilterStringAndDecode(string search, System.Web.UI.Page page)
+		{
+			string value = Value;
+			Value = value == null ? null : page.Server.UrlDecode(value);
+			try { return FilterString(search); }
+			finally { Value = value; }
+		}
 	}
 
 	public partial class MaxGridToolbarButton

@@ -62,6 +62,7 @@ namespace Valraria.Web.UI
 					writer.Write("<option value=\"" + System.Web.HttpUtility.HtmlAttributeEncode(o.FieldValue) + "\"" + (o.FieldValue == f.Value ? " selected" : "") + ">" + System.Web.HttpUtility.HtmlEncode(o.DisplayValue) + "</option>");
 				writer.Write("</select>");
 			}
+			RenderToolbar(writer);
 			base.RenderContents(writer);
 		}
 	}
