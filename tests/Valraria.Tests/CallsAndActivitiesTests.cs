@@ -9,7 +9,7 @@ using Xunit;
 namespace Valraria.Tests
 {
 	[Collection("data folder")]
-	public class PhoneCallTests : IDisposable
+	public class CallsAndActivitiesTests : IDisposable
 	{
 		private readonly DataFolder folder = new DataFolder();
 		private readonly AddressBookMaster master;
@@ -17,7 +17,7 @@ namespace Valraria.Tests
 		private readonly Company acme = new Company();
 		private readonly string bookKey;
 
-		public PhoneCallTests()
+		public CallsAndActivitiesTests()
 		{
 			AddressBookMaster.InitializeAddressBook("sales.db", "Sales", "sales.db", null, AddressBookMaster.MasterUserId, "SECRET", false);
 			foreach (AddressBook ab in new GlobalAccess().ReadAddressBookList()) master = new AddressBookMaster(bookKey = ab.Key);
@@ -115,6 +115,18 @@ namespace Valraria.Tests
 			t.DateTime.Value = "2026-12-14 09:30:00";
 			tasks.Insert(t);
 			Assert.Single(tasks.ReadList(MxSearchString.MakeAND(MxSearchString.MakeKEY(acme.Key), MxSearchString.MakeEQ("Owner", "User-MASTER"))));
+		}
+
+		[Fact]
+		public void TheOlderGridShowsColumnsWhoseNamesABoundColumnCannotRead()
+		{
+			System.Data.DataTable table = new System.Data.DataTable();
+			foreach (string c in new[] { "Key", "SORT\t", "\t", "Pr." }) table.Columns.Add(c);
+			table.Rows.Add("Task-1", "2", "Deliver", "High");
+			Valraria.Web.UI.MaxGridBase grid = new Valraria.Web.UI.MaxGridBase();
+			grid.DataSource = table.DefaultView;
+			grid.DataBind();
+			Assert.Equal(new[] { "Task-1", "2", "Deliver", "High" }, new[] { grid.Items[0].Cells[0].Text, grid.Items[0].Cells[1].Text, grid.Items[0].Cells[2].Text, grid.Items[0].Cells[3].Text });
 		}
 	}
 }
