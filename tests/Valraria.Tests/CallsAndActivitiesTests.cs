@@ -128,5 +128,18 @@ namespace Valraria.Tests
 			grid.DataBind();
 			Assert.Equal(new[] { "Task-1", "2", "Deliver", "High" }, new[] { grid.Items[0].Cells[0].Text, grid.Items[0].Cells[1].Text, grid.Items[0].Cells[2].Text, grid.Items[0].Cells[3].Text });
 		}
+
+		[Fact]
+		public void AUserTakenOffTheCalendarsEditListStaysOff()
+		{
+			User ann = new User();
+			ann.UserId.Value = "ANN";
+			new AbStore(System.IO.Path.Combine(folder.Path, "sales.db")).Save(ann);
+			UserAccess users = master.CreateUserAccess(login);
+			foreach (AppMember m in users.ReadCalendarAppMemberReadList("User-MASTER"))
+				if (m.Key == ann.Key) { m.ColorRef = ""; master.CreateAppointmentAccess(login).UpdateAppMember(m); }
+			AppMemberList list = users.ReadCalendarAppMemberReadList("User-MASTER");
+			Assert.Equal(new[] { "C0C0C0", "" }, new[] { list[0].ColorRef, list[1].ColorRef });
+		}
 	}
 }
