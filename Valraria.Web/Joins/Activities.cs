@@ -1,12 +1,31 @@
 using System;
+using System.Collections;
 using System.Web;
 using System.Web.UI.WebControls;
 using Valraria.Web.UI;
 
 namespace Valraria.Web.UI
 {
-	public partial class MaxGridBase
+	public partial class MaxGridBase : System.Web.UI.IPostBackDataHandler
 	{
+		private readonly System.Collections.Generic.List<string> changedFilters = new System.Collections.Generic.List<string>();
+
+		/// <summary>Raises FilterChange for the filter once the page has loaded (with the other changes posted), as a list's change is raised.</summary>
+		private void RaiseFilterChangeLater(string id)
+		{
+			if (!changedFilters.Contains(id)) changedFilters.Add(id);
+			Page.RegisterRequiresPostBack(this);
+		}
+
+		bool System.Web.UI.IPostBackDataHandler.LoadPostData(string postDataKey, System.Collections.Specialized.NameValueCollection postCollection) { return changedFilters.Count > 0; }
+
+		void System.Web.UI.IPostBackDataHandler.RaisePostDataChangedEvent()
+		{
+			string[] ids = changedFilters.ToArray();
+			changedFilters.Clear();
+			foreach (string id in ids) if (FilterChange != null) FilterChange(this, id);
+		}
+
 		private readonly System.Collections.Generic.List<object> toolbar = new System.Collections.Generic.List<object>();
 		private readonly System.Collections.Generic.Dictionary<string, string> customIcons = new System.Collections.Generic.Dictionary<string, string>();
 
@@ -20,7 +39,7 @@ namespace Valraria.Web.UI
 			string posted = Page.IsPostBack ? Page.Request.Form[UniqueID + "$tb$" + box.Id] : null;
 			if (posted == null || posted == box.Value) return;
 			box.Value = posted;
-			if (FilterChange != null) FilterChange(this, box.Id);
+			RaiseFilterChangeLater(box.Id);
 		}
 
 		private void RenderToolbar(System.Web.UI.HtmlTextWriter writer)
@@ -32,6 +51,45 @@ namespace Valraria.Web.UI
 				if (string.IsNullOrEmpty(button.ImageUrl))
 					writer.Write("<input type=\"button\" value=\"" + HttpUtility.HtmlAttributeEncode(button.ToolTipText) + "\" onclick=\"" + HttpUtility.HtmlAttributeEncode(button.OnClientClick) + "\" />");
 				else button.RenderControl(writer);
+			}
+		}
+
+		/// <summary>
+		/// The data source's columns, as the grid makes them; each column made from the data source reads its value by the
+		/// column's name as it stands, which a bound column's evaluation would trim or take as a path (the activity lists'
+		/// "SORT\t", "Pr.").
+		/// </summary>
+		protected override ArrayList CreateColumnSet(PagedDataSource dataSource, bool useDataSource)
+		{
+			ArrayList set = base.CreateColumnSet(dataSource, useDataSource);
+			for (int i = Columns.Count; set != null && i < set.Count; i++)
+			{
+				BoundColumn bound = set[i] as BoundColumn;
+				if (bound == null) continue;
+				RowValueColumn column = new RowValueColumn(bound.DataField);
+				column.HeaderText = bound.HeaderText;
+				column.SortExpression = bound.SortExpression;
+				set[i] = column;
+			}
+			return set;
+		}
+
+		private class RowValueColumn : DataGridColumn
+		{
+			private readonly string field;
+
+			public RowValueColumn(string field) { this.field = field; }
+
+			public override void InitializeCell(TableCell cell, int columnIndex, ListItemType itemType)
+			{
+				base.InitializeCell(cell, columnIndex, itemType);
+				if (itemType == ListItemType.Item || itemType == ListItemType.AlternatingItem || itemType == ListItemType.SelectedItem || itemType == ListItemType.EditItem)
+					cell.DataBinding += delegate(object sender, EventArgs e)
+					{
+						TableCell c = (TableCell)sender;
+						System.Data.DataRowView row = ((DataGridItem)c.NamingContainer).DataItem as System.Data.DataRowView;
+						if (row != null) c.Text = Convert.ToString(row[field]);
+					};
 			}
 		}
 

@@ -47,7 +47,7 @@ namespace Valraria.Web.UI
 			string posted = Page.IsPostBack ? Page.Request.Form[UniqueID + "$f$" + filter.ID] : null;
 			if (posted == null || posted == filter.Value) return;
 			ViewState["__f" + filter.ID] = filter.Value = posted;
-			if (FilterChange != null) FilterChange(this, filter.ID);
+			RaiseFilterChangeLater(filter.ID);
 		}
 
 		public static void ColorRow(System.Web.UI.WebControls.DataGridItem row, System.Drawing.Color color) { row.ForeColor = color; }

@@ -6,7 +6,9 @@
 <script type="text/javascript">
 function GBI(id) { return document.getElementById(id) || { value: '', style: {} }; }
 var GridID = 'ActivitiesGrid';
-function MG2_getCurrentKey(grid) { var f = document.forms[0]; for (var i = 0; i < f.elements.length; i++) { var e = f.elements[i]; if (e.type == 'radio' && e.checked) return e.value; } return ''; }
+var clickedKey = '';
+document.addEventListener('click', function (e) { var tr = e.target.closest ? e.target.closest('tr') : null; var m = tr && /__doPostBack\('[^']*','([^']*)'\)/.exec(tr.getAttribute('onclick') || ''); if (m) { clickedKey = m[1]; if (e.target.type == 'checkbox') tr.onclick = null; } }, true);
+function MG2_getCurrentKey(grid) { return clickedKey; }
 function askAboutGroup(id, what) { return false; }
 function askAboutReccurring(id, what) { return false; }
 function dialogWH(w, h) { return 'dialogWidth:' + w + 'px;dialogHeight:' + h + 'px'; }

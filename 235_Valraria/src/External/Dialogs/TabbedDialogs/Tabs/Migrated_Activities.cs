@@ -324,10 +324,10 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs {
                 return;
             }
             DataDisseminator row = new DataDisseminator(table.NewRow());
-            string owner = MaxData.GetUserDisplayNameByID(Page, userAccess, taskEntry.Owner.Value);
+            string owner = MaxData.GetUserDisplayNameByID(Page, userAccess, Valraria.Data.User.GetUserIdFromKey(taskEntry.Owner.Value));
             string text = TrimActivityText(taskEntry.Text.Value);
             string time = DateTime.Parse(taskEntry.DateTime.TimeValue, CultureInfo.InvariantCulture).ToShortTimeString();
-            bool canModify = CanModifyTasksOfThisOwnerLight(taskEntry.Owner.Value, uList);
+            bool canModify = CanModifyTasksOfThisOwnerLight(Valraria.Data.User.GetUserIdFromKey(taskEntry.Owner.Value), uList);
             string checkboxCode = MaxGridBase.PrepareCheckboxCodeType2(taskEntry.Completed.Value, canModify, "doComplete(this);");
             if (taskEntry.Timeless.Value) {
                 time = "";
