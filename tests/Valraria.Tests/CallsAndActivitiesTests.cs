@@ -136,10 +136,11 @@ namespace Valraria.Tests
 			ann.UserId.Value = "ANN";
 			new AbStore(System.IO.Path.Combine(folder.Path, "sales.db")).Save(ann);
 			UserAccess users = master.CreateUserAccess(login);
-			foreach (AppMember m in users.ReadCalendarAppMemberReadList("User-MASTER"))
-				if (m.Key == ann.Key) { m.ColorRef = ""; master.CreateAppointmentAccess(login).UpdateAppMember(m); }
+			foreach (string colour in new[] { "FF0000", "" })
+				foreach (AppMember m in users.ReadCalendarAppMemberReadList("User-MASTER"))
+					if (m.Key == ann.Key || colour.Length > 0) { m.ColorRef = colour; master.CreateAppointmentAccess(login).UpdateAppMember(m); }
 			AppMemberList list = users.ReadCalendarAppMemberReadList("User-MASTER");
-			Assert.Equal(new[] { "C0C0C0", "" }, new[] { list[0].ColorRef, list[1].ColorRef });
+			Assert.Equal(new[] { "FF0000", "" }, new[] { list[0].ColorRef, list[1].ColorRef });
 		}
 	}
 }
