@@ -1,7 +1,5 @@
 using System;
-using System.IO;
 using System.Web;
-using System.Web.SessionState;
 using System.Web.UI.WebControls;
 using Valraria.Data;
 using Valraria.Web.UI;
@@ -12,11 +10,8 @@ using Xunit;
 namespace Valraria.Tests
 {
 	[Collection("data folder")]
-	public class AbDialogTests : IDisposable
+	public class AbDialogTests : SalesAddressBook
 	{
-		private readonly DataFolder folder = new DataFolder();
-		private readonly AddressBookMaster master;
-		private readonly string login;
 		private readonly Company acme;
 
 		/// <summary>The address-book dialog of a session, with its footer, tabs and toolbar, as the page's markup gives them.</summary>
@@ -33,13 +28,7 @@ namespace Valraria.Tests
 
 			public AbDialog(AddressBookMaster master, string login)
 			{
-				HttpContext context = new HttpContext(new HttpRequest("Dialog.aspx", "http://localhost/Employee/Dialogs/TabbedDialogs/Dialog.aspx", ""), new HttpResponse(new StringWriter()));
-				SessionStateUtility.AddHttpSessionStateToContext(context, new HttpSessionStateContainer("s",
-					new SessionStateItemCollection(), new HttpStaticObjectsCollection(), 20, true,
-					HttpCookieMode.UseCookies, SessionStateMode.InProc, false));
-				HttpContext.Current = context;
-				Session["maxAb"] = master;
-				Session["loginString"] = login;
+				EmployeeRequest.Open(this, "Dialogs/TabbedDialogs/Dialog.aspx", master, login);
 				ActionsFooter = new MaxActionsFooter();
 				WindowTabs = new MaxWindowTabs();
 				Toolbar = new Panel();
@@ -51,18 +40,9 @@ namespace Valraria.Tests
 
 		public AbDialogTests()
 		{
-			AddressBookMaster.InitializeAddressBook("sales.db", "Sales", "sales.db", null, AddressBookMaster.MasterUserId, "SECRET", false);
-			master = new AddressBookMaster(new GlobalAccess().ReadAddressBookList()[0].Key);
-			login = master.Login("MASTER", "SECRET");
 			acme = new Company();
 			acme.CompanyName.Value = "Acme";
 			master.CreateAbEntryAccess(login).Insert(acme);
-		}
-
-		public void Dispose()
-		{
-			HttpContext.Current = null;
-			folder.Dispose();
 		}
 
 		/// <summary>The dialog opened on Acme, Edit pressed and the company's name changed.</summary>
