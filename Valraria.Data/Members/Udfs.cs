@@ -88,10 +88,12 @@ namespace Valraria.Data
 		{
 			string ownerType = OwnerType(ownerKey);
 			List<UdfDefinition> found = new List<UdfDefinition>();
-			foreach (UdfSetup s in Setups(store))
+			List<UdfSetup> all = Setups(store);
+			foreach (UdfSetup s in all)
 				if ((udfKey == null || s.Key == udfKey) && AppliesTo(s, ownerType))
 				{
 					UdfDefinition d = Definition(s);
+					d.Folder = FolderPath(all, s.ParentFolder.Value);
 					d.TypeId = UdfAccess.UdfTypeId(store, s.Key);
 					if (d.DataType == (int)UdfDataType.Table) Items(store, d, cultureName);
 					found.Add(d);
@@ -101,6 +103,20 @@ namespace Valraria.Data
 			UdfDefinitionList list = new UdfDefinitionList();
 			foreach (UdfDefinition d in found) list.Add(d);
 			return list;
+		}
+
+		/// <summary>The names of the folder and the folders above it, from the top, joined by "\", as the pages show a field's folder.</summary>
+		private static string FolderPath(List<UdfSetup> all, string folderKey)
+		{
+			List<string> names = new List<string>();
+			for (int guard = 0; !string.IsNullOrEmpty(folderKey) && guard < 64; guard++)
+			{
+				UdfSetup folder = all.Find(delegate (UdfSetup f) { return f.Key == folderKey; });
+				if (folder == null) break;
+				names.Insert(0, folder.Name.Value);
+				folderKey = folder.ParentFolder.Value;
+			}
+			return string.Join("\\", names.ToArray());
 		}
 
 		/// <summary>The table items of the definition's field as its options (value and text the item's name), in their order.</summary>
@@ -133,14 +149,14 @@ namespace Valraria.Data
 		/// <summary>Marks inactive the definitions in a folder that is inactive or under one.</summary>
 		internal static void PropagateInactiveFolders(UdfDefinitionList list)
 		{
-			Dictionary<string, UdfDefinition> byKey = new Dictionary<string, UdfDefinition>();
-			foreach (UdfDefinition d in list) if (d.Key != null) byKey[d.Key] = d;
+			Dictionary<string, UdfDefinition> byPath = new Dictionary<string, UdfDefinition>();
+			foreach (UdfDefinition d in list) byPath[string.IsNullOrEmpty(d.Folder) ? d.FieldName ?? "" : d.Folder + "\\" + d.FieldName] = d;
 			foreach (UdfDefinition d in list)
 			{
 				string folder = d.Folder;
 				int guard = 0;
 				UdfDefinition f;
-				while (!string.IsNullOrEmpty(folder) && guard++ < 64 && byKey.TryGetValue(folder, out f))
+				while (!string.IsNullOrEmpty(folder) && guard++ < 64 && byPath.TryGetValue(folder, out f))
 				{
 					if (f.Inactive) { d.InInactiveFolder = true; break; }
 					folder = f.Folder;

@@ -42,15 +42,23 @@ namespace Valraria.Tests
 		[Fact]
 		public void ListsTheEntryFieldsAndTheirUdfsEachHandingBackItsLabel()
 		{
+			UdfAccess udfs = master.CreateUdfAccess(login);
+			UdfSetupFolder billing = new UdfSetupFolder();
+			billing.Name.Value = "Billing";
+			billing.ForAbEntry = true;
+			udfs.UdfSetupInsert(billing);
 			UdfSetupAlphanumeric code = new UdfSetupAlphanumeric(UdfSetupFor.AbEntry);
 			code.Name.Value = "Account Code";
 			code.Company.Value = true;
-			master.CreateUdfAccess(login).UdfSetupInsert(code);
+			code.ParentFolder.Value = billing.Key;
+			udfs.UdfSetupInsert(code);
 			ListPage page = new ListPage();
 			EmployeeRequest.Open(page, "Dialogs/MergeFieldList.aspx", master, login, false, "ownertype=1");
 			string html = page.Load();
 			Assert.True(html.IndexOf("Basic Fields") < html.IndexOf("__updateCaller(this, &quot;Company Name&quot;"));
-			Assert.True(html.IndexOf("User-Defined Fields") < html.IndexOf("__updateCaller(this, &quot;Account Code&quot;"));
+			// a field in a folder is drawn in a subfolder of its folder's name, and hands back its path
+			Assert.True(html.IndexOf("User-Defined Fields") < html.IndexOf("&nbsp;Billing"));
+			Assert.True(html.IndexOf("&nbsp;Billing") < html.IndexOf("__updateCaller(this, &quot;Billing\\\\Account Code&quot;"));
 		}
 
 		[Fact]
