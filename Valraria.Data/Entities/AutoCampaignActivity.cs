@@ -35,6 +35,7 @@ namespace Valraria.Data
 	}
 	public class AutoCampaignEmailActivity : AutoCampaignActivity
 	{
+	    public AutoCampaignEmailActivity() { TypeId = MarketingPlanActivityType.Email; }
 	    public MxString Subject = new MxString(); 
 	    public MxString ReplyToAddress = new MxString(); 
 	    public MxString ReplyToName = new MxString(); 
@@ -53,10 +54,12 @@ namespace Valraria.Data
 	}
 	public class AutoCampaignFaxActivity : AutoCampaignActivity
 	{
+	    public AutoCampaignFaxActivity() { TypeId = MarketingPlanActivityType.Fax; }
 	    public MxString Printer = new MxString(); 
 	}
 	public class AutoCampaignPrintActivity : AutoCampaignActivity
 	{
+	    public AutoCampaignPrintActivity() { TypeId = MarketingPlanActivityType.Print; }
 	    public MxString Printer = new MxString(); 
 	}
 }

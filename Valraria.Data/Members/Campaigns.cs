@@ -144,12 +144,28 @@ namespace Valraria.Data
 			return list;
 		}
 
-		private string[] Recipients(string campaignKey, string activityKey, Predicate<AutoCampaignSubscribedActivityStatus> match)
+		private string[] Recipients(string campaignKey, string activityKey, Predicate<AutoCampaignSubscribedActivityStatus> match) { return Recipients(Store, campaignKey, activityKey, match); }
+
+		private static string[] Recipients(AbStore store, string campaignKey, string activityKey, Predicate<AutoCampaignSubscribedActivityStatus> match)
 		{
 			List<string> keys = new List<string>();
-			foreach (AutoCampaignSubscribedActivityStatus s in ReadSubscribedCampaignActivityStatusList(campaignKey, activityKey))
-				if (match(s) && !keys.Contains(s.Subscriber)) keys.Add(s.Subscriber);
+			foreach (AutoCampaignSubscribedActivityStatus s in store.ReadAll<AutoCampaignSubscribedActivityStatus>())
+				if ((campaignKey == null || s.Campaign == campaignKey) && (activityKey == null || s.CampaignActivity == activityKey) && match(s) && !keys.Contains(s.Subscriber)) keys.Add(s.Subscriber);
 			return keys.ToArray();
+		}
+
+		private static bool Opened(AutoCampaignSubscribedActivityStatus s) { return s.NumberOfOpenedEmail.Value > 0; }
+		private static bool Unsubscribed(AutoCampaignSubscribedActivityStatus s) { return s.NumberOfUnsubscribedClicked.Value > 0; }
+
+		private static Predicate<AutoCampaignSubscribedActivityStatus> ClickedThrough(string[] links)
+		{
+			return delegate (AutoCampaignSubscribedActivityStatus s)
+			{
+				MxInteger[] counts = Clicks(s);
+				for (int i = 0; i < counts.Length; i++)
+					if (counts[i].Value > 0 && (links == null || Array.IndexOf(links, "ClickedLink" + (i == 0 ? "" : i.ToString())) >= 0)) return true;
+				return false;
+			};
 		}
 
 		/// <summary>The entries that the activity (any of the campaign's when null) was run for.</summary>
@@ -164,25 +180,19 @@ namespace Valraria.Data
 		/// <summary>The entries that opened the activity's e-mail.</summary>
 		public string[] RetrieveOpenedEmailAbEntryKeys(string campaignKey, string activityKey)
 		{
-			return Recipients(campaignKey, activityKey, delegate (AutoCampaignSubscribedActivityStatus s) { return s.NumberOfOpenedEmail.Value > 0; });
+			return Recipients(campaignKey, activityKey, Opened);
 		}
 
 		/// <summary>The entries that clicked one of the links ("ClickedLink", "ClickedLink1" ... "ClickedLink4"; any link when null).</summary>
 		public string[] RetrieveClickedThroughAbEntryKeys(string campaignKey, string activityKey, string[] links)
 		{
-			return Recipients(campaignKey, activityKey, delegate (AutoCampaignSubscribedActivityStatus s)
-			{
-				MxInteger[] counts = Clicks(s);
-				for (int i = 0; i < counts.Length; i++)
-					if (counts[i].Value > 0 && (links == null || Array.IndexOf(links, "ClickedLink" + (i == 0 ? "" : i.ToString())) >= 0)) return true;
-				return false;
-			});
+			return Recipients(campaignKey, activityKey, ClickedThrough(links));
 		}
 
 		/// <summary>The entries that unsubscribed through the activity's e-mail.</summary>
 		public string[] RetrieveUnsubscribedAbEntryKeys(string campaignKey, string activityKey)
 		{
-			return Recipients(campaignKey, activityKey, delegate (AutoCampaignSubscribedActivityStatus s) { return s.NumberOfUnsubscribedClicked.Value > 0; });
+			return Recipients(campaignKey, activityKey, Unsubscribed);
 		}
 
 		private static MxInteger[] Clicks(AutoCampaignSubscribedActivityStatus s)
@@ -298,10 +308,16 @@ namespace Valraria.Data
 		{
 			campaign.TotalSubscribers.Value = ReadAutoCampaignSubscriberList(campaign.Key, false).Count;
 			campaign.TotalSent.Value = RetrieveAllAbEntryKeys(campaign.Key, null).Length - RetrieveUnsuccessfulAbEntryKeys(campaign.Key, null).Length;
-			campaign.TotalSubscribersOpenedEmails.Value = RetrieveOpenedEmailAbEntryKeys(campaign.Key, null).Length;
-			campaign.TotalSubscribersVisitedLandingPageUrl.Value = RetrieveClickedThroughAbEntryKeys(campaign.Key, null, null).Length;
-			campaign.TotalSubscribersUnsubscribed.Value = RetrieveUnsubscribedAbEntryKeys(campaign.Key, null).Length;
+			RequestTotals(Store, campaign);
 			SaveObject(campaign);
+		}
+
+		/// <summary>The campaign's totals of the e-mails' requests: the subscribers that opened, clicked through and unsubscribed.</summary>
+		private static void RequestTotals(AbStore store, AutomatedCampaign campaign)
+		{
+			campaign.TotalSubscribersOpenedEmails.Value = Recipients(store, campaign.Key, null, Opened).Length;
+			campaign.TotalSubscribersVisitedLandingPageUrl.Value = Recipients(store, campaign.Key, null, ClickedThrough(null)).Length;
+			campaign.TotalSubscribersUnsubscribed.Value = Recipients(store, campaign.Key, null, Unsubscribed).Length;
 		}
 
 		/// <summary>
@@ -340,6 +356,7 @@ namespace Valraria.Data
 			{
 				if (state.NumberOfUnsubscribedClicked.Value == 0) act.NumberOfUnsubscribedClicked.Value = act.NumberOfUnsubscribedClicked.Value + 1;
 				state.NumberOfUnsubscribedClicked.Value = state.NumberOfUnsubscribedClicked.Value + 1;
+				state.ActivityStatus = state.ActivityStatus.ToString().StartsWith("Test") ? ActivitySubscriberStatus.TestUnsubscribed : ActivitySubscriberStatus.Unsubscribed;
 				foreach (AutoCampaignSubscriber sub in store.ReadAll<AutoCampaignSubscriber>())
 					if (sub.Campaign == campaignKey && sub.Subscriber == subscriberKey && sub.Status != ActivitySubscriberStatus.Unsubscribed)
 					{
@@ -350,6 +367,9 @@ namespace Valraria.Data
 			else return false;
 			store.Save(state);
 			store.Save(act);
+			AutomatedCampaign campaign = store.Read<AutomatedCampaign>(campaignKey);
+			RequestTotals(store, campaign);
+			store.Save(campaign);
 			return true;
 		}
 	}

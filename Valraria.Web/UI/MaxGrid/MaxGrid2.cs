@@ -11,7 +11,8 @@ namespace Valraria.Web.UI.MaxGrid
 	/// A grid of address-book records fed by a MaxGrid2DataProvider: its toolbar, then a table of the shown
 	/// columns with a check box and a current-row choice a row. On a postback the ticked keys (the field
 	/// "&lt;UniqueID&gt;$sel") become the provider's Selection, the chosen row ("$cur") its current key, a changed
-	/// toolbar list ("$tb$&lt;Id&gt;") raises OnToolbarChange and a toolbar button ("$cmd") OnClientCommand;
+	/// toolbar list ("$tb$&lt;Id&gt;") raises OnToolbarChange and a toolbar button ("$cmd") OnClientCommand (its parameters
+	/// the "$params" fields posted with it, in order);
 	/// "$page" picks the page shown.
 	/// </summary>
 	public partial class MaxGrid2 : WebControl
@@ -87,7 +88,7 @@ namespace Valraria.Web.UI.MaxGrid
 			string command = request.Form[UniqueID + "$cmd"];
 			// the toolbar's delete button deletes the ticked rows (else the current one), as the data server's delete does
 			if (command == "DeleteBtn") dataProvider.OnDeleteRecords(dataProvider.Selection.Count > 0 || string.IsNullOrEmpty(CurrentKey) ? dataProvider.Selection : new ArrayList(new string[] { CurrentKey }));
-			else if (!string.IsNullOrEmpty(command)) dataProvider.OnClientCommand(command, CurrentKey, new ArrayList());
+			else if (!string.IsNullOrEmpty(command)) dataProvider.OnClientCommand(command, CurrentKey, request.Form[UniqueID + "$params"] == null ? new ArrayList() : new ArrayList(request.Form.GetValues(UniqueID + "$params")));
 		}
 
 		protected override void RenderContents(HtmlTextWriter writer)
