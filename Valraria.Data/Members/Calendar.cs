@@ -153,6 +153,8 @@ namespace Valraria.Data
 		{
 			ParentKey.Value = parentKey ?? "";
 			ParentContactKey.Value = parentContactKey ?? "";
+			// a task of an action plan is one of the plan's activities, kept with the plan until the plan is stored
+			if (new MxKey(parentKey).IsForObject("ActionPlan")) Key = "ActionPlanTemplateTask-";
 		}
 	}
 

@@ -13,21 +13,9 @@ namespace Valraria.Tests
 {
 	/// <summary>The data web service's campaign list, test cancel and user permissions; an e-mail activity's run and requests.</summary>
 	[Collection("data folder")]
-	public class WebServiceCampaignTests : IDisposable
+	public class WebServiceCampaignTests : SalesAddressBook
 	{
-		private readonly DataFolder folder = new DataFolder();
-		private readonly AddressBookMaster master;
-		private readonly string login;
 		private ErrorMessage error;
-
-		public WebServiceCampaignTests()
-		{
-			AddressBookMaster.InitializeAddressBook("sales.db", "Sales", "sales.db", null, AddressBookMaster.MasterUserId, "SECRET", false);
-			master = new AddressBookMaster(new GlobalAccess().ReadAddressBookList()[0].Key);
-			login = master.Login("MASTER", "SECRET");
-		}
-
-		public void Dispose() { folder.Dispose(); }
 
 		private static bool InRequest(Func<bool> call) { return WebServiceTests.InRequest(call); }
 
