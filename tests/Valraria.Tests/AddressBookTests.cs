@@ -203,15 +203,7 @@ namespace Valraria.Tests
 		{
 			Company acme = AddCompany("Acme");
 			ColumnSetupAccess setups = master.CreateColumnSetupAccess(login);
-			ColumnSetup setup = new ColumnSetup();
-			setup.Name.Value = "Names";
-			setup.ColumnSetupType.Value = "AbEntry";
-			setups.Insert(setup);
-			Column name = new Column();
-			name.Header.Value = "Name";
-			name.Text.Value = "{C.FullName}\r\n{C.CurrentAddress.City}";
-			setups.UpdateColumnList(setup.Key, new ColumnList { name });
-
+			ColumnSetup setup = ColumnSetupWith("Names", "AbEntry", "Name", "{C.FullName}\r\n{C.CurrentAddress.City}");
 			System.Data.DataTable view = setups.ReadAbEntryView(setup.Key, MxSearchString.MakeKEY(acme.Key), 0, "en-US");
 			Assert.Equal(acme.Key, view.Rows[0]["KEY"]);
 			Assert.Equal("Company", view.Rows[0]["TYPE"]);

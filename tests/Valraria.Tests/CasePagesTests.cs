@@ -13,17 +13,7 @@ namespace Valraria.Tests
 	[Collection("data folder")]
 	public class CasePagesTests : SalesAddressBook
 	{
-		/// <summary>A request of the Employee portal's session, logged in as MASTER.</summary>
-		private HttpSessionState Request()
-		{
-			HttpContext context = new HttpContext(new HttpRequest("KBase.aspx", "http://localhost/Employee/Content/KBase.aspx", ""), new HttpResponse(new StringWriter()));
-			SessionStateUtility.AddHttpSessionStateToContext(context, new HttpSessionStateContainer("kb", new SessionStateItemCollection(), new HttpStaticObjectsCollection(), 20, true, HttpCookieMode.UseCookies, SessionStateMode.InProc, false));
-			context.Handler = new Page();
-			HttpContext.Current = context;
-			context.Session["loggedInUser"] = master.CreateUserAccess(login).ReadLoggedInUser();
-			context.Session["StringResourceManager"] = new Valraria.Administrator.StrResourceMgr(Valraria.Administrator.CustomizationModuleType.CompanyManager, null, null, context);
-			return context.Session;
-		}
+		private HttpSessionState Request() { return EmployeeRequest.Open(new Page(), "Content/KBase.aspx", master, login); }
 
 		[Fact]
 		public void KnowledgeBaseSearchNarrowsTheArticlesGrid()

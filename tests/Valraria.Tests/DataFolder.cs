@@ -42,5 +42,21 @@ namespace Valraria.Tests
 			HttpContext.Current = null;
 			folder.Dispose();
 		}
+
+		/// <summary>A new column setup of the name for that kind of records, with one column of that header and text.</summary>
+		protected ColumnSetup ColumnSetupWith(string name, string type, string header, string text)
+		{
+			ColumnSetupAccess setups = master.CreateColumnSetupAccess(login);
+			ColumnSetup setup = new ColumnSetup();
+			setup.Name.Value = name;
+			setup.ColumnSetupType.Value = type;
+			setups.Insert(setup);
+			Column column = new Column();
+			column.Header.Value = header;
+			column.Text.Value = text;
+			column.Width.Value = 20;
+			setups.UpdateColumnList(setup.Key, new ColumnList { column });
+			return setup;
+		}
 	}
 }

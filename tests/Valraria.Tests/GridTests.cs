@@ -59,16 +59,7 @@ namespace Valraria.Tests
 			HttpSessionState session = Request();
 			Company acme = AddCompany("Acme");
 			AddCompany("Bolt");
-			ColumnSetupAccess setups = master.CreateColumnSetupAccess(login);
-			ColumnSetup companies = new ColumnSetup();
-			companies.Name.Value = "Companies";
-			companies.ColumnSetupType.Value = "AbEntry";
-			setups.Insert(companies);
-			Column name = new Column();
-			name.Header.Value = "Company";
-			name.Text.Value = "{C.CompanyName}";
-			name.Width.Value = 20;
-			setups.UpdateColumnList(companies.Key, new ColumnList { name });
+			ColumnSetupWith("Companies", "AbEntry", "Company", "{C.CompanyName}");
 			session[ABGridDataProvider.SearchStringSessionID] = MxSearchString.MakeLIST(new[] { acme.Key });
 			ABGridDataProvider grid = new ABGridDataProvider(master, login, (User)session["loggedInUser"]);
 			IDictionary rows = MaxGrid2DataServerPage.Rows(grid, null, null);

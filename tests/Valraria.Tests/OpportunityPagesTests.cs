@@ -38,16 +38,7 @@ namespace Valraria.Tests
 			HttpSessionState session = Request();
 			Opportunity open = AddOpportunity("Sell 10 trucks", Opportunity.StatusType.InProgress);
 			AddOpportunity("Sell a crane", Opportunity.StatusType.Won);
-			ColumnSetupAccess setups = master.CreateColumnSetupAccess(login);
-			ColumnSetup view = new ColumnSetup();
-			view.Name.Value = "*Default Opportunity View";
-			view.ColumnSetupType.Value = "Opportunity";
-			setups.Insert(view);
-			Column objective = new Column();
-			objective.Header.Value = "Objective";
-			objective.Text.Value = "{C.Objective} ({C.ParentName})";
-			objective.Width.Value = 20;
-			setups.UpdateColumnList(view.Key, new ColumnList { objective });
+			ColumnSetupWith("*Default Opportunity View", "Opportunity", "Objective", "{C.Objective} ({C.ParentName})");
 			OppGridDataProvider grid = new OppGridDataProvider(master, login, (User)session["loggedInUser"]);
 			IDictionary rows = MaxGrid2DataServerPage.Rows(grid, null, null);
 			Assert.Equal(1, rows["total"]);
