@@ -24,7 +24,7 @@ function showStartupList() { openDlg('AddressBook/StartupList.aspx'); }
   <li><span id="EDIT__GLOBAL_EDIT" runat="server" onclick="openDlg('TabbedDialogs/AbGlobalEdit.aspx'); return false;"></span></li>
   <li><span id="DEFAULT_ENTRY" runat="server" onclick="menuAction('DEFAULT_ENTRY'); return false;"></span></li>
   <li><span id="DEFAULT_NOTE" runat="server" onclick="openDlg('defaultnote.aspx'); return false;"></span></li>
-  <li><span id="EDIT_TERRITORY_MANAGEMENT" runat="server" onclick="menuAction('EDIT_TERRITORY_MANAGEMENT'); return false;"></span></li>
+  <li><span id="EDIT_TERRITORY_MANAGEMENT" runat="server" onclick="openDlg('Territory/TerritoryProperties.aspx'); return false;"></span></li>
   <li><span id="divBelowTM" runat="server" onclick="menuAction('divBelowTM'); return false;"></span></li>
   <li><span id="ddmenucmd008" runat="server" onclick="menuAction('ddmenucmd008'); return false;"></span></li>
   <li><span id="ddmenucmd009" runat="server" onclick="menuAction('ddmenucmd009'); return false;"></span></li>
@@ -78,8 +78,8 @@ function showStartupList() { openDlg('AddressBook/StartupList.aspx'); }
 <ul id="ddmenulist4" runat="server">
   <li><span id="ACTION_CREATEOPP" runat="server" onclick="menuAction('ACTION_CREATEOPP'); return false;"></span></li>
   <li><span id="ACTION_CREATECASE" runat="server" onclick="menuAction('ACTION_CREATECASE'); return false;"></span></li>
-  <li><span id="ACTION_MAKECALL" runat="server" onclick="menuAction('ACTION_MAKECALL'); return false;"></span></li>
-  <li><span id="ACTION_RECVCALL" runat="server" onclick="menuAction('ACTION_RECVCALL'); return false;"></span></li>
+  <li><span id="ACTION_MAKECALL" runat="server" onclick="openDlg('PhoneDialer/PhoneDailer.aspx?gridID=ABGRID&amp;selectedEntryKey=' + encodeURIComponent(currentKey())); return false;"></span></li>
+  <li><span id="ACTION_RECVCALL" runat="server" onclick="openDlg('PhoneDialer/PhoneDailer.aspx?mode=RECEIVE'); return false;"></span></li>
   <li><span id="ACTION_TIMETASK" runat="server" onclick="menuAction('ACTION_TIMETASK'); return false;"></span></li>
   <li><span id="ACTION_CREATEAPPT" runat="server" onclick="menuAction('ACTION_CREATEAPPT'); return false;"></span></li>
   <li><span id="ACTION_CREATETASK" runat="server" onclick="menuAction('ACTION_CREATETASK'); return false;"></span></li>
