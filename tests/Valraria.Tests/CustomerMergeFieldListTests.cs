@@ -11,12 +11,8 @@ namespace Valraria.Tests
 {
 	/// <summary>The customer portal's merge-field list (Dialogs/MergeFieldList.aspx), opened in the merge-field dialog of the column setups.</summary>
 	[Collection("data folder")]
-	public class CustomerMergeFieldListTests : IDisposable
+	public class CustomerMergeFieldListTests : SalesAddressBook
 	{
-		private readonly DataFolder folder = new DataFolder();
-		private readonly AddressBookMaster master;
-		private readonly string login;
-
 		private class ListPage : Valraria.External.Dialogs.MergeFieldList
 		{
 			public ListPage() { placeholder = new PlaceHolder(); }
@@ -29,15 +25,6 @@ namespace Valraria.Tests
 				return html.ToString();
 			}
 		}
-
-		public CustomerMergeFieldListTests()
-		{
-			AddressBookMaster.InitializeAddressBook("sales.db", "Sales", "sales.db", null, AddressBookMaster.MasterUserId, "SECRET", false);
-			master = new AddressBookMaster(new GlobalAccess().ReadAddressBookList()[0].Key);
-			login = master.Login("MASTER", "SECRET");
-		}
-
-		public void Dispose() { folder.Dispose(); }
 
 		[Fact]
 		public void ListsTheEntryFieldsAndTheirUdfsEachHandingBackItsLabel()

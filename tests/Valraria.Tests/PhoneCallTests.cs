@@ -9,34 +9,21 @@ using Xunit;
 namespace Valraria.Tests
 {
 	[Collection("data folder")]
-	public class PhoneCallTests : IDisposable
+	public class PhoneCallTests : SalesAddressBook
 	{
-		private readonly DataFolder folder = new DataFolder();
-		private readonly AddressBookMaster master;
-		private readonly string login;
 		private readonly Company acme = new Company();
-		private readonly string bookKey;
 
 		public PhoneCallTests()
 		{
-			AddressBookMaster.InitializeAddressBook("sales.db", "Sales", "sales.db", null, AddressBookMaster.MasterUserId, "SECRET", false);
-			foreach (AddressBook ab in new GlobalAccess().ReadAddressBookList()) master = new AddressBookMaster(bookKey = ab.Key);
-			login = master.Login("MASTER", "SECRET");
 			acme.CompanyName.Value = "Acme";
 			acme.Phone1.Value = "555-0100";
 			master.CreateAbEntryAccess(login).Insert(acme);
 		}
 
-		public void Dispose()
-		{
-			HttpContext.Current = null;
-			folder.Dispose();
-		}
-
 		private T Open<T>(string path) where T : Page, new()
 		{
 			T page = new T();
-			EmployeeRequest.Open(page, path, master, login, false)["CurrentAddressBookKey"] = bookKey;
+			EmployeeRequest.Open(page, path, master, login, false)["CurrentAddressBookKey"] = new GlobalAccess().ReadAddressBookList()[0].Key;
 			// the request and a new control in each control field, as the page's ProcessRequest and markup give them
 			foreach (FieldInfo f in typeof(Page).GetFields(BindingFlags.Instance | BindingFlags.NonPublic))
 				if (f.FieldType == typeof(HttpContext)) f.SetValue(page, HttpContext.Current);
