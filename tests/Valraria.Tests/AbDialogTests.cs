@@ -1,5 +1,4 @@
 using System;
-using System.Web;
 using System.Web.UI.WebControls;
 using Valraria.Data;
 using Valraria.Web.UI;
@@ -17,14 +16,7 @@ namespace Valraria.Tests
 		/// <summary>The address-book dialog of a session, with its footer, tabs and toolbar, as the page's markup gives them.</summary>
 		private class AbDialog : MaxTabbedAbDialog
 		{
-			// A field's initializer runs before the page's constructor, which must not find a request's context.
-			private readonly bool noRequest = NoRequest();
-
-			private static bool NoRequest()
-			{
-				HttpContext.Current = null;
-				return true;
-			}
+			private readonly bool noRequest = EmployeeRequest.None();
 
 			public AbDialog(AddressBookMaster master, string login)
 			{

@@ -10,6 +10,13 @@ namespace Valraria.Tests
 	/// <summary>A request of the Employee portal (`path` under it) whose session is logged in to the address book, with the page that handles it.</summary>
 	internal static class EmployeeRequest
 	{
+		/// <summary>Leaves no request's context, as a page's constructor must find (a page's field initializer runs before it).</summary>
+		internal static bool None()
+		{
+			HttpContext.Current = null;
+			return true;
+		}
+
 		internal static HttpSessionState Open(Page page, string path, AddressBookMaster master, string login, bool newSession = true, string query = "")
 		{
 			// The portal's application path, as ASP.NET's host gives it, for the pages' resolved URLs.

@@ -1,5 +1,4 @@
 using System;
-using System.Web;
 using System.Web.UI.WebControls;
 using Valraria.Data;
 using Valraria.Web.UI;
@@ -17,13 +16,7 @@ namespace Valraria.Tests
 		/// <summary>The opportunity dialog of a session, with its footer, tabs and toolbar, as the page's markup gives them.</summary>
 		private class OppDialog : MaxTabbedOpportunityDialog
 		{
-			private readonly bool noRequest = NoRequest();
-
-			private static bool NoRequest()
-			{
-				HttpContext.Current = null;
-				return true;
-			}
+			private readonly bool noRequest = EmployeeRequest.None();
 
 			public OppDialog(AddressBookMaster master, string login)
 			{
