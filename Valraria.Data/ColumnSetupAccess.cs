@@ -14,7 +14,7 @@ namespace Valraria.Data
 		public ColumnSetupAccess(string loginString) : base(loginString) { }
 
 		public ColumnSetupList ReadAbEntryColumnSetupList() { EnsureDefaultAbEntrySetup(); return ReadList(MxSearchString.MakeEQ("ColumnSetupType", "AbEntry")); }
-		public ColumnSetupList ReadOpportunityColumnSetupList() { return ReadList(MxSearchString.MakeEQ("ColumnSetupType", "Opportunity")); }
+		public ColumnSetupList ReadOpportunityColumnSetupList() { EnsureDefaultOpportunitySetup(); return ReadList(MxSearchString.MakeEQ("ColumnSetupType", "Opportunity")); }
 		public ColumnSetupList ReadTaskColumnSetupList() { EnsureDefaultTaskSetup(); return ReadList(MxSearchString.MakeEQ("ColumnSetupType", "Task")); }
 
 		private static readonly string[] SetupTypes = { "AbEntry", "Opportunity", "CSCase", "Campaign", "Task" };

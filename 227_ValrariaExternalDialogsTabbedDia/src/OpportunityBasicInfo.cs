@@ -287,7 +287,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs
 		#endregion
 
 		#region Used Data Access Classes
-		private UserAccess					userAccess;
+		private Valraria.Data.UserAccess	userAccess;
 		private	bool						GlobalSetupIsDone = false;			// To be used only in GlobalSetup function
 		private AbEntryAccess				abEntryAccess;
 		private GroupAccess					groupAccess;
@@ -847,7 +847,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs
 			{
                 // Non-table UDFs and single-select tables use the simple editor; only multi-select
                 // tables open the table editor.
-                if (definition.DataType != UdfDataType.Table || definition.SingleSelect)
+                if ((UdfDataType)definition.DataType != UdfDataType.Table || definition.SingleSelect)
                 {
                     clickCode = "return ShowSimpleUDFValue('" + Server.UrlEncode(CurrentOpportunity.Key) + "', '" + 
                         Server.UrlEncode(definition.Key)
@@ -1307,7 +1307,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs
 			string clickCode = "";
 			if (definition != null) 
 			{
-                if (definition.DataType != UdfDataType.Table || definition.SingleSelect)
+                if ((UdfDataType)definition.DataType != UdfDataType.Table || definition.SingleSelect)
                 {
                     clickCode = "return ShowSimpleUDFValue('" + Server.UrlEncode(CurrentOpportunity.Key) + "', '"
                         + Server.UrlEncode(definition.Key) + "','edit','" + kudfField.ClientID +
@@ -2751,7 +2751,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs
 						{
 							// If the UDF field is empty, delete the entry, so the field can revert to <empty>
 							bool bDelete = false;	// flag to decide to delete invalid udfs
-							switch( udfDef.DataType )
+							switch( (UdfDataType)udfDef.DataType )
 							{
 								case UdfDataType.DateTime:
 									if( ((Valraria.Data.MxDateTime)udfDef.Field).Value == "" )

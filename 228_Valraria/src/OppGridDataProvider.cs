@@ -11,7 +11,7 @@ using Valraria.Employee;
 /// every handler that reads ColumnSetupElement or StatusFilterElement depends on OnToolbarData
 /// having run first.
 /// </summary>
-public class OppGridDataProvider : Valraria.Web.UI.MaxGrid.MaxGrid2DataProvider
+public partial class OppGridDataProvider : Valraria.Web.UI.MaxGrid.MaxGrid2DataProvider
 {
 
     /// <summary>

@@ -7,8 +7,6 @@ using Valraria.Data;
 /// Defines the web services provided by DataCS.cs.
 /// </summary>
 
-[WebService(Namespace = "Valraria.WebService.Data")]
-[WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
 public partial class ValrariaWebServiceData : System.Web.Services.WebService
 {
     /// <summary>

@@ -108,7 +108,7 @@ namespace Valraria.Data
 		public DataTable ReadOpportunityView(string columnSetupKey, string search, int max, string cultureName, Hashtable usersAndGroups)
 		{
 			SetObjectCulture(cultureName);
-			return View(columnSetupKey, ReadRecords<Opportunity, OpportunityList>(search, max, o => o.ParentKey), usersAndGroups);
+			return View(columnSetupKey, Opportunity.WithStatusNames(ReadRecords<Opportunity, OpportunityList>(search, max, o => o.ParentKey)), usersAndGroups);
 		}
 
 		public DataTable ReadCampaignView(string columnSetupKey, string search, int max, string cultureName) { return ReadCampaignView(columnSetupKey, search, max, cultureName, null); }

@@ -108,7 +108,7 @@ namespace Valraria.Data
 		}
 
 		/// <summary>The opportunities that meet the search; a KEY term names the opportunity or the entry it belongs to.</summary>
-		public OpportunityList ReadList(string search, int max) { return ReadRecords<Opportunity, OpportunityList>(search, max, o => o.ParentKey); }
+		public OpportunityList ReadList(string search, int max) { return Opportunity.WithStatusNames(ReadRecords<Opportunity, OpportunityList>(search, max, o => o.ParentKey)); }
 
 		public Opportunity Read(string key) { return ReadObject<Opportunity>(key); }
 
@@ -124,7 +124,7 @@ namespace Valraria.Data
 			opportunity.ModifiedBy.Value = UserKey;
 		}
 
-		/// <summary>Stores a new opportunity of its entry (new, created now by the user unless set); fails without an objective or entry.</summary>
+		/// <summary>Stores a new opportunity of its entry (new, created now by the user unless set, with the next number as its id); fails without an objective or entry.</summary>
 		public void Insert(Opportunity opportunity)
 		{
 			Check(opportunity);
@@ -133,6 +133,7 @@ namespace Valraria.Data
 			if (opportunity.Creator.IsEmpty) opportunity.Creator.Value = UserKey;
 			opportunity.CreationDate.Text = opportunity.LastModifyDate.Text;
 			if (opportunity.StartDate.IsNull) opportunity.StartDate.Text = DateTime.Today.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture);
+			if (opportunity.OpportunityId.IsEmpty) opportunity.OpportunityId.Value = (Store.ReadAll<Opportunity>().Count + 1).ToString(CultureInfo.InvariantCulture);
 			InsertObject(opportunity);
 		}
 

@@ -79,6 +79,8 @@ namespace Valraria.Data
 		/// <summary>The number of an object by its key: the number that the key ends in, or else its row in the store.</summary>
 		private int KeyToInt(string key)
 		{
+			// no key (a list's "none" item, as the sales teams' single user) names no object
+			if (string.IsNullOrEmpty(key)) return 0;
 			int id = ColumnSetup.ConvertToId(key);
 			if (id != 0) return id;
 			object row = Store.Scalar("SELECT rowid FROM MxObjects WHERE Key = @p0", key ?? "");

@@ -87,6 +87,13 @@ namespace Valraria.Web.UI
 
 		public virtual void EnableToolbarButtons() { }
 
+		/// <summary>Adds the new opportunity to the opportunities' grid (when the grid is open).</summary>
+		public void AddEntryToList(string key)
+		{
+			Valraria.Web.UI.MaxGrid.MaxGrid2DataProvider provider = Valraria.Web.UI.MaxGrid.MaxGrid2DataServer.FindDataProvider(this, "oppGrid");
+			if (provider != null) provider.OnAddEntry(key);
+		}
+
 		protected void EnableSpellButton(bool enable)
 		{
 			if (spell != null) spell.Enabled = enable;
@@ -117,6 +124,10 @@ namespace Valraria.Web.UI
 					case MaxActionEnum.Update:
 						oppAccess.Update(entry);
 						break;
+					case MaxActionEnum.Save:
+						// the customer portal's basic tab stores the opportunity itself (its Update) and shows why it could not
+						if (!Content.DoAction(MaxActionEnum.Update)) return false;
+						break;
 					default:
 						return base.OnActionClick(args);
 				}
@@ -144,7 +155,13 @@ namespace Valraria.Web.UI
 	/// <summary>The base of the opportunity dialog's tab pages: the dialog they stand in.</summary>
 	public class MaxOpportunityContentControl : MaxContentControl
 	{
-		public MaxTabbedOpportunityDialog TabDialog { get { return Page as MaxTabbedOpportunityDialog; } }
+		private MaxTabbedOpportunityDialog tabDialog;
+
+		public MaxTabbedOpportunityDialog TabDialog
+		{
+			get { return tabDialog ?? Page as MaxTabbedOpportunityDialog; }
+			set { tabDialog = value; }
+		}
 	}
 
 	/// <summary>A toolbar bar showing a percentage (the opportunity's probability of closing) beside its label.</summary>
@@ -159,9 +176,9 @@ namespace Valraria.Web.UI
 			Width = width;
 		}
 
-		public int Percentage
+		public double Percentage
 		{
-			get { object o = ViewState["pct"]; return o == null ? 0 : (int)o; }
+			get { object o = ViewState["pct"]; return o == null ? 0 : (double)o; }
 			set { ViewState["pct"] = Math.Max(0, Math.Min(100, value)); }
 		}
 

@@ -47,7 +47,10 @@ namespace Valraria.Web.UI
 		ViewUpdate = Edit,
 		// the names of the case dialogs: Modify edits the case, Insert is a new one's first showing
 		Modify = Edit,
-		Insert = Add
+		Insert = Add,
+		// the names of the customer portal's older opportunity dialog: Normal views a stored one, AddEntry edits a new one
+		Normal = View,
+		AddEntry = Edit
 	}
 
 	/// <summary>The entry a dialog was asked for is not there (deleted, or not readable by the user).</summary>
@@ -108,7 +111,7 @@ namespace Valraria.Web.UI
 		public delegate void OnAfterEnableToolbarHandler(bool doEnable);
 		public event OnAfterEnableToolbarHandler OnAfterEnableToolbar;
 
-		protected Panel Toolbar;
+		public Panel Toolbar;
 		protected MaxWindowTabs WindowTabs;
 		protected MaxTabbedDialogContent Content;
 		protected MaxActionsFooter ActionsFooter;

@@ -10,6 +10,8 @@ using Valraria.Administrator;
 
 namespace Valraria.External.Content
 {
+    using MenuItem = System.Web.UI.WebControls.MenuItem;
+
     public class Opportunities : MaxPageExternal, System.Web.SessionState.IRequiresSessionState
     {
         private const string HiddenFieldForSorting = "oppSortExpr";

@@ -9,7 +9,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs {
     /// <summary>
     /// OpportunityTabDlg class.
     /// </summary>
-    public class OpportunityTabDlg : global::Valraria.Web.UI.MaxTabbedOpportunityDialog, System.Web.SessionState.IRequiresSessionState {
+    public partial class OpportunityTabDlg : global::Valraria.Web.UI.MaxTabbedOpportunityDialog, System.Web.SessionState.IRequiresSessionState {
         
         /// <summary>
         /// pageTitle control.

@@ -84,7 +84,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs
 		private UdfDefinitionList udfDefList;
 		private UdfDefinitionList sysUdfDefList;
 		private UdfAccess eUdfAccess;
-		private UserAccess userAccess;
+		private Valraria.Data.UserAccess userAccess;
 		private GroupAccess groupAccess;
 		private OptionAccess optAccess;
 		private AbEntryAccess abEntryAccess = null;

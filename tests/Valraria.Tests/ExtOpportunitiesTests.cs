@@ -1,0 +1,112 @@
+extern alias webservice;
+using System;
+using System.Collections;
+using System.IO;
+using System.Web;
+using System.Web.SessionState;
+using System.Web.UI;
+using Valraria.Data;
+using Valraria.Web.UI.MaxGrid;
+using Xunit;
+using Service = webservice::ValrariaWebServiceData;
+using ErrorMessage = webservice::ErrorMessage;
+
+namespace Valraria.Tests
+{
+	[Collection("data folder")]
+	public class ExtOpportunitiesTests : IDisposable
+	{
+		private readonly DataFolder folder = new DataFolder();
+		private readonly AddressBookMaster master;
+		private readonly string login;
+		private readonly OpportunityAccess access;
+		private readonly Company acme = new Company();
+		private readonly Opportunity deal;
+
+		/// <summary>The address book Sales with Acme and its opportunity, made as the Employee portal makes one.</summary>
+		public ExtOpportunitiesTests()
+		{
+			AddressBookMaster.InitializeAddressBook("sales.db", "Sales", "sales.db", null, AddressBookMaster.MasterUserId, "SECRET", false);
+			master = new AddressBookMaster(new GlobalAccess().ReadAddressBookList()[0].Key);
+			login = master.Login("MASTER", "SECRET");
+			acme.CompanyName.Value = "Acme";
+			master.CreateAbEntryAccess(login).Insert(acme);
+			access = master.CreateOpportunityAccess(login);
+			deal = new Opportunity(acme.Key);
+			deal.Objective.Value = "Sell 10 licences";
+			access.Insert(deal);
+		}
+
+		public void Dispose()
+		{
+			HttpContext.Current = null;
+			folder.Dispose();
+		}
+
+		[Fact]
+		public void CustomerListsTheOpportunitiesInTheDefaultView()
+		{
+			HttpSessionState session = EmployeeRequest.Open(new Page(), "Content/Opportunities.aspx", master, login);
+			OppGridDataProvider grid = new OppGridDataProvider(master, login, (User)session["loggedInUser"], (Valraria.Administrator.StrResourceMgr)session["StringResourceManager"]);
+			IDictionary rows = MaxGrid2DataServerPage.Rows(grid, null, null);
+			Assert.Equal(1, rows["total"]);
+			ArrayList row = (ArrayList)((ArrayList)rows["rows"])[0];
+			Assert.Equal(deal.Key, row[0]);
+			Assert.Contains("Sell 10 licences", row.ToArray());
+			Assert.Equal("*Default Opportunity View", master.CreateColumnSetupAccess(login).ReadOpportunityColumnSetupList()[0].Name.Value);
+		}
+
+		[Fact]
+		public void AStoredOpportunityHasItsNumberAndAnEmptyObjectiveIsRefused()
+		{
+			Opportunity second = new Opportunity(acme.Key);
+			second.Objective.Value = "Sell a crane";
+			access.Insert(second);
+			Assert.Equal("1", access.Read(deal.Key).OpportunityId.Value);
+			Assert.Equal("2", second.OpportunityId.Value);
+
+			second.Objective.Value = "";
+			Assert.Equal("The opportunity has no objective.", Assert.ThrowsAny<MxException>(() => access.Update(second)).Message);
+			Assert.Equal("Sell a crane", access.Read(second.Key).Objective.Value);
+		}
+
+		[Fact]
+		public void AStrategyWithStepsFixesTheCloseDateAndCost()
+		{
+			OpportunityStrategy strategy = new OpportunityStrategy();
+			Opportunity o = access.Read(deal.Key);
+			access.AdjustFieldModifiabilityForStepCount(ref o, strategy);
+			Assert.True(o.CloseDate.Modifiable && o.Cost.Modifiable);
+			strategy.Steps.Add(new OpportunityStep());
+			access.AdjustFieldModifiabilityForStepCount(ref o, strategy);
+			Assert.False(o.CloseDate.Modifiable || o.Cost.Modifiable);
+			access.AdjustFieldModifiabilityForStepCount(ref o);
+			Assert.True(o.CloseDate.Modifiable);
+		}
+
+		[Fact]
+		public void CompetitorsAreReadWithTheirCommentsAndANewOpportunityHasNone()
+		{
+			Company rival = new Company();
+			rival.CompanyName.Value = "Rival";
+			master.CreateAbEntryAccess(login).Insert(rival);
+			access.AddCompetitorLink(deal, rival, false, "cheaper");
+			Hashtable comments = new Hashtable();
+			Assert.Equal(rival.Key, access.ReadFullCompetitorList(deal.Key, ref comments)[0].Key);
+			Assert.Equal("cheaper", comments[rival.Key]);
+			Assert.Empty(access.ReadFullPartnerList(new Opportunity(acme.Key).Key, ref comments));
+
+			access.DeleteCompetitorLink(deal, rival);
+			Assert.Empty(access.ReadFullCompetitorList(deal.Key, ref comments));
+		}
+
+		[Fact]
+		public void ServiceRefusesToRemoveADatabaseByTheIntegratedLogin()
+		{
+			ErrorMessage error = null;
+			Assert.False(WebServiceTests.InRequest(() => new Service().AddressBookMasterRemoveAddressBookAuth("sales", out error)));
+			Assert.Equal("Windows authentication is not offered.", error.Message);
+			Assert.True(File.Exists(Path.Combine(folder.Path, "sales.db")));
+		}
+	}
+}
