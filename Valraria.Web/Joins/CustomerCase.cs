@@ -49,6 +49,13 @@ namespace Valraria.Web.UI
 			set { ViewState["__newEntryMode"] = value; }
 		}
 
+		/// <summary>The dialog's case: a stored one, or the new one being made (kept in the session between post-backs).</summary>
+		public CSCase CurrentEntry
+		{
+			get { return KeptEntry<CSCase>(ReadEntry); }
+			set { KeepEntry(value); }
+		}
+
 		/// <summary>The stored case of the key; null when there is none.</summary>
 		public CSCase ReadEntry(string key)
 		{
@@ -63,7 +70,7 @@ namespace Valraria.Web.UI
 
 	public partial class MaxCaseContentControl
 	{
-		public new MaxTabbedCaseDialog TabDialog { get { return Page as MaxTabbedCaseDialog; } }
+		public new MaxTabbedCaseDialog TabDialog { get { return Page as MaxTabbedCaseDialog; } set { base.TabDialog = value; } }
 
 		protected CSCase CurrentEntry { get { return TabDialog.CurrentEntry; } }
 	}

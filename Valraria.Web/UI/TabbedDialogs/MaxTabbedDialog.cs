@@ -48,6 +48,7 @@ namespace Valraria.Web.UI
 		// the names of the case dialogs: Modify edits the case, Insert is a new one's first showing
 		Modify = Edit,
 		Insert = Add,
+		addNew = Add,
 		// the names of the customer portal's older opportunity dialog: Normal views a stored one, AddEntry edits a new one
 		Normal = View,
 		AddEntry = Edit
@@ -188,9 +189,10 @@ namespace Valraria.Web.UI
 			return false;
 		}
 
-		/// <summary>Shows the tab page of the tab clicked, set up for the dialog's entry and mode.</summary>
+		/// <summary>Keeps the values of the tab page left (a global edit's), then shows the tab page of the tab clicked, set up for the dialog's entry and mode.</summary>
 		protected virtual void OnWindowTabClick()
 		{
+			SaveContentData();
 			Content.RefreshContent();
 			if (Content.TabControl != null) Content.TabControl.RefreshContent();
 		}
