@@ -18,6 +18,7 @@ namespace Valraria.Employee.Content.CalendarContent
     using Valraria.Employee.Content.CampaignContent;
     using Valraria.Employee.Content.OpportunityContent;
     using Valraria.Employee.Content.UserContent;
+    using UserAccess = Valraria.Data.UserAccess;
     
     public class CalendarConflict : System.Web.UI.Page, IRequiresSessionState
     {
@@ -126,7 +127,7 @@ namespace Valraria.Employee.Content.CalendarContent
                 if(tType.ToString().CompareTo( "Valraria.Data.AppMember" ) == 0)
                     sLocationText = ((Valraria.Data.AppMember)MainAppt.Locations[0]).DisplayName;
                 else
-                    sLocationText = MainAppt.Locations[0] as string;
+                    sLocationText = (object)MainAppt.Locations[0] as string;
             }
 
             // The users are bound into ListItems so the conflict check receives each one's Key as

@@ -962,9 +962,9 @@ namespace Valraria.Employee.Dialogs.Calendar
 				DestUdf.NewEmptyField(true);
 			}
 
-			foreach (Option option in udf.Field.Items)
+			foreach (Option option in ((MxTable)udf.Field).Items)
 			{
-				DestUdf.Field.Items.Add(option);
+				((MxTable)DestUdf.Field).Items.Add(option);
 			}
 		}
 
@@ -1005,7 +1005,7 @@ namespace Valraria.Employee.Dialogs.Calendar
 			if (udf.Field == null) 
 				return "";
 
-			OptionList options = udf.Field.Items;
+			OptionList options = ((MxTable)udf.Field).Items;
 
 			string text = "";
 			foreach (Option option in options)
@@ -1154,7 +1154,7 @@ namespace Valraria.Employee.Dialogs.Calendar
 				case (int)AddressBookType.Campaign:
                     try
                     {
-                        Campaign campaign = MaxData.getCampaignEntryByKey(campaignAccess, parentKey);
+                        Valraria.Data.Campaign campaign = MaxData.getCampaignEntryByKey(campaignAccess, parentKey);
                         name = "Campaign name: <font color=#004b8c>" + Server.HtmlEncode(campaign.Name.Value) + "</font> ";
                         name += "<br>Start date: <font color=#004b8c>" + MaxData.ParseMxDateToLongDate(campaign.StartDate) + "</font>";
                     }
@@ -1599,7 +1599,7 @@ namespace Valraria.Employee.Dialogs.Calendar
 				appSelectedUsers.Items,
 				CurrentCalendarUser.Key,
 				location);
-			if (oChecker.IsThereAConflict(dtStart, dtEnd, out resultList))
+			if (oChecker.IsThereAConflict(dtStart, dtEnd, ref resultList))
 			{
 				string jsHandlers = "";
 				string js = "";

@@ -7,7 +7,7 @@ namespace Valraria.Data
 	[Serializable]
 	public partial class Appointment : MxAbObject
 	{
-	    public bool IsModifiable;
+	    public bool IsModifiable = true;
 	    public bool IsTemplated;
 	    public bool IsScheduledActionPlanAppointment;
 	    public ArrayList AbEntryNames = new ArrayList();

@@ -1,5 +1,13 @@
+using System;
+
 namespace Valraria.Data
 {
+	/// <summary>The users, resources and locations of appointments are bound to list controls by their DisplayName and Key.</summary>
+	[System.ComponentModel.TypeDescriptionProvider(typeof(FieldDescriptionProvider))]
+	public partial class AppMember
+	{
+	}
+
 	public partial class Appointment
 	{
 		/// <summary>A new appointment about the case, the opportunity or the campaign (its parent).</summary>
@@ -29,4 +37,8 @@ namespace Valraria.Data
 			Update(appointment, allUsers, allOccurrences);
 		}
 	}
+
+	/// <summary>An appointment (or other record) the address book could not store: changed or new.</summary>
+	[Serializable] public class MxMaAccessUpdateException : MxException { public MxMaAccessUpdateException(string m) : base(m) { } }
+	[Serializable] public class MxMaAccessInsertException : MxException { public MxMaAccessInsertException(string m) : base(m) { } }
 }

@@ -22,7 +22,7 @@ namespace Valraria.Data
 			}
 		}
 
-		// Records: E = address-book entries, C = cases, O = opportunities, A = campaigns, L = none (a list only).
+		// Records: E = address-book entries, C = cases, O = opportunities, A = campaigns, P = appointments, L = none (a list only).
 		private static readonly Field[] All = new Field[]
 		{
 			new Field(58850, typeof(UdfSetupAlphanumeric), "E-mail Address 1", "E", false),
@@ -33,8 +33,8 @@ namespace Valraria.Data
 			new Field(60030, typeof(UdfSetupTable), "Category", "E", false),
 			new Field(60031, typeof(UdfSetupTable), "Do Not Solicit By", "E", false, "Phone", "Fax", "E-mail", "Mail"),
 			new Field(60035, typeof(UdfSetupAlphanumeric), "External Site Login ID", "E", false),
-			new Field(60025, typeof(UdfSetupTable), "Categories", "COA", false),
-			new Field(60028, typeof(UdfSetupTable), "Products", "COA", false),
+			new Field(60025, typeof(UdfSetupTable), "Categories", "COAP", false),
+			new Field(60028, typeof(UdfSetupTable), "Products", "COAP", false),
 			new Field(60045, typeof(UdfSetupTable), "Confidence Rating", "O", true, "Low", "Medium", "High"),
 			// lists that the Administrator's preferences keep, which are no field of a record (L)
 			new Field(60101, typeof(UdfSetupTable), "Address Book Document Category", "L", true),
@@ -77,6 +77,14 @@ namespace Valraria.Data
 		{
 			int id = TypeIdOf(key);
 			foreach (Field f in All) if (f.TypeId == id) return f.Records == "L";
+			return false;
+		}
+
+		/// <summary>Whether the key is a predefined field of appointments (their products and categories).</summary>
+		internal static bool IsForAppointments(string key)
+		{
+			int id = TypeIdOf(key);
+			foreach (Field f in All) if (f.TypeId == id) return f.Records.IndexOf('P') >= 0;
 			return false;
 		}
 

@@ -3,6 +3,12 @@ using Valraria.Data;
 
 namespace Valraria.Web.Messaging { }
 namespace UltimateSpellerProvider { }
+namespace Valraria.MailMerge { }
+namespace Valraria.Employee.Content.AddressbookContent { }
+namespace Valraria.Employee.Content.CSCaseContent { }
+namespace Valraria.Employee.Content.CampaignContent { }
+namespace Valraria.Employee.Content.OpportunityContent { }
+namespace Valraria.Employee.Content.UserContent { }
 
 namespace Valraria.Web.UI
 {
@@ -205,6 +211,19 @@ namespace Valraria.Employee
 		/// <summary>The names the appointment's user tab gives a case and an opportunity's contact (its role).</summary>
 		public const int Case = CsCase;
 		public const int OportunityContact = OpportunityRole;
+	}
+
+	/// <summary>The kinds of record an appointment may be about, as the older appointment dialog names them (object types).</summary>
+	public enum AddressBookType
+	{
+		Group = ObjectType.AbEntry, Company = ObjectType.Company, Contact = ObjectType.Contact, Personal = ObjectType.Individual,
+		Case = ObjectType.CsCase, Opportunity = ObjectType.Opportunity, Campaign = ObjectType.Campaign
+	}
+
+	public partial class UdfType
+	{
+		/// <summary>The older names of the field types: date, table, yes/no (the codes the appointment tab compares as 1, 0 and 2).</summary>
+		public const int InputDate = Date, InputTable = Table, InputYesNo = Alphanumeric;
 	}
 }
 

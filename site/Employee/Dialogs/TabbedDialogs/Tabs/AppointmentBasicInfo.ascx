@@ -1,113 +1,108 @@
 <%@ Control Language="C#" AutoEventWireup="true" Inherits="Dialogs_TabbedDialogs_Tabs_AppointmentBasicInfo" %>
 <%@ Register TagPrefix="vw" Namespace="Valraria.Web.UI" Assembly="Valraria.Web" %>
-<asp:Panel ID="ProgressPanel" runat="server">
-  <asp:ScriptManager ID="ApptInfoScriptManager" runat="server" />
-  <asp:Literal ID="CalendarHelperArea" runat="server" />
-  <asp:PlaceHolder ID="VarDeclArea" runat="server" />
-  <asp:HiddenField ID="CurrentDuration" runat="server" />
-  <asp:Label ID="ProgressLabel" runat="server" />
-  <asp:Table runat="server"><asp:TableRow runat="server"><asp:TableCell ID="TableCell7" runat="server" /></asp:TableRow></asp:Table>
-  <asp:Table runat="server"><asp:TableRow ID="TableRow2" runat="server" /></asp:Table>
-  <asp:Table ID="Table2" runat="server" />
+<asp:ScriptManager ID="ApptInfoScriptManager" runat="server" OnAsyncPostBackError="ApptInfoScriptManager_AsyncPostBackError" />
+<asp:Literal ID="CalendarHelperArea" runat="server" />
+<asp:PlaceHolder ID="VarDeclArea" runat="server" />
+<asp:HiddenField ID="CurrentDuration" runat="server" />
+<script type="text/javascript">
+function showProgress() { return true; }
+function showResourcesDlg() { window.open('../Calendar/ResourcesDlg.aspx', '_blank', 'width=420,height=400,resizable=yes'); return false; }
+</script>
+<asp:Panel ID="ProgressPanel" runat="server" style="display:none"><asp:Label ID="ProgressLabel" runat="server" /></asp:Panel>
+<asp:Panel ID="QuestionPanel" runat="server" Visible="false">
+  <asp:Label ID="QuestionLabel" runat="server" /><br />
+  <asp:Button ID="AnswerButton1" runat="server" OnClick="AnswerButton1_Click" />
+  <asp:Button ID="AnswerButton2" runat="server" OnClick="AnswerButton2_Click" />
+  <asp:Button ID="AnswerButton3" runat="server" OnClick="AnswerButton3_Click" />
 </asp:Panel>
-<asp:Panel ID="QuestionPanel" runat="server">
-  <asp:Label ID="QuestionLabel" runat="server" />
-  <asp:Button ID="AnswerButton1" runat="server" />
-  <asp:Button ID="AnswerButton2" runat="server" />
-  <asp:Button ID="AnswerButton3" runat="server" />
-</asp:Panel>
-<asp:Panel ID="InfoPanel" runat="server">
-  <asp:Button ID="btnSubTabBI" runat="server" />
-  <asp:Button ID="btnSubTabUsers" runat="server" />
-  <asp:Button ID="btnSubTabABEntries" runat="server" />
-  <div id="abEntriesSubTabDiv" runat="server"></div>
-  <asp:LinkButton ID="InfoLabel" runat="server" />
-  <asp:Label ID="InfoStaticLabel" runat="server" />
-  <vw:ImageLinkButton ID="InfoLinkButton" runat="server" />
-</asp:Panel>
-<asp:Panel ID="SearchResultsGridPanel" runat="server">
-  <asp:Table runat="server"><asp:TableRow runat="server"><asp:TableCell ID="TableCell1" runat="server" /></asp:TableRow></asp:Table>
-  <asp:Table runat="server"><asp:TableRow ID="TableRow1" runat="server" /></asp:Table>
-  <asp:Table ID="Table1" runat="server" />
-  <asp:Label ID="SubjectLabel" runat="server" />
-  <asp:TextBox ID="SubjectText" runat="server" />
-  <asp:Table ID="SubjectTable" runat="server" />
-  <asp:Label ID="DetailsSectionLabel" runat="server" />
-  <asp:Label ID="DateLabel" runat="server" />
-  <asp:Table runat="server"><asp:TableRow runat="server"><asp:TableCell ID="TableCell8" runat="server" /></asp:TableRow></asp:Table>
-  <vw:MaxDatePicker ID="DateText" runat="server" />
-  <asp:Table runat="server"><asp:TableRow runat="server"><asp:TableCell ID="TableCell11" runat="server" /></asp:TableRow></asp:Table>
-  <asp:Table runat="server"><asp:TableRow ID="TableRow3" runat="server" /></asp:Table>
-  <asp:Table ID="Table3" runat="server" />
-  <asp:Table runat="server"><asp:TableRow runat="server"><asp:TableCell ID="dateCell" runat="server" /></asp:TableRow></asp:Table>
-  <asp:Table runat="server"><asp:TableRow ID="ApptStartDate" runat="server" /></asp:Table>
-  <asp:Label ID="FromLabel" runat="server" />
-  <asp:Table runat="server"><asp:TableRow runat="server"><asp:TableCell ID="TableCell2" runat="server" /></asp:TableRow></asp:Table>
-  <vw:MaxCombo2 ID="FromText" runat="server" />
-  <asp:Table runat="server"><asp:TableRow runat="server"><asp:TableCell ID="TableCell6" runat="server" /></asp:TableRow></asp:Table>
-  <asp:Label ID="UntilLabel" runat="server" />
-  <asp:Table runat="server"><asp:TableRow runat="server"><asp:TableCell ID="TableCell13" runat="server" /></asp:TableRow></asp:Table>
-  <vw:MaxCombo2 ID="UntilText" runat="server" />
-  <asp:Table runat="server"><asp:TableRow runat="server"><asp:TableCell ID="TableCell14" runat="server" /></asp:TableRow></asp:Table>
-  <asp:Table runat="server"><asp:TableRow ID="TableRow6" runat="server" /></asp:Table>
-  <asp:Table ID="Table4" runat="server" />
-  <asp:Table runat="server"><asp:TableRow runat="server"><asp:TableCell ID="TableCell4" runat="server" /></asp:TableRow></asp:Table>
-  <asp:Table runat="server"><asp:TableRow ID="TableRow5" runat="server" /></asp:Table>
-  <asp:Label ID="PriorityLabel" runat="server" />
-  <asp:Table runat="server"><asp:TableRow runat="server"><asp:TableCell ID="TableCell15" runat="server" /></asp:TableRow></asp:Table>
-  <vw:MaxCombo2 ID="PriorityList" runat="server" />
-  <asp:CheckBox ID="PrivateCheckBox" runat="server" />
-  <asp:CheckBox ID="AlarmCheckBox" runat="server" />
-  <asp:CheckBox ID="ReminderCheckBox" runat="server" />
-  <asp:Table runat="server"><asp:TableRow runat="server"><asp:TableCell ID="TableCell16" runat="server" /></asp:TableRow></asp:Table>
-  <asp:Table runat="server"><asp:TableRow ID="TableRow7" runat="server" /></asp:Table>
-  <asp:Table runat="server"><asp:TableRow runat="server"><asp:TableCell ID="TableCell12" runat="server" /></asp:TableRow></asp:Table>
-  <asp:Table runat="server"><asp:TableRow ID="TableRow4" runat="server" /></asp:Table>
-  <asp:Label ID="LocationLabel" runat="server" />
-  <vw:MaxCombo2 ID="LocationDropDownList" runat="server" />
-  <asp:Label ID="ResourcesLabel" runat="server" />
-  <asp:TextBox ID="ResourcesText" runat="server" />
-  <asp:Button ID="ResourcesButton" runat="server" />
-  <asp:Table runat="server"><asp:TableRow runat="server"><asp:TableCell ID="TableCell3" runat="server" /></asp:TableRow></asp:Table>
-  <asp:Label ID="ScheduleStartLabel" runat="server" />
-  <asp:TextBox ID="ScheduleActivityUnitText" runat="server" />
-  <asp:DropDownList ID="ScheduleActivityUnitTypeList" runat="server" />
-  <asp:DropDownList ID="ScheduleActivityPositionList" runat="server" />
-  <asp:Table runat="server"><asp:TableRow ID="ActivityStartDate" runat="server" /></asp:Table>
-  <asp:Label ID="ProductLabel" runat="server" />
-  <asp:TextBox ID="ProductText" runat="server" />
-  <asp:Button ID="ProductButton" runat="server" />
-  <asp:Label ID="CategoryLabel" runat="server" />
-  <asp:TextBox ID="CategoryText" runat="server" />
-  <asp:Button ID="CategoryButton" runat="server" />
-  <asp:Label ID="AttendeesSection" runat="server" />
-  <asp:GridView ID="AttendeesGrid" runat="server" />
-  <asp:CheckBox ID="ckBINotifyUsers" runat="server" />
-  <asp:Table ID="DetailsAndAttendeesTable" runat="server" />
-  <asp:Label ID="DescriptionLabel" runat="server" />
-  <asp:TextBox ID="DescriptionText" runat="server" TextMode="MultiLine" />
-  <asp:Table runat="server"><asp:TableRow runat="server"><asp:TableCell ID="TableCell5" runat="server" /></asp:TableRow></asp:Table>
-  <asp:Table ID="DescriptionTable" runat="server" />
-  <asp:Label ID="EntrySearchLabel" runat="server" />
-  <asp:RadioButtonList ID="EntrySearchTypeSelector" runat="server" />
-  <asp:TextBox ID="SearchLastNameText" runat="server" />
-  <asp:TextBox ID="SearchCompanyNameText" runat="server" />
-  <asp:CheckBox ID="IgnoreLeadsCheckbox" runat="server" />
-  <asp:Button ID="EntrySearchButton" runat="server" />
-  <asp:GridView ID="SearchResultsGrid" runat="server" />
-</asp:Panel>
-<asp:Panel ID="PleaseWaitEntrySearchPanel" runat="server">
-  <asp:Label ID="PleaseWaitEntrySearchLabel" runat="server" />
-</asp:Panel>
+<asp:UpdatePanel ID="ApptInfoUpdatePanel" runat="server"><ContentTemplate>
 <asp:Panel ID="ContentPanel" runat="server">
-  <asp:Button ID="AssignAbEntryButton" runat="server" />
-  <asp:Button ID="UnassignAbEntryButton" runat="server" />
-  <asp:Table runat="server"><asp:TableRow runat="server"><asp:TableCell ID="TableCell9" runat="server" /></asp:TableRow></asp:Table>
-  <asp:Label ID="lblAssignedAttd" runat="server" />
-  <asp:GridView ID="AttendeesAbEntriesGrid" runat="server" />
-  <asp:Table runat="server"><asp:TableRow runat="server"><asp:TableCell ID="TableCell10" runat="server" /></asp:TableRow></asp:Table>
-  <asp:MultiView ID="SubTabMultiView" runat="server"><asp:View ID="BasicInfoView" runat="server" /><asp:View ID="UsersView" runat="server" /><asp:View ID="AbEntriesView" runat="server" /></asp:MultiView>
+  <asp:Panel ID="InfoPanel" runat="server">
+    <asp:Label ID="InfoStaticLabel" runat="server" /> <asp:LinkButton ID="InfoLabel" runat="server" OnClick="InfoLabel_Click" />
+    <vw:ImageLinkButton ID="InfoLinkButton" runat="server" OnClick="InfoLinkButton_Click" />
+  </asp:Panel>
+  <div>
+    <asp:Button ID="btnSubTabBI" runat="server" CssClass="subTabSelected" OnClick="SwitchSubTab" />
+    <asp:Button ID="btnSubTabUsers" runat="server" CssClass="subTab" OnClick="SwitchSubTab" />
+    <span id="abEntriesSubTabDiv" runat="server"><asp:Button ID="btnSubTabABEntries" runat="server" CssClass="subTab" OnClick="SwitchSubTab" /></span>
+  </div>
+  <asp:MultiView ID="SubTabMultiView" runat="server" ActiveViewIndex="0">
+    <asp:View ID="BasicInfoView" runat="server">
+      <table>
+        <tr><td><asp:Label ID="SubjectLabel" runat="server" /></td><td colspan="3"><asp:TextBox ID="SubjectText" runat="server" Width="400" /></td></tr>
+        <tr><td colspan="4"><asp:Label ID="DetailsSectionLabel" runat="server" /></td></tr>
+        <asp:TableRow ID="ApptStartDate" runat="server">
+          <asp:TableCell runat="server"><asp:Label ID="DateLabel" runat="server" /></asp:TableCell>
+          <asp:TableCell runat="server"><vw:MaxDatePicker ID="DateText" runat="server" /></asp:TableCell>
+          <asp:TableCell runat="server"><asp:Label ID="FromLabel" runat="server" /> <vw:MaxCombo2 ID="FromText" runat="server" AutoPostBack="true" OnTextChanged="OnFromChange" /></asp:TableCell>
+          <asp:TableCell runat="server"><asp:Label ID="UntilLabel" runat="server" /> <vw:MaxCombo2 ID="UntilText" runat="server" AutoPostBack="true" OnTextChanged="OnUntilChange" /></asp:TableCell>
+        </asp:TableRow>
+        <asp:TableRow ID="ActivityStartDate" runat="server" Visible="false">
+          <asp:TableCell runat="server" ColumnSpan="4"><asp:Label ID="ScheduleStartLabel" runat="server" />
+            <asp:TextBox ID="ScheduleActivityUnitText" runat="server" Width="30" />
+            <asp:DropDownList ID="ScheduleActivityUnitTypeList" runat="server" />
+            <asp:DropDownList ID="ScheduleActivityPositionList" runat="server" /></asp:TableCell>
+        </asp:TableRow>
+        <tr><td><asp:Label ID="PriorityLabel" runat="server" /></td><td><vw:MaxCombo2 ID="PriorityList" runat="server" /></td>
+          <td colspan="2"><asp:CheckBox ID="PrivateCheckBox" runat="server" />
+            <asp:CheckBox ID="AlarmCheckBox" runat="server" OnCheckedChanged="SetAlarmAndReminder" />
+            <asp:CheckBox ID="ReminderCheckBox" runat="server" OnCheckedChanged="SetAlarmAndReminder" /></td></tr>
+        <tr><td><asp:Label ID="LocationLabel" runat="server" /></td><td><vw:MaxCombo2 ID="LocationDropDownList" runat="server" /></td>
+          <td><asp:Label ID="ResourcesLabel" runat="server" /></td>
+          <td><asp:TextBox ID="ResourcesText" runat="server" ReadOnly="true" /><asp:Button ID="ResourcesButton" runat="server" Text="..." OnClick="ResourcesButton_OnClick" /></td></tr>
+        <tr><td><asp:Label ID="ProductLabel" runat="server" /></td><td><asp:TextBox ID="ProductText" runat="server" ReadOnly="true" /><asp:Button ID="ProductButton" runat="server" Text="..." /></td>
+          <td><asp:Label ID="CategoryLabel" runat="server" /></td><td><asp:TextBox ID="CategoryText" runat="server" ReadOnly="true" /><asp:Button ID="CategoryButton" runat="server" Text="..." /></td></tr>
+      </table>
+      <asp:Label ID="AttendeesSection" runat="server" />
+      <asp:GridView ID="AttendeesGrid" runat="server" AutoGenerateColumns="false" OnRowDataBound="AttendeesGrid_DataBound">
+        <Columns>
+          <asp:CommandField ShowSelectButton="true" Visible="false" />
+          <asp:BoundField DataField="Key" Visible="false" />
+          <asp:ImageField DataImageUrlField="Icon" />
+          <asp:TemplateField><ItemTemplate><asp:Label ID="AttendeeNameLabel" runat="server" /></ItemTemplate></asp:TemplateField>
+          <asp:TemplateField><ItemTemplate><asp:Label ID="ResponseLabel" runat="server" />
+            <asp:DropDownList ID="ResponseDropdownList" runat="server" OnSelectedIndexChanged="ResponseDropdownList_SelectedIndexChanged" /></ItemTemplate></asp:TemplateField>
+        </Columns>
+      </asp:GridView>
+      <asp:CheckBox ID="ckBINotifyUsers" runat="server" /><br />
+      <asp:Label ID="DescriptionLabel" runat="server" /><br />
+      <asp:TextBox ID="DescriptionText" runat="server" TextMode="MultiLine" Rows="5" Width="500" />
+    </asp:View>
+    <asp:View ID="UsersView" runat="server">
+      <iframe id="usersFrame" src="Tabs/Appointment/AppointmentUsers.aspx" style="width:100%;height:360px;border:0"></iframe>
+    </asp:View>
+    <asp:View ID="AbEntriesView" runat="server">
+      <asp:Label ID="EntrySearchLabel" runat="server" />
+      <asp:RadioButtonList ID="EntrySearchTypeSelector" runat="server" RepeatDirection="Horizontal" AutoPostBack="true" OnSelectedIndexChanged="EntrySearchTypeSelector_OnSelectedIndexChanged" />
+      <asp:TextBox ID="SearchLastNameText" runat="server" /> <asp:TextBox ID="SearchCompanyNameText" runat="server" />
+      <asp:CheckBox ID="IgnoreLeadsCheckbox" runat="server" />
+      <asp:Button ID="EntrySearchButton" runat="server" OnClick="EntrySearchButton_OnClick" />
+      <asp:Panel ID="PleaseWaitEntrySearchPanel" runat="server" style="display:none"><asp:Label ID="PleaseWaitEntrySearchLabel" runat="server" /></asp:Panel>
+      <asp:Panel ID="SearchResultsGridPanel" runat="server">
+        <asp:GridView ID="SearchResultsGrid" runat="server" AutoGenerateColumns="false" Visible="false">
+          <Columns>
+            <asp:CommandField ShowSelectButton="true" />
+            <asp:BoundField DataField="Name" HtmlEncode="false" />
+            <asp:BoundField DataField="Position" HtmlEncode="false" />
+            <asp:BoundField DataField="Company" HtmlEncode="false" />
+          </Columns>
+        </asp:GridView>
+      </asp:Panel>
+      <asp:Button ID="AssignAbEntryButton" runat="server" OnClick="AssignAbEntryButton_OnClick" />
+      <asp:Button ID="UnassignAbEntryButton" runat="server" OnClick="UnassignAbEntryButton_OnClick" /><br />
+      <asp:Label ID="lblAssignedAttd" runat="server" />
+      <asp:GridView ID="AttendeesAbEntriesGrid" runat="server" AutoGenerateColumns="false" OnRowDataBound="AttendeesAbEntriesGrid_RowDataBound" OnSelectedIndexChanged="AttendeesAbEntriesGrid_OnSelectedIndexChanged">
+        <Columns>
+          <asp:CommandField ShowSelectButton="true" />
+          <asp:BoundField DataField="Key" Visible="false" />
+          <asp:ImageField DataImageUrlField="Icon" />
+          <asp:BoundField DataField="Name" HtmlEncode="false" />
+          <asp:BoundField DataField="Phone" />
+        </Columns>
+      </asp:GridView>
+    </asp:View>
+  </asp:MultiView>
+  <asp:Button ID="SaveButton" runat="server" Text="OK" />
+  <asp:Button ID="CancelButton" runat="server" Text="Cancel" />
 </asp:Panel>
-<asp:UpdatePanel ID="ApptInfoUpdatePanel" runat="server"><ContentTemplate></ContentTemplate></asp:UpdatePanel>
-<asp:Button ID="SaveButton" runat="server" />
-<asp:Button ID="CancelButton" runat="server" />
+</ContentTemplate></asp:UpdatePanel>
