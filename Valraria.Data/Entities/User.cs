@@ -10,7 +10,7 @@ namespace Valraria.Data
 	    { }
 
 	    public string Id;
-	    public String ColorRef;
+	    public String ColorRef = "";
 	    public int LegendCheck;
 	    public string DisplayRsvp;
 	    public string DisplayName;

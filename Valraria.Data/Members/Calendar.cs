@@ -257,7 +257,7 @@ namespace Valraria.Data
 		private const string MembersTable = "CREATE TABLE IF NOT EXISTS AppointmentMembers (AppKey TEXT, Kind TEXT, MemberKey TEXT, Id TEXT, Rsvp TEXT)";
 		private Hashtable newOrphanKeys = new Hashtable();
 
-		/// <summary>The member with the login user's legend colour and check for it (its calendar setting).</summary>
+		/// <summary>The member with the login user's legend colour and check for it (its calendar setting; no colour when none is set).</summary>
 		internal static AppMember WithLegend(MxAccess access, string userKey, AppMember member)
 		{
 			string setting = access.SettingString(userKey + "|CalendarLegend", member.Key);
@@ -268,7 +268,7 @@ namespace Valraria.Data
 				int check;
 				member.LegendCheck = int.TryParse(parts[1], out check) ? check : 0;
 			}
-			if (string.IsNullOrEmpty(member.ColorRef)) member.ColorRef = "C0C0C0";
+			if (member.ColorRef == null) member.ColorRef = "";
 			if (string.IsNullOrEmpty(member.Id)) member.Id = member is User ? ((User)member).UserId.Value : member.Key;
 			if (string.IsNullOrEmpty(member.DisplayName)) member.DisplayName = member is User ? OptionAccess.UserDisplayName((User)member) : member.DisplayName;
 			return member;
