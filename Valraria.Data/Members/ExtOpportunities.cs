@@ -3,9 +3,6 @@ using System.Collections;
 
 namespace Valraria.Data
 {
-	/// <summary>An update that the address book refused (the detail tells why: "#2005" for one the user has no right to).</summary>
-	[Serializable] public class MxMaAccessUpdateException : MxException { public MxMaAccessUpdateException(string m, string detail) : base(m, detail) { } }
-
 	public partial class Opportunity
 	{
 		/// <summary>A new opportunity of the entry.</summary>

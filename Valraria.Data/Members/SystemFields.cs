@@ -22,9 +22,8 @@ namespace Valraria.Data
 			}
 		}
 
-		// Records: E = address-book entries, C = cases, O = opportunities, A = campaigns, L = none (a list only),
+		// Records: E = address-book entries, C = cases, O = opportunities, A = campaigns, P = appointments, L = none (a list only),
 		// empty = the results of phone calls (read as an entry's field list, on no kind of entry).
-		// Records: E = address-book entries, C = cases, O = opportunities, A = campaigns, P = appointments, L = none (a list only).
 		private static readonly Field[] All = new Field[]
 		{
 			new Field(58850, typeof(UdfSetupAlphanumeric), "E-mail Address 1", "E", false),
