@@ -14,11 +14,8 @@ using ErrorMessage = webservice::ErrorMessage;
 namespace Valraria.Tests
 {
 	[Collection("data folder")]
-	public class ExtOpportunitiesTests : IDisposable
+	public class ExtOpportunitiesTests : SalesAddressBook
 	{
-		private readonly DataFolder folder = new DataFolder();
-		private readonly AddressBookMaster master;
-		private readonly string login;
 		private readonly OpportunityAccess access;
 		private readonly Company acme = new Company();
 		private readonly Opportunity deal;
@@ -26,21 +23,12 @@ namespace Valraria.Tests
 		/// <summary>The address book Sales with Acme and its opportunity, made as the Employee portal makes one.</summary>
 		public ExtOpportunitiesTests()
 		{
-			AddressBookMaster.InitializeAddressBook("sales.db", "Sales", "sales.db", null, AddressBookMaster.MasterUserId, "SECRET", false);
-			master = new AddressBookMaster(new GlobalAccess().ReadAddressBookList()[0].Key);
-			login = master.Login("MASTER", "SECRET");
 			acme.CompanyName.Value = "Acme";
 			master.CreateAbEntryAccess(login).Insert(acme);
 			access = master.CreateOpportunityAccess(login);
 			deal = new Opportunity(acme.Key);
 			deal.Objective.Value = "Sell 10 licences";
 			access.Insert(deal);
-		}
-
-		public void Dispose()
-		{
-			HttpContext.Current = null;
-			folder.Dispose();
 		}
 
 		[Fact]

@@ -12,25 +12,8 @@ namespace Valraria.Tests
 {
 	/// <summary>The territory dialog that the address book's "Territory management" opens, one after another in a session.</summary>
 	[Collection("data folder")]
-	public class TerritoryDialogTests : IDisposable
+	public class TerritoryDialogTests : SalesAddressBook
 	{
-		private readonly DataFolder folder = new DataFolder();
-		private readonly AddressBookMaster master;
-		private readonly string login;
-
-		public TerritoryDialogTests()
-		{
-			AddressBookMaster.InitializeAddressBook("sales.db", "Sales", "sales.db", null, AddressBookMaster.MasterUserId, "SECRET", false);
-			master = new AddressBookMaster(new GlobalAccess().ReadAddressBookList()[0].Key);
-			login = master.Login("MASTER", "SECRET");
-		}
-
-		public void Dispose()
-		{
-			HttpContext.Current = null;
-			folder.Dispose();
-		}
-
 		private static void Call(object page, string method)
 		{
 			page.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { null, EventArgs.Empty });
