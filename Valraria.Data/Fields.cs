@@ -38,7 +38,7 @@ namespace Valraria.Data
 		private string text;
 		public override string ToString() { return Text; }
 
-		/// <summary>The value as shown to a user of the culture (numbers and dates in its format); empty when null.</summary>
+		/// <summary>The value as shown to a user of the culture (numbers and dates in its format, whole numbers without grouping, as list values match them); empty when null.</summary>
 		public virtual string ToFriendlyString(string cultureName)
 		{
 			if (isNull) return "";
@@ -48,7 +48,7 @@ namespace Valraria.Data
 			double d;
 			DateTime dt;
 			if ((this is MxInteger || this is MxLong || this is MxDouble) && double.TryParse(Text, NumberStyles.Float, CultureInfo.InvariantCulture, out d))
-				return this is MxDouble ? d.ToString("N" + ((MxDouble)this).DecimalPlaces, culture) : d.ToString("N0", culture);
+				return this is MxDouble ? d.ToString("N" + ((MxDouble)this).DecimalPlaces, culture) : d.ToString("0", culture);
 			if (this is MxDateTime && DateTime.TryParse(Text, CultureInfo.InvariantCulture, DateTimeStyles.None, out dt))
 				return dt.TimeOfDay == TimeSpan.Zero ? dt.ToString("d", culture) : dt.ToString("g", culture);
 			return Text;

@@ -29,13 +29,14 @@ namespace Valraria.Data
 
 		public CSCaseList ReadList(string search, int max) { return WithDates(ReadObjects<CSCase, CSCaseList>(search, max)); }
 
-		/// <summary>The cases with their dates split into date and time values and the names of their list values, as the pages show them.</summary>
+		/// <summary>The cases with their id (their number where none was kept), their dates split into date and time values and the names of their list values, as the pages show them.</summary>
 		private CSCaseList WithDates(CSCaseList list)
 		{
 			if (list.Count == 0) return list;
 			Option[] options = Store.ReadAll<Option>().ToArray();
 			foreach (CSCase c in list)
 			{
+				if (c.CaseId.IsEmpty) c.CaseId.Value = c.CaseNumber.Value;
 				foreach (MxDateTime d in new MxDateTime[] { c.CreationDate, c.LastModifyDate, c.DeadlineDate, c.ResolvedDate })
 					MxDateTime.Split(d);
 				MxInteger[] fields = { c.Status, c.Priority, c.Severity, c.Type, c.Reason, c.Origin, c.Queue, c.Category, c.Product, c.FeeType };
@@ -58,16 +59,7 @@ namespace Valraria.Data
 		public bool IsCustomerNotificationTemplateDefinedForCSCaseEscalate() { return IsNotificationTemplateDefined("CustomerEscalate"); }
 
 		/// <summary>The statuses a case can be assigned with: the Status field's options that are available for assignment.</summary>
-		public OptionList ReadStatusOptionListForAssign()
-		{
-			OptionList list = new OptionList();
-			foreach (Option o in ReadStatusOptionListForResolve())
-			{
-				string availability = SettingString("CSCaseStatusAvailability", o.Key ?? "");
-				if (availability.Length < 3 || availability[0] == '1') list.Add(o);
-			}
-			return list;
-		}
+		public OptionList ReadStatusOptionListForAssign() { return ReadStatusOptionsFor(0); }
 
 		/// <summary>Keeps the default response time of new cases (the time and its unit: M minutes, H hours, D days, W weeks).</summary>
 		public void SetCSCaseDefaultResponseTime(int time, string unit) { SaveSettingString("", "CSCaseDefaultResponseTime", time + "|" + (unit ?? "")); }
@@ -112,6 +104,7 @@ namespace Valraria.Data
 			if (record.CaseOwner.IsEmpty) record.CaseOwner.Value = UserKey;
 			record.ModifiedBy.Value = UserKey;
 			if (record.CaseNumber.IsEmpty) record.CaseNumber.Value = (Store.ReadAll<CSCase>().Count + 1).ToString();
+			if (record.CaseId.IsEmpty) record.CaseId.Value = record.CaseNumber.Value;
 			InsertObject(record);
 			SaveMonitoringUsers(record);
 		}

@@ -100,7 +100,7 @@ namespace Valraria.Data
 		public DataTable ReadCSCaseView(string columnSetupKey, string search, int max, string cultureName, Hashtable usersAndGroups)
 		{
 			SetObjectCulture(cultureName);
-			return View(columnSetupKey, ReadObjects<CSCase, CSCaseList>(search, max), usersAndGroups);
+			return View(columnSetupKey, ReadRecords<CSCase, CSCaseList>(search, max, c => c.ParentKey), usersAndGroups);
 		}
 
 		public DataTable ReadOpportunityView(string columnSetupKey, string search, int max, string cultureName) { return ReadOpportunityView(columnSetupKey, search, max, cultureName, null); }

@@ -1,3 +1,4 @@
+using System.Globalization;
 namespace Valraria.Data
 {
 	public partial class CSCase
@@ -20,6 +21,80 @@ namespace Valraria.Data
 			if (!string.IsNullOrEmpty(products)) cscase.ProductName.Value = products;
 			if (!string.IsNullOrEmpty(categories)) cscase.CategoryName.Value = categories;
 			Update(cscase);
+		}
+	}
+}
+
+namespace Valraria.Data
+{
+	public partial class CSCase
+	{
+		/// <summary>The case statuses that the pages name by value (unassigned 57999, assigned 57998, in progress 57997, resolved and closed 57994, 57993), with the steps each is offered for (assign, escalate, resolve).</summary>
+		private static readonly string[,] Statuses = { { "57999", "Unassigned", "000" }, { "57998", "Assigned", "110" }, { "57997", "In progress", "110" }, { "57994", "Resolved", "001" }, { "57993", "Closed", "001" } };
+
+		/// <summary>Gives an address book whose cases have no status list the predefined statuses.</summary>
+		internal static void EnsureStatuses(AbStore store)
+		{
+			foreach (Option o in store.ReadAll<Option>())
+				if (o.OptionListId == StatusOptionListId) return;
+			for (int i = 0; i < Statuses.GetLength(0); i++)
+			{
+				Option status = new Option(StatusOptionListId, Statuses[i, 1], Statuses[i, 0]);
+				store.Save(status);
+				ConfigSetting steps = new ConfigSetting();
+				steps.ApplicationCode.Value = "AMGR";
+				steps.TaskCode.Value = "CSCaseStatusAvailability";
+				steps.KeyCode.Value = status.Key;
+				steps.StringValue.Value = Statuses[i, 2];
+				store.Save(steps);
+			}
+		}
+	}
+
+	public partial class CSCaseAccess
+	{
+		/// <summary>The options of the cases' status list.</summary>
+		private OptionList ReadStatusOptions()
+		{
+			OptionList list = new OptionList();
+			foreach (Option o in Store.ReadAll<Option>())
+				if (o.OptionListId == CSCase.StatusOptionListId && !o.Inactive) list.Add(o);
+			return list;
+		}
+
+		/// <summary>The statuses offered for the step (0 assign, 1 escalate, 2 resolve): those whose kept availability allows it, every one where none is kept.</summary>
+		private OptionList ReadStatusOptionsFor(int step)
+		{
+			OptionList list = new OptionList();
+			foreach (Option o in ReadStatusOptions())
+			{
+				string availability = SettingString("CSCaseStatusAvailability", o.Key ?? "");
+				if (availability.Length < 3 || availability[step] == '1') list.Add(o);
+			}
+			return list;
+		}
+	}
+}
+
+namespace Valraria.Data
+{
+	public partial class OptionAccess
+	{
+		/// <summary>The cases' lists that the Administrator's preferences keep (type, reason, origin, queue, billing type): option list id and the preference list's type id.</summary>
+		private static readonly int[,] PreferenceLists = { { CSCase.StatusOptionListId + 3, 60116 }, { CSCase.StatusOptionListId + 4, 60114 }, { CSCase.StatusOptionListId + 5, 60112 }, { CSCase.StatusOptionListId + 6, 60113 }, { CSCase.StatusOptionListId + 9, 60110 } };
+
+		/// <summary>The items of the preference list that a case's list field reads (each by its number); empty for any other list.</summary>
+		private OptionList ReadPreferenceList(int optionListId)
+		{
+			OptionList list = new OptionList();
+			for (int i = 0; i < PreferenceLists.GetLength(0); i++)
+			{
+				if (PreferenceLists[i, 0] != optionListId) continue;
+				string setupKey = SystemFields.KeyOf(PreferenceLists[i, 1]);
+				foreach (UdfSetupTableItem item in Store.ReadAll<UdfSetupTableItem>())
+					if (item.SetupKey.Value == setupKey) list.Add(new Option(optionListId, item.Name.Value, KeyToInt(item.Key).ToString(CultureInfo.InvariantCulture)));
+			}
+			return list;
 		}
 	}
 }

@@ -64,15 +64,8 @@ namespace Valraria.Data
 			public int Compare(object x, object y) { return compare.Compare(((Option)x).DisplayValue, ((Option)y).DisplayValue, System.Globalization.CompareOptions.IgnoreCase); }
 		}
 
-		/// <summary>The statuses a case can be resolved with: the options of the Status field.</summary>
-		public OptionList ReadStatusOptionListForResolve()
-		{
-			OptionList list = new OptionList();
-			int listId = new CSCase().Status.OptionListId;
-			foreach (Option o in Store.ReadAll<Option>())
-				if (o.OptionListId == listId && !o.Inactive) list.Add(o);
-			return list;
-		}
+		/// <summary>The statuses a case can be resolved with (a case in one of them is resolved).</summary>
+		public OptionList ReadStatusOptionListForResolve() { return ReadStatusOptionsFor(2); }
 
 		private OptionList UsersWith(Func<User, bool> right)
 		{

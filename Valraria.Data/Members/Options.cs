@@ -15,7 +15,7 @@ namespace Valraria.Data
 			OptionList list = new OptionList();
 			foreach (Option o in Store.ReadAll<Option>())
 				if (o.OptionListId == field.OptionListId && !o.Inactive) list.Add(o);
-			return list;
+			return list.Count > 0 ? list : ReadPreferenceList(field.OptionListId);
 		}
 
 		/// <summary>The options that a search on the field offers: the option list, or the users for a user field.</summary>

@@ -111,6 +111,7 @@ namespace Valraria.Data
 					store.Save(item);
 				}
 			}
+			CSCase.EnsureStatuses(store);
 		}
 	}
 

@@ -69,16 +69,7 @@ namespace Valraria.Data
 		}
 
 		/// <summary>The statuses a case can be escalated with: the Status field's options that are available for escalation.</summary>
-		public OptionList ReadStatusOptionListForEscalate()
-		{
-			OptionList list = new OptionList();
-			foreach (Option o in ReadStatusOptionListForResolve())
-			{
-				string availability = SettingString("CSCaseStatusAvailability", o.Key ?? "");
-				if (availability.Length < 3 || availability[1] == '1') list.Add(o);
-			}
-			return list;
-		}
+		public OptionList ReadStatusOptionListForEscalate() { return ReadStatusOptionsFor(1); }
 
 		/// <summary>Whether a case's status may be changed by hand (the address book's setting; it may unless set otherwise).</summary>
 		public bool GetCSCaseStatusModifiable() { return SettingString("", "CSCaseStatusModifiable") != "0"; }

@@ -179,7 +179,7 @@ namespace Valraria.Web.UI
 		/// <summary>The search that the value gives instead of FilterFormatString.</summary>
 		public void SpecialCaseForValue(string value, string search) { special[value] = search; }
 
-		/// <summary>The search joined with the filter's search (AND); the search alone when the filter adds none.</summary>
+		/// <summary>The search joined with the filter's search (AND, in the pages' form, which takes terms of either form); the search alone when the filter adds none.</summary>
 		public string FilterString(string search)
 		{
 			string own;
@@ -187,7 +187,7 @@ namespace Valraria.Web.UI
 			else if (string.IsNullOrEmpty(Value) || (AllOption && Value == AllOptionValue) || string.IsNullOrEmpty(FilterFormatString)) own = "";
 			else own = string.Format(FilterFormatString, Value);
 			if (string.IsNullOrEmpty(own)) return search ?? "";
-			return string.IsNullOrEmpty(search) ? own : MxSearchString.MakeAND(own, search);
+			return string.IsNullOrEmpty(search) ? own : "AND(" + own + "," + search + ")";
 		}
 	}
 }

@@ -80,3 +80,36 @@ namespace Valraria.External
 
 /// <summary>Named in the customer portal's case dialog's usings only.</summary>
 namespace Valraria.Web.ProxyService { }
+
+namespace Valraria.Administrator
+{
+	public partial class StrResourceMgr
+	{
+		/// <summary>The string to put inside a script's single- or double-quoted string.</summary>
+		public string GetJsString(string strResourceId) { return System.Web.HttpUtility.JavaScriptStringEncode(GetString(-1, strResourceId)); }
+	}
+}
+
+namespace Valraria.Web.UI.MaxGrid
+{
+	public partial class MaxGrid2
+	{
+		/// <summary>The name of the posted field that holds the grid's current key.</summary>
+		public string CurrentKeyHiddenField { get { return UniqueID + "$cur"; } }
+	}
+}
+
+namespace Valraria.Employee.Dialogs.TabbedDialogs
+{
+	/// <summary>Opens the tabbed dialog that TabDialog names (AddressBook, Opportunity, CustomerCase, Appointment, Campaign) with the same query.</summary>
+	public class TabDialogFrame : Valraria.Web.UI.MaxPage
+	{
+		protected void Page_Load(object sender, EventArgs e)
+		{
+			string dialog = Request["TabDialog"] ?? "";
+			string page = dialog == "AddressBook" ? "Dialog.aspx" : dialog == "Opportunity" ? "OpportunityTabDlg.aspx" : dialog + ".aspx";
+			if (dialog.Length == 0 || !System.IO.File.Exists(Server.MapPath(page))) { Response.StatusCode = 404; return; }
+			Response.Redirect(page + "?" + Request.QueryString.ToString());
+		}
+	}
+}

@@ -2,10 +2,21 @@
 <%@ Register TagPrefix="MWD2" Namespace="Valraria.Web.UI.MaxGrid" Assembly="Valraria.Web" %>
 <%@ Import Namespace="Valraria.Web.UI" %>
 
-<valraria:jsinclude runat="server" file="prototype.js" />
-<valraria:jsinclude runat="server" file="MaxScript.ascx.js" />
-<valraria:jsinclude runat="server" file="DropDownSelectionTracker.ascx.js" />
 <script type="text/javascript">
+	function addNewCase(entryKey)
+	{
+		window.open('TabDialogFrame.aspx?TabDialog=CustomerCase&masterKey=' + entryKey, '_blank', 'width=680,height=560,resizable=yes,scrollbars=yes');
+		return false;
+	}
+
+	function openCase()
+	{
+		var rows = document.getElementsByName('<%= casesDialogGrid.CurrentKeyHiddenField %>');
+		for (var i = 0; i < rows.length; i++)
+			if (rows[i].checked) window.open('TabDialogFrame.aspx?TabDialog=CustomerCase&key=' + encodeURIComponent(rows[i].value), '_blank', 'width=680,height=560,resizable=yes,scrollbars=yes');
+		return false;
+	}
+
 	function PassKeyThenRefreshCase(newKey)
 	{
 		var gridKeyHidden = $('<%= casesDialogGrid.CurrentKeyHiddenField %>');
@@ -63,7 +74,6 @@
 <% } %>
 
 <style type="">
-@import "GridLayout.aspx.css.ashx?workflowName=<%= TabDialog.CurrentUser.Workflow.DirectoryName %>";
 
 .saveInformationForSortingAndMode {
 	width: 170px;
