@@ -98,18 +98,3 @@ namespace Valraria.Web.UI.MaxGrid
 		public string CurrentKeyHiddenField { get { return UniqueID + "$cur"; } }
 	}
 }
-
-namespace Valraria.Employee.Dialogs.TabbedDialogs
-{
-	/// <summary>Opens the tabbed dialog that TabDialog names (AddressBook, Opportunity, CustomerCase, Appointment, Campaign) with the same query.</summary>
-	public class TabDialogFrame : Valraria.Web.UI.MaxPage
-	{
-		protected void Page_Load(object sender, EventArgs e)
-		{
-			string dialog = Request["TabDialog"] ?? "";
-			string page = dialog == "AddressBook" ? "Dialog.aspx" : dialog == "Opportunity" ? "OpportunityTabDlg.aspx" : dialog + ".aspx";
-			if (dialog.Length == 0 || !System.IO.File.Exists(Server.MapPath(page))) { Response.StatusCode = 404; return; }
-			Response.Redirect(page + "?" + Request.QueryString.ToString());
-		}
-	}
-}
