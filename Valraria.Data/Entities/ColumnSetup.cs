@@ -14,8 +14,8 @@ namespace Valraria.Data
 	    public MxString Name = new MxString();
 	    public MxInteger ObjectType = new MxInteger();
 	    public MxDateTime LastModifyDate = new MxDateTime();
-	    public MxString Owner = new MxString();
-	    public MxString ReadAccess = new MxString();
+	    public MxString Owner = new MxString() { MustBeUserOrGroupKey = true };
+	    public MxString ReadAccess = new MxString() { MustBeUserOrGroupKey = true };
 	    public MxInteger ColumnSetupId = new MxInteger();
 	    /// <summary>The kind of records the setup shows: AbEntry, Opportunity, CSCase, Campaign.</summary>
 	    public MxString ColumnSetupType = new MxString();

@@ -12,6 +12,8 @@ namespace Valraria.Data
 		public OptionList ReadList(MxField field)
 		{
 			if (field.OptionListId == Opportunity.StrategyOptionListId) return new OpportunityAccess(LoginString).ReadLibraryOpportunityStrategyList(false, true);
+			MxString s = field as MxString;
+			if (s != null && (s.MustBeUserKey || s.MustBeUserOrGroupKey)) return UserOptions(s.MustBeUserOrGroupKey);
 			OptionList list = new OptionList();
 			foreach (Option o in Store.ReadAll<Option>())
 				if (o.OptionListId == field.OptionListId && !o.Inactive) list.Add(o);

@@ -357,6 +357,8 @@ namespace Valraria.External.Dialogs {
 					ColumnSetup colSetupNew = new ColumnSetup();
 					colSetupNew.Name.Value = txtName.Text;
 					colSetupNew.Owner.Value = ddlOwner.SelectedValue.ToString();
+					// The kind of records the setup is for: the window modes 1 to 4 are the kinds 0 to 3.
+					colSetupNew.ObjectType.Value = m_iWindowMode - 1;
 					// Insert must run first so that colSetupNew.Key exists before its columns are
 					// written under it.
 					oColumnSetupAccess.Insert(colSetupNew);
