@@ -11,25 +11,8 @@ using Xunit;
 namespace Valraria.Tests
 {
 	[Collection("data folder")]
-	public class GridTests : IDisposable
+	public class GridTests : SalesAddressBook
 	{
-		private readonly DataFolder folder = new DataFolder();
-		private readonly AddressBookMaster master;
-		private readonly string login;
-
-		public GridTests()
-		{
-			AddressBookMaster.InitializeAddressBook("sales.db", "Sales", "sales.db", null, AddressBookMaster.MasterUserId, "SECRET", false);
-			foreach (AddressBook ab in new GlobalAccess().ReadAddressBookList()) master = new AddressBookMaster(ab.Key);
-			login = master.Login("MASTER", "SECRET");
-		}
-
-		public void Dispose()
-		{
-			HttpContext.Current = null;
-			folder.Dispose();
-		}
-
 		/// <summary>A request of the Employee portal's session, logged in as MASTER, with the page that handles it.</summary>
 		private HttpSessionState Request()
 		{
@@ -76,16 +59,7 @@ namespace Valraria.Tests
 			HttpSessionState session = Request();
 			Company acme = AddCompany("Acme");
 			AddCompany("Bolt");
-			ColumnSetupAccess setups = master.CreateColumnSetupAccess(login);
-			ColumnSetup companies = new ColumnSetup();
-			companies.Name.Value = "Companies";
-			companies.ColumnSetupType.Value = "AbEntry";
-			setups.Insert(companies);
-			Column name = new Column();
-			name.Header.Value = "Company";
-			name.Text.Value = "{C.CompanyName}";
-			name.Width.Value = 20;
-			setups.UpdateColumnList(companies.Key, new ColumnList { name });
+			ColumnSetupWith("Companies", "AbEntry", "Company", "{C.CompanyName}");
 			session[ABGridDataProvider.SearchStringSessionID] = MxSearchString.MakeLIST(new[] { acme.Key });
 			ABGridDataProvider grid = new ABGridDataProvider(master, login, (User)session["loggedInUser"]);
 			IDictionary rows = MaxGrid2DataServerPage.Rows(grid, null, null);
