@@ -17,7 +17,7 @@ namespace Valraria.Data
 		internal static OpportunityList WithStatusNames(OpportunityList list)
 		{
 			foreach (Opportunity o in list)
-				o.StatusName.Value = !o.Status.IsNull && o.Status.Value >= 0 && o.Status.Value < StatusNames.Length ? StatusNames[o.Status.Value] : "";
+				o.StatusName.Value = o.Status.Value >= 0 && o.Status.Value < StatusNames.Length ? StatusNames[o.Status.Value] : "";
 			return list;
 		}
 	}

@@ -12,7 +12,7 @@ namespace Valraria.Data
 
 	public partial class OpportunityAccess
 	{
-		public OpportunityList ReadList(string search) { return ReadObjects<Opportunity, OpportunityList>(search); }
+		public OpportunityList ReadList(string search) { return Opportunity.WithStatusNames(ReadObjects<Opportunity, OpportunityList>(search)); }
 	}
 
 	public partial class CampaignAccess

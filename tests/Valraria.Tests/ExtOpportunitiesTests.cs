@@ -2,6 +2,7 @@ extern alias webservice;
 using System;
 using System.Collections;
 using System.IO;
+using System.Reflection;
 using System.Web;
 using System.Web.SessionState;
 using System.Web.UI;
@@ -54,6 +55,27 @@ namespace Valraria.Tests
 			Assert.Equal(deal.Key, row[0]);
 			Assert.Contains("Sell 10 licences", row.ToArray());
 			Assert.Equal("*Default Opportunity View", master.CreateColumnSetupAccess(login).ReadOpportunityColumnSetupList()[0].Name.Value);
+		}
+
+		[Fact]
+		public void PrintViewShowsTheOpportunity()
+		{
+			Valraria.External.Dialogs.TabbedDialogs.OppPrintView page = new Valraria.External.Dialogs.TabbedDialogs.OppPrintView();
+			foreach (FieldInfo f in page.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic))
+				if (typeof(Control).IsAssignableFrom(f.FieldType) && f.FieldType.GetConstructor(Type.EmptyTypes) != null) f.SetValue(page, Activator.CreateInstance(f.FieldType));
+			EmployeeRequest.Open(page, "Dialogs/TabbedDialogs/OppPrintView.aspx", master, login, true, "key=" + HttpUtility.UrlEncode(deal.Key));
+			typeof(Page).GetMethod("SetContext", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { HttpContext.Current });
+			// the customer portal's context, as its web.config gives it
+			System.Collections.Specialized.NameValueCollection settings = System.Configuration.ConfigurationManager.AppSettings;
+			typeof(System.Collections.Specialized.NameObjectCollectionBase).GetProperty("IsReadOnly", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(settings, false);
+			settings["Context"] = "MA_CUSTOMER";
+			settings["SubContext"] = "";
+			page.GetType().GetMethod("OnInit", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { EventArgs.Empty });
+			page.GetType().GetMethod("Page_Load", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { null, EventArgs.Empty });
+			Func<string, string> text = name => ((System.Web.UI.WebControls.Label)page.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(page)).Text;
+			Assert.Equal("Acme", text("fieldCompany"));
+			Assert.Equal("Sell 10 licences", text("fieldObjective"));
+			Assert.Equal("New", text("fieldStatus"));
 		}
 
 		[Fact]
