@@ -39,7 +39,6 @@ namespace Valraria.Data
 	}
 
 	/// <summary>An appointment (or other record) the address book could not store: changed or new (an update's detail "#2005": one the user has no right to).</summary>
-	/// <summary>An appointment (or other record) the address book could not store: changed or new.</summary>
 	[Serializable] public class MxMaAccessUpdateException : MxException { public MxMaAccessUpdateException(string m) : base(m) { } public MxMaAccessUpdateException(string m, string detail) : base(m, detail) { } }
 	[Serializable] public class MxMaAccessInsertException : MxException { public MxMaAccessInsertException(string m) : base(m) { } }
 }
