@@ -53,11 +53,6 @@ namespace Valraria.Tests
 				if (typeof(Control).IsAssignableFrom(f.FieldType) && f.FieldType.GetConstructor(Type.EmptyTypes) != null) f.SetValue(page, Activator.CreateInstance(f.FieldType));
 			EmployeeRequest.Open(page, "Dialogs/TabbedDialogs/OppPrintView.aspx", master, login, true, "key=" + HttpUtility.UrlEncode(deal.Key));
 			typeof(Page).GetMethod("SetContext", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { HttpContext.Current });
-			// the customer portal's context, as its web.config gives it
-			System.Collections.Specialized.NameValueCollection settings = System.Configuration.ConfigurationManager.AppSettings;
-			typeof(System.Collections.Specialized.NameObjectCollectionBase).GetProperty("IsReadOnly", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(settings, false);
-			settings["Context"] = "MA_CUSTOMER";
-			settings["SubContext"] = "";
 			page.GetType().GetMethod("OnInit", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { EventArgs.Empty });
 			page.GetType().GetMethod("Page_Load", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { null, EventArgs.Empty });
 			Func<string, string> text = name => ((System.Web.UI.WebControls.Label)page.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(page)).Text;
