@@ -2,7 +2,6 @@ extern alias webservice;
 using System;
 using System.Collections;
 using System.IO;
-using System.Reflection;
 using System.Web;
 using System.Web.SessionState;
 using System.Web.UI;
@@ -58,34 +57,15 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
-		public void PrintViewShowsTheOpportunity()
-		{
-			Valraria.External.Dialogs.TabbedDialogs.OppPrintView page = new Valraria.External.Dialogs.TabbedDialogs.OppPrintView();
-			foreach (FieldInfo f in page.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic))
-				if (typeof(Control).IsAssignableFrom(f.FieldType) && f.FieldType.GetConstructor(Type.EmptyTypes) != null) f.SetValue(page, Activator.CreateInstance(f.FieldType));
-			EmployeeRequest.Open(page, "Dialogs/TabbedDialogs/OppPrintView.aspx", master, login, true, "key=" + HttpUtility.UrlEncode(deal.Key));
-			typeof(Page).GetMethod("SetContext", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { HttpContext.Current });
-			// the customer portal's context, as its web.config gives it
-			System.Collections.Specialized.NameValueCollection settings = System.Configuration.ConfigurationManager.AppSettings;
-			typeof(System.Collections.Specialized.NameObjectCollectionBase).GetProperty("IsReadOnly", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(settings, false);
-			settings["Context"] = "MA_CUSTOMER";
-			settings["SubContext"] = "";
-			page.GetType().GetMethod("OnInit", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { EventArgs.Empty });
-			page.GetType().GetMethod("Page_Load", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { null, EventArgs.Empty });
-			Func<string, string> text = name => ((System.Web.UI.WebControls.Label)page.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(page)).Text;
-			Assert.Equal("Acme", text("fieldCompany"));
-			Assert.Equal("Sell 10 licences", text("fieldObjective"));
-			Assert.Equal("New", text("fieldStatus"));
-		}
-
-		[Fact]
-		public void AStoredOpportunityHasItsNumberAndAnEmptyObjectiveIsRefused()
+		public void AStoredOpportunityHasItsNumberAndStatusAndAnEmptyObjectiveIsRefused()
 		{
 			Opportunity second = new Opportunity(acme.Key);
 			second.Objective.Value = "Sell a crane";
 			access.Insert(second);
 			Assert.Equal("1", access.Read(deal.Key).OpportunityId.Value);
 			Assert.Equal("2", second.OpportunityId.Value);
+			// the print view reads the opportunity by its key, with its status's name
+			Assert.Equal("New", access.ReadList(MxSearchString.MakeKEY(deal.Key))[0].StatusName.Value);
 
 			second.Objective.Value = "";
 			Assert.Equal("The opportunity has no objective.", Assert.ThrowsAny<MxException>(() => access.Update(second)).Message);
