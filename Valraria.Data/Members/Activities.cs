@@ -67,8 +67,13 @@ namespace Valraria.Data
 			return ReadList(search, new ArrayList(new string[] { actionPlanKey }), max);
 		}
 
-		/// <summary>Stores a new task (the hot list's and the wireless portal's task dialogs).</summary>
-		public void Insert(Task task) { MxDateTime.Join(task.DateTime); InsertObject(task); }
+		/// <summary>Stores a new task (the hot list's and the wireless portal's task dialogs); one that names no owner is the login's user's.</summary>
+		public void Insert(Task task)
+		{
+			if (string.IsNullOrEmpty(task.Owner.Value)) task.Owner.Value = UserKey;
+			MxDateTime.Join(task.DateTime);
+			InsertObject(task);
+		}
 
 		public void Delete(string key) { DeleteObject<Task>(key); }
 	}
@@ -178,6 +183,22 @@ namespace Valraria.Data
 				if (users != null && users.Count > 0 && !users.ContainsKey(p.Owner.Value ?? "") && !users.ContainsValue(p.Owner.Value)) continue;
 				list.Add(p);
 			}
+			return list;
+		}
+	}
+
+	public partial class UserAccess
+	{
+		/// <summary>The users whose hot lists the user may change (the user first).</summary>
+		public UserList ReadHotlistUserModifyList(string userKey)
+		{
+			UserList list = new UserList();
+			User me = Store.Read<User>(userKey ?? "");
+			if (me == null) return list;
+			OptionAccess options = new OptionAccess(LoginString);
+			list.Add(me);
+			foreach (User u in Store.ReadAll<User>())
+				if (u.Key != me.Key && options.Allows(me, u.Calendar.HotlistUserModify.Value)) list.Add(u);
 			return list;
 		}
 	}
