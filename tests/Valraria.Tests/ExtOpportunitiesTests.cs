@@ -2,7 +2,6 @@ extern alias webservice;
 using System;
 using System.Collections;
 using System.IO;
-using System.Reflection;
 using System.Web;
 using System.Web.SessionState;
 using System.Web.UI;
@@ -63,12 +62,15 @@ namespace Valraria.Tests
 
 		[Fact]
 		public void AStoredOpportunityHasItsNumberAndAnEmptyObjectiveIsRefused()
+		public void AStoredOpportunityHasItsNumberAndStatusAndAnEmptyObjectiveIsRefused()
 		{
 			Opportunity second = new Opportunity(acme.Key);
 			second.Objective.Value = "Sell a crane";
 			access.Insert(second);
 			Assert.Equal("1", access.Read(deal.Key).OpportunityId.Value);
 			Assert.Equal("2", second.OpportunityId.Value);
+			// the print view reads the opportunity by its key, with its status's name
+			Assert.Equal("New", access.ReadList(MxSearchString.MakeKEY(deal.Key))[0].StatusName.Value);
 
 			second.Objective.Value = "";
 			Assert.Equal("The opportunity has no objective.", Assert.ThrowsAny<MxException>(() => access.Update(second)).Message);
