@@ -36,6 +36,7 @@ namespace Valraria.Data
 				case "Campaign":
 				case "AutomatedCampaign": return s.ForCampaign;
 				case "User": return s.ForUser;
+				case "ActionPlanAppointment":
 				case "Appointment": return SystemFields.IsForAppointments(s.Key);
 				case "Company": return s.ForAbEntry && (s.ToCompany || s.Company.Value);
 				case "Individual": return s.ForAbEntry && (s.ToIndividual || s.Individual.Value);

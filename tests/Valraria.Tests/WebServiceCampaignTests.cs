@@ -1,5 +1,6 @@
 extern alias webservice;
 using System;
+using System.Linq;
 using Valraria.Data;
 using Xunit;
 using Service = webservice::ValrariaWebServiceData;
@@ -11,7 +12,7 @@ using WebSecurityPermissions = webservice::SecurityPermissions;
 
 namespace Valraria.Tests
 {
-	/// <summary>The data web service's campaign list, test cancel and user permissions; an e-mail activity's run and requests.</summary>
+	/// <summary>The data web service's campaign list, test cancel and user permissions; an e-mail activity's run and requests; a template appointment's fields.</summary>
 	[Collection("data folder")]
 	public class WebServiceCampaignTests : SalesAddressBook
 	{
@@ -86,6 +87,22 @@ namespace Valraria.Tests
 			AutomatedCampaign read = (AutomatedCampaign)access.ReadList(MxSearchString.MakeKEY(campaign.Key), 0)[0];
 			Assert.Equal(1, read.TotalSubscribersOpenedEmails.Value);
 			Assert.Equal(1, read.TotalSubscribersUnsubscribed.Value);
+		}
+
+		[Fact]
+		public void TemplateAppointmentHasTheProductsAndCategoriesThatSchedulingCopies()
+		{
+			ActionPlanAccess plans = master.CreateActionPlanAccess(login);
+			ActionPlan template = new ActionPlan(true);
+			template.Name.Value = "Follow-up";
+			template.Appointments = new AppointmentList();
+			template.Appointments.Add(new ActionPlanAppointment());
+			plans.Insert(template);
+
+			string key = plans.ReadTemplateAppointmentList(template.Key)[0].Key;
+			UdfDefinitionList fields = master.CreateDetailFieldAccess(login).ReadUdfDefinitionAndUdfList(key, true);
+			Assert.Contains(fields.Cast<UdfDefinition>(), d => d.TypeId == 60028);
+			Assert.Contains(fields.Cast<UdfDefinition>(), d => d.TypeId == 60025);
 		}
 	}
 }
