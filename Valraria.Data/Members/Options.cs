@@ -12,10 +12,12 @@ namespace Valraria.Data
 		public OptionList ReadList(MxField field)
 		{
 			if (field.OptionListId == Opportunity.StrategyOptionListId) return new OpportunityAccess(LoginString).ReadLibraryOpportunityStrategyList(false, true);
+			MxString s = field as MxString;
+			if (s != null && (s.MustBeUserKey || s.MustBeUserOrGroupKey)) return UserOptions(s.MustBeUserOrGroupKey);
 			OptionList list = new OptionList();
 			foreach (Option o in Store.ReadAll<Option>())
 				if (o.OptionListId == field.OptionListId && !o.Inactive) list.Add(o);
-			return list;
+			return list.Count > 0 ? list : ReadPreferenceList(field.OptionListId);
 		}
 
 		/// <summary>The options that a search on the field offers: the option list, or the users for a user field.</summary>
