@@ -33,7 +33,7 @@ namespace Valraria.Data
 	    public MxString Text = new MxString();
 	    public MxInteger Rsvp = new MxInteger();
 	    public MxInteger PegboardState = new MxInteger();
-	    public MxInteger RecurringFrequency = new MxInteger();
+	    public MxInteger RecurringFrequency = new MxInteger("RecurringFrequency", "Frequency", 0, 4, true) { OptionListId = RecurringFrequencyOptionListId };
 	    public MxInteger RecurringOccurrences = new MxInteger();
 	    public MxInteger RecurringDayOfWeek = new MxInteger();
 	    public MxInteger RecurringSkipWeekend = new MxInteger();

@@ -10,6 +10,17 @@ namespace Valraria.Data
 
 	public partial class Appointment
 	{
+		/// <summary>The list of RecurringFrequency's choices: daily (0), weekly, day of month, monthly, yearly (4), as the occurrences are counted.</summary>
+		public const int RecurringFrequencyOptionListId = 82041;
+
+		internal static OptionList RecurringFrequencyList()
+		{
+			OptionList list = new OptionList();
+			string[] names = { "Daily", "Weekly", "Day of month", "Monthly", "Yearly" };
+			for (int i = 0; i < names.Length; i++) list.Add(new Option(RecurringFrequencyOptionListId, names[i], i.ToString(System.Globalization.CultureInfo.InvariantCulture)));
+			return list;
+		}
+
 		/// <summary>A new appointment about the case, the opportunity or the campaign (its parent).</summary>
 		public Appointment(CSCase csCase) : this(csCase.Key) { }
 		public Appointment(Opportunity opportunity) : this(opportunity.Key) { }

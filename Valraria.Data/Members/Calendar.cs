@@ -598,6 +598,10 @@ namespace Valraria.Data
 			if (!MxDateTime.TryGet(appointment.EndDateTime, out end)) end = start.AddMinutes(Math.Max(0, appointment.DurationMinutes.Value));
 			if (end < start) throw new MxValidationException("The appointment ends before it starts.");
 			newOrphanKeys = new Hashtable();
+			// the recurrence dialog sets the recurrence's dates by their parts; an appointment with a recurrence end recurs
+			MxDateTime.Join(appointment.RecurringStartDate);
+			MxDateTime.Join(appointment.RecurringEndDate);
+			if (!appointment.RecurringEndDate.IsEmpty) appointment.IsRecurring.Value = 1;
 			if (appointment.OwnerId.IsEmpty) appointment.OwnerId.Value = UserKey;
 			if (appointment.Creator.IsEmpty) appointment.Creator.Value = UserKey;
 			if (appointment.CreationDate.IsEmpty) appointment.CreationDate.Value = MxDate(DateTime.Now);
@@ -625,10 +629,13 @@ namespace Valraria.Data
 		{
 			DateTime start, end;
 			if (!MxDateTime.TryGet(appointment.DateTime, out start)) throw new MxValidationException("The appointment has no start.");
-			if (!MxDateTime.TryGet(appointment.EndDateTime, out end)) end = start;
-			if (end < start) throw new MxValidationException("The appointment ends before it starts.");
-			newOrphanKeys = new Hashtable();
 			Appointment stored = ReadObject<Appointment>(appointment.Key);
+			// the dialogs give the new time as start and length (DurationMinutes), leaving the end as it was read
+			if (appointment.DurationMinutes.Value > 0 && appointment.EndDateTime.Text == stored.EndDateTime.Text) end = start.AddMinutes(appointment.DurationMinutes.Value);
+			else if (!MxDateTime.TryGet(appointment.EndDateTime, out end)) end = start;
+			if (end < start) throw new MxValidationException("The appointment ends before it starts.");
+			appointment.EndDateTime.Value = MxDate(end);
+			newOrphanKeys = new Hashtable();
 			ArrayList users = Attendees(appointment);
 			foreach (Appointment other in Affected(stored, allUsers, allOccurrences))
 			{

@@ -12,6 +12,7 @@ namespace Valraria.Data
 		public OptionList ReadList(MxField field)
 		{
 			if (field.OptionListId == Opportunity.StrategyOptionListId) return new OpportunityAccess(LoginString).ReadLibraryOpportunityStrategyList(false, true);
+			if (field.OptionListId == Appointment.RecurringFrequencyOptionListId) return Appointment.RecurringFrequencyList();
 			OptionList list = new OptionList();
 			foreach (Option o in Store.ReadAll<Option>())
 				if (o.OptionListId == field.OptionListId && !o.Inactive) list.Add(o);

@@ -210,7 +210,7 @@ namespace Valraria.Data
 		private static string OwnerIdOf(Appointment a)
 		{
 			string owner = a.OwnerId.Value;
-			return owner.IndexOf('/') >= 0 || owner.Length == 0 ? User.GetUserIdFromKey(owner) : owner;
+			return owner.IndexOf('/') >= 0 || User.GetUserIdFromKey(owner).Length > 0 || owner.Length == 0 ? User.GetUserIdFromKey(owner) : owner;
 		}
 	}
 

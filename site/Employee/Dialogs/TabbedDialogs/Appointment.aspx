@@ -7,6 +7,7 @@
 <head runat="server"><title id="pageTitle" runat="server"></title>
 <script type="text/javascript">
 function openDialog(url, w, h) { window.open(url, '_blank', 'width=' + w + ',height=' + h + ',resizable=yes,scrollbars=yes'); }
+function showRecurringDlg(allowModify) { openDialog('../Calendar/recurringdlg.aspx?allowModify=' + allowModify, 520, 420); return false; }
 </script>
 </head>
 <body>
