@@ -684,7 +684,7 @@ namespace Valraria.Employee.Dialogs.Calendar
 				}
 			}
 
-			ArrayList optionListUsers = optionAccess.GetSortedUserList();
+			ArrayList optionListUsers = OptionListUser.From(optionAccess.GetSortedUserList());
 			ArrayList userListUsers = new ArrayList();
 			optionListUsers.Sort();
 
