@@ -179,7 +179,7 @@ namespace Valraria.Web.UI
 		/// <summary>The search that the value gives instead of FilterFormatString.</summary>
 		public void SpecialCaseForValue(string value, string search) { special[value] = search; }
 
-		/// <summary>The search joined with the filter's search (AND); the search alone when the filter adds none.</summary>
+		/// <summary>The search joined with the filter's search (AND, in the pages' form, which takes terms of either form); the search alone when the filter adds none.</summary>
 		public string FilterString(string search)
 		{
 			string own;
@@ -187,7 +187,7 @@ namespace Valraria.Web.UI
 			else if (string.IsNullOrEmpty(Value) || (AllOption && Value == AllOptionValue) || string.IsNullOrEmpty(FilterFormatString)) own = "";
 			else own = string.Format(FilterFormatString, Value);
 			if (string.IsNullOrEmpty(own)) return search ?? "";
-			return string.IsNullOrEmpty(search) ? own : MxSearchString.MakeAND(own, search);
+			return string.IsNullOrEmpty(search) ? own : "AND(" + own + "," + search + ")";
 		}
 	}
 }
@@ -222,7 +222,13 @@ namespace Valraria
 			actionClose = Valraria.Web.UI.ActionsFooter.MaxActionEnum.Close,
 			actionSaveAndClose = Valraria.Web.UI.ActionsFooter.MaxActionEnum.SaveAndClose,
 			// the older tabs' delete of the ticked rows: their grid's own delete button deletes them, the footer raises none
-			DeleteSelected = -1
+			DeleteSelected = -1,
+			// the customer portal's older case tabs: OK and Edit of the case, OK of its entry dialog; the footer raises no toggle nor new-entry save
+			SaveCase = Valraria.Web.UI.ActionsFooter.MaxActionEnum.Save,
+			EditCase = Valraria.Web.UI.ActionsFooter.MaxActionEnum.Edit,
+			SaveEdit = Valraria.Web.UI.ActionsFooter.MaxActionEnum.Save,
+			ContentToggle = -2,
+			SaveNew = -3
 		}
 	}
 }

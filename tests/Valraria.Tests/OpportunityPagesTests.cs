@@ -16,25 +16,8 @@ using WebQuota = webservice::Quota;
 namespace Valraria.Tests
 {
 	[Collection("data folder")]
-	public class OpportunityPagesTests : IDisposable
+	public class OpportunityPagesTests : SalesAddressBook
 	{
-		private readonly DataFolder folder = new DataFolder();
-		private readonly AddressBookMaster master;
-		private readonly string login;
-
-		public OpportunityPagesTests()
-		{
-			AddressBookMaster.InitializeAddressBook("sales.db", "Sales", "sales.db", null, AddressBookMaster.MasterUserId, "SECRET", false);
-			foreach (AddressBook ab in new GlobalAccess().ReadAddressBookList()) master = new AddressBookMaster(ab.Key);
-			login = master.Login("MASTER", "SECRET");
-		}
-
-		public void Dispose()
-		{
-			HttpContext.Current = null;
-			folder.Dispose();
-		}
-
 		private HttpSessionState Request() { return EmployeeRequest.Open(new Page(), "Content/Opportunities.aspx", master, login); }
 
 		private Opportunity AddOpportunity(string objective, Opportunity.StatusType status)
@@ -55,16 +38,7 @@ namespace Valraria.Tests
 			HttpSessionState session = Request();
 			Opportunity open = AddOpportunity("Sell 10 trucks", Opportunity.StatusType.InProgress);
 			AddOpportunity("Sell a crane", Opportunity.StatusType.Won);
-			ColumnSetupAccess setups = master.CreateColumnSetupAccess(login);
-			ColumnSetup view = new ColumnSetup();
-			view.Name.Value = "*Default Opportunity View";
-			view.ColumnSetupType.Value = "Opportunity";
-			setups.Insert(view);
-			Column objective = new Column();
-			objective.Header.Value = "Objective";
-			objective.Text.Value = "{C.Objective} ({C.ParentName})";
-			objective.Width.Value = 20;
-			setups.UpdateColumnList(view.Key, new ColumnList { objective });
+			ColumnSetupWith("*Default Opportunity View", "Opportunity", "Objective", "{C.Objective} ({C.ParentName})");
 			OppGridDataProvider grid = new OppGridDataProvider(master, login, (User)session["loggedInUser"]);
 			IDictionary rows = MaxGrid2DataServerPage.Rows(grid, null, null);
 			Assert.Equal(1, rows["total"]);

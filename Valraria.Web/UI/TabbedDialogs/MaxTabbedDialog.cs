@@ -47,7 +47,11 @@ namespace Valraria.Web.UI
 		ViewUpdate = Edit,
 		// the names of the case dialogs: Modify edits the case, Insert is a new one's first showing
 		Modify = Edit,
-		Insert = Add
+		Insert = Add,
+		addNew = Add,
+		// the names of the customer portal's older opportunity dialog: Normal views a stored one, AddEntry edits a new one
+		Normal = View,
+		AddEntry = Edit
 	}
 
 	/// <summary>The entry a dialog was asked for is not there (deleted, or not readable by the user).</summary>
@@ -108,7 +112,7 @@ namespace Valraria.Web.UI
 		public delegate void OnAfterEnableToolbarHandler(bool doEnable);
 		public event OnAfterEnableToolbarHandler OnAfterEnableToolbar;
 
-		protected Panel Toolbar;
+		public Panel Toolbar;
 		protected MaxWindowTabs WindowTabs;
 		protected MaxTabbedDialogContent Content;
 		protected MaxActionsFooter ActionsFooter;
@@ -185,9 +189,10 @@ namespace Valraria.Web.UI
 			return false;
 		}
 
-		/// <summary>Shows the tab page of the tab clicked, set up for the dialog's entry and mode.</summary>
+		/// <summary>Keeps the values of the tab page left (a global edit's), then shows the tab page of the tab clicked, set up for the dialog's entry and mode.</summary>
 		protected virtual void OnWindowTabClick()
 		{
+			SaveContentData();
 			Content.RefreshContent();
 			if (Content.TabControl != null) Content.TabControl.RefreshContent();
 		}
