@@ -63,7 +63,6 @@
 <% } %>
 
 <style type="">
-@import "GridLayout.aspx.css.ashx?workflowName=<%= TabDialog.CurrentUser.Workflow.DirectoryName %>";
 
 .saveInformationForSortingAndMode {
 	width: 170px;
