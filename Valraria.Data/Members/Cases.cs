@@ -313,7 +313,8 @@ namespace Valraria.Data
 
 		public string GetUsersFriendlyNameByKey(string userKey)
 		{
-			User u = Store.Read<User>(userKey ?? "");
+			if (string.IsNullOrEmpty(userKey)) return "";
+			User u = Store.Read<User>(userKey);
 			return u == null ? User.ComposeDeletedUserDisplayName(userKey) : OptionAccess.UserDisplayName(u);
 		}
 

@@ -93,5 +93,15 @@ namespace Valraria.Tests
 			Assert.False(Lists(udfs.ReadAbEntryUdfSetupList(), due.Key));
 			Assert.Equal("Products", udfs.ReadCSCaseProductUdfSetup().Name.Value);
 		}
+
+		[Fact]
+		public void ABuiltInFieldRequestedByNoUserNamesNoDeletedUser()
+		{
+			// the field tree's "requested by" column of the predefined fields, which no user asked for
+			UdfSetup category = null;
+			foreach (UdfSetup s in master.CreateUdfAccess(login).ReadAbEntryUdfSetupList()) if (s.Key == "UdfSetupTable-SYS60030") category = s;
+			Assert.Equal("", master.CreateUserAccess(login).GetUsersFriendlyNameByKey(category.RequestedBy.Value));
+			Assert.EndsWith("(Deleted)", master.CreateUserAccess(login).GetUsersFriendlyNameByKey("User-GONE"));
+		}
 	}
 }
