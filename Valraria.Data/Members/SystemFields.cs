@@ -121,6 +121,7 @@ namespace Valraria.Data
 					store.Save(item);
 				}
 			}
+			CSCase.EnsureStatuses(store);
 		}
 	}
 
