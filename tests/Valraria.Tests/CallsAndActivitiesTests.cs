@@ -9,8 +9,7 @@ using Xunit;
 namespace Valraria.Tests
 {
 	[Collection("data folder")]
-	public class PhoneCallTests : SalesAddressBook
-	public class CallsAndActivitiesTests : IDisposable
+	public class CallsAndActivitiesTests : SalesAddressBook
 	{
 		private readonly Company acme = new Company();
 

@@ -2,6 +2,7 @@ extern alias webservice;
 using System;
 using System.Collections;
 using System.IO;
+using System.Reflection;
 using System.Web;
 using System.Web.SessionState;
 using System.Web.UI;
@@ -61,7 +62,6 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
-		public void AStoredOpportunityHasItsNumberAndAnEmptyObjectiveIsRefused()
 		public void AStoredOpportunityHasItsNumberAndStatusAndAnEmptyObjectiveIsRefused()
 		{
 			Opportunity second = new Opportunity(acme.Key);
