@@ -11,7 +11,7 @@
 
 	function openCase()
 	{
-		var rows = document.getElementsByName('<%= casesDialogGrid.CurrentKeyHiddenField %>');
+		var rows = document.getElementsByName('<%= casesDialogGrid.UniqueID %>$cur');
 		for (var i = 0; i < rows.length; i++)
 			if (rows[i].checked) window.open('TabDialogFrame.aspx?TabDialog=CustomerCase&key=' + encodeURIComponent(rows[i].value), '_blank', 'width=680,height=560,resizable=yes,scrollbars=yes');
 		return false;
