@@ -10,8 +10,5 @@ namespace Valraria.Administrator
 
 		/// <summary>A string of the HTML interface's set.</summary>
 		public string GetString(string name) { return GetString((int)eStringIndex.stringHTML, name); }
-
-		/// <summary>A string of the HTML interface's set, escaped to stand inside a script's quoted string.</summary>
-		public string GetJsString(string name) { return System.Web.HttpUtility.JavaScriptStringEncode(GetString(name)); }
 	}
 }

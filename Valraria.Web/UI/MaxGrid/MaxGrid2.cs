@@ -43,12 +43,6 @@ namespace Valraria.Web.UI.MaxGrid
 			set { if (dataProvider != null) dataProvider.currentKey = value; }
 		}
 
-		/// <summary>The client id of the hidden field that a page's script sets to make a row the current one on the next post-back.</summary>
-		public string CurrentKeyHiddenField
-		{
-			get { return ClientID + "_curkey"; }
-		}
-
 		/// <summary>The keys ticked in the grid gridId of the page (in every grid when gridId is empty).</summary>
 		public static ArrayList SelectedKeysOf(Page page, string gridId)
 		{
@@ -81,7 +75,6 @@ namespace Valraria.Web.UI.MaxGrid
 			HttpRequest request = Page.Request;
 			dataProvider.Selection = SelectedKeysOf(Page, UniqueID);
 			if (request.Form[UniqueID + "$cur"] != null) CurrentKey = request.Form[UniqueID + "$cur"];
-			if (!string.IsNullOrEmpty(request.Form[UniqueID + "$curkey"])) CurrentKey = request.Form[UniqueID + "$curkey"];
 			dataProvider.OnToolbarData();
 			foreach (object part in dataProvider.Toolbar.Elements)
 			{
@@ -130,11 +123,6 @@ namespace Valraria.Web.UI.MaxGrid
 			}
 			writer.RenderBeginTag(HtmlTextWriterTag.Tr);
 			writer.RenderBeginTag(HtmlTextWriterTag.Th);
-			writer.AddAttribute(HtmlTextWriterAttribute.Type, "hidden");
-			writer.AddAttribute(HtmlTextWriterAttribute.Id, CurrentKeyHiddenField);
-			writer.AddAttribute(HtmlTextWriterAttribute.Name, UniqueID + "$curkey");
-			writer.RenderBeginTag(HtmlTextWriterTag.Input);
-			writer.RenderEndTag();
 			writer.RenderEndTag();
 			writer.RenderBeginTag(HtmlTextWriterTag.Th);
 			writer.RenderEndTag();
