@@ -12,6 +12,7 @@ namespace Valraria.Data
 		public OptionList ReadList(MxField field)
 		{
 			if (field.OptionListId == Opportunity.StrategyOptionListId) return new OpportunityAccess(LoginString).ReadLibraryOpportunityStrategyList(false, true);
+			if (field.OptionListId == Appointment.RecurringFrequencyOptionListId) return Appointment.RecurringFrequencyList();
 			MxString s = field as MxString;
 			if (s != null && (s.MustBeUserKey || s.MustBeUserOrGroupKey)) return UserOptions(s.MustBeUserOrGroupKey);
 			OptionList list = new OptionList();
