@@ -271,8 +271,6 @@ namespace Valraria.Data
 				member.LegendCheck = int.TryParse(parts[1], out check) ? check : 0;
 			}
 			if (member.ColorRef == null) member.ColorRef = "";
-			// a member the user took off the list (the calendar's edit list) keeps its empty colour
-			else if (string.IsNullOrEmpty(member.ColorRef)) member.ColorRef = "C0C0C0";
 			if (string.IsNullOrEmpty(member.Id)) member.Id = member is User ? ((User)member).UserId.Value : member.Key;
 			if (string.IsNullOrEmpty(member.DisplayName)) member.DisplayName = member is User ? OptionAccess.UserDisplayName((User)member) : member.DisplayName;
 			return member;

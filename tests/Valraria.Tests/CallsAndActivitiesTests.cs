@@ -123,10 +123,12 @@ namespace Valraria.Tests
 			ann.UserId.Value = "ANN";
 			new AbStore(System.IO.Path.Combine(folder.Path, "sales.db")).Save(ann);
 			UserAccess users = master.CreateUserAccess(login);
-			foreach (AppMember m in users.ReadCalendarAppMemberReadList("User-MASTER"))
-				if (m.Key == ann.Key) { m.ColorRef = ""; master.CreateAppointmentAccess(login).UpdateAppMember(m); }
-			AppMemberList list = users.ReadCalendarAppMemberReadList("User-MASTER");
-			Assert.Equal(new[] { "C0C0C0", "" }, new[] { list[0].ColorRef, list[1].ColorRef });
+			foreach (string colour in new[] { "00FF00", "" })
+			{
+				foreach (AppMember m in users.ReadCalendarAppMemberReadList("User-MASTER"))
+					if (m.Key == ann.Key) { m.ColorRef = colour; master.CreateAppointmentAccess(login).UpdateAppMember(m); }
+				Assert.Equal(colour, users.ReadCalendarAppMemberReadList("User-MASTER")[1].ColorRef);
+			}
 		}
 	}
 }
