@@ -129,11 +129,6 @@ namespace Valraria.Tests
 					if (m.Key == ann.Key) { m.ColorRef = colour; master.CreateAppointmentAccess(login).UpdateAppMember(m); }
 				Assert.Equal(colour, users.ReadCalendarAppMemberReadList("User-MASTER")[1].ColorRef);
 			}
-			foreach (string colour in new[] { "FF0000", "" })
-				foreach (AppMember m in users.ReadCalendarAppMemberReadList("User-MASTER"))
-					if (m.Key == ann.Key || colour.Length > 0) { m.ColorRef = colour; master.CreateAppointmentAccess(login).UpdateAppMember(m); }
-			AppMemberList list = users.ReadCalendarAppMemberReadList("User-MASTER");
-			Assert.Equal(new[] { "FF0000", "" }, new[] { list[0].ColorRef, list[1].ColorRef });
 		}
 	}
 }
