@@ -7,7 +7,7 @@ namespace Valraria.Data
 	[Serializable]
 	public partial class Appointment : MxAbObject
 	{
-	    public bool IsModifiable;
+	    public bool IsModifiable = true;
 	    public bool IsTemplated;
 	    public bool IsScheduledActionPlanAppointment;
 	    public ArrayList AbEntryNames = new ArrayList();
@@ -33,7 +33,7 @@ namespace Valraria.Data
 	    public MxString Text = new MxString();
 	    public MxInteger Rsvp = new MxInteger();
 	    public MxInteger PegboardState = new MxInteger();
-	    public MxInteger RecurringFrequency = new MxInteger();
+	    public MxInteger RecurringFrequency = new MxInteger("RecurringFrequency", "Frequency", 0, 4, true) { OptionListId = RecurringFrequencyOptionListId };
 	    public MxInteger RecurringOccurrences = new MxInteger();
 	    public MxInteger RecurringDayOfWeek = new MxInteger();
 	    public MxInteger RecurringSkipWeekend = new MxInteger();

@@ -1,7 +1,26 @@
+using System;
+
 namespace Valraria.Data
 {
+	/// <summary>The users, resources and locations of appointments are bound to list controls by their DisplayName and Key.</summary>
+	[System.ComponentModel.TypeDescriptionProvider(typeof(FieldDescriptionProvider))]
+	public partial class AppMember
+	{
+	}
+
 	public partial class Appointment
 	{
+		/// <summary>The list of RecurringFrequency's choices: daily (0), weekly, day of month, monthly, yearly (4), as the occurrences are counted.</summary>
+		public const int RecurringFrequencyOptionListId = 82041;
+
+		internal static OptionList RecurringFrequencyList()
+		{
+			OptionList list = new OptionList();
+			string[] names = { "Daily", "Weekly", "Day of month", "Monthly", "Yearly" };
+			for (int i = 0; i < names.Length; i++) list.Add(new Option(RecurringFrequencyOptionListId, names[i], i.ToString(System.Globalization.CultureInfo.InvariantCulture)));
+			return list;
+		}
+
 		/// <summary>A new appointment about the case, the opportunity or the campaign (its parent).</summary>
 		public Appointment(CSCase csCase) : this(csCase.Key) { }
 		public Appointment(Opportunity opportunity) : this(opportunity.Key) { }
@@ -29,4 +48,8 @@ namespace Valraria.Data
 			Update(appointment, allUsers, allOccurrences);
 		}
 	}
+
+	/// <summary>An appointment (or other record) the address book could not store: changed or new (an update's detail "#2005": one the user has no right to).</summary>
+	[Serializable] public class MxMaAccessUpdateException : MxException { public MxMaAccessUpdateException(string m) : base(m) { } public MxMaAccessUpdateException(string m, string detail) : base(m, detail) { } }
+	[Serializable] public class MxMaAccessInsertException : MxException { public MxMaAccessInsertException(string m) : base(m) { } }
 }

@@ -12,10 +12,13 @@ namespace Valraria.Data
 		public OptionList ReadList(MxField field)
 		{
 			if (field.OptionListId == Opportunity.StrategyOptionListId) return new OpportunityAccess(LoginString).ReadLibraryOpportunityStrategyList(false, true);
+			if (field.OptionListId == Appointment.RecurringFrequencyOptionListId) return Appointment.RecurringFrequencyList();
+			MxString s = field as MxString;
+			if (s != null && (s.MustBeUserKey || s.MustBeUserOrGroupKey)) return UserOptions(s.MustBeUserOrGroupKey);
 			OptionList list = new OptionList();
 			foreach (Option o in Store.ReadAll<Option>())
 				if (o.OptionListId == field.OptionListId && !o.Inactive) list.Add(o);
-			return list;
+			return list.Count > 0 ? list : ReadPreferenceList(field.OptionListId);
 		}
 
 		/// <summary>The options that a search on the field offers: the option list, or the users for a user field.</summary>
@@ -87,6 +90,8 @@ namespace Valraria.Data
 		/// <summary>The number of an object by its key: the number that the key ends in, or else its row in the store.</summary>
 		private int KeyToInt(string key)
 		{
+			// no key (a list's "none" item, as the sales teams' single user) names no object
+			if (string.IsNullOrEmpty(key)) return 0;
 			int id = ColumnSetup.ConvertToId(key);
 			if (id != 0) return id;
 			object row = Store.Scalar("SELECT rowid FROM MxObjects WHERE Key = @p0", key ?? "");
