@@ -876,6 +876,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
                 {
                     table.Items.Add(opt);
                     udfDef.SetField(table);
+                    udfDef.Tag = false;
                     break;
                 }
             }

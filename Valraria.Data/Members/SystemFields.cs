@@ -5,7 +5,7 @@ namespace Valraria.Data
 {
 	/// <summary>
 	/// The predefined (system) user-defined fields that every address book has, each under its fixed
-	/// type id: the e-mail addresses and web site of entries, their category, do-not-solicit and
+	/// type id: the e-mail addresses and web site of entries, their lead status, category, do-not-solicit and
 	/// maximum exchange distribution, and the products, categories and confidence rating of cases and
 	/// opportunities. A predefined field's key carries its type id ("UdfSetupTable-SYS60028").
 	/// </summary>
@@ -31,6 +31,7 @@ namespace Valraria.Data
 			new Field(58852, typeof(UdfSetupAlphanumeric), "E-mail Address 2", "E", false),
 			new Field(58853, typeof(UdfSetupAlphanumeric), "E-mail Address 3", "E", false),
 			new Field(59900, typeof(UdfSetupTable), "Max Exchange Distribution", "E", false),
+			new Field(57998, typeof(UdfSetupTable), "Lead Status", "E", true, "New", "Contacted", "Qualified", "Unqualified"),
 			new Field(60030, typeof(UdfSetupTable), "Category", "E", false),
 			new Field(60031, typeof(UdfSetupTable), "Do Not Solicit By", "E", false, "Phone", "Fax", "E-mail", "Mail"),
 			new Field(60002, typeof(UdfSetupTable), "Phone Call Result", "", true),

@@ -92,7 +92,7 @@ namespace Valraria.Data
 			List<UdfDefinition> found = new List<UdfDefinition>();
 			List<UdfSetup> all = Setups(store);
 			foreach (UdfSetup s in all)
-				if ((udfKey == null || s.Key == udfKey) && AppliesTo(s, ownerType))
+				if ((udfKey == null || s.Key == udfKey) && !(s is UdfSetupFolder) && AppliesTo(s, ownerType))
 				{
 					UdfDefinition d = Definition(s);
 					d.Folder = FolderPath(all, s.ParentFolder.Value);
@@ -148,22 +148,16 @@ namespace Valraria.Data
 			catch (ArgumentException) { return CultureInfo.InvariantCulture; }
 		}
 
-		/// <summary>Marks inactive the definitions in a folder that is inactive or under one.</summary>
-		internal static void PropagateInactiveFolders(UdfDefinitionList list)
+		/// <summary>Marks the definitions in a folder that is inactive or under one (a folder is a setup, no definition: found by its path).</summary>
+		internal static void PropagateInactiveFolders(AbStore store, UdfDefinitionList list)
 		{
-			Dictionary<string, UdfDefinition> byPath = new Dictionary<string, UdfDefinition>();
-			foreach (UdfDefinition d in list) byPath[string.IsNullOrEmpty(d.Folder) ? d.FieldName ?? "" : d.Folder + "\\" + d.FieldName] = d;
+			List<UdfSetup> folders = new List<UdfSetup>(store.ReadAll<UdfSetupFolder>());
+			List<string> inactive = new List<string>();
+			foreach (UdfSetup f in folders)
+				if (f.Inactive.Value) inactive.Add(FolderPath(folders, f.Key) + "\\");
 			foreach (UdfDefinition d in list)
-			{
-				string folder = d.Folder;
-				int guard = 0;
-				UdfDefinition f;
-				while (!string.IsNullOrEmpty(folder) && guard++ < 64 && byPath.TryGetValue(folder, out f))
-				{
-					if (f.Inactive) { d.InInactiveFolder = true; break; }
-					folder = f.Folder;
-				}
-			}
+				foreach (string path in inactive)
+					if ((d.Folder + "\\").StartsWith(path, StringComparison.Ordinal)) { d.InInactiveFolder = true; break; }
 		}
 
 		internal static UdfValue FindValue(AbStore store, string parentKey, string udfKey)
@@ -179,7 +173,7 @@ namespace Valraria.Data
 		public UdfDefinitionList ReadUdfDefinitionList(string ownerKey) { return Udfs.Read(Store, ownerKey, null, ObjectCulture); }
 		public UdfDefinitionList ReadUdfDefinitionList(string ownerKey, string udfKey) { return Udfs.Read(Store, ownerKey, udfKey, ObjectCulture); }
 
-		public void PropagateInactiveFolders(UdfDefinitionList list) { Udfs.PropagateInactiveFolders(list); }
+		public void PropagateInactiveFolders(UdfDefinitionList list) { Udfs.PropagateInactiveFolders(Store, list); }
 
 		/// <summary>The definitions for the record, each with the record's value in its Field.</summary>
 		public UdfDefinitionList ReadUdfDefinitionAndUdfList(string parentKey, bool activeOnly)

@@ -102,5 +102,27 @@ namespace Valraria.Tests
 			marker.Text = "42";
 			Assert.Equal("Remove", marker.ToFriendlyString());
 		}
+
+		[Fact]
+		public void GlobalEditGivesTheChosenEntriesTheCommonLeadStatus()
+		{
+			Company a = NewCompany("Acme"), b = NewCompany("Bolt"), c = NewCompany("Crane");
+			UdfAccess udfs = master.CreateUdfAccess(login);
+			// every address book holds the lead status (57998) among its entries' fields, with its options
+			UdfDefinition status = Valraria.Employee.UdfManager.GetUdfDefByID(udfs.ReadUdfDefinitionAndUdfList(a.Key, true), 57998);
+			Assert.Equal(new[] { "New", "Contacted", "Qualified", "Unqualified" }, Array.ConvertAll(status.Items.ToArray(), o => o.FieldValue));
+			// the basic-info tab's choice, handed on to the chosen entries as the global edit's OK does
+			MxTable table = (MxTable)status.NewEmptyField(false);
+			table.Items.Add(status.Items[2]);
+			status.SetField(table);
+			status.Tag = false;
+			UdfDefinitionList edited = new UdfDefinitionList();
+			edited.Add(status);
+			User me = master.CreateUserAccess(login).ReadLoggedInUser();
+			foreach (Company e in new[] { a, b })
+				Valraria.Employee.GlobalEditHelper.UpdateUDFList(udfs.ReadUdfDefinitionAndUdfList(e.Key, true), edited, e.Key, true, udfs, me);
+			Assert.Equal("Qualified", Valraria.Employee.UdfManager.GetUdfDefByID(udfs.ReadUdfDefinitionAndUdfList(b.Key, true), 57998).Field.ToString());
+			Assert.Equal("", Valraria.Employee.UdfManager.GetUdfDefByID(udfs.ReadUdfDefinitionAndUdfList(c.Key, true), 57998).Field.ToString());
+		}
 	}
 }

@@ -46,6 +46,32 @@ namespace Valraria.Tests
 			// a field in a folder is drawn in a subfolder of its folder's name, and hands back its path
 			Assert.True(html.IndexOf("User-Defined Fields") < html.IndexOf("&nbsp;Billing"));
 			Assert.True(html.IndexOf("&nbsp;Billing") < html.IndexOf("__updateCaller(this, &quot;Billing\\\\Account Code&quot;"));
+			// the folder itself is no field to pick
+			Assert.DoesNotContain("__updateCaller(this, &quot;Billing&quot;", html);
+		}
+
+		[Fact]
+		public void AFieldInAnInactiveFolderOrUnderOneIsMarked()
+		{
+			UdfAccess udfs = master.CreateUdfAccess(login);
+			UdfSetupFolder billing = new UdfSetupFolder(UdfSetupFor.AbEntry), old = new UdfSetupFolder(UdfSetupFor.AbEntry);
+			billing.Name.Value = "Billing";
+			billing.Inactive.Value = true;
+			udfs.UdfSetupInsert(billing);
+			old.Name.Value = "Old";
+			old.ParentFolder.Value = billing.Key;
+			udfs.UdfSetupInsert(old);
+			UdfSetupAlphanumeric code = new UdfSetupAlphanumeric(UdfSetupFor.AbEntry), tax = new UdfSetupAlphanumeric(UdfSetupFor.AbEntry);
+			code.Name.Value = "Account Code";
+			code.ParentFolder.Value = old.Key;
+			udfs.UdfSetupInsert(code);
+			tax.Name.Value = "Tax Number";
+			udfs.UdfSetupInsert(tax);
+			UdfDefinitionList list = udfs.ReadUdfDefinitionList(new AbEntry().Key);
+			udfs.PropagateInactiveFolders(list);
+			Assert.True(Valraria.Employee.UdfManager.GetUdfDefByName(list, "ACCOUNT CODE").InInactiveFolder);
+			Assert.False(Valraria.Employee.UdfManager.GetUdfDefByName(list, "TAX NUMBER").InInactiveFolder);
+			Assert.Null(Valraria.Employee.UdfManager.GetUdfDefByName(list, "OLD"));
 		}
 
 		[Fact]
