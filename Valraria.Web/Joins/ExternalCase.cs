@@ -55,7 +55,7 @@ namespace Valraria.Web.UI
 			string posted = Page.IsPostBack ? Page.Request.Form[UniqueID + "$f$" + filter.ID] : null;
 			if (posted == null || posted == filter.Value) return;
 			ViewState["__f" + filter.ID] = filter.Value = posted;
-			if (FilterChange != null) FilterChange(this, filter.ID);
+			RaiseFilterChangeLater(filter.ID);
 		}
 
 		public static void ColorRow(System.Web.UI.WebControls.DataGridItem row, System.Drawing.Color color) { row.ForeColor = color; }
@@ -90,20 +90,4 @@ namespace Valraria.External
 /// <summary>Named in the customer portal's case dialog's usings only.</summary>
 namespace Valraria.Web.ProxyService { }
 
-namespace Valraria.Administrator
-{
-	public partial class StrResourceMgr
-	{
-		/// <summary>The string to put inside a script's single- or double-quoted string.</summary>
-		public string GetJsString(string strResourceId) { return System.Web.HttpUtility.JavaScriptStringEncode(GetString(-1, strResourceId)); }
-	}
-}
 
-namespace Valraria.Web.UI.MaxGrid
-{
-	public partial class MaxGrid2
-	{
-		/// <summary>The name of the posted field that holds the grid's current key.</summary>
-		public string CurrentKeyHiddenField { get { return UniqueID + "$cur"; } }
-	}
-}

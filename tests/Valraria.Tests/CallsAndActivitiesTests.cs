@@ -9,8 +9,7 @@ using Xunit;
 namespace Valraria.Tests
 {
 	[Collection("data folder")]
-	public class PhoneCallTests : SalesAddressBook
-	public class CallsAndActivitiesTests : IDisposable
+	public class CallsAndActivitiesTests : SalesAddressBook
 	{
 		private readonly Company acme = new Company();
 
@@ -115,6 +114,21 @@ namespace Valraria.Tests
 			grid.DataSource = table.DefaultView;
 			grid.DataBind();
 			Assert.Equal(new[] { "Task-1", "2", "Deliver", "High" }, new[] { grid.Items[0].Cells[0].Text, grid.Items[0].Cells[1].Text, grid.Items[0].Cells[2].Text, grid.Items[0].Cells[3].Text });
+		}
+
+		[Fact]
+		public void AUserTakenOffTheCalendarsEditListStaysOff()
+		{
+			User ann = new User();
+			ann.UserId.Value = "ANN";
+			new AbStore(System.IO.Path.Combine(folder.Path, "sales.db")).Save(ann);
+			UserAccess users = master.CreateUserAccess(login);
+			foreach (string colour in new[] { "00FF00", "" })
+			{
+				foreach (AppMember m in users.ReadCalendarAppMemberReadList("User-MASTER"))
+					if (m.Key == ann.Key) { m.ColorRef = colour; master.CreateAppointmentAccess(login).UpdateAppMember(m); }
+				Assert.Equal(colour, users.ReadCalendarAppMemberReadList("User-MASTER")[1].ColorRef);
+			}
 		}
 	}
 }
