@@ -69,8 +69,8 @@ namespace Valraria.Data
 		public EntityRights Read(string entityKey)
 		{
 			AbEntry entry = (AbEntry)Store.Read<Company>(entityKey) ?? (AbEntry)Store.Read<Individual>(entityKey) ?? (AbEntry)Store.Read<Contact>(entityKey) ?? Store.Read<AbEntry>(entityKey) ?? Store.Read<DefaultEntry>(entityKey);
-			// A new entry (no key yet) and a user's default entry not yet stored have no rights: the dialogs then give their own.
-			if (entry == null && (string.IsNullOrEmpty(entityKey) || new MxKey(entityKey).IsForObject("DefaultEntry"))) return null;
+			// A new entry (no key yet, or only its kind's, "Company-") and a user's default entry not yet stored have no rights: the dialogs then give their own.
+			if (entry == null && (string.IsNullOrEmpty(entityKey) || entityKey.EndsWith("-") || new MxKey(entityKey).IsForObject("DefaultEntry"))) return null;
 			if (entry == null) throw new MxRecordNotFoundException("The record was not found.");
 			EntityRights rights = new EntityRights();
 			rights.Type = EntityType.Entity_AbEntry;

@@ -86,5 +86,36 @@ namespace Valraria.Tests
 			Assert.Equal("Acme", ((Company)dialog.CurrentEntry).CompanyName.Value);
 			Assert.Equal(MaxTabbedDialogMode.View, dialog.Mode);
 		}
+		/// <summary>A note added on the Notes tab of a new entry, as the tab adds it: for the dialog's entry.</summary>
+		private static void AddNoteOnTheNotesTab(AbDialog dialog, AddressBookMaster master, string login)
+		{
+			Note note = new Note(dialog.CurrentEntry.Key);
+			note.Text.Value = "First call";
+			master.CreateNoteAccess(login).Insert(note);
+		}
+
+		[Fact]
+		public void ANoteOnANewCompanysNotesTabIsStoredWithTheCompanyOnOk()
+		{
+			AbDialog dialog = new AbDialog(master, login);
+			dialog.PrepareNewAbEntry(MaxTabbedAbDialogNewEntryMode.AddCompany);
+			Assert.Equal(Valraria.Employee.ObjectType.Company, Valraria.Employee.ObjectType.GetObjectType(dialog.CurrentEntryKey));
+			AddNoteOnTheNotesTab(dialog, master, login);
+			((Company)dialog.CurrentEntry).CompanyName.Value = "Globex";
+			dialog.Press(MaxActionEnum.Update);
+			Assert.Equal(1, master.CreateNoteAccess(login).ReadNoteCount(dialog.CurrentEntryKey));
+			Assert.Equal(0, master.CreateNoteAccess(login).ReadNoteCount(new Company().Key));
+		}
+
+		[Fact]
+		public void CancelOfANewContactStoresNeitherItNorItsNotes()
+		{
+			AbDialog dialog = new AbDialog(master, login);
+			dialog.PrepareNewAbEntry(MaxTabbedAbDialogNewEntryMode.AddContact);
+			AddNoteOnTheNotesTab(dialog, master, login);
+			dialog.Press(MaxActionEnum.Cancel);
+			Assert.Equal(0, master.CreateNoteAccess(login).ReadNoteCount(new Contact().Key));
+			Assert.Empty(master.CreateAbEntryAccess(login).ReadContactList(acme.Key));
+		}
 	}
 }

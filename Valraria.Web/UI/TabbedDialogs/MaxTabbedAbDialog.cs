@@ -116,7 +116,7 @@ namespace Valraria.Web.UI
 			abEntryAccess.RefreshMandatoryFieldProperty(entry);
 			CurrentNewEntryMode = mode;
 			Mode = MaxTabbedDialogMode.Edit;
-			Session[EntrySessionKey] = entry;
+			CurrentEntry = entry;
 		}
 
 		/// <summary>Starts a new contact of the shown company (the contact list's "Add contact"); Cancel goes back to the company.</summary>
@@ -160,7 +160,9 @@ namespace Valraria.Web.UI
 				{
 					case MaxActionEnum.Insert:
 						AbEntry entry = CurrentEntry;
+						string newKey = entry.Key;
 						abEntryAccess.Insert(entry);
+						abEntryAccess.TakeOverNewEntryNotes(newKey, entry.Key);
 						CurrentEntry = entry;
 						abEntryAccess.AddToRecentEntryList(entry.Key);
 						changed = true;
@@ -171,6 +173,7 @@ namespace Valraria.Web.UI
 						changed = true;
 						break;
 					case MaxActionEnum.Cancel:
+						if (CurrentNewEntryMode != MaxTabbedAbDialogNewEntryMode.None) abEntryAccess.TakeOverNewEntryNotes(CurrentEntryKey, null);
 						Session.Remove(EntrySessionKey);
 						break;
 				}
