@@ -12,10 +12,12 @@ namespace Valraria.Data
 	{
 		public UserAccess(string loginString) : base(loginString) { }
 
-		/// <summary>The user of this login.</summary>
+		/// <summary>The user of this login, with the display name the user lists show.</summary>
 		public User ReadLoggedInUser()
 		{
-			return ReadObject<User>(UserKey);
+			User user = ReadObject<User>(UserKey);
+			if (string.IsNullOrEmpty(user.DisplayName)) user.DisplayName = OptionAccess.UserDisplayName(user);
+			return user;
 		}
 
 		public User Read(string key) { return ReadObject<User>(key); }

@@ -53,10 +53,10 @@ namespace Valraria.Tests
 			return context.Response.Output.ToString();
 		}
 
-		private string CalendarData(string userLogin)
+		private string CalendarData(string userLogin, string command = "CALENDARDATA&type=appointment")
 		{
 			Content_Calendar_CalendarDataProvider provider = new Content_Calendar_CalendarDataProvider();
-			Run(provider, "Content/Calendar/CalendarDataProvider.aspx", userLogin, "command=CALENDARDATA&type=appointment", new DateTime(2026, 12, 21));
+			Run(provider, "Content/Calendar/CalendarDataProvider.aspx", userLogin, "command=" + command, new DateTime(2026, 12, 21));
 			return (string)typeof(Content_Calendar_CalendarDataProvider).GetField("Result", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(provider);
 		}
 
@@ -74,6 +74,13 @@ namespace Valraria.Tests
 			Assert.Contains("'activity':\"Quarterly review\"", hers);
 			Assert.Contains("'owner':\"User-ANN\"", hers);
 			Assert.Contains("Projector", hers);
+		}
+
+		[Fact]
+		public void TheCalendarOfAnAddedUserOffersItsUsers()
+		{
+			string legend = CalendarData(master.Login("ANN", "pw1"), "CALENDARLEGEND");
+			Assert.Contains("'users':[{'id':\"ANN\",'key':\"User-ANN\",'text':\"ANN\"", legend);
 		}
 
 		[Fact]
