@@ -234,7 +234,9 @@ namespace Valraria.Data
 		{
 			Complete(entry, true);
 			ApplyRights(entry, rights);
+			string newKey = entry.Key;
 			InsertObject(entry);
+			TakeOverNewEntryNotes(newKey, entry.Key);
 			if (!string.IsNullOrEmpty(addressKey)) { UseAddress(entry, addressKey); SaveObject(entry); }
 		}
 

@@ -114,6 +114,8 @@ namespace Valraria.Web.UI
 					break;
 			}
 			abEntryAccess.RefreshMandatoryFieldProperty(entry);
+			// notes left under the kind's key by a new entry that was never stored belong to no entry
+			if (CurrentNewEntryMode == MaxTabbedAbDialogNewEntryMode.None) abEntryAccess.TakeOverNewEntryNotes(entry.Key, null);
 			CurrentNewEntryMode = mode;
 			Mode = MaxTabbedDialogMode.Edit;
 			CurrentEntry = entry;
@@ -160,9 +162,7 @@ namespace Valraria.Web.UI
 				{
 					case MaxActionEnum.Insert:
 						AbEntry entry = CurrentEntry;
-						string newKey = entry.Key;
 						abEntryAccess.Insert(entry);
-						abEntryAccess.TakeOverNewEntryNotes(newKey, entry.Key);
 						CurrentEntry = entry;
 						abEntryAccess.AddToRecentEntryList(entry.Key);
 						changed = true;
