@@ -13,6 +13,13 @@ namespace Valraria.Web.UI
 			set { ViewState["ImageUrl"] = value; }
 		}
 
+		/// <summary>A disabled button renders no click script: a browser runs a disabled link's onclick all the same.</summary>
+		protected override void AddAttributesToRender(HtmlTextWriter writer)
+		{
+			if (!IsEnabled) OnClientClick = "";
+			base.AddAttributesToRender(writer);
+		}
+
 		protected override void RenderContents(HtmlTextWriter writer)
 		{
 			if (ImageUrl.Length > 0)
