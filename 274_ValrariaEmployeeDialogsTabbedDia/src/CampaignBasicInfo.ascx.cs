@@ -1151,11 +1151,11 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
                     UdfAccess hcUdfAccess = TabDialog.Master.CreateUdfAccess(TabDialog.LoginString);
                     // The same definition is passed as both the old and the new item, so this
                     // writes the field's current value under an Edit operation.
-                    GlobalEditHelper.UpdateUDFItem(MyProducts.definition, MyProducts.definition, TabDialog.CurrentEntryKey, OprAction.Edit, hcUdfAccess, TabDialog.CurrentUser);
-                    GlobalEditHelper.UpdateUDFItem(MyCategories.definition, MyCategories.definition, TabDialog.CurrentEntryKey, OprAction.Edit, hcUdfAccess, TabDialog.CurrentUser);
+                    GlobalEditHelper.UpdateUDFItem(MyProducts.definition, MyProducts.definition, campaign.Key, OprAction.Edit, hcUdfAccess, TabDialog.CurrentUser);
+                    GlobalEditHelper.UpdateUDFItem(MyCategories.definition, MyCategories.definition, campaign.Key, OprAction.Edit, hcUdfAccess, TabDialog.CurrentUser);
                     foreach (UdfDefinition definition in RegularUDFs)
                     {
-                        GlobalEditHelper.UpdateUDFItem(definition, definition, TabDialog.CurrentEntryKey, OprAction.Edit, hcUdfAccess, TabDialog.CurrentUser);
+                        GlobalEditHelper.UpdateUDFItem(definition, definition, campaign.Key, OprAction.Edit, hcUdfAccess, TabDialog.CurrentUser);
                     }
                 }
                 else

@@ -98,9 +98,10 @@ namespace Valraria.Data
 			InsertObject(campaign);
 		}
 
-		/// <summary>Stores the campaign; one without a name is refused. An automated campaign keeps its running totals.</summary>
+		/// <summary>Stores the campaign (a new one, whose key names only its kind, as Insert does); one without a name is refused. An automated campaign keeps its running totals.</summary>
 		public void Update(Campaign campaign)
 		{
+			if (string.IsNullOrEmpty(campaign.Key) || campaign.Key.EndsWith("-")) { Insert(campaign); return; }
 			if (campaign.Name.IsEmpty) throw new MxValidationException("The campaign has no name.");
 			campaign.LastModifyDate.Value = DateTime.Now.ToString(MxDateTime.MxDateTimePattern);
 			campaign.ModifiedBy.Value = User.GetUserIdFromKey(UserKey);

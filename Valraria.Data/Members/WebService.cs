@@ -131,6 +131,7 @@ namespace Valraria.Data
 		/// <summary>Whether a test run of the automated campaign is under way: it is in process and not yet tested.</summary>
 		public bool IsTestRunning(string autoCampaignKey)
 		{
+			if (string.IsNullOrEmpty(autoCampaignKey) || autoCampaignKey.EndsWith("-")) return false;
 			AutomatedCampaign campaign = ReadObject<AutomatedCampaign>(autoCampaignKey);
 			return campaign.Status == CampaignStatus.InProcess && campaign.TestStatus == AutomatedCampaignTestStatus.NotTested;
 		}

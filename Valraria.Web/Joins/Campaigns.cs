@@ -196,11 +196,25 @@ namespace Valraria.Web.UI
 			return list.Count == 0 ? null : list[0];
 		}
 
+		/// <summary>Opened without a campaign's key, the dialog makes a new automated campaign (stored on OK).</summary>
+		protected override void OnLoad(EventArgs e)
+		{
+			if (!IsPostBack && string.IsNullOrEmpty(Request["key"]))
+			{
+				Mode = MaxTabbedDialogMode.Edit;
+				AutomatedCampaign campaign = new AutomatedCampaign();
+				campaign.CreationDate.Value = DateTime.Now.ToString(MxDateTime.MxDateTimePattern);
+				CurrentEntry = campaign;
+			}
+			base.OnLoad(e);
+		}
+
 		protected override bool OnActionClick(Valraria.Web.UI.ActionsFooter.MaxActionEventArgs args)
 		{
 			if (args.ActionButton != Valraria.Web.UI.ActionsFooter.MaxActionEnum.Update && args.ActionButton != Valraria.Web.UI.ActionsFooter.MaxActionEnum.Insert)
 				return base.OnActionClick(args);
-			// the tab page has stored the campaign
+			// the tab page has stored the campaign (a new one now has its own key)
+			CurrentEntryKey = CurrentEntry.Key;
 			Dirty = true;
 			Mode = MaxTabbedDialogMode.View;
 			EnableToolbar(true);

@@ -133,5 +133,25 @@ namespace Valraria.Tests
 			Assert.Empty(access.ReadDocumentList(campaign.Key));
 			Assert.Throws<MxRecordNotFoundException>(() => access.ReadNoteList("AutomatedCampaign-NONE"));
 		}
+
+		[Fact]
+		public void NewCampaignOfTheDialogIsStoredByUpdateWithItsOwnKey()
+		{
+			AutomatedCampaign campaign = new AutomatedCampaign();
+			campaign.Name.Value = "Spring mailing";
+
+			Assert.False(access.IsTestRunning(campaign.Key));
+			access.Update(campaign);
+
+			Assert.NotEqual("AutomatedCampaign-", campaign.Key);
+			Assert.Equal("Spring mailing", access.ReadList(MxSearchString.MakeKEY(campaign.Key), 0)[0].Name.Value);
+		}
+
+		[Fact]
+		public void NewCampaignWithoutANameIsRefused()
+		{
+			Assert.Throws<MxValidationException>(() => access.Update(new AutomatedCampaign()));
+			Assert.Empty(access.ReadList("", 0));
+		}
 	}
 }

@@ -6,12 +6,13 @@
 <script type="text/javascript">
 function currentKey() { var f = document.forms[0]; for (var i = 0; i < f.elements.length; i++) { var e = f.elements[i]; if (e.type == 'radio' && e.checked) return e.value; } return ''; }
 function openDlg(url) { window.open('../Dialogs/' + url, '_blank', 'width=780,height=600,resizable=yes,scrollbars=yes'); }
+document.addEventListener('click', function (e) { var b = e.target.closest ? e.target.closest('button') : null; if (b && /\$cmd$/.test(b.name) && b.value == 'AddBtn') { e.preventDefault(); openDlg('TabbedDialogs/Campaign.aspx'); } }, true);
 </script></head>
 <body>
 <form id="Form1" runat="server">
 <div id="menus">
 <ul id="menuEdit">
-  <li><span id="ddEditAddAutoCamp" runat="server" onclick="menuAction('ddEditAddAutoCamp'); return false;"></span></li>
+  <li><span id="ddEditAddAutoCamp" runat="server" onclick="openDlg('TabbedDialogs/Campaign.aspx'); return false;"></span></li>
   <li><span onclick="openDlg('TabbedDialogs/Campaign.aspx?key=' + currentKey()); return false;">Open</span></li>
   <li><span id="ddDeleteCamp" runat="server" onclick="menuAction('ddDeleteCamp'); return false;"></span></li>
   <li><span id="DEFAULT_NOTE" runat="server" onclick="menuAction('DEFAULT_NOTE'); return false;"></span></li>
