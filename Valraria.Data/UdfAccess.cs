@@ -357,7 +357,7 @@ namespace Valraria.Data
 		/// <summary>The field of the definition with the record's value (empty when it has none).</summary>
 		public MxField ReadUdf(UdfDefinition definition, string parentKey)
 		{
-			MxField f = definition.NewEmptyField(true);
+			MxField f = definition.NewEmptyField(false);
 			UdfValue v = Udfs.FindValue(Store, parentKey, definition.Key);
 			if (v != null) f.Text = v.Value.Value;
 			return f;

@@ -155,22 +155,20 @@ namespace Valraria.Data
 
 	public partial class UdfDefinition
 	{
-		/// <summary>A new empty field of the definition's type (MxDateTime for dates, MxDouble for numbers, MxString otherwise).</summary>
-		public MxField NewEmptyField(bool withDefinition)
+		/// <summary>A new empty field of the definition's type (MxDateTime for dates, MxDouble for numbers, MxString otherwise), named by the definition; with setField it becomes the definition's Field.</summary>
+		public MxField NewEmptyField(bool setField)
 		{
 			MxField f;
 			if (DataType == (int)UdfDataType.Date || DataType == (int)UdfDataType.DateTime) f = new MxDateTime();
 			else if (DataType == (int)UdfDataType.Numeric || DataType == (int)UdfDataType.Double) f = new MxDouble();
 			else if (DataType == (int)UdfDataType.Table) f = new MxTable();
 			else f = new MxString();
-			if (withDefinition)
-			{
-				f.Key = Key;
-				f.FieldName = FieldName;
-				f.Mandatory = Mandatory;
-				f.Modifiable = Modifiable;
-				f.MaximumCharacters = MaximumCharacters > 0 ? MaximumCharacters : f.MaximumCharacters;
-			}
+			f.Key = Key;
+			f.FieldName = FieldName;
+			f.Mandatory = Mandatory;
+			f.Modifiable = Modifiable;
+			f.MaximumCharacters = MaximumCharacters > 0 ? MaximumCharacters : f.MaximumCharacters;
+			if (setField) Field = f;
 			return f;
 		}
 	}

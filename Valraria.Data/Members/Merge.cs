@@ -69,7 +69,7 @@ namespace Valraria.Data
 				foreach (UdfDefinition d in Udfs.Read(Store, record.Key, null, ObjectCulture))
 				{
 					if (!typeIds.Contains(d.TypeId)) continue;
-					MxField field = d.NewEmptyField(true);
+					MxField field = d.NewEmptyField(false);
 					field.Tag = d.TypeId;
 					UdfValue v = Udfs.FindValue(Store, record.Key, d.Key);
 					if (v != null) field.Text = v.Value.Value;

@@ -175,7 +175,7 @@ namespace Valraria.Data
 
 		public void PropagateInactiveFolders(UdfDefinitionList list) { Udfs.PropagateInactiveFolders(Store, list); }
 
-		/// <summary>The definitions for the record, each with the record's value in its Field.</summary>
+		/// <summary>The definitions for the record, each with the record's value in its Field (none where the record has no value).</summary>
 		public UdfDefinitionList ReadUdfDefinitionAndUdfList(string parentKey, bool activeOnly)
 		{
 			UdfDefinitionList result = new UdfDefinitionList();
@@ -184,6 +184,7 @@ namespace Valraria.Data
 				if (activeOnly && d.Inactive) continue;
 				UdfValue v = Udfs.FindValue(Store, parentKey, d.Key);
 				if (v != null) d.Field.Text = v.Value.Value;
+				else d.Field = null;
 				result.Add(d);
 			}
 			return result;
@@ -200,7 +201,7 @@ namespace Valraria.Data
 			SaveObject(v);
 		}
 
-		/// <summary>Stores the changed value; the definitions carry an empty field for a record without a value, so that one gets its first.</summary>
+		/// <summary>Stores the changed value; a record without a value gets its first.</summary>
 		public void Update(MxField field, string parentKey)
 		{
 			UdfValue v = Udfs.FindValue(Store, parentKey, field.Key) ?? new UdfValue();

@@ -435,7 +435,7 @@ namespace Valraria.External.Dialogs.Preferences
 				if (d.TypeId == 60030)
 				{
 					m_sInterestsUdfKey = d.Key;
-					m_sInterestsValue = d.Field.Text ?? "";
+					m_sInterestsValue = d.Field == null ? "" : d.Field.Text ?? "";
 				}
 				else if (d.TypeId == 60031) m_sDoNotSolicitByUdfKey = d.Key;
 			}

@@ -104,6 +104,14 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
+		public void GlobalEditsNewEntryHoldsNoLeadStatusSoTheBasicInfoTabShowsNone()
+		{
+			// the global edit reads its fields for a new, unstored entry; RestoreLeadStatusValue takes no field as none chosen
+			UdfDefinitionList fields = master.CreateUdfAccess(login).ReadUdfDefinitionAndUdfList(new AbEntry().Key, true);
+			Assert.Null(Valraria.Employee.UdfManager.GetUdfDefByID(fields, 57998).Field);
+		}
+
+		[Fact]
 		public void GlobalEditGivesTheChosenEntriesTheCommonLeadStatus()
 		{
 			Company a = NewCompany("Acme"), b = NewCompany("Bolt"), c = NewCompany("Crane");
@@ -122,7 +130,7 @@ namespace Valraria.Tests
 			foreach (Company e in new[] { a, b })
 				Valraria.Employee.GlobalEditHelper.UpdateUDFList(udfs.ReadUdfDefinitionAndUdfList(e.Key, true), edited, e.Key, true, udfs, me);
 			Assert.Equal("Qualified", Valraria.Employee.UdfManager.GetUdfDefByID(udfs.ReadUdfDefinitionAndUdfList(b.Key, true), 57998).Field.ToString());
-			Assert.Equal("", Valraria.Employee.UdfManager.GetUdfDefByID(udfs.ReadUdfDefinitionAndUdfList(c.Key, true), 57998).Field.ToString());
+			Assert.Null(Valraria.Employee.UdfManager.GetUdfDefByID(udfs.ReadUdfDefinitionAndUdfList(c.Key, true), 57998).Field);
 		}
 	}
 }

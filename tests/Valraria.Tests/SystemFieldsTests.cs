@@ -16,10 +16,10 @@ namespace Valraria.Tests
 			master.CreateAbEntryAccess(login).Insert(acme);
 			UdfAccess udfs = master.CreateUdfAccess(login);
 			UdfDefinitionList list = udfs.ReadUdfDefinitionAndUdfList(acme.Key, true);
-			MxString email = (MxString)UdfManager.GetUdfDefByID(list, 58850).Field;
+			MxString email = (MxString)UdfManager.GetUdfDefByID(list, 58850).NewEmptyField(true);
 			email.Value = "info@acme.test";
 			udfs.Update(email, acme.Key);
-			udfs.Delete(UdfManager.GetUdfDefByID(list, 58852).Field, acme.Key);
+			udfs.Delete(UdfManager.GetUdfDefByID(list, 58852).NewEmptyField(true), acme.Key);
 
 			Assert.Equal("info@acme.test", udfs.GetFieldValue(58850, acme.Key, ", "));
 			Assert.Equal("info@acme.test", UdfManager.GetMyUdfByID(udfs.ReadUdfDefinitionAndUdfList(acme.Key, true), 58850).DisplayValue);

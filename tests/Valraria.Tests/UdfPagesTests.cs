@@ -44,7 +44,7 @@ namespace Valraria.Tests
 			}
 			UdfDefinition d = Definition(udfs, region.Key);
 			Assert.Equal(2, d.Items.Count);
-			MxTable value = (MxTable)d.Field;
+			MxTable value = (MxTable)d.NewEmptyField(true);
 			value.Items.Add(d.Items[0]);
 			udfs.Update(value, acme.Key);
 			value.Items.Clear();
@@ -67,7 +67,7 @@ namespace Valraria.Tests
 			UdfDefinition d = Definition(udfs, note.Key);
 			Assert.Equal("call back", d.Field.Text);
 			udfs.Delete(d.Field, acme.Key);
-			Assert.True(Definition(udfs, note.Key).Field.IsEmpty);
+			Assert.Null(Definition(udfs, note.Key).Field);
 		}
 
 		[Fact]
