@@ -402,7 +402,7 @@ namespace Valraria.Data
 			{
 				if (d == null) continue;
 				UdfValue v = Udfs.FindValue(Store, parent, d.Key);
-				if (v != null) d.Field.Text = v.Value.Value;
+				if (v != null) (d.Field ?? d.NewEmptyField(true)).Text = v.Value.Value;
 			}
 		}
 
