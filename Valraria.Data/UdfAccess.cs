@@ -209,16 +209,9 @@ namespace Valraria.Data
 
 		public string ReadUdfSetupParentFolderPath(UdfSetup setup, bool getParent, ref bool isAnyParentInactive)
 		{
-			List<string> names = new List<string>();
-			if (!getParent) names.Add(setup.Name.Value);
-			UdfSetup folder = FindSetup(setup.ParentFolder.Value);
-			for (int guard = 0; folder != null && guard < 64; guard++)
-			{
-				names.Insert(0, folder.Name.Value);
-				if (folder.Inactive.Value) isAnyParentInactive = true;
-				folder = FindSetup(folder.ParentFolder.Value);
-			}
-			return string.Join("\\", names.ToArray());
+			string path = Udfs.FolderPath(Udfs.Setups(Store), setup.ParentFolder.Value, ref isAnyParentInactive);
+			if (getParent) return path;
+			return path.Length == 0 ? setup.Name.Value : path + "\\" + setup.Name.Value;
 		}
 
 		/// <summary>Copies into the folder the fields (and folders, with their contents) of the folder to clone.</summary>

@@ -53,20 +53,13 @@ namespace Valraria.Data
 
 	public partial class CSCaseAccess
 	{
-		/// <summary>The options of the cases' status list.</summary>
-		private OptionList ReadStatusOptions()
-		{
-			OptionList list = new OptionList();
-			foreach (Option o in Store.ReadAll<Option>())
-				if (o.OptionListId == CSCase.StatusOptionListId && !o.Inactive) list.Add(o);
-			return list;
-		}
-
 		/// <summary>The statuses offered for the step (0 assign, 1 escalate, 2 resolve): those whose kept availability allows it, every one where none is kept.</summary>
 		private OptionList ReadStatusOptionsFor(int step)
 		{
 			OptionList list = new OptionList();
-			foreach (Option o in ReadStatusOptions())
+			MxInteger status = new MxInteger();
+			status.OptionListId = CSCase.StatusOptionListId;
+			foreach (Option o in new OptionAccess(LoginString).ReadList(status))
 			{
 				string availability = SettingString("CSCaseStatusAvailability", o.Key ?? "");
 				if (availability.Length < 3 || availability[step] == '1') list.Add(o);

@@ -95,7 +95,8 @@ namespace Valraria.Data
 				if ((udfKey == null || s.Key == udfKey) && !(s is UdfSetupFolder) && AppliesTo(s, ownerType))
 				{
 					UdfDefinition d = Definition(s);
-					d.Folder = FolderPath(all, s.ParentFolder.Value);
+					bool inInactive = false;
+					d.Folder = FolderPath(all, s.ParentFolder.Value, ref inInactive);
 					d.TypeId = UdfAccess.UdfTypeId(store, s.Key);
 					if (d.DataType == (int)UdfDataType.Table) Items(store, d, cultureName);
 					found.Add(d);
@@ -107,8 +108,8 @@ namespace Valraria.Data
 			return list;
 		}
 
-		/// <summary>The names of the folder and the folders above it, from the top, joined by "\", as the pages show a field's folder.</summary>
-		private static string FolderPath(List<UdfSetup> all, string folderKey)
+		/// <summary>The names of the folder and the folders above it, from the top, joined by "\", as the pages show a field's folder; anyInactive is set when one of them is inactive.</summary>
+		internal static string FolderPath(List<UdfSetup> all, string folderKey, ref bool anyInactive)
 		{
 			List<string> names = new List<string>();
 			for (int guard = 0; !string.IsNullOrEmpty(folderKey) && guard < 64; guard++)
@@ -116,6 +117,7 @@ namespace Valraria.Data
 				UdfSetup folder = all.Find(delegate (UdfSetup f) { return f.Key == folderKey; });
 				if (folder == null) break;
 				names.Insert(0, folder.Name.Value);
+				if (folder.Inactive.Value) anyInactive = true;
 				folderKey = folder.ParentFolder.Value;
 			}
 			return string.Join("\\", names.ToArray());
@@ -154,7 +156,10 @@ namespace Valraria.Data
 			List<UdfSetup> folders = new List<UdfSetup>(store.ReadAll<UdfSetupFolder>());
 			List<string> inactive = new List<string>();
 			foreach (UdfSetup f in folders)
-				if (f.Inactive.Value) inactive.Add(FolderPath(folders, f.Key) + "\\");
+			{
+				bool above = false;
+				if (f.Inactive.Value) inactive.Add(FolderPath(folders, f.Key, ref above) + "\\");
+			}
 			foreach (UdfDefinition d in list)
 				foreach (string path in inactive)
 					if ((d.Folder + "\\").StartsWith(path, StringComparison.Ordinal)) { d.InInactiveFolder = true; break; }
