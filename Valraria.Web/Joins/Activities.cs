@@ -27,7 +27,6 @@ namespace Valraria.Web.UI
 		}
 
 		private readonly System.Collections.Generic.List<object> toolbar = new System.Collections.Generic.List<object>();
-		private readonly System.Collections.Generic.Dictionary<string, string> customIcons = new System.Collections.Generic.Dictionary<string, string>();
 
 		/// <summary>Adds a button to the toolbar above the grid.</summary>
 		public void AddToolbarButton(MaxGridToolbarButton button) { toolbar.Add(button); }
