@@ -193,12 +193,7 @@ namespace Valraria.Data
 		public UserList ReadHotlistUserModifyList(string userKey)
 		{
 			UserList list = new UserList();
-			User me = Store.Read<User>(userKey ?? "");
-			if (me == null) return list;
-			OptionAccess options = new OptionAccess(LoginString);
-			list.Add(me);
-			foreach (User u in Store.ReadAll<User>())
-				if (u.Key != me.Key && options.Allows(me, u.Calendar.HotlistUserModify.Value)) list.Add(u);
+			foreach (User u in CalendarUsers(userKey, true, true)) list.Add(u);
 			return list;
 		}
 	}

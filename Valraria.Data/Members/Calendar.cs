@@ -217,7 +217,7 @@ namespace Valraria.Data
 		public AppMemberList ReadCalendarAppMemberReadList(string userKey)
 		{
 			AppMemberList list = new AppMemberList();
-			foreach (User u in CalendarUsers(userKey, false)) list.Add(AppointmentAccess.WithLegend(this, userKey, u));
+			foreach (User u in CalendarUsers(userKey, false, false)) list.Add(AppointmentAccess.WithLegend(this, userKey, u));
 			return list;
 		}
 
@@ -225,11 +225,12 @@ namespace Valraria.Data
 		public UserList ReadCalendarUserModifyList(string userKey)
 		{
 			UserList list = new UserList();
-			foreach (User u in CalendarUsers(userKey, true)) list.Add(u);
+			foreach (User u in CalendarUsers(userKey, false, true)) list.Add(u);
 			return list;
 		}
 
-		private List<User> CalendarUsers(string userKey, bool modify)
+		/// <summary>The user and the users whose calendars (or hot lists) the user may see (or change).</summary>
+		private List<User> CalendarUsers(string userKey, bool hotlist, bool modify)
 		{
 			User me = Store.Read<User>(userKey ?? "");
 			List<User> list = new List<User>();
@@ -239,7 +240,8 @@ namespace Valraria.Data
 			foreach (User u in Store.ReadAll<User>())
 			{
 				if (u.Key == me.Key) continue;
-				string grant = modify ? u.Calendar.UserModify.Value : u.Calendar.UserBusy.Value;
+				string grant = hotlist ? (modify ? u.Calendar.HotlistUserModify.Value : u.Calendar.HotlistUserBusy.Value)
+					: (modify ? u.Calendar.UserModify.Value : u.Calendar.UserBusy.Value);
 				if (options.Allows(me, grant)) list.Add(u);
 			}
 			return list;
