@@ -60,15 +60,15 @@
 <asp:Panel ID="panelControlSelection" runat="server">
   <asp:Label ID="lblControlSelection" runat="server" />
   <asp:Label ID="lblControlSelectionInstructions" runat="server" />
-  <asp:Image ID="imgBarChart" runat="server" />
-  <asp:Image ID="imgPieChart" runat="server" />
-  <asp:Image ID="imgListControl" runat="server" />
-  <asp:Image ID="imgNumericGauge" runat="server" />
-  <asp:Image ID="imgNumericLED" runat="server" />
-  <asp:Image ID="imgLinearGauge" runat="server" />
-  <asp:Image ID="imgAngularGauge" runat="server" />
-  <asp:Image ID="imgThermometer" runat="server" />
-  <asp:Image ID="imgColorBar" runat="server" />
+  <asp:Image ID="imgBarChart" runat="server" ImageUrl="../images/barChart.png" />
+  <asp:Image ID="imgPieChart" runat="server" ImageUrl="../images/pieChart.png" />
+  <asp:Image ID="imgListControl" runat="server" ImageUrl="../images/listControl.png" />
+  <asp:Image ID="imgNumericGauge" runat="server" ImageUrl="../images/numericGauge.png" />
+  <asp:Image ID="imgNumericLED" runat="server" ImageUrl="../images/numericLED.png" />
+  <asp:Image ID="imgLinearGauge" runat="server" ImageUrl="../images/linearGauge.png" />
+  <asp:Image ID="imgAngularGauge" runat="server" ImageUrl="../images/angularGauge.png" />
+  <asp:Image ID="imgThermometer" runat="server" ImageUrl="../images/thermometer.png" />
+  <asp:Image ID="imgColorBar" runat="server" ImageUrl="../images/colorBar.png" />
   <asp:Table ID="tableControlSelection" runat="server" />
 </asp:Panel>
 <asp:Panel ID="panelMetric" runat="server">
