@@ -101,14 +101,33 @@ namespace Valraria.Data
 
 	public partial class AppointmentAccess
 	{
-		/// <summary>Activities filtered by the metric's criteria (each one empty or a ';' list of allowed values).</summary>
+		/// <summary>
+		/// Appointments, tasks or both ("appointments", "tasks", "appointmentsandtasks") filtered by the metric's criteria (each
+		/// one empty or a ';' list of allowed values): completed ("1") or not ("0"), the user (its id, or the current user's
+		/// code) who holds them, subject, priority and the date constant of their date.
+		/// </summary>
 		private List<Dictionary<string, string>> Activities(string activities, string completion, string user, string subject, string products, string categories, string priority, string location, string resources, string dateRange)
 		{
-			string[,] criteria = { { "Type", activities }, { "Completed", completion }, { "OwnerId", user }, { "Text", subject }, { "Priority", priority } };
+			List<Dictionary<string, string>> records = new List<Dictionary<string, string>>();
+			if (activities != "tasks") records.AddRange(SearchMetric.Values(Store.ReadAll<Appointment>(), null));
+			if (activities == "tasks" || activities == "appointmentsandtasks")
+				foreach (Dictionary<string, string> values in SearchMetric.Values(Store.ReadAll<Task>(), null))
+				{
+					values["OwnerId"] = SearchMetric.Text(values, "Owner");
+					records.Add(values);
+				}
+			User holder = string.IsNullOrEmpty(user) || user == MxSearchString.UserCurrentCode ? null : AddressBookMaster.FindUser(Store, user);
+			string holderKey = string.IsNullOrEmpty(user) ? null : user == MxSearchString.UserCurrentCode ? UserKey : holder == null ? "" : holder.Key;
+			DateTime from, to, date;
+			bool dated = MxSearchString.DateConstantRange(dateRange, DateTime.Today, out from, out to);
+			string[,] criteria = { { "Text", subject }, { "Priority", priority } };
 			List<Dictionary<string, string>> result = new List<Dictionary<string, string>>();
-			foreach (Dictionary<string, string> values in SearchMetric.Values(Store.ReadAll<Appointment>(), null))
+			foreach (Dictionary<string, string> values in records)
 			{
-				bool keep = true;
+				bool keep = SearchMetric.Text(values, "IsTemplated") != "True"
+					&& (string.IsNullOrEmpty(completion) || (SearchMetric.Text(values, "Completed") == "1") == (completion == "1"))
+					&& (holderKey == null || SearchMetric.Text(values, "OwnerId") == holderKey)
+					&& (!dated || DateTime.TryParse(SearchMetric.Text(values, "DateTime"), CultureInfo.InvariantCulture, DateTimeStyles.None, out date) && date >= from && date < to);
 				for (int i = 0; i < criteria.GetLength(0) && keep; i++)
 					keep = SearchMetric.Allowed(values, criteria[i, 0], criteria[i, 1]);
 				if (keep) result.Add(values);
@@ -135,22 +154,56 @@ namespace Valraria.Data
 	{
 		public QuotaAccess(string loginString) : base(loginString) { }
 
-		private List<Dictionary<string, string>> Quotas(string leaderId)
+		/// <summary>
+		/// The quotas of the recipients that the metric names (leader "LEAD" a user, "TEAM" a sales team, "TERR" a territory;
+		/// leaderId its id, or the current user's code, or the code of the user's salespeople, sales teams or territories),
+		/// each with its value ("QuotaValue") for the months of its fiscal year that the date constant covers.
+		/// </summary>
+		private List<Dictionary<string, string>> Quotas(string leader, string leaderId, string dateRange)
 		{
+			List<string> recipients = new List<string>();
+			OptionList salesTeams = new OptionList(), salesPeople = new OptionList();
+			ReadSalesTeamsForLoggedInUser(leaderId == MxSearchString.AllMySalesTeamCode, ref salesTeams, ref salesPeople);
+			if (leaderId == MxSearchString.UserCurrentCode) recipients.Add(UserKey);
+			foreach (Option o in leaderId == MxSearchString.AllMySalesTeamCode ? salesTeams : leaderId == MxSearchString.AllMySalespeopleCode ? salesPeople : new OptionList())
+				recipients.Add(o.FieldValue);
+			if (leaderId == MxSearchString.AllMyTerritoriesCode)
+				foreach (Territory t in Store.ReadAll<Territory>())
+					if (t.AccountManager.Value == UserKey) recipients.Add(t.Key);
+			DateTime from, to;
+			if (!MxSearchString.DateConstantRange(dateRange, DateTime.Today, out from, out to)) { from = DateTime.MinValue; to = DateTime.MaxValue; }
+			int startMonth = (int)ReadFiscalYearStartMonth() + 1;
 			List<Dictionary<string, string>> result = new List<Dictionary<string, string>>();
-			foreach (Dictionary<string, string> values in SearchMetric.Values(Store.ReadAll<Quota>(), null))
-				if (string.IsNullOrEmpty(leaderId) || SearchMetric.Allowed(values, "Owner", leaderId)) result.Add(values);
+			foreach (Quota q in Store.ReadAll<Quota>())
+			{
+				string recipient = q.ParentKey.Value ?? "";
+				MxKey key = new MxKey(recipient);
+				bool named = leader == "LEAD" ? key.IsForObject("User") && string.Equals(User.GetUserIdFromKey(recipient), leaderId, StringComparison.OrdinalIgnoreCase)
+					: leader == "TEAM" ? key.IsForObject("SalesTeam") && Team.ConvertToTeamId(recipient) == leaderId
+					: leader == "TERR" && key.IsForObject("Territory") && Territory.ConvertToTerritoryId(recipient) == leaderId;
+				if (q.IsTemplate.Value || q.FiscalYear.IsNull || !(named || recipients.Contains(recipient))) continue;
+				double[] weights = q.MonthWeights();
+				double value = 0;
+				for (int m = 0; m < 12; m++)
+				{
+					DateTime month = new DateTime(q.FiscalYear.Value, startMonth, 1).AddMonths(m);
+					if (month >= from && month < to) value += (q.QuotaValue.IsNull ? 0 : q.QuotaValue.Value) * weights[m];
+				}
+				Dictionary<string, string> values = AbStore.Values(q);
+				values["QuotaValue"] = value.ToString(CultureInfo.InvariantCulture);
+				result.Add(values);
+			}
 			return result;
 		}
 
 		public string GetSearchMetricValue(string metricId, string leader, string leaderId, string dateRange, string function, string primaryField, string groupBy, string sortBy, int sortOrder)
 		{
-			return SearchMetric.Value(metricId, Quotas(leaderId), function, primaryField, groupBy, sortBy, sortOrder);
+			return SearchMetric.Value(metricId, Quotas(leader, leaderId, dateRange), function, primaryField, groupBy, sortBy, sortOrder);
 		}
 
 		public DataTable GetSearchMetricValueForListControl(string leader, string leaderId, string dateRange, string function, string primaryField, string groupBy, int rows, string fields, string sortBy, int sortOrder)
 		{
-			return SearchMetric.Table(Quotas(leaderId), rows, fields, sortBy, sortOrder);
+			return SearchMetric.Table(Quotas(leader, leaderId, dateRange), rows, fields, sortBy, sortOrder);
 		}
 	}
 
@@ -190,6 +243,13 @@ namespace Valraria.Data
 			foreach (string a in allowed.Split(';'))
 				if (a.Length > 0 && string.Equals(a, v, StringComparison.CurrentCultureIgnoreCase)) return true;
 			return false;
+		}
+
+		/// <summary>The record's field as text; empty when it has no value.</summary>
+		internal static string Text(Dictionary<string, string> values, string field)
+		{
+			string v;
+			return values.TryGetValue(field, out v) ? v : "";
 		}
 
 		private static double Number(Dictionary<string, string> values, string field)

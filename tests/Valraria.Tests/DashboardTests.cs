@@ -63,6 +63,79 @@ namespace Valraria.Tests
 			Assert.Equal(metric.MetricID + "=1;", generator.GetMetricValue(LoginPageType, "sales", "MASTER", metric.MetricID, (int)MaxDashboards.INDICATORTYPE.BAR_CHART));
 		}
 
+		/// <summary>The metric's value as the dashboard draws it, after the login of MASTER has shown a dashboard page.</summary>
+		private static string SearchMetricValue(string credential, MetricProperties metric)
+		{
+			MaxDashboards generator = new MaxDashboards();
+			DashboardProperties shown = new DashboardProperties();
+			generator.GetDashboardPage(LoginPageType, "sales", "MASTER", credential, "", "", ref shown);
+			metric.IndicatorTitle = "Metric";
+			metric.Owner = "";
+			metric.IsSearchMetric = true;
+			Assert.True(generator.SaveMetric(LoginPageType, "sales", "MASTER", metric));
+			return generator.GetMetricValue(LoginPageType, "sales", "MASTER", metric.MetricID, (int)MaxDashboards.INDICATORTYPE.NUMERIC_LED);
+		}
+
+		private static AddressBookMaster Sales(out string login, out string masterKey)
+		{
+			AddressBookMaster master = new AddressBookMaster(new GlobalAccess().ReadAddressBookList()[0].Key);
+			login = master.Login("MASTER", "SECRET");
+			masterKey = master.CreateUserAccess(login).GetLoggedInUser(login).Key;
+			return master;
+		}
+
+		[Fact]
+		public void ActivitiesMetricCountsTheCurrentUsersAppointmentsAndTasks()
+		{
+			string credential = Digest();
+			string login, me;
+			AddressBookMaster master = Sales(out login, out me);
+			foreach (string owner in new[] { me, "User-ANN" })
+			{
+				Task t = new Task();
+				t.Text.Value = "Call Acme";
+				t.Owner.Value = owner;
+				t.DateTime.Value = DateTime.Today.ToString("yyyy-MM-dd 10:00:00");
+				master.CreateTaskAccess(login).Insert(t);
+			}
+			Appointment a = new Appointment();
+			a.Text.Value = "Meet Acme";
+			a.OwnerId.Value = me;
+			a.DateTime.Value = DateTime.Today.AddYears(-1).ToString("yyyy-MM-dd 14:00:00");
+			a.EndDateTime.Value = DateTime.Today.AddYears(-1).ToString("yyyy-MM-dd 15:00:00");
+			master.CreateAppointmentAccess(login).Insert(a);
+
+			MetricProperties metric = new MetricProperties { RecordsToSearch = "ACTIVITIES", Activities = "appointmentsandtasks", User = MxSearchString.UserCurrentCode };
+			Assert.EndsWith("=2;", SearchMetricValue(credential, metric));
+			metric = new MetricProperties { RecordsToSearch = "ACTIVITIES", Activities = "tasks", User = MxSearchString.UserCurrentCode };
+			Assert.EndsWith("=1;", SearchMetricValue(credential, metric));
+			metric = new MetricProperties { RecordsToSearch = "ACTIVITIES", Activities = "appointmentsandtasks", User = "MASTER", DateRange = MxSearchString.DateThisMonthCode };
+			Assert.EndsWith("=1;", SearchMetricValue(credential, metric));
+		}
+
+		[Fact]
+		public void QuotaMetricSharesTheUsersQuotaOverTheMonthsOfThePeriod()
+		{
+			string credential = Digest();
+			string login, me;
+			AddressBookMaster master = Sales(out login, out me);
+			foreach (int year in new[] { DateTime.Today.Year, DateTime.Today.Year - 1 })
+			{
+				Quota q = new Quota();
+				q.Name.Value = "Yearly";
+				q.FiscalYear.Value = year;
+				q.QuotaValue.Value = 1200;
+				master.CreateQuotaAccess(login).Insert(q);
+			}
+
+			MetricProperties metric = new MetricProperties { RecordsToSearch = "QUOTA", TeamTerritoryLeader = "LEAD", TeamTerritoryLeaderID = MxSearchString.UserCurrentCode, DateRange = MxSearchString.DateThisMonthCode, Function = "SUM", PrimaryField = "QuotaValue" };
+			Assert.EndsWith("=100;", SearchMetricValue(credential, metric));
+			metric = new MetricProperties { RecordsToSearch = "QUOTA", TeamTerritoryLeader = "LEAD", TeamTerritoryLeaderID = "MASTER", DateRange = MxSearchString.DateCurrentFiscalYearCode, Function = "SUM", PrimaryField = "QuotaValue" };
+			Assert.EndsWith("=1200;", SearchMetricValue(credential, metric));
+			metric = new MetricProperties { RecordsToSearch = "QUOTA", TeamTerritoryLeader = "LEAD", TeamTerritoryLeaderID = "ANN", DateRange = MxSearchString.DateCurrentFiscalYearCode, Function = "SUM", PrimaryField = "QuotaValue" };
+			Assert.EndsWith("=0;", SearchMetricValue(credential, metric));
+		}
+
 		[Fact]
 		public void WrongCredentialShowsTheLoginFailure()
 		{
