@@ -1,7 +1,7 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="Valraria.Dashboard.Dialogs.SaveAs" %>
 <!DOCTYPE html>
 <html>
-<head runat="server"><title id="pageTitle" runat="server">Save As</title></head>
+<head runat="server"><title id="pageTitle" runat="server">Save As</title><script type="text/javascript" src="../Scripts/Dashboard.js"></script></head>
 <body>
 <form id="Form1" runat="server">
 <input type="hidden" id="hidMessageFolderPath" runat="server" />

@@ -13,8 +13,11 @@ function openDialog(url, done) {
 function post(url, done) { var x = new XMLHttpRequest(); x.open('POST', url, true); x.onload = function () { done(x.responseText); }; x.send(); }
 function refresh(cmd) { $id('hidRefreshCmd').value = cmd; document.forms[0].submit(); }
 function changed(value) { return value && value != 'notModified'; }
+// the dialogs' messages (SessionManagement.Alert)
+function ALERT(msg) { alert(msg); }
 // the content page's toolbar
-function dashboardSave() { post('Save.aspx?order=' + encodeURIComponent($id('hidOrder').value), function (t) { alert(t); refresh('save'); }); return false; }
+// Save answers its message, led by the flag "1" where the dashboard's name was changed before
+function dashboardSave() { post('Save.aspx?order=' + encodeURIComponent($id('hidOrder').value), function (t) { alert(t.replace(/^1/, '')); refresh('save'); }); return false; }
 function dashboardSaveAs() {
 	return openDialog('../Dialogs/saveas.aspx', function (name) {
 		if (name) post('Save.aspx?order=' + encodeURIComponent($id('hidOrder').value) + '&name=' + name, function (t) { alert(t); refresh('saveAs'); });
