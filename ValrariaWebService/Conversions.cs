@@ -41,3 +41,23 @@ public partial class MxAbObject
 		return m;
 	}
 }
+
+/// <summary>The lists of users that the service answers hold its own OptionListUser, each copied field by field from the engine's.</summary>
+[System.Xml.Serialization.XmlInclude(typeof(OptionListUser))]
+public partial class ValrariaWebServiceData
+{
+	private static System.Collections.ArrayList Users(System.Collections.ArrayList users)
+	{
+		System.Collections.ArrayList list = new System.Collections.ArrayList();
+		foreach (Valraria.Data.OptionListUser u in users)
+			list.Add(new OptionListUser
+			{
+				sDisplayName = u.sDisplayName, sUserId = u.sUserId, sUserKey = u.sUserKey, isSalesManager = u.isSalesManager,
+				isSalesRepresentative = u.isSalesRepresentative, isCustomerServiceManager = u.isCustomerServiceManager,
+				isCustomerServiceRepresentative = u.isCustomerServiceRepresentative, bAllowValrariaOrPortalLogin = u.bAllowValrariaOrPortalLogin,
+				sHotlistRead = u.sHotlistRead, sHotlistModify = u.sHotlistModify, sCalendarRead = u.sCalendarRead, sCalendarModify = u.sCalendarModify,
+				sDepartment = u.sDepartment, sDivision = u.sDivision, sPhone1 = u.sPhone1, sEmailAddress = u.sEmailAddress
+			});
+		return list;
+	}
+}

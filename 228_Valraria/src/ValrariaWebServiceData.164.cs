@@ -332,7 +332,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 			AddressBookMaster abMast = GetAddressBookMaster();
 			OptionAccess access = abMast.CreateOptionAccess(sLoginString);
 			access.PopulateFieldLabels = false;
-			ReturnValue = access.GetSortedUserList();
+			ReturnValue = Users(access.GetSortedUserList());
 		}
 		catch(MxException mxEx)
 		{

@@ -68,7 +68,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
             AddressBookMaster AddressBookMaster = GetAddressBookMaster();
             OptionAccess OptionAccess = AddressBookMaster.CreateOptionAccess(sLoginString);
             OptionAccess.PopulateFieldLabels = false;
-            ReturnValue = OptionAccess.GetSortedUsersFiltered();
+            ReturnValue = Users(OptionAccess.GetSortedUsersFiltered());
         }
         catch (MxException mxE)
         {

@@ -69,7 +69,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 
             myObject.PopulateFieldLabels = false;
 
-            ReturnValue = myObject.GetSortedUserList();
+            ReturnValue = Users(myObject.GetSortedUserList());
 
             return boolReturnValue;
 

@@ -1,9 +1,11 @@
 extern alias webservice;
 using System;
+using System.Collections;
 using System.Configuration;
 using System.IO;
 using System.Reflection;
 using System.Web;
+using System.Xml.Serialization;
 using Valraria.Data;
 using Xunit;
 using Service = webservice::ValrariaWebServiceData;
@@ -51,6 +53,25 @@ namespace Valraria.Tests
 			Assert.True(InRequest(() => new Service().AddressBookMasterLoginValrariaAuthSetup(addressBookKey, "master", "secret", ref login, out error)));
 			Assert.Null(error);
 			Assert.Equal("MASTER", new AddressBookMaster(addressBookKey).CreateUserAccess(login).ReadLoggedInUser().UserId.Value);
+		}
+
+		[Fact]
+		public void UserListsAreWrittenAsTheServicesUsers()
+		{
+			string login = null;
+			ErrorMessage error = null;
+			Assert.True(InRequest(() => new Service().AddressBookMasterLoginValrariaAuthSetup(addressBookKey, "MASTER", "SECRET", ref login, out error)));
+			ArrayList included = new ArrayList();
+			foreach (XmlIncludeAttribute a in typeof(Service).GetCustomAttributes(typeof(XmlIncludeAttribute), true)) included.Add(a.Type);
+			XmlSerializer soap = new XmlSerializer(typeof(ArrayList), (Type[])included.ToArray(typeof(Type)));
+			foreach (string method in new[] { "OptionAccessGetSortedUserList", "ColumnSetupAccessGetSortedUserList", "OptionAccessGetSortedUsersFiltered" })
+			{
+				object[] args = { login, null, null };
+				Assert.True(InRequest(() => (bool)typeof(Service).GetMethod(method).Invoke(new Service(), args)));
+				StringWriter xml = new StringWriter();
+				soap.Serialize(xml, args[1]);
+				Assert.Contains("<sUserId>MASTER</sUserId>", xml.ToString());
+			}
 		}
 
 		[Fact]
