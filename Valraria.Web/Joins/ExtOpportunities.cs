@@ -38,18 +38,13 @@ namespace Valraria.External.Dialogs.TabbedDialogs
 {
 	public partial class OpportunityTabDlg
 	{
-		/// <summary>
-		/// The footer's OK is the dialog's Save: its basic tab stores the opportunity (OnActionClick). A tab page that the
-		/// action loaded afresh (Content.RefreshContent) shows the dialog's entry in the dialog's mode.
-		/// </summary>
+		/// <summary>The footer's OK is the dialog's Save: its basic tab stores the opportunity (OnActionClick).</summary>
 		protected override void DoAction(MaxActionEventArgs args)
 		{
-			Valraria.Web.UI.MaxContentControl shown = Content.TabControl;
 			if (args.ActionButton == MaxActionEnum.Update || args.ActionButton == MaxActionEnum.Insert)
 				OnActionClick(new MaxActionEventArgs(MaxActionEnum.Save));
 			else
 				base.DoAction(args);
-			if (Content.TabControl != null && Content.TabControl != shown) Content.TabControl.RefreshContent();
 		}
 	}
 }

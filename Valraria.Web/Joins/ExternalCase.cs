@@ -18,14 +18,6 @@ namespace Valraria.Web.UI
 {
 	public partial class MaxTabbedCaseDialog
 	{
-		/// <summary>A tab page that the action loaded afresh (Content.RefreshContent) shows the dialog's case in the dialog's mode.</summary>
-		protected override void DoAction(Valraria.Web.UI.ActionsFooter.MaxActionEventArgs args)
-		{
-			MaxContentControl shown = Content.TabControl;
-			base.DoAction(args);
-			if (Content.TabControl != null && Content.TabControl != shown) Content.TabControl.RefreshContent();
-		}
-
 		/// <summary>Adds the new case to the cases grid (when the grid is open).</summary>
 		public void AddEntryToList(string key)
 		{

@@ -75,8 +75,9 @@ namespace Valraria.Web.UI
 		/// <summary>Shows the selected tab's page afresh.</summary>
 		public void RefreshContent()
 		{
-			// a tab page shown again after a tab click or another entry sets itself up afresh
-			if (Controls.Count > 0) ((MaxTabbedDialog)Page).IsWindowSwitch = true;
+			// a tab page shown again after a tab click, an action or another entry sets itself up afresh
+			bool again = Controls.Count > 0;
+			if (again) ((MaxTabbedDialog)Page).IsWindowSwitch = true;
 			Controls.Clear();
 			MaxWindowTab tab = ((MaxTabbedDialog)Page).CurrentTab;
 			if (tab == null || !File.Exists(Page.Server.MapPath(tab.Url))) return;
@@ -88,6 +89,8 @@ namespace Valraria.Web.UI
 			Control page = Page.LoadControl(tab.Url);
 			page.ID = "tab_" + tab.ID;
 			Controls.Add(page);
+			// in a post-back its own load keeps what it showed before: it reads the dialog's entry in the dialog's mode
+			if (again && Page.IsPostBack && TabControl != null) TabControl.RefreshContent();
 		}
 
 		protected override void OnLoad(EventArgs e)
@@ -165,6 +168,7 @@ namespace Valraria.Web.UI
 				if (save && Dirty)
 				{
 					Mode = MaxTabbedDialogMode.View;
+					ActionsFooter.SwitchMode();
 					Content.RefreshContent();
 					return;
 				}
@@ -194,7 +198,6 @@ namespace Valraria.Web.UI
 		{
 			SaveContentData();
 			Content.RefreshContent();
-			if (Content.TabControl != null) Content.TabControl.RefreshContent();
 		}
 
 		/// <summary>Disables the toolbar's buttons (while a new entry is made, before it is stored).</summary>
