@@ -28,6 +28,32 @@ namespace Valraria.Tests
 			}
 
 			public void Press(MaxActionEnum button) { DoAction(new MaxActionEventArgs(button)); }
+
+			/// <summary>Shows the tab page.</summary>
+			public void Show(MaxContentControl tab)
+			{
+				Controls.Add(Content = new MaxTabbedDialogContent());
+				Content.Controls.Add(tab);
+			}
+
+			public MaxActionEnum? Answered;
+
+			protected override bool OnActionClick(MaxActionEventArgs args)
+			{
+				Answered = args.ActionButton;
+				return base.OnActionClick(args);
+			}
+		}
+
+		/// <summary>A basic-info tab page that finds duplicates of the new entry on OK: it keeps the entry aside (Dirty) and refuses, as the Employee portal's tab does.</summary>
+		private class DuplicatesTab : MaxContentControl
+		{
+			public override bool DoAction(MaxActionEnum action)
+			{
+				if (action != MaxActionEnum.Save) return true;
+				((MaxTabbedDialog)Page).Dirty = true;
+				return false;
+			}
 		}
 
 		public AbDialogTests()
@@ -75,6 +101,18 @@ namespace Valraria.Tests
 			dialog.PrepareNewAbEntry(MaxTabbedAbDialogNewEntryMode.AddCompany);
 			dialog.Press(MaxActionEnum.Update);
 			Assert.Equal(MaxTabbedDialogMode.Edit, dialog.Mode);
+			Assert.Single(master.CreateAbEntryAccess(login).ReadCompanyOnlyList("", 0));
+		}
+
+		[Fact]
+		public void OkOnANewEntryWithDuplicatesLeavesTheDialogToShowThemAndStoresNothing()
+		{
+			AbDialog dialog = new AbDialog(master, login);
+			dialog.PrepareNewAbEntry(MaxTabbedAbDialogNewEntryMode.AddCompany);
+			((Company)dialog.CurrentEntry).CompanyName.Value = "Acme";
+			dialog.Show(new DuplicatesTab());
+			dialog.Press(MaxActionEnum.Update);
+			Assert.Equal(MaxActionEnum.Insert, dialog.Answered);
 			Assert.Single(master.CreateAbEntryAccess(login).ReadCompanyOnlyList("", 0));
 		}
 

@@ -161,6 +161,8 @@ namespace Valraria.Web.UI
 				switch (args.ActionButton)
 				{
 					case MaxActionEnum.Insert:
+						// the tab page kept the new entry aside for its duplicates: the dialog shows them
+						if (Dirty) break;
 						AbEntry entry = CurrentEntry;
 						abEntryAccess.Insert(entry);
 						CurrentEntry = entry;

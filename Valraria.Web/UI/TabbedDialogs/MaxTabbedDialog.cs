@@ -164,7 +164,12 @@ namespace Valraria.Web.UI
 			{
 				bool save = args.ActionButton == MaxActionEnum.Update || args.ActionButton == MaxActionEnum.Insert;
 				Dirty = false;
-				if (!tab.DoAction(save ? MaxActionEnum.Save : args.ActionButton)) return;
+				if (!tab.DoAction(save ? MaxActionEnum.Save : args.ActionButton))
+				{
+					// unless it kept the entry aside for the dialog to answer (Dirty: the duplicates it found)
+					if (save && Dirty) OnActionClick(args);
+					return;
+				}
 				if (save && Dirty)
 				{
 					Mode = MaxTabbedDialogMode.View;

@@ -162,5 +162,5 @@
 </asp:Panel>
 <asp:Panel ID="panelViewUDFs" runat="server" />
 <asp:Button ID="btnEdit" runat="server" OnClientClick="doAction(ACTION.Edit);return false;" />
-<asp:Button ID="btnSave" runat="server" OnClientClick="doAction(ACTION.Save);return false;" />
+<asp:Button ID="btnSave" runat="server" OnClientClick="doAction(ACTION.Update);return false;" />
 <asp:Button ID="btnCancel" runat="server" OnClientClick="doAction(ACTION.Cancel);return false;" />
