@@ -51,18 +51,18 @@
 <div><vw:MaxCombo2 ID="fieldDepartmentCmb" runat="server" /></div>
 <div><vw:MaxCombo2 ID="fieldDivisionCmb" runat="server" /></div>
 <div><asp:Label ID="labelAddress1" runat="server" /></div>
-<div><asp:TextBox ID="fieldAddress1" runat="server" /></div>
+<div><asp:TextBox ID="fieldAddress1" runat="server" onchange="document.getElementById(maModificationResult).value='MODIFY'" /></div>
 <div><asp:Label ID="labelAddress2" runat="server" /></div>
-<div><asp:TextBox ID="fieldAddress2" runat="server" /></div>
+<div><asp:TextBox ID="fieldAddress2" runat="server" onchange="document.getElementById(maModificationResult).value='MODIFY'" /></div>
 <div><asp:Button ID="buttonAddress" runat="server" /></div>
 <div><asp:Label ID="labelCity" runat="server" /></div>
-<div><vw:MaxCombo2 ID="fieldCityCmb" runat="server" /></div>
+<div><vw:MaxCombo2 ID="fieldCityCmb" runat="server" onchange="document.getElementById(maModificationResult).value='MODIFY'" /></div>
 <div><asp:Label ID="labelState" runat="server" /></div>
-<div><vw:MaxCombo2 ID="fieldStateCmb" runat="server" /></div>
+<div><vw:MaxCombo2 ID="fieldStateCmb" runat="server" onchange="document.getElementById(maModificationResult).value='MODIFY'" /></div>
 <div><asp:Label ID="labelZip" runat="server" /></div>
-<div><asp:TextBox ID="fieldZip" runat="server" /></div>
+<div><asp:TextBox ID="fieldZip" runat="server" onchange="document.getElementById(maModificationResult).value='MODIFY'" /></div>
 <div><asp:Label ID="labelCountry" runat="server" /></div>
-<div><vw:MaxCombo2 ID="fieldCountryCmb" runat="server" /></div>
+<div><vw:MaxCombo2 ID="fieldCountryCmb" runat="server" onchange="document.getElementById(maModificationResult).value='MODIFY'" /></div>
 <div><asp:TextBox ID="fieldPhone1Description" runat="server" /></div>
 <div><asp:Label ID="labelPhone1Description" runat="server" /></div>
 <div><asp:TextBox ID="fieldPhone1" runat="server" /></div>
