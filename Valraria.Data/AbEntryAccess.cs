@@ -280,6 +280,8 @@ namespace Valraria.Data
 			if (d != null) return d;
 			d = new DefaultEntry();
 			d.Key = DefaultEntry.GetDefaultEntryKey(userKey);
+			// no lead, as the default-entry dialog stores one: new entries made from it offer "No" as their lead status
+			d.LeadStatus.Value = 0;
 			return d;
 		}
 
