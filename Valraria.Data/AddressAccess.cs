@@ -16,9 +16,11 @@ namespace Valraria.Data
 			InsertObject(address);
 		}
 
-		/// <summary>Stores a changed address, and the entry's current address when it is that one.</summary>
+		/// <summary>Stores a changed address (sent without its entry, as the service's addresses are, it stays on its entry), and the entry's current address when it is that one.</summary>
 		public void Update(Address address)
 		{
+			Address stored = Store.Read<Address>(address.Key ?? "");
+			if (address.ParentKey.IsEmpty && stored != null) address.ParentKey.Value = stored.ParentKey.Value;
 			UpdateObject(address);
 			AbEntry e = AbEntryAccess.Find(Store, address.ParentKey.Value);
 			if (e != null && e.CurrentAddress.Key == address.Key) { e.CurrentAddress = address; SaveObject(e); }

@@ -66,10 +66,16 @@ namespace Valraria.Tests
 			address.Description.Value = "Depot";
 			address.City.Value = "Nantes";
 			Assert.True(InRequest(() => new Service().AddressAccessInsert(login, ref address, acme.Key, out error)));
+			WebAddress[] read = null;
+			Assert.True(InRequest(() => new Service().AddressAccessReadList(login, MxSearchString.MakeKEY(address.Key), 0, ref read, out error)));
+			address = read[0];
 			address.City.Value = "Rennes";
 			Assert.True(InRequest(() => new Service().AddressAccessUpdate(login, ref address, out error)));
 			Assert.Null(error);
-			Assert.Equal("Rennes", master.CreateAddressAccess(login).ReadList(MxSearchString.MakeKEY(address.Key), 0)[0].City.Value);
+			Address stored = master.CreateAddressAccess(login).ReadList(MxSearchString.MakeKEY(address.Key), 0)[0];
+			Assert.Equal("Rennes", stored.City.Value);
+			// the service's address carries no entry: the one sent back stays on its entry
+			Assert.Equal(acme.Key, stored.ParentKey.Value);
 		}
 
 		[Fact]
