@@ -86,8 +86,8 @@ namespace Valraria.Web.UI.MaxGrid
 				dataProvider.ChangeToolbarValue(element.Id, value);
 			}
 			string command = request.Form[UniqueID + "$cmd"];
-			// the toolbar's delete button deletes the ticked rows (else the current one), as the data server's delete does
-			if (command == "DeleteBtn") dataProvider.OnDeleteRecords(dataProvider.Selection.Count > 0 || string.IsNullOrEmpty(CurrentKey) ? dataProvider.Selection : new ArrayList(new string[] { CurrentKey }));
+			// the toolbar's delete button (the address book's is DeleteButton) deletes the ticked rows (else the current one), as the data server's delete does
+			if (command == "DeleteBtn" || command == "DeleteButton") dataProvider.OnDeleteRecords(dataProvider.Selection.Count > 0 || string.IsNullOrEmpty(CurrentKey) ? dataProvider.Selection : new ArrayList(new string[] { CurrentKey }));
 			else if (!string.IsNullOrEmpty(command)) dataProvider.OnClientCommand(command, CurrentKey, request.Form[UniqueID + "$params"] == null ? new ArrayList() : new ArrayList(request.Form.GetValues(UniqueID + "$params")));
 		}
 
