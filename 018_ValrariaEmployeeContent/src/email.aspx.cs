@@ -378,6 +378,7 @@ namespace Valraria.Employee.Content
 						{
 							ImapUtility.SetImapServer(this, "");
 						}
+						SessionVars.Alert(this, strMessage);
 					}
 				}
 				else

@@ -3,7 +3,11 @@
 <%@ Register TagPrefix="ks" Namespace="Karamasoft.WebControls.UltimateSpell" Assembly="Karamasoft.WebControls" %>
 <!DOCTYPE html>
 <html>
-<head runat="server"><title></title></head>
+<head runat="server"><title></title>
+<script type="text/javascript">
+function window_close(result) { window.returnValue = result; window.close(); }
+function EnableChkForForwardOnly() { document.getElementById('chkForForwardReply').disabled = !document.getElementById('chkAutoSig').checked; }
+</script></head>
 <body>
 <form id="Form1" runat="server">
 <ke:UltimateEditor ID="UltimateEditor1" runat="server" OnToolbarItemRender="UltimateEditor1_ToolbarItemRender" />

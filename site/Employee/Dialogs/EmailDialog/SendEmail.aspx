@@ -4,7 +4,8 @@
 <!DOCTYPE html>
 <html>
 <head runat="server"><title></title>
-<script type="text/javascript">function ShowLoggingDetailsDialog() { window.open('../Email/LoggingDetails.aspx', '_blank'); }</script>
+<script type="text/javascript">function ShowLoggingDetailsDialog() { window.open('../Email/LoggingDetails.aspx', '_blank'); }
+function GBI(id) { return document.getElementById(id); }</script>
 </head>
 <body>
 <form id="SendEmailForm" runat="server">
@@ -47,7 +48,6 @@
 <a href="#" onclick="window.open('../Email/Attachments.aspx?messageFolderPath=' + encodeURIComponent(document.getElementById('hidMessageFolderPath').value)); return false;">Attach file</a>
 <a href="../MergeFieldList.aspx?ownertype=1" target="_blank">Merge field</a>
 <a href="../Email/UserEmailPicker.aspx" target="_blank">Users</a>
-<a href="../Email/SignatureSetup.aspx" target="_blank">Signature</a>
 </div>
 <ke:UltimateEditor ID="UltimateEditor1" runat="server" OnToolbarItemRender="UltimateEditor1_ToolbarItemRender" />
 <ks:UltimateSpell ID="UltimateSpell" runat="server" />

@@ -4,7 +4,7 @@
 <head runat="server"><title></title>
 <script type="text/javascript">
 function ChangePassword() { window.open('changePassword.aspx', 'chgpwd', 'width=420,height=300'); return false; }
-function OtherPreferencesDlg() { window.open('../../Content/PersonalSetup.aspx', 'otherprefs'); return false; }
+function OtherPreferencesDlg() { window.open('OtherPreferences.aspx', 'otherprefs', 'width=720,height=600'); return false; }
 function OpenIconBarPropertiesDlg() { window.open('iconbarproperties.aspx', 'iconbar', 'width=420,height=480'); return false; }
 </script></head>
 <body>
