@@ -14,6 +14,9 @@ if (typeof window.$ !== 'function') {
 if (typeof window.showModalDialog !== 'function') {
   window.showModalDialog = function (url) { window.open(url); };
 }
+// the features of the dialogs the start-up script opens
+var TimeZoneDialogParams = 'dialogWidth:420px;dialogHeight:320px;status:0;help:0';
+var DbSizeWarningDialogParams = 'dialogWidth:420px;dialogHeight:260px;status:0;help:0';
 </script>
 </head>
 <body>

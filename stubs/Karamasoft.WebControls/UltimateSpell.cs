@@ -9,7 +9,21 @@ namespace Karamasoft.WebControls.UltimateSpell
 {
 	public class UltimateSpell : WebControl
 	{
-		private readonly Button spellButton = new Button();
+		private readonly Button spellButton = new ImageButtonOfSpell();
+
+		/// <summary>The spell-check button drawn with its picture first, which the pages' scripts set (childNodes[0].src).</summary>
+		private class ImageButtonOfSpell : Button
+		{
+			protected override HtmlTextWriterTag TagKey { get { return HtmlTextWriterTag.Button; } }
+
+			protected override void RenderContents(HtmlTextWriter writer)
+			{
+				writer.AddAttribute(HtmlTextWriterAttribute.Alt, "");
+				writer.RenderBeginTag(HtmlTextWriterTag.Img);
+				writer.RenderEndTag();
+				writer.WriteEncodedText(Text);
+			}
+		}
 
 		public UltimateSpell() : base(HtmlTextWriterTag.Span)
 		{

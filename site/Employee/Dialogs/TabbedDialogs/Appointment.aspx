@@ -8,6 +8,10 @@
 <script type="text/javascript">
 function openDialog(url, w, h) { window.open(url, '_blank', 'width=' + w + ',height=' + h + ',resizable=yes,scrollbars=yes'); }
 function showRecurringDlg(allowModify) { openDialog('../Calendar/recurringdlg.aspx?allowModify=' + allowModify, 520, 420); return false; }
+// the question's answer posts on
+function showProgressPanel() { return true; }
+// after a store: the notification of the others (1 ask, 2 always; 444 the user has no e-mail address, which the compose dialog tells) in the compose dialog, from the appointment's note
+function saveEmailNotificationSetting(setting) { if (setting == '1' || setting == '2' || setting == '444') openDialog('../EmailDialog/SendEmail.aspx?appnot=1', 760, 600); }
 </script>
 </head>
 <body>

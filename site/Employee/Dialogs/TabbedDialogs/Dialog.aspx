@@ -8,7 +8,8 @@
 <html>
 <head><title>Address Book</title>
 <script type="text/javascript">
-function $(a) { if (typeof a == 'function') { window.addEventListener('load', a); return; } var els = a.charAt(0) == '#' ? [document.getElementById(a.substring(1))] : document.getElementsByClassName(a.substring(1)); var o = { attr: function (m) { for (var i = 0; i < els.length; i++) for (var k in m) if (els[i]) els[i].setAttribute(k, m[k]); return o; }, addClass: function (c) { for (var i = 0; i < els.length; i++) els[i].classList.add(c); return o; }, removeClass: function (c) { for (var i = els.length - 1; i >= 0; i--) els[i].classList.remove(c); return o; } }; els = Array.prototype.slice.call(els); return o; }
+function $(a) { if (typeof a == 'function') { window.addEventListener('load', a); return; } var els = a.charAt(0) == '#' ? [document.getElementById(a.substring(1))] : document.getElementsByClassName(a.substring(1)); var o = { attr: function (m) { for (var i = 0; i < els.length; i++) for (var k in m) if (els[i]) els[i].setAttribute(k, m[k]); return o; }, addClass: function (c) { for (var i = 0; i < els.length; i++) els[i].classList.add(c); return o; }, removeClass: function (c) { for (var i = els.length - 1; i >= 0; i--) els[i].classList.remove(c); return o; }, hide: function () { for (var i = 0; i < els.length; i++) if (els[i]) els[i].style.display = 'none'; return o; } }; els = Array.prototype.slice.call(els); return o; }
+$.browser = {};
 function action_createCase(key) { window.open('TabDialogFrame.aspx?TabDialog=CustomerCase&masterKey=' + key, '_blank', 'width=680,height=560,resizable=yes,scrollbars=yes'); return false; }
 function scheduleActionPlan(key) { window.open('../ActionPlan/ScheduleActionPlan.aspx?currentEntryKey=' + encodeURIComponent(key), '_blank', 'width=760,height=620,resizable=yes'); return false; }
 </script></head>
