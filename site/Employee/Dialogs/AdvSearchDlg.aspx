@@ -1,7 +1,42 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="Valraria.Employee.Dialogs.AdvSearchDlg" %>
 <!DOCTYPE html>
 <html>
-<head id="Head1" runat="server"><title></title></head>
+<head id="Head1" runat="server"><title></title>
+<script type="text/javascript" src="Dialogs.js"></script>
+<script type="text/javascript">
+// Add: the field dialog, then the value-set dialog of each field chosen ("_5", an entry's field of a case or
+// opportunity "_5a"); the values wait in the session for Add's post-back.
+function callValueSetDlg(key, ownerType, askThere) {
+	return openDialog('AdvSearch/SelectFieldsDlg.aspx?ownertype=' + ownerType, function (fields) { if (fields) askValues(fields.split('|'), ownerType); });
+}
+function askValues(fields, ownerType) {
+	var field = fields.shift(), type = ownerType;
+	if (field.charAt(field.length - 1) == 'a') { field = field.substring(0, field.length - 1); type += '_A'; }
+	openDialog('AdvSearch/ValueSetDlg.aspx?fc=' + field + '&ownertype=' + type, function () { if (fields.length > 0) askValues(fields, ownerType); else postBack('ActionAdd'); });
+}
+// Change: the value-set dialog of the selected row.
+function callValueSetChangeDlg(ownerType) {
+	var row = document.getElementById('SearchInputList').selectedIndex;
+	if (row < 0) return false;
+	return openDialog('AdvSearch/ValueSetDlg.aspx?i=' + row + '&ownertype=' + ownerType, function () { postBack('ActionChange'); });
+}
+// Catalog: the saved searches, with this search's settings; a retrieved one comes back through Catalog's post-back.
+function checkedIndex(name) { var items = document.getElementsByName(name); for (var i = 0; i < items.length; i++) if (items[i].checked) return i; return 0; }
+function showCatalog(ownerType) {
+	var ticks = [], lists = ['FindMatching', 'FindMatchingOppStatus', 'FindMatchingCampStatus'];
+	for (var i = 0; i < lists.length && ticks.length == 0; i++) {
+		var list = document.getElementById(lists[i]), boxes = list ? list.getElementsByTagName('input') : [];
+		for (var j = 0; j < boxes.length; j++) ticks.push(boxes[j].checked ? 1 : 0);
+	}
+	return openDialog('AdvSearch/CatalogList.aspx?ot=' + ownerType + '&matchall=' + checkedIndex('SearchConditions') + '&mcl=' + checkedIndex('ModifyCurrentListOptions')
+		+ '&leads=' + checkedIndex('LeadConditions') + '&findmatch=' + ticks.join(','), function (retrieved) { if (retrieved == '1') postBack('CatalogButton'); });
+}
+function enableButtons() {
+	var none = document.getElementById('SearchInputList').selectedIndex < 0;
+	document.getElementById('ActionChange').disabled = document.getElementById('ActionRemove').disabled = document.getElementById('ActionExpression').disabled = none;
+}
+function setListBoxIndex(row) { document.getElementById('SearchInputList').selectedIndex = row; enableButtons(); }
+</script></head>
 <body>
 <form id="Form1" runat="server">
 <input type="hidden" id="RowCount" runat="server" />

@@ -2,8 +2,8 @@
 <%@ Register TagPrefix="ks" Namespace="Karamasoft.WebControls.UltimateSpell" Assembly="Karamasoft.WebControls" %>
 <!DOCTYPE html>
 <html>
-<head id="head" runat="server"><title id="pageTitle" runat="server">Saved Search Properties</title><script type="text/javascript">
-function window_close(r) { window.close(); }
+<head id="head" runat="server"><title id="pageTitle" runat="server">Saved Search Properties</title><script type="text/javascript" src="../Dialogs.js"></script>
+<script type="text/javascript">
 function validateInput(n) { return true; }
 </script></head>
 <body>

@@ -2,8 +2,10 @@
 <%@ Register TagPrefix="vw" Namespace="Valraria.Web.UI" Assembly="Valraria.Web" %>
 <!DOCTYPE html>
 <html>
-<head><title>Values</title><script type="text/javascript">
-function window_close(r) { window.close(); }
+<head><title>Values</title><script type="text/javascript" src="../Dialogs.js"></script>
+<script type="text/javascript">
+// the server's OK closes with window_close(): the values are in the session
+function window_close() { window.returnValue = '1'; window.close(); }
 function validateInput(n) { return true; }
 </script></head>
 <body>
