@@ -2,9 +2,13 @@
 <%@ Register TagPrefix="vw" Namespace="Valraria.Web.UI" Assembly="Valraria.Web" %>
 <!DOCTYPE html>
 <html>
-<head><title>Coloring Rule Criteria</title><script type="text/javascript">
-function window_close(r) { window.close(); }
+<head><title>Coloring Rule Criteria</title><script type="text/javascript" src="../Dialogs.js"></script>
+<script type="text/javascript">
 function validateInput(n) { return true; }
+// A colour button: the colour picker's answer ("#rrggbb") in the colour's field.
+function pickColor(colorField) {
+	return openDialog(document.getElementById('ColorPickerUrlHolder').value + '?donotconvert=1', function (color) { if (color) document.getElementById(colorField).value = color; });
+}
 </script></head>
 <body>
 <form id="formColoringRuleSetupCriteria" runat="server">
@@ -32,9 +36,9 @@ function validateInput(n) { return true; }
 </asp:Panel>
 <asp:Label ID="ColorSettingsLabel" runat="server" />
 <asp:Label ID="TextColorLabel" runat="server" />
-<asp:Button ID="TextColorPickerButton" runat="server" />
+<asp:Button ID="TextColorPickerButton" runat="server" OnClientClick="return pickColor('TextColorField');" />
 <asp:Label ID="BackColorLabel" runat="server" />
-<asp:Button ID="BackColorPickerButton" runat="server" />
+<asp:Button ID="BackColorPickerButton" runat="server" OnClientClick="return pickColor('BackColorField');" />
 <asp:Button ID="OkButton" runat="server" />
 <asp:Button ID="CancelButton" runat="server" />
 </form>
