@@ -32,5 +32,8 @@ namespace Valraria.Data
 	            for (int i = 0; i < Items.Count; i++) texts[i] = Items[i].DisplayValue;
 	            return string.Join(", ", texts);
 	        }
+
+	        /// <summary>The chosen items' texts (the table editor hands them to its opener in a script string).</summary>
+	        public override string ToString() { return ToFriendlyString(null); }
 	    }
 }

@@ -75,6 +75,13 @@ namespace Valraria.Web.UI
 
 		public MaxTabFrame(string url) { this.url = url; }
 
+		/// <summary>The page in the frame has no buttons of its own: the dialog's footer (OK and Cancel while it edits) stays shown.</summary>
+		protected override void OnPreRender(EventArgs e)
+		{
+			((MaxTabbedDialog)Page).ShowActionsFooter();
+			base.OnPreRender(e);
+		}
+
 		protected override void Render(System.Web.UI.HtmlTextWriter writer)
 		{
 			MaxTabbedDialog dialog = (MaxTabbedDialog)Page;

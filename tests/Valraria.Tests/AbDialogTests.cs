@@ -28,6 +28,16 @@ namespace Valraria.Tests
 			}
 
 			public void Press(MaxActionEnum button) { DoAction(new MaxActionEventArgs(button)); }
+
+			public bool FooterShown { get { return ActionsFooter.Visible; } }
+		}
+
+		/// <summary>The frame of a tab page of its own (the field tab), as the dialog's content holds it.</summary>
+		private class TabFrame : MaxTabFrame
+		{
+			public TabFrame() : base("Tabs/contentUDFsView.aspx") { }
+
+			public void Show() { OnPreRender(EventArgs.Empty); }
 		}
 
 		public AbDialogTests()
@@ -86,6 +96,33 @@ namespace Valraria.Tests
 			Assert.Equal("Acme", ((Company)dialog.CurrentEntry).CompanyName.Value);
 			Assert.Equal(MaxTabbedDialogMode.View, dialog.Mode);
 		}
+		[Fact]
+		public void AValueGivenOnTheFieldTabInEditIsStoredOnOk()
+		{
+			UdfAccess udfs = master.CreateUdfAccess(login);
+			UdfSetupAlphanumeric code = new UdfSetupAlphanumeric();
+			code.Name.Value = "Account Code";
+			code.ForAbEntry = true;
+			code.Company.Value = true;
+			udfs.UdfSetupInsert(code);
+			AbDialog dialog = new AbDialog(master, login);
+			dialog.CurrentEntry = dialog.ReadEntry(acme.Key);
+			dialog.Press(MaxActionEnum.Edit);
+			dialog.HideActionsFooter();
+			// the field tab's frame, then its editor's value kept in the session's definitions
+			TabFrame frame = new TabFrame();
+			dialog.Controls.Add(frame);
+			frame.Show();
+			Assert.True(dialog.FooterShown);
+			UdfDefinitionList defs = udfs.ReadUdfDefinitionAndUdfList(acme.Key, true);
+			foreach (UdfDefinition d in defs)
+				if (d.Key == code.Key) { d.NewEmptyField(true).Text = "AC-101"; d.UserInt |= 1; }
+			dialog.Session["AbUDFs"] = defs;
+			dialog.Press(MaxActionEnum.Update);
+			foreach (UdfDefinition d in udfs.ReadUdfDefinitionAndUdfList(acme.Key, true))
+				if (d.Key == code.Key) Assert.Equal("AC-101", d.Field.Text);
+		}
+
 		/// <summary>A note added on the Notes tab of a new entry, as the tab adds it: for the dialog's entry.</summary>
 		private static void AddNoteOnTheNotesTab(AbDialog dialog, AddressBookMaster master, string login)
 		{

@@ -56,6 +56,15 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
+		public void ATableValueOfTwoItemsIsHandedBackAsOneLine()
+		{
+			// the table editor's answer to its opener is the value's string, written into a script string
+			MxTable value = new MxTable();
+			value.Text = "North\nSouth";
+			Assert.Equal("North, South", value.ToString());
+		}
+
+		[Fact]
 		public void ASimpleFieldValueIsDeletedAsTheWirelessDeletePageDoes()
 		{
 			UdfAccess udfs = master.CreateUdfAccess(login);

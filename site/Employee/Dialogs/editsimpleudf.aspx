@@ -2,7 +2,8 @@
 <!DOCTYPE html>
 <html>
 <head runat="server"><title><%= interfaceStringEditVal %></title>
-<script type="text/javascript">function window_close() { window.close(); }</script>
+<script type="text/javascript">function window_close() { window.close(); }
+function SetFocusTo(id) { document.getElementById(id).focus(); }</script>
 </head>
 <body>
 <form id="Form1" runat="server">

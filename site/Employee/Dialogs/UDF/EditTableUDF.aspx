@@ -1,8 +1,20 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="Valraria.Employee.Dialogs.EditTableUDF" %>
 <!DOCTYPE html>
 <html>
-<head id="Head1" runat="server"><title></title></head>
-<body>
+<head id="Head1" runat="server"><title></title>
+<style type="text/css">/* an item's "hidden" tells an inactive item ("1") from an active one ("0"), which is shown */ input.udfItem[hidden="0"] { display: inline-block; }</style>
+<script type="text/javascript">
+// An item's box ticked or cleared: the item listed among the selected values or taken off, their values ("a|b") in
+// hidSelectedValues for OK.
+function SelectOption(id, value, text) {
+	var list = document.getElementById('SelectedValues'), values = [];
+	for (var i = list.options.length - 1; i >= 0; i--) if (list.options[i].value == value) list.remove(i);
+	if (document.getElementById(id).checked) list.options[list.options.length] = new Option(text, value);
+	for (var j = 0; j < list.options.length; j++) values.push(list.options[j].value);
+	document.getElementById('hidSelectedValues').value = values.join('|');
+}
+</script></head>
+<body onload="if (window.initItems) initItems();">
 <form id="TableUDFForm" runat="server">
 <input type="hidden" id="hidSelectedValues" runat="server" />
 <asp:TextBox ID="udfName" runat="server" />
