@@ -32,22 +32,33 @@ namespace Valraria.Data
 		/// <summary>The case statuses that the pages name by value (unassigned 57999, assigned 57998, in progress 57997, resolved and closed 57994, 57993), with the steps each is offered for (assign, escalate, resolve).</summary>
 		private static readonly string[,] Statuses = { { "57999", "Unassigned", "000" }, { "57998", "Assigned", "110" }, { "57997", "In progress", "110" }, { "57994", "Resolved", "001" }, { "57993", "Closed", "001" } };
 
-		/// <summary>Gives an address book whose cases have no status list the predefined statuses.</summary>
+		/// <summary>The statuses of knowledge-base articles that the pages name by value (editing 0, approved 2).</summary>
+		private static readonly string[,] ArticleStatuses = { { "0", "Editing" }, { "2", "Approved" } };
+
+		/// <summary>Gives an address book whose cases have no status list the predefined statuses, and one whose articles have none theirs.</summary>
 		internal static void EnsureStatuses(AbStore store)
 		{
-			foreach (Option o in store.ReadAll<Option>())
-				if (o.OptionListId == StatusOptionListId) return;
-			for (int i = 0; i < Statuses.GetLength(0); i++)
+			Option[] made = EnsureOptions(store, StatusOptionListId, Statuses);
+			for (int i = 0; i < made.Length; i++)
 			{
-				Option status = new Option(StatusOptionListId, Statuses[i, 1], Statuses[i, 0]);
-				store.Save(status);
 				ConfigSetting steps = new ConfigSetting();
 				steps.ApplicationCode.Value = "AMGR";
 				steps.TaskCode.Value = "CSCaseStatusAvailability";
-				steps.KeyCode.Value = status.Key;
+				steps.KeyCode.Value = made[i].Key;
 				steps.StringValue.Value = Statuses[i, 2];
 				store.Save(steps);
 			}
+			EnsureOptions(store, Article.StatusOptionListId, ArticleStatuses);
+		}
+
+		/// <summary>Stores the options (value, name) of a list that holds none; the options stored (none when the list held some).</summary>
+		private static Option[] EnsureOptions(AbStore store, int optionListId, string[,] options)
+		{
+			foreach (Option o in store.ReadAll<Option>())
+				if (o.OptionListId == optionListId) return new Option[0];
+			Option[] made = new Option[options.GetLength(0)];
+			for (int i = 0; i < made.Length; i++) store.Save(made[i] = new Option(optionListId, options[i, 1], options[i, 0]));
+			return made;
 		}
 	}
 

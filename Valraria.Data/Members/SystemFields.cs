@@ -49,7 +49,7 @@ namespace Valraria.Data
 			new Field(60107, typeof(UdfSetupTable), "Case Note Category", "L", true),
 			new Field(60108, typeof(UdfSetupTable), "Opportunity Document Category", "L", true),
 			new Field(60109, typeof(UdfSetupTable), "Opportunity Note Category", "L", true),
-			new Field(60110, typeof(UdfSetupTable), "Billing Type", "L", true),
+			new Field(60110, typeof(UdfSetupTable), "Billing Type", "L", true, "No charge", "Hourly", "Fixed fee"),
 			new Field(60111, typeof(UdfSetupTable), "Subject", "L", true),
 			new Field(60112, typeof(UdfSetupTable), "Origin", "L", true),
 			new Field(60113, typeof(UdfSetupTable), "Queue", "L", true),

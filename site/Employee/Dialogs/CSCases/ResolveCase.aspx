@@ -4,6 +4,18 @@
 <head runat="server"><title>Resolve Case</title>
 <script type="text/javascript">
 function window_close(v) { if (v && window.opener && window.opener.dialogDone) window.opener.dialogDone(v); window.close(); }
+// A number field takes digits and one decimal separator.
+function restrictInputForDouble(field, separator) {
+  var e = window.event, c = String.fromCharCode(e.which || e.keyCode);
+  if ((e.which || e.keyCode) < 32 || (c >= '0' && c <= '9')) return true;
+  return c == separator && field.value.indexOf(separator) < 0;
+}
+// The case fee is the billable time times the billing rate, when both are numbers.
+function calculateCaseFee(time, rate, fee, groupSeparator, decimalSeparator) {
+  var t = parseFloat(time.value.split(groupSeparator).join('').replace(decimalSeparator, '.'));
+  var r = parseFloat(rate.value.split(groupSeparator).join('').replace(decimalSeparator, '.'));
+  if (!isNaN(t) && !isNaN(r)) fee.value = (t * r).toFixed(2).replace('.', decimalSeparator);
+}
 </script>
 </head>
 <body>

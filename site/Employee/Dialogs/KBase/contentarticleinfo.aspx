@@ -5,6 +5,9 @@
 <head runat="server"><title>Article</title>
 <script type="text/javascript">
 function window_close(v) { if (v && window.opener && window.opener.dialogDone) window.opener.dialogDone(v); window.close(); }
+// OK posts the form to store the article.
+function GoToSaveMode() { document.getElementById('curAction').value = 'save'; return true; }
+function setFocus(id) { var e = document.getElementById(id); if (e) e.focus(); }
 </script>
 </head>
 <body>
