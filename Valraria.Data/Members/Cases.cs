@@ -29,21 +29,27 @@ namespace Valraria.Data
 
 		public CSCaseList ReadList(string search, int max) { return WithDates(ReadObjects<CSCase, CSCaseList>(search, max)); }
 
-		/// <summary>The cases with their id (their number where none was kept), their dates split into date and time values and the names of their list values, as the pages show them.</summary>
+		/// <summary>The cases with their id (their number where none was kept), their dates split into date and time values, the names of their list values as they are now, and the names of their company (a contact's company) and contact, as the pages show them.</summary>
 		private CSCaseList WithDates(CSCaseList list)
 		{
 			if (list.Count == 0) return list;
-			Option[] options = Store.ReadAll<Option>().ToArray();
+			OptionList options = new OptionList();
+			OptionAccess optionAccess = new OptionAccess(LoginString);
+			foreach (MxInteger f in new CSCase().ListFields()) options.AddRange(optionAccess.ReadList(f));
 			foreach (CSCase c in list)
 			{
 				if (c.CaseId.IsEmpty) c.CaseId.Value = c.CaseNumber.Value;
 				foreach (MxDateTime d in new MxDateTime[] { c.CreationDate, c.LastModifyDate, c.DeadlineDate, c.ResolvedDate })
 					MxDateTime.Split(d);
-				MxInteger[] fields = { c.Status, c.Priority, c.Severity, c.Type, c.Reason, c.Origin, c.Queue, c.Category, c.Product, c.FeeType };
+				MxInteger[] fields = c.ListFields();
 				MxString[] names = { c.StatusName, c.PriorityName, c.SeverityName, c.TypeName, c.ReasonName, c.OriginName, c.QueueName, c.CategoryName, c.ProductName, c.FeeTypeName };
 				for (int i = 0; i < fields.Length; i++)
 					foreach (Option o in options)
-						if (o.OptionListId == fields[i].OptionListId && o.FieldValue == fields[i].Value.ToString() && names[i].IsEmpty) names[i].Value = o.DisplayValue;
+						if (o.OptionListId == fields[i].OptionListId && o.FieldValue == fields[i].Value.ToString()) names[i].Value = o.DisplayValue;
+				AbEntry parent = AbEntryAccess.Find(Store, c.ParentKey), contact = AbEntryAccess.Find(Store, c.ContactKey.Value);
+				if (parent is Contact) { contact = contact ?? parent; parent = AbEntryAccess.Find(Store, ((Contact)parent).ParentKey.Value); }
+				if (parent != null) c.ParentName.Value = parent.FullName.Value;
+				if (contact != null) c.ContactName.Value = contact.FullName.Value;
 			}
 			return list;
 		}
@@ -361,6 +367,7 @@ namespace Valraria.Data
 	{
 		/// <summary>The option lists of the case's list fields (each its own).</summary>
 		public const int StatusOptionListId = 82050;
+		public const int SubjectOptionListId = 82061;
 
 		/// <summary>A new case for the address-book entry.</summary>
 		public CSCase(string parentKey)
@@ -369,10 +376,14 @@ namespace Valraria.Data
 			SetOptionLists();
 		}
 
+		/// <summary>The case's list fields, in the order of their option lists.</summary>
+		internal MxInteger[] ListFields() { return new MxInteger[] { Status, Priority, Severity, Type, Reason, Origin, Queue, Category, Product, FeeType }; }
+
 		private void SetOptionLists()
 		{
-			MxInteger[] fields = { Status, Priority, Severity, Type, Reason, Origin, Queue, Category, Product, FeeType };
+			MxInteger[] fields = ListFields();
 			for (int i = 0; i < fields.Length; i++) fields[i].OptionListId = StatusOptionListId + i;
+			Subject.OptionListId = SubjectOptionListId;
 		}
 	}
 

@@ -6,7 +6,7 @@ namespace Valraria.Data
 		/// <summary>A new case of the parent entry with the values of the user's default case; a list or amount the default leaves unset holds 0 (none chosen), as the case dialog reads it.</summary>
 		public CSCase(string parentKey, DefaultCSCaseEntry defaults, CSCaseAccess access) : this(parentKey, defaults)
 		{
-			foreach (MxInteger f in new MxInteger[] { Status, Priority, Severity, Type, Reason, Origin, Queue, Category, Product, FeeType })
+			foreach (MxInteger f in ListFields())
 				if (f.IsNull) f.Value = 0;
 			foreach (MxDouble f in new MxDouble[] { Fee, BillingRate, BillableTime })
 				if (f.IsNull) f.Value = 0;
@@ -84,10 +84,10 @@ namespace Valraria.Data
 {
 	public partial class OptionAccess
 	{
-		/// <summary>The cases' lists that the Administrator's preferences keep (type, reason, origin, queue, billing type): option list id and the preference list's type id.</summary>
-		private static readonly int[,] PreferenceLists = { { CSCase.StatusOptionListId + 3, 60116 }, { CSCase.StatusOptionListId + 4, 60114 }, { CSCase.StatusOptionListId + 5, 60112 }, { CSCase.StatusOptionListId + 6, 60113 }, { CSCase.StatusOptionListId + 9, 60110 } };
+		/// <summary>The cases' lists that the Administrator's preferences keep (status, type, reason, origin, queue, billing type, subject): option list id and the preference list's type id.</summary>
+		private static readonly int[,] PreferenceLists = { { CSCase.StatusOptionListId, 60115 }, { CSCase.StatusOptionListId + 3, 60116 }, { CSCase.StatusOptionListId + 4, 60114 }, { CSCase.StatusOptionListId + 5, 60112 }, { CSCase.StatusOptionListId + 6, 60113 }, { CSCase.StatusOptionListId + 9, 60110 }, { CSCase.SubjectOptionListId, 60111 } };
 
-		/// <summary>The items of the preference list that a case's list field reads (each by its number); empty for any other list.</summary>
+		/// <summary>The items of the preference list that a case's list field reads (each by its number, under its item's key); empty for any other list.</summary>
 		private OptionList ReadPreferenceList(int optionListId)
 		{
 			OptionList list = new OptionList();
@@ -96,7 +96,7 @@ namespace Valraria.Data
 				if (PreferenceLists[i, 0] != optionListId) continue;
 				string setupKey = SystemFields.KeyOf(PreferenceLists[i, 1]);
 				foreach (UdfSetupTableItem item in Store.ReadAll<UdfSetupTableItem>())
-					if (item.SetupKey.Value == setupKey) list.Add(new Option(optionListId, item.Name.Value, KeyToInt(item.Key).ToString(CultureInfo.InvariantCulture)));
+					if (item.SetupKey.Value == setupKey) list.Add(new Option(optionListId, item.Name.Value, KeyToInt(item.Key).ToString(CultureInfo.InvariantCulture)) { Key = item.Key });
 			}
 			return list;
 		}

@@ -8,7 +8,7 @@ namespace Valraria.Data
 	{
 		private ArrayList sortedUsers;
 
-		/// <summary>The options of the field's option list, in the order they were added.</summary>
+		/// <summary>The options of the field's option list, in the order they were added, then the items of the preference list it reads.</summary>
 		public OptionList ReadList(MxField field)
 		{
 			if (field.OptionListId == Opportunity.StrategyOptionListId) return new OpportunityAccess(LoginString).ReadLibraryOpportunityStrategyList(false, true);
@@ -18,7 +18,8 @@ namespace Valraria.Data
 			OptionList list = new OptionList();
 			foreach (Option o in Store.ReadAll<Option>())
 				if (o.OptionListId == field.OptionListId && !o.Inactive) list.Add(o);
-			return list.Count > 0 ? list : ReadPreferenceList(field.OptionListId);
+			list.AddRange(ReadPreferenceList(field.OptionListId));
+			return list;
 		}
 
 		/// <summary>The options that a search on the field offers: the option list, or the users for a user field.</summary>
