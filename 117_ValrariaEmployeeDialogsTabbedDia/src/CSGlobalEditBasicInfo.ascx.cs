@@ -185,7 +185,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
         #region BindDropDownList
         private void BindDropDownList(DropDownList ddlList, MxField field)
         {
-            BindDropDownList(ddlList, field, true, false);
+            BindDropDownList(ddlList, field, true, true);
         }
 
 
@@ -236,9 +236,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
             {
                 if (addRemove)
                 {
-                    // Insert(1, ...) relies on the blank item at index 0. If addBlankLine is false
-                    // and options were read, the remove item lands after the first sorted option
-                    // rather than at the top.
+                    // Insert(1, ...) relies on the blank item at index 0.
                     items.Insert(1, new Valraria.Data.Option(0, m_StrResMgr.GetString(-1, "GEN_GLOBAL_REMOVE"), RemoveItemKey));
                 }
             }
