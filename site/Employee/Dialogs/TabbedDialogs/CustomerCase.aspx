@@ -10,6 +10,8 @@
 var emailOk = false;
 function openDialog(url, w, h) { window.open(url, '_blank', 'width=' + w + ',height=' + h + ',resizable=yes,scrollbars=yes'); }
 function UnbindConfirmClose() { }
+// The basic tab's start-up script runs through $(fn) once the page is loaded.
+function $(fn) { window.addEventListener('load', fn); }
 </script>
 </head>
 <body>
