@@ -1,9 +1,11 @@
 using System;
 using System.Collections;
 using System.IO;
+using System.Reflection;
 using System.Web;
 using System.Web.SessionState;
 using System.Web.UI;
+using System.Web.UI.WebControls;
 using Valraria.Data;
 using Valraria.Web.UI.MaxGrid;
 using Xunit;
@@ -82,6 +84,40 @@ namespace Valraria.Tests
 			access.Insert(c);
 			Assert.Throws<MxFindObjectException>(() => access.Assign(c, false, 5, c.CaseOwner.Value, "", false, false, true, false));
 			Assert.Equal(0, access.ReadList(MxSearchString.MakeKEY(c.Key))[0].Status.Value);
+		}
+
+		[Fact]
+		public void NewAddressBookStoresAnArticleWithAStatusOfItsList()
+		{
+			// the article dialog's status list, whose value OK stores with the article
+			Option editing = master.CreateOptionAccess(login).ReadList(new Article().Status)[0];
+			Assert.Equal("Editing", editing.DisplayValue);
+			Article a = new Article();
+			a.Name.Value = "Clearing jams";
+			a.Status.Value = int.Parse(editing.FieldValue);
+			master.CreateArticleAccess(login).Insert(a);
+			Assert.Equal(0, master.CreateArticleAccess(login).ReadList(MxSearchString.MakeKEY(a.Key), 1)[0].Status.Value);
+		}
+
+		[Fact]
+		public void GlobalEditsTypeListStartsWithNoChange()
+		{
+			Page page = new Page();
+			EmployeeRequest.Open(page, "Dialogs/TabbedDialogs/csglobaledit.aspx", master, login);
+			UdfAccess udfs = master.CreateUdfAccess(login);
+			UdfSetupTableItem hardware = new UdfSetupTableItem();
+			hardware.Name.Value = "Hardware";
+			udfs.UdfSetupTableItemInsert(udfs.ReadCSCaseTypeUdfSetup().Key, ref hardware);
+			// the basic tab binds the type list as its page load does
+			Valraria.Employee.Dialogs.TabbedDialogs.Tabs.CSGlobalEditBasicInfo tab = new Valraria.Employee.Dialogs.TabbedDialogs.Tabs.CSGlobalEditBasicInfo();
+			page.Controls.Add(tab);
+			Type type = tab.GetType();
+			type.GetField("m_OptAccess", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(tab, master.CreateOptionAccess(login));
+			type.GetField("m_StrResMgr", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(tab, page.Session["StringResourceManager"]);
+			DropDownList types = new DropDownList();
+			type.GetMethod("BindDropDownList", BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { typeof(DropDownList), typeof(MxField) }, null).Invoke(tab, new object[] { types, new CSCase().Type });
+			Assert.Equal("", types.SelectedValue);
+			Assert.NotNull(types.Items.FindByText("Hardware"));
 		}
 
 		[Fact]

@@ -64,6 +64,55 @@ namespace Valraria.Tests
 			Assert.Equal("Cleared the jam", access.GetSolutionNote(stored));
 		}
 
+		private static string[] Names(OptionList options) { return Array.ConvertAll(options.ToArray(), o => o.DisplayValue); }
+
+		[Fact]
+		public void NewAddressBookResolvesACaseWithAChosenFeeType()
+		{
+			// the resolve dialog's fee-type list holds the billing types a new address book has
+			CSCase c = NewCase("Printer jams");
+			OptionList feeTypes = master.CreateOptionAccess(login).ReadList((MxField)c.FeeType);
+			Option hourly = Array.Find(feeTypes.ToArray(), o => o.DisplayValue == "Hourly");
+			access.Resolve(c, 57994, c.CaseOwner.Value, int.Parse(hourly.FieldValue), 60, 40, 1.5, "", "Cleared the jam", false, false, false, false, false, false);
+			Assert.Equal("Hourly", access.ReadList(MxSearchString.MakeKEY(c.Key))[0].FeeTypeName.Value);
+		}
+
+		[Fact]
+		public void CaseShowsItsStatusAsItIsNowWithItsCompanyAndContact()
+		{
+			CSCase c = NewCase("Printer jams");
+			c.Status.Value = 57999;
+			access.Update(c);
+			// the name read with the case is stored with it when a page stores the case it read
+			CSCase read = access.ReadList(MxSearchString.MakeKEY(c.Key))[0];
+			Assert.Equal("Unassigned", read.StatusName.Value);
+			access.Resolve(read, 57994, read.CaseOwner.Value, 0, 0, 0, 0, "", "Cleared the jam", false, false, false, false, false, false);
+			CSCase stored = access.ReadList(MxSearchString.MakeKEY(c.Key))[0];
+			Assert.Equal("Resolved", stored.StatusName.Value);
+			// a contact's case: the contact's company and the contact
+			Assert.Equal("Acme", stored.ParentName.Value);
+			Assert.Equal("Ward", stored.ContactName.Value);
+		}
+
+		[Fact]
+		public void StatusAndSubjectAddedInThePreferencesReachTheCases()
+		{
+			UdfAccess udfs = master.CreateUdfAccess(login);
+			UdfSetupTableItem waiting = new UdfSetupTableItem(), subject = new UdfSetupTableItem();
+			waiting.Name.Value = "Waiting on customer";
+			udfs.UdfSetupTableItemInsert(udfs.ReadCSCaseStatusUdfSetup().Key, ref waiting);
+			access.SaveStatusAvbailability(waiting, true, false, false);
+			subject.Name.Value = "Paper jam";
+			udfs.UdfSetupTableItemInsert(udfs.ReadCSCaseSubjectUdfSetup().Key, ref subject);
+			Assert.Contains("Paper jam", Names(master.CreateOptionAccess(login).ReadList(new CSCase().Subject)));
+			// offered where its availability lets it be, and named on the case given it
+			Assert.DoesNotContain("Waiting on customer", Names(access.ReadStatusOptionListForEscalate()));
+			Option status = Array.Find(access.ReadStatusOptionListForAssign().ToArray(), o => o.DisplayValue == "Waiting on customer");
+			CSCase c = NewCase("Printer jams");
+			access.Assign(c, false, int.Parse(status.FieldValue), c.CaseOwner.Value, "", false, false, false, false);
+			Assert.Equal("Waiting on customer", access.ReadList(MxSearchString.MakeKEY(c.Key))[0].StatusName.Value);
+		}
+
 		[Fact]
 		public void NewCaseStartsWithNothingChosenAndIsStoredOnce()
 		{
