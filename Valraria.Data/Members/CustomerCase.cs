@@ -6,7 +6,7 @@ namespace Valraria.Data
 		/// <summary>A new case of the parent entry with the values of the user's default case; a list or amount the default leaves unset holds 0 (none chosen), as the case dialog reads it.</summary>
 		public CSCase(string parentKey, DefaultCSCaseEntry defaults, CSCaseAccess access) : this(parentKey, defaults)
 		{
-			foreach (MxInteger f in new MxInteger[] { Status, Priority, Severity, Type, Reason, Origin, Queue, Category, Product, FeeType })
+			foreach (MxInteger f in ListFields())
 				if (f.IsNull) f.Value = 0;
 			foreach (MxDouble f in new MxDouble[] { Fee, BillingRate, BillableTime })
 				if (f.IsNull) f.Value = 0;
@@ -32,22 +32,33 @@ namespace Valraria.Data
 		/// <summary>The case statuses that the pages name by value (unassigned 57999, assigned 57998, in progress 57997, resolved and closed 57994, 57993), with the steps each is offered for (assign, escalate, resolve).</summary>
 		private static readonly string[,] Statuses = { { "57999", "Unassigned", "000" }, { "57998", "Assigned", "110" }, { "57997", "In progress", "110" }, { "57994", "Resolved", "001" }, { "57993", "Closed", "001" } };
 
-		/// <summary>Gives an address book whose cases have no status list the predefined statuses.</summary>
+		/// <summary>The statuses of knowledge-base articles that the pages name by value (editing 0, approved 2).</summary>
+		private static readonly string[,] ArticleStatuses = { { "0", "Editing" }, { "2", "Approved" } };
+
+		/// <summary>Gives an address book whose cases have no status list the predefined statuses, and one whose articles have none theirs.</summary>
 		internal static void EnsureStatuses(AbStore store)
 		{
-			foreach (Option o in store.ReadAll<Option>())
-				if (o.OptionListId == StatusOptionListId) return;
-			for (int i = 0; i < Statuses.GetLength(0); i++)
+			Option[] made = EnsureOptions(store, StatusOptionListId, Statuses);
+			for (int i = 0; i < made.Length; i++)
 			{
-				Option status = new Option(StatusOptionListId, Statuses[i, 1], Statuses[i, 0]);
-				store.Save(status);
 				ConfigSetting steps = new ConfigSetting();
 				steps.ApplicationCode.Value = "AMGR";
 				steps.TaskCode.Value = "CSCaseStatusAvailability";
-				steps.KeyCode.Value = status.Key;
+				steps.KeyCode.Value = made[i].Key;
 				steps.StringValue.Value = Statuses[i, 2];
 				store.Save(steps);
 			}
+			EnsureOptions(store, Article.StatusOptionListId, ArticleStatuses);
+		}
+
+		/// <summary>Stores the options (value, name) of a list that holds none; the options stored (none when the list held some).</summary>
+		private static Option[] EnsureOptions(AbStore store, int optionListId, string[,] options)
+		{
+			foreach (Option o in store.ReadAll<Option>())
+				if (o.OptionListId == optionListId) return new Option[0];
+			Option[] made = new Option[options.GetLength(0)];
+			for (int i = 0; i < made.Length; i++) store.Save(made[i] = new Option(optionListId, options[i, 1], options[i, 0]));
+			return made;
 		}
 	}
 
@@ -73,10 +84,10 @@ namespace Valraria.Data
 {
 	public partial class OptionAccess
 	{
-		/// <summary>The cases' lists that the Administrator's preferences keep (type, reason, origin, queue, billing type): option list id and the preference list's type id.</summary>
-		private static readonly int[,] PreferenceLists = { { CSCase.StatusOptionListId + 3, 60116 }, { CSCase.StatusOptionListId + 4, 60114 }, { CSCase.StatusOptionListId + 5, 60112 }, { CSCase.StatusOptionListId + 6, 60113 }, { CSCase.StatusOptionListId + 9, 60110 } };
+		/// <summary>The cases' lists that the Administrator's preferences keep (status, type, reason, origin, queue, billing type, subject): option list id and the preference list's type id.</summary>
+		private static readonly int[,] PreferenceLists = { { CSCase.StatusOptionListId, 60115 }, { CSCase.StatusOptionListId + 3, 60116 }, { CSCase.StatusOptionListId + 4, 60114 }, { CSCase.StatusOptionListId + 5, 60112 }, { CSCase.StatusOptionListId + 6, 60113 }, { CSCase.StatusOptionListId + 9, 60110 }, { CSCase.SubjectOptionListId, 60111 } };
 
-		/// <summary>The items of the preference list that a case's list field reads (each by its number); empty for any other list.</summary>
+		/// <summary>The items of the preference list that a case's list field reads (each by its number, under its item's key); empty for any other list.</summary>
 		private OptionList ReadPreferenceList(int optionListId)
 		{
 			OptionList list = new OptionList();
@@ -85,7 +96,7 @@ namespace Valraria.Data
 				if (PreferenceLists[i, 0] != optionListId) continue;
 				string setupKey = SystemFields.KeyOf(PreferenceLists[i, 1]);
 				foreach (UdfSetupTableItem item in Store.ReadAll<UdfSetupTableItem>())
-					if (item.SetupKey.Value == setupKey) list.Add(new Option(optionListId, item.Name.Value, KeyToInt(item.Key).ToString(CultureInfo.InvariantCulture)));
+					if (item.SetupKey.Value == setupKey) list.Add(new Option(optionListId, item.Name.Value, KeyToInt(item.Key).ToString(CultureInfo.InvariantCulture)) { Key = item.Key });
 			}
 			return list;
 		}
