@@ -116,6 +116,17 @@ namespace Valraria.Data
 				GrantAllRights(master.Rights);
 				store.Save(master);
 				SetPassword(store, master.Key, password, false);
+				// the groups that the portals ask for by internal ID (".<ID>.00"): the customer and partner portals' administration and configuration
+				foreach (string[] g in new string[][] { new[] { "C_ADM", "Customer portal administration" }, new[] { "C_CFG", "Customer portal configuration" },
+					new[] { "P_ADM", "Partner portal administration" }, new[] { "P_CFG", "Partner portal configuration" } })
+				{
+					Group group = new Group();
+					group.Id.Value = g[0];
+					group.InternalGroupId.Value = "." + g[0] + ".00";
+					group.Name.Value = g[1];
+					store.Save(group);
+					store.Save(new GroupMember(group.Key, master.Key));
+				}
 			}
 			else
 			{

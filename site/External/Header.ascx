@@ -5,6 +5,7 @@
 <input type="hidden" id="pageModuleId" runat="server" />
 <asp:ImageButton ID="hiddenSubmit" runat="server" Visible="false" />
 <asp:PlaceHolder ID="placeholder" runat="server" />
+<%-- no code block here: the header adds its section switcher (secswitcher) to its controls --%>
 <script type="text/javascript">
-(function () { var a = document.getElementById('help_about'); if (a) a.onclick = function () { window.open('<%= Request.ApplicationPath %>/Dialogs/helpabout.aspx', 'helpabout', 'width=520,height=560'); }; })();
+(function () { var a = document.getElementById('help_about'); if (a) a.onclick = function () { window.open('/' + location.pathname.split('/')[1] + '/Dialogs/helpabout.aspx', 'helpabout', 'width=520,height=560'); }; })();
 </script>

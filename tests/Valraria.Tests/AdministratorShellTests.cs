@@ -95,7 +95,9 @@ namespace Valraria.Tests
 				store.Save(g);
 			}
 			GroupAccess access = master.CreateGroupAccess(login);
-			ArrayList groups = new ArrayList(access.GetSystemGroupList());
+			// the groups added here, beside those a new address book holds (the portals' administration and configuration)
+			ArrayList groups = new ArrayList();
+			foreach (Group g in access.GetSystemGroupList()) if (g.InternalGroupId.IsEmpty) groups.Add(g);
 			GroupComparer comparer = new GroupComparer();
 			comparer.SortField = "Name";
 			comparer.Direction = SortDirection.Ascending;
@@ -106,12 +108,13 @@ namespace Valraria.Tests
 			member.GroupKey.Value = sales.Key;
 			member.UserKey.Value = User.GetUserKeyFromId("MASTER");
 			store.Save(member);
+			int count = access.GetSystemGroupList().Count, members = store.ReadAll<GroupMember>().Count;
 
 			access.Delete(sales.Key);
 
-			Assert.Equal(2, access.GetSystemGroupList().Count);
+			Assert.Equal(count - 1, access.GetSystemGroupList().Count);
 			Assert.False(access.GetAllGroupsWithMembers().ContainsKey(sales.Key));
-			Assert.Empty(store.ReadAll<GroupMember>());
+			Assert.Equal(members - 1, store.ReadAll<GroupMember>().Count);
 			MxRecordNotFoundException again = Assert.Throws<MxRecordNotFoundException>(() => access.Delete(sales.Key));
 			Assert.Equal("The record was not found.", again.Message);
 		}

@@ -85,6 +85,8 @@ namespace Valraria.Tests
 			OptionAccess options = master.CreateOptionAccess(login);
 			Assert.False(options.IsUserAndGroupUniverseRestricted());
 			System.Collections.ArrayList keys = options.ReadUserAndGroupUniverseKeyList();
+			// the groups a new address book gives MASTER have no other members
+			foreach (Group g in store.ReadAll<Group>()) if (!g.InternalGroupId.IsEmpty) keys.Remove(g.Key);
 			Assert.Equal(new object[] { "User-MASTER", sales.Key, "User-ANNA" }, keys.ToArray());
 		}
 

@@ -227,6 +227,32 @@ namespace Valraria.Tests
 			Assert.Equal("http://www.example.com/manual", links[0]["URL"]);
 		}
 
+		/// <summary>Whether the administrator's login of the customer portal admits the user: the check of its login page (either group) and of its sections.</summary>
+		private bool AdministersAndConfigures(string login, out bool configures)
+		{
+			System.Web.UI.Page page = new System.Web.UI.Page();
+			System.Web.SessionState.HttpSessionState session = EmployeeRequest.Open(page, "Admin/Default.aspx", master, login);
+			session["currentUser"] = session["loggedInUser"];
+			session["_context"] = "MA_CUSTOMER";
+			configures = Valraria.External.ExternalSessionManagement.AssertAccessGroupMembership(page, true, false);
+			return Valraria.External.ExternalSessionManagement.AssertAccessGroupMembership(page, false, true);
+		}
+
+		[Fact]
+		public void MasterOfANewAddressBookAdministersTheCustomerPortalAndOthersDoNot()
+		{
+			CreateSales();
+			bool configures;
+			Assert.True(AdministersAndConfigures(masterLogin, out configures));
+			Assert.True(configures);
+
+			User ann = new User();
+			ann.UserId.Value = "ANN";
+			master.CreateUserAccess(masterLogin).Insert(ann, "ANNPW");
+			Assert.False(AdministersAndConfigures(master.Login("ANN", "ANNPW"), out configures));
+			Assert.False(configures);
+		}
+
 		private static string SiteFile(string path)
 		{
 			DirectoryInfo dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);

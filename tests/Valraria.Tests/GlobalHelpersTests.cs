@@ -69,8 +69,10 @@ namespace Valraria.Tests
 
 			WebGroup[] groups = null;
 			Assert.True(WebServiceTests.InRequest(() => new Service().EntityRightsAccessGetGroupListForLoggedInUser(login, ref groups, out error)));
-			Assert.Single(groups);
-			Assert.Equal("Sales team", groups[0].Name.Value);
+			// MASTER's groups of a new address book (the portals' administration and configuration) and Sales team
+			Assert.Equal(5, groups.Length);
+			Assert.Contains(groups, g => g.Name.Value == "Sales team");
+			Assert.DoesNotContain(groups, g => g.Name.Value == "Support");
 		}
 	}
 }
