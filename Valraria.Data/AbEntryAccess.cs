@@ -288,6 +288,7 @@ namespace Valraria.Data
 			entry.Key = DefaultEntry.GetDefaultEntryKey(userKey);
 			ApplyRights(entry, rights);
 			SaveObject(entry);
+			if (rights != null) rights.Type = EntityType.Entity_AbEntry;
 		}
 
 		public bool IsAddingDuplicatesAllowedForLoggedInUser()

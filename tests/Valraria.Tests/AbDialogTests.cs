@@ -1,3 +1,4 @@
+extern alias webservice;
 using System;
 using System.Web.UI.WebControls;
 using Valraria.Data;
@@ -76,6 +77,36 @@ namespace Valraria.Tests
 			dialog.Press(MaxActionEnum.Update);
 			Assert.Equal(MaxTabbedDialogMode.Edit, dialog.Mode);
 			Assert.Single(master.CreateAbEntryAccess(login).ReadCompanyOnlyList("", 0));
+		}
+
+		[Fact]
+		public void NewContactHasTheDefaultEntrysPortalPinWithWhichItsCustomerRegisters()
+		{
+			// the data web service sets the user's default entry, its portal PIN too, and answers with its rights
+			webservice::DefaultEntry defaults = new webservice::DefaultEntry();
+			defaults.PortalPin.Value = "4711";
+			webservice::EntityRights rights = new webservice::EntityRights();
+			webservice::ErrorMessage error = null;
+			Assert.True(WebServiceTests.InRequest(() => new webservice::ValrariaWebServiceData().AbEntryAccessSetDefaultEntry(login, ref defaults, ref rights, User.GetUserKeyFromId("MASTER"), out error)));
+			new System.Xml.Serialization.XmlSerializer(typeof(webservice::EntityRights)).Serialize(new System.IO.StringWriter(), rights);
+
+			// a contact of Acme added in the entry dialog
+			AbDialog dialog = new AbDialog(master, login);
+			dialog.CurrentEntry = dialog.ReadEntry(acme.Key);
+			dialog.SetParentEntry();
+			dialog.PrepareNewAbEntry(MaxTabbedAbDialogNewEntryMode.AddContact);
+			Contact bob = (Contact)dialog.CurrentEntry;
+			bob.LastName.Value = "Stone";
+			bob.EmailAddress1.Value = "bob@example.com";
+			dialog.Press(MaxActionEnum.Update);
+			Assert.Equal("4711", dialog.ReadEntry(dialog.CurrentEntryKey).PortalPin.Value);
+
+			// the customer's "Register now" with the contact's last name, e-mail address and PIN, then the login
+			Assert.Throws<MxExternalLoginResolveAbEntryException>(() => master.ExternalLoginCreate("MA_CUSTOMER", "", "", "Stone", "bob@example.com", "1234", "BOB", "PW"));
+			master.ExternalLoginCreate("MA_CUSTOMER", "", "", "Stone", "bob@example.com", "4711", "BOB", "PW");
+			string visitor;
+			master.ExternalLogin("MA_CUSTOMER", "", "", "BOB", "PW", out visitor);
+			Assert.Equal(dialog.CurrentEntryKey, visitor);
 		}
 
 		[Fact]

@@ -101,16 +101,16 @@ namespace Valraria.Web.UI
 		public void PrepareNewAbEntry(MaxTabbedAbDialogNewEntryMode mode)
 		{
 			AbEntry entry;
+			// a new entry starts with the values of the user's default entry (its portal PIN too)
+			DefaultEntry defaults = DefaultEntry;
 			switch (mode)
 			{
-				case MaxTabbedAbDialogNewEntryMode.AddCompany: entry = new Company(); break;
+				case MaxTabbedAbDialogNewEntryMode.AddCompany: entry = new Company(defaults); break;
 				case MaxTabbedAbDialogNewEntryMode.AddIndividual:
-				case MaxTabbedAbDialogNewEntryMode.AddDefaultEntry: entry = new Individual(); break;
+				case MaxTabbedAbDialogNewEntryMode.AddDefaultEntry: entry = new Individual(defaults); break;
 				default:
-					Contact contact = new Contact();
 					AbEntry parent = ParentEntry;
-					if (parent != null) contact.ParentKey.Value = parent.Key;
-					entry = contact;
+					entry = new Contact(parent != null ? parent.Key : null, defaults);
 					break;
 			}
 			abEntryAccess.RefreshMandatoryFieldProperty(entry);

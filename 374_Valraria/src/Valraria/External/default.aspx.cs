@@ -225,6 +225,7 @@ namespace Valraria.External
 				// Initialize what we must (e.g. culture)
 				m_StrMgr = new Valraria.Administrator.StrResourceMgr (Valraria.Administrator.CustomizationModuleType.EnterpriseAdmin, Resources.PortalShared.ResourceManager, Resources.External.ResourceManager, this.Context);
 			}
+			SetInterfaceStrings();
 
 			IsEventLoggingOn=false;
 			if (System.Configuration.ConfigurationSettings.AppSettings ["EventLogging"] != null)
