@@ -32,11 +32,19 @@ namespace Valraria.Data
 		/// <summary>The case statuses that the pages name by value (unassigned 57999, assigned 57998, in progress 57997, resolved and closed 57994, 57993), with the steps each is offered for (assign, escalate, resolve).</summary>
 		private static readonly string[,] Statuses = { { "57999", "Unassigned", "000" }, { "57998", "Assigned", "110" }, { "57997", "In progress", "110" }, { "57994", "Resolved", "001" }, { "57993", "Closed", "001" } };
 
-		/// <summary>Gives an address book whose cases have no status list the predefined statuses.</summary>
+		/// <summary>The cases' priorities and severities (1 low, 2 medium, 3 high), which no page fills and the case wizard needs.</summary>
+		private static readonly string[] Grades = { "Low", "Medium", "High" };
+
+		/// <summary>Gives an address book whose cases have no status list the predefined statuses, priorities and severities.</summary>
 		internal static void EnsureStatuses(AbStore store)
 		{
 			foreach (Option o in store.ReadAll<Option>())
 				if (o.OptionListId == StatusOptionListId) return;
+			for (int i = 0; i < Grades.Length; i++)
+			{
+				store.Save(new Option(StatusOptionListId + 1, Grades[i], (i + 1).ToString(CultureInfo.InvariantCulture)));
+				store.Save(new Option(StatusOptionListId + 2, Grades[i], (i + 1).ToString(CultureInfo.InvariantCulture)));
+			}
 			for (int i = 0; i < Statuses.GetLength(0); i++)
 			{
 				Option status = new Option(StatusOptionListId, Statuses[i, 1], Statuses[i, 0]);
@@ -73,8 +81,8 @@ namespace Valraria.Data
 {
 	public partial class OptionAccess
 	{
-		/// <summary>The cases' lists that the Administrator's preferences keep (type, reason, origin, queue, billing type): option list id and the preference list's type id.</summary>
-		private static readonly int[,] PreferenceLists = { { CSCase.StatusOptionListId + 3, 60116 }, { CSCase.StatusOptionListId + 4, 60114 }, { CSCase.StatusOptionListId + 5, 60112 }, { CSCase.StatusOptionListId + 6, 60113 }, { CSCase.StatusOptionListId + 9, 60110 } };
+		/// <summary>The cases' lists that the Administrator's preferences keep (type, reason, origin, queue, billing type) and the products (the predefined field's items): option list id and the list's type id.</summary>
+		private static readonly int[,] PreferenceLists = { { CSCase.StatusOptionListId + 3, 60116 }, { CSCase.StatusOptionListId + 4, 60114 }, { CSCase.StatusOptionListId + 5, 60112 }, { CSCase.StatusOptionListId + 6, 60113 }, { CSCase.StatusOptionListId + 8, 60028 }, { CSCase.StatusOptionListId + 9, 60110 } };
 
 		/// <summary>The items of the preference list that a case's list field reads (each by its number); empty for any other list.</summary>
 		private OptionList ReadPreferenceList(int optionListId)

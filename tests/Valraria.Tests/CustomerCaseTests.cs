@@ -91,5 +91,31 @@ namespace Valraria.Tests
 			// a status value is shown as its list value
 			Assert.Equal("57994", done.Status.ToFriendlyString("en-US"));
 		}
+
+		[Fact]
+		public void CaseWizardListsTheProductsAndTheGradesOfANewAddressBook()
+		{
+			// a product added to the cases' Products (the Administrator's field set-up adds its items so)
+			UdfAccess udfs = master.CreateUdfAccess(login);
+			UdfSetupTableItem widget = new UdfSetupTableItem();
+			widget.Name.Value = "Widget";
+			udfs.UdfSetupTableItemInsert(udfs.ReadCSCaseProductUdfSetup().Key, ref widget);
+
+			// the lists the customer portal's case wizard binds: the products, and the priorities and severities it needs one of
+			OptionAccess options = master.CreateOptionAccess(login);
+			CSCase wizardCase = new CSCase();
+			Option product = (Option)Assert.Single(options.ReadList(wizardCase.Product));
+			Assert.Equal("Widget", product.DisplayValue);
+			Assert.True(int.Parse(product.FieldValue) > 0);
+			Assert.Equal(new[] { "Low", "Medium", "High" }, Names(options.ReadList(wizardCase.Priority)));
+			Assert.Equal(new[] { "Low", "Medium", "High" }, Names(options.ReadList(wizardCase.Severity)));
+		}
+
+		private static string[] Names(OptionList list)
+		{
+			string[] names = new string[list.Count];
+			for (int i = 0; i < list.Count; i++) names[i] = list[i].DisplayValue;
+			return names;
+		}
 	}
 }

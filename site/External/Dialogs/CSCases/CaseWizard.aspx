@@ -4,12 +4,15 @@
 <head runat="server"><title>Case</title>
 <script type="text/javascript">
 function window_close(v) { if (v && window.opener && window.opener.dialogDone) window.opener.dialogDone(v); window.close(); }
+// Next and Previous (set by the code) name the step to show, which the post-back reads from CurrentPage
+function SetCurrPage(page) { document.getElementById('CurrentPage').value = page; }
+function onFinish() { }
 </script>
 </head>
 <body>
 <form id="CaseWizardForm" runat="server">
 <span id="pageTitle" runat="server"></span>
-<input type="hidden" id="CurrentPage" runat="server" value="1" />
+<input type="hidden" id="CurrentPage" runat="server" value="0" />
 <input type="hidden" id="CurrentMode" runat="server" />
 <asp:Label ID="lblStep" runat="server" />
 <asp:Table runat="server"><asp:TableRow><asp:TableCell ID="cellOriginLabel" runat="server" /></asp:TableRow></asp:Table>
