@@ -1,7 +1,12 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="Valraria.External.Content.MyWorkDay.mwdAnnouncements" %>
 <!DOCTYPE html>
 <html>
-<head><title>News</title></head>
+<head><title>News</title>
+<script type="text/javascript">
+// the news item's "full story" link (written by the code with the item's key, already encoded) opens the news reader
+function openNewsItem(key) { window.open('../../Dialogs/News/NewsItem.aspx?key=' + key, '_blank', 'width=600,height=500,resizable=yes,scrollbars=yes'); }
+</script>
+</head>
 <body>
 <form id="Form1" runat="server">
 <div id="pageTitle" runat="server"></div>

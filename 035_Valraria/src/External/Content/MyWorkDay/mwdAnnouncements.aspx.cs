@@ -189,7 +189,7 @@ namespace Valraria.External.Content.MyWorkDay
 				}
 				else
 				{
-					LiteralControl ltl1 = new LiteralControl("<iframe width='100%' height='100%' frameborder=0 src=Noannouncements.aspx>");
+					LiteralControl ltl1 = new LiteralControl("<iframe width='100%' height='100%' frameborder=0 src=Noannouncements.aspx></iframe>");
 					annText.Controls.Add(ltl1);
 				}
 			}
@@ -238,7 +238,7 @@ namespace Valraria.External.Content.MyWorkDay
 			// When the list is empty, this shows the placeholder page, even if a read succeeded.
 			if(AnnouncementList.Items.Count == 0)
 			{
-				annText.Controls.Add( new LiteralControl("<iframe width='100%' height='100%' frameborder=0 src=Noannouncements.aspx>" ));
+				annText.Controls.Add( new LiteralControl("<iframe width='100%' height='100%' frameborder=0 src=Noannouncements.aspx></iframe>" ));
 				return;
 			}
 
