@@ -35,9 +35,14 @@ namespace Valraria.Data
 		/// <summary>The statuses of knowledge-base articles that the pages name by value (editing 0, approved 2).</summary>
 		private static readonly string[,] ArticleStatuses = { { "0", "Editing" }, { "2", "Approved" } };
 
-		/// <summary>Gives an address book whose cases have no status list the predefined statuses, and one whose articles have none theirs.</summary>
+		/// <summary>The cases' priorities and severities (1 low, 2 medium, 3 high), which no page fills and the case wizard needs.</summary>
+		private static readonly string[,] Grades = { { "1", "Low" }, { "2", "Medium" }, { "3", "High" } };
+
+		/// <summary>Gives an address book whose cases have no status, priority or severity list the predefined ones, and one whose articles have no statuses theirs.</summary>
 		internal static void EnsureStatuses(AbStore store)
 		{
+			EnsureOptions(store, StatusOptionListId + 1, Grades);
+			EnsureOptions(store, StatusOptionListId + 2, Grades);
 			Option[] made = EnsureOptions(store, StatusOptionListId, Statuses);
 			for (int i = 0; i < made.Length; i++)
 			{
@@ -84,8 +89,8 @@ namespace Valraria.Data
 {
 	public partial class OptionAccess
 	{
-		/// <summary>The cases' lists that the Administrator's preferences keep (status, type, reason, origin, queue, billing type, subject): option list id and the preference list's type id.</summary>
-		private static readonly int[,] PreferenceLists = { { CSCase.StatusOptionListId, 60115 }, { CSCase.StatusOptionListId + 3, 60116 }, { CSCase.StatusOptionListId + 4, 60114 }, { CSCase.StatusOptionListId + 5, 60112 }, { CSCase.StatusOptionListId + 6, 60113 }, { CSCase.StatusOptionListId + 9, 60110 }, { CSCase.SubjectOptionListId, 60111 } };
+		/// <summary>The cases' lists that the Administrator's preferences keep (status, type, reason, origin, queue, billing type, subject) and the products (the predefined field's items): option list id and the list's type id.</summary>
+		private static readonly int[,] PreferenceLists = { { CSCase.StatusOptionListId, 60115 }, { CSCase.StatusOptionListId + 3, 60116 }, { CSCase.StatusOptionListId + 4, 60114 }, { CSCase.StatusOptionListId + 5, 60112 }, { CSCase.StatusOptionListId + 6, 60113 }, { CSCase.StatusOptionListId + 8, 60028 }, { CSCase.StatusOptionListId + 9, 60110 }, { CSCase.SubjectOptionListId, 60111 } };
 
 		/// <summary>The items of the preference list that a case's list field reads (each by its number, under its item's key); empty for any other list.</summary>
 		private OptionList ReadPreferenceList(int optionListId)
