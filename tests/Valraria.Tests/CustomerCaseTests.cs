@@ -159,12 +159,5 @@ namespace Valraria.Tests
 			Assert.Equal(new[] { "Low", "Medium", "High" }, Names(options.ReadList(wizardCase.Priority)));
 			Assert.Equal(new[] { "Low", "Medium", "High" }, Names(options.ReadList(wizardCase.Severity)));
 		}
-
-		private static string[] Names(OptionList list)
-		{
-			string[] names = new string[list.Count];
-			for (int i = 0; i < list.Count; i++) names[i] = list[i].DisplayValue;
-			return names;
-		}
 	}
 }
