@@ -116,7 +116,14 @@ namespace Valraria.Data
 		public override string Text
 		{
 			get { return isNull ? "" : val.ToString("R", CultureInfo.InvariantCulture); }
-			set { if (string.IsNullOrEmpty(value)) SetNull(); else Value = double.Parse(value, CultureInfo.InvariantCulture); }
+			set
+			{
+				// the engine's own text first, then a number as the user's culture writes it
+				double d;
+				if (string.IsNullOrEmpty(value)) SetNull();
+				else if (double.TryParse(value, NumberStyles.Float, CultureInfo.InvariantCulture, out d) || double.TryParse(value, out d)) Value = d;
+				else throw new MxValidationException("\"" + value + "\" is not a number.");
+			}
 		}
 		public override void SetNull() { base.SetNull(); val = 0; }
 	}
@@ -151,8 +158,19 @@ namespace Valraria.Data
 			get { return val; }
 			set { val = value ?? ""; isNull = string.IsNullOrEmpty(value); Split(this); }
 		}
-		public override string Text { get { return val; } set { Value = value; } }
+		public override string Text { get { return val; } set { Value = Read(value); } }
 		public override void SetNull() { base.SetNull(); val = ""; }
+
+		private static readonly string[] Forms = { MxDateTimePattern, MxDatePattern, MxTimePattern, "yyyy-MM-dd HH:mm:ss.fff" };
+
+		/// <summary>The text as the engine holds it: its own forms as they are, a date the user's culture reads in the form "yyyy-MM-dd HH:mm:ss.fff"; what is no date is refused.</summary>
+		private static string Read(string text)
+		{
+			DateTime d;
+			if (string.IsNullOrEmpty(text) || DateTime.TryParseExact(text, Forms, CultureInfo.InvariantCulture, DateTimeStyles.None, out d)) return text;
+			if (!DateTime.TryParse(text, CultureInfo.CurrentCulture, DateTimeStyles.None, out d)) throw new MxValidationException("\"" + text + "\" is not a date.");
+			return d.ToString("yyyy-MM-dd HH:mm:ss.fff", CultureInfo.InvariantCulture);
+		}
 	}
 
 }

@@ -85,8 +85,12 @@ namespace Valraria.Web.UI
 		{
 			if (args.ActionButton == MaxActionEnum.Update && CurrentNewEntryMode != MaxTabbedOpportunityDialogNewEntryMode.NOT_NEW)
 				args.ActionButton = MaxActionEnum.Insert;
-			base.DoAction(args);
+			// a typed value that the entry's field refuses (a revenue that is no number, a date that is no date) is shown as a refused store is
+			try { base.DoAction(args); }
+			catch (MxException exc) { LogError(UnableToStore, exc); }
 		}
+
+		private string UnableToStore { get { return ((Valraria.Administrator.StrResourceMgr)Session["StringResourceManager"]).GetString(-1, "MSG_OPPT_UNABLE_CREATE_OPPT"); } }
 
 		/// <summary>Stores the opportunity on OK (Insert or Update), reads it again on Cancel; true when the address book changed.</summary>
 		protected override bool OnActionClick(MaxActionEventArgs args)
@@ -116,7 +120,7 @@ namespace Valraria.Web.UI
 			}
 			catch (MxException exc)
 			{
-				LogError(((Valraria.Administrator.StrResourceMgr)Session["StringResourceManager"]).GetString(-1, "MSG_OPPT_UNABLE_CREATE_OPPT"), exc);
+				LogError(UnableToStore, exc);
 				return false;
 			}
 			// A strategy scheduled in the strategy tab becomes the opportunity's own, once the opportunity is stored.

@@ -28,6 +28,33 @@ namespace Valraria.Tests
 			}
 
 			public void Press(MaxActionEnum button) { DoAction(new MaxActionEventArgs(button)); }
+
+			/// <summary>Shows the basic tab with the close date and revenue typed into it.</summary>
+			public void Typed(string closeDate, string revenue)
+			{
+				if (Content != null) Controls.Remove(Content);
+				Controls.Add(Content = new MaxTabbedDialogContent());
+				Content.Controls.Add(new BasicTab(this, closeDate, revenue));
+			}
+		}
+
+		/// <summary>The basic tab in edit, with its boxes as a user filled them (a won opportunity).</summary>
+		private class BasicTab : Valraria.Employee.Dialogs.TabbedDialogs.Tabs.OpportunityBasicInfo
+		{
+			public BasicTab(MaxTabbedOpportunityDialog dialog, string closeDate, string revenue)
+			{
+				TabDialog = dialog;
+				panelEdit = new Panel();
+				fieldObjective = new TextBox { Text = "Sell 10 licences" };
+				fieldStatus = new DropDownList();
+				fieldStatus.Items.Add(new ListItem("Won", "3"));
+				fieldCloseDate = new TextBox { Text = closeDate };
+				fieldRevenue = new TextBox { Text = revenue };
+				fieldLostTo = new TextBox();
+				fieldComment = new TextBox();
+				fieldTeam = new DropDownList();
+				fieldLeader = new DropDownList();
+			}
 		}
 
 		public OpportunityDialogTests()
@@ -66,6 +93,30 @@ namespace Valraria.Tests
 			dialog.Press(MaxActionEnum.Update);
 			Assert.Equal(MaxTabbedDialogMode.Edit, dialog.Mode);
 			Assert.Equal("Sell 10 licences", master.CreateOpportunityAccess(login).Read(deal.Key).Objective.Value);
+		}
+
+		[Fact]
+		public void TheTypedCloseDateAndRevenueAreStoredAsTheEngineHoldsThem()
+		{
+			OppDialog dialog = OpenedInEdit();
+			dialog.Typed("12/18/2026", "15000.5");
+			dialog.Press(MaxActionEnum.Update);
+			Opportunity stored = master.CreateOpportunityAccess(login).Read(deal.Key);
+			Assert.Equal("2026-12-18 00:00:00.000", stored.CloseDate.Value);
+			Assert.Equal(15000.5, stored.ActualRevenue.Value);
+		}
+
+		[Fact]
+		public void ACloseDateOrRevenueThatIsNoDateOrNumberIsRefusedAndTheDialogStaysInEdit()
+		{
+			OppDialog dialog = OpenedInEdit();
+			dialog.Typed("31/31/2026", "15000");
+			dialog.Press(MaxActionEnum.Update);
+			Assert.Equal(MaxTabbedDialogMode.Edit, dialog.Mode);
+			dialog.Typed("12/18/2026", "abc");
+			dialog.Press(MaxActionEnum.Update);
+			Assert.Equal(MaxTabbedDialogMode.Edit, dialog.Mode);
+			Assert.True(master.CreateOpportunityAccess(login).Read(deal.Key).ActualRevenue.IsNull);
 		}
 
 		[Fact]
