@@ -4,15 +4,15 @@ namespace Valraria.Data
 {
 	    public partial class Quota : MxAbObject
 	    {
-	        public bool IsModifiable;
+	        public bool IsModifiable = true;
 	        public MxString Name=new MxString();
 	        public MxString ParentKey=new MxString();
 	        public MxInteger FiscalYear=new MxInteger();
 	        public MxDouble QuotaValue=new MxDouble();
 	        public MxDouble CorporateQuotaValue=new MxDouble();
 	        public MxString QuotaCurrencyKey=new MxString();
-	        public MxString Owner=new MxString();
-	        public MxString ReadAccess=new MxString();
+	        public MxString Owner=new MxString() { MustBeUserOrGroupKey = true };
+	        public MxString ReadAccess=new MxString() { MustBeUserOrGroupKey = true };
 	        public MxString Creator=new MxString();
 	        public MxDateTime CreationDate=new MxDateTime();
 	        public MxString ModifiedBy=new MxString();

@@ -2,7 +2,32 @@
 <!DOCTYPE html>
 <html>
 <head><title>Quota</title>
-<script type="text/javascript">function window_close() { window.close(); }</script>
+<script type="text/javascript">function window_close() { window.close(); }
+// the milestone row clicked in the grid (its number from 0, in the months' order) is the one the modify button changes
+function selectEntry(n) {
+  document.getElementById('selectedMilestone').value = n;
+  var rows = document.getElementById('MilestoneGrid').rows;
+  for (var i = 1; i < rows.length; i++) rows[i].style.backgroundColor = i == n + 1 ? '#c0d0f0' : '';
+}
+// the weight dialog shows the chosen month's weight; the weight it gives back is posted, and the grid shows it
+function onModifyButtonClick() {
+  var n = document.getElementById('selectedMilestone').value;
+  if (n === '') return false;
+  var weight = document.getElementById('weightM' + (parseInt(n, 10) + 1));
+  var result = window.showModalDialog('SetQuotaMilestoneWeight.aspx?weight=' + encodeURIComponent(weight.value), window, 'dialogWidth:320px;dialogHeight:180px');
+  if (result == undefined || result === '') return false;
+  weight.value = result;
+  return true;
+}
+// the quota as typed (without its currency prefix) is what the page reads
+var quotaTextOnFocus = '';
+function OnFocusQuotaTextBox() { quotaTextOnFocus = document.getElementById('txtQuota').value; }
+function OnChangeQuotaTextBox() {
+  var text = document.getElementById('txtQuota').value;
+  if (text != quotaTextOnFocus) document.getElementById('hidSimpleDoubleQuota').value = text.replace(/[^0-9.,\-]/g, '');
+  return true;
+}
+</script>
 </head>
 <body>
 <form id="Form1" runat="server">

@@ -1,7 +1,18 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="Valraria.Employee.Dialogs.Quotas.QuotaTemplates" %>
 <!DOCTYPE html>
 <html>
-<head><title>Quota templates</title></head>
+<head><title>Quota templates</title>
+<script type="text/javascript">
+function dialogWH_IE(w, h) { return 'dialogWidth:' + w + 'px;dialogHeight:' + h + 'px'; }
+// the selected template's access (its key's prefix FULL, READ or NOAC) and the page's mode ('0' views) give the buttons that act on it
+function controlReadAccess(mode) {
+  var key = document.getElementById('TemplateBox').value;
+  document.getElementById('PropertiesButton').disabled = key == '' || key.indexOf('NOAC') == 0;
+  document.getElementById('DeleteButton').disabled = mode == '0' || key.indexOf('FULL') != 0;
+}
+function OnDeleteButtonClick() { return confirm(JSS_MsgDelConfirm); }
+</script>
+</head>
 <body>
 <form id="QuotaTemplatesForm" runat="server">
 <asp:Table ID="Table2" runat="server" /><asp:Table ID="Table3" runat="server" /><asp:Table ID="Table4" runat="server" />

@@ -1,7 +1,17 @@
 <%@ Page Language="C#" AutoEventWireup="false" Inherits="Valraria.Employee.Dialogs.Quotas.SetMilestoneWeight" %>
 <!DOCTYPE html>
 <html>
-<head><title><%= interfaceStringDialogTitle %></title></head>
+<head><title><%= interfaceStringDialogTitle %></title>
+<script type="text/javascript">
+// a key typed into a number box: a digit, or the decimal separator once
+function restrictInputForDouble(box, separator) {
+  var e = window.event;
+  if (!e) return true;
+  var c = String.fromCharCode(e.which || e.keyCode);
+  return (c >= '0' && c <= '9') || (c == separator && box.value.indexOf(separator) < 0);
+}
+</script>
+</head>
 <body>
 <form id="WeightForm" runat="server">
 <asp:Table ID="WeightTable" runat="server" />
