@@ -293,7 +293,7 @@ namespace Valraria.Data
 		}
 
 		/// <summary>
-		/// The quotas that match the search, one row for each month (show 0, keys "M01"..."M12" before the
+		/// The quotas (not the templates) that match the search, one row for each month (show 0, keys "M01"..."M12" before the
 		/// quota's key), quarter (1, "Q01"..."Q04") or year (2, "Y00") of their fiscal year; a period's value
 		/// is the quota's value shared by the milestone weights of its months (equal shares when no weight is set).
 		/// </summary>
@@ -313,6 +313,7 @@ namespace Valraria.Data
 			int startMonth = (int)ReadFiscalYearStartMonth();
 			foreach (Quota q in ReadObjects<Quota, QuotaList>(search, max))
 			{
+				if (q.IsTemplate.Value) continue;
 				double[] weights = q.MonthWeights();
 				User owner = Store.Read<User>(q.ParentKey.Value ?? "");
 				Currency currency = Store.Read<Currency>(q.QuotaCurrencyKey.Value ?? "");

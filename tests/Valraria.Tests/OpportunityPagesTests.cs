@@ -2,6 +2,7 @@ extern alias webservice;
 using System;
 using System.Collections;
 using System.Data;
+using System.Linq;
 using System.IO;
 using System.Web;
 using System.Web.SessionState;
@@ -74,6 +75,27 @@ namespace Valraria.Tests
 			Assert.Equal("0.00", months.Rows[2]["DATA0005"]);
 			DataTable quarters = master.CreateColumnSetupAccess(login).ReadQuotaView("", "", 0, "en-US", 1);
 			Assert.Equal("1,200.00", quarters.Rows[0]["DATA0005"]);
+		}
+
+		[Fact]
+		public void ANewQuotaIsModifiableAndItsOwnerIsChosenAmongTheUsers()
+		{
+			Quota q = new Quota();
+			Assert.True(q.IsModifiable);
+			Assert.Contains(master.CreateOptionAccess(login).ReadList(q.Owner, true).Cast<Option>(), o => o.FieldValue == "User-MASTER");
+		}
+
+		[Fact]
+		public void QuotaListLeavesTheTemplatesOut()
+		{
+			foreach (bool template in new[] { true, false })
+			{
+				Quota q = new Quota();
+				q.Name.Value = template ? "Template East" : "East";
+				master.CreateQuotaAccess(login).Insert(q, template);
+			}
+			DataTable years = master.CreateColumnSetupAccess(login).ReadQuotaView("", "", 0, "en-US", 2);
+			Assert.Equal("East", Assert.Single(years.Rows.Cast<DataRow>())["DATA0001"]);
 		}
 
 		[Fact]
