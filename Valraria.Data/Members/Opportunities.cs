@@ -50,7 +50,29 @@ namespace Valraria.Data
 		/// <summary>The option list of the Strategy field: the strategies of the library.</summary>
 		public const int StrategyOptionListId = 82070;
 
-		public Opportunity() { Strategy.OptionListId = StrategyOptionListId; }
+		/// <summary>The option list of the ProbabilityClosing field (the stage): the stages of the opportunity stages table, each by its name with the top of its range.</summary>
+		public const int StageOptionListId = 82071;
+
+		public Opportunity() { Strategy.OptionListId = StrategyOptionListId; ProbabilityClosing.OptionListId = StageOptionListId; }
+
+		/// <summary>The system stages of the stages table (name, from, to percent), which cover 0 to 100.</summary>
+		private static readonly object[,] Stages = { { "Prospect", 0, 10 }, { "Qualified", 11, 30 }, { "Proposal", 31, 60 }, { "Negotiation", 61, 90 }, { "Commitment", 91, 100 } };
+
+		/// <summary>Gives an address book whose stages table is empty the system stages.</summary>
+		internal static void EnsureStages(AbStore store)
+		{
+			if (store.ReadAll<OpportunityStage>().Count > 0) return;
+			for (int i = 0; i < Stages.GetLength(0); i++)
+			{
+				OpportunityStage stage = new OpportunityStage();
+				stage.Name.Value = (string)Stages[i, 0];
+				stage.From.Value = (int)Stages[i, 1];
+				stage.To.Value = (int)Stages[i, 2];
+				stage.Order.Value = i + 1;
+				stage.IsSystemStage.Value = true;
+				store.Save(stage);
+			}
+		}
 
 		/// <summary>A new opportunity of the entry, starting with the values of the default opportunity.</summary>
 		public Opportunity(string parentKey, Opportunity defaults) : this()
@@ -120,6 +142,9 @@ namespace Valraria.Data
 			opportunity.ParentName.Value = parent.FullName.Value;
 			Team team = Store.Read<Team>(opportunity.Team.Value ?? "");
 			if (team != null) opportunity.TeamName.Value = team.Name.Value;
+			// the stage (Rating, as the pages show and choose it) is the one whose range holds the probability of closing
+			foreach (OpportunityStage stage in ReadOpportunityStageList())
+				if (!opportunity.ProbabilityClosing.IsNull && stage.From.Value <= opportunity.ProbabilityClosing.Value && opportunity.ProbabilityClosing.Value <= stage.To.Value) opportunity.Rating.Value = stage.Name.Value;
 			opportunity.LastModifyDate.Text = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
 			opportunity.ModifiedBy.Value = UserKey;
 		}

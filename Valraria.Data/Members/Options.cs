@@ -13,6 +13,12 @@ namespace Valraria.Data
 		{
 			if (field.OptionListId == Opportunity.StrategyOptionListId) return new OpportunityAccess(LoginString).ReadLibraryOpportunityStrategyList(false, true);
 			if (field.OptionListId == Appointment.RecurringFrequencyOptionListId) return Appointment.RecurringFrequencyList();
+			if (field.OptionListId == Opportunity.StageOptionListId)
+			{
+				OptionList stages = new OptionList();
+				foreach (OpportunityStage stage in new OpportunityAccess(LoginString).ReadOpportunityStageList()) stages.Add(new Option(field.OptionListId, stage.Name.Value, stage.To.Text));
+				return stages;
+			}
 			MxString s = field as MxString;
 			if (s != null && (s.MustBeUserKey || s.MustBeUserOrGroupKey)) return UserOptions(s.MustBeUserOrGroupKey);
 			OptionList list = new OptionList();

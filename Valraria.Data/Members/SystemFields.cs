@@ -123,6 +123,7 @@ namespace Valraria.Data
 				}
 			}
 			CSCase.EnsureStatuses(store);
+			Opportunity.EnsureStages(store);
 		}
 	}
 

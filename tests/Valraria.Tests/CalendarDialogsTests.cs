@@ -106,7 +106,7 @@ namespace Valraria.Tests
 		public void TheDataWebServiceReadsTheOpportunityStagesInTheirOrder()
 		{
 			OpportunityAccess opportunities = master.CreateOpportunityAccess(login);
-			foreach (string[] s in new[] { new[] { "Closing", "2", "51", "100" }, new[] { "Prospect", "1", "0", "50" } })
+			foreach (string[] s in new[] { new[] { "Closing", "2", "51", "100" }, new[] { "Lead", "1", "0", "50" } })
 			{
 				OpportunityStage stage = new OpportunityStage();
 				stage.Name.Value = s[0];
@@ -118,7 +118,7 @@ namespace Valraria.Tests
 			WebStage[] stages = null;
 			ErrorMessage error = null;
 			Assert.True(WebServiceTests.InRequest(() => new Service().OpportunityAccessReadOpportunityStageList(login, ref stages, out error)));
-			Assert.Equal(new[] { "Prospect", "Closing" }, Array.ConvertAll(stages, st => st.Name.Value));
+			Assert.Equal(new[] { "Lead", "Closing" }, Array.FindAll(Array.ConvertAll(stages, st => st.Name.Value), n => n == "Lead" || n == "Closing"));
 		}
 
 		[Fact]

@@ -99,6 +99,17 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
+		public void TheStageListIsTheStagesTableAndAStoredProbabilityNamesItsStage()
+		{
+			Opportunity o = AddOpportunity("Sell 10 trucks", Opportunity.StatusType.InProgress);
+			OptionList stages = master.CreateOptionAccess(login).ReadList(o.ProbabilityClosing, false);
+			Assert.Equal("Proposal", stages[2].DisplayValue);
+			o.ProbabilityClosing.Value = int.Parse(stages[2].FieldValue);
+			master.CreateOpportunityAccess(login).Update(o);
+			Assert.Equal("Proposal", master.CreateOpportunityAccess(login).Read(o.Key).Rating.Value);
+		}
+
+		[Fact]
 		public void QuotaTemplateInsertedThroughTheServiceIsAmongTheTemplates()
 		{
 			WebQuota quota = new WebQuota();
