@@ -31,6 +31,12 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
+		public void TheUserDetailsMismatchedPasswordMessageIsAmongTheAdministratorsStrings()
+		{
+			Assert.NotNull(Resources.ValrariaAdministrator.ResourceManager.GetString("MSG_PASSWORD_NOT_MATCH"));
+		}
+
+		[Fact]
 		public void AMemberTakesTheGroupsRightsAndLosesThemWhenRemoved()
 		{
 			User ann = AddUser("ANN", "pw1");
