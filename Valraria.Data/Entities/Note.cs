@@ -10,7 +10,7 @@ namespace Valraria.Data
 	    public MxInteger RecordId = new MxInteger();
 	    public MxString Owner = new MxString() { MustBeUserOrGroupKey = true };
 	    public MxString ReadAccess = new MxString() { MustBeUserOrGroupKey = true };
-	    public MxInteger Type = new MxInteger();
+	    public MxInteger Type = new MxInteger() { OptionListId = TypeOptionListId };
 	    public MxString TypeName = new MxString();
 	    public MxDateTime DateTime = new MxDateTime();
 	    public MxString Creator = new MxString();

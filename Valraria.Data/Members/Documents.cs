@@ -45,6 +45,19 @@ namespace Valraria.Data
 
 	public partial class Note
 	{
+		public const int TypeOptionListId = 82042;
+
+		/// <summary>The note types by the numbers the pages give their notes (manual, printed letter, outgoing call, timer, incoming call).</summary>
+		private static readonly string[,] Types = { { "0", "Manual" }, { "1", "Mail Outs" }, { "2", "Outgoing Calls" }, { "3", "Timed Notes" }, { "14", "Incoming Calls" } };
+
+		/// <summary>Gives an address book whose notes have no type list the note types.</summary>
+		internal static void EnsureTypes(AbStore store)
+		{
+			foreach (Option o in store.ReadAll<Option>())
+				if (o.OptionListId == TypeOptionListId) return;
+			for (int i = 0; i < Types.GetLength(0); i++) store.Save(new Option(TypeOptionListId, Types[i, 1], Types[i, 0]));
+		}
+
 		/// <summary>A new note of the parent record that starts with the default note's values.</summary>
 		public Note(string parentKey, Note defaultNote) : this(parentKey)
 		{
@@ -133,7 +146,7 @@ namespace Valraria.Data
 		}
 
 		/// <summary>The file's content and name of a document of a record, or of the company library.</summary>
-		private byte[] Content(string key, out string fileName)
+		internal byte[] Content(string key, out string fileName)
 		{
 			fileName = "";
 			Store.Execute(FilesTable);
@@ -290,6 +303,16 @@ namespace Valraria.Data
 		public CompanyLibInfoList ReadList(string parentFolderKey, string searchString) { return ReadItems(parentFolderKey, true, true, searchString); }
 
 		public CompanyLibDocInfo ReadDocumentInfo(string libDocKey) { return ReadObject<CompanyLibDocInfo>(libDocKey); }
+
+		/// <summary>Gives an address book whose library has no folder its top folder, in which the library pages open and add.</summary>
+		internal static void EnsureTopFolder(AbStore store)
+		{
+			if (store.ReadAll<CompanyLibFolderInfo>().Count > 0) return;
+			CompanyLibFolderInfo top = new CompanyLibFolderInfo();
+			top.Name.Value = "Company Library";
+			top.DataType = LibraryDataType.Folder;
+			store.Save(top);
+		}
 
 		/// <summary>Adds a folder within its parent folder (empty for the top); its name must be given.</summary>
 		public void Insert(CompanyLibFolderInfo folder)

@@ -176,9 +176,10 @@ namespace Valraria.Data
 
 	public partial class NoteAccess
 	{
-		/// <summary>Adds a note (with the current time and creator when unset).</summary>
+		/// <summary>Adds a note (with the current time and creator when unset; a note without a type is a manual one, type 0).</summary>
 		public void Insert(Note note)
 		{
+			if (note.Type.IsNull) note.Type.Value = 0;
 			if (note.DateTime.IsNull) note.DateTime.Value = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
 			if (note.Creator.IsEmpty) note.Creator.Value = UserKey;
 			InsertObject(note);
@@ -190,7 +191,8 @@ namespace Valraria.Data
 
 	public partial class DocumentAccess
 	{
-		public bool IsFullTextSearchingSupported() { return false; }
+		/// <summary>Documents are searched by the text in their files (a WDOC term), so the pages offer the document search.</summary>
+		public bool IsFullTextSearchingSupported() { return true; }
 	}
 
 	public partial class ArticleAccess

@@ -123,6 +123,8 @@ namespace Valraria.Data
 				}
 			}
 			CSCase.EnsureStatuses(store);
+			Note.EnsureTypes(store);
+			CompanyLibAccess.EnsureTopFolder(store);
 		}
 	}
 

@@ -194,12 +194,12 @@ namespace Valraria.Data
 			Store.Execute("DELETE FROM CompanyLibFiles WHERE Key = @p0", libDocKey);
 		}
 
-		/// <summary>The key of the folder that holds the document or folder; empty at the top.</summary>
+		/// <summary>The key of the folder that holds the document or folder; null at the top (the library page walks up to it).</summary>
 		public string GetParentFolder(string itemKey)
 		{
 			CompanyLibInfo item = (CompanyLibInfo)Store.Read<CompanyLibDocInfo>(itemKey ?? "") ?? Store.Read<CompanyLibFolderInfo>(itemKey ?? "");
 			if (item == null) throw new MxRecordNotFoundException("The record was not found.");
-			return item.ParentFolder ?? "";
+			return string.IsNullOrEmpty(item.ParentFolder) ? null : item.ParentFolder;
 		}
 
 		/// <summary>The note of the library's document.</summary>

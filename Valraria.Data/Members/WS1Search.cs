@@ -51,12 +51,12 @@ namespace Valraria.Data
 			bool note = n.Op == "WNOTE";
 			string[] a = new string[8];
 			for (int i = 0; i < a.Length; i++) a[i] = i < n.Args.Count ? n.Args[i] : "";
-			string text = note ? Value(values, "Text") : Value(values, "Description") + " " + Value(values, "LongDescription") + " " + Value(values, "NoteText");
+			string text = note ? Value(values, "Text") : Value(values, "Description") + " " + Value(values, "LongDescription") + " " + Value(values, "NoteText") + " " + Value(values, "Content");
 			if (a[0].Length > 0)
 			{
 				bool found = false;
 				foreach (string w in note && string.Equals(a[7], "ANY", StringComparison.OrdinalIgnoreCase) ? a[0].Split(' ') : new string[] { a[0] })
-					found |= w.Length > 0 && text.IndexOf(w, StringComparison.OrdinalIgnoreCase) >= 0;
+					found |= w.Length > 0 && (note ? text.IndexOf(w, StringComparison.OrdinalIgnoreCase) >= 0 : Like(text, "%" + w + "%"));
 				if (!found) return false;
 			}
 			if ((a[1].Length > 0 || a[2].Length > 0) && !InRange(Value(values, "DateTime"), a[1], a[2])) return false;
@@ -81,7 +81,15 @@ namespace Valraria.Data
 			}
 			else
 				foreach (Document doc in Store.ReadAll<Document>())
-					if (doc.ParentKey == key && MxSearchString.RelatedMatches(n, AbStore.Values(doc))) return true;
+				{
+					if (doc.ParentKey != key) continue;
+					// the text in the document: its file's content
+					Dictionary<string, string> values = AbStore.Values(doc);
+					string fileName;
+					byte[] content = new DocumentAccess(LoginString).Content(doc.Key, out fileName);
+					values["Content"] = content == null ? "" : System.Text.Encoding.UTF8.GetString(content);
+					if (MxSearchString.RelatedMatches(n, values)) return true;
+				}
 			return false;
 		}
 	}

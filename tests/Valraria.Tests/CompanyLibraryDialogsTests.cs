@@ -33,6 +33,21 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
+		public void NewAddressBooksLibraryHoldsTheTopFolderThatTheNewFolderDialogAddsTo()
+		{
+			string top = null;
+			foreach (Option o in library.ReadFolderOptionList(null)) if (o.DisplayValue == "Company Library") top = o.Key;
+			Assert.NotNull(top);
+			CompanyLibFolderInfo first = new CompanyLibFolderInfo();
+			first.ParentFolder = top;
+			first.Name.Value = "Offers";
+			library.Insert(first);
+			// the library page walks up from a new folder to the top, which has no parent
+			Assert.Equal(top, library.GetParentFolder(first.Key));
+			Assert.Null(library.GetParentFolder(top));
+		}
+
+		[Fact]
 		public void DocumentAddedFromAFileIsListedInItsFolderWithItsDates()
 		{
 			CompanyLibDocInfo doc = AddDocument("Prices 2026");

@@ -46,6 +46,39 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
+		public void NotesTabTypeFilterOfANewAddressBookListsAManualNoteUnderManual()
+		{
+			var session = EmployeeRequest.Open(new Page(), "Dialogs/TabbedDialogs/Dialog.aspx", master, login);
+			Note manual = new Note(company);
+			manual.Text.Value = "Met them at the fair";
+			master.CreateNoteAccess(login).Insert(manual);
+			AddNote("Phone Call: Acme Ltd", 2);
+			NoteGridDataProvider grid = new NoteGridDataProvider(master, login, (User)session["loggedInUser"], (Valraria.Administrator.StrResourceMgr)session["StringResourceManager"]);
+			grid.ParentKey = company;
+			grid.OnToolbarData();
+			var values = new System.Collections.Generic.List<string>();
+			foreach (Valraria.Web.UI.MaxGrid.MaxGrid2ToolbarElementItem item in grid.TypeFilter.Items) values.Add(item.KeyValue);
+			Assert.Subset(new System.Collections.Generic.HashSet<string>(values), new System.Collections.Generic.HashSet<string> { "0", "1", "2", "3", "14" });
+			grid.TypeFilter.Value = "0";
+			DataTable manuals = grid.OnInitAll();
+			Assert.Single(manuals.Rows);
+			Assert.Contains("Met them at the fair", manuals.Rows[0].ItemArray);
+		}
+
+		[Fact]
+		public void DocumentSearchFindsTheEntryByAWordInItsFile()
+		{
+			Document doc = new Document(company);
+			doc.Description.Value = "Manifest";
+			master.CreateDocumentAccess(login).Insert(doc, "manifest.txt", new MemoryStream(System.Text.Encoding.UTF8.GetBytes("Species on board: zebrafish")));
+			Assert.True(master.CreateDocumentAccess(login).IsFullTextSearchingSupported());
+			AbEntryAccess entries = master.CreateAbEntryAccess(login);
+			// as the documents search dialog writes it, "zeb*" as "zeb%"
+			Assert.Equal(company, ((AbEntry)Assert.Single(entries.ReadList("WDOC(\"zeb%fish\",\"1900-01-01\",\"2035-12-12\",\"\",\"0\",\"\",\"\",\"\")"))).Key);
+			Assert.Empty(entries.ReadList("WDOC(\"walrus\",\"1900-01-01\",\"2035-12-12\",\"\",\"0\",\"\",\"\",\"\")"));
+		}
+
+		[Fact]
 		public void DocumentsTabUploadIsDownloadedWithTheSameBytesAndReplaced()
 		{
 			DocumentAccess docs = master.CreateDocumentAccess(login);

@@ -11,6 +11,22 @@ function tvwCmpLib_NodeImgClick(key, parentKey, isItem) {
 	document.getElementById('hidSelectedNodeKeys').value = key;
 	document.getElementById('hidCurrentNodeParentKey').value = parentKey;
 }
+function tvwCmpLib_NodeCheckboxClick(key) {
+	var keys = [], boxes = document.querySelectorAll("input[id^='ck_']");
+	for (var i = 0; i < boxes.length; i++) if (boxes[i].checked) keys.push(boxes[i].id.substring(3));
+	document.getElementById('hidSelectedNodeKeys').value = keys.join('|');
+}
+function renameExpander(id, text) {
+	var row = document.getElementById(id);
+	while (row && row.tagName != 'TR') row = row.parentNode;
+	var imgs = row ? row.getElementsByTagName('img') : [];
+	for (var i = 0; i < imgs.length; i++) if (imgs[i].parentNode.tagName == 'A' && /TreeView/.test(imgs[i].parentNode.href)) imgs[i].alt = imgs[i].title = text;
+}
+function libDownload() {
+	if (libVal('hidCurrentNodeType') != '1' || libVal('hidCurrentNodeKey') == '') { alert(JSS_MsgSelDocDownload); return false; }
+	window.open('CompanyLibrary/DocDownload.aspx?key=' + libVal('hidCurrentNodeKey'), '_blank');
+	return false;
+}
 function libDlg(url, cmd) {
 	var folder = libVal('hidCurrentNodeType') == '1' ? '' : decodeURIComponent(libVal('hidCurrentNodeKey'));
 	var item = decodeURIComponent(libVal('hidCurrentNodeKey'));
@@ -54,14 +70,14 @@ function libDlg(url, cmd) {
   <span id="ddCompLibSearchCreationDate" runat="server" onclick="libDlg('searchcompanylibrary.aspx?fld=cd&elf={f}', 'search');"></span>
   <span id="ddCompLibSearchLastModifiedDate" runat="server" onclick="libDlg('searchcompanylibrary.aspx?fld=md&elf={f}', 'search');"></span>
   <span id="ddCompLibClearSearch" runat="server"></span>
-  <span id="ddActions_Download" runat="server"></span>
+  <span id="ddActions_Download" runat="server" onclick="libDownload();"></span>
   <span id="ACTION_TIMETASK" runat="server"></span>
 </div>
 <table width="100%"><tr>
 <td valign="top">
   <div id="treeDiv" runat="server">
     <asp:UpdatePanel ID="TreeViewUpdatePanel" runat="server"><ContentTemplate>
-      <asp:TreeView ID="TreeViewControl" runat="server" />
+      <asp:TreeView ID="TreeViewControl" runat="server" OnTreeNodePopulate="PopulateFolderNode" OnTreeNodeExpanded="ModifyTreeNodeState" OnTreeNodeCollapsed="ModifyTreeNodeState" />
     </ContentTemplate></asp:UpdatePanel>
   </div>
 </td>
@@ -69,7 +85,7 @@ function libDlg(url, cmd) {
   <div id="divRight" runat="server">
     <span id="lblSearchDocs" runat="server"></span>
     <select id="SelectedDocList" runat="server" size="5"></select>
-    <input type="button" id="DownloadBtn" runat="server" value="Download" />
+    <input type="button" id="DownloadBtn" runat="server" value="Download" onclick="return libDownload();" />
   </div>
 </td>
 <td id="tdPreview" runat="server" valign="top">
