@@ -86,10 +86,19 @@ namespace Valraria.Data
 
 		public void DeleteMessageBodyTemplate(string key) { DeleteObject<MessageBodyTemplate>(key); }
 
-		/// <summary>Stores a new campaign (traditional or automated); one without a name is refused.</summary>
+		/// <summary>Stores a new campaign (traditional or automated); one without a name is refused. An automated campaign without a template gets its own, named after it, which its activities join.</summary>
 		public void Insert(Campaign campaign)
 		{
 			if (campaign.Name.IsEmpty) throw new MxValidationException("The campaign has no name.");
+			if (campaign is AutomatedCampaign && campaign.Template.IsEmpty)
+			{
+				AutoCampaignTemplate template = new AutoCampaignTemplate();
+				template.Name.Value = campaign.Name.Value;
+				template.Description.Value = campaign.Description.Value;
+				InsertObject(template);
+				campaign.Template.Value = template.Key;
+				campaign.TemplateName.Value = template.Name.Value;
+			}
 			campaign.CreationDate.Value = DateTime.Now.ToString(MxDateTime.MxDateTimePattern);
 			campaign.Creator.Value = User.GetUserIdFromKey(UserKey);
 			if (campaign.Owner.IsEmpty) campaign.Owner.Value = UserKey;

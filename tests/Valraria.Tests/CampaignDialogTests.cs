@@ -148,6 +148,37 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
+		public void NewCampaignOfTheDialogGetsItsOwnTemplateWhoseActivityRunsForItsSubscribersOnly()
+		{
+			AutomatedCampaign spring = new AutomatedCampaign();
+			spring.Name.Value = "Spring mailing";
+			access.Update(spring);
+			AutomatedCampaign autumn = new AutomatedCampaign();
+			autumn.Name.Value = "Autumn mailing";
+			access.Update(autumn);
+			Assert.Equal("Spring mailing", access.ReadAutomatedCampaignTemplate(spring.Template.Value).Name.Value);
+			Assert.NotEqual(spring.Template.Value, autumn.Template.Value);
+
+			Individual ann = new Individual();
+			ann.FirstName.Value = "Ann";
+			ann.EmailAddress1.Value = "ann@example.org";
+			master.CreateAbEntryAccess(login).Insert(ann);
+			access.AddAutoCampaignSubscriber(spring.Key, ann.Key, false);
+			access.AddAutoCampaignSubscriber(autumn.Key, ann.Key, false);
+			// the activity dialog stores the activity under the template the campaign dialog hands it
+			AutoCampaignEmailActivity act = new AutoCampaignEmailActivity();
+			act.Name.Value = "First mail";
+			act.AutoCampaignTemplate = spring.Template.Value;
+			act.TypeId = MarketingPlanActivityType.Email;
+			access.Insert(act);
+			act.Status = MarketingActivityStatus.Sending;
+			access.Update(act);
+
+			Assert.Single(access.ReadSubscribedCampaignActivityStatusList(spring.Key, act.Key));
+			Assert.Empty(access.ReadSubscribedCampaignActivityStatusList(autumn.Key, null));
+		}
+
+		[Fact]
 		public void NewCampaignWithoutANameIsRefused()
 		{
 			Assert.Throws<MxValidationException>(() => access.Update(new AutomatedCampaign()));

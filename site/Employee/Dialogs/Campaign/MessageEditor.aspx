@@ -3,7 +3,12 @@
 <%@ Register TagPrefix="ksp" Namespace="Karamasoft.WebControls.UltimateSpell" Assembly="Karamasoft.WebControls" %>
 <!DOCTYPE html>
 <html>
-<head><title>Message editor</title></head>
+<head><title>Message editor</title>
+<script type="text/javascript">
+function saveNewActivityMessageBody() { document.getElementById('hidCloseAfterSave').value = 'true'; return true; }
+function OnCloseWindow() { window.close(); return false; }
+function window_close(key) { if (key && window.opener && typeof window.opener.setMessageBody == 'function') window.opener.setMessageBody(key); window.close(); }
+</script></head>
 <body>
 <form id="Form1" runat="server">
 <div id="pageTitle" runat="server"></div>

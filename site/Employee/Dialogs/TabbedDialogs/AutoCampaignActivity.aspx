@@ -6,7 +6,8 @@
 <html>
 <head><title>Campaign activity</title>
 <script type="text/javascript">
-function onMoreButtonClick(b) { window.open('../Campaign/MessageLibrary.aspx', '_blank', 'width=600,height=500,resizable=yes'); return false; }
+function onMoreButtonClick(b) { var k = document.getElementById(hdfGenMsgKey).value; window.open('../Campaign/MessageEditor.aspx?src=activity' + (k ? '&key=' + encodeURIComponent(k) : ''), 'msgeditor', 'width=700,height=560,resizable=yes'); return false; }
+function setMessageBody(key) { document.getElementById(hdfGenMsgKey).value = key; document.getElementById('hidPageLoadMessage').value = ''; document.forms[0].submit(); }
 window.onload = function () { var m = document.getElementById('hidPageLoadMessage'); if (m && m.value) alert(m.value); };
 </script>
 </head>

@@ -14,6 +14,13 @@ function createAppt(key, showAs) { openDialog('../Calendar/Appointment.aspx?rega
 function gridField(grid, suffix) { var f = document.forms[0]; for (var i = 0; i < f.elements.length; i++) { var n = f.elements[i].name || ''; var j = n.indexOf(grid + '$'); if (j >= 0) return n.substring(0, j + grid.length) + suffix; } return null; }
 function gridCurrent(grid) { var n = gridField(grid, '$cur'); var r = n ? document.getElementsByName(n) : []; for (var i = 0; i < r.length; i++) if (r[i].checked) return r[i].value; return ''; }
 function gridCommand(grid, cmd) { var n = gridField(grid, '$cmd'); if (!n) return; var f = document.forms[0]; var c = document.createElement('input'); c.type = 'hidden'; c.name = n; c.value = cmd; f.appendChild(c); f.submit(); }
+function showMenu(id) { document.getElementById(id).style.display = 'block'; return false; }
+function OnActsTabCampMore_Click(btn) { return showMenu('menuActivities'); }
+function OnSubsTabAdd_Click(btn) { return showMenu('menuSubscribers'); }
+function OnSubsTabRemove_Click(btn) { return showMenu('menuSubscribers'); }
+function OnTestTabAdd_Click(btn) { return showMenu('menuTesters'); }
+function OnTestTabRemove_Click(btn) { return showMenu('menuTesters'); }
+function OnCampTemplateDetail_Click(key) { openDialog('../Campaign/CampaignTemplateInfo.aspx?key=' + encodeURIComponent(key), 480, 360); return false; }
 function fakePostback(cmd, params) { document.getElementById(hidFakePostbackCmd).value = cmd; document.getElementById(hidFakePostbackParams).value = params; document.forms[0].submit(); }
 </script>
 </head>
