@@ -124,6 +124,8 @@ namespace Valraria.Data
 			}
 			CSCase.EnsureStatuses(store);
 			Opportunity.EnsureStages(store);
+			Note.EnsureTypes(store);
+			CompanyLibAccess.EnsureTopFolder(store);
 		}
 	}
 
