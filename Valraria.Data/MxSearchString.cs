@@ -97,8 +97,23 @@ namespace Valraria.Data
 			return n == null || Matches(n, key, values, favoriteMembers);
 		}
 
+		/// <summary>Names that stand for several of an entry's values: its phone numbers, its e-mail address and its kinds (AbEntryAccess.SearchValues).</summary>
+		private static readonly Dictionary<string, string[]> FieldGroups = new Dictionary<string, string[]>(StringComparer.OrdinalIgnoreCase)
+		{
+			{ "Phones", new[] { "Phone1", "Phone2", "Phone3", "Phone4" } }, { "EmailAddresses", new[] { "EmailAddress1" } }, { "AbEntryType", new[] { "EntryType", "EntryKind" } }
+		};
+
 		private static bool Matches(Node n, string key, IDictionary<string, string> values, Func<string, string, bool> inList)
 		{
+			string[] group;
+			// a term on such a name is met when one of its values meets it, a negated term when none does
+			if (n.Args.Count > 1 && Regex.IsMatch(n.Op, "^N?(EQ|LIKE|RANGE)$") && FieldGroups.TryGetValue(n.Args[0], out group))
+			{
+				bool negated = n.Op[0] == 'N';
+				Node one = new Node { Op = negated ? n.Op.Substring(1) : n.Op, Args = new List<string>(n.Args) };
+				foreach (string field in group) { one.Args[0] = field; if (Matches(one, key, values, inList)) return !negated; }
+				return negated;
+			}
 			string v = null;
 			// an entry's address fields are searched by their own names (City, ZipCode, ...): they are its current address's
 			if (n.Args.Count > 0 && n.Op != "KEY" && n.Op != "LIST" && n.Op != "FLIST" && !values.TryGetValue(n.Args[0], out v))

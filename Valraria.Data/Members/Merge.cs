@@ -81,11 +81,12 @@ namespace Valraria.Data
 
 	public partial class AbEntryAccess
 	{
-		/// <summary>The entry's values as searches see them, with its kind (Company, Individual, Contact) as AbEntryType.</summary>
+		/// <summary>The entry's values as searches see them, with its kind (Company, Individual, Contact) and, for an individual or a contact, "Person" as its AbEntryType.</summary>
 		private static Dictionary<string, string> SearchValues(AbEntry entry)
 		{
 			Dictionary<string, string> values = AbStore.Values(entry);
-			values["AbEntryType"] = entry.GetType().Name;
+			values["EntryType"] = entry.GetType().Name;
+			if (!(entry is Company)) values["EntryKind"] = "Person";
 			return values;
 		}
 	}

@@ -50,6 +50,19 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
+		public void PhonesMeetAnyOfAnEntrysNumbersAndPersonsAreIndividualsAndContacts()
+		{
+			Company acme = AddCompany("Acme");
+			acme.Phone3.Value = "555-0103";
+			AbEntryAccess access = master.CreateAbEntryAccess(login);
+			access.Update(acme);
+			Contact bob = AddContact(acme, "Bob", "Stone");
+			Assert.Equal(acme.Key, ((AbEntry)Assert.Single(access.ReadList(MxSearchString.MakeLIKE("Phones", "%0103")))).Key);
+			Assert.Equal(bob.Key, ((AbEntry)Assert.Single(access.ReadList(MxSearchString.MakeNLIKE("Phones", "%0103")))).Key);
+			Assert.Equal(acme.Key, ((AbEntry)Assert.Single(access.ReadList(MxSearchString.MakeNEQ("AbEntryType", "Person")))).Key);
+		}
+
+		[Fact]
 		public void EntryIsUpdatedThenDeletedAndCannotBeReadOrDeletedAgain()
 		{
 			Company acme = AddCompany("Acme");

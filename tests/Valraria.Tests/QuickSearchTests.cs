@@ -33,13 +33,19 @@ namespace Valraria.Tests
 			return (T)page.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(page);
 		}
 
+		/// <summary>The page with a new control in each of its control fields, as its markup would give them.</summary>
+		private static T WithControls<T>(T page) where T : Page
+		{
+			foreach (FieldInfo f in typeof(T).GetFields(BindingFlags.Instance | BindingFlags.NonPublic))
+				if (typeof(Control).IsAssignableFrom(f.FieldType) && f.FieldType.GetConstructor(Type.EmptyTypes) != null)
+					f.SetValue(page, Activator.CreateInstance(f.FieldType));
+			return page;
+		}
+
 		/// <summary>The dialog as the address book's quick-search menu opens it, with the typed text searched on OK.</summary>
 		private HttpSessionState Search(string query, string text, Action<QuickSearchDlg> change = null)
 		{
-			QuickSearchDlg dlg = new QuickSearchDlg();
-			foreach (FieldInfo f in typeof(QuickSearchDlg).GetFields(BindingFlags.Instance | BindingFlags.NonPublic))
-				if (typeof(Control).IsAssignableFrom(f.FieldType) && f.FieldType.GetConstructor(Type.EmptyTypes) != null)
-					f.SetValue(dlg, Activator.CreateInstance(f.FieldType));
+			QuickSearchDlg dlg = WithControls(new QuickSearchDlg());
 			HttpSessionState session = EmployeeRequest.Open(dlg, "Dialogs/QuickSearchDlg.aspx", master, login, false, query);
 			session["PortalRootName"] = "Employee";
 			typeof(Page).GetMethod("SetContext", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dlg, new object[] { HttpContext.Current });
@@ -59,6 +65,41 @@ namespace Valraria.Tests
 			AbEntryList found = master.CreateAbEntryAccess(login).ReadList((string)session["_ab_searchstring"]);
 			Assert.Single(found);
 			Assert.Equal("Bolt Industries", ((Company)found[0]).CompanyName.Value);
+		}
+
+		[Fact]
+		public void TheEmailSearchFindsTheEntryOfTheAddress()
+		{
+			Company crane = new Company();
+			crane.CompanyName.Value = "Crane Co";
+			crane.EmailAddress1.Value = "info@crane.test";
+			master.CreateAbEntryAccess(login).Insert(crane);
+			HttpSessionState session = Search("t=AbEntry&r=1&c=EmailAddresses&s=E-mail", "info@crane");
+			Assert.Equal(crane.Key, ((AbEntry)Assert.Single(master.CreateAbEntryAccess(login).ReadList((string)session["_ab_searchstring"]))).Key);
+		}
+
+		[Fact]
+		public void ThePanelsPersonSearchListsIndividualsAndContacts()
+		{
+			AbEntryAccess access = master.CreateAbEntryAccess(login);
+			Individual ann = new Individual();
+			ann.LastName.Value = "Stone";
+			access.Insert(ann);
+			Contact bob = new Contact();
+			bob.LastName.Value = "Stoner";
+			bob.ParentKey.Value = access.ReadCompanyOnlyList("", 1)[0].Key;
+			access.Insert(bob);
+			Valraria.Employee.Panels.QuickSearchForm form = WithControls(new Valraria.Employee.Panels.QuickSearchForm());
+			HttpSessionState session = EmployeeRequest.Open(form, "Panels/QuickSearchForm.aspx", master, login);
+			Call(form, "SetInterfaceStrings");
+			Call(form, "Page_Load", null, EventArgs.Empty);
+			Control<TextBox>(form, "searchText").Text = "Stone";
+			Control<DropDownList>(form, "searchByCombo").SelectedValue = "LastName";
+			Control<DropDownList>(form, "searchForCombo").SelectedValue = "Person";
+			Call(form, "searchButton_Click", null, EventArgs.Empty);
+			AbEntryList found = access.ReadList((string)session["_ab_SearchString"]);
+			Assert.Equal(new[] { ann.Key, bob.Key }, new[] { found[0].Key, found[1].Key });
+			Assert.Equal(2, found.Count);
 		}
 
 		[Fact]

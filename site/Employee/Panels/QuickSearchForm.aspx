@@ -4,7 +4,7 @@
 <head><title><%# interfaceStringAdvSearch %></title>
 <script type="text/javascript">
 function quicksearchOnEnter() { return true; }
-function quicksearch() { top.document.getElementById('content').src = '../Content/AddressBook.aspx'; }
+function quicserarch() { top.document.getElementById('content').src = '../Content/AddressBook.aspx'; }
 </script>
 </head>
 <body>
