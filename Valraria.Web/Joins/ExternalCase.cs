@@ -90,4 +90,20 @@ namespace Valraria.External
 /// <summary>Named in the customer portal's case dialog's usings only.</summary>
 namespace Valraria.Web.ProxyService { }
 
+namespace Valraria.Administrator
+{
+	public partial class StrResourceMgr
+	{
+		/// <summary>The string to put inside a script's single- or double-quoted string.</summary>
+		public string GetJsString(string strResourceId) { return System.Web.HttpUtility.JavaScriptStringEncode(GetString(-1, strResourceId)); }
+	}
+}
 
+namespace Valraria.Web.UI.MaxGrid
+{
+	public partial class MaxGrid2
+	{
+		/// <summary>The name of the posted field that holds the grid's current key.</summary>
+		public string CurrentKeyHiddenField { get { return UniqueID + "$cur"; } }
+	}
+}

@@ -11,6 +11,7 @@
 function $(a) { if (typeof a == 'function') { window.addEventListener('load', a); return; } var els = a.charAt(0) == '#' ? [document.getElementById(a.substring(1))] : document.getElementsByClassName(a.substring(1)); var o = { attr: function (m) { for (var i = 0; i < els.length; i++) for (var k in m) if (els[i]) els[i].setAttribute(k, m[k]); return o; }, addClass: function (c) { for (var i = 0; i < els.length; i++) els[i].classList.add(c); return o; }, removeClass: function (c) { for (var i = els.length - 1; i >= 0; i--) els[i].classList.remove(c); return o; } }; els = Array.prototype.slice.call(els); return o; }
 function action_createCase(key) { window.open('TabDialogFrame.aspx?TabDialog=CustomerCase&masterKey=' + key, '_blank', 'width=680,height=560,resizable=yes,scrollbars=yes'); return false; }
 function scheduleActionPlan(key) { window.open('../ActionPlan/ScheduleActionPlan.aspx?currentEntryKey=' + encodeURIComponent(key), '_blank', 'width=760,height=620,resizable=yes'); return false; }
+function openDialog(url, w, h) { window.open(url, '_blank', 'width=' + w + ',height=' + h + ',resizable=yes,scrollbars=yes'); }
 </script></head>
 <body>
 <form id="Form1" runat="server">
