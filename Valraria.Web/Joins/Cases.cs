@@ -10,12 +10,12 @@ namespace Valraria.Web.UI.MaxGrid
 		/// <summary>The record key of a row key (a provider whose row keys carry more than the record key strips it here).</summary>
 		protected virtual string ResetSearchStringKeyProcessor(string key) { return key; }
 
-		/// <summary>The search for the rows read (their record keys), or the search that shows none.</summary>
+		/// <summary>The search for the rows read (their record keys), or the search that shows none: LIST(key,...), the form the pages that add a key to the list read.</summary>
 		protected string ResetSearchString(DataTable table)
 		{
 			ArrayList keys = new ArrayList();
 			foreach (DataRow row in table.Rows) keys.Add(ResetSearchStringKeyProcessor(Convert.ToString(row[0])));
-			return keys.Count == 0 && SearchStringToClearGrid != null ? SearchStringToClearGrid : MxSearchString.MakeLIST(keys);
+			return keys.Count == 0 && SearchStringToClearGrid != null ? SearchStringToClearGrid : Valraria.Employee.Search.LIST(keys);
 		}
 
 		/// <summary>The search for the ticked rows (their record keys).</summary>
@@ -23,7 +23,7 @@ namespace Valraria.Web.UI.MaxGrid
 		{
 			ArrayList keys = new ArrayList();
 			foreach (string key in Selection) keys.Add(ResetSearchStringKeyProcessor(key));
-			return Selection.Count == 0 && SearchStringToClearGrid != null ? SearchStringToClearGrid : MxSearchString.MakeLIST(keys);
+			return Selection.Count == 0 && SearchStringToClearGrid != null ? SearchStringToClearGrid : Valraria.Employee.Search.LIST(keys);
 		}
 	}
 }

@@ -69,6 +69,19 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
+		public void AnEntryTheMoveContactDialogAddsJoinsTheListTheGridShows()
+		{
+			Valraria.Employee.Dialogs.AddressBook.MoveContact.MoveContact dialog = new Valraria.Employee.Dialogs.AddressBook.MoveContact.MoveContact();
+			HttpSessionState session = EmployeeRequest.Open(dialog, "Dialogs/AddressBook/movecontact.aspx", master, login);
+			Company acme = AddCompany("Acme"), bolt = AddCompany("Bolt");
+			session[ABGridDataProvider.SearchStringSessionID] = MxSearchString.MakeKEY(acme.Key);
+			ABGridDataProvider grid = new ABGridDataProvider(master, login, (User)session["loggedInUser"]);
+			MaxGrid2DataServerPage.Rows(grid, null, null);
+			dialog.GetType().GetMethod("AddEntryToList", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(dialog, new object[] { "AB", bolt.Key });
+			Assert.Equal(2, MaxGrid2DataServerPage.Rows(grid, null, null)["total"]);
+		}
+
+		[Fact]
 		public void AFullAccessMemberLowersPublicToReadAccessAndTheListsComeBackByRight()
 		{
 			HttpSessionState session = Request();

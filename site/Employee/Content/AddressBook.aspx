@@ -8,6 +8,8 @@ var emailOk = false;
 function currentKey() { var f = document.forms[0]; for (var i = 0; i < f.elements.length; i++) { var e = f.elements[i]; if (e.type == 'radio' && e.checked) return e.value; } return ''; }
 function openDlg(url) { window.open('../Dialogs/' + url, '_blank', 'width=780,height=600,resizable=yes,scrollbars=yes'); }
 function showStartupList() { openDlg('AddressBook/StartupList.aspx'); }
+// Move selected contact: the entry picker gives the company or individual that the current contact moves to.
+function moveSelectedContact() { var source = currentKey(); window.entryPicked = function (target) { openDlg('AddressBook/movecontact.aspx?sourceKey=' + encodeURIComponent(source) + '&targetKey=' + encodeURIComponent(target)); }; openDlg('entrypicker.aspx?type=all_but_contacts&targetpicker=1'); }
 </script>
 </head>
 <body>
@@ -30,7 +32,7 @@ function showStartupList() { openDlg('AddressBook/StartupList.aspx'); }
   <li><span id="ddmenucmd009" runat="server" onclick="menuAction('ddmenucmd009'); return false;"></span></li>
   <li><span id="ddmenucmd010" runat="server" onclick="menuAction('ddmenucmd010'); return false;"></span></li>
   <li><span id="MAKE_SELECTED_LIST_CURRENT" runat="server" onclick="menuAction('MAKE_SELECTED_LIST_CURRENT'); return false;"></span></li>
-  <li><span id="MOVE_SELECTED_CONTACT" runat="server" onclick="openDlg('AddressBook/movecontact.aspx?key=' + currentKey()); return false;"></span></li>
+  <li><span id="MOVE_SELECTED_CONTACT" runat="server" onclick="moveSelectedContact(); return false;"></span></li>
 </ul>
 <ul id="ddmenulist2" runat="server">
   <li><span id="VIEW_COLORINGRULES" runat="server" onclick="openDlg('ColoringRules/ColoringRules.aspx?gridId=abGrid'); return false;"></span></li>

@@ -1,7 +1,16 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="Valraria.Employee.Dialogs.EntryPicker" %>
 <!DOCTYPE html>
 <html>
-<head id="Head1" runat="server"><title></title></head>
+<head id="Head1" runat="server"><title></title>
+<script type="text/javascript">
+// The picked entry (its row's key in currentKey) goes to the page that opened the picker: entryPicked(key).
+function selectEntry(key, row) { document.getElementById('currentKey').value = key; var rows = document.querySelectorAll('#contactGrid tr'); for (var i = 0; i < rows.length; i++) rows[i].style.backgroundColor = rows[i].id.split('_').pop() == 'row' + row ? '#c0d8f0' : ''; }
+function submit() { var key = document.getElementById('currentKey').value; window.returnValue = key; if (key && window.opener && window.opener.entryPicked) window.opener.entryPicked(key); window.close(); }
+function cancelAndClose() { window.close(); return false; }
+function showStatus() { document.body.style.cursor = 'wait'; return true; }
+function fillTextBoxes(name, company) { var n = document.getElementById('lastNameTB'), c = document.getElementById('companyTB'); if (n) n.value = name; if (c) c.value = company; }
+function updateColumnHeaderText() { document.getElementById('hdfRefreshCmd').value = 'PostBackToUpdateColumnHeaderText'; document.forms[0].submit(); }
+</script></head>
 <body>
 <form id="Form1" runat="server">
 <span id="pageTitle" runat="server"></span>

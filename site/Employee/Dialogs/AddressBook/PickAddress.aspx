@@ -3,6 +3,8 @@
 <html>
 <head><title>Pick Address</title><script type="text/javascript">
 function window_close(r) { window.close(); }
+// The dialog closes with its answer in returnValue ('1' an address copied): the move contact dialog goes on with it.
+window.addEventListener('unload', function () { if (window.returnValue !== undefined && window.opener && window.opener.addressPicked) window.opener.addressPicked(window.returnValue); });
 function validateInput(n) { return true; }
 </script></head>
 <body>

@@ -1,7 +1,14 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="Valraria.Employee.Dialogs.AddressBook.MoveContact.MoveContact" %>
 <!DOCTYPE html>
 <html>
-<head id="Head1" runat="server"><title></title></head>
+<head id="Head1" runat="server"><title></title>
+<script type="text/javascript">
+// '1' after a move: the address book that opened the dialog shows its list again.
+function window_close(v) { if (v == '1' && window.opener) window.opener.location.href = window.opener.location.href; window.close(); }
+// The target has no mailing address: the pick-address dialog copies one to it (OK, '1') or not, then the move goes on.
+function PickMailingAddress() { window.open('PickAddress.aspx?sourceKey=' + encodeURIComponent(document.getElementById('hidSourceKey').value) + '&targetKey=' + encodeURIComponent(document.getElementById('hidTargetKey').value), '_blank', 'width=460,height=460'); }
+function addressPicked(v) { document.getElementById('hidRefreshCmd').value = v == '1' ? 'AddressPicked' : 'NoAddressPicked'; document.forms[0].submit(); }
+</script></head>
 <body>
 <form id="Form1" runat="server">
 <span id="pageTitle" runat="server"></span>
