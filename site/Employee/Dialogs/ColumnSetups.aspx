@@ -1,7 +1,14 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="Valraria.Employee.Dialogs.ColumnSetups" %>
 <!DOCTYPE html>
 <html>
-<head id="Head1" runat="server"><title></title></head>
+<head id="Head1" runat="server"><title></title>
+<script type="text/javascript">
+var propDialogParams = 'dialogWidth:640px;dialogHeight:560px;resizable:yes';
+// A setup's key (Use now) or "" (Close after a change): the grid that opened the dialog reads its column setups again.
+function window_close(v) { if (v != 'canceled' && v != 'exception' && v != 'sessionexpired' && window.opener && window.opener.refreshColumnSetup) window.opener.refreshColumnSetup(); window.close(); }
+// A setup the user may only read (its key starts with READ) cannot be deleted.
+function controlReadAccess() { document.getElementById('DeleteButton').disabled = document.getElementById('cbColumnSetups').value.indexOf('READ') == 0; }
+</script></head>
 <body>
 <form id="FavListsForm" runat="server">
 <span id="pageTitle" runat="server"></span>

@@ -5,6 +5,12 @@
 <head><title>Column Setup Properties</title><script type="text/javascript">
 function window_close(r) { window.close(); }
 function validateInput(n) { return true; }
+function trim(s) { return s.replace(/^\s+|\s+$/g, ''); }
+function checkForMinimumColumns(message) { if (document.getElementById('cbColumnList').options.length > 0) return true; alert(message); return false; }
+// Another column chosen: the page posts back to show its details.
+function ShowProgress(list) { document.body.style.cursor = 'wait'; list.form.submit(); }
+// Everyone with full access (*) may read too: the read-access list follows the full-access list.
+function controlReadAccess(readOnly) { if (document.getElementById('fieldFullAccess').value == '*') document.getElementById('fieldReadAccess').value = '*'; }
 </script></head>
 <body>
 <form id="ColumnSetupsProperties" runat="server">
