@@ -69,6 +69,16 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
+		public void AGridNoPageHasShownGivesTheKeysOfTheSearch()
+		{
+			HttpSessionState session = Request();
+			Company acme = AddCompany("Acme");
+			AddCompany("Bolt");
+			session[ABGridDataProvider.SearchStringSessionID] = MxSearchString.MakeKEY(acme.Key);
+			Assert.Equal(new ArrayList { acme.Key }, new ABGridDataProvider(master, login, (User)session["loggedInUser"]).AllKeys);
+		}
+
+		[Fact]
 		public void AnEntryTheMoveContactDialogAddsJoinsTheListTheGridShows()
 		{
 			Valraria.Employee.Dialogs.AddressBook.MoveContact.MoveContact dialog = new Valraria.Employee.Dialogs.AddressBook.MoveContact.MoveContact();

@@ -168,6 +168,8 @@ namespace Valraria.Web.UI.MaxGrid
 			get
 			{
 				ArrayList keys = new ArrayList();
+				// a provider that no grid has shown yet gets its toolbar first (the column setup its rows are read with)
+				OnToolbarData();
 				foreach (DataRow row in OnInitAll().Rows) keys.Add(Convert.ToString(row[0]));
 				return keys;
 			}

@@ -5,6 +5,10 @@
 <head id="head" runat="server"><title>Favorite List Properties</title><script type="text/javascript">
 function window_close(r) { window.close(); }
 function validateInput(n) { return true; }
+function showWaitMessage(text) { window.status = text; document.body.style.cursor = 'wait'; }
+function unShowWaitMessage() { window.status = ''; document.body.style.cursor = ''; }
+// Everyone with full access (*) may read too: the read-access list follows the full-access list.
+function controlReadAccess(readOnly) { if (document.getElementById('fieldFullAccess').value == '*') document.getElementById('fieldReadAccess').value = '*'; }
 </script></head>
 <body>
 <form id="form1" runat="server">
