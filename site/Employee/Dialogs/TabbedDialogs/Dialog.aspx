@@ -12,6 +12,7 @@ function $(a) { if (typeof a == 'function') { window.addEventListener('load', a)
 $.browser = {};
 function action_createCase(key) { window.open('TabDialogFrame.aspx?TabDialog=CustomerCase&masterKey=' + key, '_blank', 'width=680,height=560,resizable=yes,scrollbars=yes'); return false; }
 function scheduleActionPlan(key) { window.open('../ActionPlan/ScheduleActionPlan.aspx?currentEntryKey=' + encodeURIComponent(key), '_blank', 'width=760,height=620,resizable=yes'); return false; }
+function openDialog(url, w, h) { window.open(url, '_blank', 'width=' + w + ',height=' + h + ',resizable=yes,scrollbars=yes'); }
 </script></head>
 <body>
 <form id="Form1" runat="server">
