@@ -81,11 +81,12 @@ namespace Valraria.Data
 
 	public partial class AbEntryAccess
 	{
-		/// <summary>The entry's values as searches see them, with its kind (Company, Individual, Contact) as AbEntryType.</summary>
+		/// <summary>The entry's values as searches see them, with its kind (Company, Individual, Contact) as AbEntryType and its e-mail address as EmailAddresses.</summary>
 		private static Dictionary<string, string> SearchValues(AbEntry entry)
 		{
 			Dictionary<string, string> values = AbStore.Values(entry);
 			values["AbEntryType"] = entry.GetType().Name;
+			values["EmailAddresses"] = entry.EmailAddress1.Value;
 			return values;
 		}
 	}
