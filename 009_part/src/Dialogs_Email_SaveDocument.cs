@@ -121,13 +121,45 @@ public class Dialogs_Email_SaveDocument : System.Web.UI.Page, System.Web.Session
         throw new System.Exception("The method or operation is not implemented.");
     }
 
+    /// <summary>
+    /// Hands the page's saveEmail the message (the e-mail page's key) as the import service's e-mail
+    /// document, to be kept as a document of the entry chosen for it.
+    /// </summary>
     private void btnOk_Click(object sender, System.EventArgs e)
     {
+    Dart.PowerTCP.Mail.Imap imap = (Dart.PowerTCP.Mail.Imap)Session["ImapConnection"];
+    Dart.PowerTCP.Mail.MessageStream message = Valraria.Employee.ImapUtility.FindImapMessageInCollection(imap.CurrentMailbox.Messages, Request.QueryString["key"], this).Get().Message;
     string jScript = 
-        "window.returnValue = 'cancel';" +
-        "window.close();" ;
+        "saveEmail('" + HttpUtility.JavaScriptStringEncode(EmailDocument(message, Request.QueryString["entry"])) + "');";
 
     RegisterClientScriptBlock("", Valraria.Employee.SessionVars.ScriptEnclose(jScript));
+    }
+
+    /// <summary>
+    /// The message as the import service reads it: its texts in base64, the body as the message view
+    /// shows it (HTML) and, when asked, its attachments.
+    /// </summary>
+    private string EmailDocument(Dart.PowerTCP.Mail.MessageStream message, string entryKey)
+    {
+        string body = "";
+        Valraria.Employee.ImapUtility.GetText(message, ref body);
+        System.Text.StringBuilder xml = new System.Text.StringBuilder("<Email><SaveToKeys><SaveToKey>" + System.Security.SecurityElement.Escape(entryKey) + "</SaveToKey></SaveToKeys>");
+        string[,] texts = { { "From", message.From.ToString() }, { "To", message.To.ToString() }, { "CC", message.CC.ToString() },
+            { "BCC", Valraria.Employee.ImapUtility.GetMessageBcc(message) }, { "Subject", message.Subject }, { "Body", body } };
+        for (int i = 0; i < texts.GetLength(0); i++)
+            xml.AppendFormat("<{0}>{1}</{0}>", texts[i, 0], Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes(texts[i, 1])));
+        xml.AppendFormat("<BodyIsHTML>true</BodyIsHTML><EmailDate>{0}</EmailDate><Attachments>",
+            Valraria.Employee.ImapUtility.GetMessageReceivedDate(message, this).ToString(System.Globalization.CultureInfo.CreateSpecificCulture("en-US")));
+        if (chkIncludeAttach.Checked)
+            foreach (Dart.PowerTCP.Mail.AttachmentStream attachment in message.Attachments)
+            {
+                byte[] data = new byte[attachment.Content.Length];
+                attachment.Content.Position = 0;
+                attachment.Content.Read(data, 0, data.Length);
+                xml.AppendFormat("<Attachment><DisplayName>{0}</DisplayName><AttSize>{1}</AttSize><Data>{2}</Data></Attachment>",
+                    System.Security.SecurityElement.Escape(attachment.FileName), data.Length, Convert.ToBase64String(data));
+            }
+        return xml.Append("</Attachments></Email>").ToString();
     }
 
     #region btnCancel_Click

@@ -135,6 +135,48 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
+		public void EntrySelectorsSearchFindsTheEntriesOfTheSendersAddress()
+		{
+			Company other = new Company();
+			other.CompanyName.Value = "Other";
+			master.CreateAbEntryAccess(login).Insert(other);
+			AbEntry found = (AbEntry)Assert.Single(master.CreateAbEntryAccess(login).ReadList(Valraria.Employee.Search.LIKE("EmailAddresses", "Master@Example.com"), 500));
+			Assert.Equal(acme.Key, found.Key);
+		}
+
+		[Fact]
+		public void MessageSavedFromTheSaveDocumentDialogIsKeptAsTheEntrysDocuments()
+		{
+			SetUpMailServer();
+			Attachment attachment = new Attachment();
+			attachment.Filename.Value = "prices.txt";
+			attachment.Data.Write(new byte[] { 65, 66, 67 }, 0, 3);
+			string subject = "Keep " + Guid.NewGuid().ToString("N");
+			master.CreateEmailAccess(login).SendTextEmail(new ArrayList { Address }, new ArrayList(), new ArrayList(), subject, "Hello Acme", new AttachmentList { attachment }, 1, false, "", false);
+			using (Imap imap = Mailbox("INBOX"))
+			{
+				MessageStream message = Assert.Single(Find(imap, "INBOX", subject)).Message;
+				Dialogs_Email_SaveDocument page = new Dialogs_Email_SaveDocument();
+				Request(page, "Dialogs/Email/SaveDocument.aspx");
+				Valraria.Portal.Shared.TimeZoneHelper.UpdateSession("UTC", false);
+				typeof(Dialogs_Email_SaveDocument).GetField("chkIncludeAttach", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(page, new System.Web.UI.WebControls.CheckBox { Checked = true });
+				// OK's e-mail document, as the dialog's saveEmail posts it to the import service
+				string xml = (string)typeof(Dialogs_Email_SaveDocument).GetMethod("EmailDocument", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { message, acme.Key });
+				System.Xml.XmlElement result = (System.Xml.XmlElement)typeof(Valraria.Employee.Services.Import).GetMethod("ImportEmailFromXml", BindingFlags.Instance | BindingFlags.NonPublic)
+					.Invoke(new Valraria.Employee.Services.Import(), new object[] { login, xml });
+				Assert.Equal("1", result.GetAttribute("Inserted"));
+			}
+			DocumentAccess documents = master.CreateDocumentAccess(login);
+			byte[] data = null;
+			Document kept = (Document)Assert.Single(documents.ReadList(MxSearchString.MakeEQ("Description", subject)));
+			Assert.Equal(acme.Key, kept.ParentKey);
+			documents.DownloadBytes(kept, ref data);
+			Assert.Contains("Hello Acme", System.Text.Encoding.UTF8.GetString(data));
+			documents.DownloadBytes((Document)Assert.Single(documents.ReadList(MxSearchString.MakeEQ("Description", "prices.txt"))), ref data);
+			Assert.Equal(new byte[] { 65, 66, 67 }, data);
+		}
+
+		[Fact]
 		public void MessageMovedToAFolderLeavesTheInbox()
 		{
 			SetUpMailServer();

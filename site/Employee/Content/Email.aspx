@@ -10,6 +10,9 @@ var emailOk = false;
 function curKey() { var r = document.querySelector('input[name="emails$cur"]:checked'); return r ? r.value : ''; }
 function openDlg(url) { window.open(url, '_blank', 'width=760,height=600,resizable=yes,scrollbars=yes'); }
 function withKey(url) { var k = curKey(); if (k) openDlg(url + encodeURIComponent(k)); }
+// Save...: the entry chosen among the sender's entries, then the document's details for the message.
+var saveKey = '';
+function dialogDone(k) { if (saveKey && k) openDlg('../Dialogs/Email/SaveDocument.aspx?entry=' + encodeURIComponent(k) + '&key=' + encodeURIComponent(saveKey)); saveKey = ''; }
 // A grid command of the grid data server (mark as read, flags ...), then the page again.
 function gridExtra(code) {
   var k = curKey(); if (!k) return;
@@ -53,7 +56,7 @@ function gridExtra(code) {
     <span id="EDIT_CLEARFLAG" runat="server" onclick="gridExtra('CLEARFLAG')"></span>
     <span id="EDIT_OPENABENTRY" runat="server" onclick="withKey('../Dialogs/Email/ViewEntry.aspx?key=')"></span>
     <span id="PRINT_MESSAGE" runat="server" onclick="withKey('../Dialogs/Email/PrintMessage.aspx?key=')"></span>
-    <span id="SAVE_SELEMAILMSG" runat="server" onclick="withKey('../Dialogs/Email/SaveDocument.aspx?key=')"></span>
+    <span id="SAVE_SELEMAILMSG" runat="server" onclick="saveKey = curKey(); withKey('../Dialogs/EntrySelector.aspx?type=all&key=')"></span>
     <span id="SAVE_SELEMAILMSGTOCASE" runat="server"></span><span id="SAVE_ASNEWABENTRY" runat="server"></span>
     <span id="CREATE_CASE_FROM_EMAIL" runat="server"></span><span id="CREATE_APPT" runat="server"></span><span id="CREATE_TASK" runat="server"></span>
     <span id="CREATE_PERSONALAPPT" runat="server"></span><span id="CREATE_PERSONALTASK" runat="server"></span><span id="ACTION_TIMETASK" runat="server"></span>

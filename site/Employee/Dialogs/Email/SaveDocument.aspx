@@ -1,7 +1,17 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="Dialogs_Email_SaveDocument" %>
 <!DOCTYPE html>
 <html>
-<head id="Head1" runat="server"><title id="pageTitle" runat="server"></title></head>
+<head id="Head1" runat="server"><title id="pageTitle" runat="server"></title>
+<script type="text/javascript">
+// OK's answer: the message, which the import service keeps as the entry's document.
+function saveEmail(xml) {
+  var r = new XMLHttpRequest();
+  r.open('POST', '../../Services/Import.aspx?request=emailasdoc&loginString=PERSIST');
+  r.onload = function () { window.returnValue = r.responseText; window.close(); };
+  r.send(xml);
+}
+</script>
+</head>
 <body>
 <form id="form1" runat="server">
 <asp:Label ID="lblName" runat="server" />
