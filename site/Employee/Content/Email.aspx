@@ -10,9 +10,14 @@ var emailOk = false;
 function curKey() { var r = document.querySelector('input[name="emails$cur"]:checked'); return r ? r.value : ''; }
 function openDlg(url) { window.open(url, '_blank', 'width=760,height=600,resizable=yes,scrollbars=yes'); }
 function withKey(url) { var k = curKey(); if (k) openDlg(url + encodeURIComponent(k)); }
-// Save...: the entry chosen among the sender's entries, then the document's details for the message.
+// Save...: the entry chosen among the sender's entries, then the document's details for the message;
+// Open entry: the sender's entry (ViewEntry's answer) in the entry dialog.
 var saveKey = '';
-function dialogDone(k) { if (saveKey && k) openDlg('../Dialogs/Email/SaveDocument.aspx?entry=' + encodeURIComponent(k) + '&key=' + encodeURIComponent(saveKey)); saveKey = ''; }
+function dialogDone(k) {
+  if (saveKey && k) openDlg('../Dialogs/Email/SaveDocument.aspx?entry=' + encodeURIComponent(k) + '&key=' + encodeURIComponent(saveKey));
+  else if (k && k != 'sessionexpired') openDlg('../Dialogs/TabbedDialogs/Dialog.aspx?key=' + encodeURIComponent(k));
+  saveKey = '';
+}
 // A grid command of the grid data server (mark as read, flags ...), then the page again.
 function gridExtra(code) {
   var k = curKey(); if (!k) return;
