@@ -13,6 +13,7 @@ function gridCommand(id, key, params) { var r = new XMLHttpRequest(); r.open('GE
 function withKey(msg, f) { var k = currentKey(); if (k == '') { alert(msg); return; } f(k); }
 function markCompleted() { withKey(JSS_MsgCompTaskSelNone, function (k) { gridCommand('COMPLETE', k, 'false,false,true'); }); }
 function reassign() { withKey(JSS_MsgAssignTaskSelNone, function (k) { openDlg('Hotlist/ReassignTask.aspx?key=' + encodeURIComponent(k)); }); }
+function dialogDone(v) { document.forms[0].submit(); }
 function onReassignClosed(v) { if (v == '1') gridCommand('REASSIGN', currentKey()); }
 function makeCall() { withKey(JSS_MsgActionNotAllowed, function (k) { openDlg('PhoneDialer/PhoneDailer.aspx?gridID=TASKS&selectedEntryKey=' + encodeURIComponent(k)); }); }
 function columnSetupDlg() { openDlg('ColumnSetups.aspx?grid=Hotlist'); }

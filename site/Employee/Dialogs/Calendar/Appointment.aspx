@@ -3,10 +3,9 @@
 <!DOCTYPE html>
 <html>
 <head><title><%= interfaceStringPageTitle %></title>
+<script type="text/javascript" src="../ConflictCheck.js"></script>
 <script type="text/javascript">
 function GBI(id) { return document.getElementById(id) || { style: {} }; }
-var clicked = false;
-function HasAlreadyClicked() { var c = clicked; clicked = true; return c; }
 function cancelAction() { window.close(); }
 function showResourcesDlg() { window.open('ResourcesDlg.aspx', '_blank', 'width=420,height=400'); return false; }
 function showLocationsDlg() { window.open('Locationsdlg.aspx', '_blank', 'width=420,height=300'); return false; }
