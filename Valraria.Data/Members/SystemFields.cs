@@ -23,7 +23,7 @@ namespace Valraria.Data
 		}
 
 		// Records: E = address-book entries, C = cases, O = opportunities, A = campaigns, P = appointments, L = none (a list only),
-		// empty = the results of phone calls (read as an entry's field list, on no kind of entry).
+		// empty = the results and subjects of phone calls (read as an entry's field list, on no kind of entry).
 		private static readonly Field[] All = new Field[]
 		{
 			new Field(58850, typeof(UdfSetupAlphanumeric), "E-mail Address 1", "E", false),
@@ -35,6 +35,7 @@ namespace Valraria.Data
 			new Field(60030, typeof(UdfSetupTable), "Category", "E", false),
 			new Field(60031, typeof(UdfSetupTable), "Do Not Solicit By", "E", false, "Phone", "Fax", "E-mail", "Mail"),
 			new Field(60002, typeof(UdfSetupTable), "Phone Call Result", "", true),
+			new Field(60003, typeof(UdfSetupTable), "Phone Call Subject", "", true),
 			new Field(60035, typeof(UdfSetupAlphanumeric), "External Site Login ID", "E", false),
 			new Field(60025, typeof(UdfSetupTable), "Categories", "COAP", false),
 			new Field(60028, typeof(UdfSetupTable), "Products", "COAP", false),

@@ -4,16 +4,18 @@
 <html>
 <head id="Head1" runat="server"><title id="pageTitle" runat="server">Phone Call</title>
 <script type="text/javascript">
-var started = new Date(), pausedAt = null, paused = 0, bPersonalTask = false;
+var started = new Date(), pausedAt = null, paused = 0, bPersonalTask = false, showSaveResult = false;
 function el(id) { return document.getElementById(id); }
 function duration() { var ms = (pausedAt || new Date()) - started - paused, s = Math.floor(ms / 1000); return Math.floor(s / 3600) + ':' + ('0' + Math.floor(s / 60) % 60).slice(-2) + ':' + ('0' + s % 60).slice(-2); }
 function tick() { if (el('hidTimer')) el('hidTimer').value = duration(); document.title = duration(); }
 function onHangup() { pausedAt = new Date(); tick(); }
 function trackDuration() { var r = new XMLHttpRequest(); r.open('GET', 'PhoneCallChangeTrack.aspx?duration=' + encodeURIComponent(duration()), false); r.send(null); }
 function resultUrl(key, visible) { return 'PhoneCallResult.aspx?key=' + key + '&duration=' + encodeURIComponent(duration()) + '&subject=' + encodeURIComponent(el('txtSubject').value) + '&name=' + encodeURIComponent(el('txtName').value) + '&selectedPhoneNumber=' + encodeURIComponent(el('hidSelectedPhoneNumber').value) + '&receive=' + el('hidReceiveMode').value + '&selectedResult=' + encodeURIComponent(el('hidSelectedResult').value) + (visible ? '' : '&visible=false'); }
-function onSave(switched, showResult) { trackDuration(); var key = '_INITENTRY'; if (switched == 'true') { var to = window.open('PhoneCallSaving.aspx', 'phonesave', 'width=400,height=250'); } window.open(resultUrl(key, showResult == 'True'), 'phoneresult', 'width=420,height=360'); }
+function onSave(switched, showResult) { trackDuration(); showSaveResult = showResult == 'True'; if (switched == 'true') window.open('PhoneCallSaving.aspx', 'phonesave', 'width=400,height=250'); else onSaveTo('_INITENTRY'); }
+function onSaveTo(key) { if (key != 'cancel') window.open(resultUrl(key, showSaveResult), 'phoneresult', 'width=420,height=360'); }
 function selectPhoneResultOnly() { window.open('PhoneCallResult.aspx?selectResultOnly=true', 'phoneresult', 'width=420,height=360'); }
 function onCancel(state) { if (confirm(typeof JSS_CloseWithoutSave != 'undefined' ? JSS_CloseWithoutSave : 'Close without saving?')) { el('hidSaveResponse').value = '__discard'; document.forms[0].submit(); window.close(); } }
+function onSubjectChosen(s) { el('txtSubject').value = s; }
 function showHotlistPrompt() { }
 function onSaveInKB() { }
 setInterval(tick, 1000);
