@@ -539,7 +539,8 @@ namespace Valraria.Wireless.Content.Notes
 
             if ((parsedateTime.Year < 2000) || (parsedateTime.Year > 2025))
             {
-                pcs.DateYear.Items.Add(parsedateTime.Year.ToString());
+                pcs.DateYear.Items.Add(parsedateTime.ToString("yy"));
+                pcs.DateYear.SelectedIndex = pcs.DateYear.Items.Count - 1;
             }
             else
             {

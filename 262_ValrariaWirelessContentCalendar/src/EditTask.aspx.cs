@@ -189,10 +189,12 @@ namespace Valraria.Wireless.Content.Calendar
 				int hour12 = (int)((hour == 2) ? (timeValue.Hour - 12) : (timeValue.Hour));
 
 				// Only years 2000 to 2025 line up with the year list, as index = year - 2000. A
-				// year outside that range is appended as an extra item rather than selected.
+				// year outside that range is appended as an extra item (two digits, as the list's
+				// own) and selected.
 				if (dateValue.Year < 2000 || dateValue.Year > 2025)
 				{
-					pcs.DateYear.Items.Add(dateValue.Year.ToString());
+					pcs.DateYear.Items.Add(dateValue.ToString("yy"));
+					pcs.DateYear.SelectedIndex = pcs.DateYear.Items.Count - 1;
 				}
 				else
 				{
