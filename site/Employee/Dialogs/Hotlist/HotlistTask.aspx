@@ -5,10 +5,10 @@
 <html>
 <head><title>Task</title>
 <script type="text/javascript" src="../ConflictCheck.js"></script>
+<script type="text/javascript" src="../IntegerInput.js"></script>
 <script type="text/javascript">
 function $(f) { if (document.readyState == 'loading') document.addEventListener('DOMContentLoaded', f); else f(); }
 function window_close(v) { window.returnValue = v; if (v && window.opener && window.opener.dialogDone) window.opener.dialogDone(v); window.close(); }
-function restrictInputForInteger(e, box, noNegatives) { var k = e.key; return k.length > 1 || (k >= '0' && k <= '9') || (k == '-' && noNegatives != 'true' && box.value.indexOf('-') < 0); }
 </script>
 </head>
 <body>
