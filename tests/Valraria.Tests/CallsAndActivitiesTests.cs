@@ -20,10 +20,10 @@ namespace Valraria.Tests
 			master.CreateAbEntryAccess(login).Insert(acme);
 		}
 
-		private T Open<T>(string path) where T : Page, new()
+		private T Open<T>(string path, string query = "") where T : Page, new()
 		{
 			T page = new T();
-			EmployeeRequest.Open(page, path, master, login, false)["CurrentAddressBookKey"] = new GlobalAccess().ReadAddressBookList()[0].Key;
+			EmployeeRequest.Open(page, path, master, login, false, query)["CurrentAddressBookKey"] = new GlobalAccess().ReadAddressBookList()[0].Key;
 			// the request and a new control in each control field, as the page's ProcessRequest and markup give them
 			foreach (FieldInfo f in typeof(Page).GetFields(BindingFlags.Instance | BindingFlags.NonPublic))
 				if (f.FieldType == typeof(HttpContext)) f.SetValue(page, HttpContext.Current);
@@ -83,6 +83,23 @@ namespace Valraria.Tests
 			}
 			UdfSetupTable table = (UdfSetupTable)master.CreateUdfAccess(login).ReadAbEntryUdfSetupList(MxSearchString.MakeKEY(list), true)[0];
 			Assert.Equal(new[] { "Left a message" }, Array.ConvertAll(table.Items.ToArray(), i => ((UdfSetupTableItem)i).Name.Value));
+		}
+
+		[Fact]
+		public void ASubjectIsAddedToTheNewAddressBooksPhoneCallSubjectListAndAnEmptyOneIsNot()
+		{
+			string list = null;
+			foreach (string text in new[] { "", "Delivery" })
+			{
+				Valraria.Employee.Dialogs.PhoneDialer.SubjectProperties page = Open<Valraria.Employee.Dialogs.PhoneDialer.SubjectProperties>("Dialogs/PhoneDialer/SubjectProperties.aspx", "mode=ADD");
+				page.GetType().GetMethod("SetInterfaceStrings", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, null);
+				Call(page, "Page_Load");
+				Set(page, "txtItem", new TextBox { Text = text });
+				Call(page, "btnOK_Click");
+				list = (string)page.GetType().GetField("phoneSubjectUDFKey", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(page);
+			}
+			UdfSetupTable table = (UdfSetupTable)master.CreateUdfAccess(login).ReadAbEntryUdfSetupList(MxSearchString.MakeKEY(list), true)[0];
+			Assert.Equal(new[] { "Delivery" }, Array.ConvertAll(table.Items.ToArray(), i => ((UdfSetupTableItem)i).Name.Value));
 		}
 
 		[Fact]
