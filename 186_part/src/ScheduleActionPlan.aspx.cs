@@ -419,6 +419,10 @@ public class Dialogs_ActionPlan_ScheduleActionPlan : Page
 		PrepareJavascript();
 	}
 
+	// The start date posted with this request was refused (and replaced by the previous valid one), so an OK of the
+	// same request schedules nothing.
+	private bool startDateRefused;
+
 	private void ValidateStartPlanOnDate()
 	{
 		try
@@ -428,12 +432,14 @@ public class Dialogs_ActionPlan_ScheduleActionPlan : Page
 			{
 				ScriptManager.RegisterClientScriptBlock(ScheduleAPUpdatePanel, GetType(), "__invalidStartDate", "alert('" + m_StrResMgr.GetString(-1, "MSG_STGY_INVALID_DATE") + "');", true);
 				txtStartPlanOn.Text = PreviousValidDate;
+				startDateRefused = true;
 			}
 		}
 		catch
 		{
 			ScriptManager.RegisterClientScriptBlock(ScheduleAPUpdatePanel, GetType(), "__invalidStartDate", "alert('" + m_StrResMgr.GetString(-1, "MSG_STGY_INVALID_DATE") + "');", true);
 			txtStartPlanOn.Text = PreviousValidDate;
+			startDateRefused = true;
 		}
 	}
 
@@ -914,6 +920,7 @@ public class Dialogs_ActionPlan_ScheduleActionPlan : Page
 			txtStartPlanOn.Text = PreviousValidDate;
 			ContinueSave = true;
 			IsPostBackByValidation = true;
+			return;
 		}
 
 		PreviousValidDate = this.txtStartPlanOn.Text;
@@ -1546,7 +1553,7 @@ public class Dialogs_ActionPlan_ScheduleActionPlan : Page
 
 	protected void btnOkClick(object sender, EventArgs e)
 	{
-		if (!ContinueSave)
+		if (!ContinueSave || startDateRefused)
 		{
 			IsPostBackByValidation = true;
 			return;

@@ -3,7 +3,12 @@
 <%@ Register TagPrefix="vw" Namespace="Valraria.Web.UI" Assembly="Valraria.Web" %>
 <!DOCTYPE html>
 <html>
-<head id="Head1" runat="server"><title id="pageTitle" runat="server"></title></head>
+<head id="Head1" runat="server"><title id="pageTitle" runat="server"></title>
+<script type="text/javascript">
+function progress(message) { document.title = message; document.body.style.cursor = 'wait'; }
+function window_close(v) { window.returnValue = v; if (v && window.opener && window.opener.dialogDone) window.opener.dialogDone(v); window.close(); }
+</script>
+</head>
 <body>
 <form id="form1" runat="server">
 <asp:ScriptManager ID="PreferencesScriptManager" runat="server" />
