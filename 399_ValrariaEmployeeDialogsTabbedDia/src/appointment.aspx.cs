@@ -382,6 +382,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs
                     newAppt = new Appointment(campaign);
                     newAppt.Text.Value = apptText;
                     return newAppt;
+                case 18:
                 case 21:
                     // Built from the key alone, so its text is not set here.
                     return new Appointment(sParentKey);

@@ -52,12 +52,12 @@ namespace Valraria.Data
 			return list;
 		}
 
-		/// <summary>The tasks that meet the search and that one of the action plans scheduled (the plan is their parent).</summary>
+		/// <summary>The tasks that meet the search and that one of the action plans scheduled (the plan's key in their Parent or ParentKey); without plans, those that meet the search.</summary>
 		public TaskList ReadList(string search, ArrayList actionPlanKeys, int max)
 		{
 			TaskList list = new TaskList();
 			foreach (Task t in ReadActivities(search, 0))
-				if ((max <= 0 || list.Count < max) && (actionPlanKeys.Contains(t.ParentKey.Value) || actionPlanKeys.Contains(t.Parent.Value))) list.Add(t);
+				if ((max <= 0 || list.Count < max) && (actionPlanKeys == null || actionPlanKeys.Contains(t.ParentKey.Value) || actionPlanKeys.Contains(t.Parent.Value))) list.Add(t);
 			return list;
 		}
 

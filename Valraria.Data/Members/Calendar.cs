@@ -103,6 +103,8 @@ namespace Valraria.Data
 		{
 			if (new MxKey(parentKey).IsOfKind("AbEntry")) AbEntryKeys.Add(parentKey);
 			else ParentKey.Value = parentKey ?? "";
+			// an appointment of an action plan is one of the plan's activities, kept with the plan until the plan is stored
+			if (new MxKey(parentKey).IsForObject("ActionPlan")) { Key = "ActionPlanTemplateAppointment-"; IsTemplated = true; }
 		}
 
 		private static OptionList Numbered(params string[] names)
@@ -450,7 +452,7 @@ namespace Valraria.Data
 			Name(a, new Dictionary<string, string>());
 		}
 
-		private void SaveMembers(Appointment a)
+		internal void SaveMembers(Appointment a)
 		{
 			Store.Execute(MembersTable);
 			Store.Execute("DELETE FROM AppointmentMembers WHERE AppKey = @p0", a.Key);
@@ -804,7 +806,7 @@ namespace Valraria.Data
 
 	public partial class Task
 	{
-		/// <summary>The key of the scheduled action plan that the task belongs to (its parent), empty for another task.</summary>
-		public string GetActionPlanKey() { return IsScheduledActionPlanTask ? ParentKey.Value : ""; }
+		/// <summary>The key of the scheduled action plan that the task belongs to (its Parent), empty for another task.</summary>
+		public string GetActionPlanKey() { return IsScheduledActionPlanTask ? Parent.Value : ""; }
 	}
 }

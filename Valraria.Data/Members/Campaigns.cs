@@ -453,10 +453,20 @@ namespace Valraria.Data
 			return list;
 		}
 
+		/// <summary>The template's appointments with their members, as appointments (the pages tell an activity's kind by its type's name).</summary>
 		public AppointmentList ReadTemplateAppointmentList(string planKey)
 		{
 			AppointmentList list = new AppointmentList();
-			foreach (ActionPlanAppointment a in Store.ReadAll<ActionPlanAppointment>()) if (a.ParentKey.Value == planKey) list.Add(a);
+			AppointmentAccess members = new AppointmentAccess(LoginString);
+			foreach (ActionPlanAppointment t in Store.ReadAll<ActionPlanAppointment>())
+				if (t.ParentKey.Value == planKey)
+				{
+					Appointment a = new Appointment();
+					AbStore.Copy(t, a);
+					a.Key = t.Key;
+					members.ReadMembers(a);
+					list.Add(a);
+				}
 			return list;
 		}
 
@@ -520,7 +530,9 @@ namespace Valraria.Data
 					copy.Key = null;
 					copy.IsTemplated = true;
 					copy.ParentKey.Value = plan.Key;
+					copy.Users = a.Users; copy.Resources = a.Resources; copy.Locations = a.Locations;
 					SaveObject(copy);
+					new AppointmentAccess(LoginString).SaveMembers(copy);
 					a.StoredWith(plan, copy.Key);
 				}
 			if (plan.Tasks != null)
@@ -546,7 +558,8 @@ namespace Valraria.Data
 
 		/// <summary>
 		/// Schedules the plan for its entry (ParentKey, ClientKey) from its start date: a new plan of the entry with the
-		/// appointments and tasks, placed by their offsets (on a working day with SkipNonWorkDay), owned by the user.
+		/// appointments and tasks, placed by their offsets (on a working day with SkipNonWorkDay), owned by the user; a task is
+		/// the entry's (its ParentKey) and names the plan it belongs to in Parent.
 		/// </summary>
 		public void Schedule(ActionPlan plan, AppointmentList appointments, TaskList tasks, string userKey)
 		{
@@ -595,7 +608,8 @@ namespace Valraria.Data
 					t.Key = null;
 					t.IsTemplated = false;
 					t.IsScheduledActionPlanTask = true;
-					t.ParentKey.Value = scheduled.Key;
+					t.ParentKey.Value = plan.ParentKey.Value;
+					t.Parent.Value = scheduled.Key;
 					t.Owner.Value = userKey;
 					DateTime day = Day(start, template.DateOffset.Value, template.DateOffsetUnit.Value, plan.SkipNonWorkDay);
 					t.DateTime.Value = At(day, template.ScheduledTime.Value).ToString(MxDateTime.MxDateTimePattern);

@@ -37,6 +37,7 @@ namespace Valraria.Data
 				case "AutomatedCampaign": return s.ForCampaign;
 				case "User": return s.ForUser;
 				case "ActionPlanAppointment":
+				case "ActionPlanTemplateAppointment":
 				case "Appointment": return SystemFields.IsForAppointments(s.Key);
 				case "Company": return s.ForAbEntry && (s.ToCompany || s.Company.Value);
 				case "Individual": return s.ForAbEntry && (s.ToIndividual || s.Individual.Value);

@@ -1,5 +1,6 @@
 using System;
 using System.Globalization;
+using System.Linq;
 using System.Reflection;
 using System.Web;
 using System.Web.UI;
@@ -140,6 +141,20 @@ namespace Valraria.Tests
 		private static void Set(object page, string field, string text)
 		{
 			((TextBox)page.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(page)).Text = text;
+		}
+
+		[Fact]
+		public void AnAppointmentAddedToANewTemplateIsTheTemplatesWithItsProductsAndCategories()
+		{
+			// the template page opens the dialog with its new plan's key; such an appointment gets no conflict check and stays with the template
+			Valraria.Employee.Dialogs.TabbedDialogs.AppointmentDialog page = new Valraria.Employee.Dialogs.TabbedDialogs.AppointmentDialog();
+			FieldInfo dp = page.GetType().GetField("dp", BindingFlags.Instance | BindingFlags.NonPublic);
+			dp.SetValue(page, System.Runtime.Serialization.FormatterServices.GetUninitializedObject(dp.FieldType));
+			Appointment meeting = (Appointment)page.GetType().GetMethod("ConstructNewAppointment", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { new ActionPlan(true).Key });
+
+			Assert.True(meeting.IsTemplated);
+			Assert.Equal(19, Valraria.Employee.ObjectType.GetObjectType(meeting.Key));
+			Assert.Contains(master.CreateDetailFieldAccess(login).ReadUdfDefinitionAndUdfList(meeting.Key, true).Cast<UdfDefinition>(), d => d.TypeId == 60028);
 		}
 	}
 }

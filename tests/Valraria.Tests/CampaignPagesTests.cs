@@ -128,6 +128,7 @@ namespace Valraria.Tests
 			template.Name.Value = "Follow-up";
 			template.Appointments = new AppointmentList();
 			ActionPlanAppointment meeting = new ActionPlanAppointment();
+			meeting.Users.Add(new AppMember(ActionPlan.ComposeGenericCurrentUserKey()));
 			meeting.Text.Value = "Meeting";
 			meeting.DateOffset.Value = 2;
 			meeting.ScheduledStartTime.Value = "10:00";
@@ -142,6 +143,10 @@ namespace Valraria.Tests
 			plans.Insert(template);
 			Individual ann = AddEntry("Ann", "ann@example.org");
 
+			// the template's pages tell its activities by their types' names; the scheduling page grants an appointment by its users
+			Appointment stored = Assert.Single(plans.ReadTemplateAppointmentList(template.Key).Cast<Appointment>());
+			Assert.Equal("Appointment", stored.GetType().Name);
+			Assert.Equal(ActionPlan.ComposeGenericCurrentUserKey(), Assert.Single(stored.Users.Cast<AppMember>()).Key);
 			ActionPlan plan = plans.ReadTemplateList(template.Key)[0];
 			plan.StartDate.Value = "2026-03-02 00:00:00";
 			plan.ParentKey.Value = plan.ClientKey.Value = ann.Key;

@@ -9,6 +9,7 @@ using WebCampaign = webservice::Campaign;
 using WebAutomatedCampaign = webservice::AutomatedCampaign;
 using WebRight = webservice::Right;
 using WebSecurityPermissions = webservice::SecurityPermissions;
+using WebTask = webservice::Task;
 
 namespace Valraria.Tests
 {
@@ -103,6 +104,35 @@ namespace Valraria.Tests
 			UdfDefinitionList fields = master.CreateDetailFieldAccess(login).ReadUdfDefinitionAndUdfList(key, true);
 			Assert.Contains(fields.Cast<UdfDefinition>(), d => d.TypeId == 60028);
 			Assert.Contains(fields.Cast<UdfDefinition>(), d => d.TypeId == 60025);
+		}
+
+		[Fact]
+		public void AScheduledPlansTaskIsReadAndCountedAsItsEntrysTask()
+		{
+			ActionPlanAccess plans = master.CreateActionPlanAccess(login);
+			ActionPlan template = new ActionPlan(true);
+			template.Name.Value = "Follow-up";
+			template.Tasks = new TaskList();
+			template.Tasks.Add(new Task());
+			template.Tasks[0].Text.Value = "Call";
+			plans.Insert(template);
+			Company acme = new Company();
+			acme.CompanyName.Value = "Acme";
+			master.CreateAbEntryAccess(login).Insert(acme);
+			ActionPlan plan = plans.ReadTemplateList(template.Key)[0];
+			plan.StartDate.Value = "2027-03-02 00:00:00";
+			plan.ParentKey.Value = plan.ClientKey.Value = acme.Key;
+			plans.Schedule(plan, plans.ReadTemplateAppointmentList(template.Key), plans.ReadTemplateTaskList(template.Key), "User-MASTER");
+
+			WebTask[] tasks = null;
+			string search = MxSearchString.MakeKEY(acme.Key);
+			Assert.True(InRequest(() => new Service().TaskAccessReadList(login, search, new System.Collections.ArrayList { plan.PlanId.Value }, 0, ref tasks, out error)));
+			Assert.Equal("Call", Assert.Single(tasks).Text.Value);
+			Assert.True(InRequest(() => new Service().TaskAccessReadList(login, search, null, 0, ref tasks, out error)));
+			Assert.Single(tasks);
+			int count = 0;
+			Assert.True(InRequest(() => new Service().TaskAccessReadTaskCount(login, acme.Key, ref count, out error)));
+			Assert.Equal(1, count);
 		}
 	}
 }

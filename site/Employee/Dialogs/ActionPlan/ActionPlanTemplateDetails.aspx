@@ -2,7 +2,13 @@
 <%@ Register TagPrefix="ks" Namespace="Karamasoft.WebControls.UltimateSpell" Assembly="Karamasoft.WebControls" %>
 <!DOCTYPE html>
 <html>
-<head runat="server"><title></title></head>
+<head runat="server"><title></title>
+<script type="text/javascript">
+var taskDialogParams = 'dialogWidth:465px;dialogHeight:510px', apptDialogParams = 'dialogWidth:720px;dialogHeight:620px';
+function selectCurRow() { var r = document.getElementById('ActivitiesDataGrid_row' + document.getElementById('currentActivityRow').value); if (r) r.className = 'gridRowCurrentSelected'; }
+function selectEntry(key, row) { document.getElementById('currentActivityKey').value = key; document.getElementById('currentActivityRow').value = row; document.getElementById('SelectActivityButton').click(); }
+</script>
+</head>
 <body>
 <form id="form1" runat="server">
 <asp:ScriptManager ID="ScriptManager1" runat="server" OnAsyncPostBackError="ScriptManager1_AsyncPostBackError" />
@@ -27,7 +33,7 @@
 <asp:Label ID="TemplateActivitiesLabel" runat="server" /><br />
 <asp:DataGrid ID="ActivitiesDataGrid" runat="server" />
 <asp:Button ID="AddButton" runat="server" OnClientClick="document.getElementById('addMenu').style.display='block'; return false;" />
-<span id="addMenu" style="display:none"><span id="ddAddAppointment" runat="server"></span> <span id="ddAddTask" runat="server"></span></span>
+<span id="addMenu" style="display:none"><span id="ddAddAppointment" runat="server" onclick="createAppt()"></span> <span id="ddAddTask" runat="server" onclick="createTask()"></span></span>
 <asp:Button ID="ModifyButton" runat="server" OnClick="ModifyButton_Click" />
 <asp:Button ID="DeleteButton" runat="server" OnClick="DeleteButton_Click" />
 <asp:Button ID="PropertiesButton" runat="server" OnClientClick="return false;" /><br />
@@ -41,6 +47,7 @@
 <asp:CheckBox ID="PersonalCheckBox" runat="server" AutoPostBack="true" /><br />
 <asp:Button ID="OKButton" runat="server" OnClick="OKButton_Click" />
 <asp:Button ID="CancelButton" runat="server" OnClientClick="window.close(); return false;" />
+<asp:Button ID="SelectActivityButton" runat="server" OnClick="SelectActivityButton_Click" style="display:none" />
 </asp:Panel>
 </form>
 </body>

@@ -5,9 +5,11 @@
 <!DOCTYPE html>
 <html>
 <head runat="server"><title id="pageTitle" runat="server"></title>
+<script type="text/javascript" src="../IntegerInput.js"></script>
 <script type="text/javascript">
 function openDialog(url, w, h) { window.open(url, '_blank', 'width=' + w + ',height=' + h + ',resizable=yes,scrollbars=yes'); }
 function showRecurringDlg(allowModify) { openDialog('../Calendar/recurringdlg.aspx?allowModify=' + allowModify, 520, 420); return false; }
+function saveEmailNotificationSetting(v) { var o = window.top.opener, h = o && o.document.getElementById('hidNotificationSetting'); if (h) h.value = v; }
 </script>
 </head>
 <body>

@@ -34,8 +34,6 @@ function showResourcesDlg() { window.open('../Calendar/ResourcesDlg.aspx', '_bla
         <asp:TableRow ID="ApptStartDate" runat="server">
           <asp:TableCell runat="server"><asp:Label ID="DateLabel" runat="server" /></asp:TableCell>
           <asp:TableCell runat="server"><vw:MaxDatePicker ID="DateText" runat="server" /></asp:TableCell>
-          <asp:TableCell runat="server"><asp:Label ID="FromLabel" runat="server" /> <vw:MaxCombo2 ID="FromText" runat="server" AutoPostBack="true" OnTextChanged="OnFromChange" /></asp:TableCell>
-          <asp:TableCell runat="server"><asp:Label ID="UntilLabel" runat="server" /> <vw:MaxCombo2 ID="UntilText" runat="server" AutoPostBack="true" OnTextChanged="OnUntilChange" /></asp:TableCell>
         </asp:TableRow>
         <asp:TableRow ID="ActivityStartDate" runat="server" Visible="false">
           <asp:TableCell runat="server" ColumnSpan="4"><asp:Label ID="ScheduleStartLabel" runat="server" />
@@ -43,6 +41,9 @@ function showResourcesDlg() { window.open('../Calendar/ResourcesDlg.aspx', '_bla
             <asp:DropDownList ID="ScheduleActivityUnitTypeList" runat="server" />
             <asp:DropDownList ID="ScheduleActivityPositionList" runat="server" /></asp:TableCell>
         </asp:TableRow>
+        <tr><td></td><td></td>
+          <td><asp:Label ID="FromLabel" runat="server" /> <vw:MaxCombo2 ID="FromText" runat="server" AutoPostBack="true" OnTextChanged="OnFromChange" /></td>
+          <td><asp:Label ID="UntilLabel" runat="server" /> <vw:MaxCombo2 ID="UntilText" runat="server" AutoPostBack="true" OnTextChanged="OnUntilChange" /></td></tr>
         <tr><td><asp:Label ID="PriorityLabel" runat="server" /></td><td><vw:MaxCombo2 ID="PriorityList" runat="server" /></td>
           <td colspan="2"><asp:CheckBox ID="PrivateCheckBox" runat="server" />
             <asp:CheckBox ID="AlarmCheckBox" runat="server" OnCheckedChanged="SetAlarmAndReminder" />
