@@ -402,7 +402,7 @@ namespace Valraria.Data
 					{
 						User u = m.Key.StartsWith("User-") ? Store.Read<User>(m.Key) : null;
 						Resource res = u == null ? Store.Read<Resource>(m.Key) : null;
-						name = u != null ? OptionAccess.UserDisplayName(u) : res != null ? res.Name.Value : m.Key;
+						name = u != null ? OptionAccess.UserDisplayName(u) : res != null ? res.Name.Value : ActionPlan.IsGenericCurrentUser(m.Key) ? "Current User" : m.Key;
 						names[m.Key] = name;
 					}
 					m.DisplayName = name;
