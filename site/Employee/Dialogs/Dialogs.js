@@ -1,9 +1,10 @@
 // A dialog's answer: a dialog hands its window.returnValue (set by window_close(value) or by the page's own script)
 // as it closes to the dialogDone of the window that opened it; openDialog sets that to the opener's callback.
 // An opener without one is shown again (its list) when the answer is anything but empty or "0".
-function openDialog(url, done) {
-	window.dialogDone = function (value) { window.dialogDone = null; setTimeout(function () { done(value); }, 0); };
-	window.open(url, '_blank', 'width=720,height=600,resizable=yes,scrollbars=yes');
+// The tabbed dialogs' toolbars call it with the dialog's size instead of a callback: openDialog(url, width, height).
+function openDialog(url, done, height) {
+	window.dialogDone = typeof done != 'function' ? null : function (value) { window.dialogDone = null; setTimeout(function () { done(value); }, 0); };
+	window.open(url, '_blank', 'width=' + (height ? done : 720) + ',height=' + (height || 600) + ',resizable=yes,scrollbars=yes');
 	return false;
 }
 function window_close(value) { if (value !== undefined) window.returnValue = value; window.close(); }
@@ -15,3 +16,40 @@ window.addEventListener('pagehide', function () {
 });
 // Posts the page back as a click on the button, past the button's own client script.
 function postBack(id) { var button = document.getElementById(id); button.onclick = null; button.click(); }
+
+// The folder of the Employee dialogs (this script's): the helpers below open their dialogs from it, whichever page calls them.
+var dialogsFolder = document.currentScript.src.replace(/[^\/]*$/, '');
+// A command of a toolbar menu closes the menu.
+function HideMenu(id) { var menu = document.getElementById(id); if (menu) menu.style.display = 'none'; }
+// A field of a basic tab (or its label) clicked shows the field's "..." button.
+function showUdfBtn(labelId, fieldId, buttonId) { var button = document.getElementById(buttonId); if (button) button.style.display = ''; return true; }
+// A field's value editors: the value chosen goes into the field box named (a basic tab's), else the page is shown
+// again (the field tab, whose list shows what the editor kept).
+function openUdfEditor(url, fieldId) {
+	return openDialog(dialogsFolder + url, function (value) {
+		var field = document.getElementById(fieldId);
+		if (field && field.tagName == 'INPUT') { if (value != null) field.value = value; }
+		else document.forms[0].submit();
+	});
+}
+function ShowSimpleUDFValue(entryKey, defKey, mode, fieldId) { return openUdfEditor('editsimpleudf.aspx?entrykey=' + entryKey + '&defkey=' + defKey + '&mode=' + mode, fieldId); }
+function ShowTableUDFValue(entryKey, defKey, mode, fieldId) { return openUdfEditor('UDF/EditTableUDF.aspx?entrykey=' + entryKey + '&defkey=' + defKey + '&mode=' + mode, fieldId); }
+// The actions of a record's dialog (its key URL-encoded): a task, an appointment linked with the record, a message
+// to the address given ("1": the entry's own), a map of its address, a call made or received, a task's timer.
+function createTask(key) { return openDialog(dialogsFolder + 'Hotlist/HotlistTask.aspx?mode=new&fromDialog=1&Key=' + key, 560, 520); }
+function createAppt(key, showAs) { return openDialog(dialogsFolder + 'TabbedDialogs/Appointment.aspx?TabDialog=Appointment&s=Appointment&linkKey=' + key, 700, 560); }
+function writeEmail(key, address) {
+	if (!emailOk) { alert(JSS_MsgEmailNotSetupProfile); return false; }
+	return openDialog(dialogsFolder + 'EmailDialog/SendEmail.aspx?e=' + encodeURIComponent(address) + '&k=' + key, 760, 600);
+}
+function openDrawMapDialog(key) { return openDialog(dialogsFolder + 'DrawMap.aspx?selectedEntryKey=' + key, 460, 420); }
+function openPhoneMakeCallFromDialog(key, gridId) { return openPhoneDialer('gridID=' + gridId + '&selectedEntryKey=' + key); }
+function openPhoneTimerFromDialog(key, gridId) { return openPhoneDialer('mode=RECEIVE&gridID=' + gridId + '&selectedEntryKey=' + key); }
+function openTimerHelperDialog(gridId, key) { openDialog(dialogsFolder + 'TimerHelper.aspx?gridID=' + gridId + '&selKey=' + key, 420, 300); return true; }
+// The phone dialer is kept by the portal's window, which stays while a dialog's page is posted back: a change the
+// dialog then stores is written in the call's note.
+function phoneTimerHolder() { var w = window; while (w.opener && !w.opener.closed) w = w.opener; return w.top; }
+function openPhoneDialer(query) { phoneTimerHolder().phoneTimerDlg = window.open(dialogsFolder + 'PhoneDialer/PhoneDailer.aspx?fromDialog=true&' + query, 'phonetimer', 'width=520,height=560,resizable=yes,scrollbars=yes'); return false; }
+function phoneTimerDlgInsertNote(text) { var dialer = phoneTimerHolder().phoneTimerDlg, note = dialer && !dialer.closed && dialer.document.getElementById('txtNote'); if (note) note.value += text; }
+// A global edit's rules: the records selected only (true) or all those in the list.
+function setUSO(selectedOnly) { document.getElementById('bUpdateSelectedOnly').value = selectedOnly; }

@@ -2,8 +2,8 @@
 <!DOCTYPE html>
 <html>
 <head runat="server"><title><%= interfaceStringEditVal %></title>
-<script type="text/javascript">function window_close() { window.close(); }
-function SetFocusTo(id) { document.getElementById(id).focus(); }</script>
+<script type="text/javascript" src="Dialogs.js"></script>
+<script type="text/javascript">function SetFocusTo(id) { document.getElementById(id).focus(); }</script>
 </head>
 <body>
 <form id="Form1" runat="server">

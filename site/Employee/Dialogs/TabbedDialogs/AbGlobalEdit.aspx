@@ -5,6 +5,7 @@
 <!DOCTYPE html>
 <html>
 <head runat="server"><title id="pageTitle" runat="server">Global Edit</title>
+<script type="text/javascript" src="../Dialogs.js"></script>
 <script type="text/javascript">
 function confirmGlobalEdit(selectedOnly, all) { var f = document.forms[0]; var all_ = false; for (var i = 0; i < f.elements.length; i++) { var e = f.elements[i]; if (e.type == 'radio' && e.name.indexOf('rblUpdateOpts') >= 0 && e.checked && e.value == 'All') all_ = true; } return confirm(all_ ? all : selectedOnly); }
 function alertSecurityMsg(msg) { return true; }

@@ -7,10 +7,21 @@
 <!DOCTYPE html>
 <html>
 <head><title>Address Book</title>
+<script type="text/javascript" src="../Dialogs.js"></script>
 <script type="text/javascript">
+var emailOk = false;
 function $(a) { if (typeof a == 'function') { window.addEventListener('load', a); return; } var els = a.charAt(0) == '#' ? [document.getElementById(a.substring(1))] : document.getElementsByClassName(a.substring(1)); var o = { attr: function (m) { for (var i = 0; i < els.length; i++) for (var k in m) if (els[i]) els[i].setAttribute(k, m[k]); return o; }, addClass: function (c) { for (var i = 0; i < els.length; i++) els[i].classList.add(c); return o; }, removeClass: function (c) { for (var i = els.length - 1; i >= 0; i--) els[i].classList.remove(c); return o; }, hide: function () { for (var i = 0; i < els.length; i++) if (els[i]) els[i].style.display = 'none'; return o; } }; els = Array.prototype.slice.call(els); return o; }
 $.browser = {};
 function action_createCase(key) { window.open('TabDialogFrame.aspx?TabDialog=CustomerCase&masterKey=' + key, '_blank', 'width=680,height=560,resizable=yes,scrollbars=yes'); return false; }
+function action_createOpportunity(key) { window.open('OpportunityTabDlg.aspx?masterKey=' + key, '_blank', 'width=680,height=570,resizable=yes,scrollbars=yes'); return false; }
+function doPrinting(key) { openDialog('ABPrintView.aspx?key=' + key, 740, 540); }
+function UnbindConfirmClose() { window.onbeforeunload = null; }
+// The duplicates found: the merge is offered only for a duplicate the user may change (allReadOnlies lists the others).
+function enableMergeButtonForItem() {
+	var merge = document.getElementById('rbDupeOptions_0');
+	merge.disabled = allReadOnlies.indexOf(',' + document.getElementById('lbDuplicates').value + ',') >= 0;
+	if (merge.disabled && merge.checked) document.getElementById('rbDupeOptions_1').checked = true;
+}
 function scheduleActionPlan(key) { window.open('../ActionPlan/ScheduleActionPlan.aspx?currentEntryKey=' + encodeURIComponent(key), '_blank', 'width=760,height=620,resizable=yes'); return false; }
 </script></head>
 <body>

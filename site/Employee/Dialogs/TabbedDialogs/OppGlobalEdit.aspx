@@ -5,6 +5,7 @@
 <!DOCTYPE html>
 <html>
 <head><title><%= interfaceStringDialogTitle %></title>
+<script type="text/javascript" src="../Dialogs.js"></script>
 <script type="text/javascript">
 function confirmGlobalEdit(selectedOnly, allFound) {
   var only = document.getElementById('bUpdateSelectedOnly').value != 'false';

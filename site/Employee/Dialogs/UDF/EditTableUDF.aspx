@@ -3,6 +3,7 @@
 <html>
 <head id="Head1" runat="server"><title></title>
 <style type="text/css">/* an item's "hidden" tells an inactive item ("1") from an active one ("0"), which is shown */ input.udfItem[hidden="0"] { display: inline-block; }</style>
+<script type="text/javascript" src="../Dialogs.js"></script>
 <script type="text/javascript">
 // An item's box ticked or cleared: the item listed among the selected values or taken off, their values ("a|b") in
 // hidSelectedValues for OK.

@@ -3,10 +3,8 @@
 <!DOCTYPE html>
 <html>
 <head runat="server"><title></title>
+<script type="text/javascript" src="../../Dialogs.js"></script>
 <script type="text/javascript">
-function openUdfEditor(url) { var w = window.open(url, "udfEdit", "width=460,height=360,resizable=yes"); var t = setInterval(function () { if (w.closed) { clearInterval(t); document.forms[0].submit(); } }, 500); return false; }
-function ShowSimpleUDFValue(entryKey, defKey, mode, nodeId) { return openUdfEditor("../../editsimpleudf.aspx?entrykey=" + entryKey + "&defkey=" + defKey + "&mode=" + mode); }
-function ShowTableUDFValue(entryKey, defKey, mode, nodeId) { return openUdfEditor("../../UDF/EditTableUDF.aspx?entrykey=" + entryKey + "&defkey=" + defKey + "&mode=" + mode); }
 function selectUdfTreeNode(node) { node.style.backgroundColor = "#dde4ee"; }
 function deselectUdfTreeNode(node) { node.style.backgroundColor = ""; }
 </script>
