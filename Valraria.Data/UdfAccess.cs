@@ -383,6 +383,12 @@ namespace Valraria.Data
 			AbEntry e = AbEntryAccess.Find(Store, parentKey);
 			if (e == null) throw new MxRecordNotFoundException("The address-book entry was not found.");
 			if (!e.EmailAddress1.IsEmpty) return e.EmailAddress1.Value;
+			// the entry dialog keeps the addresses in the predefined fields E-mail Address 1-3 (with checkAll each is looked at)
+			foreach (int id in checkAll ? new[] { 58850, 58852, 58853 } : new[] { 58850 })
+			{
+				string address = GetFieldValue(id, e.Key, ", ");
+				if (address.Trim().Length > 0) return address;
+			}
 			if (inherit && e is Contact) return GetBestEmailAddress(((Contact)e).ParentKey.Value, checkAll, false);
 			return "";
 		}

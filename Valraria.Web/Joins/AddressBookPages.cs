@@ -173,6 +173,12 @@ namespace Valraria.Web.UI
 			TabDialog = Page as MaxTabbedAbDialog;
 			base.OnInit(e);
 		}
+
+		/// <summary>The basic-info tab's own buttons (address, default e-mail, partner, key fields, sub-tabs) have put
+		/// their change in the tab's fields, which hold what the user typed: nothing is bound again from the stored entry.</summary>
+		protected new void OnContentUpdate()
+		{
+		}
 	}
 
 	public partial class MaxContentControl

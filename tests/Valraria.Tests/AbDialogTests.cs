@@ -1,5 +1,7 @@
 extern alias webservice;
 using System;
+using System.Reflection;
+using System.Web.UI;
 using System.Web.UI.WebControls;
 using Valraria.Data;
 using Valraria.Web.UI;
@@ -190,6 +192,40 @@ namespace Valraria.Tests
 			dialog.Press(MaxActionEnum.Update);
 			foreach (UdfDefinition d in udfs.ReadUdfDefinitionAndUdfList(acme.Key, true))
 				if (d.Key == code.Key) Assert.Equal("AC-101", d.Field.Text);
+		}
+
+		[Fact]
+		public void DefaultEmailChosenComesFirstOnTheBasicTab()
+		{
+			Page page = new Page();
+			EmployeeRequest.Open(page, "Dialogs/TabbedDialogs/Dialog.aspx", master, login);
+			Valraria.Employee.Dialogs.TabbedDialogs.Tabs.BasicInfo tab = new Valraria.Employee.Dialogs.TabbedDialogs.Tabs.BasicInfo();
+			page.Controls.Add(tab);
+			Func<string, FieldInfo> member = name => tab.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic);
+			member("GlobalSetupIsDone").SetValue(tab, true);
+			string[] typed = { "Office", "office@acme.test", "Sales", "sales@acme.test", "", "" };
+			for (int i = 0; i < 3; i++)
+			{
+				member("fieldEmail" + (i + 1) + "Description").SetValue(tab, new TextBox { Text = typed[2 * i] });
+				member("fieldEmail" + (i + 1)).SetValue(tab, new TextBox { Text = typed[2 * i + 1] });
+			}
+			// the default e-mail dialog's choice (the second address), then the tab's e-mail button posted back
+			page.Session["DefaultEmailIdx"] = "2";
+			tab.GetType().GetMethod("buttonEmails_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tab, new object[] { null, EventArgs.Empty });
+			Assert.Equal("sales@acme.test", ((TextBox)member("fieldEmail1").GetValue(tab)).Text);
+			Assert.Equal("Sales", ((TextBox)member("fieldEmail1Description").GetValue(tab)).Text);
+			Assert.Equal("office@acme.test", ((TextBox)member("fieldEmail2").GetValue(tab)).Text);
+		}
+
+		[Fact]
+		public void TheAddressTheBasicTabKeptIsTheOneToWriteTo()
+		{
+			// the basic tab keeps an entry's e-mail in the predefined field E-mail Address 1; the dialog's Write e-mail reads it
+			UdfAccess udfs = master.CreateUdfAccess(login);
+			MxString email = (MxString)Valraria.Employee.UdfManager.GetUdfDefByID(udfs.ReadUdfDefinitionAndUdfList(acme.Key, true), 58850).NewEmptyField(true);
+			email.Value = "info@acme.test";
+			udfs.Insert(email, acme.Key);
+			Assert.Equal("info@acme.test", master.CreateEmailAccess(login).GetBestEmailAddress(acme.Key, true, false));
 		}
 
 		/// <summary>A note added on the Notes tab of a new entry, as the tab adds it: for the dialog's entry.</summary>

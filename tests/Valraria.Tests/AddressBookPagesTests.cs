@@ -1,5 +1,7 @@
 using System;
 using System.Data;
+using System.Reflection;
+using System.Web.UI.WebControls;
 using Valraria.Data;
 using Xunit;
 
@@ -42,6 +44,25 @@ namespace Valraria.Tests
 		public void UnreadableSearchIsRefusedAsSuch()
 		{
 			Assert.Throws<MxProcessSearchStringException>(() => master.CreateAbEntryAccess(login).ReadList("AND(EQ(", 0));
+		}
+
+		[Fact]
+		public void EntryPickersSearchChoiceFocusesItsTextBoxAfterASearch()
+		{
+			Valraria.Employee.Dialogs.EntryPicker picker = new Valraria.Employee.Dialogs.EntryPicker();
+			EmployeeRequest.Open(picker, "Dialogs/entrypicker.aspx", master, login);
+			typeof(System.Web.UI.Page).GetMethod("SetContext", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(picker, new object[] { System.Web.HttpContext.Current });
+			Func<string, FieldInfo> member = name => picker.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic);
+			RadioButtonList choices = new RadioButtonList();
+			member("searchForEntry").SetValue(picker, choices);
+			member("m_StrResMgr").SetValue(picker, picker.Session["StringResourceManager"]);
+			member("EPType").SetValue(picker, "all");
+			picker.GetType().GetMethod("ArrangeInputFields", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(picker, null);
+			// a search posts back: the choices come back without their handlers, which the page gives them again
+			foreach (ListItem item in choices.Items) item.Attributes.Clear();
+			picker.GetType().GetMethod("AddFocusScript", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(picker, null);
+			Assert.Equal("document.getElementById('lastNameTB').focus();", choices.Items[0].Attributes["onclick"]);
+			Assert.Equal("document.getElementById('companyTB').focus();", choices.Items[1].Attributes["onclick"]);
 		}
 	}
 }

@@ -1,7 +1,38 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="Valraria.Employee.Dialogs.EntryPicker" %>
 <!DOCTYPE html>
 <html>
-<head id="Head1" runat="server"><title></title></head>
+<head id="Head1" runat="server"><title></title>
+<script type="text/javascript" src="Dialogs.js"></script>
+<script type="text/javascript">
+function el(id) { return document.getElementById(id); }
+// The first load posts back once for the columns' headers (hdfRefreshCmd), which also lists the current entry.
+function updateColumnHeaderText() { el('hdfRefreshCmd').value = 'PostBackToUpdateColumnHeaderText'; document.forms[0].submit(); }
+function showStatus() { document.body.style.cursor = 'wait'; return true; }
+// The search texts posted, written back in their boxes (plain inputs the page does not keep).
+function fillTextBoxes(name, company) { if (el('lastNameTB')) el('lastNameTB').value = name; if (el('companyTB')) el('companyTB').value = company; }
+// The e-mail picker's search needs a name or a company ("%" alone is none), as typed.
+function searchButtonStatus() {
+	var text = ['lastNameTB', 'companyTB'].map(function (id) { return el(id) ? el(id).value.replace(/%/g, '').trim() : ''; }).join('');
+	el('searchButton').disabled = text == '';
+	document.forms[0].oninput = searchButtonStatus;
+}
+// A row clicked is the entry chosen (currentKey), shown marked.
+function selectEntry(key, row) {
+	el('currentKey').value = key;
+	var rows = el('contactGrid').rows;
+	for (var i = 0; i < rows.length; i++) rows[i].style.backgroundColor = new RegExp('row' + row + '$').test(rows[i].id) ? '#dde4ee' : '';
+}
+// The e-mail picker: the address chosen in a row's list, for that row's entry.
+function selectEmail(row, ddlId) {
+	var list = el('contactGrid').rows[row + 1].getElementsByTagName('select')[0];
+	el('selectedEmail').value = list.value;
+	el('entryKeyOfSelectedEmail').value = el('currentKey').value;
+}
+// OK: the entry chosen (the e-mail picker: the address line) is the dialog's answer.
+function submit() { window_close(el('currentKey').value); }
+function submitEmailAddressLine(line) { window_close(line); }
+function cancelAndClose() { window_close(); return false; }
+</script></head>
 <body>
 <form id="Form1" runat="server">
 <span id="pageTitle" runat="server"></span>

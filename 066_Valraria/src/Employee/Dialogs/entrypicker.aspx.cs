@@ -338,10 +338,10 @@ namespace Valraria.Employee.Dialogs
                 // item text.
                 if (item.Text.ToUpper().Contains("<INPUT"))
                 {
-                    // This assumes the input tag is rendered with its id attribute as id="value".
-                    // The +4 skips the two letters and the '="'. For example, for id="companyTB"
-                    // the substring read up to the next quote is companyTB.
-                    int i = item.Text.ToUpper().IndexOf("ID") + 4;
+                    // The input's attributes come in any order (li_idx may come first), so the id
+                    // attribute is found with its leading space and '="', which the +5 skips. For
+                    // example, for id="companyTB" the substring read up to the next quote is companyTB.
+                    int i = item.Text.ToUpper().IndexOf(" ID=\"") + 5;
                     int size = item.Text.Substring(i).ToUpper().IndexOf("\"");
                     string txtID = item.Text.Substring(i, size);
                     item.Attributes.Add("onclick", String.Format("document.getElementById('{0}').focus();", txtID));

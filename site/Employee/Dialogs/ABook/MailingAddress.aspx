@@ -1,7 +1,8 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="Valraria.Employee.Dialogs.ABook.MailingAddress" %>
 <!DOCTYPE html>
 <html>
-<head runat="server"><title></title></head>
+<head runat="server"><title></title>
+<script type="text/javascript" src="../Dialogs.js"></script></head>
 <body>
 <form id="Form1" runat="server">
 <asp:Label ID="Label1" runat="server" />

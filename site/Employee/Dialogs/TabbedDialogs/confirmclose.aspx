@@ -1,7 +1,8 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="Valraria.Employee.Dialogs.TabbedDialogs.Tabs.ConfirmClose" %>
 <!DOCTYPE html>
 <html>
-<head><title id="pageTitle" runat="server"></title></head>
+<head><title id="pageTitle" runat="server"></title>
+<script type="text/javascript" src="../Dialogs.js"></script></head>
 <body>
 <form id="Form1" runat="server">
 <asp:Panel ID="panelExpiredSession" runat="server" Visible="false" />

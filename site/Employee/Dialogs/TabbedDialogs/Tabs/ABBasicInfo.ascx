@@ -1,5 +1,45 @@
 <%@ Control Language="C#" AutoEventWireup="true" Inherits="Valraria.Employee.Dialogs.TabbedDialogs.Tabs.BasicInfo" %>
 <%@ Register TagPrefix="vw" Namespace="Valraria.Web.UI" Assembly="Valraria.Web" %>
+<script type="text/javascript">
+// The read access is left as it is while the full access is public, or while it names a group the user is not in (hidRAStatus).
+function controlReadAccess() {
+	var full = document.getElementById(ddlFullAccess), read = document.getElementById(ddlReadAccess);
+	if (full && read && !full.disabled) read.disabled = full.value == '' || document.getElementById(hidRAStatus).value == 'disabled';
+}
+// The tab's buttons next to a field (by the ids the tab declares): the dialog's answer is shown by the button's own postback.
+function tabButton(field, button) { return field.replace(/[^_]*$/, button); }
+// The entry's mailing addresses: the tab shows the one the dialog selected.
+function openMailingAddresses(key) {
+	return openDialog('../ABook/MailingAddresses.aspx?Key=' + key, function (answer) { if (answer == '1') postBack(tabButton(fieldAddress1, 'buttonAddress')); });
+}
+// The default of the entry's three e-mail addresses: the tab moves it to the first place.
+function openDefaultEmail(tab, key) {
+	var url = '../AddressBook/Emails/DefaultEmail.aspx?key=' + key;
+	for (var i = 1; i <= 3; i++)
+		url += '&desc' + i + '=' + encodeURIComponent(document.getElementById(tab + '_fieldEmail' + i + 'Description').value) + '&email' + i + '=' + encodeURIComponent(document.getElementById(tab + '_fieldEmail' + i).value);
+	return openDialog(url, function (answer) { if (answer == 'true') postBack(tab + '_buttonEmails'); });
+}
+// The partner, picked among the address book's partners (its key in fieldPartnerHidden); the partner's name
+// clicked is selected, and Delete or Backspace then takes the partner off ("REMOVE_" and its key, for the save).
+function openPartnerPicker(key) {
+	openDialog('../entrypicker.aspx?type=all&partners=1&key=' + key, function (partner) {
+		if (partner) { document.getElementById(fieldPartnerHidden).value = partner; postBack(tabButton(fieldPartner, 'buttonPartner')); }
+	});
+}
+function clickOnFieldPartner(field) { field.select(); return true; }
+function emptyPartnerText(e) {
+	if (e.keyCode != 8 && e.keyCode != 46) return;
+	var hidden = document.getElementById(fieldPartnerHidden);
+	if (hidden.value != '' && hidden.value.indexOf('REMOVE_') != 0) hidden.value = 'REMOVE_' + hidden.value;
+	document.getElementById(fieldPartner).value = '';
+	e.preventDefault();
+}
+// Leaving an entry not stored yet: Yes stores it (as the caller's doAction(1)), No closes the dialog, Cancel stays.
+function ConfirmClose() {
+	openDialog('confirmclose.aspx', function (answer) { if (answer == 'yes') doAction(ACTION.Insert); else if (answer == 'no') window.close(); });
+	return false;
+}
+</script>
 <input type="hidden" id="NumberOfKUDFsToShow" runat="server" />
 <input type="hidden" id="UdfCollectionCodeHolder" runat="server" />
 <input type="hidden" id="fieldPartnerHidden" runat="server" />
