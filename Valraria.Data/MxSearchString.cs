@@ -101,7 +101,8 @@ namespace Valraria.Data
 		{
 			string v = null;
 			// an entry's address fields are searched by their own names (City, ZipCode, ...): they are its current address's
-			if (n.Args.Count > 0 && n.Op != "KEY" && n.Op != "LIST" && n.Op != "FLIST" && !values.TryGetValue(n.Args[0], out v))
+			// (the address's ParentKey, which names the entry, is none of them: a company has no parent)
+			if (n.Args.Count > 0 && n.Op != "KEY" && n.Op != "LIST" && n.Op != "FLIST" && !values.TryGetValue(n.Args[0], out v) && n.Args[0] != "ParentKey")
 				values.TryGetValue("CurrentAddress." + n.Args[0], out v);
 			switch (n.Op)
 			{

@@ -50,6 +50,20 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
+		public void CompanyWhoseMailingAddressWasChosenIsNoContactOfItself()
+		{
+			// the mailing addresses dialog adds the address, the entry dialog's OK makes it the company's address
+			Company acme = AddCompany("Acme");
+			Address head = new Address(acme.Key);
+			head.City.Value = "Leeds";
+			master.CreateAddressAccess(login).Insert(head);
+			AbEntryAccess access = master.CreateAbEntryAccess(login);
+			access.Update(acme, head.Key);
+			Assert.Empty(access.ReadContactList(acme.Key));
+			Assert.Single(access.ReadCompanyOnlyList(MxSearchString.MakeEQ("City", "Leeds"), 0));
+		}
+
+		[Fact]
 		public void EntryIsUpdatedThenDeletedAndCannotBeReadOrDeletedAgain()
 		{
 			Company acme = AddCompany("Acme");
