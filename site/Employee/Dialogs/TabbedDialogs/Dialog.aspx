@@ -23,7 +23,6 @@ function enableMergeButtonForItem() {
 	if (merge.disabled && merge.checked) document.getElementById('rbDupeOptions_1').checked = true;
 }
 function scheduleActionPlan(key) { window.open('../ActionPlan/ScheduleActionPlan.aspx?currentEntryKey=' + encodeURIComponent(key), '_blank', 'width=760,height=620,resizable=yes'); return false; }
-function openDialog(url, w, h) { window.open(url, '_blank', 'width=' + w + ',height=' + h + ',resizable=yes,scrollbars=yes'); }
 </script></head>
 <body>
 <form id="Form1" runat="server">
