@@ -3,6 +3,8 @@
 <html>
 <head runat="server"><title><%= interfaceStringDialogTitle %></title>
 <script type="text/javascript">
+// The dialog's answer (its window.returnValue, set as it closes) goes to the dialogDone of the window that opened it.
+window.addEventListener('pagehide', function () { if (window.returnValue !== undefined && window.opener && window.opener.dialogDone) window.opener.dialogDone(window.returnValue); });
 function window_close() { window.close(); }
 function SelectOption(id, value, text) {
 	var list = document.getElementById("SelectedValues"), hid = document.getElementById("hidSelectedValues");

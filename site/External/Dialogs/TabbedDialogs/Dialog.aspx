@@ -8,6 +8,8 @@
 <head><title>Address Book</title>
 <script type="text/javascript">
 function openDialog(url, w, h) { window.open(url, '_blank', 'width=' + w + ',height=' + h + ',resizable=yes'); }
+// the notes and documents tabs put the focus on their text box
+function setFocus(id) { var e = document.getElementById(id); if (e) e.focus(); }
 </script></head>
 <body>
 <form id="Form1" runat="server">

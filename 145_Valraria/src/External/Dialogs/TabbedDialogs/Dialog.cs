@@ -364,8 +364,8 @@ namespace Valraria.External.Dialogs.TabbedDialogs
             foreach (MaxWindowTab tab in WindowTabs.Controls)
             {
                 // The localized tab text is looked up by the tab ID in upper case, for example ID
-                // "main" gives GEN_DLG_TAB_AB_MAIN.
-                tab.Text = m_StrResMgr.GetString(-1, "GEN_DLG_TAB_AB_" + tab.ID.ToUpper()); }
+                // "ab" gives GEN_DLG_TAB_AB_AB; a tab the portal's strings do not name keeps its text.
+                tab.Text = m_StrResMgr.GetString(-1, "GEN_DLG_TAB_AB_" + tab.ID.ToUpper()) ?? tab.Text; }
 
 			WindowTabs.TabClick += new MaxWindowTabs.TabClickEventHandler(this.WindowTabs_TabClick);
 		}

@@ -1,4 +1,19 @@
 <%@ Control Language="C#" AutoEventWireup="true" Inherits="Valraria.External.Dialogs.TabbedDialogs.Tabs.BasicInfo" %>
+<script type="text/javascript">
+function GBI(id) { return document.getElementById(id); }
+// A dialog of the tab answers as it closes (its window.returnValue, handed to dialogDone); the answer "go" posts the page back as a click on the button that opened it, past the button's script.
+function openTabDialog(button, url, w, h, go) { window.dialogDone = function (v) { window.dialogDone = null; if (v == go) setTimeout(function () { button.onclick = null; button.click(); }, 0); }; window.open(url, '_blank', 'width=' + w + ',height=' + h + ',resizable=yes,scrollbars=yes'); return false; }
+// The address button: the entry's mailing addresses; their OK ("1") puts the chosen address in the tab's address boxes.
+function openMailingAddresses(key) { return openTabDialog(document.querySelector('input[id$="_buttonAddress"]'), '../ABook/MailingAddresses.aspx?Key=' + key, 600, 480, '1'); }
+// The e-mail button: the three addresses of the tab's boxes; the dialog's OK ("true") makes the chosen one the first.
+function openDefaultEmail(id, key) { var q = ''; for (var i = 1; i <= 3; i++) q += '&desc' + i + '=' + encodeURIComponent(GBI(id + '_fieldEmail' + i + 'Description').value) + '&email' + i + '=' + encodeURIComponent(GBI(id + '_fieldEmail' + i).value); return openTabDialog(GBI(id + '_buttonEmails'), '../AddressBook/Emails/DefaultEmail.aspx?key=' + key + q, 460, 300, 'true'); }
+// The read access can be chosen only while the full access can.
+function controlReadAccess(id) { var full = GBI(id + '_fieldFullAccess'), read = GBI(id + '_fieldReadAccess'); if (full && read) read.disabled = full.disabled; }
+function showUdfBtn(labelId, fieldId, buttonId) { var b = GBI(buttonId); if (b) b.style.display = ''; return true; }
+// A field's "..." button: the field editor's answer (its items' text) goes to the field, which OK stores.
+function ShowSimpleUDFValue(entryKey, defKey, mode, fieldId) { window.dialogDone = function (v) { window.dialogDone = null; GBI(fieldId).value = v; }; window.open('../edittableudf.aspx?entrykey=' + entryKey + '&defkey=' + defKey + '&mode=' + mode, '_blank', 'width=520,height=420,resizable=yes'); return false; }
+function ShowTableUDFValue(entryKey, defKey, mode, fieldId) { return ShowSimpleUDFValue(entryKey, defKey, mode, fieldId); }
+</script>
 <input type="hidden" id="NumberOfKUDFsToShow" runat="server" />
 <input type="hidden" id="UdfCollectionCodeHolder" runat="server" />
 <asp:Button ID="btnSubTabBI" runat="server" />
