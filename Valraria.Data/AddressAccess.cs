@@ -7,7 +7,13 @@ namespace Valraria.Data
 	{
 		public AddressAccess(string loginString) : base(loginString) { }
 
-		public AddressList ReadList(string search, int max) { return ReadObjects<Address, AddressList>(search, max); }
+		/// <summary>The addresses the search meets; KEY of an entry gives the entry's addresses (its current one first), as the address dialogs read them.</summary>
+		public AddressList ReadList(string search, int max)
+		{
+			MxSearchString.Node n = MxSearchString.Parse(search);
+			if (n != null && n.Op == "KEY" && n.Args.Count > 0 && AbEntryAccess.Find(Store, n.Args[0]) != null) return new AbEntryAccess(LoginString).ReadAddressList(n.Args[0]);
+			return ReadObjects<Address, AddressList>(search, max);
+		}
 
 		/// <summary>Adds an address for the entry that its ParentKey names.</summary>
 		public void Insert(Address address)

@@ -1,7 +1,12 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="Valraria.External.Dialogs.ABook.MailingAddress" %>
 <!DOCTYPE html>
 <html>
-<head runat="server"><title></title></head>
+<head runat="server"><title></title>
+<script type="text/javascript">
+// The dialog's answer (its window.returnValue, set as it closes) goes to the dialogDone of the window that opened it.
+window.addEventListener('pagehide', function () { if (window.returnValue !== undefined && window.opener && window.opener.dialogDone) window.opener.dialogDone(window.returnValue); });
+</script>
+</head>
 <body>
 <form id="Form1" runat="server">
 <asp:Label ID="Label1" runat="server" />
