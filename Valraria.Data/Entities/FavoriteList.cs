@@ -2,6 +2,8 @@
 
 namespace Valraria.Data
 {
+	/// <summary>Favourite lists are bound to list controls by their DisplayName and Key.</summary>
+	[System.ComponentModel.TypeDescriptionProvider(typeof(FieldDescriptionProvider))]
 	public partial class FavoriteList : MxAbObject
 	{
 	    public FavoriteList()

@@ -1,4 +1,8 @@
 using System;
+using System.Reflection;
+using System.Web;
+using System.Web.UI;
+using System.Web.UI.WebControls;
 using Valraria.Data;
 using Xunit;
 
@@ -24,6 +28,29 @@ namespace Valraria.Tests
 			AbEntryList found = entries.ReadList(MxSearchString.MakeAND(MxSearchString.MakeEQ("PartnerKey", visitor.Key), MxSearchString.MakeLIKE("CompanyName", "Acme%")));
 			Assert.Single(found);
 			Assert.Equal(acme.Key, found[0].Key);
+		}
+
+		[Fact]
+		public void FavouriteListsDialogListsTheListsByName()
+		{
+			FavoriteListAccess lists = master.CreateFavoriteListAccess(login);
+			foreach (string name in new[] { "Prospects", "Key accounts" })
+			{
+				FavoriteList list = new FavoriteList();
+				list.Name.Value = name;
+				lists.Insert(list);
+			}
+			Valraria.External.Dialogs.FavoriteLists page = new Valraria.External.Dialogs.FavoriteLists();
+			foreach (FieldInfo f in page.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic))
+				if (typeof(Control).IsAssignableFrom(f.FieldType) && f.FieldType.GetConstructor(Type.EmptyTypes) != null) f.SetValue(page, Activator.CreateInstance(f.FieldType));
+			EmployeeRequest.Open(page, "Dialogs/FavoriteLists.aspx", master, login)["PortalRootName"] = "External";
+			typeof(Page).GetMethod("SetContext", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { HttpContext.Current });
+			page.GetType().GetMethod("Page_Load", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { null, EventArgs.Empty });
+			ListBox shown = (ListBox)page.GetType().GetField("FavoriteListBox", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(page);
+			Assert.Equal(2, shown.Items.Count);
+			Assert.Equal("Key accounts", shown.Items[0].Text);
+			Assert.Equal("Prospects", shown.Items[1].Text);
+			Assert.StartsWith("FavoriteList-", shown.Items[0].Value);
 		}
 	}
 }

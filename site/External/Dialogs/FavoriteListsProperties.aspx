@@ -1,7 +1,12 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="Valraria.External.Dialogs.FavoriteListsProperties" %>
 <!DOCTYPE html>
 <html>
-<head id="Head1" runat="server"><title></title></head>
+<head id="Head1" runat="server"><title></title>
+<script type="text/javascript">
+// a modal dialog is given the window that opened it as its dialogArguments (the list of favourite lists, whose selection a new list takes)
+var dialogArguments = window.dialogArguments || window.opener || window;
+</script>
+</head>
 <body>
 <form id="Form1" runat="server">
 <input type="hidden" id="hidSelectedValues" runat="server" />
