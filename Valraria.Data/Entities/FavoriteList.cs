@@ -11,8 +11,8 @@ namespace Valraria.Data
 	    }
 
 
-	    public MxString Owner = new MxString();
-	    public MxString ReadAccess = new MxString();
+	    public MxString Owner = new MxString() { MustBeUserOrGroupKey = true };
+	    public MxString ReadAccess = new MxString() { MustBeUserOrGroupKey = true };
 	    public MxString Name = new MxString();
 	    public MxString Creator = new MxString();
 	    public MxDateTime CreationDate = new MxDateTime();

@@ -40,17 +40,41 @@ namespace Valraria.Tests
 				list.Name.Value = name;
 				lists.Insert(list);
 			}
-			Valraria.External.Dialogs.FavoriteLists page = new Valraria.External.Dialogs.FavoriteLists();
-			foreach (FieldInfo f in page.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic))
-				if (typeof(Control).IsAssignableFrom(f.FieldType) && f.FieldType.GetConstructor(Type.EmptyTypes) != null) f.SetValue(page, Activator.CreateInstance(f.FieldType));
-			EmployeeRequest.Open(page, "Dialogs/FavoriteLists.aspx", master, login)["PortalRootName"] = "External";
-			typeof(Page).GetMethod("SetContext", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { HttpContext.Current });
-			page.GetType().GetMethod("Page_Load", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { null, EventArgs.Empty });
-			ListBox shown = (ListBox)page.GetType().GetField("FavoriteListBox", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(page);
+			Page page = Loaded(new Valraria.External.Dialogs.FavoriteLists(), "Dialogs/FavoriteLists.aspx", "");
+			ListBox shown = Field<ListBox>(page, "FavoriteListBox");
 			Assert.Equal(2, shown.Items.Count);
 			Assert.Equal("Key accounts", shown.Items[0].Text);
 			Assert.Equal("Prospects", shown.Items[1].Text);
 			Assert.StartsWith("FavoriteList-", shown.Items[0].Value);
 		}
+
+		[Fact]
+		public void FavouriteListPropertiesShowTheListWithItsOwnerAndRenameIt()
+		{
+			FavoriteListAccess lists = master.CreateFavoriteListAccess(login);
+			FavoriteList list = new FavoriteList();
+			list.Name.Value = "Prospects";
+			lists.Insert(list);
+			Page page = Loaded(new Valraria.External.Dialogs.FavoriteListsProperties(), "Dialogs/FavoriteListsProperties.aspx", "mode=PROP&key=" + HttpUtility.UrlEncode(list.Key));
+			Assert.Equal("Prospects", Field<TextBox>(page, "txtName").Text);
+			Assert.Equal(User.GetUserKeyFromId("MASTER"), Field<DropDownList>(page, "ddlOwner").SelectedValue);
+			Field<TextBox>(page, "txtName").Text = "Prospects 2027";
+			page.GetType().GetMethod("OkButton_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { null, EventArgs.Empty });
+			Assert.Equal("Prospects 2027", lists.ReadList()[0].Name.Value);
+		}
+
+		/// <summary>The customer portal's page of the path, loaded (its first request) with MASTER's session.</summary>
+		private Page Loaded(Page page, string path, string query)
+		{
+			foreach (FieldInfo f in page.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic))
+				if (typeof(Control).IsAssignableFrom(f.FieldType) && f.FieldType.GetConstructor(Type.EmptyTypes) != null) f.SetValue(page, Activator.CreateInstance(f.FieldType));
+			EmployeeRequest.Open(page, path, master, login, true, query)["PortalRootName"] = "External";
+			HttpContext.Current.Request.ContentEncoding = System.Text.Encoding.UTF8;
+			typeof(Page).GetMethod("SetContext", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { HttpContext.Current });
+			page.GetType().GetMethod("Page_Load", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { null, EventArgs.Empty });
+			return page;
+		}
+
+		private static T Field<T>(Page page, string name) { return (T)page.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(page); }
 	}
 }
