@@ -1,7 +1,13 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="Valraria.External.Dialogs.TabbedDialogs.Tabs.Strategies" %>
 <!DOCTYPE html>
 <html>
-<head><title>Strategies</title></head>
+<head><title>Strategies</title>
+<script type="text/javascript">
+function showStrategyDetails(key) { window.open("Strategy/strategydetails.aspx?key=" + key, "_blank", "width=500,height=400"); return false; }
+function ScheduleStrategy(key) { window.open("Strategy/ScheduledStrategy.aspx?key=" + key, "_blank", "width=500,height=400"); return false; }
+function ScheduleStrategyWithoutSteps(key) { return true; }
+</script>
+</head>
 <body>
 <form id="StrategiesIFrameForm" runat="server">
 <div id="pageTitle" runat="server"></div>

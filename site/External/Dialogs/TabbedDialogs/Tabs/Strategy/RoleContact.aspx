@@ -1,7 +1,12 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="Valraria.External.Dialogs.TabbedDialogs.Tabs.Strategy.RoleContact" %>
 <!DOCTYPE html>
 <html>
-<head><title>RoleContact</title></head>
+<head><title>RoleContact</title>
+<script type="text/javascript">
+// the contact picked among the opportunity's company's contacts (the picker answers as a modal dialog)
+function openPartnerPicker(key) { return window.showModalDialog ? window.showModalDialog('../../../entrypicker.aspx?key=' + key, window, '') : ''; }
+</script>
+</head>
 <body>
 <form id="Form1" runat="server">
 <div id="pageTitle" runat="server"></div>

@@ -1,7 +1,11 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="Valraria.External.Dialogs.TabbedDialogs.Tabs.Strategy.StrategyTreeView" %>
 <!DOCTYPE html>
 <html>
-<head><title>StrategyTreeView</title></head>
+<head><title>StrategyTreeView</title>
+<script type="text/javascript">
+function onMoreButtonClick() { return true; }
+</script>
+</head>
 <body>
 <form id="Form1" runat="server">
 <div id="pageTitle" runat="server"></div>
