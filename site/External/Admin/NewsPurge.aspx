@@ -4,6 +4,8 @@
 <head runat="server"><title>Purge News</title>
 <script type="text/javascript">
 function window_close(v) { if (v && window.opener && window.opener.dialogDone) window.opener.dialogDone(v); window.close(); }
+// Save purges only once the administrator accepts the page's message.
+function PresaveConfirm() { return confirm(document.getElementById('hidConfirmMsg').value); }
 </script>
 </head>
 <body>

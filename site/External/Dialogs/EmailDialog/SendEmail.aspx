@@ -1,7 +1,11 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="Valraria.External.Dialogs.EmailDialog.SendEmail" %>
 <!DOCTYPE html>
 <html>
-<head runat="server"><title></title></head>
+<head runat="server"><title></title>
+<script type="text/javascript">
+function GBI(id) { return document.getElementById(id); }
+</script>
+</head>
 <body>
 <form id="SendEmailForm" runat="server">
 <input type="hidden" id="hidSelectedValues" runat="server" />
