@@ -13,8 +13,10 @@ namespace Valraria.Web.UI
 		/// <summary>Raises FilterChange for the filter once the page has loaded (with the other changes posted), as a list's change is raised.</summary>
 		private void RaiseFilterChangeLater(string id)
 		{
-			if (!changedFilters.Contains(id)) changedFilters.Add(id);
-			Page.RegisterRequiresPostBack(this);
+			if (changedFilters.Contains(id)) return;
+			// at the page's LoadComplete: a post-data handler that a page registers while it loads is asked only in its next post-back
+			if (changedFilters.Count == 0) Page.LoadComplete += delegate { ((System.Web.UI.IPostBackDataHandler)this).RaisePostDataChangedEvent(); };
+			changedFilters.Add(id);
 		}
 
 		bool System.Web.UI.IPostBackDataHandler.LoadPostData(string postDataKey, System.Collections.Specialized.NameValueCollection postCollection) { return changedFilters.Count > 0; }

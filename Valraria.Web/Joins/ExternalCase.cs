@@ -56,7 +56,7 @@ namespace Valraria.Web.UI
 		{
 			foreach (MaxGridFilter f in filters)
 			{
-				writer.Write(System.Web.HttpUtility.HtmlEncode(f.Label) + " <select name=\"" + UniqueID + "$f$" + f.ID + "\" onchange=\"this.form.submit()\">");
+				writer.Write(System.Web.HttpUtility.HtmlEncode(f.Label) + " <select id=\"" + f.ID + "\" name=\"" + UniqueID + "$f$" + f.ID + "\" onchange=\"this.form.submit()\">");
 				if (f.AllOption) writer.Write("<option value=\"" + System.Web.HttpUtility.HtmlAttributeEncode(f.AllOptionValue) + "\">" + System.Web.HttpUtility.HtmlEncode(f.AllOptionText) + "</option>");
 				foreach (Option o in f.Options)
 					writer.Write("<option value=\"" + System.Web.HttpUtility.HtmlAttributeEncode(o.FieldValue) + "\"" + (o.FieldValue == f.Value ? " selected" : "") + ">" + System.Web.HttpUtility.HtmlEncode(o.DisplayValue) + "</option>");

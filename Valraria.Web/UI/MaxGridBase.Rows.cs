@@ -59,6 +59,8 @@ namespace Valraria.Web.UI
 
 		public void RaisePostBackEvent(string eventArgument)
 		{
+			// a filter's change (its PostBackChangeValue, posted by the page's script) is raised with the filters' values posted
+			if (eventArgument.StartsWith("FilterChange:")) { RaiseFilterChangeLater(eventArgument.Substring("FilterChange:".Length)); return; }
 			CurrentKey = eventArgument;
 			if (RowClick != null) RowClick(this, EventArgs.Empty);
 		}

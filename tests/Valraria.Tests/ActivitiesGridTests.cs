@@ -95,5 +95,21 @@ namespace Valraria.Tests
 			Assert.Equal(new ArrayList { "T" + done.Key }, grid.RecordsToRemove);
 			Assert.Equal(0, MaxGrid2DataServerPage.Rows(grid, null, null)["total"]);
 		}
+
+		[Fact]
+		public void CustomerTabsDateFilterChangeIsRaisedOnceThePageHasLoaded()
+		{
+			Page page = new Page();
+			Valraria.Web.UI.MaxGridBase grid = new Valraria.Web.UI.MaxGridBase();
+			grid.ID = "ActivitiesGrid";
+			page.Controls.Add(grid);
+			string changed = null;
+			grid.FilterChange += delegate(object sender, string id) { changed = id; };
+			// the filter's change (onDateRangeFilterChange) posts the grid its PostBackChangeValue
+			((IPostBackEventHandler)grid).RaisePostBackEvent(new Valraria.Web.UI.MaxGridFilter("ActivityDateRangeFilter", "Filter:", null, "Today").PostBackChangeValue);
+			Assert.Null(changed);
+			typeof(Page).GetMethod("OnLoadComplete", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(page, new object[] { EventArgs.Empty });
+			Assert.Equal("ActivityDateRangeFilter", changed);
+		}
 	}
 }
