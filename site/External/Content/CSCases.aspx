@@ -15,6 +15,11 @@ function openModalWindow(url, w, h) { window.open(url, '_blank', 'width=' + w + 
 if (!window.showModalDialog) window.showModalDialog = function (url, arg, features) { var w = /dialogWidth:(\d+)/.exec(features), h = /dialogHeight:(\d+)/.exec(features); return openModalWindow(url, w ? w[1] : 600, h ? h[1] : 500); };
 function menuAction(id) { var f = document.forms[0]; var a = f.__MENUACTION; if (!a) { a = document.createElement('input'); a.type = 'hidden'; a.name = '__MENUACTION'; f.appendChild(a); } a.value = id; f.submit(); }
 var csMaxGrid = { Reload: function () { document.forms[0].submit(); } };
+var GridID = 'cases';
+function gridBoxes(id) { return document.getElementsByName(id + '$sel'); }
+function MG2_selectAll(id) { var b = gridBoxes(id); for (var i = 0; i < b.length; i++) b[i].checked = true; }
+function MG2_deselectAll(id) { var b = gridBoxes(id); for (var i = 0; i < b.length; i++) b[i].checked = false; }
+function MG2_inverseSelection(id) { var b = gridBoxes(id); for (var i = 0; i < b.length; i++) b[i].checked = !b[i].checked; }
 function dialogDone(v) { document.forms[0].submit(); }
 function addCustomSearchItem() {
   var s = document.getElementsByName('cases$tb$QueueFilter')[0];
