@@ -1,7 +1,12 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="Valraria.External.PopupContent.KBase.AricleInfo" %>
 <!DOCTYPE html>
 <html>
-<head runat="server"><title>Article</title></head>
+<head runat="server"><title>Article</title>
+<script type="text/javascript">
+// The product and category buttons: the field's items dialog; its answer (the items' text) goes to the field's box and to the hidden value the page keeps for it.
+function showUDFItems(url, name, product, category) { var g = function (id) { return document.getElementById(id); }; g('sUdfName').value = name; g('sProductValue').value = product; g('sCategoryValue').value = category; window.dialogDone = function (v) { window.dialogDone = null; g('s' + name + 'Value').value = g('txt' + name).value = v; }; window.open(url + '&mode=edit', '_blank', 'width=520,height=420,resizable=yes'); return false; }
+</script>
+</head>
 <body>
 <form id="Form1" runat="server">
 <span id="pageTitle" runat="server"></span>
