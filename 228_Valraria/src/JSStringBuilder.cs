@@ -87,9 +87,9 @@ public partial class JSStringBuilder
                 {
                     resString = aStrResMgr.GetString(-1, m_StrVarKeyList[i, 1]);
                 }
-                // A key that resolves to an empty string emits no variable at all, so client
-                // script must not assume every listed name is defined.
-                if (resString.Length > 0) {
+                // A key that resolves to an empty string (or to none) emits no variable at all, so
+                // client script must not assume every listed name is defined.
+                if (!string.IsNullOrEmpty(resString)) {
                     // Only CR LF pairs are escaped; the value goes between double quotes as it
                     // stands.
                     sb.AppendFormat("var {0} = \"{1}\";\r\n", m_StrVarKeyList[i, 0], resString.Replace("\r\n", "\\r\\n"));

@@ -137,5 +137,15 @@ namespace Valraria.Tests
 		{
 			Assert.False(master.CreateOpportunityAccess(login).ReadIsOpportunityScheduled(new Opportunity().Key));
 		}
+
+		[Fact]
+		public void CustomerStrategyTreesStringScriptIsClosedWhereThePortalHasNoString()
+		{
+			EmployeeRequest.Open(new System.Web.UI.Page(), "Dialogs/TabbedDialogs/Tabs/Strategy/strategytreeview.aspx", master, login);
+			Valraria.Administrator.StrResourceMgr strings = new Valraria.Administrator.StrResourceMgr(Valraria.Administrator.CustomizationModuleType.CompanyManager, null, Resources.External.ResourceManager, System.Web.HttpContext.Current);
+			// the tree view's strings, as it registers them: the customer portal names no MSG_CONFIRM_SCHE_FOLLOWUP
+			string script = new JSStringBuilder(new string[,] { { "JSS_MsgConfirmScheFollowup", "MSG_CONFIRM_SCHE_FOLLOWUP" } }).GetGeneratedString(strings, true);
+			Assert.Equal("<script type=\"text/javascript\">\r\n</script>\r\n", script);
+		}
 	}
 }
