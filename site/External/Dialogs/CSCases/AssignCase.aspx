@@ -1,7 +1,15 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="Valraria.External.Dialogs.CSCases.AssignCase" %>
 <!DOCTYPE html>
 <html>
-<head><title>AssignCase</title></head>
+<head><title>AssignCase</title>
+<script type="text/javascript">
+function GBI(id) { return document.getElementById(id); }
+// The last action (unread for the assignee) is not offered when the case goes to the user himself, as the page sets it up.
+function onAssignChange() { var cb = GBI('actionsCbList_3'); if (cb) { cb.disabled = GBI('assignToList').value == GBI('CurrentUserKey').value; if (cb.disabled) cb.checked = false; } }
+// The case is assigned: the list that opened the dialog shows it again.
+function closeWindow() { window.returnValue = '1'; if (window.opener && window.opener.dialogDone) window.opener.dialogDone('1'); window.close(); }
+</script>
+</head>
 <body>
 <form id="Form1" runat="server">
 <input type="hidden" id="CurrentUserKey" runat="server" />

@@ -1,7 +1,13 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="Valraria.External.Dialogs.CSCases.EscalateCase" %>
 <!DOCTYPE html>
 <html>
-<head><title>EscalateCase</title></head>
+<head><title>EscalateCase</title>
+<script type="text/javascript">
+function GBI(id) { return document.getElementById(id); }
+// The last action (unread for the new assignee) is not offered when the case goes to the user himself.
+function onEscalateToChange() { var cb = GBI('actionsCbList_3'); if (cb) { cb.disabled = GBI('escalateTo').value == GBI('CurrentUserKey').value; if (cb.disabled) cb.checked = false; } }
+</script>
+</head>
 <body>
 <form id="Form1" runat="server">
 <input type="hidden" id="CurrentUserKey" runat="server" />

@@ -7,6 +7,10 @@
 <head><title>Case</title>
 <script type="text/javascript">
 function openDialog(url, w, h) { window.open(url, '_blank', 'width=' + w + ',height=' + h + ',resizable=yes,scrollbars=yes'); }
+// the case's dialogs (assign, escalate, monitor, resolve, the article browser) as the older modal dialog opened them, sized by its features;
+// the answer of one that changed the case shows the dialog again
+function openModalWindow_Gen(url, arg, features) { var w = /dialogWidth:(\d+)/.exec(features), h = /dialogHeight:(\d+)/.exec(features); openDialog(url, w ? w[1] : 600, h ? h[1] : 500); }
+function dialogDone(v) { if (v == '1') document.forms[0].submit(); }
 </script></head>
 <body>
 <form id="Form1" runat="server">

@@ -1,4 +1,14 @@
 <%@ Control Language="C#" AutoEventWireup="true" Inherits="Valraria.External.Dialogs.TabbedDialogs.Tabs.CaseBasicInfo" %>
+<script type="text/javascript">
+function GBI(id) { return document.getElementById(id); }
+// the contact picked among the case's company's contacts (the picker answers as a modal dialog)
+function openContactPicker(key) { return window.showModalDialog ? window.showModalDialog('../entrypicker.aspx?key=' + key, window, '') : ''; }
+// A change to a resolving status (one of the statuses given) is flagged in NewStatus, which the page reads.
+function OnStatusChange(list, resolving) { GBI(NewStatus).value = resolving.indexOf(list.value) >= 0 ? '1' : '0'; }
+// A field's "..." button: the field editor's answer (its items' text) goes to the field, which OK stores.
+function ShowSimpleUDFValue(entryKey, defKey, mode, fieldId) { window.dialogDone = function (v) { window.dialogDone = null; GBI(fieldId).value = v; }; window.open('../edittableudf.aspx?entrykey=' + entryKey + '&defkey=' + defKey + '&mode=' + mode, '_blank', 'width=520,height=420,resizable=yes'); return false; }
+function ShowTableUDFValue(entryKey, defKey, mode, fieldId) { return ShowSimpleUDFValue(entryKey, defKey, mode, fieldId); }
+</script>
 <input type="hidden" id="NumberOfKUDFsToShow" runat="server" />
 <input type="hidden" id="UdfCollectionCodeHolder" runat="server" />
 <input type="hidden" id="NewStatus" runat="server" />
