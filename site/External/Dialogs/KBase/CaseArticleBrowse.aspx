@@ -2,7 +2,12 @@
 <%@ Register TagPrefix="vw" Namespace="Valraria.Web.UI" Assembly="Valraria.Web" %>
 <!DOCTYPE html>
 <html>
-<head runat="server"><title></title></head>
+<head runat="server"><title></title>
+<script type="text/javascript">
+// The product and category buttons: the field editor's answer (its items' text) goes to the box, which the search reads.
+function ShowTableUDFValue(entryKey, defKey, mode, fieldId) { window.dialogDone = function (v) { window.dialogDone = null; document.getElementById(fieldId).value = v; }; window.open('../edittableudf.aspx?entrykey=' + entryKey + '&defkey=' + defKey + '&mode=' + mode, '_blank', 'width=520,height=420,resizable=yes'); return false; }
+</script>
+</head>
 <body>
 <form id="Form1" runat="server">
 <asp:Label ID="Label1" runat="server" />
