@@ -115,6 +115,9 @@ namespace Valraria.Data
 
 		private void SendToEntry(string abEntryKey, string email, ArrayList to, ArrayList cc, ArrayList bcc, string subject, string body, bool html, AttachmentList attachments, int importance, bool includeBodyInNote, string noteText, bool saveAsDocument, bool logNote)
 		{
+			// an entry given without an address is sent to at its (first) e-mail address
+			AbEntry entry = string.IsNullOrEmpty(email) ? AbEntryAccess.Find(Store, abEntryKey ?? "") : null;
+			if (entry != null) email = entry.EmailAddress1.Value;
 			ArrayList all = With(email, to);
 			Send(all, cc, bcc, subject, body, html, attachments, importance);
 			string toText = Join(all), ccText = Join(cc), bccText = Join(bcc);

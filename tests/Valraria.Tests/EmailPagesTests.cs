@@ -100,6 +100,16 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
+		public void CustomersMailToAnEntryNamedByItsKeyGoesToItsAddress()
+		{
+			SetUpMailServer();
+			string subject = "Crates " + Guid.NewGuid().ToString("N");
+			// the customer portal's e-mail dialog names the entry by its key ("k") only
+			master.CreateEmailAccess(login).SendTextEmail(acme.Key, "", new ArrayList(), new ArrayList(), new ArrayList(), subject, "Two crates broke", null, 1, false, "", false);
+			using (Imap imap = Mailbox("INBOX")) Assert.Single(Find(imap, "INBOX", subject));
+		}
+
+		[Fact]
 		public void InboxGridListsTheMessageFromTheServer()
 		{
 			SetUpMailServer();
