@@ -12,6 +12,12 @@ function dialogDone(v) { document.forms[0].submit(); }
 function resolveCaseHandler() { caseDlg('CSCases/ResolveCase.aspx?key='); }
 function assignCaseHandler() { caseDlg('CSCases/AssignCase.aspx?key='); }
 function escalateCaseHandler() { caseDlg('CSCases/EscalateCase.aspx?key='); }
+// The grid's toolbar buttons open the dialogs on the chosen case, as the menu's commands do.
+document.addEventListener('click', function (e) {
+  var b = e.target.closest ? e.target.closest('button') : null;
+  var handler = b && /\$cmd$/.test(b.name) && { AddBtn: function () { openDlg('TabbedDialogs/CustomerCase.aspx'); }, ResolveBtn: resolveCaseHandler, AssignBtn: assignCaseHandler, EscalateBtn: escalateCaseHandler }[b.value];
+  if (handler) { e.preventDefault(); handler(); }
+}, true);
 </script>
 </head>
 <body>

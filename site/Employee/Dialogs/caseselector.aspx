@@ -1,13 +1,24 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="Valraria.Employee.Dialogs.CaseSelector" %>
 <!DOCTYPE html>
 <html>
-<head runat="server"><title id="pageTitle" runat="server"></title>
+<head runat="server"><title></title>
 <script type="text/javascript">
+// A row clicked (or the first one, chosen by the page): its case is the one OK hands back.
+function selectEntry(key, row) {
+  document.getElementById('currentKey').value = key;
+  var rows = document.getElementById('contactGrid').rows;
+  for (var i = 0; i < rows.length; i++) rows[i].style.backgroundColor = rows[i].id.match(/row\d+$/) == 'row' + row ? '#dde4ee' : '';
+}
 function caseChosen() { var k = document.getElementById('currentKey').value; if (window.opener && window.opener.dialogDone) window.opener.dialogDone(k); window.returnValue = k; window.close(); }
 </script>
 </head>
 <body>
 <form id="Form1" runat="server">
+<div id="pageTitle" runat="server"></div>
+<script type="text/javascript">
+// The search is posted: the grid's line says so meanwhile.
+function showStatus() { document.getElementById('labelForGrid').innerHTML = '<%= interfaceStringSearching %>'; return true; }
+</script>
 <input type="hidden" id="currentKey" runat="server" />
 <asp:RadioButtonList ID="searchForEntry" runat="server" AutoPostBack="true" />
 <asp:CheckBox ID="chkShowUnresolvedOnly" runat="server" />

@@ -4,6 +4,18 @@
 <head runat="server"><title>Assign Case</title>
 <script type="text/javascript">
 function window_close(v) { if (v && window.opener && window.opener.dialogDone) window.opener.dialogDone(v); window.close(); }
+// The case is stored: the dialog closes and tells its opener.
+function closeWindow() { window_close('1'); }
+// Another assignee: the assignee is told by e-mail only when the assignee has an address (userEmailArray, one an item of
+// the list) and is not the user; the follow-up task for the user needs the case's follow-up date and another assignee.
+function onAssignChange() {
+  var list = document.getElementById('assignToList'), me = list.value == document.getElementById('CurrentUserKey').value;
+  var notify = document.getElementById('actionsCbList_0'), task = document.getElementById('actionsCbList_3');
+  notify.disabled = userEmailArray[list.selectedIndex] != '1';
+  notify.checked = !notify.disabled && !me;
+  task.disabled = me || document.getElementById('hidFollowUpDateSet').value != '1';
+  if (task.disabled) task.checked = false;
+}
 </script>
 </head>
 <body>

@@ -4,6 +4,13 @@
 <head runat="server"><title>Escalate Case</title>
 <script type="text/javascript">
 function window_close(v) { if (v && window.opener && window.opener.dialogDone) window.opener.dialogDone(v); window.close(); }
+// Another manager to escalate to: the manager is told by e-mail only when he has an address (userEmailArray, one an
+// item of the list).
+function onEscalateToChange() {
+  var notify = document.getElementById('actionsCbList_0');
+  notify.disabled = userEmailArray[document.getElementById('escalateTo').selectedIndex] != '1';
+  notify.checked = !notify.disabled;
+}
 </script>
 </head>
 <body>

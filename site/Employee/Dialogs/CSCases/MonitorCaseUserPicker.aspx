@@ -2,7 +2,13 @@
 <%@ Register TagPrefix="mu" Namespace="Valraria.Web.UI.MultiUser" Assembly="Valraria.Web" %>
 <!DOCTYPE html>
 <html>
-<head runat="server"><title><%= interfaceStringPageTitle %></title></head>
+<head runat="server"><title><%= interfaceStringPageTitle %></title>
+<script type="text/javascript">
+function window_close(v) { if (v && window.opener && window.opener.dialogDone) window.opener.dialogDone(v); window.close(); }
+// The user picked has no e-mail address: the page's warning, and the user is added only once he confirms it.
+function checkEmail() { return confirm(document.getElementById('NoEmailMessageField').value); }
+</script>
+</head>
 <body>
 <form id="form1" runat="server">
 <input type="hidden" id="NoEmailMessageField" runat="server" />

@@ -2,20 +2,19 @@
 <!DOCTYPE html>
 <html>
 <head runat="server"><title>Resolve Case</title>
+<script type="text/javascript" src="CSCases.js"></script>
 <script type="text/javascript">
 function window_close(v) { if (v && window.opener && window.opener.dialogDone) window.opener.dialogDone(v); window.close(); }
-// A number field takes digits and one decimal separator.
-function restrictInputForDouble(field, separator) {
-  var e = window.event, c = String.fromCharCode(e.which || e.keyCode);
-  if ((e.which || e.keyCode) < 32 || (c >= '0' && c <= '9')) return true;
-  return c == separator && field.value.indexOf(separator) < 0;
+// An article number that names no article is kept once the user confirms it: OK is posted again.
+function confirmArticle(message) {
+  if (!confirm(message)) return;
+  document.getElementById('UserConfirmedToUseThisArticle').value = '1';
+  document.getElementById('OkButton').click();
 }
-// The case fee is the billable time times the billing rate, when both are numbers.
-function calculateCaseFee(time, rate, fee, groupSeparator, decimalSeparator) {
-  var t = parseFloat(time.value.split(groupSeparator).join('').replace(decimalSeparator, '.'));
-  var r = parseFloat(rate.value.split(groupSeparator).join('').replace(decimalSeparator, '.'));
-  if (!isNaN(t) && !isNaN(r)) fee.value = (t * r).toFixed(2).replace('.', decimalSeparator);
-}
+// "A solution exists": its article number and the article's Browse and Details buttons are open only then.
+function enableArticleNumber() { document.getElementById('articleNumber').disabled = false; }
+function disableArticleNumber() { document.getElementById('articleNumber').disabled = true; }
+function articleButtonsDisable(disable) { document.getElementById('BrowseButton').disabled = disable; document.getElementById('DetailsButton').disabled = disable; }
 </script>
 </head>
 <body>
@@ -34,8 +33,8 @@ function calculateCaseFee(time, rate, fee, groupSeparator, decimalSeparator) {
 <asp:TextBox ID="billingRate" runat="server" />
 <asp:TextBox ID="caseFee" runat="server" />
 <asp:TextBox ID="resolutionDetails" runat="server" TextMode="MultiLine" />
-<asp:CheckBox ID="createDraftArticle" runat="server" />
-<asp:CheckBox ID="useArticle" runat="server" />
+<asp:CheckBox ID="createDraftArticle" runat="server" AutoPostBack="true" />
+<asp:CheckBox ID="useArticle" runat="server" AutoPostBack="true" />
 <asp:Label ID="lblArticleNumer" runat="server" />
 <asp:TextBox ID="articleNumber" runat="server" />
 <asp:Label ID="lblArticleTitle" runat="server" />

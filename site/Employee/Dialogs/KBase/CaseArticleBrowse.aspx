@@ -2,9 +2,14 @@
 <%@ Register TagPrefix="vw" Namespace="Valraria.Web.UI" Assembly="Valraria.Web" %>
 <!DOCTYPE html>
 <html>
-<head runat="server"><title id="pageTitle" runat="server"></title></head>
+<head runat="server"><title></title>
+<script type="text/javascript">
+function window_close(v) { if (v && window.opener && window.opener.dialogDone) window.opener.dialogDone(v); window.close(); }
+</script>
+</head>
 <body>
 <form id="Form1" runat="server">
+<div id="pageTitle" runat="server"></div>
 <input type="hidden" id="WrappingDivHeight" runat="server" />
 <asp:Label ID="Label1" runat="server" />
 <table>

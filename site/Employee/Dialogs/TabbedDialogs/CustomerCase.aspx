@@ -6,10 +6,29 @@
 <!DOCTYPE html>
 <html>
 <head><title>Case</title>
+<script type="text/javascript" src="../CSCases/CSCases.js"></script>
 <script type="text/javascript">
 var emailOk = false;
 function openDialog(url, w, h) { window.open(url, '_blank', 'width=' + w + ',height=' + h + ',resizable=yes,scrollbars=yes'); }
 function UnbindConfirmClose() { }
+function HideMenu(id) { document.getElementById(id).style.display = 'none'; }
+// The toolbar's resolve: the case is read again once the resolve dialog has stored it.
+function ResolveCaseDialog(key) { return '1' == openModalWindow_Gen('../CSCases/ResolveCase.aspx?key=' + key, 450, 600); }
+function doPrinting(key) { openDialog('cs_print_view.aspx?key=' + key, 740, 540); }
+// The Actions menu: an opportunity, task or appointment about the case, an e-mail to its contact, its map, calls.
+function createOpp(caseKey, contactKey) { openDialog('OpportunityTabDlg.aspx?masterKey=' + caseKey, 700, 600); return false; }
+function createTask(key) { openDialog('../Hotlist/HotlistTask.aspx?mode=new&key=' + key, 465, 510); return false; }
+function createAppt(key, showAs) { openDialog('../Calendar/Appointment.aspx?s=Appointment&linkKey=' + key, 600, 535); return false; }
+function writeEmail(key, emailParameter) {
+  if (!emailOk) { alert(JSS_MsgEmailNotSetupProfile); return false; }
+  openDialog('../EmailDialog/SendEmail.aspx?gridID=cases&e=' + emailParameter + '&k=' + key, 760, 600);
+  return false;
+}
+function openDrawMapDialog(key) { openDialog('../DrawMap.aspx?selectedEntryKey=' + key, 700, 560); }
+function openPhoneMakeCallFromDialog(key, gridID) { openDialog('../PhoneDialer/PhoneDailer.aspx?fromDialog=true&gridID=' + gridID + '&selectedEntryKey=' + key, 600, 500); return false; }
+function openPhoneTimerFromDialog(key, gridID) { openDialog('../PhoneDialer/PhoneDailer.aspx?mode=RECEIVE&fromDialog=true&gridID=' + gridID + '&selectedEntryKey=' + key, 600, 500); return false; }
+// The timer helper starts the task timer; the case dialog stays open.
+function openTimerHelperDialog(gridID, key) { openDialog('../TimerHelper.aspx?gridID=' + gridID + '&selKey=' + key, 400, 300); return true; }
 // The basic tab's start-up script runs through $(fn) once the page is loaded.
 function $(fn) { window.addEventListener('load', fn); }
 </script>

@@ -13,6 +13,11 @@ function SelectOption(id, value, text) {
 	for (var j = 0; j < list.options.length; j++) values.push(list.options[j].value);
 	document.getElementById('hidSelectedValues').value = values.join('|');
 }
+// As the editor closes, its answer (window.returnValue: the values picked, null when cancelled) goes to the opener that
+// waits for it (dialogDone).
+window.addEventListener('pagehide', function () {
+	if (window.returnValue !== undefined && window.opener && !window.opener.closed && window.opener.dialogDone) window.opener.dialogDone(window.returnValue);
+});
 </script></head>
 <body onload="if (window.initItems) initItems();">
 <form id="TableUDFForm" runat="server">

@@ -1,5 +1,17 @@
 <%@ Control Language="C#" AutoEventWireup="true" Inherits="Valraria.Employee.Dialogs.TabbedDialogs.Tabs.CaseBasicInfo" %>
 <%@ Register TagPrefix="vw" Namespace="Valraria.Web.UI" Assembly="Valraria.Web" %>
+<script type="text/javascript">
+function GBI(id) { return document.getElementById(id); }
+function debug(text) { if (window.console) console.log(text); }
+// The contact box takes no typing: Delete or Backspace empties it (the case then has no contact), Tab moves on.
+function allowDeleteOnly(e, field) { if (e.keyCode == 8 || e.keyCode == 46) field.value = ''; return e.keyCode == 9; }
+// A status offered for resolving marks the case resolved when it is stored (NewStatus).
+function OnStatusChange(list, resolveStatuses) { GBI(NewStatus).value = resolveStatuses.indexOf(list.value) >= 0 ? '1' : ''; }
+// A number typed in the article box names another article: its title and details no longer apply.
+function clearArticleData() { GBI(fieldEditArticleTitle).value = ''; GBI(btnDetails).disabled = true; return true; }
+// The entry picker lists the contacts of the case's company; its answer is the key of the one picked.
+function openContactIndividualPicker(parentKey) { return openModalWindow_Gen('../entrypicker.aspx?key=' + parentKey, 600, 500); }
+</script>
 <input type="hidden" id="NumberOfKUDFsToShow" runat="server" />
 <input type="hidden" id="UdfCollectionCodeHolder" runat="server" />
 <input type="hidden" id="NewStatus" runat="server" />
@@ -136,7 +148,7 @@
 <asp:TextBox ID="fieldEditArticleTitle" runat="server" />
 <asp:Button ID="btnBrowse" runat="server" />
 <asp:Button ID="btnDetails" runat="server" />
-<asp:TextBox ID="fieldEditSubject" runat="server" />
+<asp:TextBox ID="fieldEditSubject" runat="server" Visible="false" />
 <asp:Label ID="labelEditBillingType" runat="server" />
 <asp:DropDownList ID="fieldEditBillingType" runat="server" />
 <asp:Label ID="labelEditBillableTime" runat="server" />
