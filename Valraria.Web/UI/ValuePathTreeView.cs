@@ -23,7 +23,8 @@ namespace Valraria.Web.UI
 			string html = sw.ToString();
 			ForEachNode(Nodes, "", delegate (TreeNode node, string indexPath)
 			{
-				html = html.Replace("sel|" + indexPath + "&#39;", "s" + HttpUtility.HtmlAttributeEncode(node.ValuePath.Replace("\\", "\\\\")) + "&#39;");
+				// the value path goes into a quoted script string: its backslashes and quotes escaped (a node's text may be markup)
+				html = html.Replace("sel|" + indexPath + "&#39;", "s" + HttpUtility.HtmlAttributeEncode(node.ValuePath.Replace("\\", "\\\\").Replace("'", "\\'")) + "&#39;");
 			});
 			writer.Write(html);
 		}

@@ -3,6 +3,12 @@
 <html>
 <head runat="server">
 <title id="pageTitle" runat="server"></title>
+<script type="text/javascript">
+// The address book chosen: one kept with Windows logon ("W" before its key) needs no user name and password, nor does
+// the new address book in the editions that log in to it with their own account.
+function applyWindowsAuth() { var windows = document.getElementById('cmbAbList').value.charAt(0) == 'W'; document.getElementById('LoginName').disabled = windows; document.getElementById('LoginPassword').disabled = windows; }
+function SetLoginPageByEdition(byEdition) { if (byEdition && document.getElementById('cmbAbList').value.substring(1, 7) == 'NewAB ') { document.getElementById('LoginName').disabled = true; document.getElementById('LoginPassword').disabled = true; } }
+</script>
 </head>
 <body>
 <form id="form1" runat="server">

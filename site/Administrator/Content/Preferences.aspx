@@ -4,6 +4,20 @@
 <asp:Content ContentPlaceHolderID="MaxAdminPageContent" runat="server">
 <asp:ScriptManager ID="ScrManager" runat="server" EnablePartialRendering="false" />
 <asp:PlaceHolder ID="ScriptPlaceHolder" runat="server" />
+<script type="text/javascript">
+// A click on an opportunity stage's row selects its node (the page's buttons work on it).
+function selectTreeViewTableNode(table, valuePath) { document.getElementById(CurrentSelectedTreeNodeValuePath).value = valuePath; }
+// A product's categories ticked or cleared: listed (the table's selection list) and kept as "key,key," (its key list).
+function updateCheckedList(box) {
+  var table = box;
+  while (!table.getAttribute('keyListId')) table = table.parentNode;
+  var list = document.getElementById(table.getAttribute('selectionListId')), keys = '';
+  for (var i = list.options.length - 1; i >= 0; i--) if (list.options[i].value == box.value) list.remove(i);
+  if (box.checked) list.options[list.options.length] = new Option(box.getAttribute('Text'), box.value);
+  for (var j = 0; j < list.options.length; j++) keys += list.options[j].value + ',';
+  document.getElementById(table.getAttribute('keyListId')).value = keys;
+}
+</script>
 <input type="hidden" id="CurrentSelectedTreeNodeValuePath" runat="server" />
 <asp:Image ID="SectionImage" runat="server" />
 <asp:Label ID="SectionTitle" runat="server" />

@@ -3,6 +3,39 @@
 <asp:Content ContentPlaceHolderID="MaxAdminPageContent" runat="server">
 <asp:ScriptManager ID="ScrManager" runat="server" />
 <script type="text/javascript">
+function GBI(id) { return document.getElementById(id); }
+// The field tree's cells run their node's link ($(this).closest("a").attr("href")): the little of jQuery they use.
+function $(el) { return { closest: function (tag) { while (el && el.tagName != tag.toUpperCase()) el = el.parentNode; return $(el); }, attr: function (name) { return el ? el.getAttribute(name) : null; } }; }
+// A click on a field's row selects it (the buttons' Items, Delete, Move ... work on it); a click on its name opens it.
+function selectTreeViewTableNode(table, value) {
+  GBI(CurrentSelectedTreeNodeValuePath).value = value;
+  GBI(CurrentTableElemText).value = table.innerText.split('\t')[0].replace(/^\s+|\s+$/g, '');
+  var tables = document.querySelectorAll('table[onclick*="selectTreeViewTableNode"]');
+  for (var i = 0; i < tables.length; i++) tables[i].style.backgroundColor = tables[i] == table ? '#dde4ee' : '';
+}
+// The "add field" menu: opened by its button, closed as one of its commands is chosen.
+function openddmenu(el, id) { var m = GBI(id); if (m) m.style.display = m.style.display == 'block' ? 'none' : 'block'; return false; }
+function ddmh(el, state) { if (state == 'unclick') GBI('addFieldMenu').style.display = 'none'; }
+// Folders nest three deep at the most: a new folder is not added inside a folder on the third level.
+function check3Deep() {
+  var value = GBI(CurrentSelectedTreeNodeValuePath).value, links = document.getElementsByTagName('a');
+  for (var i = 0; i < links.length; i++)
+    if (value && (links[i].getAttribute('href') || '').indexOf(value + "')") >= 0 && links[i].getAttribute('href').split('/FO@').length > 3) { window.event.preventDefault(); return false; }
+  return true;
+}
+// A field that only its owner sees (the owner list's first choice is everyone) has no read access to give.
+function controlUdfReadAccess(ownerId, readAccessId) {
+  var owner = GBI(ownerId), read = GBI(readAccessId);
+  if (!owner || !read) return;
+  if (owner.selectedIndex == 0) read.selectedIndex = 0;
+  read.disabled = owner.selectedIndex == 0;
+}
+// A mandatory field cannot be inactive nor sit in an inactive folder; a folder that holds mandatory fields stays active.
+function InactiveCheck(mandatoryId, inactiveId, errorId, parentInactive) { var m = GBI(mandatoryId); if (m.checked && parentInactive) m.checked = false; if (m.checked) GBI(inactiveId).checked = false; }
+function MandatoryCheck(mandatoryId, inactiveId, errorId) { if (GBI(inactiveId).checked) GBI(mandatoryId).checked = false; }
+function FolderCheckMandatoryContents(inactiveId, errorId, flagId) { if (GBI(flagId).value == '1') GBI(inactiveId).checked = false; }
+// A date that is not annual keeps its year.
+function controlRetainYear(annualId, retainId, initial) { var retain = GBI(retainId); if (!GBI(annualId).checked) retain.checked = true; retain.disabled = !GBI(annualId).checked; }
 function callMergeFieldDlg(ownerType, targ, expired) { window.open('../Dialogs/selectmergefieldsdlg.aspx?ownertype=' + ownerType + '&targ=' + encodeURIComponent(targ), 'mergefields', 'width=480,height=520,resizable=yes'); return false; }
 </script>
 <h2><asp:Image ID="SectionImage" runat="server" /> <asp:Label ID="SectionTitle" runat="server" /></h2>

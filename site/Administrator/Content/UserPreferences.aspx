@@ -2,6 +2,10 @@
 <%@ Register TagPrefix="vw" Namespace="Valraria.Web.UI" Assembly="Valraria.Web" %>
 <%@ Register TagPrefix="uc" TagName="PageTabs" Src="~/Controls/PageTabs.ascx" %>
 <asp:Content ContentPlaceHolderID="MaxAdminPageContent" runat="server">
+<script type="text/javascript">
+// Full access to the calendar (or hot list) for all users leaves no read access to give: the read list is closed then.
+function controlReadAccess(fullId, readId) { var full = document.getElementById(fullId); document.getElementById(readId).disabled = full.options[full.selectedIndex].text.toUpperCase() == 'ALL USERS'; }
+</script>
 <asp:Label ID="SectionTitle" runat="server" />
 <asp:HiddenField ID="hdfUserKey" runat="server" />
 <asp:Label ID="SectionSubTitle" runat="server" />
