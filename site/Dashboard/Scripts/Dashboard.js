@@ -83,6 +83,22 @@ function SetCurrPage(direction, page) {
 	$id('CurrentPage').value = page;
 	return true;
 }
+// the wizard's products and categories: the table-field editor (the Employee portal's page, served here as
+// Dialogs/EditTableUDF.aspx) answers the values picked (for products followed by "|" and the categories left chosen,
+// which fill the related box), which the button posts in UdfNewValue ("null" when cancelled)
+function ShowTableUDFValue(entryKey, defKey, mode, fieldId, relatedDefKey, relatedFieldId) {
+	var button = window.event.currentTarget;
+	window.dialogDone = function (value) {
+		var values = String(value).split('|');
+		window.dialogDone = null;
+		if (relatedFieldId && values.length > 1) $id(relatedFieldId).value = values[1];
+		$id('UdfNewValue').value = values[0];
+		button.onclick = null;
+		button.click();
+	};
+	window.open('EditTableUDF.aspx?entrykey=' + entryKey + '&defkey=' + defKey + '&mode=' + mode, '_blank', 'width=460,height=360,resizable=yes');
+	return false;
+}
 function EnableNextAndFinishButton(next) { $id('btnNext').disabled = !next; $id('btnFinish').disabled = next; }
 function onFinish() { }
 function SelectImage(id, type) {

@@ -160,6 +160,10 @@ namespace Valraria.Dashboard
                 
                 // Saved last, so it exists in the session only when every earlier step succeeded.
                 Session.Add("stringResourceMgr", m_StrMgr);
+                // the Employee portal's table-field editor, which the wizard opens, reads them under its own names
+                Session.Add("loggedInUser", Session["currentUser"]);
+                Session.Add("StringResourceManager", m_StrMgr);
+                Session.Add("PortalRootName", Request.ApplicationPath.ToLower());
 
             }
             catch (Valraria.Data.MxDbServerRunningException dbStopped)

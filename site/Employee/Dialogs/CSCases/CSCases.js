@@ -18,10 +18,10 @@ function openModalWindow_Gen(url, width, height) {
 function ShowTableUDFValue(entryKey, defKey, mode, fieldId, relatedDefKey, relatedFieldId) {
 	var answered = dialogAnswer !== undefined, answer = openModalWindow_Gen('../UDF/EditTableUDF.aspx?entrykey=' + entryKey + '&defkey=' + defKey + '&mode=' + mode, 460, 360);
 	if (!answered || answer == null) return false;
-	if (mode == 'search') { document.getElementById('UdfNewValue').value = answer; return true; }
 	var values = String(answer).split('|');
-	document.getElementById(fieldId).value = values[0];
 	if (relatedFieldId && values.length > 1) document.getElementById(relatedFieldId).value = values[1];
+	if (mode == 'search') { document.getElementById('UdfNewValue').value = values[0]; return true; }
+	document.getElementById(fieldId).value = values[0];
 	return false;
 }
 // A number field takes digits and one decimal separator.

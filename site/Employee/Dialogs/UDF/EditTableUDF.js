@@ -1,0 +1,15 @@
+// The table-field editor's script (the Employee portal's and the Dashboard's copy of the page).
+// An item's box ticked or cleared: the item listed among the selected values or taken off, their values ("a|b") in
+// hidSelectedValues for OK.
+function SelectOption(id, value, text) {
+	var list = document.getElementById('SelectedValues'), values = [];
+	for (var i = list.options.length - 1; i >= 0; i--) if (list.options[i].value == value) list.remove(i);
+	if (document.getElementById(id).checked) list.options[list.options.length] = new Option(text, value);
+	for (var j = 0; j < list.options.length; j++) values.push(list.options[j].value);
+	document.getElementById('hidSelectedValues').value = values.join('|');
+}
+// As the editor closes, its answer (window.returnValue: the values picked, null when cancelled) goes to the opener that
+// waits for it (dialogDone).
+window.addEventListener('pagehide', function () {
+	if (window.returnValue !== undefined && window.opener && !window.opener.closed && window.opener.dialogDone) window.opener.dialogDone(window.returnValue);
+});
