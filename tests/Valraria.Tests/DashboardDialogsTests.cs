@@ -165,5 +165,28 @@ namespace Valraria.Tests
 			member.MemberRole = role;
 			new AbStore(Path.Combine(folder.Path, "sales.db")).Save(member);
 		}
+
+		/// <summary>The wizard's products and categories open the Employee portal's table-field editor in the Dashboard's session: the login keeps the user and the strings under the names that editor reads.</summary>
+		[Fact]
+		public void LoginKeepsWhatTheTableFieldEditorReads()
+		{
+			Valraria.Dashboard._Default page = new Valraria.Dashboard._Default();
+			System.Web.SessionState.HttpSessionState session = EmployeeRequest.Open(page, "Default.aspx", master, login);
+			session.Clear();
+			Type type = page.GetType();
+			System.Reflection.BindingFlags field = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+			System.Web.UI.WebControls.DropDownList books = new System.Web.UI.WebControls.DropDownList();
+			books.Items.Add(new GlobalAccess().ReadAddressBookList()[0].Key);
+			type.GetField("ddlDBList", field).SetValue(page, books);
+			type.GetField("txtUserID", field).SetValue(page, new System.Web.UI.WebControls.TextBox { Text = "MASTER" });
+			type.GetField("txtPassword", field).SetValue(page, new System.Web.UI.WebControls.TextBox { Text = "SECRET" });
+			type.GetField("lblErrorMessage", field).SetValue(page, new System.Web.UI.WebControls.Label());
+			typeof(System.Web.UI.Page).GetField("_request", field).SetValue(page, System.Web.HttpContext.Current.Request);
+
+			type.GetMethod("Login", field).Invoke(page, null);
+
+			Assert.Equal("MASTER", ((User)session["loggedInUser"]).UserId.Value);
+			Assert.Same(session["stringResourceMgr"], session["StringResourceManager"]);
+		}
 	}
 }

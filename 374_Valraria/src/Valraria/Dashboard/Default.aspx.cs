@@ -163,7 +163,7 @@ namespace Valraria.Dashboard
                 // the Employee portal's table-field editor, which the wizard opens, reads them under its own names
                 Session.Add("loggedInUser", Session["currentUser"]);
                 Session.Add("StringResourceManager", m_StrMgr);
-                Session.Add("PortalRootName", Request.ApplicationPath.ToLower());
+                Session.Add("PortalRootName", Request.Url.AbsolutePath.ToLower().Replace("/default.aspx", ""));
 
             }
             catch (Valraria.Data.MxDbServerRunningException dbStopped)
