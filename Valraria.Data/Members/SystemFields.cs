@@ -22,7 +22,8 @@ namespace Valraria.Data
 			}
 		}
 
-		// Records: E = address-book entries, C = cases, O = opportunities, A = campaigns, P = appointments, L = none (a list only),
+		// Records: E = address-book entries, C = cases, O = opportunities, A = campaigns, P = appointments, K = knowledge-base
+		// articles, L = none (a list only),
 		// empty = the results of phone calls (read as an entry's field list, on no kind of entry).
 		private static readonly Field[] All = new Field[]
 		{
@@ -36,8 +37,8 @@ namespace Valraria.Data
 			new Field(60031, typeof(UdfSetupTable), "Do Not Solicit By", "E", false, "Phone", "Fax", "E-mail", "Mail"),
 			new Field(60002, typeof(UdfSetupTable), "Phone Call Result", "", true),
 			new Field(60035, typeof(UdfSetupAlphanumeric), "External Site Login ID", "E", false),
-			new Field(60025, typeof(UdfSetupTable), "Categories", "COAP", false),
-			new Field(60028, typeof(UdfSetupTable), "Products", "COAP", false),
+			new Field(60025, typeof(UdfSetupTable), "Categories", "COAPK", false),
+			new Field(60028, typeof(UdfSetupTable), "Products", "COAPK", false),
 			new Field(60045, typeof(UdfSetupTable), "Confidence Rating", "O", true, "Low", "Medium", "High"),
 			// lists that the Administrator's preferences keep, which are no field of a record (L)
 			new Field(60101, typeof(UdfSetupTable), "Address Book Document Category", "L", true),
@@ -83,11 +84,11 @@ namespace Valraria.Data
 			return false;
 		}
 
-		/// <summary>Whether the key is a predefined field of appointments (their products and categories).</summary>
-		internal static bool IsForAppointments(string key)
+		/// <summary>Whether the key is a predefined field of that kind of records (of appointments 'P' or articles 'K': their products and categories).</summary>
+		internal static bool IsFor(string key, char records)
 		{
 			int id = TypeIdOf(key);
-			foreach (Field f in All) if (f.TypeId == id) return f.Records.IndexOf('P') >= 0;
+			foreach (Field f in All) if (f.TypeId == id) return f.Records.IndexOf(records) >= 0;
 			return false;
 		}
 

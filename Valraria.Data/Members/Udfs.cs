@@ -37,7 +37,8 @@ namespace Valraria.Data
 				case "AutomatedCampaign": return s.ForCampaign;
 				case "User": return s.ForUser;
 				case "ActionPlanAppointment":
-				case "Appointment": return SystemFields.IsForAppointments(s.Key);
+				case "Appointment": return SystemFields.IsFor(s.Key, 'P');
+				case "Article": return SystemFields.IsFor(s.Key, 'K');
 				case "Company": return s.ForAbEntry && (s.ToCompany || s.Company.Value);
 				case "Individual": return s.ForAbEntry && (s.ToIndividual || s.Individual.Value);
 				case "Contact": return s.ForAbEntry && (s.ToContact || s.Contact.Value);

@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Web;
 using System.Web.SessionState;
@@ -84,6 +85,23 @@ namespace Valraria.Tests
 			access.Insert(c);
 			Assert.Throws<MxFindObjectException>(() => access.Assign(c, false, 5, c.CaseOwner.Value, "", false, false, true, false));
 			Assert.Equal(0, access.ReadList(MxSearchString.MakeKEY(c.Key))[0].Status.Value);
+		}
+
+		[Fact]
+		public void ArticleHasTheCasesProductsAndCategories()
+		{
+			// the fields the article dialog's product and category buttons edit and its OK stores
+			DetailFieldAccess fields = master.CreateDetailFieldAccess(login);
+			Article a = new Article();
+			a.Name.Value = "Clearing jams";
+			master.CreateArticleAccess(login).Insert(a);
+			UdfDefinitionList definitions = fields.ReadUdfDefinitionAndUdfList(a.Key, true);
+			UdfDefinition products = Assert.Single(definitions.Cast<UdfDefinition>(), d => d.TypeId == 60028);
+			Assert.Contains(definitions.Cast<UdfDefinition>(), d => d.TypeId == 60025);
+			products.Field = products.NewEmptyField(true);
+			products.Field.Text = "Printer";
+			fields.Insert(products.Field, a.Key);
+			Assert.Equal("Printer", Assert.Single(fields.ReadUdfDefinitionAndUdfList(a.Key, true).Cast<UdfDefinition>(), d => d.TypeId == 60028).Field.Text);
 		}
 
 		[Fact]

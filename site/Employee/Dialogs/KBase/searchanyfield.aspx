@@ -3,8 +3,21 @@
 <!DOCTYPE html>
 <html>
 <head runat="server"><title>Search</title>
+<script type="text/javascript" src="../CSCases/CSCases.js"></script>
 <script type="text/javascript">
 function window_close(v) { if (v && window.opener && window.opener.dialogDone) window.opener.dialogDone(v); window.close(); }
+// The search is stored: the knowledge base page lists its articles.
+function doSubmit() { window_close('1'); }
+// Products or categories picked in the table-field editor (products answer "values|categories left"): shown and kept
+// in the hidden fields, which the page reads back as the button posts.
+function showUDFItems(url, field, products, categories) {
+  var answered = dialogAnswer !== undefined, answer = openModalWindow_Gen(url, 460, 360);
+  if (!answered || answer == null) return;
+  var values = String(answer).split('|');
+  var target = field == 'Product' ? ['txtProduct', 'sProductValue'] : ['txtCategory', 'sCategoryValue'];
+  document.getElementById(target[0]).value = document.getElementById(target[1]).value = values[0];
+  if (field == 'Product' && values.length > 1) document.getElementById('txtCategory').value = document.getElementById('sCategoryValue').value = values[1];
+}
 </script>
 </head>
 <body>
