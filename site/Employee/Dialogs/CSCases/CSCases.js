@@ -1,5 +1,5 @@
 // The case and knowledge-base dialogs' script (the case dialog, the resolve dialog, the cases' basic-field search, the
-// article dialog and the article search).
+// article dialog, the article search and the article browser).
 // A modal dialog opens in a window of its own: the click that opens it gets no answer yet and goes no further (no
 // post-back); once the dialog hands back its answer (its window_close(value) calls the opener's dialogDone), the same
 // click runs again and gets that answer, as it would from a modal dialog. A call from a page's script only opens it.

@@ -3,6 +3,7 @@
 <!DOCTYPE html>
 <html>
 <head runat="server"><title></title>
+<script type="text/javascript" src="../CSCases/CSCases.js"></script>
 <script type="text/javascript">
 function window_close(v) { if (v && window.opener && window.opener.dialogDone) window.opener.dialogDone(v); window.close(); }
 </script>
