@@ -5,8 +5,12 @@
 <asp:ScriptManager ID="ScrManager" runat="server" EnablePartialRendering="false" />
 <asp:PlaceHolder ID="ScriptPlaceHolder" runat="server" />
 <script type="text/javascript">
-// A click on an opportunity stage's row selects its node (the page's buttons work on it).
-function selectTreeViewTableNode(table, valuePath) { document.getElementById(CurrentSelectedTreeNodeValuePath).value = valuePath; }
+// A click on an opportunity stage's row selects its node (the page's buttons work on it); the stages' header row (no
+// value path) is no node to open.
+function selectTreeViewTableNode(table, valuePath) {
+  if (!valuePath) { window.event.preventDefault(); return; }
+  document.getElementById(CurrentSelectedTreeNodeValuePath).value = valuePath;
+}
 // A product's categories ticked or cleared: listed (the table's selection list) and kept as "key,key," (its key list).
 function updateCheckedList(box) {
   var table = box;
