@@ -9,6 +9,8 @@ function allowDeleteOnly(e, field) { if (e.keyCode == 8 || e.keyCode == 46) fiel
 function OnStatusChange(list, resolveStatuses) { GBI(NewStatus).value = resolveStatuses.indexOf(list.value) >= 0 ? '1' : ''; }
 // A number typed in the article box names another article: its title and details no longer apply.
 function clearArticleData() { GBI(fieldEditArticleTitle).value = ''; GBI(btnDetails).disabled = true; return true; }
+// A key field of one value: its editor keeps the value with the case's fields, which OK stores.
+function ShowSimpleUDFValue(entryKey, defKey, mode, fieldId) { openDialog('../editsimpleudf.aspx?entrykey=' + entryKey + '&defkey=' + defKey + '&mode=' + mode, 460, 300); return false; }
 // The entry picker lists the contacts of the case's company; its answer is the key of the one picked.
 function openContactIndividualPicker(parentKey) { return openModalWindow_Gen('../entrypicker.aspx?key=' + parentKey, 600, 500); }
 </script>
