@@ -90,12 +90,15 @@ namespace Valraria.Data
 			if (!string.IsNullOrEmpty(search) && search.IndexOf("PartnerKey", StringComparison.OrdinalIgnoreCase) >= 0)
 				foreach (PartnerLink p in Store.ReadAll<PartnerLink>())
 					if (!partners.ContainsKey(p.ParentKey.Value)) partners[p.ParentKey.Value] = p.PartnerKey.Value;
+			// the entries' user-defined fields as the searches name them, UDF:<field key>
+			List<UdfValue> udfValues = !string.IsNullOrEmpty(search) && search.IndexOf("UDF", StringComparison.OrdinalIgnoreCase) >= 0 ? Store.ReadAll<UdfValue>() : new List<UdfValue>();
 			foreach (AbEntry e in AllEntries(Store))
 			{
 				if (max > 0 && list.Count >= max) break;
 				Dictionary<string, string> values = SearchValues(e);
 				string partner;
 				if (partners.TryGetValue(e.Key, out partner)) values["PartnerKey"] = partner;
+				foreach (UdfValue u in udfValues) if (u.ParentKey.Value == e.Key) values[MxSearchString.UdfFieldPrefix + u.UdfKey.Value] = u.Value.Value;
 				if (string.IsNullOrEmpty(search) || MxSearchString.Matches(search, e.Key, values, InFavoriteList)) list.Add(e);
 			}
 			return list;

@@ -137,6 +137,8 @@ namespace Valraria.Data
 				SkipSpace(s, ref pos);
 				if (pos >= s.Length) throw new MxProcessSearchStringException("Invalid search string: " + s);
 				if (s[pos] == ',') { pos++; continue; }
+				// a user-defined field is named by the word UDF and its key, OP(UDF, "key", ...): the one field UDF:key
+				if (s[pos] == ')' && n.Args.Count > 1 && string.Equals(n.Args[0], "UDF", StringComparison.OrdinalIgnoreCase)) { n.Args[1] = UdfFieldPrefix + n.Args[1]; n.Args.RemoveAt(0); }
 				if (s[pos] == ')') { pos++; return n; }
 				throw new MxProcessSearchStringException("Invalid search string: " + s);
 			}
@@ -198,7 +200,7 @@ namespace Valraria.Data
 		protected virtual void DoRangeFilter(string friendlyField, string field, string min, string max, bool negated) { }
 		protected virtual void DoRangeFilterUDF(string fieldKey, string min, string max, bool negated) { }
 
-		/// <summary>The prefix of a field that names a user-defined field by its key (UDF:key).</summary>
+		/// <summary>The prefix of a field that names a user-defined field by its key (UDF:key), as the parser reads OP(UDF, "key", ...).</summary>
 		public const string UdfFieldPrefix = "UDF:";
 
 		/// <summary>Walks the search string given to InitString, calling the Do* method of each term.</summary>

@@ -118,6 +118,13 @@ namespace Valraria.Data
 			// an entry's address fields are searched by their own names (City, ZipCode, ...): they are its current address's
 			if (n.Args.Count > 0 && n.Op != "KEY" && n.Op != "LIST" && n.Op != "FLIST" && !values.TryGetValue(n.Args[0], out v))
 				values.TryGetValue("CurrentAddress." + n.Args[0], out v);
+			// a table field's value holds its items one a line: a term on it is met when one item meets it, a negated term when none does
+			if (v != null && v.IndexOf('\n') >= 0 && n.Args[0].StartsWith(UdfFieldPrefix, StringComparison.OrdinalIgnoreCase) && Regex.IsMatch(n.Op, "^N?(EQ|LIKE|RANGE)$"))
+			{
+				Node one = new Node { Op = n.Op.TrimStart('N'), Args = n.Args };
+				foreach (string item in v.Split('\n')) if (Matches(one, key, new Dictionary<string, string> { { n.Args[0], item } }, inList)) return n.Op[0] != 'N';
+				return n.Op[0] == 'N';
+			}
 			switch (n.Op)
 			{
 				case "AND": foreach (Node c in n.Children) if (!Matches(c, key, values, inList)) return false; return true;

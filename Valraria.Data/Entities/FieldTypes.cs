@@ -8,6 +8,7 @@ namespace Valraria.Data
 		Table = 0,
 		Date = 1,
 		Numeric = 2,
+		Text = 3,
 		DateTime = 4,
 		Double = 5,
 		Binary = 6,
@@ -20,8 +21,8 @@ namespace Valraria.Data
 		/// <summary>The codes of FieldDefinition and UdfDefinition data types, as the portals compare them.</summary>
 		public static class FieldDataType
 		{
-			/// <summary>A text (alphanumeric) field.</summary>
-			public const int tstring = 3;
+			/// <summary>A choice (table) field, whose items the value sets search one by one.</summary>
+			public const int tstring = (int)UdfDataType.Table;
 		}
 	}
 }

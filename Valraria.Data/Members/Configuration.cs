@@ -98,7 +98,7 @@ namespace Valraria.Data
 				string name = m.Groups[1].Value;
 				int dot = name.IndexOf('.');
 				string field = dot < 0 ? name : name.Substring(dot + 1), value = null;
-				int dataType = FieldDefinition.FieldDataType.tstring;
+				int dataType = (int)UdfDataType.Text;
 				if (dot > 0 && name.Substring(0, dot) == "U")
 				{
 					foreach (UdfDefinition d in definitions)

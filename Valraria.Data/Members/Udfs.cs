@@ -60,7 +60,7 @@ namespace Valraria.Data
 			if (s is UdfSetupDate || s is UdfSetupDateFormula) d.DataType = (int)UdfDataType.Date;
 			else if (s is UdfSetupNumeric || s is UdfSetupNumericFormula) d.DataType = (int)UdfDataType.Numeric;
 			else if (s is UdfSetupTable || s is UdfSetupYesNoTable) d.DataType = (int)UdfDataType.Table;
-			else d.DataType = FieldDefinition.FieldDataType.tstring;
+			else d.DataType = (int)UdfDataType.Text;
 			d.FormulaStyle = s is UdfSetupAlphanumericFormula || s is UdfSetupNumericFormula || s is UdfSetupDateFormula;
 			d.YesNoStyle = s is UdfSetupYesNoTable;
 			d.UserClass = (s.ToCompany || s.Company.Value ? AppliesToCompany : 0) | (s.ToIndividual || s.Individual.Value ? AppliesToIndividual : 0)

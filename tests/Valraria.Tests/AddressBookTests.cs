@@ -144,6 +144,40 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
+		public void AdvancedSearchOnATextAndATableFieldFindsTheEntriesHoldingTheValue()
+		{
+			Company acme = AddCompany("Acme"), beta = AddCompany("Beta"), gamma = AddCompany("Gamma");
+			UdfAccess udfs = master.CreateUdfAccess(login);
+			UdfSetupAlphanumeric region = new UdfSetupAlphanumeric(UdfSetupFor.AbEntry);
+			region.Name.Value = "Region";
+			region.Company.Value = true;
+			udfs.UdfSetupInsert(region);
+			UdfSetupTable tier = new UdfSetupTable(UdfSetupFor.AbEntry);
+			tier.Name.Value = "Tier";
+			tier.Company.Value = true;
+			udfs.UdfSetupInsert(tier);
+			udfs.SetFieldValue(region.Key, acme.Key, "North", null);
+			udfs.SetFieldValue(region.Key, gamma.Key, "South", null);
+			udfs.SetFieldValue(tier.Key, acme.Key, "Gold;Silver", ";");
+			udfs.SetFieldValue(tier.Key, beta.Key, "Silver", null);
+
+			// as the value-set dialogs fill the sets and the advanced search writes them: RANGE/LIKE/EQ(UDF, "key", ...)
+			System.Web.UI.Page page = new System.Web.UI.Page();
+			EmployeeRequest.Open(page, "Dialogs/AdvSearchDlg.aspx", master, login);
+			Valraria.Administrator.StrResourceMgr strings = (Valraria.Administrator.StrResourceMgr)page.Session["StringResourceManager"];
+			Valraria.Employee.ValueSet text = new Valraria.Employee.ValueSet(new Valraria.Employee.MaxField(udfs.ReadUdfDefinitionList(acme.Key, region.Key)[0]), strings);
+			text.Add("North", "");
+			Valraria.Employee.ValueSet table = new Valraria.Employee.ValueSet(new Valraria.Employee.MaxField(udfs.ReadUdfDefinitionList(acme.Key, tier.Key)[0]), strings);
+			table.Add("Silver", "Silver");
+			Valraria.Employee.AdvancedSearch search = new Valraria.Employee.AdvancedSearch(new Valraria.Web.MaxDataContainer(page, master, login, null));
+			Func<Valraria.Employee.ValueSet, string[]> found = set => (string[])master.CreateAbEntryAccess(login).ReadKeyList(search.ConstructFieldsSearchString(true, new ArrayList { set }), 0).ToArray(typeof(string));
+			Assert.Equal(new[] { acme.Key }, found(text));
+			Assert.Equal(new[] { acme.Key, beta.Key }, found(table));
+			table.IsEqual = false;
+			Assert.Equal(new[] { gamma.Key }, found(table));
+		}
+
+		[Fact]
 		public void FavoriteListHoldsEntriesThatASearchFinds()
 		{
 			Company acme = AddCompany("Acme");
