@@ -198,9 +198,10 @@ namespace Valraria.Data
 			entry.FullName.Value = NameOf(entry);
 			if (contact != null)
 			{
-				Company parent = Store.Read<Company>(contact.ParentKey.Value);
-				if (parent == null) throw new MxValidationException("The company of the contact was not found.");
-				contact.CompanyName.Value = parent.CompanyName.Value;
+				// a contact is under a company or an individual (the individual's company name is the contact's)
+				AbEntry parent = Find(Store, contact.ParentKey.Value);
+				if (!(parent is Company || parent is Individual)) throw new MxValidationException("The company of the contact was not found.");
+				contact.CompanyName.Value = parent is Company ? ((Company)parent).CompanyName.Value : ((Individual)parent).CompanyName.Value;
 				contact.Parent.Value = parent.FullName.Value;
 				if (isNew || contact.ContactNumber.IsNull)
 				{
@@ -478,8 +479,8 @@ namespace Valraria.Data
 		}
 
 		/// <summary>
-		/// Moves a contact to another company: a new contact under the target with the contact's values
-		/// (and, with useMainAddress, the company's address), its notes (text prefixed when asked), field
+		/// Moves a contact to another company or individual: a new contact under the target with the contact's values
+		/// (and, with useMainAddress, the target's address), its notes (text prefixed when asked), field
 		/// values, and, as asked, its related entries (partner links), favorite lists and campaigns; with delete the
 		/// source contact goes, else with maintainAssociation the two are linked. Returns the new key.
 		/// </summary>
@@ -488,8 +489,8 @@ namespace Valraria.Data
 		{
 			Contact source = Store.Read<Contact>(sourceKey);
 			if (source == null) throw new MxRecordNotFoundException("The contact was not found.");
-			Company target = Store.Read<Company>(targetKey);
-			if (target == null) throw new MxRecordNotFoundException("The company was not found.");
+			AbEntry target = Find(Store, targetKey);
+			if (!(target is Company || target is Individual)) throw new MxRecordNotFoundException("The company was not found.");
 			if (source.ParentKey.Value == targetKey) throw new MxValidationException("The contact is already under this company.");
 			Contact moved = Store.Read<Contact>(sourceKey);
 			moved.Key = null;

@@ -134,6 +134,24 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
+		public void ContactMovesToAnIndividualAndIsItsContact()
+		{
+			Individual ivy = new Individual();
+			ivy.FirstName.Value = "Ivy";
+			ivy.LastName.Value = "Green";
+			ivy.CompanyName.Value = "Green Consulting";
+			AbEntryAccess entries = master.CreateAbEntryAccess(login);
+			entries.Insert(ivy);
+			string moved = null;
+			Assert.True(InRequest(() => new Service().AbEntryAccessMoveContact(login, bob.Key, ivy.Key, true, false, "", false, false, false, false, true, ref moved, out error)));
+			Contact read = (Contact)Assert.Single(entries.ReadContactList(ivy.Key));
+			Assert.Equal(moved, read.Key);
+			Assert.Equal("Green Consulting", read.CompanyName.Value);
+			Assert.Equal("Ivy Green", read.Parent.Value);
+			Assert.Equal(0, entries.ReadContactCount(acme.Key));
+		}
+
+		[Fact]
 		public void ReadWithALoginStringThatIsNotLoggedInGivesTheServiceErrorMessage()
 		{
 			master.Logout(login);

@@ -37,7 +37,7 @@ namespace Valraria.Web.UI.ContactList
 
 		public void SetAddContactBtnText(string text) { addContactText = text; }
 
-		/// <summary>Reads the list: the parent entry followed by a company's contacts.</summary>
+		/// <summary>Reads the list: the parent entry (a company or an individual) followed by its contacts.</summary>
 		public void LoadList()
 		{
 			entries = new AbEntryList();
@@ -46,7 +46,7 @@ namespace Valraria.Web.UI.ContactList
 			if (top == null || string.IsNullOrEmpty(top.Key)) return;
 			// The stored entries only: a new entry joins the list once it is added.
 			foreach (AbEntry stored in abEntryAccess.ReadList(MxSearchString.MakeKEY(top.Key))) entries.Add(stored);
-			if (entries.Count > 0 && top is Company)
+			if (entries.Count > 0)
 				foreach (AbEntry contact in abEntryAccess.ReadContactList(top.Key)) entries.Add(contact);
 		}
 
