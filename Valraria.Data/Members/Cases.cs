@@ -19,7 +19,7 @@ namespace Valraria.Data
 		public Hashtable GetCSCaseRunningTotals(string columnSetupKey, ArrayList keys, string cultureName)
 		{
 			if (keys == null || keys.Count == 0) return new Hashtable();
-			return RunningTotals(ReadColumnList(columnSetupKey), ReadCSCaseView(columnSetupKey, MxSearchString.MakeLIST(keys), 0, cultureName), cultureName);
+			return Totals(columnSetupKey, ReadCSCaseView(columnSetupKey, MxSearchString.MakeLIST(keys), 0, cultureName), cultureName);
 		}
 	}
 

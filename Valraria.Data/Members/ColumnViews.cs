@@ -59,7 +59,8 @@ namespace Valraria.Data
 
 		private DataTable View(string columnSetupKey, IEnumerable records, Hashtable usersAndGroups)
 		{
-			ColumnList columns = ReadColumnList(columnSetupKey);
+			// the columns the grids read: those with no field (text) left out
+			ColumnList columns = ReadColumnList(columnSetupKey, true);
 			DataTable table = new DataTable();
 			table.Locale = CultureOf();
 			table.Columns.Add("KEY");

@@ -56,7 +56,7 @@ namespace Valraria.Data
 		/// <summary>The totals of the setup's columns in the view, by column key: the columns whose every value is a number.</summary>
 		private Hashtable Totals(string columnSetupKey, DataTable view, string cultureName)
 		{
-			return RunningTotals(ReadColumnList(columnSetupKey), view, cultureName);
+			return RunningTotals(ReadColumnList(columnSetupKey, true), view, cultureName);
 		}
 
 		/// <summary>The totals of the view's columns, by column key: the columns whose every value is a number.</summary>

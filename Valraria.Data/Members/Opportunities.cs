@@ -296,7 +296,7 @@ namespace Valraria.Data
 		public Hashtable GetOpportunityRunningTotals(string columnSetupKey, ArrayList keys, string cultureName)
 		{
 			if (keys == null || keys.Count == 0) return new Hashtable();
-			return RunningTotals(ReadColumnList(columnSetupKey), ReadOpportunityView(columnSetupKey, MxSearchString.MakeLIST(keys), 0, cultureName), cultureName);
+			return Totals(columnSetupKey, ReadOpportunityView(columnSetupKey, MxSearchString.MakeLIST(keys), 0, cultureName), cultureName);
 		}
 
 		/// <summary>The columns of the quotas' list: quota, owner, fiscal year, period, value and currency.</summary>

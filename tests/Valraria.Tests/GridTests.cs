@@ -69,6 +69,33 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
+		public void AColumnSetupWithAnEmptyColumnShowsEachHeadingOverItsData()
+		{
+			HttpSessionState session = Request();
+			Company acme = AddCompany("Acme");
+			// the properties dialog's Add pressed twice: a column with no field before the company's name
+			ColumnSetupAccess setups = master.CreateColumnSetupAccess(login);
+			ColumnSetup setup = new ColumnSetup();
+			setup.Name.Value = "Wide";
+			setup.ColumnSetupType.Value = "AbEntry";
+			setups.Insert(setup);
+			Column empty = new Column(), company = new Column();
+			empty.Header.Value = "New column";
+			empty.Width.Value = 15;
+			company.Header.Value = "Company";
+			company.Text.Value = "{C.CompanyName}";
+			company.Width.Value = 20;
+			setups.UpdateColumnList(setup.Key, new ColumnList { empty, company });
+			User me = (User)session["loggedInUser"];
+			new Valraria.Employee.ColumnSetupSelection(session, master, login, me).Put(Valraria.Employee.ColumnSetupSelection.Grid.AddressBook, setup.Key);
+			session[ABGridDataProvider.SearchStringSessionID] = MxSearchString.MakeKEY(acme.Key);
+			IDictionary rows = MaxGrid2DataServerPage.Rows(new ABGridDataProvider(master, login, me), null, null);
+			Assert.Equal(new ArrayList { "Company" }, rows["columns"]);
+			Assert.Equal(new ArrayList { acme.Key, "Acme" }, ((ArrayList)rows["rows"])[0]);
+			Assert.Empty(setups.GetAbEntryRunningTotals(setup.Key, new ArrayList { acme.Key }, "en-US"));
+		}
+
+		[Fact]
 		public void AGridNoPageHasShownGivesTheKeysOfTheSearch()
 		{
 			HttpSessionState session = Request();
