@@ -178,12 +178,13 @@ namespace Valraria.Data
 	        public MxInteger WorkingHoursFrom = new MxInteger();
 	        public MxInteger WorkingHoursTo = new MxInteger();
 	        public MxInteger StartOfWeekDay = new MxInteger();
+	        // a new user (MASTER too) works Monday to Friday; the preferences' work days change them
 	        public MxBoolean WorkSunday = new MxBoolean();
-	        public MxBoolean WorkMonday = new MxBoolean();
-	        public MxBoolean WorkTuesday = new MxBoolean();
-	        public MxBoolean WorkWednesday = new MxBoolean();
-	        public MxBoolean WorkThursday = new MxBoolean();
-	        public MxBoolean WorkFriday = new MxBoolean();
+	        public MxBoolean WorkMonday = new MxBoolean(true);
+	        public MxBoolean WorkTuesday = new MxBoolean(true);
+	        public MxBoolean WorkWednesday = new MxBoolean(true);
+	        public MxBoolean WorkThursday = new MxBoolean(true);
+	        public MxBoolean WorkFriday = new MxBoolean(true);
 	        public MxBoolean WorkSaturday = new MxBoolean();
 	        public MxInteger DefaultAlarmOn = new MxInteger();
 	        public MxInteger DefaultAlarmLeadValue = new MxInteger();

@@ -190,6 +190,23 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
+		public void ANewUserWorksMondayToFridaySoOnlyAWeekendDayIsANonWorkday()
+		{
+			// as the Administrator's new user page adds one; MASTER is made by the address book's set-up the same way
+			User ann = new User();
+			ann.UserId.Value = "ANN";
+			master.CreateUserAccess(login).Insert(ann, "ann");
+			Content_Calendar_CalendarNonWorkdayCheck page = new Content_Calendar_CalendarNonWorkdayCheck();
+			EmployeeRequest.Open(page, "Content/Calendar/CalendarNonWorkdayCheck.aspx", master, master.Login("ANN", "ann"), false);
+			System.Reflection.MethodInfo check = page.GetType().GetMethod("NonWorkdayCheck", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+			Func<DateTime, bool> nonWorkday = day => (bool)check.Invoke(page, new object[] { day, day, "" });
+			Assert.False(nonWorkday(new DateTime(2026, 12, 14)));
+			Assert.False(nonWorkday(new DateTime(2026, 12, 18)));
+			Assert.True(nonWorkday(new DateTime(2026, 12, 20)));
+			Assert.True(master.CreateUserAccess(login).ReadLoggedInUser().Calendar.WorkMonday.Value);
+		}
+
+		[Fact]
 		public void TheDataWebServiceBooksAnAppointmentAndReadsTheHolidays()
 		{
 			ErrorMessage error = null;
