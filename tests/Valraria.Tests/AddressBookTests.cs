@@ -178,6 +178,21 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
+		public void TheAdvancedSearchsLastSearchIsFoundUnderTheNameItIsStoredUnder()
+		{
+			// as the advanced search stores its last search: a saved search named by the page's resource
+			System.Web.UI.Page page = new System.Web.UI.Page();
+			EmployeeRequest.Open(page, "Dialogs/AdvSearchDlg.aspx", master, login);
+			SearchCatalogAccess catalogs = master.CreateSearchCatalogAccess(login);
+			string entries = new AbEntry().Key;
+			Assert.False(Valraria.Employee.MaxData.IsLastSearch(catalogs, entries));
+			SearchCatalog last = new SearchCatalog(entries);
+			last.Name.Value = ((Valraria.Administrator.StrResourceMgr)page.Session["StringResourceManager"]).GetString(-1, "GEN_ADV_SEARCH_LAST");
+			catalogs.Insert(last);
+			Assert.True(Valraria.Employee.MaxData.IsLastSearch(catalogs, entries));
+		}
+
+		[Fact]
 		public void FavoriteListHoldsEntriesThatASearchFinds()
 		{
 			Company acme = AddCompany("Acme");
