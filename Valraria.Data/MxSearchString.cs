@@ -119,6 +119,13 @@ namespace Valraria.Data
 			// (the address's ParentKey, which names the entry, is none of them: a company has no parent)
 			if (n.Args.Count > 0 && n.Op != "KEY" && n.Op != "LIST" && n.Op != "FLIST" && !values.TryGetValue(n.Args[0], out v) && n.Args[0] != "ParentKey")
 				values.TryGetValue("CurrentAddress." + n.Args[0], out v);
+			// a table field's value holds its items one a line: a term on it is met when one item meets it, a negated term when none does
+			if (v != null && v.IndexOf('\n') >= 0 && n.Args[0].StartsWith(UdfFieldPrefix, StringComparison.OrdinalIgnoreCase) && Regex.IsMatch(n.Op, "^N?(EQ|LIKE|RANGE)$"))
+			{
+				Node one = new Node { Op = n.Op.TrimStart('N'), Args = n.Args };
+				foreach (string item in v.Split('\n')) if (Matches(one, key, new Dictionary<string, string> { { n.Args[0], item } }, inList)) return n.Op[0] != 'N';
+				return n.Op[0] == 'N';
+			}
 			switch (n.Op)
 			{
 				case "AND": foreach (Node c in n.Children) if (!Matches(c, key, values, inList)) return false; return true;
