@@ -9,6 +9,12 @@
 		return false;
 	}
 
+	// The grid's Add button adds a case of the entry (as the footer's Add, which this tab hides).
+	document.addEventListener('click', function (e) {
+		var b = e.target.closest ? e.target.closest('button') : null;
+		if (b && /\$cmd$/.test(b.name) && b.value == 'AddBtn') { e.preventDefault(); addNewCase(encodeURIComponent(document.getElementById('hidDialogKey').value)); }
+	}, true);
+
 	function openCase()
 	{
 		var rows = document.getElementsByName('<%= casesDialogGrid.UniqueID %>$cur');

@@ -8,5 +8,10 @@
 <asp:HiddenField ID="hidOpportunityTabSelected" runat="server" />
 <script type="text/javascript">
 function openOpportunity() { var k = document.querySelector("input[name='<%= oppsDialogGrid.UniqueID %>$cur']:checked"); window.open("OpportunityTabDlg.aspx?key=" + (k ? k.value : ""), "_blank", "width=700,height=600"); return false; }
+// The grid's Add button adds an opportunity of the entry (as the footer's Add, which this tab hides).
+document.addEventListener('click', function (e) {
+  var b = e.target.closest ? e.target.closest('button') : null;
+  if (b && /\$cmd$/.test(b.name) && b.value == 'AddBtn') { e.preventDefault(); addNewOpportunity(encodeURIComponent(document.getElementById('hidDialogKey').value)); }
+}, true);
 function addNewOpportunity(key) { window.open("OpportunityTabDlg.aspx?masterKey=" + key, "_blank", "width=700,height=600"); return false; }
 </script>
