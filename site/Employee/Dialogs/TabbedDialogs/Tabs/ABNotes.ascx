@@ -4,7 +4,6 @@
 <%@ Register TagPrefix="ked" Namespace="Karamasoft.WebControls.UltimateEditor" Assembly="Karamasoft.WebControls" %>
 <%@ Register TagPrefix="ksp" Namespace="Karamasoft.WebControls.UltimateSpell" Assembly="Karamasoft.WebControls" %>
 <script type="text/javascript">
-function BindConfirmClose() { window.onbeforeunload = function () { return 'The note is not saved.'; }; }
 function UnbindConfirmClose() { window.onbeforeunload = null; }
 function ConfirmSaveNote(hid) { document.getElementById(hid).value = confirm('Save the note?') ? 'yes' : 'no'; UnbindConfirmClose(); return true; }
 function noteGridCommand(e) {
