@@ -19,6 +19,8 @@ function postBack(id) { var button = document.getElementById(id); button.onclick
 
 // The folder of the Employee dialogs (this script's): the helpers below open their dialogs from it, whichever page calls them.
 var dialogsFolder = document.currentScript.src.replace(/[^\/]*$/, '');
+// The box that a page's script puts the caret in (StaticClasses.JavaScript.SetFocusOn).
+function setFocus(id) { var e = document.getElementById(id); if (e) e.focus(); }
 // A command of a toolbar menu closes the menu.
 function HideMenu(id) { var menu = document.getElementById(id); if (menu) menu.style.display = 'none'; }
 // A field of a basic tab (or its label) clicked shows the field's "..." button.
