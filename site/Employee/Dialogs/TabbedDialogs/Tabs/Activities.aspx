@@ -8,6 +8,16 @@ function post(cmd, p1, p2) { var f = document.forms[0]; f.Command.value = cmd; f
 function rowKey(el) { while (el && el.tagName != 'TR') el = el.parentNode; var r = el ? el.getElementsByTagName('input') : []; for (var i = 0; i < r.length; i++) if (r[i].type == 'radio') return r[i].value; return ''; }
 function doComplete(cb) { post('COMPLETETASK', rowKey(cb), cb.checked ? 'true' : 'false'); }
 function refreshActivities() { post('REFRESH'); }
+// Add appointment and Add task (the menu's and the grid's): the dialog of a new activity of the entry, for the user that
+// the owner filter shows; the list is read again when the dialog has stored it.
+function activityQuery() { var o = document.getElementsByName('ActivitiesGrid$tb$OwnerFilter')[0]; return '&forActivities=1&forUser=' + encodeURIComponent(o ? o.value : '') + '&'; }
+function activityKey() { return encodeURIComponent(new URLSearchParams(location.search).get('key') || ''); }
+function addTask() { window.dialogDone = refreshActivities; window.open('../../Hotlist/HotlistTask.aspx?mode=new' + activityQuery() + 'key=' + activityKey(), '_blank', 'width=560,height=520,resizable=yes,scrollbars=yes'); return false; }
+function addAppt() { window.dialogDone = refreshActivities; window.open('../TabDialogFrame.aspx?TabDialog=Appointment&src=AB&s=Appointment' + activityQuery() + 'linkKey=' + activityKey(), '_blank', 'width=700,height=560,resizable=yes,scrollbars=yes'); return false; }
+document.addEventListener('click', function (e) {
+  var b = e.target.closest ? e.target.closest('button') : null;
+  if (b && /\$cmd$/.test(b.name) && (b.value == 'AddTaskBtn' || b.value == 'AddAppointmentBtn')) { e.preventDefault(); if (b.value == 'AddTaskBtn') addTask(); else addAppt(); }
+}, true);
 </script>
 </head>
 <body>
@@ -25,8 +35,8 @@ function refreshActivities() { post('REFRESH'); }
 <input type="hidden" id="entryTypeCode" runat="server" />
 <input type="hidden" id="hidNotificationSetting" runat="server" />
 <div id="menus">
-  <span id="ddAddAppointment" runat="server"></span>
-  <span id="ddAddTask" runat="server"></span>
+  <span id="ddAddAppointment" runat="server" onclick="return addAppt();"></span>
+  <span id="ddAddTask" runat="server" onclick="return addTask();"></span>
   <span id="ddModify" runat="server"></span>
   <span id="ddDelete" runat="server" onclick="post('ddDelete'); return false;"></span>
 </div>
