@@ -64,5 +64,34 @@ namespace Valraria.Tests
 			Assert.Equal("document.getElementById('lastNameTB').focus();", choices.Items[0].Attributes["onclick"]);
 			Assert.Equal("document.getElementById('companyTB').focus();", choices.Items[1].Attributes["onclick"]);
 		}
-	}
+			/// <summary>The page of the request, its context set as the portal's handler gives it, and the posted form values.</summary>
+		private static void PostForm(System.Web.UI.Page page, params string[] nameValues)
+		{
+			System.Web.HttpContext context = System.Web.HttpContext.Current;
+			typeof(System.Web.UI.Page).GetMethod("SetContext", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { context });
+			System.Collections.Specialized.NameValueCollection form = (System.Collections.Specialized.NameValueCollection)Activator.CreateInstance(typeof(System.Web.HttpRequest).Assembly.GetType("System.Web.WebROCollection"), true);
+			for (int i = 0; i < nameValues.Length; i += 2) form.Add(nameValues[i], nameValues[i + 1]);
+			typeof(System.Web.HttpRequest).GetMethod("SetForm", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(context.Request, new object[] { form });
+		}
+
+		[Fact]
+		public void ListsDeleteRemovesTheTickedEntriesOnly()
+		{
+			AbEntryAccess access = master.CreateAbEntryAccess(login);
+			Company acme = new Company(), bolt = new Company();
+			acme.CompanyName.Value = "Acme";
+			bolt.CompanyName.Value = "Bolt";
+			access.Insert(acme);
+			access.Insert(bolt);
+			Valraria.Employee.Content.AddressBook page = new Valraria.Employee.Content.AddressBook();
+			EmployeeRequest.Open(page, "Content/AddressBook.aspx", master, login);
+			PostForm(page, "abGrid$sel", acme.Key);
+			Valraria.Web.UI.MaxGrid.MaxGrid2 grid = new Valraria.Web.UI.MaxGrid.MaxGrid2();
+			grid.ID = "abGrid";
+			page.GetType().GetField("abGrid", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(page, grid);
+			page.GetType().GetMethod("DeleteEntries", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, null);
+			Assert.Empty(access.ReadList(MxSearchString.MakeKEY(acme.Key)));
+			Assert.Single(access.ReadList(MxSearchString.MakeKEY(bolt.Key)));
+		}
+		}
 }

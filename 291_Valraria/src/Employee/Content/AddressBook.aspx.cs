@@ -1001,6 +1001,11 @@ namespace Valraria.Employee.Content
 
         private void DeleteEntries()
         {
+            // The entries ticked in the list.
+            foreach (string key in MaxGrid2.SelectedKeysOf(this, abGrid.UniqueID))
+            {
+                DeleteEntry(key);
+            }
         }
 
         /// <summary>
