@@ -93,5 +93,20 @@ namespace Valraria.Tests
 			Assert.Empty(access.ReadList(MxSearchString.MakeKEY(acme.Key)));
 			Assert.Single(access.ReadList(MxSearchString.MakeKEY(bolt.Key)));
 		}
+
+		[Fact]
+		public void MailingAddressesCloseAfterAChangeAnswersSoTheTabShowsTheAddress()
+		{
+			Valraria.Employee.Dialogs.ABook.MailingAddresses page = new Valraria.Employee.Dialogs.ABook.MailingAddresses();
+			EmployeeRequest.Open(page, "Dialogs/ABook/MailingAddresses.aspx", master, login)["PortalRootName"] = "Employee";
+			PostForm(page);
+			page.GetType().GetField("m_StrResMgr", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(page, page.Session["StringResourceManager"]);
+			// after an address was added the dialog's Cancel is its Close (GEN_DIALOG_CLOSE)
+			Button close = new Button();
+			close.Text = ((Valraria.Administrator.StrResourceMgr)page.Session["StringResourceManager"]).GetString(-1, "GEN_DIALOG_CLOSE");
+			page.GetType().GetField("btnCancel", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(page, close);
+			page.GetType().GetMethod("btnCancel_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { close, EventArgs.Empty });
+			Assert.True(page.ClientScript.IsClientScriptBlockRegistered(page.GetType(), "closeWindow"));
+		}
 		}
 }

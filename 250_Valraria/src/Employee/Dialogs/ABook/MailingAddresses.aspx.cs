@@ -412,7 +412,7 @@ namespace Valraria.Employee.Dialogs.ABook
 			Session.Remove(MA_CHANGES);
 
 			// If cancel string is close then close the window
-			if (btnCancel.Text == "Close")
+			if (btnCancel.Text == m_StrResMgr.GetString(-1, "GEN_DIALOG_CLOSE"))
 			{
 				StaticClasses.JavaScript.CloseWindow(this,"1");
 				return;
