@@ -18,6 +18,9 @@ namespace Valraria.Data
 
 	public partial class User : AppMember
 	{
+	    /// <summary>The user's name as the user lists show it (the access lists find the logged-in user's item by it).</summary>
+	    public override string ToString() { return OptionAccess.UserDisplayName(this); }
+
 	    public int UtcOffsetNullValue;
 
 	    public User.DetailsClass Details = new User.DetailsClass();

@@ -108,5 +108,12 @@ namespace Valraria.Tests
 			page.GetType().GetMethod("btnCancel_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { close, EventArgs.Empty });
 			Assert.True(page.ClientScript.IsClientScriptBlockRegistered(page.GetType(), "closeWindow"));
 		}
+			[Fact]
+		public void ColumnSetupPropertiesFindTheLoggedInUserInTheAccessListsByItsName()
+		{
+			// the properties of a new setup look for the user's item by the user's text (User.ToString)
+			User user = master.CreateUserAccess(login).ReadLoggedInUser();
+			Assert.Equal("MASTER", user.ToString());
 		}
+	}
 }
