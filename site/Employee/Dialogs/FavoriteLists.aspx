@@ -1,7 +1,15 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="Valraria.Employee.Dialogs.FavoriteLists" %>
 <!DOCTYPE html>
 <html>
-<head id="head" runat="server"><title></title></head>
+<head id="head" runat="server"><title></title>
+<script type="text/javascript">
+// Add and Properties: the list's properties; when they are stored (the dialog's answer), the button's postback shows the lists again.
+function openProperties(query, button) {
+	window.dialogDone = function () { var b = document.getElementById(button); b.onclick = null; b.click(); };
+	window.open('FavoriteListsProperties.aspx?' + query, '_blank', 'width=440,height=320');
+	return false;
+}
+</script></head>
 <body>
 <form id="FavListsForm" runat="server">
 <input type="hidden" id="hidUSGCTX" runat="server" />
@@ -23,10 +31,10 @@
 <asp:TextBox ID="txtDescription" runat="server" />
 <asp:Table ID="Table8" runat="server" />
 <asp:Table ID="Table7" runat="server" />
-<asp:Button ID="AddButton" runat="server" OnClick="AddButton_Click" OnClientClick="window.open('FavoriteListsProperties.aspx?mode=ADD', '_blank', 'width=440,height=320'); return false;" />
+<asp:Button ID="AddButton" runat="server" OnClick="AddButton_Click" OnClientClick="return openProperties('mode=ADD', 'AddButton');" />
 <asp:Button ID="SaveButton" runat="server" OnClick="SaveButton_Click" />
 <asp:Button ID="RetrieveButton" runat="server" OnClick="RetrieveButton_Click" />
-<asp:Button ID="PropertiesButton" runat="server" OnClick="PropertiesButton_Click" OnClientClick="window.open('FavoriteListsProperties.aspx?mode=PROP&amp;key=' + encodeURIComponent(document.getElementById('hidCurrentFavListKey').value), '_blank', 'width=440,height=320'); return false;" />
+<asp:Button ID="PropertiesButton" runat="server" OnClick="PropertiesButton_Click" OnClientClick="return openProperties('mode=PROP&amp;key=' + encodeURIComponent(document.getElementById('hidCurrentFavListKey').value), 'PropertiesButton');" />
 <asp:Button ID="DeleteButton" runat="server" OnClick="DeleteButton_Click" />
 <asp:Button ID="CloseButton" runat="server" OnClick="CloseButton_Click" />
 <asp:Table ID="Table2" runat="server" />

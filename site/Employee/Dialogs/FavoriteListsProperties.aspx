@@ -3,7 +3,10 @@
 <!DOCTYPE html>
 <html>
 <head id="head" runat="server"><title>Favorite List Properties</title><script type="text/javascript">
-function window_close(r) { window.close(); }
+// The list stored (its key), or the dialog left: the window that opened it is told the answer.
+function window_close(r) { if (r != 'canceled' && r != 'exception' && r != 'sessionexpired' && window.opener && window.opener.dialogDone) window.opener.dialogDone(r); window.close(); }
+// The window that opened the dialog, whose selected values copySelectedValues reads.
+var dialogArguments = window.opener;
 function validateInput(n) { return true; }
 function showWaitMessage(text) { window.status = text; document.body.style.cursor = 'wait'; }
 function unShowWaitMessage() { window.status = ''; document.body.style.cursor = ''; }
