@@ -366,6 +366,13 @@ namespace Valraria.Data
 	{
 		public MxBoolean IsTemplate = new MxBoolean();
 
+		/// <summary>A new quota's milestone weights are 0 each, which the quota dialog adds up and changes one by one.</summary>
+		public Quota()
+		{
+			foreach (MxDouble weight in new MxDouble[] { QuotaWeightMonth1, QuotaWeightMonth2, QuotaWeightMonth3, QuotaWeightMonth4, QuotaWeightMonth5, QuotaWeightMonth6, QuotaWeightMonth7, QuotaWeightMonth8, QuotaWeightMonth9, QuotaWeightMonth10, QuotaWeightMonth11, QuotaWeightMonth12 })
+				weight.Value = 0;
+		}
+
 		/// <summary>The share of each month of the fiscal year in the quota: its milestone weights over their sum, or a twelfth each when none is set.</summary>
 		public double[] MonthWeights()
 		{

@@ -86,6 +86,16 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
+		public void ANewQuotasMilestoneWeightsAddUpOnceOneMonthIsGivenAll()
+		{
+			Quota q = new Quota();
+			q.QuotaWeightMonth1.Value = 100;
+			// the quota dialog keeps each weight's text and adds them up (double.Parse) before it stores the quota
+			MxDouble[] weights = { q.QuotaWeightMonth1, q.QuotaWeightMonth2, q.QuotaWeightMonth3, q.QuotaWeightMonth4, q.QuotaWeightMonth5, q.QuotaWeightMonth6, q.QuotaWeightMonth7, q.QuotaWeightMonth8, q.QuotaWeightMonth9, q.QuotaWeightMonth10, q.QuotaWeightMonth11, q.QuotaWeightMonth12 };
+			Assert.Equal(100, weights.Sum(w => double.Parse(w.ToString())));
+		}
+
+		[Fact]
 		public void QuotaListLeavesTheTemplatesOut()
 		{
 			foreach (bool template in new[] { true, false })

@@ -10,7 +10,8 @@
 </script>
 <!DOCTYPE html>
 <html>
-<head><title>Quotas</title></head>
+<head><title>Quotas</title>
+<script type="text/javascript">function dialogDone(result) { if (result == 'doRefresh') document.forms[0].submit(); } // a quota stored in its dialog is listed</script></head>
 <body>
 <form id="Form1" runat="server">
 <a href="#" onclick="window.open('../Dialogs/Quotas/QuotaProperties.aspx?mode=addNew', 'quota', 'width=520,height=640'); return false;">New quota</a> |

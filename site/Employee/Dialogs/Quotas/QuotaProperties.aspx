@@ -2,22 +2,28 @@
 <!DOCTYPE html>
 <html>
 <head><title>Quota</title>
-<script type="text/javascript">function window_close() { window.close(); }
+<script type="text/javascript">// the dialog's answer ('doRefresh' once stored, 'canceled' else) goes to the page that opened it (dialogDone)
+function window_close(result) { if (window.opener && window.opener.dialogDone) window.opener.dialogDone(result === undefined ? 'canceled' : result); window.close(); }
 // the milestone row clicked in the grid (its number from 0, in the months' order) is the one the modify button changes
 function selectEntry(n) {
   document.getElementById('selectedMilestone').value = n;
   var rows = document.getElementById('MilestoneGrid').rows;
   for (var i = 1; i < rows.length; i++) rows[i].style.backgroundColor = i == n + 1 ? '#c0d0f0' : '';
 }
-// the weight dialog shows the chosen month's weight; the weight it gives back is posted, and the grid shows it
+// the weight dialog (a window of its own) shows the chosen month's weight; the weight it gives back (dialogDone) is
+// posted by the modify button, and the grid shows it
 function onModifyButtonClick() {
   var n = document.getElementById('selectedMilestone').value;
   if (n === '') return false;
   var weight = document.getElementById('weightM' + (parseInt(n, 10) + 1));
-  var result = window.showModalDialog('SetQuotaMilestoneWeight.aspx?weight=' + encodeURIComponent(weight.value), window, 'dialogWidth:320px;dialogHeight:180px');
-  if (result == undefined || result === '') return false;
-  weight.value = result;
-  return true;
+  window.dialogDone = function (result) {
+    window.dialogDone = null;
+    if (result == undefined || result === '') return;
+    weight.value = result;
+    var button = document.getElementById('btnModifyMilestoneWeight'); button.onclick = null; button.click();
+  };
+  window.open('SetQuotaMilestoneWeight.aspx?weight=' + encodeURIComponent(weight.value), '_blank', 'width=320,height=180');
+  return false;
 }
 // the quota as typed (without its currency prefix) is what the page reads
 var quotaTextOnFocus = '';

@@ -3,6 +3,16 @@
 <html>
 <head><title>Quota templates</title>
 <script type="text/javascript">
+// The template dialog opens in a window of its own: the button's click gets no answer yet and posts nothing; once the
+// dialog answers (dialogDone), the same click runs again and gets that answer, as from a modal dialog.
+var dialogAnswer;
+if (!window.showModalDialog) window.showModalDialog = function (url) {
+  var answer = dialogAnswer, source = window.event && window.event.currentTarget;
+  dialogAnswer = undefined;
+  if (answer !== undefined) return answer;
+  window.dialogDone = function (value) { window.dialogDone = null; dialogAnswer = value; if (source) source.click(); };
+  window.open(url, '_blank', 'width=520,height=640,resizable=yes,scrollbars=yes');
+};
 function dialogWH_IE(w, h) { return 'dialogWidth:' + w + 'px;dialogHeight:' + h + 'px'; }
 // the selected template's access (its key's prefix FULL, READ or NOAC) and the page's mode ('0' views) give the buttons that act on it
 function controlReadAccess(mode) {

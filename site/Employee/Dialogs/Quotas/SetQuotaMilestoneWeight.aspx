@@ -3,6 +3,8 @@
 <html>
 <head><title><%= interfaceStringDialogTitle %></title>
 <script type="text/javascript">
+// the weight given back (OK) or none (Cancel) goes to the quota dialog that opened this one
+function window_close(weight) { if (window.opener && window.opener.dialogDone) window.opener.dialogDone(weight); window.close(); }
 // a key typed into a number box: a digit, or the decimal separator once
 function restrictInputForDouble(box, separator) {
   var e = window.event;
