@@ -16,3 +16,4 @@
 </asp:Panel>
 <iframe id="strategyFrame" runat="server" style="width:100%;height:450px"></iframe>
 <input type="hidden" id="CurrentStrategyKey" /><input type="hidden" id="IsScheduled" />
+<script type="text/javascript">var CurrentStrategyKey = "CurrentStrategyKey", IsScheduled = "IsScheduled"; // the ids of the boxes that the strategies frame fills</script>
