@@ -9,6 +9,8 @@ function openddmenu(el, id) { var m = document.getElementById(id); if (m) m.styl
 var emailOk = false;
 function currentKey() { var f = document.forms[0]; for (var i = 0; i < f.elements.length; i++) { var e = f.elements[i]; if (e.type == 'radio' && e.checked) return e.value; } return ''; }
 function openDlg(url) { window.open('../Dialogs/' + url, '_blank', 'width=780,height=600,resizable=yes,scrollbars=yes'); }
+// The grid's toolbar Add opens the new opportunity's dialog, as the menu's command does.
+document.addEventListener('click', function (e) { var b = e.target.closest ? e.target.closest('button') : null; if (b && /\$cmd$/.test(b.name) && b.value == 'AddBtn') { e.preventDefault(); openDlg('TabbedDialogs/OpportunityTabDlg.aspx'); } }, true);
 </script>
 </head>
 <body>
