@@ -8,6 +8,7 @@
 <script type="text/javascript" src="../IntegerInput.js"></script>
 <script type="text/javascript">
 function $(f) { if (document.readyState == 'loading') document.addEventListener('DOMContentLoaded', f); else f(); }
+function setFocus(id) { var e = document.getElementById(id); if (e) e.focus(); }
 function window_close(v) { window.returnValue = v; if (v && window.opener && window.opener.dialogDone) window.opener.dialogDone(v); window.close(); }
 </script>
 </head>
