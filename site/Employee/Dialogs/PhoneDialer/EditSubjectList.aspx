@@ -3,6 +3,7 @@
 <html>
 <head><title>Phone Call Subjects</title>
 <script type="text/javascript">
+if (!window.showModalDialog) window.showModalDialog = function (url) { window.dialogDone = function (v) { if (v == '1') document.forms[0].submit(); }; window.open(url, 'subjectitem', 'width=420,height=260'); };
 function dialogWH(w, h) { return 'dialogWidth:' + w + 'px;dialogHeight:' + h + 'px'; }
 function window_close(v) { document.addEventListener('DOMContentLoaded', function () { var g = document.getElementById('subjectGrid'), r = g && g.rows[+v + 1]; if (r && window.opener && window.opener.onSubjectChosen) window.opener.onSubjectChosen(r.cells[0].innerText); window.close(); }); }
 </script>

@@ -1,7 +1,11 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="Valraria.Employee.Dialogs.PhoneDialer.SubjectProperties" %>
 <!DOCTYPE html>
 <html>
-<head><title>Subject</title></head>
+<head><title>Subject</title>
+<script type="text/javascript">
+function window_close(v) { if (window.opener && window.opener.dialogDone) window.opener.dialogDone(v); window.close(); }
+</script>
+</head>
 <body>
 <form id="Form1" runat="server">
 <h3 id="pageTitle" runat="server"></h3>
