@@ -18,6 +18,8 @@ function onCancel(state) { if (confirm(typeof JSS_CloseWithoutSave != 'undefined
 function onSubjectChosen(s) { el('txtSubject').value = s; }
 function showHotlistPrompt() { }
 function onSaveInKB() { }
+// A posted-back page goes on from the time the call had reached (hidTimer keeps it as h:mm:ss).
+document.addEventListener('DOMContentLoaded', function () { var t = el('hidTimer').value.split(':'); if (t.length == 3) started = new Date(new Date() - ((+t[0] * 60 + +t[1]) * 60 + +t[2]) * 1000); });
 setInterval(tick, 1000);
 </script>
 </head>
