@@ -4,6 +4,8 @@
 <html>
 <head runat="server"><title></title>
 <script type="text/javascript">
+// An activity's dialog opens in a window; when that window is closed, Modify shows the list again with the new activity chosen.
+if (!window.showModalDialog) window.showModalDialog = function (url) { var w = window.open(url, '_blank', 'width=720,height=620,resizable=yes,scrollbars=yes'), t = setInterval(function () { if (w.closed) { clearInterval(t); __doPostBack('ModifyButton', ''); } }, 500); };
 var taskDialogParams = 'dialogWidth:465px;dialogHeight:510px', apptDialogParams = 'dialogWidth:720px;dialogHeight:620px';
 function selectCurRow() { var r = document.getElementById('ActivitiesDataGrid_row' + document.getElementById('currentActivityRow').value); if (r) r.className = 'gridRowCurrentSelected'; }
 function selectEntry(key, row) { document.getElementById('currentActivityKey').value = key; document.getElementById('currentActivityRow').value = row; document.getElementById('SelectActivityButton').click(); }
@@ -31,6 +33,7 @@ function selectEntry(key, row) { document.getElementById('currentActivityKey').v
 <asp:Label ID="FullAccessLabel" runat="server" /> <asp:DropDownList ID="FullAccess" runat="server" AutoPostBack="true" OnSelectedIndexChanged="FullAccess_SelectedIndexChanged" /><br />
 <asp:Label ID="ReadAccessLabel" runat="server" /> <asp:DropDownList ID="ReadAccess" runat="server" /><br />
 <asp:Label ID="TemplateActivitiesLabel" runat="server" /><br />
+<asp:UpdatePanel ID="ActivitiesUpdatePanel" runat="server"><ContentTemplate>
 <asp:DataGrid ID="ActivitiesDataGrid" runat="server" />
 <asp:Button ID="AddButton" runat="server" OnClientClick="document.getElementById('addMenu').style.display='block'; return false;" />
 <span id="addMenu" style="display:none"><span id="ddAddAppointment" runat="server" onclick="createAppt()"></span> <span id="ddAddTask" runat="server" onclick="createTask()"></span></span>
@@ -45,9 +48,10 @@ function selectEntry(key, row) { document.getElementById('currentActivityKey').v
 <input type="hidden" id="AssignedToHiddenValue" runat="server" />
 <asp:Button ID="AssignedToButton" runat="server" Text="..." OnClick="AssignedToButton_Click" />
 <asp:CheckBox ID="PersonalCheckBox" runat="server" AutoPostBack="true" /><br />
+<asp:Button ID="SelectActivityButton" runat="server" OnClick="SelectActivityButton_Click" style="display:none" />
+</ContentTemplate></asp:UpdatePanel>
 <asp:Button ID="OKButton" runat="server" OnClick="OKButton_Click" />
 <asp:Button ID="CancelButton" runat="server" OnClientClick="window.close(); return false;" />
-<asp:Button ID="SelectActivityButton" runat="server" OnClick="SelectActivityButton_Click" style="display:none" />
 </asp:Panel>
 </form>
 </body>
