@@ -88,7 +88,7 @@ function refreshColumnSetup() { var f = document.forms[0], c = document.createEl
   <li><span id="ACTION_TIMETASK" runat="server" onclick="menuAction('ACTION_TIMETASK'); return false;"></span></li>
   <li><span id="ACTION_CREATEAPPT" runat="server" onclick="menuAction('ACTION_CREATEAPPT'); return false;"></span></li>
   <li><span id="ACTION_CREATETASK" runat="server" onclick="menuAction('ACTION_CREATETASK'); return false;"></span></li>
-  <li><span id="ACTION_SCHEDULEACTIONPLAN" runat="server" onclick="menuAction('ACTION_SCHEDULEACTIONPLAN'); return false;"></span></li>
+  <li><span id="ACTION_SCHEDULEACTIONPLAN" runat="server" onclick="openDlg('ActionPlan/ScheduleActionPlan.aspx?currentEntryKey=' + encodeURIComponent(currentKey())); return false;"></span></li>
   <li><span id="ACTION_WRITEEMAIL" runat="server" onclick="menuAction('ACTION_WRITEEMAIL'); return false;"></span></li>
   <li><span id="ACTION_DRAWMAP" runat="server" onclick="menuAction('ACTION_DRAWMAP'); return false;"></span></li>
 </ul>
