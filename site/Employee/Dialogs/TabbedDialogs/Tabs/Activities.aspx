@@ -8,6 +8,8 @@ function post(cmd, p1, p2) { var f = document.forms[0]; f.Command.value = cmd; f
 function rowKey(el) { while (el && el.tagName != 'TR') el = el.parentNode; var r = el ? el.getElementsByTagName('input') : []; for (var i = 0; i < r.length; i++) if (r[i].type == 'radio') return r[i].value; return ''; }
 function doComplete(cb) { post('COMPLETETASK', rowKey(cb), cb.checked ? 'true' : 'false'); }
 function refreshActivities() { post('REFRESH'); }
+function $(f) { if (document.readyState == 'loading') document.addEventListener('DOMContentLoaded', f); else f(); }
+function resizeGridContainer() { var g = document.getElementById('ActivitiesGrid'); if (g) g.style.width = '100%'; }
 </script>
 </head>
 <body>
