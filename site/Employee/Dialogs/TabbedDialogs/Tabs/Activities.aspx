@@ -18,6 +18,8 @@ document.addEventListener('click', function (e) {
   var b = e.target.closest ? e.target.closest('button') : null;
   if (b && /\$cmd$/.test(b.name) && (b.value == 'AddTaskBtn' || b.value == 'AddAppointmentBtn')) { e.preventDefault(); if (b.value == 'AddTaskBtn') addTask(); else addAppt(); }
 }, true);
+function $(f) { if (document.readyState == 'loading') document.addEventListener('DOMContentLoaded', f); else f(); }
+function resizeGridContainer() { var g = document.getElementById('ActivitiesGrid'); if (g) g.style.width = '100%'; }
 </script>
 </head>
 <body>
