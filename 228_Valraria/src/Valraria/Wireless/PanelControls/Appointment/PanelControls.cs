@@ -228,9 +228,9 @@ namespace Valraria.Wireless.PanelControls.Appointment
                 }
             }
 
-            // Items are two-digit offsets from 2000, covering 2000 to 2025 or to the given
-            // year. A year before 2000 leaves no year preselected.
-            for (int y = 0; y <= Math.Max(25, date.Year - 2000); y++)
+            // Items are two-digit offsets from 2000, covering 2000 to 2025. A year outside that
+            // range leaves no year preselected.
+            for (int y = 0; y <= 25; y++)
             {
                 DateYear.Items.Add(y.ToString(strResourceMgr.GetString(-1, "GEN_STR_FROMAT_00")));
                 if (y == date.Year - 2000)
