@@ -31,6 +31,7 @@ function libDlg(url, cmd) {
 	var folder = libVal('hidCurrentNodeType') == '1' ? '' : decodeURIComponent(libVal('hidCurrentNodeKey'));
 	var item = decodeURIComponent(libVal('hidCurrentNodeKey'));
 	if (folder == '') folder = libVal('hidRootNodeKey');
+	if (libVal('hidCurrentNodeKey') == '') document.getElementById('hidCurrentNodeKey').value = libVal('hidRootNodeKey');
 	var w = window.open('../Dialogs/CompanyLibrary/' + url.replace('{f}', encodeURIComponent(folder)).replace('{i}', encodeURIComponent(item)).replace('{p}', encodeURIComponent(decodeURIComponent(libVal('hidCurrentNodeParentKey')))), 'libdlg');
 	var t = setInterval(function () { if (w.closed) { clearInterval(t); document.getElementById('hidSubmitCmd').value = cmd; document.forms[0].submit(); } }, 500);
 	return false;
