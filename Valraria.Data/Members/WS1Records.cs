@@ -351,7 +351,12 @@ namespace Valraria.Data
 		{
 			OptionList list = new OptionList();
 			foreach (CompanyLibDocInfo d in Store.ReadAll<CompanyLibDocInfo>())
-				if ((d.ParentFolder ?? "") == (folderKey ?? "")) list.Add(CompanyLibAccess.OptionOf(d));
+				if ((d.ParentFolder ?? "") == (folderKey ?? ""))
+				{
+					Option o = CompanyLibAccess.OptionOf(d);
+					o.FieldValue = d.DataType.ToString();
+					list.Add(o);
+				}
 			return list;
 		}
 

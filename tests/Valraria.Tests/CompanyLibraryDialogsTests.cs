@@ -71,5 +71,20 @@ namespace Valraria.Tests
 			doc.Name.Value = "";
 			Assert.Throws<MxValidationException>(() => library.Update(doc));
 		}
+
+		[Fact]
+		public void LibraryPageTellsANoteFromADocumentByTheOptionsFieldValue()
+		{
+			AddDocument("Prices 2026");
+			CompanyLibDocInfo memo = new CompanyLibDocInfo(LibraryDataType.Note);
+			memo.Name.Value = "Price memo";
+			memo.ParentFolder = prices;
+			library.Insert(memo, "<p>Up in May</p>");
+			Hashtable types = new Hashtable();
+			foreach (Option o in library.ReadDocumentOptionList(prices)) types[o.DisplayValue] = o.FieldValue.ToUpper();
+			// the library page links a note to its edit dialog when FieldValue reads NOTE
+			Assert.Equal("NOTE", types["Price memo"]);
+			Assert.NotEqual("NOTE", types["Prices 2026"]);
+		}
 	}
 }
