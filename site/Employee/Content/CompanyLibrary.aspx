@@ -36,6 +36,23 @@ function libDlg(url, cmd) {
 	var t = setInterval(function () { if (w.closed) { clearInterval(t); document.getElementById('hidSubmitCmd').value = cmd; document.forms[0].submit(); } }, 500);
 	return false;
 }
+function editNote(key) {
+	document.getElementById('hidCurrentNodeKey').value = key;
+	document.getElementById('hidCurrentNodeType').value = '1';
+	return libDlg('AddCompanyLibItem.aspx?type=note&existingNote={i}', 'refresh');
+}
+var iSearchPos = -1;
+function MoveToNextSearchResult(first) {
+	if (first) iSearchPos = -1;
+	for (var n = 0; n < searchIndexArray.length; n++) {
+		iSearchPos = (iSearchPos + 1) % searchIndexArray.length;
+		var k = searchIndexArray[iSearchPos];
+		if (k.indexOf('___SELECTED') < 0) continue;
+		var td = document.getElementById('td_' + k.replace('___SELECTED', ''));
+		if (td) { td.onclick(); td.scrollIntoView(); }
+		return;
+	}
+}
 </script></head>
 <body>
 <form id="CompLibraryForm" runat="server">
