@@ -75,7 +75,18 @@ namespace Valraria.Data
 
 	public partial class NoteAccess
 	{
-		public NoteList ReadList(string search, int max) { return ReadRecords<Note, NoteList>(search, max, n => n.ParentKey.Value); }
+		public NoteList ReadList(string search, int max) { return WithTypeNames(ReadRecords<Note, NoteList>(search, max, n => n.ParentKey.Value)); }
+
+		/// <summary>The notes with the name of their type (Manual, Mail Outs ...) as the type's list holds it, which the notes grids show.</summary>
+		private NoteList WithTypeNames(NoteList list)
+		{
+			if (list.Count == 0) return list;
+			OptionList types = new OptionAccess(LoginString).ReadList(new Note().Type);
+			foreach (Note note in list)
+				foreach (Option o in types)
+					if (o.FieldValue == note.Type.Value.ToString()) note.TypeName.Value = o.DisplayValue;
+			return list;
+		}
 
 		public DefaultNote ReadDefaultCSCaseNoteText(string userKey) { return ReadDefaultNoteText("CSCase", userKey); }
 		public DefaultNote ReadDefaultAbEntryNoteText(string userKey) { return ReadDefaultNoteText("AbEntry", userKey); }

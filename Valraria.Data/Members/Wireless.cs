@@ -7,7 +7,7 @@ namespace Valraria.Data
 
 	public partial class NoteAccess
 	{
-		public NoteList ReadList(string search) { return ReadRecords<Note, NoteList>(search, 0, n => n.ParentKey.Value); }
+		public NoteList ReadList(string search) { return ReadList(search, 0); }
 	}
 
 	public partial class DocumentAccess

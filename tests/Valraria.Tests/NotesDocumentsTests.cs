@@ -46,6 +46,19 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
+		public void NotesTabGridShowsEachNotesTypeByName()
+		{
+			var session = EmployeeRequest.Open(new Page(), "Dialogs/TabbedDialogs/Dialog.aspx", master, login);
+			AddNote("Sent the offer", 1);
+			var strings = (Valraria.Administrator.StrResourceMgr)session["StringResourceManager"];
+			NoteGridDataProvider grid = new NoteGridDataProvider(master, login, (User)session["loggedInUser"], strings);
+			grid.ParentKey = company;
+			grid.OnToolbarData();
+			// the type column (8) shows the type's name, as read with the note
+			Assert.Equal(strings.GetString(-1, "GEN_NOTETYPE_MAIL_OUTS"), grid.OnInitAll().Rows[0][8]);
+		}
+
+		[Fact]
 		public void NotesTabTypeFilterOfANewAddressBookListsAManualNoteUnderManual()
 		{
 			var session = EmployeeRequest.Open(new Page(), "Dialogs/TabbedDialogs/Dialog.aspx", master, login);
