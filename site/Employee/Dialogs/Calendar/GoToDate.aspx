@@ -2,7 +2,11 @@
 <%@ Register TagPrefix="vw" Namespace="Valraria.Web.UI" Assembly="Valraria.Web" %>
 <!DOCTYPE html>
 <html>
-<head><title>Go to date</title></head>
+<head><title>Go to date</title>
+<script type="text/javascript">
+function DoSubmit(v) { window.returnValue = v; if (window.opener && window.opener.dialogDone) window.opener.dialogDone(v); window.close(); }
+</script>
+</head>
 <body>
 <form id="Form1" runat="server">
 <input type="hidden" id="hidAltSes" runat="server" />
