@@ -85,7 +85,7 @@ function refreshColumnSetup() { var f = document.forms[0], c = document.createEl
   <li><span id="ACTION_CREATECASE" runat="server" onclick="menuAction('ACTION_CREATECASE'); return false;"></span></li>
   <li><span id="ACTION_MAKECALL" runat="server" onclick="openDlg('PhoneDialer/PhoneDailer.aspx?gridID=ABGRID&amp;selectedEntryKey=' + encodeURIComponent(currentKey())); return false;"></span></li>
   <li><span id="ACTION_RECVCALL" runat="server" onclick="openDlg('PhoneDialer/PhoneDailer.aspx?mode=RECEIVE'); return false;"></span></li>
-  <li><span id="ACTION_TIMETASK" runat="server" onclick="menuAction('ACTION_TIMETASK'); return false;"></span></li>
+  <li><span id="ACTION_TIMETASK" runat="server" onclick="openDlg('TimerHelper.aspx?gridID=ABGRID&amp;selKey=' + encodeURIComponent(currentKey())); return false;"></span></li>
   <li><span id="ACTION_CREATEAPPT" runat="server" onclick="menuAction('ACTION_CREATEAPPT'); return false;"></span></li>
   <li><span id="ACTION_CREATETASK" runat="server" onclick="menuAction('ACTION_CREATETASK'); return false;"></span></li>
   <li><span id="ACTION_SCHEDULEACTIONPLAN" runat="server" onclick="openDlg('ActionPlan/ScheduleActionPlan.aspx?currentEntryKey=' + encodeURIComponent(currentKey())); return false;"></span></li>

@@ -16,6 +16,7 @@ function reassign() { withKey(JSS_MsgAssignTaskSelNone, function (k) { openDlg('
 function dialogDone(v) { document.forms[0].submit(); }
 function onReassignClosed(v) { if (v == '1') gridCommand('REASSIGN', currentKey()); }
 function makeCall() { withKey(JSS_MsgActionNotAllowed, function (k) { openDlg('PhoneDialer/PhoneDailer.aspx?gridID=TASKS&selectedEntryKey=' + encodeURIComponent(k)); }); }
+function timeTask() { withKey(JSS_MsgActionNotAllowed, function (k) { openDlg('TimerHelper.aspx?gridID=TASKS&selKey=' + encodeURIComponent(k)); }); }
 function columnSetupDlg() { openDlg('ColumnSetups.aspx?grid=Hotlist'); }
 function buildListDialogButton() { openDlg('Hotlist/BuildHotlist.aspx'); }
 </script>
@@ -41,7 +42,7 @@ function buildListDialogButton() { openDlg('Hotlist/BuildHotlist.aspx'); }
 <div id="ACTION_MAKECALL" class="ddmenucommand" runat="server" onclick="makeCall()"></div>
 <div id="ACTION_RECVCALL" class="ddmenucommand" runat="server" onclick="openDlg('PhoneDialer/PhoneDailer.aspx?mode=RECEIVE')"></div>
 <div id="ACTION_WRITEEMAIL" class="ddmenucommand" runat="server" onclick="menuAction('ACTION_WRITEEMAIL')"></div>
-<div id="ACTION_TIMETASK" class="ddmenucommand" runat="server" onclick="menuAction('ACTION_TIMETASK')"></div>
+<div id="ACTION_TIMETASK" class="ddmenucommand" runat="server" onclick="timeTask()"></div>
 </div>
 <div id="ddmenulist3" class="ddmenulist">
 <div id="PRINT_COLUMNREPORT" class="ddmenucommand" runat="server" onclick="menuAction('PRINT_COLUMNREPORT')"></div>
