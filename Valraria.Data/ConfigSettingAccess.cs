@@ -10,7 +10,15 @@ namespace Valraria.Data
 	{
 		public ConfigSettingAccess(string loginString) : base(loginString) { }
 
-		public ConfigSettingList ReadList(string search) { return ReadObjects<ConfigSetting, ConfigSettingList>(search); }
+		/// <summary>The settings that match; a read setting has its record's number (above 0) as RecordId, by which the
+		/// pages that store a setting they read tell an update from a new one.</summary>
+		public ConfigSettingList ReadList(string search)
+		{
+			ConfigSettingList list = ReadObjects<ConfigSetting, ConfigSettingList>(search);
+			foreach (ConfigSetting setting in list)
+				setting.RecordId.Value = Convert.ToInt32(Store.Scalar("SELECT rowid FROM MxObjects WHERE Type = 'ConfigSetting' AND Key = @p0", setting.Key));
+			return list;
+		}
 
 		public void Save(ConfigSetting setting)
 		{

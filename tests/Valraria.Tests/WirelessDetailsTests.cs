@@ -19,6 +19,24 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
+		public void ASettingReadBackIsUpdatedInPlaceAsTheWirelessCalendarStoresItsView()
+		{
+			// The Wireless calendar updates the view setting it read when its RecordId is above 0, else inserts another.
+			ConfigSettingAccess settings = master.CreateConfigSettingAccess(login);
+			ConfigSetting view = new ConfigSetting();
+			view.ApplicationCode.Value = "MA_WIRELESS"; view.TaskCode.Value = "MASTER"; view.KeyCode.Value = "DefaultCalendarView"; view.StringValue.Value = "WeeklyView";
+			settings.Insert(view);
+			string search = MxSearchString.MakeAND(MxSearchString.MakeEQ("ApplicationCode", "MA_WIRELESS"), MxSearchString.MakeEQ("KeyCode", "DefaultCalendarView"));
+			ConfigSetting read = settings.ReadList(search)[0];
+			Assert.True(read.RecordId.Value > 0);
+			read.StringValue.Value = "DailyView";
+			settings.Update(read);
+			ConfigSettingList after = settings.ReadList(search);
+			Assert.Single(after);
+			Assert.Equal("DailyView", after[0].StringValue.Value);
+		}
+
+		[Fact]
 		public void AUserThatNoLongerExistsIsNamedAsTheWirelessPagesExpect()
 		{
 			// The Wireless pages show such a name as it is instead of looking the user up by id.
