@@ -125,8 +125,11 @@ namespace Valraria.Data
 		public static ArrayList From(ArrayList users)
 		{
 			ArrayList list = new ArrayList();
-			foreach (User u in users)
+			foreach (object item in users)
 			{
+				// A list that the user lists read already (OptionAccess.GetSortedUserList) is taken as it is.
+				if (item is OptionListUser) { list.Add(item); continue; }
+				User u = (User)item;
 				OptionListUser o = new OptionListUser();
 				o.sDisplayName = OptionAccess.UserDisplayName(u);
 				o.sUserId = u.UserId.Value;

@@ -78,5 +78,13 @@ namespace Valraria.Tests
 			a.EndDateTime.Value = new DateTime(2026, 3, 2, 9, 0, 0).ToString(MxDateTime.MxDateTimePattern);
 			Assert.Throws<MxValidationException>(() => master.CreateAppointmentAccess(login).Insert(a, "", "", false));
 		}
+
+		[Fact]
+		public void TheOlderAppointmentDialogReadsItsUsersFromTheSortedUserList()
+		{
+			// the older dialog (Dialogs/Calendar/Appointment.aspx) lists its users as OptionListUser.From(GetSortedUserList())
+			System.Collections.ArrayList users = OptionListUser.From(master.CreateOptionAccess(login).GetSortedUserList());
+			Assert.Contains(users.ToArray(), u => ((OptionListUser)u).sUserId == "MASTER");
+		}
 	}
 }
