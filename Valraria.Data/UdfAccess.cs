@@ -411,8 +411,16 @@ namespace Valraria.Data
 
 		// ---- settings ----
 
-		public void EnableLogToNoteForAbEntry(bool enable) { SaveSettingString("", "LogToNoteForAbEntry", enable ? "1" : "0"); }
-		public string GetLogNoteForAbEntry() { return SettingString("", "LogToNoteForAbEntry"); }
+		// While enabled, each value stored is logged as a line "<field>: <value>", which the phone note takes.
+		private bool logToNote;
+		private string logNote = "";
+		public void EnableLogToNoteForAbEntry(bool enable) { logToNote = enable; }
+		/// <summary>The lines logged since the last call (each change is given once).</summary>
+		public string GetLogNoteForAbEntry() { string note = logNote; logNote = ""; return note; }
+		private void LogToNote(MxField field)
+		{
+			if (logToNote) logNote += (field.Label.Length > 0 ? field.Label : field.FieldName) + ": " + field.Text + "\r\n";
+		}
 		public bool GetShowTreeViewSetting() { return SettingString(UserKey, "ShowUdfTreeView") != "0"; }
 		public void SetShowTreeViewSetting(bool show) { SaveSettingString(UserKey, "ShowUdfTreeView", show ? "1" : "0"); }
 		public string ReadMaxExchangeDistributionFieldName() { return SettingString("", "MaxExchangeDistributionFieldName"); }

@@ -206,6 +206,7 @@ namespace Valraria.Data
 			v.UdfKey.Value = field.Key;
 			v.Value.Value = field.Text;
 			SaveObject(v);
+			LogToNote(field);
 		}
 
 		/// <summary>Stores the changed value; a record without a value gets its first.</summary>
@@ -216,6 +217,7 @@ namespace Valraria.Data
 			v.UdfKey.Value = field.Key;
 			v.Value.Value = field.Text;
 			SaveObject(v);
+			LogToNote(field);
 		}
 	}
 }

@@ -228,6 +228,19 @@ namespace Valraria.Tests
 			Assert.Equal("info@acme.test", master.CreateEmailAccess(login).GetBestEmailAddress(acme.Key, true, false));
 		}
 
+		[Fact]
+		public void AFieldStoredWhileLoggingIsGivenOnceToThePhoneNote()
+		{
+			// the basic tab logs its field changes for the phone call's note and reads them after storing
+			UdfAccess udfs = master.CreateUdfAccess(login);
+			MxString email = (MxString)Valraria.Employee.UdfManager.GetUdfDefByID(udfs.ReadUdfDefinitionAndUdfList(acme.Key, true), 58850).NewEmptyField(true);
+			email.Value = "call@acme.test";
+			udfs.EnableLogToNoteForAbEntry(true);
+			udfs.Insert(email, acme.Key);
+			Assert.Equal("E-mail Address 1: call@acme.test\r\n", udfs.GetLogNoteForAbEntry());
+			Assert.Equal("", udfs.GetLogNoteForAbEntry());
+		}
+
 		/// <summary>A note added on the Notes tab of a new entry, as the tab adds it: for the dialog's entry.</summary>
 		private static void AddNoteOnTheNotesTab(AbDialog dialog, AddressBookMaster master, string login)
 		{
