@@ -259,5 +259,19 @@ namespace Valraria.Tests
 			Assert.Equal(0, master.CreateNoteAccess(login).ReadNoteCount(new Contact().Key));
 			Assert.Empty(master.CreateAbEntryAccess(login).ReadContactList(acme.Key));
 		}
+			[Fact]
+		public void ActionsMenusCommandClosesTheMenu()
+		{
+			MaxToolbarDropdown actions = new MaxToolbarDropdown();
+			actions.ID = "dd_actions";
+			MaxToolbarDropdownCommand createCase = new MaxToolbarDropdownCommand();
+			createCase.OnClickMethod = "if ( !action_createCase('Company-1') ) return false;";
+			actions.Controls.Add(createCase);
+			Page page = new Page();
+			page.Controls.Add(actions);
+			System.IO.StringWriter html = new System.IO.StringWriter();
+			createCase.RenderControl(new HtmlTextWriter(html));
+			Assert.Contains("onclick=\"document.getElementById(&#39;dd_actions&#39;).style.display=&#39;none&#39;;if ( !action_createCase(", html.ToString());
+		}
 	}
 }

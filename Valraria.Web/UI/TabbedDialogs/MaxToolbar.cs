@@ -49,7 +49,9 @@ namespace Valraria.Web.UI
 			{
 				writer.AddAttribute(HtmlTextWriterAttribute.Href, "#");
 				string postBack = Click != null ? Page.ClientScript.GetPostBackEventReference(this, "") + ";return false;" : "return false;";
-				writer.AddAttribute(HtmlTextWriterAttribute.Onclick, OnClickMethod.Length > 0 ? OnClickMethod + ";" + postBack : postBack);
+				// a command of a toolbar menu closes its menu first
+				string hideMenu = Parent is MaxToolbarDropdown ? "document.getElementById('" + Parent.ID + "').style.display='none';" : "";
+				writer.AddAttribute(HtmlTextWriterAttribute.Onclick, hideMenu + (OnClickMethod.Length > 0 ? OnClickMethod + ";" + postBack : postBack));
 			}
 		}
 
