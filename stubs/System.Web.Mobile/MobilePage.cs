@@ -198,7 +198,7 @@ namespace System.Web.UI.MobileControls
 		protected override void Render(HtmlTextWriter writer)
 		{
 			Form form = ActiveForm;
-			writer.Write("<!DOCTYPE html>\n<html><head><meta name=\"viewport\" content=\"width=device-width\" /><title>");
+			writer.Write("<!DOCTYPE html>\n<html><head><meta charset=\"utf-8\" /><meta name=\"viewport\" content=\"width=device-width\" /><title>");
 			if (form != null)
 				writer.WriteEncodedText(form.Title ?? "");
 			writer.Write("</title></head><body>\n");
