@@ -78,7 +78,9 @@ namespace Valraria.Data
 			UdfSetupList list = new UdfSetupList();
 			foreach (UdfSetup s in Udfs.Setups(Store))
 			{
-				if (!IsKind(s, kind) || !(string.IsNullOrEmpty(search) || MxSearchString.Matches(search, s.Key, AbStore.Values(s), InFavoriteList))) continue;
+				// a predefined list (the cases' statuses, types ...) is no field of a kind, but a search by its key finds it
+				bool listByKey = SystemFields.IsListOnly(s.Key) && search != null && search.StartsWith("KEY(");
+				if (!(IsKind(s, kind) || listByKey) || !(string.IsNullOrEmpty(search) || MxSearchString.Matches(search, s.Key, AbStore.Values(s), InFavoriteList))) continue;
 				if (withItems) FillItems(s);
 				list.Add(s);
 			}

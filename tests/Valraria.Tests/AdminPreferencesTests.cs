@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using Valraria.Data;
 using Xunit;
 
@@ -22,6 +23,20 @@ namespace Valraria.Tests
 			UdfSetupTableItem again = new UdfSetupTableItem();
 			again.Name.Value = "complaint";
 			Assert.Throws<MxValidationException>(() => udfs.UdfSetupTableItemInsert(list.Key, ref again));
+		}
+
+		[Fact]
+		public void ACaseStatusAddedIsReadBackByItsListsKeyAsThePreferencesTreeRefreshesIt()
+		{
+			UdfAccess udfs = master.CreateUdfAccess(login);
+			UdfSetup statuses = udfs.ReadCSCaseStatusUdfSetup();
+			UdfSetupTableItem item = new UdfSetupTableItem();
+			item.Name.Value = "Awaiting parts";
+			udfs.UdfSetupTableItemInsert(statuses.Key, ref item);
+			// the cases' preferences read the list again by its key after a save, and show its items
+			UdfSetupList found = udfs.ReadCSCaseUdfSetupList("KEY(\"" + statuses.Key + "\")", true);
+			Assert.Contains(((UdfSetupTable)Assert.Single(found)).Items.Cast<UdfSetupTableItem>(), i => i.Name.Value == "Awaiting parts");
+			foreach (UdfSetup s in udfs.ReadCSCaseUdfSetupList()) Assert.NotEqual(statuses.Key, s.Key);
 		}
 
 		[Fact]
