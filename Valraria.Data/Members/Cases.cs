@@ -30,7 +30,7 @@ namespace Valraria.Data
 		public CSCaseList ReadList(string search, int max) { return WithDates(ReadObjects<CSCase, CSCaseList>(search, max)); }
 
 		/// <summary>The cases with their id (their number where none was kept), their dates split into date and time values, the names of their list values as they are now, and the names of their company (a contact's company) and contact, as the pages show them.</summary>
-		private CSCaseList WithDates(CSCaseList list)
+		internal CSCaseList WithDates(CSCaseList list)
 		{
 			if (list.Count == 0) return list;
 			OptionList options = new OptionList();
@@ -378,6 +378,14 @@ namespace Valraria.Data
 
 		/// <summary>The case's list fields, in the order of their option lists.</summary>
 		internal MxInteger[] ListFields() { return new MxInteger[] { Status, Priority, Severity, Type, Reason, Origin, Queue, Category, Product, FeeType }; }
+
+		/// <summary>Puts each list field's name (as read) in place of its number among the case's values, as the lists show them.</summary>
+		internal void NameListValues(System.Collections.Generic.Dictionary<string, string> values)
+		{
+			string[] fields = { "Status", "Priority", "Severity", "Type", "Reason", "Origin", "Queue", "Category", "Product", "FeeType" };
+			MxString[] names = { StatusName, PriorityName, SeverityName, TypeName, ReasonName, OriginName, QueueName, CategoryName, ProductName, FeeTypeName };
+			for (int i = 0; i < fields.Length; i++) if (!names[i].IsEmpty) values[fields[i]] = names[i].Value;
+		}
 
 		private void SetOptionLists()
 		{

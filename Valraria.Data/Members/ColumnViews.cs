@@ -73,6 +73,8 @@ namespace Valraria.Data
 			foreach (MxObject record in records)
 			{
 				Dictionary<string, string> values = AbStore.Values(record);
+				// a case's lists (status, type ...) show their values' names
+				if (record is CSCase) ((CSCase)record).NameListValues(values);
 				DataRow row = table.NewRow();
 				row[0] = record.Key;
 				AbEntry entry = record as AbEntry;
@@ -101,7 +103,7 @@ namespace Valraria.Data
 		public DataTable ReadCSCaseView(string columnSetupKey, string search, int max, string cultureName, Hashtable usersAndGroups)
 		{
 			SetObjectCulture(cultureName);
-			return View(columnSetupKey, ReadRecords<CSCase, CSCaseList>(search, max, c => c.ParentKey), usersAndGroups);
+			return View(columnSetupKey, new CSCaseAccess(LoginString).WithDates(ReadRecords<CSCase, CSCaseList>(search, max, c => c.ParentKey)), usersAndGroups);
 		}
 
 		public DataTable ReadOpportunityView(string columnSetupKey, string search, int max, string cultureName) { return ReadOpportunityView(columnSetupKey, search, max, cultureName, null); }

@@ -114,6 +114,23 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
+		public void CasesListNamesAStatusAddedInThePreferences()
+		{
+			UdfAccess udfs = master.CreateUdfAccess(login);
+			UdfSetupTableItem waiting = new UdfSetupTableItem();
+			waiting.Name.Value = "Awaiting parts";
+			udfs.UdfSetupTableItemInsert(udfs.ReadCSCaseStatusUdfSetup().Key, ref waiting);
+			access.SaveStatusAvbailability(waiting, true, true, true);
+			Option status = Array.Find(access.ReadStatusOptionListForAssign().ToArray(), o => o.DisplayValue == "Awaiting parts");
+			CSCase c = NewCase("Printer jams");
+			access.Assign(c, false, int.Parse(status.FieldValue), c.CaseOwner.Value, "", false, false, false, false);
+			// the cases' grid shows the status column by the status's name, not its number
+			ColumnSetupAccess setups = master.CreateColumnSetupAccess(login);
+			System.Data.DataTable view = setups.ReadCSCaseView(setups.ReadCSCaseColumnSetupList()[0].Key, MxSearchString.MakeKEY(c.Key), 0, "en-US");
+			Assert.Contains("Awaiting parts", Array.ConvertAll(view.Rows[0].ItemArray, Convert.ToString));
+		}
+
+		[Fact]
 		public void NewCaseStartsWithNothingChosenAndIsStoredOnce()
 		{
 			// the basic tab reads an unset list or amount as 0 and a case without id as new
