@@ -164,6 +164,7 @@ namespace Valraria.Data
 			if (includeBody) text.Append("\r\n\r\n").Append(body);
 			Note note = new Note(parentKey);
 			note.Text.Value = text.ToString();
+			note.Type.Value = 1; // Mail Outs
 			new NoteAccess(LoginString).Insert(note);
 		}
 

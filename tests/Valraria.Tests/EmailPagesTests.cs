@@ -100,6 +100,14 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
+		public void SentMailIsLoggedToTheEntryAsAMailOutsNote()
+		{
+			master.CreateEmailAccess(login).InsertEmailNote(acme.Key, acme.EmailAddress1.Value, "", "", "Offer", "Hello Acme", false, "", false);
+			Note note = (Note)Assert.Single(master.CreateNoteAccess(login).ReadList(""));
+			Assert.Equal(1, note.Type.Value);
+		}
+
+		[Fact]
 		public void CustomersMailToAnEntryNamedByItsKeyGoesToItsAddress()
 		{
 			SetUpMailServer();
