@@ -8,6 +8,7 @@
 <head><title>Campaign</title>
 <script type="text/javascript">
 function openDialog(url, w, h) { window.open(url, '_blank', 'width=' + w + ',height=' + h + ',resizable=yes,scrollbars=yes'); }
+function BindConfirmClose() { window.onbeforeunload = function () { return 'The note is not saved.'; }; }
 function UnbindConfirmClose() { }
 function doPrinting(key) { openDialog('CampaignPrintView.aspx?key=' + key, 740, 540); }
 function createAppt(key, showAs) { openDialog('../Calendar/Appointment.aspx?regarding=' + key, 700, 560); return false; }

@@ -10,6 +10,7 @@
 <script type="text/javascript">
 var emailOk = false;
 function openDialog(url, w, h) { window.open(url, '_blank', 'width=' + w + ',height=' + h + ',resizable=yes,scrollbars=yes'); }
+function BindConfirmClose() { window.onbeforeunload = function () { return 'The note is not saved.'; }; }
 function UnbindConfirmClose() { }
 function HideMenu(id) { document.getElementById(id).style.display = 'none'; }
 // The toolbar's resolve: the case is read again once the resolve dialog has stored it.

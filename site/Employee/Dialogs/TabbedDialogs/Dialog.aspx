@@ -15,6 +15,7 @@ $.browser = {};
 function action_createCase(key) { window.open('TabDialogFrame.aspx?TabDialog=CustomerCase&masterKey=' + key, '_blank', 'width=680,height=560,resizable=yes,scrollbars=yes'); return false; }
 function action_createOpportunity(key) { window.open('OpportunityTabDlg.aspx?masterKey=' + key, '_blank', 'width=680,height=570,resizable=yes,scrollbars=yes'); return false; }
 function doPrinting(key) { openDialog('ABPrintView.aspx?key=' + key, 740, 540); }
+function BindConfirmClose() { window.onbeforeunload = function () { return 'The note is not saved.'; }; }
 function UnbindConfirmClose() { window.onbeforeunload = null; }
 // The duplicates found: the merge is offered only for a duplicate the user may change (allReadOnlies lists the others).
 function enableMergeButtonForItem() {

@@ -9,6 +9,7 @@
 <script type="text/javascript">
 var emailOk = false;
 function openDialog(url, w, h) { window.open(url, '_blank', 'width=' + w + ',height=' + h + ',resizable=yes,scrollbars=yes'); }
+function BindConfirmClose() { window.onbeforeunload = function () { return 'The note is not saved.'; }; }
 function UnbindConfirmClose() { }
 function doPrinting(key) { openDialog('OppPrintView.aspx?key=' + key, 740, 540); }
 </script>
