@@ -147,9 +147,13 @@ namespace Valraria.Tests
 			dialog.PrepareNewAbEntry(MaxTabbedAbDialogNewEntryMode.AddContact);
 			Contact bob = (Contact)dialog.CurrentEntry;
 			bob.LastName.Value = "Stone";
-			bob.EmailAddress1.Value = "bob@example.com";
 			dialog.Press(MaxActionEnum.Update);
 			Assert.Equal("4711", dialog.ReadEntry(dialog.CurrentEntryKey).PortalPin.Value);
+			// its e-mail address as the basic tab keeps it: in the predefined field E-mail Address 1
+			UdfAccess udfs = master.CreateUdfAccess(login);
+			MxString email = (MxString)Valraria.Employee.UdfManager.GetUdfDefByID(udfs.ReadUdfDefinitionAndUdfList(dialog.CurrentEntryKey, true), 58850).NewEmptyField(true);
+			email.Value = "bob@example.com";
+			udfs.Insert(email, dialog.CurrentEntryKey);
 
 			// the customer's "Register now" with the contact's last name, e-mail address and PIN, then the login
 			Assert.Throws<MxExternalLoginResolveAbEntryException>(() => master.ExternalLoginCreate("MA_CUSTOMER", "", "", "Stone", "bob@example.com", "1234", "BOB", "PW"));
