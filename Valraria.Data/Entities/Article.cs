@@ -5,7 +5,7 @@ namespace Valraria.Data
 	public partial class Article : MxAbObject
 	{
 	    public  MxInteger RecordId = new MxInteger();
-	    public MxString Creator = new MxString();
+	    public MxString Creator = new MxString() { MustBeUserKey = true };
 	    public MxDateTime CreationDate = new MxDateTime();
 	    public MxDateTime LastModifyDate = new MxDateTime();
 	    public MxString Owner = new MxString();

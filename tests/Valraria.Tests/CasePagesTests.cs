@@ -139,6 +139,14 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
+		public void ArticleSearchOffersTheUsersAsCreators()
+		{
+			// the article search's creator list (its blank item added after them) chooses no creator unless one is picked
+			OptionList creators = master.CreateOptionAccess(login).ReadSearchList(new Article().Creator);
+			Assert.Contains(creators.Cast<Option>(), o => o.FieldValue == "User-MASTER");
+		}
+
+		[Fact]
 		public void ArticleContentIsWrittenOutForReading()
 		{
 			ArticleAccess access = master.CreateArticleAccess(login);
