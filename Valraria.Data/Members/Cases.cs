@@ -42,7 +42,7 @@ namespace Valraria.Data
 				foreach (MxDateTime d in new MxDateTime[] { c.CreationDate, c.LastModifyDate, c.DeadlineDate, c.ResolvedDate })
 					MxDateTime.Split(d);
 				MxInteger[] fields = c.ListFields();
-				MxString[] names = { c.StatusName, c.PriorityName, c.SeverityName, c.TypeName, c.ReasonName, c.OriginName, c.QueueName, c.CategoryName, c.ProductName, c.FeeTypeName };
+				MxString[] names = c.ListNames();
 				for (int i = 0; i < fields.Length; i++)
 					foreach (Option o in options)
 						if (o.OptionListId == fields[i].OptionListId && o.FieldValue == fields[i].Value.ToString()) names[i].Value = o.DisplayValue;
@@ -379,12 +379,15 @@ namespace Valraria.Data
 		/// <summary>The case's list fields, in the order of their option lists.</summary>
 		internal MxInteger[] ListFields() { return new MxInteger[] { Status, Priority, Severity, Type, Reason, Origin, Queue, Category, Product, FeeType }; }
 
+		/// <summary>The names of the list fields' values, in the order of ListFields.</summary>
+		internal MxString[] ListNames() { return new MxString[] { StatusName, PriorityName, SeverityName, TypeName, ReasonName, OriginName, QueueName, CategoryName, ProductName, FeeTypeName }; }
+
 		/// <summary>Puts each list field's name (as read) in place of its number among the case's values, as the lists show them.</summary>
 		internal void NameListValues(System.Collections.Generic.Dictionary<string, string> values)
 		{
-			string[] fields = { "Status", "Priority", "Severity", "Type", "Reason", "Origin", "Queue", "Category", "Product", "FeeType" };
-			MxString[] names = { StatusName, PriorityName, SeverityName, TypeName, ReasonName, OriginName, QueueName, CategoryName, ProductName, FeeTypeName };
-			for (int i = 0; i < fields.Length; i++) if (!names[i].IsEmpty) values[fields[i]] = names[i].Value;
+			MxInteger[] fields = ListFields();
+			MxString[] names = ListNames();
+			for (int i = 0; i < fields.Length; i++) if (!names[i].IsEmpty) values[fields[i].FieldName] = names[i].Value;
 		}
 
 		private void SetOptionLists()

@@ -117,11 +117,10 @@ namespace Valraria.Data
 				throw new MxExternalLoginCreateException("Last name, e-mail address, login name and password are required.");
 			AbStore store = StoreOf(Current);
 			AbEntry found = null;
-			// the entry's e-mail address: its own, else the predefined field E-mail Address 1 that the entry dialog keeps
 			string emailField = UdfAccess.UdfKeyOf(store, 58850);
 			foreach (AbEntry e in AbEntryAccess.AllEntries(store))
 				if (string.Equals(EntryLastName(e), lastName.Trim(), StringComparison.OrdinalIgnoreCase)
-					&& string.Equals(!e.EmailAddress1.IsEmpty || emailField == null ? e.EmailAddress1.Value : (Udfs.FindValue(store, e.Key, emailField) ?? new UdfValue()).Value.Value, email.Trim(), StringComparison.OrdinalIgnoreCase)
+					&& string.Equals(EntryEmailAddress(store, e, emailField), email.Trim(), StringComparison.OrdinalIgnoreCase)
 					&& string.Equals(e.PortalPin.Value, pin ?? "", StringComparison.OrdinalIgnoreCase))
 					found = e;
 			if (found == null) throw new MxExternalLoginResolveAbEntryException("No address book entry has this last name, e-mail address and PIN.");
@@ -135,6 +134,14 @@ namespace Valraria.Data
 			if (e is Individual) return ((Individual)e).LastName.Value;
 			if (e is Contact) return ((Contact)e).LastName.Value;
 			return "";
+		}
+
+		/// <summary>The entry's e-mail address: its own, else the predefined field E-mail Address 1 (emailField) that the entry dialog keeps.</summary>
+		private static string EntryEmailAddress(AbStore store, AbEntry e, string emailField)
+		{
+			if (!e.EmailAddress1.IsEmpty || emailField == null) return e.EmailAddress1.Value;
+			UdfValue kept = Udfs.FindValue(store, e.Key, emailField);
+			return kept == null ? "" : kept.Value.Value;
 		}
 
 		/// <summary>

@@ -369,14 +369,16 @@ namespace Valraria.Data
 		/// <summary>A new quota's milestone weights are 0 each, which the quota dialog adds up and changes one by one.</summary>
 		public Quota()
 		{
-			foreach (MxDouble weight in new MxDouble[] { QuotaWeightMonth1, QuotaWeightMonth2, QuotaWeightMonth3, QuotaWeightMonth4, QuotaWeightMonth5, QuotaWeightMonth6, QuotaWeightMonth7, QuotaWeightMonth8, QuotaWeightMonth9, QuotaWeightMonth10, QuotaWeightMonth11, QuotaWeightMonth12 })
-				weight.Value = 0;
+			foreach (MxDouble weight in WeightFields()) weight.Value = 0;
 		}
+
+		/// <summary>The milestone weights of the fiscal year's months, January first.</summary>
+		private MxDouble[] WeightFields() { return new MxDouble[] { QuotaWeightMonth1, QuotaWeightMonth2, QuotaWeightMonth3, QuotaWeightMonth4, QuotaWeightMonth5, QuotaWeightMonth6, QuotaWeightMonth7, QuotaWeightMonth8, QuotaWeightMonth9, QuotaWeightMonth10, QuotaWeightMonth11, QuotaWeightMonth12 }; }
 
 		/// <summary>The share of each month of the fiscal year in the quota: its milestone weights over their sum, or a twelfth each when none is set.</summary>
 		public double[] MonthWeights()
 		{
-			MxDouble[] fields = { QuotaWeightMonth1, QuotaWeightMonth2, QuotaWeightMonth3, QuotaWeightMonth4, QuotaWeightMonth5, QuotaWeightMonth6, QuotaWeightMonth7, QuotaWeightMonth8, QuotaWeightMonth9, QuotaWeightMonth10, QuotaWeightMonth11, QuotaWeightMonth12 };
+			MxDouble[] fields = WeightFields();
 			double[] weights = new double[12];
 			double sum = 0;
 			for (int i = 0; i < 12; i++) { weights[i] = fields[i].IsNull ? 0 : fields[i].Value; sum += weights[i]; }
