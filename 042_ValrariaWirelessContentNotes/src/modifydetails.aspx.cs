@@ -537,7 +537,7 @@ namespace Valraria.Wireless.Content.Notes
 
             displayHour = (meridian == 1 ? displayHour - 12 : displayHour);
 
-            if ((parsedateTime.Year < 2000) || (parsedateTime.Year > 2025))
+            if ((parsedateTime.Year < 2000) || (parsedateTime.Year - 2000 >= pcs.DateYear.Items.Count))
             {
                 pcs.DateYear.Items.Add(parsedateTime.ToString("yy"));
                 pcs.DateYear.SelectedIndex = pcs.DateYear.Items.Count - 1;

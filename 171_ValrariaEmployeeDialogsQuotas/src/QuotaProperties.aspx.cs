@@ -457,7 +457,7 @@ namespace Valraria.Employee.Dialogs.Quotas
 			}
 			//Add Quota Begin
 			this.ddlFiscalYear.Items.Clear();//necessary
-			for (int i = 2000; i <= 2025; i++)
+			for (int i = 2000; i <= Math.Max(DateTime.Today.Year, quota.FiscalYear.Value); i++)
 			{
 				this.ddlFiscalYear.Items.Add(i.ToString());
 			}

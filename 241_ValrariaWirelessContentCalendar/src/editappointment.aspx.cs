@@ -262,10 +262,12 @@ namespace Valraria.Wireless.Content.Calendar
 			int appointmentEndHour = (appointmentEndAmPm == 1) ? (appointmentEndTime.Hour - 12) : appointmentEndTime.Hour;
 
 			// The year list starts at 2000, so the index is the year minus 2000. A year outside
-			// 2000 to 2025 has no list position, so it is appended instead.
-			if ((appointmentStartDate.Year < 2000) || (appointmentStartDate.Year > 2025))
+			// 2000 to the current year has no list position, so it is appended instead (two
+			// digits, as the list's own) and selected.
+			if ((appointmentStartDate.Year < 2000) || (appointmentStartDate.Year - 2000 >= pcs.DateYear.Items.Count))
 			{
-				pcs.DateYear.Items.Add(appointmentStartDate.Year.ToString());
+				pcs.DateYear.Items.Add(appointmentStartDate.ToString("yy"));
+				pcs.DateYear.SelectedIndex = pcs.DateYear.Items.Count - 1;
 			}
 			else
 			{
@@ -600,7 +602,7 @@ namespace Valraria.Wireless.Content.Calendar
         /// <summary>
         /// Combines date and time inputs to data base valid string
         /// </summary>
-        /// <param name="iYear">Year in the format: 2000 to 2025</param>
+        /// <param name="iYear">Year in the format: 2000 on</param>
         /// <param name="iMonth">Month in the format: 1 to 12</param>
         /// <param name="iDay">Day in the format: 1 to 31</param>
         /// <param name="iHour">Hour in the format: 1 to 12</param>

@@ -188,10 +188,10 @@ namespace Valraria.Wireless.Content.Calendar
 				// mapped to index 12 below.
 				int hour12 = (int)((hour == 2) ? (timeValue.Hour - 12) : (timeValue.Hour));
 
-				// Only years 2000 to 2025 line up with the year list, as index = year - 2000. A
-				// year outside that range is appended as an extra item (two digits, as the list's
-				// own) and selected.
-				if (dateValue.Year < 2000 || dateValue.Year > 2025)
+				// Only years from 2000 to the current year line up with the year list, as index =
+				// year - 2000. A year outside that range is appended as an extra item (two
+				// digits, as the list's own) and selected.
+				if (dateValue.Year < 2000 || dateValue.Year - 2000 >= pcs.DateYear.Items.Count)
 				{
 					pcs.DateYear.Items.Add(dateValue.ToString("yy"));
 					pcs.DateYear.SelectedIndex = pcs.DateYear.Items.Count - 1;

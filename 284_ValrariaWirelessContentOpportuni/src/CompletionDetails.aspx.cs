@@ -212,9 +212,8 @@ namespace Valraria.Wireless.Content.Opportunities
                     ddlDay.SelectedIndex = i - 1;
             }
 
-            // The years run from 00 to 25 and the current one is chosen only if it falls in that
-            // range; otherwise the first entry stays selected.
-            for (i = 00; i < 26; i++)
+            // The years run from 00 to the current one, which is chosen.
+            for (i = 00; i <= now.Year - 2000; i++)
             {
                 ddlYear.Items.Add(i.ToString(m_StrMgr.GetString(-1, "GEN_STR_FROMAT_00")));
                 if (now.Year - 2000 == i)

@@ -228,9 +228,9 @@ namespace Valraria.Wireless.PanelControls.Appointment
                 }
             }
 
-            // Items are two-digit offsets from 2000, covering 2000 to 2025. A year outside that
-            // range leaves no year preselected.
-            for (int y = 0; y <= 25; y++)
+            // Items are two-digit offsets from 2000, running from 2000 to the current year,
+            // which is preselected.
+            for (int y = 0; y <= date.Year - 2000; y++)
             {
                 DateYear.Items.Add(y.ToString(strResourceMgr.GetString(-1, "GEN_STR_FROMAT_00")));
                 if (y == date.Year - 2000)

@@ -91,10 +91,10 @@ namespace Valraria.Wireless.PanelControls.Notes
                 if (day == dt.Day) DateDay.SelectedIndex = day - 1;
             }
             // year
-            for (int year = 0; year <= 25; year++)
+            for (int year = 0; year <= dt.Year - 2000; year++)
             {
-                // Years are two-digit offsets from 2000 (0 to 25), so a current year outside
-                // 2000-2025 leaves no year selected.
+                // Years are two-digit offsets from 2000 running to the current year, which
+                // is selected.
                 DateYear.Items.Add(year.ToString(strResourceMgr.GetString(-1, "GEN_STR_FROMAT_00")));
 				// set default year
                 if (year == dt.Year - 2000) DateYear.SelectedIndex = year;

@@ -220,7 +220,7 @@ namespace Valraria.Wireless.PanelControls.Opportunities
 
             StartYear.Items.Add("");
             CloseYear.Items.Add("");
-            for (i = 0; i <= 25; i++)
+            for (i = 0; i <= Math.Max(DateTime.Now.Year, Math.Max(longDate.Year, shortDate.Year)) - 2000; i++)
             {
                 StartYear.Items.Add(i.ToString(m_StrMgr.GetString(-1, "GEN_STR_FROMAT_00")));
                 CloseYear.Items.Add(i.ToString(m_StrMgr.GetString(-1, "GEN_STR_FROMAT_00")));

@@ -190,10 +190,10 @@ namespace Valraria.Wireless.PanelControls.Task
 			}
 
 			// add year items
-			for (i = 0; i <= 25; i++)
+			for (i = 0; i <= now.Year - 2000; i++)
 			{
-				// Items are two-digit year offsets from 2000, covering 00 to 25; a later current
-				// year leaves no year selected.
+				// Items are two-digit year offsets from 2000, running to the current year, which is
+				// selected.
 				DateYear.Items.Add(i.ToString( strResourceMgr.GetString(-1, "GEN_STR_FROMAT_00")));
 				if (i == now.Year - 2000)
 				{
