@@ -10,11 +10,14 @@ namespace Valraria.Data
 
 		private static readonly string[] StatusNames = { "New", "Updated", "In progress", "Won", "Lost", "Abandoned", "Suspended" };
 
-		/// <summary>The opportunities read, each with the name of its status (StatusName).</summary>
+		/// <summary>The opportunities read, each with the name of its status (StatusName) and the close date it shows (DisplayCloseDate).</summary>
 		internal static OpportunityList WithStatusNames(OpportunityList list)
 		{
 			foreach (Opportunity o in list)
+			{
 				o.StatusName.Value = o.Status.Value >= 0 && o.Status.Value < StatusNames.Length ? StatusNames[o.Status.Value] : "";
+				o.DisplayCloseDate.Value = o.CloseDate.Value;
+			}
 			return list;
 		}
 	}
