@@ -4,9 +4,11 @@ using System.Collections;
 using System.Data;
 using System.Linq;
 using System.IO;
+using System.Reflection;
 using System.Web;
 using System.Web.SessionState;
 using System.Web.UI;
+using System.Web.UI.WebControls;
 using Valraria.Data;
 using Valraria.Web.UI.MaxGrid;
 using Xunit;
@@ -93,6 +95,21 @@ namespace Valraria.Tests
 			// the quota dialog keeps each weight's text and adds them up (double.Parse) before it stores the quota
 			MxDouble[] weights = { q.QuotaWeightMonth1, q.QuotaWeightMonth2, q.QuotaWeightMonth3, q.QuotaWeightMonth4, q.QuotaWeightMonth5, q.QuotaWeightMonth6, q.QuotaWeightMonth7, q.QuotaWeightMonth8, q.QuotaWeightMonth9, q.QuotaWeightMonth10, q.QuotaWeightMonth11, q.QuotaWeightMonth12 };
 			Assert.Equal(100, weights.Sum(w => double.Parse(w.ToString())));
+		}
+
+		[Fact]
+		public void ANewQuotaStartsOnTheCurrentFiscalYear()
+		{
+			Valraria.Employee.Dialogs.Quotas.QuotaProperties page = new Valraria.Employee.Dialogs.Quotas.QuotaProperties();
+			foreach (FieldInfo f in page.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic))
+				if (typeof(Control).IsAssignableFrom(f.FieldType) && f.FieldType.GetConstructor(Type.EmptyTypes) != null) f.SetValue(page, Activator.CreateInstance(f.FieldType));
+			HttpSessionState session = EmployeeRequest.Open(page, "Dialogs/Quotas/QuotaProperties.aspx", master, login);
+			// as the dialog's first load leaves it for a new quota
+			foreach (object[] field in new[] { new object[] { "oUser", session["loggedInUser"] }, new object[] { "LoginString", login }, new object[] { "m_Ab", master }, new object[] { "oQuotaAccess", master.CreateQuotaAccess(login) }, new object[] { "m_StrResMgr", session["StringResourceManager"] } })
+				page.GetType().GetField((string)field[0], BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic).SetValue(page, field[1]);
+			page.GetType().GetMethod("PrepareQuotaCombos", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { new Quota(), true });
+			DropDownList years = (DropDownList)page.GetType().GetField("ddlFiscalYear", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(page);
+			Assert.Equal(master.CreateOptionAccess(login).GetCurrentFiscalYear().ToString(), years.SelectedValue);
 		}
 
 		[Fact]

@@ -1,3 +1,7 @@
+using System;
+using System.Web;
+using System.Web.UI;
+using System.Web.UI.MobileControls;
 using Valraria.Data;
 using Xunit;
 
@@ -34,6 +38,33 @@ namespace Valraria.Tests
 			ConfigSettingList after = settings.ReadList(search);
 			Assert.Single(after);
 			Assert.Equal("DailyView", after[0].StringValue.Value);
+		}
+
+		[Fact]
+		public void ANewWirelessTaskPresetsTheCurrentYear()
+		{
+			// the task form's panel with the lists its markup names, filled as the new task's page does
+			EmployeeRequest.Open(new Page(), "Content/Calendar.aspx", master, login);
+			DeviceSpecificChoice choice = new DeviceSpecificChoice();
+			choice.ContentTemplate = new CompiledTemplateBuilder(c => { foreach (string id in new[] { "dateMonth", "dateDay", "dateYear", "fromHour", "fromMinute", "fromAmPm", "priority", "completion" }) c.Controls.Add(new SelectionList { ID = id }); });
+			Panel panel = new Panel { DeviceSpecific = new DeviceSpecific() };
+			panel.DeviceSpecific.Choices.Add(choice);
+			Valraria.Wireless.PanelControls.Task.PanelControls pcs = new Valraria.Wireless.PanelControls.Task.PanelControls(panel);
+			pcs.PrefillLists(master.CreateTaskAccess(login), master.CreateOptionAccess(login), 15, new Valraria.Administrator.StrResourceMgr(Valraria.Administrator.CustomizationModuleType.Wireless, Resources.PortalShared.ResourceManager, Resources.Wireless.ResourceManager, HttpContext.Current));
+			Assert.Equal(DateTime.Now.ToString("yy"), pcs.DateYear.Selection.Value);
+		}
+
+		[Fact]
+		public void AnOpportunityIsReadWithTheCloseDateTheWirelessEditorShows()
+		{
+			Company acme = new Company();
+			acme.CompanyName.Value = "Acme";
+			master.CreateAbEntryAccess(login).Insert(acme);
+			Opportunity o = new Opportunity(acme.Key, null);
+			o.Objective.Value = "Sell 10 trucks";
+			o.CloseDate.Value = "2026-12-20 00:00:00.000";
+			master.CreateOpportunityAccess(login).Insert(o);
+			Assert.Equal(o.CloseDate.Value, Valraria.Wireless.MaxData.getEntryByKey(master.CreateOpportunityAccess(login), o.Key).DisplayCloseDate.Value);
 		}
 
 		[Fact]
