@@ -602,7 +602,7 @@ namespace Valraria.Wireless.Content.Calendar
         /// <summary>
         /// Combines date and time inputs to data base valid string
         /// </summary>
-        /// <param name="iYear">Year in the format: 2000 on</param>
+        /// <param name="iYear">Year in the format: 2000 and later</param>
         /// <param name="iMonth">Month in the format: 1 to 12</param>
         /// <param name="iDay">Day in the format: 1 to 31</param>
         /// <param name="iHour">Hour in the format: 1 to 12</param>
