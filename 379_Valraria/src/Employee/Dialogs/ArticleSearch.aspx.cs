@@ -209,11 +209,8 @@ namespace Valraria.Employee.Dialogs
                 {
                     if (tokens[i].Length > 0)
                     {
-                        // The title pattern has a leading wildcard only, so a word matches titles
-                        // ending with it, unlike the whole-phrase branch, which wraps it in
-                        // wildcards on both sides.
                         orList += Search.OR(Search.EQ("KEYWORDS", tokens[i]),
-                                            Search.EQ("NAME", "%" + tokens[i]));
+                                            Search.EQ("NAME", "%" + tokens[i] + "%"));
                         // The comma is placed by position in the token array, so an empty last
                         // token leaves a trailing comma after the previous word.
                         if (i < tokens.Length - 1)
