@@ -382,12 +382,12 @@ namespace Valraria.Data
 		/// <summary>The names of the list fields' values, in the order of ListFields.</summary>
 		internal MxString[] ListNames() { return new MxString[] { StatusName, PriorityName, SeverityName, TypeName, ReasonName, OriginName, QueueName, CategoryName, ProductName, FeeTypeName }; }
 
-		/// <summary>Puts each list field's name (as read) in place of its number among the case's values, as the lists show them.</summary>
+		/// <summary>Puts each list field's name (as read) in place of its number among the case's values, as the lists show them; 0 (none chosen) shows nothing.</summary>
 		internal void NameListValues(System.Collections.Generic.Dictionary<string, string> values)
 		{
 			MxInteger[] fields = ListFields();
 			MxString[] names = ListNames();
-			for (int i = 0; i < fields.Length; i++) if (!names[i].IsEmpty) values[fields[i].FieldName] = names[i].Value;
+			for (int i = 0; i < fields.Length; i++) if (!names[i].IsEmpty || fields[i].Value == 0) values[fields[i].FieldName] = names[i].Value;
 		}
 
 		private void SetOptionLists()

@@ -98,7 +98,7 @@ namespace Valraria.Data
 			return View(columnSetupKey, new AbEntryAccess(LoginString).ReadList(search, max), usersAndGroups);
 		}
 
-		public DataTable ReadCSCaseView(string columnSetupKey, string search, int max, string cultureName) { return ReadCSCaseView(columnSetupKey, search, max, cultureName, null); }
+		public DataTable ReadCSCaseView(string columnSetupKey, string search, int max, string cultureName) { return ReadCSCaseView(columnSetupKey, search, max, cultureName, GetUsersAndGroupsHash()); }
 
 		public DataTable ReadCSCaseView(string columnSetupKey, string search, int max, string cultureName, Hashtable usersAndGroups)
 		{

@@ -2272,7 +2272,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
             }
             catch( Exception e )
             {
-                ErrorLog ( m_StrResMgr.GetString ( -1, "MSG_CS_SAVING_CASE" ) + e.Message );
+                ErrorLog ( String.Format ( m_StrResMgr.GetString ( -1, "MSG_CS_SAVING_CASE" ), e.Message ) );
                 return false;
             }
             
