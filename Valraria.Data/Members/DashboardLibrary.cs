@@ -165,7 +165,7 @@ namespace MaAccessLib
 
 	/// <summary>
 	/// The library of the address book, read like a cursor: set the key fields, Select (0 all of the item
-	/// type, 1 the one item of that id or name), then GetNext.
+	/// type, of the extension when one is set, 1 the one item of that id or name), then GetNext.
 	/// </summary>
 	public interface Library
 	{
@@ -223,7 +223,7 @@ namespace MaAccessLib
 			rows = new List<LibraryItem>();
 			foreach (LibraryItem i in store.ReadAll<LibraryItem>())
 			{
-				if (i.ItemType.Value != type) continue;
+				if (i.ItemType.Value != type || !item.Extension.IsNull && Text(i.Extension) != item.Extension.Value) continue;
 				if (mode == 1 && !(string.IsNullOrEmpty(id) ? Text(i.Name) == name : i.Key == id)) continue;
 				rows.Add(i);
 			}
