@@ -20,10 +20,10 @@ namespace Valraria.Data
 			return ReadLoggedInUser();
 		}
 
-		/// <summary>Allows or refuses the user's login to the customer portal.</summary>
+		/// <summary>Allows or refuses the user's login to the customer portal; the user is named by key or by ID.</summary>
 		public void UpdateAllowPortalLogin(string userId, bool allow)
 		{
-			User user = AddressBookMaster.FindUser(Store, userId);
+			User user = Store.Read<User>(userId) ?? AddressBookMaster.FindUser(Store, userId);
 			if (user == null) throw new MxRecordNotFoundException("The user was not found.");
 			user.Rights.AllowPortalLogin.Value = allow;
 			SaveObject(user);
