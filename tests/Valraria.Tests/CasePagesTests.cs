@@ -147,6 +147,26 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
+		public void ArticleSearchFindsAWordOfThePhraseAtTheStartOfATitle()
+		{
+			ArticleAccess articles = master.CreateArticleAccess(login);
+			foreach (string title in new[] { "Pump leaks", "Fan noise" })
+			{
+				Article a = new Article();
+				a.Name.Value = title;
+				articles.Insert(a);
+			}
+			Valraria.Employee.Dialogs.ArticleSearch search = new Valraria.Employee.Dialogs.ArticleSearch();
+			RadioButtonList options = new RadioButtonList();
+			options.Items.Add(new ListItem("", "3"));
+			options.SelectedValue = "3";
+			typeof(Valraria.Employee.Dialogs.ArticleSearch).GetField("rblSearchOptions", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(search, options);
+			typeof(Valraria.Employee.Dialogs.ArticleSearch).GetField("txtPhrase", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(search, new TextBox { Text = "pump" });
+			string phrase = (string)typeof(Valraria.Employee.Dialogs.ArticleSearch).GetMethod("ConstructSearchStringPhrase", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(search, null);
+			Assert.Equal("Pump leaks", ((Article)Assert.Single(articles.ReadList(phrase))).Name.Value);
+		}
+
+		[Fact]
 		public void ArticleContentIsWrittenOutForReading()
 		{
 			ArticleAccess access = master.CreateArticleAccess(login);

@@ -131,6 +131,19 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
+		public void CasesListNamesTheAssignedUserAndNoStatusWhenNoneIsChosen()
+		{
+			CSCase c = NewCase("Printer jams");
+			c.AssignedTo.Value = c.CaseOwner.Value;
+			access.Update(c);
+			ColumnSetupAccess setups = master.CreateColumnSetupAccess(login);
+			System.Data.DataRow row = setups.ReadCSCaseView(setups.ReadCSCaseColumnSetupList()[0].Key, MxSearchString.MakeKEY(c.Key), 0, "en-US").Rows[0];
+			// the default view's columns: case, subject, status, assigned to, deadline
+			Assert.Equal("", row["DATA0003"]);
+			Assert.Equal("MASTER", row["DATA0004"]);
+		}
+
+		[Fact]
 		public void NewCaseStartsWithNothingChosenAndIsStoredOnce()
 		{
 			// the basic tab reads an unset list or amount as 0 and a case without id as new

@@ -46,6 +46,25 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
+		public void WirelessListsOnlyTheDashboardsAvailableForIt()
+		{
+			const int MobilePageType = 2;
+			string credential = Digest();
+			MaxDashboards generator = new MaxDashboards();
+			DashboardProperties shown = new DashboardProperties();
+			generator.GetDashboardPage(MobilePageType, "sales", "MASTER", credential, "", "", ref shown);
+			foreach (string name in new[] { "On the road", "Office only" })
+			{
+				DashboardProperties saved = new DashboardProperties();
+				saved.Owner = "";
+				saved.AvailableForWireless = name == "On the road";
+				Assert.True(generator.SaveDashboard(MobilePageType, "sales", "MASTER", name, ref saved));
+			}
+			generator.GetDashboardPage(MobilePageType, "sales", "MASTER", credential, "", "", ref shown);
+			Assert.Equal("On the road", Assert.Single(generator.GetListOfDashboards(MobilePageType, "sales", "MASTER")).Value);
+		}
+
+		[Fact]
 		public void SqlMetricValueIsCountedOnTheAddressBook()
 		{
 			string credential = Digest();

@@ -146,6 +146,14 @@ namespace Valraria.Tests
 			Assert.NotNull(error);
 			Assert.Equal("MODIFYEXTRA", capabilities);
 		}
+		[Fact]
+		public void PortalLoginIsSwitchedForAUserNamedByKey()
+		{
+			string key = master.CreateUserAccess(login).ReadLoggedInUser().Key;
+			Assert.True(InRequest(() => new Service().UserAccessUpdateAllowPortalLogin(login, key, true, out error)));
+			Assert.True(master.CreateUserAccess(login).ReadLoggedInUser().Rights.AllowPortalLogin.Value);
+		}
+
 		private string TeamWithMaster(TeamMemberRights right)
 		{
 			AbStore store = new AbStore(Path.Combine(folder.Path, "sales.db"));
