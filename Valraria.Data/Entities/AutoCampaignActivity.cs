@@ -9,7 +9,10 @@ namespace Valraria.Data
 	    public const int Template_In_Library = 3;
 	    public string TextMessageBody;
 	    public string MessageBody;
-	    public string StatusName;
+	    public string StatusName { get { return StatusNames.ContainsKey(Status) ? StatusNames[Status] : ""; } }
+	    private static readonly System.Collections.Generic.Dictionary<MarketingActivityStatus, string> StatusNames = new System.Collections.Generic.Dictionary<MarketingActivityStatus, string> { { MarketingActivityStatus.New, "New" },
+	        { MarketingActivityStatus.Pending, "Pending" }, { MarketingActivityStatus.InProgress, "In progress" }, { MarketingActivityStatus.Complete, "Complete" }, { MarketingActivityStatus.Abandoned, "Abandoned" },
+	        { MarketingActivityStatus.SuspendedManually, "Suspended" }, { MarketingActivityStatus.SuspendedByFatorErr, "Suspended by error" }, { MarketingActivityStatus.Failed, "Failed" } };
 	    public MxString Name = new MxString();
 	    public MxString Description = new MxString();
 	    public MxInteger NumberOfDaysToDelayStart = new MxInteger();

@@ -27,7 +27,7 @@ namespace Valraria.Data
 			CampaignList list = ReadObjects<Campaign, CampaignList>(search);
 			foreach (AutomatedCampaign c in ReadObjects<AutomatedCampaign, AutomatedCampaignList>(search)) list.Add(c);
 			while (max > 0 && list.Count > max) list.RemoveAt(list.Count - 1);
-			return list;
+			return Campaign.WithStatusNames(list);
 		}
 	}
 
@@ -652,6 +652,16 @@ namespace Valraria.Data
 {
 	public partial class Campaign
 	{
+		private static readonly string[] StatusNames = { "New", "Updated", "In progress", "Completed", "Completed with failures", "Abandoned", "Suspended" };
+
+		/// <summary>The campaigns read, each with the name of its status (StatusName).</summary>
+		internal static CampaignList WithStatusNames(CampaignList list)
+		{
+			foreach (Campaign c in list)
+				c.StatusName.Value = (int)c.Status >= 0 && (int)c.Status < StatusNames.Length ? StatusNames[(int)c.Status] : c.Status == CampaignStatus.Failed ? "Failed" : "";
+			return list;
+		}
+
 		/// <summary>The address book the campaign was read from, where its field set-ups are.</summary>
 		[NonSerialized] internal AbStore FieldStore;
 

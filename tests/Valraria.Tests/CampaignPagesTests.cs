@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Data;
 using System.IO;
 using System.Linq;
 using System.Web;
@@ -112,6 +113,19 @@ namespace Valraria.Tests
 			grid.OnClientCommand("RetrieveAbs", null, new ArrayList { "3", campaign.Key, act.Key, "ClickedLink1" });
 
 			Assert.Equal(MxSearchString.MakeLIST(new[] { ann.Key }), session["_ab_SearchString"]);
+		}
+
+		[Fact]
+		public void ActivitiesGridAndCampaignShowTheirStatusesByName()
+		{
+			AutomatedCampaign campaign; Individual ann, bob;
+			RunCampaign(out campaign, out ann, out bob);
+			HttpSessionState session = Request();
+
+			DataTable rows = new ValrariaWebSite.CampaignActGridDataProvider(master, login, (User)session["loggedInUser"], null, campaign).OnInitAll();
+
+			Assert.Equal("Complete", rows.Rows[0]["DATA0002"]);
+			Assert.Equal("New", access.ReadList(MxSearchString.MakeKEY(campaign.Key), 1)[0].StatusName.Value);
 		}
 
 		[Fact]
