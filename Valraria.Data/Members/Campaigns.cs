@@ -282,7 +282,7 @@ namespace Valraria.Data
 		/// <summary>
 		/// Runs the activity for the campaign's subscribers (its testers with test) that it has not reached yet: one
 		/// state a subscriber, complete when the subscriber has an address for the activity (an e-mail or fax
-		/// address; print needs none), failed otherwise; the activity's counts and the campaign's totals follow.
+		/// address; print needs none) and an e-mail was sent there, failed otherwise; the activity's counts and the campaign's totals follow.
 		/// </summary>
 		private void Run(AutomatedCampaign campaign, AutoCampaignActivity act, bool test)
 		{
@@ -294,7 +294,7 @@ namespace Valraria.Data
 				foreach (AutoCampaignSubscribedActivityStatus d in done) reached |= d.Subscriber == sub.Subscriber;
 				if (reached) continue;
 				string address = act.TypeId == MarketingPlanActivityType.Email ? sub.SubscriberEmail : act.TypeId == MarketingPlanActivityType.Fax ? sub.SubscriberFax : "-";
-				bool ok = !string.IsNullOrEmpty(address);
+				bool ok = !string.IsNullOrEmpty(address) && (!(act is AutoCampaignEmailActivity) || Send((AutoCampaignEmailActivity)act, address));
 				AutoCampaignSubscribedActivityStatus s = new AutoCampaignSubscribedActivityStatus();
 				s.Campaign = campaign.Key;
 				s.CampaignTemplate = act.AutoCampaignTemplate;
@@ -311,6 +311,14 @@ namespace Valraria.Data
 			if (!test) { act.Status = MarketingActivityStatus.Complete; act.FinishTime.Value = DateTime.Now.ToString(MxDateTime.MxDateTimePattern); }
 			SaveObject(act);
 			Totals(campaign);
+		}
+
+		/// <summary>Sends the e-mail activity's message (its subject and message body) to the address from the user, through the address book's mail server; false when it could not be sent.</summary>
+		private bool Send(AutoCampaignEmailActivity act, string address)
+		{
+			try { new EmailAccess(LoginString).SendHtmlEmail(new ArrayList { address }, null, null, act.Subject.Value, Store.Scalar("SELECT Data FROM MxObjects WHERE Type = 'MessageBodyData' AND Key = @p0", act.MessageBody) as string, null, 1, false, "", false); }
+			catch (Exception) { return false; }
+			return true;
 		}
 
 		/// <summary>Sets the campaign's running totals from its subscribers and their states (each subscriber counted once).</summary>

@@ -109,6 +109,7 @@ namespace Valraria.Tests
 			ann.EmailAddress1.Value = "ann@example.org";
 			master.CreateAbEntryAccess(login).Insert(ann);
 			access.AddAutoCampaignSubscriber(campaign.Key, ann.Key, true);
+			SetUpMailServer();
 			access.RunTest(campaign.Key);
 			int succeeded = 0, failed = 0;
 			access.GetTestResults(campaign.Key, ref succeeded, ref failed);

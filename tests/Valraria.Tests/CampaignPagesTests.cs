@@ -37,6 +37,7 @@ namespace Valraria.Tests
 		/// <summary>An automated campaign with one e-mail activity, run for its two subscribers (one without an address).</summary>
 		private AutoCampaignEmailActivity RunCampaign(out AutomatedCampaign campaign, out Individual ann, out Individual bob)
 		{
+			SetUpMailServer();
 			campaign = new AutomatedCampaign();
 			campaign.Name.Value = "Spring";
 			campaign.Template.Value = "T1";

@@ -43,6 +43,27 @@ namespace Valraria.Tests
 			folder.Dispose();
 		}
 
+		protected static int Port(string name, int port) { int p; return int.TryParse(Environment.GetEnvironmentVariable(name), out p) ? p : port; }
+
+		/// <summary>The address book's mail set-up, as the Employee portal's login reads it: the local mail server that CI starts (MAIL_SMTP_PORT, 10025), MASTER's address master@example.com.</summary>
+		protected void SetUpMailServer()
+		{
+			UserAccess users = master.CreateUserAccess(login);
+			User user = users.ReadLoggedInUser();
+			user.Details.EmailAddress.Value = "master@example.com";
+			users.Update(user);
+			ConfigSettingAccess settings = master.CreateConfigSettingAccess(login);
+			foreach (object[] s in new object[][] { new object[] { "SmtpServer", "127.0.0.1" }, new object[] { "SmtpServerPort", Port("MAIL_SMTP_PORT", 10025) } })
+			{
+				ConfigSetting setting = new ConfigSetting();
+				setting.ApplicationCode.Value = "MA_EMPLOYEE";
+				setting.TaskCode.Value = "";
+				setting.KeyCode.Value = (string)s[0];
+				if (s[1] is int) setting.IntegerValue.Value = (int)s[1]; else setting.StringValue.Value = (string)s[1];
+				settings.Insert(setting);
+			}
+		}
+
 		/// <summary>A new column setup of the name for that kind of records, with one column of that header and text.</summary>
 		protected ColumnSetup ColumnSetupWith(string name, string type, string header, string text)
 		{

@@ -16,8 +16,6 @@ namespace Valraria.Tests
 	{
 		private const string Address = "master@example.com";
 
-		private static int Port(string name, int port) { int p; return int.TryParse(Environment.GetEnvironmentVariable(name), out p) ? p : port; }
-
 		public EmailAttachmentTests()
 		{
 			UserAccess users = master.CreateUserAccess(login);
@@ -54,16 +52,7 @@ namespace Valraria.Tests
 		[Fact]
 		public void AttachmentOpensWithTheSameBytes()
 		{
-			ConfigSettingAccess settings = master.CreateConfigSettingAccess(login);
-			foreach (object[] s in new object[][] { new object[] { "SmtpServer", "127.0.0.1" }, new object[] { "SmtpServerPort", Port("MAIL_SMTP_PORT", 10025) } })
-			{
-				ConfigSetting setting = new ConfigSetting();
-				setting.ApplicationCode.Value = "MA_EMPLOYEE";
-				setting.TaskCode.Value = "";
-				setting.KeyCode.Value = (string)s[0];
-				if (s[1] is int) setting.IntegerValue.Value = (int)s[1]; else setting.StringValue.Value = (string)s[1];
-				settings.Insert(setting);
-			}
+			SetUpMailServer();
 			byte[] data = new byte[5000];
 			new Random(7).NextBytes(data);
 			Attachment attachment = new Attachment();

@@ -19,10 +19,8 @@ namespace Valraria.Tests
 	public class EmailPagesTests : SalesAddressBook
 	{
 		private const string Address = "master@example.com", Password = "secret";
-		private static readonly int SmtpPort = Port("MAIL_SMTP_PORT", 10025), ImapPort = Port("MAIL_IMAP_PORT", 10143);
+		private static readonly int ImapPort = Port("MAIL_IMAP_PORT", 10143);
 		private readonly Company acme = new Company();
-
-		private static int Port(string name, int port) { int p; return int.TryParse(Environment.GetEnvironmentVariable(name), out p) ? p : port; }
 
 		public EmailPagesTests()
 		{
@@ -33,21 +31,6 @@ namespace Valraria.Tests
 			acme.CompanyName.Value = "Acme";
 			acme.EmailAddress1.Value = Address;
 			master.CreateAbEntryAccess(login).Insert(acme);
-		}
-
-		/// <summary>The address book's mail set-up, as the Employee portal's login reads it.</summary>
-		private void SetUpMailServer()
-		{
-			ConfigSettingAccess settings = master.CreateConfigSettingAccess(login);
-			foreach (object[] s in new object[][] { new object[] { "SmtpServer", "127.0.0.1" }, new object[] { "SmtpServerPort", SmtpPort } })
-			{
-				ConfigSetting setting = new ConfigSetting();
-				setting.ApplicationCode.Value = "MA_EMPLOYEE";
-				setting.TaskCode.Value = "";
-				setting.KeyCode.Value = (string)s[0];
-				if (s[1] is int) setting.IntegerValue.Value = (int)s[1]; else setting.StringValue.Value = (string)s[1];
-				settings.Insert(setting);
-			}
 		}
 
 		private static Imap Mailbox(string name)
@@ -97,6 +80,29 @@ namespace Valraria.Tests
 			Assert.Equal(acme.Key, note.ParentKey.Value);
 			Assert.Contains(subject, note.Text.Value);
 			Assert.Contains("Offer sent", note.Text.Value);
+		}
+
+		[Fact]
+		public void CampaignMailArrivesWithTheActivitysSubjectAndBody()
+		{
+			SetUpMailServer();
+			CampaignAccess campaigns = master.CreateCampaignAccess(login);
+			AutomatedCampaign campaign = new AutomatedCampaign();
+			campaign.Name.Value = "Spring";
+			campaigns.Insert(campaign);
+			MessageBodyItem body = new MessageBodyItem();
+			body.Name.Value = "Spring offer";
+			campaigns.InsertMessageBody(body, "<p>Spring prices</p>");
+			AutoCampaignEmailActivity act = new AutoCampaignEmailActivity();
+			act.Name.Value = "First mail";
+			act.Subject.Value = "Spring " + Guid.NewGuid().ToString("N");
+			act.MessageBody = body.Key;
+			act.AutoCampaignTemplate = campaign.Template.Value;
+			campaigns.Insert(act);
+			campaigns.AddAutoCampaignSubscriber(campaign.Key, acme.Key, false);
+			act.Status = MarketingActivityStatus.Sending;
+			campaigns.Update(act);
+			using (Imap imap = Mailbox("INBOX")) Assert.Contains("Spring prices", Assert.Single(Find(imap, "INBOX", act.Subject.Value)).Message.Text);
 		}
 
 		[Fact]

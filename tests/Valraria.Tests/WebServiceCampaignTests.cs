@@ -75,6 +75,7 @@ namespace Valraria.Tests
 			master.CreateAbEntryAccess(login).Insert(bob);
 			access.AddAutoCampaignSubscriber(campaign.Key, ann.Key, false);
 			access.AddAutoCampaignSubscriber(campaign.Key, bob.Key, false);
+			SetUpMailServer();
 			act.Status = MarketingActivityStatus.Sending;
 			access.Update(act);
 			Assert.Equal(new[] { bob.Key }, access.RetrieveUnsuccessfulAbEntryKeys(campaign.Key, act.Key));
