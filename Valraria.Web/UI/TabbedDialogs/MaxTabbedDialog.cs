@@ -81,6 +81,7 @@ namespace Valraria.Web.UI
 			Controls.Clear();
 			MaxWindowTab tab = ((MaxTabbedDialog)Page).CurrentTab;
 			if (tab == null || !File.Exists(Page.Server.MapPath(tab.Url))) return;
+			ViewState["tab"] = tab.ID;
 			if (tab.Url.EndsWith(".aspx", StringComparison.OrdinalIgnoreCase))
 			{
 				Controls.Add(new MaxTabFrame(tab.Url));
@@ -91,6 +92,13 @@ namespace Valraria.Web.UI
 			Controls.Add(page);
 			// in a post-back its own load keeps what it showed before: it reads the dialog's entry in the dialog's mode
 			if (again && Page.IsPostBack && TabControl != null) TabControl.RefreshContent();
+		}
+
+		/// <summary>In a post-back the tab page is there once the tabs' state is read, so the posted values fill it before its own load sets it.</summary>
+		protected override void LoadViewState(object savedState)
+		{
+			base.LoadViewState(savedState);
+			RefreshContent();
 		}
 
 		protected override void OnLoad(EventArgs e)
