@@ -24,17 +24,21 @@ namespace Valraria.Data
 		{
 			T obj = Store.Read<T>(key);
 			if (obj == null) throw new MxRecordNotFoundException("The record was not found.");
+			if (PopulateFieldLabels) obj.SetFieldLabels(LoginString.Substring(0, LoginString.IndexOf(':')));
 			return obj;
 		}
 
-		/// <summary>The objects of type T that match the search string, in the order they were added.</summary>
+		/// <summary>The objects of type T that match the search string, in the order they were added (their fields labelled unless PopulateFieldLabels is off).</summary>
 		protected TList ReadObjects<T, TList>(string search) where T : MxObject, new() where TList : MxList<T>, new()
 		{
 			TList list = new TList();
 			MxSearchString.Node parsed = MxSearchString.Parse(search);
 			foreach (T obj in Store.ReadAll<T>())
 				if (parsed == null || MxSearchString.Matches(search, obj.Key, AbStore.Values(obj), InFavoriteList))
+				{
+					if (PopulateFieldLabels) obj.SetFieldLabels(LoginString.Substring(0, LoginString.IndexOf(':')));
 					list.Add(obj);
+				}
 			return list;
 		}
 

@@ -62,6 +62,13 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
+		public void AnOpportunityReadForItsPrintViewHasItsFieldsLabels()
+		{
+			// the print views write each value after its field's label
+			Assert.Equal("Objective", access.ReadList(MxSearchString.MakeKEY(deal.Key))[0].Objective.FieldLabel);
+		}
+
+		[Fact]
 		public void AStoredOpportunityHasItsNumberAndStatusAndAnEmptyObjectiveIsRefused()
 		{
 			Opportunity second = new Opportunity(acme.Key);
