@@ -585,6 +585,8 @@ public partial class OppGridDataProvider : Valraria.Web.UI.MaxGrid.MaxGrid2DataP
         }
 
         string SearchString = Search.KEY(NewKey);
+        // The new opportunity joins the keys last shown, which the grid reads again when it loads.
+        if (!string.IsNullOrEmpty(Session[SearchStringSessionID] as string)) Session[SearchStringSessionID] = Search.OR(Session[SearchStringSessionID] as string, SearchString);
         AddTableToResultSet(ReadData(SearchString));
         return NewKey;
     }

@@ -311,6 +311,8 @@ public class QuotaGridDataProvider : MaxGrid2DataProvider
         // The search is normalised before reading, and the session is then rewritten as a LIST of
         // the returned keys.
         searchString = Valraria.Employee.Search.OptimizeLIST(searchString);
+        // A quota just stored in its dialog joins the keys last shown, so its rows are read and made current.
+        if (Session["newQuotaKey"] != null && searchString.Length > 0) searchString = Valraria.Employee.Search.OR(searchString, Valraria.Employee.Search.KEY(Session["newQuotaKey"].ToString()));
         DataTable dataTable = ReadData(searchString);
         // Must follow ReadData: the new session search is built from the rows actually returned,
         // and with zero rows the session entry is cleared.

@@ -75,14 +75,17 @@ namespace Valraria.Data
 				Dictionary<string, string> values = AbStore.Values(record);
 				// a case's lists (status, type ...) show their values' names
 				if (record is CSCase) ((CSCase)record).NameListValues(values);
+				// a date shows as the user's culture writes it; its sort text stays the stored one, which sorts by time
+				Dictionary<string, string> shown = new Dictionary<string, string>(values, StringComparer.OrdinalIgnoreCase);
+				foreach (FieldInfo f in record.GetType().GetFields()) if (f.GetValue(record) is MxDateTime && values.ContainsKey(f.Name)) shown[f.Name] = ((MxDateTime)f.GetValue(record)).ToFriendlyString(table.Locale.Name);
 				DataRow row = table.NewRow();
 				row[0] = record.Key;
 				AbEntry entry = record as AbEntry;
 				row[1] = record.GetType().Name + (entry != null && entry.LeadStatus.Value == 1 ? "_Lead" : "");
 				for (int i = 0; i < columns.Count; i++)
 				{
-					row[2 + 2 * i] = Fill(columns[i].Text.Value, record, record.Key, values, usersAndGroups);
-					row[3 + 2 * i] = columns[i].SortText.IsEmpty ? row[2 + 2 * i] : Fill(columns[i].SortText.Value, record.Key, values, usersAndGroups);
+					row[2 + 2 * i] = Fill(columns[i].Text.Value, record, record.Key, shown, usersAndGroups);
+					row[3 + 2 * i] = columns[i].SortText.IsEmpty ? Fill(columns[i].Text.Value, record, record.Key, values, usersAndGroups) : Fill(columns[i].SortText.Value, record.Key, values, usersAndGroups);
 				}
 				table.Rows.Add(row);
 			}

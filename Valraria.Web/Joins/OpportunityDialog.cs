@@ -104,6 +104,7 @@ namespace Valraria.Web.UI
 				{
 					case MaxActionEnum.Insert:
 						oppAccess.Insert(entry);
+						AddEntryToList(entry.Key);
 						CurrentEntry = entry;
 						CurrentNewEntryMode = MaxTabbedOpportunityDialogNewEntryMode.NOT_NEW;
 						break;

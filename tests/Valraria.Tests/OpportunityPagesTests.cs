@@ -48,6 +48,39 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
+		public void AnOpportunityTheDialogAddsJoinsTheListTheGridShowsWithItsStartDate()
+		{
+			Valraria.Web.UI.MaxTabbedOpportunityDialog dialog = new Valraria.Web.UI.MaxTabbedOpportunityDialog();
+			HttpSessionState session = EmployeeRequest.Open(dialog, "Content/Opportunities.aspx", master, login);
+			AddOpportunity("Sell 10 trucks", Opportunity.StatusType.InProgress);
+			OppGridDataProvider grid = new OppGridDataProvider(master, login, (User)session["loggedInUser"]);
+			MaxGrid2DataServer.RegisterDataProvider(dialog, "oppGrid", grid);
+			MaxGrid2DataServerPage.Rows(grid, null, null);
+			dialog.AddEntryToList(AddOpportunity("Sell a crane", Opportunity.StatusType.InProgress).Key);
+			IDictionary rows = MaxGrid2DataServerPage.Rows(grid, null, null);
+			Assert.Equal(2, rows["total"]);
+			Assert.Contains(DateTime.Today.ToShortDateString(), ((ArrayList)((ArrayList)rows["rows"])[1]).ToArray());
+		}
+
+		[Fact]
+		public void AQuotaTheDialogStoresJoinsTheListTheGridShows()
+		{
+			HttpSessionState session = Request();
+			QuotaAccess quotas = master.CreateQuotaAccess(login);
+			Quota east = new Quota(), west = new Quota();
+			east.Name.Value = "East";
+			east.FiscalYear.Value = west.FiscalYear.Value = quotas.GetCurrentFiscalYear();
+			quotas.Insert(east);
+			QuotaGridDataProvider grid = new QuotaGridDataProvider(master, login, (User)session["loggedInUser"]);
+			MaxGrid2DataServerPage.Rows(grid, null, null);
+			west.Name.Value = "West";
+			quotas.Insert(west);
+			session["newQuotaKey"] = west.Key;
+			Assert.Equal(24, MaxGrid2DataServerPage.Rows(grid, null, null)["total"]);
+			Assert.Equal("M01" + west.Key, grid.Grid.CurrentKey);
+		}
+
+		[Fact]
 		public void AnOpportunityWithoutObjectiveOrEntryIsRefused()
 		{
 			OpportunityAccess access = master.CreateOpportunityAccess(login);
