@@ -36,7 +36,9 @@ namespace Valraria.Data
 			foreach (T obj in Store.ReadAll<T>())
 				if (parsed == null || MxSearchString.Matches(search, obj.Key, AbStore.Values(obj), InFavoriteList))
 				{
-					if (PopulateFieldLabels) obj.SetFieldLabels(LoginString.Substring(0, LoginString.IndexOf(':')));
+					// the labels are read once a list, for its first object
+					if (PopulateFieldLabels && list.Count == 0) obj.SetFieldLabels(LoginString.Substring(0, LoginString.IndexOf(':')));
+					else if (PopulateFieldLabels) obj.CopyFieldLabels(list[0]);
 					list.Add(obj);
 				}
 			return list;

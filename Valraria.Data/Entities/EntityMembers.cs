@@ -31,6 +31,13 @@ namespace Valraria.Data
 			}
 		}
 
+		/// <summary>Gives each field the label of the same field of another object of the type (as SetFieldLabels gave it).</summary>
+		internal void CopyFieldLabels(MxObject labelled)
+		{
+			foreach (FieldInfo f in GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
+				if (f.GetValue(this) is MxField && f.GetValue(labelled) is MxField) ((MxField)f.GetValue(this)).FieldLabel = ((MxField)f.GetValue(this)).Label = ((MxField)f.GetValue(labelled)).FieldLabel;
+		}
+
 		/// <summary>"LastModifyDate" as "Last Modify Date".</summary>
 		internal static string Words(string name)
 		{
