@@ -7,6 +7,8 @@
 var emailOk = false;
 function currentKey() { var f = document.forms[0]; for (var i = 0; i < f.elements.length; i++) { var e = f.elements[i]; if (e.type == 'radio' && e.checked) return e.value; } return ''; }
 function openDlg(url) { window.open('../Dialogs/' + url, '_blank', 'width=780,height=600,resizable=yes,scrollbars=yes'); }
+// A dialog on the ticked entries: the ticks go to the grid's data server (its selection) before the dialog reads them.
+function openTicked(url) { var k = [], f = document.forms[0]; for (var i = 0; i < f.elements.length; i++) if (f.elements[i].name == 'abGrid$sel' && f.elements[i].checked) k.push(f.elements[i].value); var r = new XMLHttpRequest(); r.open('GET', '../MaxGrid/Server/MaxGridDataServer.aspx?gridId=abGrid&pageSize=0&selection=' + encodeURIComponent(k.join(',')), false); r.send(null); openDlg(url); }
 function showStartupList() { openDlg('AddressBook/StartupList.aspx'); }
 // Move selected contact: the entry picker gives the company or individual that the current contact moves to.
 function moveSelectedContact() { var source = currentKey(); window.entryPicked = function (target) { openDlg('AddressBook/movecontact.aspx?sourceKey=' + encodeURIComponent(source) + '&targetKey=' + encodeURIComponent(target)); }; openDlg('entrypicker.aspx?type=all_but_contacts&targetpicker=1'); }
@@ -26,7 +28,7 @@ function refreshColumnSetup() { var f = document.forms[0], c = document.createEl
   <li><span id="EDIT_ADDCONTACTLEAD" runat="server" onclick="openDlg('TabbedDialogs/Dialog.aspx?entryType=Valraria.Data.Contact&amp;isLead=1&amp;masterkey=' + currentKey()); return false;"></span></li>
   <li><span onclick="var k = currentKey(); if (k != '') openDlg('TabbedDialogs/Dialog.aspx?key=' + encodeURIComponent(k)); return false;">Open</span></li>
   <li><span id="EDIT__DELETE" runat="server" onclick="menuAction('EDIT__DELETE'); return false;"></span></li>
-  <li><span id="EDIT__GLOBAL_EDIT" runat="server" onclick="openDlg('TabbedDialogs/AbGlobalEdit.aspx'); return false;"></span></li>
+  <li><span id="EDIT__GLOBAL_EDIT" runat="server" onclick="openTicked('TabbedDialogs/AbGlobalEdit.aspx'); return false;"></span></li>
   <li><span id="DEFAULT_ENTRY" runat="server" onclick="menuAction('DEFAULT_ENTRY'); return false;"></span></li>
   <li><span id="DEFAULT_NOTE" runat="server" onclick="openDlg('defaultnote.aspx'); return false;"></span></li>
   <li><span id="EDIT_TERRITORY_MANAGEMENT" runat="server" onclick="openDlg('Territory/TerritoryProperties.aspx'); return false;"></span></li>
