@@ -176,13 +176,13 @@ namespace Valraria.Data
 			if (read != null) entry.ReadAccess.Value = read;
 		}
 
-		/// <summary>The full name of the entry: a company's name, a person's name first name first, else the name it has.</summary>
+		/// <summary>The full name of the entry: a company's name (none when it has none), a person's name first name first, else the name it has.</summary>
 		internal static string NameOf(AbEntry entry)
 		{
 			Company company = entry as Company;
 			Individual person = entry as Individual;
 			Contact contact = entry as Contact;
-			if (company != null && !company.CompanyName.IsEmpty) return company.CompanyName.Value;
+			if (company != null) return company.CompanyName.Value;
 			if (person != null && !(person.FirstName.IsEmpty && person.LastName.IsEmpty))
 				return AbEntry.ConstructFullName(person.FirstName.Value, person.MiddleName.Value, person.LastName.Value, true);
 			if (contact != null && !(contact.FirstName.IsEmpty && contact.LastName.IsEmpty))

@@ -92,6 +92,14 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
+		public void CompanyWhoseNameIsClearedIsRefused()
+		{
+			Company acme = AddCompany("Acme");
+			acme.CompanyName.Value = "";
+			Assert.Throws<MxValidationException>(() => master.CreateAbEntryAccess(login).Update(acme));
+		}
+
+		[Fact]
 		public void DeletingACompanyDeletesItsContacts()
 		{
 			Company acme = AddCompany("Acme");
