@@ -1,3 +1,4 @@
+using System.Web.UI.MobileControls;
 using Valraria.Data;
 using Xunit;
 
@@ -41,6 +42,22 @@ namespace Valraria.Tests
 		{
 			// The Wireless pages show such a name as it is instead of looking the user up by id.
 			Assert.EndsWith("(Deleted)", User.ComposeDeletedUserDisplayName("User-BOB"));
+		}
+
+		[Fact]
+		public void APublicNoteKeepsItsReadAccessInTheWirelessNoteEditor()
+		{
+			// The editor's OK saves the read access chosen in its list; a public note's empty one must be chosen there.
+			EmployeeRequest.Open(new System.Web.UI.Page(), "Content/Notes/ModifyDetails.aspx", master, login);
+			DeviceSpecificChoice choice = new DeviceSpecificChoice();
+			choice.ContentTemplate = new System.Web.UI.CompiledTemplateBuilder(c => { foreach (string id in new[] { "dateMonth", "dateDay", "dateYear", "timeHour", "timeMinute", "timeAmPm", "cbCategory", "cbOwner", "cbReadAccess" }) c.Controls.Add(new SelectionList { ID = id }); });
+			Panel panel = new Panel { DeviceSpecific = new DeviceSpecific() };
+			panel.DeviceSpecific.Choices.Add(choice);
+			Valraria.Wireless.PanelControls.Notes.PanelControls pcs = new Valraria.Wireless.PanelControls.Notes.PanelControls(panel);
+			Note note = new Note();
+			note.Owner.Value = "User-MASTER";
+			pcs.PrefillLists(master.CreateNoteAccess(login), master.CreateOptionAccess(login), note, master.CreateUserAccess(login).ReadLoggedInUser(), false, (Valraria.Administrator.StrResourceMgr)System.Web.HttpContext.Current.Session["StringResourceManager"]);
+			Assert.Equal("", pcs.ReadAccess.Selection.Value);
 		}
 	}
 }

@@ -155,6 +155,9 @@ namespace Valraria.Wireless.PanelControls.Notes
 			string publ			= strResourceMgr.GetString(-1, "GEN_TXT_PUBLIC");
 			Valraria.Data.OptionList o1 = optionAccess.ReadList(note.Owner, newNote);
 			Valraria.Data.OptionList o2 = optionAccess.ReadList(note.ReadAccess, newNote);
+			// An empty owner or read access is public: it is offered under the public text, so that it stays chosen.
+			if (note.Owner.Value.Length == 0) o1.Insert(0, new Valraria.Data.Option(0, publ, ""));
+			if (note.ReadAccess.Value.Length == 0) o2.Insert(0, new Valraria.Data.Option(0, publ, ""));
 			// Users who may not make private entries see a single choice: the note's existing
 			// owner and read access when editing, or only the options shown as the public text
 			// when creating.
