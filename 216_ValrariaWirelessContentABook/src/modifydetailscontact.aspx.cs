@@ -250,10 +250,10 @@ namespace Valraria.Wireless.Content.ABook
                 {
                     AbEntry oParentAbEntry = null;
                     oParentAbEntry = GetParent(CurrentEntry.Key);
-                    // Index 1 of the address designator asks for a copy of the company address.
-                    // The copy is saved as its own address under the parent, and its key is passed
-                    // on so the contact is linked to it.
-                    if(1 == pcs.AddressDesignator.SelectedIndex && null != oParentAbEntry)
+                    // Index 0 of the address designator (all linked entries) asks for a copy of the
+                    // company address, once for a contact not yet linked to one. The copy is saved
+                    // under the parent, and its key is passed on so the contact is linked to it.
+                    if(0 == pcs.AddressDesignator.SelectedIndex && null != oParentAbEntry && CurrentEntry.CurrentAddress.ParentKey.Value != CurrentEntry.Key)
                     {						
                         AddressAccess oAddressAccess = SessionManagement.ABMaster( this ).CreateAddressAccess(sLogin);
                         Address oAddress = new Address(oParentAbEntry.Key);
