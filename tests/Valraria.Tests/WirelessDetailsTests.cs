@@ -1,3 +1,5 @@
+using System;
+using System.Reflection;
 using System.Web.UI.MobileControls;
 using Valraria.Data;
 using Xunit;
@@ -58,6 +60,42 @@ namespace Valraria.Tests
 			note.Owner.Value = "User-MASTER";
 			pcs.PrefillLists(master.CreateNoteAccess(login), master.CreateOptionAccess(login), note, master.CreateUserAccess(login).ReadLoggedInUser(), false, (Valraria.Administrator.StrResourceMgr)System.Web.HttpContext.Current.Session["StringResourceManager"]);
 			Assert.Equal("", pcs.ReadAccess.Selection.Value);
+		}
+
+		[Fact]
+		public void AContactOfACompanyWithItsOwnAddressForItselfOnlyKeepsTheTypedAddress()
+		{
+			// The new contact form's OK with "this contact only" (index 1 of the address designator) and a typed address.
+			AbEntryAccess entries = master.CreateAbEntryAccess(login);
+			Company acme = new Company();
+			acme.CompanyName.Value = "Acme";
+			acme.CurrentAddress.AddressLine1.Value = "1 Main St";
+			entries.Insert(acme);
+			var page = new Valraria.Wireless.Content.ABook.ModifyDetailsContact();
+			System.Web.SessionState.HttpSessionState session = EmployeeRequest.Open(page, "Content/ABook/ModifyDetailsContact.aspx", master, login);
+			typeof(System.Web.UI.Page).GetMethod("SetContext", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { System.Web.HttpContext.Current });
+			session["__abm"] = master; session["__ls"] = login; session["__cu"] = session["loggedInUser"]; session["__CurrentAddrBookKey__"] = new GlobalAccess().ReadAddressBookList()[0].Key;
+			var pcs = (Valraria.Wireless.PanelControls.ABook.EditContactPanelControls)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(Valraria.Wireless.PanelControls.ABook.EditContactPanelControls));
+			foreach (FieldInfo f in pcs.GetType().GetFields())
+				if (f.FieldType == typeof(SelectionList)) { SelectionList list = new SelectionList(); list.Items.Add("0"); list.Items.Add("1"); list.SelectedIndex = 1; f.SetValue(pcs, list); }
+				else if (typeof(System.Web.UI.Control).IsAssignableFrom(f.FieldType)) f.SetValue(pcs, Activator.CreateInstance(f.FieldType));
+			pcs.LastName.Text = "Smith";
+			pcs.AddressLine1.Text = "5 Elm St";
+			Func<string, FieldInfo> member = name => page.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic);
+			member("pcs").SetValue(page, pcs);
+			member("bIsInsert").SetValue(page, true);
+			member("udfAccess").SetValue(page, master.CreateUdfAccess(login));
+			member("dfAccess").SetValue(page, master.CreateDetailFieldAccess(login));
+			member("ParentKey").SetValue(page, new Valraria.Wireless.Encodable(page, "parentkey", true, acme.Key));
+			member("m_StrMgr").SetValue(page, session["StringResourceManager"]);
+			member("lblWarningMessage").SetValue(page, new Label());
+			DeviceSpecificChoice choice = new DeviceSpecificChoice { ContentTemplate = new System.Web.UI.CompiledTemplateBuilder(c => c.Controls.Add(new Label { ID = "errorLabel" })) };
+			Panel panel = new Panel { DeviceSpecific = new DeviceSpecific() };
+			panel.DeviceSpecific.Choices.Add(choice);
+			member("modifyDetailsPanel").SetValue(page, panel);
+			page.GetType().GetMethod("btnOk_OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { null, EventArgs.Empty });
+			Assert.Equal("", ((Label)panel.Content.FindControl("errorLabel")).Text);
+			Assert.Equal("5 Elm St", entries.ReadContactList(acme.Key)[0].CurrentAddress.AddressLine1.Value);
 		}
 	}
 }
