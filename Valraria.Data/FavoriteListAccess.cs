@@ -35,6 +35,8 @@ namespace Valraria.Data
 				if (string.IsNullOrEmpty(search) || MxSearchString.Matches(search, f.Key, values, InFavoriteList))
 				{
 					f.DisplayName = f.Name.Value;
+					ColumnSetup setup = Store.Read<ColumnSetup>(f.AssociatedColumnSetup.Value);
+					f.AssociatedColumnSetupName = setup == null ? "" : setup.Name.Value;
 					list.Add(f);
 				}
 			}

@@ -229,6 +229,17 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
+		public void AFavoriteListNamesItsColumnSetupAsTheFavoriteListsDialogShowsIt()
+		{
+			FavoriteListAccess favorites = master.CreateFavoriteListAccess(login);
+			FavoriteList list = new FavoriteList();
+			list.Name.Value = "Prospects";
+			list.AssociatedColumnSetup.Value = ColumnSetupWith("Sales view", "AbEntry", "Who", "{C.FullName}").Key;
+			favorites.Insert(list);
+			Assert.Equal("Sales view", favorites.ReadList()[0].AssociatedColumnSetupName);
+		}
+
+		[Fact]
 		public void SavedSearchFindsEntriesAndBecomesTheStartupView()
 		{
 			AddCompany("Acme");
