@@ -15,6 +15,7 @@ namespace Valraria.Tests
 			Path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "valraria-test-" + Guid.NewGuid().ToString("N"));
 			Directory.CreateDirectory(Path);
 			Environment.SetEnvironmentVariable("VALRARIA_DATA", Path);
+			EmployeeRequest.KeepTestSettings();
 		}
 
 		public void Dispose()

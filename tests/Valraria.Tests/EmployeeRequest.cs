@@ -1,5 +1,7 @@
 using System;
+using System.Configuration;
 using System.IO;
+using System.Reflection;
 using System.Web;
 using System.Web.SessionState;
 using System.Web.UI;
@@ -17,6 +19,14 @@ namespace Valraria.Tests
 			return true;
 		}
 
+		/// <summary>Keeps the tests' own settings (App.config) the ones read: once a request's context is made, ASP.NET under Mono reads the settings of a web application, which the tests are not.</summary>
+		internal static void KeepTestSettings()
+		{
+			FieldInfo system = typeof(ConfigurationManager).GetField("configSystem", BindingFlags.Static | BindingFlags.NonPublic);
+			if (system != null && system.GetValue(null).GetType().Name != "ClientConfigurationSystem")
+				system.SetValue(null, Activator.CreateInstance(typeof(ConfigurationManager).Assembly.GetType("System.Configuration.ClientConfigurationSystem"), true));
+		}
+
 		internal static HttpSessionState Open(Page page, string path, AddressBookMaster master, string login, bool newSession = true, string query = "")
 		{
 			// The portal's application path, as ASP.NET's host gives it, for the pages' resolved URLs.
@@ -26,6 +36,7 @@ namespace Valraria.Tests
 				AppDomain.CurrentDomain.SetData(".appPath", AppDomain.CurrentDomain.BaseDirectory);
 			}
 			HttpContext context = new HttpContext(new HttpRequest(Path.GetFileName(path), "http://localhost/Employee/" + path + (query.Length > 0 ? "?" + query : ""), query), new HttpResponse(new StringWriter()));
+			KeepTestSettings();
 			SessionStateUtility.AddHttpSessionStateToContext(context, new HttpSessionStateContainer("employee", new SessionStateItemCollection(), new HttpStaticObjectsCollection(), 20, newSession, HttpCookieMode.UseCookies, SessionStateMode.InProc, false));
 			page.AppRelativeVirtualPath = "~/" + path;
 			context.Handler = page;
