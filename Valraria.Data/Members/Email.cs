@@ -52,7 +52,7 @@ namespace Valraria.Data
 				message.Subject = subject ?? "";
 				message.Body = body ?? "";
 				message.IsBodyHtml = html;
-				message.BodyEncoding = Encoding.UTF8;
+				message.BodyEncoding = new UTF8Encoding(false);
 				message.SubjectEncoding = Encoding.UTF8;
 				message.Priority = importance >= 2 ? MailPriority.High : importance <= 0 ? MailPriority.Low : MailPriority.Normal;
 				if (attachments != null)
