@@ -99,7 +99,7 @@ public class Dialogs_Email_SaveDocument : System.Web.UI.Page, System.Web.Session
         //dropDownList OwnerList
         foreach (Valraria.Data.Option opt2 in optOwner)
         {
-            ddlOwner.Items.Add(new System.Web.UI.WebControls.ListItem(opt2.DisplayValue, opt2.DisplayValue));
+            ddlOwner.Items.Add(new System.Web.UI.WebControls.ListItem(opt2.DisplayValue, opt2.FieldValue));
         }
     }
     #endregion
@@ -137,7 +137,7 @@ public class Dialogs_Email_SaveDocument : System.Web.UI.Page, System.Web.Session
 
     /// <summary>
     /// The message as the import service reads it: its texts in base64, the body as the message view
-    /// shows it (HTML) and, when asked, its attachments.
+    /// shows it (HTML), the document's name, description and owner as chosen here and, when asked, its attachments.
     /// </summary>
     private string EmailDocument(Dart.PowerTCP.Mail.MessageStream message, string entryKey)
     {
@@ -145,7 +145,8 @@ public class Dialogs_Email_SaveDocument : System.Web.UI.Page, System.Web.Session
         Valraria.Employee.ImapUtility.GetText(message, ref body);
         System.Text.StringBuilder xml = new System.Text.StringBuilder("<Email><SaveToKeys><SaveToKey>" + System.Security.SecurityElement.Escape(entryKey) + "</SaveToKey></SaveToKeys>");
         string[,] texts = { { "From", message.From.ToString() }, { "To", message.To.ToString() }, { "CC", message.CC.ToString() },
-            { "BCC", Valraria.Employee.ImapUtility.GetMessageBcc(message) }, { "Subject", message.Subject }, { "Body", body } };
+            { "BCC", Valraria.Employee.ImapUtility.GetMessageBcc(message) }, { "Subject", message.Subject }, { "Body", body },
+            { "Name", txtName.Text }, { "Description", txtDescription.Text }, { "Owner", ddlOwner.SelectedValue } };
         for (int i = 0; i < texts.GetLength(0); i++)
             xml.AppendFormat("<{0}>{1}</{0}>", texts[i, 0], Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes(texts[i, 1])));
         xml.AppendFormat("<BodyIsHTML>true</BodyIsHTML><EmailDate>{0}</EmailDate><Attachments>",

@@ -362,7 +362,7 @@ namespace Valraria.Employee.Services
 			{
 				ArrayList SaveToKeys= new ArrayList();
 				AttachmentList allAttachments = new AttachmentList();
-				string From="", To="", CC="", BCC="", Subject="", Body="", bodyIsHTML="";
+				string From="", To="", CC="", BCC="", Subject="", Body="", bodyIsHTML="", Name="", Description="", Owner="";
 				DateTime receivedDate = DateTime.Now;
 
 				XmlReader reader = XmlReader.Create(new StringReader(xmlStream));
@@ -390,6 +390,9 @@ namespace Valraria.Employee.Services
 									&&	!RetrieveAndDecodeElementValueFromReader(ref reader, "BCC", ref BCC)
 									&&	!RetrieveAndDecodeElementValueFromReader(ref reader, "Subject", ref Subject)
 									&&	!RetrieveAndDecodeElementValueFromReader(ref reader, "Body", ref Body)
+									&&	!RetrieveAndDecodeElementValueFromReader(ref reader, "Name", ref Name)
+									&&	!RetrieveAndDecodeElementValueFromReader(ref reader, "Description", ref Description)
+									&&	!RetrieveAndDecodeElementValueFromReader(ref reader, "Owner", ref Owner)
 									&&	!RetrieveElementValueFromReader(ref reader, "BodyIsHTML", ref bodyIsHTML))
 							{
 								string ReceivedDateString="";
@@ -462,12 +465,12 @@ namespace Valraria.Employee.Services
 						MxKey key = new MxKey(saveToKey);
 						if (key.IsForObject("CSCase"))
 						{	
-							if (ea.SaveEmailAsCSCaseDocument(saveToKey, receivedDate, From, To, CC, BCC, Subject, Body, string.Compare(bodyIsHTML, "true", true) == 0, allAttachments, 2, Subject, "", "", true))
+							if (ea.SaveEmailAsCSCaseDocument(saveToKey, receivedDate, From, To, CC, BCC, Subject, Body, string.Compare(bodyIsHTML, "true", true) == 0, allAttachments, 2, Name, "", Description, true, Owner))
 								nInsertedCount ++;
 						}
 						else
 						{
-							if (ea.SaveEmailAsDocument(saveToKey, receivedDate, From, To, CC, BCC, Subject, Body, string.Compare(bodyIsHTML, "true", true) == 0, allAttachments, 2, Subject, "", "", true))
+							if (ea.SaveEmailAsDocument(saveToKey, receivedDate, From, To, CC, BCC, Subject, Body, string.Compare(bodyIsHTML, "true", true) == 0, allAttachments, 2, Name, "", Description, true, Owner))
 								nInsertedCount ++;
 						}
 					}

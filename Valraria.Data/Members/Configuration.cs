@@ -195,22 +195,22 @@ namespace Valraria.Data
 	{
 		/// <summary>
 		/// Keeps an e-mail as a document of the address-book entry: the message (its headers and body, as
-		/// HTML or text) under the subject as file name, and each attachment as a document of its own.
+		/// HTML or text) under the subject as file name, with the owner given, and each attachment as a document of its own.
 		/// </summary>
-		public bool SaveEmailAsDocument(string parentKey, DateTime date, string from, string to, string cc, string bcc, string subject, string body, bool isHtml, AttachmentList attachments, int importance, string description, string category, string longDescription, bool received)
+		public bool SaveEmailAsDocument(string parentKey, DateTime date, string from, string to, string cc, string bcc, string subject, string body, bool isHtml, AttachmentList attachments, int importance, string description, string category, string longDescription, bool received, string owner = "")
 		{
 			if (AbEntryAccess.Find(Store, parentKey) == null) throw new MxRecordNotFoundException("The address-book entry was not found.");
-			return SaveEmail(parentKey, date, from, to, cc, bcc, subject, body, isHtml, attachments, description, category, longDescription);
+			return SaveEmail(parentKey, date, from, to, cc, bcc, subject, body, isHtml, attachments, description, category, longDescription, owner);
 		}
 
 		/// <summary>Keeps an e-mail as a document of the case, as SaveEmailAsDocument does for an entry.</summary>
-		public bool SaveEmailAsCSCaseDocument(string caseKey, DateTime date, string from, string to, string cc, string bcc, string subject, string body, bool isHtml, AttachmentList attachments, int importance, string description, string category, string longDescription, bool received)
+		public bool SaveEmailAsCSCaseDocument(string caseKey, DateTime date, string from, string to, string cc, string bcc, string subject, string body, bool isHtml, AttachmentList attachments, int importance, string description, string category, string longDescription, bool received, string owner = "")
 		{
 			if (Store.Read<CSCase>(caseKey ?? "") == null) throw new MxRecordNotFoundException("The case was not found.");
-			return SaveEmail(caseKey, date, from, to, cc, bcc, subject, body, isHtml, attachments, description, category, longDescription);
+			return SaveEmail(caseKey, date, from, to, cc, bcc, subject, body, isHtml, attachments, description, category, longDescription, owner);
 		}
 
-		private bool SaveEmail(string parentKey, DateTime date, string from, string to, string cc, string bcc, string subject, string body, bool isHtml, AttachmentList attachments, string description, string category, string longDescription)
+		private bool SaveEmail(string parentKey, DateTime date, string from, string to, string cc, string bcc, string subject, string body, bool isHtml, AttachmentList attachments, string description, string category, string longDescription, string owner = "")
 		{
 			DocumentAccess documents = new DocumentAccess(LoginString);
 			StringBuilder message = new StringBuilder();
@@ -224,6 +224,7 @@ namespace Valraria.Data
 			document.DateTime.Value = date.ToString(MxDateTime.MxDateTimePattern, CultureInfo.InvariantCulture);
 			document.Category.Value = category ?? "";
 			document.LongDescription.Value = longDescription ?? "";
+			document.Owner.Value = owner ?? "";
 			string name = Regex.Replace(string.IsNullOrEmpty(subject) ? "email" : subject, "[\\\\/:*?\"<>|]", "_");
 			documents.Insert(document, name + (isHtml ? ".htm" : ".txt"), Encoding.UTF8.GetBytes(message.ToString()));
 			if (attachments != null)

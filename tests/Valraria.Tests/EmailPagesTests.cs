@@ -169,7 +169,7 @@ namespace Valraria.Tests
 			Attachment attachment = new Attachment();
 			attachment.Filename.Value = "prices.txt";
 			attachment.Data.Write(new byte[] { 65, 66, 67 }, 0, 3);
-			string subject = "Keep " + Guid.NewGuid().ToString("N");
+			string subject = "Keep " + Guid.NewGuid().ToString("N"), ownerKey = master.CreateUserAccess(login).ReadLoggedInUser().Key;
 			master.CreateEmailAccess(login).SendTextEmail(new ArrayList { Address }, new ArrayList(), new ArrayList(), subject, "Hello Acme", new AttachmentList { attachment }, 1, false, "", false);
 			using (Imap imap = Mailbox("INBOX"))
 			{
@@ -177,7 +177,11 @@ namespace Valraria.Tests
 				Dialogs_Email_SaveDocument page = new Dialogs_Email_SaveDocument();
 				Request(page, "Dialogs/Email/SaveDocument.aspx");
 				Valraria.Portal.Shared.TimeZoneHelper.UpdateSession("UTC", false);
-				typeof(Dialogs_Email_SaveDocument).GetField("chkIncludeAttach", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(page, new System.Web.UI.WebControls.CheckBox { Checked = true });
+				// the dialog's choices: attachments included, the document's name, description and owner
+				foreach (object[] c in new object[][] { new object[] { "chkIncludeAttach", new System.Web.UI.WebControls.CheckBox { Checked = true } },
+					new object[] { "txtName", new System.Web.UI.WebControls.TextBox { Text = "Price list" } }, new object[] { "txtDescription", new System.Web.UI.WebControls.TextBox { Text = "Prices for 2027" } },
+					new object[] { "ddlOwner", new System.Web.UI.WebControls.DropDownList { Items = { new System.Web.UI.WebControls.ListItem("MASTER", ownerKey) { Selected = true } } } } })
+					typeof(Dialogs_Email_SaveDocument).GetField((string)c[0], BindingFlags.Instance | BindingFlags.NonPublic).SetValue(page, c[1]);
 				// OK's e-mail document, as the dialog's saveEmail posts it to the import service
 				string xml = (string)typeof(Dialogs_Email_SaveDocument).GetMethod("EmailDocument", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { message, acme.Key });
 				System.Xml.XmlElement result = (System.Xml.XmlElement)typeof(Valraria.Employee.Services.Import).GetMethod("ImportEmailFromXml", BindingFlags.Instance | BindingFlags.NonPublic)
@@ -186,12 +190,29 @@ namespace Valraria.Tests
 			}
 			DocumentAccess documents = master.CreateDocumentAccess(login);
 			byte[] data = null;
-			Document kept = (Document)Assert.Single(documents.ReadList(MxSearchString.MakeEQ("Description", subject)));
+			Document kept = (Document)Assert.Single(documents.ReadList(MxSearchString.MakeEQ("Description", "Price list")));
 			Assert.Equal(acme.Key, kept.ParentKey);
+			Assert.Equal("Prices for 2027", kept.LongDescription.Value);
+			Assert.Equal(ownerKey, kept.Owner.Value);
 			documents.DownloadBytes(kept, ref data);
 			Assert.Contains("Hello Acme", System.Text.Encoding.UTF8.GetString(data));
 			documents.DownloadBytes((Document)Assert.Single(documents.ReadList(MxSearchString.MakeEQ("Description", "prices.txt"))), ref data);
 			Assert.Equal(new byte[] { 65, 66, 67 }, data);
+		}
+
+		[Fact]
+		public void MailWithAnAttachmentReadsWithoutAByteOrderMark()
+		{
+			SetUpMailServer();
+			Attachment attachment = new Attachment();
+			attachment.Filename.Value = "prices.txt";
+			attachment.Data.Write(new byte[] { 65 }, 0, 1);
+			string subject = "Mark " + Guid.NewGuid().ToString("N"), body = "";
+			master.CreateEmailAccess(login).SendTextEmail(new ArrayList { Address }, new ArrayList(), new ArrayList(), subject, "Hello Acme", new AttachmentList { attachment }, 1, false, "", false);
+			// the text as the message and print views show it
+			using (Imap imap = Mailbox("INBOX")) Valraria.Employee.ImapUtility.GetText(Assert.Single(Find(imap, "INBOX", subject)).Message, ref body);
+			Assert.Contains("Hello Acme", body);
+			Assert.DoesNotContain("\uFEFF", body, StringComparison.Ordinal);
 		}
 
 		[Fact]
