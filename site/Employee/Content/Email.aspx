@@ -8,7 +8,7 @@
 var emailOk = false;
 // The current row and the ticked rows of the message grid.
 function curKey() { var r = document.querySelector('input[name="emails$cur"]:checked'); return r ? r.value : ''; }
-function openDlg(url) { window.open(url, '_blank', 'width=760,height=600,resizable=yes,scrollbars=yes'); }
+function openDlg(url) { window.open(new URL(url, location.href).href, '_blank', 'width=760,height=600,resizable=yes,scrollbars=yes'); }
 function withKey(url) { var k = curKey(); if (k) openDlg(url + encodeURIComponent(k)); }
 // Save...: the entry chosen among the sender's entries, then the document's details for the message;
 // Open entry: the sender's entry (ViewEntry's answer) in the entry dialog.

@@ -5,7 +5,8 @@
 <html>
 <head runat="server"><title></title>
 <script type="text/javascript">function ShowLoggingDetailsDialog() { window.open('../Email/LoggingDetails.aspx', '_blank'); }
-function GBI(id) { return document.getElementById(id); }</script>
+function GBI(id) { return document.getElementById(id); }
+function window_close(r) { window.close(); }</script>
 </head>
 <body>
 <form id="SendEmailForm" runat="server">
