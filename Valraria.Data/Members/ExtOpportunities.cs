@@ -10,6 +10,14 @@ namespace Valraria.Data
 
 		private static readonly string[] StatusNames = { "New", "Updated", "In progress", "Won", "Lost", "Abandoned", "Suspended" };
 
+		/// <summary>The statuses that a user chooses from, each by its name with its value (all but Updated).</summary>
+		internal static OptionList StatusList()
+		{
+			OptionList list = new OptionList();
+			for (int i = 0; i < StatusNames.Length; i++) if (i != 1) list.Add(new Option(StatusOptionListId, StatusNames[i], i.ToString()));
+			return list;
+		}
+
 		/// <summary>The opportunities read, each with the name of its status (StatusName) and the close date it shows (DisplayCloseDate).</summary>
 		internal static OpportunityList WithStatusNames(OpportunityList list)
 		{

@@ -53,7 +53,10 @@ namespace Valraria.Data
 		/// <summary>The option list of the ProbabilityClosing field (the stage): the stages of the opportunity stages table, each by its name with the top of its range.</summary>
 		public const int StageOptionListId = 82071;
 
-		public Opportunity() { Strategy.OptionListId = StrategyOptionListId; ProbabilityClosing.OptionListId = StageOptionListId; }
+		/// <summary>The option list of the Status field: the statuses by name (StatusList).</summary>
+		public const int StatusOptionListId = 82072;
+
+		public Opportunity() { Strategy.OptionListId = StrategyOptionListId; ProbabilityClosing.OptionListId = StageOptionListId; Status.OptionListId = StatusOptionListId; }
 
 		/// <summary>The system stages of the stages table (name, from, to percent), which cover 0 to 100.</summary>
 		private static readonly object[,] Stages = { { "Prospect", 0, 10 }, { "Qualified", 11, 30 }, { "Proposal", 31, 60 }, { "Negotiation", 61, 90 }, { "Commitment", 91, 100 } };
