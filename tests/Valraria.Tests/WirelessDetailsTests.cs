@@ -68,6 +68,21 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
+		public void TheStatusPageOffersAnOpportunitysStatusesByName()
+		{
+			// the status page lists the options of the opportunity's status field; Won (3) asks for the completion details
+			Company acme = new Company();
+			acme.CompanyName.Value = "Acme";
+			master.CreateAbEntryAccess(login).Insert(acme);
+			Opportunity o = new Opportunity(acme.Key, null);
+			o.Objective.Value = "Sell 10 trucks";
+			master.CreateOpportunityAccess(login).Insert(o);
+			Opportunity read = Valraria.Wireless.MaxData.getEntryByKey(master.CreateOpportunityAccess(login), o.Key);
+			Option won = master.CreateOptionAccess(login).ReadList(read.Status)[2];
+			Assert.Equal("3 Won", won.FieldValue + " " + won.DisplayValue);
+		}
+
+		[Fact]
 		public void AUserThatNoLongerExistsIsNamedAsTheWirelessPagesExpect()
 		{
 			// The Wireless pages show such a name as it is instead of looking the user up by id.
