@@ -628,6 +628,7 @@ public partial class CSGridDataProvider : MaxGrid2DataProvider
 			searchHistory.Clear();
 		}
 		SearchStr = Search.OptimizeLIST(SearchStr);
+		if (VisitorSearch != null) SearchStr = Search.AND(SearchStr, VisitorSearch);
 
 		DataTable RetVal = new DataTable("GridData");
 		

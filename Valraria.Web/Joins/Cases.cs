@@ -390,10 +390,16 @@ namespace Valraria.Web.UI
 
 public partial class CSGridDataProvider
 {
-	/// <summary>The provider of the customer portal's cases grid; the strings come from the session's string manager.</summary>
+	/// <summary>The customer's own cases (its entry's and those it is the contact of), which the customer portal's grid lists; null in the Employee portal.</summary>
+	private string VisitorSearch;
+
+	/// <summary>The provider of the customer portal's cases grid; the strings come from the session's string manager. Unless the portal lets customers view all cases, it lists the visitor's own, as the portal's case search does.</summary>
 	public CSGridDataProvider(AddressBookMaster master, string logString, User curUser, Valraria.Administrator.StrResourceMgr strings)
 		: this(master, logString, curUser)
 	{
+		System.Web.SessionState.HttpSessionState s = System.Web.HttpContext.Current.Session;
+		if (!true.Equals(s["customerServiceAllowViewAll"]))
+			VisitorSearch = Valraria.Employee.Search.OR(Valraria.Employee.Search.KEY(s["visitorKey"].ToString()), Valraria.Employee.Search.EQ("ContactKey", s["visitorKey"].ToString()));
 	}
 }
 
