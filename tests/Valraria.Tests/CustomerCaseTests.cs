@@ -172,6 +172,25 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
+		public void CustomerPortalListsOnlyTheCasesOfTheCustomersEntry()
+		{
+			NewCase("Printer jams");
+			Company globex = new Company();
+			globex.CompanyName.Value = "Globex";
+			master.CreateAbEntryAccess(login).Insert(globex);
+			CSCase other = new CSCase(globex.Key, access.ReadDefaultCSCaseEntry(AddressBookMaster.MasterUserId), access);
+			other.Subject.Value = "Scanner offline";
+			access.Insert(other, "", "");
+			// the customer portal's cases page, Ann logged in (the session works as MASTER, whose queue holds both cases)
+			System.Web.SessionState.HttpSessionState session = EmployeeRequest.Open(new System.Web.UI.Page(), "Content/CSCases.aspx", master, login);
+			session["visitorKey"] = ann.Key;
+			CSGridDataProvider grid = new CSGridDataProvider(master, login, (User)session["loggedInUser"], null);
+			System.Collections.IDictionary rows = Valraria.Web.UI.MaxGrid.MaxGrid2DataServerPage.Rows(grid, null, null);
+			Assert.Equal(1, rows["total"]);
+			Assert.Contains("Printer jams", ((System.Collections.ArrayList)((System.Collections.ArrayList)rows["rows"])[0]).ToArray());
+		}
+
+		[Fact]
 		public void CaseWizardListsTheProductsAndTheGradesOfANewAddressBook()
 		{
 			// a product added to the cases' Products (the Administrator's field set-up adds its items so)
