@@ -4,6 +4,8 @@
 <head runat="server"><title>Search</title>
 <script type="text/javascript">
 function window_close(v) { if (v && window.opener && window.opener.dialogDone) window.opener.dialogDone(v); window.close(); }
+// The criteria are kept: the cases list shows what they find.
+function doSubmit() { window_close('1'); }
 // The product and category buttons: the field's items dialog; its answer (the items' text) goes to the field's box and to the hidden value the page keeps for it.
 function showUDFItems(url, name, product, category) { var g = function (id) { return document.getElementById(id); }; g('sUdfName').value = name; g('sProductValue').value = product; g('sCategoryValue').value = category; window.dialogDone = function (v) { window.dialogDone = null; g('s' + name + 'Value').value = g('txt' + name).value = v; }; window.open(url + '&mode=edit', '_blank', 'width=520,height=420,resizable=yes'); return false; }
 </script>
