@@ -141,7 +141,7 @@ namespace Valraria.Data
 			if (parent == null) throw new MxRecordNotFoundException("The entry of the opportunity was not found.");
 			opportunity.ParentName.Value = parent.FullName.Value;
 			Team team = Store.Read<Team>(opportunity.Team.Value ?? "");
-			if (team != null) opportunity.TeamName.Value = team.Name.Value;
+			opportunity.TeamName.Value = team != null ? team.Name.Value : "";
 			// the stage (Rating, as the pages show and choose it) is the one whose range holds the probability of closing
 			foreach (OpportunityStage stage in ReadOpportunityStageList())
 				if (!opportunity.ProbabilityClosing.IsNull && stage.From.Value <= opportunity.ProbabilityClosing.Value && opportunity.ProbabilityClosing.Value <= stage.To.Value) opportunity.Rating.Value = stage.Name.Value;

@@ -68,6 +68,26 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
+		public void AnOpportunityMadeSingleUserNoLongerNamesItsTeam()
+		{
+			// The Wireless sales-team page's single-user choice clears the team and updates the opportunity.
+			Company acme = new Company();
+			acme.CompanyName.Value = "Acme";
+			master.CreateAbEntryAccess(login).Insert(acme);
+			Team team = new Team();
+			team.Name.Value = "Trucks Team";
+			master.CreateTeamAccess(login).Insert(team);
+			OpportunityAccess opps = master.CreateOpportunityAccess(login);
+			Opportunity o = new Opportunity(acme.Key, null);
+			o.Objective.Value = "Sell 10 trucks";
+			o.Team.Value = team.Key;
+			opps.Insert(o);
+			o.Team.Value = string.Empty;
+			opps.Update(o);
+			Assert.Equal("", opps.Read(o.Key).TeamName.Value);
+		}
+
+		[Fact]
 		public void AUserThatNoLongerExistsIsNamedAsTheWirelessPagesExpect()
 		{
 			// The Wireless pages show such a name as it is instead of looking the user up by id.
