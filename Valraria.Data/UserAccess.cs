@@ -22,7 +22,13 @@ namespace Valraria.Data
 
 		public User Read(string key) { return ReadObject<User>(key); }
 
-		public UserList ReadList(string search) { return ReadObjects<User, UserList>(search); }
+		/// <summary>The users found, each with the display name the user lists show.</summary>
+		public UserList ReadList(string search)
+		{
+			UserList users = ReadObjects<User, UserList>(search);
+			foreach (User user in users) if (string.IsNullOrEmpty(user.DisplayName)) user.DisplayName = OptionAccess.UserDisplayName(user);
+			return users;
+		}
 	}
 
 	public partial class AddressBookMaster

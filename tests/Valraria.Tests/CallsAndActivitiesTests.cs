@@ -110,6 +110,25 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
+		public void TheTransferDialogListsTheOtherUsersByNameAndExtension()
+		{
+			User ann = new User();
+			ann.UserId.Value = "ANN";
+			ann.Details.FirstName.Value = "Ann";
+			ann.Details.LastName.Value = "Lee";
+			ann.Details.Phone1Extension.Value = "204";
+			ann.Rights.AllowPortalLogin.Value = true;
+			master.CreateUserAccess(login).Insert(ann, "pw");
+			Dialogs_PhoneDailer_PhoneCallTransfer page = Open<Dialogs_PhoneDailer_PhoneCallTransfer>("Dialogs/PhoneDialer/PhoneCallTransfer.aspx");
+			page.GetType().GetMethod("OnInit", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { EventArgs.Empty });
+			Call(page, "Page_Load");
+
+			DataGrid grid = (DataGrid)page.GetType().GetField("gdvUser", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(page);
+			Assert.Single(grid.Items);
+			Assert.Equal(new[] { "Ann Lee", "204" }, new[] { grid.Items[0].Cells[1].Text, grid.Items[0].Cells[2].Text });
+		}
+
+		[Fact]
 		public void ATaskStoredWithoutOwnerIsTheLoggedInUsersAndListedForItsEntry()
 		{
 			TaskAccess tasks = master.CreateTaskAccess(login);

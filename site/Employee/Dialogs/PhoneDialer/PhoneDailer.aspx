@@ -16,6 +16,8 @@ function onSaveTo(key) { if (key != 'cancel') window.open(resultUrl(key, showSav
 function selectPhoneResultOnly() { window.open('PhoneCallResult.aspx?selectResultOnly=true', 'phoneresult', 'width=420,height=360'); }
 function onCancel(state) { if (confirm(typeof JSS_CloseWithoutSave != 'undefined' ? JSS_CloseWithoutSave : 'Close without saving?')) { el('hidSaveResponse').value = '__discard'; document.forms[0].submit(); window.close(); } }
 function onSubjectChosen(s) { el('txtSubject').value = s; }
+// The call went to another user or number: the note tells so and is saved as the call ends.
+function onTransfer(to) { el('txtNote').value += (el('txtNote').value ? '\r\n' : '') + JSS_CallTransferFrom + ' ' + el('hidCurrentUserName').value + ': ' + to; el('hidSaveResponse').value = '__discardAfterTransfer'; document.forms[0].submit(); }
 function showHotlistPrompt() { }
 function onSaveInKB() { }
 // A posted-back page goes on from the time the call had reached (hidTimer keeps it as h:mm:ss).
