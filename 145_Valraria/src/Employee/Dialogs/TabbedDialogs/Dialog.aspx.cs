@@ -1414,6 +1414,20 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs
         }
         #endregion
 
+        // The basic tab stores a new entry itself and the base then calls no OnActionClick: the menus,
+        // hidDialogKey and commands set on load with the new entry's empty key take the stored entry's.
+        protected override void DoAction(MaxActionEventArgs args)
+        {
+            base.DoAction(args);
+            if (Dirty && Mode == MaxTabbedDialogMode.View && CurrentNewEntryMode != MaxTabbedAbDialogNewEntryMode.None)
+            {
+                CurrentNewEntryMode = MaxTabbedAbDialogNewEntryMode.None;
+                hidDialogKey.Value = CurrentEntry.Key;
+                SetMenus(CurrentEntry.Key);
+                Bind();
+            }
+        }
+
         protected override void OnWindowTabClick()
         {
             base.OnWindowTabClick();
