@@ -107,6 +107,50 @@ namespace Valraria.Tests
 			Assert.Equal(2, master.CreateAbEntryAccess(login).ReadCompanyOnlyList("", 0).Count);
 		}
 
+		/// <summary>A basic-info tab page that stores the new entry itself on OK, as the Employee portal's tab does.</summary>
+		private class StoringTab : MaxContentControl
+		{
+			public override bool DoAction(MaxActionEnum action)
+			{
+				MaxTabbedAbDialog dialog = (MaxTabbedAbDialog)Page;
+				AbEntry entry = dialog.CurrentEntry;
+				dialog.abEntryAccess.Insert(entry);
+				dialog.CurrentEntry = entry;
+				dialog.Dirty = true;
+				return true;
+			}
+		}
+
+		[Fact]
+		public void ANewCompanyTheTabStoredGivesItsKeyToTheEmployeeDialogsMenus()
+		{
+			EmployeeRequest.None();
+			Valraria.Employee.Dialogs.TabbedDialogs.Dialog page = new Valraria.Employee.Dialogs.TabbedDialogs.Dialog();
+			EmployeeRequest.Open(page, "Dialogs/TabbedDialogs/Dialog.aspx", master, login);
+			// the request, and a new control in each control field, as the page's ProcessRequest, markup and OnInit give them
+			typeof(Page).GetField("_request", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(page, System.Web.HttpContext.Current.Request);
+			Func<string, FieldInfo> member = name => typeof(MaxTabbedDialog).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic)
+				?? typeof(MaxTabbedAbDialog).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic) ?? page.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic);
+			foreach (string name in new[] { "ActionsFooter", "WindowTabs", "Content", "ContactList", "ScriptHolder", "hidDialogKey", "ddCreateOpp" })
+			{
+				Control c = (Control)Activator.CreateInstance(member(name).FieldType);
+				member(name).SetValue(page, c);
+				page.Controls.Add(c);
+			}
+			page.Toolbar = new Panel();
+			page.spell = new Karamasoft.WebControls.UltimateSpell.UltimateSpellButton();
+			page.abEntryAccess = ((Valraria.Web.UI.ContactList.MaxContactList)member("ContactList").GetValue(page)).abEntryAccess = master.CreateAbEntryAccess(login);
+			((Control)member("WindowTabs").GetValue(page)).Controls.Add(new MaxWindowTab { ID = "ab", Text = "Basic" });
+			((Control)member("Content").GetValue(page)).Controls.Add(new StoringTab());
+			page.PrepareNewAbEntry(MaxTabbedAbDialogNewEntryMode.AddCompany);
+			((Company)page.CurrentEntry).CompanyName.Value = "Globex";
+			typeof(MaxTabbedDialog).GetMethod("DoAction", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { new MaxActionEventArgs(MaxActionEnum.Update) });
+			string key = ((System.Web.UI.HtmlControls.HtmlInputHidden)member("hidDialogKey").GetValue(page)).Value;
+			Assert.Equal(page.CurrentEntryKey, key);
+			Assert.Equal("Globex", ((Company)page.ReadEntry(key)).CompanyName.Value);
+			Assert.Contains("action_createOpportunity('" + System.Web.HttpUtility.UrlEncode(key) + "')", ((MaxToolbarDropdownCommand)member("ddCreateOpp").GetValue(page)).OnClickMethod);
+		}
+
 		[Fact]
 		public void NewCompanyWithoutANameIsNotStoredAndStaysInEdit()
 		{
