@@ -1,7 +1,8 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="Valraria.Employee.Dialogs.AddressBook.FavoriteList.ViewLists" %>
 <!DOCTYPE html>
 <html>
-<head id="Head1" runat="server"><title></title></head>
+<head id="Head1" runat="server"><title></title>
+<script type="text/javascript">function window_close() { window.close(); }</script></head>
 <body>
 <form id="Form1" runat="server">
 <span id="pageTitle" runat="server"></span>
