@@ -820,7 +820,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.GlobalEdit.AddrBook
                     else
                     {
                         field.Tag = false;
-                        MxString value = new MxString(field.FieldName, "", 0, 1024, true);
+                        MxString value = (MxString)field.NewEmptyField(false);
                         value.Value = strControlValue;
                         field.SetField(value);
                     }
