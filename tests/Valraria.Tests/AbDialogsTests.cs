@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Reflection;
 using System.Web;
 using Valraria.Data;
 using Xunit;
@@ -131,6 +132,29 @@ namespace Valraria.Tests
 				Valraria.Employee.GlobalEditHelper.UpdateUDFList(udfs.ReadUdfDefinitionAndUdfList(e.Key, true), edited, e.Key, true, udfs, me);
 			Assert.Equal("Qualified", Valraria.Employee.UdfManager.GetUdfDefByID(udfs.ReadUdfDefinitionAndUdfList(b.Key, true), 57998).Field.ToString());
 			Assert.Null(Valraria.Employee.UdfManager.GetUdfDefByID(udfs.ReadUdfDefinitionAndUdfList(c.Key, true), 57998).Field);
+		}
+
+		[Fact]
+		public void GlobalEditsWebSiteIsStoredUnderItsFieldSoTheNextOneReplacesIt()
+		{
+			Company a = NewCompany("Acme"), b = NewCompany("Bolt");
+			Type type = typeof(Valraria.Employee.Dialogs.TabbedDialogs.GlobalEdit.AddrBook.AbGlobalEdit);
+			foreach (string site in new[] { "www.first.example", "www.second.example" })
+			{
+				// the dialog's OK, as its loop updates each chosen entry with the tab's web site
+				Valraria.Employee.Dialogs.TabbedDialogs.GlobalEdit.AddrBook.AbGlobalEdit page = new Valraria.Employee.Dialogs.TabbedDialogs.GlobalEdit.AddrBook.AbGlobalEdit();
+				EmployeeRequest.Open(page, "Dialogs/TabbedDialogs/AbGlobalEdit.aspx", master, login);
+				page.abEntryAccess = master.CreateAbEntryAccess(login);
+				page.CurrentEntry = new AbEntry();
+				type.GetField("udfAccess", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(page, master.CreateUdfAccess(login));
+				type.GetField("dfAccess", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(page, master.CreateDetailFieldAccess(login));
+				page.MainContentDataStorage["mcbWebsite"] = site;
+				foreach (Company e in new[] { a, b })
+					foreach (string step in new[] { "UpdateBasicFields", "UpdateUDFs" })
+						type.GetMethod(step, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { e });
+			}
+			UdfDefinitionList fields = master.CreateUdfAccess(login).ReadUdfDefinitionAndUdfList(b.Key, true);
+			Assert.Equal("www.second.example", Valraria.Employee.UdfManager.GetUdfDefByID(fields, 58851).Field.ToString());
 		}
 	}
 }
