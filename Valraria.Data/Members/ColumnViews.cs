@@ -19,7 +19,9 @@ namespace Valraria.Data
 			foreach (FieldInfo f in type.GetFields(BindingFlags.Public | BindingFlags.Instance))
 			{
 				MxField field = f.GetValue(record) as MxField;
-				if (field != null) list.Add(new Option(0, field.FieldLabel.Length > 0 ? field.FieldLabel : MxObject.Words(f.Name), "C." + f.Name));
+				// The alternate sort value is the field's kind, which the merge-field lists draw as its icon (1 text, 2 number, 3 date, 4 table, 5 yes/no).
+				string kind = field is MxInteger || field is MxDouble ? "2" : field is MxDateTime ? "3" : field is MxTable ? "4" : field is MxBoolean ? "5" : "1";
+				if (field != null) list.Add(new Option(0, field.FieldLabel.Length > 0 ? field.FieldLabel : MxObject.Words(f.Name), "C." + f.Name, kind));
 			}
 			return list;
 		}

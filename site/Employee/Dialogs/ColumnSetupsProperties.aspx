@@ -10,7 +10,13 @@ function checkForMinimumColumns(message) { if (document.getElementById('cbColumn
 // Another column chosen: the page posts back to show its details.
 function ShowProgress(list) { document.body.style.cursor = 'wait'; list.form.submit(); }
 // Everyone with full access (*) may read too: the read-access list follows the full-access list.
-function controlReadAccess(readOnly) { if (document.getElementById('fieldFullAccess').value == '*') document.getElementById('fieldReadAccess').value = '*'; }
+function controlReadAccess(readOnly) { var full = document.getElementById('fieldFullAccess'); if (full && full.value == '*') document.getElementById('fieldReadAccess').value = '*'; }
+// Preview saves the column setup first: unless it is read-only, it needs a column and the user's consent, else the tab stays.
+function onPreview(saveMessage, noColumnMessage, readOnly) { if (!readOnly && !(checkForMinimumColumns(noColumnMessage) && confirm(saveMessage))) window.event.preventDefault(); }
+// The merge-field dialog hands back the field as the template box writes it ("[Name]"); opportunity and case setups list the entry's fields too (addab).
+function callMergeFieldDlg(wm, newColumnHeader) { window.newColumnHeader = newColumnHeader; window.open('SelectMergeFieldsDlg.aspx?ownertype=' + wm + (wm == '2' || wm == '3' ? '&targ=addab' : ''), 'mergefields', 'width=420,height=520,resizable=yes'); return false; }
+// A column still under its new-column header takes the field's name.
+function mergeFieldChosen(v) { var h = document.getElementById('txtHeader'); document.getElementById('txtTemplate').value += v; if (h.value == window.newColumnHeader) h.value = v.replace(/^\[|\]$/g, ''); }
 </script></head>
 <body>
 <form id="ColumnSetupsProperties" runat="server">
