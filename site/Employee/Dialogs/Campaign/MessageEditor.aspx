@@ -7,6 +7,9 @@
 <script type="text/javascript">
 function saveNewActivityMessageBody() { document.getElementById('hidCloseAfterSave').value = 'true'; return true; }
 function OnCloseWindow() { window.close(); return false; }
+// The editor's merge-field button: the dialog lists the entries' fields with the campaign's (cmsg); the field goes in at the caret.
+function callMergeFieldDlg(abEntryKey) { window.open('../SelectMergeFieldsDlg.aspx?ownertype=1&targ=cmsg&abentrykey=' + encodeURIComponent(abEntryKey), 'mergefields', 'width=420,height=520,resizable=yes'); return false; }
+function mergeFieldChosen(v) { var e = document.getElementById('UltimateEditor1'), p = e.selectionStart; e.value = e.value.substring(0, p) + v + e.value.substring(e.selectionEnd); }
 function window_close(key) { if (key && window.opener && typeof window.opener.setMessageBody == 'function') window.opener.setMessageBody(key); window.close(); }
 </script></head>
 <body>

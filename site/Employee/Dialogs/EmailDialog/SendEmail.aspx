@@ -5,7 +5,10 @@
 <html>
 <head runat="server"><title></title>
 <script type="text/javascript">function ShowLoggingDetailsDialog() { window.open('../Email/LoggingDetails.aspx', '_blank'); }
-function GBI(id) { return document.getElementById(id); }</script>
+function GBI(id) { return document.getElementById(id); }
+// The editor's merge-field button: the dialog lists the fields of the window's records (wm), named as the e-mail merges them (an entry key, or "SendEmail" for none); the field goes in at the caret.
+function callMergeFieldDlg(wm, toKey) { window.open('../SelectMergeFieldsDlg.aspx?ownertype=' + wm + '&abentrykey=' + encodeURIComponent(toKey || 'SendEmail'), 'mergefields', 'width=420,height=520,resizable=yes'); return false; }
+function mergeFieldChosen(v) { var e = GBI('UltimateEditor1'), p = e.selectionStart; e.value = e.value.substring(0, p) + v + e.value.substring(e.selectionEnd); }</script>
 </head>
 <body>
 <form id="SendEmailForm" runat="server">
@@ -46,7 +49,7 @@ function GBI(id) { return document.getElementById(id); }</script>
 <a href="../Email/InsertImage.aspx" target="_blank">Insert image</a>
 <a href="../Email/CreateLink.aspx" target="_blank">Link</a>
 <a href="#" onclick="window.open('../Email/Attachments.aspx?messageFolderPath=' + encodeURIComponent(document.getElementById('hidMessageFolderPath').value)); return false;">Attach file</a>
-<a href="../MergeFieldList.aspx?ownertype=1" target="_blank">Merge field</a>
+<a href="#" onclick="return callMergeFieldDlg({ oppGrid: 2, cases: 3 }[GBI('hidGridID').value] || 1, GBI('hidToKey').value);">Merge field</a>
 <a href="../Email/UserEmailPicker.aspx" target="_blank">Users</a>
 </div>
 <ke:UltimateEditor ID="UltimateEditor1" runat="server" OnToolbarItemRender="UltimateEditor1_ToolbarItemRender" />
