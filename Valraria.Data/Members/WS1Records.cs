@@ -243,12 +243,15 @@ namespace Valraria.Data
 			UpdateObject(reason);
 		}
 
-		/// <summary>The completion reasons of the status (won, lost, abandoned ...) as options.</summary>
+		/// <summary>
+		/// The completion reasons of the opportunity's status (won 3, lost 4, abandoned 5, suspended 6, kept by the
+		/// reasons as 10, 11, 12, 16) as options, each valued with the number the reason is stored under (the opportunity's Reason).
+		/// </summary>
 		public OptionList GetReasonListForStatus(int status)
 		{
 			OptionList list = new OptionList();
 			foreach (OpportunityCompletionReason r in Store.ReadAll<OpportunityCompletionReason>())
-				if (r.StatusId.Value == status) list.Add(OptionLists.Of(r.Name.Value, r.Key));
+				if (r.StatusId.Value == (status == 6 ? 16 : status + 7)) list.Add(OptionLists.Of(r.Name.Value, SequenceNumberOf(r.Key).ToString()));
 			return list;
 		}
 

@@ -133,6 +133,18 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
+		public void AWinReasonOfThePreferencesIsListedForAWonOpportunityByTheNumberItStores()
+		{
+			access.InsertOpportunityCompletionReason(new OpportunityCompletionReason(10) { Name = { Value = "Best price" } });
+			OptionList reasons = access.GetReasonListForStatus(3);
+			deal.Status.Value = 3;
+			deal.Reason.Value = int.Parse(reasons[0].FieldValue);
+			access.Update(deal);
+			Assert.Equal("Best price", reasons[0].DisplayValue);
+			Assert.Equal(reasons[0].FieldValue, access.Read(deal.Key).Reason.Value.ToString());
+		}
+
+		[Fact]
 		public void AnOpportunityNotYetStoredIsNotScheduled()
 		{
 			Assert.False(master.CreateOpportunityAccess(login).ReadIsOpportunityScheduled(new Opportunity().Key));
