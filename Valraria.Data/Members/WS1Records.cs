@@ -245,11 +245,13 @@ namespace Valraria.Data
 
 		/// <summary>
 		/// The completion reasons of the opportunity's status (won 3, lost 4, abandoned 5, suspended 6, kept by the
-		/// reasons as 10, 11, 12, 16) as options, each valued with the number the reason is stored under (the opportunity's Reason).
+		/// reasons as 10, 11, 12, 16) as options after a blank one valued 0 (no reason), each valued with the number the reason is
+		/// stored under (the opportunity's Reason).
 		/// </summary>
 		public OptionList GetReasonListForStatus(int status)
 		{
 			OptionList list = new OptionList();
+			list.Add(OptionLists.Of("", "0"));
 			foreach (OpportunityCompletionReason r in Store.ReadAll<OpportunityCompletionReason>())
 				if (r.StatusId.Value == (status == 6 ? 16 : status + 7)) list.Add(OptionLists.Of(r.Name.Value, SequenceNumberOf(r.Key).ToString()));
 			return list;

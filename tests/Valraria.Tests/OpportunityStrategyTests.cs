@@ -138,10 +138,10 @@ namespace Valraria.Tests
 			access.InsertOpportunityCompletionReason(new OpportunityCompletionReason(10) { Name = { Value = "Best price" } });
 			OptionList reasons = access.GetReasonListForStatus(3);
 			deal.Status.Value = 3;
-			deal.Reason.Value = int.Parse(reasons[0].FieldValue);
+			deal.Reason.Value = int.Parse(reasons[1].FieldValue);
 			access.Update(deal);
-			Assert.Equal("Best price", reasons[0].DisplayValue);
-			Assert.Equal(reasons[0].FieldValue, access.Read(deal.Key).Reason.Value.ToString());
+			Assert.Equal("Best price", reasons[1].DisplayValue);
+			Assert.Equal(reasons[1].FieldValue, access.Read(deal.Key).Reason.Value.ToString());
 		}
 
 		[Fact]
