@@ -1182,6 +1182,9 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs
             Page.Session["recentAbEntriesRefresh"] = Boolean.TrueString;
             MaxPageKeyManager pageKeyManager = new MaxPageKeyManager(Page);
             pageKeyManager.Update(CurrentEntry.Key);
+            // the menus and the dialog's key, set on load with the new entry's empty key, take the stored one
+            hidDialogKey.Value = CurrentEntry.Key;
+            SetMenus(CurrentEntry.Key);
         }
         #endregion
 
