@@ -14,6 +14,9 @@ namespace Valraria.Data
 		protected readonly string UserKey;
 		public bool PopulateFieldLabels = true;
 
+		/// <summary>The key of the address book that the login is to.</summary>
+		protected string AddressBookKey { get { return LoginString.Substring(0, LoginString.IndexOf(':')); } }
+
 		protected MxAccess(string loginString)
 		{
 			LoginString = loginString;
@@ -24,7 +27,7 @@ namespace Valraria.Data
 		{
 			T obj = Store.Read<T>(key);
 			if (obj == null) throw new MxRecordNotFoundException("The record was not found.");
-			if (PopulateFieldLabels) obj.SetFieldLabels(LoginString.Substring(0, LoginString.IndexOf(':')));
+			if (PopulateFieldLabels) obj.SetFieldLabels(AddressBookKey);
 			return obj;
 		}
 
@@ -37,7 +40,7 @@ namespace Valraria.Data
 				if (parsed == null || MxSearchString.Matches(search, obj.Key, AbStore.Values(obj), InFavoriteList))
 				{
 					// the labels are read once a list, for its first object
-					if (PopulateFieldLabels && list.Count == 0) obj.SetFieldLabels(LoginString.Substring(0, LoginString.IndexOf(':')));
+					if (PopulateFieldLabels && list.Count == 0) obj.SetFieldLabels(AddressBookKey);
 					else if (PopulateFieldLabels) obj.CopyFieldLabels(list[0]);
 					list.Add(obj);
 				}
@@ -59,7 +62,7 @@ namespace Valraria.Data
 		{
 			if (!string.IsNullOrEmpty(obj.Key) && Store.Read(obj.GetType(), obj.Key)) throw new MxValidationException("The record already exists.");
 			MxAbObject abObject = obj as MxAbObject;
-			if (abObject != null && string.IsNullOrEmpty(abObject.OwnerAddressBook)) abObject.OwnerAddressBook = LoginString.Substring(0, LoginString.IndexOf(':'));
+			if (abObject != null && string.IsNullOrEmpty(abObject.OwnerAddressBook)) abObject.OwnerAddressBook = AddressBookKey;
 			Store.Save(obj);
 		}
 

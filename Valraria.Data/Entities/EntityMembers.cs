@@ -35,7 +35,10 @@ namespace Valraria.Data
 		internal void CopyFieldLabels(MxObject labelled)
 		{
 			foreach (FieldInfo f in GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
-				if (f.GetValue(this) is MxField && f.GetValue(labelled) is MxField) ((MxField)f.GetValue(this)).FieldLabel = ((MxField)f.GetValue(this)).Label = ((MxField)f.GetValue(labelled)).FieldLabel;
+			{
+				MxField mine = f.GetValue(this) as MxField, theirs = f.GetValue(labelled) as MxField;
+				if (mine != null && theirs != null) mine.FieldLabel = mine.Label = theirs.FieldLabel;
+			}
 		}
 
 		/// <summary>"LastModifyDate" as "Last Modify Date".</summary>

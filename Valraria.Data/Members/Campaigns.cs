@@ -316,7 +316,7 @@ namespace Valraria.Data
 		/// <summary>Sends the e-mail activity's message (its subject and message body) to the address from the user, through the address book's mail server; false when it could not be sent.</summary>
 		private bool Send(AutoCampaignEmailActivity act, string address)
 		{
-			try { new EmailAccess(LoginString).SendHtmlEmail(new ArrayList { address }, null, null, act.Subject.Value, Store.Scalar("SELECT Data FROM MxObjects WHERE Type = 'MessageBodyData' AND Key = @p0", act.MessageBody) as string, null, 1, false, "", false); }
+			try { new EmailAccess(LoginString).SendHtmlEmail(new ArrayList { address }, null, null, act.Subject.Value, MessageBodyData(act.MessageBody), null, 1, false, "", false); }
 			catch (Exception) { return false; }
 			return true;
 		}
@@ -720,7 +720,7 @@ namespace Valraria.Data
 			body.Name.Value = template.Name.Value;
 			body.Description.Value = template.Description.Value;
 			body.Extension.Value = template.Extension.Value;
-			InsertMessageBodyTemplate(body, Store.Scalar("SELECT Data FROM MxObjects WHERE Type = 'MessageBodyData' AND Key = @p0", templateKey) as string);
+			InsertMessageBodyTemplate(body, MessageBodyData(templateKey));
 			activity.MessageBody = body.Key;
 			SaveObject(activity);
 		}

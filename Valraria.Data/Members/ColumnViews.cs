@@ -79,7 +79,11 @@ namespace Valraria.Data
 				if (record is CSCase) ((CSCase)record).NameListValues(values);
 				// a date shows as the user's culture writes it; its sort text stays the stored one, which sorts by time
 				Dictionary<string, string> shown = new Dictionary<string, string>(values, StringComparer.OrdinalIgnoreCase);
-				foreach (FieldInfo f in record.GetType().GetFields()) if (f.GetValue(record) is MxDateTime && values.ContainsKey(f.Name)) shown[f.Name] = ((MxDateTime)f.GetValue(record)).ToFriendlyString(table.Locale.Name);
+				foreach (FieldInfo f in record.GetType().GetFields())
+				{
+					MxDateTime date = f.GetValue(record) as MxDateTime;
+					if (date != null && values.ContainsKey(f.Name)) shown[f.Name] = date.ToFriendlyString(table.Locale.Name);
+				}
 				DataRow row = table.NewRow();
 				row[0] = record.Key;
 				AbEntry entry = record as AbEntry;

@@ -148,7 +148,13 @@ namespace Valraria.Data
 		public string ReadMessageBodyText(string messageBodyKey)
 		{
 			ReadObject<MessageBodyItem>(messageBodyKey);
-			return Store.Scalar("SELECT Data FROM MxObjects WHERE Type = 'MessageBodyData' AND Key = @p0", messageBodyKey) as string ?? "";
+			return MessageBodyData(messageBodyKey) ?? "";
+		}
+
+		/// <summary>The stored text of the message body of the key (null when none is kept).</summary>
+		private string MessageBodyData(string messageBodyKey)
+		{
+			return Store.Scalar("SELECT Data FROM MxObjects WHERE Type = 'MessageBodyData' AND Key = @p0", messageBodyKey) as string;
 		}
 
 		public void SetMessageBodyData(string messageBodyKey, string data)
