@@ -475,13 +475,14 @@ namespace Valraria.Wireless.Content.Opportunities
                 {
                     try
                     {
-                        // An MxException from Update sets the error text, but the flow goes on to
-                        // the rating update and the redirect below.
+                        // An MxException from Update sets the error text, and the page stays
+                        // open with it.
                         eAccess.Update(CurrentEntry);
                     }
                     catch (MxException)
                     {
                         errorLabel.Text = m_StrMgr.GetString(-1, "MSG_OPP_MANDATORY_FIELD_MISSING");
+                        return;
                     }
 
                     BackLinkManagement.ClearSubst(this);
@@ -557,6 +558,7 @@ namespace Valraria.Wireless.Content.Opportunities
                     catch (MxException)
                     {
                         errorLabel.Text = m_StrMgr.GetString(-1, "MSG_OPP_MANDATORY_FIELD_MISSING");
+                        return;
                     }
                 }
 

@@ -19,10 +19,11 @@ namespace Valraria.Data
 		/// <summary>The kinds of entry an entry field applies to, as the bits of its definition's UserClass.</summary>
 		internal const int AppliesToCompany = 1, AppliesToIndividual = 2, AppliesToContact = 4;
 
-		/// <summary>The record type that an owner key stands for: the type of the key, AbEntry for an empty key.</summary>
+		/// <summary>The record type that an owner key stands for: the type of the key, its record's kind for a user's default record ("DefaultOpportunity-", "DefaultCSCaseEntry-"), AbEntry for an empty key or the default entry.</summary>
 		internal static string OwnerType(string ownerKey)
 		{
 			string t = new MxKey(ownerKey).ObjectType;
+			if (t.StartsWith("Default", StringComparison.Ordinal)) t = t.Substring("Default".Length).Replace("Entry", "");
 			return t.Length == 0 ? "AbEntry" : t;
 		}
 

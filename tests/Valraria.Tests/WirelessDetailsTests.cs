@@ -111,6 +111,51 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
+		public void ANewWirelessOpportunityOffersTheConfidenceRatingsOfTheUsersDefaultOpportunity()
+		{
+			// The new opportunity's page reads the field definitions under the default opportunity's key and lists the rating's items.
+			DefaultOpportunityEntry defaults = master.CreateOpportunityAccess(login).ReadDefaultOpportunityEntry(master.CreateUserAccess(login).ReadLoggedInUser().Key, false);
+			UdfDefinitionList list = master.CreateDetailFieldAccess(login).ReadUdfDefinitionAndUdfList(defaults.Key, true);
+			OptionList ratings = Valraria.Wireless.MaxData.SortUdfTableItems(Valraria.Wireless.UdfManager.GetMyUdfByID(list, 60045).definition);
+			Assert.Equal("High Low Medium", string.Join(" ", new[] { ratings[0].DisplayValue, ratings[1].DisplayValue, ratings[2].DisplayValue }));
+		}
+
+		[Fact]
+		public void AWirelessOpportunityWithNoObjectiveIsRefusedOnItsPageAndStoresNoRating()
+		{
+			// The new opportunity page's OK with an empty objective keeps the page open with its message.
+			Company acme = new Company();
+			acme.CompanyName.Value = "Acme";
+			master.CreateAbEntryAccess(login).Insert(acme);
+			var page = new Valraria.Wireless.Content.Opportunities.Modify();
+			System.Web.SessionState.HttpSessionState session = EmployeeRequest.Open(page, "Content/Opportunities/Modify.aspx", master, login);
+			typeof(System.Web.UI.Page).GetMethod("SetContext", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { HttpContext.Current });
+			HttpContext.Current.Request.Browser = new System.Web.Mobile.MobileCapabilities { Capabilities = new System.Collections.Hashtable { { "browser", "Chrome" } } };
+			session["__abm"] = master; session["__ls"] = login; session["__cu"] = session["loggedInUser"]; session["__CurrentAddrBookKey__"] = new GlobalAccess().ReadAddressBookList()[0].Key;
+			var pcs = (Valraria.Wireless.PanelControls.Opportunities.PanelControls)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(Valraria.Wireless.PanelControls.Opportunities.PanelControls));
+			foreach (FieldInfo f in pcs.GetType().GetFields())
+				if (f.FieldType == typeof(SelectionList)) { SelectionList list = new SelectionList(); list.Items.Add(new MobileListItem("", "")); list.SelectedIndex = 0; f.SetValue(pcs, list); }
+				else if (typeof(System.Web.UI.Control).IsAssignableFrom(f.FieldType)) f.SetValue(pcs, Activator.CreateInstance(f.FieldType));
+			pcs.Revenue.Text = "0";
+			pcs.Cost.Text = "0";
+			Func<string, FieldInfo> member = name => page.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic);
+			member("pcs").SetValue(page, pcs);
+			member("bIsInsert").SetValue(page, true);
+			member("udfAccess").SetValue(page, master.CreateUdfAccess(login));
+			member("dfAccess").SetValue(page, master.CreateDetailFieldAccess(login));
+			member("ParentKey").SetValue(page, new Valraria.Wireless.Encodable(page, "parentkey", true, acme.Key));
+			var strings = new Valraria.Administrator.StrResourceMgr(Valraria.Administrator.CustomizationModuleType.Wireless, Resources.PortalShared.ResourceManager, Resources.Wireless.ResourceManager, HttpContext.Current);
+			member("m_StrMgr").SetValue(page, strings);
+			DeviceSpecificChoice choice = new DeviceSpecificChoice { ContentTemplate = new CompiledTemplateBuilder(c => c.Controls.Add(new Label { ID = "errorLabel" })) };
+			Panel panel = new Panel { DeviceSpecific = new DeviceSpecific() };
+			panel.DeviceSpecific.Choices.Add(choice);
+			member("ModifyDetailsPanel").SetValue(page, panel);
+			page.GetType().GetMethod("btnOk_OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { null, EventArgs.Empty });
+			Assert.Equal(strings.GetString(-1, "MSG_OPP_MANDATORY_FIELD_MISSING"), ((Label)panel.Content.FindControl("errorLabel")).Text);
+			Assert.Null(Valraria.Wireless.UdfManager.GetMyUdfByID(master.CreateDetailFieldAccess(login).ReadUdfDefinitionAndUdfList(new Opportunity().Key, true), 60045).definition.Field);
+		}
+
+		[Fact]
 		public void APublicNoteKeepsItsReadAccessInTheWirelessNoteEditor()
 		{
 			// The editor's OK saves the read access chosen in its list; a public note's empty one must be chosen there.
