@@ -621,9 +621,9 @@ namespace Valraria.Wireless.Content.Opportinities
 
 			foreach(AbEntry AbEnt in entryList)
 			{
-				// Each name is HTML-encoded before "<br>" is added, so that only the separator is
-				// written as markup. An empty list gives an empty string.
-				entryStr += Server.HtmlEncode(GetEntryDisplayValue(AbEnt)) + "<br>";
+				// One name a line: the long-text field HTML-encodes the text and writes each line
+				// break as "<br>". An empty list gives an empty string.
+				entryStr += GetEntryDisplayValue(AbEnt) + "\r\n";
 			}
 			oppDet.DisplayLongTextField(entryStr);
 		}

@@ -66,11 +66,11 @@ namespace Valraria.Data
 			return userKey.Substring(KeyPrefix.Length);
 		}
 
-		/// <summary>The name shown for a user or group that no longer exists: its id (or key) marked deleted.</summary>
+		/// <summary>The name shown for a user or group that no longer exists: its id (or key) marked deleted; none for an empty key, which names nobody.</summary>
 		public static string ComposeDeletedUserDisplayName(string userKey)
 		{
 			string id = GetUserIdFromKey(userKey);
-			return (id.Length > 0 ? id : (userKey ?? "")) + DeletedSuffix;
+			return string.IsNullOrEmpty(userKey) ? "" : (id.Length > 0 ? id : userKey) + DeletedSuffix;
 		}
 	}
 

@@ -156,6 +156,50 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
+		public void TheWirelessOpportunityDetailsListTheCompetitorsOneNameALine()
+		{
+			// The details page writes the competitors (and partners) as one long-text row.
+			AbEntryAccess entries = master.CreateAbEntryAccess(login);
+			AbEntryList competitors = new AbEntryList();
+			foreach (string name in new[] { "Rival One & Co", "Rival Two" })
+			{
+				Company rival = new Company();
+				rival.CompanyName.Value = name;
+				entries.Insert(rival);
+				competitors.Add(rival);
+			}
+			var page = new Valraria.Wireless.Content.Opportinities.Details();
+			EmployeeRequest.Open(page, "Content/Opportunities/Details.aspx", master, login);
+			typeof(System.Web.UI.Page).GetMethod("SetContext", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { HttpContext.Current });
+			Panel panel = new Panel { DeviceSpecific = new DeviceSpecific() };
+			panel.DeviceSpecific.Choices.Add(new DeviceSpecificChoice { ContentTemplate = new CompiledTemplateBuilder(c => { }) });
+			var oppDet = (Valraria.Wireless.DetailsOutput.Opportunities.OpportunityDetailsOutputAssistant)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(Valraria.Wireless.DetailsOutput.Opportunities.OpportunityDetailsOutputAssistant));
+			typeof(Valraria.Wireless.DetailsOutput.DetailsOutputAssistant).GetField("detailsPanel", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(oppDet, panel);
+			oppDet.DisplayTitle("");
+			page.GetType().GetField("oppDet", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(page, oppDet);
+			page.GetType().GetMethod("DisplayEntryList", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { competitors });
+			string html = "";
+			foreach (System.Web.UI.Control c in panel.Content.Controls) if (c is System.Web.UI.LiteralControl) html += ((System.Web.UI.LiteralControl)c).Text;
+			Assert.Contains(">Rival One &amp; Co<br>Rival Two<br><", html);
+		}
+
+		[Fact]
+		public void AnEmptyUserKeyNamesNobodyOnTheWirelessPages()
+		{
+			// The details page names an opportunity's team leader (a company's account manager) by its user key; this one has none.
+			Company acme = new Company();
+			acme.CompanyName.Value = "Acme";
+			master.CreateAbEntryAccess(login).Insert(acme);
+			Opportunity o = new Opportunity(acme.Key, null);
+			o.Objective.Value = "Sell 10 trucks";
+			master.CreateOpportunityAccess(login).Insert(o);
+			var page = new Valraria.Wireless.Content.Opportinities.Details();
+			EmployeeRequest.Open(page, "Content/Opportunities/Details.aspx", master, login);
+			typeof(System.Web.UI.Page).GetMethod("SetContext", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { HttpContext.Current });
+			Assert.Equal("", Valraria.Wireless.MaxData.getUserDisplayNameByKey(page, master.CreateUserAccess(login), master.CreateOpportunityAccess(login).Read(o.Key).TeamLeader.Value));
+		}
+
+		[Fact]
 		public void APublicNoteKeepsItsReadAccessInTheWirelessNoteEditor()
 		{
 			// The editor's OK saves the read access chosen in its list; a public note's empty one must be chosen there.
