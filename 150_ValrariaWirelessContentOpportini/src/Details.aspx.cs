@@ -458,8 +458,7 @@ namespace Valraria.Wireless.Content.Opportinities
 				oppDet.DisplayField(m_StrMgr.GetString(-1, "FLD_OPP_CATEGORIES"),  categoryStr);
 
 			oppDet.DisplayField(CurrentOpportunity.Objective);
-			// The comment is HTML-encoded because the long-text field writes its value as markup.
-			oppDet.DisplayLongTextField(CurrentOpportunity.Comment.FieldLabel, Server.HtmlEncode(CurrentOpportunity.Comment.Value));
+			oppDet.DisplayLongTextField(CurrentOpportunity.Comment.FieldLabel, CurrentOpportunity.Comment.Value);
 
 			oppDet.DisplayOneRowField(""); //put just a blank
 			oppDet.DisplayCaptionWithoutColon(m_StrMgr.GetString(-1, "GEN_OPP_ANALYSIS"));
