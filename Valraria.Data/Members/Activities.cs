@@ -72,6 +72,8 @@ namespace Valraria.Data
 		{
 			if (string.IsNullOrEmpty(task.Owner.Value)) task.Owner.Value = UserKey;
 			MxDateTime.Join(task.DateTime);
+			DateTime date;
+			if (!task.DateTime.IsEmpty && !AppointmentAccess.TryDate(task.DateTime.Value, out date)) throw new MxValidationException("\"" + task.DateTime.Value + "\" is not a date.");
 			InsertObject(task);
 		}
 
@@ -115,7 +117,7 @@ namespace Valraria.Data
 			a.IsModifiable = OfUser(a, UserKey);
 		}
 
-		private static bool TryDate(string text, out DateTime date)
+		internal static bool TryDate(string text, out DateTime date)
 		{
 			return DateTime.TryParse(text, CultureInfo.InvariantCulture, DateTimeStyles.None, out date) || DateTime.TryParse(text, out date);
 		}

@@ -259,14 +259,10 @@ namespace Valraria.Data
 
 		public bool ContainsOpportunity(string opportunityKey) { return Store.Read(typeof(Opportunity), opportunityKey ?? ""); }
 
-		/// <summary>Assigns the competitor to the opportunity; an assigned competitor is kept unless replace is set.</summary>
+		/// <summary>Links the entry of the key to the opportunity as a competitor with its description; a link to that entry is kept unless replace is set.</summary>
 		public void AddCompetitorLink(string parentKey, string competitorKey, bool replace, string description)
 		{
-			Opportunity opportunity = ReadObject<Opportunity>(parentKey);
-			if (Store.TypeOfKey(competitorKey ?? "") == null) throw new MxRecordNotFoundException("The competitor was not found.");
-			if (!replace && !opportunity.CompetitorAssigned.IsEmpty) return;
-			opportunity.CompetitorAssigned.Value = competitorKey;
-			UpdateObject(opportunity);
+			AddCompetitorLink(ReadObject<Opportunity>(parentKey), competitorKey, replace, description);
 		}
 
 		/// <summary>Stores the stage of the opportunity stages table (a probability range from From to To percent).</summary>

@@ -152,14 +152,10 @@ namespace Valraria.Data
 
 	public partial class OpportunityAccess
 	{
-		/// <summary>Assigns the partner to the opportunity; an assigned partner is kept unless replace is set.</summary>
+		/// <summary>Links the entry of the key to the opportunity as a partner with its description; a link to that entry is kept unless replace is set.</summary>
 		public void AddPartnerLink(string parentKey, string partnerKey, bool replace, string description)
 		{
-			Opportunity opportunity = ReadObject<Opportunity>(parentKey);
-			if (Store.TypeOfKey(partnerKey) == null) throw new MxRecordNotFoundException("The partner was not found.");
-			if (!replace && !opportunity.PartnerAssigned.IsEmpty) return;
-			opportunity.PartnerAssigned.Value = partnerKey;
-			UpdateObject(opportunity);
+			AddPartnerLink(ReadObject<Opportunity>(parentKey), partnerKey, replace, description);
 		}
 	}
 }

@@ -1,5 +1,6 @@
 extern alias webservice;
 using System;
+using System.Collections;
 using Valraria.Data;
 using Xunit;
 using Service = webservice::ValrariaWebServiceData;
@@ -7,6 +8,7 @@ using ErrorMessage = webservice::ErrorMessage;
 using WebDefaultNote = webservice::DefaultNote;
 using WebDocument = webservice::Document;
 using WebOpportunityStage = webservice::OpportunityStage;
+using WebTask = webservice::Task;
 
 namespace Valraria.Tests
 {
@@ -154,6 +156,45 @@ namespace Valraria.Tests
 			string text = null;
 			Assert.True(InRequest(() => new Service().AppointmentAccessGetMostRecentLoggedNote(login, ref text, out error)));
 			Assert.Equal("Called back", text);
+		}
+
+		[Fact]
+		public void CompetitorsAndAPartnerAddedByKeyAreLinkedWithTheirDescriptions()
+		{
+			OpportunityAccess access = master.CreateOpportunityAccess(login);
+			Opportunity deal = new Opportunity(acme.Key);
+			deal.Objective.Value = "Sell 10 licences";
+			access.Insert(deal);
+			string[] keys = new string[3];
+			for (int i = 0; i < 3; i++)
+			{
+				Company c = new Company();
+				c.CompanyName.Value = "Firm " + i;
+				master.CreateAbEntryAccess(login).Insert(c);
+				keys[i] = c.Key;
+			}
+			Assert.True(InRequest(() => new Service().OpportunityAccessAddCompetitorLink(login, deal.Key, keys[0], false, "cheaper", out error)));
+			Assert.True(InRequest(() => new Service().OpportunityAccessAddCompetitorLink(login, deal.Key, keys[1], false, "faster", out error)));
+			Assert.True(InRequest(() => new Service().OpportunityAccessAddPartnerLink(login, deal.Key, keys[2], false, "reseller", out error)));
+			Hashtable descriptions = null;
+			Assert.Equal(2, access.ReadCompetitorList(deal, ref descriptions).Count);
+			Assert.Equal("faster", descriptions[keys[1]]);
+			descriptions = null;
+			Assert.Equal(keys[2], access.ReadPartnerList(deal, ref descriptions)[0].Key);
+			Assert.Equal("reseller", descriptions[keys[2]]);
+		}
+
+		[Fact]
+		public void TaskWithABadDateIsRefusedAndTheTasksStillRead()
+		{
+			WebTask task = new WebTask();
+			task.Text.Value = "Call";
+			task.DateTime.Value = "2026-13-45T10:00:00";
+			Assert.False(InRequest(() => new Service().TaskAccessInsert(login, ref task, acme.Key, "", out error)));
+			Assert.Equal("\"2026-13-45T10:00:00\" is not a date.", error.Message);
+			WebTask[] tasks = null;
+			Assert.True(InRequest(() => new Service().TaskAccessReadList(login, "", null, 0, ref tasks, out error)));
+			Assert.Empty(tasks);
 		}
 	}
 }
