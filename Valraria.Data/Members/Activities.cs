@@ -72,9 +72,15 @@ namespace Valraria.Data
 		{
 			if (string.IsNullOrEmpty(task.Owner.Value)) task.Owner.Value = UserKey;
 			MxDateTime.Join(task.DateTime);
+			CheckDate(task);
+			InsertObject(task);
+		}
+
+		/// <summary>Refuses a date that the task could not be read back with, as the appointments' quick insert refuses one.</summary>
+		private static void CheckDate(Task task)
+		{
 			DateTime date;
 			if (!task.DateTime.IsEmpty && !AppointmentAccess.TryDate(task.DateTime.Value, out date)) throw new MxValidationException("\"" + task.DateTime.Value + "\" is not a date.");
-			InsertObject(task);
 		}
 
 		public void Delete(string key) { DeleteObject<Task>(key); }

@@ -40,7 +40,7 @@ namespace Valraria.Data
 	public partial class TaskAccess
 	{
 		public TaskList ReadList(string search) { return ReadActivities(search, 0); }
-		public void Update(Task task) { MxDateTime.Join(task.DateTime); UpdateObject(task); }
+		public void Update(Task task) { MxDateTime.Join(task.DateTime); CheckDate(task); UpdateObject(task); }
 	}
 
 	public partial class AppointmentAccess

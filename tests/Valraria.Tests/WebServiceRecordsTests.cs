@@ -192,9 +192,14 @@ namespace Valraria.Tests
 			task.DateTime.Value = "2026-13-45T10:00:00";
 			Assert.False(InRequest(() => new Service().TaskAccessInsert(login, ref task, acme.Key, "", out error)));
 			Assert.Equal("\"2026-13-45T10:00:00\" is not a date.", error.Message);
+			task.DateTime.Value = "2026-12-20T10:00:00";
+			Assert.True(InRequest(() => new Service().TaskAccessInsert(login, ref task, acme.Key, "", out error)));
+			task.DateTime.Value = "2026-13-45T10:00:00";
+			task.DateTime.DateValue = task.DateTime.TimeValue = "";
+			Assert.False(InRequest(() => new Service().TaskAccessUpdate(login, ref task, out error)));
 			WebTask[] tasks = null;
 			Assert.True(InRequest(() => new Service().TaskAccessReadList(login, "", null, 0, ref tasks, out error)));
-			Assert.Empty(tasks);
+			Assert.Equal("2026-12-20", Assert.Single(tasks).DateTime.DateValue);
 		}
 	}
 }
