@@ -9,6 +9,8 @@ function openddmenu(el, id) { var m = document.getElementById(id); if (m) m.styl
 var emailOk = false;
 function currentKey() { var f = document.forms[0]; for (var i = 0; i < f.elements.length; i++) { var e = f.elements[i]; if (e.type == 'radio' && e.checked) return e.value; } return ''; }
 function openDlg(url) { window.open('../Dialogs/' + url, '_blank', 'width=780,height=600,resizable=yes,scrollbars=yes'); }
+// A dialog on the ticked opportunities: the ticks go to the grid's data server (its selection) before the dialog reads them.
+function openTicked(url) { var k = [], f = document.forms[0]; for (var i = 0; i < f.elements.length; i++) if (f.elements[i].name == 'oppGrid$sel' && f.elements[i].checked) k.push(f.elements[i].value); var r = new XMLHttpRequest(); r.open('GET', '../MaxGrid/Server/MaxGridDataServer.aspx?gridId=oppGrid&pageSize=0&selection=' + encodeURIComponent(k.join(',')), false); r.send(null); openDlg(url); }
 // The grid's toolbar Add opens the new opportunity's dialog, as the menu's command does.
 document.addEventListener('click', function (e) { var b = e.target.closest ? e.target.closest('button') : null; if (b && /\$cmd$/.test(b.name) && b.value == 'AddBtn') { e.preventDefault(); openDlg('TabbedDialogs/OpportunityTabDlg.aspx'); } }, true);
 </script>
@@ -20,7 +22,7 @@ document.addEventListener('click', function (e) { var b = e.target.closest ? e.t
 <div id="EDIT__ADDNEW" class="ddmenucommand" runat="server" onclick="openDlg('TabbedDialogs/OpportunityTabDlg.aspx')"></div>
 <div class="ddmenucommand" onclick="openDlg('TabbedDialogs/OpportunityTabDlg.aspx?key=' + currentKey())">Open</div>
 <div id="EDIT__DELETE" class="ddmenucommand" runat="server" onclick="menuAction('EDIT__DELETE')"></div>
-<div id="EDIT__GLOBAL_EDIT" class="ddmenucommand" runat="server" onclick="openDlg('TabbedDialogs/OppGlobalEdit.aspx')"></div>
+<div id="EDIT__GLOBAL_EDIT" class="ddmenucommand" runat="server" onclick="openTicked('TabbedDialogs/OppGlobalEdit.aspx')"></div>
 <div id="EDIT_DEFAULTENTRY" class="ddmenucommand" runat="server" onclick="menuAction('EDIT_DEFAULTENTRY')"></div>
 <div id="DEFAULT_NOTE" class="ddmenucommand" runat="server" onclick="menuAction('DEFAULT_NOTE')"></div>
 <div id="EDIT_OPP_MONITORING" class="ddmenucommand" runat="server" onclick="menuAction('EDIT_OPP_MONITORING')"></div>
