@@ -135,6 +135,8 @@ namespace Valraria.Web.UI
 			Dirty = true;
 			Mode = MaxTabbedDialogMode.View;
 			EnableToolbar(true);
+			// the grid that opened the dialog shows the stored opportunity (its dialogDone)
+			ClientScript.RegisterStartupScript(typeof(MaxTabbedOpportunityDialog), "dialogDone", "if (window.opener && window.opener.dialogDone) window.opener.dialogDone();", true);
 			return true;
 		}
 	}

@@ -1,5 +1,6 @@
 extern alias webservice;
 using System;
+using System.Linq;
 using Valraria.Data;
 using Xunit;
 using Service = webservice::ValrariaWebServiceData;
@@ -17,6 +18,54 @@ namespace Valraria.Tests
 			c.Subject.Value = "Scanner offline";
 			access.Insert(c);
 			return c;
+		}
+
+		/// <summary>A basic tab that stores the new case on its Save and reads it back, as the Employee portal's tab does.</summary>
+		private class StoringCaseTab : Valraria.Web.UI.MaxCaseContentControl
+		{
+			public override bool DoAction(Valraria.ActionsFooter.MaxActionEnum action)
+			{
+				CSCase c = TabDialog.CurrentEntry;
+				TabDialog.cscaseAccess.Insert(c, "", "");
+				TabDialog.CurrentEntry = TabDialog.ReadEntry(c.Key);
+				TabDialog.Dirty = true;
+				return true;
+			}
+		}
+
+		[Fact]
+		public void SaveOnANewCaseShowsTheTabAgainWithTheStoredCaseAndTellsTheGrid()
+		{
+			EmployeeRequest.None();
+			Valraria.Employee.Dialogs.TabbedDialogs.CustomerCase page = new Valraria.Employee.Dialogs.TabbedDialogs.CustomerCase();
+			EmployeeRequest.Open(page, "Dialogs/TabbedDialogs/CustomerCase.aspx", master, login);
+			// the request, and a new control in each control field, as the page's ProcessRequest, markup and OnInit give them
+			typeof(System.Web.UI.Page).GetField("_request", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(page, System.Web.HttpContext.Current.Request);
+			foreach (Type t in new[] { page.GetType(), typeof(Valraria.Web.UI.MaxTabbedDialog) })
+				foreach (System.Reflection.FieldInfo f in t.GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.DeclaredOnly))
+					if (typeof(System.Web.UI.Control).IsAssignableFrom(f.FieldType) && !f.FieldType.IsAbstract && f.FieldType.GetConstructor(Type.EmptyTypes) != null && f.GetValue(page) == null)
+					{
+						f.SetValue(page, Activator.CreateInstance(f.FieldType));
+						page.Controls.Add((System.Web.UI.Control)f.GetValue(page));
+					}
+			page.GetType().GetField("m_StrResMgr", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(page, page.Session["StringResourceManager"]);
+			Func<string, System.Web.UI.Control> member = name => (System.Web.UI.Control)typeof(Valraria.Web.UI.MaxTabbedDialog).GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public).GetValue(page);
+			member("WindowTabs").Controls.Add(new Valraria.Web.UI.WindowTabs.MaxWindowTab { ID = "cs", Text = "Basic", Url = "Tabs/CaseBasicInfo.ascx" });
+			StoringCaseTab tab = new StoringCaseTab();
+			member("Content").Controls.Add(tab);
+			Company acme = new Company();
+			acme.CompanyName.Value = "Acme";
+			master.CreateAbEntryAccess(login).Insert(acme);
+			page.CurrentEntry = new CSCase(acme.Key, page.cscaseAccess.ReadDefaultCSCaseEntry(AddressBookMaster.MasterUserId), page.cscaseAccess);
+			page.CurrentEntry.Subject.Value = "Printer broken";
+			page.Mode = Valraria.Web.UI.MaxTabbedDialogMode.Modify;
+			// the basic tab's Save
+			typeof(Valraria.Web.UI.MaxTabbedDialog).GetMethod("DoAction", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(page, new object[] { new Valraria.Web.UI.ActionsFooter.MaxActionEventArgs(Valraria.Web.UI.ActionsFooter.MaxActionEnum.Save) });
+			// the tab is shown afresh for the stored case (its number), whose key the Actions menu takes, and the grid that opened the dialog is told
+			Assert.Equal("1", page.CurrentEntry.CaseNumber.Value);
+			Assert.DoesNotContain(tab, member("Content").Controls.Cast<System.Web.UI.Control>());
+			Assert.Contains("createOpp('" + System.Web.HttpUtility.UrlEncode(page.CurrentEntryKey) + "'", ((Valraria.Web.UI.MaxToolbarDropdownCommand)page.GetType().GetField("ddCreateOpportunity", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(page)).OnClickMethod);
+			Assert.True(page.ClientScript.IsStartupScriptRegistered(page.GetType(), "dialogDone"));
 		}
 
 		[Fact]

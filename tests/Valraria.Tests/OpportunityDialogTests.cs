@@ -86,6 +86,20 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
+		public void OkOnANewOpportunityTellsTheGridThatOpenedTheDialog()
+		{
+			OppDialog dialog = new OppDialog(master, login);
+			dialog.CurrentEntry = new Opportunity(deal.ParentKey, null);
+			dialog.CurrentEntry.Objective.Value = "Sell 2 cranes";
+			dialog.CurrentNewEntryMode = MaxTabbedOpportunityDialogNewEntryMode.NEW_ENTRY_WITH_COMMON_DEFAULT;
+			dialog.Press(MaxActionEnum.Update);
+			Assert.Equal("Sell 2 cranes", master.CreateOpportunityAccess(login).Read(dialog.CurrentEntryKey).Objective.Value);
+			// the dialog's window calls its opener's dialogDone, which the opportunities' grid answers by showing itself again
+			Assert.True(dialog.ClientScript.IsStartupScriptRegistered(typeof(MaxTabbedOpportunityDialog), "dialogDone"));
+			Assert.Contains("function dialogDone(v) { document.forms[0].submit(); }", System.IO.File.ReadAllText(OpportunityPagesTests.SiteFile("Employee/Content/Opportunities.aspx")));
+		}
+
+		[Fact]
 		public void AnObjectiveLeftEmptyIsRefusedAndTheDialogStaysInEdit()
 		{
 			OppDialog dialog = OpenedInEdit();

@@ -11,6 +11,7 @@ function currentKey() { var f = document.forms[0]; for (var i = 0; i < f.element
 function openDlg(url) { window.open('../Dialogs/' + url, '_blank', 'width=780,height=600,resizable=yes,scrollbars=yes'); }
 // A dialog on the ticked opportunities: the ticks go to the grid's data server (its selection) before the dialog reads them.
 function openTicked(url) { var k = [], f = document.forms[0]; for (var i = 0; i < f.elements.length; i++) if (f.elements[i].name == 'oppGrid$sel' && f.elements[i].checked) k.push(f.elements[i].value); var r = new XMLHttpRequest(); r.open('GET', '../MaxGrid/Server/MaxGridDataServer.aspx?gridId=oppGrid&pageSize=0&selection=' + encodeURIComponent(k.join(',')), false); r.send(null); openDlg(url); }
+function dialogDone(v) { document.forms[0].submit(); }
 // The grid's toolbar Add opens the new opportunity's dialog, as the menu's command does.
 document.addEventListener('click', function (e) { var b = e.target.closest ? e.target.closest('button') : null; if (b && /\$cmd$/.test(b.name) && b.value == 'AddBtn') { e.preventDefault(); openDlg('TabbedDialogs/OpportunityTabDlg.aspx'); } }, true);
 </script>

@@ -113,8 +113,9 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs
         /// Populate/Edit the CurrentEntry</summary>
         protected void Page_Load(object sender, System.EventArgs e)
         {
-            // Dirty starts false on every request. Only the resolve, assign, escalate and monitor
-            // handlers set it, and OnActionClick reads it when a delete is cancelled.
+            // Dirty starts false on every request. The resolve, assign, escalate and monitor
+            // handlers and the basic tab's save set it, and OnActionClick reads it when a delete is
+            // cancelled and after a save.
             this.Dirty = false;
 
             // A client-side "refresh" postback rereads the case from storage before anything else
@@ -832,8 +833,8 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs
             {
                 // On a failed save, the controls are disabled and the method returns early,
                 // skipping the content refresh and footer switch so the entered data stays on
-                // screen.
-                if (!blnResult)
+                // screen. The basic tab marks the case it stored (Dirty).
+                if (!blnResult && !this.Dirty)
                 {
                     DisableControls();
                     return false;
@@ -842,6 +843,8 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs
                 // PostBack button causes content to refresh, so read changed data and rebuild menu
                 this.CurrentEntry = this.ReadEntry(this.CurrentEntryKey);
                 SetMenus(this.CurrentEntry, this.CurrentEntryKey);
+                // the grid that opened the dialog shows the stored case (its dialogDone)
+                ClientScript.RegisterStartupScript(GetType(), "dialogDone", "if (window.opener && window.opener.dialogDone) window.opener.dialogDone();", true);
             }
             else if (args.ActionButton == MaxActionEnum.Edit)
             {
