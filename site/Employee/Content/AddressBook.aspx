@@ -41,7 +41,7 @@ function refreshColumnSetup() { var f = document.forms[0], c = document.createEl
 </ul>
 <ul id="ddmenulist2" runat="server">
   <li><span id="VIEW_COLORINGRULES" runat="server" onclick="openDlg('ColoringRules/ColoringRules.aspx?gridId=abGrid'); return false;"></span></li>
-  <li><span id="VIEW_COLUMNSETUP" runat="server" onclick="openDlg('ColumnSetups.aspx?windowmode=1'); return false;"></span></li>
+  <li><span id="VIEW_COLUMNSETUP" runat="server" onclick="openDlg('ColumnSetups.aspx?windowmode=1&amp;colsetpreviewkey=' + encodeURIComponent(currentKey())); return false;"></span></li>
   <li><span id="VIEW_FAVLIST" runat="server" onclick="openDlg('FavoriteLists.aspx'); return false;"></span></li>
   <li><span id="ADDTO_FAVLIST" runat="server" onclick="menuAction('ADDTO_FAVLIST'); return false;"></span></li>
   <li><span id="REMFR_FAVLIST" runat="server" onclick="menuAction('REMFR_FAVLIST'); return false;"></span></li>
