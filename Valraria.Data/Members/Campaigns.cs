@@ -575,8 +575,9 @@ namespace Valraria.Data
 
 		/// <summary>
 		/// Schedules the plan for its entry (ParentKey, ClientKey) from its start date: a new plan of the entry with the
-		/// appointments and tasks, placed by their offsets (on a working day with SkipNonWorkDay), owned by the user; a task is
-		/// the entry's (its ParentKey) and names the plan it belongs to in Parent.
+		/// appointments and tasks, placed by their offsets (on a working day with SkipNonWorkDay), owned by the user (an
+		/// appointment has the user as its attendee); a task is the entry's (its ParentKey) and names the plan it belongs
+		/// to in Parent.
 		/// </summary>
 		public void Schedule(ActionPlan plan, AppointmentList appointments, TaskList tasks, string userKey)
 		{
@@ -606,7 +607,10 @@ namespace Valraria.Data
 					a.IsScheduledActionPlanAppointment = true;
 					a.ParentKey.Value = scheduled.Key;
 					a.OwnerId.Value = userKey;
-					a.Users = new AppMemberList();
+					AppMember attendee = new AppMember(userKey);
+					attendee.Id = User.GetUserIdFromKey(userKey);
+					attendee.DisplayRsvp = userKey == UserKey ? "1" : "0";
+					a.Users = new AppMember[] { attendee };
 					DateTime day = Day(start, template.DateOffset.Value, template.DateOffsetUnit.Value, plan.SkipNonWorkDay);
 					DateTime from = At(day, template.ScheduledStartTime.Value);
 					DateTime until = At(day, template.ScheduledEndTime.Value);
@@ -615,6 +619,7 @@ namespace Valraria.Data
 					a.EndDateTime.Value = until.ToString(MxDateTime.MxDateTimePattern);
 					a.DurationMinutes.Value = (int)(until - from).TotalMinutes;
 					InsertObject(a);
+					new AppointmentAccess(LoginString).SaveMembers(a);
 					template.Key = a.Key;
 				}
 			if (tasks != null)

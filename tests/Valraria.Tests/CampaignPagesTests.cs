@@ -175,5 +175,32 @@ namespace Valraria.Tests
 			Assert.Equal("2026-03-09 00:00:00", Assert.Single(tasks.Cast<Task>()).DateTime.Value);
 			Assert.Single(plans.ReadTemplateList(""));
 		}
+
+		[Fact]
+		public void ScheduledAppointmentHasTheUserItIsScheduledForAsAttendee()
+		{
+			ActionPlanAccess plans = master.CreateActionPlanAccess(login);
+			ActionPlan template = new ActionPlan(true);
+			template.Name.Value = "Follow-up";
+			template.Appointments = new AppointmentList();
+			ActionPlanAppointment meeting = new ActionPlanAppointment();
+			meeting.Users.Add(new AppMember(ActionPlan.ComposeGenericCurrentUserKey()));
+			meeting.Text.Value = "Meeting";
+			template.Appointments.Add(meeting);
+			plans.Insert(template);
+			Individual ann = AddEntry("Ann", "ann@example.org");
+			User me = master.CreateUserAccess(login).ReadLoggedInUser();
+			ActionPlan plan = plans.ReadTemplateList(template.Key)[0];
+			plan.StartDate.Value = "2026-03-02 00:00:00";
+			plan.ParentKey.Value = plan.ClientKey.Value = ann.Key;
+			plans.Schedule(plan, plans.ReadTemplateAppointmentList(template.Key), plans.ReadTemplateTaskList(template.Key), me.Key);
+
+			// the entry's appointments and its plans' as its Activities tab reads them: the user attends, and has accepted, the one scheduled
+			ArrayList planKeys = new ArrayList { plans.ReadList(ann.Key)[0].Key };
+			Appointment scheduled = Assert.Single(master.CreateAppointmentAccess(login).ReadListSpecial("", me.Key, ann.Key, planKeys, "", "", true, true, 0).Cast<Appointment>());
+			AppMember attendee = Assert.Single(scheduled.Users.Cast<AppMember>());
+			Assert.Equal(me.Key, attendee.Key);
+			Assert.Equal("1", attendee.DisplayRsvp);
+		}
 	}
 }
