@@ -44,7 +44,7 @@ document.addEventListener('click', function (e) {
 </ul>
 <ul id="ddmenulist2" runat="server">
   <li><span id="VIEW_COLORINGRULES" runat="server" onclick="menuAction('VIEW_COLORINGRULES'); return false;"></span></li>
-  <li><span id="VIEW_COLUMNSETUP" runat="server" onclick="openDlg('ColumnSetups.aspx?grid=CSCase'); return false;"></span></li>
+  <li><span id="VIEW_COLUMNSETUP" runat="server" onclick="openDlg('ColumnSetups.aspx?windowmode=3&amp;colsetpreviewkey=' + encodeURIComponent(currentKey())); return false;"></span></li>
   <li><span id="VIEW_FAVLIST" runat="server" onclick="openDlg('FavoriteLists.aspx'); return false;"></span></li>
   <li><span id="ADDTO_FAVLIST" runat="server" onclick="menuAction('ADDTO_FAVLIST'); return false;"></span></li>
   <li><span id="REMFR_FAVLIST" runat="server" onclick="menuAction('REMFR_FAVLIST'); return false;"></span></li>

@@ -17,7 +17,7 @@ function dialogDone(v) { document.forms[0].submit(); }
 function onReassignClosed(v) { if (v == '1') gridCommand('REASSIGN', currentKey()); }
 function makeCall() { withKey(JSS_MsgActionNotAllowed, function (k) { openDlg('PhoneDialer/PhoneDailer.aspx?gridID=TASKS&selectedEntryKey=' + encodeURIComponent(k)); }); }
 function timeTask() { withKey(JSS_MsgActionNotAllowed, function (k) { openDlg('TimerHelper.aspx?gridID=TASKS&selKey=' + encodeURIComponent(k)); }); }
-function columnSetupDlg() { openDlg('ColumnSetups.aspx?grid=Hotlist'); }
+function columnSetupDlg() { openDlg('ColumnSetups.aspx?windowmode=5&colsetpreviewkey=' + encodeURIComponent(currentKey())); }
 function buildListDialogButton() { openDlg('Hotlist/BuildHotlist.aspx'); }
 </script>
 </head>
