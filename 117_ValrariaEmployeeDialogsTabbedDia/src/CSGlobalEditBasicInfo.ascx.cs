@@ -266,7 +266,9 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
             m_AbAccess = TabDialog.Master.CreateAbEntryAccess(TabDialog.LoginString);
 
             // Interface strings, and so the list binding, run on every request including
-            // postbacks. The saved values are put back afterwards by the restore methods.
+            // postbacks. The posted values are kept first, and the saved values are put back
+            // afterwards by the restore methods.
+            if (Custom_IsPostBack) SaveData();
             SetInterfaceStrings();
 
             // These globals pass server-generated client IDs to the page script, which looks up
@@ -289,8 +291,8 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
             m_CurrentUser = (Valraria.Data.User)Session["loggedInUser"];
 
             // Rights, picker wiring and the UDF tree are set up only on first load or on a window
-            // switch. A window switch also restores saved values, because the controls were just
-            // re-bound.
+            // switch. A window switch restores the saved values, and so does any other postback,
+            // because the controls were just re-bound.
             if (!Page.IsPostBack || TabDialog.IsWindowSwitch)
             {
                 Valraria.Data.User loggedInUser = (Valraria.Data.User)Session["loggedInUser"];
@@ -339,6 +341,8 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
                     RestorePageViewState();
                 }
             }
+            else
+                RestoreTabViewState_BI();
         }
 
         private void RestorePageViewState()
@@ -360,11 +364,6 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
             this.btnSubTabBI.CssClass = "subTabSelected";
             this.btnSubTabUDFs.CssClass = "subTab";
             this.mtvCaseInfo.SetActiveView(this.vueBasicInfo);
-
-            // The deadline is restored on its own as well as inside RestoreTabViewState_BI, which
-            // also calls RestoreDeadLineValue, so a saved date is appended twice.
-            RestoreDeadLineValue();
-            RestoreTabViewState_BI();
         }
 
         /// <summary>
@@ -441,9 +440,6 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
                     sessData.Add(ctrlKey, SelectedContactKey.Value);
                 }
             }
-
-            //Make sure deadline date still display as user selected
-            RestoreDeadLineValue();
 
             // The contact postback rebuilds the text boxes, so the product and category texts are
             // read back from the system fields.

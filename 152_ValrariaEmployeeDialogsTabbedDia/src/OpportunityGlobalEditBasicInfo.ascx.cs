@@ -261,8 +261,9 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
             SecurityAccess();
 
             // Each postback writes the posted values into the shared entry before anything is
-            // rebound. Doing it later would read controls that have already been reset.
-            if (IsPostBack)
+            // rebound. Doing it later would read controls that have already been reset. A tab
+            // switched to has nothing posted: its stored values are restored below.
+            if (Custom_IsPostBack)
 				// No validation needed
 				SaveData();
 			

@@ -15,9 +15,10 @@ namespace Valraria.Web.UI
 
 	public partial class MaxGlobalEditContentControl
 	{
-		/// <summary>Keeps the value of every input of the tab page in the dialog's storage.</summary>
+		/// <summary>Keeps the value of every input of the tab page in the dialog's storage; a tab page shown afresh in this request (a tab switched to) holds nothing entered, and keeps nothing.</summary>
 		public virtual bool SaveData()
 		{
+			if (TabDialog.IsWindowSwitch) return true;
 			SaveControls(this, TabDialog.MainContentDataStorage);
 			return true;
 		}
