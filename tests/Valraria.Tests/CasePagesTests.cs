@@ -138,6 +138,59 @@ namespace Valraria.Tests
 			Assert.NotNull(types.Items.FindByText("Hardware"));
 		}
 
+		/// <summary>The cases' global edit of a session, its new case holding the values to give, showing the basic tab page.</summary>
+		private class CaseGlobalEditDialog : Valraria.Web.UI.MaxTabbedCsCaseGlobalEditDialog
+		{
+			private readonly bool noRequest = EmployeeRequest.None();
+			public readonly Valraria.Employee.Dialogs.TabbedDialogs.Tabs.CSGlobalEditBasicInfo Tab = new Valraria.Employee.Dialogs.TabbedDialogs.Tabs.CSGlobalEditBasicInfo();
+
+			public CaseGlobalEditDialog(AddressBookMaster master, string login)
+			{
+				EmployeeRequest.Open(this, "Dialogs/TabbedDialogs/csglobaledit.aspx", master, login);
+				Session["PortalRootName"] = "Employee";
+				cscaseAccess = master.CreateCSCaseAccess(login);
+				CurrentEntry = new CSCase();
+				SystemUDFs = new UdfDefinitionList();
+				RegularUDFs = new UdfDefinitionList();
+				foreach (UdfDefinition d in master.CreateUdfAccess(login).ReadUdfDefinitionList(CurrentEntry.Key)) (d.TypeId >= 60000 ? SystemUDFs : RegularUDFs).Add(d);
+				Controls.Add(Content = new Valraria.Web.UI.MaxTabbedDialogContent());
+				Content.Controls.Add(Tab);
+				// the tab page's controls, as its markup gives them
+				foreach (FieldInfo f in Tab.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+					if (typeof(Control).IsAssignableFrom(f.FieldType) && !typeof(View).IsAssignableFrom(f.FieldType))
+					{
+						Control c = (Control)Activator.CreateInstance(f.FieldType);
+						c.ID = f.Name;
+						f.SetValue(Tab, c);
+						Tab.Controls.Add(c);
+					}
+			}
+
+			/// <summary>The tab page's load in a request; a post-back when postBack.</summary>
+			public void Load(bool postBack)
+			{
+				typeof(Page).GetField("isPostBack", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(this, postBack);
+				Tab.GetType().GetMethod("Page_Load", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Tab, new object[] { null, EventArgs.Empty });
+			}
+
+			public DropDownList Priority { get { return (DropDownList)Tab.FindControl("ddlPriority"); } }
+		}
+
+		[Fact]
+		public void CasesGlobalEditKeepsThePriorityShownAgainThroughTheNextPostBack()
+		{
+			CaseGlobalEditDialog dialog = new CaseGlobalEditDialog(master, login);
+			dialog.Load(false);
+			string high = dialog.Priority.Items.FindByText("High").Value;
+			// the priority chosen, kept, and shown again when the basic tab was switched back to; the next post-back brings
+			// the list back with it chosen, then another tab is clicked
+			dialog.MainContentDataStorage["ddlPriority"] = high;
+			dialog.Priority.Items.FindByValue(high).Selected = true;
+			dialog.Load(true);
+			dialog.SaveContentData();
+			Assert.Equal(high, dialog.MainContentDataStorage["ddlPriority"]);
+		}
+
 		[Fact]
 		public void ArticleSearchOffersTheUsersAsCreators()
 		{

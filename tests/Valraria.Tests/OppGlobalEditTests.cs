@@ -1,6 +1,7 @@
 using System;
 using Valraria.Data;
 using Valraria.Employee.Dialogs.TabbedDialogs;
+using Valraria.Web.UI;
 using Xunit;
 using TabStatus = Valraria.Employee.Dialogs.TabbedDialogs.Tabs.OppStatus;
 
@@ -42,6 +43,41 @@ namespace Valraria.Tests
 				Assert.Equal("Sell 5 trucks", read.Objective.Value);
 				Assert.Equal((int)OppStatus.RealStatus.Won, read.Status.Value);
 			}
+		}
+
+		/// <summary>The opportunities' global edit of a session, with its content pane.</summary>
+		private class GlobalEditDialog : MaxTabbedOpportunityGlobalEditDialog
+		{
+			private readonly bool noRequest = EmployeeRequest.None();
+
+			public GlobalEditDialog(AddressBookMaster master, string login)
+			{
+				EmployeeRequest.Open(this, "Dialogs/TabbedDialogs/OppGlobalEdit.aspx", master, login);
+				Controls.Add(Content = new MaxTabbedDialogContent());
+			}
+
+			/// <summary>Shows the basic tab page with its objective box holding the text.</summary>
+			public void ShowBasicTab(string objective)
+			{
+				MaxOpportunityGlobalEditContentControl tab = new MaxOpportunityGlobalEditContentControl();
+				tab.Controls.Add(new MaxCombo2 { ID = "mcbObjective", Text = objective });
+				Content.Controls.Clear();
+				Content.Controls.Add(tab);
+			}
+		}
+
+		[Fact]
+		public void TheBasicTabSwitchedBackToKeepsTheObjectiveTypedBefore()
+		{
+			GlobalEditDialog dialog = new GlobalEditDialog(master, login);
+			dialog.ShowBasicTab("Sell 9 vans");
+			// another tab clicked: the basic tab's values are kept
+			dialog.SaveContentData();
+			// the basic tab clicked again: shown afresh, its boxes empty until it puts the kept values back, it saves as it loads
+			dialog.ShowBasicTab("");
+			dialog.IsWindowSwitch = true;
+			dialog.SaveContentData();
+			Assert.Equal("Sell 9 vans", dialog.MainContentDataStorage["mcbObjective"]);
 		}
 
 		[Fact]
