@@ -98,6 +98,8 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.GlobalEdit.Opportunity
                 Session[entryKey] = CurrentEntry;
                 ClearCompetitorsPartnersStorage();
                 Tabs.StrategySession.Clear(this);
+                // the ticked opportunities, which the rules tab offers to update alone
+                hidSelectedValues.Value = string.Join(",", (string[])new Valraria.Web.Integration.EmployeePortal.Content.Opportunity(this).GetSelectedKeysList().ToArray(typeof(string)));
             }
             else
             {

@@ -144,6 +144,8 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.GlobalEdit.CSCases
                 SystemUDFs = null;
 
                 Session[sEntrySessionTag] = CurrentEntry;
+                // the ticked cases, which the rules tab offers to update alone
+                hidSelectedValues.Value = string.Join(",", (string[])new Case(this).GetSelectedKeysList().ToArray(typeof(string)));
             }
             else
             {

@@ -192,6 +192,31 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
+		public void CasesGlobalEditGivesItsRulesTabTheTickedCases()
+		{
+			EmployeeRequest.None();
+			Valraria.Employee.Dialogs.TabbedDialogs.GlobalEdit.CSCases.CSGlobalEdit page = new Valraria.Employee.Dialogs.TabbedDialogs.GlobalEdit.CSCases.CSGlobalEdit();
+			HttpSessionState session = EmployeeRequest.Open(page, "Dialogs/TabbedDialogs/csglobaledit.aspx", master, login);
+			session["CurrentAddressBookKey"] = new GlobalAccess().ReadAddressBookList()[0].Key;
+			// two cases ticked in the cases' grid, which sends them to its data server before the dialog opens
+			CSGridDataProvider grid = new CSGridDataProvider(master, login, (User)session["loggedInUser"]);
+			grid.Selection.AddRange(new[] { "CSCase-A", "CSCase-B" });
+			MaxGrid2DataServer.RegisterDataProvider(page, "cases", grid);
+			// the page's controls, as its markup and OnInit give them
+			Func<string, FieldInfo> member = name => page.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic) ?? typeof(Valraria.Web.UI.MaxTabbedDialog).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic);
+			foreach (string name in new[] { "pageTitle", "hidSelectedValues", "btnOK", "btnCancel", "ActionsFooter" })
+			{
+				Control c = (Control)Activator.CreateInstance(member(name).FieldType);
+				c.ID = name;
+				member(name).SetValue(page, c);
+				page.Controls.Add(c);
+			}
+			member("m_StrResMgr").SetValue(page, session["StringResourceManager"]);
+			page.GetType().GetMethod("Page_Load", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { null, EventArgs.Empty });
+			Assert.Equal("CSCase-A,CSCase-B", ((Valraria.Web.UI.IGlobalEditDialog)page).hidSelectedValues.Value);
+		}
+
+		[Fact]
 		public void ArticleSearchOffersTheUsersAsCreators()
 		{
 			// the article search's creator list (its blank item added after them) chooses no creator unless one is picked
