@@ -64,7 +64,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs {
 
             // If no items are selected/checked
             // Make them unable to select option1 and set the selected value to all
-            // This tab would appear inactive, use the hidden Selected value (set by Global Edit.js)
+            // This tab would appear inactive, use the hidden Selected value (set by the dialog from the ticked cases)
             //  to make the check.  This likewise works to keep the dialog from trying to restore
             //  the form and throwing the same error as before.
             try {
