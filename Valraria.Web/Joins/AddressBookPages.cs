@@ -250,10 +250,10 @@ namespace Valraria.Web.UI
 		public void ShowActionsFooter() { ActionsFooter.Visible = true; }
 		public void HideActionsFooter() { ActionsFooter.Visible = false; }
 
-		/// <summary>Closes the dialog's window.</summary>
+		/// <summary>Closes the dialog's window; the page that opened it shows the change (its dialogDone).</summary>
 		public void Close()
 		{
-			ClientScript.RegisterStartupScript(typeof(MaxTabbedDialog), "__dlgClose", "window.close();", true);
+			ClientScript.RegisterStartupScript(typeof(MaxTabbedDialog), "__dlgClose", "if (window.opener && window.opener.dialogDone) window.opener.dialogDone(); window.close();", true);
 		}
 
 		/// <summary>Sets the tooltip of the toolbar's button of that id.</summary>

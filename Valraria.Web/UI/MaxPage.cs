@@ -22,6 +22,12 @@ namespace Valraria.Web.UI
 			set { Session["loginString"] = value; }
 		}
 
+		/// <summary>Writes the page without indenting: Mono's writer puts its tabs before a multi-line box's text, which the browser keeps and posts back as part of the value.</summary>
+		protected override HtmlTextWriter CreateHtmlTextWriter(System.IO.TextWriter tw)
+		{
+			return new HtmlTextWriter(tw, string.Empty);
+		}
+
 		/// <summary>The page's id: its path in the application, without extension, for example "Content/AddressBook".</summary>
 		public string PageID
 		{

@@ -101,5 +101,17 @@ namespace Valraria.Tests
 			Assert.Null(page.Session["CaseUDFs_sys"]);
 			Assert.NotNull(page.Session["CaseUDFs"]);
 		}
-	}
+
+		[Fact]
+		public void APagesMultiLineBoxIsWrittenWithItsTextAsTyped()
+		{
+			// the dialogs' comment and description boxes stand in panels; the browser posts back what the box holds
+			StringWriter text = new StringWriter();
+			HtmlTextWriter writer = (HtmlTextWriter)typeof(Page).GetMethod("CreateHtmlTextWriter", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(new Valraria.Web.UI.MaxPage(), new object[] { text });
+			System.Web.UI.WebControls.Panel panel = new System.Web.UI.WebControls.Panel();
+			panel.Controls.Add(new System.Web.UI.WebControls.TextBox { TextMode = System.Web.UI.WebControls.TextBoxMode.MultiLine, Text = "Comment D" });
+			panel.RenderControl(writer);
+			Assert.DoesNotContain("\tComment D", text.ToString());
+		}
+}
 }
