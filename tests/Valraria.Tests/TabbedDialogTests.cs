@@ -113,5 +113,5 @@ namespace Valraria.Tests
 			panel.RenderControl(writer);
 			Assert.DoesNotContain("\tComment D", text.ToString());
 		}
-}
+	}
 }
