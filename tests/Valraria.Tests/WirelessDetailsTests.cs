@@ -11,6 +11,18 @@ namespace Valraria.Tests
 	[Collection("data folder")]
 	public class WirelessDetailsTests : SalesAddressBook
 	{
+		/// <summary>An opportunity "Sell 10 trucks" of a new company Acme.</summary>
+		private Opportunity AcmeOpportunity()
+		{
+			Company acme = new Company();
+			acme.CompanyName.Value = "Acme";
+			master.CreateAbEntryAccess(login).Insert(acme);
+			Opportunity o = new Opportunity(acme.Key, null);
+			o.Objective.Value = "Sell 10 trucks";
+			master.CreateOpportunityAccess(login).Insert(o);
+			return o;
+		}
+
 		[Fact]
 		public void ANewContactMadeFromAUsersDefaultsIsNoLead()
 		{
@@ -72,12 +84,7 @@ namespace Valraria.Tests
 		public void TheStatusPageOffersAnOpportunitysStatusesByName()
 		{
 			// the status page lists the options of the opportunity's status field; Won (3) asks for the completion details
-			Company acme = new Company();
-			acme.CompanyName.Value = "Acme";
-			master.CreateAbEntryAccess(login).Insert(acme);
-			Opportunity o = new Opportunity(acme.Key, null);
-			o.Objective.Value = "Sell 10 trucks";
-			master.CreateOpportunityAccess(login).Insert(o);
+			Opportunity o = AcmeOpportunity();
 			Opportunity read = Valraria.Wireless.MaxData.getEntryByKey(master.CreateOpportunityAccess(login), o.Key);
 			Option won = master.CreateOptionAccess(login).ReadList(read.Status)[2];
 			Assert.Equal("3 Won", won.FieldValue + " " + won.DisplayValue);
@@ -187,12 +194,7 @@ namespace Valraria.Tests
 		public void AnEmptyUserKeyNamesNobodyOnTheWirelessPages()
 		{
 			// The details page names an opportunity's team leader (a company's account manager) by its user key; this one has none.
-			Company acme = new Company();
-			acme.CompanyName.Value = "Acme";
-			master.CreateAbEntryAccess(login).Insert(acme);
-			Opportunity o = new Opportunity(acme.Key, null);
-			o.Objective.Value = "Sell 10 trucks";
-			master.CreateOpportunityAccess(login).Insert(o);
+			Opportunity o = AcmeOpportunity();
 			var page = new Valraria.Wireless.Content.Opportinities.Details();
 			EmployeeRequest.Open(page, "Content/Opportunities/Details.aspx", master, login);
 			typeof(System.Web.UI.Page).GetMethod("SetContext", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { HttpContext.Current });
