@@ -33,7 +33,7 @@ namespace Valraria.Data
 	    public MxString Owner = new MxString() { MustBeUserOrGroupKey = true };
 	    public MxString ReadAccess = new MxString() { MustBeUserOrGroupKey = true };
 	    public MxString PortalPin = new MxString();
-	    public MxString AccountManager = new MxString();
+	    public MxString AccountManager = new MxString() { MustBeUserKey = true };
 	    public MxInteger LeadStatus = new MxInteger();
 	    public MxString Department = new MxString();
 	    public MxString Division = new MxString();

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Reflection;
 using System.Web;
 using System.Web.UI;
@@ -249,6 +250,20 @@ namespace Valraria.Tests
 			page.GetType().GetMethod("btnOk_OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { null, EventArgs.Empty });
 			Assert.Equal("", ((Label)panel.Content.FindControl("errorLabel")).Text);
 			Assert.Equal("5 Elm St", entries.ReadContactList(acme.Key)[0].CurrentAddress.AddressLine1.Value);
+		}
+
+		[Fact]
+		public void TheWirelessCompanyFormOffersTheUsersAsAccountManagers()
+		{
+			// The Modify page fills its account manager list from the company's field as its panel does.
+			var page = new Valraria.Wireless.Content.ABook.ModifyDetailsCompany();
+			System.Web.SessionState.HttpSessionState session = EmployeeRequest.Open(page, "Content/ABook/ModifyDetailsCompany.aspx", master, login);
+			typeof(System.Web.UI.Page).GetMethod("SetContext", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { HttpContext.Current });
+			session["__abm"] = master;
+			SelectionList managers = new SelectionList();
+			OptionAccess options = master.CreateOptionAccess(login);
+			Valraria.Wireless.DetailsOutput.DetailsOutputAssistant.FillTextFieldSelectionList(page, ref managers, ref options, new Company().AccountManager, true, "");
+			Assert.Contains(managers.Items.Cast<MobileListItem>(), i => i.Value == "User-MASTER" && i.Text == "MASTER");
 		}
 	}
 }
