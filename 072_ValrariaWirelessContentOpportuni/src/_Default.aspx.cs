@@ -210,7 +210,7 @@ namespace Valraria.Wireless.Content.Opportunities
 
 				if (SearchCompany.CompareTo(string.Empty) == 0){
 					// All
-					srchstr2 = Search.EQ("Status", "9998");
+					srchstr2 = Search.NEQ("Status", "9998");
 				}
 				else {
 					/*********************** START WILDCARD RESOLUTION **********************************/
