@@ -5,6 +5,9 @@
 <head><title><%= PageCaption %></title>
 <script type="text/javascript">
 if (!window.showModalDialog) window.showModalDialog = function (url) { window.open(url); };
+function sh_up(el, id) { var url = secswitcher(id); if (url) document.location.href = url; }
+function sh_setbg(el, id) {} function sh_clearbg(el, id) {} function sh_down(el) {}
+function sh(id, ml) { var c = document.getElementById('menublockcontent' + id); if (c) c.style.display = c.style.display == 'none' ? '' : 'none'; }
 </script>
 </head>
 <body>
