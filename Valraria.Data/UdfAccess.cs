@@ -408,7 +408,7 @@ namespace Valraria.Data
 		}
 
 		public void LoadCurrentUserDefaultEntryValues(ref UdfDefinitionList list) { LoadDefaults(ref list, "AbEntry"); }
-		public void LoadCurrentUserDefaultCSCaseEntryValues(ref UdfDefinitionList list) { LoadDefaults(ref list, "CSCase"); }
+		public void LoadCurrentUserDefaultCSCaseEntryValues(ref UdfDefinitionList list) { LoadDefaults(ref list, "CSCaseEntry"); }
 		public void LoadCurrentUserDefaultCampaignEntryValues(ref UdfDefinitionList list) { LoadDefaults(ref list, "Campaign"); }
 
 		// ---- settings ----

@@ -493,7 +493,7 @@ namespace Valraria.Wireless.Content.Opportunities
                     try
                     {
                         // After the insert, each non-empty default custom field from both lists is
-                        // inserted under the new key. Then the product and category kept in
+                        // stored under the new key. Then the product and category kept in
                         // session are applied, along with competitor and partner links from the
                         // user's default opportunity entry.
                         eAccess.Insert(CurrentEntry);
@@ -515,7 +515,7 @@ namespace Valraria.Wireless.Content.Opportunities
                         {
                             if (oUdfDef.Field != null && !string.IsNullOrEmpty(oUdfDef.Field.ToString()))
                             {
-                                udfAccess.Insert(oUdfDef.Field, CurrentEntry.Key);
+                                udfAccess.Update(oUdfDef.Field, CurrentEntry.Key);
                             }
                         }
 

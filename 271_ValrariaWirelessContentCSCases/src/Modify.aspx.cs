@@ -431,7 +431,7 @@ namespace Valraria.Wireless.Content.CSCases
                         {
                             if (ud.Field != null && !string.IsNullOrEmpty(ud.Field.ToString()))
                             {
-                                udfAccess.Insert(ud.Field, CurrentEntry.Key);
+                                udfAccess.Update(ud.Field, CurrentEntry.Key);
                             }
                         }
                         // Product and category picked before the form opened are kept in the

@@ -107,6 +107,20 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
+		public void ANewCaseTakesTheFieldValuesOfTheUsersDefaultCase()
+		{
+			// the default case's values are stored under its key (as its dialog stores them); a new case's fields start with them
+			CSCaseAccess cases = master.CreateCSCaseAccess(login);
+			string user = master.CreateUserAccess(login).ReadLoggedInUser().Key;
+			cases.SetDefaultCSCaseEntry(cases.ReadDefaultCSCaseEntry(user), user);
+			UdfAccess udfs = master.CreateUdfAccess(login);
+			udfs.SetFieldValue("UdfSetupTable-SYS60025", cases.ReadDefaultCSCaseEntry(user).Key, "Billing", "");
+			UdfDefinitionList list = udfs.ReadUdfDefinitionAndUdfList(NewCase(cases).Key, true);
+			udfs.LoadCurrentUserDefaultCSCaseEntryValues(ref list);
+			Assert.Equal("Billing", list.Cast<UdfDefinition>().Single(d => d.Key == "UdfSetupTable-SYS60025").Field.Text);
+		}
+
+		[Fact]
 		public void NewCaseDefaultEntryHasNoSolutionNote()
 		{
 			CSCaseAccess cases = master.CreateCSCaseAccess(login);

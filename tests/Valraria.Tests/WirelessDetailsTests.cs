@@ -124,6 +124,29 @@ namespace Valraria.Tests
 		public void AWirelessOpportunityWithNoObjectiveIsRefusedOnItsPageAndStoresNoRating()
 		{
 			// The new opportunity page's OK with an empty objective keeps the page open with its message.
+			Valraria.Administrator.StrResourceMgr strings;
+			Panel panel = SaveNewWirelessOpportunity("", out strings);
+			Assert.Equal(strings.GetString(-1, "MSG_OPP_MANDATORY_FIELD_MISSING"), ((Label)panel.Content.FindControl("errorLabel")).Text);
+			Assert.Null(Valraria.Wireless.UdfManager.GetMyUdfByID(master.CreateDetailFieldAccess(login).ReadUdfDefinitionAndUdfList(new Opportunity().Key, true), 60045).definition.Field);
+		}
+
+		[Fact]
+		public void ANewWirelessOpportunityIsStoredWithTheFieldValuesOfTheUsersDefaultOpportunity()
+		{
+			// The page stores the default values of both its field lists (the same fields) under the new opportunity.
+			OpportunityAccess opportunities = master.CreateOpportunityAccess(login);
+			string user = master.CreateUserAccess(login).ReadLoggedInUser().Key;
+			opportunities.SetDefaultOpportunityEntry(opportunities.ReadDefaultOpportunityEntry(user, true), user);
+			master.CreateUdfAccess(login).SetFieldValue("UdfSetupTable-SYS60025", "DefaultOpportunity-" + user, "Hardware", "");
+			Valraria.Administrator.StrResourceMgr strings;
+			Panel panel = SaveNewWirelessOpportunity("Deal", out strings);
+			Assert.NotEqual(strings.GetString(-1, "MSG_OPP_MANDATORY_FIELD_MISSING"), ((Label)panel.Content.FindControl("errorLabel")).Text);
+			Assert.Equal("Hardware", master.CreateUdfAccess(login).GetFieldValue(60025, opportunities.ReadList("", 0)[0].Key, ", "));
+		}
+
+		/// <summary>OK of the Wireless new opportunity page for a new company, with the objective given and no list chosen; its panel holds the error label.</summary>
+		private Panel SaveNewWirelessOpportunity(string objective, out Valraria.Administrator.StrResourceMgr strings)
+		{
 			Company acme = new Company();
 			acme.CompanyName.Value = "Acme";
 			master.CreateAbEntryAccess(login).Insert(acme);
@@ -138,21 +161,21 @@ namespace Valraria.Tests
 				else if (typeof(System.Web.UI.Control).IsAssignableFrom(f.FieldType)) f.SetValue(pcs, Activator.CreateInstance(f.FieldType));
 			pcs.Revenue.Text = "0";
 			pcs.Cost.Text = "0";
+			pcs.Objective.Text = objective;
 			Func<string, FieldInfo> member = name => page.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic);
 			member("pcs").SetValue(page, pcs);
 			member("bIsInsert").SetValue(page, true);
 			member("udfAccess").SetValue(page, master.CreateUdfAccess(login));
 			member("dfAccess").SetValue(page, master.CreateDetailFieldAccess(login));
 			member("ParentKey").SetValue(page, new Valraria.Wireless.Encodable(page, "parentkey", true, acme.Key));
-			var strings = new Valraria.Administrator.StrResourceMgr(Valraria.Administrator.CustomizationModuleType.Wireless, Resources.PortalShared.ResourceManager, Resources.Wireless.ResourceManager, HttpContext.Current);
+			strings = new Valraria.Administrator.StrResourceMgr(Valraria.Administrator.CustomizationModuleType.Wireless, Resources.PortalShared.ResourceManager, Resources.Wireless.ResourceManager, HttpContext.Current);
 			member("m_StrMgr").SetValue(page, strings);
 			DeviceSpecificChoice choice = new DeviceSpecificChoice { ContentTemplate = new CompiledTemplateBuilder(c => c.Controls.Add(new Label { ID = "errorLabel" })) };
 			Panel panel = new Panel { DeviceSpecific = new DeviceSpecific() };
 			panel.DeviceSpecific.Choices.Add(choice);
 			member("ModifyDetailsPanel").SetValue(page, panel);
 			page.GetType().GetMethod("btnOk_OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { null, EventArgs.Empty });
-			Assert.Equal(strings.GetString(-1, "MSG_OPP_MANDATORY_FIELD_MISSING"), ((Label)panel.Content.FindControl("errorLabel")).Text);
-			Assert.Null(Valraria.Wireless.UdfManager.GetMyUdfByID(master.CreateDetailFieldAccess(login).ReadUdfDefinitionAndUdfList(new Opportunity().Key, true), 60045).definition.Field);
+			return panel;
 		}
 
 		[Fact]
