@@ -72,6 +72,13 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
+		public void DefaultEntryOfTheOpportunitiesMenuOpensTheUsersDefaultOpportunityInItsDialog()
+		{
+			// the dialog opens the user's default opportunity for entryType=DEFAULTENTRY
+			Assert.Contains("id=\"EDIT_DEFAULTENTRY\" class=\"ddmenucommand\" runat=\"server\" onclick=\"openDlg('TabbedDialogs/OpportunityTabDlg.aspx?entryType=DEFAULTENTRY')\"", File.ReadAllText(SiteFile("Employee/Content/Opportunities.aspx")));
+		}
+
+		[Fact]
 		public void GlobalEditOfTheListChangesTheTickedOpportunitiesThatTheListSendsItsGrid()
 		{
 			// Actions > Global edit: the script it runs sends the ticks of a grid to that grid's data server before the dialog opens

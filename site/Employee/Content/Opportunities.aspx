@@ -24,7 +24,7 @@ document.addEventListener('click', function (e) { var b = e.target.closest ? e.t
 <div class="ddmenucommand" onclick="openDlg('TabbedDialogs/OpportunityTabDlg.aspx?key=' + currentKey())">Open</div>
 <div id="EDIT__DELETE" class="ddmenucommand" runat="server" onclick="menuAction('EDIT__DELETE')"></div>
 <div id="EDIT__GLOBAL_EDIT" class="ddmenucommand" runat="server" onclick="openTicked('TabbedDialogs/OppGlobalEdit.aspx')"></div>
-<div id="EDIT_DEFAULTENTRY" class="ddmenucommand" runat="server" onclick="menuAction('EDIT_DEFAULTENTRY')"></div>
+<div id="EDIT_DEFAULTENTRY" class="ddmenucommand" runat="server" onclick="openDlg('TabbedDialogs/OpportunityTabDlg.aspx?entryType=DEFAULTENTRY')"></div>
 <div id="DEFAULT_NOTE" class="ddmenucommand" runat="server" onclick="menuAction('DEFAULT_NOTE')"></div>
 <div id="EDIT_OPP_MONITORING" class="ddmenucommand" runat="server" onclick="menuAction('EDIT_OPP_MONITORING')"></div>
 <div id="ddmenucmd008" class="ddmenucommand" runat="server" onclick="menuAction('ddmenucmd008')"></div>
