@@ -103,6 +103,8 @@ namespace Valraria.Web.UI
 				switch (args.ActionButton)
 				{
 					case MaxActionEnum.Insert:
+						// the user's default opportunity (entryType=DEFAULTENTRY) is stored as the user's default, not as an opportunity
+						if (entry is DefaultOpportunityEntry) { oppAccess.SetDefaultOpportunityEntry((DefaultOpportunityEntry)entry, CurrentUser.Key); break; }
 						oppAccess.Insert(entry);
 						AddEntryToList(entry.Key);
 						CurrentEntry = entry;

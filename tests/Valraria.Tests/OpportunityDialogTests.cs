@@ -100,6 +100,20 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
+		public void OkOnTheDefaultOpportunityStoresTheUsersDefaultThatANewOpportunityStartsWith()
+		{
+			OppDialog dialog = new OppDialog(master, login);
+			string user = master.CreateUserAccess(login).ReadLoggedInUser().Key;
+			// Edit > Default entry: the dialog opens the user's default opportunity as a new entry
+			dialog.CurrentEntry = dialog.oppAccess.ReadDefaultOpportunityEntry(user, true);
+			dialog.CurrentNewEntryMode = MaxTabbedOpportunityDialogNewEntryMode.NEW_ENTRY_WITH_DIFF_DEFAULT;
+			dialog.CurrentEntry.CompletionComment.Value = "Call the buyer first";
+			dialog.Press(MaxActionEnum.Update);
+			Assert.Equal("Call the buyer first", new Opportunity(deal.ParentKey, dialog.oppAccess.ReadDefaultOpportunityEntry(user, false)).CompletionComment.Value);
+			Assert.Equal(deal.Key, ((Opportunity)Assert.Single(dialog.oppAccess.ReadList("", 0))).Key);
+		}
+
+		[Fact]
 		public void AnObjectiveLeftEmptyIsRefusedAndTheDialogStaysInEdit()
 		{
 			OppDialog dialog = OpenedInEdit();
