@@ -271,11 +271,11 @@ namespace Valraria.Wireless.Content.UDFs
                         break;
                     }
                 }
-                if (CurrentUdf != null &&
-                    (CurrentUdf.TypeId == CATEGORIES_UDF_TYPE_ID ||
-                    CurrentUdf.TypeId == PRODUCTS_UDF_TYPE_ID))
-                    isProductsOrCategories = true;
 			}
+            if (CurrentUdf != null &&
+                (CurrentUdf.TypeId == CATEGORIES_UDF_TYPE_ID ||
+                CurrentUdf.TypeId == PRODUCTS_UDF_TYPE_ID))
+                isProductsOrCategories = true;
             if ( CurrentUdf == null )
                 throw new Exception(m_StrMgr.GetString(-1, "MSG_UDF_CANNOT_FIND_BY_KEY"));
         }

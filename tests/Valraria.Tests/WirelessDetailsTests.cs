@@ -305,5 +305,19 @@ namespace Valraria.Tests
 			string search = (string)page.GetType().GetMethod("ConstructSearchString", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { "sALL", "" });
 			Assert.Single(master.CreateOpportunityAccess(login).ReadList(search, 26));
 		}
+
+		[Fact]
+		public void TheWirelessNewCasesProductsStepIsKnownAsTheCasesProducts()
+		{
+			// The products step of the new-case wizard finds the field as its page does; Next then leads on to the case form.
+			var page = new Valraria.Wireless.Content.UDFs.ModifyUDF();
+			Func<string, FieldInfo> member = name => page.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic);
+			member("udfAccess").SetValue(page, master.CreateUdfAccess(login));
+			member("dfAccess").SetValue(page, master.CreateDetailFieldAccess(login));
+			member("CurrentKey").SetValue(page, new Valraria.Wireless.Encodable(page, "key", true, "UdfSetupTable-SYS60028"));
+			member("ParentKey").SetValue(page, new Valraria.Wireless.Encodable(page, "parentKey", true, new CSCase().Key));
+			page.GetType().GetMethod("GetCurrentUdf", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, null);
+			Assert.True((bool)member("isProductsOrCategories").GetValue(page));
+		}
 	}
 }
