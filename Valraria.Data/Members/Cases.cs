@@ -27,7 +27,7 @@ namespace Valraria.Data
 	{
 		public ArrayList ReadKeyList(string search) { return ReadKeyList(search, 0); }
 
-		public CSCaseList ReadList(string search, int max) { return WithDates(ReadObjects<CSCase, CSCaseList>(search, max)); }
+		public CSCaseList ReadList(string search, int max) { return WithDates(ReadRecords<CSCase, CSCaseList>(search, max, c => c.ParentKey)); }
 
 		/// <summary>The cases with their id (their number where none was kept), their dates split into date and time values, the names of their list values as they are now, and the names of their company (a contact's company) and contact, as the pages show them.</summary>
 		internal CSCaseList WithDates(CSCaseList list)

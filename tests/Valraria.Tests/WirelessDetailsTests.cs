@@ -319,5 +319,19 @@ namespace Valraria.Tests
 			page.GetType().GetMethod("GetCurrentUdf", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, null);
 			Assert.True((bool)member("isProductsOrCategories").GetValue(page));
 		}
+
+		[Fact]
+		public void AWirelessCompanysCasesViewFindsItsCases()
+		{
+			// The company details' cases view searches KEY(company) and the results page reads the cases with it.
+			Company acme = new Company();
+			acme.CompanyName.Value = "Acme";
+			master.CreateAbEntryAccess(login).Insert(acme);
+			CSCaseAccess cases = master.CreateCSCaseAccess(login);
+			CSCase c = new CSCase(acme.Key);
+			c.Subject.Value = "Printer jams";
+			cases.Insert(c);
+			Assert.Equal("Printer jams", Assert.Single(cases.ReadList(MxSearchString.MakeKEY(acme.Key), 201).Cast<CSCase>()).Subject.Value);
+		}
 	}
 }
