@@ -295,12 +295,7 @@ namespace Valraria.Tests
 		public void TheWirelessOpportunitySearchWithNoCompanyFindsEveryOpportunity()
 		{
 			// The search form's "All" status with its company box left empty, read as the results page reads it.
-			Company acme = new Company();
-			acme.CompanyName.Value = "Acme";
-			master.CreateAbEntryAccess(login).Insert(acme);
-			Opportunity o = new Opportunity(acme.Key, null);
-			o.Objective.Value = "Sell 10 trucks";
-			master.CreateOpportunityAccess(login).Insert(o);
+			Opportunity o = AcmeOpportunity();
 			var page = new Valraria.Wireless.Content.Opportunities._Default();
 			string search = (string)page.GetType().GetMethod("ConstructSearchString", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { "sALL", "" });
 			Assert.Single(master.CreateOpportunityAccess(login).ReadList(search, 26));
