@@ -76,12 +76,8 @@ namespace Valraria.Data
 			InsertObject(task);
 		}
 
-		/// <summary>Refuses a date that the task could not be read back with, as the appointments' quick insert refuses one.</summary>
-		private static void CheckDate(Task task)
-		{
-			DateTime date;
-			if (!task.DateTime.IsEmpty && !AppointmentAccess.TryDate(task.DateTime.Value, out date)) throw new MxValidationException("\"" + task.DateTime.Value + "\" is not a date.");
-		}
+		/// <summary>Refuses a date that the task could not be read back with: the value goes through the field's text, as the read sets it.</summary>
+		private static void CheckDate(Task task) { task.DateTime.Text = task.DateTime.Value; }
 
 		public void Delete(string key) { DeleteObject<Task>(key); }
 	}
@@ -123,7 +119,7 @@ namespace Valraria.Data
 			a.IsModifiable = OfUser(a, UserKey);
 		}
 
-		internal static bool TryDate(string text, out DateTime date)
+		private static bool TryDate(string text, out DateTime date)
 		{
 			return DateTime.TryParse(text, CultureInfo.InvariantCulture, DateTimeStyles.None, out date) || DateTime.TryParse(text, out date);
 		}

@@ -425,7 +425,7 @@ namespace Valraria.Data
 			else MemberList(a, kind).Add(Member(key, id, rsvp));
 		}
 
-		private static AppMember Member(string key, string id, string rsvp)
+		internal static AppMember Member(string key, string id, string rsvp)
 		{
 			AppMember m = new AppMember();
 			m.Key = key;

@@ -607,10 +607,7 @@ namespace Valraria.Data
 					a.IsScheduledActionPlanAppointment = true;
 					a.ParentKey.Value = scheduled.Key;
 					a.OwnerId.Value = userKey;
-					AppMember attendee = new AppMember(userKey);
-					attendee.Id = User.GetUserIdFromKey(userKey);
-					attendee.DisplayRsvp = userKey == UserKey ? "1" : "0";
-					a.Users = new AppMember[] { attendee };
+					a.Users = new AppMember[] { AppointmentAccess.Member(userKey, User.GetUserIdFromKey(userKey), userKey == UserKey ? "1" : "0") };
 					DateTime day = Day(start, template.DateOffset.Value, template.DateOffsetUnit.Value, plan.SkipNonWorkDay);
 					DateTime from = At(day, template.ScheduledStartTime.Value);
 					DateTime until = At(day, template.ScheduledEndTime.Value);

@@ -250,10 +250,13 @@ namespace Valraria.Web.UI
 		public void ShowActionsFooter() { ActionsFooter.Visible = true; }
 		public void HideActionsFooter() { ActionsFooter.Visible = false; }
 
+		/// <summary>The script by which the page that opened the dialog shows the change (its dialogDone, where it has one).</summary>
+		public const string OpenerDialogDoneScript = "if (window.opener && window.opener.dialogDone) window.opener.dialogDone();";
+
 		/// <summary>Closes the dialog's window; the page that opened it shows the change (its dialogDone).</summary>
 		public void Close()
 		{
-			ClientScript.RegisterStartupScript(typeof(MaxTabbedDialog), "__dlgClose", "if (window.opener && window.opener.dialogDone) window.opener.dialogDone(); window.close();", true);
+			ClientScript.RegisterStartupScript(typeof(MaxTabbedDialog), "__dlgClose", OpenerDialogDoneScript + " window.close();", true);
 		}
 
 		/// <summary>Sets the tooltip of the toolbar's button of that id.</summary>

@@ -138,7 +138,7 @@ namespace Valraria.Web.UI
 			Mode = MaxTabbedDialogMode.View;
 			EnableToolbar(true);
 			// the grid that opened the dialog shows the stored opportunity (its dialogDone)
-			ClientScript.RegisterStartupScript(typeof(MaxTabbedOpportunityDialog), "dialogDone", "if (window.opener && window.opener.dialogDone) window.opener.dialogDone();", true);
+			ClientScript.RegisterStartupScript(typeof(MaxTabbedOpportunityDialog), "dialogDone", OpenerDialogDoneScript, true);
 			return true;
 		}
 	}

@@ -844,7 +844,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs
                 this.CurrentEntry = this.ReadEntry(this.CurrentEntryKey);
                 SetMenus(this.CurrentEntry, this.CurrentEntryKey);
                 // the grid that opened the dialog shows the stored case (its dialogDone)
-                ClientScript.RegisterStartupScript(GetType(), "dialogDone", "if (window.opener && window.opener.dialogDone) window.opener.dialogDone();", true);
+                ClientScript.RegisterStartupScript(GetType(), "dialogDone", OpenerDialogDoneScript, true);
             }
             else if (args.ActionButton == MaxActionEnum.Edit)
             {
