@@ -25,7 +25,7 @@ document.addEventListener('click', function (e) { var b = e.target.closest ? e.t
 <div id="EDIT__DELETE" class="ddmenucommand" runat="server" onclick="menuAction('EDIT__DELETE')"></div>
 <div id="EDIT__GLOBAL_EDIT" class="ddmenucommand" runat="server" onclick="openTicked('TabbedDialogs/OppGlobalEdit.aspx')"></div>
 <div id="EDIT_DEFAULTENTRY" class="ddmenucommand" runat="server" onclick="openDlg('TabbedDialogs/OpportunityTabDlg.aspx?entryType=DEFAULTENTRY')"></div>
-<div id="DEFAULT_NOTE" class="ddmenucommand" runat="server" onclick="menuAction('DEFAULT_NOTE')"></div>
+<div id="DEFAULT_NOTE" class="ddmenucommand" runat="server" onclick="openDlg('defaultnote.aspx?type=opportunity')"></div>
 <div id="EDIT_OPP_MONITORING" class="ddmenucommand" runat="server" onclick="menuAction('EDIT_OPP_MONITORING')"></div>
 <div id="ddmenucmd008" class="ddmenucommand" runat="server" onclick="menuAction('ddmenucmd008')"></div>
 <div id="ddmenucmd009" class="ddmenucommand" runat="server" onclick="menuAction('ddmenucmd009')"></div>

@@ -3,7 +3,7 @@
 <%@ Register TagPrefix="ksp" Namespace="Karamasoft.WebControls.UltimateSpell" Assembly="Karamasoft.WebControls" %>
 <!DOCTYPE html>
 <html>
-<head><title><%= interfaceStringPageTitle %></title>
+<head><title><%# interfaceStringPageTitle %></title>
 <script type="text/javascript">function window_close() { window.close(); }</script></head>
 <body>
 <form id="Form1" runat="server">
