@@ -6,6 +6,12 @@ namespace Valraria.Data
 		/// <summary>A new case of the parent entry with the values of the user's default case; a list or amount the default leaves unset holds 0 (none chosen), as the case dialog reads it.</summary>
 		public CSCase(string parentKey, DefaultCSCaseEntry defaults, CSCaseAccess access) : this(parentKey, defaults)
 		{
+			NoneChosen();
+		}
+
+		/// <summary>Puts 0 (none chosen) into each list or amount left unset, as the case dialog reads it.</summary>
+		internal void NoneChosen()
+		{
 			foreach (MxInteger f in ListFields())
 				if (f.IsNull) f.Value = 0;
 			foreach (MxDouble f in new MxDouble[] { Fee, BillingRate, BillableTime })

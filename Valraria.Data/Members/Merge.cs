@@ -108,6 +108,8 @@ namespace Valraria.Data
 			if (d != null) return d;
 			d = new DefaultCSCaseEntry();
 			d.Key = key;
+			// its lists and amounts read as none chosen (0), as the case dialog that edits it reads them
+			d.NoneChosen();
 			return d;
 		}
 	}

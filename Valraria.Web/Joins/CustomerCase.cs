@@ -11,7 +11,8 @@ namespace Valraria.Web.UI
 		DontCreate,
 		UseDefaultEntry,
 		UseDefaultEntryAndPreviousEntry,
-		LeaveCaseMainDialog,
+		// the dialog's default case (entryType=defaultEntry), which the basic tab edits as the user's default
+		LeaveCaseMainDialog = UseDefaultEntry,
 		CreateCaseEntry,
 		ContactOcase,
 		ABPage,

@@ -121,6 +121,22 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
+		public void CasesDefaultEntryOpensTheDefaultCaseInTheBasicTabWhoseSaveANewCaseStartsWith()
+		{
+			// Cases > Default entry opens the dialog on the user's default case (UseDefaultEntry), the mode in which the basic tab edits it
+			Assert.Contains("openDlg('TabbedDialogs/CustomerCase.aspx?entryType=defaultEntry')", System.IO.File.ReadAllText(OpportunityPagesTests.SiteFile("Employee/Content/CSCases.aspx")));
+			Assert.Equal(Valraria.Web.UI.MaxTabbedCaseDialogNewEntryMode.LeaveCaseMainDialog, Valraria.Web.UI.MaxTabbedCaseDialogNewEntryMode.UseDefaultEntry);
+			CSCaseAccess cases = master.CreateCSCaseAccess(login);
+			string user = master.CreateUserAccess(login).ReadLoggedInUser().Key;
+			DefaultCSCaseEntry d = cases.ReadDefaultCSCaseEntry(user);
+			// the tab's Save reads each list's choice as a number: the status left at its empty choice, a priority chosen
+			d.Status.Value = Convert.ToInt32(d.Status.ToFriendlyString(null));
+			d.Priority.Value = 3;
+			cases.SetDefaultCSCaseEntry(d, user);
+			Assert.Equal(3, new CSCase("Company-1", cases.ReadDefaultCSCaseEntry(user), cases).Priority.Value);
+		}
+
+		[Fact]
 		public void NewCaseDefaultEntryHasNoSolutionNote()
 		{
 			CSCaseAccess cases = master.CreateCSCaseAccess(login);

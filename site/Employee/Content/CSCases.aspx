@@ -30,7 +30,7 @@ document.addEventListener('click', function (e) {
   <li><span id="EDIT_DELETE_CASE" runat="server" onclick="menuAction('EDIT_DELETE_CASE'); return false;"></span></li>
   <li><span id="EDIT__GLOBAL_EDIT" runat="server" onclick="openTicked('TabbedDialogs/csglobaledit.aspx'); return false;"></span></li>
   <li><span id="EDIT_CASE_MONITORING" runat="server" onclick="caseDlg('CSCases/monitorcase.aspx?mode=case&amp;key='); return false;"></span></li>
-  <li><span id="DEFAULT_ENTRY" runat="server" onclick="menuAction('DEFAULT_ENTRY'); return false;"></span></li>
+  <li><span id="DEFAULT_ENTRY" runat="server" onclick="openDlg('TabbedDialogs/CustomerCase.aspx?entryType=defaultEntry'); return false;"></span></li>
   <li><span id="DEFAULT_NOTE" runat="server" onclick="menuAction('DEFAULT_NOTE'); return false;"></span></li>
   <li><span id="ddmenucmd005" runat="server" onclick="menuAction('ddmenucmd005'); return false;"></span></li>
   <li><span id="ddmenucmd006" runat="server" onclick="menuAction('ddmenucmd006'); return false;"></span></li>
