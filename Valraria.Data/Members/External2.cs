@@ -133,13 +133,13 @@ namespace Valraria.Data
 
 	public partial class OptionAccess
 	{
-		/// <summary>The options of the list with the id, or, when variable names one, of the list variable names; a list that holds no options is one of users and groups.</summary>
+		/// <summary>The options of the list with the id, or, when variable names one, of the list variable names (a record kind's categories); a list with the id alone that holds no options is one of users and groups.</summary>
 		public OptionList ReadList(int optionListId, string fieldName, string fieldValue, int variable)
 		{
 			MxField field = new MxField();
 			field.OptionListId = variable != 0 ? variable : optionListId;
 			OptionList list = ReadList(field);
-			return list.Count > 0 ? list : UserOptions(true);
+			return list.Count > 0 || variable != 0 ? list : UserOptions(true);
 		}
 	}
 }

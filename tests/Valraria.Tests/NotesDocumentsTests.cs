@@ -46,6 +46,13 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
+		public void NoteCategoriesOfACaseAreNoListOfUsers()
+		{
+			Note note = new Note(company);
+			Assert.Empty(master.CreateOptionAccess(login).ReadList(note.Category.OptionListId, note.Category.FieldName, "", 2));
+		}
+
+		[Fact]
 		public void NotesTabGridShowsEachNotesTypeByName()
 		{
 			var session = EmployeeRequest.Open(new Page(), "Dialogs/TabbedDialogs/Dialog.aspx", master, login);
