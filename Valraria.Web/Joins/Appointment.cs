@@ -145,11 +145,11 @@ namespace Valraria.Web.UI
 		public void ShowCloseButton() { ActionsFooter.GetButton(Valraria.Web.UI.ActionsFooter.MaxActionEnum.Close).Visible = true; }
 		public void ShowOKButton() { ActionsFooter.GetButton(Valraria.Web.UI.ActionsFooter.MaxActionEnum.Update).Visible = true; }
 
-		/// <summary>Closes the dialog's window, handing ReturnValue to the page that opened it.</summary>
+		/// <summary>Closes the dialog's window (the top window of the frame page it runs in), handing ReturnValue to the page that opened it.</summary>
 		public void Close()
 		{
 			Session.Remove(EntrySessionKey);
-			ClientScript.RegisterStartupScript(GetType(), "__apptClose", "window.returnValue=" + ScriptString(ReturnValue) + ";if(window.opener&&window.opener.refreshGrid)window.opener.refreshGrid();window.close();", true);
+			ClientScript.RegisterStartupScript(GetType(), "__apptClose", "top.returnValue=" + ScriptString(ReturnValue) + ";if(top.opener&&top.opener.refreshGrid)top.opener.refreshGrid();top.close();", true);
 		}
 	}
 }

@@ -156,5 +156,17 @@ namespace Valraria.Tests
 			Assert.Equal(19, Valraria.Employee.ObjectType.GetObjectType(meeting.Key));
 			Assert.Contains(master.CreateDetailFieldAccess(login).ReadUdfDefinitionAndUdfList(meeting.Key, true).Cast<UdfDefinition>(), d => d.TypeId == 60028);
 		}
+
+		[Fact]
+		public void ClosingTheDialogClosesTheWindowOfTheFramePageItRunsIn()
+		{
+			// the calendar and the action-plan template open the dialog in TabDialogFrame.aspx's frame, which cannot close itself
+			Valraria.Employee.Dialogs.TabbedDialogs.AppointmentDialog page = new Valraria.Employee.Dialogs.TabbedDialogs.AppointmentDialog();
+			EmployeeRequest.Open(page, "Dialogs/TabbedDialogs/Appointment.aspx", master, login);
+			page.Close();
+			System.IO.StringWriter scripts = new System.IO.StringWriter();
+			typeof(ClientScriptManager).GetMethod("WriteStartupScriptBlocks", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page.ClientScript, new object[] { new HtmlTextWriter(scripts) });
+			Assert.Contains("top.close();", scripts.ToString());
+		}
 	}
 }
