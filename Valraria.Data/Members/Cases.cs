@@ -29,7 +29,7 @@ namespace Valraria.Data
 
 		public CSCaseList ReadList(string search, int max) { return WithDates(ReadRecords<CSCase, CSCaseList>(search, max, c => c.ParentKey)); }
 
-		/// <summary>The cases with their id (their number where none was kept), their dates split into date and time values, the names of their list values as they are now, and the names of their company (a contact's company) and contact, as the pages show them.</summary>
+		/// <summary>The cases with their id (their number where none was kept), their dates split into date and time values, their age (from their creation to now) and elapsed time (to their resolution, or to now while unresolved), the names of their list values as they are now, and the names of their company (a contact's company) and contact, as the pages show them.</summary>
 		internal CSCaseList WithDates(CSCaseList list)
 		{
 			if (list.Count == 0) return list;
@@ -41,6 +41,12 @@ namespace Valraria.Data
 				if (c.CaseId.IsEmpty) c.CaseId.Value = c.CaseNumber.Value;
 				foreach (MxDateTime d in new MxDateTime[] { c.CreationDate, c.LastModifyDate, c.DeadlineDate, c.ResolvedDate })
 					MxDateTime.Split(d);
+				DateTime created, resolved;
+				if (MxDateTime.TryGet(c.CreationDate, out created))
+				{
+					Duration(c.CaseAge, c.CaseAgeMinutes, DateTime.Now - created);
+					Duration(c.ElapsedTime, c.ElapsedMinutes, (MxDateTime.TryGet(c.ResolvedDate, out resolved) ? resolved : DateTime.Now) - created);
+				}
 				MxInteger[] fields = c.ListFields();
 				MxString[] names = c.ListNames();
 				for (int i = 0; i < fields.Length; i++)
@@ -52,6 +58,13 @@ namespace Valraria.Data
 				if (contact != null) c.ContactName.Value = contact.FullName.Value;
 			}
 			return list;
+		}
+
+		/// <summary>Keeps the time span in whole minutes and as text in the form a timed note's duration is written in (hours, minutes and seconds: "00:12:34").</summary>
+		private static void Duration(MxString text, MxInteger minutes, TimeSpan span)
+		{
+			minutes.Value = (int)span.TotalMinutes;
+			text.Value = ((int)span.TotalHours).ToString("00") + ":" + span.Minutes.ToString("00") + ":" + span.Seconds.ToString("00");
 		}
 
 		/// <summary>The case's solution note; "" when it has none (as a new case or the user's default case).</summary>

@@ -139,5 +139,26 @@ namespace Valraria.Tests
 			new Valraria.Web.UI.MaxPageKeyManager(page).Update(c.Key);
 			Assert.Equal(c.Key, new Valraria.Web.UI.MaxPageKeyManager(page).GetKey(1));
 		}
+
+		[Fact]
+		public void ReadCaseHasItsAgeAndItsElapsedTimeToItsResolution()
+		{
+			CSCaseAccess access = master.CreateCSCaseAccess(login);
+			DateTime created = DateTime.Now.AddDays(-2);
+			CSCase open = new CSCase(), resolved = new CSCase();
+			foreach (CSCase c in new[] { open, resolved })
+			{
+				c.Subject.Value = "Scanner offline";
+				c.CreationDate.Value = created.ToString("yyyy-MM-dd HH:mm:ss");
+				access.Insert(c);
+			}
+			resolved.ResolvedDate.Value = created.AddMinutes(90).ToString("yyyy-MM-dd HH:mm:ss");
+			access.Update(resolved);
+			// read by its key, as the case dialog and the Wireless details read a case
+			CSCase o = access.ReadList(MxSearchString.MakeKEY(open.Key))[0], r = access.ReadList(MxSearchString.MakeKEY(resolved.Key))[0];
+			Assert.Equal(new object[] { 2880, "01:30:00", 90 }, new object[] { r.CaseAgeMinutes.Value, r.ElapsedTime.Value, r.ElapsedMinutes.Value });
+			Assert.StartsWith("48:00:", o.ElapsedTime.Value);
+			Assert.Equal(2880, o.ElapsedMinutes.Value);
+		}
 	}
 }
