@@ -426,8 +426,8 @@ namespace Valraria.Wireless.Content.UDFs
                 {
                     foreach (Option op in o)
                     {
-                        if (!StrColl.Contains(op.FieldValue))
-                            StrColl.Add(op.FieldValue);
+                        if (!StrColl.Contains(op.DisplayValue))
+                            StrColl.Add(op.DisplayValue);
                     }
                 }
                 this.Trace.Write("Dependencies retrieved.");
@@ -456,14 +456,17 @@ namespace Valraria.Wireless.Content.UDFs
                     {
                         foreach (Option productItem in tableProducts.Items)
                         {
-                            // Dependency keys are int product ids, so the product value must be
-                            // numeric or Convert.ToInt32 throws.
-                            OptionList dependency = (OptionList)dependencies[Convert.ToInt32(productItem.FieldValue)];
+                            // Dependency keys are the products' code ids and list the categories by
+                            // name (their display value), while a product's value is its name.
+                            OptionList dependency = null;
+                            foreach (Option product in productsUdf.Items)
+                                if (product.FieldValue == productItem.FieldValue)
+                                    dependency = (OptionList)dependencies[optAccess.UdfSetupTableItemKeyToInt(product.Key)];
                             if (dependency != null)
                             {
                                 foreach (Option categoryItem in dependency)
                                 {
-                                    if (string.Compare(categoryItem.FieldValue, option.FieldValue, true) == 0)
+                                    if (string.Compare(categoryItem.DisplayValue, option.FieldValue, true) == 0)
                                     {
                                         add = true;
                                         break;

@@ -137,7 +137,7 @@ namespace Valraria.Data
 	public partial class UdfAccess
 	{
 		/// <summary>For each item (by code id) of the master table field, the items of the dependent field that depend on it.</summary>
-		public Hashtable GetDependencies(string dependentUdfKey, string masterUdfKey)
+		public Hashtable GetDependencies(string masterUdfKey, string dependentUdfKey)
 		{
 			Hashtable result = new Hashtable();
 			UdfSetupTable dependent = null, master = null;

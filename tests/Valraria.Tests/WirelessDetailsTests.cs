@@ -316,6 +316,41 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
+		public void TheWirelessCategoriesPageListsTheCategoriesOfTheCasesProducts()
+		{
+			// Products tied to categories as the Administrator's product item stores them; the case has "Bilge pump".
+			UdfAccess udfs = master.CreateUdfAccess(login);
+			Func<string, string, string> item = (setup, name) => { UdfSetupTableItem i = new UdfSetupTableItem(); i.Name.Value = name; udfs.UdfSetupTableItemInsert(setup, ref i); return i.Key; };
+			string products = udfs.ReadCSCaseProductUdfSetup().Key, categories = udfs.ReadCSCaseCategoryUdfSetup().Key;
+			udfs.SaveDependencies(item(products, "Bilge pump"), new System.Collections.ArrayList { item(categories, "Pump repair") });
+			udfs.SaveDependencies(item(products, "Printer"), new System.Collections.ArrayList { item(categories, "Paper jam") });
+			item(categories, "General");
+			Company acme = new Company();
+			acme.CompanyName.Value = "Acme";
+			master.CreateAbEntryAccess(login).Insert(acme);
+			CSCase c = new CSCase(acme.Key);
+			c.Subject.Value = "Pump leaks";
+			master.CreateCSCaseAccess(login).Insert(c);
+			udfs.Update(new MxTable { Key = products, Text = "Bilge pump" }, c.Key);
+			var page = new Valraria.Wireless.Content.UDFs.ModifyUDF();
+			EmployeeRequest.Open(page, "Content/UDFs/ModifyUDF.aspx", master, login);
+			typeof(System.Web.UI.Page).GetMethod("SetContext", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { HttpContext.Current });
+			Func<string, FieldInfo> member = name => page.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic);
+			member("udfAccess").SetValue(page, udfs);
+			member("dfAccess").SetValue(page, master.CreateDetailFieldAccess(login));
+			member("optAccess").SetValue(page, master.CreateOptionAccess(login));
+			member("CurrentKey").SetValue(page, new Valraria.Wireless.Encodable(page, "key", true, categories));
+			member("ParentKey").SetValue(page, new Valraria.Wireless.Encodable(page, "parentKey", true, c.Key));
+			member("NewCase").SetValue(page, new Valraria.Wireless.Encodable(page, "newCase", false, "false"));
+			member("NewOpp").SetValue(page, new Valraria.Wireless.Encodable(page, "newOpp", false, "false"));
+			SelectionList list = new SelectionList();
+			member("multiSelectTable").SetValue(page, list);
+			page.GetType().GetMethod("GetCurrentUdf", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, null);
+			page.GetType().GetMethod("ShowAsTable", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, null);
+			Assert.Equal(new[] { "General", "Pump repair" }, list.Items.Cast<MobileListItem>().Select(i => i.Value));
+		}
+
+		[Fact]
 		public void AWirelessCompanysCasesViewFindsItsCases()
 		{
 			// The company details' cases view searches KEY(company) and the results page reads the cases with it.
