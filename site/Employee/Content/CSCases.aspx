@@ -26,6 +26,7 @@ document.addEventListener('click', function (e) {
 <form id="Form1" runat="server">
 <div id="menus">
 <ul id="ddmenulist1" runat="server">
+  <li><span onclick="var k = currentKey(); if (k != '') openDlg('TabbedDialogs/TabDialogFrame.aspx?TabDialog=CustomerCase&amp;key=' + encodeURIComponent(k)); return false;">Open</span></li>
   <li><span id="EDIT_ADD_CASE" runat="server" onclick="openDlg('TabbedDialogs/CustomerCase.aspx'); return false;"></span></li>
   <li><span id="EDIT_DELETE_CASE" runat="server" onclick="menuAction('EDIT_DELETE_CASE'); return false;"></span></li>
   <li><span id="EDIT__GLOBAL_EDIT" runat="server" onclick="openTicked('TabbedDialogs/csglobaledit.aspx'); return false;"></span></li>

@@ -327,8 +327,8 @@ namespace Valraria.Employee.Dialogs
 				{
 					foreach (Option depOption in depList)
 					{
-						if (!scProds.Contains(depOption.FieldValue))
-							scProds.Add(depOption.FieldValue);
+						if (!scProds.Contains(depOption.DisplayValue))
+							scProds.Add(depOption.DisplayValue);
 					}
 				}
 			}
@@ -349,14 +349,17 @@ namespace Valraria.Employee.Dialogs
 					{
 						foreach (Option fOption in fUdf.Items)
 						{
-							// Dependencies are keyed by the category's value as an int, so a
-							// non-numeric category value throws here.
-							OptionList dependencies = (OptionList)hDeps[Convert.ToInt32(fOption.FieldValue)];
+							// Dependencies are keyed by the products' code ids and list the categories by
+							// name (their display value), while a chosen product's value is its name.
+							OptionList dependencies = null;
+							foreach (Option product in refUdf.Items)
+								if (product.FieldValue == fOption.FieldValue)
+									dependencies = (OptionList)hDeps[abMaster.CreateOptionAccess(LoginString).UdfSetupTableItemKeyToInt(product.Key)];
 							if (dependencies != null)
 							{
 								foreach (Option fDependency in dependencies)
 								{
-									if (string.Compare(fDependency.FieldValue, item.FieldValue, true) == 0)
+									if (string.Compare(fDependency.DisplayValue, item.FieldValue, true) == 0)
 									{
 										bFoundInFilteredUDF = true;
 										break;
