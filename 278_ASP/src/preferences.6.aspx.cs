@@ -149,8 +149,11 @@ public partial class Content_Preferences : MaxAdminContentPage, System.Web.Sessi
     {
         Hashtable deps = udfAccess.GetDependencies(productSetup.Key, categoriesKey);
         ArrayList result = new ArrayList();
-        if ((null != productItem) && (deps.ContainsKey(productItem.Key)))
-            result = (ArrayList)deps[productItem.Key];
+        // The dependencies are keyed by the product's code id and list the category items.
+        int productId = (null == productItem) ? 0 : CreateOptionAccess().UdfSetupTableItemKeyToInt(productItem.Key);
+        if (deps.ContainsKey(productId))
+            foreach (Option category in (OptionList)deps[productId])
+                result.Add(category.Key);
         
         return result;
     }
@@ -162,6 +165,7 @@ public partial class Content_Preferences : MaxAdminContentPage, System.Web.Sessi
 	private void FillProductCategories(ArrayList depCats, UdfSetupTableItemList SortedCategories)
 	{
 		StringBuilder keyInformation = new StringBuilder();
+		ProductCategoryList.Items.Clear();
 
 		foreach (UdfSetupTableItem curItem in SortedCategories)
 		{

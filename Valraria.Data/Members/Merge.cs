@@ -158,7 +158,7 @@ namespace Valraria.Data
 					foreach (UdfItemDependency link in links)
 						if (link.MasterItemKey.Value == m.Key && link.DependentItemKey.Value == d.Key)
 						{
-							items.Add(new Option(0, d.Name.Value, codes.UdfSetupTableItemKeyToInt(d.Key).ToString()));
+							items.Add(new Option(0, d.Name.Value, codes.UdfSetupTableItemKeyToInt(d.Key).ToString()) { Key = d.Key });
 							break;
 						}
 				if (items.Count > 0) result[codes.UdfSetupTableItemKeyToInt(m.Key)] = items;

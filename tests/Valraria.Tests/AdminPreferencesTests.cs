@@ -26,6 +26,27 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
+		public void AProductShowsTheCategoriesItIsTiedTo()
+		{
+			UdfAccess udfs = master.CreateUdfAccess(login);
+			UdfSetup products = udfs.ReadCSCaseProductUdfSetup(), categories = udfs.ReadCSCaseCategoryUdfSetup();
+			UdfSetupTableItem pump = new UdfSetupTableItem(), repair = new UdfSetupTableItem();
+			pump.Name.Value = "Bilge pump";
+			repair.Name.Value = "Pump repair";
+			udfs.UdfSetupTableItemInsert(products.Key, ref pump);
+			udfs.UdfSetupTableItemInsert(categories.Key, ref repair);
+			udfs.SaveDependencies(pump.Key, new System.Collections.ArrayList { repair.Key });
+			Content_Preferences page = new Content_Preferences();
+			EmployeeRequest.Open(page, "Content/Preferences.aspx", master, login);
+			System.Reflection.BindingFlags member = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+			typeof(MaxAdminContentPage).GetField("ABMaster", member).SetValue(page, master);
+			typeof(MaxAdminContentPage).GetField("LoginString", member).SetValue(page, login);
+			// the product's form ticks the categories whose keys this gives
+			object ticked = typeof(Content_Preferences).GetMethod("PrepareDependencies", member).Invoke(page, new object[] { udfs, products, pump, categories.Key });
+			Assert.Equal(new object[] { repair.Key }, ((System.Collections.ArrayList)ticked).ToArray());
+		}
+
+		[Fact]
 		public void ACaseStatusAddedIsReadBackByItsListsKeyAsThePreferencesTreeRefreshesIt()
 		{
 			UdfAccess udfs = master.CreateUdfAccess(login);
