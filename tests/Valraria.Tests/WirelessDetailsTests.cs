@@ -315,13 +315,13 @@ namespace Valraria.Tests
 			Assert.True((bool)member("isProductsOrCategories").GetValue(page));
 		}
 
-		[Fact]
-		public void TheWirelessCategoriesPageListsTheCategoriesOfTheCasesProducts()
+		/// <summary>Products tied to categories as the Administrator's product item stores them (Bilge pump: Pump repair, Printer: Paper jam, and General of none); a case of Acme with "Bilge pump".</summary>
+		private CSCase CaseWithBilgePump(out string categories)
 		{
-			// Products tied to categories as the Administrator's product item stores them; the case has "Bilge pump".
 			UdfAccess udfs = master.CreateUdfAccess(login);
 			Func<string, string, string> item = (setup, name) => { UdfSetupTableItem i = new UdfSetupTableItem(); i.Name.Value = name; udfs.UdfSetupTableItemInsert(setup, ref i); return i.Key; };
-			string products = udfs.ReadCSCaseProductUdfSetup().Key, categories = udfs.ReadCSCaseCategoryUdfSetup().Key;
+			string products = udfs.ReadCSCaseProductUdfSetup().Key;
+			categories = udfs.ReadCSCaseCategoryUdfSetup().Key;
 			udfs.SaveDependencies(item(products, "Bilge pump"), new System.Collections.ArrayList { item(categories, "Pump repair") });
 			udfs.SaveDependencies(item(products, "Printer"), new System.Collections.ArrayList { item(categories, "Paper jam") });
 			item(categories, "General");
@@ -332,11 +332,19 @@ namespace Valraria.Tests
 			c.Subject.Value = "Pump leaks";
 			master.CreateCSCaseAccess(login).Insert(c);
 			udfs.Update(new MxTable { Key = products, Text = "Bilge pump" }, c.Key);
+			return c;
+		}
+
+		[Fact]
+		public void TheWirelessCategoriesPageListsTheCategoriesOfTheCasesProducts()
+		{
+			string categories;
+			CSCase c = CaseWithBilgePump(out categories);
 			var page = new Valraria.Wireless.Content.UDFs.ModifyUDF();
 			EmployeeRequest.Open(page, "Content/UDFs/ModifyUDF.aspx", master, login);
 			typeof(System.Web.UI.Page).GetMethod("SetContext", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { HttpContext.Current });
 			Func<string, FieldInfo> member = name => page.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic);
-			member("udfAccess").SetValue(page, udfs);
+			member("udfAccess").SetValue(page, master.CreateUdfAccess(login));
 			member("dfAccess").SetValue(page, master.CreateDetailFieldAccess(login));
 			member("optAccess").SetValue(page, master.CreateOptionAccess(login));
 			member("CurrentKey").SetValue(page, new Valraria.Wireless.Encodable(page, "key", true, categories));
@@ -348,6 +356,28 @@ namespace Valraria.Tests
 			page.GetType().GetMethod("GetCurrentUdf", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, null);
 			page.GetType().GetMethod("ShowAsTable", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, null);
 			Assert.Equal(new[] { "General", "Pump repair" }, list.Items.Cast<MobileListItem>().Select(i => i.Value));
+		}
+
+		[Fact]
+		public void TheEmployeeCategoriesEditorOfACaseListsTheCategoriesOfItsProducts()
+		{
+			// The case dialog's Categories editor, with the case's field lists in the session as the dialog's tab leaves them.
+			string categories;
+			CSCase c = CaseWithBilgePump(out categories);
+			var page = new Valraria.Employee.Dialogs.EditTableUDF();
+			System.Web.SessionState.HttpSessionState session = EmployeeRequest.Open(page, "Dialogs/UDF/EditTableUDF.aspx", master, login, false, "entrykey=" + HttpUtility.UrlEncode(c.Key) + "&defkey=" + categories + "&mode=edit");
+			typeof(System.Web.UI.Page).GetMethod("SetContext", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { HttpContext.Current });
+			typeof(System.Web.UI.Page).GetMethod("SetHeader", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { new System.Web.UI.HtmlControls.HtmlHead() });
+			session["PortalRootName"] = "Employee";
+			new Valraria.Employee.Dialogs.TabbedDialogs.Tabs.DBRead(page, master, login, "CaseUDFs").GetSysUdfDefList(c.Key, true, false);
+			foreach (FieldInfo f in page.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic))
+				if (typeof(System.Web.UI.Control).IsAssignableFrom(f.FieldType)) f.SetValue(page, Activator.CreateInstance(f.FieldType));
+			page.GetType().GetMethod("OnInit", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { EventArgs.Empty });
+			page.GetType().GetMethod("Page_Load", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { page, EventArgs.Empty });
+			string rows = string.Concat(((System.Web.UI.WebControls.Table)page.GetType().GetField("AvailableValues", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(page)).Rows.Cast<System.Web.UI.WebControls.TableRow>().Select(r => r.Cells[0].Text));
+			Assert.Contains("id=\"ItemGeneral\"", rows);
+			Assert.Contains("id=\"ItemPump repair\"", rows);
+			Assert.DoesNotContain("Paper jam", rows);
 		}
 
 		[Fact]
