@@ -846,7 +846,12 @@ namespace Valraria.Wireless.Content.UDFs
                 return String.Empty;
             
             OptionList CategoryItems = ((MxTable)Categories_UDF.Field).Items;
-			OptionList ProductItems = ((MxTable)CurrentUdf.Field).Items;
+			// The dependencies are keyed by the products' code ids, while a chosen product's value is its name.
+			OptionList ProductItems = new OptionList();
+			foreach (Option chosen in ((MxTable)CurrentUdf.Field).Items)
+				foreach (Option product in CurrentUdf.Items)
+					if (product.FieldValue == chosen.FieldValue)
+						ProductItems.Add(new Option(0, chosen.DisplayValue, optAccess.UdfSetupTableItemKeyToInt(product.Key).ToString()));
 			
 			ArrayList categories = new ArrayList();
             
@@ -883,7 +888,7 @@ namespace Valraria.Wireless.Content.UDFs
                         pfound = true;
                         foreach (Option catItem in (OptionList)deps[prodId])
                         {
-                            if (catItem.FieldValue == Item.FieldValue)
+                            if (catItem.DisplayValue == Item.FieldValue)
                                 return false;
                         }
                         break;//一旦Category==>Product的关系满足，就不用往下看了；
@@ -895,7 +900,7 @@ namespace Valraria.Wireless.Content.UDFs
                     {
                         foreach (Option catItem in (OptionList)deps[prodId])
                         {
-                            if (catItem.FieldValue == Item.FieldValue)
+                            if (catItem.DisplayValue == Item.FieldValue)
                             {
                                 isDepd = true;
                                 break;//依赖找到了结果；但是continue，做更多判断

@@ -340,6 +340,15 @@ namespace Valraria.Tests
 		{
 			string categories;
 			CSCase c = CaseWithBilgePump(out categories);
+			SelectionList list = new SelectionList();
+			var page = WirelessUdfPage(categories, c.Key, list);
+			page.GetType().GetMethod("ShowAsTable", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, null);
+			Assert.Equal(new[] { "General", "Pump repair" }, list.Items.Cast<MobileListItem>().Select(i => i.Value));
+		}
+
+		/// <summary>The Wireless page of the record's field, as its load leaves it for the field's list.</summary>
+		private Valraria.Wireless.Content.UDFs.ModifyUDF WirelessUdfPage(string udfKey, string parentKey, SelectionList list)
+		{
 			var page = new Valraria.Wireless.Content.UDFs.ModifyUDF();
 			EmployeeRequest.Open(page, "Content/UDFs/ModifyUDF.aspx", master, login);
 			typeof(System.Web.UI.Page).GetMethod("SetContext", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { HttpContext.Current });
@@ -347,15 +356,26 @@ namespace Valraria.Tests
 			member("udfAccess").SetValue(page, master.CreateUdfAccess(login));
 			member("dfAccess").SetValue(page, master.CreateDetailFieldAccess(login));
 			member("optAccess").SetValue(page, master.CreateOptionAccess(login));
-			member("CurrentKey").SetValue(page, new Valraria.Wireless.Encodable(page, "key", true, categories));
-			member("ParentKey").SetValue(page, new Valraria.Wireless.Encodable(page, "parentKey", true, c.Key));
+			member("CurrentKey").SetValue(page, new Valraria.Wireless.Encodable(page, "key", true, udfKey));
+			member("ParentKey").SetValue(page, new Valraria.Wireless.Encodable(page, "parentKey", true, parentKey));
 			member("NewCase").SetValue(page, new Valraria.Wireless.Encodable(page, "newCase", false, "false"));
 			member("NewOpp").SetValue(page, new Valraria.Wireless.Encodable(page, "newOpp", false, "false"));
-			SelectionList list = new SelectionList();
 			member("multiSelectTable").SetValue(page, list);
 			page.GetType().GetMethod("GetCurrentUdf", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, null);
-			page.GetType().GetMethod("ShowAsTable", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, null);
-			Assert.Equal(new[] { "General", "Pump repair" }, list.Items.Cast<MobileListItem>().Select(i => i.Value));
+			return page;
+		}
+
+		[Fact]
+		public void AProductTakenOffAWirelessCaseTakesItsCategoriesWithIt()
+		{
+			string categories;
+			CSCase c = CaseWithBilgePump(out categories);
+			UdfAccess udfs = master.CreateUdfAccess(login);
+			string products = udfs.ReadCSCaseProductUdfSetup().Key;
+			udfs.Update(new MxTable { Key = categories, Text = "General\nPump repair" }, c.Key);
+			udfs.Update(new MxTable { Key = products, Text = "Printer" }, c.Key);
+			var page = WirelessUdfPage(products, c.Key, new SelectionList());
+			Assert.Equal("General", page.GetType().GetMethod("DoCategoriesCleanup", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, null));
 		}
 
 		[Fact]
