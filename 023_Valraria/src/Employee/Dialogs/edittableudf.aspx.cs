@@ -310,6 +310,7 @@ namespace Valraria.Employee.Dialogs
 			int j;
 			UdfDefinition refUdf = null;
 			Hashtable hDeps = null;
+			OptionAccess codes = null;
 			StringCollection scProds = new StringCollection();
 
 			bool bCanAdd = true;
@@ -322,6 +323,7 @@ namespace Valraria.Employee.Dialogs
 				else
 					refUdf = UdfManager.GetUdfDefByID((UdfDefinitionList)Session[sysDefListSessionId], 60028); 
 				hDeps = eUdfAccess.GetDependencies(refUdf.Key, CurrentUdf.Key);
+				codes = abMaster.CreateOptionAccess(LoginString);
 
 				foreach (OptionList depList in hDeps.Values)
 				{
@@ -354,7 +356,7 @@ namespace Valraria.Employee.Dialogs
 							OptionList dependencies = null;
 							foreach (Option product in refUdf.Items)
 								if (product.FieldValue == fOption.FieldValue)
-									dependencies = (OptionList)hDeps[abMaster.CreateOptionAccess(LoginString).UdfSetupTableItemKeyToInt(product.Key)];
+									dependencies = (OptionList)hDeps[codes.UdfSetupTableItemKeyToInt(product.Key)];
 							if (dependencies != null)
 							{
 								foreach (Option fDependency in dependencies)
