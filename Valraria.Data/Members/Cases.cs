@@ -29,7 +29,7 @@ namespace Valraria.Data
 
 		public CSCaseList ReadList(string search, int max) { return WithDates(ReadRecords<CSCase, CSCaseList>(search, max, c => c.ParentKey)); }
 
-		/// <summary>The cases with their id (their number where none was kept), their dates split into date and time values, their age (from their creation to now) and elapsed time (to their resolution, or to now while unresolved), the names of their list values as they are now, and the names of their company (a contact's company) and contact, as the pages show them.</summary>
+		/// <summary>The cases with their id (their number where none was kept), their dates split into date and time values, their age (from their creation to now) and elapsed time (to their resolution, both to the minute as the resolution is kept, never below zero; or to now while unresolved), the names of their list values as they are now, and the names of their company (a contact's company) and contact, as the pages show them.</summary>
 		internal CSCaseList WithDates(CSCaseList list)
 		{
 			if (list.Count == 0) return list;
@@ -45,7 +45,7 @@ namespace Valraria.Data
 				if (MxDateTime.TryGet(c.CreationDate, out created))
 				{
 					Duration(c.CaseAge, c.CaseAgeMinutes, DateTime.Now - created);
-					Duration(c.ElapsedTime, c.ElapsedMinutes, (MxDateTime.TryGet(c.ResolvedDate, out resolved) ? resolved : DateTime.Now) - created);
+					Duration(c.ElapsedTime, c.ElapsedMinutes, MxDateTime.TryGet(c.ResolvedDate, out resolved) ? TimeSpan.FromMinutes(Math.Max(0, resolved.Ticks / TimeSpan.TicksPerMinute - created.Ticks / TimeSpan.TicksPerMinute)) : DateTime.Now - created);
 				}
 				MxInteger[] fields = c.ListFields();
 				MxString[] names = c.ListNames();
@@ -111,7 +111,7 @@ namespace Valraria.Data
 			return opened.ToString("yyyy-MM-dd HH:mm:ss");
 		}
 
-		/// <summary>Stores a new case: it needs a subject; its number, creator, owner and dates are set when not given, its client is the entry it was opened for.</summary>
+		/// <summary>Stores a new case: it needs a subject; its number, creator, owner and dates are set when not given, its client is the entry it was opened for; it is kept with the names that a read gives it (its company's and contact's), as a case saved again is, so that a search by them finds it.</summary>
 		public void Insert(CSCase record)
 		{
 			if (record.Subject.IsEmpty) throw new MxValidationException("A case needs a subject.");
@@ -124,6 +124,7 @@ namespace Valraria.Data
 			record.ModifiedBy.Value = UserKey;
 			if (record.CaseNumber.IsEmpty) record.CaseNumber.Value = (Store.ReadAll<CSCase>().Count + 1).ToString();
 			if (record.CaseId.IsEmpty) record.CaseId.Value = record.CaseNumber.Value;
+			WithDates(new CSCaseList { record });
 			InsertObject(record);
 			SaveMonitoringUsers(record);
 		}

@@ -42,7 +42,8 @@ namespace Valraria.Web.UI.MaxGrid
 	/// (page, pageSize) as JSON; "delete" removes the rows of keys; "pagesize" sets the page size; "client"
 	/// (commandId, key, params), "extra" (codeId, key), "toolbar" (id, value), "narrow", "add" and "update"
 	/// (key) and "report" (totals, keys) pass the grid's events to the provider and give what it left.
-	/// "selection" and "current" set the ticked keys and the current row first.
+	/// "selection" and "current" set the ticked keys and the current row first; the page key manager keeps the current row
+	/// as the key of its kind, which a new record of the calling page takes.
 	/// </summary>
 	public class MaxGrid2DataServerPage : Page
 	{
@@ -64,7 +65,7 @@ namespace Valraria.Web.UI.MaxGrid
 			provider.RequestParameters.Clear();
 			foreach (string name in Request.Params.AllKeys) if (name != null) provider.RequestParameters[name] = Request.Params[name];
 			if (Request["selection"] != null) provider.Selection = Keys(Request["selection"]);
-			if (Request["current"] != null) provider.SetCurrentKey(Request["current"]);
+			if (Request["current"] != null) { provider.SetCurrentKey(Request["current"]); new MaxPageKeyManager(this).Update(Request["current"]); }
 			string command = (Request["command"] ?? "rows").ToLowerInvariant();
 			if (command != "rows") provider.ClearResults();
 			if (command == "delete")
