@@ -100,7 +100,7 @@ namespace Valraria.Data
 
 		public Note() { }
 
-		public Note(string parentKey) { ParentKey.Value = parentKey; }
+		public Note(string parentKey) { ParentKey.Value = parentKey; Category.OptionListId = SystemFields.CategoryListOf(parentKey, true); }
 	}
 
 	public partial class Option

@@ -14,7 +14,7 @@ namespace Valraria.Data
 	    public MxString TypeName = new MxString();
 	    public MxDateTime DateTime = new MxDateTime();
 	    public MxString Creator = new MxString();
-	    public MxString Category = new MxString();
+	    public MxString Category = new MxString() { OptionListId = CategoryOptionListId };
 	    public MxString Text = new MxString();
 	    public MxString RichText = new MxString();
 	    public MxBoolean Important = new MxBoolean();

@@ -29,6 +29,7 @@ namespace Valraria.Data
 				System.Collections.Generic.IDictionary<string, string> values = AbStore.Values(record);
 				Document doc = record as Document;
 				if (doc != null && !values.ContainsKey("Name")) values["Name"] = doc.Description.Value ?? "";
+				if (doc != null) doc.Category.OptionListId = SystemFields.CategoryListOf(doc.ParentKey, false);
 				foreach (string key in new string[] { record.Key, parentOf(record) })
 				{
 					if (string.IsNullOrEmpty(key)) continue;
@@ -46,6 +47,8 @@ namespace Valraria.Data
 	public partial class Note
 	{
 		public const int TypeOptionListId = 82042;
+		/// <summary>The address book's note categories (the Administrator's list), which a note offers unless it is made for a record of another kind or the notes tab names the kind.</summary>
+		public const int CategoryOptionListId = 60102;
 
 		/// <summary>The note types by the numbers the pages give their notes (manual, printed letter, outgoing call, timer, incoming call).</summary>
 		private static readonly string[,] Types = { { "0", "Manual" }, { "1", "Mail Outs" }, { "2", "Outgoing Calls" }, { "3", "Timed Notes" }, { "14", "Incoming Calls" } };

@@ -133,11 +133,11 @@ namespace Valraria.Data
 
 	public partial class OptionAccess
 	{
-		/// <summary>The options of the list with the id, or, when variable names one, of the list variable names (a record kind's categories); a list with the id alone that holds no options is one of users and groups.</summary>
+		/// <summary>The options of the list with the id, or, for the notes' categories when variable names a kind (1 address book, 2 cases, 3 opportunities, 4 campaigns), of that kind's note categories; a list with the id alone that holds no options is one of users and groups.</summary>
 		public OptionList ReadList(int optionListId, string fieldName, string fieldValue, int variable)
 		{
 			MxField field = new MxField();
-			field.OptionListId = variable != 0 ? variable : optionListId;
+			field.OptionListId = optionListId == Note.CategoryOptionListId && variable > 0 && variable < SystemFields.DocumentCategoryLists.Length ? SystemFields.DocumentCategoryLists[variable] + 1 : optionListId;
 			OptionList list = ReadList(field);
 			return list.Count > 0 || variable != 0 ? list : UserOptions(true);
 		}

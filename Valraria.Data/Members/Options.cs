@@ -23,6 +23,13 @@ namespace Valraria.Data
 			MxString s = field as MxString;
 			if (s != null && (s.MustBeUserKey || s.MustBeUserOrGroupKey)) return UserOptions(s.MustBeUserOrGroupKey);
 			OptionList list = new OptionList();
+			// the lists that the Administrator's preferences keep (a kind's note or document categories), under their type id: the items by name
+			string listKey = SystemFields.KeyOf(field.OptionListId);
+			if (SystemFields.IsListOnly(listKey))
+			{
+				foreach (UdfSetupTableItem item in new UdfAccess(LoginString).TableItems(listKey)) list.Add(new Option(field.OptionListId, item.Name.Value, item.Name.Value));
+				return list;
+			}
 			foreach (Option o in Store.ReadAll<Option>())
 				if (o.OptionListId == field.OptionListId && !o.Inactive) list.Add(o);
 			list.AddRange(ReadPreferenceList(field.OptionListId));

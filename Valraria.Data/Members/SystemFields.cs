@@ -77,6 +77,16 @@ namespace Valraria.Data
 			return null;
 		}
 
+		/// <summary>The lists of document categories by the kinds of record the pages number (1 address book, 2 cases, 3 opportunities, 4 campaigns); each kind's list of note categories follows it.</summary>
+		internal static readonly int[] DocumentCategoryLists = { 60101, 60101, 60106, 60108, 60103 };
+
+		/// <summary>The list of document (or note) categories of the kind of record that the key names.</summary>
+		internal static int CategoryListOf(string key, bool notes)
+		{
+			MxKey of = new MxKey(key);
+			return DocumentCategoryLists[of.IsOfKind("CSCase") ? 2 : of.IsOfKind("Opportunity") ? 3 : of.IsOfKind("Campaign") ? 4 : 1] + (notes ? 1 : 0);
+		}
+
 		/// <summary>Whether the key is a predefined list that is no field of a record.</summary>
 		internal static bool IsListOnly(string key)
 		{

@@ -52,7 +52,7 @@ namespace Valraria.Data
 	{
 		public string ParentKey;
 		public Document() { }
-		public Document(string parentKey) { ParentKey = parentKey; }
+		public Document(string parentKey) { ParentKey = parentKey; Category.OptionListId = SystemFields.CategoryListOf(parentKey, false); }
 	}
 
 	public partial class AddressBookMaster
