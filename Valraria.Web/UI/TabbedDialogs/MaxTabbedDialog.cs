@@ -23,7 +23,6 @@ namespace Valraria.Web.UI
 		View,
 		Edit,
 		New,
-		Preview,
 		GlobalEdit,
 		Add,
 		Undefined,
@@ -49,6 +48,8 @@ namespace Valraria.Web.UI
 		Modify = Edit,
 		Insert = Add,
 		addNew = Add,
+		// the name of the opportunity dialog: Preview views a stored opportunity
+		Preview = View,
 		// the names of the customer portal's older opportunity dialog: Normal views a stored one, AddEntry edits a new one
 		Normal = View,
 		AddEntry = Edit
