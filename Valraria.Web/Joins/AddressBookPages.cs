@@ -220,7 +220,7 @@ namespace Valraria.Web.UI
 
 	/// <summary>
 	/// A tab page's own buttons act through the client call doAction(ACTION.x), posted in __DLGACTION
-	/// and carried out as the footer's action.
+	/// and carried out as the footer's action (once: a field's change postback that follows the click posts none).
 	/// </summary>
 	public partial class MaxTabbedDialog
 	{
@@ -273,7 +273,7 @@ namespace Valraria.Web.UI
 			StringBuilder actions = new StringBuilder("var ACTION = {");
 			foreach (string name in Enum.GetNames(typeof(MaxActionEnum)))
 				actions.Append(name).Append(": ").Append((int)Enum.Parse(typeof(MaxActionEnum), name)).Append(", ");
-			actions.Append("Last: -1 };\nfunction doAction(a) { var f = document.forms[0]; f.__DLGACTION.value = a; f.submit(); }\n");
+			actions.Append("Last: -1 };\nfunction doAction(a) { var f = document.forms[0]; f.__DLGACTION.value = a; f.submit(); f.__DLGACTION.value = ''; }\n");
 			ClientScript.RegisterClientScriptBlock(typeof(MaxTabbedDialog), "__dlgAction", actions.ToString(), true);
 		}
 	}

@@ -145,11 +145,17 @@ namespace Valraria.Web.UI
 		public void ShowCloseButton() { ActionsFooter.GetButton(Valraria.Web.UI.ActionsFooter.MaxActionEnum.Close).Visible = true; }
 		public void ShowOKButton() { ActionsFooter.GetButton(Valraria.Web.UI.ActionsFooter.MaxActionEnum.Update).Visible = true; }
 
-		/// <summary>Closes the dialog's window (the top window of the frame page it runs in), handing ReturnValue to the page that opened it.</summary>
+		/// <summary>The basic tab's Cancel posts Close, which the tab carries out as Cancel (it closes the window, storing nothing).</summary>
+		protected override void DoAction(Valraria.Web.UI.ActionsFooter.MaxActionEventArgs args)
+		{
+			base.DoAction(args.ActionButton == Valraria.Web.UI.ActionsFooter.MaxActionEnum.Close ? new Valraria.Web.UI.ActionsFooter.MaxActionEventArgs(Valraria.Web.UI.ActionsFooter.MaxActionEnum.Cancel) : args);
+		}
+
+		/// <summary>Closes the dialog's window (the top window of the frame page it runs in), handing ReturnValue to the page that opened it (its dialogDone, once stored).</summary>
 		public void Close()
 		{
 			Session.Remove(EntrySessionKey);
-			ClientScript.RegisterStartupScript(GetType(), "__apptClose", "top.returnValue=" + ScriptString(ReturnValue) + ";if(top.opener&&top.opener.refreshGrid)top.opener.refreshGrid();top.close();", true);
+			ClientScript.RegisterStartupScript(GetType(), "__apptClose", "top.returnValue=" + ScriptString(ReturnValue) + ";if(top.returnValue&&top.opener&&top.opener.dialogDone)top.opener.dialogDone(top.returnValue);top.close();", true);
 		}
 	}
 }
