@@ -8,16 +8,27 @@
 var emailOk = false;
 // The current row and the ticked rows of the message grid.
 function curKey() { var r = document.querySelector('input[name="emails$cur"]:checked'); return r ? r.value : ''; }
-function openDlg(url) { window.open(new URL(url, location.href).href, '_blank', 'width=760,height=600,resizable=yes,scrollbars=yes'); }
-function withKey(url) { var k = curKey(); if (k) openDlg(url + encodeURIComponent(k)); }
-// Save...: the entry chosen among the sender's entries, then the document's details for the message;
-// Open entry: the sender's entry (ViewEntry's answer) in the entry dialog.
-var saveKey = '';
-function dialogDone(k) {
-  if (saveKey && k) openDlg('../Dialogs/Email/SaveDocument.aspx?entry=' + encodeURIComponent(k) + '&key=' + encodeURIComponent(saveKey));
-  else if (k && k != 'sessionexpired') openDlg('../Dialogs/TabbedDialogs/Dialog.aspx?key=' + encodeURIComponent(k));
-  saveKey = '';
+function openDlg(url) { next = null; return window.open(new URL(url, location.href).href, '_blank', 'width=760,height=600,resizable=yes,scrollbars=yes'); }
+// A dialog for the current message; its answer (dialogDone) goes on to then(answer, message's key).
+var next = null;
+function withKey(url, then) { var k = curKey(); if (k) { openDlg(url + encodeURIComponent(k)); next = then && function (v) { then(v, k); }; } }
+function dialogDone(v) { var then = next; next = null; if (then && v && v != 'sessionexpired' && v != 'cancel' && v != 'notfound') then(v); }
+// Open entry: the sender's entry (ViewEntry's answer) in the entry dialog. Save... and Save to case...: the document's
+// details for the message, kept by the entry (the case) chosen. Save as address book entry...: a new entry of the kind
+// chosen, filled with the sender (a company, then, as its dialog closes, its contact). Create ...: the new record of the entry chosen (of
+// no entry: personal), filled with the message's subject and text.
+function openEntry(v) { openDlg('../Dialogs/TabbedDialogs/Dialog.aspx?key=' + encodeURIComponent(v)); }
+function saveTo(v, k) { openDlg('../Dialogs/Email/SaveDocument.aspx?entry=' + encodeURIComponent(v) + '&key=' + encodeURIComponent(k)); }
+function newEntry(v) {
+  var company = v == 'Valraria.Data.CompanyAndContact';
+  var w = openDlg('../Dialogs/TabbedDialogs/Dialog.aspx?fromEmail=1&entryType=' + (company ? 'Valraria.Data.Company' : v));
+  var t = company && setInterval(function () { if (w.closed) { clearInterval(t); openDlg('../Dialogs/TabbedDialogs/Dialog.aspx?fromEmail=1'); } }, 500);
 }
+function newCase(v) { openDlg('../Dialogs/TabbedDialogs/CustomerCase.aspx?fromEmail=1&masterKey=' + encodeURIComponent(v)); }
+function newAppt(v, k) { openDlg('../Dialogs/TabbedDialogs/Appointment.aspx?TabDialog=Appointment&s=Appointment&linkKey=' + encodeURIComponent(v) + '&currentEmailId=' + encodeURIComponent(k)); }
+function newTask(v, k) { openDlg('../Dialogs/Hotlist/HotlistTask.aspx?mode=new&fromDialog=1&Key=' + encodeURIComponent(v) + '&currentEmailId=' + encodeURIComponent(k)); }
+// Select all, Deselect all, Invert selection: the message rows' ticks.
+function tickRows(how) { var b = document.getElementsByName('emails$sel'); for (var i = 0; i < b.length; i++) b[i].checked = how == null ? !b[i].checked : how; }
 // A grid command of the grid data server (mark as read, flags ...), then the page again.
 function gridExtra(code) {
   var k = curKey(); if (!k) return;
@@ -59,13 +70,17 @@ function gridExtra(code) {
     <span id="EDIT_FLAGMESSAGE" runat="server" onclick="gridExtra('FLAG')"></span>
     <span id="EDIT_FLAGCOMPLETE" runat="server" onclick="gridExtra('FLAGCOMPLETED')"></span>
     <span id="EDIT_CLEARFLAG" runat="server" onclick="gridExtra('CLEARFLAG')"></span>
-    <span id="EDIT_OPENABENTRY" runat="server" onclick="withKey('../Dialogs/Email/ViewEntry.aspx?key=')"></span>
+    <span id="EDIT_OPENABENTRY" runat="server" onclick="withKey('../Dialogs/Email/ViewEntry.aspx?key=', openEntry)"></span>
     <span id="PRINT_MESSAGE" runat="server" onclick="withKey('../Dialogs/Email/PrintMessage.aspx?key=')"></span>
-    <span id="SAVE_SELEMAILMSG" runat="server" onclick="saveKey = curKey(); withKey('../Dialogs/EntrySelector.aspx?type=all&key=')"></span>
-    <span id="SAVE_SELEMAILMSGTOCASE" runat="server"></span><span id="SAVE_ASNEWABENTRY" runat="server"></span>
-    <span id="CREATE_CASE_FROM_EMAIL" runat="server"></span><span id="CREATE_APPT" runat="server"></span><span id="CREATE_TASK" runat="server"></span>
-    <span id="CREATE_PERSONALAPPT" runat="server"></span><span id="CREATE_PERSONALTASK" runat="server"></span><span id="ACTION_TIMETASK" runat="server"></span>
-    <span id="EDIT_SELECTALL" runat="server"></span><span id="EDIT_DESELECTALL" runat="server"></span><span id="EDIT_INVERTSELECTION" runat="server"></span>
+    <span id="SAVE_SELEMAILMSG" runat="server" onclick="withKey('../Dialogs/EntrySelector.aspx?type=all&key=', saveTo)"></span>
+    <span id="SAVE_SELEMAILMSGTOCASE" runat="server" onclick="withKey('../Dialogs/caseselector.aspx?key=', saveTo)"></span>
+    <span id="SAVE_ASNEWABENTRY" runat="server" onclick="withKey('../Dialogs/Email/SaveToABook.aspx?key=', newEntry)"></span>
+    <span id="CREATE_CASE_FROM_EMAIL" runat="server" onclick="withKey('../Dialogs/EntrySelector.aspx?type=all&key=', newCase)"></span>
+    <span id="CREATE_APPT" runat="server" onclick="withKey('../Dialogs/EntrySelector.aspx?type=all&key=', newAppt)"></span>
+    <span id="CREATE_TASK" runat="server" onclick="withKey('../Dialogs/EntrySelector.aspx?type=all&key=', newTask)"></span>
+    <span id="CREATE_PERSONALAPPT" runat="server" onclick="withKey('../Dialogs/TabbedDialogs/Appointment.aspx?TabDialog=Appointment&s=Appointment&currentEmailId=')"></span>
+    <span id="CREATE_PERSONALTASK" runat="server" onclick="withKey('../Dialogs/Hotlist/HotlistTask.aspx?mode=new&currentEmailId=')"></span><span id="ACTION_TIMETASK" runat="server"></span>
+    <span id="EDIT_SELECTALL" runat="server" onclick="tickRows(true)"></span><span id="EDIT_DESELECTALL" runat="server" onclick="tickRows(false)"></span><span id="EDIT_INVERTSELECTION" runat="server" onclick="tickRows()"></span>
   </div>
   <table><tr>
     <td id="folderColumn" runat="server" valign="top"><asp:TreeView ID="FolderTree" runat="server" /></td>

@@ -9,6 +9,7 @@ function selectEntry(key, row) {
   var rows = document.getElementById('contactGrid').rows;
   for (var i = 0; i < rows.length; i++) rows[i].style.backgroundColor = rows[i].id.match(/row\d+$/) == 'row' + row ? '#dde4ee' : '';
 }
+function window_close(r) { window.close(); }
 function caseChosen() { var k = document.getElementById('currentKey').value; if (window.opener && window.opener.dialogDone) window.opener.dialogDone(k); window.returnValue = k; window.close(); }
 </script>
 </head>

@@ -1,8 +1,7 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="Dialogs_Email_SaveToABook" %>
 <!DOCTYPE html>
 <html>
-<head runat="server"><title id="pageTitle" runat="server">Save to Address Book</title><script type="text/javascript">
-function window_close(r) { window.close(); }
+<head runat="server"><title id="pageTitle" runat="server">Save to Address Book</title><script type="text/javascript" src="../Dialogs.js"></script><script type="text/javascript">
 function validateInput(n) { return true; }
 </script></head>
 <body>
