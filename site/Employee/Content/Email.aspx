@@ -15,8 +15,8 @@ function withKey(url, then) { var k = curKey(); if (k) { openDlg(url + encodeURI
 function dialogDone(v) { var then = next; next = null; if (then && v && v != 'sessionexpired' && v != 'cancel' && v != 'notfound') then(v); }
 // Open entry: the sender's entry (ViewEntry's answer) in the entry dialog. Save... and Save to case...: the document's
 // details for the message, kept by the entry (the case) chosen. Save as address book entry...: a new entry of the kind
-// chosen, filled with the sender (a company, then, as its dialog closes, its contact). Create ...: the new record of the entry chosen (of
-// no entry: personal), filled with the message's subject and text.
+// chosen, filled with the sender (a company, then, as its dialog closes, its contact). Create ...: the new record of
+// the entry chosen (of no entry: personal), filled with the message's subject and text.
 function openEntry(v) { openDlg('../Dialogs/TabbedDialogs/Dialog.aspx?key=' + encodeURIComponent(v)); }
 function saveTo(v, k) { openDlg('../Dialogs/Email/SaveDocument.aspx?entry=' + encodeURIComponent(v) + '&key=' + encodeURIComponent(k)); }
 function newEntry(v) {
