@@ -198,9 +198,10 @@ namespace Valraria.Data
 			return result;
 		}
 
-		/// <summary>Stores the value of a user-defined field (the field's Key names its definition) for a record.</summary>
+		/// <summary>Stores the value of a user-defined field (the field's Key names its definition) for a record; an empty field (as every definition read carries until it is filled) is no value and stores nothing.</summary>
 		public void Insert(MxField field, string parentKey)
 		{
+			if (field.Text.Length == 0) return;
 			if (Udfs.FindValue(Store, parentKey, field.Key) != null) throw new MxValidationException("The field already has a value.");
 			UdfValue v = new UdfValue();
 			v.ParentKey.Value = parentKey;

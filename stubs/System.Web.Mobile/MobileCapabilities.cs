@@ -14,6 +14,8 @@ namespace System.Web.Mobile
 		{
 			if (found.Capabilities != null)
 				Capabilities = found.Capabilities;
+			// Mono's browser database (of 2009) knows no current browser: one it does not know that names itself Mozilla/5.0, as every current browser does, runs ECMAScript (3.0, as the framework's browser definitions answer for them)
+			if (Capabilities != null && "*".Equals(Browser) && HttpContext.Current != null && (HttpContext.Current.Request.UserAgent ?? "").StartsWith("Mozilla/5.0")) Capabilities["ecmascriptversion"] = "3.0";
 		}
 	}
 

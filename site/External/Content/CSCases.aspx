@@ -12,7 +12,8 @@ function sh_setbg(el, id) {} function sh_clearbg(el, id) {} function sh_down(el)
 function sh(id, ml) { var c = document.getElementById('menublockcontent' + id); if (c) c.style.display = c.style.display == 'none' ? '' : 'none'; }
 function currentKey() { var f = document.forms[0]; for (var i = 0; i < f.elements.length; i++) { var e = f.elements[i]; if (e.type == 'radio' && e.checked) return e.value; } return ''; }
 function openModalWindow(url, w, h) { window.open(url, '_blank', 'width=' + w + ',height=' + h + ',resizable=yes,scrollbars=yes'); return ''; }
-if (!window.showModalDialog) window.showModalDialog = function (url, arg, features) { var w = /dialogWidth:(\d+)/.exec(features), h = /dialogHeight:(\d+)/.exec(features); return openModalWindow(url, w ? w[1] : 600, h ? h[1] : 500); };
+// the case wizard's window: the answer it closes with (its window.returnValue, '1' after Finish) goes to dialogDone, which shows the list again
+if (!window.showModalDialog) window.showModalDialog = function (url, arg, features) { var w = /dialogWidth:(\d+)/.exec(features), h = /dialogHeight:(\d+)/.exec(features), d = window.open(url, '_blank', 'width=' + (w ? w[1] : 600) + ',height=' + (h ? h[1] : 500) + ',resizable=yes,scrollbars=yes'), t = setInterval(function () { if (!d || d.closed) { clearInterval(t); if (d && d.returnValue) dialogDone(d.returnValue); } }, 300); return ''; };
 function menuAction(id) { var f = document.forms[0]; var a = f.__MENUACTION; if (!a) { a = document.createElement('input'); a.type = 'hidden'; a.name = '__MENUACTION'; f.appendChild(a); } a.value = id; f.submit(); }
 var csMaxGrid = { Reload: function () { document.forms[0].submit(); } };
 var GridID = 'cases';
