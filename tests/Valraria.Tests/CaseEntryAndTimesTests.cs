@@ -5,7 +5,7 @@ using Xunit;
 namespace Valraria.Tests
 {
 	[Collection("data folder")]
-	public class Issue45CasesTests : SalesAddressBook
+	public class CaseEntryAndTimesTests : SalesAddressBook
 	{
 		private Company Acme()
 		{
