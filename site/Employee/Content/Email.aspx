@@ -15,14 +15,17 @@ function withKey(url, then) { var k = curKey(); if (k) { openDlg(url + encodeURI
 function dialogDone(v) { var then = next; next = null; if (then && v && v != 'sessionexpired' && v != 'cancel' && v != 'notfound') then(v); }
 // Open entry: the sender's entry (ViewEntry's answer) in the entry dialog. Save... and Save to case...: the document's
 // details for the message, kept by the entry (the case) chosen. Save as address book entry...: a new entry of the kind
-// chosen, filled with the sender (a company, then, as its dialog closes, its contact). Create ...: the new record of
-// the entry chosen (of no entry: personal), filled with the message's subject and text.
+// chosen, filled with the sender (a company, then, as its dialog closes with the company stored, its contact).
+// Create ...: the new record of the entry chosen (of no entry: personal), filled with the message's subject and text.
 function openEntry(v) { openDlg('../Dialogs/TabbedDialogs/Dialog.aspx?key=' + encodeURIComponent(v)); }
 function saveTo(v, k) { openDlg('../Dialogs/Email/SaveDocument.aspx?entry=' + encodeURIComponent(v) + '&key=' + encodeURIComponent(k)); }
 function newEntry(v) {
   var company = v == 'Valraria.Data.CompanyAndContact';
   var w = openDlg('../Dialogs/TabbedDialogs/Dialog.aspx?fromEmail=1&entryType=' + (company ? 'Valraria.Data.Company' : v));
-  var t = company && setInterval(function () { if (w.closed) { clearInterval(t); openDlg('../Dialogs/TabbedDialogs/Dialog.aspx?fromEmail=1'); } }, 500);
+  var saved = '', t = company && setInterval(function () {
+    if (w.closed) { clearInterval(t); if (/-./.test(saved)) openDlg('../Dialogs/TabbedDialogs/Dialog.aspx?fromEmail=1'); }
+    else try { saved = w.document.getElementById('hidDialogKey').value; } catch (e) { }
+  }, 500);
 }
 function newCase(v) { openDlg('../Dialogs/TabbedDialogs/CustomerCase.aspx?fromEmail=1&masterKey=' + encodeURIComponent(v)); }
 function newAppt(v, k) { openDlg('../Dialogs/TabbedDialogs/Appointment.aspx?TabDialog=Appointment&s=Appointment&linkKey=' + encodeURIComponent(v) + '&currentEmailId=' + encodeURIComponent(k)); }

@@ -21,6 +21,10 @@ function caseChosen() { var k = document.getElementById('currentKey').value; if 
 function showStatus() { document.getElementById('labelForGrid').innerHTML = '<%= interfaceStringSearching %>'; return true; }
 </script>
 <input type="hidden" id="currentKey" runat="server" />
+<script type="text/javascript">
+// The case chosen is one of the list shown: none until a row (or the page, its first) is chosen.
+document.getElementById('currentKey').value = '';
+</script>
 <asp:RadioButtonList ID="searchForEntry" runat="server" AutoPostBack="true" />
 <asp:CheckBox ID="chkShowUnresolvedOnly" runat="server" />
 <asp:Panel ID="panelSearch" runat="server">
