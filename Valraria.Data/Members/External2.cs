@@ -137,7 +137,7 @@ namespace Valraria.Data
 		public OptionList ReadList(int optionListId, string fieldName, string fieldValue, int variable)
 		{
 			MxField field = new MxField();
-			field.OptionListId = optionListId == Note.CategoryOptionListId && variable > 0 && variable < SystemFields.DocumentCategoryLists.Length ? SystemFields.DocumentCategoryLists[variable] + 1 : optionListId;
+			field.OptionListId = optionListId == Note.CategoryOptionListId && variable > 0 && variable < SystemFields.DocumentCategoryLists.Length ? SystemFields.CategoryList(variable, true) : optionListId;
 			OptionList list = ReadList(field);
 			return list.Count > 0 || variable != 0 ? list : UserOptions(true);
 		}

@@ -84,8 +84,11 @@ namespace Valraria.Data
 		internal static int CategoryListOf(string key, bool notes)
 		{
 			MxKey of = new MxKey(key);
-			return DocumentCategoryLists[of.IsOfKind("CSCase") ? 2 : of.IsOfKind("Opportunity") ? 3 : of.IsOfKind("Campaign") ? 4 : 1] + (notes ? 1 : 0);
+			return CategoryList(of.IsOfKind("CSCase") ? 2 : of.IsOfKind("Opportunity") ? 3 : of.IsOfKind("Campaign") ? 4 : 1, notes);
 		}
+
+		/// <summary>The list of document (or note) categories of the kind of record by its number.</summary>
+		internal static int CategoryList(int kind, bool notes) { return DocumentCategoryLists[kind] + (notes ? 1 : 0); }
 
 		/// <summary>Whether the key is a predefined list that is no field of a record.</summary>
 		internal static bool IsListOnly(string key)
