@@ -12,7 +12,8 @@ function sh_upex(el, url) { window.open(url); }
 function sh_setbg(el, id) {} function sh_clearbg(el, id) {} function sh_down(el) {}
 function sh(id, ml) { var c = document.getElementById('menublockcontent' + id); if (c) c.style.display = c.style.display == 'none' ? '' : 'none'; }
 function openModalWindow(url, w, h) { window.open(url, '_blank', 'width=' + w + ',height=' + h + ',resizable=yes,scrollbars=yes'); return ''; }
-if (!window.showModalDialog) window.showModalDialog = function (url, arg, features) { var w = /dialogWidth:(\d+)/.exec(features), h = /dialogHeight:(\d+)/.exec(features); return openModalWindow(url, w ? w[1] : 600, h ? h[1] : 500); };
+// the search dialog's OK (its returnValue) reloads the list with the search, as the dialog's answer '1' does
+if (!window.showModalDialog) window.showModalDialog = function (url, arg, features) { var w = /dialogWidth:(\d+)/.exec(features), h = /dialogHeight:(\d+)/.exec(features), d = window.open(url, '_blank', 'width=' + (w ? w[1] : 600) + ',height=' + (h ? h[1] : 500) + ',resizable=yes,scrollbars=yes'), t = setInterval(function () { if (!d || d.closed) { clearInterval(t); if (d && d.returnValue) dialogDone(d.returnValue); } }, 300); return ''; };
 var abMaxGrid = { Reload: function () { document.forms[0].submit(); } };
 function gridBoxes(id) { return document.getElementsByName(id + '$sel'); }
 function MG2_getCurrentxKey(id) { var r = document.getElementsByName(id + '$cur'); for (var i = 0; i < r.length; i++) if (r[i].checked) return r[i].value; return ''; }
@@ -21,6 +22,7 @@ function MG2_deselectAll(id) { var b = gridBoxes(id); for (var i = 0; i < b.leng
 function MG2_inverseSelection(id) { var b = gridBoxes(id); for (var i = 0; i < b.length; i++) b[i].checked = !b[i].checked; }
 function AddEntryDialog(type, lead, masterKey) { return openModalWindow('../Dialogs/TabbedDialogs/Dialog.aspx?entryType=' + encodeURIComponent(type) + '&isLead=' + lead + '&masterkey=' + encodeURIComponent(masterKey), 780, 600); }
 function dialogDone(v) { document.forms[0].submit(); }
+function OpenAbDlg() { var k = MG2_getCurrentxKey(GridID); if (k != '') openModalWindow('../Dialogs/TabbedDialogs/Dialog.aspx?key=' + encodeURIComponent(k), 780, 600); }
 </script>
 </head>
 <body>
@@ -48,6 +50,7 @@ function dialogDone(v) { document.forms[0].submit(); }
 <span id="ddmenucmd213" runat="server" style="display:none"></span>
 <span id="ddmenucmd214" runat="server" style="display:none"></span>
 <span id="ddmenucmd215" runat="server" style="display:none"></span>
+<a href="#" onclick="OpenAbDlg(); return false;">Open</a>
 <input type="hidden" name="abSortExpr" value="" />
 <mg:MaxGrid2 ID="abGrid" runat="server" />
 </form>
