@@ -26,6 +26,14 @@ function openOpp(query) { openModalWindow('../Dialogs/TabbedDialogs/TabDialogFra
 function OpenAddOppDlg() { openOpp('masterKey=' + encodeURIComponent('<%= Session["visitorParentKey"] %>')); }
 function OpenOppDlg() { var k = MG2_getCurrentxKey(GridID); if (k != '') openOpp('key=' + encodeURIComponent(k)); }
 function dialogDone(v) { document.forms[0].submit(); }
+// View in address book: the grid's data server names the chosen opportunity's entry (its contact, else its company), opened in the entry dialog.
+function ViewInAb() { var k = MG2_getCurrentxKey(GridID); if (k == '') return; var r = new XMLHttpRequest(); r.open('GET', '../MaxGrid/Server/MaxGridDataServer.aspx?gridId=' + GridID + '&command=extra&codeId=VIEWINABBTN&key=' + encodeURIComponent(k), false); r.send(null); var t = JSON.parse(r.responseText).tables.ExtraData; if (t && t.length) openModalWindow('../Dialogs/TabbedDialogs/Dialog.aspx?key=' + encodeURIComponent(t[0][0]), 780, 600); }
+// The grid's toolbar buttons Add and View in address book act as the Edit menu's item does, on the chosen opportunity.
+document.addEventListener('click', function (e) {
+  var b = e.target.closest ? e.target.closest('button') : null;
+  var handler = b && /\$cmd$/.test(b.name) && { AddBtn: OpenAddOppDlg, ViewInAbBtn: ViewInAb }[b.value];
+  if (handler) { e.preventDefault(); handler(); }
+}, true);
 </script>
 </head>
 <body>
