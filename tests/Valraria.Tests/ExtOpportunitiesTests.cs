@@ -46,6 +46,16 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
+		public void ViewInAddressBookNamesTheOpportunitysCompany()
+		{
+			HttpSessionState session = EmployeeRequest.Open(new Page(), "Content/Opportunities.aspx", master, login);
+			OppGridDataProvider grid = new OppGridDataProvider(master, login, (User)session["loggedInUser"], (Valraria.Administrator.StrResourceMgr)session["StringResourceManager"]);
+			// the toolbar's View in address book asks the grid's data server (command=extra) for the chosen row's entry
+			grid.OnRowExtraData("VIEWINABBTN", deal.Key);
+			Assert.Equal(acme.Key, ((string[])((ArrayList)((Hashtable)MaxGrid2DataServerPage.Results(grid)["tables"])["ExtraData"])[0])[0]);
+		}
+
+		[Fact]
 		public void PrintViewShowsTheOpportunity()
 		{
 			Valraria.External.Dialogs.TabbedDialogs.OppPrintView page = new Valraria.External.Dialogs.TabbedDialogs.OppPrintView();
