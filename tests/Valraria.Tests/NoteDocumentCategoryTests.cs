@@ -42,6 +42,31 @@ namespace Valraria.Tests
 			Assert.Equal(new[] { "Contract" }, options.ReadList(stored.Category).Cast<Option>().Select(o => o.FieldValue));
 		}
 
+		[Fact]
+		public void CasesAndOpportunitiesHaveADocumentsTabWhoseNewDocumentOffersTheirKindsCategories()
+		{
+			UdfAccess udfs = master.CreateUdfAccess(login);
+			Define(udfs.ReadCSCaseDocumentCategoryUdfSetup(), "Contract");
+			Define(udfs.ReadOpportunityDocumentCategoryUdfSetup(), "Proposal");
+			Company acme = new Company();
+			acme.CompanyName.Value = "Acme";
+			master.CreateAbEntryAccess(login).Insert(acme);
+			CSCase cs = new CSCase(acme.Key);
+			cs.Subject.Value = "Printer jams";
+			master.CreateCSCaseAccess(login).Insert(cs);
+			Opportunity deal = new Opportunity(acme.Key, null);
+			deal.Objective.Value = "New printers";
+			master.CreateOpportunityAccess(login).Insert(deal);
+			string tabs = System.IO.File.ReadAllText(OpportunityPagesTests.SiteFile("Employee/config/DialogTabs.xml"));
+			OptionAccess options = master.CreateOptionAccess(login);
+			foreach (string[] kind in new[] { new[] { "cs", cs.Key, "Contract" }, new[] { "opp", deal.Key, "Proposal" } })
+			{
+				Assert.Matches("<dialog id=\"" + kind[0] + "\">(?:(?!</dialog>)[\\s\\S])*<tab id=\"docs\" text=\"Documents\" url=\"Documents.ascx\" />", tabs);
+				// as the Documents tab's Add offers them (Documents.ascx.cs ToAddMode, PrepareCombos)
+				Assert.Equal(new[] { kind[2] }, options.ReadList(new Document(kind[1]).Category).Cast<Option>().Select(o => o.FieldValue));
+			}
+		}
+
 		private class OppDialog : MaxTabbedOpportunityDialog
 		{
 			public OppDialog(AddressBookMaster master, string login) { EmployeeRequest.Open(this, "Dialogs/TabbedDialogs/OpportunityTabDlg.aspx", master, login); }

@@ -10,6 +10,9 @@ function docGridCommand(e) {
   else if (b.value == 'DownloadBtn') { e.preventDefault(); tabAction(ACTION.Download); }
 }
 document.addEventListener('click', docGridCommand, true);
+// The document's name box takes the caret; Save keeps a description of at most max characters.
+function setFocus(id) { var e = document.getElementById(id); if (e) e.focus(); }
+function checkInput(max, msg) { var e = document.getElementById(docDesc); if (e && e.value.length > max) { alert(msg); return false; } return true; }
 </script>
 <input type="hidden" name="docSortExpr" value="" />
 <div id="winTabContent" runat="server">
