@@ -151,11 +151,11 @@ namespace Valraria.Web.UI
 			base.DoAction(args.ActionButton == Valraria.Web.UI.ActionsFooter.MaxActionEnum.Close ? new Valraria.Web.UI.ActionsFooter.MaxActionEventArgs(Valraria.Web.UI.ActionsFooter.MaxActionEnum.Cancel) : args);
 		}
 
-		/// <summary>Closes the dialog's window (the top window of the frame page it runs in), handing ReturnValue to the page that opened it (its dialogDone, once stored).</summary>
+		/// <summary>Closes the dialog's window (the top window of the frame page it runs in), handing ReturnValue to the page that opened it (its dialogDone, once stored: "1" when the dialog stored it (Dirty) and set none).</summary>
 		public void Close()
 		{
 			Session.Remove(EntrySessionKey);
-			ClientScript.RegisterStartupScript(GetType(), "__apptClose", "top.returnValue=" + ScriptString(ReturnValue) + ";if(top.returnValue&&top.opener&&top.opener.dialogDone)top.opener.dialogDone(top.returnValue);top.close();", true);
+			ClientScript.RegisterStartupScript(GetType(), "__apptClose", "top.returnValue=" + ScriptString(ReturnValue == "" && Dirty ? "1" : ReturnValue) + ";if(top.returnValue&&top.opener&&top.opener.dialogDone)top.opener.dialogDone(top.returnValue);top.close();", true);
 		}
 	}
 }

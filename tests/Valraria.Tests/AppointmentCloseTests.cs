@@ -55,5 +55,15 @@ namespace Valraria.Tests
 			Assert.Contains("top.opener.dialogDone(top.returnValue)", dialog.StartupScripts());
 			Assert.Contains("function addAppt() { window.dialogDone = refreshActivities;", File.ReadAllText(OpportunityPagesTests.SiteFile("Employee/Dialogs/TabbedDialogs/Tabs/Activities.aspx")));
 		}
+
+		[Fact]
+		public void AnAppointmentStoredAfterTheClashQuestionIsShownByThePageThatOpenedIt()
+		{
+			ApptDialog dialog = new ApptDialog(master, login);
+			dialog.Dirty = true; // as the question's last answer leaves it, storing the appointment
+			dialog.Close();
+
+			Assert.Contains("top.returnValue='1';", dialog.StartupScripts());
+		}
 	}
 }
