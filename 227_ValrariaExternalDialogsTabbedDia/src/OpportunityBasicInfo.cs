@@ -1822,7 +1822,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs
             }
             javaScript += "});\n";
             
-            Page.ClientScript.RegisterClientScriptBlock(Page.GetType(), "enablestatusControls", javaScript, true);
+            Page.ClientScript.RegisterClientScriptBlock(Page.GetType(), "enablestatusControls" + TabDialog.Mode, javaScript, true);
         }
         #endregion
 

@@ -6,10 +6,11 @@ namespace Valraria.Data
 {
 	public partial class MxDateTime
 	{
-		/// <summary>Fills DateValue and TimeValue (invariant "yyyy-MM-dd" and "HH:mm:ss") from the value, as the activity lists show them.</summary>
+		/// <summary>Fills DateValue and TimeValue (invariant "yyyy-MM-dd" and "HH:mm:ss") from the value, as the activity lists show them; an empty value empties them.</summary>
 		internal static void Split(MxDateTime field)
 		{
 			DateTime d;
+			if (field.IsEmpty) field.DateValue = field.TimeValue = "";
 			if (!TryGet(field, out d)) return;
 			field.DateValue = d.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture);
 			field.TimeValue = d.ToString("HH:mm:ss", CultureInfo.InvariantCulture);

@@ -18,12 +18,15 @@ namespace Valraria.Data
 			return list;
 		}
 
+		/// <summary>Sets StatusName to the name of the status.</summary>
+		internal void NameStatus() { StatusName.Value = Status.Value >= 0 && Status.Value < StatusNames.Length ? StatusNames[Status.Value] : ""; }
+
 		/// <summary>The opportunities read, each with the name of its status (StatusName) and the close date it shows (DisplayCloseDate).</summary>
 		internal static OpportunityList WithStatusNames(OpportunityList list)
 		{
 			foreach (Opportunity o in list)
 			{
-				o.StatusName.Value = o.Status.Value >= 0 && o.Status.Value < StatusNames.Length ? StatusNames[o.Status.Value] : "";
+				o.NameStatus();
 				o.DisplayCloseDate.Value = o.CloseDate.Value;
 			}
 			return list;

@@ -148,6 +148,10 @@ namespace Valraria.Data
 			// the stage (Rating, as the pages show and choose it) is the one whose range holds the probability of closing
 			foreach (OpportunityStage stage in ReadOpportunityStageList())
 				if (!opportunity.ProbabilityClosing.IsNull && stage.From.Value <= opportunity.ProbabilityClosing.Value && opportunity.ProbabilityClosing.Value <= stage.To.Value) opportunity.Rating.Value = stage.Name.Value;
+			// the dates as the dialog's tabs set them (their DateValue), and the name of the status stored with it
+			MxDateTime.Join(opportunity.StartDate);
+			MxDateTime.Join(opportunity.CloseDate);
+			opportunity.NameStatus();
 			opportunity.LastModifyDate.Text = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
 			opportunity.ModifiedBy.Value = UserKey;
 		}

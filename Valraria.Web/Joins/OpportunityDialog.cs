@@ -153,6 +153,12 @@ namespace Valraria.Web.UI
 			get { return tabDialog ?? Page as MaxTabbedOpportunityDialog; }
 			set { tabDialog = value; }
 		}
+
+		/// <summary>The sub-tabs keep what the user typed or chose in the tab's fields (the probability too): nothing is
+		/// bound again from the stored opportunity.</summary>
+		protected new void OnContentUpdate()
+		{
+		}
 	}
 
 	/// <summary>A toolbar bar showing a percentage (the opportunity's probability of closing) beside its label.</summary>

@@ -115,6 +115,18 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
+		public void AWonOpportunityIsStoredWithItsStatusNameAndCompletionDate()
+		{
+			// the dialog's status tab sets the status and the completion date's DateValue
+			Opportunity won = access.ReadList(MxSearchString.MakeKEY(deal.Key))[0];
+			won.Status.Value = 3;
+			won.CloseDate.DateValue = "2026-12-20";
+			access.Update(won);
+			Assert.Equal("Won", access.Read(deal.Key).StatusName.Value);
+			Assert.Equal("2026-12-20", access.Read(deal.Key).CloseDate.DateValue);
+		}
+
+		[Fact]
 		public void ServiceRefusesToRemoveADatabaseByTheIntegratedLogin()
 		{
 			ErrorMessage error = null;

@@ -6,7 +6,11 @@
 <html>
 <head><title>Opportunity</title>
 <script type="text/javascript">
+// The basic tab's start-up script runs through $(fn) once the page is loaded.
+function $(fn) { window.addEventListener('load', fn); }
 function openDialog(url, w, h) { window.open(url, '_blank', 'width=' + w + ',height=' + h + ',resizable=yes,scrollbars=yes'); }
+// the notes and documents tabs put the focus on their text box
+function setFocus(id) { var e = document.getElementById(id); if (e) e.focus(); }
 if (!window.showModalDialog) window.showModalDialog = function (url, arg, features) { var w = /dialogWidth:(\d+)/.exec(features), h = /dialogHeight:(\d+)/.exec(features); openDialog(url, w ? w[1] : 600, h ? h[1] : 500); return ''; };
 </script>
 </head>

@@ -212,7 +212,14 @@ namespace Valraria.External.TabbedDialogs.Tabs
 				case OBJECT_TYPE_OPPORTUNITY:
 				{
 					Valraria.Data.OpportunityAccess oppAccess = Master.CreateOpportunityAccess(LoginString);
-					Valraria.Data.Opportunity opp = MaxData.getOppEntryByKey(oppAccess, entryKey);
+					Valraria.Data.Opportunity opp = null;
+					// A new opportunity is not stored yet: only its own folder is built.
+					try { opp = MaxData.getOppEntryByKey(oppAccess, entryKey); } catch (Exception) { }
+					if (opp == null)
+					{
+						DisplayUdfsForEntry(Root, "this opportunity", udfDefList, true, objType, entryKey);
+						break;
+					}
 					sContactKey = "";
 					sParentKey = opp.ParentKey;
 					parentEntry = MaxData.getEntryByKey(abEntryAccess, sParentKey);

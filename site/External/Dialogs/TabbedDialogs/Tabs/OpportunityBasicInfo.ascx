@@ -5,6 +5,19 @@ function GBI(id) { return document.getElementById(id); }
 function openCompetitorPicker() { return window.showModalDialog ? window.showModalDialog('../entrypicker.aspx', window, '') : ''; }
 function openPartnerPicker() { return openCompetitorPicker(); }
 function showUdfBtn(labelId, fieldId, buttonId) { var b = GBI(buttonId); if (b) b.style.display = ''; return true; }
+function statusRadios() { return document.getElementsByName('oppStatus'); }
+// The reason list offers the reasons of the chosen status (reasonList_<status>, written by the tab).
+function fill_reasons() { var f = GBI(fieldReason), r = window['reasonList_' + GBI(hidStatus).value] || [], v = f.value;
+  f.options.length = 0;
+  for (var i = 0; i < r.length; i++) f.options.add(new Option(r[i][0], r[i][1]));
+  f.value = v; if (f.selectedIndex < 0) f.selectedIndex = 0; }
+function edit_mode() { var r = statusRadios(); if (!GBI(fieldReason)) return;
+  GBI(fieldCompletionDate).disabled = GBI(fieldReason).disabled = GBI(fieldComment).disabled = false;
+  GBI(dropdownCompetitors).disabled = GBI(hidStatus).value != '4';
+  for (var i = 0; i < r.length; i++) { r[i].disabled = false; r[i].onchange = fill_reasons; }
+  fill_reasons(); }
+function disable_new_and_update() { var r = statusRadios(); for (var i = 0; i < r.length; i++) if (r[i].value == '0' || r[i].value == '6') r[i].disabled = true; }
+function disable_for_view_mode() { var r = statusRadios(); for (var i = 0; i < r.length; i++) r[i].disabled = true; if (GBI(dropdownCompetitors)) GBI(dropdownCompetitors).disabled = true; }
 function disableRbSelectorOn(i) { var r = document.querySelectorAll('input[type=radio][name$="rbSelector"]'); if (r[i]) r[i].disabled = true; }
 </script>
 <input type="hidden" id="NumberOfKUDFsToShow" runat="server" />
