@@ -720,19 +720,19 @@ namespace Valraria.External.Dialogs.CSCases
 				        	// Fixed type ids mark the product and category detail fields. Their
 				        	// values are copied from the combos after the case is inserted,
 				        	// because the detail fields need the new case key.
-				        	if (oDefiniton.TypeId == 60028 && cmbProduct.SelectedValue.ToString().Length > 0)
+				        	if (oDefiniton.TypeId == 60028 && sProduct.Length > 0)
 				        	{
 				        		MxField oField = oDefiniton.NewEmptyField( true );
 								MxTable	oTable = (MxTable)oField;
 							
-								oTable.Items.Add( new Option( 60028, "", cmbProduct.SelectedValue.ToString() ) );
+								oTable.Items.Add( new Option( 60028, sProduct, sProduct ) );
 				        	}					      
-							else if (oDefiniton.TypeId == 60025 && cmbCategory.SelectedValue.ToString().Length > 0)
+							else if (oDefiniton.TypeId == 60025 && sCategory.Length > 0)
 				        	{
 				        		MxField oField = oDefiniton.NewEmptyField( true );
 								MxTable	oTable = (MxTable)oField;
 							
-								oTable.Items.Add( new Option( 60025, "", cmbCategory.SelectedValue.ToString() ) );
+								oTable.Items.Add( new Option( 60025, sCategory, sCategory ) );
 				        	}	
 							
 							// Only definitions whose field was filled in by NewEmptyField are

@@ -26,6 +26,9 @@ function addCustomSearchItem() {
   var s = document.getElementsByName('cases$tb$QueueFilter')[0];
   if (s) { var o = document.createElement('option'); o.value = 'CUSTOM_SEARCH_DD_ID'; o.text = 'Search'; s.add(o); s.value = o.value; var n = document.createElement('input'); n.type = 'hidden'; n.name = s.name + '$new'; n.value = '1'; s.form.appendChild(n); }
 }
+// View in address book (the grid's toolbar): the chosen case's entry, which the grid's data server answers, opens in the entry dialog; with no case chosen nothing opens
+function viewInAbHandler() { var k = currentKey(); if (k == '') return; var r = new XMLHttpRequest(); r.open('GET', '../MaxGrid/Server/MaxGridDataServer.aspx?gridId=cases&command=extra&codeId=VIEWINABBTN&key=' + encodeURIComponent(k), false); r.send(null); var t = JSON.parse(r.responseText).tables.ExtraData; if (t && t.length) openModalWindow('../Dialogs/TabbedDialogs/Dialog.aspx?key=' + encodeURIComponent(t[0][0]), 780, 600); }
+document.addEventListener('click', function (e) { var b = e.target.closest ? e.target.closest('button') : null; if (b && b.name == 'cases$cmd' && b.value == 'ViewInAbBtn') { e.preventDefault(); viewInAbHandler(); } }, true);
 function viewCase() { var k = currentKey(); if (k != '') openModalWindow('../Dialogs/TabbedDialogs/CSPrintView.aspx?key=' + k, 700, 600); }
 </script>
 </head>

@@ -267,8 +267,8 @@ public class CustomerCase : Valraria.Web.UI.MaxTabbedCaseDialog, System.Web.Sess
 		foreach (MaxWindowTab tab in WindowTabs.Controls)
 		{
 			// Tab captions come from resource keys built from the tab ID. For example, a tab with
-			// ID "notes" reads "GEN_DLG_TAB_AB_NOTES".
-			tab.Text = m_StrResMgr.GetString(-1, "GEN_DLG_TAB_AB_" + tab.ID.ToUpper());
+			// ID "notes" reads "GEN_DLG_TAB_CS_NOTES".
+			tab.Text = m_StrResMgr.GetString(-1, "GEN_DLG_TAB_CS_" + tab.ID.ToUpper());
 		}
 	}
 

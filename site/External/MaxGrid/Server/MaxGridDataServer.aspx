@@ -1,0 +1,1 @@
+<%@ Page Language="C#" Inherits="MaxGrid_Server_MaxGridDataServer" %>
