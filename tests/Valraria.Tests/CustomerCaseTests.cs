@@ -208,5 +208,44 @@ namespace Valraria.Tests
 			Assert.Equal(new[] { "Low", "Medium", "High" }, Names(options.ReadList(wizardCase.Priority)));
 			Assert.Equal(new[] { "Low", "Medium", "High" }, Names(options.ReadList(wizardCase.Severity)));
 		}
+
+		[Fact]
+		public void CustomerCaseDialogShowsTheCaseItsNotesAndDocumentsWithCaptions()
+		{
+			System.Xml.XmlDocument tabs = new System.Xml.XmlDocument();
+			tabs.Load(OpportunityPagesTests.SiteFile("External/config/DialogTabs.xml"));
+			System.Collections.Generic.List<string> pages = new System.Collections.Generic.List<string>();
+			foreach (System.Xml.XmlElement tab in tabs.SelectNodes("//dialog[@id='cs']/tab"))
+			{
+				pages.Add(tab.GetAttribute("url"));
+				// the caption the dialog reads for the tab
+				Assert.False(string.IsNullOrEmpty(Resources.External.ResourceManager.GetString("GEN_DLG_TAB_CS_" + tab.GetAttribute("id").ToUpper())));
+			}
+			Assert.Equal(new[] { "CaseBasicInfo.ascx", "ABNotes.ascx", "abdocuments.ascx" }, pages.ToArray());
+		}
+
+		[Fact]
+		public void ViewInAddressBookOfTheCasesPageOpensTheChosenCasesEntry()
+		{
+			CSCase c = NewCase("Printer jams");
+			System.Web.SessionState.HttpSessionState session = EmployeeRequest.Open(new System.Web.UI.Page(), "Content/CSCases.aspx", master, login);
+			CSGridDataProvider grid = new CSGridDataProvider(master, login, (User)session["loggedInUser"], null);
+			// what the page's script asks the portal's grid data server for the chosen case
+			string page = System.IO.File.ReadAllText(OpportunityPagesTests.SiteFile("External/Content/CSCases.aspx"));
+			Assert.Contains("../MaxGrid/Server/MaxGridDataServer.aspx?gridId=cases&command=extra&codeId=VIEWINABBTN&key=", page);
+			Assert.Contains("MaxGrid_Server_MaxGridDataServer", System.IO.File.ReadAllText(OpportunityPagesTests.SiteFile("External/MaxGrid/Server/MaxGridDataServer.aspx")));
+			grid.OnRowExtraData("VIEWINABBTN", c.Key);
+			System.Collections.IDictionary tables = (System.Collections.IDictionary)Valraria.Web.UI.MaxGrid.MaxGrid2DataServerPage.Results(grid)["tables"];
+			Assert.Equal(ann.Key, ((string[])((System.Collections.ArrayList)tables["ExtraData"])[0])[0]);
+		}
+
+		[Fact]
+		public void CaseWizardHoldsEachStepsFieldsInItsPanel()
+		{
+			string page = System.IO.File.ReadAllText(OpportunityPagesTests.SiteFile("External/Dialogs/CSCases/CaseWizard.aspx"));
+			string[,] steps = { { "panelStart", "cmbProduct" }, { "panelStart", "cmbUdf3" }, { "panelDescription", "txtSummary" }, { "panelDescription", "txtDescription2" }, { "panelFinish", "txtFinish" } };
+			for (int i = 0; i < steps.GetLength(0); i++)
+				Assert.Matches("<asp:Panel ID=\"" + steps[i, 0] + "\"((?!</asp:Panel>)[\\s\\S])*ID=\"" + steps[i, 1] + "\"", page);
+		}
 	}
 }

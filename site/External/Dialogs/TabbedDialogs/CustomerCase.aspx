@@ -11,6 +11,10 @@ function openDialog(url, w, h) { window.open(url, '_blank', 'width=' + w + ',hei
 // the answer of one that changed the case shows the dialog again
 function openModalWindow_Gen(url, arg, features) { var w = /dialogWidth:(\d+)/.exec(features), h = /dialogHeight:(\d+)/.exec(features); openDialog(url, w ? w[1] : 600, h ? h[1] : 500); }
 function dialogDone(v) { if (v == '1') document.forms[0].submit(); }
+// the notes and documents tabs put the focus on their text box
+function setFocus(id) { var e = document.getElementById(id); if (e) e.focus(); }
+// the documents tab's OK: a description no longer than the field holds
+function checkInput(max) { var e = document.getElementById('tab_docs_docDesc'); if (e && e.value.length > max) { alert('The description holds at most ' + max + ' characters.'); return false; } return true; }
 </script></head>
 <body>
 <form id="Form1" runat="server">

@@ -291,6 +291,11 @@ public class CustomerCase : Valraria.Web.UI.MaxTabbedCaseDialog, System.Web.Sess
 
 	protected override void OnWindowTabClick()
 	{
+		// The documents tab shows the case's documents in its own modes; the other tabs find the case as it was opened.
+		if (this.Mode == MaxTabbedDialogMode.MyDocuments || this.Mode == MaxTabbedDialogMode.MyDocumentEdit)
+		{
+			this.Mode = MaxTabbedDialogMode.Modify;
+		}
 		base.OnWindowTabClick();
 	}
 

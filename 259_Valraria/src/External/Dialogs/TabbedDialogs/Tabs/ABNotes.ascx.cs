@@ -595,6 +595,8 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs
 				{
                     noteLabel.Text = m_StrMgr.GetString(-1, "GEN_ABOOK_EDIT_NOTE");
                     SelectedKey = notesGrid.CurrentKey;
+					TabDialog.Mode = MaxTabbedDialogMode.add;
+					GlobalSetupIsDone = false;
 					OnContentUpdate();
 					break;
 				}

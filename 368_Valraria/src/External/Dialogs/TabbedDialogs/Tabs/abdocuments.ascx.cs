@@ -232,6 +232,10 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs
             else if ( ObjectType.GetObjectType ( TabDialog.CurrentEntryKey ) == ObjectType.Case )
             {
                 CurrentEntry = ( ( MaxTabbedCaseDialog ) TabDialog ).CurrentEntry;
+                if ( MaxTabbedDialogMode.Modify == TabDialog.Mode )
+                {
+                    TabDialog.Mode = MaxTabbedDialogMode.MyDocuments;
+                }
             }
             else if ( ObjectType.GetObjectType ( TabDialog.CurrentEntryKey ) == ObjectType.Opportunity )
             {
