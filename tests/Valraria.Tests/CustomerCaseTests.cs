@@ -229,6 +229,7 @@ namespace Valraria.Tests
 		{
 			CSCase c = NewCase("Printer jams");
 			System.Web.SessionState.HttpSessionState session = EmployeeRequest.Open(new System.Web.UI.Page(), "Content/CSCases.aspx", master, login);
+			session["visitorKey"] = ann.Key;
 			CSGridDataProvider grid = new CSGridDataProvider(master, login, (User)session["loggedInUser"], null);
 			// what the page's script asks the portal's grid data server for the chosen case
 			string page = System.IO.File.ReadAllText(OpportunityPagesTests.SiteFile("External/Content/CSCases.aspx"));
