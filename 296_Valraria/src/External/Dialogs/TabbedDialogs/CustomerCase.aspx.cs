@@ -291,8 +291,9 @@ public class CustomerCase : Valraria.Web.UI.MaxTabbedCaseDialog, System.Web.Sess
 
 	protected override void OnWindowTabClick()
 	{
-		// The documents tab shows the case's documents in its own modes; the other tabs find the case as it was opened.
-		if (this.Mode == MaxTabbedDialogMode.MyDocuments || this.Mode == MaxTabbedDialogMode.MyDocumentEdit)
+		// A tab's own modes (the documents' list, a note or document being added or opened) end with the tab: the next
+		// tab finds the case as it was opened.
+		if (this.Mode != MaxTabbedDialogMode.New)
 		{
 			this.Mode = MaxTabbedDialogMode.Modify;
 		}
