@@ -505,6 +505,8 @@ using Valraria.Web.UI.MaxGrid;
 					if (tl.Count > 0)
 					{					
 						Key = tl[0].ParentContactKey.Value;
+						// a task of an entry has no contact: the entry is its parent
+						if (Key.Length == 0 && ObjectType.IsForAbEntryOrCompanyOrContactOrIndividual(tl[0].ParentKey.Value)) Key = tl[0].ParentKey.Value;
 						Modifiable = tl[0].IsModifiable;
 					}
 				}

@@ -153,6 +153,22 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
+		public void TheHotListsViewInAddressBookGivesTheEntryOfATaskWithoutAContact()
+		{
+			Page page = Request();
+			Company acme = new Company();
+			acme.CompanyName.Value = "Acme";
+			master.CreateAbEntryAccess(login).Insert(acme);
+			Task t = new Task(acme.Key);
+			t.Owner.Value = Me;
+			t.Text.Value = "Call Acme";
+			master.CreateTaskAccess(login).Insert(t);
+			TaskGridDataProvider grid = new TaskGridDataProvider(master, login, (User)page.Session["loggedInUser"], (Valraria.Administrator.StrResourceMgr)page.Session["StringResourceManager"]);
+			grid.OnRowExtraData("VIEWINABBTN", t.Key);
+			Assert.Equal(acme.Key, ((object[])grid.ExtraData["ExtraData"])[0]);
+		}
+
+		[Fact]
 		public void MyWorkDayCarriesForwardOnlyUnfinishedAppointments()
 		{
 			Appointment done = Book("Done", DateTime.Today.AddDays(-2).AddHours(9), 30, Me), open = Book("Open", DateTime.Today.AddDays(-1).AddHours(9), 30, Me);

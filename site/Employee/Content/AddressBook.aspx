@@ -3,6 +3,7 @@
 <!DOCTYPE html>
 <html>
 <head><title>Address Book</title>
+<script type="text/javascript" src="../ClientScript/JSStrings.js"></script>
 <script type="text/javascript">
 var emailOk = false;
 function currentKey() { var f = document.forms[0]; for (var i = 0; i < f.elements.length; i++) { var e = f.elements[i]; if (e.type == 'radio' && e.checked) return e.value; } return ''; }
@@ -15,6 +16,12 @@ function showStartupList() { openDlg('AddressBook/StartupList.aspx'); }
 // Move selected contact: the entry picker gives the company or individual that the current contact moves to.
 function moveSelectedContact() { var source = currentKey(); window.entryPicked = function (target) { openDlg('AddressBook/movecontact.aspx?sourceKey=' + encodeURIComponent(source) + '&targetKey=' + encodeURIComponent(target)); }; openDlg('entrypicker.aspx?type=all_but_contacts&targetpicker=1'); }
 // The column setups dialog's "Use now" (or Close after a change): the grid reads its column setups again.
+// The grid's toolbar Company, Individual and Contact add an entry as the Edit menu's commands do.
+document.addEventListener('click', function (e) {
+  var b = e.target.closest ? e.target.closest('button') : null;
+  var item = b && /\$cmd$/.test(b.name) && document.getElementById({ AddCompanyButton: 'EDIT_ADDCOMPANY', AddIndividualButton: 'EDIT_ADDINDIVIDUAL', AddContactButton: 'EDIT_ADDCONTACT' }[b.value]);
+  if (item) { e.preventDefault(); item.onclick(); }
+}, true);
 function refreshColumnSetup() { var f = document.forms[0], c = document.createElement('input'); c.type = 'hidden'; c.name = 'abGrid$cmd'; c.value = 'RefreshColumnSetup'; f.appendChild(c); f.submit(); }
 </script>
 </head>
@@ -24,10 +31,10 @@ function refreshColumnSetup() { var f = document.forms[0], c = document.createEl
 <ul id="ddmenulist1" runat="server">
   <li><span id="EDIT_ADDCOMPANY" runat="server" onclick="openDlg('TabbedDialogs/Dialog.aspx?entryType=Valraria.Data.Company'); return false;"></span></li>
   <li><span id="EDIT_ADDINDIVIDUAL" runat="server" onclick="openDlg('TabbedDialogs/Dialog.aspx?entryType=Valraria.Data.Individual'); return false;"></span></li>
-  <li><span id="EDIT_ADDCONTACT" runat="server" onclick="openDlg('TabbedDialogs/Dialog.aspx?entryType=Valraria.Data.Contact&amp;masterkey=' + currentKey()); return false;"></span></li>
+  <li><span id="EDIT_ADDCONTACT" runat="server" onclick="if (currentKey() == '') alert(JSS_MsgSelEntryToAddContact); else openDlg('TabbedDialogs/Dialog.aspx?entryType=Valraria.Data.Contact&amp;masterkey=' + currentKey()); return false;"></span></li>
   <li><span id="EDIT_ADDCOMPANYLEAD" runat="server" onclick="openDlg('TabbedDialogs/Dialog.aspx?entryType=Valraria.Data.Company&amp;isLead=1'); return false;"></span></li>
   <li><span id="EDIT_ADDINDIVIDUALLEAD" runat="server" onclick="openDlg('TabbedDialogs/Dialog.aspx?entryType=Valraria.Data.Individual&amp;isLead=1'); return false;"></span></li>
-  <li><span id="EDIT_ADDCONTACTLEAD" runat="server" onclick="openDlg('TabbedDialogs/Dialog.aspx?entryType=Valraria.Data.Contact&amp;isLead=1&amp;masterkey=' + currentKey()); return false;"></span></li>
+  <li><span id="EDIT_ADDCONTACTLEAD" runat="server" onclick="if (currentKey() == '') alert(JSS_MsgSelEntryToAddContact); else openDlg('TabbedDialogs/Dialog.aspx?entryType=Valraria.Data.Contact&amp;isLead=1&amp;masterkey=' + currentKey()); return false;"></span></li>
   <li><span onclick="var k = currentKey(); if (k != '') openDlg('TabbedDialogs/Dialog.aspx?key=' + encodeURIComponent(k)); return false;">Open</span></li>
   <li><span id="EDIT__DELETE" runat="server" onclick="menuAction('EDIT__DELETE'); return false;"></span></li>
   <li><span id="EDIT__GLOBAL_EDIT" runat="server" onclick="openTicked('TabbedDialogs/AbGlobalEdit.aspx'); return false;"></span></li>

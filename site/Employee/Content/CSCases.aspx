@@ -14,10 +14,12 @@ function dialogDone(v) { document.forms[0].submit(); }
 function resolveCaseHandler() { caseDlg('CSCases/ResolveCase.aspx?key='); }
 function assignCaseHandler() { caseDlg('CSCases/AssignCase.aspx?key='); }
 function escalateCaseHandler() { caseDlg('CSCases/EscalateCase.aspx?key='); }
+// View in address book: the grid's data server gives the chosen case's entry, which opens in the entry dialog.
+function viewInAb() { var k = currentKey(); if (k == '') return; var r = new XMLHttpRequest(); r.open('GET', '../MaxGrid/Server/MaxGridDataServer.aspx?gridId=cases&command=extra&codeId=VIEWINABBTN&key=' + encodeURIComponent(k), false); r.send(null); var t = JSON.parse(r.responseText).tables.ExtraData; if (t) openDlg('TabbedDialogs/Dialog.aspx?key=' + encodeURIComponent(t[0][0])); }
 // The grid's toolbar buttons open the dialogs on the chosen case, as the menu's commands do.
 document.addEventListener('click', function (e) {
   var b = e.target.closest ? e.target.closest('button') : null;
-  var handler = b && /\$cmd$/.test(b.name) && { AddBtn: function () { openDlg('TabbedDialogs/CustomerCase.aspx'); }, ResolveBtn: resolveCaseHandler, AssignBtn: assignCaseHandler, EscalateBtn: escalateCaseHandler }[b.value];
+  var handler = b && /\$cmd$/.test(b.name) && { AddBtn: function () { openDlg('TabbedDialogs/CustomerCase.aspx'); }, ResolveBtn: resolveCaseHandler, AssignBtn: assignCaseHandler, EscalateBtn: escalateCaseHandler, ViewInAbBtn: viewInAb }[b.value];
   if (handler) { e.preventDefault(); handler(); }
 }, true);
 </script>

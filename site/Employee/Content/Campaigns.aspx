@@ -6,7 +6,12 @@
 <script type="text/javascript">
 function currentKey() { var f = document.forms[0]; for (var i = 0; i < f.elements.length; i++) { var e = f.elements[i]; if (e.type == 'radio' && e.checked) return e.value; } return ''; }
 function openDlg(url) { window.open('../Dialogs/' + url, '_blank', 'width=780,height=600,resizable=yes,scrollbars=yes'); }
-document.addEventListener('click', function (e) { var b = e.target.closest ? e.target.closest('button') : null; if (b && /\$cmd$/.test(b.name) && b.value == 'AddBtn') { e.preventDefault(); openDlg('TabbedDialogs/Campaign.aspx'); } }, true);
+// The grid's toolbar Add opens the new campaign's dialog; Search by name the quick search on the campaign's name; Message editor a new message.
+document.addEventListener('click', function (e) {
+  var b = e.target.closest ? e.target.closest('button') : null;
+  var handler = b && /\$cmd$/.test(b.name) && { AddBtn: function () { openDlg('TabbedDialogs/Campaign.aspx'); }, BtnSearchName: function () { openDlg('QuickSearchDlg.aspx?t=Campaign&r=1&c=Name&s=' + encodeURIComponent(b.title)); }, MessageEditorBtn: function () { openDlg('Campaign/MessageEditor.aspx?src=grid'); } }[b.value];
+  if (handler) { e.preventDefault(); handler(); }
+}, true);
 </script></head>
 <body>
 <form id="Form1" runat="server">

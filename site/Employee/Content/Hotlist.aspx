@@ -18,7 +18,16 @@ function onReassignClosed(v) { if (v == '1') gridCommand('REASSIGN', currentKey(
 function makeCall() { withKey(JSS_MsgActionNotAllowed, function (k) { openDlg('PhoneDialer/PhoneDailer.aspx?gridID=TASKS&selectedEntryKey=' + encodeURIComponent(k)); }); }
 function timeTask() { withKey(JSS_MsgActionNotAllowed, function (k) { openDlg('TimerHelper.aspx?gridID=TASKS&selKey=' + encodeURIComponent(k)); }); }
 function columnSetupDlg() { openDlg('ColumnSetups.aspx?windowmode=5&colsetpreviewkey=' + encodeURIComponent(currentKey())); }
+// Build list: the dialog stores the custom range ('1'), which the date range list then shows.
 function buildListDialogButton() { openDlg('Hotlist/BuildHotlist.aspx'); }
+function buildListDone(v) { if (v != '1') return; document.getElementsByName('tasks$tb$DateRange')[0].value = 'Custom'; document.forms[0].submit(); }
+// View in address book: the grid's data server gives the chosen activity's entry, which opens in the entry dialog.
+function viewInAb() { withKey(JSS_MsgActionNotAllowed, function (k) { var r = new XMLHttpRequest(); r.open('GET', '../MaxGrid/Server/MaxGridDataServer.aspx?gridId=tasks&command=extra&codeId=VIEWINABBTN&key=' + encodeURIComponent(k), false); r.send(null); var x = JSON.parse(r.responseText).extra.ExtraData; if (!x || !x[0]) alert(JSS_MsgActionNotAllowed); else openDlg('TabbedDialogs/Dialog.aspx?key=' + encodeURIComponent(x[0])); }); }
+document.addEventListener('click', function (e) {
+  var b = e.target.closest ? e.target.closest('button') : null;
+  var handler = b && /\$cmd$/.test(b.name) && { AddBtn: function () { openDlg('Hotlist/HotlistTask.aspx?Mode=new'); }, BuildListBtn: buildListDialogButton, ViewInAbBtn: viewInAb }[b.value];
+  if (handler) { e.preventDefault(); handler(); }
+}, true);
 </script>
 </head>
 <body>

@@ -12,8 +12,14 @@ function openDlg(url) { window.open('../Dialogs/' + url, '_blank', 'width=780,he
 // A dialog on the ticked opportunities: the ticks go to the grid's data server (its selection) before the dialog reads them.
 function openTicked(url) { var k = [], f = document.forms[0]; for (var i = 0; i < f.elements.length; i++) if (f.elements[i].name == 'oppGrid$sel' && f.elements[i].checked) k.push(f.elements[i].value); var r = new XMLHttpRequest(); r.open('GET', '../MaxGrid/Server/MaxGridDataServer.aspx?gridId=oppGrid&pageSize=0&selection=' + encodeURIComponent(k.join(',')), false); r.send(null); openDlg(url); }
 function dialogDone(v) { document.forms[0].submit(); }
-// The grid's toolbar Add opens the new opportunity's dialog, as the menu's command does.
-document.addEventListener('click', function (e) { var b = e.target.closest ? e.target.closest('button') : null; if (b && /\$cmd$/.test(b.name) && b.value == 'AddBtn') { e.preventDefault(); openDlg('TabbedDialogs/OpportunityTabDlg.aspx'); } }, true);
+// View in address book: the grid's data server gives the chosen opportunity's entry, which opens in the entry dialog.
+function viewInAb() { var k = currentKey(); if (k == '') { alert(JSS_NoneOppSelected); return; } var r = new XMLHttpRequest(); r.open('GET', '../MaxGrid/Server/MaxGridDataServer.aspx?gridId=oppGrid&command=extra&codeId=VIEWINABBTN&key=' + encodeURIComponent(k), false); r.send(null); var t = JSON.parse(r.responseText).tables.ExtraData; if (t) openDlg('TabbedDialogs/Dialog.aspx?key=' + encodeURIComponent(t[0][0])); }
+// The grid's toolbar Add opens the new opportunity's dialog, as the menu's command does; View in address book the chosen one's entry.
+document.addEventListener('click', function (e) {
+  var b = e.target.closest ? e.target.closest('button') : null;
+  var handler = b && /\$cmd$/.test(b.name) && { AddBtn: function () { openDlg('TabbedDialogs/OpportunityTabDlg.aspx'); }, ViewInAbBtn: viewInAb }[b.value];
+  if (handler) { e.preventDefault(); handler(); }
+}, true);
 </script>
 </head>
 <body>

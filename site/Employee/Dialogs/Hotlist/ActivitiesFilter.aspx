@@ -2,7 +2,12 @@
 <%@ Register TagPrefix="vw" Namespace="Valraria.Web.UI" Assembly="Valraria.Web" %>
 <!DOCTYPE html>
 <html>
-<head><title>Activities filter</title></head>
+<head><title>Activities filter</title>
+<script type="text/javascript">
+// The dialog closes with its answer in returnValue ('1' a custom range stored, '2' none): the activities list goes on with it.
+window.addEventListener('pagehide', function () { if (window.returnValue && window.opener && window.opener.buildListDone) window.opener.buildListDone(window.returnValue); });
+</script>
+</head>
 <body>
 <form id="Form1" runat="server">
 <div id="pageTitle" runat="server"></div>

@@ -2,7 +2,12 @@
 <%@ Register TagPrefix="vw" Namespace="Valraria.Web.UI" Assembly="Valraria.Web" %>
 <!DOCTYPE html>
 <html>
-<head><title>Build list</title></head>
+<head><title>Build list</title>
+<script type="text/javascript">
+// The dialog's answer ('1' a custom range stored) goes to the hot list.
+function window_close(v) { window.returnValue = v; if (window.opener && window.opener.buildListDone) window.opener.buildListDone(v); window.close(); }
+</script>
+</head>
 <body>
 <form id="form1" runat="server">
 <input type="hidden" id="hidStartDate" runat="server" />

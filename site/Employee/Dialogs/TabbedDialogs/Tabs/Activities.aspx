@@ -14,9 +14,12 @@ function activityQuery() { var o = document.getElementsByName('ActivitiesGrid$tb
 function activityKey() { return encodeURIComponent(new URLSearchParams(location.search).get('key') || ''); }
 function addTask() { window.dialogDone = refreshActivities; window.open('../../Hotlist/HotlistTask.aspx?mode=new' + activityQuery() + 'key=' + activityKey(), '_blank', 'width=560,height=520,resizable=yes,scrollbars=yes'); return false; }
 function addAppt() { window.dialogDone = refreshActivities; window.open('../TabDialogFrame.aspx?TabDialog=Appointment&src=AB&s=Appointment' + activityQuery() + 'linkKey=' + activityKey(), '_blank', 'width=700,height=560,resizable=yes,scrollbars=yes'); return false; }
+// Build list: the activities filter dialog; a custom range stored ('1') shows in the date filter, else ('2') the list is read again.
+function buildList() { window.open('../../Hotlist/ActivitiesFilter.aspx', '_blank', 'width=320,height=340,resizable=yes'); return false; }
+function buildListDone(v) { if (v == '1') document.getElementsByName('ActivitiesGrid$tb$DateFilter')[0].value = 'Custom'; if (v == '1' || v == '2') refreshActivities(); }
 document.addEventListener('click', function (e) {
   var b = e.target.closest ? e.target.closest('button') : null;
-  if (b && /\$cmd$/.test(b.name) && (b.value == 'AddTaskBtn' || b.value == 'AddAppointmentBtn')) { e.preventDefault(); if (b.value == 'AddTaskBtn') addTask(); else addAppt(); }
+  if (b && /\$cmd$/.test(b.name) && (b.value == 'AddTaskBtn' || b.value == 'AddAppointmentBtn' || b.value == 'BuildListBtn')) { e.preventDefault(); if (b.value == 'AddTaskBtn') addTask(); else if (b.value == 'BuildListBtn') buildList(); else addAppt(); }
 }, true);
 function $(f) { if (document.readyState == 'loading') document.addEventListener('DOMContentLoaded', f); else f(); }
 function resizeGridContainer() { var g = document.getElementById('ActivitiesGrid'); if (g) g.style.width = '100%'; }
