@@ -91,13 +91,15 @@ namespace Valraria.Data
 			return list;
 		}
 
-		/// <summary>The strategies of the library as options, with the inactive ones or not, by name or as added.</summary>
-		public OptionList ReadLibraryOpportunityStrategyList(bool includeInactive, bool sortByName)
+		/// <summary>The active strategies of the library as options, by name: those with steps, those without steps, or both.</summary>
+		public OptionList ReadLibraryOpportunityStrategyList(bool withSteps, bool withoutSteps)
 		{
+			ArrayList withStep = new ArrayList();
+			foreach (OpportunityStep step in Store.ReadAll<OpportunityStep>()) withStep.Add(step.StrategyKey);
 			ArrayList strategies = new ArrayList();
 			foreach (OpportunityStrategy s in Store.ReadAll<OpportunityStrategy>())
-				if ((includeInactive || !s.Inactive.Value) && s.OpportunityKey.IsEmpty) strategies.Add(s);
-			if (sortByName) strategies.Sort(new ByName());
+				if (!s.Inactive.Value && s.OpportunityKey.IsEmpty && (withStep.Contains(s.Key) ? withSteps : withoutSteps)) strategies.Add(s);
+			strategies.Sort(new ByName());
 			OptionList list = new OptionList();
 			foreach (OpportunityStrategy s in strategies) list.Add(OptionLists.Of(s.Name.Value, s.Key));
 			return list;

@@ -11,7 +11,7 @@ namespace Valraria.Data
 		/// <summary>The options of the field's option list, in the order they were added, then the items of the preference list it reads.</summary>
 		public OptionList ReadList(MxField field)
 		{
-			if (field.OptionListId == Opportunity.StrategyOptionListId) return new OpportunityAccess(LoginString).ReadLibraryOpportunityStrategyList(false, true);
+			if (field.OptionListId == Opportunity.StrategyOptionListId) return new OpportunityAccess(LoginString).ReadLibraryOpportunityStrategyList(true, true);
 			if (field.OptionListId == Appointment.RecurringFrequencyOptionListId) return Appointment.RecurringFrequencyList();
 			if (field.OptionListId == Opportunity.StatusOptionListId) return Opportunity.StatusList();
 			if (field.OptionListId == Opportunity.StageOptionListId)

@@ -126,9 +126,9 @@ namespace Valraria.Web.UI
 				LogError(UnableToStore, exc);
 				return false;
 			}
-			// A strategy scheduled in the strategy tab becomes the opportunity's own, once the opportunity is stored.
+			// The strategy chosen in the strategy tab (scheduled or not) becomes the opportunity's own, once the opportunity is stored.
 			OpportunityStrategy strategy = Session[Valraria.Employee.Dialogs.TabbedDialogs.Tabs.StrategySession.CurrentStrategy] as OpportunityStrategy;
-			if (strategy != null && Valraria.Employee.Dialogs.TabbedDialogs.Tabs.StrategySession.IsStrategyScheduled(this))
+			if (strategy != null)
 			{
 				oppAccess.UpdateOpportunityStrategy(entry, strategy);
 				oppAccess.Update(entry);

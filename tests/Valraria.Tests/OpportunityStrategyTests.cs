@@ -76,7 +76,8 @@ namespace Valraria.Tests
 			Assert.Equal(125, own.DisplayCost.Value);
 			// the library keeps its own parts, and lists no opportunity's copy
 			Assert.Single(access.ReadLibraryOpportunityStrategy(library.Key).Steps);
-			Assert.Single(access.ReadLibraryOpportunityStrategyList(false, true));
+			Assert.Single(access.ReadLibraryOpportunityStrategyList(true, false));
+			Assert.Empty(access.ReadLibraryOpportunityStrategyList(false, true));
 		}
 
 		[Fact]

@@ -2,7 +2,13 @@
 <%@ Register TagPrefix="vw" Namespace="Valraria.Web.UI" Assembly="Valraria.Web" %>
 <!DOCTYPE html>
 <html>
-<head><title>ScheduledStrategy</title></head>
+<head><title>ScheduledStrategy</title>
+<script type="text/javascript" src="../../../Dialogs.js"></script>
+<script type="text/javascript">
+function apply() { window_close("1"); }
+function cancel() { window_close(); }
+</script>
+</head>
 <body>
 <form id="Form1" runat="server">
 <asp:Panel ID="ScheduleForm" runat="server">

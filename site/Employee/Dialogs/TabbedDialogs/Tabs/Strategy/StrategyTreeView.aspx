@@ -19,7 +19,8 @@ function addHeadersToPanelTable(type, cols) {
 }
 function addRowToPanel(type, a) {
 	panel(type).insertAdjacentHTML("beforeend", "<tr id='row" + a[0] + "'><td><a href='#' onclick=\"return openDialog('" + dialogs[type] + "?key=" + encodeURIComponent(a[0]) + "')\">" + esc(a[1]) + "</a></td><td>" + cell(a[2]) + "</td><td id='score" + a[0] + "'>" + cell(a[3]) + "</td><td>" + cell(a[4]) + "</td>"
-		+ "<td><a href='#' onclick=\"return hiddenCommand('DELETE','" + a[0] + "')\">x</a></td></tr>");
+		+ "<td><a href='#' onclick=\"return hiddenCommand('DELETE','" + a[0] + "')\">x</a>"
+		+ (type == "__Steps" ? " <a href='#' onclick=\"return openDialog('strategyactivity.aspx?mode=add&stepkey=" + encodeURIComponent(a[0]) + "')\">+</a>" : "") + "</td></tr>");
 }
 function addRowToPanelByKey(type, key) { }
 function addActivityToStep(stepKey, key, text, img, date, owner, status, fn) {

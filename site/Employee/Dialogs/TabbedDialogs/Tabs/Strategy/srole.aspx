@@ -2,7 +2,15 @@
 <%@ Register TagPrefix="ks" Namespace="Karamasoft.WebControls.UltimateSpell" Assembly="Karamasoft.WebControls" %>
 <!DOCTYPE html>
 <html>
-<head><title>StrategyRole</title></head>
+<head><title>StrategyRole</title>
+<script type="text/javascript" src="../../../Dialogs.js"></script>
+<script type="text/javascript">
+// New and Modify (the chosen standing) open the standing dialog; its OK ("1") shows the list again as the button's click.
+function openStanding(button, query) { return openDialog("strategystanding.aspx?parentName=Role&" + query, function (v) { if (v == "1") postBack(button); }); }
+function newStanding(key) { return openStanding("NewButton", "mode=add&parentKey=" + key); }
+function modifyStanding(key) { var list = document.getElementById("StandingsList"); return list.selectedIndex >= 0 && openStanding("ModifyButton", "parentKey=" + key + "&key=" + list.value); }
+</script>
+</head>
 <body>
 <form id="Form1" runat="server">
 <div id="Title" runat="server"></div>

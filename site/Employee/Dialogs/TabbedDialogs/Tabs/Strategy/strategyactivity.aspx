@@ -3,7 +3,16 @@
 <%@ Register TagPrefix="ks" Namespace="Karamasoft.WebControls.UltimateSpell" Assembly="Karamasoft.WebControls" %>
 <!DOCTYPE html>
 <html>
-<head><title>StrategyActivity</title></head>
+<head><title>StrategyActivity</title>
+<script type="text/javascript" src="../../../Dialogs.js"></script>
+<script type="text/javascript">
+// The activity was just done: a follow-up task of its step is offered in the task dialog, which adds it to the step.
+function askAboutFollowUp(question) {
+	if (confirm(question)) location.href = "../../../Hotlist/HotlistTask.aspx?Mode=add&Key=" + encodeURIComponent(new URLSearchParams(location.search).get("key"));
+	else window_close("1");
+}
+</script>
+</head>
 <body>
 <form id="Form1" runat="server">
 <input type="hidden" id="currentIcon" runat="server" />

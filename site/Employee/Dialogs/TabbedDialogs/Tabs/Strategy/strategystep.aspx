@@ -3,7 +3,9 @@
 <%@ Register TagPrefix="ks" Namespace="Karamasoft.WebControls.UltimateSpell" Assembly="Karamasoft.WebControls" %>
 <!DOCTYPE html>
 <html>
-<head><title>StrategyStep</title></head>
+<head><title>StrategyStep</title>
+<script type="text/javascript" src="../../../Dialogs.js"></script>
+</head>
 <body>
 <form id="Form1" runat="server">
 <div id="Title" runat="server"></div>

@@ -648,11 +648,11 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs.Strategy
 			// window.returnValue.
 			if (step == "2")
 			{
-				Page.ClientScript.RegisterClientScriptBlock(GetType(), "askAboutFollowUp", "$(function (){askAboutFollowUp();});", true);
+				Page.ClientScript.RegisterStartupScript(GetType(), "askAboutFollowUp", "askAboutFollowUp('" + HttpUtility.JavaScriptStringEncode(m_StrResMgr.GetString(-1, "MSG_STGY_SCHE_FOLLOW_UP")) + "');", true);
 			}
 			else
 			{
-				Page.ClientScript.RegisterClientScriptBlock(GetType(), "close", "$(function (){window.returnValue='"+step+"';window.close ();});", true);
+				Page.ClientScript.RegisterStartupScript(GetType(), "close", "window.returnValue='"+step+"';window.close ();", true);
 			}
 		}
 		

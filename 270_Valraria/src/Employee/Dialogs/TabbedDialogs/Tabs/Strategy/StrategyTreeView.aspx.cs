@@ -303,12 +303,12 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs.Strategy
 			
 				Valraria.Data.OpportunityStepList Steps = SortListByOrder(CurrentStrategy.Steps, sortByDate);
 
+				DisplayHeaderRow("__Steps");
 				if (Steps.Count > 0)
 				{
-					DisplayHeaderRow("__Steps");
 					foreach(Valraria.Data.OpportunityStep Step in Steps)
 					{
-						bool StepToDisplay = ShowDone.Checked;
+						bool StepToDisplay = ShowDone.Checked || Step.Activities.Count + Step.FollowUpTasks.Count == 0;
 						if (!StepToDisplay)
 						{
 							foreach(Valraria.Data.OpportunityActivity a in Step.Activities)

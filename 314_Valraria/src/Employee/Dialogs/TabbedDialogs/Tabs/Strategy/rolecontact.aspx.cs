@@ -326,6 +326,29 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs.Strategy
 			SetCurrentContactComment();
 		}
 
+		/// <summary>The listed contacts, with their comments, become the role's; the window closes.</summary>
+		protected void OkButton_Click(object sender, EventArgs e)
+		{
+			SaveCurrentContactComment(ContactList.SelectedValue);
+			OpportunityRole role = StrategySession.GetRoleByKey(this, Request["key"]);
+			if (role != null)
+			{
+				role.Contacts.Clear();
+				role.ContactDescriptions.Clear();
+				ArrayList names = new ArrayList();
+				foreach (ListItem item in ContactList.Items)
+				{
+					AbEntry contact = MaxData.getEntryByKey(abAccess, item.Value);
+					if (contact == null) continue;
+					role.Contacts.Add(contact);
+					role.ContactDescriptions[AbEntry.ToAbEntryKey(contact.Key)] = GetContactComment(contact.Key);
+					names.Add(item.Text);
+				}
+				role.ContactName.Value = string.Join(", ", (string[])names.ToArray(typeof(string)));
+			}
+			JavaScript.CloseWindow(this, "1");
+		}
+
 		protected void DeleteButton_Click(object sender, EventArgs e)
 		{
 			if (ContactList.SelectedIndex > -1)
