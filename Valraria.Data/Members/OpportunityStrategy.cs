@@ -85,6 +85,12 @@ namespace Valraria.Data
 		public OpportunityStep() { Key = MxKey.Make(GetType(), AbStore.NewKey()); }
 	}
 
+	public partial class Task
+	{
+		/// <summary>The strategy step whose follow-up the task is; empty for any other task.</summary>
+		public string StepKey;
+	}
+
 	public partial class OpportunityActivity
 	{
 		public string StepKey;
@@ -99,7 +105,8 @@ namespace Valraria.Data
 		/// <summary>The task the activity becomes when the strategy is scheduled: its date, owner, contact, completion.</summary>
 		public Task ActivityTask = new Task();
 
-		public OpportunityActivity() { Key = MxKey.Make(GetType(), AbStore.NewKey()); }
+		/// <summary>A new activity, under a key of its own; it needs a name.</summary>
+		public OpportunityActivity() { Key = MxKey.Make(GetType(), AbStore.NewKey()); Name.Mandatory = true; }
 	}
 
 	public partial class OpportunityStrategy
@@ -278,6 +285,12 @@ namespace Valraria.Data
 					activity.StepKey = step.Key;
 					Store.Save(activity);
 				}
+				foreach (Task t in s.FollowUpTasks)
+				{
+					Task followUp = Copy(t);
+					followUp.StepKey = step.Key;
+					Store.Save(followUp);
+				}
 			}
 		}
 
@@ -321,10 +334,12 @@ namespace Valraria.Data
 				strategy.SuccessFactors.Add(f);
 			}
 			List<OpportunityActivity> activities = Store.ReadAll<OpportunityActivity>();
+			List<Task> tasks = Store.ReadAll<Task>();
 			foreach (OpportunityStep step in Store.ReadAll<OpportunityStep>())
 			{
 				if (step.StrategyKey != strategy.Key) continue;
 				foreach (OpportunityActivity a in activities) if (a.StepKey == step.Key) step.Activities.Add(a);
+				foreach (Task t in tasks) if (t.StepKey == step.Key) step.FollowUpTasks.Add(t);
 				strategy.Steps.Add(step);
 			}
 			strategy.ReweightAndRecalculate();
@@ -357,6 +372,7 @@ namespace Valraria.Data
 			{
 				if (s.StrategyKey != strategyKey) continue;
 				foreach (OpportunityActivity a in activities) if (a.StepKey == s.Key) Store.Delete(typeof(OpportunityActivity), a.Key);
+				foreach (Task t in Store.ReadAll<Task>()) if (t.StepKey == s.Key) Store.Delete(typeof(Task), t.Key);
 				Store.Delete(typeof(OpportunityStep), s.Key);
 			}
 			Store.Delete(typeof(OpportunityStrategy), strategyKey);

@@ -81,6 +81,17 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
+		public void AStepsFollowUpIsKeptWithTheOpportunitysStrategy()
+		{
+			OpportunityStrategy strategy = access.ReadLibraryOpportunityStrategy(library.Key);
+			Task followUp = new Task();
+			followUp.Text.Value = "Call back";
+			strategy.Steps[0].FollowUpTasks.Add(followUp);
+			access.UpdateOpportunityStrategy(deal, strategy);
+			Assert.Equal("Call back", access.ReadOpportunityStrategy(deal.Key).Steps[0].FollowUpTasks[0].Text.Value);
+		}
+
+		[Fact]
 		public void RemovingTheStrategyLeavesTheOpportunityWithoutOne()
 		{
 			access.UpdateOpportunityStrategy(deal, access.ReadLibraryOpportunityStrategy(library.Key));

@@ -10,6 +10,10 @@ function panel(type) {
 	if (!p) { p = document.createElement("table"); p.id = "panel" + type; p.border = 1; document.getElementById("panels").appendChild(p); }
 	return p;
 }
+// The panels of roles, success factors and steps, each a table under its title.
+var Panels = [];
+function Panel(type, title, modify) { this.type = type; this.title = title; }
+Panel.prototype.Init = function () { panel(this.type).createCaption().textContent = this.title; };
 function openDialog(url) { window.open(url, "_blank", "width=600,height=500"); return false; }
 function cell(v) { return (typeof v == "string" && v.indexOf("__make") == 0) ? eval(v) : esc(v); }
 function addHeadersToPanelTable(type, cols) {

@@ -593,8 +593,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs.Strategy
 				CreatePanelScript += "Panels[0]=new Panel ('__Roles', '" + m_StrResMgr.GetString(-1, "GEN_STGY_TV_ROLES") + "', 'modifyRole');Panels[0].Init();";
 			if (CurrentStrategy.SuccessFactors.Count > 0)
 				CreatePanelScript += "Panels[1]=new Panel ('__Factors', '" + m_StrResMgr.GetString(-1, "GEN_STGY_TV_SUCC_FACTORS") + "', 'modifySuccessFactor');Panels[1].Init();";
-			if (CurrentStrategy.Steps.Count > 0)
-				CreatePanelScript += "Panels[2]=new Panel ('__Steps', '" + m_StrResMgr.GetString(-1, "GEN_STGY_TV_STEPS") + "', 'modifyStep');Panels[2].Init();";
+			CreatePanelScript += "Panels[2]=new Panel ('__Steps', '" + m_StrResMgr.GetString(-1, "GEN_STGY_TV_STEPS") + "', 'modifyStep');Panels[2].Init();";
 
 			jsGlobalCode += CreatePanelScript;
 		}
@@ -710,7 +709,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs.Strategy
 
 		private string GetUniqueID(string key)
 		{
-			return "_idc_" + Server.UrlEncode(key).Replace("%","_");
+			return "_idc_" + Server.UrlEncode(key).Replace("-", "%2D").Replace("%","_");
 		}
 
 		private void ShowDone_CheckedChanged(object sender, System.EventArgs e)
