@@ -76,7 +76,19 @@ namespace Valraria.Tests
 			Assert.Equal(125, own.DisplayCost.Value);
 			// the library keeps its own parts, and lists no opportunity's copy
 			Assert.Single(access.ReadLibraryOpportunityStrategy(library.Key).Steps);
-			Assert.Single(access.ReadLibraryOpportunityStrategyList(false, true));
+			Assert.Single(access.ReadLibraryOpportunityStrategyList(true, false));
+			Assert.Empty(access.ReadLibraryOpportunityStrategyList(false, true));
+		}
+
+		[Fact]
+		public void AStepsFollowUpIsKeptWithTheOpportunitysStrategy()
+		{
+			OpportunityStrategy strategy = access.ReadLibraryOpportunityStrategy(library.Key);
+			Task followUp = new Task();
+			followUp.Text.Value = "Call back";
+			strategy.Steps[0].FollowUpTasks.Add(followUp);
+			access.UpdateOpportunityStrategy(deal, strategy);
+			Assert.Equal("Call back", access.ReadOpportunityStrategy(deal.Key).Steps[0].FollowUpTasks[0].Text.Value);
 		}
 
 		[Fact]

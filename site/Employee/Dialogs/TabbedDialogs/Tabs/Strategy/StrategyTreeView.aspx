@@ -10,6 +10,10 @@ function panel(type) {
 	if (!p) { p = document.createElement("table"); p.id = "panel" + type; p.border = 1; document.getElementById("panels").appendChild(p); }
 	return p;
 }
+// The panels of roles, success factors and steps, each a table under its title.
+var Panels = [];
+function Panel(type, title, modify) { this.type = type; this.title = title; }
+Panel.prototype.Init = function () { panel(this.type).createCaption().textContent = this.title; };
 function openDialog(url) { window.open(url, "_blank", "width=600,height=500"); return false; }
 function cell(v) { return (typeof v == "string" && v.indexOf("__make") == 0) ? eval(v) : esc(v); }
 function addHeadersToPanelTable(type, cols) {
@@ -19,7 +23,8 @@ function addHeadersToPanelTable(type, cols) {
 }
 function addRowToPanel(type, a) {
 	panel(type).insertAdjacentHTML("beforeend", "<tr id='row" + a[0] + "'><td><a href='#' onclick=\"return openDialog('" + dialogs[type] + "?key=" + encodeURIComponent(a[0]) + "')\">" + esc(a[1]) + "</a></td><td>" + cell(a[2]) + "</td><td id='score" + a[0] + "'>" + cell(a[3]) + "</td><td>" + cell(a[4]) + "</td>"
-		+ "<td><a href='#' onclick=\"return hiddenCommand('DELETE','" + a[0] + "')\">x</a></td></tr>");
+		+ "<td><a href='#' onclick=\"return hiddenCommand('DELETE','" + a[0] + "')\">x</a>"
+		+ (type == "__Steps" ? " <a href='#' onclick=\"return openDialog('strategyactivity.aspx?mode=add&stepkey=" + encodeURIComponent(a[0]) + "')\">+</a>" : "") + "</td></tr>");
 }
 function addRowToPanelByKey(type, key) { }
 function addActivityToStep(stepKey, key, text, img, date, owner, status, fn) {
