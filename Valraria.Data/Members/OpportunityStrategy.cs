@@ -287,6 +287,7 @@ namespace Valraria.Data
 				}
 				foreach (Task t in s.FollowUpTasks)
 				{
+					MxDateTime.Join(t.DateTime);
 					Task followUp = Copy(t);
 					followUp.StepKey = step.Key;
 					Store.Save(followUp);
@@ -339,7 +340,7 @@ namespace Valraria.Data
 			{
 				if (step.StrategyKey != strategy.Key) continue;
 				foreach (OpportunityActivity a in activities) if (a.StepKey == step.Key) step.Activities.Add(a);
-				foreach (Task t in tasks) if (t.StepKey == step.Key) step.FollowUpTasks.Add(t);
+				foreach (Task t in tasks) if (t.StepKey == step.Key) { t.IsModifiable = t.Owner.Value == UserKey; step.FollowUpTasks.Add(t); }
 				strategy.Steps.Add(step);
 			}
 			strategy.ReweightAndRecalculate();

@@ -86,9 +86,14 @@ namespace Valraria.Tests
 			OpportunityStrategy strategy = access.ReadLibraryOpportunityStrategy(library.Key);
 			Task followUp = new Task();
 			followUp.Text.Value = "Call back";
+			followUp.DateTime.DateValue = "2026-12-28";
+			followUp.Owner.Value = "User-MASTER";
 			strategy.Steps[0].FollowUpTasks.Add(followUp);
 			access.UpdateOpportunityStrategy(deal, strategy);
-			Assert.Equal("Call back", access.ReadOpportunityStrategy(deal.Key).Steps[0].FollowUpTasks[0].Text.Value);
+			Task kept = access.ReadOpportunityStrategy(deal.Key).Steps[0].FollowUpTasks[0];
+			Assert.Equal("Call back", kept.Text.Value);
+			Assert.StartsWith("2026-12-28", kept.DateTime.Value);
+			Assert.True(kept.IsModifiable);
 		}
 
 		[Fact]

@@ -15,6 +15,8 @@ var Panels = [];
 function Panel(type, title, modify) { this.type = type; this.title = title; }
 Panel.prototype.Init = function () { panel(this.type).createCaption().textContent = this.title; };
 function openDialog(url) { window.open(url, "_blank", "width=600,height=500"); return false; }
+// A dialog's answer (the follow-up's task dialog hands it here as it closes): anything but empty or "0" shows the tree again.
+function dialogDone(v) { if (v && v != "0") location.href = location.href; }
 function cell(v) { return (typeof v == "string" && v.indexOf("__make") == 0) ? eval(v) : esc(v); }
 function addHeadersToPanelTable(type, cols) {
 	var h = "<tr>";
@@ -29,7 +31,7 @@ function addRowToPanel(type, a) {
 function addRowToPanelByKey(type, key) { }
 function addActivityToStep(stepKey, key, text, img, date, owner, status, fn) {
 	var row = document.getElementById("row" + stepKey);
-	if (row) row.insertAdjacentHTML("afterend", "<tr><td>&nbsp; <a href='#' onclick=\"return openDialog('strategyactivity.aspx?key=" + encodeURIComponent(key) + "')\">" + esc(text) + "</a></td><td>" + esc(date) + "</td><td>" + esc(owner) + "</td><td>"
+	if (row) row.insertAdjacentHTML("afterend", "<tr><td>&nbsp; <a href='#' onclick=\"return openDialog('" + (fn == "modifyTask" ? "../../../Hotlist/HotlistTask.aspx?followUp=1&Key=" : "strategyactivity.aspx?key=") + encodeURIComponent(key) + "')\">" + esc(text) + "</a></td><td>" + esc(date) + "</td><td>" + esc(owner) + "</td><td>"
 		+ "<input type='checkbox'" + (status == "1" || status == "3" ? " checked" : "") + " onclick=\"hiddenCommand('COMPLETE','" + key + "', this.checked ? 'true' : 'false')\"></td><td></td></tr>");
 }
 function __makeInplaceControl(id, karr, varr, curKey, curName, modifiable) {
