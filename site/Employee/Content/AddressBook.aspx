@@ -92,13 +92,13 @@ function refreshColumnSetup() { var f = document.forms[0], c = document.createEl
   <li><span id="SEARCH_DOCUMENTS" runat="server" onclick="openDlg('AdvSearch/SearchDocuments.aspx'); return false;"></span></li>
 </ul>
 <ul id="ddmenulist4" runat="server">
-  <li><span id="ACTION_CREATEOPP" runat="server" onclick="menuAction('ACTION_CREATEOPP'); return false;"></span></li>
-  <li><span id="ACTION_CREATECASE" runat="server" onclick="menuAction('ACTION_CREATECASE'); return false;"></span></li>
+  <li><span id="ACTION_CREATEOPP" runat="server" onclick="openDlg('TabbedDialogs/OpportunityTabDlg.aspx'); return false;"></span></li>
+  <li><span id="ACTION_CREATECASE" runat="server" onclick="openDlg('TabbedDialogs/CustomerCase.aspx'); return false;"></span></li>
   <li><span id="ACTION_MAKECALL" runat="server" onclick="openDlg('PhoneDialer/PhoneDailer.aspx?gridID=ABGRID&amp;selectedEntryKey=' + encodeURIComponent(currentKey())); return false;"></span></li>
   <li><span id="ACTION_RECVCALL" runat="server" onclick="openDlg('PhoneDialer/PhoneDailer.aspx?mode=RECEIVE'); return false;"></span></li>
   <li><span id="ACTION_TIMETASK" runat="server" onclick="openDlg('TimerHelper.aspx?gridID=ABGRID&amp;selKey=' + encodeURIComponent(currentKey())); return false;"></span></li>
-  <li><span id="ACTION_CREATEAPPT" runat="server" onclick="menuAction('ACTION_CREATEAPPT'); return false;"></span></li>
-  <li><span id="ACTION_CREATETASK" runat="server" onclick="menuAction('ACTION_CREATETASK'); return false;"></span></li>
+  <li><span id="ACTION_CREATEAPPT" runat="server" onclick="openDlg('TabbedDialogs/TabDialogFrame.aspx?TabDialog=Appointment&amp;src=AB&amp;s=Appointment&amp;linkKey=' + encodeURIComponent(currentKey())); return false;"></span></li>
+  <li><span id="ACTION_CREATETASK" runat="server" onclick="openDlg('Hotlist/HotlistTask.aspx?mode=new&amp;key=' + encodeURIComponent(currentKey())); return false;"></span></li>
   <li><span id="ACTION_SCHEDULEACTIONPLAN" runat="server" onclick="openDlg('ActionPlan/ScheduleActionPlan.aspx?currentEntryKey=' + encodeURIComponent(currentKey())); return false;"></span></li>
   <li><span id="ACTION_WRITEEMAIL" runat="server" onclick="if (!emailOk) alert(JSS_MsgEmailNotSetupProfile); else openTicked('EmailDialog/SendEmail.aspx?gridID=abGrid&amp;entrySelection=1&amp;currentEntryKey=' + encodeURIComponent(currentKey())); return false;"></span></li>
   <li><span id="ACTION_DRAWMAP" runat="server" onclick="menuAction('ACTION_DRAWMAP'); return false;"></span></li>
