@@ -821,6 +821,12 @@ namespace Valraria.External.Dialogs.CSCases
             return sReturn;
         }
         
+		// The page is written without indenting: the writer's tabs before a multi-line box's text would be posted back with it.
+		protected override HtmlTextWriter CreateHtmlTextWriter(System.IO.TextWriter tw)
+		{
+			return new HtmlTextWriter(tw, string.Empty);
+		}
+
         #region Web Form Designer generated code
 		override protected void OnInit(EventArgs e)
 		{

@@ -248,5 +248,16 @@ namespace Valraria.Tests
 			for (int i = 0; i < steps.GetLength(0); i++)
 				Assert.Matches("<asp:Panel ID=\"" + steps[i, 0] + "\"((?!</asp:Panel>)[\\s\\S])*ID=\"" + steps[i, 1] + "\"", page);
 		}
+
+		[Fact]
+		public void CaseWizardsSummaryBoxHoldsTheSummaryAsWritten()
+		{
+			System.IO.StringWriter text = new System.IO.StringWriter();
+			System.Web.UI.HtmlTextWriter writer = (System.Web.UI.HtmlTextWriter)typeof(System.Web.UI.Page).GetMethod("CreateHtmlTextWriter", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(new Valraria.External.Dialogs.CSCases.CaseWizard(), new object[] { text });
+			System.Web.UI.WebControls.Panel panel = new System.Web.UI.WebControls.Panel();
+			panel.Controls.Add(new System.Web.UI.WebControls.TextBox { TextMode = System.Web.UI.WebControls.TextBoxMode.MultiLine, Text = "Type:" });
+			panel.RenderControl(writer);
+			Assert.DoesNotContain("\tType:", text.ToString());
+		}
 	}
 }
