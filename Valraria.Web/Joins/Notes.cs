@@ -54,7 +54,8 @@ namespace Valraria.Web.UI
 				{
 					// as the dialog's own Edit, the tab page's Edit finds the dialog editing
 					if (action == (int)Valraria.Web.UI.ActionsFooter.MaxActionEnum.Edit && TabDialog != null) TabDialog.Mode = MaxTabbedDialogMode.Edit;
-					DoAction((Valraria.Web.UI.ActionsFooter.MaxActionEnum)action);
+					// as after the dialog's own buttons, the tab page then shows itself in the mode that its action left
+					if (DoAction((Valraria.Web.UI.ActionsFooter.MaxActionEnum)action)) RefreshContent();
 				}
 			};
 		}

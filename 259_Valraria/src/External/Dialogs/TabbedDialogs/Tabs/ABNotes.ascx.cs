@@ -583,6 +583,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs
 				case MaxActionEnum.cancel:
 				{
 					TabDialog.Mode = MaxTabbedDialogMode.edit;
+					GlobalSetupIsDone = false;
 					break;
 				}
 				case MaxActionEnum.del:

@@ -729,6 +729,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs
                 case ActionsFooter.MaxActionEnum.Cancel:
                     TabDialog.ClearSaveButtonOnClick();
                     TabDialog.Mode = MaxTabbedDialogMode.MyDocuments;
+                    GlobalSetupIsDone = false;
                     break;
                 case ActionsFooter.MaxActionEnum.DeleteSelected:
                     DeleteDocuments();
