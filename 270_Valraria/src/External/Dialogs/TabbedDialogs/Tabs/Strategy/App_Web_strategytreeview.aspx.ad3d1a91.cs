@@ -611,7 +611,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs.Strategy
 		/// <returns>the unique id</returns>
 		private string GetUniqueID(string key)
 		{
-			return "_idc_" + Server.UrlEncode(key).Replace("%", "_");
+			return "_idc_" + Server.UrlEncode(key).Replace("-", "%2D").Replace("%", "_");
 		}
 		#endregion
 
