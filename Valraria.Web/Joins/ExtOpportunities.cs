@@ -46,6 +46,14 @@ namespace Valraria.External.Dialogs.TabbedDialogs
 			else
 				base.DoAction(args);
 		}
+
+		/// <summary>A tab's own modes (the notes' and documents' lists, a note or document being added) end with the tab: the next
+		/// tab finds the opportunity as it was opened, or as Edit, OK or Cancel left it.</summary>
+		protected override void OnWindowTabClick()
+		{
+			Mode = ViewState["oppMode"] != null ? (MaxTabbedDialogMode)ViewState["oppMode"] : string.IsNullOrEmpty(Request["key"]) ? MaxTabbedDialogMode.AddEntry : MaxTabbedDialogMode.Normal;
+			base.OnWindowTabClick();
+		}
 	}
 }
 

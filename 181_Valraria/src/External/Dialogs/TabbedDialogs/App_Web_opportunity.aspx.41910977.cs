@@ -218,6 +218,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs {
             }
             Content.RefreshContent();
             ActionsFooter.SwitchMode();
+            ViewState["oppMode"] = Mode;
             return bSaved;
         }
         
