@@ -27,7 +27,7 @@ document.addEventListener('click', function (e) {
 </ul>
 <ul id="menuView">
   <li><span id="VIEW_COLUMNSETUP" runat="server" onclick="menuAction('VIEW_COLUMNSETUP'); return false;"></span></li>
-  <li><span id="ddViewClearList" runat="server" onclick="menuAction('ddViewClearList'); return false;"></span></li>
+  <li><span id="ddViewClearList" runat="server" onclick="menuAction('CLEAR_LIST'); return false;"></span></li>
 </ul>
 <ul id="menuSearch">
   <li><span id="ddSearchAll" runat="server" onclick="menuAction('ddSearchAll'); return false;"></span></li>

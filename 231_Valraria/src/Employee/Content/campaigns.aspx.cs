@@ -187,6 +187,8 @@ namespace Valraria.Employee.Content
             {
                 gridDataProvider = new CampaignGridDataProvider((AddressBookMaster)Session["maxab"], Session["loginstring"] as string, this.CurrentUser);
             }
+            // A cleared list: the grid reads the search that finds no campaign.
+            if (DoClearList) Session["_camp_searchstring"] = HandleClearView("");
             campaigns.DataProvider = gridDataProvider;
             // Menu rights are applied on every refill, so commands stay removed after any
             // postback.
