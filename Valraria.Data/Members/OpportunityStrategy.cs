@@ -369,11 +369,12 @@ namespace Valraria.Data
 			foreach (OpportunitySuccessFactor f in Store.ReadAll<OpportunitySuccessFactor>())
 				if (f.StrategyKey == strategyKey) { DeleteStandings(f.Key); Store.Delete(typeof(OpportunitySuccessFactor), f.Key); }
 			List<OpportunityActivity> activities = Store.ReadAll<OpportunityActivity>();
+			List<Task> tasks = Store.ReadAll<Task>();
 			foreach (OpportunityStep s in Store.ReadAll<OpportunityStep>())
 			{
 				if (s.StrategyKey != strategyKey) continue;
 				foreach (OpportunityActivity a in activities) if (a.StepKey == s.Key) Store.Delete(typeof(OpportunityActivity), a.Key);
-				foreach (Task t in Store.ReadAll<Task>()) if (t.StepKey == s.Key) Store.Delete(typeof(Task), t.Key);
+				foreach (Task t in tasks) if (t.StepKey == s.Key) Store.Delete(typeof(Task), t.Key);
 				Store.Delete(typeof(OpportunityStep), s.Key);
 			}
 			Store.Delete(typeof(OpportunityStrategy), strategyKey);
