@@ -4,6 +4,7 @@
 <html>
 <head><title>Email</title>
 <style type="text/css">.emenu span { cursor:pointer; text-decoration:underline; margin-right:8px }</style>
+<script type="text/javascript" src="SelectRows.js"></script>
 <script type="text/javascript">
 var emailOk = false;
 // The current row and the ticked rows of the message grid.
@@ -30,8 +31,6 @@ function newEntry(v) {
 function newCase(v) { openDlg('../Dialogs/TabbedDialogs/CustomerCase.aspx?fromEmail=1&masterKey=' + encodeURIComponent(v)); }
 function newAppt(v, k) { openDlg('../Dialogs/TabbedDialogs/Appointment.aspx?TabDialog=Appointment&s=Appointment&linkKey=' + encodeURIComponent(v) + '&currentEmailId=' + encodeURIComponent(k)); }
 function newTask(v, k) { openDlg('../Dialogs/Hotlist/HotlistTask.aspx?mode=new&fromDialog=1&Key=' + encodeURIComponent(v) + '&currentEmailId=' + encodeURIComponent(k)); }
-// Select all, Deselect all, Invert selection: the message rows' ticks.
-function tickRows(how) { var b = document.getElementsByName('emails$sel'); for (var i = 0; i < b.length; i++) b[i].checked = how == null ? !b[i].checked : how; }
 // A grid command of the grid data server (mark as read, flags ...), then the page again.
 function gridExtra(code) {
   var k = curKey(); if (!k) return;
