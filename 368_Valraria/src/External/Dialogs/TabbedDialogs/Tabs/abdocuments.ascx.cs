@@ -240,6 +240,10 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs
             else if ( ObjectType.GetObjectType ( TabDialog.CurrentEntryKey ) == ObjectType.Opportunity )
             {
                 CurrentEntry = ( ( MaxTabbedOpportunityDialog ) TabDialog ).CurrentEntry;
+                if ( MaxTabbedDialogMode.Modify == TabDialog.Mode )
+                {
+                    TabDialog.Mode = MaxTabbedDialogMode.MyDocuments;
+                }
             }
             else if ( ObjectType.GetObjectType ( TabDialog.CurrentEntryKey ) == ObjectType.Campaign )
             {
@@ -594,7 +598,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs
                 this.hidSeconds = DateTime.Now.Second;
 
                 // init user rigths
-                bool rights = false;
+                bool rights = CurrentUser.Rights.DocumentModify.Value;
                 if ( needInit )
                 {
                     rights = CurrentUser.Rights.DocumentInsert.Value;
@@ -742,6 +746,8 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs
                     rowUpload.Visible = false;
 
                     this.SelectedKey = docsGrid.CurrentKey;
+                    TabDialog.Mode = MaxTabbedDialogMode.MyDocumentEdit;
+                    GlobalSetupIsDone = false;
                     break;
             }
 
