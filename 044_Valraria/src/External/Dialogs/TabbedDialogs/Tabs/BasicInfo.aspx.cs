@@ -1448,12 +1448,6 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs
             {	//system UDF Save code (distribution fields, sales territory field)
                 foreach (UdfDefinition oUDFDef in sysUdfDefList)
                 {
-
-                    SaveMyUdf(oUDFDef, Em1);
-                    SaveMyUdf(oUDFDef, Em2);
-                    SaveMyUdf(oUDFDef, Em3);
-                    SaveMyUdf(oUDFDef, webSite);
-
                     if (oUDFDef.Field != null)
                     {
                         if ((oUDFDef.UserInt & 0x01) > 0)
