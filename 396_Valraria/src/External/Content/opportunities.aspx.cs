@@ -261,6 +261,31 @@ namespace Valraria.External.Content
 
         private void DeleteEntries()
         {
+            // Rights are checked again here because a disabled menu does not stop a posted menu
+            // id.
+            if (CurrentUser.Rights.OpportunityDelete.Value != true)
+            {
+                return;
+            }
+            try
+            {
+                // Ticked rows take precedence; the current row is deleted only when nothing is
+                // ticked.
+                System.Collections.ArrayList selection = MaxGrid2.SelectedKeysOf(this, oppGrid.UniqueID);
+                if (selection.Count > 0)
+                {
+                    for (int cnt = 0; cnt < selection.Count; cnt++)
+                    {
+                        DeleteEntry(selection[cnt] as string);
+                    }
+                }
+                else if (!string.IsNullOrEmpty(oppGrid.CurrentKey))
+                {
+                    DeleteEntry(oppGrid.CurrentKey);
+                }
+            }
+            catch (Exception)
+            {}
         }
         /// <summary>
         /// 
