@@ -441,6 +441,14 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs
 			{
 				RefreshContent();
 			}
+			// What was typed goes into the dialog's opportunity, which the tab shows again after
+			// another window tab, and which OK stores.
+			else if (TabDialog.Mode == MaxTabbedDialogMode.Edit)
+			{
+				GlobalSetup();
+				CurrentOpportunity.Objective.Value = fieldEditObjective.Text;
+				CurrentOpportunity.Comment.Value = fieldEditDescription.Text;
+			}
 		}
 		
 		private void GlobalSetup()
@@ -2420,21 +2428,6 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs
             }
             else
             {
-                // Process begins:
-                if (fieldCompletionDate.Text != "")
-                {
-                    try
-                    {
-                        // The completion date overwrites the CloseDate already saved from the edit
-                        // tab for any status outside 0 to 2.
-                        CurrentOpportunity.CloseDate.DateValue = MaxData.ParseStringToMxDate(fieldCompletionDate.Text);
-                    }
-                    catch (System.Exception ex)
-                    {
-                        return CantSave("Completion Date", ex);
-                    }
-                }
-
                 // The reason is read from the raw posted form rather than SelectedValue. Client
                 // script can refill the dropdown, so the posted value need not be one of the
                 // server-side items.
@@ -2465,6 +2458,21 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs
                 catch (System.Exception ex)
                 {
                         return CantSave (CurrentOpportunity.CompletionComment.FieldLabel, ex );
+                }
+
+                // The reason and comment are kept before a refused date stops the save.
+                if (fieldCompletionDate.Text != "")
+                {
+                    try
+                    {
+                        // The completion date overwrites the CloseDate already saved from the edit
+                        // tab for any status outside 0 to 2.
+                        CurrentOpportunity.CloseDate.DateValue = MaxData.ParseStringToMxDate(fieldCompletionDate.Text);
+                    }
+                    catch (System.Exception ex)
+                    {
+                        return CantSave("Completion Date", ex);
+                    }
                 }
             }
 
