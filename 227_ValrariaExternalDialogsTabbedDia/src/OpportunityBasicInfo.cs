@@ -442,12 +442,13 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs
 				RefreshContent();
 			}
 			// What was typed goes into the dialog's opportunity, which the tab shows again after
-			// another window tab, and which OK stores.
-			else if (TabDialog.Mode == MaxTabbedDialogMode.Edit)
+			// another window tab, and which OK stores. The posted form is read, as the tab's boxes
+			// may not hold it yet.
+			else if (TabDialog.Mode == MaxTabbedDialogMode.Edit && Request.Form[fieldEditObjective.UniqueID] != null)
 			{
 				GlobalSetup();
-				CurrentOpportunity.Objective.Value = fieldEditObjective.Text;
-				CurrentOpportunity.Comment.Value = fieldEditDescription.Text;
+				CurrentOpportunity.Objective.Value = Request.Form[fieldEditObjective.UniqueID];
+				CurrentOpportunity.Comment.Value = Request.Form[fieldEditDescription.UniqueID];
 			}
 		}
 		
