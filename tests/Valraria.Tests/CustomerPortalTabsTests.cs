@@ -1,0 +1,166 @@
+using System;
+using System.Reflection;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using Valraria.Data;
+using Valraria.Web.UI;
+using Valraria.Web.UI.ActionsFooter;
+using Xunit;
+
+namespace Valraria.Tests
+{
+	[Collection("data folder")]
+	public class CustomerPortalTabsTests : SalesAddressBook
+	{
+		private readonly Company acme = new Company();
+
+		public CustomerPortalTabsTests()
+		{
+			acme.CompanyName.Value = "Acme Ltd";
+			master.CreateAbEntryAccess(login).Insert(acme);
+		}
+
+		/// <summary>Sets the member of that name (a field, else a property) of the object or of a type it derives from.</summary>
+		private static void Set(object o, string name, object value)
+		{
+			for (Type t = o.GetType(); t != null; t = t.BaseType)
+			{
+				FieldInfo f = t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly);
+				if (f != null) { f.SetValue(o, value); return; }
+				PropertyInfo p = t.GetProperty(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly);
+				if (p != null && p.CanWrite) { p.SetValue(o, value, null); return; }
+			}
+			throw new MissingMemberException(o.GetType().Name, name);
+		}
+
+		/// <summary>The page of the request, its context set as the portal's handler gives it, and the posted form values.</summary>
+		private static void PostForm(Page page, params string[] nameValues)
+		{
+			System.Web.HttpContext context = System.Web.HttpContext.Current;
+			typeof(Page).GetMethod("SetContext", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { context });
+			System.Collections.Specialized.NameValueCollection form = (System.Collections.Specialized.NameValueCollection)Activator.CreateInstance(typeof(System.Web.HttpRequest).Assembly.GetType("System.Web.WebROCollection"), true);
+			for (int i = 0; i < nameValues.Length; i += 2) form.Add(nameValues[i], nameValues[i + 1]);
+			typeof(System.Web.HttpRequest).GetMethod("SetForm", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(context.Request, new object[] { form });
+		}
+
+		private static object Call(object o, string method, params object[] args)
+		{
+			for (Type t = o.GetType(); ; t = t.BaseType)
+			{
+				MethodInfo m = t.GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly);
+				if (m != null) return m.Invoke(o, args);
+			}
+		}
+
+		/// <summary>A new control in each control field of the object (of its type and the types it derives from), as its markup gives them.</summary>
+		private static T WithControls<T>(T o)
+		{
+			for (Type t = o.GetType(); t != null && t != typeof(Page) && t != typeof(UserControl); t = t.BaseType)
+				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly))
+					if (typeof(Control).IsAssignableFrom(f.FieldType) && !f.FieldType.IsAbstract && f.FieldType.GetConstructor(Type.EmptyTypes) != null && f.GetValue(o) == null)
+						f.SetValue(o, Activator.CreateInstance(f.FieldType));
+			return o;
+		}
+
+		/// <summary>The opportunity dialog of a session, with its footer, holding the documents tab three levels down (as its content pane does).</summary>
+		private ABDocumentsTab DocumentsTabOf(MaxTabbedOpportunityDialog dialog)
+		{
+			EmployeeRequest.Open(dialog, "Dialogs/TabbedDialogs/Opportunity.aspx", master, login);
+			Set(dialog, "ActionsFooter", new MaxActionsFooter());
+			Set(dialog, "oppAccess", master.CreateOpportunityAccess(login));
+			ABDocumentsTab tab = WithControls(new ABDocumentsTab());
+			Control pane = new PlaceHolder(), holder = new PlaceHolder();
+			dialog.Controls.Add(pane);
+			pane.Controls.Add(holder);
+			holder.Controls.Add(tab);
+			Set(tab, "m_StrMgr", dialog.Session["StringResourceManager"]);
+			return tab;
+		}
+
+		private class ABDocumentsTab : Valraria.External.Dialogs.TabbedDialogs.Tabs.ABDocuments { }
+
+		[Fact]
+		public void DocumentsTabsEditShowsTheChosenDocumentsForm()
+		{
+			EmployeeRequest.None();
+			MaxTabbedOpportunityDialog dialog = new MaxTabbedOpportunityDialog();
+			ABDocumentsTab tab = DocumentsTabOf(dialog);
+			Set(tab, "GlobalSetupIsDone", true);
+			tab.TabDialog = dialog;
+			// the tab's Edit finds the dialog editing (MaxContentControl's tab action)
+			dialog.Mode = MaxTabbedDialogMode.Edit;
+			tab.DoAction(MaxActionEnum.Edit);
+			Assert.Equal(MaxTabbedDialogMode.MyDocumentEdit, dialog.Mode);
+		}
+
+		[Fact]
+		public void AnOpportunitysDocumentsAreListedInEdit()
+		{
+			EmployeeRequest.None();
+			MaxTabbedOpportunityDialog dialog = new MaxTabbedOpportunityDialog();
+			ABDocumentsTab tab = DocumentsTabOf(dialog);
+			Opportunity deal = new Opportunity(acme.Key);
+			deal.Objective.Value = "Sell a crane";
+			dialog.oppAccess.Insert(deal);
+			dialog.CurrentEntryKey = deal.Key;
+			dialog.Mode = MaxTabbedDialogMode.Edit;
+			Call(tab, "GlobalSetup");
+			Assert.Equal(MaxTabbedDialogMode.MyDocuments, dialog.Mode);
+			Assert.True(((Panel)tab.GetType().BaseType.GetField("panelView", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(tab)).Visible);
+		}
+
+		[Fact]
+		public void PartnersDelSelEntriesDeletesTheTickedOpportunities()
+		{
+			OpportunityAccess access = master.CreateOpportunityAccess(login);
+			Opportunity[] deals = new Opportunity[3];
+			for (int i = 0; i < deals.Length; i++)
+			{
+				deals[i] = new Opportunity(acme.Key);
+				deals[i].Objective.Value = "Deal " + i;
+				access.Insert(deals[i]);
+			}
+			EmployeeRequest.None();
+			Valraria.External.Content.Opportunities page = new Valraria.External.Content.Opportunities();
+			EmployeeRequest.Open(page, "Content/Opportunities.aspx", master, login);
+			PostForm(page, "oppGrid$sel", deals[0].Key, "oppGrid$sel", deals[2].Key);
+			Valraria.Web.UI.MaxGrid.MaxGrid2 grid = new Valraria.Web.UI.MaxGrid.MaxGrid2();
+			grid.ID = "oppGrid";
+			Set(page, "oppGrid", grid);
+			Call(page, "DeleteEntries");
+			Assert.Equal(new[] { deals[1].Key }, Array.ConvertAll(access.ReadList("", 0).ToArray(), o => ((Opportunity)o).Key));
+		}
+
+		[Fact]
+		public void ALeadsEMailAddressIsStoredOnceWithNoAlert()
+		{
+			EmployeeRequest.None();
+			Valraria.External.Dialogs.TabbedDialogs.Tabs.BasicInfo tab = new Valraria.External.Dialogs.TabbedDialogs.Tabs.BasicInfo();
+			Page page = new Page();
+			System.Web.SessionState.HttpSessionState session = EmployeeRequest.Open(page, "Dialogs/TabbedDialogs/Dialog.aspx", master, login);
+			page.Controls.Add(tab);
+			UdfAccess udfs = master.CreateUdfAccess(login);
+			// the tab's two lists of the entry's fields, as it reads them (the user-defined and the system ones)
+			UdfDefinitionList list = udfs.ReadUdfDefinitionAndUdfList(acme.Key, true), sysList = udfs.ReadUdfDefinitionAndUdfList(acme.Key, true);
+			session["udfs"] = list;
+			session["udfs_sys"] = sysList;
+			Set(tab, "UDFSessionID", "udfs");
+			Set(tab, "sysUdfDefListSessionID", "udfs_sys");
+			Set(tab, "udfDefList", list);
+			Set(tab, "eUdfAccess", udfs);
+			Set(tab, "CurrentEntry", acme);
+			foreach (string[] udf in new[] { new[] { "Em1", "58850", "sales@acme.example" }, new[] { "Em2", "58852", "" }, new[] { "Em3", "58853", "" }, new[] { "webSite", "58851", "" } })
+			{
+				FieldInfo f = tab.GetType().GetField(udf[0], BindingFlags.Instance | BindingFlags.NonPublic);
+				UdfDefinition definition = null;
+				foreach (UdfDefinition d in list) if (d.TypeId == int.Parse(udf[1])) definition = d;
+				object myUdf = Activator.CreateInstance(f.FieldType, definition);
+				f.FieldType.GetField("DisplayValue").SetValue(myUdf, udf[2]);
+				f.SetValue(tab, myUdf);
+			}
+			Assert.True((bool)Call(tab, "DoSaveUDF"));
+			foreach (UdfDefinition d in udfs.ReadUdfDefinitionAndUdfList(acme.Key, true))
+				if (d.TypeId == 58850) Assert.Equal("sales@acme.example", d.Field.Text);
+		}
+	}
+}
