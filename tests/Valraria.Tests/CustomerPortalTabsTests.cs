@@ -162,5 +162,69 @@ namespace Valraria.Tests
 			foreach (UdfDefinition d in udfs.ReadUdfDefinitionAndUdfList(acme.Key, true))
 				if (d.TypeId == 58850) Assert.Equal("sales@acme.example", d.Field.Text);
 		}
+			private class OppTab : Valraria.External.Dialogs.TabbedDialogs.Tabs.OpportunityBasicInfo { }
+
+		/// <summary>The partner's opportunity dialog editing a stored opportunity, its basic tab three levels down, with the posted form values of the tab's boxes (by their ids).</summary>
+		private OppTab OppTabEditing(MaxTabbedOpportunityDialog dialog, params string[] posted)
+		{
+			EmployeeRequest.Open(dialog, "Dialogs/TabbedDialogs/Opportunity.aspx", master, login);
+			Set(dialog, "ActionsFooter", new MaxActionsFooter());
+			Set(dialog, "Toolbar", new Panel());
+			Set(dialog, "oppAccess", master.CreateOpportunityAccess(login));
+			Opportunity deal = new Opportunity(acme.Key);
+			deal.Objective.Value = "Sell a crane";
+			dialog.oppAccess.Insert(deal);
+			dialog.CurrentEntryKey = deal.Key;
+			dialog.Mode = MaxTabbedDialogMode.Edit;
+			OppTab tab = WithControls(new OppTab());
+			tab.ID = "tab_opp";
+			Control pane = new PlaceHolder(), holder = new PlaceHolder();
+			dialog.Controls.Add(pane);
+			pane.Controls.Add(holder);
+			holder.Controls.Add(tab);
+			Set(tab, "m_StrMgr", dialog.Session["StringResourceManager"]);
+			tab.TabDialog = dialog;
+			string[] form = new string[posted.Length];
+			for (int i = 0; i < posted.Length; i += 2)
+			{
+				Control box = (Control)tab.GetType().BaseType.GetField(posted[i], BindingFlags.Instance | BindingFlags.NonPublic).GetValue(tab);
+				box.ID = posted[i];
+				tab.Controls.Add(box);
+				form[i] = box.UniqueID;
+				form[i + 1] = posted[i + 1];
+			}
+			PostForm(dialog, form);
+			return tab;
+		}
+
+		[Fact]
+		public void TheTypedObjectiveGoesIntoTheDialogsOpportunityOnAPostBack()
+		{
+			EmployeeRequest.None();
+			MaxTabbedOpportunityDialog dialog = new MaxTabbedOpportunityDialog();
+			OppTab tab = OppTabEditing(dialog, "fieldEditObjective", "OD tab walk", "fieldEditDescription", "Two cranes");
+			// a window tab clicked posts the page back
+			foreach (FieldInfo f in typeof(Page).GetFields(BindingFlags.Instance | BindingFlags.NonPublic))
+				if (f.FieldType == typeof(bool) && f.Name.ToLowerInvariant().Contains("postback")) f.SetValue(dialog, true);
+			Call(tab, "Page_Load", null, EventArgs.Empty);
+			Assert.Equal("OD tab walk", dialog.CurrentEntry.Objective.Value);
+			Assert.Equal("Two cranes", dialog.CurrentEntry.Comment.Value);
+		}
+
+		[Fact]
+		public void ARefusedCompletionDateKeepsTheLostsReasonAndComment()
+		{
+			EmployeeRequest.None();
+			MaxTabbedOpportunityDialog dialog = new MaxTabbedOpportunityDialog();
+			OppTab tab = OppTabEditing(dialog, "fieldReason", "124");
+			Set(tab, "fieldEditObjective", new TextBox { Text = "Sell a crane" });
+			Set(tab, "hidStatus", new System.Web.UI.HtmlControls.HtmlInputHidden { Value = "4" });
+			Set(tab, "fieldComment", new TextBox { Text = "Price was the issue" });
+			object date = tab.GetType().BaseType.GetField("fieldCompletionDate", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(tab);
+			date.GetType().GetProperty("Text").SetValue(date, "12/45/2026", null);
+			Assert.False((bool)Call(tab, "SaveEntry"));
+			Assert.Equal(124, dialog.CurrentEntry.Reason.Value);
+			Assert.Equal("Price was the issue", dialog.CurrentEntry.CompletionComment.Value);
+		}
 	}
 }
