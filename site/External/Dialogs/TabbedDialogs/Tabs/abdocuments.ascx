@@ -8,9 +8,9 @@
   <input type="button" value="Edit" onclick="tabAction(ACTION.Edit)" />
   <input type="button" value="Download" onclick="tabAction(ACTION.Download)" />
   <script type="text/javascript">
-  // A click on a document's row (not on its tick box) opens it, as Edit does with the row chosen.
+  // A click on a document's row (not on its tick box or choice) opens it, as Edit does with the row chosen.
   document.addEventListener('click', function (e) { var r = e.target.closest ? e.target.closest('tr') : null, c = r && r.querySelector('input[type=radio][name$="docsGrid$cur"]');
-    if (c && e.target.type != 'checkbox') { c.checked = true; tabAction(ACTION.Edit); } });
+    if (c && e.target.tagName != 'INPUT') { c.checked = true; tabAction(ACTION.Edit); } });
   </script>
 </asp:Panel>
 <asp:Panel ID="panelEdit" runat="server">
