@@ -385,6 +385,31 @@ namespace Valraria.Employee.Content
         
         private void DeleteEntries()
         {
+            // Rights are checked again here because a disabled menu does not stop a posted menu
+            // id.
+            if (CurrentUser.Rights.CampaignDelete.Value != true)
+            {
+                return;
+            }
+            try
+            {
+                // Ticked rows take precedence; the current row is deleted only when nothing is
+                // ticked. Any failure ends the loop, leaving later campaigns undeleted.
+                System.Collections.ArrayList selection = MaxGrid2.SelectedKeysOf(this, campaigns.UniqueID);
+                if (selection.Count > 0)
+                {
+                    foreach (string key in selection)
+                    {
+                        DeleteEntry(key);
+                    }
+                }
+                else if (!String.IsNullOrEmpty(Request.Form[campaigns.UniqueID + "$cur"]))
+                {
+                    DeleteEntry(Request.Form[campaigns.UniqueID + "$cur"]);
+                }
+            }
+            catch (Exception)
+            {}
         }
         
         private void DeleteEntry(string key)
