@@ -24,10 +24,20 @@ namespace Valraria.Data
 		/// <summary>The traditional and automated campaigns that match the search, at most max of them (all when max is 0 or less).</summary>
 		protected CampaignList ReadCampaigns(string search, int max)
 		{
-			CampaignList list = ReadObjects<Campaign, CampaignList>(search);
-			foreach (AutomatedCampaign c in ReadObjects<AutomatedCampaign, AutomatedCampaignList>(search)) list.Add(c);
+			CampaignList list = new CampaignList();
+			foreach (Campaign c in ReadObjects<Campaign, CampaignList>(null)) if (IsCampaignFound(search, c)) list.Add(c);
+			foreach (AutomatedCampaign c in ReadObjects<AutomatedCampaign, AutomatedCampaignList>(null)) if (IsCampaignFound(search, c)) list.Add(c);
 			while (max > 0 && list.Count > max) list.RemoveAt(list.Count - 1);
 			return Campaign.WithStatusNames(list);
+		}
+
+		/// <summary>Whether the campaign matches the search; its status is searched by its number (EQ(Status,2)), as the portals' searches and filters give it.</summary>
+		private bool IsCampaignFound(string search, Campaign c)
+		{
+			if (string.IsNullOrEmpty(search)) return true;
+			Dictionary<string, string> values = AbStore.Values(c);
+			values["Status"] = ((int)c.Status).ToString();
+			return MxSearchString.Matches(search, c.Key, values, InFavoriteList);
 		}
 	}
 
@@ -663,6 +673,17 @@ namespace Valraria.Data
 	public partial class Campaign
 	{
 		private static readonly string[] StatusNames = { "New", "Updated", "In progress", "Completed", "Completed with failures", "Abandoned", "Suspended" };
+
+		/// <summary>The id of the option list of the campaign statuses that a search offers.</summary>
+		public const int StatusOptionListId = 82009;
+
+		/// <summary>The statuses that a search offers, each by its name with its value (all but Updated, which In progress takes in).</summary>
+		internal static OptionList StatusList()
+		{
+			OptionList list = new OptionList();
+			for (int i = 0; i < StatusNames.Length; i++) if (i != 1) list.Add(new Option(StatusOptionListId, StatusNames[i], i.ToString()));
+			return list;
+		}
 
 		/// <summary>The campaigns read, each with the name of its status (StatusName).</summary>
 		internal static CampaignList WithStatusNames(CampaignList list)

@@ -14,6 +14,7 @@ namespace Valraria.Data
 			if (field.OptionListId == Opportunity.StrategyOptionListId) return new OpportunityAccess(LoginString).ReadLibraryOpportunityStrategyList(true, true);
 			if (field.OptionListId == Appointment.RecurringFrequencyOptionListId) return Appointment.RecurringFrequencyList();
 			if (field.OptionListId == Opportunity.StatusOptionListId) return Opportunity.StatusList();
+			if (field.OptionListId == Campaign.StatusOptionListId) return Campaign.StatusList();
 			if (field.OptionListId == Opportunity.StageOptionListId)
 			{
 				OptionList stages = new OptionList();
