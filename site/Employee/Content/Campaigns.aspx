@@ -3,6 +3,7 @@
 <!DOCTYPE html>
 <html>
 <head><title>Campaigns</title>
+<script type="text/javascript" src="SelectRows.js"></script>
 <script type="text/javascript">
 function currentKey() { var f = document.forms[0]; for (var i = 0; i < f.elements.length; i++) { var e = f.elements[i]; if (e.type == 'radio' && e.checked) return e.value; } return ''; }
 function openDlg(url) { window.open('../Dialogs/' + url, '_blank', 'width=780,height=600,resizable=yes,scrollbars=yes'); }
@@ -20,31 +21,31 @@ document.addEventListener('click', function (e) {
   <li><span id="ddEditAddAutoCamp" runat="server" onclick="openDlg('TabbedDialogs/Campaign.aspx'); return false;"></span></li>
   <li><span onclick="openDlg('TabbedDialogs/Campaign.aspx?key=' + currentKey()); return false;">Open</span></li>
   <li><span id="ddDeleteCamp" runat="server" onclick="menuAction('ddDeleteCamp'); return false;"></span></li>
-  <li><span id="DEFAULT_NOTE" runat="server" onclick="menuAction('DEFAULT_NOTE'); return false;"></span></li>
-  <li><span id="ddmenucmd005" runat="server" onclick="menuAction('ddmenucmd005'); return false;"></span></li>
-  <li><span id="ddmenucmd006" runat="server" onclick="menuAction('ddmenucmd006'); return false;"></span></li>
-  <li><span id="ddmenucmd007" runat="server" onclick="menuAction('ddmenucmd007'); return false;"></span></li>
+  <li><span id="DEFAULT_NOTE" runat="server" onclick="openDlg('defaultnote.aspx?type=campaign'); return false;"></span></li>
+  <li><span id="ddmenucmd005" runat="server" onclick="tickRows(true); return false;"></span></li>
+  <li><span id="ddmenucmd006" runat="server" onclick="tickRows(false); return false;"></span></li>
+  <li><span id="ddmenucmd007" runat="server" onclick="tickRows(); return false;"></span></li>
 </ul>
 <ul id="menuView">
-  <li><span id="VIEW_COLUMNSETUP" runat="server" onclick="menuAction('VIEW_COLUMNSETUP'); return false;"></span></li>
+  <li><span id="VIEW_COLUMNSETUP" runat="server" onclick="openDlg('ColumnSetups.aspx?windowmode=4&amp;colsetpreviewkey=' + encodeURIComponent(currentKey())); return false;"></span></li>
   <li><span id="ddViewClearList" runat="server" onclick="menuAction('CLEAR_LIST'); return false;"></span></li>
 </ul>
 <ul id="menuSearch">
-  <li><span id="ddSearchAll" runat="server" onclick="menuAction('ddSearchAll'); return false;"></span></li>
-  <li><span id="ddSearchStatus" runat="server" onclick="menuAction('ddSearchStatus'); return false;"></span></li>
-  <li><span id="ddSearchName" runat="server" onclick="menuAction('ddSearchName'); return false;"></span></li>
-  <li><span id="ddSearchRevenue" runat="server" onclick="menuAction('ddSearchRevenue'); return false;"></span></li>
-  <li><span id="ddSearchTemplate" runat="server" onclick="menuAction('ddSearchTemplate'); return false;"></span></li>
-  <li><span id="ddSearchCompDate" runat="server" onclick="menuAction('ddSearchCompDate'); return false;"></span></li>
-  <li><span id="ddSearchCompReason" runat="server" onclick="menuAction('ddSearchCompReason'); return false;"></span></li>
-  <li><span id="ddSearchCreator" runat="server" onclick="menuAction('ddSearchCreator'); return false;"></span></li>
-  <li><span id="ddSearchID" runat="server" onclick="menuAction('ddSearchID'); return false;"></span></li>
+  <li><span id="ddSearchAll" runat="server" onclick="openDlg('AdvSearchDlg.aspx?ownertype=Campaign'); return false;"></span></li>
+  <li><span id="ddSearchStatus" runat="server" onclick="openDlg('QuickSearchDlg.aspx?t=Campaign&amp;c=Status&amp;s=' + encodeURIComponent(this.innerText)); return false;"></span></li>
+  <li><span id="ddSearchName" runat="server" onclick="openDlg('QuickSearchDlg.aspx?t=Campaign&amp;r=1&amp;c=Name&amp;s=' + encodeURIComponent(this.innerText)); return false;"></span></li>
+  <li><span id="ddSearchRevenue" runat="server" onclick="openDlg('QuickSearchDlg.aspx?t=Campaign&amp;r=1&amp;c=Revenue&amp;s=' + encodeURIComponent(this.innerText)); return false;"></span></li>
+  <li><span id="ddSearchTemplate" runat="server" onclick="openDlg('QuickSearchDlg.aspx?t=Campaign&amp;c=Template&amp;s=' + encodeURIComponent(this.innerText)); return false;"></span></li>
+  <li><span id="ddSearchCompDate" runat="server" onclick="openDlg('QuickSearchDlgDate.aspx?t=Campaign&amp;c=CompletionDate&amp;s=' + encodeURIComponent(this.innerText)); return false;"></span></li>
+  <li><span id="ddSearchCompReason" runat="server" onclick="openDlg('QuickSearchDlg.aspx?t=Campaign&amp;c=Reason&amp;s=' + encodeURIComponent(this.innerText)); return false;"></span></li>
+  <li><span id="ddSearchCreator" runat="server" onclick="openDlg('QuickSearchDlg.aspx?t=Campaign&amp;c=Creator&amp;s=' + encodeURIComponent(this.innerText)); return false;"></span></li>
+  <li><span id="ddSearchID" runat="server" onclick="openDlg('QuickSearchDlg.aspx?t=Campaign&amp;c=CampaignId&amp;s=' + encodeURIComponent(this.innerText)); return false;"></span></li>
 </ul>
 <ul id="menuActions">
-  <li><span id="ACTION_CREATEAPPT" runat="server" onclick="menuAction('ACTION_CREATEAPPT'); return false;"></span></li>
-  <li><span id="ddActScheduleToDo" runat="server" onclick="menuAction('ddActScheduleToDo'); return false;"></span></li>
-  <li><span id="ACTION_TIMETASK" runat="server" onclick="menuAction('ACTION_TIMETASK'); return false;"></span></li>
-  <li><span id="PRINT_COLUMNREPORT" runat="server" onclick="menuAction('PRINT_COLUMNREPORT'); return false;"></span></li>
+  <li><span id="ACTION_CREATEAPPT" runat="server" onclick="openDlg('TabbedDialogs/TabDialogFrame.aspx?TabDialog=Appointment&amp;s=Appointment&amp;linkKey=' + encodeURIComponent(currentKey())); return false;"></span></li>
+  <li><span id="ddActScheduleToDo" runat="server" onclick="openDlg('Hotlist/HotlistTask.aspx?mode=new&amp;key=' + encodeURIComponent(currentKey())); return false;"></span></li>
+  <li><span id="ACTION_TIMETASK" runat="server" onclick="openDlg('TimerHelper.aspx?gridID=CAMPAIGNS&amp;selKey=' + encodeURIComponent(currentKey())); return false;"></span></li>
+  <li><span id="PRINT_COLUMNREPORT" runat="server" onclick="openDlg('ColumnReport/PrintOptions.aspx?emp=1'); return false;"></span></li>
 </ul>
 </div>
 <asp:PlaceHolder ID="ActiveXHolder" runat="server" />
