@@ -3,6 +3,7 @@ using System.Collections;
 using System.Data;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Web;
 using System.Web.SessionState;
 using System.Web.UI;
@@ -201,6 +202,49 @@ namespace Valraria.Tests
 			AppMember attendee = Assert.Single(scheduled.Users.Cast<AppMember>());
 			Assert.Equal(me.Key, attendee.Key);
 			Assert.Equal("1", attendee.DisplayRsvp);
+		}
+
+		/// <summary>The page's grid field of that name, with the posted form values; then the page's method of that name runs.</summary>
+		private static void Post(Page page, string grid, string method, params string[] nameValues)
+		{
+			typeof(Page).GetMethod("SetContext", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { HttpContext.Current });
+			System.Collections.Specialized.NameValueCollection form = (System.Collections.Specialized.NameValueCollection)Activator.CreateInstance(typeof(HttpRequest).Assembly.GetType("System.Web.WebROCollection"), true);
+			for (int i = 0; i < nameValues.Length; i += 2) form.Add(nameValues[i], nameValues[i + 1]);
+			typeof(HttpRequest).GetMethod("SetForm", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(HttpContext.Current.Request, new object[] { form });
+			page.GetType().GetField(grid, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(page, new Valraria.Web.UI.MaxGrid.MaxGrid2 { ID = grid });
+			page.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, null);
+		}
+
+		[Fact]
+		public void EditMenusDeleteDeletesTheTickedCampaignsElseTheChosenOne()
+		{
+			Campaign spring = new Campaign(), autumn = new Campaign(), winter = new Campaign();
+			spring.Name.Value = "Spring mailer";
+			autumn.Name.Value = "Autumn fair";
+			winter.Name.Value = "Winter sale";
+			access.Insert(spring);
+			access.Insert(autumn);
+			access.Insert(winter);
+			Valraria.Employee.Content.Campaigns page = new Valraria.Employee.Content.Campaigns();
+			EmployeeRequest.Open(page, "Content/Campaigns.aspx", master, login);
+			Post(page, "campaigns", "DeleteEntries", "campaigns$sel", spring.Key, "campaigns$cur", winter.Key);
+			Post(page, "campaigns", "DeleteEntries", "campaigns$cur", autumn.Key);
+			Assert.Equal(new[] { "Winter sale" }, access.ReadList("", 0).Cast<Campaign>().Select(c => c.Name.Value));
+		}
+
+		[Fact]
+		public void QuickSearchsStatusesAreTheCampaignStatusesAndFindACampaignByItsStatus()
+		{
+			Campaign spring = new Campaign(), autumn = new Campaign();
+			spring.Name.Value = "Spring mailer";
+			autumn.Name.Value = "Autumn fair";
+			autumn.Status = CampaignStatus.InProcess;
+			access.Insert(spring);
+			access.Insert(autumn);
+			OptionList statuses = master.CreateOptionAccess(login).ReadList(82009, "Status", "Status", 0);
+			Assert.Equal(new[] { "New", "In progress", "Completed", "Completed with failures", "Abandoned", "Suspended" }, statuses.Cast<Option>().Select(o => o.DisplayValue));
+			string inProgress = statuses.Cast<Option>().First(o => o.DisplayValue == "In progress").FieldValue;
+			Assert.Equal(new[] { "Autumn fair" }, access.ReadList(MxSearchString.MakeEQ("Status", inProgress), 0).Cast<Campaign>().Select(c => c.Name.Value));
 		}
 	}
 }
