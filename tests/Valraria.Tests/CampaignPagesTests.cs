@@ -246,5 +246,28 @@ namespace Valraria.Tests
 			string inProgress = statuses.Cast<Option>().First(o => o.DisplayValue == "In progress").FieldValue;
 			Assert.Equal(new[] { "Autumn fair" }, access.ReadList(MxSearchString.MakeEQ("Status", inProgress), 0).Cast<Campaign>().Select(c => c.Name.Value));
 		}
+
+		[Fact]
+		public void CampaignsMenuItemsOpenTheirDialogsOrTickTheRows()
+		{
+			string page = File.ReadAllText(OpportunityPagesTests.SiteFile("Employee/Content/Campaigns.aspx"));
+			Func<string, string> onclick = id => System.Text.RegularExpressions.Regex.Match(page, "id=\"" + id + "\"[^>]*onclick=\"([^\"]*)\"").Groups[1].Value;
+			Assert.Contains("src=\"SelectRows.js\"", page);
+			Assert.StartsWith("tickRows(true)", onclick("ddmenucmd005"));
+			Assert.StartsWith("tickRows(false)", onclick("ddmenucmd006"));
+			Assert.StartsWith("tickRows()", onclick("ddmenucmd007"));
+			Assert.Contains("defaultnote.aspx?type=campaign", onclick("DEFAULT_NOTE"));
+			Assert.Contains("ColumnSetups.aspx?windowmode=4", onclick("VIEW_COLUMNSETUP"));
+			Assert.Contains("TabDialog=Appointment", onclick("ACTION_CREATEAPPT"));
+			Assert.Contains("HotlistTask.aspx?mode=new", onclick("ddActScheduleToDo"));
+			Assert.Contains("TimerHelper.aspx", onclick("ACTION_TIMETASK"));
+			Assert.Contains("PrintOptions.aspx", onclick("PRINT_COLUMNREPORT"));
+			Assert.Contains("AdvSearchDlg.aspx?ownertype=Campaign", onclick("ddSearchAll"));
+			Assert.Contains("QuickSearchDlgDate.aspx?t=Campaign", onclick("ddSearchCompDate"));
+			foreach (string id in new[] { "ddSearchStatus", "ddSearchName", "ddSearchRevenue", "ddSearchTemplate", "ddSearchCompReason", "ddSearchCreator", "ddSearchID" })
+				Assert.Contains("QuickSearchDlg.aspx?t=Campaign", onclick(id));
+			// the toolbar's Search by name labels the name box as the Search menu does, not with the button's tooltip
+			Assert.DoesNotContain("b.title", page);
+		}
 	}
 }

@@ -10,7 +10,7 @@ function openDlg(url) { window.open('../Dialogs/' + url, '_blank', 'width=780,he
 // The grid's toolbar Add opens the new campaign's dialog; Search by name the quick search on the campaign's name; Message editor a new message.
 document.addEventListener('click', function (e) {
   var b = e.target.closest ? e.target.closest('button') : null;
-  var handler = b && /\$cmd$/.test(b.name) && { AddBtn: function () { openDlg('TabbedDialogs/Campaign.aspx'); }, BtnSearchName: function () { openDlg('QuickSearchDlg.aspx?t=Campaign&r=1&c=Name&s=' + encodeURIComponent(b.title)); }, MessageEditorBtn: function () { openDlg('Campaign/MessageEditor.aspx?src=grid'); } }[b.value];
+  var handler = b && /\$cmd$/.test(b.name) && { AddBtn: function () { openDlg('TabbedDialogs/Campaign.aspx'); }, BtnSearchName: function () { openDlg('QuickSearchDlg.aspx?t=Campaign&r=1&c=Name&s=' + encodeURIComponent(JSS_SearchByName)); }, MessageEditorBtn: function () { openDlg('Campaign/MessageEditor.aspx?src=grid'); } }[b.value];
   if (handler) { e.preventDefault(); handler(); }
 }, true);
 </script></head>
@@ -32,14 +32,14 @@ document.addEventListener('click', function (e) {
 </ul>
 <ul id="menuSearch">
   <li><span id="ddSearchAll" runat="server" onclick="openDlg('AdvSearchDlg.aspx?ownertype=Campaign'); return false;"></span></li>
-  <li><span id="ddSearchStatus" runat="server" onclick="openDlg('QuickSearchDlg.aspx?t=Campaign&amp;c=Status&amp;s=' + encodeURIComponent(this.innerText)); return false;"></span></li>
-  <li><span id="ddSearchName" runat="server" onclick="openDlg('QuickSearchDlg.aspx?t=Campaign&amp;r=1&amp;c=Name&amp;s=' + encodeURIComponent(this.innerText)); return false;"></span></li>
-  <li><span id="ddSearchRevenue" runat="server" onclick="openDlg('QuickSearchDlg.aspx?t=Campaign&amp;r=1&amp;c=Revenue&amp;s=' + encodeURIComponent(this.innerText)); return false;"></span></li>
-  <li><span id="ddSearchTemplate" runat="server" onclick="openDlg('QuickSearchDlg.aspx?t=Campaign&amp;c=Template&amp;s=' + encodeURIComponent(this.innerText)); return false;"></span></li>
-  <li><span id="ddSearchCompDate" runat="server" onclick="openDlg('QuickSearchDlgDate.aspx?t=Campaign&amp;c=CompletionDate&amp;s=' + encodeURIComponent(this.innerText)); return false;"></span></li>
-  <li><span id="ddSearchCompReason" runat="server" onclick="openDlg('QuickSearchDlg.aspx?t=Campaign&amp;c=Reason&amp;s=' + encodeURIComponent(this.innerText)); return false;"></span></li>
-  <li><span id="ddSearchCreator" runat="server" onclick="openDlg('QuickSearchDlg.aspx?t=Campaign&amp;c=Creator&amp;s=' + encodeURIComponent(this.innerText)); return false;"></span></li>
-  <li><span id="ddSearchID" runat="server" onclick="openDlg('QuickSearchDlg.aspx?t=Campaign&amp;c=CampaignId&amp;s=' + encodeURIComponent(this.innerText)); return false;"></span></li>
+  <li><span id="ddSearchStatus" runat="server" onclick="openDlg('QuickSearchDlg.aspx?t=Campaign&amp;c=Status&amp;s=' + encodeURIComponent(JSS_SearchByStatus)); return false;"></span></li>
+  <li><span id="ddSearchName" runat="server" onclick="openDlg('QuickSearchDlg.aspx?t=Campaign&amp;r=1&amp;c=Name&amp;s=' + encodeURIComponent(JSS_SearchByName)); return false;"></span></li>
+  <li><span id="ddSearchRevenue" runat="server" onclick="openDlg('QuickSearchDlg.aspx?t=Campaign&amp;r=1&amp;c=Revenue&amp;s=' + encodeURIComponent(JSS_SearchByRevenue)); return false;"></span></li>
+  <li><span id="ddSearchTemplate" runat="server" onclick="openDlg('QuickSearchDlg.aspx?t=Campaign&amp;c=Template&amp;s=' + encodeURIComponent(JSS_SearchByTemplate)); return false;"></span></li>
+  <li><span id="ddSearchCompDate" runat="server" onclick="openDlg('QuickSearchDlgDate.aspx?t=Campaign&amp;c=CompletionDate&amp;s=' + encodeURIComponent(JSS_SearchByCloseDate)); return false;"></span></li>
+  <li><span id="ddSearchCompReason" runat="server" onclick="openDlg('QuickSearchDlg.aspx?t=Campaign&amp;c=Reason&amp;s=' + encodeURIComponent(JSS_SearchByCompReason)); return false;"></span></li>
+  <li><span id="ddSearchCreator" runat="server" onclick="openDlg('QuickSearchDlg.aspx?t=Campaign&amp;c=Creator&amp;s=' + encodeURIComponent(JSS_SearchByCreator)); return false;"></span></li>
+  <li><span id="ddSearchID" runat="server" onclick="openDlg('QuickSearchDlg.aspx?t=Campaign&amp;c=CampaignId&amp;s=' + encodeURIComponent(JSS_SearchByCampaignId)); return false;"></span></li>
 </ul>
 <ul id="menuActions">
   <li><span id="ACTION_CREATEAPPT" runat="server" onclick="openDlg('TabbedDialogs/TabDialogFrame.aspx?TabDialog=Appointment&amp;s=Appointment&amp;linkKey=' + encodeURIComponent(currentKey())); return false;"></span></li>
