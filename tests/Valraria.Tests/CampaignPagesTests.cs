@@ -226,10 +226,14 @@ namespace Valraria.Tests
 			access.Insert(autumn);
 			access.Insert(winter);
 			Valraria.Employee.Content.Campaigns page = new Valraria.Employee.Content.Campaigns();
-			EmployeeRequest.Open(page, "Content/Campaigns.aspx", master, login);
+			HttpSessionState session = EmployeeRequest.Open(page, "Content/Campaigns.aspx", master, login);
 			Post(page, "campaigns", "DeleteEntries", "campaigns$sel", spring.Key, "campaigns$cur", winter.Key);
 			Post(page, "campaigns", "DeleteEntries", "campaigns$cur", autumn.Key);
 			Assert.Equal(new[] { "Winter sale" }, access.ReadList("", 0).Cast<Campaign>().Select(c => c.Name.Value));
+			// without the right to delete campaigns nothing is deleted
+			((User)session["loggedInUser"]).Rights.CampaignDelete.Value = false;
+			Post(page, "campaigns", "DeleteEntries", "campaigns$cur", winter.Key);
+			Assert.Single(access.ReadList("", 0));
 		}
 
 		[Fact]
