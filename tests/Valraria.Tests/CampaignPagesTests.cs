@@ -3,6 +3,7 @@ using System.Collections;
 using System.Data;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Web;
 using System.Web.SessionState;
 using System.Web.UI;
@@ -201,6 +202,76 @@ namespace Valraria.Tests
 			AppMember attendee = Assert.Single(scheduled.Users.Cast<AppMember>());
 			Assert.Equal(me.Key, attendee.Key);
 			Assert.Equal("1", attendee.DisplayRsvp);
+		}
+
+		/// <summary>The page's grid field of that name, with the posted form values; then the page's method of that name runs.</summary>
+		private static void Post(Page page, string grid, string method, params string[] nameValues)
+		{
+			typeof(Page).GetMethod("SetContext", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { HttpContext.Current });
+			System.Collections.Specialized.NameValueCollection form = (System.Collections.Specialized.NameValueCollection)Activator.CreateInstance(typeof(HttpRequest).Assembly.GetType("System.Web.WebROCollection"), true);
+			for (int i = 0; i < nameValues.Length; i += 2) form.Add(nameValues[i], nameValues[i + 1]);
+			typeof(HttpRequest).GetMethod("SetForm", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(HttpContext.Current.Request, new object[] { form });
+			page.GetType().GetField(grid, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(page, new Valraria.Web.UI.MaxGrid.MaxGrid2 { ID = grid });
+			page.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, null);
+		}
+
+		[Fact]
+		public void EditMenusDeleteDeletesTheTickedCampaignsElseTheChosenOne()
+		{
+			Campaign spring = new Campaign(), autumn = new Campaign(), winter = new Campaign();
+			spring.Name.Value = "Spring mailer";
+			autumn.Name.Value = "Autumn fair";
+			winter.Name.Value = "Winter sale";
+			access.Insert(spring);
+			access.Insert(autumn);
+			access.Insert(winter);
+			Valraria.Employee.Content.Campaigns page = new Valraria.Employee.Content.Campaigns();
+			HttpSessionState session = EmployeeRequest.Open(page, "Content/Campaigns.aspx", master, login);
+			Post(page, "campaigns", "DeleteEntries", "campaigns$sel", spring.Key, "campaigns$cur", winter.Key);
+			Post(page, "campaigns", "DeleteEntries", "campaigns$cur", autumn.Key);
+			Assert.Equal(new[] { "Winter sale" }, access.ReadList("", 0).Cast<Campaign>().Select(c => c.Name.Value));
+			// without the right to delete campaigns nothing is deleted
+			((User)session["loggedInUser"]).Rights.CampaignDelete.Value = false;
+			Post(page, "campaigns", "DeleteEntries", "campaigns$cur", winter.Key);
+			Assert.Single(access.ReadList("", 0));
+		}
+
+		[Fact]
+		public void QuickSearchsStatusesAreTheCampaignStatusesAndFindACampaignByItsStatus()
+		{
+			Campaign spring = new Campaign(), autumn = new Campaign();
+			spring.Name.Value = "Spring mailer";
+			autumn.Name.Value = "Autumn fair";
+			autumn.Status = CampaignStatus.InProcess;
+			access.Insert(spring);
+			access.Insert(autumn);
+			OptionList statuses = master.CreateOptionAccess(login).ReadList(82009, "Status", "Status", 0);
+			Assert.Equal(new[] { "New", "In progress", "Completed", "Completed with failures", "Abandoned", "Suspended" }, statuses.Cast<Option>().Select(o => o.DisplayValue));
+			string inProgress = statuses.Cast<Option>().First(o => o.DisplayValue == "In progress").FieldValue;
+			Assert.Equal(new[] { "Autumn fair" }, access.ReadList(MxSearchString.MakeEQ("Status", inProgress), 0).Cast<Campaign>().Select(c => c.Name.Value));
+		}
+
+		[Fact]
+		public void CampaignsMenuItemsOpenTheirDialogsOrTickTheRows()
+		{
+			string page = File.ReadAllText(OpportunityPagesTests.SiteFile("Employee/Content/Campaigns.aspx"));
+			Func<string, string> onclick = id => System.Text.RegularExpressions.Regex.Match(page, "id=\"" + id + "\"[^>]*onclick=\"([^\"]*)\"").Groups[1].Value;
+			Assert.Contains("src=\"SelectRows.js\"", page);
+			Assert.StartsWith("tickRows(true)", onclick("ddmenucmd005"));
+			Assert.StartsWith("tickRows(false)", onclick("ddmenucmd006"));
+			Assert.StartsWith("tickRows()", onclick("ddmenucmd007"));
+			Assert.Contains("defaultnote.aspx?type=campaign", onclick("DEFAULT_NOTE"));
+			Assert.Contains("ColumnSetups.aspx?windowmode=4", onclick("VIEW_COLUMNSETUP"));
+			Assert.Contains("TabDialog=Appointment", onclick("ACTION_CREATEAPPT"));
+			Assert.Contains("HotlistTask.aspx?mode=new", onclick("ddActScheduleToDo"));
+			Assert.Contains("TimerHelper.aspx", onclick("ACTION_TIMETASK"));
+			Assert.Contains("PrintOptions.aspx", onclick("PRINT_COLUMNREPORT"));
+			Assert.Contains("AdvSearchDlg.aspx?ownertype=Campaign", onclick("ddSearchAll"));
+			Assert.Contains("QuickSearchDlgDate.aspx?t=Campaign", onclick("ddSearchCompDate"));
+			foreach (string id in new[] { "ddSearchStatus", "ddSearchName", "ddSearchRevenue", "ddSearchTemplate", "ddSearchCompReason", "ddSearchCreator", "ddSearchID" })
+				Assert.Contains("QuickSearchDlg.aspx?t=Campaign", onclick(id));
+			// the toolbar's Search by name labels the name box as the Search menu does, not with the button's tooltip
+			Assert.DoesNotContain("b.title", page);
 		}
 	}
 }
