@@ -4,6 +4,7 @@
 <html>
 <head><title>Address Book</title>
 <script type="text/javascript" src="../ClientScript/JSStrings.js"></script>
+<script type="text/javascript" src="SelectRows.js"></script>
 <script type="text/javascript">
 var emailOk = false;
 function currentKey() { var f = document.forms[0]; for (var i = 0; i < f.elements.length; i++) { var e = f.elements[i]; if (e.type == 'radio' && e.checked) return e.value; } return ''; }
@@ -22,6 +23,8 @@ document.addEventListener('click', function (e) {
   var item = b && /\$cmd$/.test(b.name) && document.getElementById({ AddCompanyButton: 'EDIT_ADDCOMPANY', AddIndividualButton: 'EDIT_ADDINDIVIDUAL', AddContactButton: 'EDIT_ADDCONTACT' }[b.value]);
   if (item) { e.preventDefault(); item.onclick(); }
 }, true);
+// A command of the grid's data provider (undo search, repeat the last all-fields search ...), then the list again.
+function gridCmd(cmd) { var f = document.forms[0], c = document.createElement('input'); c.type = 'hidden'; c.name = 'abGrid$cmd'; c.value = cmd; f.appendChild(c); f.submit(); }
 function refreshColumnSetup() { var f = document.forms[0], c = document.createElement('input'); c.type = 'hidden'; c.name = 'abGrid$cmd'; c.value = 'RefreshColumnSetup'; f.appendChild(c); f.submit(); }
 </script>
 </head>
@@ -38,13 +41,13 @@ function refreshColumnSetup() { var f = document.forms[0], c = document.createEl
   <li><span onclick="var k = currentKey(); if (k != '') openDlg('TabbedDialogs/Dialog.aspx?key=' + encodeURIComponent(k)); return false;">Open</span></li>
   <li><span id="EDIT__DELETE" runat="server" onclick="menuAction('EDIT__DELETE'); return false;"></span></li>
   <li><span id="EDIT__GLOBAL_EDIT" runat="server" onclick="openTicked('TabbedDialogs/AbGlobalEdit.aspx'); return false;"></span></li>
-  <li><span id="DEFAULT_ENTRY" runat="server" onclick="menuAction('DEFAULT_ENTRY'); return false;"></span></li>
+  <li><span id="DEFAULT_ENTRY" runat="server" onclick="openDlg('TabbedDialogs/Dialog.aspx?entryType=defaultEntry'); return false;"></span></li>
   <li><span id="DEFAULT_NOTE" runat="server" onclick="openDlg('defaultnote.aspx'); return false;"></span></li>
   <li><span id="EDIT_TERRITORY_MANAGEMENT" runat="server" onclick="openDlg('Territory/TerritoryProperties.aspx'); return false;"></span></li>
-  <li><span id="divBelowTM" runat="server" onclick="menuAction('divBelowTM'); return false;"></span></li>
-  <li><span id="ddmenucmd008" runat="server" onclick="menuAction('ddmenucmd008'); return false;"></span></li>
-  <li><span id="ddmenucmd009" runat="server" onclick="menuAction('ddmenucmd009'); return false;"></span></li>
-  <li><span id="ddmenucmd010" runat="server" onclick="menuAction('ddmenucmd010'); return false;"></span></li>
+  <li><hr id="divBelowTM" runat="server" /></li>
+  <li><span id="ddmenucmd008" runat="server" onclick="tickRows(true); return false;"></span></li>
+  <li><span id="ddmenucmd009" runat="server" onclick="tickRows(false); return false;"></span></li>
+  <li><span id="ddmenucmd010" runat="server" onclick="tickRows(); return false;"></span></li>
   <li><span id="MAKE_SELECTED_LIST_CURRENT" runat="server" onclick="menuAction('MAKE_SELECTED_LIST_CURRENT'); return false;"></span></li>
   <li><span id="MOVE_SELECTED_CONTACT" runat="server" onclick="moveSelectedContact(); return false;"></span></li>
 </ul>
@@ -57,9 +60,9 @@ function refreshColumnSetup() { var f = document.forms[0], c = document.createEl
   <li><span id="CLEAR_LIST" runat="server" onclick="menuAction('CLEAR_LIST'); return false;"></span></li>
 </ul>
 <ul id="ddmenulist3" runat="server">
-  <li><span id="UNDO_SEARCH" runat="server" onclick="menuAction('UNDO_SEARCH'); return false;"></span></li>
-  <li><span id="UNDO_CLEAR" runat="server" onclick="menuAction('UNDO_CLEAR'); return false;"></span></li>
-  <li><span id="REPEAT_ALL_FIELDS" runat="server" onclick="menuAction('REPEAT_ALL_FIELDS'); return false;"></span></li>
+  <li><span id="UNDO_SEARCH" runat="server" onclick="gridCmd('UndoSearch'); return false;"></span></li>
+  <li><span id="UNDO_CLEAR" runat="server" onclick="gridCmd('ClearUndo'); return false;"></span></li>
+  <li><span id="REPEAT_ALL_FIELDS" runat="server" onclick="gridCmd('LastSearch'); return false;"></span></li>
   <li><span id="LAST_CATALOG_SEARCHES" runat="server" onclick="menuAction('LAST_CATALOG_SEARCHES'); return false;"></span></li>
   <li><span id="LastSearchesEmpty" runat="server" onclick="menuAction('LastSearchesEmpty'); return false;"></span></li>
   <li><span id="LastCatalogSearch0" runat="server" onclick="menuAction('LastCatalogSearch0'); return false;"></span></li>
@@ -87,7 +90,7 @@ function refreshColumnSetup() { var f = document.forms[0], c = document.createEl
   <li><span id="ddmenucmd212" runat="server" onclick="openDlg('QuickSearchDlg.aspx?t=AbEntry&amp;r=1&amp;c=AddressLine2&amp;s=' + encodeURIComponent(this.innerText)); return false;"></span></li>
   <li><span id="ddmenucmd213" runat="server" onclick="openDlg('QuickSearchDlgDate.aspx?t=AbEntry&amp;doRange=true&amp;c=LastModifyDate&amp;s=' + encodeURIComponent(this.innerText)); return false;"></span></li>
   <li><span id="ddmenucmd214" runat="server" onclick="openDlg('QuickSearchDlgDate.aspx?t=AbEntry&amp;c=LastModifyDate&amp;s=' + encodeURIComponent(this.innerText)); return false;"></span></li>
-  <li><span id="ddmenucmd215" runat="server" onclick="menuAction('ddmenucmd215'); return false;"></span></li>
+  <li><span id="ddmenucmd215" runat="server" onclick="openDlg('QuickSearchDlg.aspx?t=AbEntry&amp;r=1&amp;c=Owner&amp;s=' + encodeURIComponent(this.innerText)); return false;"></span></li>
   <li><span id="SEARCH_NOTES" runat="server" onclick="openDlg('AdvSearch/SearchNotes.aspx'); return false;"></span></li>
   <li><span id="SEARCH_DOCUMENTS" runat="server" onclick="openDlg('AdvSearch/SearchDocuments.aspx'); return false;"></span></li>
 </ul>

@@ -89,7 +89,7 @@ function MoveToNextSearchResult(first) {
   <span id="ddCompLibSearchLastModifiedDate" runat="server" onclick="libDlg('searchcompanylibrary.aspx?fld=md&elf={f}', 'search');"></span>
   <span id="ddCompLibClearSearch" runat="server"></span>
   <span id="ddActions_Download" runat="server" onclick="libDownload();"></span>
-  <span id="ACTION_TIMETASK" runat="server"></span>
+  <span id="ACTION_TIMETASK" runat="server" onclick="window.open('../Dialogs/TimerHelper.aspx', '_blank', 'width=400,height=300');"></span>
 </div>
 <table width="100%"><tr>
 <td valign="top">

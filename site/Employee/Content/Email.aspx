@@ -38,6 +38,14 @@ function gridExtra(code) {
   r.open('GET', '../MaxGrid/Server/MaxGridDataServer.aspx?gridId=emails&command=extra&codeId=' + code + '&key=' + encodeURIComponent(k));
   r.onload = function () { document.forms[0].submit(); }; r.send();
 }
+// Email delete: the grid's own Delete, on the ticked messages (else the current one).
+function gridDelete() { var f = document.forms[0], c = document.createElement('input'); c.type = 'hidden'; c.name = 'emails$cmd'; c.value = 'DeleteButton'; f.appendChild(c); f.submit(); }
+// The grid's toolbar Reply, Reply all and Forward answer the current message as the Edit menu's items do.
+document.addEventListener('click', function (e) {
+  var b = e.target.closest ? e.target.closest('button') : null;
+  var item = b && /\$cmd$/.test(b.name) && document.getElementById({ ReplyButton: 'EDIT_REPLY', ReplyAllButton: 'EDIT_REPLYALL', ForwardButton: 'EDIT_FORWARD' }[b.value]);
+  if (item) { e.preventDefault(); item.onclick(); }
+}, true);
 </script>
 </head>
 <body>
@@ -62,10 +70,10 @@ function gridExtra(code) {
 <asp:Panel ID="panelMain" runat="server">
   <div class="emenu">
     <span id="EDIT_COMPOSE" runat="server" onclick="openDlg('../Dialogs/EmailDialog/SendEmail.aspx')"></span>
-    <span id="EDIT_REPLY" runat="server"></span>
-    <span id="EDIT_REPLYALL" runat="server"></span>
-    <span id="EDIT_FORWARD" runat="server"></span>
-    <span id="EDIT_DELETE" runat="server"></span>
+    <span id="EDIT_REPLY" runat="server" onclick="withKey('../Dialogs/EmailDialog/SendEmail.aspx?answer=1&m=')"></span>
+    <span id="EDIT_REPLYALL" runat="server" onclick="withKey('../Dialogs/EmailDialog/SendEmail.aspx?answer=2&m=')"></span>
+    <span id="EDIT_FORWARD" runat="server" onclick="withKey('../Dialogs/EmailDialog/SendEmail.aspx?answer=3&m=')"></span>
+    <span id="EDIT_DELETE" runat="server" onclick="gridDelete()"></span>
     <span id="EDIT_MOVETO" runat="server" onclick="withKey('../Dialogs/Email/MoveTo.aspx?key=')"></span>
     <span id="EDIT_MARKASREAD" runat="server" onclick="gridExtra('MARKASREAD')"></span>
     <span id="EDIT_MARKASUNREAD" runat="server" onclick="gridExtra('MARKASUNREAD')"></span>
@@ -81,7 +89,7 @@ function gridExtra(code) {
     <span id="CREATE_APPT" runat="server" onclick="withKey('../Dialogs/EntrySelector.aspx?type=all&key=', newAppt)"></span>
     <span id="CREATE_TASK" runat="server" onclick="withKey('../Dialogs/EntrySelector.aspx?type=all&key=', newTask)"></span>
     <span id="CREATE_PERSONALAPPT" runat="server" onclick="withKey('../Dialogs/TabbedDialogs/Appointment.aspx?TabDialog=Appointment&s=Appointment&currentEmailId=')"></span>
-    <span id="CREATE_PERSONALTASK" runat="server" onclick="withKey('../Dialogs/Hotlist/HotlistTask.aspx?mode=new&currentEmailId=')"></span><span id="ACTION_TIMETASK" runat="server"></span>
+    <span id="CREATE_PERSONALTASK" runat="server" onclick="withKey('../Dialogs/Hotlist/HotlistTask.aspx?mode=new&currentEmailId=')"></span><span id="ACTION_TIMETASK" runat="server" onclick="openDlg('../Dialogs/TimerHelper.aspx')"></span>
     <span id="EDIT_SELECTALL" runat="server" onclick="tickRows(true)"></span><span id="EDIT_DESELECTALL" runat="server" onclick="tickRows(false)"></span><span id="EDIT_INVERTSELECTION" runat="server" onclick="tickRows()"></span>
   </div>
   <table><tr>

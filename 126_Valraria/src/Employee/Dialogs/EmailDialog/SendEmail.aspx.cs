@@ -1051,9 +1051,17 @@ namespace Valraria.Employee.Dialogs.EmailDialog
 					}
 				}
 				
-				if (!string.IsNullOrEmpty(signature))
+				// A reply or forward (answer) has the signature only as the signature setup adds it, and not suppressed for them.
+				string answer = Request["answer"];
+				bool autoSignature = false, suppressInAnswers = false;
+				this.emailAccess.GetEmailSignatureOptions(ref autoSignature, ref suppressInAnswers);
+				if (!string.IsNullOrEmpty(signature) && (answer == null || autoSignature && !suppressInAnswers))
 				{
 					this.UltimateEditor1.EditorHtml	+= "<br><br>" + signature + "<br>";
+				}
+				if (answer != null)
+				{
+					Answer(answer, Request["m"]);
 				}
 			}
 			
@@ -1061,6 +1069,25 @@ namespace Valraria.Employee.Dialogs.EmailDialog
 			cbSaveInDocs.Checked = LoggedInUser.Rights.DocumentInsert.Value && LoggedInUser.Logging.DefaultSaveEmailToDocuments.Value;
 			JavascriptCheckMethods();
 		} // End Prepare Form
+
+		/// <summary>
+		/// A reply ("1"), reply to all ("2") or forward ("3") of the message of that key in the e-mail page's folder: its subject and,
+		/// after the editor's text, its text; to its sender (to all: and its other recipients but the user), a forward to no one.
+		/// </summary>
+		private void Answer(string how, string messageKey)
+		{
+			string error = "", text = "";
+			MessageStream message = ImapUtility.FindImapMessageInCollection(ImapUtility.GetImapConnection(this, m_StrResMgr, ref error).CurrentMailbox.Messages, messageKey, this).Get().Message;
+			ImapUtility.GetText(message, ref text);
+			fieldSubject.Text = (how == "3" ? "Fw: " : "Re: ") + message.Subject;
+			UltimateEditor1.EditorHtml += "<br><hr>" + text;
+			if (how == "3") return;
+			fieldTo.Text = message.From.ToString();
+			ArrayList others = new ArrayList(message.To);
+			others.AddRange(message.CC);
+			foreach (MailAddress other in others)
+				if (how == "2" && string.Compare(other.Address, currentUser.Details.EmailAddress.Value, true) != 0) fieldTo.Text += "; " + other;
+		}
 
 		/// <summary>
 		/// Get the numeric values of a setting.
