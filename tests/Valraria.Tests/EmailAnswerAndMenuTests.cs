@@ -86,7 +86,7 @@ namespace Valraria.Tests
 			session[ABGridDataProvider.SearchStringSessionID] = MxSearchString.MakeKEY(bolt.Key);
 			session["__SaveListForUndoFlag"] = true;
 			Assert.Equal(bolt.Key, ((ArrayList)((ArrayList)MaxGrid2DataServerPage.Rows(grid, null, null)["rows"])[0])[0]);
-			grid.OnClientCommand(Regex.Match(Action(page, "UNDO_SEARCH"), @"gridCmd\('(\w+)'\)").Groups[1].Value, null, new ArrayList());
+			grid.OnClientCommand(Regex.Match(Action(page, "UNDO_SEARCH"), @"gridCmdIf\('\w+', \w+, '(\w+)'\)").Groups[1].Value, null, new ArrayList());
 			Assert.Equal(acme.Key, ((ArrayList)((ArrayList)MaxGrid2DataServerPage.Rows(grid, null, null)["rows"])[0])[0]);
 		}
 	}

@@ -25,6 +25,8 @@ document.addEventListener('click', function (e) {
 }, true);
 // A command of the grid's data provider (undo search, repeat the last all-fields search ...), then the list again.
 function gridCmd(cmd) { var f = document.forms[0], c = document.createElement('input'); c.type = 'hidden'; c.name = 'abGrid$cmd'; c.value = cmd; f.appendChild(c); f.submit(); }
+// The command only when the grid's answer to codeId is as wanted: undo when its undo list is not empty, repeat when there is a last all-fields search.
+function gridCmdIf(codeId, want, cmd) { var r = new XMLHttpRequest(); r.open('GET', '../MaxGrid/Server/MaxGridDataServer.aspx?gridId=abGrid&command=extra&codeId=' + codeId, false); r.send(null); if (JSON.parse(r.responseText).extra.ExtraData[0] === want) gridCmd(cmd); }
 function refreshColumnSetup() { var f = document.forms[0], c = document.createElement('input'); c.type = 'hidden'; c.name = 'abGrid$cmd'; c.value = 'RefreshColumnSetup'; f.appendChild(c); f.submit(); }
 </script>
 </head>
@@ -60,9 +62,9 @@ function refreshColumnSetup() { var f = document.forms[0], c = document.createEl
   <li><span id="CLEAR_LIST" runat="server" onclick="menuAction('CLEAR_LIST'); return false;"></span></li>
 </ul>
 <ul id="ddmenulist3" runat="server">
-  <li><span id="UNDO_SEARCH" runat="server" onclick="gridCmd('UndoSearch'); return false;"></span></li>
+  <li><span id="UNDO_SEARCH" runat="server" onclick="gridCmdIf('UNDOSEARCHSTATUS', false, 'UndoSearch'); return false;"></span></li>
   <li><span id="UNDO_CLEAR" runat="server" onclick="gridCmd('ClearUndo'); return false;"></span></li>
-  <li><span id="REPEAT_ALL_FIELDS" runat="server" onclick="gridCmd('LastSearch'); return false;"></span></li>
+  <li><span id="REPEAT_ALL_FIELDS" runat="server" onclick="gridCmdIf('LASTSEARCHAVAILABLE', true, 'LastSearch'); return false;"></span></li>
   <li><span id="LAST_CATALOG_SEARCHES" runat="server" onclick="menuAction('LAST_CATALOG_SEARCHES'); return false;"></span></li>
   <li><span id="LastSearchesEmpty" runat="server" onclick="menuAction('LastSearchesEmpty'); return false;"></span></li>
   <li><span id="LastCatalogSearch0" runat="server" onclick="menuAction('LastCatalogSearch0'); return false;"></span></li>
