@@ -66,11 +66,11 @@ namespace Valraria.Tests
 		{
 			string page = File.ReadAllText(OpportunityPagesTests.SiteFile("Employee/Content/AddressBook.aspx"));
 			string script = page + File.ReadAllText(OpportunityPagesTests.SiteFile("Employee/Content/SelectRows.js"));
-			foreach (string id in new[] { "DEFAULT_ENTRY", "REPEAT_ALL_FIELDS", "UNDO_SEARCH", "UNDO_CLEAR", "ddmenucmd008", "ddmenucmd009", "ddmenucmd010", "ddmenucmd215" })
+			foreach (string id in new[] { "DEFAULT_ENTRY", "REPEAT_ALL_FIELDS", "UNDO_SEARCH", "UNDO_CLEAR", "ddmenucmd008", "ddmenucmd009", "ddmenucmd010", "ddmenucmd215", "LastCatalogSearch0", "RESET_LAST_SEARCHES" })
 			{
 				string action = Action(page, id);
 				Assert.DoesNotContain("menuAction", action);
-				foreach (Match call in Regex.Matches(action, @"(\w+)\(")) if (call.Groups[1].Value != "encodeURIComponent") Assert.Contains("function " + call.Groups[1].Value + "(", script);
+				foreach (Match call in Regex.Matches(action, @"(?<![.\w])(\w+)\(")) if (call.Groups[1].Value != "encodeURIComponent") Assert.Contains("function " + call.Groups[1].Value + "(", script);
 			}
 			HttpSessionState session = EmployeeRequest.Open(new Page(), "Dialogs/selectaccessmembers.aspx", master, login);
 			Company acme = new Company(), bolt = new Company();

@@ -24,7 +24,21 @@ document.addEventListener('click', function (e) {
   if (item) { e.preventDefault(); item.onclick(); }
 }, true);
 // A command of the grid's data provider (undo search, repeat the last all-fields search ...), then the list again.
-function gridCmd(cmd) { var f = document.forms[0], c = document.createElement('input'); c.type = 'hidden'; c.name = 'abGrid$cmd'; c.value = cmd; f.appendChild(c); f.submit(); }
+function gridCmd(cmd, param) {
+  var f = document.forms[0], c = document.createElement('input'); c.type = 'hidden'; c.name = 'abGrid$cmd'; c.value = cmd; f.appendChild(c);
+  if (param) { var p = document.createElement('input'); p.type = 'hidden'; p.name = 'abGrid$params'; p.value = param; f.appendChild(p); }
+  f.submit();
+}
+// Last catalog searches: the saved searches last run (the grid's list: their count, then "key|name" each) name the items, each
+// running its search again; with none, the list's empty item shows.
+document.addEventListener('DOMContentLoaded', function () {
+  var r = new XMLHttpRequest(); r.open('GET', '../MaxGrid/Server/MaxGridDataServer.aspx?gridId=abGrid&command=extra&codeId=LASTCATALOGSEARCHES', false); r.send(null);
+  var list = JSON.parse(r.responseText).extra.ExtraData || ['0'];
+  for (var i = 0, e; (e = document.getElementById('LastCatalogSearch' + i)); i++) {
+    var s = list[i + 1] || ''; e.style.display = s ? '' : 'none'; e.innerText = s.substring(s.indexOf('|') + 1); e.setAttribute('data-key', s.split('|')[0]);
+  }
+  if (document.getElementById('LastSearchesEmpty')) document.getElementById('LastSearchesEmpty').style.display = list.length > 1 ? 'none' : '';
+});
 // The command only when the grid's answer to codeId is as wanted: undo when its undo list is not empty, repeat when there is a last all-fields search.
 function gridCmdIf(codeId, want, cmd) { var r = new XMLHttpRequest(); r.open('GET', '../MaxGrid/Server/MaxGridDataServer.aspx?gridId=abGrid&command=extra&codeId=' + codeId, false); r.send(null); if (JSON.parse(r.responseText).extra.ExtraData[0] === want) gridCmd(cmd); }
 function refreshColumnSetup() { var f = document.forms[0], c = document.createElement('input'); c.type = 'hidden'; c.name = 'abGrid$cmd'; c.value = 'RefreshColumnSetup'; f.appendChild(c); f.submit(); }
@@ -65,19 +79,19 @@ function refreshColumnSetup() { var f = document.forms[0], c = document.createEl
   <li><span id="UNDO_SEARCH" runat="server" onclick="gridCmdIf('UNDOSEARCHSTATUS', false, 'UndoSearch'); return false;"></span></li>
   <li><span id="UNDO_CLEAR" runat="server" onclick="gridCmd('ClearUndo'); return false;"></span></li>
   <li><span id="REPEAT_ALL_FIELDS" runat="server" onclick="gridCmdIf('LASTSEARCHAVAILABLE', true, 'LastSearch'); return false;"></span></li>
-  <li><span id="LAST_CATALOG_SEARCHES" runat="server" onclick="menuAction('LAST_CATALOG_SEARCHES'); return false;"></span></li>
-  <li><span id="LastSearchesEmpty" runat="server" onclick="menuAction('LastSearchesEmpty'); return false;"></span></li>
-  <li><span id="LastCatalogSearch0" runat="server" onclick="menuAction('LastCatalogSearch0'); return false;"></span></li>
-  <li><span id="LastCatalogSearch1" runat="server" onclick="menuAction('LastCatalogSearch1'); return false;"></span></li>
-  <li><span id="LastCatalogSearch2" runat="server" onclick="menuAction('LastCatalogSearch2'); return false;"></span></li>
-  <li><span id="LastCatalogSearch3" runat="server" onclick="menuAction('LastCatalogSearch3'); return false;"></span></li>
-  <li><span id="LastCatalogSearch4" runat="server" onclick="menuAction('LastCatalogSearch4'); return false;"></span></li>
-  <li><span id="LastCatalogSearch5" runat="server" onclick="menuAction('LastCatalogSearch5'); return false;"></span></li>
-  <li><span id="LastCatalogSearch6" runat="server" onclick="menuAction('LastCatalogSearch6'); return false;"></span></li>
-  <li><span id="LastCatalogSearch7" runat="server" onclick="menuAction('LastCatalogSearch7'); return false;"></span></li>
-  <li><span id="LastCatalogSearch8" runat="server" onclick="menuAction('LastCatalogSearch8'); return false;"></span></li>
-  <li><span id="LastCatalogSearch9" runat="server" onclick="menuAction('LastCatalogSearch9'); return false;"></span></li>
-  <li><span id="RESET_LAST_SEARCHES" runat="server" onclick="menuAction('RESET_LAST_SEARCHES'); return false;"></span></li>
+  <li><span id="LAST_CATALOG_SEARCHES" runat="server"></span></li>
+  <li><span id="LastSearchesEmpty" runat="server"></span></li>
+  <li><span id="LastCatalogSearch0" runat="server" onclick="gridCmd('RunLastCatalogSearch', this.getAttribute('data-key')); return false;"></span></li>
+  <li><span id="LastCatalogSearch1" runat="server" onclick="gridCmd('RunLastCatalogSearch', this.getAttribute('data-key')); return false;"></span></li>
+  <li><span id="LastCatalogSearch2" runat="server" onclick="gridCmd('RunLastCatalogSearch', this.getAttribute('data-key')); return false;"></span></li>
+  <li><span id="LastCatalogSearch3" runat="server" onclick="gridCmd('RunLastCatalogSearch', this.getAttribute('data-key')); return false;"></span></li>
+  <li><span id="LastCatalogSearch4" runat="server" onclick="gridCmd('RunLastCatalogSearch', this.getAttribute('data-key')); return false;"></span></li>
+  <li><span id="LastCatalogSearch5" runat="server" onclick="gridCmd('RunLastCatalogSearch', this.getAttribute('data-key')); return false;"></span></li>
+  <li><span id="LastCatalogSearch6" runat="server" onclick="gridCmd('RunLastCatalogSearch', this.getAttribute('data-key')); return false;"></span></li>
+  <li><span id="LastCatalogSearch7" runat="server" onclick="gridCmd('RunLastCatalogSearch', this.getAttribute('data-key')); return false;"></span></li>
+  <li><span id="LastCatalogSearch8" runat="server" onclick="gridCmd('RunLastCatalogSearch', this.getAttribute('data-key')); return false;"></span></li>
+  <li><span id="LastCatalogSearch9" runat="server" onclick="gridCmd('RunLastCatalogSearch', this.getAttribute('data-key')); return false;"></span></li>
+  <li><span id="RESET_LAST_SEARCHES" runat="server" onclick="gridCmd('ClearLastSearches'); return false;"></span></li>
   <li><span id="ddmenucmd201" runat="server" onclick="openDlg('AdvSearchDlg.aspx'); return false;"></span></li>
   <li><span id="ddmenucmd202" runat="server" onclick="openDlg('QuickSearchDlg.aspx?t=AbEntry&amp;r=1&amp;c=LastName&amp;s=' + encodeURIComponent(this.innerText)); return false;"></span></li>
   <li><span id="ddmenucmd203" runat="server" onclick="openDlg('QuickSearchDlg.aspx?t=AbEntry&amp;r=1&amp;c=FirstName&amp;s=' + encodeURIComponent(this.innerText)); return false;"></span></li>
