@@ -984,6 +984,24 @@ namespace Valraria.Employee.Content
 		{			
 			if (CurrentUser != null && CurrentUser.Rights.CustomerServiceDelete.Value)			
 			{
+				try
+				{
+					// The ticked rows, else the current row.
+					ArrayList selection = MaxGrid2.SelectedKeysOf(this, cases.UniqueID);
+					if (selection.Count > 0)
+					{
+						for (int cnt=0; cnt < selection.Count; cnt++)
+						{
+							DeleteEntry(selection[cnt] as string);
+						}
+					}
+					else if (!MaxData.IsNullOrIsEmpty(Request.Form[cases.UniqueID + "$cur"]))
+					{
+						DeleteEntry(Request.Form[cases.UniqueID + "$cur"]);
+					}
+				}
+				catch (Exception) 
+				{}
 			}
 		}
 
