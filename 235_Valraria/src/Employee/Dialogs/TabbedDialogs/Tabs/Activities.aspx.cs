@@ -421,6 +421,26 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
 
         private void DeleteActivities()
         {
+            try
+            {
+                // The ticked rows, else the current row.
+                ArrayList selection = MaxGrid2.SelectedKeysOf(this, ActivitiesGrid.UniqueID);
+                if (selection.Count > 0)
+                {
+                    for (int cnt = 0; cnt < selection.Count; cnt++)
+                    {
+                        DeleteActivity(selection[cnt] as string);
+                    }
+                }
+                else if (!MaxData.IsNullOrIsEmpty(Request.Form[ActivitiesGrid.UniqueID + "$cur"]))
+                {
+                    DeleteActivity(Request.Form[ActivitiesGrid.UniqueID + "$cur"]);
+                }
+            }
+            catch (Exception)
+            {
+            }
+            Display();
         }
 
         private void DeleteActivity(string key)
