@@ -163,11 +163,14 @@ namespace Valraria.Web.UI.MaxGrid
 {
 	public abstract partial class MaxGrid2DataProvider
 	{
-		/// <summary>The keys of all the grid's rows, in order.</summary>
+		private ArrayList shownKeys;
+
+		/// <summary>The keys of all the grid's rows, in order: those it showed last (a search reads its new rows after them), else read.</summary>
 		public ArrayList AllKeys
 		{
 			get
 			{
+				if (shownKeys != null) return new ArrayList(shownKeys);
 				ArrayList keys = new ArrayList();
 				// a provider that no grid has shown yet gets its toolbar first (the column setup its rows are read with)
 				OnToolbarData();

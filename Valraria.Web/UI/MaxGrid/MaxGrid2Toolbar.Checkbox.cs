@@ -98,6 +98,8 @@ namespace Valraria.Web.UI.MaxGrid
 			OnBeforeExtraData();
 			DataTable table = OnInitAll();
 			loaded = true;
+			shownKeys = new System.Collections.ArrayList();
+			foreach (DataRow row in table.Rows) shownKeys.Add(Convert.ToString(row[0]));
 			if (InitData != null) InitData(table);
 			return Grid.Sort(table);
 		}
