@@ -3,6 +3,7 @@
 <!DOCTYPE html>
 <html>
 <head><title>Customer Service</title>
+<script type="text/javascript" src="SelectRows.js"></script>
 <script type="text/javascript">
 var emailOk = false;
 function currentKey() { var f = document.forms[0]; for (var i = 0; i < f.elements.length; i++) { var e = f.elements[i]; if (e.type == 'radio' && e.checked) return e.value; } return ''; }
@@ -11,6 +12,11 @@ function openDlg(url) { window.open('../Dialogs/' + url, '_blank', 'width=780,he
 function openTicked(url) { var k = [], f = document.forms[0]; for (var i = 0; i < f.elements.length; i++) if (f.elements[i].name == 'cases$sel' && f.elements[i].checked) k.push(f.elements[i].value); var r = new XMLHttpRequest(); r.open('GET', '../MaxGrid/Server/MaxGridDataServer.aspx?gridId=cases&pageSize=0&selection=' + encodeURIComponent(k.join(',')), false); r.send(null); openDlg(url); }
 function caseDlg(url) { var k = currentKey(); if (k == '') { alert(JSS_MsgSelCaseResolve); return; } openDlg(url + k); }
 function dialogDone(v) { document.forms[0].submit(); }
+// Undo search and Clear undo: the grid's provider shows the list from before the last search (if it keeps one) or forgets those lists.
+// Make selected list current ends by selecting all rows of the new list (the page class calls ddmenucmd with the Select all item).
+function ddmenucmd(id) { document.getElementById(id).onclick(); }
+function gridCommand(id) { var f = document.forms[0], c = document.createElement('input'); c.type = 'hidden'; c.name = 'cases$cmd'; c.value = id; f.appendChild(c); f.submit(); }
+function undoSearch() { var r = new XMLHttpRequest(); r.open('GET', '../MaxGrid/Server/MaxGridDataServer.aspx?gridId=cases&command=extra&codeId=UNDOSEARCHSTATUS', false); r.send(null); if (!JSON.parse(r.responseText).extra.ExtraData[0]) gridCommand('UNDOSEARCH'); }
 function resolveCaseHandler() { caseDlg('CSCases/ResolveCase.aspx?key='); }
 function assignCaseHandler() { caseDlg('CSCases/AssignCase.aspx?key='); }
 function escalateCaseHandler() { caseDlg('CSCases/EscalateCase.aspx?key='); }
@@ -35,9 +41,9 @@ document.addEventListener('click', function (e) {
   <li><span id="EDIT_CASE_MONITORING" runat="server" onclick="caseDlg('CSCases/monitorcase.aspx?mode=case&amp;key='); return false;"></span></li>
   <li><span id="DEFAULT_ENTRY" runat="server" onclick="openDlg('TabbedDialogs/CustomerCase.aspx?entryType=defaultEntry'); return false;"></span></li>
   <li><span id="DEFAULT_NOTE" runat="server" onclick="openDlg('defaultnote.aspx?type=cscase'); return false;"></span></li>
-  <li><span id="ddmenucmd005" runat="server" onclick="menuAction('ddmenucmd005'); return false;"></span></li>
-  <li><span id="ddmenucmd006" runat="server" onclick="menuAction('ddmenucmd006'); return false;"></span></li>
-  <li><span id="ddmenucmd007" runat="server" onclick="menuAction('ddmenucmd007'); return false;"></span></li>
+  <li><span id="ddmenucmd005" runat="server" onclick="tickRows(true); return false;"></span></li>
+  <li><span id="ddmenucmd006" runat="server" onclick="tickRows(false); return false;"></span></li>
+  <li><span id="ddmenucmd007" runat="server" onclick="tickRows(); return false;"></span></li>
   <li><span id="MAKE_SELECTED_LIST_CURRENT" runat="server" onclick="menuAction('MAKE_SELECTED_LIST_CURRENT'); return false;"></span></li>
   <li><a href="#" onclick="resolveCaseHandler(); return false;">Resolve</a></li>
   <li><a href="#" onclick="assignCaseHandler(); return false;">Assign</a></li>
@@ -46,7 +52,7 @@ document.addEventListener('click', function (e) {
   <li><a href="#" onclick="caseDlg('TabbedDialogs/CSProperties.aspx?key='); return false;">Properties</a></li>
 </ul>
 <ul id="ddmenulist2" runat="server">
-  <li><span id="VIEW_COLORINGRULES" runat="server" onclick="menuAction('VIEW_COLORINGRULES'); return false;"></span></li>
+  <li><span id="VIEW_COLORINGRULES" runat="server" onclick="openDlg('ColoringRules/ColoringRules.aspx?gridId=cases'); return false;"></span></li>
   <li><span id="VIEW_COLUMNSETUP" runat="server" onclick="openDlg('ColumnSetups.aspx?windowmode=3&amp;colsetpreviewkey=' + encodeURIComponent(currentKey())); return false;"></span></li>
   <li><span id="VIEW_FAVLIST" runat="server" onclick="openDlg('FavoriteLists.aspx'); return false;"></span></li>
   <li><span id="ADDTO_FAVLIST" runat="server" onclick="menuAction('ADDTO_FAVLIST'); return false;"></span></li>
@@ -54,8 +60,8 @@ document.addEventListener('click', function (e) {
   <li><span id="CLEAR_LIST" runat="server" onclick="menuAction('CLEAR_LIST'); return false;"></span></li>
 </ul>
 <ul id="ddmenulist3" runat="server">
-  <li><span id="UNDO_SEARCH" runat="server" onclick="menuAction('UNDO_SEARCH'); return false;"></span></li>
-  <li><span id="UNDO_CLEAR" runat="server" onclick="menuAction('UNDO_CLEAR'); return false;"></span></li>
+  <li><span id="UNDO_SEARCH" runat="server" onclick="undoSearch(); return false;"></span></li>
+  <li><span id="UNDO_CLEAR" runat="server" onclick="gridCommand('CLEARUNDO'); return false;"></span></li>
   <li><span id="REPEAT_ALL_FIELDS" runat="server" onclick="menuAction('REPEAT_ALL_FIELDS'); return false;"></span></li>
   <li><span id="LAST_CATALOG_SEARCHES" runat="server" onclick="menuAction('LAST_CATALOG_SEARCHES'); return false;"></span></li>
   <li><span id="LastSearchesEmpty" runat="server"></span></li>
@@ -81,11 +87,11 @@ document.addEventListener('click', function (e) {
 <ul id="ddmenulist4" runat="server">
   <li><span id="ACTION_MAKECALL" runat="server" onclick="openDlg('PhoneDialer/PhoneDailer.aspx?gridID=CASES&amp;selectedEntryKey=' + encodeURIComponent(currentKey())); return false;"></span></li>
   <li><span id="ACTION_RECVCALL" runat="server" onclick="openDlg('PhoneDialer/PhoneDailer.aspx?mode=RECEIVE'); return false;"></span></li>
-  <li><span id="ACTION_TIMETASK" runat="server" onclick="menuAction('ACTION_TIMETASK'); return false;"></span></li>
-  <li><span id="ACTION_CREATEAPPT" runat="server" onclick="menuAction('ACTION_CREATEAPPT'); return false;"></span></li>
-  <li><span id="ACTION_CREATETASK" runat="server" onclick="menuAction('ACTION_CREATETASK'); return false;"></span></li>
-  <li><span id="ACTION_WRITEEMAIL" runat="server" onclick="menuAction('ACTION_WRITEEMAIL'); return false;"></span></li>
-  <li><span id="ACTION_DRAWMAP" runat="server" onclick="menuAction('ACTION_DRAWMAP'); return false;"></span></li>
+  <li><span id="ACTION_TIMETASK" runat="server" onclick="openDlg('TimerHelper.aspx?gridID=CASES&amp;selKey=' + encodeURIComponent(currentKey())); return false;"></span></li>
+  <li><span id="ACTION_CREATEAPPT" runat="server" onclick="openDlg('TabbedDialogs/TabDialogFrame.aspx?TabDialog=Appointment&amp;src=CSC&amp;s=Appointment&amp;linkKey=' + encodeURIComponent(currentKey())); return false;"></span></li>
+  <li><span id="ACTION_CREATETASK" runat="server" onclick="openDlg('Hotlist/HotlistTask.aspx?mode=new&amp;key=' + encodeURIComponent(currentKey())); return false;"></span></li>
+  <li><span id="ACTION_WRITEEMAIL" runat="server" onclick="if (!emailOk) alert(JSS_MsgEmailNotSetupProfile); else openTicked('EmailDialog/SendEmail.aspx?gridID=cases&amp;entrySelection=1&amp;currentEntryKey=' + encodeURIComponent(currentKey())); return false;"></span></li>
+  <li><span id="ACTION_DRAWMAP" runat="server" onclick="openDlg('DrawMap.aspx?selectedEntryKey=' + encodeURIComponent(currentKey())); return false;"></span></li>
 </ul>
 <ul id="ddmenulist5" runat="server">
   <li><span id="PRINT_COLUMNREPORT" runat="server" onclick="openDlg('ColumnReport/PrintOptions.aspx?emp=1'); return false;"></span></li>
