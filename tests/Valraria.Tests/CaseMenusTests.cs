@@ -1,0 +1,96 @@
+using System;
+using System.Collections;
+using System.Reflection;
+using System.Web.SessionState;
+using System.Web.UI;
+using Valraria.Data;
+using Valraria.Web.UI.MaxGrid;
+using Xunit;
+
+namespace Valraria.Tests
+{
+	[Collection("data folder")]
+	public class CaseMenusTests : SalesAddressBook
+	{
+		/// <summary>The page's posted form values, its context set as the portal's handler gives it.</summary>
+		private static void PostForm(Page page, params string[] nameValues)
+		{
+			System.Web.HttpContext context = System.Web.HttpContext.Current;
+			typeof(Page).GetMethod("SetContext", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { context });
+			System.Collections.Specialized.NameValueCollection form = (System.Collections.Specialized.NameValueCollection)Activator.CreateInstance(typeof(System.Web.HttpRequest).Assembly.GetType("System.Web.WebROCollection"), true);
+			for (int i = 0; i < nameValues.Length; i += 2) form.Add(nameValues[i], nameValues[i + 1]);
+			typeof(System.Web.HttpRequest).GetMethod("SetForm", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(context.Request, new object[] { form });
+		}
+
+		private CSCase NewCase(string subject)
+		{
+			CSCase c = new CSCase();
+			c.Subject.Value = subject;
+			master.CreateCSCaseAccess(login).Insert(c);
+			return c;
+		}
+
+		private bool Stored(CSCase c) { return master.CreateCSCaseAccess(login).ReadList(MxSearchString.MakeKEY(c.Key)).Count == 1; }
+
+		[Fact]
+		public void CasesEditDeleteRemovesTheTickedCasesElseTheChosenOne()
+		{
+			CSCase valve = NewCase("Valve stuck"), pump = NewCase("Pump noisy"), invoice = NewCase("Invoice wrong");
+			Valraria.Employee.Content.CSCases page = new Valraria.Employee.Content.CSCases();
+			EmployeeRequest.Open(page, "Content/CSCases.aspx", master, login);
+			MaxGrid2 grid = new MaxGrid2();
+			grid.ID = "cases";
+			page.GetType().GetField("cases", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(page, grid);
+			MethodInfo delete = page.GetType().GetMethod("DeleteEntries", BindingFlags.Instance | BindingFlags.NonPublic);
+			PostForm(page, "cases$sel", valve.Key, "cases$cur", pump.Key);
+			delete.Invoke(page, null);
+			Assert.False(Stored(valve));
+			Assert.True(Stored(pump));
+			PostForm(page, "cases$cur", pump.Key);
+			delete.Invoke(page, null);
+			Assert.False(Stored(pump));
+			Assert.True(Stored(invoice));
+		}
+
+		[Fact]
+		public void ActivitiesTabsActDelRemovesTheTickedActivities()
+		{
+			TaskAccess tasks = master.CreateTaskAccess(login);
+			Task call = new Task(), quote = new Task();
+			call.Text.Value = "Call Acme back";
+			quote.Text.Value = "Send Acme quote";
+			tasks.Insert(call);
+			tasks.Insert(quote);
+			Valraria.Employee.Dialogs.TabbedDialogs.Tabs.Migrated_Activities tab = new Valraria.Employee.Dialogs.TabbedDialogs.Tabs.Migrated_Activities();
+			EmployeeRequest.Open(tab, "Dialogs/TabbedDialogs/Tabs/Activities.aspx", master, login);
+			Func<string, FieldInfo> member = name => tab.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic);
+			MaxGrid2 grid = new MaxGrid2();
+			grid.ID = "ActivitiesGrid";
+			member("ActivitiesGrid").SetValue(tab, grid);
+			member("ABMaster").SetValue(tab, master);
+			member("LoginString").SetValue(tab, login);
+			// the grid's keys: "T" and the task's key
+			PostForm(tab, "ActivitiesGrid$sel", "T" + call.Key);
+			// the list is shown again after the delete, which this request has no controls for
+			try { tab.GetType().GetMethod("DeleteActivities", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tab, null); }
+			catch (TargetInvocationException) { }
+			Assert.Empty(tasks.ReadList(MxSearchString.MakeKEY(call.Key)));
+			Assert.Single(tasks.ReadList(MxSearchString.MakeKEY(quote.Key)));
+		}
+
+		[Fact]
+		public void CasesUndoSearchShowsTheListBeforeTheSearch()
+		{
+			CSCase valve = NewCase("Valve stuck"), pump = NewCase("Pump noisy");
+			HttpSessionState session = EmployeeRequest.Open(new Page(), "Content/CSCases.aspx", master, login);
+			CSGridDataProvider grid = new CSGridDataProvider(master, login, (User)session["loggedInUser"]);
+			Assert.Equal(2, MaxGrid2DataServerPage.Rows(grid, null, null)["total"]);
+			// a search dialog's list, kept for Undo search
+			session["_cs_SearchString"] = MxSearchString.MakeKEY(pump.Key);
+			session["__SaveListForUndoFlag"] = true;
+			Assert.Equal(1, MaxGrid2DataServerPage.Rows(grid, null, null)["total"]);
+			grid.OnClientCommand("UNDOSEARCH", null, new ArrayList());
+			Assert.Equal(2, MaxGrid2DataServerPage.Rows(grid, null, null)["total"]);
+		}
+	}
+}
