@@ -23,8 +23,6 @@ public class ABGridDataProvider : MaxGrid2DataProvider
 
     #region Start up ...
     private SearchHistory searchHistory;
-    // The keys of the rows last read: the list that an undo of the next search brings back.
-    private ArrayList shownKeys = new ArrayList();
     public ABGridDataProvider(AddressBookMaster master, string logString, User curUser)
         : base(master, logString, curUser)
     {
@@ -375,7 +373,7 @@ public class ABGridDataProvider : MaxGrid2DataProvider
                 Session.Remove("__SaveListForUndoFlag");
                 // The previous column setup id comes from OnColumnData, which stores it before any
                 // restore from undo takes place.
-                searchHistory.Add(shownKeys, Session[PrevColSetupIdSessionKey] as string);
+                searchHistory.Add(this.AllKeys, Session[PrevColSetupIdSessionKey] as string);
             }
 
             table = access.ReadAbEntryView(ColumnSetupElement.Value, queryString, userWant
@@ -398,8 +396,6 @@ public class ABGridDataProvider : MaxGrid2DataProvider
                  , System.Globalization.CultureInfo.CurrentCulture.ToString());
 
             this.ResetSearchString(SearchStringSessionID, table);
-            shownKeys = new ArrayList();
-            foreach (DataRow row in table.Rows) shownKeys.Add(Convert.ToString(row[0]));
         }
         else if (ColumnSet.ExceptionMessage == string.Empty)
         {
