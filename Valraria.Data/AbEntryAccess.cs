@@ -176,7 +176,7 @@ namespace Valraria.Data
 			if (read != null) entry.ReadAccess.Value = read;
 		}
 
-		/// <summary>The full name of the entry: a company's name (none when it has none), a person's name first name first, else the name it has.</summary>
+		/// <summary>The full name of the entry: a company's name (none when it has none), a person's name first name first (none when both names are empty), else the name it has.</summary>
 		internal static string NameOf(AbEntry entry)
 		{
 			Company company = entry as Company;
@@ -187,7 +187,7 @@ namespace Valraria.Data
 				return AbEntry.ConstructFullName(person.FirstName.Value, person.MiddleName.Value, person.LastName.Value, true);
 			if (contact != null && !(contact.FirstName.IsEmpty && contact.LastName.IsEmpty))
 				return AbEntry.ConstructFullName(contact.FirstName.Value, contact.MiddleName.Value, contact.LastName.Value, true);
-			return entry.FullName.Value;
+			return person != null || contact != null ? "" : entry.FullName.Value;
 		}
 
 		/// <summary>Fills what the store derives: the full name, a contact's company name and number, the dates.</summary>
