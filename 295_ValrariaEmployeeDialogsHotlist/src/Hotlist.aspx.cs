@@ -1202,7 +1202,7 @@ namespace Valraria.Employee.Dialogs.Hotlist {
 					Valraria.Data.OpportunityStep parentStep =
 						TabbedDialogs.Tabs.StrategySession.GetParentStepByActivityKey( this, CurrentKey );
 					if ( parentStep != null ) {
-						parentStep.FollowUpTasks.Add( aTask );
+						AddFollowUp( parentStep, aTask );
 					}
 				}
 				else if ((ObjectType.GetObjectType(CurrentKey) == ObjectType.TYPE_TASKOBJECT) && !bToCreateFollowup)
@@ -1211,7 +1211,7 @@ namespace Valraria.Employee.Dialogs.Hotlist {
 						TabbedDialogs.Tabs.StrategySession.GetParentStepByFollowUpKey( this, CurrentKey );
 					if ( parentStep != null )
 					{
-						parentStep.FollowUpTasks.Add( aTask );
+						AddFollowUp( parentStep, aTask );
 					}
 				}
                 else if (ObjectType.GetObjectType(aTask.Key) == ObjectType.TYPE_ACTIONPLANTASKOBJECT)
@@ -1233,6 +1233,18 @@ namespace Valraria.Employee.Dialogs.Hotlist {
 				}
 			}
 			return true;
+		}
+
+		/// <summary>
+		/// Adds a new follow-up to its step of the opportunity's strategy, which is stored with the opportunity: it gets
+		/// a key of its own (the tree and this dialog find it by its key), is modifiable by its owner (as the stored
+		/// follow-ups are) and has its date and time as one value (as the tree shows it).
+		/// </summary>
+		private void AddFollowUp( Valraria.Data.OpportunityStep step, Valraria.Data.Task followUp ) {
+			followUp.Key += AbStore.NewKey();
+			followUp.IsModifiable = followUp.Owner.Value == aUser.Key;
+			followUp.DateTime.Value = followUp.DateTime.DateValue + " " + DateTime.Parse( followUp.DateTime.TimeValue, CultureInfo.InvariantCulture ).ToString( "HH:mm:ss", CultureInfo.InvariantCulture );
+			step.FollowUpTasks.Add( followUp );
 		}
 
 		private bool CCheck( Valraria.Data.Task currentTask ){
