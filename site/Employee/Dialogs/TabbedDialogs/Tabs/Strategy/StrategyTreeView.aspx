@@ -29,10 +29,12 @@ function addRowToPanel(type, a) {
 		+ (type == "__Steps" ? " <a href='#' onclick=\"return openDialog('strategyactivity.aspx?mode=add&stepkey=" + encodeURIComponent(a[0]) + "')\">+</a>" : "") + "</td></tr>");
 }
 function addRowToPanelByKey(type, key) { }
+// A step's activities and follow-ups are drawn under it in the order they come, each after the one before.
 function addActivityToStep(stepKey, key, text, img, date, owner, status, fn) {
 	var row = document.getElementById("row" + stepKey);
-	if (row) row.insertAdjacentHTML("afterend", "<tr><td>&nbsp; <a href='#' onclick=\"return openDialog('" + (fn == "modifyTask" ? "../../../Hotlist/HotlistTask.aspx?followUp=1&Key=" : "strategyactivity.aspx?key=") + encodeURIComponent(key) + "')\">" + esc(text) + "</a></td><td>" + esc(date) + "</td><td>" + esc(owner) + "</td><td>"
+	if (row) (row.lastActivity || row).insertAdjacentHTML("afterend", "<tr><td>&nbsp; <a href='#' onclick=\"return openDialog('" + (fn == "modifyTask" ? "../../../Hotlist/HotlistTask.aspx?followUp=1&Key=" : "strategyactivity.aspx?key=") + encodeURIComponent(key) + "')\">" + esc(text) + "</a></td><td>" + esc(date) + "</td><td>" + esc(owner) + "</td><td>"
 		+ "<input type='checkbox'" + (status == "1" || status == "3" ? " checked" : "") + " onclick=\"hiddenCommand('COMPLETE','" + key + "', this.checked ? 'true' : 'false')\"></td><td></td></tr>");
+	if (row) row.lastActivity = (row.lastActivity || row).nextElementSibling;
 }
 function __makeInplaceControl(id, karr, varr, curKey, curName, modifiable) {
 	var keys = window[karr], names = window[varr], key = decodeURIComponent(id.replace(/^_idc_/, "").replace(/_/g, "%"));
