@@ -10,8 +10,10 @@
 //                   [role=<name>[:<weight>]]... [factor=<name>[:<weight>]]...
 //   StrategyLibrary <address book> <user ID> <password> delete <name>
 //
-// "add" of a name the library holds replaces that strategy. It exits with 0, or prints why and exits with 1.
+// "add" of a name the library holds replaces that strategy. It exits with 0, or prints why and exits with 1 (a refused
+// "add" changes nothing: the strategy and its parts are stored once all the arguments are read).
 using System;
+using System.Collections;
 using System.IO;
 using Valraria.Data;
 
@@ -46,11 +48,12 @@ class StrategyLibrary
 			if (args[3] == "delete" && found == null) throw new MxException("No strategy " + args[4] + " in the library.");
 			if (!(args[3] == "delete" ? user.Rights.StrategyLibraryDelete : found != null ? user.Rights.StrategyLibraryModify : user.Rights.StrategyLibraryInsert).Value)
 				throw new MxException(user.UserId.Value + " may not " + (found == null ? "add to" : args[3] == "add" ? "modify" : "delete from") + " the strategy library.");
-			if (found != null) Delete(store, found.Key);
-			if (args[3] == "delete") return 0;
+			if (args[3] == "delete") { Delete(store, found.Key); return 0; }
 			OpportunityStrategy strategy = new OpportunityStrategy();
+			strategy.Key += AbStore.NewKey();
 			strategy.Name.Value = args[4];
-			store.Save(strategy);
+			ArrayList parts = new ArrayList();
+			parts.Add(strategy);
 			for (int i = 5; i < args.Length; i++)
 			{
 				int eq = args[i].IndexOf('=');
@@ -61,8 +64,9 @@ class StrategyLibrary
 					OpportunityStep step = new OpportunityStep();
 					step.Name.Value = value[0];
 					step.Order.Value = i;
+					step.Key += AbStore.NewKey();
 					step.StrategyKey = strategy.Key;
-					store.Save(step);
+					parts.Add(step);
 					string[] activities = value.Length > 1 ? value[1].Split(',') : new string[0];
 					for (int a = 0; a < activities.Length; a++)
 					{
@@ -70,7 +74,7 @@ class StrategyLibrary
 						activity.Name.Value = activities[a];
 						activity.Order.Value = a + 1;
 						activity.StepKey = step.Key;
-						store.Save(activity);
+						parts.Add(activity);
 					}
 				}
 				else if (kind == "role")
@@ -79,7 +83,7 @@ class StrategyLibrary
 					role.Name.Value = value[0];
 					role.Weight.Value = value.Length > 1 ? int.Parse(value[1]) : 0;
 					role.StrategyKey = strategy.Key;
-					store.Save(role);
+					parts.Add(role);
 				}
 				else if (kind == "factor")
 				{
@@ -87,10 +91,12 @@ class StrategyLibrary
 					factor.Name.Value = value[0];
 					factor.Weight.Value = value.Length > 1 ? int.Parse(value[1]) : 0;
 					factor.StrategyKey = strategy.Key;
-					store.Save(factor);
+					parts.Add(factor);
 				}
 				else throw new MxException("Not a step, role or factor: " + args[i] + ".");
 			}
+			if (found != null) Delete(store, found.Key);
+			foreach (MxObject part in parts) store.Save(part);
 			return 0;
 		}
 		catch (Exception e)
