@@ -22,62 +22,7 @@
 			if (rows[i].checked) window.open('TabDialogFrame.aspx?TabDialog=CustomerCase&key=' + encodeURIComponent(rows[i].value), '_blank', 'width=680,height=560,resizable=yes,scrollbars=yes');
 		return false;
 	}
-
-	function PassKeyThenRefreshCase(newKey)
-	{
-		var gridKeyHidden = $('<%= casesDialogGrid.CurrentKeyHiddenField %>');
-		gridKeyHidden.value = newKey;
-		sync();
-	}
-
-	var cascDropdown = new Form.Element.Observer('ABCasesStatusFilter', 0.5, function() { cascSelectionChanged();});
-    var cascTracker = new DropDownSelectionTracker('ABCasesStatusFilter');
-    
-    function cascSelectionChanged( ) 
-    {
-   	    if ( cascTracker.HasSelectionChanged() )
-  	    {
-            sync();
-        }
-    }
-       
-    function getSelectedHiddenField(checkBoxId)
-    {
-        var checkBox = $(checkBoxId);
-        var listTable = $(checkBoxId.replace("_0", ""));
-        var siblings = listTable.getElementsBySelector("td");
-        var valueHidden = null;
-        
-        if (siblings)
-        {
-            for(var i = 0; i < siblings.length; i++)
-            {
-                if (siblings[i] != checkBox)
-                {                    
-                    var element = siblings[i];
-                    var cells = element.getElementsByTagName("td");
-                    for (var j = 0; j < cells.length - 1; j++)
-                    {
-                        var label = cells[j+1].getElementsByTagName("label");
-                        if (label.length >0 && label[0].getAttribute("for") == "GroupByOption_Value")
-                        {
-                            valueHidden = cells[j].getElementsByTagName("input");
-                            return valueHidden[0];
-                        }
-                    }
-                }
-            }
-        }
-    }
 </script>
-
-<% String ABCFilter = (String) Session["ABCFilter"]; %>
-<% if (ABCFilter == String.Empty || ABCFilter != "MYCASES") { %>
-    <div id="ABCases_AllCases_PopUpMenu">
-        <div id="AssignCase" class="menuItem" onClick="groupAssign(); return false;">Assign cases...</div>
-        <div id="SetCaseStatus" class="menuItem" onClick="groupSetStatus(); return false;">Set all cases to same status...</div>
-    </div>
-<% } %>
 
 <style type="">
 
@@ -113,27 +58,16 @@ var cs_isUpdating = false;
 
 <asp:placeholder id="ActiveXHolder" runat="server"></asp:placeholder>
 
-<div id="PopUpMenu" style="display: none; z-index: 1500">
-	<div id="MenuAssign" class="menuItem" onclick="groupAssign(); return false;">Assign cases...</div>
-	<div id="MenuSetStatus" class="menuItem" onclick="groupSetStatus(); return false;">Set cases to same status...</div>
-</div>	
-
-<script type="text/javascript" src="prototype.js"></script>
-<script type="text/javascript" src="MenuSelection.js"></script>
-
 <% Valraria.Administrator.StrResourceMgr strResMgr = (Valraria.Administrator.StrResourceMgr) Session["StringResourceManager"]; %>
 <script type="text/javascript">
 	function deleteCurrentRows()
 	{
-		if (IsRunningRsRequestUpdate())
-		{
-			syncThenCommand('deleteCurrentRows()');
-		}
-		else if (AreAnyRowsSelected())
+		// the grid's Delete deletes the ticked cases
+		if (document.querySelector("input[name='<%= casesDialogGrid.UniqueID %>$sel']:checked"))
 		{
 			if (confirm('<%= strResMgr.GetJsString( "MSG_CONFIRM_DEL_SEL_CASE" ) %>'))
 			{
-				deleteSelectedRows();		
+				document.querySelector("button[name='<%= casesDialogGrid.UniqueID %>$cmd'][value='DeleteBtn']").click();
 			}
 		}
 		else
