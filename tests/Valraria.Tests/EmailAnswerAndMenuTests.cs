@@ -89,5 +89,18 @@ namespace Valraria.Tests
 			grid.OnClientCommand(Regex.Match(Action(page, "UNDO_SEARCH"), @"gridCmdIf\('\w+', \w+, '(\w+)'\)").Groups[1].Value, null, new ArrayList());
 			Assert.Equal(acme.Key, ((ArrayList)((ArrayList)MaxGrid2DataServerPage.Rows(grid, null, null)["rows"])[0])[0]);
 		}
+
+		[Fact]
+		public void GridsComposeAppointmentAndTaskButtonsActAsTheMenusItems()
+		{
+			string email = File.ReadAllText(OpportunityPagesTests.SiteFile("Employee/Content/Email.aspx"));
+			// the page's toolbar handler: the grid's button (its command) to the menu item it clicks
+			string buttons = Regex.Match(email, @"document\.getElementById\((\{[^}]+\})\[b\.value\]\)").Groups[1].Value;
+			foreach (string[] c in new[] { new[] { "ComposeButtonID", "EDIT_COMPOSE" }, new[] { "AppointmentButtonID", "CREATE_APPT" }, new[] { "TaskButtonID", "CREATE_TASK" } })
+			{
+				Assert.Contains(typeof(EmailGridDataProvider).GetField(c[0], BindingFlags.Static | BindingFlags.NonPublic).GetValue(null) + ": '" + c[1] + "'", buttons);
+				Assert.NotEmpty(Action(email, c[1]));
+			}
+		}
 	}
 }

@@ -40,10 +40,10 @@ function gridExtra(code) {
 }
 // Email delete: the grid's own Delete, on the ticked messages (else the current one).
 function gridDelete() { var f = document.forms[0], c = document.createElement('input'); c.type = 'hidden'; c.name = 'emails$cmd'; c.value = 'DeleteButton'; f.appendChild(c); f.submit(); }
-// The grid's toolbar Reply, Reply all and Forward answer the current message as the Edit menu's items do.
+// The grid's toolbar Compose, Reply, Reply all, Forward, Appointment and Task act as the menu's items do.
 document.addEventListener('click', function (e) {
   var b = e.target.closest ? e.target.closest('button') : null;
-  var item = b && /\$cmd$/.test(b.name) && document.getElementById({ ReplyButton: 'EDIT_REPLY', ReplyAllButton: 'EDIT_REPLYALL', ForwardButton: 'EDIT_FORWARD' }[b.value]);
+  var item = b && /\$cmd$/.test(b.name) && document.getElementById({ ComposeButton: 'EDIT_COMPOSE', ReplyButton: 'EDIT_REPLY', ReplyAllButton: 'EDIT_REPLYALL', ForwardButton: 'EDIT_FORWARD', AppointmentButton: 'CREATE_APPT', TaskButton: 'CREATE_TASK' }[b.value]);
   if (item) { e.preventDefault(); item.onclick(); }
 }, true);
 </script>
