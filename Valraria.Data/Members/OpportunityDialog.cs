@@ -38,12 +38,16 @@ namespace Valraria.Data
 
 	public partial class OpportunityAccess
 	{
-		/// <summary>The opportunity's own strategy; fails with MxOpportunityUsingStrategyException when it has none.</summary>
+		/// <summary>
+		/// The opportunity's strategy: its own copy once scheduled, else the library strategy it names; fails with
+		/// MxOpportunityUsingStrategyException when it uses none.
+		/// </summary>
 		public OpportunityStrategy ReadOpportunityStrategy(string opportunityKey)
 		{
-			ReadObject<Opportunity>(opportunityKey);
+			Opportunity opportunity = ReadObject<Opportunity>(opportunityKey);
 			foreach (OpportunityStrategy s in Store.ReadAll<OpportunityStrategy>())
 				if (s.OpportunityKey.Value == opportunityKey) { ReadStrategyParts(s); return s; }
+			if (!opportunity.Strategy.IsEmpty) return ReadLibraryOpportunityStrategy(opportunity.Strategy.Value);
 			throw new MxOpportunityUsingStrategyException("The opportunity uses no strategy.");
 		}
 	}

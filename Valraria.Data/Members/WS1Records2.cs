@@ -108,11 +108,12 @@ namespace Valraria.Data
 
 		public void Delete(string key) { DeleteObject<Opportunity>(key); }
 
-		/// <summary>Whether the opportunity is stored and scheduled with a strategy: it has a strategy and a start date.</summary>
+		/// <summary>Whether the opportunity is scheduled with a strategy: it holds its own copy of the strategy (UpdateOpportunityStrategy).</summary>
 		public bool ReadIsOpportunityScheduled(string opportunityKey)
 		{
-			Opportunity opportunity = Store.Read<Opportunity>(opportunityKey);
-			return opportunity != null && !opportunity.Strategy.IsEmpty && !opportunity.StartDate.IsEmpty;
+			foreach (OpportunityStrategy s in Store.ReadAll<OpportunityStrategy>())
+				if (s.OpportunityKey.Value == opportunityKey) return true;
+			return false;
 		}
 
 		/// <summary>The key-field list the user shows opportunities with (the user's setting).</summary>

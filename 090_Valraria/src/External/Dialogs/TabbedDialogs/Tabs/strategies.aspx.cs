@@ -146,12 +146,13 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs
 						CurrentStrategyKey = tempStrat.Key;
 						Session["___strat__CurrentStrategy"] = tempStrat;
 
-						if (oppAccess.ReadIsOpportunityScheduled(CurrentOpp.Key)) {
+						bool isScheduled = oppAccess.ReadIsOpportunityScheduled(CurrentOpp.Key);
+						if (isScheduled) {
 							StrategySession.set_StrategyScheduleDate(this, CurrentOpp.StartDate);
 						}
 
 						StratsSelector.Items.Clear();
-						StratsSelector.Items.Insert(0, new ListItem(string.Format("{0} ({1})", tempStrat.Name.Value, m_StrResMgr.GetString(-1, "GEN_TXT_SCHEDULED")), tempStrat.Key));
+						StratsSelector.Items.Insert(0, new ListItem(isScheduled ? string.Format("{0} ({1})", tempStrat.Name.Value, m_StrResMgr.GetString(-1, "GEN_TXT_SCHEDULED")) : tempStrat.Name.Value, tempStrat.Key));
 					} catch (MxOpportunityUsingStrategyException) {
 						;
 					} catch (Exception ex) {
