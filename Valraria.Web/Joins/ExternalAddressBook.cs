@@ -17,10 +17,10 @@ namespace Valraria.External.Content
 {
 	public partial class AddressBook
 	{
-		/// <summary>The list shows the visitor's search (the address-name search keeps it as "partner_ss_override": the visitor's leads that meet it).</summary>
+		/// <summary>The list shows the visitor's search (the address-name search keeps it as "partner_ss_override": the visitor's leads that meet it), until then the visitor's leads.</summary>
 		protected override void OnPreLoad(System.EventArgs e)
 		{
-			if (Session["partner_ss_override"] != null) Session[ABGridDataProvider.SearchStringSessionID] = Session["partner_ss_override"];
+			Session[ABGridDataProvider.SearchStringSessionID] = Session["partner_ss_override"] ?? Valraria.Data.MxSearchString.MakeEQ("PartnerKey", Session["visitorKey"] as string);
 			base.OnPreLoad(e);
 		}
 	}
