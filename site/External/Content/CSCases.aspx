@@ -28,7 +28,9 @@ function addCustomSearchItem() {
 }
 // View in address book (the grid's toolbar): the chosen case's entry, which the grid's data server answers, opens in the entry dialog; with no case chosen nothing opens
 function viewInAbHandler() { var k = currentKey(); if (k == '') return; var r = new XMLHttpRequest(); r.open('GET', '../MaxGrid/Server/MaxGridDataServer.aspx?gridId=cases&command=extra&codeId=VIEWINABBTN&key=' + encodeURIComponent(k), false); r.send(null); var t = JSON.parse(r.responseText).tables.ExtraData; if (t && t.length) openModalWindow('../Dialogs/TabbedDialogs/Dialog.aspx?key=' + encodeURIComponent(t[0][0]), 780, 600); }
-document.addEventListener('click', function (e) { var b = e.target.closest ? e.target.closest('button') : null; if (b && b.name == 'cases$cmd' && b.value == 'ViewInAbBtn') { e.preventDefault(); viewInAbHandler(); } }, true);
+// Add (the grid's toolbar): the Edit menu's Create case item, which opens the case wizard
+function addCaseHandler() { var a = document.querySelector('a[href*="CaseWizard%2easpx\\""]'); if (a) a.click(); }
+document.addEventListener('click', function (e) { var b = e.target.closest ? e.target.closest('button') : null; var handler = b && b.name == 'cases$cmd' && { AddBtn: addCaseHandler, ViewInAbBtn: viewInAbHandler }[b.value]; if (handler) { e.preventDefault(); handler(); } }, true);
 function viewCase() { var k = currentKey(); if (k != '') openModalWindow('../Dialogs/TabbedDialogs/CSPrintView.aspx?key=' + k, 700, 600); }
 </script>
 </head>
