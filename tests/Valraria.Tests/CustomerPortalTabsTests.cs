@@ -226,5 +226,76 @@ namespace Valraria.Tests
 			Assert.Equal(124, dialog.CurrentEntry.Reason.Value);
 			Assert.Equal("Price was the issue", dialog.CurrentEntry.CompletionComment.Value);
 		}
+			[Fact]
+		public void AnOpportunityKeepingOnlyItsLibraryStrategysKeyIsNotScheduledAndReadsThatStrategy()
+		{
+			OpportunityStrategy library = new OpportunityStrategy();
+			library.Name.Value = "Plain talk";
+			new AbStore(System.IO.Path.Combine(folder.Path, "sales.db")).Save(library);
+			OpportunityAccess access = master.CreateOpportunityAccess(login);
+			// as the partner's Save stores a strategy not scheduled: its key, and the start date every new opportunity gets
+			Opportunity deal = new Opportunity(acme.Key, null);
+			deal.Objective.Value = "Plain deal";
+			deal.Strategy.Value = library.Key;
+			deal.StartDate.DateValue = "2026-12-14";
+			access.Insert(deal);
+			Assert.False(access.ReadIsOpportunityScheduled(deal.Key));
+			Assert.Equal("Plain talk", access.ReadOpportunityStrategy(deal.Key).Name.Value);
+			access.UpdateOpportunityStrategy(deal, access.ReadLibraryOpportunityStrategy(library.Key));
+			Assert.True(access.ReadIsOpportunityScheduled(deal.Key));
+		}
+
+		[Fact]
+		public void PartnersAddressBookListsHisLeadsBeforeAnySearch()
+		{
+			AbEntryAccess entries = master.CreateAbEntryAccess(login);
+			Contact pat = new Contact();
+			pat.LastName.Value = "Lee";
+			pat.ParentKey.Value = acme.Key;
+			entries.Insert(pat);
+			Company lead = new Company();
+			lead.CompanyName.Value = "Lead One Ltd";
+			entries.Insert(lead);
+			entries.AddPartnerLink(lead.Key, pat.Key, true, "");
+			Valraria.External.Content.AddressBook page = new Valraria.External.Content.AddressBook();
+			EmployeeRequest.Open(page, "Content/AddressBook.aspx", master, login)["visitorKey"] = pat.Key;
+			typeof(Page).GetMethod("SetContext", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { System.Web.HttpContext.Current });
+			Call(page, "OnPreLoad", EventArgs.Empty);
+			AbEntryList listed = entries.ReadList(page.Session[ABGridDataProvider.SearchStringSessionID] as string);
+			Assert.Single(listed);
+			Assert.Equal(lead.Key, listed[0].Key);
+		}
+			[Fact]
+		public void TheOtherTypedFieldsGoIntoTheDialogsOpportunityOnAPostBack()
+		{
+			EmployeeRequest.None();
+			MaxTabbedOpportunityDialog dialog = new MaxTabbedOpportunityDialog();
+			OppTab tab = OppTabEditing(dialog, "fieldEditObjective", "Two cranes", "fieldEditCloseDate", "2026-12-20", "fieldEditRevenue", "5000", "fieldCost", "x");
+			foreach (FieldInfo f in typeof(Page).GetFields(BindingFlags.Instance | BindingFlags.NonPublic))
+				if (f.FieldType == typeof(bool) && f.Name.ToLowerInvariant().Contains("postback")) f.SetValue(dialog, true);
+			Call(tab, "Page_Load", null, EventArgs.Empty);
+			Assert.StartsWith("2026-12-20", dialog.CurrentEntry.CloseDate.Value);
+			Assert.Equal(5000, dialog.CurrentEntry.ForecastRevenue.Value);
+			Assert.True(dialog.CurrentEntry.Cost.IsNull || dialog.CurrentEntry.Cost.Value == 0);
+		}
+
+		[Fact]
+		public void CasesGridsAddOpensTheMenusCaseWizard()
+		{
+			Valraria.External.Content.CSCases page = WithControls(new Valraria.External.Content.CSCases());
+			System.Web.SessionState.HttpSessionState session = EmployeeRequest.Open(page, "Content/CSCases.aspx", master, login);
+			session["customerServiceAllowAdd"] = true;
+			session["configCSCaseWizard"] = new System.Collections.ArrayList();
+			typeof(Page).GetMethod("SetContext", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { System.Web.HttpContext.Current });
+			Set(page, "m_StrMgr", session["StringResourceManager"]);
+			Call(page, "PopulateMenus");
+			System.Web.UI.WebControls.MenuItem create = ((Menu)page.GetType().GetField("ContentMenu", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(page)).Items[0].ChildItems[0];
+			Assert.Equal("CASEWIZARD", create.Value);
+			// the grid's Add clicks the menu's item whose link opens the wizard
+			string markup = System.IO.File.ReadAllText(OpportunityPagesTests.SiteFile("External/Content/CSCases.aspx"));
+			Assert.Contains("{ AddBtn: addCaseHandler,", markup);
+			Assert.Contains("document.querySelector('a[href*=\"CaseWizard%2easpx\\\\\"\"]')", markup);
+			Assert.Contains("CaseWizard%2easpx\"", create.NavigateUrl);
+		}
 	}
 }
