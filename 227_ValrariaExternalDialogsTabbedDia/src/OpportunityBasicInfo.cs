@@ -449,11 +449,14 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs
 				GlobalSetup();
 				CurrentOpportunity.Objective.Value = Request.Form[fieldEditObjective.UniqueID];
 				CurrentOpportunity.Comment.Value = Request.Form[fieldEditDescription.UniqueID];
-				// So the other fields the tab posted; one not posted, not modifiable or refused stays as it was, for OK to tell.
-				Valraria.Data.MxField[] fields = { CurrentOpportunity.StartDate, CurrentOpportunity.CloseDate, CurrentOpportunity.ForecastRevenue, CurrentOpportunity.Cost, CurrentOpportunity.ProbabilityClosing, CurrentOpportunity.NextAction, CurrentOpportunity.RevenueCurrencyKey, CurrentOpportunity.Team, CurrentOpportunity.TeamLeader };
-				Control[] boxes = { fieldStartDate, fieldEditCloseDate, fieldEditRevenue, fieldCost, fieldEditStage, fieldNextAction, fieldRevenueCurrency, fieldSalesTeam, fieldOwner };
+				// So the other fields the tab posted (the close date as the tab shows it, the stage by its name); one not posted,
+				// not modifiable or refused stays as it was, for OK to tell.
+				Valraria.Data.MxField[] fields = { CurrentOpportunity.StartDate, CurrentOpportunity.CloseDate, CurrentOpportunity.DisplayCloseDate, CurrentOpportunity.ForecastRevenue, CurrentOpportunity.Cost, CurrentOpportunity.ProbabilityClosing, CurrentOpportunity.NextAction, CurrentOpportunity.RevenueCurrencyKey, CurrentOpportunity.Team, CurrentOpportunity.TeamLeader };
+				Control[] boxes = { fieldStartDate, fieldEditCloseDate, fieldEditCloseDate, fieldEditRevenue, fieldCost, fieldEditStage, fieldNextAction, fieldRevenueCurrency, fieldSalesTeam, fieldOwner };
 				for (int i = 0; i < fields.Length; i++)
 					try { if (Request.Form[boxes[i].UniqueID] != null && fields[i].Modifiable) fields[i].Text = Request.Form[boxes[i].UniqueID]; } catch (Exception) { }
+				ListItem stage = fieldEditStage.Items.FindByValue(Request.Form[fieldEditStage.UniqueID] ?? "");
+				if (stage != null) CurrentOpportunity.Rating.Value = stage.Text;
 			}
 		}
 		

@@ -274,7 +274,7 @@ namespace Valraria.Tests
 			foreach (FieldInfo f in typeof(Page).GetFields(BindingFlags.Instance | BindingFlags.NonPublic))
 				if (f.FieldType == typeof(bool) && f.Name.ToLowerInvariant().Contains("postback")) f.SetValue(dialog, true);
 			Call(tab, "Page_Load", null, EventArgs.Empty);
-			Assert.StartsWith("2026-12-20", dialog.CurrentEntry.CloseDate.Value);
+			Assert.StartsWith("2026-12-20", dialog.CurrentEntry.DisplayCloseDate.Value);
 			Assert.Equal(5000, dialog.CurrentEntry.ForecastRevenue.Value);
 			Assert.True(dialog.CurrentEntry.Cost.IsNull || dialog.CurrentEntry.Cost.Value == 0);
 		}
