@@ -185,5 +185,14 @@ namespace Valraria.Tests
 			Assert.Throws<MxValidationException>(() => access.Update(new AutomatedCampaign()));
 			Assert.Empty(access.ReadList("", 0));
 		}
+
+		[Fact]
+		public void CompletionDateSearchDefinesTheScriptsItsDateBoxesAndItsCloseCall()
+		{
+			string page = File.ReadAllText(OpportunityPagesTests.SiteFile("Employee/Dialogs/QuickSearchDlgDate.aspx"));
+			// the code's date-picker script calls $(function () { $('#box').datepicker(...).css(...); }); the search closes with window_close
+			Assert.Contains("function $(", page);
+			Assert.Contains("src=\"Dialogs.js\"", page);
+		}
 	}
 }
