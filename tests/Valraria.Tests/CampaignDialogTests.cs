@@ -194,5 +194,14 @@ namespace Valraria.Tests
 			Assert.Contains("function $(", page);
 			Assert.Contains("src=\"Dialogs.js\"", page);
 		}
+
+		[Fact]
+		public void StatusRadiosHandlerEnablesTheCompletionBoxes()
+		{
+			string page = File.ReadAllText(OpportunityPagesTests.SiteFile("Employee/Dialogs/TabbedDialogs/Campaign.aspx"));
+			string handler = System.Text.RegularExpressions.Regex.Match(page, @"function OnStatusState_Changed\(\) \{[^}]*\}").Value;
+			Assert.Contains("getElementById(txtStatCompDate).disabled", handler);
+			Assert.Contains("getElementById(txtStatRevenue).disabled", handler);
+		}
 	}
 }

@@ -21,6 +21,12 @@ function OnSubsTabAdd_Click(btn) { return showMenu('menuSubscribers'); }
 function OnSubsTabRemove_Click(btn) { return showMenu('menuSubscribers'); }
 function OnTestTabAdd_Click(btn) { return showMenu('menuTesters'); }
 function OnTestTabRemove_Click(btn) { return showMenu('menuTesters'); }
+// A status chosen: a completing one (Completed, Abandoned, Suspended) takes its completion date, reason and comment, Completed its revenue too.
+function OnStatusState_Changed() {
+  var won = document.getElementById(rbStatWon).checked, done = won || document.getElementById(rbStatAbandoned).checked || document.getElementById(rbStatSuspended).checked;
+  document.getElementById(txtStatRevenue).disabled = !won;
+  document.getElementById(txtStatCompDate).disabled = document.getElementById(ddlStatReason).disabled = document.getElementById(txtStatComment).disabled = !done;
+}
 function OnCampTemplateDetail_Click(key) { openDialog('../Campaign/CampaignTemplateInfo.aspx?key=' + encodeURIComponent(key), 480, 360); return false; }
 function fakePostback(cmd, params) { document.getElementById(hidFakePostbackCmd).value = cmd; document.getElementById(hidFakePostbackParams).value = params; document.forms[0].submit(); }
 </script>
