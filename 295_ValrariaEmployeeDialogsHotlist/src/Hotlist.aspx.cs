@@ -749,7 +749,7 @@ namespace Valraria.Employee.Dialogs.Hotlist {
 						Valraria.Data.Campaign campaign = Valraria.Employee.MaxData.getCampaignEntryByKey(caAccess, parentKey);
 						companyName = "Campaing name:" + campaign.Name.Value + "<br>";
 						companyName = companyName + "Start date:" + 
-							Convert.ToDateTime(campaign.StartDate.Value).ToLongDateString();
+							MaxData.ParseMxDateToLongDate(campaign.StartDate);
 						break;
 					case 3:
 						ParentName = m_StrResMgr.GetString(-1, "GEN_HOTLIST_OPPT");

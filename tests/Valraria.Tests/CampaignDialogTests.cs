@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using Valraria.Data;
 using Xunit;
 
@@ -202,6 +203,21 @@ namespace Valraria.Tests
 			string handler = System.Text.RegularExpressions.Regex.Match(page, @"function OnStatusState_Changed\(\) \{[^}]*\}").Value;
 			Assert.Contains("getElementById(txtStatCompDate).disabled", handler);
 			Assert.Contains("getElementById(txtStatRevenue).disabled", handler);
+		}
+
+		[Fact]
+		public void ToDoDialogNamesTheAutomatedCampaignItIsScheduledFor()
+		{
+			AutomatedCampaign campaign = AddCampaign();
+			Valraria.Employee.Dialogs.Hotlist.HotlistForm dlg = new Valraria.Employee.Dialogs.Hotlist.HotlistForm();
+			EmployeeRequest.Open(dlg, "Dialogs/Hotlist/HotlistTask.aspx", master, login);
+			BindingFlags own = BindingFlags.Instance | BindingFlags.NonPublic;
+			dlg.GetType().GetField("m_StrResMgr", own).SetValue(dlg, dlg.Session["StringResourceManager"]);
+			dlg.GetType().GetField("caAccess", own).SetValue(dlg, access);
+
+			// the campaign's key is a campaign's, and the to-do's "related to" names it (the campaign has no start date yet)
+			Assert.Equal(Valraria.Employee.ObjectType.Campaign, Valraria.Employee.ObjectType.GetObjectType(campaign.Key));
+			Assert.Contains("Spring", (string)dlg.GetType().GetMethod("GetParentName", own, null, new[] { typeof(string) }, null).Invoke(dlg, new object[] { campaign.Key }));
 		}
 	}
 }

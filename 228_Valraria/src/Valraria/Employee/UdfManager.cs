@@ -409,6 +409,7 @@ namespace Valraria.Employee
             if (k.IsForObject("CSCase")) return CsCase;
             if (k.IsForObject("Opportunity")) return Opportunity;
             if (k.IsForObject("Campaign")) return Campaign;
+            if (k.IsForObject("AutomatedCampaign")) return Campaign;
             if (k.IsForObject("User")) return User;
             if (k.IsForObject("Group")) return Group;
             if (k.IsForObject("Note")) return Note;
