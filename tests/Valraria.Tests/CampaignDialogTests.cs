@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using Valraria.Data;
 using Xunit;
 
@@ -184,6 +185,39 @@ namespace Valraria.Tests
 		{
 			Assert.Throws<MxValidationException>(() => access.Update(new AutomatedCampaign()));
 			Assert.Empty(access.ReadList("", 0));
+		}
+
+		[Fact]
+		public void CompletionDateSearchDefinesTheScriptsItsDateBoxesAndItsCloseCall()
+		{
+			string page = File.ReadAllText(OpportunityPagesTests.SiteFile("Employee/Dialogs/QuickSearchDlgDate.aspx"));
+			// the code's date-picker script calls $(function () { $('#box').datepicker(...).css(...); }); the search closes with window_close
+			Assert.Contains("function $(", page);
+			Assert.Contains("src=\"Dialogs.js\"", page);
+		}
+
+		[Fact]
+		public void StatusRadiosHandlerEnablesTheCompletionBoxes()
+		{
+			string page = File.ReadAllText(OpportunityPagesTests.SiteFile("Employee/Dialogs/TabbedDialogs/Campaign.aspx"));
+			string handler = System.Text.RegularExpressions.Regex.Match(page, @"function OnStatusState_Changed\(\) \{[^}]*\}").Value;
+			Assert.Contains("getElementById(txtStatCompDate).disabled", handler);
+			Assert.Contains("getElementById(txtStatRevenue).disabled", handler);
+		}
+
+		[Fact]
+		public void ToDoDialogNamesTheAutomatedCampaignItIsScheduledFor()
+		{
+			AutomatedCampaign campaign = AddCampaign();
+			Valraria.Employee.Dialogs.Hotlist.HotlistForm dlg = new Valraria.Employee.Dialogs.Hotlist.HotlistForm();
+			EmployeeRequest.Open(dlg, "Dialogs/Hotlist/HotlistTask.aspx", master, login);
+			BindingFlags own = BindingFlags.Instance | BindingFlags.NonPublic;
+			dlg.GetType().GetField("m_StrResMgr", own).SetValue(dlg, dlg.Session["StringResourceManager"]);
+			dlg.GetType().GetField("caAccess", own).SetValue(dlg, access);
+
+			// the campaign's key is a campaign's, and the to-do's "related to" names it (the campaign has no start date yet)
+			Assert.Equal(Valraria.Employee.ObjectType.Campaign, Valraria.Employee.ObjectType.GetObjectType(campaign.Key));
+			Assert.Contains("Spring", (string)dlg.GetType().GetMethod("GetParentName", own, null, new[] { typeof(string) }, null).Invoke(dlg, new object[] { campaign.Key }));
 		}
 	}
 }
