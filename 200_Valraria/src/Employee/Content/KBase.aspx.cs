@@ -450,6 +450,31 @@ namespace Valraria.Employee.Content
 		
 		private void DeleteArticles()
 		{
+			// Rights are checked again here because a disabled menu does not stop a posted menu
+			// id.
+			if (! CurrentUser.Rights.KnowledgeBaseDelete.Value)
+			{
+				return;
+			}
+			try
+			{
+				// Ticked rows take precedence; the current row is deleted only when nothing is
+				// ticked. Any failure ends the loop, leaving later articles undeleted.
+				ArrayList selection = MaxGrid2.SelectedKeysOf(this, articles.UniqueID);
+				if (selection.Count > 0)
+				{
+					foreach (string key in selection)
+					{
+						DeleteArticle(key);
+					}
+				}
+				else if (!String.IsNullOrEmpty(Request.Form[articles.UniqueID + "$cur"]))
+				{
+					DeleteArticle(Request.Form[articles.UniqueID + "$cur"]);
+				}
+			}
+			catch (Exception)
+			{}
 		}
 		
 		private void DeleteArticle(String key)
