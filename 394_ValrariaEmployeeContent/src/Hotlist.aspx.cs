@@ -680,9 +680,24 @@ namespace Valraria.Employee.Content
         }
         private void DeleteTasks() 
         {
+            // Ticked rows take precedence; the current row is deleted only when nothing is ticked.
+            ArrayList selection = MaxGrid2.SelectedKeysOf(this, tasks.UniqueID);
+            if (selection.Count > 0)
+            {
+                foreach (string key in selection)
+                {
+                    DeleteTask(key);
+                }
+            }
+            else if (!String.IsNullOrEmpty(Request.Form[tasks.UniqueID + "$cur"]))
+            {
+                DeleteTask(Request.Form[tasks.UniqueID + "$cur"]);
+            }
         }
         private void DeleteTask(string key)
         {
+            // The grid's provider deletes a task or an appointment as the toolbar's Delete does.
+            MaxGrid2DataServer.FindDataProvider(this, tasks.ID).OnDeleteRecords(new ArrayList(new string[] { key }));
         }
         private void Hotlist_PersonalizePostBack()
         {
