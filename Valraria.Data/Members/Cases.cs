@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Data;
 using System.IO;
+using System.Linq;
 using System.Net.Mail;
 
 namespace Valraria.Data
@@ -122,7 +123,7 @@ namespace Valraria.Data
 			if (record.Creator.IsEmpty) record.Creator.Value = UserKey;
 			if (record.CaseOwner.IsEmpty) record.CaseOwner.Value = UserKey;
 			record.ModifiedBy.Value = UserKey;
-			if (record.CaseNumber.IsEmpty) record.CaseNumber.Value = (Store.ReadAll<CSCase>().Count + 1).ToString();
+			if (record.CaseNumber.IsEmpty) record.CaseNumber.Value = (Store.ReadAll<CSCase>().Select(c => int.TryParse(c.CaseNumber.Value, out int n) ? n : 0).DefaultIfEmpty().Max() + 1).ToString();
 			if (record.CaseId.IsEmpty) record.CaseId.Value = record.CaseNumber.Value;
 			WithDates(new CSCaseList { record });
 			InsertObject(record);
@@ -279,7 +280,7 @@ namespace Valraria.Data
 			article.LastModifyDate.Value = now;
 			if (article.Creator.IsEmpty) article.Creator.Value = UserKey;
 			if (article.Owner.IsEmpty) article.Owner.Value = UserKey;
-			if (article.ArticleNumber.IsEmpty) article.ArticleNumber.Value = "KB" + (Store.ReadAll<Article>().Count + 1);
+			if (article.ArticleNumber.IsEmpty) article.ArticleNumber.Value = "KB" + (Store.ReadAll<Article>().Select(a => int.TryParse(a.ArticleNumber.Value.TrimStart('K', 'B'), out int n) ? n : 0).DefaultIfEmpty().Max() + 1);
 			InsertObject(article);
 		}
 
