@@ -3,6 +3,7 @@
 <!DOCTYPE html>
 <html>
 <head><title>Hot List</title>
+<script type="text/javascript" src="SelectRows.js"></script>
 <style type="text/css">.ddmenulist { display:none; position:absolute; background:#fff; border:1px solid #808080 } .ddmenucommand { cursor:pointer }</style>
 <script type="text/javascript">
 function openddmenu(el, id) { var m = document.getElementById(id); if (m) m.style.display = m.style.display == 'block' ? 'none' : 'block'; return false; }
@@ -13,6 +14,8 @@ function gridCommand(id, key, params) { var r = new XMLHttpRequest(); r.open('GE
 function withKey(msg, f) { var k = currentKey(); if (k == '') { alert(msg); return; } f(k); }
 function markCompleted() { withKey(JSS_MsgCompTaskSelNone, function (k) { gridCommand('COMPLETE', k, 'false,false,true'); }); }
 function reassign() { withKey(JSS_MsgAssignTaskSelNone, function (k) { openDlg('Hotlist/ReassignTask.aspx?key=' + encodeURIComponent(k)); }); }
+// A dialog on the ticked tasks: the ticks go to the grid's data server (its selection) before the dialog reads them.
+function openTicked(url) { var k = [], f = document.forms[0]; for (var i = 0; i < f.elements.length; i++) if (f.elements[i].name == 'tasks$sel' && f.elements[i].checked) k.push(f.elements[i].value); var r = new XMLHttpRequest(); r.open('GET', '../MaxGrid/Server/MaxGridDataServer.aspx?gridId=tasks&pageSize=0&selection=' + encodeURIComponent(k.join(',')), false); r.send(null); openDlg(url); }
 function dialogDone(v) { document.forms[0].submit(); }
 function onReassignClosed(v) { if (v == '1') gridCommand('REASSIGN', currentKey()); }
 function makeCall() { withKey(JSS_MsgActionNotAllowed, function (k) { openDlg('PhoneDialer/PhoneDailer.aspx?gridID=TASKS&selectedEntryKey=' + encodeURIComponent(k)); }); }
@@ -38,9 +41,9 @@ document.addEventListener('click', function (e) {
 <div id="ddDelete" class="ddmenucommand" runat="server" onclick="menuAction('ddDelete')"></div>
 <div id="ddReassign" class="ddmenucommand" runat="server" onclick="reassign()"></div>
 <div id="ddMarkCompleted" class="ddmenucommand" runat="server" onclick="markCompleted()"></div>
-<div id="ddmenucmd005" class="ddmenucommand" runat="server" onclick="menuAction('ddmenucmd005')"></div>
-<div id="ddmenucmd006" class="ddmenucommand" runat="server" onclick="menuAction('ddmenucmd006')"></div>
-<div id="ddmenucmd007" class="ddmenucommand" runat="server" onclick="menuAction('ddmenucmd007')"></div>
+<div id="ddmenucmd005" class="ddmenucommand" runat="server" onclick="tickRows(true)"></div>
+<div id="ddmenucmd006" class="ddmenucommand" runat="server" onclick="tickRows(false)"></div>
+<div id="ddmenucmd007" class="ddmenucommand" runat="server" onclick="tickRows()"></div>
 <div id="ddCarryForward" class="ddmenucommand" runat="server" onclick="menuAction('ddCarryForwardOn')"></div>
 </div>
 <div id="ddmenulist1" class="ddmenulist">
@@ -50,11 +53,11 @@ document.addEventListener('click', function (e) {
 <div id="ddmenulist2" class="ddmenulist">
 <div id="ACTION_MAKECALL" class="ddmenucommand" runat="server" onclick="makeCall()"></div>
 <div id="ACTION_RECVCALL" class="ddmenucommand" runat="server" onclick="openDlg('PhoneDialer/PhoneDailer.aspx?mode=RECEIVE')"></div>
-<div id="ACTION_WRITEEMAIL" class="ddmenucommand" runat="server" onclick="menuAction('ACTION_WRITEEMAIL')"></div>
+<div id="ACTION_WRITEEMAIL" class="ddmenucommand" runat="server" onclick="if (!emailOk) alert(JSS_MsgEmailNotSetupProfile); else openTicked('EmailDialog/SendEmail.aspx?gridID=tasks&amp;entrySelection=1&amp;currentEntryKey=' + encodeURIComponent(currentKey()))"></div>
 <div id="ACTION_TIMETASK" class="ddmenucommand" runat="server" onclick="timeTask()"></div>
 </div>
 <div id="ddmenulist3" class="ddmenulist">
-<div id="PRINT_COLUMNREPORT" class="ddmenucommand" runat="server" onclick="menuAction('PRINT_COLUMNREPORT')"></div>
+<div id="PRINT_COLUMNREPORT" class="ddmenucommand" runat="server" onclick="openDlg('ColumnReport/PrintOptions.aspx?emp=1')"></div>
 </div>
 <asp:PlaceHolder ID="ActiveXHolder" runat="server" />
 <input type="hidden" id="StartDateOfFilterRange" runat="server" />

@@ -3,6 +3,7 @@
 <!DOCTYPE html>
 <html>
 <head><title>Knowledge Base</title>
+<script type="text/javascript" src="SelectRows.js"></script>
 <script type="text/javascript">
 function currentKey() { var f = document.forms[0]; for (var i = 0; i < f.elements.length; i++) { var e = f.elements[i]; if (e.type == 'radio' && e.checked) return e.value; } return ''; }
 function openDlg(url) { window.open('../Dialogs/' + url, '_blank', 'width=780,height=600,resizable=yes,scrollbars=yes'); }
@@ -23,9 +24,9 @@ function openArticle() { var k = currentKey(); if (k != '') openDlg('KBase/conte
   <li><span id="ddAddArticleBinary" runat="server" onclick="openDlg('KBase/contentarticleinfo.aspx?mode=addNewBinary&amp;_key='); return false;"></span></li>
   <li><span id="ddDeleteArticle" runat="server" onclick="menuAction('ddDeleteArticle'); return false;"></span></li>
   <li><a href="#" onclick="openArticle(); return false;">Open</a></li>
-  <li><span id="ddmenucmd005" runat="server" onclick="menuAction('ddmenucmd005'); return false;"></span></li>
-  <li><span id="ddmenucmd006" runat="server" onclick="menuAction('ddmenucmd006'); return false;"></span></li>
-  <li><span id="ddmenucmd007" runat="server" onclick="menuAction('ddmenucmd007'); return false;"></span></li>
+  <li><span id="ddmenucmd005" runat="server" onclick="tickRows(true); return false;"></span></li>
+  <li><span id="ddmenucmd006" runat="server" onclick="tickRows(false); return false;"></span></li>
+  <li><span id="ddmenucmd007" runat="server" onclick="tickRows(); return false;"></span></li>
   <li><span id="MAKE_SELECTED_LIST_CURRENT" runat="server" onclick="menuAction('MAKE_SELECTED_LIST_CURRENT'); return false;"></span></li>
   <li><span id="CLEAR_LIST" runat="server" onclick="menuAction('CLEAR_LIST'); return false;"></span></li>
 </ul>
@@ -34,9 +35,9 @@ function openArticle() { var k = currentKey(); if (k != '') openDlg('KBase/conte
   <li><span id="ddSearchPhrase" runat="server" onclick="openDlg('ArticleSearch.aspx'); return false;"></span></li>
 </ul>
 <ul id="ddmenulist3" runat="server">
-  <li><span id="ACTION_MAKECALL" runat="server" onclick="menuAction('ACTION_MAKECALL'); return false;"></span></li>
-  <li><span id="ACTION_RECVCALL" runat="server" onclick="menuAction('ACTION_RECVCALL'); return false;"></span></li>
-  <li><span id="ACTION_TIMETASK" runat="server" onclick="menuAction('ACTION_TIMETASK'); return false;"></span></li>
+  <li><span id="ACTION_MAKECALL" runat="server" onclick="openDlg('PhoneDialer/PhoneDailer.aspx?gridID=ARTICLES&amp;selectedEntryKey=' + encodeURIComponent(currentKey().substring(1))); return false;"></span></li>
+  <li><span id="ACTION_RECVCALL" runat="server" onclick="openDlg('PhoneDialer/PhoneDailer.aspx?mode=RECEIVE&amp;gridID=ARTICLES'); return false;"></span></li>
+  <li><span id="ACTION_TIMETASK" runat="server" onclick="openDlg('TimerHelper.aspx?gridID=ARTICLES&amp;selKey=' + encodeURIComponent(currentKey().substring(1))); return false;"></span></li>
   <li><span id="PRINT_COLUMNREPORT" runat="server" onclick="openDlg('ColumnReport/PrintOptions.aspx?emp=1'); return false;"></span></li>
 </ul>
 </div>
