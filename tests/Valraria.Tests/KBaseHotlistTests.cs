@@ -1,0 +1,102 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Web;
+using System.Web.UI;
+using Valraria.Data;
+using Valraria.Web.UI.MaxGrid;
+using Xunit;
+
+namespace Valraria.Tests
+{
+	[Collection("data folder")]
+	public class KBaseHotlistTests : SalesAddressBook
+	{
+		/// <summary>The page's grid field of that name, with the posted form values; then the page's method of that name runs.</summary>
+		private static void Post(Page page, string grid, string method, params string[] nameValues)
+		{
+			typeof(Page).GetMethod("SetContext", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { HttpContext.Current });
+			System.Collections.Specialized.NameValueCollection form = (System.Collections.Specialized.NameValueCollection)Activator.CreateInstance(typeof(HttpRequest).Assembly.GetType("System.Web.WebROCollection"), true);
+			for (int i = 0; i < nameValues.Length; i += 2) form.Add(nameValues[i], nameValues[i + 1]);
+			typeof(HttpRequest).GetMethod("SetForm", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(HttpContext.Current.Request, new object[] { form });
+			page.GetType().GetField(grid, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(page, new MaxGrid2 { ID = grid });
+			page.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, null);
+		}
+
+		private Article AddArticle(ArticleAccess access, string title)
+		{
+			Article a = new Article();
+			a.Name.Value = title;
+			access.Insert(a);
+			return a;
+		}
+
+		[Fact]
+		public void KnowledgeBasesDeleteMenuDeletesTheTickedArticles()
+		{
+			ArticleAccess access = master.CreateArticleAccess(login);
+			Article jams = AddArticle(access, "Clearing jams"), valves = AddArticle(access, "Valve care");
+			Valraria.Employee.Content.KBase page = new Valraria.Employee.Content.KBase();
+			EmployeeRequest.Open(page, "Content/KBase.aspx", master, login);
+			// the grid's keys carry the article's kind before its key
+			Post(page, "articles", "DeleteArticles", "articles$sel", "T" + jams.Key);
+			Assert.Empty(access.ReadList(MxSearchString.MakeKEY(jams.Key), 0));
+			Assert.Single(access.ReadList(MxSearchString.MakeKEY(valves.Key), 0));
+		}
+
+		[Fact]
+		public void HotListsDeleteMenuDeletesTheChosenTask()
+		{
+			TaskAccess access = master.CreateTaskAccess(login);
+			Task call = new Task(), visit = new Task();
+			call.Text.Value = "Call back";
+			visit.Text.Value = "Visit Acme";
+			access.Insert(call);
+			access.Insert(visit);
+			Valraria.Employee.Content.Hotlist page = new Valraria.Employee.Content.Hotlist();
+			System.Web.SessionState.HttpSessionState session = EmployeeRequest.Open(page, "Content/Hotlist.aspx", master, login);
+			MaxGrid2DataServer.RegisterDataProvider(page, "tasks", new TaskGridDataProvider(master, login, (User)session["loggedInUser"], (Valraria.Administrator.StrResourceMgr)session["StringResourceManager"]));
+			Post(page, "tasks", "DeleteTasks", "tasks$cur", call.Key);
+			Assert.Empty(access.ReadList(MxSearchString.MakeKEY(call.Key)));
+			Assert.Single(access.ReadList(MxSearchString.MakeKEY(visit.Key)));
+		}
+
+		[Fact]
+		public void NewCaseAndArticleNumbersAreNotThoseOfStoredOnesAfterADelete()
+		{
+			CSCaseAccess cases = master.CreateCSCaseAccess(login);
+			ArticleAccess articles = master.CreateArticleAccess(login);
+			CSCase[] c = new CSCase[3];
+			for (int i = 0; i < 3; i++) { c[i] = new CSCase(); c[i].Subject.Value = "Valve " + i; cases.Insert(c[i]); }
+			Article first = AddArticle(articles, "Jams");
+			Article second = AddArticle(articles, "Valves");
+			cases.Delete(c[0].Key);
+			articles.Delete(first.Key);
+			CSCase next = new CSCase();
+			next.Subject.Value = "Pump";
+			cases.Insert(next);
+			Assert.NotEqual(c[2].CaseNumber.Value, next.CaseNumber.Value);
+			Assert.NotEqual(second.ArticleNumber.Value, AddArticle(articles, "Pumps").ArticleNumber.Value);
+		}
+
+		[Fact]
+		public void HotListsAndKnowledgeBasesMenuItemsDoTheirWorkOnTheClient()
+		{
+			string hot = File.ReadAllText(OpportunityPagesTests.SiteFile("Employee/Content/Hotlist.aspx"));
+			string kb = File.ReadAllText(OpportunityPagesTests.SiteFile("Employee/Content/KBase.aspx"));
+			Func<string, string, string> onclick = (page, id) => System.Text.RegularExpressions.Regex.Match(page, "id=\"" + id + "\"[^>]*onclick=\"([^\"]*)\"").Groups[1].Value;
+			Assert.Contains("SendEmail.aspx?gridID=tasks", onclick(hot, "ACTION_WRITEEMAIL"));
+			Assert.Contains("PrintOptions.aspx", onclick(hot, "PRINT_COLUMNREPORT"));
+			Assert.Contains("PhoneDailer.aspx?gridID=ARTICLES", onclick(kb, "ACTION_MAKECALL"));
+			Assert.Contains("PhoneDailer.aspx?mode=RECEIVE", onclick(kb, "ACTION_RECVCALL"));
+			Assert.Contains("TimerHelper.aspx?gridID=ARTICLES", onclick(kb, "ACTION_TIMETASK"));
+			foreach (string page in new string[] { hot, kb })
+			{
+				Assert.Contains("src=\"SelectRows.js\"", page);
+				Assert.StartsWith("tickRows(true)", onclick(page, "ddmenucmd005"));
+				Assert.StartsWith("tickRows(false)", onclick(page, "ddmenucmd006"));
+				Assert.StartsWith("tickRows()", onclick(page, "ddmenucmd007"));
+			}
+		}
+	}
+}
