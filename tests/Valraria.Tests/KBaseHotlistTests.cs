@@ -90,8 +90,8 @@ namespace Valraria.Tests
 			Assert.Contains("PhoneDailer.aspx?gridID=ARTICLES", onclick(kb, "ACTION_MAKECALL"));
 			Assert.Contains("PhoneDailer.aspx?mode=RECEIVE", onclick(kb, "ACTION_RECVCALL"));
 			Assert.Contains("TimerHelper.aspx?gridID=ARTICLES", onclick(kb, "ACTION_TIMETASK"));
-			// Make selected list current then runs Select all through ddmenucmd
-			Assert.Contains("function ddmenucmd(", kb);
+			// Make selected list current then runs Select all through ddmenucmd, of the rows' script that the pages include
+			Assert.Contains("function ddmenucmd(", File.ReadAllText(OpportunityPagesTests.SiteFile("Employee/Content/SelectRows.js")));
 			foreach (string page in new string[] { hot, kb })
 			{
 				Assert.Contains("src=\"SelectRows.js\"", page);

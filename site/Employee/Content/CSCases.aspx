@@ -13,8 +13,6 @@ function openTicked(url) { var k = [], f = document.forms[0]; for (var i = 0; i 
 function caseDlg(url) { var k = currentKey(); if (k == '') { alert(JSS_MsgSelCaseResolve); return; } openDlg(url + k); }
 function dialogDone(v) { document.forms[0].submit(); }
 // Undo search and Clear undo: the grid's provider shows the list from before the last search (if it keeps one) or forgets those lists.
-// Make selected list current ends by selecting all rows of the new list (the page class calls ddmenucmd with the Select all item).
-function ddmenucmd(id) { document.getElementById(id).onclick(); }
 function gridCommand(id) { var f = document.forms[0], c = document.createElement('input'); c.type = 'hidden'; c.name = 'cases$cmd'; c.value = id; f.appendChild(c); f.submit(); }
 function undoSearch() { var r = new XMLHttpRequest(); r.open('GET', '../MaxGrid/Server/MaxGridDataServer.aspx?gridId=cases&command=extra&codeId=UNDOSEARCHSTATUS', false); r.send(null); if (!JSON.parse(r.responseText).extra.ExtraData[0]) gridCommand('UNDOSEARCH'); }
 function resolveCaseHandler() { caseDlg('CSCases/ResolveCase.aspx?key='); }

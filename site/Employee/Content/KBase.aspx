@@ -13,8 +13,6 @@ function dialogDone(v) {
   if (s) { var o = document.createElement('option'); o.value = 'CUSTOM_SEARCH_DD_ID'; o.text = 'Search'; s.add(o); s.value = o.value; var n = document.createElement('input'); n.type = 'hidden'; n.name = s.name + '$new'; n.value = '1'; s.form.appendChild(n); }
   menuAction('ddSearchPhrase');
 }
-// Make selected list current runs the Edit menu's Select all on the new list.
-function ddmenucmd(id) { document.getElementById(id).onclick(); }
 function openArticle() { var k = currentKey(); if (k != '') openDlg('KBase/contentarticleinfo.aspx?mode=edit&_key=' + k.substring(1)); }
 </script>
 </head>
