@@ -885,6 +885,17 @@ namespace Valraria.Employee.Content
 
         private void DeleteEntries()
         {
+            // The ticked opportunities, else the chosen one; DeleteEntry checks the delete right.
+            System.Collections.ArrayList keys = MaxGrid2.SelectedKeysOf(this, oppGrid.UniqueID);
+            if (keys.Count == 0 && !string.IsNullOrEmpty(Request.Form[oppGrid.UniqueID + "$cur"]))
+            {
+                keys.Add(Request.Form[oppGrid.UniqueID + "$cur"]);
+            }
+
+            foreach (string key in keys)
+            {
+                DeleteEntry(key);
+            }
         }
 
         private void DeleteEntry(string key)
