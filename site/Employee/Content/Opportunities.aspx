@@ -4,6 +4,7 @@
 <html>
 <head><title>Opportunities</title>
 <style type="text/css">.ddmenulist { display:none; position:absolute; background:#fff; border:1px solid #808080 } .ddmenucommand { cursor:pointer }</style>
+<script type="text/javascript" src="SelectRows.js"></script>
 <script type="text/javascript">
 function openddmenu(el, id) { var m = document.getElementById(id); if (m) m.style.display = m.style.display == 'block' ? 'none' : 'block'; return false; }
 var emailOk = false;
@@ -12,8 +13,20 @@ function openDlg(url) { window.open('../Dialogs/' + url, '_blank', 'width=780,he
 // A dialog on the ticked opportunities: the ticks go to the grid's data server (its selection) before the dialog reads them.
 function openTicked(url) { var k = [], f = document.forms[0]; for (var i = 0; i < f.elements.length; i++) if (f.elements[i].name == 'oppGrid$sel' && f.elements[i].checked) k.push(f.elements[i].value); var r = new XMLHttpRequest(); r.open('GET', '../MaxGrid/Server/MaxGridDataServer.aspx?gridId=oppGrid&pageSize=0&selection=' + encodeURIComponent(k.join(',')), false); r.send(null); openDlg(url); }
 function dialogDone(v) { document.forms[0].submit(); }
-// View in address book: the grid's data server gives the chosen opportunity's entry, which opens in the entry dialog.
-function viewInAb() { var k = currentKey(); if (k == '') { alert(JSS_NoneOppSelected); return; } var r = new XMLHttpRequest(); r.open('GET', '../MaxGrid/Server/MaxGridDataServer.aspx?gridId=oppGrid&command=extra&codeId=VIEWINABBTN&key=' + encodeURIComponent(k), false); r.send(null); var t = JSON.parse(r.responseText).tables.ExtraData; if (t) openDlg('TabbedDialogs/Dialog.aspx?key=' + encodeURIComponent(t[0][0])); }
+// A dialog of the chosen opportunity (its key ends the address).
+function oppDlg(url) { var k = currentKey(); if (k == '') { alert(JSS_NoneOppSelected); return; } openDlg(url + encodeURIComponent(k)); }
+// The chosen opportunity's entry (its contact, else its company), as the grid's data server gives it.
+function oppEntry() { var k = currentKey(); if (k == '') { alert(JSS_NoneOppSelected); return null; } var r = new XMLHttpRequest(); r.open('GET', '../MaxGrid/Server/MaxGridDataServer.aspx?gridId=oppGrid&command=extra&codeId=VIEWINABBTN&key=' + encodeURIComponent(k), false); r.send(null); var t = JSON.parse(r.responseText).tables.ExtraData; return t ? t[0][0] : null; }
+// View in address book: the chosen opportunity's entry opens in the entry dialog.
+function viewInAb() { var e = oppEntry(); if (e) openDlg('TabbedDialogs/Dialog.aspx?key=' + encodeURIComponent(e)); }
+// A command of the grid's provider, posted with the ticked and the chosen rows.
+function gridCmd(c) { var f = document.forms[0], i = document.createElement('input'); i.type = 'hidden'; i.name = 'oppGrid$cmd'; i.value = c; f.appendChild(i); f.submit(); }
+// Undo search: the grid's provider shows the list before the last search, when it keeps one.
+function undoSearch() { var r = new XMLHttpRequest(); r.open('GET', '../MaxGrid/Server/MaxGridDataServer.aspx?gridId=oppGrid&command=extra&codeId=UNDOSEARCHSTATUS', false); r.send(null); if (!JSON.parse(r.responseText).extra.ExtraData[0]) gridCmd('UndoSearch'); }
+// The column setups dialog's "Use now" (or Close after a change): the grid reads its column setups again.
+function refreshColumnSetup() { gridCmd('RefreshColumnSetup'); }
+// Add to / Remove from favourite list: the list and the opportunities chosen in the dialog (kept in the session) go to the grid's command.
+function favListDlg(mode, cmd) { var done = window.dialogDone; window.dialogDone = function (v) { window.dialogDone = done; if (v != '0') gridCmd(cmd); }; openDlg('FavoriteListsModify.aspx?usgctx=2&mode=' + mode); }
 // The grid's toolbar Add opens the new opportunity's dialog, as the menu's command does; View in address book the chosen one's entry.
 document.addEventListener('click', function (e) {
   var b = e.target.closest ? e.target.closest('button') : null;
@@ -32,23 +45,23 @@ document.addEventListener('click', function (e) {
 <div id="EDIT__GLOBAL_EDIT" class="ddmenucommand" runat="server" onclick="openTicked('TabbedDialogs/OppGlobalEdit.aspx')"></div>
 <div id="EDIT_DEFAULTENTRY" class="ddmenucommand" runat="server" onclick="openDlg('TabbedDialogs/OpportunityTabDlg.aspx?entryType=DEFAULTENTRY')"></div>
 <div id="DEFAULT_NOTE" class="ddmenucommand" runat="server" onclick="openDlg('defaultnote.aspx?type=opportunity')"></div>
-<div id="EDIT_OPP_MONITORING" class="ddmenucommand" runat="server" onclick="menuAction('EDIT_OPP_MONITORING')"></div>
-<div id="ddmenucmd008" class="ddmenucommand" runat="server" onclick="menuAction('ddmenucmd008')"></div>
-<div id="ddmenucmd009" class="ddmenucommand" runat="server" onclick="menuAction('ddmenucmd009')"></div>
-<div id="ddmenucmd010" class="ddmenucommand" runat="server" onclick="menuAction('ddmenucmd010')"></div>
+<div id="EDIT_OPP_MONITORING" class="ddmenucommand" runat="server" onclick="oppDlg('CSCases/monitorcase.aspx?key=')"></div>
+<div id="ddmenucmd008" class="ddmenucommand" runat="server" onclick="tickRows(true)"></div>
+<div id="ddmenucmd009" class="ddmenucommand" runat="server" onclick="tickRows(false)"></div>
+<div id="ddmenucmd010" class="ddmenucommand" runat="server" onclick="tickRows(null)"></div>
 <div id="MAKE_SELECTED_LIST_CURRENT" class="ddmenucommand" runat="server" onclick="menuAction('MAKE_SELECTED_LIST_CURRENT')"></div>
 </div>
 <div id="ddmenulist1" class="ddmenulist" runat="server">
-<div id="VIEW_COLORINGRULES" class="ddmenucommand" runat="server" onclick="menuAction('VIEW_COLORINGRULES')"></div>
-<div id="VIEW_COLUMNSETUP" class="ddmenucommand" runat="server" onclick="menuAction('VIEW_COLUMNSETUP')"></div>
-<div id="VIEW_FAVLISTS" class="ddmenucommand" runat="server" onclick="menuAction('VIEW_FAVLISTS')"></div>
-<div id="ADDTO_FAVLIST" class="ddmenucommand" runat="server" onclick="menuAction('ADDTO_FAVLIST')"></div>
-<div id="REMFR_FAVLIST" class="ddmenucommand" runat="server" onclick="menuAction('REMFR_FAVLIST')"></div>
+<div id="VIEW_COLORINGRULES" class="ddmenucommand" runat="server" onclick="openDlg('ColoringRules/ColoringRules.aspx?gridId=oppGrid')"></div>
+<div id="VIEW_COLUMNSETUP" class="ddmenucommand" runat="server" onclick="openDlg('ColumnSetups.aspx?windowmode=2&amp;colsetpreviewkey=' + encodeURIComponent(currentKey()))"></div>
+<div id="VIEW_FAVLISTS" class="ddmenucommand" runat="server" onclick="openDlg('FavoriteLists.aspx?usgctx=2')"></div>
+<div id="ADDTO_FAVLIST" class="ddmenucommand" runat="server" onclick="favListDlg('ADD', 'AddToFavoriteList')"></div>
+<div id="REMFR_FAVLIST" class="ddmenucommand" runat="server" onclick="favListDlg('REM', 'RemoveFromFavoriteList')"></div>
 <div id="CLEAR_LIST" class="ddmenucommand" runat="server" onclick="menuAction('CLEAR_LIST')"></div>
 </div>
 <div id="ddmenulist2" class="ddmenulist" runat="server">
-<div id="UNDO_SEARCH" class="ddmenucommand" runat="server" onclick="menuAction('UNDO_SEARCH')"></div>
-<div id="UNDO_CLEAR" class="ddmenucommand" runat="server" onclick="menuAction('UNDO_CLEAR')"></div>
+<div id="UNDO_SEARCH" class="ddmenucommand" runat="server" onclick="undoSearch()"></div>
+<div id="UNDO_CLEAR" class="ddmenucommand" runat="server" onclick="gridCmd('ClearUndo')"></div>
 <div id="REPEAT_ALL_FIELDS" class="ddmenucommand" runat="server" onclick="menuAction('REPEAT_ALL_FIELDS')"></div>
 <div id="LAST_CATALOG_SEARCHES" class="ddmenucommand" runat="server" onclick="menuAction('LAST_CATALOG_SEARCHES')"></div>
 <div id="LastSearchesEmpty" class="ddmenucommand" runat="server" onclick="menuAction('LastSearchesEmpty')"></div>
@@ -87,14 +100,14 @@ document.addEventListener('click', function (e) {
 <div id="ddmenulist3" class="ddmenulist" runat="server">
 <div id="ACTION_MAKECALL" class="ddmenucommand" runat="server" onclick="openDlg('PhoneDialer/PhoneDailer.aspx?gridID=OPPGRID&amp;selectedEntryKey=' + encodeURIComponent(currentKey()))"></div>
 <div id="ACTION_RECVCALL" class="ddmenucommand" runat="server" onclick="openDlg('PhoneDialer/PhoneDailer.aspx?mode=RECEIVE')"></div>
-<div id="ACTION_TIMETASK" class="ddmenucommand" runat="server" onclick="menuAction('ACTION_TIMETASK')"></div>
-<div id="ACTION_CREATEAPPT" class="ddmenucommand" runat="server" onclick="menuAction('ACTION_CREATEAPPT')"></div>
-<div id="ACTION_CREATETASK" class="ddmenucommand" runat="server" onclick="menuAction('ACTION_CREATETASK')"></div>
-<div id="ACTION_WRITEEMAIL" class="ddmenucommand" runat="server" onclick="menuAction('ACTION_WRITEEMAIL')"></div>
-<div id="ACTION_DRAWMAP" class="ddmenucommand" runat="server" onclick="menuAction('ACTION_DRAWMAP')"></div>
+<div id="ACTION_TIMETASK" class="ddmenucommand" runat="server" onclick="oppDlg('TimerHelper.aspx?gridID=OPPGRID&amp;selKey=')"></div>
+<div id="ACTION_CREATEAPPT" class="ddmenucommand" runat="server" onclick="oppDlg('TabbedDialogs/TabDialogFrame.aspx?TabDialog=Appointment&amp;src=OPP&amp;s=Appointment&amp;linkKey=')"></div>
+<div id="ACTION_CREATETASK" class="ddmenucommand" runat="server" onclick="oppDlg('Hotlist/HotlistTask.aspx?mode=new&amp;key=')"></div>
+<div id="ACTION_WRITEEMAIL" class="ddmenucommand" runat="server" onclick="if (!emailOk) alert(JSS_MsgEmailNotSetupProfile); else openTicked('EmailDialog/SendEmail.aspx?gridID=oppGrid&amp;entrySelection=1&amp;currentEntryKey=' + encodeURIComponent(currentKey()))"></div>
+<div id="ACTION_DRAWMAP" class="ddmenucommand" runat="server" onclick="var e = oppEntry(); if (e) openDlg('DrawMap.aspx?selectedEntryKey=' + encodeURIComponent(e))"></div>
 </div>
 <div id="ddmenulist4" class="ddmenulist" runat="server">
-<div id="PRINT_COLUMNREPORT" class="ddmenucommand" runat="server" onclick="menuAction('PRINT_COLUMNREPORT')"></div>
+<div id="PRINT_COLUMNREPORT" class="ddmenucommand" runat="server" onclick="openDlg('ColumnReport/PrintOptions.aspx?emp=1')"></div>
 </div>
 <asp:PlaceHolder ID="ActiveXHolder" runat="server" />
 <input type="hidden" id="hidCurrentSortExpression" runat="server" />

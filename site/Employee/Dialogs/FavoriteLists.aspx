@@ -9,6 +9,8 @@ function openProperties(query, button) {
 	window.open('FavoriteListsProperties.aspx?' + query, '_blank', 'width=440,height=320');
 	return false;
 }
+// Retrieve answers the list's key (the list's search is kept in the session), Close 'canceled': the page that opened the dialog shows its list again.
+function window_close(v) { if (v && window.opener && window.opener.dialogDone) window.opener.dialogDone(v); window.close(); }
 </script></head>
 <body>
 <form id="FavListsForm" runat="server">

@@ -1,7 +1,11 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="Valraria.Employee.Dialogs.FavoriteListsModify" %>
 <!DOCTYPE html>
 <html>
-<head id="Head1" runat="server"><title></title></head>
+<head id="Head1" runat="server"><title></title>
+<script type="text/javascript">
+// OK answers the chosen list's key, Cancel '0': the answer goes to the page that opened the dialog.
+function window_close(v) { if (v && window.opener && window.opener.dialogDone) window.opener.dialogDone(v); window.close(); }
+</script></head>
 <body>
 <form id="FavListsForm" runat="server">
 <span id="PageCaption" runat="server"></span>
