@@ -52,7 +52,7 @@ namespace Valraria.Tests
 		public void MenuItemsOpenTheirDialogsOrRunTheGridsCommandsInsteadOfPostingIdsNoOneHandles()
 		{
 			string page = File.ReadAllText(OpportunityPagesTests.SiteFile("Employee/Content/Opportunities.aspx"));
-			foreach (string id in new[] { "ACTION_CREATEAPPT", "ACTION_CREATETASK", "ACTION_TIMETASK", "ACTION_WRITEEMAIL", "ACTION_DRAWMAP", "ADDTO_FAVLIST", "REMFR_FAVLIST", "VIEW_FAVLISTS", "EDIT_OPP_MONITORING", "PRINT_COLUMNREPORT", "VIEW_COLORINGRULES", "VIEW_COLUMNSETUP", "UNDO_SEARCH", "UNDO_CLEAR", "ddmenucmd008", "ddmenucmd009", "ddmenucmd010" })
+			foreach (string id in new[] { "ACTION_CREATEAPPT", "ACTION_CREATETASK", "ACTION_TIMETASK", "ACTION_WRITEEMAIL", "ACTION_DRAWMAP", "ADDTO_FAVLIST", "REMFR_FAVLIST", "VIEW_FAVLISTS", "EDIT_OPP_MONITORING", "PRINT_COLUMNREPORT", "VIEW_COLORINGRULES", "VIEW_COLUMNSETUP", "UNDO_SEARCH", "UNDO_CLEAR", "ddmenucmd008", "ddmenucmd009", "ddmenucmd010", "LAST_CATALOG_SEARCHES", "LastSearchesEmpty", "LastCatalogSearch0", "LastCatalogSearch9", "RESET_LAST_SEARCHES" })
 				Assert.DoesNotContain("menuAction('" + id + "')", page);
 			Assert.Contains("<script type=\"text/javascript\" src=\"SelectRows.js\"></script>", page);
 			Assert.Contains("onclick=\"favListDlg('ADD', 'AddToFavoriteList')\"", page);

@@ -19,8 +19,12 @@ function oppDlg(url) { var k = currentKey(); if (k == '') { alert(JSS_NoneOppSel
 function oppEntry() { var k = currentKey(); if (k == '') { alert(JSS_NoneOppSelected); return null; } var r = new XMLHttpRequest(); r.open('GET', '../MaxGrid/Server/MaxGridDataServer.aspx?gridId=oppGrid&command=extra&codeId=VIEWINABBTN&key=' + encodeURIComponent(k), false); r.send(null); var t = JSON.parse(r.responseText).tables.ExtraData; return t ? t[0][0] : null; }
 // View in address book: the chosen opportunity's entry opens in the entry dialog.
 function viewInAb() { var e = oppEntry(); if (e) openDlg('TabbedDialogs/Dialog.aspx?key=' + encodeURIComponent(e)); }
-// A command of the grid's provider, posted with the ticked and the chosen rows.
-function gridCmd(c) { var f = document.forms[0], i = document.createElement('input'); i.type = 'hidden'; i.name = 'oppGrid$cmd'; i.value = c; f.appendChild(i); f.submit(); }
+// A command of the grid's provider (with its parameter p, if any), posted with the ticked and the chosen rows.
+function gridCmd(c, p) { var f = document.forms[0]; f.appendChild(hiddenField('oppGrid$cmd', c)); if (p != null) f.appendChild(hiddenField('oppGrid$params', p)); f.submit(); }
+function hiddenField(n, v) { var i = document.createElement('input'); i.type = 'hidden'; i.name = n; i.value = v; return i; }
+// Search > Last catalog searches: the grid's provider lists them (their count, then "key|name" each); a chosen one runs as its command.
+function lastSearches() { var r = new XMLHttpRequest(); r.open('GET', '../MaxGrid/Server/MaxGridDataServer.aspx?gridId=oppGrid&command=extra&codeId=LASTCATALOGSEARCHES', false); r.send(null); var l = JSON.parse(r.responseText).extra.ExtraData; document.getElementById('LastSearchesEmpty').style.display = l.length > 1 ? 'none' : ''; for (var i = 0; i < 10; i++) { var e = document.getElementById('LastCatalogSearch' + i), s = l[i + 1]; e.style.display = s ? '' : 'none'; if (s) { e.setAttribute('data-key', s.split('|')[0]); e.textContent = s.substring(s.indexOf('|') + 1); } } }
+document.addEventListener('DOMContentLoaded', lastSearches);
 // Undo search: the grid's provider shows the list before the last search, when it keeps one.
 function undoSearch() { var r = new XMLHttpRequest(); r.open('GET', '../MaxGrid/Server/MaxGridDataServer.aspx?gridId=oppGrid&command=extra&codeId=UNDOSEARCHSTATUS', false); r.send(null); if (!JSON.parse(r.responseText).extra.ExtraData[0]) gridCmd('UndoSearch'); }
 // The column setups dialog's "Use now" (or Close after a change): the grid reads its column setups again.
@@ -63,19 +67,19 @@ document.addEventListener('click', function (e) {
 <div id="UNDO_SEARCH" class="ddmenucommand" runat="server" onclick="undoSearch()"></div>
 <div id="UNDO_CLEAR" class="ddmenucommand" runat="server" onclick="gridCmd('ClearUndo')"></div>
 <div id="REPEAT_ALL_FIELDS" class="ddmenucommand" runat="server" onclick="menuAction('REPEAT_ALL_FIELDS')"></div>
-<div id="LAST_CATALOG_SEARCHES" class="ddmenucommand" runat="server" onclick="menuAction('LAST_CATALOG_SEARCHES')"></div>
-<div id="LastSearchesEmpty" class="ddmenucommand" runat="server" onclick="menuAction('LastSearchesEmpty')"></div>
-<div id="LastCatalogSearch0" class="ddmenucommand" runat="server" onclick="menuAction('LastCatalogSearch0')"></div>
-<div id="LastCatalogSearch1" class="ddmenucommand" runat="server" onclick="menuAction('LastCatalogSearch1')"></div>
-<div id="LastCatalogSearch2" class="ddmenucommand" runat="server" onclick="menuAction('LastCatalogSearch2')"></div>
-<div id="LastCatalogSearch3" class="ddmenucommand" runat="server" onclick="menuAction('LastCatalogSearch3')"></div>
-<div id="LastCatalogSearch4" class="ddmenucommand" runat="server" onclick="menuAction('LastCatalogSearch4')"></div>
-<div id="LastCatalogSearch5" class="ddmenucommand" runat="server" onclick="menuAction('LastCatalogSearch5')"></div>
-<div id="LastCatalogSearch6" class="ddmenucommand" runat="server" onclick="menuAction('LastCatalogSearch6')"></div>
-<div id="LastCatalogSearch7" class="ddmenucommand" runat="server" onclick="menuAction('LastCatalogSearch7')"></div>
-<div id="LastCatalogSearch8" class="ddmenucommand" runat="server" onclick="menuAction('LastCatalogSearch8')"></div>
-<div id="LastCatalogSearch9" class="ddmenucommand" runat="server" onclick="menuAction('LastCatalogSearch9')"></div>
-<div id="RESET_LAST_SEARCHES" class="ddmenucommand" runat="server" onclick="menuAction('RESET_LAST_SEARCHES')"></div>
+<div id="LAST_CATALOG_SEARCHES" class="ddmenucommand" runat="server" onclick="lastSearches()"></div>
+<div id="LastSearchesEmpty" class="ddmenucommand" runat="server" onclick="return false"></div>
+<div id="LastCatalogSearch0" class="ddmenucommand" runat="server" onclick="gridCmd('RunLastCatalogSearch', this.getAttribute('data-key'))"></div>
+<div id="LastCatalogSearch1" class="ddmenucommand" runat="server" onclick="gridCmd('RunLastCatalogSearch', this.getAttribute('data-key'))"></div>
+<div id="LastCatalogSearch2" class="ddmenucommand" runat="server" onclick="gridCmd('RunLastCatalogSearch', this.getAttribute('data-key'))"></div>
+<div id="LastCatalogSearch3" class="ddmenucommand" runat="server" onclick="gridCmd('RunLastCatalogSearch', this.getAttribute('data-key'))"></div>
+<div id="LastCatalogSearch4" class="ddmenucommand" runat="server" onclick="gridCmd('RunLastCatalogSearch', this.getAttribute('data-key'))"></div>
+<div id="LastCatalogSearch5" class="ddmenucommand" runat="server" onclick="gridCmd('RunLastCatalogSearch', this.getAttribute('data-key'))"></div>
+<div id="LastCatalogSearch6" class="ddmenucommand" runat="server" onclick="gridCmd('RunLastCatalogSearch', this.getAttribute('data-key'))"></div>
+<div id="LastCatalogSearch7" class="ddmenucommand" runat="server" onclick="gridCmd('RunLastCatalogSearch', this.getAttribute('data-key'))"></div>
+<div id="LastCatalogSearch8" class="ddmenucommand" runat="server" onclick="gridCmd('RunLastCatalogSearch', this.getAttribute('data-key'))"></div>
+<div id="LastCatalogSearch9" class="ddmenucommand" runat="server" onclick="gridCmd('RunLastCatalogSearch', this.getAttribute('data-key'))"></div>
+<div id="RESET_LAST_SEARCHES" class="ddmenucommand" runat="server" onclick="gridCmd('ClearLastSearches')"></div>
 <div id="Search_AllFields" class="ddmenucommand" runat="server" onclick="menuAction('Search_AllFields')"></div>
 <div id="Search_Status" class="ddmenucommand" runat="server" onclick="menuAction('Search_Status')"></div>
 <div id="Search_CompanyIndividual" class="ddmenucommand" runat="server" onclick="menuAction('Search_CompanyIndividual')"></div>
