@@ -66,7 +66,7 @@ namespace Valraria.Tests
 		{
 			string page = File.ReadAllText(OpportunityPagesTests.SiteFile("Employee/Content/AddressBook.aspx"));
 			string script = page + File.ReadAllText(OpportunityPagesTests.SiteFile("Employee/Content/SelectRows.js"));
-			foreach (string id in new[] { "DEFAULT_ENTRY", "REPEAT_ALL_FIELDS", "UNDO_SEARCH", "UNDO_CLEAR", "ddmenucmd008", "ddmenucmd009", "ddmenucmd010", "ddmenucmd215", "LastCatalogSearch0", "RESET_LAST_SEARCHES" })
+			foreach (string id in new[] { "DEFAULT_ENTRY", "REPEAT_ALL_FIELDS", "UNDO_SEARCH", "UNDO_CLEAR", "ddmenucmd008", "ddmenucmd009", "ddmenucmd010", "ddmenucmd215", "LastCatalogSearch0", "RESET_LAST_SEARCHES", "ACTION_DRAWMAP" })
 			{
 				string action = Action(page, id);
 				Assert.DoesNotContain("menuAction", action);

@@ -120,7 +120,7 @@ function refreshColumnSetup() { var f = document.forms[0], c = document.createEl
   <li><span id="ACTION_CREATETASK" runat="server" onclick="openDlg('Hotlist/HotlistTask.aspx?mode=new&amp;key=' + encodeURIComponent(currentKey())); return false;"></span></li>
   <li><span id="ACTION_SCHEDULEACTIONPLAN" runat="server" onclick="openDlg('ActionPlan/ScheduleActionPlan.aspx?currentEntryKey=' + encodeURIComponent(currentKey())); return false;"></span></li>
   <li><span id="ACTION_WRITEEMAIL" runat="server" onclick="if (!emailOk) alert(JSS_MsgEmailNotSetupProfile); else openTicked('EmailDialog/SendEmail.aspx?gridID=abGrid&amp;entrySelection=1&amp;currentEntryKey=' + encodeURIComponent(currentKey())); return false;"></span></li>
-  <li><span id="ACTION_DRAWMAP" runat="server" onclick="menuAction('ACTION_DRAWMAP'); return false;"></span></li>
+  <li><span id="ACTION_DRAWMAP" runat="server" onclick="openDlg('DrawMap.aspx?selectedEntryKey=' + encodeURIComponent(currentKey())); return false;"></span></li>
 </ul>
 <ul id="ddmenulist5" runat="server">
   <li><span id="PRINT_COLUMNREPORT" runat="server" onclick="openDlg('ColumnReport/PrintOptions.aspx?emp=1'); return false;"></span></li>
