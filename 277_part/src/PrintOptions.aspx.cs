@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Collections.Generic;
+using System.Linq;
 using System.Web;
 using System.Web.Security;
 using System.Web.UI;
@@ -9,6 +10,7 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 
 using Valraria.Administrator;
+using Valraria.Web.UI.MaxGrid;
 
 public class Dialogs_ColumnReport_PrintOptions :
     System.Web.UI.Page,
@@ -175,6 +177,32 @@ public class Dialogs_ColumnReport_PrintOptions :
         // Strings and entry choices are set after the visibility flags. Hidden controls still get
         // their text.
         SetInterfaceStrings();
+    }
+
+    /// <summary>
+    /// Writes the column report of the grid gridId in place of the dialog: its shown columns and
+    /// the current row, the ticked rows or all of them, as the entry choice says.
+    /// </summary>
+    protected void OKButton_Click(object sender, EventArgs e)
+    {
+        MaxGrid2DataProvider provider = MaxGrid2DataServer.FindDataProvider(this, Request.QueryString["gridId"] ?? "");
+        if (provider == null) return;
+        System.Collections.IDictionary data = MaxGrid2DataServerPage.Rows(provider, "0", int.MaxValue.ToString());
+        string choice = EntrySelectionPanel.Visible ? rdClientList.SelectedValue : "ALL";
+        System.Text.StringBuilder html = new System.Text.StringBuilder("<!DOCTYPE html><html><head><title>" + HttpUtility.HtmlEncode(ReportTitleText.Text) + "</title></head><body>");
+        if (!SuppressHeadingCheckBox.Checked) html.Append("<h3>" + HttpUtility.HtmlEncode(ReportTitleText.Text) + "</h3>");
+        html.Append("<table border=\"1\" cellspacing=\"0\" cellpadding=\"2\">");
+        if (PrintColumnTitlesCheckBox.Checked)
+            html.Append("<tr><th>" + string.Join("</th><th>", ((System.Collections.ArrayList)data["columns"]).ToArray().Select(c => HttpUtility.HtmlEncode(Convert.ToString(c)))) + "</th></tr>");
+        foreach (System.Collections.ArrayList row in (System.Collections.ArrayList)data["rows"])
+        {
+            string key = (string)row[0];
+            if (choice == "CURRENT" && key != provider.Grid.CurrentKey || choice == "SELECTED" && !provider.Selection.Contains(key)) continue;
+            html.Append("<tr><td>" + string.Join("</td><td>", row.GetRange(1, row.Count - 1).ToArray().Select(c => HttpUtility.HtmlEncode(Convert.ToString(c)))) + "</td></tr>");
+        }
+        Response.Clear();
+        Response.Write(html.Append("</table></body></html>").ToString());
+        Response.End();
     }
 
     #endregion

@@ -123,7 +123,7 @@ function refreshColumnSetup() { var f = document.forms[0], c = document.createEl
   <li><span id="ACTION_DRAWMAP" runat="server" onclick="menuAction('ACTION_DRAWMAP'); return false;"></span></li>
 </ul>
 <ul id="ddmenulist5" runat="server">
-  <li><span id="PRINT_COLUMNREPORT" runat="server" onclick="openDlg('ColumnReport/PrintOptions.aspx?emp=1'); return false;"></span></li>
+  <li><span id="PRINT_COLUMNREPORT" runat="server" onclick="openDlg('ColumnReport/PrintOptions.aspx?emp=1&amp;gridId=abGrid'); return false;"></span></li>
 </ul>
 </div>
 <asp:PlaceHolder ID="ActiveXHolder" runat="server" />

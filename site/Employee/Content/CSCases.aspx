@@ -92,7 +92,7 @@ document.addEventListener('click', function (e) {
   <li><span id="ACTION_DRAWMAP" runat="server" onclick="openDlg('DrawMap.aspx?selectedEntryKey=' + encodeURIComponent(currentKey())); return false;"></span></li>
 </ul>
 <ul id="ddmenulist5" runat="server">
-  <li><span id="PRINT_COLUMNREPORT" runat="server" onclick="openDlg('ColumnReport/PrintOptions.aspx?emp=1'); return false;"></span></li>
+  <li><span id="PRINT_COLUMNREPORT" runat="server" onclick="openDlg('ColumnReport/PrintOptions.aspx?emp=1&amp;gridId=cases'); return false;"></span></li>
 </ul>
 </div>
 <asp:PlaceHolder ID="ActiveXHolder" runat="server" />

@@ -45,7 +45,7 @@ document.addEventListener('click', function (e) {
   <li><span id="ACTION_CREATEAPPT" runat="server" onclick="openDlg('TabbedDialogs/TabDialogFrame.aspx?TabDialog=Appointment&amp;s=Appointment&amp;linkKey=' + encodeURIComponent(currentKey())); return false;"></span></li>
   <li><span id="ddActScheduleToDo" runat="server" onclick="openDlg('Hotlist/HotlistTask.aspx?mode=new&amp;key=' + encodeURIComponent(currentKey())); return false;"></span></li>
   <li><span id="ACTION_TIMETASK" runat="server" onclick="openDlg('TimerHelper.aspx?gridID=CAMPAIGNS&amp;selKey=' + encodeURIComponent(currentKey())); return false;"></span></li>
-  <li><span id="PRINT_COLUMNREPORT" runat="server" onclick="openDlg('ColumnReport/PrintOptions.aspx?emp=1'); return false;"></span></li>
+  <li><span id="PRINT_COLUMNREPORT" runat="server" onclick="openDlg('ColumnReport/PrintOptions.aspx?emp=1&amp;gridId=campaigns'); return false;"></span></li>
 </ul>
 </div>
 <asp:PlaceHolder ID="ActiveXHolder" runat="server" />

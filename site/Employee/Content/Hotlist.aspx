@@ -57,7 +57,7 @@ document.addEventListener('click', function (e) {
 <div id="ACTION_TIMETASK" class="ddmenucommand" runat="server" onclick="timeTask()"></div>
 </div>
 <div id="ddmenulist3" class="ddmenulist">
-<div id="PRINT_COLUMNREPORT" class="ddmenucommand" runat="server" onclick="openDlg('ColumnReport/PrintOptions.aspx?emp=1')"></div>
+<div id="PRINT_COLUMNREPORT" class="ddmenucommand" runat="server" onclick="openDlg('ColumnReport/PrintOptions.aspx?emp=1&amp;gridId=tasks')"></div>
 </div>
 <asp:PlaceHolder ID="ActiveXHolder" runat="server" />
 <input type="hidden" id="StartDateOfFilterRange" runat="server" />

@@ -38,7 +38,7 @@ function openArticle() { var k = currentKey(); if (k != '') openDlg('KBase/conte
   <li><span id="ACTION_MAKECALL" runat="server" onclick="openDlg('PhoneDialer/PhoneDailer.aspx?gridID=ARTICLES&amp;selectedEntryKey=' + encodeURIComponent(currentKey().substring(1))); return false;"></span></li>
   <li><span id="ACTION_RECVCALL" runat="server" onclick="openDlg('PhoneDialer/PhoneDailer.aspx?mode=RECEIVE&amp;gridID=ARTICLES'); return false;"></span></li>
   <li><span id="ACTION_TIMETASK" runat="server" onclick="openDlg('TimerHelper.aspx?gridID=ARTICLES&amp;selKey=' + encodeURIComponent(currentKey().substring(1))); return false;"></span></li>
-  <li><span id="PRINT_COLUMNREPORT" runat="server" onclick="openDlg('ColumnReport/PrintOptions.aspx?emp=1'); return false;"></span></li>
+  <li><span id="PRINT_COLUMNREPORT" runat="server" onclick="openDlg('ColumnReport/PrintOptions.aspx?emp=1&amp;gridId=articles'); return false;"></span></li>
 </ul>
 </div>
 <input type="hidden" id="hidContactSwitched" runat="server" />

@@ -111,7 +111,7 @@ document.addEventListener('click', function (e) {
 <div id="ACTION_DRAWMAP" class="ddmenucommand" runat="server" onclick="var e = oppEntry(); if (e) openDlg('DrawMap.aspx?selectedEntryKey=' + encodeURIComponent(e))"></div>
 </div>
 <div id="ddmenulist4" class="ddmenulist" runat="server">
-<div id="PRINT_COLUMNREPORT" class="ddmenucommand" runat="server" onclick="openDlg('ColumnReport/PrintOptions.aspx?emp=1')"></div>
+<div id="PRINT_COLUMNREPORT" class="ddmenucommand" runat="server" onclick="openDlg('ColumnReport/PrintOptions.aspx?emp=1&amp;gridId=oppGrid')"></div>
 </div>
 <asp:PlaceHolder ID="ActiveXHolder" runat="server" />
 <input type="hidden" id="hidCurrentSortExpression" runat="server" />

@@ -17,7 +17,7 @@
 <p><asp:Label ID="PrintOptionsLabel" runat="server" /></p>
 <p><asp:CheckBox ID="PrintColumnTitlesCheckBox" runat="server" /> <asp:CheckBox ID="PrintTotalsCheckBox" runat="server" /></p>
 <p><asp:CheckBox ID="SuppressHeadingCheckBox" runat="server" /> <asp:CheckBox ID="chkShowColor" runat="server" /> <asp:LinkButton ID="bkgColorInfo" runat="server" /></p>
-<asp:Button ID="OKButton" runat="server" /> <asp:Button ID="CancelButton" runat="server" />
+<asp:Button ID="OKButton" runat="server" OnClick="OKButton_Click" /> <asp:Button ID="CancelButton" runat="server" />
 </form>
 </body>
 </html>
