@@ -369,7 +369,8 @@ namespace Valraria.Web.UI
 		{
 			get
 			{
-				switch (GetType().Name)
+				// a served page is the compiled type (ASP.cscases_aspx) derived from its page class
+				switch ((GetType().Namespace == "ASP" ? GetType().BaseType : GetType()).Name)
 				{
 					case "CSCases": return "_cs_SearchString";
 					case "KBase": return "_kb_SearchString";

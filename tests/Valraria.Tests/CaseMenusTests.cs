@@ -92,5 +92,34 @@ namespace Valraria.Tests
 			grid.OnClientCommand("UNDOSEARCH", null, new ArrayList());
 			Assert.Equal(2, MaxGrid2DataServerPage.Rows(grid, null, null)["total"]);
 		}
+
+		[Fact]
+		public void MakeSelectedListCurrentOnTheServedCasesPageNarrowsTheCasesNotTheAddressBook()
+		{
+			CSCase valve = NewCase("Valve stuck"), pump = NewCase("Pump noisy");
+			NewCase("Invoice wrong");
+			ASP.cscases_aspx page = new ASP.cscases_aspx();
+			HttpSessionState session = EmployeeRequest.Open(page, "Content/CSCases.aspx", master, login);
+			PostForm(page, "cases$sel", valve.Key, "cases$sel", pump.Key);
+			Valraria.Employee.Common.MakeSelectedListCurrent(page, "cases", page.SearchStringSessionID, new System.Web.UI.WebControls.Panel(), "ddmenucmd005");
+			Assert.Null(session["_ab_SearchString"]);
+			Assert.Equal(2, MaxGrid2DataServerPage.Rows(new CSGridDataProvider(master, login, (User)session["loggedInUser"]), null, null)["total"]);
+		}
+
+		[Fact]
+		public void CasesSearchItemsOpenTheirSearches()
+		{
+			string page = System.IO.File.ReadAllText(OpportunityPagesTests.SiteFile("Employee/Content/CSCases.aspx"));
+			Func<string, string> onclick = id => System.Text.RegularExpressions.Regex.Match(page, "id=\"" + id + "\"[^>]*onclick=\"([^\"]*)\"").Groups[1].Value;
+			Assert.Contains("AdvSearchDlg.aspx?ownertype=CSCase", onclick("ddSearchAll"));
+			Assert.Contains("QuickSearchDlg.aspx?t=CSCase&amp;c=CaseNumber", onclick("ddSearch_CaseNumber"));
+			Assert.Contains("QuickSearchDlg.aspx?t=CSCase&amp;c=CaseOwner", onclick("ddSearch_CaseOwner"));
+			Assert.Contains("QuickSearchDlg.aspx?t=CSCase&amp;c=Creator", onclick("ddSearch_Creator"));
+			Assert.Contains("QuickSearchDlgDate.aspx?t=CSCase&amp;c=LastModifyDate", onclick("ddSearch_LastModifiedDate"));
+			Assert.Contains("SearchNotes.aspx?ctx=2", onclick("SEARCH_NOTES"));
+		}
 	}
 }
+
+// The type the page compiler makes of the served CSCases.aspx.
+namespace ASP { public class cscases_aspx : Valraria.Employee.Content.CSCases { } }

@@ -76,12 +76,12 @@ document.addEventListener('click', function (e) {
   <li><span id="LastCatalogSearch8" runat="server"></span></li>
   <li><span id="LastCatalogSearch9" runat="server"></span></li>
   <li><span id="RESET_LAST_SEARCHES" runat="server" onclick="menuAction('RESET_LAST_SEARCHES'); return false;"></span></li>
-  <li><span id="ddSearchAll" runat="server" onclick="menuAction('ddSearchAll'); return false;"></span></li>
-  <li><span id="ddSearch_CaseNumber" runat="server" onclick="menuAction('ddSearch_CaseNumber'); return false;"></span></li>
-  <li><span id="ddSearch_CaseOwner" runat="server" onclick="menuAction('ddSearch_CaseOwner'); return false;"></span></li>
-  <li><span id="ddSearch_Creator" runat="server" onclick="menuAction('ddSearch_Creator'); return false;"></span></li>
-  <li><span id="ddSearch_LastModifiedDate" runat="server" onclick="menuAction('ddSearch_LastModifiedDate'); return false;"></span></li>
-  <li><span id="SEARCH_NOTES" runat="server" onclick="menuAction('SEARCH_NOTES'); return false;"></span></li>
+  <li><span id="ddSearchAll" runat="server" onclick="openDlg('AdvSearchDlg.aspx?ownertype=CSCase'); return false;"></span></li>
+  <li><span id="ddSearch_CaseNumber" runat="server" onclick="openDlg('QuickSearchDlg.aspx?t=CSCase&amp;c=CaseNumber&amp;s=' + encodeURIComponent(JSS_SearchByCaseNum)); return false;"></span></li>
+  <li><span id="ddSearch_CaseOwner" runat="server" onclick="openDlg('QuickSearchDlg.aspx?t=CSCase&amp;c=CaseOwner&amp;s=' + encodeURIComponent(JSS_SearchByCaseOwner)); return false;"></span></li>
+  <li><span id="ddSearch_Creator" runat="server" onclick="openDlg('QuickSearchDlg.aspx?t=CSCase&amp;c=Creator&amp;s=' + encodeURIComponent(JSS_SearchByCreator)); return false;"></span></li>
+  <li><span id="ddSearch_LastModifiedDate" runat="server" onclick="openDlg('QuickSearchDlgDate.aspx?t=CSCase&amp;c=LastModifyDate&amp;s=' + encodeURIComponent(JSS_SearchByLastModifiedDate)); return false;"></span></li>
+  <li><span id="SEARCH_NOTES" runat="server" onclick="openDlg('AdvSearch/SearchNotes.aspx?ctx=2'); return false;"></span></li>
   <li><span id="ddSearch_BasicFields" runat="server" onclick="openDlg('CSCases/SearchBasicFields.aspx'); return false;"></span></li>
 </ul>
 <ul id="ddmenulist4" runat="server">
