@@ -19,9 +19,9 @@ namespace Valraria.Data
 	    public MxInteger Status = new MxInteger();
 	    public MxString Description = new MxString();
 	    public MxDouble Fee = new MxDouble();
-	    public MxString CaseOwner = new MxString();
-	    public MxString Creator = new MxString();
-	    public MxString ModifiedBy = new MxString();
+	    public MxString CaseOwner = new MxString() { MustBeUserKey = true };
+	    public MxString Creator = new MxString() { MustBeUserKey = true };
+	    public MxString ModifiedBy = new MxString() { MustBeUserKey = true };
 	    public MxString AssignedTo = new MxString();
 	    public MxString ResolvedBy = new MxString();
 	    public MxDateTime DeadlineDate = new MxDateTime();

@@ -107,6 +107,31 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
+		public void CasesSearchByOwnerOffersTheUsersAndListsTheirCases()
+		{
+			// an unassigned case: the search offers the case statuses, all ticked
+			CSCase valve = new CSCase();
+			valve.Subject.Value = "Valve stuck";
+			valve.Status.Value = 57999;
+			master.CreateCSCaseAccess(login).Insert(valve);
+			Valraria.Employee.Dialogs.QuickSearchDlg dlg = new Valraria.Employee.Dialogs.QuickSearchDlg();
+			Func<string, FieldInfo> member = name => dlg.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+			foreach (FieldInfo f in dlg.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic))
+				if (typeof(Control).IsAssignableFrom(f.FieldType) && f.FieldType.GetConstructor(Type.EmptyTypes) != null) f.SetValue(dlg, Activator.CreateInstance(f.FieldType));
+			HttpSessionState session = EmployeeRequest.Open(dlg, "Dialogs/QuickSearchDlg.aspx", master, login, false, "t=CSCase&c=CaseOwner&s=Owner");
+			session["PortalRootName"] = "Employee";
+			PostForm(dlg);
+			((System.Web.UI.WebControls.CheckBox)member("SearchAllDatesCheckBox").GetValue(dlg)).Checked = true;
+			Func<string, object> call = name => dlg.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dlg, name == "SetInterfaceStrings" ? null : new object[] { null, EventArgs.Empty });
+			call("SetInterfaceStrings");
+			call("Page_Load");
+			// the dialog's list of owners holds the user, chosen, and the search lists the user's case
+			((System.Web.UI.WebControls.DropDownList)member("dlgSearchDDL").GetValue(dlg)).SelectedValue = ((User)session["loggedInUser"]).Key;
+			call("searchButton_Click");
+			Assert.Equal(1, MaxGrid2DataServerPage.Rows(new CSGridDataProvider(master, login, (User)session["loggedInUser"]), null, null)["total"]);
+		}
+
+		[Fact]
 		public void CasesSearchItemsOpenTheirSearches()
 		{
 			string page = System.IO.File.ReadAllText(OpportunityPagesTests.SiteFile("Employee/Content/CSCases.aspx"));

@@ -1112,7 +1112,7 @@ namespace Valraria.Employee.Dialogs {
 							newItem = new ListItem(resource, option.FieldValue);
 							this.FindMatchingCSStatus.Items.Insert(0,newItem);
 						}
-						for (int i=0; i<7;i++)
+						for (int i=0; i<this.FindMatchingCSStatus.Items.Count;i++)
 						{
 							this.FindMatchingCSStatus.Items[i].Selected = true;
 						}
