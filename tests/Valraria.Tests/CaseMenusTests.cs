@@ -142,6 +142,8 @@ namespace Valraria.Tests
 			Assert.Contains("QuickSearchDlg.aspx?t=CSCase&amp;c=Creator", onclick("ddSearch_Creator"));
 			Assert.Contains("QuickSearchDlgDate.aspx?t=CSCase&amp;c=LastModifyDate", onclick("ddSearch_LastModifiedDate"));
 			Assert.Contains("SearchNotes.aspx?ctx=2", onclick("SEARCH_NOTES"));
+			// the basic-field search, closing, shows the cases page again (its dialogDone) with the new list
+			Assert.Contains("src=\"../Dialogs.js\"", System.IO.File.ReadAllText(OpportunityPagesTests.SiteFile("Employee/Dialogs/CSCases/SearchBasicFields.aspx")));
 		}
 	}
 }

@@ -2,7 +2,7 @@
 <%@ Register TagPrefix="vw" Namespace="Valraria.Web.UI" Assembly="Valraria.Web" %>
 <!DOCTYPE html>
 <html>
-<head><title>Search cases</title><script type="text/javascript" src="CSCases.js"></script></head>
+<head><title>Search cases</title><script type="text/javascript" src="../Dialogs.js"></script><script type="text/javascript" src="CSCases.js"></script></head>
 <body>
 <form id="Form1" runat="server">
 <input type="hidden" id="UdfNewValue" runat="server" />
