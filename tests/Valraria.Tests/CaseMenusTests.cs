@@ -92,5 +92,63 @@ namespace Valraria.Tests
 			grid.OnClientCommand("UNDOSEARCH", null, new ArrayList());
 			Assert.Equal(2, MaxGrid2DataServerPage.Rows(grid, null, null)["total"]);
 		}
+
+		[Fact]
+		public void MakeSelectedListCurrentOnTheServedCasesPageNarrowsTheCasesNotTheAddressBook()
+		{
+			CSCase valve = NewCase("Valve stuck"), pump = NewCase("Pump noisy");
+			NewCase("Invoice wrong");
+			ASP.cscases_aspx page = new ASP.cscases_aspx();
+			HttpSessionState session = EmployeeRequest.Open(page, "Content/CSCases.aspx", master, login);
+			PostForm(page, "cases$sel", valve.Key, "cases$sel", pump.Key);
+			Valraria.Employee.Common.MakeSelectedListCurrent(page, "cases", page.SearchStringSessionID, new System.Web.UI.WebControls.Panel(), "ddmenucmd005");
+			Assert.Null(session["_ab_SearchString"]);
+			Assert.Equal(2, MaxGrid2DataServerPage.Rows(new CSGridDataProvider(master, login, (User)session["loggedInUser"]), null, null)["total"]);
+		}
+
+		[Fact]
+		public void CasesSearchByOwnerOffersTheUsersAndListsTheirCases()
+		{
+			// an unassigned case: the search offers the case statuses, all ticked
+			CSCase valve = new CSCase();
+			valve.Subject.Value = "Valve stuck";
+			valve.Status.Value = 57999;
+			master.CreateCSCaseAccess(login).Insert(valve);
+			Valraria.Employee.Dialogs.QuickSearchDlg dlg = new Valraria.Employee.Dialogs.QuickSearchDlg();
+			Func<string, FieldInfo> member = name => dlg.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+			foreach (FieldInfo f in dlg.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic))
+				if (typeof(Control).IsAssignableFrom(f.FieldType) && f.FieldType.GetConstructor(Type.EmptyTypes) != null) f.SetValue(dlg, Activator.CreateInstance(f.FieldType));
+			HttpSessionState session = EmployeeRequest.Open(dlg, "Dialogs/QuickSearchDlg.aspx", master, login, false, "t=CSCase&c=CaseOwner&s=Owner");
+			session["PortalRootName"] = "Employee";
+			PostForm(dlg);
+			((System.Web.UI.WebControls.CheckBox)member("SearchAllDatesCheckBox").GetValue(dlg)).Checked = true;
+			Func<string, object> call = name => dlg.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dlg, name == "SetInterfaceStrings" ? null : new object[] { null, EventArgs.Empty });
+			call("SetInterfaceStrings");
+			call("Page_Load");
+			// the dialog's list of owners holds the user, chosen, and the search lists the user's case
+			((System.Web.UI.WebControls.DropDownList)member("dlgSearchDDL").GetValue(dlg)).SelectedValue = ((User)session["loggedInUser"]).Key;
+			call("searchButton_Click");
+			Assert.Equal(1, MaxGrid2DataServerPage.Rows(new CSGridDataProvider(master, login, (User)session["loggedInUser"]), null, null)["total"]);
+		}
+
+		[Fact]
+		public void CasesSearchItemsOpenTheirSearches()
+		{
+			string page = System.IO.File.ReadAllText(OpportunityPagesTests.SiteFile("Employee/Content/CSCases.aspx"));
+			Func<string, string> onclick = id => System.Text.RegularExpressions.Regex.Match(page, "id=\"" + id + "\"[^>]*onclick=\"([^\"]*)\"").Groups[1].Value;
+			Assert.Contains("AdvSearchDlg.aspx?ownertype=CSCase", onclick("ddSearchAll"));
+			Assert.Contains("QuickSearchDlg.aspx?t=CSCase&amp;c=CaseNumber", onclick("ddSearch_CaseNumber"));
+			Assert.Contains("QuickSearchDlg.aspx?t=CSCase&amp;c=CaseOwner", onclick("ddSearch_CaseOwner"));
+			Assert.Contains("QuickSearchDlg.aspx?t=CSCase&amp;c=Creator", onclick("ddSearch_Creator"));
+			Assert.Contains("QuickSearchDlgDate.aspx?t=CSCase&amp;c=LastModifyDate", onclick("ddSearch_LastModifiedDate"));
+			Assert.Contains("SearchNotes.aspx?ctx=2", onclick("SEARCH_NOTES"));
+			// the basic-field search, closing, shows the cases page again (its dialogDone) with the new list
+			// the quick search's case creation-range boxes: their date-picker start-up script finds the $ it calls
+			Assert.Contains("function $(a)", System.IO.File.ReadAllText(OpportunityPagesTests.SiteFile("Employee/Dialogs/QuickSearchDlg.aspx")));
+			Assert.Contains("src=\"../Dialogs.js\"", System.IO.File.ReadAllText(OpportunityPagesTests.SiteFile("Employee/Dialogs/CSCases/SearchBasicFields.aspx")));
+		}
 	}
 }
+
+// The type the page compiler makes of the served CSCases.aspx.
+namespace ASP { public class cscases_aspx : Valraria.Employee.Content.CSCases { } }
