@@ -192,7 +192,8 @@ namespace Valraria.Tests
 		{
 			string page = File.ReadAllText(OpportunityPagesTests.SiteFile("Employee/Dialogs/QuickSearchDlgDate.aspx"));
 			// the code's date-picker script calls $(function () { $('#box').datepicker(...).css(...); }); the search closes with window_close
-			Assert.Contains("function $(", page);
+			Assert.Contains("function $(", File.ReadAllText(OpportunityPagesTests.SiteFile("Employee/Dialogs/DatePicker.js")));
+			Assert.Contains("src=\"DatePicker.js\"", page);
 			Assert.Contains("src=\"Dialogs.js\"", page);
 		}
 

@@ -144,7 +144,7 @@ namespace Valraria.Tests
 			Assert.Contains("SearchNotes.aspx?ctx=2", onclick("SEARCH_NOTES"));
 			// the basic-field search, closing, shows the cases page again (its dialogDone) with the new list
 			// the quick search's case creation-range boxes: their date-picker start-up script finds the $ it calls
-			Assert.Contains("function $(a)", System.IO.File.ReadAllText(OpportunityPagesTests.SiteFile("Employee/Dialogs/QuickSearchDlg.aspx")));
+			Assert.Contains("src=\"DatePicker.js\"", System.IO.File.ReadAllText(OpportunityPagesTests.SiteFile("Employee/Dialogs/QuickSearchDlg.aspx")));
 			Assert.Contains("src=\"../Dialogs.js\"", System.IO.File.ReadAllText(OpportunityPagesTests.SiteFile("Employee/Dialogs/CSCases/SearchBasicFields.aspx")));
 		}
 	}

@@ -3,14 +3,12 @@
 <!DOCTYPE html>
 <html>
 <head><title id="pageTitle" runat="server"></title>
+<script type="text/javascript" src="DatePicker.js"></script>
 <script type="text/javascript">
 var submitButton = null, IsCancelFocused = false;
 function window_close(v) { try { if (window.opener && v && v != 'sessionexpired') window.opener.location.reload(); } catch (e) {} window.close(); }
 function enableCreationRange(cb) { document.getElementById('<%= CreationRangeFromTextBox.ClientID %>').disabled = cb.checked; document.getElementById('<%= CreationRangeUntilTextBox.ClientID %>').disabled = cb.checked; }
 function ShowRangeDialog(low, high, currency) { window.open('QuickSearchRangeDlg.aspx?low=' + encodeURIComponent(low) + '&high=' + encodeURIComponent(high) + '&currency=' + currency, '_blank', 'width=400,height=200'); return false; }
-// The cases' creation-range boxes get a start-up script (added by the code) for jQuery's $(fn) and its date picker: this runs it
-// once the page is loaded, and the boxes stay boxes the date is typed in.
-function $(a) { if (typeof a == 'function') return document.addEventListener('DOMContentLoaded', a); return { datepicker: function () { return this; }, css: function () { return this; } }; }
 function openEntryPicker(p) { window.open('EntryPicker.aspx?' + p, '_blank', 'width=600,height=500'); return false; }
 </script>
 </head>

@@ -2,11 +2,7 @@
 <!DOCTYPE html>
 <html>
 <head><script type="text/javascript" src="Dialogs.js"></script>
-<script type="text/javascript">
-// The date boxes' start-up script (added by the code) is written for jQuery's $(fn) and its date picker: this stand-in runs it
-// once the page is loaded, and the boxes stay boxes the date is typed in, as the portal's other date boxes.
-function $(a) { if (typeof a == 'function') return document.addEventListener('DOMContentLoaded', a); return { datepicker: function () { return this; }, css: function () { return this; } }; }
-</script></head>
+<script type="text/javascript" src="DatePicker.js"></script></head>
 <body>
 <form id="QuickSearchDlg" runat="server">
 <input type="hidden" id="dlgSearchCode" runat="server" />
