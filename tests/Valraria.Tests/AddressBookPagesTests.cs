@@ -65,7 +65,7 @@ namespace Valraria.Tests
 			Assert.Equal("document.getElementById('companyTB').focus();", choices.Items[1].Attributes["onclick"]);
 		}
 			/// <summary>The page of the request, its context set as the portal's handler gives it, and the posted form values.</summary>
-		private static void PostForm(System.Web.UI.Page page, params string[] nameValues)
+		internal static void PostForm(System.Web.UI.Page page, params string[] nameValues)
 		{
 			System.Web.HttpContext context = System.Web.HttpContext.Current;
 			typeof(System.Web.UI.Page).GetMethod("SetContext", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { context });

@@ -205,12 +205,9 @@ namespace Valraria.Tests
 		}
 
 		/// <summary>The page's grid field of that name, with the posted form values; then the page's method of that name runs.</summary>
-		private static void Post(Page page, string grid, string method, params string[] nameValues)
+		internal static void Post(Page page, string grid, string method, params string[] nameValues)
 		{
-			typeof(Page).GetMethod("SetContext", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { HttpContext.Current });
-			System.Collections.Specialized.NameValueCollection form = (System.Collections.Specialized.NameValueCollection)Activator.CreateInstance(typeof(HttpRequest).Assembly.GetType("System.Web.WebROCollection"), true);
-			for (int i = 0; i < nameValues.Length; i += 2) form.Add(nameValues[i], nameValues[i + 1]);
-			typeof(HttpRequest).GetMethod("SetForm", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(HttpContext.Current.Request, new object[] { form });
+			AddressBookPagesTests.PostForm(page, nameValues);
 			page.GetType().GetField(grid, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(page, new Valraria.Web.UI.MaxGrid.MaxGrid2 { ID = grid });
 			page.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, null);
 		}

@@ -12,16 +12,6 @@ namespace Valraria.Tests
 	[Collection("data folder")]
 	public class CaseMenusTests : SalesAddressBook
 	{
-		/// <summary>The page's posted form values, its context set as the portal's handler gives it.</summary>
-		private static void PostForm(Page page, params string[] nameValues)
-		{
-			System.Web.HttpContext context = System.Web.HttpContext.Current;
-			typeof(Page).GetMethod("SetContext", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { context });
-			System.Collections.Specialized.NameValueCollection form = (System.Collections.Specialized.NameValueCollection)Activator.CreateInstance(typeof(System.Web.HttpRequest).Assembly.GetType("System.Web.WebROCollection"), true);
-			for (int i = 0; i < nameValues.Length; i += 2) form.Add(nameValues[i], nameValues[i + 1]);
-			typeof(System.Web.HttpRequest).GetMethod("SetForm", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(context.Request, new object[] { form });
-		}
-
 		private CSCase NewCase(string subject)
 		{
 			CSCase c = new CSCase();
@@ -42,11 +32,11 @@ namespace Valraria.Tests
 			grid.ID = "cases";
 			page.GetType().GetField("cases", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(page, grid);
 			MethodInfo delete = page.GetType().GetMethod("DeleteEntries", BindingFlags.Instance | BindingFlags.NonPublic);
-			PostForm(page, "cases$sel", valve.Key, "cases$cur", pump.Key);
+			AddressBookPagesTests.PostForm(page, "cases$sel", valve.Key, "cases$cur", pump.Key);
 			delete.Invoke(page, null);
 			Assert.False(Stored(valve));
 			Assert.True(Stored(pump));
-			PostForm(page, "cases$cur", pump.Key);
+			AddressBookPagesTests.PostForm(page, "cases$cur", pump.Key);
 			delete.Invoke(page, null);
 			Assert.False(Stored(pump));
 			Assert.True(Stored(invoice));
@@ -70,7 +60,7 @@ namespace Valraria.Tests
 			member("ABMaster").SetValue(tab, master);
 			member("LoginString").SetValue(tab, login);
 			// the grid's keys: "T" and the task's key
-			PostForm(tab, "ActivitiesGrid$sel", "T" + call.Key);
+			AddressBookPagesTests.PostForm(tab, "ActivitiesGrid$sel", "T" + call.Key);
 			// the list is shown again after the delete, which this request has no controls for
 			try { tab.GetType().GetMethod("DeleteActivities", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tab, null); }
 			catch (TargetInvocationException) { }
@@ -100,7 +90,7 @@ namespace Valraria.Tests
 			NewCase("Invoice wrong");
 			ASP.cscases_aspx page = new ASP.cscases_aspx();
 			HttpSessionState session = EmployeeRequest.Open(page, "Content/CSCases.aspx", master, login);
-			PostForm(page, "cases$sel", valve.Key, "cases$sel", pump.Key);
+			AddressBookPagesTests.PostForm(page, "cases$sel", valve.Key, "cases$sel", pump.Key);
 			Valraria.Employee.Common.MakeSelectedListCurrent(page, "cases", page.SearchStringSessionID, new System.Web.UI.WebControls.Panel(), "ddmenucmd005");
 			Assert.Null(session["_ab_SearchString"]);
 			Assert.Equal(2, MaxGrid2DataServerPage.Rows(new CSGridDataProvider(master, login, (User)session["loggedInUser"]), null, null)["total"]);
@@ -120,7 +110,7 @@ namespace Valraria.Tests
 				if (typeof(Control).IsAssignableFrom(f.FieldType) && f.FieldType.GetConstructor(Type.EmptyTypes) != null) f.SetValue(dlg, Activator.CreateInstance(f.FieldType));
 			HttpSessionState session = EmployeeRequest.Open(dlg, "Dialogs/QuickSearchDlg.aspx", master, login, false, "t=CSCase&c=CaseOwner&s=Owner");
 			session["PortalRootName"] = "Employee";
-			PostForm(dlg);
+			AddressBookPagesTests.PostForm(dlg);
 			((System.Web.UI.WebControls.CheckBox)member("SearchAllDatesCheckBox").GetValue(dlg)).Checked = true;
 			Func<string, object> call = name => dlg.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dlg, name == "SetInterfaceStrings" ? null : new object[] { null, EventArgs.Empty });
 			call("SetInterfaceStrings");

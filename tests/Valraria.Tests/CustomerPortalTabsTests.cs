@@ -33,16 +33,6 @@ namespace Valraria.Tests
 			throw new MissingMemberException(o.GetType().Name, name);
 		}
 
-		/// <summary>The page of the request, its context set as the portal's handler gives it, and the posted form values.</summary>
-		private static void PostForm(Page page, params string[] nameValues)
-		{
-			System.Web.HttpContext context = System.Web.HttpContext.Current;
-			typeof(Page).GetMethod("SetContext", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { context });
-			System.Collections.Specialized.NameValueCollection form = (System.Collections.Specialized.NameValueCollection)Activator.CreateInstance(typeof(System.Web.HttpRequest).Assembly.GetType("System.Web.WebROCollection"), true);
-			for (int i = 0; i < nameValues.Length; i += 2) form.Add(nameValues[i], nameValues[i + 1]);
-			typeof(System.Web.HttpRequest).GetMethod("SetForm", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(context.Request, new object[] { form });
-		}
-
 		private static object Call(object o, string method, params object[] args)
 		{
 			for (Type t = o.GetType(); ; t = t.BaseType)
@@ -123,7 +113,7 @@ namespace Valraria.Tests
 			EmployeeRequest.None();
 			Valraria.External.Content.Opportunities page = new Valraria.External.Content.Opportunities();
 			EmployeeRequest.Open(page, "Content/Opportunities.aspx", master, login);
-			PostForm(page, "oppGrid$sel", deals[0].Key, "oppGrid$sel", deals[2].Key);
+			AddressBookPagesTests.PostForm(page, "oppGrid$sel", deals[0].Key, "oppGrid$sel", deals[2].Key);
 			Valraria.Web.UI.MaxGrid.MaxGrid2 grid = new Valraria.Web.UI.MaxGrid.MaxGrid2();
 			grid.ID = "oppGrid";
 			Set(page, "oppGrid", grid);
@@ -193,7 +183,7 @@ namespace Valraria.Tests
 				form[i] = box.UniqueID;
 				form[i + 1] = posted[i + 1];
 			}
-			PostForm(dialog, form);
+			AddressBookPagesTests.PostForm(dialog, form);
 			return tab;
 		}
 

@@ -12,16 +12,6 @@ namespace Valraria.Tests
 	[Collection("data folder")]
 	public class KBaseHotlistTests : SalesAddressBook
 	{
-		/// <summary>The page's grid field of that name, with the posted form values; then the page's method of that name runs.</summary>
-		private static void Post(Page page, string grid, string method, params string[] nameValues)
-		{
-			typeof(Page).GetMethod("SetContext", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { HttpContext.Current });
-			System.Collections.Specialized.NameValueCollection form = (System.Collections.Specialized.NameValueCollection)Activator.CreateInstance(typeof(HttpRequest).Assembly.GetType("System.Web.WebROCollection"), true);
-			for (int i = 0; i < nameValues.Length; i += 2) form.Add(nameValues[i], nameValues[i + 1]);
-			typeof(HttpRequest).GetMethod("SetForm", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(HttpContext.Current.Request, new object[] { form });
-			page.GetType().GetField(grid, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(page, new MaxGrid2 { ID = grid });
-			page.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, null);
-		}
 
 		private Article AddArticle(ArticleAccess access, string title)
 		{
@@ -39,7 +29,7 @@ namespace Valraria.Tests
 			Valraria.Employee.Content.KBase page = new Valraria.Employee.Content.KBase();
 			EmployeeRequest.Open(page, "Content/KBase.aspx", master, login);
 			// the grid's keys carry the article's kind before its key
-			Post(page, "articles", "DeleteArticles", "articles$sel", "T" + jams.Key);
+			CampaignPagesTests.Post(page, "articles", "DeleteArticles", "articles$sel", "T" + jams.Key);
 			Assert.Empty(access.ReadList(MxSearchString.MakeKEY(jams.Key), 0));
 			Assert.Single(access.ReadList(MxSearchString.MakeKEY(valves.Key), 0));
 		}
@@ -56,7 +46,7 @@ namespace Valraria.Tests
 			Valraria.Employee.Content.Hotlist page = new Valraria.Employee.Content.Hotlist();
 			System.Web.SessionState.HttpSessionState session = EmployeeRequest.Open(page, "Content/Hotlist.aspx", master, login);
 			MaxGrid2DataServer.RegisterDataProvider(page, "tasks", new TaskGridDataProvider(master, login, (User)session["loggedInUser"], (Valraria.Administrator.StrResourceMgr)session["StringResourceManager"]));
-			Post(page, "tasks", "DeleteTasks", "tasks$cur", call.Key);
+			CampaignPagesTests.Post(page, "tasks", "DeleteTasks", "tasks$cur", call.Key);
 			Assert.Empty(access.ReadList(MxSearchString.MakeKEY(call.Key)));
 			Assert.Single(access.ReadList(MxSearchString.MakeKEY(visit.Key)));
 		}
