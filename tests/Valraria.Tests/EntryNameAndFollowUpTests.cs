@@ -84,5 +84,17 @@ namespace Valraria.Tests
 			foreach (string missing in new[] { "prototype.js", "MenuSelection.js", "Form.Element.Observer", "IsRunningRsRequestUpdate", "groupAssign", "groupSetStatus" })
 				Assert.DoesNotContain(missing, tab);
 		}
+
+		[Fact]
+		public void TheEntrysCasesTabResolvesAssignsAndEscalatesTheChosenCaseInTheCasesPagesDialogs()
+		{
+			string tab = File.ReadAllText(OpportunityPagesTests.SiteFile("Employee/Dialogs/TabbedDialogs/Tabs/ABCases.ascx"));
+			foreach (string job in new[] { "Resolve", "Assign", "Escalate" })
+			{
+				Assert.Contains(job + "Btn: function () { caseDlg('" + job + "Case'); }", tab);
+				Assert.True(File.Exists(OpportunityPagesTests.SiteFile("Employee/Dialogs/TabbedDialogs/../CSCases/" + job + "Case.aspx")));
+			}
+			Assert.Contains("window.open('../CSCases/' + name + '.aspx?key='", tab);
+		}
 	}
 }

@@ -9,10 +9,12 @@
 		return false;
 	}
 
-	// The grid's Add button adds a case of the entry (as the footer's Add, which this tab hides).
+	// The grid's Add button adds a case of the entry (as the footer's Add, which this tab hides); Resolve, Assign and
+	// Escalate open their dialogs on the chosen case, as the Cases page's do.
 	document.addEventListener('click', function (e) {
 		var b = e.target.closest ? e.target.closest('button') : null;
-		if (b && /\$cmd$/.test(b.name) && b.value == 'AddBtn') { e.preventDefault(); addNewCase(encodeURIComponent(document.getElementById('hidDialogKey').value)); }
+		var handler = b && /\$cmd$/.test(b.name) && { AddBtn: function () { addNewCase(encodeURIComponent(document.getElementById('hidDialogKey').value)); }, ResolveBtn: function () { caseDlg('ResolveCase'); }, AssignBtn: function () { caseDlg('AssignCase'); }, EscalateBtn: function () { caseDlg('EscalateCase'); } }[b.value];
+		if (handler) { e.preventDefault(); handler(); }
 	}, true);
 
 	function openCase()
@@ -22,6 +24,9 @@
 			if (rows[i].checked) window.open('TabDialogFrame.aspx?TabDialog=CustomerCase&key=' + encodeURIComponent(rows[i].value), '_blank', 'width=680,height=560,resizable=yes,scrollbars=yes');
 		return false;
 	}
+	// A click on a case's row (not on its tick box or choice) opens it, as Edit does with the row chosen.
+	document.addEventListener('click', function (e) { var r = e.target.closest ? e.target.closest('tr') : null, c = r && r.querySelector(":scope > td > input[type=radio][name='<%= casesDialogGrid.UniqueID %>$cur']");
+		if (c && e.target.tagName != 'INPUT') { c.checked = true; openCase(); } });
 </script>
 
 <style type="">
@@ -60,6 +65,15 @@ var cs_isUpdating = false;
 
 <% Valraria.Administrator.StrResourceMgr strResMgr = (Valraria.Administrator.StrResourceMgr) Session["StringResourceManager"]; %>
 <script type="text/javascript">
+	// A dialog on the chosen case; its answer (dialogDone) refreshes the list.
+	function caseDlg(name)
+	{
+		var k = document.querySelector("input[name='<%= casesDialogGrid.UniqueID %>$cur']:checked");
+		if (!k) { alert('<%= strResMgr.GetJsString( "MSG_SEL_CASE_RESOLVE_ABANDON" ) %>'); return; }
+		window.dialogDone = function () { document.querySelector("button[name='<%= casesDialogGrid.UniqueID %>$cmd'][value='RefreshButton']").click(); };
+		window.open('../CSCases/' + name + '.aspx?key=' + encodeURIComponent(k.value), '_blank', 'width=780,height=600,resizable=yes,scrollbars=yes');
+	}
+
 	function deleteCurrentRows()
 	{
 		// the grid's Delete deletes the ticked cases
