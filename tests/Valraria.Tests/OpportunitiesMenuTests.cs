@@ -59,5 +59,20 @@ namespace Valraria.Tests
 			// the favourite-list dialog's answer reaches the list, which then runs the grid's command
 			Assert.Contains("window.opener.dialogDone(v)", File.ReadAllText(OpportunityPagesTests.SiteFile("Employee/Dialogs/FavoriteListsModify.aspx")));
 		}
+
+		[Fact]
+		public void SearchItemsOpenTheirSearchesAndRepeatAllFieldsRunsTheLastOne()
+		{
+			string page = File.ReadAllText(OpportunityPagesTests.SiteFile("Employee/Content/Opportunities.aspx"));
+			Func<string, string> onclick = id => System.Text.RegularExpressions.Regex.Match(page, "id=\"" + id + "\"[^>]*onclick=\"([^\"]*)\"").Groups[1].Value;
+			Assert.Contains("AdvSearchDlg.aspx?ownertype=OPPORTUNITY", onclick("Search_AllFields"));
+			Assert.Contains("QuickSearchDlg.aspx?t=Opportunity&amp;c=Objective", onclick("Search_Objective"));
+			Assert.Contains("QuickSearchDlg.aspx?t=Opportunity&amp;c=Status", onclick("Search_Status"));
+			Assert.Contains("QuickSearchDlgDate.aspx?t=Opportunity&amp;c=CloseDate", onclick("Search_CloseDate"));
+			Assert.Contains("SearchNotes.aspx?ctx=1", onclick("SEARCH_NOTES"));
+			Assert.Contains("gridCmd('LastSearch')", page);
+			Assert.DoesNotContain("menuAction('Search_", page);
+			Assert.DoesNotContain("menuAction('REPEAT_ALL_FIELDS')", page);
+		}
 	}
 }

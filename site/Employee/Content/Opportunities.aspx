@@ -27,6 +27,8 @@ function lastSearches() { var r = new XMLHttpRequest(); r.open('GET', '../MaxGri
 document.addEventListener('DOMContentLoaded', lastSearches);
 // Undo search: the grid's provider shows the list before the last search, when it keeps one.
 function undoSearch() { var r = new XMLHttpRequest(); r.open('GET', '../MaxGrid/Server/MaxGridDataServer.aspx?gridId=oppGrid&command=extra&codeId=UNDOSEARCHSTATUS', false); r.send(null); if (!JSON.parse(r.responseText).extra.ExtraData[0]) gridCmd('UndoSearch'); }
+// Repeat all fields: the grid's provider runs the last all-fields search again, when there is one.
+function repeatAllFields() { var r = new XMLHttpRequest(); r.open('GET', '../MaxGrid/Server/MaxGridDataServer.aspx?gridId=oppGrid&command=extra&codeId=LASTSEARCHAVAILABLE', false); r.send(null); if (JSON.parse(r.responseText).extra.ExtraData[0] === true) gridCmd('LastSearch'); }
 // The column setups dialog's "Use now" (or Close after a change): the grid reads its column setups again.
 function refreshColumnSetup() { gridCmd('RefreshColumnSetup'); }
 // Add to / Remove from favourite list: the list and the opportunities chosen in the dialog (kept in the session) go to the grid's command.
@@ -66,7 +68,7 @@ document.addEventListener('click', function (e) {
 <div id="ddmenulist2" class="ddmenulist" runat="server">
 <div id="UNDO_SEARCH" class="ddmenucommand" runat="server" onclick="undoSearch()"></div>
 <div id="UNDO_CLEAR" class="ddmenucommand" runat="server" onclick="gridCmd('ClearUndo')"></div>
-<div id="REPEAT_ALL_FIELDS" class="ddmenucommand" runat="server" onclick="menuAction('REPEAT_ALL_FIELDS')"></div>
+<div id="REPEAT_ALL_FIELDS" class="ddmenucommand" runat="server" onclick="repeatAllFields()"></div>
 <div id="LAST_CATALOG_SEARCHES" class="ddmenucommand" runat="server" onclick="lastSearches()"></div>
 <div id="LastSearchesEmpty" class="ddmenucommand" runat="server" onclick="return false"></div>
 <div id="LastCatalogSearch0" class="ddmenucommand" runat="server" onclick="gridCmd('RunLastCatalogSearch', this.getAttribute('data-key'))"></div>
@@ -80,26 +82,26 @@ document.addEventListener('click', function (e) {
 <div id="LastCatalogSearch8" class="ddmenucommand" runat="server" onclick="gridCmd('RunLastCatalogSearch', this.getAttribute('data-key'))"></div>
 <div id="LastCatalogSearch9" class="ddmenucommand" runat="server" onclick="gridCmd('RunLastCatalogSearch', this.getAttribute('data-key'))"></div>
 <div id="RESET_LAST_SEARCHES" class="ddmenucommand" runat="server" onclick="gridCmd('ClearLastSearches')"></div>
-<div id="Search_AllFields" class="ddmenucommand" runat="server" onclick="menuAction('Search_AllFields')"></div>
-<div id="Search_Status" class="ddmenucommand" runat="server" onclick="menuAction('Search_Status')"></div>
-<div id="Search_CompanyIndividual" class="ddmenucommand" runat="server" onclick="menuAction('Search_CompanyIndividual')"></div>
-<div id="Search_ContactName" class="ddmenucommand" runat="server" onclick="menuAction('Search_ContactName')"></div>
-<div id="Search_Objective" class="ddmenucommand" runat="server" onclick="menuAction('Search_Objective')"></div>
-<div id="Search_TeamName" class="ddmenucommand" runat="server" onclick="menuAction('Search_TeamName')"></div>
-<div id="Search_Leader" class="ddmenucommand" runat="server" onclick="menuAction('Search_Leader')"></div>
-<div id="Search_Stage" class="ddmenucommand" runat="server" onclick="menuAction('Search_Stage')"></div>
-<div id="Search_Rating" class="ddmenucommand" runat="server" onclick="menuAction('Search_Rating')"></div>
-<div id="Search_Revenue" class="ddmenucommand" runat="server" onclick="menuAction('Search_Revenue')"></div>
-<asp:PlaceHolder ID="phSearchCurrency" runat="server"><div id="Search_Currency" class="ddmenucommand" runat="server" onclick="menuAction('Search_Currency')"></div></asp:PlaceHolder>
-<div id="Search_Strategy" class="ddmenucommand" runat="server" onclick="menuAction('Search_Strategy')"></div>
-<div id="Search_Partner" class="ddmenucommand" runat="server" onclick="menuAction('Search_Partner')"></div>
-<div id="Search_Competitor" class="ddmenucommand" runat="server" onclick="menuAction('Search_Competitor')"></div>
-<div id="Search_CloseDate" class="ddmenucommand" runat="server" onclick="menuAction('Search_CloseDate')"></div>
-<div id="Search_Reason" class="ddmenucommand" runat="server" onclick="menuAction('Search_Reason')"></div>
-<div id="Search_Creator" class="ddmenucommand" runat="server" onclick="menuAction('Search_Creator')"></div>
-<div id="Search_Identification" class="ddmenucommand" runat="server" onclick="menuAction('Search_Identification')"></div>
-<div id="SEARCH_NOTES" class="ddmenucommand" runat="server" onclick="menuAction('SEARCH_NOTES')"></div>
-<div id="SEARCH_DOCUMENTS" class="ddmenucommand" runat="server" onclick="menuAction('SEARCH_DOCUMENTS')"></div>
+<div id="Search_AllFields" class="ddmenucommand" runat="server" onclick="openDlg('AdvSearchDlg.aspx?ownertype=OPPORTUNITY')"></div>
+<div id="Search_Status" class="ddmenucommand" runat="server" onclick="openDlg('QuickSearchDlg.aspx?t=Opportunity&amp;c=Status&amp;s=' + encodeURIComponent(JSS_SearchByStatus))"></div>
+<div id="Search_CompanyIndividual" class="ddmenucommand" runat="server" onclick="openDlg('QuickSearchDlg.aspx?t=Opportunity&amp;c=ParentName&amp;s=' + encodeURIComponent(JSS_SearchByCompany))"></div>
+<div id="Search_ContactName" class="ddmenucommand" runat="server" onclick="openDlg('QuickSearchDlg.aspx?t=Opportunity&amp;c=ContactName&amp;s=' + encodeURIComponent(JSS_SearchByContactName))"></div>
+<div id="Search_Objective" class="ddmenucommand" runat="server" onclick="openDlg('QuickSearchDlg.aspx?t=Opportunity&amp;c=Objective&amp;s=' + encodeURIComponent(JSS_SearchByObjective))"></div>
+<div id="Search_TeamName" class="ddmenucommand" runat="server" onclick="openDlg('QuickSearchDlg.aspx?t=Opportunity&amp;c=Team&amp;s=' + encodeURIComponent(JSS_SearchByTeamName))"></div>
+<div id="Search_Leader" class="ddmenucommand" runat="server" onclick="openDlg('QuickSearchDlg.aspx?t=Opportunity&amp;c=TeamLeader&amp;s=' + encodeURIComponent(JSS_SearchByTeamLeader))"></div>
+<div id="Search_Stage" class="ddmenucommand" runat="server" onclick="openDlg('QuickSearchDlg.aspx?t=Opportunity&amp;c=Rating&amp;s=' + encodeURIComponent(JSS_SearchByStage))"></div>
+<div id="Search_Rating" class="ddmenucommand" runat="server" onclick="openDlg('QuickSearchDlg.aspx?t=Opportunity&amp;c=60045&amp;s=' + encodeURIComponent(JSS_SearchByConfRating))"></div>
+<div id="Search_Revenue" class="ddmenucommand" runat="server" onclick="openDlg('QuickSearchDlg.aspx?t=Opportunity&amp;r=1&amp;c=ActualRevenue&amp;s=' + encodeURIComponent(JSS_SearchByRevenue))"></div>
+<asp:PlaceHolder ID="phSearchCurrency" runat="server"><div id="Search_Currency" class="ddmenucommand" runat="server" onclick="openDlg('QuickSearchDlg.aspx?t=Opportunity&amp;m=1&amp;c=RevenueCurrencyKey')"></div></asp:PlaceHolder>
+<div id="Search_Strategy" class="ddmenucommand" runat="server" onclick="openDlg('QuickSearchDlg.aspx?t=Opportunity&amp;c=StrategyKey&amp;s=' + encodeURIComponent(JSS_SearchByStrategy))"></div>
+<div id="Search_Partner" class="ddmenucommand" runat="server" onclick="openDlg('QuickSearchDlg.aspx?t=Opportunity&amp;c=PartnerOnly&amp;s=' + encodeURIComponent(JSS_SearchByPartner))"></div>
+<div id="Search_Competitor" class="ddmenucommand" runat="server" onclick="openDlg('QuickSearchDlg.aspx?t=Opportunity&amp;c=CompetitorOnly&amp;s=' + encodeURIComponent(JSS_SearchByCompetitor))"></div>
+<div id="Search_CloseDate" class="ddmenucommand" runat="server" onclick="openDlg('QuickSearchDlgDate.aspx?t=Opportunity&amp;c=CloseDate&amp;s=' + encodeURIComponent(JSS_SearchByCloseDate))"></div>
+<div id="Search_Reason" class="ddmenucommand" runat="server" onclick="openDlg('QuickSearchDlg.aspx?t=Opportunity&amp;c=Reason&amp;s=' + encodeURIComponent(JSS_SearchByCompReason))"></div>
+<div id="Search_Creator" class="ddmenucommand" runat="server" onclick="openDlg('QuickSearchDlg.aspx?t=Opportunity&amp;c=Creator&amp;s=' + encodeURIComponent(JSS_SearchByCreator))"></div>
+<div id="Search_Identification" class="ddmenucommand" runat="server" onclick="openDlg('QuickSearchDlg.aspx?t=Opportunity&amp;c=OpportunityId&amp;s=' + encodeURIComponent(JSS_SearchByOpportunityId))"></div>
+<div id="SEARCH_NOTES" class="ddmenucommand" runat="server" onclick="openDlg('AdvSearch/SearchNotes.aspx?ctx=1')"></div>
+<div id="SEARCH_DOCUMENTS" class="ddmenucommand" runat="server" onclick="openDlg('AdvSearch/SearchDocuments.aspx?ctx=1')"></div>
 </div>
 <div id="ddmenulist3" class="ddmenulist" runat="server">
 <div id="ACTION_MAKECALL" class="ddmenucommand" runat="server" onclick="openDlg('PhoneDialer/PhoneDailer.aspx?gridID=OPPGRID&amp;selectedEntryKey=' + encodeURIComponent(currentKey()))"></div>
