@@ -253,7 +253,7 @@ namespace Valraria.Tests
 		{
 			string page = File.ReadAllText(OpportunityPagesTests.SiteFile("Employee/Content/Campaigns.aspx"));
 			Func<string, string> onclick = id => System.Text.RegularExpressions.Regex.Match(page, "id=\"" + id + "\"[^>]*onclick=\"([^\"]*)\"").Groups[1].Value;
-			Assert.Contains("src=\"SelectRows.js\"", page);
+			Assert.Contains("src=\"GridMenu.js\"", page);
 			Assert.StartsWith("tickRows(true)", onclick("ddmenucmd005"));
 			Assert.StartsWith("tickRows(false)", onclick("ddmenucmd006"));
 			Assert.StartsWith("tickRows()", onclick("ddmenucmd007"));

@@ -65,7 +65,7 @@ namespace Valraria.Tests
 		public void AddressBooksMenuItemsDoTheirWorkAndUndoSearchBringsBackTheListBefore()
 		{
 			string page = File.ReadAllText(OpportunityPagesTests.SiteFile("Employee/Content/AddressBook.aspx"));
-			string script = page + File.ReadAllText(OpportunityPagesTests.SiteFile("Employee/Content/SelectRows.js"));
+			string script = page + File.ReadAllText(OpportunityPagesTests.SiteFile("Employee/Content/GridMenu.js"));
 			foreach (string id in new[] { "DEFAULT_ENTRY", "REPEAT_ALL_FIELDS", "UNDO_SEARCH", "UNDO_CLEAR", "ddmenucmd008", "ddmenucmd009", "ddmenucmd010", "ddmenucmd215", "LastCatalogSearch0", "RESET_LAST_SEARCHES", "ACTION_DRAWMAP" })
 			{
 				string action = Action(page, id);
@@ -86,7 +86,7 @@ namespace Valraria.Tests
 			session[ABGridDataProvider.SearchStringSessionID] = MxSearchString.MakeKEY(bolt.Key);
 			session["__SaveListForUndoFlag"] = true;
 			Assert.Equal(bolt.Key, ((ArrayList)((ArrayList)MaxGrid2DataServerPage.Rows(grid, null, null)["rows"])[0])[0]);
-			grid.OnClientCommand(Regex.Match(Action(page, "UNDO_SEARCH"), @"gridCmdIf\('\w+', \w+, '(\w+)'\)").Groups[1].Value, null, new ArrayList());
+			grid.OnClientCommand(Regex.Match(Action(page, "UNDO_SEARCH"), @"gridPostIf\('\w+', '\w+', \w+, '(\w+)'\)").Groups[1].Value, null, new ArrayList());
 			Assert.Equal(acme.Key, ((ArrayList)((ArrayList)MaxGrid2DataServerPage.Rows(grid, null, null)["rows"])[0])[0]);
 		}
 

@@ -10,7 +10,7 @@ namespace Valraria.Tests
 		public void EachMessageActionOfTheEmailPageCallsFunctionsOfThePageAndOpensDialogsThatExist()
 		{
 			// the page and the script it includes for the rows' ticks
-			string page = File.ReadAllText(OpportunityPagesTests.SiteFile("Employee/Content/Email.aspx")) + File.ReadAllText(OpportunityPagesTests.SiteFile("Employee/Content/SelectRows.js"));
+			string page = File.ReadAllText(OpportunityPagesTests.SiteFile("Employee/Content/Email.aspx")) + File.ReadAllText(OpportunityPagesTests.SiteFile("Employee/Content/GridMenu.js"));
 			foreach (string id in new[] { "SAVE_SELEMAILMSGTOCASE", "SAVE_ASNEWABENTRY", "CREATE_CASE_FROM_EMAIL", "CREATE_APPT", "CREATE_TASK",
 				"CREATE_PERSONALAPPT", "CREATE_PERSONALTASK", "EDIT_SELECTALL", "EDIT_DESELECTALL", "EDIT_INVERTSELECTION" })
 			{

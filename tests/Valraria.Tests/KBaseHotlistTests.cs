@@ -81,10 +81,10 @@ namespace Valraria.Tests
 			Assert.Contains("PhoneDailer.aspx?mode=RECEIVE", onclick(kb, "ACTION_RECVCALL"));
 			Assert.Contains("TimerHelper.aspx?gridID=ARTICLES", onclick(kb, "ACTION_TIMETASK"));
 			// Make selected list current then runs Select all through ddmenucmd, of the rows' script that the pages include
-			Assert.Contains("function ddmenucmd(", File.ReadAllText(OpportunityPagesTests.SiteFile("Employee/Content/SelectRows.js")));
+			Assert.Contains("function ddmenucmd(", File.ReadAllText(OpportunityPagesTests.SiteFile("Employee/Content/GridMenu.js")));
 			foreach (string page in new string[] { hot, kb })
 			{
-				Assert.Contains("src=\"SelectRows.js\"", page);
+				Assert.Contains("src=\"GridMenu.js\"", page);
 				Assert.StartsWith("tickRows(true)", onclick(page, "ddmenucmd005"));
 				Assert.StartsWith("tickRows(false)", onclick(page, "ddmenucmd006"));
 				Assert.StartsWith("tickRows()", onclick(page, "ddmenucmd007"));

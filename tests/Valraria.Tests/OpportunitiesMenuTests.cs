@@ -54,7 +54,7 @@ namespace Valraria.Tests
 			string page = File.ReadAllText(OpportunityPagesTests.SiteFile("Employee/Content/Opportunities.aspx"));
 			foreach (string id in new[] { "ACTION_CREATEAPPT", "ACTION_CREATETASK", "ACTION_TIMETASK", "ACTION_WRITEEMAIL", "ACTION_DRAWMAP", "ADDTO_FAVLIST", "REMFR_FAVLIST", "VIEW_FAVLISTS", "EDIT_OPP_MONITORING", "PRINT_COLUMNREPORT", "VIEW_COLORINGRULES", "VIEW_COLUMNSETUP", "UNDO_SEARCH", "UNDO_CLEAR", "ddmenucmd008", "ddmenucmd009", "ddmenucmd010", "LAST_CATALOG_SEARCHES", "LastSearchesEmpty", "LastCatalogSearch0", "LastCatalogSearch9", "RESET_LAST_SEARCHES" })
 				Assert.DoesNotContain("menuAction('" + id + "')", page);
-			Assert.Contains("<script type=\"text/javascript\" src=\"SelectRows.js\"></script>", page);
+			Assert.Contains("<script type=\"text/javascript\" src=\"GridMenu.js\"></script>", page);
 			Assert.Contains("onclick=\"favListDlg('ADD', 'AddToFavoriteList')\"", page);
 			// the favourite-list dialog's answer reaches the list, which then runs the grid's command
 			Assert.Contains("window.opener.dialogDone(v)", File.ReadAllText(OpportunityPagesTests.SiteFile("Employee/Dialogs/FavoriteListsModify.aspx")));
@@ -70,7 +70,7 @@ namespace Valraria.Tests
 			Assert.Contains("QuickSearchDlg.aspx?t=Opportunity&amp;c=Status", onclick("Search_Status"));
 			Assert.Contains("QuickSearchDlgDate.aspx?t=Opportunity&amp;c=CloseDate", onclick("Search_CloseDate"));
 			Assert.Contains("SearchNotes.aspx?ctx=1", onclick("SEARCH_NOTES"));
-			Assert.Contains("gridCmd('LastSearch')", page);
+			Assert.Contains("gridPostIf('oppGrid', 'LASTSEARCHAVAILABLE', true, 'LastSearch')", page);
 			Assert.DoesNotContain("menuAction('Search_", page);
 			Assert.DoesNotContain("menuAction('REPEAT_ALL_FIELDS')", page);
 		}

@@ -4,7 +4,7 @@
 <html>
 <head><title>Address Book</title>
 <script type="text/javascript" src="../ClientScript/JSStrings.js"></script>
-<script type="text/javascript" src="SelectRows.js"></script>
+<script type="text/javascript" src="GridMenu.js"></script>
 <script type="text/javascript">
 var emailOk = false;
 function currentKey() { var f = document.forms[0]; for (var i = 0; i < f.elements.length; i++) { var e = f.elements[i]; if (e.type == 'radio' && e.checked) return e.value; } return ''; }
@@ -24,23 +24,8 @@ document.addEventListener('click', function (e) {
   if (item) { e.preventDefault(); item.onclick(); }
 }, true);
 // A command of the grid's data provider (undo search, repeat the last all-fields search ...), then the list again.
-function gridCmd(cmd, param) {
-  var f = document.forms[0], c = document.createElement('input'); c.type = 'hidden'; c.name = 'abGrid$cmd'; c.value = cmd; f.appendChild(c);
-  if (param) { var p = document.createElement('input'); p.type = 'hidden'; p.name = 'abGrid$params'; p.value = param; f.appendChild(p); }
-  f.submit();
-}
-// Last catalog searches: the saved searches last run (the grid's list: their count, then "key|name" each) name the items, each
-// running its search again; with none, the list's empty item shows.
-document.addEventListener('DOMContentLoaded', function () {
-  var r = new XMLHttpRequest(); r.open('GET', '../MaxGrid/Server/MaxGridDataServer.aspx?gridId=abGrid&command=extra&codeId=LASTCATALOGSEARCHES', false); r.send(null);
-  var list = JSON.parse(r.responseText).extra.ExtraData || ['0'];
-  for (var i = 0, e; (e = document.getElementById('LastCatalogSearch' + i)); i++) {
-    var s = list[i + 1] || ''; e.style.display = s ? '' : 'none'; e.innerText = s.substring(s.indexOf('|') + 1); e.setAttribute('data-key', s.split('|')[0]);
-  }
-  if (document.getElementById('LastSearchesEmpty')) document.getElementById('LastSearchesEmpty').style.display = list.length > 1 ? 'none' : '';
-});
-// The command only when the grid's answer to codeId is as wanted: undo when its undo list is not empty, repeat when there is a last all-fields search.
-function gridCmdIf(codeId, want, cmd) { var r = new XMLHttpRequest(); r.open('GET', '../MaxGrid/Server/MaxGridDataServer.aspx?gridId=abGrid&command=extra&codeId=' + codeId, false); r.send(null); if (JSON.parse(r.responseText).extra.ExtraData[0] === want) gridCmd(cmd); }
+function gridCmd(cmd, param) { gridPost('abGrid', cmd, param); }
+document.addEventListener('DOMContentLoaded', function () { fillLastSearches('abGrid'); });
 function refreshColumnSetup() { var f = document.forms[0], c = document.createElement('input'); c.type = 'hidden'; c.name = 'abGrid$cmd'; c.value = 'RefreshColumnSetup'; f.appendChild(c); f.submit(); }
 </script>
 </head>
@@ -76,9 +61,9 @@ function refreshColumnSetup() { var f = document.forms[0], c = document.createEl
   <li><span id="CLEAR_LIST" runat="server" onclick="menuAction('CLEAR_LIST'); return false;"></span></li>
 </ul>
 <ul id="ddmenulist3" runat="server">
-  <li><span id="UNDO_SEARCH" runat="server" onclick="gridCmdIf('UNDOSEARCHSTATUS', false, 'UndoSearch'); return false;"></span></li>
+  <li><span id="UNDO_SEARCH" runat="server" onclick="gridPostIf('abGrid', 'UNDOSEARCHSTATUS', false, 'UndoSearch'); return false;"></span></li>
   <li><span id="UNDO_CLEAR" runat="server" onclick="gridCmd('ClearUndo'); return false;"></span></li>
-  <li><span id="REPEAT_ALL_FIELDS" runat="server" onclick="gridCmdIf('LASTSEARCHAVAILABLE', true, 'LastSearch'); return false;"></span></li>
+  <li><span id="REPEAT_ALL_FIELDS" runat="server" onclick="gridPostIf('abGrid', 'LASTSEARCHAVAILABLE', true, 'LastSearch'); return false;"></span></li>
   <li><span id="LAST_CATALOG_SEARCHES" runat="server"></span></li>
   <li><span id="LastSearchesEmpty" runat="server"></span></li>
   <li><span id="LastCatalogSearch0" runat="server" onclick="gridCmd('RunLastCatalogSearch', this.getAttribute('data-key')); return false;"></span></li>

@@ -3,7 +3,7 @@
 <!DOCTYPE html>
 <html>
 <head><title>Customer Service</title>
-<script type="text/javascript" src="SelectRows.js"></script>
+<script type="text/javascript" src="GridMenu.js"></script>
 <script type="text/javascript">
 var emailOk = false;
 function currentKey() { var f = document.forms[0]; for (var i = 0; i < f.elements.length; i++) { var e = f.elements[i]; if (e.type == 'radio' && e.checked) return e.value; } return ''; }
@@ -13,8 +13,10 @@ function openTicked(url) { var k = [], f = document.forms[0]; for (var i = 0; i 
 function caseDlg(url) { var k = currentKey(); if (k == '') { alert(JSS_MsgSelCaseResolve); return; } openDlg(url + k); }
 function dialogDone(v) { document.forms[0].submit(); }
 // Undo search and Clear undo: the grid's provider shows the list from before the last search (if it keeps one) or forgets those lists.
-function gridCommand(id) { var f = document.forms[0], c = document.createElement('input'); c.type = 'hidden'; c.name = 'cases$cmd'; c.value = id; f.appendChild(c); f.submit(); }
-function undoSearch() { var r = new XMLHttpRequest(); r.open('GET', '../MaxGrid/Server/MaxGridDataServer.aspx?gridId=cases&command=extra&codeId=UNDOSEARCHSTATUS', false); r.send(null); if (!JSON.parse(r.responseText).extra.ExtraData[0]) gridCommand('UNDOSEARCH'); }
+function gridCommand(id, param) { gridPost('cases', id, param); }
+function undoSearch() { gridPostIf('cases', 'UNDOSEARCHSTATUS', false, 'UNDOSEARCH'); }
+// Last catalog searches: the grid's provider lists them; a chosen one runs as its command.
+document.addEventListener('DOMContentLoaded', function () { fillLastSearches('cases'); });
 function resolveCaseHandler() { caseDlg('CSCases/ResolveCase.aspx?key='); }
 function assignCaseHandler() { caseDlg('CSCases/AssignCase.aspx?key='); }
 function escalateCaseHandler() { caseDlg('CSCases/EscalateCase.aspx?key='); }
@@ -61,19 +63,19 @@ document.addEventListener('click', function (e) {
   <li><span id="UNDO_SEARCH" runat="server" onclick="undoSearch(); return false;"></span></li>
   <li><span id="UNDO_CLEAR" runat="server" onclick="gridCommand('CLEARUNDO'); return false;"></span></li>
   <li><span id="REPEAT_ALL_FIELDS" runat="server" onclick="menuAction('REPEAT_ALL_FIELDS'); return false;"></span></li>
-  <li><span id="LAST_CATALOG_SEARCHES" runat="server" onclick="menuAction('LAST_CATALOG_SEARCHES'); return false;"></span></li>
+  <li><span id="LAST_CATALOG_SEARCHES" runat="server"></span></li>
   <li><span id="LastSearchesEmpty" runat="server"></span></li>
-  <li><span id="LastCatalogSearch0" runat="server"></span></li>
-  <li><span id="LastCatalogSearch1" runat="server"></span></li>
-  <li><span id="LastCatalogSearch2" runat="server"></span></li>
-  <li><span id="LastCatalogSearch3" runat="server"></span></li>
-  <li><span id="LastCatalogSearch4" runat="server"></span></li>
-  <li><span id="LastCatalogSearch5" runat="server"></span></li>
-  <li><span id="LastCatalogSearch6" runat="server"></span></li>
-  <li><span id="LastCatalogSearch7" runat="server"></span></li>
-  <li><span id="LastCatalogSearch8" runat="server"></span></li>
-  <li><span id="LastCatalogSearch9" runat="server"></span></li>
-  <li><span id="RESET_LAST_SEARCHES" runat="server" onclick="menuAction('RESET_LAST_SEARCHES'); return false;"></span></li>
+  <li><span id="LastCatalogSearch0" runat="server" onclick="gridCommand('RUNLASTCATALOGSEARCH', this.getAttribute('data-key')); return false;"></span></li>
+  <li><span id="LastCatalogSearch1" runat="server" onclick="gridCommand('RUNLASTCATALOGSEARCH', this.getAttribute('data-key')); return false;"></span></li>
+  <li><span id="LastCatalogSearch2" runat="server" onclick="gridCommand('RUNLASTCATALOGSEARCH', this.getAttribute('data-key')); return false;"></span></li>
+  <li><span id="LastCatalogSearch3" runat="server" onclick="gridCommand('RUNLASTCATALOGSEARCH', this.getAttribute('data-key')); return false;"></span></li>
+  <li><span id="LastCatalogSearch4" runat="server" onclick="gridCommand('RUNLASTCATALOGSEARCH', this.getAttribute('data-key')); return false;"></span></li>
+  <li><span id="LastCatalogSearch5" runat="server" onclick="gridCommand('RUNLASTCATALOGSEARCH', this.getAttribute('data-key')); return false;"></span></li>
+  <li><span id="LastCatalogSearch6" runat="server" onclick="gridCommand('RUNLASTCATALOGSEARCH', this.getAttribute('data-key')); return false;"></span></li>
+  <li><span id="LastCatalogSearch7" runat="server" onclick="gridCommand('RUNLASTCATALOGSEARCH', this.getAttribute('data-key')); return false;"></span></li>
+  <li><span id="LastCatalogSearch8" runat="server" onclick="gridCommand('RUNLASTCATALOGSEARCH', this.getAttribute('data-key')); return false;"></span></li>
+  <li><span id="LastCatalogSearch9" runat="server" onclick="gridCommand('RUNLASTCATALOGSEARCH', this.getAttribute('data-key')); return false;"></span></li>
+  <li><span id="RESET_LAST_SEARCHES" runat="server" onclick="gridCommand('CLEARLASTSEARCHES'); return false;"></span></li>
   <li><span id="ddSearchAll" runat="server" onclick="openDlg('AdvSearchDlg.aspx?ownertype=CSCase'); return false;"></span></li>
   <li><span id="ddSearch_CaseNumber" runat="server" onclick="openDlg('QuickSearchDlg.aspx?t=CSCase&amp;c=CaseNumber&amp;s=' + encodeURIComponent(JSS_SearchByCaseNum)); return false;"></span></li>
   <li><span id="ddSearch_CaseOwner" runat="server" onclick="openDlg('QuickSearchDlg.aspx?t=CSCase&amp;c=CaseOwner&amp;s=' + encodeURIComponent(JSS_SearchByCaseOwner)); return false;"></span></li>

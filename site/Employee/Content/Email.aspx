@@ -4,7 +4,7 @@
 <html>
 <head><title>Email</title>
 <style type="text/css">.emenu span { cursor:pointer; text-decoration:underline; margin-right:8px }</style>
-<script type="text/javascript" src="SelectRows.js"></script>
+<script type="text/javascript" src="GridMenu.js"></script>
 <script type="text/javascript">
 var emailOk = false;
 // The current row and the ticked rows of the message grid.

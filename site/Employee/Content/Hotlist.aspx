@@ -3,7 +3,7 @@
 <!DOCTYPE html>
 <html>
 <head><title>Hot List</title>
-<script type="text/javascript" src="SelectRows.js"></script>
+<script type="text/javascript" src="GridMenu.js"></script>
 <style type="text/css">.ddmenulist { display:none; position:absolute; background:#fff; border:1px solid #808080 } .ddmenucommand { cursor:pointer }</style>
 <script type="text/javascript">
 function openddmenu(el, id) { var m = document.getElementById(id); if (m) m.style.display = m.style.display == 'block' ? 'none' : 'block'; return false; }

@@ -3,7 +3,7 @@
 <!DOCTYPE html>
 <html>
 <head><title>Knowledge Base</title>
-<script type="text/javascript" src="SelectRows.js"></script>
+<script type="text/javascript" src="GridMenu.js"></script>
 <script type="text/javascript">
 function currentKey() { var f = document.forms[0]; for (var i = 0; i < f.elements.length; i++) { var e = f.elements[i]; if (e.type == 'radio' && e.checked) return e.value; } return ''; }
 function openDlg(url) { window.open('../Dialogs/' + url, '_blank', 'width=780,height=600,resizable=yes,scrollbars=yes'); }

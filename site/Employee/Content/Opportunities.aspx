@@ -4,7 +4,7 @@
 <html>
 <head><title>Opportunities</title>
 <style type="text/css">.ddmenulist { display:none; position:absolute; background:#fff; border:1px solid #808080 } .ddmenucommand { cursor:pointer }</style>
-<script type="text/javascript" src="SelectRows.js"></script>
+<script type="text/javascript" src="GridMenu.js"></script>
 <script type="text/javascript">
 function openddmenu(el, id) { var m = document.getElementById(id); if (m) m.style.display = m.style.display == 'block' ? 'none' : 'block'; return false; }
 var emailOk = false;
@@ -20,15 +20,14 @@ function oppEntry() { var k = currentKey(); if (k == '') { alert(JSS_NoneOppSele
 // View in address book: the chosen opportunity's entry opens in the entry dialog.
 function viewInAb() { var e = oppEntry(); if (e) openDlg('TabbedDialogs/Dialog.aspx?key=' + encodeURIComponent(e)); }
 // A command of the grid's provider (with its parameter p, if any), posted with the ticked and the chosen rows.
-function gridCmd(c, p) { var f = document.forms[0]; f.appendChild(hiddenField('oppGrid$cmd', c)); if (p != null) f.appendChild(hiddenField('oppGrid$params', p)); f.submit(); }
-function hiddenField(n, v) { var i = document.createElement('input'); i.type = 'hidden'; i.name = n; i.value = v; return i; }
-// Search > Last catalog searches: the grid's provider lists them (their count, then "key|name" each); a chosen one runs as its command.
-function lastSearches() { var r = new XMLHttpRequest(); r.open('GET', '../MaxGrid/Server/MaxGridDataServer.aspx?gridId=oppGrid&command=extra&codeId=LASTCATALOGSEARCHES', false); r.send(null); var l = JSON.parse(r.responseText).extra.ExtraData; document.getElementById('LastSearchesEmpty').style.display = l.length > 1 ? 'none' : ''; for (var i = 0; i < 10; i++) { var e = document.getElementById('LastCatalogSearch' + i), s = l[i + 1]; e.style.display = s ? '' : 'none'; if (s) { e.setAttribute('data-key', s.split('|')[0]); e.textContent = s.substring(s.indexOf('|') + 1); } } }
+function gridCmd(c, p) { gridPost('oppGrid', c, p); }
+// Search > Last catalog searches: the grid's provider lists them; a chosen one runs as its command.
+function lastSearches() { fillLastSearches('oppGrid'); }
 document.addEventListener('DOMContentLoaded', lastSearches);
 // Undo search: the grid's provider shows the list before the last search, when it keeps one.
-function undoSearch() { var r = new XMLHttpRequest(); r.open('GET', '../MaxGrid/Server/MaxGridDataServer.aspx?gridId=oppGrid&command=extra&codeId=UNDOSEARCHSTATUS', false); r.send(null); if (!JSON.parse(r.responseText).extra.ExtraData[0]) gridCmd('UndoSearch'); }
+function undoSearch() { gridPostIf('oppGrid', 'UNDOSEARCHSTATUS', false, 'UndoSearch'); }
 // Repeat all fields: the grid's provider runs the last all-fields search again, when there is one.
-function repeatAllFields() { var r = new XMLHttpRequest(); r.open('GET', '../MaxGrid/Server/MaxGridDataServer.aspx?gridId=oppGrid&command=extra&codeId=LASTSEARCHAVAILABLE', false); r.send(null); if (JSON.parse(r.responseText).extra.ExtraData[0] === true) gridCmd('LastSearch'); }
+function repeatAllFields() { gridPostIf('oppGrid', 'LASTSEARCHAVAILABLE', true, 'LastSearch'); }
 // The column setups dialog's "Use now" (or Close after a change): the grid reads its column setups again.
 function refreshColumnSetup() { gridCmd('RefreshColumnSetup'); }
 // Add to / Remove from favourite list: the list and the opportunities chosen in the dialog (kept in the session) go to the grid's command.
