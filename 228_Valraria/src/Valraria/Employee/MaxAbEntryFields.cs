@@ -48,6 +48,7 @@ namespace Valraria.Employee
             // Labels depend on the current address book, so all three objects must be set up
             // before their FieldLabel values are read.
             abe.SetFieldLabels(Session["CurrentAddressBookKey"].ToString());
+            abe.CurrentAddress.SetFieldLabels(Session["CurrentAddressBookKey"].ToString());
 			comp.SetFieldLabels(Session["CurrentAddressBookKey"].ToString());
 			c.SetFieldLabels(Session["CurrentAddressBookKey"].ToString());
             // Territory fields are left as null entries when the edition lacks territory
