@@ -45,10 +45,18 @@ namespace Valraria.Data
 		public OpportunityStrategy ReadOpportunityStrategy(string opportunityKey)
 		{
 			Opportunity opportunity = ReadObject<Opportunity>(opportunityKey);
-			foreach (OpportunityStrategy s in Store.ReadAll<OpportunityStrategy>())
-				if (s.OpportunityKey.Value == opportunityKey) { ReadStrategyParts(s); return s; }
+			OpportunityStrategy own = OwnStrategy(opportunityKey);
+			if (own != null) { ReadStrategyParts(own); return own; }
 			if (!opportunity.Strategy.IsEmpty) return ReadLibraryOpportunityStrategy(opportunity.Strategy.Value);
 			throw new MxOpportunityUsingStrategyException("The opportunity uses no strategy.");
+		}
+
+		/// <summary>The opportunity's own copy of a strategy (once scheduled), else null.</summary>
+		private OpportunityStrategy OwnStrategy(string opportunityKey)
+		{
+			foreach (OpportunityStrategy s in Store.ReadAll<OpportunityStrategy>())
+				if (s.OpportunityKey.Value == opportunityKey) return s;
+			return null;
 		}
 	}
 }

@@ -111,9 +111,7 @@ namespace Valraria.Data
 		/// <summary>Whether the opportunity is scheduled with a strategy: it holds its own copy of the strategy (UpdateOpportunityStrategy).</summary>
 		public bool ReadIsOpportunityScheduled(string opportunityKey)
 		{
-			foreach (OpportunityStrategy s in Store.ReadAll<OpportunityStrategy>())
-				if (s.OpportunityKey.Value == opportunityKey) return true;
-			return false;
+			return OwnStrategy(opportunityKey) != null;
 		}
 
 		/// <summary>The key-field list the user shows opportunities with (the user's setting).</summary>
