@@ -681,17 +681,9 @@ namespace Valraria.Employee.Content
         private void DeleteTasks() 
         {
             // Ticked rows take precedence; the current row is deleted only when nothing is ticked.
-            ArrayList selection = MaxGrid2.SelectedKeysOf(this, tasks.UniqueID);
-            if (selection.Count > 0)
+            foreach (string key in MaxGrid2.ChosenKeysOf(this, tasks.UniqueID))
             {
-                foreach (string key in selection)
-                {
-                    DeleteTask(key);
-                }
-            }
-            else if (!String.IsNullOrEmpty(Request.Form[tasks.UniqueID + "$cur"]))
-            {
-                DeleteTask(Request.Form[tasks.UniqueID + "$cur"]);
+                DeleteTask(key);
             }
         }
         private void DeleteTask(string key)

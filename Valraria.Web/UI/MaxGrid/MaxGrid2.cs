@@ -59,6 +59,18 @@ namespace Valraria.Web.UI.MaxGrid
 			return keys;
 		}
 
+		/// <summary>
+		/// The keys a menu command of the page acts on in the grid gridId: its ticked rows, else its current row (as the
+		/// posted form gives them: a menu's post-back is handled before the grid reads them).
+		/// </summary>
+		public static ArrayList ChosenKeysOf(Page page, string gridId)
+		{
+			ArrayList keys = SelectedKeysOf(page, gridId);
+			string current = page.Request.Form[gridId + "$cur"];
+			if (keys.Count == 0 && !string.IsNullOrEmpty(current)) keys.Add(current);
+			return keys;
+		}
+
 		/// <summary>The index of the data column of the shown column c: DATAnnnn by name, else the one after its sort column.</summary>
 		public static int DataColumnOf(DataTable table, int c)
 		{

@@ -987,17 +987,9 @@ namespace Valraria.Employee.Content
 				try
 				{
 					// The ticked rows, else the current row.
-					ArrayList selection = MaxGrid2.SelectedKeysOf(this, cases.UniqueID);
-					if (selection.Count > 0)
+					foreach (string key in MaxGrid2.ChosenKeysOf(this, cases.UniqueID))
 					{
-						for (int cnt=0; cnt < selection.Count; cnt++)
-						{
-							DeleteEntry(selection[cnt] as string);
-						}
-					}
-					else if (!MaxData.IsNullOrIsEmpty(Request.Form[cases.UniqueID + "$cur"]))
-					{
-						DeleteEntry(Request.Form[cases.UniqueID + "$cur"]);
+						DeleteEntry(key);
 					}
 				}
 				catch (Exception) 

@@ -460,17 +460,9 @@ namespace Valraria.Employee.Content
 			{
 				// Ticked rows take precedence; the current row is deleted only when nothing is
 				// ticked. Any failure ends the loop, leaving later articles undeleted.
-				ArrayList selection = MaxGrid2.SelectedKeysOf(this, articles.UniqueID);
-				if (selection.Count > 0)
+				foreach (string key in MaxGrid2.ChosenKeysOf(this, articles.UniqueID))
 				{
-					foreach (string key in selection)
-					{
-						DeleteArticle(key);
-					}
-				}
-				else if (!String.IsNullOrEmpty(Request.Form[articles.UniqueID + "$cur"]))
-				{
-					DeleteArticle(Request.Form[articles.UniqueID + "$cur"]);
+					DeleteArticle(key);
 				}
 			}
 			catch (Exception)

@@ -395,17 +395,9 @@ namespace Valraria.Employee.Content
             {
                 // Ticked rows take precedence; the current row is deleted only when nothing is
                 // ticked. Any failure ends the loop, leaving later campaigns undeleted.
-                System.Collections.ArrayList selection = MaxGrid2.SelectedKeysOf(this, campaigns.UniqueID);
-                if (selection.Count > 0)
+                foreach (string key in MaxGrid2.ChosenKeysOf(this, campaigns.UniqueID))
                 {
-                    foreach (string key in selection)
-                    {
-                        DeleteEntry(key);
-                    }
-                }
-                else if (!String.IsNullOrEmpty(Request.Form[campaigns.UniqueID + "$cur"]))
-                {
-                    DeleteEntry(Request.Form[campaigns.UniqueID + "$cur"]);
+                    DeleteEntry(key);
                 }
             }
             catch (Exception)

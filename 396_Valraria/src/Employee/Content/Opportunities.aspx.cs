@@ -886,13 +886,7 @@ namespace Valraria.Employee.Content
         private void DeleteEntries()
         {
             // The ticked opportunities, else the chosen one; DeleteEntry checks the delete right.
-            System.Collections.ArrayList keys = MaxGrid2.SelectedKeysOf(this, oppGrid.UniqueID);
-            if (keys.Count == 0 && !string.IsNullOrEmpty(Request.Form[oppGrid.UniqueID + "$cur"]))
-            {
-                keys.Add(Request.Form[oppGrid.UniqueID + "$cur"]);
-            }
-
-            foreach (string key in keys)
+            foreach (string key in MaxGrid2.ChosenKeysOf(this, oppGrid.UniqueID))
             {
                 DeleteEntry(key);
             }

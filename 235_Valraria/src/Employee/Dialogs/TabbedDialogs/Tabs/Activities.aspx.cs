@@ -424,17 +424,9 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
             try
             {
                 // The ticked rows, else the current row.
-                ArrayList selection = MaxGrid2.SelectedKeysOf(this, ActivitiesGrid.UniqueID);
-                if (selection.Count > 0)
+                foreach (string key in MaxGrid2.ChosenKeysOf(this, ActivitiesGrid.UniqueID))
                 {
-                    for (int cnt = 0; cnt < selection.Count; cnt++)
-                    {
-                        DeleteActivity(selection[cnt] as string);
-                    }
-                }
-                else if (!MaxData.IsNullOrIsEmpty(Request.Form[ActivitiesGrid.UniqueID + "$cur"]))
-                {
-                    DeleteActivity(Request.Form[ActivitiesGrid.UniqueID + "$cur"]);
+                    DeleteActivity(key);
                 }
             }
             catch (Exception)
