@@ -149,6 +149,34 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
+		public void MarkAsReadMarksTheMessageChosenNow()
+		{
+			SetUpMailServer();
+			string subject = "Chosen " + Guid.NewGuid().ToString("N");
+			Send(subject, false);
+			string uid;
+			using (Imap imap = Mailbox("INBOX")) uid = Assert.Single(Find(imap, "INBOX", subject)).Uid;
+			// the menu's item sends the chosen message to the grid's data server as its current row, with the ticked ones (none)
+			Assert.Contains("&command=extra&codeId=' + code + '&current=' + encodeURIComponent(k) + '&selection=", File.ReadAllText(OpportunityPagesTests.SiteFile("Employee/Content/Email.aspx")));
+			Valraria.Web.UI.MaxGrid.MaxGrid2DataServerPage server = new Valraria.Web.UI.MaxGrid.MaxGrid2DataServerPage();
+			HttpSessionState session = EmployeeRequest.Open(server, "MaxGrid/Server/MaxGridDataServer.aspx", master, login, query: "gridId=emails&command=extra&codeId=MARKASREAD&current=" + uid + "&selection=");
+			foreach (string[] s in new string[][] { new[] { "ImapServer", "127.0.0.1" }, new[] { "ImapServerPort", ImapPort.ToString() }, new[] { "ImapUserId", Address },
+				new[] { "ImapPassword", Password }, new[] { "ImapSecurityString", "NONE" }, new[] { "emailSelectedMailbox", "INBOX" } })
+				session[s[0]] = s[1];
+			string error = "";
+			Valraria.Employee.ImapUtility.GetImapConnection(server, null, ref error).Examine("INBOX");
+			Valraria.Web.UI.MaxGrid.MaxGrid2DataServer.RegisterDataProvider(server, "emails", new EmailGridDataProvider(master, login, master.CreateUserAccess(login).ReadLoggedInUser()));
+			foreach (FieldInfo f in typeof(Page).GetFields(BindingFlags.Instance | BindingFlags.NonPublic))
+				if (f.FieldType == typeof(HttpContext)) f.SetValue(server, HttpContext.Current);
+				else if (f.FieldType == typeof(HttpRequest)) f.SetValue(server, HttpContext.Current.Request);
+				else if (f.FieldType == typeof(HttpResponse)) f.SetValue(server, HttpContext.Current.Response);
+			try { server.GetType().GetMethod("OnLoad", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(server, new object[] { EventArgs.Empty }); }
+			catch (TargetInvocationException e) when (e.InnerException is System.Threading.ThreadAbortException) { System.Threading.Thread.ResetAbort(); }
+			((Imap)session["ImapConnection"]).Dispose();
+			using (Imap imap = Mailbox("INBOX")) Assert.True(Assert.Single(Find(imap, "INBOX", subject)).Seen);
+		}
+
+		[Fact]
 		public void MailSavedToTheEntryAsADocument()
 		{
 			SetUpMailServer();

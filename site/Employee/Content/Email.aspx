@@ -31,11 +31,13 @@ function newEntry(v) {
 function newCase(v) { openDlg('../Dialogs/TabbedDialogs/CustomerCase.aspx?fromEmail=1&masterKey=' + encodeURIComponent(v)); }
 function newAppt(v, k) { openDlg('../Dialogs/TabbedDialogs/Appointment.aspx?TabDialog=Appointment&s=Appointment&linkKey=' + encodeURIComponent(v) + '&currentEmailId=' + encodeURIComponent(k)); }
 function newTask(v, k) { openDlg('../Dialogs/Hotlist/HotlistTask.aspx?mode=new&fromDialog=1&Key=' + encodeURIComponent(v) + '&currentEmailId=' + encodeURIComponent(k)); }
-// A grid command of the grid data server (mark as read, flags ...), then the page again.
+// A grid command of the grid data server (mark as read, flags ...) on the ticked messages, else the chosen one (sent as
+// the data server takes them: selection and current), then the page again.
 function gridExtra(code) {
   var k = curKey(); if (!k) return;
+  var t = [], b = document.querySelectorAll('input[name="emails$sel"]:checked'); for (var i = 0; i < b.length; i++) t.push(b[i].value);
   var r = new XMLHttpRequest();
-  r.open('GET', '../MaxGrid/Server/MaxGridDataServer.aspx?gridId=emails&command=extra&codeId=' + code + '&key=' + encodeURIComponent(k));
+  r.open('GET', '../MaxGrid/Server/MaxGridDataServer.aspx?gridId=emails&command=extra&codeId=' + code + '&current=' + encodeURIComponent(k) + '&selection=' + encodeURIComponent(t.join(',')));
   r.onload = function () { document.forms[0].submit(); }; r.send();
 }
 // Email delete: the grid's own Delete, on the ticked messages (else the current one).
