@@ -156,6 +156,13 @@ namespace Valraria.Data
 				MxField source = from == null ? null : from.GetValue(defaults) as MxField, target = f.GetValue(this) as MxField;
 				if (source != null && target != null && !source.IsNull && source.GetType() == target.GetType()) target.Text = source.Text;
 			}
+			// and its address's (City, ...), not to a contact, whose address is its company's
+			if (this is Contact) return;
+			foreach (FieldInfo f in typeof(Address).GetFields(BindingFlags.Public | BindingFlags.Instance))
+			{
+				MxField source = f.GetValue(defaults.CurrentAddress) as MxField, target = f.GetValue(CurrentAddress) as MxField;
+				if (source != null && target != null && !source.IsNull) target.Text = source.Text;
+			}
 		}
 	}
 

@@ -208,6 +208,25 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
+		public void DefaultEntryOpensTheUsersOwnWhoseCityAndPhoneNewCompaniesAndIndividualsStartWith()
+		{
+			AbDialog dialog = new AbDialog(master, login);
+			dialog.PrepareNewAbEntry(MaxTabbedAbDialogNewEntryMode.AddDefaultEntry);
+			DefaultEntry defaults = (DefaultEntry)dialog.CurrentEntry;
+			defaults.CurrentAddress.City.Value = "Hull";
+			defaults.Phone1.Value = "01482 123456";
+			// kept as the basic tab's Save keeps it: the user's, no name asked
+			dialog.abEntryAccess.SetDefaultEntry(defaults, null, dialog.CurrentUser.Key);
+			foreach (MaxTabbedAbDialogNewEntryMode mode in new[] { MaxTabbedAbDialogNewEntryMode.AddDefaultEntry, MaxTabbedAbDialogNewEntryMode.AddCompany, MaxTabbedAbDialogNewEntryMode.AddIndividual })
+			{
+				dialog = new AbDialog(master, login);
+				dialog.PrepareNewAbEntry(mode);
+				Assert.Equal("Hull", dialog.CurrentEntry.CurrentAddress.City.Value);
+				Assert.Equal("01482 123456", dialog.CurrentEntry.Phone1.Value);
+			}
+		}
+
+		[Fact]
 		public void CancelLeavesTheStoredEntryAsItWas()
 		{
 			AbDialog dialog = AcmeRenamedInEdit();

@@ -106,8 +106,9 @@ namespace Valraria.Web.UI
 			switch (mode)
 			{
 				case MaxTabbedAbDialogNewEntryMode.AddCompany: entry = new Company(defaults); break;
-				case MaxTabbedAbDialogNewEntryMode.AddIndividual:
-				case MaxTabbedAbDialogNewEntryMode.AddDefaultEntry: entry = new Individual(defaults); break;
+				case MaxTabbedAbDialogNewEntryMode.AddIndividual: entry = new Individual(defaults); break;
+				// the dialog edits the user's default entry itself, as the cases' dialog edits the default case
+				case MaxTabbedAbDialogNewEntryMode.AddDefaultEntry: entry = defaults; break;
 				default:
 					AbEntry parent = ParentEntry;
 					entry = new Contact(parent != null ? parent.Key : null, defaults);

@@ -2264,6 +2264,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
                         ers.Reset(ddlFullAccess.SelectedValue, ddlReadAccess.SelectedValue);
                     }
                     TabDialog.abEntryAccess.SetDefaultEntry((DefaultEntry)CurrentEntry, ers, TabDialog.CurrentUser.Key);
+                    TabDialog.Dirty = true;
                 }
                 else
                 {
