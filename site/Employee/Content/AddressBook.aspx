@@ -13,6 +13,8 @@ function openDlg(url) { window.open('../Dialogs/' + url, '_blank', 'width=780,he
 function openTicked(url) { var k = [], f = document.forms[0]; for (var i = 0; i < f.elements.length; i++) if (f.elements[i].name == 'abGrid$sel' && f.elements[i].checked) k.push(f.elements[i].value); var r = new XMLHttpRequest(); r.open('GET', '../MaxGrid/Server/MaxGridDataServer.aspx?gridId=abGrid&pageSize=0&selection=' + encodeURIComponent(k.join(',')), false); r.send(null); openDlg(url); }
 // The chosen row is the address-book key that a new case or opportunity takes: the grid's data server makes it the current row and the page key manager's key.
 document.addEventListener('change', function (e) { if (e.target.name == 'abGrid$cur') { var r = new XMLHttpRequest(); r.open('GET', '../MaxGrid/Server/MaxGridDataServer.aspx?gridId=abGrid&pageSize=0&current=' + encodeURIComponent(e.target.value), false); r.send(null); } });
+// Add to / Remove from favourite list: the dialog chooses the list and the entries (the ticked ones, else the chosen one), kept in the session for the grid's command.
+function favListDlg(mode, cmd) { var done = window.dialogDone; window.dialogDone = function (v) { window.dialogDone = done; if (v != '0') gridCmd(cmd); }; openDlg('FavoriteListsModify.aspx?usgctx=0&mode=' + mode + (document.querySelector('input[name="abGrid$sel"]:checked') ? '' : '&emp=1')); }
 function showStartupList() { openDlg('AddressBook/StartupList.aspx'); }
 // Move selected contact: the entry picker gives the company or individual that the current contact moves to.
 function moveSelectedContact() { var source = currentKey(); window.entryPicked = function (target) { openDlg('AddressBook/movecontact.aspx?sourceKey=' + encodeURIComponent(source) + '&targetKey=' + encodeURIComponent(target)); }; openDlg('entrypicker.aspx?type=all_but_contacts&targetpicker=1'); }
@@ -55,9 +57,9 @@ function refreshColumnSetup() { var f = document.forms[0], c = document.createEl
 <ul id="ddmenulist2" runat="server">
   <li><span id="VIEW_COLORINGRULES" runat="server" onclick="openDlg('ColoringRules/ColoringRules.aspx?gridId=abGrid'); return false;"></span></li>
   <li><span id="VIEW_COLUMNSETUP" runat="server" onclick="openDlg('ColumnSetups.aspx?windowmode=1&amp;colsetpreviewkey=' + encodeURIComponent(currentKey())); return false;"></span></li>
-  <li><span id="VIEW_FAVLIST" runat="server" onclick="openDlg('FavoriteLists.aspx'); return false;"></span></li>
-  <li><span id="ADDTO_FAVLIST" runat="server" onclick="menuAction('ADDTO_FAVLIST'); return false;"></span></li>
-  <li><span id="REMFR_FAVLIST" runat="server" onclick="menuAction('REMFR_FAVLIST'); return false;"></span></li>
+  <li><span id="VIEW_FAVLIST" runat="server" onclick="var done = window.dialogDone; window.dialogDone = function (v) { window.dialogDone = done; document.forms[0].submit(); }; openDlg('FavoriteLists.aspx'); return false;"></span></li>
+  <li><span id="ADDTO_FAVLIST" runat="server" onclick="favListDlg('ADD', 'AddToFavoriteList'); return false;"></span></li>
+  <li><span id="REMFR_FAVLIST" runat="server" onclick="favListDlg('REM', 'RemoveFromFavoriteList'); return false;"></span></li>
   <li><span id="CLEAR_LIST" runat="server" onclick="menuAction('CLEAR_LIST'); return false;"></span></li>
 </ul>
 <ul id="ddmenulist3" runat="server">

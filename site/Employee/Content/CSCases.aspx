@@ -10,6 +10,8 @@ function currentKey() { var f = document.forms[0]; for (var i = 0; i < f.element
 function openDlg(url) { window.open('../Dialogs/' + url, '_blank', 'width=780,height=600,resizable=yes,scrollbars=yes'); }
 // A dialog on the ticked cases: the ticks go to the grid's data server (its selection) before the dialog reads them.
 function openTicked(url) { var k = [], f = document.forms[0]; for (var i = 0; i < f.elements.length; i++) if (f.elements[i].name == 'cases$sel' && f.elements[i].checked) k.push(f.elements[i].value); var r = new XMLHttpRequest(); r.open('GET', '../MaxGrid/Server/MaxGridDataServer.aspx?gridId=cases&pageSize=0&selection=' + encodeURIComponent(k.join(',')), false); r.send(null); openDlg(url); }
+// Add to / Remove from favourite list: the dialog chooses the list and the cases (the ticked ones, else the chosen one), kept in the session for the grid's command.
+function favListDlg(mode, cmd) { var done = window.dialogDone; window.dialogDone = function (v) { window.dialogDone = done; if (v != '0') gridCommand(cmd); }; openDlg('FavoriteListsModify.aspx?usgctx=1&mode=' + mode + (document.querySelector('input[name="cases$sel"]:checked') ? '' : '&emp=1')); }
 function caseDlg(url) { var k = currentKey(); if (k == '') { alert(JSS_MsgSelCaseResolve); return; } openDlg(url + k); }
 function dialogDone(v) { document.forms[0].submit(); }
 // Undo search and Clear undo: the grid's provider shows the list from before the last search (if it keeps one) or forgets those lists.
@@ -54,9 +56,9 @@ document.addEventListener('click', function (e) {
 <ul id="ddmenulist2" runat="server">
   <li><span id="VIEW_COLORINGRULES" runat="server" onclick="openDlg('ColoringRules/ColoringRules.aspx?gridId=cases'); return false;"></span></li>
   <li><span id="VIEW_COLUMNSETUP" runat="server" onclick="openDlg('ColumnSetups.aspx?windowmode=3&amp;colsetpreviewkey=' + encodeURIComponent(currentKey())); return false;"></span></li>
-  <li><span id="VIEW_FAVLIST" runat="server" onclick="openDlg('FavoriteLists.aspx'); return false;"></span></li>
-  <li><span id="ADDTO_FAVLIST" runat="server" onclick="menuAction('ADDTO_FAVLIST'); return false;"></span></li>
-  <li><span id="REMFR_FAVLIST" runat="server" onclick="menuAction('REMFR_FAVLIST'); return false;"></span></li>
+  <li><span id="VIEW_FAVLIST" runat="server" onclick="openDlg('FavoriteLists.aspx?usgctx=1'); return false;"></span></li>
+  <li><span id="ADDTO_FAVLIST" runat="server" onclick="favListDlg('ADD', 'AddToFavoriteList'); return false;"></span></li>
+  <li><span id="REMFR_FAVLIST" runat="server" onclick="favListDlg('REM', 'RemoveFromFavoriteList'); return false;"></span></li>
   <li><span id="CLEAR_LIST" runat="server" onclick="menuAction('CLEAR_LIST'); return false;"></span></li>
 </ul>
 <ul id="ddmenulist3" runat="server">

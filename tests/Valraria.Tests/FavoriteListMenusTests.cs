@@ -1,0 +1,51 @@
+using System.Collections;
+using System.Web.SessionState;
+using System.Web.UI;
+using Valraria.Data;
+using Xunit;
+
+namespace Valraria.Tests
+{
+	[Collection("data folder")]
+	public class FavoriteListMenusTests : SalesAddressBook
+	{
+		[Fact]
+		public void CasesAndAddressBookFavoriteListItemsChooseTheListThenTheGridAddsOrRemovesTheRows()
+		{
+			foreach (string page in new[] { "CSCases.aspx", "AddressBook.aspx" })
+			{
+				string markup = System.IO.File.ReadAllText(OpportunityPagesTests.SiteFile("Employee/Content/" + page));
+				Assert.Contains("onclick=\"favListDlg('ADD', 'AddToFavoriteList'); return false;\"", markup);
+				Assert.Contains("onclick=\"favListDlg('REM', 'RemoveFromFavoriteList'); return false;\"", markup);
+				Assert.Contains("openDlg('FavoriteListsModify.aspx?usgctx=", markup);
+			}
+			CSCase valve = new CSCase();
+			valve.Subject.Value = "Valve stuck";
+			master.CreateCSCaseAccess(login).Insert(valve);
+			Company acme = new Company();
+			acme.CompanyName.Value = "Acme";
+			master.CreateAbEntryAccess(login).Insert(acme);
+			FavoriteListAccess lists = master.CreateFavoriteListAccess(login);
+			FavoriteList urgent = new FavoriteList();
+			urgent.Name.Value = "Urgent";
+			lists.Insert(urgent);
+			HttpSessionState session = EmployeeRequest.Open(new Page(), "Content/CSCases.aspx", master, login);
+			User user = (User)session["loggedInUser"];
+			// the dialog's OK keeps the list and the rows it takes (the ticked ones, else the chosen one) for the grid's command
+			session["favoriteListModifyListKey"] = urgent.Key;
+			session["favoriteListModifyKeyMode"] = "SELECTED";
+			CSGridDataProvider cases = new CSGridDataProvider(master, login, user);
+			cases.Selection = new ArrayList { valve.Key };
+			cases.OnClientCommand("AddToFavoriteList", null, new ArrayList());
+			session["favoriteListModifyListKey"] = urgent.Key;
+			session["favoriteListModifyKeyMode"] = "CURRENT";
+			new ABGridDataProvider(master, login, user).OnClientCommand("AddToFavoriteList", acme.Key, new ArrayList());
+			Assert.Equal(1, lists.GetNumberOfVisibleCSCases(urgent.Key));
+			Assert.Equal(1, lists.GetNumberOfVisibleAbEntries(urgent.Key));
+			session["favoriteListModifyListKey"] = urgent.Key;
+			session["favoriteListModifyKeyMode"] = "CURRENT";
+			cases.OnClientCommand("RemoveFromFavoriteList", valve.Key, new ArrayList());
+			Assert.Equal(0, lists.GetNumberOfVisibleCSCases(urgent.Key));
+		}
+	}
+}
