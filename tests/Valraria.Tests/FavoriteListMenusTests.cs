@@ -17,8 +17,9 @@ namespace Valraria.Tests
 				string markup = System.IO.File.ReadAllText(OpportunityPagesTests.SiteFile("Employee/Content/" + page));
 				Assert.Contains("onclick=\"favListDlg('ADD', 'AddToFavoriteList'); return false;\"", markup);
 				Assert.Contains("onclick=\"favListDlg('REM', 'RemoveFromFavoriteList'); return false;\"", markup);
-				Assert.Contains("openDlg('FavoriteListsModify.aspx?usgctx=", markup);
+				Assert.Contains("function favListDlg(mode, cmd) { favoriteListDialog('", markup);
 			}
+			Assert.Contains("openDlg('FavoriteListsModify.aspx?usgctx=", System.IO.File.ReadAllText(OpportunityPagesTests.SiteFile("Employee/Content/GridMenu.js")));
 			CSCase valve = new CSCase();
 			valve.Subject.Value = "Valve stuck";
 			master.CreateCSCaseAccess(login).Insert(valve);

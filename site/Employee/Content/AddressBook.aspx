@@ -13,8 +13,7 @@ function openDlg(url) { window.open('../Dialogs/' + url, '_blank', 'width=780,he
 function openTicked(url) { var k = [], f = document.forms[0]; for (var i = 0; i < f.elements.length; i++) if (f.elements[i].name == 'abGrid$sel' && f.elements[i].checked) k.push(f.elements[i].value); var r = new XMLHttpRequest(); r.open('GET', '../MaxGrid/Server/MaxGridDataServer.aspx?gridId=abGrid&pageSize=0&selection=' + encodeURIComponent(k.join(',')), false); r.send(null); openDlg(url); }
 // The chosen row is the address-book key that a new case or opportunity takes: the grid's data server makes it the current row and the page key manager's key.
 document.addEventListener('change', function (e) { if (e.target.name == 'abGrid$cur') { var r = new XMLHttpRequest(); r.open('GET', '../MaxGrid/Server/MaxGridDataServer.aspx?gridId=abGrid&pageSize=0&current=' + encodeURIComponent(e.target.value), false); r.send(null); } });
-// Add to / Remove from favourite list: the dialog chooses the list and the entries (the ticked ones, else the chosen one), kept in the session for the grid's command.
-function favListDlg(mode, cmd) { var done = window.dialogDone; window.dialogDone = function (v) { window.dialogDone = done; if (v != '0') gridCmd(cmd); }; openDlg('FavoriteListsModify.aspx?usgctx=0&mode=' + mode + (document.querySelector('input[name="abGrid$sel"]:checked') ? '' : '&emp=1')); }
+function favListDlg(mode, cmd) { favoriteListDialog('abGrid', 0, mode, cmd); }
 function showStartupList() { openDlg('AddressBook/StartupList.aspx'); }
 // Move selected contact: the entry picker gives the company or individual that the current contact moves to.
 function moveSelectedContact() { var source = currentKey(); window.entryPicked = function (target) { openDlg('AddressBook/movecontact.aspx?sourceKey=' + encodeURIComponent(source) + '&targetKey=' + encodeURIComponent(target)); }; openDlg('entrypicker.aspx?type=all_but_contacts&targetpicker=1'); }

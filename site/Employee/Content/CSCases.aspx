@@ -10,8 +10,7 @@ function currentKey() { var f = document.forms[0]; for (var i = 0; i < f.element
 function openDlg(url) { window.open('../Dialogs/' + url, '_blank', 'width=780,height=600,resizable=yes,scrollbars=yes'); }
 // A dialog on the ticked cases: the ticks go to the grid's data server (its selection) before the dialog reads them.
 function openTicked(url) { var k = [], f = document.forms[0]; for (var i = 0; i < f.elements.length; i++) if (f.elements[i].name == 'cases$sel' && f.elements[i].checked) k.push(f.elements[i].value); var r = new XMLHttpRequest(); r.open('GET', '../MaxGrid/Server/MaxGridDataServer.aspx?gridId=cases&pageSize=0&selection=' + encodeURIComponent(k.join(',')), false); r.send(null); openDlg(url); }
-// Add to / Remove from favourite list: the dialog chooses the list and the cases (the ticked ones, else the chosen one), kept in the session for the grid's command.
-function favListDlg(mode, cmd) { var done = window.dialogDone; window.dialogDone = function (v) { window.dialogDone = done; if (v != '0') gridCommand(cmd); }; openDlg('FavoriteListsModify.aspx?usgctx=1&mode=' + mode + (document.querySelector('input[name="cases$sel"]:checked') ? '' : '&emp=1')); }
+function favListDlg(mode, cmd) { favoriteListDialog('cases', 1, mode, cmd); }
 function caseDlg(url) { var k = currentKey(); if (k == '') { alert(JSS_MsgSelCaseResolve); return; } openDlg(url + k); }
 function dialogDone(v) { document.forms[0].submit(); }
 // Undo search and Clear undo: the grid's provider shows the list from before the last search (if it keeps one) or forgets those lists.

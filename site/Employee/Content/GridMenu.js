@@ -23,3 +23,6 @@ function fillLastSearches(grid) {
   var empty = document.getElementById('LastSearchesEmpty');
   if (empty) empty.style.display = list.length > 1 ? 'none' : '';
 }
+// Add to / Remove from favourite list: the dialog chooses the list (of the lists' usage context ctx) and the rows (the
+// ticked ones, else the chosen one), kept in the session for the grid's command.
+function favoriteListDialog(grid, ctx, mode, cmd) { var done = window.dialogDone; window.dialogDone = function (v) { window.dialogDone = done; if (v != '0') gridPost(grid, cmd); }; openDlg('FavoriteListsModify.aspx?usgctx=' + ctx + '&mode=' + mode + (document.querySelector('input[name="' + grid + '$sel"]:checked') ? '' : '&emp=1')); }

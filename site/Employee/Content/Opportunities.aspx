@@ -30,8 +30,7 @@ function undoSearch() { gridPostIf('oppGrid', 'UNDOSEARCHSTATUS', false, 'UndoSe
 function repeatAllFields() { gridPostIf('oppGrid', 'LASTSEARCHAVAILABLE', true, 'LastSearch'); }
 // The column setups dialog's "Use now" (or Close after a change): the grid reads its column setups again.
 function refreshColumnSetup() { gridCmd('RefreshColumnSetup'); }
-// Add to / Remove from favourite list: the list and the opportunities chosen in the dialog (kept in the session) go to the grid's command.
-function favListDlg(mode, cmd) { var done = window.dialogDone; window.dialogDone = function (v) { window.dialogDone = done; if (v != '0') gridCmd(cmd); }; openDlg('FavoriteListsModify.aspx?usgctx=2&mode=' + mode); }
+function favListDlg(mode, cmd) { favoriteListDialog('oppGrid', 2, mode, cmd); }
 // The grid's toolbar Add opens the new opportunity's dialog, as the menu's command does; View in address book the chosen one's entry.
 document.addEventListener('click', function (e) {
   var b = e.target.closest ? e.target.closest('button') : null;
