@@ -95,6 +95,37 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
+		public void MakeSelectedListCurrentListsTheTickedEntriesClearListNoneAndUndoSearchBringsThemBack()
+		{
+			AbEntryAccess access = master.CreateAbEntryAccess(login);
+			Company acme = new Company(), baker = new Company(), cobb = new Company();
+			acme.CompanyName.Value = "Acme";
+			baker.CompanyName.Value = "Baker";
+			cobb.CompanyName.Value = "Cobb";
+			access.Insert(acme);
+			access.Insert(baker);
+			access.Insert(cobb);
+			Valraria.Employee.Content.AddressBook page = new Valraria.Employee.Content.AddressBook();
+			System.Web.SessionState.HttpSessionState session = EmployeeRequest.Open(page, "Content/AddressBook.aspx", master, login);
+			session["isFullTextSearchingDocs"] = "False";
+			page.GetType().GetField("ScriptHolder", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(page, new Panel());
+			page.GetType().GetField("abGrid", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(page, new Valraria.Web.UI.MaxGrid.MaxGrid2 { ID = "abGrid" });
+			ABGridDataProvider grid = new ABGridDataProvider(master, login, (User)session["loggedInUser"]);
+			Valraria.Web.UI.MaxGrid.MaxGrid2DataServer.RegisterDataProvider(page, "abGrid", grid);
+			session[ABGridDataProvider.SearchStringSessionID] = MxSearchString.MakeLIKE("CompanyName", "%");
+			Func<int> listed = () => (int)Valraria.Web.UI.MaxGrid.MaxGrid2DataServerPage.Rows(grid, null, null)["total"];
+			Assert.Equal(3, listed());
+			MethodInfo menu = page.GetType().GetMethod("AddressBook_MenuPostBack", BindingFlags.Instance | BindingFlags.NonPublic);
+			PostForm(page, "abGrid$sel", acme.Key, "abGrid$sel", cobb.Key);
+			menu.Invoke(page, new object[] { "MAKE_SELECTED_LIST_CURRENT" });
+			Assert.Equal(2, listed());
+			menu.Invoke(page, new object[] { "CLEAR_LIST" });
+			Assert.Equal(0, listed());
+			grid.OnClientCommand("UNDOSEARCH", null, new System.Collections.ArrayList());
+			Assert.Equal(2, listed());
+		}
+
+		[Fact]
 		public void MailingAddressesCloseAfterAChangeAnswersSoTheTabShowsTheAddress()
 		{
 			Valraria.Employee.Dialogs.ABook.MailingAddresses page = new Valraria.Employee.Dialogs.ABook.MailingAddresses();

@@ -9,9 +9,13 @@ function currentKey() { var f = document.forms[0]; for (var i = 0; i < f.element
 function openDlg(url) { window.open('../Dialogs/' + url, '_blank', 'width=780,height=600,resizable=yes,scrollbars=yes'); }
 function dialogDone(v) {
   if (v != '1') { document.forms[0].submit(); return; }
+  searchList('ddSearchPhrase');
+}
+// A command that leaves the grid a new list (a search, Make selected list current, Clear list): the status list shows the search, whose list the grid reads.
+function searchList(cmd) {
   var s = document.getElementsByName('articles$tb$StatusFilter')[0];
   if (s) { var o = document.createElement('option'); o.value = 'CUSTOM_SEARCH_DD_ID'; o.text = 'Search'; s.add(o); s.value = o.value; var n = document.createElement('input'); n.type = 'hidden'; n.name = s.name + '$new'; n.value = '1'; s.form.appendChild(n); }
-  menuAction('ddSearchPhrase');
+  menuAction(cmd);
 }
 function openArticle() { var k = currentKey(); if (k != '') openDlg('KBase/contentarticleinfo.aspx?mode=edit&_key=' + k.substring(1)); }
 </script>
@@ -27,8 +31,8 @@ function openArticle() { var k = currentKey(); if (k != '') openDlg('KBase/conte
   <li><span id="ddmenucmd005" runat="server" onclick="tickRows(true); return false;"></span></li>
   <li><span id="ddmenucmd006" runat="server" onclick="tickRows(false); return false;"></span></li>
   <li><span id="ddmenucmd007" runat="server" onclick="tickRows(); return false;"></span></li>
-  <li><span id="MAKE_SELECTED_LIST_CURRENT" runat="server" onclick="menuAction('MAKE_SELECTED_LIST_CURRENT'); return false;"></span></li>
-  <li><span id="CLEAR_LIST" runat="server" onclick="menuAction('CLEAR_LIST'); return false;"></span></li>
+  <li><span id="MAKE_SELECTED_LIST_CURRENT" runat="server" onclick="searchList('MAKE_SELECTED_LIST_CURRENT'); return false;"></span></li>
+  <li><span id="CLEAR_LIST" runat="server" onclick="searchList('CLEAR_LIST'); return false;"></span></li>
 </ul>
 <ul id="ddmenulist2" runat="server">
   <li><span id="ddSearchAny" runat="server" onclick="openDlg('KBase/searchanyfield.aspx'); return false;"></span></li>

@@ -374,6 +374,8 @@ namespace Valraria.Employee.Content
 					break;
 				case "CLEAR_LIST":
 					this.DoClearList = true;
+					// The grid reads the search that finds no article.
+					Session[SearchStringSessionID] = HandleClearView("");
 					break;
 				default:
 					break;

@@ -984,10 +984,17 @@ namespace Valraria.Employee.Content
                 case "VIEW_FAVLIST":
                 case "VIEW_COLUMNSETUP":
                 case "ACTION_WRITEEMAIL":
+                    break;
                 case "MAKE_SELECTED_LIST_CURRENT":
+                    // Undo search brings back the list shown before.
+                    Session[SessionVars.SaveListForUndoFlag] = true;
+                    Valraria.Employee.Common.MakeSelectedListCurrent(this, "abGrid", SearchStringSessionID, ScriptHolder, "ddmenucmd008");
                     break;
                 case "CLEAR_LIST":
                     DoClearList = true;
+                    // The grid reads the search that finds no entry; Undo search brings the list back.
+                    Session[SearchStringSessionID] = HandleClearView("");
+                    Session[SessionVars.SaveListForUndoFlag] = true;
                     break;
             }
             // Every menu postback refills the grid, including the menu IDs that need no server

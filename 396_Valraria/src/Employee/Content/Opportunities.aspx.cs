@@ -862,14 +862,19 @@ namespace Valraria.Employee.Content
 
                 case "MAKE_SELECTED_LIST_CURRENT":
                     {
+                        // Undo search brings back the list shown before.
+                        Session[SessionVars.SaveListForUndoFlag] = true;
+                        Valraria.Employee.Common.MakeSelectedListCurrent(this, "oppGrid", SearchStringSessionID, ScriptHolder, "ddmenucmd008");
                         break;
                     }
 
                 case "CLEAR_LIST":
                     {
-                        // DoClearList is taken up by HandleClearView during the FillGrid call
-                        // below.
+                        // The grid reads the search that finds no opportunity; Undo search brings
+                        // the list back.
                         DoClearList = true;
+                        Session[SearchStringSessionID] = HandleClearView("");
+                        Session[SessionVars.SaveListForUndoFlag] = true;
                         break;
                     }
 
