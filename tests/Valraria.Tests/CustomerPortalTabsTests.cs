@@ -77,10 +77,26 @@ namespace Valraria.Tests
 			ABDocumentsTab tab = DocumentsTabOf(dialog);
 			Set(tab, "GlobalSetupIsDone", true);
 			tab.TabDialog = dialog;
+			Valraria.Web.UI.MaxGrid.MaxGrid2 grid = (Valraria.Web.UI.MaxGrid.MaxGrid2)tab.GetType().BaseType.GetField("docsGrid", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(tab);
+			grid.DataProvider = new DocsGridDataProvider(master, login, (User)dialog.Session["loggedInUser"]);
+			grid.CurrentKey = "DOC-1";
 			// the tab's Edit finds the dialog editing (MaxContentControl's tab action)
 			dialog.Mode = MaxTabbedDialogMode.Edit;
 			tab.DoAction(MaxActionEnum.Edit);
 			Assert.Equal(MaxTabbedDialogMode.MyDocumentEdit, dialog.Mode);
+		}
+
+		[Fact]
+		public void DocumentsTabsEditWithNoDocumentChosenKeepsTheList()
+		{
+			EmployeeRequest.None();
+			MaxTabbedOpportunityDialog dialog = new MaxTabbedOpportunityDialog();
+			ABDocumentsTab tab = DocumentsTabOf(dialog);
+			Set(tab, "GlobalSetupIsDone", true);
+			tab.TabDialog = dialog;
+			dialog.Mode = MaxTabbedDialogMode.Edit;
+			tab.DoAction(MaxActionEnum.Edit);
+			Assert.Equal(MaxTabbedDialogMode.MyDocuments, dialog.Mode);
 		}
 
 		[Fact]
@@ -114,6 +130,28 @@ namespace Valraria.Tests
 			Valraria.External.Content.Opportunities page = new Valraria.External.Content.Opportunities();
 			EmployeeRequest.Open(page, "Content/Opportunities.aspx", master, login);
 			AddressBookPagesTests.PostForm(page, "oppGrid$sel", deals[0].Key, "oppGrid$sel", deals[2].Key);
+			Valraria.Web.UI.MaxGrid.MaxGrid2 grid = new Valraria.Web.UI.MaxGrid.MaxGrid2();
+			grid.ID = "oppGrid";
+			Set(page, "oppGrid", grid);
+			Call(page, "DeleteEntries");
+			Assert.Equal(new[] { deals[1].Key }, Array.ConvertAll(access.ReadList("", 0).ToArray(), o => ((Opportunity)o).Key));
+		}
+
+		[Fact]
+		public void PartnersDelSelEntriesDeletesTheChosenOpportunity()
+		{
+			OpportunityAccess access = master.CreateOpportunityAccess(login);
+			Opportunity[] deals = new Opportunity[2];
+			for (int i = 0; i < deals.Length; i++)
+			{
+				deals[i] = new Opportunity(acme.Key);
+				deals[i].Objective.Value = "Deal " + i;
+				access.Insert(deals[i]);
+			}
+			EmployeeRequest.None();
+			Valraria.External.Content.Opportunities page = new Valraria.External.Content.Opportunities();
+			EmployeeRequest.Open(page, "Content/Opportunities.aspx", master, login);
+			AddressBookPagesTests.PostForm(page, "oppGrid$cur", deals[0].Key);
 			Valraria.Web.UI.MaxGrid.MaxGrid2 grid = new Valraria.Web.UI.MaxGrid.MaxGrid2();
 			grid.ID = "oppGrid";
 			Set(page, "oppGrid", grid);

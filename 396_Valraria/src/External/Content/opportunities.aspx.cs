@@ -271,17 +271,9 @@ namespace Valraria.External.Content
             {
                 // Ticked rows take precedence; the current row is deleted only when nothing is
                 // ticked.
-                System.Collections.ArrayList selection = MaxGrid2.SelectedKeysOf(this, oppGrid.UniqueID);
-                if (selection.Count > 0)
+                foreach (string key in MaxGrid2.ChosenKeysOf(this, oppGrid.UniqueID))
                 {
-                    for (int cnt = 0; cnt < selection.Count; cnt++)
-                    {
-                        DeleteEntry(selection[cnt] as string);
-                    }
-                }
-                else if (!string.IsNullOrEmpty(oppGrid.CurrentKey))
-                {
-                    DeleteEntry(oppGrid.CurrentKey);
+                    DeleteEntry(key);
                 }
             }
             catch (Exception)

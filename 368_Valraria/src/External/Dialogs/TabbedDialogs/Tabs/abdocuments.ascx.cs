@@ -739,6 +739,11 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs
                     DeleteDocuments();
                     break;
                 case ActionsFooter.MaxActionEnum.Edit:
+                    if ( string.IsNullOrEmpty( docsGrid.CurrentKey ) )
+                    {
+                        TabDialog.Mode = MyViewMode;
+                        break;
+                    }
                     docLabel.Text = m_StrMgr.GetString( -1, "GEN_ABOOK_EDIT_DOC" );
                     UploadReplaceLabel.Text = m_StrMgr.GetString( -1, "GEN_ABOOK_REPLACE_DOC" );
 
