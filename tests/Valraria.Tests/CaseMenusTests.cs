@@ -84,6 +84,22 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
+		public void CasesClearListListsNoCaseAndUndoSearchBringsTheListBack()
+		{
+			NewCase("Valve stuck");
+			NewCase("Pump noisy");
+			Valraria.Employee.Content.CSCases page = new Valraria.Employee.Content.CSCases();
+			HttpSessionState session = EmployeeRequest.Open(page, "Content/CSCases.aspx", master, login);
+			page.GetType().GetField("cases", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(page, new MaxGrid2 { ID = "cases" });
+			CSGridDataProvider grid = new CSGridDataProvider(master, login, (User)session["loggedInUser"]);
+			Assert.Equal(2, MaxGrid2DataServerPage.Rows(grid, null, null)["total"]);
+			page.GetType().GetMethod("CSCases_MenuPostBack", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { "CLEAR_LIST" });
+			Assert.Equal(0, MaxGrid2DataServerPage.Rows(grid, null, null)["total"]);
+			grid.OnClientCommand("UNDOSEARCH", null, new ArrayList());
+			Assert.Equal(2, MaxGrid2DataServerPage.Rows(grid, null, null)["total"]);
+		}
+
+		[Fact]
 		public void MakeSelectedListCurrentOnTheServedCasesPageNarrowsTheCasesNotTheAddressBook()
 		{
 			CSCase valve = NewCase("Valve stuck"), pump = NewCase("Pump noisy");

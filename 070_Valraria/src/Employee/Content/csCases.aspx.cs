@@ -967,10 +967,15 @@ namespace Valraria.Employee.Content
 					ForceReadFlag = true;
 					break;
 				case "MAKE_SELECTED_LIST_CURRENT":
+					// Undo search brings back the list shown before.
+					Session[SessionVars.SaveListForUndoFlag] = true;
 					Valraria.Employee.Common.MakeSelectedListCurrent(this,"cases",SearchStringSessionID,ScriptHolder,"ddmenucmd005");
 					break;
 				case "CLEAR_LIST":
 					DoClearList = true;
+					// The grid reads the search that finds no case; Undo search brings the list back.
+					Session[SearchStringSessionID] = HandleClearView("");
+					Session[SessionVars.SaveListForUndoFlag] = true;
 					break;
 
 			}
