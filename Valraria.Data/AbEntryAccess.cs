@@ -95,6 +95,8 @@ namespace Valraria.Data
 			foreach (AbEntry e in AllEntries(Store))
 			{
 				if (max > 0 && list.Count >= max) break;
+				// an entry's ClientId names its family: a company's or individual's own key, a contact's parent's
+				e.ClientId.Value = e is Contact ? ((Contact)e).ParentKey.Value : e.Key;
 				Dictionary<string, string> values = SearchValues(e);
 				string partner;
 				if (partners.TryGetValue(e.Key, out partner)) values["PartnerKey"] = partner;

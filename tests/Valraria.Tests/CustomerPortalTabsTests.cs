@@ -274,6 +274,20 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
+		public void AnIndividualPartnersNewOpportunitiesGoUnderHisOwnEntry()
+		{
+			Individual pat = new Individual();
+			pat.FirstName.Value = "Pat";
+			pat.LastName.Value = "Lee";
+			master.CreateAbEntryAccess(login).Insert(pat);
+			Valraria.External.LoginForm page = new Valraria.External.LoginForm();
+			EmployeeRequest.Open(page, "default.aspx", master, login)["visitorKey"] = pat.Key;
+			typeof(Page).GetMethod("SetContext", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { System.Web.HttpContext.Current });
+			Call(page, "WriteSessionForVisitorParentKey");
+			Assert.Equal(pat.Key, page.Session["visitorParentKey"]);
+		}
+
+		[Fact]
 		public void PartnersAddressBookListsHisLeadsBeforeAnySearch()
 		{
 			AbEntryAccess entries = master.CreateAbEntryAccess(login);
