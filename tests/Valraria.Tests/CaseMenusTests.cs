@@ -43,6 +43,26 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
+		public void CasesEditDeleteAsksWithTheCasesPagesOwnText()
+		{
+			// the menu's Delete asks (confirmDelete) with the script variables for several cases and for one
+			string markup = System.IO.File.ReadAllText(OpportunityPagesTests.SiteFile("Employee/Content/CSCases.aspx"));
+			System.Text.RegularExpressions.Match ask = System.Text.RegularExpressions.Regex.Match(markup, @"id=""EDIT_DELETE_CASE""[^>]*onclick=""if \(confirmDelete\((\w+), (\w+)\)\) menuAction\('EDIT_DELETE_CASE'\)");
+			Assert.True(ask.Success);
+			Valraria.Employee.Content.CSCases page = new Valraria.Employee.Content.CSCases();
+			foreach (FieldInfo f in page.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic))
+				if (f.FieldType == typeof(System.Web.UI.HtmlControls.HtmlGenericControl)) f.SetValue(page, new System.Web.UI.HtmlControls.HtmlGenericControl());
+			HttpSessionState session = EmployeeRequest.Open(page, "Content/CSCases.aspx", master, login);
+			AddressBookPagesTests.PostForm(page);
+			page.GetType().GetField("m_StrResMgr", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(page, session["StringResourceManager"]);
+			page.GetType().GetMethod("SetInterfaceStrings", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, null);
+			System.IO.StringWriter scripts = new System.IO.StringWriter();
+			typeof(ClientScriptManager).GetMethod("WriteClientScriptBlocks", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page.ClientScript, new object[] { new HtmlTextWriter(scripts) });
+			Assert.Contains("var " + ask.Groups[1].Value + " = \"Confirm del cases\";", scripts.ToString());
+			Assert.Contains("var " + ask.Groups[2].Value + " = \"Confirm del case\";", scripts.ToString());
+		}
+
+		[Fact]
 		public void ActivitiesTabsActDelRemovesTheTickedActivities()
 		{
 			TaskAccess tasks = master.CreateTaskAccess(login);

@@ -23,7 +23,7 @@ namespace Valraria.Tests
 		public void EmailDeleteAndTimeTaskItemsActAsTheToolbarsDeleteAndTheTimer()
 		{
 			string email = File.ReadAllText(OpportunityPagesTests.SiteFile("Employee/Content/Email.aspx"));
-			string delete = Regex.Match(email, @"function " + Regex.Match(Action(email, "EDIT_DELETE"), @"^(\w+)\(").Groups[1].Value + @"\(\)[^\n]+").Value;
+			string delete = Regex.Match(email, @"function " + Regex.Match(Action(email, "EDIT_DELETE"), @"(\w+)\(\)$").Groups[1].Value + @"\(\)[^\n]+").Value;
 			// the grid's toolbar Delete command, which the grid hands to the provider's delete of the ticked (else the current) messages
 			Assert.Contains("'emails$cmd'", delete);
 			Assert.Contains("'DeleteButton'", delete);

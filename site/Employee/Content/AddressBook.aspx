@@ -40,7 +40,7 @@ function refreshColumnSetup() { var f = document.forms[0], c = document.createEl
   <li><span id="EDIT_ADDINDIVIDUALLEAD" runat="server" onclick="openDlg('TabbedDialogs/Dialog.aspx?entryType=Valraria.Data.Individual&amp;isLead=1'); return false;"></span></li>
   <li><span id="EDIT_ADDCONTACTLEAD" runat="server" onclick="if (currentKey() == '') alert(JSS_MsgSelEntryToAddContact); else openDlg('TabbedDialogs/Dialog.aspx?entryType=Valraria.Data.Contact&amp;isLead=1&amp;masterkey=' + currentKey()); return false;"></span></li>
   <li><span onclick="var k = currentKey(); if (k != '') openDlg('TabbedDialogs/Dialog.aspx?key=' + encodeURIComponent(k)); return false;">Open</span></li>
-  <li><span id="EDIT__DELETE" runat="server" onclick="menuAction('EDIT__DELETE'); return false;"></span></li>
+  <li><span id="EDIT__DELETE" runat="server" onclick="if (confirmDelete(JSS_MsgConfirmDelEntries, JSS_MsgConfirmDelEntry)) menuAction('EDIT__DELETE'); return false;"></span></li>
   <li><span id="EDIT__GLOBAL_EDIT" runat="server" onclick="openTicked('TabbedDialogs/AbGlobalEdit.aspx'); return false;"></span></li>
   <li><span id="DEFAULT_ENTRY" runat="server" onclick="openDlg('TabbedDialogs/Dialog.aspx?entryType=defaultEntry'); return false;"></span></li>
   <li><span id="DEFAULT_NOTE" runat="server" onclick="openDlg('defaultnote.aspx'); return false;"></span></li>

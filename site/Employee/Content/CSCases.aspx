@@ -36,7 +36,7 @@ document.addEventListener('click', function (e) {
 <ul id="ddmenulist1" runat="server">
   <li><span onclick="var k = currentKey(); if (k != '') openDlg('TabbedDialogs/TabDialogFrame.aspx?TabDialog=CustomerCase&amp;key=' + encodeURIComponent(k)); return false;">Open</span></li>
   <li><span id="EDIT_ADD_CASE" runat="server" onclick="openDlg('TabbedDialogs/CustomerCase.aspx'); return false;"></span></li>
-  <li><span id="EDIT_DELETE_CASE" runat="server" onclick="menuAction('EDIT_DELETE_CASE'); return false;"></span></li>
+  <li><span id="EDIT_DELETE_CASE" runat="server" onclick="if (confirmDelete(JSS_MsgConfimDelCases, JSS_MsgConfimDelCase)) menuAction('EDIT_DELETE_CASE'); return false;"></span></li>
   <li><span id="EDIT__GLOBAL_EDIT" runat="server" onclick="openTicked('TabbedDialogs/csglobaledit.aspx'); return false;"></span></li>
   <li><span id="EDIT_CASE_MONITORING" runat="server" onclick="caseDlg('CSCases/monitorcase.aspx?mode=case&amp;key='); return false;"></span></li>
   <li><span id="DEFAULT_ENTRY" runat="server" onclick="openDlg('TabbedDialogs/CustomerCase.aspx?entryType=defaultEntry'); return false;"></span></li>

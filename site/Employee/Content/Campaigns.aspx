@@ -20,7 +20,7 @@ document.addEventListener('click', function (e) {
 <ul id="menuEdit">
   <li><span id="ddEditAddAutoCamp" runat="server" onclick="openDlg('TabbedDialogs/Campaign.aspx'); return false;"></span></li>
   <li><span onclick="openDlg('TabbedDialogs/Campaign.aspx?key=' + currentKey()); return false;">Open</span></li>
-  <li><span id="ddDeleteCamp" runat="server" onclick="menuAction('ddDeleteCamp'); return false;"></span></li>
+  <li><span id="ddDeleteCamp" runat="server" onclick="if (confirmDelete(JSS_MsgConfirmDelCamps, JSS_MsgConfirmDelCamp)) menuAction('ddDeleteCamp'); return false;"></span></li>
   <li><span id="DEFAULT_NOTE" runat="server" onclick="openDlg('defaultnote.aspx?type=campaign'); return false;"></span></li>
   <li><span id="ddmenucmd005" runat="server" onclick="tickRows(true); return false;"></span></li>
   <li><span id="ddmenucmd006" runat="server" onclick="tickRows(false); return false;"></span></li>

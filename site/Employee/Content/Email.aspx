@@ -73,7 +73,7 @@ document.addEventListener('click', function (e) {
     <span id="EDIT_REPLY" runat="server" onclick="withKey('../Dialogs/EmailDialog/SendEmail.aspx?answer=1&m=')"></span>
     <span id="EDIT_REPLYALL" runat="server" onclick="withKey('../Dialogs/EmailDialog/SendEmail.aspx?answer=2&m=')"></span>
     <span id="EDIT_FORWARD" runat="server" onclick="withKey('../Dialogs/EmailDialog/SendEmail.aspx?answer=3&m=')"></span>
-    <span id="EDIT_DELETE" runat="server" onclick="gridDelete()"></span>
+    <span id="EDIT_DELETE" runat="server" onclick="if (document.forms[0].hidIsDeletedItemsSelected.value != '1' || confirmDelete(JSS_MsgConfirmDelEmails)) gridDelete()"></span>
     <span id="EDIT_MOVETO" runat="server" onclick="withKey('../Dialogs/Email/MoveTo.aspx?key=')"></span>
     <span id="EDIT_MARKASREAD" runat="server" onclick="gridExtra('MARKASREAD')"></span>
     <span id="EDIT_MARKASUNREAD" runat="server" onclick="gridExtra('MARKASUNREAD')"></span>

@@ -23,3 +23,6 @@ function fillLastSearches(grid) {
   var empty = document.getElementById('LastSearchesEmpty');
   if (empty) empty.style.display = list.length > 1 ? 'none' : '';
 }
+// A menu's Delete asks first, with the page's text for several ticked rows (many), else for one (one, or many when the
+// page has one text); true on OK.
+function confirmDelete(many, one) { return confirm(one && document.querySelectorAll('input[type="checkbox"][name$="$sel"]:checked').length < 2 ? one : many); }

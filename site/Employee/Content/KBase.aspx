@@ -22,7 +22,7 @@ function openArticle() { var k = currentKey(); if (k != '') openDlg('KBase/conte
 <ul id="ddmenulist1" runat="server">
   <li><span id="ddAddArticle" runat="server" onclick="openDlg('KBase/contentarticleinfo.aspx?mode=addNew&amp;_key='); return false;"></span></li>
   <li><span id="ddAddArticleBinary" runat="server" onclick="openDlg('KBase/contentarticleinfo.aspx?mode=addNewBinary&amp;_key='); return false;"></span></li>
-  <li><span id="ddDeleteArticle" runat="server" onclick="menuAction('ddDeleteArticle'); return false;"></span></li>
+  <li><span id="ddDeleteArticle" runat="server" onclick="if (confirmDelete(JSS_MsgConfirmDelArts, JSS_MsgConfirmDelArt)) menuAction('ddDeleteArticle'); return false;"></span></li>
   <li><a href="#" onclick="openArticle(); return false;">Open</a></li>
   <li><span id="ddmenucmd005" runat="server" onclick="tickRows(true); return false;"></span></li>
   <li><span id="ddmenucmd006" runat="server" onclick="tickRows(false); return false;"></span></li>

@@ -46,7 +46,7 @@ document.addEventListener('click', function (e) {
 <div id="ddmenulist0" class="ddmenulist" runat="server">
 <div id="EDIT__ADDNEW" class="ddmenucommand" runat="server" onclick="openDlg('TabbedDialogs/OpportunityTabDlg.aspx')"></div>
 <div class="ddmenucommand" onclick="openDlg('TabbedDialogs/OpportunityTabDlg.aspx?key=' + currentKey())">Open</div>
-<div id="EDIT__DELETE" class="ddmenucommand" runat="server" onclick="menuAction('EDIT__DELETE')"></div>
+<div id="EDIT__DELETE" class="ddmenucommand" runat="server" onclick="if (confirmDelete(JSS_MsgConfirmDelOpps, JSS_MsgConfirmDelOpp)) menuAction('EDIT__DELETE')"></div>
 <div id="EDIT__GLOBAL_EDIT" class="ddmenucommand" runat="server" onclick="openTicked('TabbedDialogs/OppGlobalEdit.aspx')"></div>
 <div id="EDIT_DEFAULTENTRY" class="ddmenucommand" runat="server" onclick="openDlg('TabbedDialogs/OpportunityTabDlg.aspx?entryType=DEFAULTENTRY')"></div>
 <div id="DEFAULT_NOTE" class="ddmenucommand" runat="server" onclick="openDlg('defaultnote.aspx?type=opportunity')"></div>

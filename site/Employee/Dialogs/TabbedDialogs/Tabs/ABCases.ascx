@@ -10,10 +10,11 @@
 	}
 
 	// The grid's Add button adds a case of the entry (as the footer's Add, which this tab hides); Resolve, Assign and
-	// Escalate open their dialogs on the chosen case, as the Cases page's do.
+	// Escalate open their dialogs on the chosen case, as the Cases page's do; Delete asks first (deleteCurrentRows, whose
+	// own click on the button goes on to the grid).
 	document.addEventListener('click', function (e) {
 		var b = e.target.closest ? e.target.closest('button') : null;
-		var handler = b && /\$cmd$/.test(b.name) && { AddBtn: function () { addNewCase(encodeURIComponent(document.getElementById('hidDialogKey').value)); }, ResolveBtn: function () { caseDlg('ResolveCase'); }, AssignBtn: function () { caseDlg('AssignCase'); }, EscalateBtn: function () { caseDlg('EscalateCase'); } }[b.value];
+		var handler = b && /\$cmd$/.test(b.name) && { AddBtn: function () { addNewCase(encodeURIComponent(document.getElementById('hidDialogKey').value)); }, ResolveBtn: function () { caseDlg('ResolveCase'); }, AssignBtn: function () { caseDlg('AssignCase'); }, EscalateBtn: function () { caseDlg('EscalateCase'); }, DeleteBtn: e.isTrusted && deleteCurrentRows }[b.value];
 		if (handler) { e.preventDefault(); handler(); }
 	}, true);
 

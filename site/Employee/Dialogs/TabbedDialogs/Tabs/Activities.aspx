@@ -3,6 +3,7 @@
 <!DOCTYPE html>
 <html>
 <head><title>Activities</title>
+<script type="text/javascript" src="../../../Content/GridMenu.js"></script>
 <script type="text/javascript">
 function post(cmd, p1, p2) { var f = document.forms[0]; f.Command.value = cmd; f.Parameter1.value = p1 || ''; f.Parameter2.value = p2 || ''; f.submit(); }
 function rowKey(el) { while (el && el.tagName != 'TR') el = el.parentNode; var r = el ? el.getElementsByTagName('input') : []; for (var i = 0; i < r.length; i++) if (r[i].type == 'radio') return r[i].value; return ''; }
@@ -43,7 +44,7 @@ function resizeGridContainer() { var g = document.getElementById('ActivitiesGrid
   <span id="ddAddAppointment" runat="server" onclick="return addAppt();"></span>
   <span id="ddAddTask" runat="server" onclick="return addTask();"></span>
   <span id="ddModify" runat="server"></span>
-  <span id="ddDelete" runat="server" onclick="post('ddDelete'); return false;"></span>
+  <span id="ddDelete" runat="server" onclick="if (confirmDelete(JSS_MsgConfirmDelEntries, JSS_MsgConfirmDelEntry)) post('ddDelete'); return false;"></span>
 </div>
 <asp:PlaceHolder ID="scriptHolder" runat="server" />
 <asp:Label ID="SelectorLabel" runat="server" /> <asp:DropDownList ID="ActivitiesSelector" runat="server" />
