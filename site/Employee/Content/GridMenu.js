@@ -26,3 +26,6 @@ function fillLastSearches(grid) {
 // Add to / Remove from favourite list: the dialog chooses the list (of the lists' usage context ctx) and the rows (the
 // ticked ones, else the chosen one), kept in the session for the grid's command.
 function favoriteListDialog(grid, ctx, mode, cmd) { var done = window.dialogDone; window.dialogDone = function (v) { window.dialogDone = done; if (v != '0') gridPost(grid, cmd); }; openDlg('FavoriteListsModify.aspx?usgctx=' + ctx + '&mode=' + mode + (document.querySelector('input[name="' + grid + '$sel"]:checked') ? '' : '&emp=1')); }
+// A menu's Delete asks first, with the page's text for several ticked rows (many), else for one (one, or many when the
+// page has one text); true on OK.
+function confirmDelete(many, one) { return confirm(one && document.querySelectorAll('input[type="checkbox"][name$="$sel"]:checked').length < 2 ? one : many); }
