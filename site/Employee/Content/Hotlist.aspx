@@ -38,7 +38,7 @@ document.addEventListener('click', function (e) {
 <div class="headermenu"><% if (TopMenus != null) for (int i = 0; i < TopMenus.Count; i++) { %><span class="ddmenuhead" onclick="openddmenu(this, 'ddmenulist<%= i %>')"><%= ((Valraria.Web.UI.TopMenu)TopMenus[i]).Text %></span> <% } %></div>
 <div id="ddmenulist0" class="ddmenulist">
 <div id="ddAddTask" class="ddmenucommand" runat="server" onclick="openDlg('Hotlist/HotlistTask.aspx?Mode=new')"></div>
-<div id="ddDelete" class="ddmenucommand" runat="server" onclick="menuAction('ddDelete')"></div>
+<div id="ddDelete" class="ddmenucommand" runat="server" onclick="if (confirmDelete(JSS_MsgConfrimDelTasks, JSS_MsgConfrimDelTask)) menuAction('ddDelete')"></div>
 <div id="ddReassign" class="ddmenucommand" runat="server" onclick="reassign()"></div>
 <div id="ddMarkCompleted" class="ddmenucommand" runat="server" onclick="markCompleted()"></div>
 <div id="ddmenucmd005" class="ddmenucommand" runat="server" onclick="tickRows(true)"></div>
