@@ -116,46 +116,27 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
-		public void PartnersDelSelEntriesDeletesTheTickedOpportunities()
+		public void PartnersDelSelEntriesDeletesTheTickedOpportunitiesElseTheChosenOne()
 		{
 			OpportunityAccess access = master.CreateOpportunityAccess(login);
-			Opportunity[] deals = new Opportunity[3];
+			Opportunity[] deals = new Opportunity[4];
 			for (int i = 0; i < deals.Length; i++)
 			{
 				deals[i] = new Opportunity(acme.Key);
 				deals[i].Objective.Value = "Deal " + i;
 				access.Insert(deals[i]);
 			}
-			EmployeeRequest.None();
-			Valraria.External.Content.Opportunities page = new Valraria.External.Content.Opportunities();
-			EmployeeRequest.Open(page, "Content/Opportunities.aspx", master, login);
-			AddressBookPagesTests.PostForm(page, "oppGrid$sel", deals[0].Key, "oppGrid$sel", deals[2].Key);
-			Valraria.Web.UI.MaxGrid.MaxGrid2 grid = new Valraria.Web.UI.MaxGrid.MaxGrid2();
-			grid.ID = "oppGrid";
-			Set(page, "oppGrid", grid);
-			Call(page, "DeleteEntries");
-			Assert.Equal(new[] { deals[1].Key }, Array.ConvertAll(access.ReadList("", 0).ToArray(), o => ((Opportunity)o).Key));
-		}
-
-		[Fact]
-		public void PartnersDelSelEntriesDeletesTheChosenOpportunity()
-		{
-			OpportunityAccess access = master.CreateOpportunityAccess(login);
-			Opportunity[] deals = new Opportunity[2];
-			for (int i = 0; i < deals.Length; i++)
+			foreach (string[] form in new[] { new[] { "oppGrid$sel", deals[0].Key, "oppGrid$sel", deals[2].Key, "oppGrid$cur", deals[3].Key }, new[] { "oppGrid$cur", deals[3].Key } })
 			{
-				deals[i] = new Opportunity(acme.Key);
-				deals[i].Objective.Value = "Deal " + i;
-				access.Insert(deals[i]);
+				EmployeeRequest.None();
+				Valraria.External.Content.Opportunities page = new Valraria.External.Content.Opportunities();
+				EmployeeRequest.Open(page, "Content/Opportunities.aspx", master, login);
+				AddressBookPagesTests.PostForm(page, form);
+				Valraria.Web.UI.MaxGrid.MaxGrid2 grid = new Valraria.Web.UI.MaxGrid.MaxGrid2();
+				grid.ID = "oppGrid";
+				Set(page, "oppGrid", grid);
+				Call(page, "DeleteEntries");
 			}
-			EmployeeRequest.None();
-			Valraria.External.Content.Opportunities page = new Valraria.External.Content.Opportunities();
-			EmployeeRequest.Open(page, "Content/Opportunities.aspx", master, login);
-			AddressBookPagesTests.PostForm(page, "oppGrid$cur", deals[0].Key);
-			Valraria.Web.UI.MaxGrid.MaxGrid2 grid = new Valraria.Web.UI.MaxGrid.MaxGrid2();
-			grid.ID = "oppGrid";
-			Set(page, "oppGrid", grid);
-			Call(page, "DeleteEntries");
 			Assert.Equal(new[] { deals[1].Key }, Array.ConvertAll(access.ReadList("", 0).ToArray(), o => ((Opportunity)o).Key));
 		}
 
