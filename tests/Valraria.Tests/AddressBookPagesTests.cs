@@ -95,6 +95,24 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
+		public void ListsDeleteWithNothingTickedRemovesTheChosenEntry()
+		{
+			AbEntryAccess access = master.CreateAbEntryAccess(login);
+			Company acme = new Company(), bolt = new Company();
+			acme.CompanyName.Value = "Acme";
+			bolt.CompanyName.Value = "Bolt";
+			access.Insert(acme);
+			access.Insert(bolt);
+			Valraria.Employee.Content.AddressBook page = new Valraria.Employee.Content.AddressBook();
+			EmployeeRequest.Open(page, "Content/AddressBook.aspx", master, login);
+			PostForm(page, "abGrid$cur", bolt.Key);
+			page.GetType().GetField("abGrid", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(page, new Valraria.Web.UI.MaxGrid.MaxGrid2 { ID = "abGrid" });
+			page.GetType().GetMethod("DeleteEntries", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, null);
+			Assert.Empty(access.ReadList(MxSearchString.MakeKEY(bolt.Key)));
+			Assert.Single(access.ReadList(MxSearchString.MakeKEY(acme.Key)));
+		}
+
+		[Fact]
 		public void MakeSelectedListCurrentListsTheTickedEntriesClearListNoneAndUndoSearchBringsThemBack()
 		{
 			AbEntryAccess access = master.CreateAbEntryAccess(login);

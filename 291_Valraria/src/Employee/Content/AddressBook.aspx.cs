@@ -1008,8 +1008,8 @@ namespace Valraria.Employee.Content
 
         private void DeleteEntries()
         {
-            // The entries ticked in the list.
-            foreach (string key in MaxGrid2.SelectedKeysOf(this, abGrid.UniqueID))
+            // The entries ticked in the list, else the chosen one.
+            foreach (string key in MaxGrid2.ChosenKeysOf(this, abGrid.UniqueID))
             {
                 DeleteEntry(key);
             }
