@@ -100,6 +100,29 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
+		public void AnEntrysDocumentsTabShowsItsListAfterEditWithNoDocumentChosen()
+		{
+			EmployeeRequest.None();
+			MaxTabbedAbDialog dialog = new MaxTabbedAbDialog();
+			EmployeeRequest.Open(dialog, "Dialogs/TabbedDialogs/Dialog.aspx", master, login);
+			Set(dialog, "ActionsFooter", new MaxActionsFooter());
+			dialog.abEntryAccess = master.CreateAbEntryAccess(login);
+			ABDocumentsTab tab = WithControls(new ABDocumentsTab());
+			Control pane = new PlaceHolder(), holder = new PlaceHolder();
+			dialog.Controls.Add(pane);
+			pane.Controls.Add(holder);
+			holder.Controls.Add(tab);
+			Set(tab, "m_StrMgr", dialog.Session["StringResourceManager"]);
+			dialog.CurrentEntryKey = acme.Key;
+			// the tab's Edit finds the entry dialog editing, as its own Edit leaves it
+			dialog.Mode = MaxTabbedDialogMode.Edit;
+			tab.DoAction(MaxActionEnum.Edit);
+			Call(tab, "GlobalSetup");
+			Assert.Equal(MaxTabbedDialogMode.MyDocuments, dialog.Mode);
+			Assert.True(((Panel)tab.GetType().BaseType.GetField("panelView", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(tab)).Visible);
+		}
+
+		[Fact]
 		public void AnOpportunitysDocumentsAreListedInEdit()
 		{
 			EmployeeRequest.None();

@@ -742,6 +742,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs
                     if ( string.IsNullOrEmpty( docsGrid.CurrentKey ) )
                     {
                         TabDialog.Mode = MyViewMode;
+                        GlobalSetupIsDone = false;
                         break;
                     }
                     docLabel.Text = m_StrMgr.GetString( -1, "GEN_ABOOK_EDIT_DOC" );
