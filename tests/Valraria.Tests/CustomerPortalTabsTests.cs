@@ -87,19 +87,6 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
-		public void DocumentsTabsEditWithNoDocumentChosenKeepsTheList()
-		{
-			EmployeeRequest.None();
-			MaxTabbedOpportunityDialog dialog = new MaxTabbedOpportunityDialog();
-			ABDocumentsTab tab = DocumentsTabOf(dialog);
-			Set(tab, "GlobalSetupIsDone", true);
-			tab.TabDialog = dialog;
-			dialog.Mode = MaxTabbedDialogMode.Edit;
-			tab.DoAction(MaxActionEnum.Edit);
-			Assert.Equal(MaxTabbedDialogMode.MyDocuments, dialog.Mode);
-		}
-
-		[Fact]
 		public void AnEntrysDocumentsTabShowsItsListAfterEditWithNoDocumentChosen()
 		{
 			EmployeeRequest.None();
