@@ -126,18 +126,31 @@ namespace Valraria.Data
 			return string.IsNullOrEmpty(userKey) ? null : Store.Read<User>(userKey);
 		}
 
-		/// <summary>The user's own permissions, one a code, as stored or Default.</summary>
+		/// <summary>The user's own permissions, one a code, as stored or as the user's record holds them.</summary>
 		public RightList GetUserPermissionRights(string userKey)
 		{
-			ReadObject<User>(userKey);
-			return RightAccess.AllOfType(Store, userKey, typeof(SecurityPermissions));
+			return OwnRights(userKey, typeof(SecurityPermissions));
 		}
 
-		/// <summary>The user's own user roles, one a code, as stored or Default.</summary>
+		/// <summary>The user's own user roles, one a code, as stored or as the user's record holds them.</summary>
 		public RightList GetUserUserRoleRights(string userKey)
 		{
-			ReadObject<User>(userKey);
-			return RightAccess.AllOfType(Store, userKey, typeof(SecurityRole));
+			return OwnRights(userKey, typeof(SecurityRole));
+		}
+
+		/// <summary>The user's rights of the type, one a code: as stored, else as the user's record holds them (Default where it holds none).</summary>
+		private RightList OwnRights(string userKey, Type type)
+		{
+			User user = ReadObject<User>(userKey);
+			RightList list = RightAccess.AllOfType(Store, userKey, type);
+			foreach (Right r in list)
+				if (r.Key != userKey + "|" + RightAccess.RightName(r))
+					foreach (FieldInfo f in type.GetFields())
+					{
+						MxBoolean value = f.FieldType == typeof(RightValues) ? user.Rights.Field(r, f.Name == "Access" ? "" : f.Name) : null;
+						if (value != null && !value.IsNull) f.SetValue(r, value.Value ? RightValues.Grant : RightValues.Deny);
+					}
+			return list;
 		}
 
 		/// <summary>

@@ -231,14 +231,12 @@ namespace Valraria.Data
 	{
 		public RightList GetUserPrintingRights(string userKey)
 		{
-			ReadObject<User>(userKey);
-			return new RightAccess(LoginString).GetPrintingList(userKey);
+			return OwnRights(userKey, typeof(SecurityPrinting));
 		}
 
 		public RightList GetUserPrivilegeRights(string userKey)
 		{
-			ReadObject<User>(userKey);
-			return new RightAccess(LoginString).GetPrivilegeList(userKey);
+			return OwnRights(userKey, typeof(SecurityPrivilege));
 		}
 
 		/// <summary>The name of the user with the ID as lists show it.</summary>

@@ -70,6 +70,20 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
+		public void AUsersRolesHeldOnlyInTheUserRecordAreReadCopiedAndKeptWhenSavedUnchanged()
+		{
+			UserAccess users = master.CreateUserAccess(login);
+			User me = users.GetLoggedInUser(login);
+			RightList roles = users.GetUserUserRoleRights(me.Key);
+			Assert.Equal(RightValues.Grant, ((SecurityRole)roles[(int)RightCodeUserRoles.CustomerServiceManager]).Access);
+			users.UpdateUserRights(me.Key, roles);
+			Assert.True(users.GetUser(me.Key).Rights.Administrator.Value);
+			User boss = AddUser("BOSS", "pw1");
+			users.UpdateUserRights(boss.Key, users.GetUserUserRoleRights(me.Key));
+			Assert.True(users.GetUser(boss.Key).Rights.CustomerServiceManager.Value);
+		}
+
+		[Fact]
 		public void ATeamNeedsAUniqueNameAndKeepsItsMembers()
 		{
 			User ann = AddUser("ANN", "pw1");
