@@ -75,41 +75,28 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
-		public void ListsDeleteRemovesTheTickedEntriesOnly()
+		public void ListsDeleteRemovesTheTickedEntriesElseTheChosenOne()
 		{
 			AbEntryAccess access = master.CreateAbEntryAccess(login);
-			Company acme = new Company(), bolt = new Company();
+			Company acme = new Company(), bolt = new Company(), cole = new Company();
 			acme.CompanyName.Value = "Acme";
 			bolt.CompanyName.Value = "Bolt";
+			cole.CompanyName.Value = "Cole";
 			access.Insert(acme);
 			access.Insert(bolt);
-			Valraria.Employee.Content.AddressBook page = new Valraria.Employee.Content.AddressBook();
-			EmployeeRequest.Open(page, "Content/AddressBook.aspx", master, login);
-			PostForm(page, "abGrid$sel", acme.Key);
-			Valraria.Web.UI.MaxGrid.MaxGrid2 grid = new Valraria.Web.UI.MaxGrid.MaxGrid2();
-			grid.ID = "abGrid";
-			page.GetType().GetField("abGrid", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(page, grid);
-			page.GetType().GetMethod("DeleteEntries", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, null);
-			Assert.Empty(access.ReadList(MxSearchString.MakeKEY(acme.Key)));
-			Assert.Single(access.ReadList(MxSearchString.MakeKEY(bolt.Key)));
-		}
-
-		[Fact]
-		public void ListsDeleteWithNothingTickedRemovesTheChosenEntry()
-		{
-			AbEntryAccess access = master.CreateAbEntryAccess(login);
-			Company acme = new Company(), bolt = new Company();
-			acme.CompanyName.Value = "Acme";
-			bolt.CompanyName.Value = "Bolt";
-			access.Insert(acme);
-			access.Insert(bolt);
-			Valraria.Employee.Content.AddressBook page = new Valraria.Employee.Content.AddressBook();
-			EmployeeRequest.Open(page, "Content/AddressBook.aspx", master, login);
-			PostForm(page, "abGrid$cur", bolt.Key);
-			page.GetType().GetField("abGrid", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(page, new Valraria.Web.UI.MaxGrid.MaxGrid2 { ID = "abGrid" });
-			page.GetType().GetMethod("DeleteEntries", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, null);
-			Assert.Empty(access.ReadList(MxSearchString.MakeKEY(bolt.Key)));
-			Assert.Single(access.ReadList(MxSearchString.MakeKEY(acme.Key)));
+			access.Insert(cole);
+			foreach (string[] form in new[] { new[] { "abGrid$sel", acme.Key, "abGrid$cur", bolt.Key }, new[] { "abGrid$cur", bolt.Key } })
+			{
+				Valraria.Employee.Content.AddressBook page = new Valraria.Employee.Content.AddressBook();
+				EmployeeRequest.Open(page, "Content/AddressBook.aspx", master, login);
+				PostForm(page, form);
+				page.GetType().GetField("abGrid", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(page, new Valraria.Web.UI.MaxGrid.MaxGrid2 { ID = "abGrid" });
+				page.GetType().GetMethod("DeleteEntries", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, null);
+				Assert.Empty(access.ReadList(MxSearchString.MakeKEY(acme.Key)));
+				// the chosen entry goes only when none is ticked
+				Assert.Equal(form.Length == 4 ? 1 : 0, access.ReadList(MxSearchString.MakeKEY(bolt.Key)).Count);
+			}
+			Assert.Single(access.ReadList(MxSearchString.MakeKEY(cole.Key)));
 		}
 
 		[Fact]
