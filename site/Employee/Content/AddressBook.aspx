@@ -9,8 +9,7 @@
 var emailOk = false;
 function currentKey() { var f = document.forms[0]; for (var i = 0; i < f.elements.length; i++) { var e = f.elements[i]; if (e.type == 'radio' && e.checked) return e.value; } return ''; }
 function openDlg(url) { window.open('../Dialogs/' + url, '_blank', 'width=780,height=600,resizable=yes,scrollbars=yes'); }
-// A dialog on the ticked entries: the ticks go to the grid's data server (its selection) before the dialog reads them.
-function openTicked(url) { var k = [], f = document.forms[0]; for (var i = 0; i < f.elements.length; i++) if (f.elements[i].name == 'abGrid$sel' && f.elements[i].checked) k.push(f.elements[i].value); var r = new XMLHttpRequest(); r.open('GET', '../MaxGrid/Server/MaxGridDataServer.aspx?gridId=abGrid&pageSize=0&selection=' + encodeURIComponent(k.join(',')), false); r.send(null); openDlg(url); }
+function openTicked(url) { openTickedOf('abGrid', url); }
 // The chosen row is the address-book key that a new case or opportunity takes: the grid's data server makes it the current row and the page key manager's key.
 document.addEventListener('change', function (e) { if (e.target.name == 'abGrid$cur') { var r = new XMLHttpRequest(); r.open('GET', '../MaxGrid/Server/MaxGridDataServer.aspx?gridId=abGrid&pageSize=0&current=' + encodeURIComponent(e.target.value), false); r.send(null); } });
 function favListDlg(mode, cmd) { favoriteListDialog('abGrid', 0, mode, cmd); }

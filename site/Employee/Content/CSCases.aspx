@@ -8,8 +8,7 @@
 var emailOk = false;
 function currentKey() { var f = document.forms[0]; for (var i = 0; i < f.elements.length; i++) { var e = f.elements[i]; if (e.type == 'radio' && e.checked) return e.value; } return ''; }
 function openDlg(url) { window.open('../Dialogs/' + url, '_blank', 'width=780,height=600,resizable=yes,scrollbars=yes'); }
-// A dialog on the ticked cases: the ticks go to the grid's data server (its selection) before the dialog reads them.
-function openTicked(url) { var k = [], f = document.forms[0]; for (var i = 0; i < f.elements.length; i++) if (f.elements[i].name == 'cases$sel' && f.elements[i].checked) k.push(f.elements[i].value); var r = new XMLHttpRequest(); r.open('GET', '../MaxGrid/Server/MaxGridDataServer.aspx?gridId=cases&pageSize=0&selection=' + encodeURIComponent(k.join(',')), false); r.send(null); openDlg(url); }
+function openTicked(url) { openTickedOf('cases', url); }
 function favListDlg(mode, cmd) { favoriteListDialog('cases', 1, mode, cmd); }
 function caseDlg(url) { var k = currentKey(); if (k == '') { alert(JSS_MsgSelCaseResolve); return; } openDlg(url + k); }
 function dialogDone(v) { document.forms[0].submit(); }

@@ -35,9 +35,8 @@ function newTask(v, k) { openDlg('../Dialogs/Hotlist/HotlistTask.aspx?mode=new&f
 // the data server takes them: selection and current), then the page again.
 function gridExtra(code) {
   var k = curKey(); if (!k) return;
-  var t = [], b = document.querySelectorAll('input[name="emails$sel"]:checked'); for (var i = 0; i < b.length; i++) t.push(b[i].value);
   var r = new XMLHttpRequest();
-  r.open('GET', '../MaxGrid/Server/MaxGridDataServer.aspx?gridId=emails&command=extra&codeId=' + code + '&current=' + encodeURIComponent(k) + '&selection=' + encodeURIComponent(t.join(',')));
+  r.open('GET', '../MaxGrid/Server/MaxGridDataServer.aspx?gridId=emails&command=extra&codeId=' + code + '&current=' + encodeURIComponent(k) + '&selection=' + encodeURIComponent(tickedKeys('emails').join(',')));
   r.onload = function () { document.forms[0].submit(); }; r.send();
 }
 // Email delete: the grid's own Delete, on the ticked messages (else the current one).

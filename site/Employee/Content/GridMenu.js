@@ -7,6 +7,10 @@ function ddmenucmd(id) { document.getElementById(id).onclick(); }
 // A command of the grid's data provider (undo search, repeat the last all-fields search ...), with its parameter if any:
 // the page is posted with it, with the ticked and the chosen rows, and shows the list again.
 function gridPost(grid, cmd, param) { var f = document.forms[0]; f.appendChild(hiddenField(grid + '$cmd', cmd)); if (param != null) f.appendChild(hiddenField(grid + '$params', param)); f.submit(); }
+// The keys of the grid's ticked rows.
+function tickedKeys(grid) { var k = [], b = document.querySelectorAll('input[name="' + grid + '$sel"]:checked'); for (var i = 0; i < b.length; i++) k.push(b[i].value); return k; }
+// A dialog on the ticked rows: the ticks go to the grid's data server (its selection) before the dialog reads them.
+function openTickedOf(grid, url) { var r = new XMLHttpRequest(); r.open('GET', '../MaxGrid/Server/MaxGridDataServer.aspx?gridId=' + grid + '&pageSize=0&selection=' + encodeURIComponent(tickedKeys(grid).join(',')), false); r.send(null); openDlg(url); }
 function hiddenField(n, v) { var i = document.createElement('input'); i.type = 'hidden'; i.name = n; i.value = v; return i; }
 // The grid data server's answer to codeId (its ExtraData).
 function gridAnswer(grid, codeId) { var r = new XMLHttpRequest(); r.open('GET', '../MaxGrid/Server/MaxGridDataServer.aspx?gridId=' + grid + '&command=extra&codeId=' + codeId, false); r.send(null); return JSON.parse(r.responseText).extra.ExtraData; }
@@ -25,7 +29,7 @@ function fillLastSearches(grid) {
 }
 // Add to / Remove from favourite list: the dialog chooses the list (of the lists' usage context ctx) and the rows (the
 // ticked ones, else the chosen one), kept in the session for the grid's command.
-function favoriteListDialog(grid, ctx, mode, cmd) { var done = window.dialogDone; window.dialogDone = function (v) { window.dialogDone = done; if (v != '0') gridPost(grid, cmd); }; openDlg('FavoriteListsModify.aspx?usgctx=' + ctx + '&mode=' + mode + (document.querySelector('input[name="' + grid + '$sel"]:checked') ? '' : '&emp=1')); }
+function favoriteListDialog(grid, ctx, mode, cmd) { var done = window.dialogDone; window.dialogDone = function (v) { window.dialogDone = done; if (v != '0') gridPost(grid, cmd); }; openDlg('FavoriteListsModify.aspx?usgctx=' + ctx + '&mode=' + mode + (tickedKeys(grid).length ? '' : '&emp=1')); }
 // A menu's Delete asks first, with the page's text for several ticked rows (many), else for one (one, or many when the
 // page has one text); true on OK.
 function confirmDelete(many, one) { return confirm(one && document.querySelectorAll('input[type="checkbox"][name$="$sel"]:checked').length < 2 ? one : many); }

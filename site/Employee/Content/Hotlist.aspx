@@ -14,8 +14,7 @@ function gridCommand(id, key, params) { var r = new XMLHttpRequest(); r.open('GE
 function withKey(msg, f) { var k = currentKey(); if (k == '') { alert(msg); return; } f(k); }
 function markCompleted() { withKey(JSS_MsgCompTaskSelNone, function (k) { gridCommand('COMPLETE', k, 'false,false,true'); }); }
 function reassign() { withKey(JSS_MsgAssignTaskSelNone, function (k) { openDlg('Hotlist/ReassignTask.aspx?key=' + encodeURIComponent(k)); }); }
-// A dialog on the ticked tasks: the ticks go to the grid's data server (its selection) before the dialog reads them.
-function openTicked(url) { var k = [], f = document.forms[0]; for (var i = 0; i < f.elements.length; i++) if (f.elements[i].name == 'tasks$sel' && f.elements[i].checked) k.push(f.elements[i].value); var r = new XMLHttpRequest(); r.open('GET', '../MaxGrid/Server/MaxGridDataServer.aspx?gridId=tasks&pageSize=0&selection=' + encodeURIComponent(k.join(',')), false); r.send(null); openDlg(url); }
+function openTicked(url) { openTickedOf('tasks', url); }
 function dialogDone(v) { document.forms[0].submit(); }
 function onReassignClosed(v) { if (v == '1') gridCommand('REASSIGN', currentKey()); }
 function makeCall() { withKey(JSS_MsgActionNotAllowed, function (k) { openDlg('PhoneDialer/PhoneDailer.aspx?gridID=TASKS&selectedEntryKey=' + encodeURIComponent(k)); }); }

@@ -10,8 +10,7 @@ function openddmenu(el, id) { var m = document.getElementById(id); if (m) m.styl
 var emailOk = false;
 function currentKey() { var f = document.forms[0]; for (var i = 0; i < f.elements.length; i++) { var e = f.elements[i]; if (e.type == 'radio' && e.checked) return e.value; } return ''; }
 function openDlg(url) { window.open('../Dialogs/' + url, '_blank', 'width=780,height=600,resizable=yes,scrollbars=yes'); }
-// A dialog on the ticked opportunities: the ticks go to the grid's data server (its selection) before the dialog reads them.
-function openTicked(url) { var k = [], f = document.forms[0]; for (var i = 0; i < f.elements.length; i++) if (f.elements[i].name == 'oppGrid$sel' && f.elements[i].checked) k.push(f.elements[i].value); var r = new XMLHttpRequest(); r.open('GET', '../MaxGrid/Server/MaxGridDataServer.aspx?gridId=oppGrid&pageSize=0&selection=' + encodeURIComponent(k.join(',')), false); r.send(null); openDlg(url); }
+function openTicked(url) { openTickedOf('oppGrid', url); }
 function dialogDone(v) { document.forms[0].submit(); }
 // A dialog of the chosen opportunity (its key ends the address).
 function oppDlg(url) { var k = currentKey(); if (k == '') { alert(JSS_NoneOppSelected); return; } openDlg(url + encodeURIComponent(k)); }
