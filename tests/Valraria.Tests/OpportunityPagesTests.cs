@@ -84,16 +84,17 @@ namespace Valraria.Tests
 			// Actions > Global edit: the script it runs sends the ticks of a grid to that grid's data server before the dialog opens
 			string page = File.ReadAllText(SiteFile("Employee/Content/Opportunities.aspx"));
 			string call = System.Text.RegularExpressions.Regex.Match(page, "id=\"EDIT__GLOBAL_EDIT\"[^>]*onclick=\"(\\w+)\\(").Groups[1].Value;
-			System.Text.RegularExpressions.Match send = System.Text.RegularExpressions.Regex.Match(page, "function " + call + "\\(url\\) \\{.*name == '(\\w+)\\$sel'.*MaxGridDataServer\\.aspx\\?gridId=(\\w+)&");
+			System.Text.RegularExpressions.Match send = System.Text.RegularExpressions.Regex.Match(page, "function " + call + "\\(url\\) \\{ openTickedOf\\('(\\w+)', url\\); \\}");
 			Assert.True(send.Success, call);
-			Assert.Equal(send.Groups[1].Value, send.Groups[2].Value);
+			Assert.Contains("function openTickedOf(grid, url) { var r = new XMLHttpRequest(); r.open('GET', '../MaxGrid/Server/MaxGridDataServer.aspx?gridId=' + grid + '&pageSize=0&selection=' + encodeURIComponent(tickedKeys(grid).join(',')), false);", File.ReadAllText(SiteFile("Employee/Content/GridMenu.js")));
+			Assert.Contains("function tickedKeys(grid) { var k = [], b = document.querySelectorAll('input[name=\"' + grid + '$sel\"]:checked');", File.ReadAllText(SiteFile("Employee/Content/GridMenu.js")));
 			// two of three opportunities ticked, as the data server takes them: the dialog's list of the ticked is those two
 			Page dialog = new Page();
 			HttpSessionState session = EmployeeRequest.Open(dialog, "Dialogs/TabbedDialogs/OppGlobalEdit.aspx", master, login);
 			Opportunity a = AddOpportunity("Sell 10 trucks", Opportunity.StatusType.InProgress), b = AddOpportunity("Sell a crane", Opportunity.StatusType.InProgress);
 			AddOpportunity("Sell a van", Opportunity.StatusType.InProgress);
 			OppGridDataProvider grid = new OppGridDataProvider(master, login, (User)session["loggedInUser"]);
-			MaxGrid2DataServer.RegisterDataProvider(dialog, send.Groups[2].Value, grid);
+			MaxGrid2DataServer.RegisterDataProvider(dialog, send.Groups[1].Value, grid);
 			grid.Selection = new ArrayList { a.Key, b.Key };
 			Assert.Equal(new ArrayList { a.Key, b.Key }, new Valraria.Web.Integration.EmployeePortal.Content.Opportunity(dialog).GetSelectedKeysList());
 		}
