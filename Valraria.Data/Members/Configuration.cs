@@ -150,18 +150,19 @@ namespace Valraria.Data
 		protected void CopyDefaults(DefaultEntry defaults)
 		{
 			if (defaults == null) return;
-			foreach (FieldInfo f in GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
-			{
-				FieldInfo from = typeof(DefaultEntry).GetField(f.Name, BindingFlags.Public | BindingFlags.Instance);
-				MxField source = from == null ? null : from.GetValue(defaults) as MxField, target = f.GetValue(this) as MxField;
-				if (source != null && target != null && !source.IsNull && source.GetType() == target.GetType()) target.Text = source.Text;
-			}
+			CopyFields(defaults, this);
 			// and its address's (City, ...), not to a contact, whose address is its company's
-			if (this is Contact) return;
-			foreach (FieldInfo f in typeof(Address).GetFields(BindingFlags.Public | BindingFlags.Instance))
+			if (!(this is Contact)) CopyFields(defaults.CurrentAddress, CurrentAddress);
+		}
+
+		/// <summary>Gives to's fields the values that from's fields of the same name and kind hold.</summary>
+		private static void CopyFields(object from, object to)
+		{
+			foreach (FieldInfo f in to.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
 			{
-				MxField source = f.GetValue(defaults.CurrentAddress) as MxField, target = f.GetValue(CurrentAddress) as MxField;
-				if (source != null && target != null && !source.IsNull) target.Text = source.Text;
+				FieldInfo field = from.GetType().GetField(f.Name, BindingFlags.Public | BindingFlags.Instance);
+				MxField source = field == null ? null : field.GetValue(from) as MxField, target = f.GetValue(to) as MxField;
+				if (source != null && target != null && !source.IsNull && source.GetType() == target.GetType()) target.Text = source.Text;
 			}
 		}
 	}
