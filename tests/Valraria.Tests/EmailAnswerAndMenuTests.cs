@@ -91,16 +91,30 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
-		public void GridsComposeAppointmentAndTaskButtonsActAsTheMenusItems()
+		public void GridsComposeDeleteAppointmentAndTaskButtonsActAsTheMenusItems()
 		{
 			string email = File.ReadAllText(OpportunityPagesTests.SiteFile("Employee/Content/Email.aspx"));
 			// the page's toolbar handler: the grid's button (its command) to the menu item it clicks
-			string buttons = Regex.Match(email, @"document\.getElementById\((\{[^}]+\})\[b\.value\]\)").Groups[1].Value;
-			foreach (string[] c in new[] { new[] { "ComposeButtonID", "EDIT_COMPOSE" }, new[] { "AppointmentButtonID", "CREATE_APPT" }, new[] { "TaskButtonID", "CREATE_TASK" } })
+			string buttons = Regex.Match(email, @"toolbarAsMenu\((\{[^}]+\})\)").Groups[1].Value;
+			foreach (string[] c in new[] { new[] { "ComposeButtonID", "EDIT_COMPOSE" }, new[] { "DeleteButtonID", "EDIT_DELETE" }, new[] { "AppointmentButtonID", "CREATE_APPT" }, new[] { "TaskButtonID", "CREATE_TASK" } })
 			{
 				Assert.Contains(typeof(EmailGridDataProvider).GetField(c[0], BindingFlags.Static | BindingFlags.NonPublic).GetValue(null) + ": '" + c[1] + "'", buttons);
 				Assert.NotEmpty(Action(email, c[1]));
 			}
+		}
+
+		[Fact]
+		public void EachGridPagesToolbarDeleteRunsThePagesAskingDelete()
+		{
+			foreach (string file in new[] { "Content/AddressBook.aspx", "Content/CSCases.aspx", "Content/Campaigns.aspx", "Content/Opportunities.aspx", "Content/KBase.aspx", "Content/Hotlist.aspx", "Dialogs/TabbedDialogs/Tabs/Activities.aspx" })
+			{
+				string page = File.ReadAllText(OpportunityPagesTests.SiteFile("Employee/" + file));
+				// the grid's Delete button (the command that the grid deletes on) hands the click to the menu's Delete, which asks first
+				Match map = Regex.Match(page, @"toolbarAsMenu\(\{ (DeleteBtn|DeleteButton): '(\w+)' \}\)");
+				Assert.True(map.Success, file);
+				Assert.Contains("confirmDelete(", Regex.Match(page, "id=\"" + map.Groups[2].Value + "\"[^>]*onclick=\"([^\"]*)\"").Groups[1].Value);
+			}
+			Assert.Contains("function toolbarAsMenu(", File.ReadAllText(OpportunityPagesTests.SiteFile("Employee/Content/GridMenu.js")));
 		}
 	}
 }

@@ -149,17 +149,30 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
-		public void MarkAsReadMarksTheMessageChosenNow()
+		public void MarkAsReadMarksTheTickedMessagesElseTheChosenOne()
 		{
 			SetUpMailServer();
-			string subject = "Chosen " + Guid.NewGuid().ToString("N");
-			Send(subject, false);
-			string uid;
-			using (Imap imap = Mailbox("INBOX")) uid = Assert.Single(Find(imap, "INBOX", subject)).Uid;
-			// the menu's item sends the chosen message to the grid's data server as its current row, with the ticked ones (none)
-			Assert.Contains("&command=extra&codeId=' + code + '&current=' + encodeURIComponent(k) + '&selection=", File.ReadAllText(OpportunityPagesTests.SiteFile("Employee/Content/Email.aspx")));
+			string chosen = "Chosen " + Guid.NewGuid().ToString("N"), ticked = "Ticked " + Guid.NewGuid().ToString("N");
+			Send(chosen, false);
+			Send(ticked, false);
+			string chosenUid, tickedUid;
+			using (Imap imap = Mailbox("INBOX")) { chosenUid = Assert.Single(Find(imap, "INBOX", chosen)).Uid; tickedUid = Assert.Single(Find(imap, "INBOX", ticked)).Uid; }
+			// the menu's item sends the chosen message to the grid's data server as its current row, with the ticked ones;
+			// with none chosen it still goes on when some are ticked
+			string page = File.ReadAllText(OpportunityPagesTests.SiteFile("Employee/Content/Email.aspx"));
+			Assert.Contains("&command=extra&codeId=' + code + '&current=' + encodeURIComponent(k) + '&selection=", page);
+			Assert.Contains("if (!k && !tickedKeys('emails').length) return;", page);
+			MarkAsRead("current=" + chosenUid + "&selection=");
+			using (Imap imap = Mailbox("INBOX")) { Assert.True(Assert.Single(Find(imap, "INBOX", chosen)).Seen); Assert.False(Assert.Single(Find(imap, "INBOX", ticked)).Seen); }
+			MarkAsRead("current=&selection=" + tickedUid);
+			using (Imap imap = Mailbox("INBOX")) Assert.True(Assert.Single(Find(imap, "INBOX", ticked)).Seen);
+		}
+
+		/// <summary>The grid data server's MARKASREAD on the inbox, with the rows given (current, selection).</summary>
+		void MarkAsRead(string rows)
+		{
 			Valraria.Web.UI.MaxGrid.MaxGrid2DataServerPage server = new Valraria.Web.UI.MaxGrid.MaxGrid2DataServerPage();
-			HttpSessionState session = EmployeeRequest.Open(server, "MaxGrid/Server/MaxGridDataServer.aspx", master, login, query: "gridId=emails&command=extra&codeId=MARKASREAD&current=" + uid + "&selection=");
+			HttpSessionState session = EmployeeRequest.Open(server, "MaxGrid/Server/MaxGridDataServer.aspx", master, login, query: "gridId=emails&command=extra&codeId=MARKASREAD&" + rows);
 			foreach (string[] s in new string[][] { new[] { "ImapServer", "127.0.0.1" }, new[] { "ImapServerPort", ImapPort.ToString() }, new[] { "ImapUserId", Address },
 				new[] { "ImapPassword", Password }, new[] { "ImapSecurityString", "NONE" }, new[] { "emailSelectedMailbox", "INBOX" } })
 				session[s[0]] = s[1];
@@ -173,7 +186,6 @@ namespace Valraria.Tests
 			try { server.GetType().GetMethod("OnLoad", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(server, new object[] { EventArgs.Empty }); }
 			catch (TargetInvocationException e) when (e.InnerException is System.Threading.ThreadAbortException) { System.Threading.Thread.ResetAbort(); }
 			((Imap)session["ImapConnection"]).Dispose();
-			using (Imap imap = Mailbox("INBOX")) Assert.True(Assert.Single(Find(imap, "INBOX", subject)).Seen);
 		}
 
 		[Fact]

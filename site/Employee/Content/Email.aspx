@@ -34,19 +34,15 @@ function newTask(v, k) { openDlg('../Dialogs/Hotlist/HotlistTask.aspx?mode=new&f
 // A grid command of the grid data server (mark as read, flags ...) on the ticked messages, else the chosen one (sent as
 // the data server takes them: selection and current), then the page again.
 function gridExtra(code) {
-  var k = curKey(); if (!k) return;
+  var k = curKey(); if (!k && !tickedKeys('emails').length) return;
   var r = new XMLHttpRequest();
   r.open('GET', '../MaxGrid/Server/MaxGridDataServer.aspx?gridId=emails&command=extra&codeId=' + code + '&current=' + encodeURIComponent(k) + '&selection=' + encodeURIComponent(tickedKeys('emails').join(',')));
   r.onload = function () { document.forms[0].submit(); }; r.send();
 }
 // Email delete: the grid's own Delete, on the ticked messages (else the current one).
 function gridDelete() { var f = document.forms[0], c = document.createElement('input'); c.type = 'hidden'; c.name = 'emails$cmd'; c.value = 'DeleteButton'; f.appendChild(c); f.submit(); }
-// The grid's toolbar Compose, Reply, Reply all, Forward, Appointment and Task act as the menu's items do.
-document.addEventListener('click', function (e) {
-  var b = e.target.closest ? e.target.closest('button') : null;
-  var item = b && /\$cmd$/.test(b.name) && document.getElementById({ ComposeButton: 'EDIT_COMPOSE', ReplyButton: 'EDIT_REPLY', ReplyAllButton: 'EDIT_REPLYALL', ForwardButton: 'EDIT_FORWARD', AppointmentButton: 'CREATE_APPT', TaskButton: 'CREATE_TASK' }[b.value]);
-  if (item) { e.preventDefault(); item.onclick(); }
-}, true);
+// The grid's toolbar Compose, Reply, Reply all, Forward, Delete, Appointment and Task act as the menu's items do.
+toolbarAsMenu({ ComposeButton: 'EDIT_COMPOSE', ReplyButton: 'EDIT_REPLY', ReplyAllButton: 'EDIT_REPLYALL', ForwardButton: 'EDIT_FORWARD', DeleteButton: 'EDIT_DELETE', AppointmentButton: 'CREATE_APPT', TaskButton: 'CREATE_TASK' });
 </script>
 </head>
 <body>

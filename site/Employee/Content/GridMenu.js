@@ -33,3 +33,11 @@ function favoriteListDialog(grid, ctx, mode, cmd) { var done = window.dialogDone
 // A menu's Delete asks first, with the page's text for several ticked rows (many), else for one (one, or many when the
 // page has one text); true on OK.
 function confirmDelete(many, one) { return confirm(one && document.querySelectorAll('input[type="checkbox"][name$="$sel"]:checked').length < 2 ? one : many); }
+// Grid toolbar buttons that go the way of the page's menu items (items: the button's command -> the item's id): the
+// item's onclick runs instead of the grid's own command, so a toolbar Delete asks first as the menu's Delete does.
+function toolbarAsMenu(items) {
+  document.addEventListener('click', function (e) {
+    var b = e.target.closest ? e.target.closest('button') : null, item = b && /\$cmd$/.test(b.name) && document.getElementById(items[b.value]);
+    if (item) { e.preventDefault(); item.onclick(); }
+  }, true);
+}

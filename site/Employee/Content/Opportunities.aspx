@@ -6,6 +6,7 @@
 <style type="text/css">.ddmenulist { display:none; position:absolute; background:#fff; border:1px solid #808080 } .ddmenucommand { cursor:pointer }</style>
 <script type="text/javascript" src="GridMenu.js"></script>
 <script type="text/javascript">
+toolbarAsMenu({ DeleteBtn: 'EDIT__DELETE' }); // the toolbar's Delete asks first, as the menu's Delete
 function openddmenu(el, id) { var m = document.getElementById(id); if (m) m.style.display = m.style.display == 'block' ? 'none' : 'block'; return false; }
 var emailOk = false;
 function currentKey() { var f = document.forms[0]; for (var i = 0; i < f.elements.length; i++) { var e = f.elements[i]; if (e.type == 'radio' && e.checked) return e.value; } return ''; }

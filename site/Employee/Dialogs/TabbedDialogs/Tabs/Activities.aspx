@@ -5,6 +5,7 @@
 <head><title>Activities</title>
 <script type="text/javascript" src="../../../Content/GridMenu.js"></script>
 <script type="text/javascript">
+toolbarAsMenu({ DeleteBtn: 'ddDelete' }); // the toolbar's Delete asks first, as the menu's Delete
 function post(cmd, p1, p2) { var f = document.forms[0]; f.Command.value = cmd; f.Parameter1.value = p1 || ''; f.Parameter2.value = p2 || ''; f.submit(); }
 function rowKey(el) { while (el && el.tagName != 'TR') el = el.parentNode; var r = el ? el.getElementsByTagName('input') : []; for (var i = 0; i < r.length; i++) if (r[i].type == 'radio') return r[i].value; return ''; }
 function doComplete(cb) { post('COMPLETETASK', rowKey(cb), cb.checked ? 'true' : 'false'); }
