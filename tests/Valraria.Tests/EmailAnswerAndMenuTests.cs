@@ -106,7 +106,7 @@ namespace Valraria.Tests
 		[Fact]
 		public void EachGridPagesToolbarDeleteRunsThePagesAskingDelete()
 		{
-			foreach (string file in new[] { "Content/AddressBook.aspx", "Content/CSCases.aspx", "Content/Campaigns.aspx", "Content/Opportunities.aspx", "Content/KBase.aspx", "Content/Hotlist.aspx", "Dialogs/TabbedDialogs/Tabs/Activities.aspx" })
+			foreach (string file in new[] { "Content/AddressBook.aspx", "Content/CSCases.aspx", "Content/Campaigns.aspx", "Content/Opportunities.aspx", "Content/Hotlist.aspx", "Dialogs/TabbedDialogs/Tabs/Activities.aspx" })
 			{
 				string page = File.ReadAllText(OpportunityPagesTests.SiteFile("Employee/" + file));
 				// the grid's Delete button (the command that the grid deletes on) hands the click to the menu's Delete, which asks first

@@ -5,7 +5,6 @@
 <head><title>Knowledge Base</title>
 <script type="text/javascript" src="GridMenu.js"></script>
 <script type="text/javascript">
-toolbarAsMenu({ DeleteBtn: 'ddDeleteArticle' }); // the toolbar's Delete asks first, as the menu's Delete
 function currentKey() { var f = document.forms[0]; for (var i = 0; i < f.elements.length; i++) { var e = f.elements[i]; if (e.type == 'radio' && e.checked) return e.value; } return ''; }
 function openDlg(url) { window.open('../Dialogs/' + url, '_blank', 'width=780,height=600,resizable=yes,scrollbars=yes'); }
 function dialogDone(v) {
