@@ -56,7 +56,7 @@ function refreshColumnSetup() { var f = document.forms[0], c = document.createEl
 <ul id="ddmenulist2" runat="server">
   <li><span id="VIEW_COLORINGRULES" runat="server" onclick="openDlg('ColoringRules/ColoringRules.aspx?gridId=abGrid'); return false;"></span></li>
   <li><span id="VIEW_COLUMNSETUP" runat="server" onclick="openDlg('ColumnSetups.aspx?windowmode=1&amp;colsetpreviewkey=' + encodeURIComponent(currentKey())); return false;"></span></li>
-  <li><span id="VIEW_FAVLIST" runat="server" onclick="var done = window.dialogDone; window.dialogDone = function (v) { window.dialogDone = done; document.forms[0].submit(); }; openDlg('FavoriteLists.aspx'); return false;"></span></li>
+  <li><span id="VIEW_FAVLIST" runat="server" onclick="onceDialogDone(function () { document.forms[0].submit(); }); openDlg('FavoriteLists.aspx'); return false;"></span></li>
   <li><span id="ADDTO_FAVLIST" runat="server" onclick="favListDlg('ADD', 'AddToFavoriteList'); return false;"></span></li>
   <li><span id="REMFR_FAVLIST" runat="server" onclick="favListDlg('REM', 'RemoveFromFavoriteList'); return false;"></span></li>
   <li><span id="CLEAR_LIST" runat="server" onclick="menuAction('CLEAR_LIST'); return false;"></span></li>

@@ -27,9 +27,11 @@ function fillLastSearches(grid) {
   var empty = document.getElementById('LastSearchesEmpty');
   if (empty) empty.style.display = list.length > 1 ? 'none' : '';
 }
+// The next dialog's answer (dialogDone) goes to then, once; the page's own dialogDone, if any, answers those after it.
+function onceDialogDone(then) { var done = window.dialogDone; window.dialogDone = function (v) { window.dialogDone = done; then(v); }; }
 // Add to / Remove from favourite list: the dialog chooses the list (of the lists' usage context ctx) and the rows (the
 // ticked ones, else the chosen one), kept in the session for the grid's command.
-function favoriteListDialog(grid, ctx, mode, cmd) { var done = window.dialogDone; window.dialogDone = function (v) { window.dialogDone = done; if (v != '0') gridPost(grid, cmd); }; openDlg('FavoriteListsModify.aspx?usgctx=' + ctx + '&mode=' + mode + (tickedKeys(grid).length ? '' : '&emp=1')); }
+function favoriteListDialog(grid, ctx, mode, cmd) { onceDialogDone(function (v) { if (v != '0') gridPost(grid, cmd); }); openDlg('FavoriteListsModify.aspx?usgctx=' + ctx + '&mode=' + mode + (tickedKeys(grid).length ? '' : '&emp=1')); }
 // A menu's Delete asks first, with the page's text for several ticked rows (many), else for one (one, or many when the
 // page has one text); true on OK.
 function confirmDelete(many, one) { return confirm(one && document.querySelectorAll('input[type="checkbox"][name$="$sel"]:checked').length < 2 ? one : many); }
