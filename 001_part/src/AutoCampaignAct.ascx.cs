@@ -702,7 +702,7 @@ public class Dialogs_TabbedDialogs_Tabs_AutoCampaignAct : Valraria.Web.UI.MaxCon
                     {
                         DateTime today = System.DateTime.Now;
                         DateTime campStart = Convert.ToDateTime(CurrentCampaign.StartDate.Value);
-                        if (today.Date > campStart.Date)    // in the past
+                        if (actStartDay.Date < today.Date)    // in the past
                         {
                             m_HidPageLoadMsg.Value = m_StrResMgr.GetString(-1, "MSG_CA_ACT_INVALID_STARTDATE");
                             txtStartDate.Text = DateTime.Now.Date.ToString(MxDateTime.MxDatePattern);
@@ -906,8 +906,9 @@ public class Dialogs_TabbedDialogs_Tabs_AutoCampaignAct : Valraria.Web.UI.MaxCon
 
             return (base.DoAction(Action));
         }
-        catch (Exception)
+        catch (Exception ex)
         {
+            m_HidPageLoadMsg.Value = ex.Message;
         }
 
         return (false);
@@ -928,7 +929,7 @@ public class Dialogs_TabbedDialogs_Tabs_AutoCampaignAct : Valraria.Web.UI.MaxCon
         }
         if (string.IsNullOrEmpty(Request.QueryString["Type"])) // modify mode
         {
-            file = folder + "\\" + lstAttaAttachments.SelectedItem.Text;
+            file = folder + "\\" + Path.GetFileName(lstAttaAttachments.SelectedItem.Text);
             if (File.Exists(file))
             {
                 int i = 1;
@@ -959,7 +960,7 @@ public class Dialogs_TabbedDialogs_Tabs_AutoCampaignAct : Valraria.Web.UI.MaxCon
         if (!string.IsNullOrEmpty(file))
         {
             string url = Request.ApplicationPath + "/Content/DownloadFile.aspx";
-            url = string.Format("{0}?file={1}&force=yes", url, file);
+            url = string.Format("{0}?file={1}&force=yes", url, HttpUtility.UrlEncode(file).Replace("'", "%27"));
             Page.ClientScript.RegisterClientScriptBlock(
                 GetType(), "openDownload",
                     "var dwin = dialogArguments.window.open('" + url + "', 'docwindow'); if (dwin != null) dwin.focus();",
