@@ -47,6 +47,8 @@ namespace Valraria.External.AdminDialogs
         private void SetInterfaceStrings()
         {
             m_StrResMgr = (StrResourceMgr)Session["StringResourceManager"];
+            if( m_StrResMgr == null )
+                return;
 
             pageTitle.InnerText = Server.HtmlDecode(m_StrResMgr.GetString(-1, "GEN_ADMIN_EVENT_DIALOG_TITLE"));
             interfaceStringInnerTitle = m_StrResMgr.GetString(-1, "GEN_ADMIN_EVENT_INNER_TITLE");
@@ -161,9 +163,13 @@ namespace Valraria.External.AdminDialogs
                     csa.Insert(cs);
                 }
             }
-            catch( Exception ) {}
+            catch( Exception ex )
+            {
+                ErrorLine = ex.Message;
+                return;
+            }
 
-            // The popup closes only after the save has been attempted, since the postback must
+            // The popup closes only after the save has succeeded, since the postback must
             // reach the server first.
             RegisterStartupScript("close", "<script language=javascript>window.close();</script>");
         }
