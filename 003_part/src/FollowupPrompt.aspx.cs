@@ -90,6 +90,8 @@ public class Dialogs_FollowupPrompt : System.Web.UI.Page
         m_StrResMgr.GetString(-1, "GEN_APPOINTMENT_FOLLOWUP"), "__APPT"));
 
         int iActivityType = Valraria.Employee.ObjectType.GetObjectType(sKey);
+        if (iActivityType < 0 && sKey.Length > 0 && Request.QueryString["activityType"] != null)
+            iActivityType = (Request.QueryString["activityType"].ToUpper() == "TASK") ? 9 : 8;
         // The item matching the finished activity's type is preselected, and the other type is
         // enabled only if the user has access for the people involved.
         if (iActivityType == 9)
