@@ -127,9 +127,9 @@ namespace Valraria.Wireless.Content.CompanyLibrary
 				// first.
 				ArrayList sortedSubFolderList = SortOptionList(subFolderList);
 				// With no "key" in the query string, the page opens on the first subfolder of the
-				// root after sorting. An empty root list makes index 0 throw, so the root must
-				// hold at least one folder.
-				selectedFolderKey = ((Option)sortedSubFolderList[0]).Key;
+				// root after sorting. An empty root list leaves the key empty, so the root is shown.
+				if (sortedSubFolderList.Count > 0)
+					selectedFolderKey = ((Option)sortedSubFolderList[0]).Key;
 			}
 			if (!ManageActions())
 			{
