@@ -64,6 +64,8 @@ public partial class Content_Dashboards_Image : System.Web.UI.Page
                         if (rtid != null && rtid.Length > 0)
                         {
                             BrileDor.MaxDashboards maxDashboardsGenerator = GetDashboardGenerator();
+                            if (maxDashboardsGenerator == null)
+                                return;
                             byte[] bytes = maxDashboardsGenerator.GetIndicatorImgBytesStream(2, wsp, uid, rtid);
 
                             Response.ClearContent();
