@@ -46,6 +46,11 @@ public class Dialogs_Email_SaveDocument : System.Web.UI.Page, System.Web.Session
             // The resource manager is only read on the first load; it is used only inside this
             // block, so it stays unset on postbacks.
             m_StrResMgr = (Valraria.Administrator.StrResourceMgr)Session["StringResourceManager"];
+            if (m_StrResMgr == null)
+            {
+                Valraria.Employee.StaticClasses.JavaScript.CloseWindow(this,"sessionexpired");
+                return;
+            }
 
             //Set labels
             pageTitle.Text = "Save Document";
@@ -70,6 +75,7 @@ public class Dialogs_Email_SaveDocument : System.Web.UI.Page, System.Web.Session
         {
             cookieValue =  Valraria.Employee.UserAccess.CheckLogin(this); 
             oAB = (Valraria.Data.AddressBookMaster) Session["maxAB"]; 
+            if (oAB == null) throw new InvalidOperationException();
         }
         catch
         {
@@ -92,11 +98,13 @@ public class Dialogs_Email_SaveDocument : System.Web.UI.Page, System.Web.Session
         Valraria.Data.OptionList optOwner = opdata.ReadSearchList(oAbEntry.Owner);
 
         // dropDownList CategoryList
+        if (!IsPostBack)
         foreach (Valraria.Data.Option opt in optCategory)
         {
             ddlCategory.Items.Add(new System.Web.UI.WebControls.ListItem(opt.DisplayValue, opt.DisplayValue));
         }
         //dropDownList OwnerList
+        if (!IsPostBack)
         foreach (Valraria.Data.Option opt2 in optOwner)
         {
             ddlOwner.Items.Add(new System.Web.UI.WebControls.ListItem(opt2.DisplayValue, opt2.FieldValue));
