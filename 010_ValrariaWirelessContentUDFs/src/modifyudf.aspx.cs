@@ -711,9 +711,11 @@ namespace Valraria.Wireless.Content.UDFs
 			if(CurrentUdf.Field != null)
 			{
 				MxDateTime storedDate = (MxDateTime)CurrentUdf.Field;
-				// The stored text is parsed in the current culture. A "MM-dd" value for a date
-				// with no year is parsed as that day in the current year.
-				DateTime selectedDate = DateTime.Parse(storedDate.DateValue);
+				// A full date is parsed in the current culture. A "MM-dd" value for a date
+				// with no year is parsed as that day in a leap year, so 02-29 is read too.
+				DateTime selectedDate = CurrentUdf.AnnuallyRecurringNoYear
+					? DateTime.ParseExact("2000-" + storedDate.DateValue, "yyyy-MM-dd", CultureInfo.InvariantCulture)
+					: DateTime.Parse(storedDate.DateValue);
 
 				if(!CurrentUdf.AnnuallyRecurringNoYear)
 					SelectDropdown(ddlYear, selectedDate.Year);
@@ -1193,9 +1195,9 @@ namespace Valraria.Wireless.Content.UDFs
                         }
                     }
                 }
-                // This check is an if, not an else if, so on a new-case save the else branch below
-                // also runs and issues a second redirect after the one above.
-                if (NewOpp.Value == "true")
+                // Only one of the new-case, new-opportunity and existing-record branches runs, so
+                // a single redirect is issued.
+                else if (NewOpp.Value == "true")
                 {
                     UdfDefinitionList udfDefList = dfAccess.ReadUdfDefinitionAndUdfList(ParentKey.Value, true);
                     UdfDefinition udfDef = UdfManager.GetUdfDefByID(udfDefList, CATEGORIES_UDF_TYPE_ID);
