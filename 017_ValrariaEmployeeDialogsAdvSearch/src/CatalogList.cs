@@ -232,9 +232,9 @@ public class CatalogList : MaxData, System.Web.SessionState.IRequiresSessionStat
       m_DefaultSearchCatalogIndex = -1;
 
       // Attributes Setting
-      AddButton.Attributes["onclick"]   = string.Format("return showProperties(true, \"{0}\");",m_OwnerType);
+      AddButton.Attributes["onclick"]   = string.Format("return showProperties(true, \"{0}\");",HttpUtility.JavaScriptStringEncode(m_OwnerType));
       PropertiesButton.Attributes["onclick"]
-                                        = string.Format("return showProperties(false, \"{0}\");",m_OwnerType);
+                                        = string.Format("return showProperties(false, \"{0}\");",HttpUtility.JavaScriptStringEncode(m_OwnerType));
       SaveButton.Attributes["onclick"]  = string.Format("return AreYouSureTo (\"{0}\");", m_StrResMgr.GetString(-1,"MSG_CONFIRM_UPDATE_SEL_SAVED_SEARCH"));
       DeleteButton.Attributes["onclick"]= string.Format("return AreYouSureTo (\"{0}\");", m_StrResMgr.GetString(-1,"MSG_CONFIRM_DEL_SEL_SAVED_SEARCH"));
 
@@ -489,6 +489,7 @@ public class CatalogList : MaxData, System.Web.SessionState.IRequiresSessionStat
    }
 
    protected void RetrieveCheckBox_CheckedChanged(object sender, EventArgs e) {
+      if (m_PageExpired) { return; }
       string initialCatalog  = m_AbAccess.ReadDefaultStartupSearchCatalog();
       string selectedKey     = Server.UrlDecode(hidCurrentKey.Value);
       if (RetrieveCheckBox.Checked == false && initialCatalog.CompareTo(selectedKey) == 0) {
