@@ -31,6 +31,8 @@ namespace Valraria.Employee.Dialogs.KBase
         private void SetInterfaceStrings()
         {
             m_StrResMgr = (Valraria.Administrator.StrResourceMgr)Session["StringResourceManager"];
+            if (m_StrResMgr == null)
+                return;
             interfaceStringDialogTitle = m_StrResMgr.GetString(-1, "GEN_KB_SEARCH_DIALOG_TITLE");
             interfaceStringArtDetails = m_StrResMgr.GetString(-1, "GEN_KB_ART_DETAILS");
             interfaceStringArtDescription = m_StrResMgr.GetString(-1, "GEN_KB_ART_DESCRIPTION");
@@ -100,11 +102,11 @@ namespace Valraria.Employee.Dialogs.KBase
         private User oUser;
         private Article oArticle;
         /// <summary>
-        /// Static, so shared by every instance of this page. It is set only on a first load in
-        /// ReadArticleUDFs and then reused by postbacks to build the product button's click script.
+        /// Set on a first load in ReadArticleUDFs and kept in ViewState, so that postbacks can
+        /// rebuild the product button's click script.
         /// </summary>
-        private static string ProductUDFKey;
-        private static string CategoryUDFKey;
+        private string ProductUDFKey;
+        private string CategoryUDFKey;
         private string SearchString;
         private string UDFDefListSessionID;
         private const string SearchStringSessionTag = "_kb_searchstring";
@@ -129,6 +131,8 @@ namespace Valraria.Employee.Dialogs.KBase
 		{
             try
             {
+                if (m_StrResMgr == null)
+                    throw new System.UnauthorizedAccessException();
                 LoginString = UserAccess.CheckLogin(this);
                 m_Ab = (AddressBookMaster)Session["maxAb"];
                 Valraria.Employee.Images.SetPortalFolderName(Session["PortalRootName"].ToString());
@@ -158,6 +162,8 @@ namespace Valraria.Employee.Dialogs.KBase
                 }
                 else if (IsPostBack)
                 {
+                    ProductUDFKey = ViewState["ProductUDFKey"] as string;
+                    CategoryUDFKey = ViewState["CategoryUDFKey"] as string;
                     // On postback the product and category text is restored from the hidden fields
                     // that the item picker fills on the client.
                     if (sProductValue != null)
@@ -259,6 +265,8 @@ namespace Valraria.Employee.Dialogs.KBase
                 }
                 catch { }
             }
+            ViewState["ProductUDFKey"] = ProductUDFKey;
+            ViewState["CategoryUDFKey"] = CategoryUDFKey;
 		}
         
         private void BindCombo(DropDownList combo, OptionList optList)
@@ -296,7 +304,7 @@ namespace Valraria.Employee.Dialogs.KBase
                 reciteList = System.Configuration.ConfigurationSettings.AppSettings["KnowledgeBaseDocumentTypeFilterItems"];
             }
             catch (System.Exception) { reciteList = ""; }
-            if (0 < reciteList.Length)
+            if (reciteList != null && 0 < reciteList.Length)
             {
                 string[] a = reciteList.Split("|".ToCharArray());
                 foreach (string s in a)
@@ -448,6 +456,8 @@ namespace Valraria.Employee.Dialogs.KBase
         private void AddListToSearch(TextBox tBox, string SearchKeyword, int udfId)
         {
             UdfDefinitionList udfList = (UdfDefinitionList) Session["KbUDFs"];
+            string priorSearch = SearchString;
+            SearchString = "";
             foreach (UdfDefinition udf in udfList)
             {
                 if (udf.TypeId == udfId)
@@ -459,12 +469,16 @@ namespace Valraria.Employee.Dialogs.KBase
                         break;
                     for (int i = 0; i < udfTable.Items.Count; i++)
                     {
-                        // Each selected item is ORed onto the query built so far, not ANDed like
-                        // the single-value fields.
+                        // Each selected item is ORed with the other selected items, and the group
+                        // is then ANDed onto the query built so far.
                         ConcatenateSearchStringUsingOR(Search.EQ(SearchKeyword, udfTable.Items[i].FieldValue));
                     }
                 }
             }
+            string itemsSearch = SearchString;
+            SearchString = priorSearch;
+            if (!IsEmpty(itemsSearch))
+                ConcatenateSearchString(itemsSearch);
         }
 
         private void ConcatenateSearchStringUsingOR(string ComparisonString)
