@@ -50,6 +50,7 @@ namespace Valraria.External.Dialogs
 		private string _mode;
 		private string defListSessionId;
 		private string sysDefListSessionId;
+		private bool pageLoaded = false;
 
 		protected System.Web.Profile.DefaultProfile Profile
 		{
@@ -193,6 +194,7 @@ namespace Valraria.External.Dialogs
 
 			if (loaded)
 			{
+				pageLoaded = true;
 				JavaScript.SetDefaultButton(this, OkButton.ID);
 				return;
 			}
@@ -412,6 +414,8 @@ namespace Valraria.External.Dialogs
 		{
 			// The returned string is the serialized table after the save, so the opener gets the
 			// same value whether or not it was written to the store.
+			if (!pageLoaded)
+				return;
 			RegisterStartupScript("", "<script language=javascript>window.returnValue=" + "\"" + Server.HtmlEncode(SaveData()) + "\"" + "; window.close();</script>");
 		}
 	}
