@@ -74,6 +74,11 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs.Strategy
 			// are not kept between requests and must be re-read from session before any handler
 			// uses them.
 			SetSuccessFactor();
+			if (CurrentSuccessFactor == null)
+			{
+				this.Controls.Add(new LiteralControl("<script language=javascript> window.close(); </script>"));
+				return;
+			}
 			if (!IsPostBack)
 			{
 				// Standings are edited on a copy held in session so that New, Modify and Delete
@@ -112,7 +117,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs.Strategy
 		private void SetSuccessFactor()
 		{
 			// Left null when there is no strategy in session, no key in modify mode, or no factor
-			// with that key; Page_Load then dereferences it without a check.
+			// with that key; Page_Load then closes the dialog.
 			this.CurrentSuccessFactor = null;
 			if (Session ["___strat__CurrentStrategy"] == null)
 				return;
