@@ -132,9 +132,9 @@ public class NewGUI_Content_MenuManager : System.Web.UI.Page, IRequiresSessionSt
                 case "TASK":
                     mainbar = this.CreateTasksMenu();
                     break;
-                // This case deliberately leaves mainbar null, so no menu output is written for
-                // this module.
+                // This case builds the My Work Day menu bar.
                 case "MWD":
+                    mainbar = this.CreateMyWorkDayMenu();
                     break;
                 case "LIB":
                     mainbar = this.CreateCompanyLibraryMenu();
@@ -173,8 +173,8 @@ public class NewGUI_Content_MenuManager : System.Web.UI.Page, IRequiresSessionSt
             throw;
         }
 
-        // A null bar writes nothing here and the page renders normally. This happens for "MWD" and
-        // for any id not listed in the switch.
+        // A null bar writes nothing here and the page renders normally. This happens for any id
+        // not listed in the switch.
         if (mainbar != null)
         {
             // Response.Clear drops anything already buffered for the page, so the response body
