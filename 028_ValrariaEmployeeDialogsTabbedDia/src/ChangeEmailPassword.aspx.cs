@@ -42,6 +42,10 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs
         private void SetInterfaceStrings()
         {
             m_StrResMgr = (StrResourceMgr)Session["StringResourceManager"];
+            if (m_StrResMgr == null)
+            {
+                return;
+            }
             interfaceStringDialogTitle = m_StrResMgr.GetString(-1, "GEN_PSWD_CHG_DIALOG_TITLE");
             interfaceStringInnerTitle = m_StrResMgr.GetString(-1, "GEN_PSWD_CHG");
             
