@@ -70,6 +70,11 @@ namespace Valraria.External.AdminDialogs
 			// Expects the session to hold the string resource manager. This runs in OnInit, before
 			// the login check in Page_Load.
 			m_StrResMgr = (Valraria.Administrator.StrResourceMgr)Session["StringResourceManager"];
+			if(m_StrResMgr == null)
+			{
+				ExternalSessionManagement.CheckAdminLogin(this, "../../PopupTimeOut.aspx");
+				return;
+			}
 
 			this.pageTitle.InnerText = Server.HtmlDecode(m_StrResMgr.GetString(-1, "GEN_ADMIN_CS_DIALOG_TITLE"));
 
@@ -338,7 +343,8 @@ namespace Valraria.External.AdminDialogs
 				}
 				catch
 				{
-					this.cbNoteCategory.SelectedValue = "";
+					if (this.cbNoteCategory.Items.FindByValue("") != null) this.cbNoteCategory.SelectedValue = "";
+					else this.cbNoteCategory.ClearSelection();
 				}
 
 
@@ -358,7 +364,8 @@ namespace Valraria.External.AdminDialogs
 				}
 				catch
 				{
-					this.cbDocCategory.SelectedValue = "";
+					if (this.cbDocCategory.Items.FindByValue("") != null) this.cbDocCategory.SelectedValue = "";
+					else this.cbDocCategory.ClearSelection();
 				}
 
 				SetupKeyFieldListList();
@@ -685,9 +692,10 @@ namespace Valraria.External.AdminDialogs
 				// not by update.
 				SaveKeyFieldListSetting();
 			}
-			catch(Exception)
+			catch(Exception ex)
 			{
-				;
+				ErrorLine = ex.Message;
+				return;
 			}
 			//finally, close the window
 			this.Page.RegisterStartupScript("", "<script language=javascript>window.close();</script>");
