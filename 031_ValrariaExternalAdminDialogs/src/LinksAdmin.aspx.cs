@@ -104,13 +104,10 @@ protected void Page_Load(object sender, System.EventArgs e)
     m_Ab = (AddressBookMaster)Session["maxAb"];
     oCfgAcc = m_Ab.CreateConfigSettingAccess(LoginString);
 
+    oLinksAcc = new ExtLinkAccess(ds,Session,this);
+
     if(!IsPostBack) //first time
     {
-        if (oLinksAcc == null) 
-        {
-            oLinksAcc = new ExtLinkAccess(ds,Session,this);
-        }
-
         LoadLinks();
     } 
                      
@@ -814,7 +811,7 @@ protected void Page_Load(object sender, System.EventArgs e)
             bool valid = false;
             if((0<txtURL.Text.Trim().Length)&&(txtURL.Text.Trim().ToUpper().CompareTo("HTTP://")!=0))
             {	
-                if((txtURL.Text.ToUpper().IndexOf("HTTP://")==0)||
+                if((txtURL.Text.ToUpper().IndexOf("HTTP://")==0)||(txtURL.Text.ToUpper().IndexOf("HTTPS://")==0)||
                     (txtURL.Text.ToUpper().IndexOf("FTP://")==0)||(txtURL.Text.ToUpper().IndexOf("MAILTO:")==0))
                 {
                     valid = true;
