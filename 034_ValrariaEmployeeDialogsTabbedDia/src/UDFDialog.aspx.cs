@@ -221,6 +221,10 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs.SetupUDFs
             {
                 // provide the moduletype for the active formula
                 int moduleType = 0;
+
+                // On edit the module comes from the setup read back, not from the query string.
+                if (Mode == DialogMode.Edit)
+                    CurrentUdfSetupFor = SetupFor(udfSetup);
                 // Maps the module to the number passed to callMergeFieldDlg. The user module, and
                 // any other, stays 0.
                 switch (CurrentUdfSetupFor)
@@ -564,20 +568,24 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs.SetupUDFs
             }
         }
 
+        // The module of a setup, from its flags; the address book when none is set.
+        private static UdfSetupFor SetupFor(UdfSetup udfSetup)
+        {
+            if ( udfSetup.ForCampaign )
+                return UdfSetupFor.Campaign;
+            else if ( udfSetup.ForCSCase )
+                return UdfSetupFor.CSCase;
+            else if ( udfSetup.ForOpportunity )
+                return UdfSetupFor.Opportunity;
+            else if ( udfSetup.ForUser )
+                return UdfSetupFor.User;
+            return UdfSetupFor.AbEntry;
+        }
+
         protected void UdfFormulaReturnType_SelectedIndexChanged(object sender, System.EventArgs e)
         {
             // Get the type and create a new UDF of the type passed back
-            UdfSetupFor udfType = UdfSetupFor.AbEntry;
-            UdfSetup udfSetup = CurrentUdfSetup;
-            
-            if ( udfSetup.ForCampaign )
-                udfType = UdfSetupFor.Campaign;
-            else if ( udfSetup.ForCSCase )
-                udfType = UdfSetupFor.CSCase;
-            else if ( udfSetup.ForOpportunity )
-                udfType = UdfSetupFor.Opportunity;
-            else if ( udfSetup.ForUser )
-                udfType = UdfSetupFor.User;
+            UdfSetupFor udfType = SetupFor(CurrentUdfSetup);
 
             if (UdfFormulaReturnType.SelectedValue.CompareTo("A") == 0)
                 CurrentUdfSetup = new UdfSetupAlphanumericFormula(udfType);
@@ -1119,6 +1127,10 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs.SetupUDFs
                             AttributesCheckBoxList.Items[0].Selected = ((UdfSetupTable)CurrentUdfSetup).SingleSelection.Value;
                         }
                     }
+                }
+                else if (CurrentType.Equals(UdfType.AlphanumericFormula))
+                {
+                    AttributesCheckBoxList.Items[0].Selected = ((UdfSetupAlphanumericFormula)CurrentUdfSetup).Encrypted.Value;
                 }
             }
 
@@ -2118,10 +2130,13 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs.SetupUDFs
                     // just below the selected setup.
                     while (sortValueNew > sortValueSelected)
                     {
+                        long sortValuePrevious = sortValueNew;
                         udfAccess.UdfSetupMoveUp(newSetup.Key);
                         UdfSetup readback = new UdfSetup();
                         readback = ReadUdfSetup(newSetup.Key);
                         sortValueNew = Convert.ToInt64(readback.AlternateSortValue.Value);
+                        if (sortValueNew == sortValuePrevious)
+                            return;     // already at the top of its folder
                     }
                     udfAccess.UdfSetupMoveDown(newSetup.Key);
                 }
