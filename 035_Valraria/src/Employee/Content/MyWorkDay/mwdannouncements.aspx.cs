@@ -27,6 +27,7 @@ namespace Valraria.Employee.Content.MyWorkDay
 		private void SetInterfaceStrings()
 		{
 			m_StrResMgr = (StrResourceMgr)Session["StringResourceManager"];
+			if (m_StrResMgr == null) return;
 			pageTitle.InnerText =  Resources.Internal.GEN_PORTAL_TITLE + ": " + m_StrResMgr.GetString(-1, "GEN_MYWORKDAY_ANNOUN_MODE_TITLE");
 			lblDate.Text = m_StrResMgr.GetString(-1,"GEN_MWD_DATE");
 			lblSubject.Text = m_StrResMgr.GetString(-1,"GEN_MY_WORK_DAY_SUBJ");
@@ -47,7 +48,7 @@ namespace Valraria.Employee.Content.MyWorkDay
 			{
 				Controls.Clear();
 				Controls.Add( new LiteralControl("<center><br><span class=toolbar_text>"
-					+ m_StrResMgr.GetString(-1,"MSG_SessionExpired") 
+					+ (m_StrResMgr != null ? m_StrResMgr.GetString(-1,"MSG_SessionExpired") : Resources.Employee.MSG_SessionExpired)
 					+ ". </span><br><br>" 
 					+ SessionVars.ScriptEnclose("if ( typeof(window.opener)!='undefined' ) {window.close();window.opener.location.reload(true);} else top.window.location.reload(true);")));
 
@@ -168,10 +169,10 @@ namespace Valraria.Employee.Content.MyWorkDay
 				//Checking and using ShortDateTimeFormat Option
 				if (CurrentUser.Calendar.UseShortDateFormat.Value)
 				{
-					DateTime dtLocalDate = DateTime.Parse(Date);
+					DateTime dtLocalDate = dtDateTime;
 					sFormattedDateTime = dtLocalDate.ToShortDateString();
 				}
-				AnnouncementDate.Text = sFormattedDateTime + " " + DateTime.Parse(Date).ToShortTimeString();
+				AnnouncementDate.Text = sFormattedDateTime + " " + dtDateTime.ToShortTimeString();
 			}
 			catch
 			{
