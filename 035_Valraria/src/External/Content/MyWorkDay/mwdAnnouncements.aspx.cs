@@ -50,9 +50,12 @@ namespace Valraria.External.Content.MyWorkDay
 		protected void Page_Load(object sender, System.EventArgs e)
 		{
 			
-			this.pageTitle.InnerText = Resources.Internal.GEN_MAX_EXTERNAL_PORTAL + ": " + m_StrMgr.GetString(-1, "GEN_TITLE_ANNO_PRINT");
-			this.lblNews.Text = m_StrMgr.GetString(-1, "GEN_TITLE_NEWS");
-			this.ckShowAll.Text = m_StrMgr.GetString(-1, "GEN_NEWS_SHOW_ALL");
+			if (m_StrMgr != null)
+			{
+				this.pageTitle.InnerText = Resources.Internal.GEN_MAX_EXTERNAL_PORTAL + ": " + m_StrMgr.GetString(-1, "GEN_TITLE_ANNO_PRINT");
+				this.lblNews.Text = m_StrMgr.GetString(-1, "GEN_TITLE_NEWS");
+				this.ckShowAll.Text = m_StrMgr.GetString(-1, "GEN_NEWS_SHOW_ALL");
+			}
 
 			try
 			{
@@ -67,7 +70,7 @@ namespace Valraria.External.Content.MyWorkDay
                 this.Controls.Clear();
 
 				this.Controls.Add( new System.Web.UI.LiteralControl("<center><br><span class=toolbar_text>" 
-					+ ((Valraria.Administrator.StrResourceMgr)Session["StringResourceManager"]).GetString(-1, "MSG_SessionExpired")
+					+ (m_StrMgr != null ? m_StrMgr.GetString(-1, "MSG_SessionExpired") : Resources.External.MSG_SessionExpired)
                     + ". </span><br><br>" + SessionVars.ScriptEnclose("if ( typeof(window.opener)!='undefined' ) {window.close();window.opener.location.reload(true);} else top.window.location.reload(true);") 
 					));
 				CanContinue = false;
