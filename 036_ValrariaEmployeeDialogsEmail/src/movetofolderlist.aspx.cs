@@ -30,7 +30,8 @@ namespace Valraria.Employee.Dialogs.Email
         private void SetInterfaceStrings()
         {
             m_StrResMgr = (StrResourceMgr)Session["StringResourceManager"];
-            interfaceStringDialogTitle = m_StrResMgr.GetString(-1, "GEN_MERGE_FLD_LIST_DIALOG_TITLE");
+            if (m_StrResMgr != null)
+                interfaceStringDialogTitle = m_StrResMgr.GetString(-1, "GEN_MERGE_FLD_LIST_DIALOG_TITLE");
             DataBind();
         }
 
