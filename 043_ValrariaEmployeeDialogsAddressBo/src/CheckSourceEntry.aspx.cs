@@ -128,8 +128,10 @@ namespace Valraria.Employee.Dialogs.AddressBook.MoveContact
 		override protected void OnInit(EventArgs e)
 		{
 			// Runs before Page_Load, so m_StrResMgr is already set when Page_Load builds the alert
-			// text from it.
-			SetInterfaceStrings(); 
+			// text from it. An expired session holds none, and Page_Load shows the expired-session
+			// panel instead.
+			if (Session["StringResourceManager"] != null)
+				SetInterfaceStrings(); 
 			this.InitializeComponent();
 			base.OnInit(e);
 		}
