@@ -785,7 +785,9 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
                     bDidRemove = true;
             }
 
-            oUdfList = lstTemp;
+            oUdfList.Clear();
+            foreach (UdfDefinition udf in lstTemp)
+                oUdfList.Add(udf);
 
             Trace.Write("ClearDuplicates End");
             return bDidRemove;
@@ -2235,7 +2237,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
 
                 if (!bIsInsertMode && !MaxData.IsContact(CurrentEntry))
                 {
-                    ers = era.Read(TabDialog.CurrentEntryKey);
+                    ers = era.Read(TabDialog.CurrentEntryKey) ?? ers;
 
                     bool changed = false;
                     if (!EntityRightsHelper.EqualMembers(ers.GetFullAccessMemberListStr(), this.hidFullAccessStr.Value))
@@ -2734,7 +2736,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
             
             return string.Format(" onclick=\"writeEmail('{0}', '{1}')\"", 
                                 Server.UrlEncode(key),
-                                Server.HtmlEncode(emailAddress).Replace("'", "\\'"));
+                                Server.HtmlEncode(emailAddress.Replace("\\", "\\\\").Replace("'", "\\'")));
         }
 
         private string EmailLine(string desc, string email)
@@ -2766,7 +2768,9 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
                 return "";
 
             string siteAddr = "http://";
-            if (webUrl.IndexOf("://") > -1) // already has scheme
+            if (webUrl.StartsWith(Uri.UriSchemeHttp + "://", StringComparison.OrdinalIgnoreCase)
+                || webUrl.StartsWith(Uri.UriSchemeHttps + "://", StringComparison.OrdinalIgnoreCase)
+                || webUrl.StartsWith(Uri.UriSchemeFtp + "://", StringComparison.OrdinalIgnoreCase)) // already has scheme
                 siteAddr = "";
             return String.Format("<tr><td>" + m_StrResMgr.GetString(-1, "FLD_AB_WEBSITE") + ":</td><td><a target=\"_blank\" href=\"{1}{0}\">{0}</a></td></tr>", Server.HtmlEncode(webUrl), siteAddr);
         }
