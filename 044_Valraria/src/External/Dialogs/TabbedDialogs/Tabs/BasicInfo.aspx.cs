@@ -393,7 +393,9 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs
                     continue;
                 }
             }
-            oUdfList = nonDuplictedList;
+            oUdfList.Clear();
+            foreach (UdfDefinition def in nonDuplictedList)
+                oUdfList.Add(def);
             Trace.Write("ClearDuplicates End");
 
             return foundDuplicate;
