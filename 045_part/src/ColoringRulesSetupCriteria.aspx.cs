@@ -785,7 +785,7 @@ public class Dialogs_ColoringRules_ColoringRulesSetupCriteria : Page, IRequiresS
         {
             // Condition holds the displayed text and ConditionValue holds the key used for
             // querying. An empty list leaves SelectedItem null here.
-            Condition = this.TableValueList.SelectedItem.Text;
+            Condition = this.TableValueList.SelectedItem != null ? this.TableValueList.SelectedItem.Text : string.Empty;
             ConditionValue = this.TableValueList.SelectedValue;
         }
         else if (this.DateFieldPanel.Visible)
