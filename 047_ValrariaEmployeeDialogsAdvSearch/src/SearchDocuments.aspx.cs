@@ -61,6 +61,9 @@ namespace Valraria.Employee.Dialogs.AdvSearch {
         private void SetInterfaceStrings() {
 
             m_StrResMgr = (StrResourceMgr) Session["StringResourceManager"];
+            if (m_StrResMgr == null) {
+                return;
+            }
 
             interfaceStringPageTitle  = m_StrResMgr.GetString(-1, "MNU_SEARCH_DOC_PAGE_TITLE");
             interfaceStringSearchOptions = m_StrResMgr.GetString(-1, "GEN_SEARCH_DOC_SEARCH_OPTIONS");
