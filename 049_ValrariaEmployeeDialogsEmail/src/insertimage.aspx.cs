@@ -32,6 +32,10 @@ namespace Valraria.Employee.Dialogs.Email
         private void SetInterfaceStrings()
         {
             m_StrResMgr = (StrResourceMgr)Session["StringResourceManager"];
+            if (m_StrResMgr == null)
+            {
+                return;
+            }
             pageTitle.Text = m_StrResMgr.GetString(-1, "GEN_INSERT_IMAGE_DIALOG_TITLE");
             interfaceStringFile = m_StrResMgr.GetString(-1, "GEN_INSERT_IMAGE_FILE");
             interfaceStringAlternateText = m_StrResMgr.GetString(-1, "GEN_INSERT_IMAGE_ALTERNATE_TEXT");
@@ -176,9 +180,10 @@ namespace Valraria.Employee.Dialogs.Email
             {
                 imgTag += " align=\"" + ddlAlignment.SelectedValue + "\"";
             }
-            if (!string.IsNullOrEmpty(txtBorderThickness.Text))
+            int borderThickness;
+            if (int.TryParse(txtBorderThickness.Text, out borderThickness) && borderThickness > -1)
             {
-                imgTag += " border=\"" + txtBorderThickness.Text + "\"";
+                imgTag += " border=\"" + borderThickness + "\"";
             }
             if (!string.IsNullOrEmpty(txtHorizontal.Text) && int.Parse(txtHorizontal.Text) > -1)
             {
@@ -199,10 +204,14 @@ namespace Valraria.Employee.Dialogs.Email
         {
             long fileSize;
             fileSize = (long)this.imageFile.FileContent.Length;
-            int attachmentSize = 1024;
+            int attachmentSize = 4 * 1024;
             if (ConfigurationSettings.AppSettings["EmailAttachmentLimitSizeInKB"] != null)
             {
                 attachmentSize = System.Convert.ToInt32(ConfigurationSettings.AppSettings["EmailAttachmentLimitSizeInKB"].ToString());
+            }
+            if (attachmentSize < 0)
+            {
+                attachmentSize = 4 * 1024;
             }
             if (attachmentSize != 0 && fileSize > attachmentSize * 1024)
             {
