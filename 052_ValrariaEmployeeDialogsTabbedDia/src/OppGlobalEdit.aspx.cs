@@ -50,6 +50,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.GlobalEdit.Opportunity
         Valraria.Data.NoteAccess noteAccess;
         private string m_RemoveStr;
         private Progress m_oProgress;
+        private bool m_SessionExpired = false;
         #endregion
 
         /// <summary>
@@ -60,6 +61,12 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.GlobalEdit.Opportunity
             // This runs in OnInit before Page_Load, so m_StrResMgr is ready when Page_Load uses
             // it.
             m_StrResMgr = (Valraria.Administrator.StrResourceMgr)Session["StringResourceManager"];
+            if (m_StrResMgr == null)
+            {
+                interfaceStringSessionExpire = Resources.Employee.MSG_OPPT_GLOBAL_EDIT_SESSION_EXPIRE;
+                interfaceStringExpireReason = Resources.Employee.MSG_LINK_SESSION_EXPIRED_REASON;
+                return;
+            }
             interfaceStringDialogTitle = m_StrResMgr.GetString(-1, "GEN_OPPT_GLOBAL_EDIT_DIALOG_TITLE");
             interfaceStringSessionExpire = m_StrResMgr.GetString(-1, "MSG_OPPT_GLOBAL_EDIT_SESSION_EXPIRE");
             interfaceStringSessionExpire2 = m_StrResMgr.GetString(-1, "MSG_OPPT_GLOBAL_EDIT_SESSION_EXPIRE2");
@@ -74,6 +81,10 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.GlobalEdit.Opportunity
             // SessionTag must be set before building entryKey, because the stored draft
             // opportunity is keyed by it across postbacks.
             this.SessionTag = "GlobalEditOppSessionTag";
+            if (m_StrResMgr == null || m_SessionExpired)
+            {
+                return;
+            }
             pageTitle.InnerText = m_StrResMgr.GetString(-1, "GEN_OPPT_GLOBAL_EDIT_TITLE");
 
             this.Toolbar.Visible = false;
@@ -957,6 +968,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.GlobalEdit.Opportunity
                 // m_oProgress is only created after the base class has been set up, so it stays
                 // null when the session expired.
                 panelExpiredSession.Visible = true;
+                m_SessionExpired = true;
                 return;
             }
 
@@ -1002,6 +1014,8 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.GlobalEdit.Opportunity
 
         private void btnOK_Click(object sender, System.EventArgs e)
         {
+            if (m_SessionExpired)
+                return;
             DoGlobalEdit();
         }
 
