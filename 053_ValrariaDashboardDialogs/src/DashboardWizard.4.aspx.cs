@@ -793,7 +793,7 @@ namespace Valraria.Dashboard.Dialogs {
                             clickThruURL = "";
                         }
                         else if (rbUseExistingClickThrough.Checked) {
-                            //do nothing
+                            clickThruURL = metric.ClickThru;
                         }
                         else if (rbProduceList.Checked) {
                             string strAlternateID = "";
