@@ -489,20 +489,20 @@ namespace Valraria.Dashboard.Dialogs
 
 		private int dashboardPageType;			//page origin switch for determining which new dashboard page (if any) to go back to 
 		/// <summary>
-		/// Static fields such as this one keep their values between postbacks without view state. A
-		/// single value serves every instance of this page in the application domain.
+		/// Session-backed members such as this one keep their values between postbacks without view
+		/// state. Each user session holds its own value.
 		/// </summary>
-		private static object[] states;			//remembers user selections until they are finalized 
+		private static object[] states { get { return (object[])HttpContext.Current.Session["DashboardWizard.states"]; } set { HttpContext.Current.Session["DashboardWizard.states"] = value; } }			//remembers user selections until they are finalized 
 		/// <summary>
 		/// This is the position within states of the indicator being edited. It must stay inside
 		/// the bounds of states whenever states is read or written.
 		/// </summary>
-		private static int stateIndex;			//index of current indicator to edit 
+		private static int stateIndex { get { object o = HttpContext.Current.Session["DashboardWizard.stateIndex"]; return o == null ? 0 : (int)o; } set { HttpContext.Current.Session["DashboardWizard.stateIndex"] = value; } }			//index of current indicator to edit 
 		/// <summary>
-		/// Like states and stateIndex, this is static, so it persists across the wizard's postbacks
-		/// until Finish turns its entries into real indicators and controls.
+		/// Like states and stateIndex, this is kept in the session, so it persists across the wizard's
+		/// postbacks until Finish turns its entries into real indicators and controls.
 		/// </summary>
-		private static ArrayList metricsArray;	//Keeps track of indicators and controls selected for a new dashboard, since Indicators 
+		private static ArrayList metricsArray { get { return (ArrayList)HttpContext.Current.Session["DashboardWizard.metricsArray"]; } set { HttpContext.Current.Session["DashboardWizard.metricsArray"] = value; } }	//Keeps track of indicators and controls selected for a new dashboard, since Indicators 
 		//and Controls are not created until later, Finish. This replaces Indicators and Controls objects 
 		//placed in states[]
 		private string indicatorOrder;			//used to keep track of indicator order within dashboard 
@@ -510,14 +510,14 @@ namespace Valraria.Dashboard.Dialogs
 		private string startPage;				//"Start" -> dashboard list; "Dashboard" -> view_edit_dashboard 
 
 		/// <summary>
-		/// Being static, the ID recorded by one Finish is still there on the next request. A second
-		/// Finish carrying the same indicator ID can then be recognised.
+		/// Being kept in the session, the ID recorded by one Finish is still there on the next request.
+		/// A second Finish carrying the same indicator ID can then be recognised.
 		/// </summary>
-		private static string lastIndicatorID;	//used for detecting duplicate <Finish> clicks 
+		private static string lastIndicatorID { get { return (string)HttpContext.Current.Session["DashboardWizard.lastIndicatorID"]; } set { HttpContext.Current.Session["DashboardWizard.lastIndicatorID"] = value; } }	//used for detecting duplicate <Finish> clicks 
 
 		//variables needed for Click-Through
-		private static string dashboardToUse;	
-		private static Hashtable clickThruTable;
+		private static string dashboardToUse { get { return (string)HttpContext.Current.Session["DashboardWizard.dashboardToUse"]; } set { HttpContext.Current.Session["DashboardWizard.dashboardToUse"] = value; } }	
+		private static Hashtable clickThruTable { get { return (Hashtable)HttpContext.Current.Session["DashboardWizard.clickThruTable"]; } set { HttpContext.Current.Session["DashboardWizard.clickThruTable"] = value; } }
 		private bool modified;					//Used to indicate that this indicator has already been saved and either modified or has individual control information
 		/// <summary>
 		/// These flags are per request. modified separates an indicator already saved from one that
