@@ -329,6 +329,7 @@ namespace Valraria.Dashboard.Dialogs
 			if (selectedValue2 == "ACTIVITIES" || selectedValue2 == "QUOTA")
 			{
 				ddlSavedSearch.Enabled = false;
+				btnNext.Enabled = true;
 				return;
 			}
 			ddlSavedSearch.Enabled = true;
@@ -383,8 +384,9 @@ namespace Valraria.Dashboard.Dialogs
 		private void LoadSQLMetricDropDownList(string selectedValue)
 		{
 			DashboardProperties dashboardProperties = (DashboardProperties)Session[dashboardToUse];
-			metricsArray = new ArrayList();
-			DsbG.GetSQLMetrics(dashboardPageType, sDB, sUID, ref metricsArray);
+			ArrayList sqlMetrics = new ArrayList();
+			DsbG.GetSQLMetrics(dashboardPageType, sDB, sUID, ref sqlMetrics);
+			metricsArray = sqlMetrics;
 			ddlSQLMetric.Items.Clear();
 			for (int i = 0; i < metricsArray.Count; i++)
 			{
