@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Collections;
 using System.Data;
 using System.Drawing;
+using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Data.Odbc;
@@ -35,43 +36,43 @@ namespace Valraria.Dashboard.Dialogs
         private string CategoryUDFKey      = "";
 
         /// <summary>
-        /// These static flags are shared by every request and session in the application domain,
-        /// not kept per user.
+        /// These flags are kept in the session, so each user's wizard has its own; unset, they
+        /// are false.
         /// </summary>
-        private static bool startAtIndicatorPropertiesPage                      = false;
-        private static bool fromStartToIndicatorPropertiesPage                  = false;
-        private static bool fromControlSelectionToIndicatorMetricSelectionPage  = false;
-        private static bool fromMetricToClickThroughPage                        = false;
-        private static bool fromMetricToSummaryFunctionsPage                    = false;
-        private static bool fromMetricToActivitiesPage                          = false;
-        private static bool fromActivitiesToSummaryFunctionsPage                = false;
-        private static bool fromActivitiesToListControlOptionsPage              = false;
-        private static bool fromQuotaToListControlOptionsPage                   = false;
-        private static bool fromMetricToQuotaPage                               = false;
-        private static bool fromQuotaToSummaryFunctionsPage                     = false;
-        private static bool fromSummaryFunctionsToListControlOptionsPage        = false;
-        private static bool fromListControlOptionsToListControlDetailsPage      = false;
-        private static bool fromListControlDetailsToClickThroughPage            = false;
-        private static bool fromSummaryFunctionsToClickThroughPage              = false;
-        private static bool fromGroupingToListControlDetailsPage                = false;
-        private static bool fromClickThroughToIndicatorMetricSelectionPage      = false;
-        private static bool fromClickThroughToIndicatorConfiguredPage           = false;
-        private static bool fromClickThroughToReportClickThroughPage            = false;
-        private static bool fromReportClickThroughToIndicatorMetricSelectionPage= false;
-        private static bool fromReportClickThroughToIndicatorConfiguredPage     = false;
-        private static bool fromClickThroughToDashboardClickThroughPage         = false;
-        private static bool fromDashboardClickThroughToIndicatorMetricSelectionPage = false;
-        private static bool fromDashboardClickThroughToIndicatorConfiguredPage  = false;
-        private static bool fromIndicatorMetricSelectionToIndicatorConfiguredPage = false;
-        private static bool fromIndicatorMetricSelectionToMetricPage            = false;
+        private static bool startAtIndicatorPropertiesPage                      { get { object o = HttpContext.Current.Session["DashboardWizard.startAtIndicatorPropertiesPage"]; return o != null && (bool)o; } set { HttpContext.Current.Session["DashboardWizard.startAtIndicatorPropertiesPage"] = value; } }
+        private static bool fromStartToIndicatorPropertiesPage                  { get { object o = HttpContext.Current.Session["DashboardWizard.fromStartToIndicatorPropertiesPage"]; return o != null && (bool)o; } set { HttpContext.Current.Session["DashboardWizard.fromStartToIndicatorPropertiesPage"] = value; } }
+        private static bool fromControlSelectionToIndicatorMetricSelectionPage  { get { object o = HttpContext.Current.Session["DashboardWizard.fromControlSelectionToIndicatorMetricSelectionPage"]; return o != null && (bool)o; } set { HttpContext.Current.Session["DashboardWizard.fromControlSelectionToIndicatorMetricSelectionPage"] = value; } }
+        private static bool fromMetricToClickThroughPage                        { get { object o = HttpContext.Current.Session["DashboardWizard.fromMetricToClickThroughPage"]; return o != null && (bool)o; } set { HttpContext.Current.Session["DashboardWizard.fromMetricToClickThroughPage"] = value; } }
+        private static bool fromMetricToSummaryFunctionsPage                    { get { object o = HttpContext.Current.Session["DashboardWizard.fromMetricToSummaryFunctionsPage"]; return o != null && (bool)o; } set { HttpContext.Current.Session["DashboardWizard.fromMetricToSummaryFunctionsPage"] = value; } }
+        private static bool fromMetricToActivitiesPage                          { get { object o = HttpContext.Current.Session["DashboardWizard.fromMetricToActivitiesPage"]; return o != null && (bool)o; } set { HttpContext.Current.Session["DashboardWizard.fromMetricToActivitiesPage"] = value; } }
+        private static bool fromActivitiesToSummaryFunctionsPage                { get { object o = HttpContext.Current.Session["DashboardWizard.fromActivitiesToSummaryFunctionsPage"]; return o != null && (bool)o; } set { HttpContext.Current.Session["DashboardWizard.fromActivitiesToSummaryFunctionsPage"] = value; } }
+        private static bool fromActivitiesToListControlOptionsPage              { get { object o = HttpContext.Current.Session["DashboardWizard.fromActivitiesToListControlOptionsPage"]; return o != null && (bool)o; } set { HttpContext.Current.Session["DashboardWizard.fromActivitiesToListControlOptionsPage"] = value; } }
+        private static bool fromQuotaToListControlOptionsPage                   { get { object o = HttpContext.Current.Session["DashboardWizard.fromQuotaToListControlOptionsPage"]; return o != null && (bool)o; } set { HttpContext.Current.Session["DashboardWizard.fromQuotaToListControlOptionsPage"] = value; } }
+        private static bool fromMetricToQuotaPage                               { get { object o = HttpContext.Current.Session["DashboardWizard.fromMetricToQuotaPage"]; return o != null && (bool)o; } set { HttpContext.Current.Session["DashboardWizard.fromMetricToQuotaPage"] = value; } }
+        private static bool fromQuotaToSummaryFunctionsPage                     { get { object o = HttpContext.Current.Session["DashboardWizard.fromQuotaToSummaryFunctionsPage"]; return o != null && (bool)o; } set { HttpContext.Current.Session["DashboardWizard.fromQuotaToSummaryFunctionsPage"] = value; } }
+        private static bool fromSummaryFunctionsToListControlOptionsPage        { get { object o = HttpContext.Current.Session["DashboardWizard.fromSummaryFunctionsToListControlOptionsPage"]; return o != null && (bool)o; } set { HttpContext.Current.Session["DashboardWizard.fromSummaryFunctionsToListControlOptionsPage"] = value; } }
+        private static bool fromListControlOptionsToListControlDetailsPage      { get { object o = HttpContext.Current.Session["DashboardWizard.fromListControlOptionsToListControlDetailsPage"]; return o != null && (bool)o; } set { HttpContext.Current.Session["DashboardWizard.fromListControlOptionsToListControlDetailsPage"] = value; } }
+        private static bool fromListControlDetailsToClickThroughPage            { get { object o = HttpContext.Current.Session["DashboardWizard.fromListControlDetailsToClickThroughPage"]; return o != null && (bool)o; } set { HttpContext.Current.Session["DashboardWizard.fromListControlDetailsToClickThroughPage"] = value; } }
+        private static bool fromSummaryFunctionsToClickThroughPage              { get { object o = HttpContext.Current.Session["DashboardWizard.fromSummaryFunctionsToClickThroughPage"]; return o != null && (bool)o; } set { HttpContext.Current.Session["DashboardWizard.fromSummaryFunctionsToClickThroughPage"] = value; } }
+        private static bool fromGroupingToListControlDetailsPage                { get { object o = HttpContext.Current.Session["DashboardWizard.fromGroupingToListControlDetailsPage"]; return o != null && (bool)o; } set { HttpContext.Current.Session["DashboardWizard.fromGroupingToListControlDetailsPage"] = value; } }
+        private static bool fromClickThroughToIndicatorMetricSelectionPage      { get { object o = HttpContext.Current.Session["DashboardWizard.fromClickThroughToIndicatorMetricSelectionPage"]; return o != null && (bool)o; } set { HttpContext.Current.Session["DashboardWizard.fromClickThroughToIndicatorMetricSelectionPage"] = value; } }
+        private static bool fromClickThroughToIndicatorConfiguredPage           { get { object o = HttpContext.Current.Session["DashboardWizard.fromClickThroughToIndicatorConfiguredPage"]; return o != null && (bool)o; } set { HttpContext.Current.Session["DashboardWizard.fromClickThroughToIndicatorConfiguredPage"] = value; } }
+        private static bool fromClickThroughToReportClickThroughPage            { get { object o = HttpContext.Current.Session["DashboardWizard.fromClickThroughToReportClickThroughPage"]; return o != null && (bool)o; } set { HttpContext.Current.Session["DashboardWizard.fromClickThroughToReportClickThroughPage"] = value; } }
+        private static bool fromReportClickThroughToIndicatorMetricSelectionPage{ get { object o = HttpContext.Current.Session["DashboardWizard.fromReportClickThroughToIndicatorMetricSelectionPage"]; return o != null && (bool)o; } set { HttpContext.Current.Session["DashboardWizard.fromReportClickThroughToIndicatorMetricSelectionPage"] = value; } }
+        private static bool fromReportClickThroughToIndicatorConfiguredPage     { get { object o = HttpContext.Current.Session["DashboardWizard.fromReportClickThroughToIndicatorConfiguredPage"]; return o != null && (bool)o; } set { HttpContext.Current.Session["DashboardWizard.fromReportClickThroughToIndicatorConfiguredPage"] = value; } }
+        private static bool fromClickThroughToDashboardClickThroughPage         { get { object o = HttpContext.Current.Session["DashboardWizard.fromClickThroughToDashboardClickThroughPage"]; return o != null && (bool)o; } set { HttpContext.Current.Session["DashboardWizard.fromClickThroughToDashboardClickThroughPage"] = value; } }
+        private static bool fromDashboardClickThroughToIndicatorMetricSelectionPage { get { object o = HttpContext.Current.Session["DashboardWizard.fromDashboardClickThroughToIndicatorMetricSelectionPage"]; return o != null && (bool)o; } set { HttpContext.Current.Session["DashboardWizard.fromDashboardClickThroughToIndicatorMetricSelectionPage"] = value; } }
+        private static bool fromDashboardClickThroughToIndicatorConfiguredPage  { get { object o = HttpContext.Current.Session["DashboardWizard.fromDashboardClickThroughToIndicatorConfiguredPage"]; return o != null && (bool)o; } set { HttpContext.Current.Session["DashboardWizard.fromDashboardClickThroughToIndicatorConfiguredPage"] = value; } }
+        private static bool fromIndicatorMetricSelectionToIndicatorConfiguredPage { get { object o = HttpContext.Current.Session["DashboardWizard.fromIndicatorMetricSelectionToIndicatorConfiguredPage"]; return o != null && (bool)o; } set { HttpContext.Current.Session["DashboardWizard.fromIndicatorMetricSelectionToIndicatorConfiguredPage"] = value; } }
+        private static bool fromIndicatorMetricSelectionToMetricPage            { get { object o = HttpContext.Current.Session["DashboardWizard.fromIndicatorMetricSelectionToMetricPage"]; return o != null && (bool)o; } set { HttpContext.Current.Session["DashboardWizard.fromIndicatorMetricSelectionToMetricPage"] = value; } }
 
         /// <summary>
-        /// These static instances are likewise shared across all requests.
+        /// These static instances, unlike the flags above, are shared across all requests.
         /// </summary>
         private static Valraria.Data.CSCase dummyCase = new Valraria.Data.CSCase();
         private static Valraria.Data.Appointment dummyAppt = new Valraria.Data.Appointment();
 
-        private static bool newDashboardAndContinue = false;
+        private static bool newDashboardAndContinue { get { object o = HttpContext.Current.Session["DashboardWizard.newDashboardAndContinue"]; return o != null && (bool)o; } set { HttpContext.Current.Session["DashboardWizard.newDashboardAndContinue"] = value; } }
         //-------End shared variables-------
 
         private void CollectSelectedChartMetrics(string searchMetricID, ref string metrics, ref string images, ref string colors) 
@@ -103,12 +104,12 @@ namespace Valraria.Dashboard.Dialogs
                             //item.Value = "metricID=NEW..2-13-2012_155004;metricImage=bullet.jpg;metricColor=#00cf07"
                             GetSelectedMetricImageAndColor(item.Value, ref value, ref selectedImage, ref selectedColor);
 
-                            // An empty image or color still adds a ";" once the list has content,
-                            // which keeps the three lists aligned. A blank in the very first slot
-                            // is not kept.
+                            // An empty image or color still adds a ";" once the metric list has
+                            // content, which keeps the three lists aligned, even when the very
+                            // first slot is blank.
+                            images  = images  + (String.IsNullOrEmpty(metrics) ? selectedImage : ";" + selectedImage);
+                            colors  = colors  + (String.IsNullOrEmpty(metrics) ? selectedColor : ";" + selectedColor);
                             metrics = metrics + (String.IsNullOrEmpty(metrics) ? value         : ";" + value);
-                            images  = images  + (String.IsNullOrEmpty(images)  ? selectedImage : ";" + selectedImage);
-                            colors  = colors  + (String.IsNullOrEmpty(colors)  ? selectedColor : ";" + selectedColor);
 
                             //Update the clickthru field (if it is available)
                             if (clickThruTable.ContainsKey(value))
