@@ -37,9 +37,9 @@ namespace Valraria.Employee.Dialogs
 
             if (user.Calendar.IgnoreAllAlarmsAndNotifications.Value == true)
             {
-                // MaxValue keeps the snooze check returning 0 on every later poll for the rest of
-                // the session, even if the setting is turned off.
-                Session["SnoozeToDateTime"] = DateTime.MaxValue;
+                // The stored deadline is kept, so alarms are checked again once the setting is
+                // turned off.
+                Session["SnoozeToDateTime"] = m_SnoozeUntil;
                 Response.Write("0");
                 return;
             }
