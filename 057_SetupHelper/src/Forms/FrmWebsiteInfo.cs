@@ -98,10 +98,10 @@ namespace SetupHelper.Forms
         {
             // The site list is read on a pool thread; the page stays disabled until Refresh runs
             // back on the UI thread.
-            ThreadPool.QueueUserWorkItem(new WaitCallback(AsyncLoading));
-            // Captured after queuing the work item, so AsyncLoading relies on Load finishing
-            // before it calls Send; Send blocks the worker until Refresh completes.
+            // Captured before queuing the work item, so AsyncLoading always has it when it calls
+            // Send; Send blocks the worker until Refresh completes.
             m_SyncGUI = SynchronizationContext.Current;
+            ThreadPool.QueueUserWorkItem(new WaitCallback(AsyncLoading));
             grpMain.Enabled = false;
             panBottom.Enabled = false;
         }
@@ -159,15 +159,24 @@ namespace SetupHelper.Forms
                     // addresses on port 80 with host header www; compared case-insensitively.
                     string strIdentity = string.Format("{0}:{1}:{2}", ip, port, header);
 
-                    // Only bindings of the site currently picked in the website box are in this
-                    // list, so the clash check covers that site alone.
-                    foreach (ListViewItem item in lsvIdentities.Items)
+                    // Bindings of every site in the website box are checked for a clash.
+                    foreach (WebSiteInfo site in cbWebsite.Items)
                     {
-                        string strTemp = string.Format("{0}:{1}:{2}", item.SubItems[1].Text, item.SubItems[2].Text, item.SubItems[3].Text);
-                        if (String.Compare(strTemp, strIdentity, true) == 0)
+                        foreach (WebsiteIdentity id in site.Identities)
                         {
-                            errMsg = string.Format("The binding '{0}' is assigned to another webiste.", strIdentity);
-                            break;
+                            string strTemp = string.Format("{0}:{1}:{2}", id.IP, id.Port, id.HostHeader);
+                            if (errMsg == null && String.Compare(strTemp, strIdentity, true) == 0)
+                            {
+                                errMsg = string.Format("The binding '{0}' is assigned to another webiste.", strIdentity);
+                            }
+                        }
+                        foreach (WebsiteSSLIdentity id in site.SSLIdentities)
+                        {
+                            string strTemp = string.Format("{0}:{1}:{2}", id.IP, id.Port, "");
+                            if (errMsg == null && String.Compare(strTemp, strIdentity, true) == 0)
+                            {
+                                errMsg = string.Format("The binding '{0}' is assigned to another webiste.", strIdentity);
+                            }
                         }
                     }
                 }
@@ -176,6 +185,12 @@ namespace SetupHelper.Forms
                     MessageBox.Show(errMsg, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return false;
                 }
+            }
+            else if (lsvIdentities.SelectedItems.Count == 0)
+            {
+                // OnNext_Clicked takes the binding of an existing site from the selected row.
+                MessageBox.Show("The selected website has no binding.", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return false;
             }
             
             return true;
@@ -239,17 +254,22 @@ namespace SetupHelper.Forms
                 item.SubItems.Add("");
             }
             
-            // Assumes the selected site has at least one binding; an empty site would throw here
-            // when indexing the list.
-            m_ClickedItem = lsvIdentities.Items[0];
-            m_ClickedItem.Selected = true;
+            // Selects the first binding when the site has any; an empty site leaves none selected.
+            m_ClickedItem = lsvIdentities.Items.Count > 0 ? lsvIdentities.Items[0] : null;
+            if (m_ClickedItem != null)
+            {
+                m_ClickedItem.Selected = true;
+            }
         }
 
         private void lsvIdentities_MouseUp(object sender, MouseEventArgs e)
         {
             // Reselects the row captured on mouse down, so clicking empty space in the list never
             // leaves the page with no binding selected.
-            m_ClickedItem.Selected = true;
+            if (m_ClickedItem != null)
+            {
+                m_ClickedItem.Selected = true;
+            }
         }
 
         private void lsvIdentities_MouseDown(object sender, MouseEventArgs e)
@@ -388,6 +408,10 @@ namespace SetupHelper.Forms
             {
                 rbCreateNew.Enabled = false;
                 rbUseExistingOne.Checked = true;
+                if (list.Count == 0)
+                {
+                    btnNext.Enabled = false;
+                }
             }
         }
 
