@@ -362,7 +362,7 @@ namespace SetupHelper
 						{
 							// A DefaultDoc entry replaces the built-in default document list with
 							// its own value.
-							CreateWebApplicationEx("", siteId, name, "", path, false, true, true, true, true, true, defaultDoc);
+							CreateWebApplicationEx("", siteId, name, "", path, false, true, true, true, false, true, defaultDoc);
 						}
 					}
 				}
@@ -403,9 +403,9 @@ namespace SetupHelper
 			Log.LogEntry(string.Format("CaRemoveVirtualApplications(\"{0}\")", caIisIniFile));
 			if (File.Exists(caIisIniFile))
 			{
-				// SiteId must be present and parse as a short. Otherwise this throws to the
+				// SiteId must be present and parse as an integer. Otherwise this throws to the
 				// caller, because there is no handler.
-				short siteId = short.Parse(INIHelper.GetProfileString("WebSite", "SiteId", caIisIniFile));
+				int siteId = int.Parse(INIHelper.GetProfileString("WebSite", "SiteId", caIisIniFile));
 				string regKeyStr4Install = INIHelper.GetProfileString("WebSite", "RegistryKey", caIisIniFile);
 				string virApps = INIHelper.GetProfileString("WebSite", "VirApps", caIisIniFile);
 				string[] arrVirApps = virApps.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
@@ -1034,9 +1034,9 @@ namespace SetupHelper
 				{
 					if (string.Compare(entry.SchemaClassName, "IISWebServer", true) == 0)
 					{
-						// Converted to a short, so a site ID above 32767 throws and the method
+						// Converted to an integer. A non-numeric site name throws and the method
 						// returns null.
-						var targetSiteId = Convert.ToInt16(entry.Name);
+						var targetSiteId = Convert.ToInt32(entry.Name);
 						string targetSiteName = entry.Invoke("Get", new object[] { "ServerComment" }).ToString();
 						// With siteId -1, the first site whose ServerComment matches siteName
 						// without regard to case wins, and siteId is set to its ID.
@@ -1252,7 +1252,7 @@ namespace SetupHelper
 		{
 			// The default flags are scripts, read and execute access, plus default documents
 			// enabled. Write access and directory browsing are off.
-			return CreateWebApplicationEx(serverName, siteId, vDirName, appPoolName, physicalPath, false, true, true, true, true, true, "default.htm,default.aspx,default.asp");
+			return CreateWebApplicationEx(serverName, siteId, vDirName, appPoolName, physicalPath, false, true, true, true, false, true, "default.htm,default.aspx,default.asp");
 		}
 
 		/// <summary>
