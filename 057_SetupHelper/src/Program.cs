@@ -215,9 +215,9 @@ namespace SetupHelper
                     {
                         if (args.Length > 2)
                         {
-                            // ToInt16 throws on a non-numeric id or one above 32767, and the
+                            // ToInt32 throws on a non-numeric id or one out of range, and the
                             // exception is not caught here.
-                            int website_id = Convert.ToInt16(args[2]);
+                            int website_id = Convert.ToInt32(args[2]);
                             exitVal = IISHelper.DeleteWebsite(null, website_id, "");
                         }
                         else
