@@ -198,9 +198,10 @@ namespace SetupHelper
             process.StartInfo.WindowStyle = ProcessWindowStyle.Normal;
             process.StartInfo.Arguments = args;
 
+            Thread thread = null;
             try
             {
-                Thread thread = new Thread(new ThreadStart(MonitorSecurityDialog));
+                thread = new Thread(new ThreadStart(MonitorSecurityDialog));
                 thread.Start();
 
                 process.Start();
@@ -220,6 +221,11 @@ namespace SetupHelper
             }
             catch (Exception ex)
             {
+                if (thread != null)
+                {
+                    thread.Abort();
+                }
+
                 if (skipRestartCheck && oldPendingFileRename != null)
                 {
                     PendingOprCheckHelper.SetPendingFileRenameRegistry(oldPendingFileRename);
