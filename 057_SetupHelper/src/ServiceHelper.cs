@@ -56,20 +56,21 @@ namespace SetupHelper
                     // this step stopped.
                     if (svs.Status == ServiceControllerStatus.Running)
                     {
-                        svs.Stop();
-                        // If the 30-second wait times out, the exception skips the Append. A
-                        // service that was slow to stop is then not recorded and is not restarted
-                        // later.
-                        svs.WaitForStatus(ServiceControllerStatus.Stopped, new TimeSpan(0, 0, 30));
-
+                        // Recorded before stopping, so a service that is slow to stop or fails to
+                        // stop is still restarted later.
                         stoppedSvcs.Append(svs.ServiceName + ",");
+
+                        svs.Stop();
+                        svs.WaitForStatus(ServiceControllerStatus.Stopped, new TimeSpan(0, 0, 30));
                     }
                 }
-                catch (System.ServiceProcess.TimeoutException )
+                catch (System.ServiceProcess.TimeoutException ex)
                 {
+                    Log.LogEntry(String.Format("StopServices: {0}", ex.Message), System.Diagnostics.EventLogEntryType.Warning);
                 }
-                catch (Exception )
+                catch (Exception ex)
                 {
+                    Log.LogEntry(String.Format("StopServices: {0}", ex.Message), System.Diagnostics.EventLogEntryType.Error);
                 }
             }
 
