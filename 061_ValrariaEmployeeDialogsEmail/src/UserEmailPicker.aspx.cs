@@ -317,8 +317,8 @@ namespace Valraria.Employee.Dialogs.Email
             DataView view = new DataView(table);
             contactGrid.DataSource = view;
             // The page index is reset when it lies past the last page of the new results. For
-            // example, 25 rows with a page size of 10 give 2, so an index of 3 goes back to 0.
-            if (contactGrid.CurrentPageIndex > table.Rows.Count / contactGrid.PageSize)
+            // example, 25 rows with a page size of 10 fill pages 0 to 2, so an index of 3 goes back to 0.
+            if (contactGrid.CurrentPageIndex * contactGrid.PageSize >= table.Rows.Count)
             {
                 contactGrid.CurrentPageIndex = 0;
             }
