@@ -45,6 +45,13 @@ namespace Valraria.Employee.Dialogs.Links
 		private void SetInterfaceStrings()
 		{
 			m_StrResMgr = (StrResourceMgr)Session["StringResourceManager"];
+			if (m_StrResMgr == null)
+			{
+				this.interfaceStringSessionExpired = Resources.Employee.MSG_LINK_SESSION_EXPIRED;
+				this.interfaceStringSessionExpiredReason = Resources.Employee.MSG_LINK_SESSION_EXPIRED_REASON;
+				this.DataBind();
+				return;
+			}
 			this.interfaceStringDialogTitle = m_StrResMgr.GetString(-1, "GEN_LINK_DIALOG_TITLE");
 			this.interfaceStringSessionTimeOut = m_StrResMgr.GetString(-1, "MSG_LINK_SESSION_TIME_OUT");
 			this.interfaceStringSessionExpired = m_StrResMgr.GetString(-1, "MSG_LINK_SESSION_EXPIRED");
@@ -78,7 +85,7 @@ namespace Valraria.Employee.Dialogs.Links
 			{
 				UserAccess.CheckLogin(this);
 			}
-			catch (System.UnauthorizedAccessException)
+			catch (System.Exception)
 			{
 				// An expired or missing login shows only the expiry panel and skips loading and
 				// the button wiring.
