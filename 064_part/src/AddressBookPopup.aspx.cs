@@ -252,7 +252,7 @@ public partial class Content_GridPopups_AddressBookPopup : Page
 
         // The text shown is the value as entered, before any scheme is added.
         string label = website;
-        if (!website.StartsWith("http:\\\\") && !website.StartsWith("http://"))
+        if (!website.StartsWith("http:\\\\") && !website.StartsWith("http://") && !website.StartsWith("https://"))
         {
             website = "http://" + website;
             
