@@ -81,7 +81,7 @@ namespace Valraria.External.Dialogs.News
 
 				// The startup script key is empty, so only one window.open script is registered
 				// per page.
-				RegisterStartupScript("", SessionVars.ScriptEnclose("window.open('" + url + "');"));
+				RegisterStartupScript("", SessionVars.ScriptEnclose("window.open('" + HttpUtility.JavaScriptStringEncode(url) + "');"));
 		
 				RegisterStartupScript("close", "<script language=javascript>window.close();</script>");
 			} 
