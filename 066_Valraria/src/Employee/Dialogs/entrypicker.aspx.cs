@@ -86,6 +86,10 @@ namespace Valraria.Employee.Dialogs
             // This runs from OnInit, before Page_Load. LoadSettings depends on m_StrResMgr having
             // been set here.
             m_StrResMgr = (StrResourceMgr) Session["StringResourceManager"] ;            
+            if (m_StrResMgr == null)
+            {
+                return;
+            }
            
             interfaceStringEntriesAvailable = m_StrResMgr.GetString(-1, "GEN_ENTRY_PICKER_ENTIRES_AVAILABLE");
 
@@ -141,6 +145,10 @@ namespace Valraria.Employee.Dialogs
             {
                 LoginString = UserAccess.CheckLogin(this);
                 abMaster = (AddressBookMaster)this.Session["maxAb"];
+                if (m_StrResMgr == null)
+                {
+                    throw new InvalidOperationException();
+                }
             }
             catch
             {
@@ -531,7 +539,7 @@ namespace Valraria.Employee.Dialogs
                         );
 
                 }
-                else if (MaxData.IsIndividual(ent))
+                else if (MaxData.IsIndividual(ent) && EPType != "all_but_contacts")
                 {
                     Individual individual = (Individual)ent;
 
@@ -635,11 +643,11 @@ namespace Valraria.Employee.Dialogs
             DataView view = new DataView(table);
             contactGrid.DataSource = view;
 
-            // Integer division gives the last valid page index when the row count is not a
-            // multiple of the page size. For example, 45 rows with a page size of 20 give 2, so a
+            // Integer division of the row count less one gives the last valid page index. For
+            // example, 45 rows with a page size of 20 give 2, so a
             // current index of 3 is reset to 0 before binding. This avoids binding to a page past
             // the end.
-            if (contactGrid.CurrentPageIndex > table.Rows.Count / contactGrid.PageSize)
+            if (contactGrid.CurrentPageIndex > (table.Rows.Count - 1) / contactGrid.PageSize)
             {
                 contactGrid.CurrentPageIndex = 0;
             }
