@@ -108,7 +108,7 @@ namespace Valraria.External.Dialogs {
         }
 
 		protected void Page_Load(object sender, System.EventArgs e){
-            SetInterfaceStrings();
+            if (m_StrResMgr != null) SetInterfaceStrings();
 
 			// The assignment is intended: CanContinue records whether settings loaded, and the
 			// later handlers check it.
@@ -365,7 +365,7 @@ namespace Valraria.External.Dialogs {
 												Server.HtmlEncode( MaxData.findParentNameOfContact(abEntryAccess, contact) ),
 												contact.Key
 												 } );
-				} else if (MaxData.IsIndividual(entry)) {
+				} else if (MaxData.IsIndividual(entry) && EPType != "all_but_contacts") {
 					Individual individual = (Individual) entry;
 					table.Rows.Add( new object[] {
 												Server.HtmlEncode( individual.FullName.Value ),
@@ -419,8 +419,8 @@ namespace Valraria.External.Dialogs {
 			contactGrid.DataSource = view;
 			// Resets a page index that no longer fits the row count, as after a narrower search.
 			// With PageSize 10 and 25 rows the last valid index is 2, so index 5 falls back to 0.
-			// With exactly 20 rows the bound is 2 although only indexes 0 and 1 hold rows.
-			if (contactGrid.CurrentPageIndex > table.Rows.Count / contactGrid.PageSize) contactGrid.CurrentPageIndex = 0;
+			// With exactly 20 rows the bound is 1, since only indexes 0 and 1 hold rows.
+			if (contactGrid.CurrentPageIndex > (table.Rows.Count - 1) / contactGrid.PageSize) contactGrid.CurrentPageIndex = 0;
 			// Paging is turned on only when rows overflow one page, so a short result shows no
 			// pager.
 			contactGrid.AllowPaging = (table.Rows.Count > contactGrid.PageSize);
