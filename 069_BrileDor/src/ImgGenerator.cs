@@ -128,6 +128,7 @@ namespace BrileDor
             {
                 //delete that and reallocate new image
                 img.Clear();
+                m_listIndicatorImgs.Remove(sRuntimeID);
                 img = null;
             }
 
