@@ -2046,7 +2046,7 @@ namespace BrileDor
 			SetStartEndAndGridIntervalValues(ref m_fMaxValue, ref m_fTicDelta, ref m_fTicDeltaMinor);
 			// The tick step is reduced until it divides the maximum. For example, a maximum of 50
 			// with a step of 20 gives 20 - 10 = 10.
-			if (m_fMaxValue % m_fTicDelta != 0)
+			while (m_fMaxValue % m_fTicDelta != 0)
 			{
 				m_fTicDelta -= m_fMaxValue % m_fTicDelta;
 			}
@@ -3378,16 +3378,16 @@ namespace BrileDor
 				dataChart.ChartAreas["barChartArea"].AxisX.MinorGrid.Enabled = false;
 				double fTicDelta = 0;
 				double fTicDeltaMinor = 0;
-				// Only m_fMaxValue comes back from this call. The axis interval below uses the
-				// fields m_fTicDelta and m_fTicDeltaMinor, not these locals.
+				// The axis interval below uses the steps computed by this call, held in these
+				// locals.
 				SetStartEndAndGridIntervalValues(ref m_fMaxValue, ref fTicDelta, ref fTicDeltaMinor);
 				dataChart.ChartAreas["barChartArea"].AxisY.Minimum = m_fMinValue;
 				dataChart.ChartAreas["barChartArea"].AxisY.Maximum = m_fMaxValue;
-				dataChart.ChartAreas["barChartArea"].AxisY.Interval = m_fTicDelta;
-				dataChart.ChartAreas["barChartArea"].AxisY.MajorGrid.Enabled = m_bBarGridOn && m_fTicDelta > 0;
-				dataChart.ChartAreas["barChartArea"].AxisY.MajorGrid.Interval = m_fTicDelta;
-				dataChart.ChartAreas["barChartArea"].AxisY.MinorGrid.Enabled = m_bBarGridOn && m_fTicDeltaMinor > 0;
-				dataChart.ChartAreas["barChartArea"].AxisY.MinorGrid.Interval = m_fTicDeltaMinor;
+				dataChart.ChartAreas["barChartArea"].AxisY.Interval = fTicDelta;
+				dataChart.ChartAreas["barChartArea"].AxisY.MajorGrid.Enabled = m_bBarGridOn && fTicDelta > 0;
+				dataChart.ChartAreas["barChartArea"].AxisY.MajorGrid.Interval = fTicDelta;
+				dataChart.ChartAreas["barChartArea"].AxisY.MinorGrid.Enabled = m_bBarGridOn && fTicDeltaMinor > 0;
+				dataChart.ChartAreas["barChartArea"].AxisY.MinorGrid.Interval = fTicDeltaMinor;
 				dataChart.ChartAreas["barChartArea"].AxisX.Interval = 1;
 				dataChart.ChartAreas["barChartArea"].AxisX.IsLabelAutoFit = true;
 				dataChart.ChartAreas["barChartArea"].AxisX.LabelAutoFitStyle = LabelAutoFitStyles.LabelsAngleStep30;
