@@ -251,10 +251,9 @@ namespace BrileDor
             string sClickThru = "";
             string sKey = string.Format("{0}-{1}-{2}", sDB.ToUpper(), sUID.ToUpper(), iType);
             DSPGenerator d = new DSPGenerator();
-            // The SortedList indexer throws KeyNotFoundException for a missing key, so the null
-            // check below does not cover a key that was never cached. The same lookup pattern
-            // appears in the methods below.
-            d = m_mapDashboards[sKey];
+            // TryGetValue leaves d null for a key that was never cached, so the null check below
+            // covers it. The same lookup pattern appears in the methods below.
+            m_mapDashboards.TryGetValue(sKey, out d);
             if (d != null)
             {
                 sClickThru = d.GetClickThru(iType, indicatorID);
@@ -269,7 +268,7 @@ namespace BrileDor
         {
             string sKey = string.Format("{0}-{1}-{2}", sDB.ToUpper(), sUID.ToUpper(), iType);
             DSPGenerator d = new DSPGenerator();
-            d = m_mapDashboards[sKey];
+            m_mapDashboards.TryGetValue(sKey, out d);
             if (d != null)
             {
                 return d.GetDashboard(sUID, dashboardID);
@@ -319,7 +318,7 @@ namespace BrileDor
         {
             string sKey = string.Format("{0}-{1}-{2}", sDB.ToUpper(), sUID.ToUpper(), iType);
             DSPGenerator d = new DSPGenerator();
-            d = m_mapDashboards[sKey];
+            m_mapDashboards.TryGetValue(sKey, out d);
             if (d != null)
             {
                 d.GetMetrics(sUID, ref metricsArray);
@@ -330,7 +329,7 @@ namespace BrileDor
         {
             string sKey = string.Format("{0}-{1}-{2}", sDB.ToUpper(), sUID.ToUpper(), iType);
             DSPGenerator d = new DSPGenerator();
-            d = m_mapDashboards[sKey];
+            m_mapDashboards.TryGetValue(sKey, out d);
             if (d != null)
             {
                 return d.GetMetric(sUID, metricID);
@@ -342,7 +341,7 @@ namespace BrileDor
         {
             string sKey = string.Format("{0}-{1}-{2}", sDB.ToUpper(), sUID.ToUpper(), iType);
             DSPGenerator d = new DSPGenerator();
-            d = m_mapDashboards[sKey];
+            m_mapDashboards.TryGetValue(sKey, out d);
             if (d != null)
             {
                 return d.SaveMetric(sUID, metric);
@@ -354,7 +353,7 @@ namespace BrileDor
         {
             string sKey = string.Format("{0}-{1}-{2}", sDB.ToUpper(), sUID.ToUpper(), iType);
             DSPGenerator d = new DSPGenerator();
-            d = m_mapDashboards[sKey];
+            m_mapDashboards.TryGetValue(sKey, out d);
             if (d != null)
             {
                 return d.DeleteMetric(sUID, dashboardID, metricID);
@@ -377,7 +376,7 @@ namespace BrileDor
             string sValue = "";
             string sKey = string.Format("{0}-{1}-{2}", sDB.ToUpper(), sUID.ToUpper(), iType);
             DSPGenerator d = new DSPGenerator();
-            d = m_mapDashboards[sKey];
+            m_mapDashboards.TryGetValue(sKey, out d);
             if (d != null)
             {
                 // Loads the metric through GetMetric, which repeats the key lookup; an unknown
@@ -395,7 +394,7 @@ namespace BrileDor
         {
             string sKey = string.Format("{0}-{1}-{2}", sDB.ToUpper(), sUID.ToUpper(), iType);
             DSPGenerator d = new DSPGenerator();
-            d = m_mapDashboards[sKey];
+            m_mapDashboards.TryGetValue(sKey, out d);
             if (d != null)
             {
                 return d.GetClickThruMap(sUID, sRuntimeID);
@@ -417,7 +416,7 @@ namespace BrileDor
         {
             string sKey = string.Format("{0}-{1}-{2}", sDB.ToUpper(), sUID.ToUpper(), iType);
             DSPGenerator d = new DSPGenerator();
-            d = m_mapDashboards[sKey];
+            m_mapDashboards.TryGetValue(sKey, out d);
             if (d != null)
             {
                 return d.SaveDashboard(sUID, dashboardName, ref dashboardProp);
@@ -431,7 +430,7 @@ namespace BrileDor
         {
             string sKey = string.Format("{0}-{1}-{2}", sDB.ToUpper(), sUID.ToUpper(), iType);
             DSPGenerator d = new DSPGenerator();
-            d = m_mapDashboards[sKey];
+            m_mapDashboards.TryGetValue(sKey, out d);
             if (d != null)
             {
                 return d.DeleteDashboard(sUID, dashboardID);
