@@ -275,7 +275,9 @@ namespace BrileDor
                     // Look for KIND_SQL_STATEMENT to parse differently because it could contain "\r\n characters
                     else if (s.IndexOf("KIND_SQL_STATEMENT") == 0)
                     {
-                        this.KIND_SQL_STATEMENT = s.Replace("KIND_SQL_STATEMENT=", "").Replace("#MXEQ#", "=");
+                        // The statement is written last, so it runs to the end of the section.
+                        this.KIND_SQL_STATEMENT = section.Substring(section.IndexOf(s)).Replace("KIND_SQL_STATEMENT=", "").Replace("#MXEQ#", "=");
+                        break;
                     }
                     else
                     {
@@ -712,7 +714,7 @@ namespace BrileDor
             KINFile += "Owner=" + Owner + "\r\n";
             KINFile += "ReadAccess=" + ReadAccess + "\r\n"; 
             // This line is written last and without a trailing CRLF, because Read takes the rest
-            // of that line as the statement.
+            // of the section, line breaks included, as the statement.
             KINFile += "KIND_SQL_STATEMENT=" + KIND_SQL_STATEMENT;
         }
     }
