@@ -439,8 +439,8 @@ namespace Valraria.Employee.Content
 				DateTime after = DateTime.Now;
 				base.DEBUG_DBReadTimeInMilliseconds = (int)(after - before).TotalMilliseconds;
 
-				// A null table from a failed read is cached too, and the session flag is set true.
-				if (UseCache)
+				// A null table from a failed read is not cached, and the session flag is left as it is.
+				if (UseCache && tblCases != null)
 					AddDataToCache(tblCases);
 			}
 				
@@ -451,12 +451,12 @@ namespace Valraria.Employee.Content
 		{
 			// Removing the old entry first makes Add insert the new table, because Cache.Add does
 			// not replace an item that is already stored under the key.
-			Cache.Remove(CSCases.CSCacheKey);
+			Cache.Remove(CSCases.CSCacheKey + Session.SessionID);
 			// The data table is cached for a fixed 20 minutes with no sliding expiration, so
 			// reading it does not extend its life. The session flag set below is what
 			// GetDataFromCache checks before it trusts the cache.
 			Cache.Add(
-				CSCases.CSCacheKey, 
+				CSCases.CSCacheKey + Session.SessionID, 
 				aTable, // DataTable
 				null, // no dependency
 				DateTime.Now.AddMinutes(CACHE_EXPIRES_IN_MINUTES), // Time to expire
@@ -475,7 +475,7 @@ namespace Valraria.Employee.Content
 			// stops pointing at data that is gone.
 			Session[CSCases.IsCSCachedSessionVar] = false;
 			
-			Cache.Remove(CSCases.CSCacheKey);
+			Cache.Remove(k);
 		}
 
 		private DataTable GetDataFromCache()
@@ -487,7 +487,7 @@ namespace Valraria.Employee.Content
 
 			// Has data been cached?
 			if (Convert.ToBoolean(Session[CSCases.IsCSCachedSessionVar]))
-				return (DataTable)Cache.Get(CSCases.CSCacheKey);
+				return (DataTable)Cache.Get(CSCases.CSCacheKey + Session.SessionID);
 			else
 				return null;
 		}
