@@ -308,18 +308,7 @@ namespace Valraria.Wireless.Content.Notes
 
                 else
                 {
-                    SearchTypeInt = Int32.Parse(SearchType.Replace("t", ""));
-
-                    // The category clause is only added when type 0 is chosen. With any other
-                    // specific type, the chosen category is left out of the search.
-                    if (SearchTypeInt == 0)
-                    {
-                        return Search.AND(SearchClausePrimaryKey, SearchClauseNoteType, SearchClauseNoteCategory);
-                    }
-                    else
-                    {
-                        return Search.AND(SearchClausePrimaryKey, SearchClauseNoteType);
-                    }
+                    return Search.AND(SearchClausePrimaryKey, SearchClauseNoteType, SearchClauseNoteCategory);
                 }
             }
         }
