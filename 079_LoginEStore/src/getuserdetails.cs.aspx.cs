@@ -464,10 +464,11 @@ namespace LoginEStore
             }
             catch( System.Exception exc )
             {
-                // Any exception in this method, including a failed lookup or update, is shown
-                // through error.Show with the full exception text, and createaccount.aspx is
-                // passed as the page to go to.
-                error.Show( this, "Error: " + exc.ToString(), "createaccount.aspx" );
+                // Any exception in this method, including a failed lookup or update, is written
+                // to the diagnostics trace and a general message is shown through error.Show, and
+                // createaccount.aspx is passed as the page to go to.
+                System.Diagnostics.Trace.WriteLine( exc.ToString() );
+                error.Show( this, "Error: your details could not be saved. Please try again later.", "createaccount.aspx" );
             }
         }
 
