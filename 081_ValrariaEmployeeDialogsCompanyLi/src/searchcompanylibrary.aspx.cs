@@ -44,6 +44,8 @@ namespace Valraria.Employee.Dialogs.CompanyLibrary
 		private void SetInterfaceStrings()
 		{
 			m_StrResMgr		= (StrResourceMgr)Session["StringResourceManager"];
+			if(m_StrResMgr == null)
+				return;
 			interfaceStringPageTitle		= m_StrResMgr.GetString(-1, "GEN_CO_LIB_PAGE_TITLE");
 			interfaceStringSearchScope		= m_StrResMgr.GetString(-1, "GEN_CO_LIB_SEARCH_SCOPE");
 		
@@ -232,6 +234,9 @@ namespace Valraria.Employee.Dialogs.CompanyLibrary
 		#region  Search
 		private void btnOK_Click(object sender, System.EventArgs e)
 		{
+			// An expired session was reported by Page_Load; there is nothing to search with.
+			if(m_StrResMgr == null)
+				return;
 			string sSearchString = ConstructSearchString();
 			// An empty search string means the input was unusable. Nothing is stored and the
 			// dialog stays open.
@@ -378,8 +383,9 @@ namespace Valraria.Employee.Dialogs.CompanyLibrary
 		#region Web Form Designer generated code
 		override protected void OnInit(EventArgs e)
 		{
-			// This runs before Page_Load because Page_Load uses m_StrResMgr. It assumes
-			// Session["StringResourceManager"] is present even before the session check.
+			// This runs before Page_Load because Page_Load uses m_StrResMgr. When
+			// Session["StringResourceManager"] is missing the strings stay empty, and Page_Load
+			// reports the expired session.
 			SetInterfaceStrings();
 
 			//
