@@ -29,8 +29,9 @@ namespace Valraria.External.Dialogs {
             try {
                 doc.Load(xmlReader);
             } catch (Exception ex) {
-                xmlReader.Close();
                 Response.Write("Exception: " + ex.ToString());
+            } finally {
+                xmlReader.Close();
             }
             // Runs even when loading failed, so an empty document reaches forms.Load with a null
             // FirstChild.
