@@ -89,6 +89,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
         private UdfDefinitionList udfDefList;
         private bool IsPostBackOfParent = false;
         private bool DisableEditing = false;
+        private bool DisableFieldEditing = false;
         private bool doExpandEmptyMandatories = true;
         private User aUser = null;	// Used to hold current logged-in user record.
 
@@ -1040,6 +1041,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
         private void SetTreeItemText(string objKey, TreeNode node, string sFolder, UdfDefinition udfDef, int nLevel, bool Bold, bool Hidden)
         {
             String TextContent;			//  The text to go in this field
+            DisableFieldEditing = false;
 
             string sFolderImage = Images.Tag(Images.Common.SpacerImage);
 
@@ -1124,9 +1126,9 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
             sBoldFirstColumn = Hidden ? MakeGrayHTML(sBoldFirstColumn) : sBoldFirstColumn;
 
             string sBoldSecondColumn = Bold ? MakeBoldHTML(sSecondColumn) : sSecondColumn;
-            // The value column is grayed from DisableEditing, while the name column is grayed from
-            // the inactive flag.
-            sBoldSecondColumn = DisableEditing ? MakeGrayHTML(sBoldSecondColumn) : sBoldSecondColumn;
+            // The value column is grayed when the entry or the field cannot be edited, while the
+            // name column is grayed from the inactive flag.
+            sBoldSecondColumn = (DisableEditing || DisableFieldEditing) ? MakeGrayHTML(sBoldSecondColumn) : sBoldSecondColumn;
 
             return string.Format(NodeTemplate, nWidth.ToString(), sOnClick, sBoldFirstColumn, sManImage, sBoldSecondColumn, sId);
         }
@@ -1160,11 +1162,11 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
         {
             // Check if the editing is disabled
             if (aUser.Rights.UdfInsert.Value && udfDef.Field == null)
-                DisableEditing = false;
+                DisableFieldEditing = false;
             else if (aUser.Rights.UdfModify.Value && udfDef.Field != null)
-                DisableEditing = false;
+                DisableFieldEditing = false;
             else
-                DisableEditing = true;
+                DisableFieldEditing = true;
 
             // Override any editable flag when opened in preview mode
             if (CurrentMode != "edit" && CurrentMode != "new")
@@ -1172,7 +1174,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
                 DisableEditing = true;
             }
 
-            if (DisableEditing)
+            if (DisableEditing || DisableFieldEditing)
                 return "return false;";
 
             // Multi-select tables open the table editor. Everything else, including single-select
