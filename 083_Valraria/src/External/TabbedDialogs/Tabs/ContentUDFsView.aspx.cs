@@ -569,14 +569,14 @@ namespace Valraria.External.TabbedDialogs.Tabs
 			}
             
 			//search all nodes for a match
-			string JustEncodedBackCurrentFolder = Server.HtmlEncode(MaxData.TrimLongString(sCurrentFolder, 40));
+			Microsoft.Web.UI.WebControls.TreeNode FolderTemplate = CreateFolderNode(sCurrentFolder, nLevel, false, -1);
 
 			for (int i = 0; i < MasterNode.Nodes.Count; i++) 
 			{					
-				// Node text is HTML that starts with table markup, so a folder name can never sit
-				// at position 0. Any hit inside the text counts as a match, and the first one
-				// found is reused.
-				if (MasterNode.Nodes[i].Text.IndexOf(JustEncodedBackCurrentFolder) > 0) 
+				// A node matches only when it is a folder node whose text equals the text this
+				// folder would get, and the first one found is reused.
+				if (MasterNode.Nodes[i].ImageUrl == FolderTemplate.ImageUrl &&
+					MasterNode.Nodes[i].Text == FolderTemplate.Text) 
 				{
 					CurrNode = MasterNode.Nodes[i];
 					break;
