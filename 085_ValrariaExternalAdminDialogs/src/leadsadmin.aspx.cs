@@ -130,9 +130,9 @@ namespace Valraria.External.AdminDialogs
                     cbNoteCategory.Items.Add(new ListItem(oOption.DisplayValue, oOption.FieldValue));
                 }
                 // Assigning a value that is not among the items throws, so an unknown or missing
-                // stored category falls back to no selection.
+                // stored category falls back to the empty item, or to no selection when there is none.
                 try { cbNoteCategory.SelectedValue = sNoteCategory; }
-                catch { cbNoteCategory.SelectedValue = ""; }
+                catch { if (cbNoteCategory.Items.FindByValue("") != null) cbNoteCategory.SelectedValue = ""; else cbNoteCategory.ClearSelection(); }
 
                 Document ddd = new Document(aaa.Key);
                 oList = oAccessor.ReadList(ddd.Category);
@@ -142,7 +142,7 @@ namespace Valraria.External.AdminDialogs
                     cbDocCategory.Items.Add(new ListItem(oOption.DisplayValue, oOption.FieldValue));
                 }
                 try { cbDocCategory.SelectedValue = sDocCategory; }
-                catch { cbDocCategory.SelectedValue = ""; }
+                catch { if (cbDocCategory.Items.FindByValue("") != null) cbDocCategory.SelectedValue = ""; else cbDocCategory.ClearSelection(); }
 
                 SetupKeyFieldListList(ref cklistKeyFieldListsCompany, ref rowLabelCompany, ref rowListCompany, "Company");
                 SetupKeyFieldListList(ref cklistKeyFieldListsCompanyLead, ref rowLabelCompanyLead, ref rowListCompanyLead, "CompanyLead");
@@ -348,7 +348,7 @@ namespace Valraria.External.AdminDialogs
                     categoryAccessor.Insert(csSetting);
                 }
             }
-            catch (Exception) { }
+            catch (Exception ex) { ErrorLine = ex.Message; }
 
             SaveKeyFieldListSetting(cklistKeyFieldListsCompany, rowLabelCompany, rowListCompany, "Company");
             SaveKeyFieldListSetting(cklistKeyFieldListsCompanyLead, rowLabelCompanyLead, rowListCompanyLead, "CompanyLead");
@@ -357,14 +357,16 @@ namespace Valraria.External.AdminDialogs
             SaveKeyFieldListSetting(cklistKeyFieldListsContact, rowLabelContact, rowListContact, "Contact");
             SaveKeyFieldListSetting(cklistKeyFieldListsContactLead, rowLabelContactLead, rowListContactLead, "ContactLead");
 
-            // The dialog closes after saving even when the category save failed above.
-            Page.RegisterStartupScript("", "<script language=javascript>window.close();</script>");
+            // The dialog closes after saving unless the category save failed above.
+            if (string.IsNullOrEmpty(ErrorLine))
+                Page.RegisterStartupScript("", "<script language=javascript>window.close();</script>");
         }
 
         protected override void OnInit(EventArgs e)
         {
             // Interface strings are loaded before InitializeComponent because that method reads
             // the button captions from the resource manager.
+            ExternalSessionManagement.CheckAdminLogin(this, "../../PopupTimeOut.aspx");
             SetInterfaceStrings();
             InitializeComponent();
             base.OnInit(e);
