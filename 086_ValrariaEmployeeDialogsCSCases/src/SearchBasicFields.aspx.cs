@@ -682,7 +682,7 @@ namespace Valraria.Employee.Dialogs.CSCases
             AddSearchCriteria(unusedCase.Origin, ref SearchString, CaseOriginDropdownlist);
             AddSearchCriteria(unusedCase.Severity, ref SearchString, SeverityDropdownlist);
             AddSearchCriteria(unusedCase.CaseAge, ref SearchString, CaseAgeTextbox);
-            AddSearchCriteria(unusedCase.ArticleNumber, ref SearchString, CaseSolutionTextbox);
+            AddSearchCriteria(unusedCase.SolutionNumber, ref SearchString, CaseSolutionTextbox);
             AddSearchCriteria(unusedCase.ResolvedDate, ref SearchString, ResolutionDateTextbox);
             AddSearchCriteria(unusedCase.ResolvedBy, ref SearchString, ResolvedByDropdownlist);
             AddSearchCriteria(unusedCase.FeeType, ref SearchString, BillingTypeDropdownlist);
