@@ -246,6 +246,9 @@ public partial class Dialogs_TabbedDialogs_AutoCampaignActivity : MaxTabbedDialo
 
     protected void Page_Load(object sender, EventArgs e)
     {
+        if (this.m_StrResMgr == null)
+            return;
+
         this.ActionsFooter.setOKBtnText(this.m_StrResMgr.GetString(-1, "GEN_DIALOG_OK"));
         this.ActionsFooter.SetCloseBtnText(this.m_StrResMgr.GetString(-1, "GEN_DIALOG_CLOSE"));
 
