@@ -229,11 +229,16 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs
 			} else {
 				CurrentStrategyKey = SavedStrategyKey;
 				StratsSelector.SelectedIndex = -1;
-				StratsSelector.SelectedValue = CurrentStrategyKey;
+				if (StratsSelector.Items.FindByValue(CurrentStrategyKey) != null) {
+					StratsSelector.SelectedValue = CurrentStrategyKey;
+				} else {
+					CurrentStrategyKey = NO_STRATEGY;
+					Session.Remove("___strat__CurrentStrategy");
+				}
 			}
 
 			
-			if (!SavedIsScheduled && IsPostBack) {
+			if (!SavedIsScheduled && !(CurrentOpp != null && oppAccess.ReadIsOpportunityScheduled(CurrentOpp.Key))) {
 				StrategySession.clear_StrategyScheduleDate(this);
 			}
 
@@ -300,6 +305,10 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs
 			// parent window to get that before scheduling goes ahead
 
 			OpportunityStrategy currentStrategy = (OpportunityStrategy)Session["___strat__CurrentStrategy"];
+			if (currentStrategy == null) {
+				currentStrategy = oppAccess.ReadLibraryOpportunityStrategy(CurrentStrategyKey);
+				Session["___strat__CurrentStrategy"] = currentStrategy;
+			}
 
 			if (currentStrategy.Steps.Count == 0) {
 				strScheduleScript = "return ScheduleStrategyWithoutSteps('" + strScheduleKey + "');";
