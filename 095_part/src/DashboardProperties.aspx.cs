@@ -34,9 +34,9 @@ public partial class DashboardProperties : System.Web.UI.Page
     private bool modified;
     private string indicatorOrder;
     private bool isKINFile;
-    private static int readOnlyMode = 0;       //0 = normal, 1 = read only mode
-    private static ArrayList removedIndicatorID;
-    private static BrileDor.DashboardProperties originalDashboardProp;
+    private int readOnlyMode = 0;       //0 = normal, 1 = read only mode
+    private ArrayList removedIndicatorID;
+    private BrileDor.DashboardProperties originalDashboardProp;
     private Valraria.Administrator.StrResourceMgr m_StrMgr;
     #endregion Members
    
@@ -128,7 +128,8 @@ public partial class DashboardProperties : System.Web.UI.Page
         
         if (Session.IsNewSession     ||
             Session["loginString"] == null ||
-            Session["maxAb"] == null)
+            Session["maxAb"] == null ||
+            m_StrMgr == null)
         {
             panelSessionExpired.Visible = true;
             DashboardPropertiesUpdatePanel.Visible = false;
@@ -158,6 +159,17 @@ public partial class DashboardProperties : System.Web.UI.Page
             removedIndicatorID = new ArrayList();
             originalDashboardProp = new BrileDor.DashboardProperties(currentDashboardProp);
             isKINFile = (currentDashboardProp.Dashboard_ID.Contains("openedKINFile"));
+            Session["dashboardPropRemovedIndicatorID"] = removedIndicatorID;
+            Session["dashboardPropOriginal"] = originalDashboardProp;
+        }
+        else
+        {
+            removedIndicatorID = (ArrayList)Session["dashboardPropRemovedIndicatorID"];
+            originalDashboardProp = (BrileDor.DashboardProperties)Session["dashboardPropOriginal"];
+            if (Session["dashboardPropReadOnlyMode"] != null)
+            {
+                readOnlyMode = (int)Session["dashboardPropReadOnlyMode"];
+            }
         }
 
         if (currentDashboardProp != null)
@@ -175,9 +187,16 @@ public partial class DashboardProperties : System.Web.UI.Page
     protected override void OnInit(EventArgs e)
     {
         m_StrMgr = (Valraria.Administrator.StrResourceMgr)Session["stringResourceMgr"];
-        interfaceStringSessionTimeout = m_StrMgr.GetString(-1, "MSG_SESSION_TIME_OUT");
+        if (m_StrMgr != null)
+        {
+            interfaceStringSessionTimeout = m_StrMgr.GetString(-1, "MSG_SESSION_TIME_OUT");
 
-        SetInterfaceStrings();
+            SetInterfaceStrings();
+        }
+        else
+        {
+            panelSessionExpired.Visible = true;
+        }
 
         
         this.btnAdd.Click += new EventHandler(btnAdd_OnClick);
@@ -314,6 +333,7 @@ public partial class DashboardProperties : System.Web.UI.Page
     private void EnableControls(bool enable)
     {
         readOnlyMode = enable ? 0 : 1;
+        Session["dashboardPropReadOnlyMode"] = readOnlyMode;
         txtDashboardName.Enabled = enable;
         txtDescription.Enabled = enable;
         ddlFullAccess.Enabled = enable;
