@@ -543,7 +543,7 @@ namespace Valraria.Employee.Dialogs
                             ((MxObject)contct).Key 
                         });
                 }
-                else if (MaxData.IsIndividual(entry)) //an individual
+                else if (MaxData.IsIndividual(entry) && EPType != "all_but_contacts") //an individual
                 {
                     Individual prsn = (Individual)entry;
                     table.Rows.Add(new object[] 
@@ -616,9 +616,9 @@ namespace Valraria.Employee.Dialogs
             DataView dataView = new DataView(table);
             contactGrid.DataSource = dataView;
             // Resets a page index that the new result count no longer reaches. This uses integer
-            // division: with 45 rows and a page size of 10, 45/10 is 4, so a page index of 5
+            // division: with 45 rows and a page size of 10, 44/10 is 4, so a page index of 5
             // resets to 0.
-            if (contactGrid.CurrentPageIndex > (table.Rows.Count / contactGrid.PageSize))
+            if (contactGrid.CurrentPageIndex > ((table.Rows.Count - 1) / contactGrid.PageSize))
             {
                 contactGrid.CurrentPageIndex = 0;
             }
@@ -639,10 +639,10 @@ namespace Valraria.Employee.Dialogs
             if (table.Rows.Count > 0)
             {
                 int i = 0;
-                // ToTable returns the rows in sorted order, so row 0 is the first row shown. That
-                // row is preselected with the same row index ItemDataBound gives it.
+                // ToTable returns the rows in sorted order, so the first row of the current page is
+                // the first row shown. That row is preselected with the same row index ItemDataBound gives it.
                 DataTable dt = dataView.ToTable();
-                string keyVal = dt.Rows[i].ItemArray[3].ToString();
+                string keyVal = dt.Rows[contactGrid.CurrentPageIndex * contactGrid.PageSize + i].ItemArray[3].ToString();
                 string script = SessionVars.ScriptEnclose(string.Format("selectEntry('{0}', {1})", keyVal, i));
                 Page.RegisterStartupScript("selectFirstEntry", script);
             }
@@ -702,7 +702,7 @@ namespace Valraria.Employee.Dialogs
                             // Without a current entry the attached-entry option is absent. Adding
                             // one maps the shown index onto the fixed cases below: 0 is e-mail, 1
                             // is attached entry, 2 is last name, 3 is company.
-                            if (currentEntry == null)
+                            if (currentEntry == null && index > 0)
                             {
                                 index++;
                             }
