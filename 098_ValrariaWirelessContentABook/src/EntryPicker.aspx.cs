@@ -29,7 +29,7 @@ namespace Valraria.Wireless.Content.ABook
         #region Properties
         /// <summary>
         /// Mode values. Mode starts at 0 when no known "mode" value is given, so a missing or
-        /// unrecognised mode behaves like CSCaseMode without the CustomerServiceModify check that
+        /// unrecognised mode behaves like CSCaseMode, including the CustomerServiceModify check that
         /// the "cscase" branch makes.
         /// </summary>
         private const int CSCaseMode = 0;
@@ -177,6 +177,11 @@ namespace Valraria.Wireless.Content.ABook
                     Mode = EmailMode;
                     ((Label)(SearchPanel.Content.FindControl("lblTitle"))).Text = m_StrMgr.GetString(-1, "GEN_TXT_SEARCH_FOR_RECIPIENT");
                 }
+            }
+
+            if (Mode == CSCaseMode && !SessionManagement.CurrentUser(this).Rights.CustomerServiceModify.Value)
+            {
+                throw new NoRightsException(m_StrMgr.GetString(-1, "MSG_CSCASES_MODIFY"));
             }
 
             // Each key is read only when present, so unused keys stay null. btnOk_OnClick and
