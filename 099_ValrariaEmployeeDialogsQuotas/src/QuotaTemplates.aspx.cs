@@ -136,8 +136,8 @@ namespace Valraria.Employee.Dialogs.Quotas
                     "\t\t\t\t\t</script>";
                 this.RegisterStartupScript("allowPostback", scriptAP);
 
-                // Each '+' becomes "&plus;" before escape(). The next search starts at i + 7,
-                // which is past the six-character replacement, so the loop always ends.
+                // Each '+' becomes "&plus;" before escape(). The next search starts at i + 6,
+                // just past the six-character replacement, so the loop always ends.
                 string scriptEK = "<script language=\"JavaScript\">\r\n" +
                     "\t\t\t\t\tfunction encodeKeyForUrl(key){\r\n" +
                     "\t\t\t\t\t\tvar temp = key;\r\n" +
@@ -145,7 +145,7 @@ namespace Valraria.Employee.Dialogs.Quotas
                     "\t\t\t\t\t\twhile(i > -1)\r\n" +
                     "\t\t\t\t\t\t{\r\n" +
                     "\t\t\t\t\t\t\ttemp = temp.replace('+', '&plus;');\r\n" +
-                    "\t\t\t\t\t\t\ti = temp.indexOf('+', i + 7);\r\n" +
+                    "\t\t\t\t\t\t\ti = temp.indexOf('+', i + 6);\r\n" +
                     "\t\t\t\t\t\t}\r\n" +
                     "\t\t\t\t\t\treturn escape(temp);\r\n" +
                     "\t\t\t\t\t}\r\n" +
