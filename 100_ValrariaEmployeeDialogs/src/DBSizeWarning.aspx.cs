@@ -92,8 +92,8 @@ namespace Valraria.Employee.Dialogs
             {
                 // A failed login check raises UnauthorizedAccessException and is handled
                 // separately from other failures.
-                m_LoginString = UserAccess.CheckLogin(this);
                 m_StrResMgr = (StrResourceMgr)Session["StringResourceManager"];
+                m_LoginString = UserAccess.CheckLogin(this);
                 m_AbMaster = (AddressBookMaster)Session["maxAb"];
             }
             catch (System.UnauthorizedAccessException ex)
@@ -166,6 +166,10 @@ namespace Valraria.Employee.Dialogs
 
         protected void btnClose_Click(object sender, EventArgs e)
         {
+            if (m_InitError)
+            {
+                return;
+            }
             if (chkNotAgain.Checked)
             {
                 // save user preference to db
