@@ -126,9 +126,10 @@ public partial class Content_TeamDetails : MaxAdminContentPage, System.Web.Sessi
 
             ucGroupTeamList.Teams = teamAccess.ReadList();
             ucGroupTeamList.Groups = groupAccess.GetSystemGroupList();
-            // Stored under a page-specific key. Two open copies of this page in one session share
-            // and overwrite the same table.
-            Session[SESSION_TEAMMEMBER_TABLE] = m_MemberTbl;
+            // Stored under a key unique to this page instance, kept in ViewState, so open copies
+            // of this page in one session each keep their own table.
+            ViewState["MemberTblKey"] = SESSION_TEAMMEMBER_TABLE + Guid.NewGuid().ToString("N");
+            Session[(string)ViewState["MemberTblKey"]] = m_MemberTbl;
             SetSectionSubTitle();
         }
         else
@@ -139,7 +140,7 @@ public partial class Content_TeamDetails : MaxAdminContentPage, System.Web.Sessi
 
             // The working member table lives in session between postbacks, so every add, remove
             // and role or right change in the handlers edits this shared instance until save.
-            m_MemberTbl = (DataTable)Session[SESSION_TEAMMEMBER_TABLE];
+            m_MemberTbl = (DataTable)Session[(string)ViewState["MemberTblKey"]];
         }
         // This runs on every request, so the hidden team key is set before any click handler reads
         // it; in View and Create it is always empty.
@@ -804,9 +805,13 @@ public partial class Content_TeamDetails : MaxAdminContentPage, System.Web.Sessi
                 //depending on operation
                 if (hdfOprCommand.Value.ToUpper() == "ADD")
                 {
-                    // Adding from groups or teams only sets the member flag, so the user keeps the
-                    // role and right already in the row, which are 0 and 2 after any earlier
-                    // removal.
+                    // Existing members keep their role and right; new members start with role 0
+                    // and right 2, as with a direct add.
+                    if ((bool)drMem["IsMember"] == false)
+                    {
+                        drMem["MemberRole"] = 0;
+                        drMem["MemberRight"] = 2;
+                    }
                     drMem["IsMember"] = true;
                 }
                 else //Remove member
