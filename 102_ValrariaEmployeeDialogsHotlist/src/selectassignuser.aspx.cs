@@ -33,6 +33,7 @@ namespace Valraria.Employee.Dialogs.Hotlist {
 
 		private void SetInterfaceStrings() {
 			m_StrResMgr = (StrResourceMgr) Session["StringResourceManager"];
+			if (m_StrResMgr == null) return;
 			interfaceStringPageTitle = m_StrResMgr.GetString(-1, "GEN_HOTLIST_ASSIGN_PAGE_TITLE");
 			interfaceStringReassignTo = m_StrResMgr.GetString(-1, "GEN_HOTLIST_ASSIGN_TO");
 			btnOk.Text = m_StrResMgr.GetString(-1, "GEN_DIALOG_OK");
