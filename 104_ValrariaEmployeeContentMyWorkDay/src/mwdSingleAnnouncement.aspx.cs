@@ -172,10 +172,10 @@ namespace Valraria.Employee.Content.MyWorkDay
                 sDisplayDate = announcementDateTime.ToString(sDateFormat);
                 if (this.CurrentUser.Calendar.UseShortDateFormat.Value)
                 {
-                    DateTime shortDateTime = DateTime.Parse(sDate);
+                    DateTime shortDateTime = announcementDateTime;
                     sDisplayDate = shortDateTime.ToShortDateString();
                 }
-                AnnouncementDate.Text = sDisplayDate + " " + DateTime.Parse(sDate).ToShortTimeString();
+                AnnouncementDate.Text = sDisplayDate + " " + announcementDateTime.ToShortTimeString();
             }
             catch
             {
