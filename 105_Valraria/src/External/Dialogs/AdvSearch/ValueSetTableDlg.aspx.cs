@@ -173,6 +173,10 @@ namespace Valraria.External.Dialogs.AdvSearch
 			foreach(string newValue in resultValues)
 			{
 				string[] str = newValue.Split('~'); //String = "<firstValue>~<secondValue>";
+				if(str.Length < 2)
+				{
+					continue;
+				}
 				string firstValue = str[0];
 				string secondValue = str[1];
 
