@@ -52,6 +52,9 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.GlobalEdit.CSCases
         // Progress class used for displaying the progress bar
         private Progress m_oProgress = null;
 
+        // set when the server session has expired before this request
+        private bool m_SessionExpired = false;
+
         // flags set by the UI elements
         private bool m_IsUdfAdd;
         private bool m_IsUpdateSelected;
@@ -127,6 +130,9 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.GlobalEdit.CSCases
             // Localize the action buttons at the bottom of this global edit dialog
             btnOK.Text = m_StrResMgr.GetString(-1, "GEN_DIALOG_OK");
             btnCancel.Text = m_StrResMgr.GetString(-1, "GEN_DIALOG_CANCEL");
+
+            if (m_SessionExpired)
+                return;
 
             string sEntrySessionTag = SessionTag + "_Entry";
 
@@ -689,6 +695,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.GlobalEdit.CSCases
             catch (SessionExpireException)
             {
                 panelExpiredSession.Visible = true;
+                m_SessionExpired = true;
                 // With an expired session, the progress meter and tabs are never created, so OK
                 // must not run DoGlobalEdit on this request.
                 return;
@@ -736,6 +743,8 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.GlobalEdit.CSCases
 
         private void btnOK_Click(object sender, EventArgs e)
         {
+            if (m_SessionExpired)
+                return;
             DoGlobalEdit();
         }
 
