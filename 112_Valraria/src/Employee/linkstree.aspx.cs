@@ -49,8 +49,8 @@ namespace Valraria.Employee
                 }
             }
             catch (System.Exception exp) {
-                // The full exception text is written into the response before logging.
-                Response.Write("<pre>" + exp.ToString() + "</pre>");
+                // A generic message is written into the response before logging.
+                Response.Write("<pre>The links could not be loaded.</pre>");
                 SessionVars.LogError("LinksTree page_load failed", exp);
             }
             finally {
