@@ -45,8 +45,8 @@ namespace Valraria.External
             }
             catch (Exception ex)
             {
-                // The full exception text is written into the page as well as logged.
-                Response.Write("<pre>" + ex.ToString() + "</pre>");
+                // A short notice is written into the page and the full exception is logged.
+                Response.Write("<pre>" + HttpUtility.HtmlEncode("Unable to load links.") + "</pre>");
                 SessionVars.LogError("LinksTree page_load failed", ex);
             }
         }
