@@ -43,6 +43,8 @@ namespace Valraria.Employee.Dialogs
 		{
 
 			m_StrResMgr = (StrResourceMgr) Session["StringResourceManager"];
+			if ( m_StrResMgr == null )
+				return;
 
 			// Dialog Title
 			interfaceStringDialogTitle		= m_StrResMgr.GetString( -1, "GEN_WABOUT_DIALOG_TITLE");
@@ -83,8 +85,8 @@ namespace Valraria.Employee.Dialogs
 
 		protected override void OnInit(EventArgs e)
 		{
-			// Runs before the login check in Page_Load, so it relies on the session already
-			// holding the string resource manager.
+			// Runs before the login check in Page_Load, so it leaves the strings unset when the
+			// session holds no string resource manager.
 			SetInterfaceStrings();
 			InitializeComponent();
 			base.OnInit(e);
