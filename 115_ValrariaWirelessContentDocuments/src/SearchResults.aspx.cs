@@ -134,7 +134,7 @@ namespace Valraria.Wireless.Content.Documents
                     // The parent reference is rebuilt by renaming "key=" to "parentkey=" in the
                     // incoming key, so Details can link back here. CurrentKey is only set when the
                     // request carries a "key" query value.
-                    SearchLink.NavigateUrl = "Details.aspx?key=" + Server.UrlEncode(Doc.Key) + "&" + CurrentKey.KeyValue.Replace("key=", "parentkey=");
+                    SearchLink.NavigateUrl = "Details.aspx?key=" + Server.UrlEncode(Doc.Key) + (CurrentKey != null ? "&" + CurrentKey.KeyValue.Replace("key=", "parentkey=") : "");
 
                     Panel SearchPanel = new Panel();
                     SearchPanel.Controls.Add(SearchLink);
