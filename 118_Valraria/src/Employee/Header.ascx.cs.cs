@@ -113,9 +113,15 @@ namespace Valraria.Employee
             // The GetAllGroupsWithMembers method bulds a server-side cache of
             // all users and groups. This saves potentially thousands of database hits.
             // It is used by the UserLogonName property of AppMember.
-            MaxData.GetAllGroupsWithMembers(Session);
+            try
+            {
+                MaxData.GetAllGroupsWithMembers(Session);
 
-            Session[CachingIsDoneSessionVar] = true;
+                Session[CachingIsDoneSessionVar] = true;
+            }
+            catch (Exception)
+            {
+            }
         }
         protected string asp_Header()
         {
@@ -133,8 +139,7 @@ namespace Valraria.Employee
             DivTag divSectionTitle = new DivTag("sectiontitle", "headertitle");
             DivTag divStatusLine = new DivTag("statusline", "statusline");
 
-            // The helper is also dereferenced without a null check later on, so the null test here
-            // protects only the link text.
+            // The helper may be null, so each use of it checks for that.
             TimeZoneHelper loginUserTimeZoneHelper = TimeZoneHelper.GetLoginUserTimeZoneHelper("loggedInUser");
             string linkTimeZoneInfo = string.Format(@"<a href=""#"" onclick=""alert('1'); openPreferences();  return false;"" runat=""server"" id=""lnkTimezoneInfo"">{0}</a>", loginUserTimeZoneHelper == null ? "" : loginUserTimeZoneHelper.TimeZoneInfo.DisplayName);
             
@@ -145,7 +150,8 @@ namespace Valraria.Employee
 
             // Registers the login user's time-zone script variable on the page. This runs after
             // the greeting has been built.
-            loginUserTimeZoneHelper.RegisterTimezoneScriptVariableForLoginUser(Page);
+            if (loginUserTimeZoneHelper != null)
+                loginUserTimeZoneHelper.RegisterTimezoneScriptVariableForLoginUser(Page);
 
             divHeaderGreeting2.AddAttribute("style", @"cursor:hand");
 
@@ -209,7 +215,7 @@ namespace Valraria.Employee
             TimeZoneHelper loginUserTimeZoneHelper = TimeZoneHelper.GetLoginUserTimeZoneHelper("loggedInUser");
             // The reminder appears only when the global hide setting is off and the user's time
             // zone differs.
-            if(!TimeZoneHelper.HideTimeZoneReminderHeader && loginUserTimeZoneHelper.IsUserInDifferentTimeZone())
+            if(!TimeZoneHelper.HideTimeZoneReminderHeader && loginUserTimeZoneHelper != null && loginUserTimeZoneHelper.IsUserInDifferentTimeZone())
             {
                 DivTag	divTimeZoneReminderLine	= new DivTag("timezonereminder", "timezonereminder");
 
@@ -610,7 +616,7 @@ namespace Valraria.Employee
         protected bool GetMenuBlockVisibility(int id)
         {
             if (Session[string.Format("hidmbv{0}", id)] != null)
-                return Convert.ToBoolean(Session["hidnmnbl" + id + "vis"]);
+                return Convert.ToBoolean(Session[string.Format("hidmbv{0}", id)]);
             else
                 return id < 1;
         }
