@@ -195,10 +195,9 @@ namespace Valraria.External {
         
         protected bool GetMenuBlockVisibility(int id) {
             if ((this.Session[("hidmbv" + id)] != null)) {
-                // The presence check uses the "hidmbv" key, but the value is read from a different
-                // key, "hidnmnbl{id}vis". For example, with id 1 it checks "hidmbv1" and reads
-                // "hidnmnbl1vis". Convert.ToBoolean of a missing (null) value gives false.
-                return System.Convert.ToBoolean(this.Session[("hidnmnbl" + (id + "vis"))]);
+                // The stored value is read from the same "hidmbv{id}" key that
+                // SetMenuBlockVisibility writes.
+                return System.Convert.ToBoolean(this.Session[("hidmbv" + id)]);
             }
             else {
                 // With no stored state, only block 0 (the sections block) starts visible, because
@@ -633,7 +632,9 @@ namespace Valraria.External {
                         }
                     }
                 }
-                this.Session.Add("shortcuts_ds", ds);
+                if ((this.bIsExternalAdmin == false)) {
+                    this.Session.Add("shortcuts_ds", ds);
+                }
             }
             return ds;
         }
