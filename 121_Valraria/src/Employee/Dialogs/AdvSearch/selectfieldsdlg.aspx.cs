@@ -90,9 +90,9 @@ namespace Valraria.Employee.Dialogs.AdvSearch
             // Checking if the "Search for All Maxi coming from Email is enabled"
             ConfigSetting cSearchAllMaxiFromEmail;
             cSearchAllMaxiFromEmail = pref.GetSetting("SearchAllMulti");
-            // A "YES" setting turns the flag off, so the value is inverted; it is emitted as a
+            // A "YES" setting turns the flag on; it is emitted as a
             // bare JavaScript boolean literal in the OK button handler.
-            searchallmaxi = (cSearchAllMaxiFromEmail.StringValue.Value.ToUpper() == "YES") ? "false" : "true";
+            searchallmaxi = (cSearchAllMaxiFromEmail.StringValue.Value.ToUpper() == "YES") ? "true" : "false";
 
             bool selectFieldOnly = Convert.ToBoolean(Request.QueryString["selectfieldonly"] == "1");
 
