@@ -1635,8 +1635,8 @@ namespace Valraria.Employee.Dialogs.EmailDialog
 			int noOfAttachments			= 0;
 
 			// The library is loaded once per dialog. The "true" flag is set only when some
-			// attachment text results, so a run that produces none is retried on the next
-			// postback.
+			// attachment text or an HTML body results, so a run that produces neither is retried
+			// on the next postback.
 			if (hidCompanyLibraryAttachmentsLoaded.Value != "true" && hidSelectedAttachmentKeys.Value.Trim() != string.Empty)
 			{
 				// Keys are '|' separated and URL-encoded. Each one is decoded before lookup.
@@ -1779,7 +1779,7 @@ namespace Valraria.Employee.Dialogs.EmailDialog
 				}
 
 				hidAttachments.Value		= hidAttachments.Value.Trim(", ".ToCharArray());
-				if (0 < hidAttachments.Value.Length)
+				if (0 < hidAttachments.Value.Length || 1 == noOfAttachments)
 				{
 					hidCompanyLibraryAttachmentsLoaded.Value = "true";
 				}
