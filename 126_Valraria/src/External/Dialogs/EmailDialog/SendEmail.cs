@@ -369,8 +369,12 @@ namespace Valraria.External.Dialogs.EmailDialog {
                 emailAccess.SendTextEmail(ToKey, ToEmail, ToEmails, CcEmails, BccEmails, fieldSubject.Text, fieldBody.Text, attachmentList, 1, cbIncludeBody.Checked, fieldNote.Text, cbSaveInDocs.Checked);
                 return;
             }
-            // This is reached when only typed addresses exist, because every send path needs an
-            // entry key.
+            // Typed addresses alone are sent without an entry key.
+            if (ToEmails.Count > 0) {
+                emailAccess.SendTextEmail(ToEmails, CcEmails, BccEmails, fieldSubject.Text, fieldBody.Text, attachmentList, 1, cbIncludeBody.Checked, fieldNote.Text, cbSaveInDocs.Checked);
+                return;
+            }
+            // This is reached when there is neither an entry key nor a typed To address.
             throw new System.Exception("Unable to recognize any entries to send this email to.");
         }
 
