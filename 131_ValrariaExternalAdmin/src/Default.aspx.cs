@@ -480,7 +480,7 @@ namespace Valraria.External.Admin
                         
                         try
                         {
-                            sRequiredCategory = System.Configuration.ConfigurationSettings.AppSettings["AlternateRequiredCategory"];
+                            sRequiredCategory = System.Configuration.ConfigurationSettings.AppSettings["AlternateRequiredCategory"] ?? "";
                         }
                         catch(Exception )
                         {
