@@ -142,9 +142,11 @@ public class PickLeader : System.Web.UI.MobileControls.MobilePage, System.Web.Se
 	{
 		SelectionList memberList = (SelectionList)LeaderPanel.Content.FindControl("teamMemberList");
 
+		// Nothing is saved until a member is selected; the page stays open for the choice.
+		if (memberList.Selection == null)
+			return;
+
 		CurrentOpp.Team.Value = TeamKey.Value;
-		// Assumes a member is selected; if none is, Selection is null and saving fails before the
-		// update.
 		CurrentOpp.TeamLeader.Value = memberList.Selection.Value;
 
 		// The team and leader are written together in one update so the leader always belongs to
