@@ -70,6 +70,11 @@ namespace Valraria.Employee.Dialogs {
 		{
 			this.m_StrResMgr = (Valraria.Administrator.StrResourceMgr) Session["StringResourceManager"];
 
+			if (this.m_StrResMgr == null)
+			{
+				return;
+			}
+
 			this.interfaceStringFindMatchStatus = this.m_StrResMgr.GetString( -1,"GEN_ADV_SEARCH_FIND_MATCHING_STATUS" );
 			this.interfaceStringFindMatch = this.m_StrResMgr.GetString( -1,"GEN_ADV_SEARCH_FIND_MATCHING" );
 			this.interfaceStringRange = this.m_StrResMgr.GetString( -1,"GEN_QUICK_SEARCH_RANGE" );
