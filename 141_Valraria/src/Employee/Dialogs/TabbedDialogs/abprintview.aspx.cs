@@ -567,7 +567,7 @@ public class ABPrintView : Valraria.Employee.MaxData
         }
 
         strFieldId = string.Format("kudfviewFld{0}{1}", def.FieldName, randomX++);
-        strFieldId = strFieldId.Replace(" ", "_");
+        strFieldId = HttpUtility.HtmlAttributeEncode(strFieldId.Replace(" ", "_"));
 
         return string.Format("<tr><td class=fieldLabel>{0}</td><td class=fieldValue id=\"{1}\">{2}</td></tr>",
             strFieldLabel, strFieldId, strFieldValue);
@@ -584,7 +584,7 @@ public class ABPrintView : Valraria.Employee.MaxData
         strFieldLabel = string.Format("{0}:", Server.HtmlEncode(def.FieldName));
         MxField pField = def.Field;
         strFieldId = string.Format("kudfviewFld{0}{1}", def.FieldName, randomX++);
-        strFieldId = strFieldId.Replace(" ", "_");
+        strFieldId = HttpUtility.HtmlAttributeEncode(strFieldId.Replace(" ", "_"));
 
         return string.Format("<tr><td class=fieldLabel>{0}</td><td class=fieldValue id=\"{1}\">{2}</td></tr>",
             strFieldLabel, strFieldId, Server.HtmlEncode(valueToDisplay) );
