@@ -225,8 +225,11 @@ namespace Valraria.External.Dialogs.Preferences {
 
         #region "Event Handlers"
         protected void Page_Load(object sender, System.EventArgs e) {
-          // The string manager comes from session state; if the session lost it, these lookups
-          // fail before the login check below can send the visitor to the timeout page.
+            // check if user logged in
+            ExternalSessionManagement.CheckMainLogin(this, "../../PopupTimeOut.aspx");
+
+          // The string manager comes from session state; the login check above sends the
+          // visitor to the timeout page before these lookups run.
           pageTitle.InnerText = m_StrMgr.GetString(-1, "GEN_UPDATE_PERSONAL_INFO_HEADER");
           btnCompContOK.Text = m_StrMgr.GetString(-1, "GEN_DIALOG_OK");
           btnCompOK.Text = m_StrMgr.GetString(-1, "GEN_DIALOG_OK");
@@ -239,9 +242,6 @@ namespace Valraria.External.Dialogs.Preferences {
           interfaceStringIntruction = m_StrMgr.GetString(-1, "MSG_PERSONAL_INFO_CHANGE_INSTRUCTION");
           interfaceStringHeader = m_StrMgr.GetString(-1, "GEN_UPDATE_PERSONAL_INFO_HEADER");
 
-
-            // check if user logged in
-            ExternalSessionManagement.CheckMainLogin(this, "../../PopupTimeOut.aspx");
 
             // setup events for this dialog page to strip out carriage returns
             ExternalSessionManagement.SetupDialogKeypressEvents(this, "");
@@ -348,6 +348,8 @@ namespace Valraria.External.Dialogs.Preferences {
             UpdateUdfs(udfAccess, currentEntryDetailFields);
           }
           catch (MxException mxe) {
+            SetErrorMessage(mxe.Message.ToString());
+            return;
           }
           try {
             // The parent entry is read again on postback, so its company name is taken from the
@@ -394,6 +396,8 @@ namespace Valraria.External.Dialogs.Preferences {
             UpdateUdfs(udfAccess, currentEntryDetailFields);
           }
           catch (MxException mxe) {
+            SetErrorMessage(mxe.Message.ToString());
+            return;
           }
         }
         else if (currentEntry.GetType().ToString().CompareTo("Valraria.Data.Company") == 0) {
@@ -411,6 +415,8 @@ namespace Valraria.External.Dialogs.Preferences {
             UpdateUdfs(udfAccess, currentEntryDetailFields);
           }
           catch (MxException mxe) {
+            SetErrorMessage(mxe.Message.ToString());
+            return;
           }
         }
         else {
@@ -437,9 +443,9 @@ namespace Valraria.External.Dialogs.Preferences {
                 if (IsTypeIdForModification(oUDef.TypeId) && (null != oUDef.Field))
                 { 
                     // Each field is written under the visitor's key from session, which is the
-                    // same key used to read the entry.
+                    // same key used to read the entry. Update gives a record without a value
+                    // its first.
                     pDetFieldAccess.Update(oUDef.Field, Session["visitorKey"].ToString());
-                    pDetFieldAccess.Insert(oUDef.Field, Session["visitorKey"].ToString());
                 }
             }
             return;
