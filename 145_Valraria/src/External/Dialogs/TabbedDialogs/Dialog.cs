@@ -49,6 +49,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs
 		protected string interfaceStringExpireReason = "";
 
 		private StrResourceMgr m_StrResMgr;
+		private bool m_SessionExpired = false;
 
 
 		private void SetInterfaceStrings()
@@ -66,6 +67,10 @@ namespace Valraria.External.Dialogs.TabbedDialogs
  
 		protected void Page_Load(object sender, System.EventArgs e)
 		{
+			if (m_SessionExpired)
+			{
+				return;
+			}
 			SetInterfaceStrings();
 
 			// Each traced method raises the per-session indent by one, so nested calls show deeper
@@ -226,6 +231,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs
 			}
 			catch (SessionExpireException)
 			{
+				m_SessionExpired = true;
 				panelExpiredSession.Visible = true;
 				return;
 			}
