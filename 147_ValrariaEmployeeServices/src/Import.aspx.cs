@@ -99,7 +99,7 @@ namespace Valraria.Employee.Services
 
 			#region Retrieve the login string
 			if(loginString.ToUpper().CompareTo("PERSIST") == 0)
-				loginString = Session["loginString"].ToString();
+				loginString = Convert.ToString(Session["loginString"]);
 			
 			/* Retrieve the login string -- either alt-auth or query string
 			 ****************************************************/
