@@ -27,7 +27,7 @@ namespace Valraria.External.Admin
 		protected System.Web.UI.WebControls.Button btnPurge;
 
 		private DataView dv;
-        private static Valraria.Data.NewsItemAccess oNewsAcc;
+        private Valraria.Data.NewsItemAccess oNewsAcc;
 
         protected new DefaultProfile Profile
         {
