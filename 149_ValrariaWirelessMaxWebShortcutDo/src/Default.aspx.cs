@@ -152,11 +152,11 @@ namespace Valraria.Wireless.MaxWebShortcutDownload
 
     public static string GetSiteUrl()
     {
-      // A root application returns only "/", not a full URL, so the label shows no host in that
-      // case.
+      // A root application path is only "/", so the site address is the scheme and host alone
+      // in that case.
       if (HttpContext.Current.Request.ApplicationPath == "/")
       {
-        return "/";
+        return HttpContext.Current.Request.Url.GetLeftPart(UriPartial.Authority);
       }
       string siteUrl = HttpContext.Current.Request.Url.AbsoluteUri;
       int x = siteUrl.IndexOf(HttpContext.Current.Request.ApplicationPath) + HttpContext.Current.Request.ApplicationPath.Length;
