@@ -303,6 +303,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
 				ShowBasicInfoTab();
                 RestoreTabViewState_BI();
                 ShowLeaders();
+                RestoreCtrlValue(fieldOwner);
             }
 
             // Reason arrays are emitted on every request, so the client can refill the reason
@@ -1188,8 +1189,8 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
 				SessionVars.Alert( Page, m_StrResMgr.GetString(-1, "MSG_OPPT_UNASSIGN_PARTNER"));
 				return;
             }
-			// The partner key is compared without URL decoding.
-			string strKey = listPartners.SelectedItem.Value;
+			// The list values are URL-encoded, so the key is decoded before matching storage.
+			string strKey = Server.UrlDecode(listPartners.SelectedItem.Value);
             for (int i = 0; i < this.TabDialog.CompetitorsPartnersStorage.Partners.Count; i++)
             {
                 string key = this.TabDialog.CompetitorsPartnersStorage.Partners[i] as string;
