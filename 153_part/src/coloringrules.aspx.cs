@@ -416,7 +416,7 @@ public partial class Dialogs_ColoringRules_ColoringRules : Page, IRequiresSessio
         // using a rule" entry is chosen, if the conversion yields a negative id for it.
         int selection = ColoringRule.ConvertToRecordId(guid);
 
-        if (selection >= 0)
+        if (selection >= 0 && SubKeyCode != "")
         {
             // No stored setting yet for this user and grid, so one is created with the same keys
             // used in the lookup above.
