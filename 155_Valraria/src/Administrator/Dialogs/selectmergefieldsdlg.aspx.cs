@@ -62,6 +62,8 @@ namespace Valraria.Administrator.Dialogs
         private void SetInterfaceStrings()
         {
             m_StrResMgr = (StrResourceMgr)Session["StringResourceManager"];
+            if (m_StrResMgr == null)
+                return;
 
             //All String data should read from the resource file here
             interfaceStringDialogTitle = m_StrResMgr.GetString(-1, "GEN_SEL_MERGE_FLD_DIALOG_TITLE");
@@ -279,8 +281,8 @@ namespace Valraria.Administrator.Dialogs
         #region Web Form Designer generated code
         override protected void OnInit(EventArgs e)
         {
-            // This runs before Page_Load's session check, so it needs
-            // Session["StringResourceManager"] to be present. The strings must be set here so the
+            // This runs before Page_Load's session check, so it leaves the strings unset when
+            // Session["StringResourceManager"] is missing. The strings must be set here so the
             // OK and Cancel buttons are labelled before any event handling.
             SetInterfaceStrings();
             //
