@@ -57,9 +57,13 @@ namespace Valraria.Employee.Dialogs
 
         private void SetInterfaceStrings()
         {
-            // Throws if the session has expired, since the cast yields null and GetString is then
-            // called on it; this runs in OnInit, before the session check in Page_Load.
+            // If the session has expired the cast yields null and the strings are left unset; this
+            // runs in OnInit, before the session check in Page_Load closes the dialog.
             this.m_StrResMgr = (StrResourceMgr)Session["StringResourceManager"];
+            if (this.m_StrResMgr == null)
+            {
+                return;
+            }
 
             interfaceStringDialogTitle = this.m_StrResMgr.GetString(-1, "GEN_SEL_MERGE_FLD_DIALOG_TITLE");
             interfaceStringAvailableFld = this.m_StrResMgr.GetString(-1, "FLD_SEL_MERGE_AVAILABLE_FLD");
@@ -85,6 +89,7 @@ namespace Valraria.Employee.Dialogs
                 // no session variables
                 // display close dialog
                 this.Page.RegisterStartupScript("SubmitScript", SessionVars.ScriptEnclose("doSubmit();"));
+                return;
             }
 
             SetOwnerType();
