@@ -49,6 +49,11 @@ namespace Valraria.Wireless.Content.CSCases
           throw new NoRightsException(m_StrMgr.GetString(-1, "MSG_CSCASES_DELETE"));
 
         Valraria.Data.CSCaseList list = cs.ReadList("KEY(\"" + CurrentKey.Value + "\")", 0);
+        if (list.Count == 0)
+        {
+          RedirectToMobilePage(UrlManagement.CSCaseListAllUrl(CurrentKey));
+          return;
+        }
         name3 = list[0].CaseNumber.Value;
       }
 
