@@ -59,6 +59,8 @@ namespace Valraria.Employee.Dialogs.Email
         private void SetInterfaceStrings()
         {
             m_StrResMgr = ((Valraria.Administrator.StrResourceMgr)(Session["StringResourceManager"]));
+            if (m_StrResMgr == null)
+                return;
 
             interfaceStringDialogTitle = m_StrResMgr.GetString(-1, "GEN_CREATE_LINK_DLG_TITLE");
             interfaceStringInnerTitle = m_StrResMgr.GetString(-1, "GEN_CREATE_LINK_INFO");
