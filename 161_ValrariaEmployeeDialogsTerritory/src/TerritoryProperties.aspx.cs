@@ -92,6 +92,8 @@ namespace Valraria.Employee.Dialogs.Territory
 		{
 			// set interface strings from resource file
 			m_StrResMgr = (StrResourceMgr)Session["StringResourceManager"];
+			if (m_StrResMgr == null)
+				return;
 
 			interfaceStringDialogTitle = m_StrResMgr.GetString(-1, "GEN_TRTY_PROPERTY_DIALOG_TITLE");
 			interfaceStringMatchFld = m_StrResMgr.GetString(-1, "GEN_TRTY_MATCH_FLD");
