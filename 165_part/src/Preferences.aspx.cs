@@ -687,7 +687,7 @@ public partial class Dialogs_Preferences : System.Web.UI.Page
         }
         else
         {
-            int index = 0;
+            int index = -1;
 
             // Try the key of sortedUser first
             for (int i = 0; i < aList.Count; i++)
@@ -697,7 +697,7 @@ public partial class Dialogs_Preferences : System.Web.UI.Page
                     break;
                 }
 
-            if (index == 0)
+            if (index < 0)
             {
                 AddressBookMaster maxAb = (AddressBookMaster)Session["maxAb"];
                 Valraria.Data.UserAccess maxUA = maxAb.CreateUserAccess(Session["loginString"].ToString());
