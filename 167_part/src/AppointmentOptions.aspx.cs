@@ -195,7 +195,7 @@ public class Dialogs_Calendar_AppointmentOptions : System.Web.UI.Page, IRequires
 
             if (ckIncAbsInReminders.Enabled)
             {
-                currentAppt.Email.Value = (int)ReminderStates.Send;
+                currentAppt.Email.Value = ckIncAbsInReminders.Checked ? (int)ReminderStates.Send : (int)ReminderStates.Show;
             }
 
             // Writing the appointment back to the session hands the changes to the page that
