@@ -69,6 +69,10 @@ namespace Valraria.Employee.Dialogs.AdvSearch
 		private void SetInterfaceStrings()
         {
             m_StrResMgr = (Administrator.StrResourceMgr)Session["StringResourceManager"];
+			if (m_StrResMgr == null)
+			{
+				return;
+			}
 			this.interfaceStringPageTitle = this.m_StrResMgr.GetString(-1,"GEN_SEARCH_NOTES_PAGE_TITLE");
 			this.interfaceStringSearchCriteria = this.m_StrResMgr.GetString(-1,"GEN_SEARCH_NOTES_SEARCH_CRITERIA");
 			this.interfaceStringTextSearch = this.m_StrResMgr.GetString(-1,"FLD_SEARCH_NOTES_TEXT_SEARCH");
