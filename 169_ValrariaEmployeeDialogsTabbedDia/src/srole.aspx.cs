@@ -84,6 +84,12 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs.Strategy
 
 			SetRole();
 
+			if(CurrentRole == null)
+			{
+				Controls.Add(new LiteralControl("<script language=javascript> window_close(); </script>"));
+				return;
+			}
+
 			if (!IsPostBack)
 			{
 				Session.Remove("___strat__StandingsBeingEdited");
