@@ -79,6 +79,11 @@ public class Dialogs_Campaign_AddCampaignEmailAttachment : System.Web.UI.Page, I
     // Event handler for the OK Button click event
     protected void btnOK_Click(object sender, System.EventArgs e)
     {
+        // The session-expired script is already registered when the session checks failed.
+        if (m_CaAccess == null)
+        {
+            return;
+        }
         // Both checks are required: no upload work runs when no file was chosen or the posted file
         // is empty.
         if (!String.IsNullOrEmpty(fupFile.FileName) && 
