@@ -528,6 +528,7 @@ public partial class Dialogs_TabbedDialogs_Tabs_SetupUdfTab : MaxContentControl
 			if (type.CompareTo("FO") == 0)
 			{
 				UdfSetupFolder em1 = new UdfSetupFolder(enumForType);
+				PutCurrentUdfSetupInSession(em1);
 			}
 			else if (type.CompareTo("AL") == 0)
 			{
@@ -1015,7 +1016,7 @@ public partial class Dialogs_TabbedDialogs_Tabs_SetupUdfTab : MaxContentControl
         // try to skip of already displaying message
         if (lbl.Visible && (0 < (lbl.Text.IndexOf(@"""" + name + @"""") )))
         {
-            return false;
+            return true;
         }
 
         UdfAccess udfAccess = this.TabDialog.Master.CreateUdfAccess(this.TabDialog.LoginString);
