@@ -648,7 +648,7 @@ namespace Valraria.Employee.Dialogs
 			// The result is HTML-encoded before it is handed to the opener, because it contains
 			// user-entered text.
 			Session["UDFsDirty"] = true;
-            JavaScript.CloseWindow(this, Result.Replace("&","&amp;").Replace("\"","&quot;").Replace("<","&lt;").Replace(">", "&gt;"));
+            JavaScript.CloseWindow(this, Result == null ? null : Result.Replace("&","&amp;").Replace("\"","&quot;").Replace("<","&lt;").Replace(">", "&gt;"));
 		}
 
 		private bool ValidateAndSave_ViewMode()
