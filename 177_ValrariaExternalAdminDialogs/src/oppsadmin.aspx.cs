@@ -65,6 +65,8 @@ namespace Valraria.External.AdminDialogs
 		private void SetInterfaceStrings()
 		{
 			m_StrResMgr = (StrResourceMgr)Session["StringResourceManager"];     
+			if (m_StrResMgr == null)
+				return;
 			pageTitle.InnerText = Server.HtmlDecode(m_StrResMgr.GetString(-1, "GEN_ADMIN_OPP_DIALOG_TITLE"));
 			interfaceStringInnerTitle = m_StrResMgr.GetString(-1, "GEN_ADMIN_OPP_INNER_TITLE");
 			// The resource text comes HTML-encoded. Only the encoded line break is turned back
@@ -171,15 +173,16 @@ namespace Valraria.External.AdminDialogs
 					cbNoteCategory.Items.Add(new ListItem(o.DisplayValue,o.FieldValue)); 
 				} 
 
-				// Setting SelectedValue to a value not in the list throws. The catch then tries
-				// "", which throws again unless some item has an empty value.
+				// Setting SelectedValue to a value not in the list throws. The catch then selects
+				// the item with an empty value, or clears the selection when there is none.
 				try 
 				{ 
 					cbNoteCategory.SelectedValue = noteCategory;
 				} 
 				catch 
 				{ 
-					cbNoteCategory.SelectedValue = ""; 
+					if (cbNoteCategory.Items.FindByValue("") != null) cbNoteCategory.SelectedValue = ""; 
+					else cbNoteCategory.ClearSelection();
 				}
 
 
@@ -199,7 +202,8 @@ namespace Valraria.External.AdminDialogs
 				}
 				catch
 				{
-					cbDocCategory.SelectedValue = ""; 
+					if (cbDocCategory.Items.FindByValue("") != null) cbDocCategory.SelectedValue = ""; 
+					else cbDocCategory.ClearSelection();
 				}
 
 				OpportunityAccess opa = ((AddressBookMaster)Session["maxAb"]).CreateOpportunityAccess(Session["loginString"].ToString());
@@ -465,8 +469,8 @@ namespace Valraria.External.AdminDialogs
 		override protected void OnInit(EventArgs e)
 		{
 			// This must run before base.OnInit and the load phase, because it fills the captions
-			// and button texts. It reads the string manager from session, and a missing entry
-			// there throws.
+			// and button texts. It reads the string manager from session; when that is missing the
+			// texts stay unset and Page_Load's login check sends the visitor to the timeout page.
 			SetInterfaceStrings();
 			//
 			// CODEGEN: This call is required by the ASP.NET Web Form Designer.
