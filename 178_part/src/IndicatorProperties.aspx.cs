@@ -436,10 +436,13 @@ public partial class IndicatorProperties : Page, IRequiresSessionState
     protected override void OnInit(EventArgs e)
     {
         // The resource manager comes from the session before the session check in Page_Load. A
-        // missing entry fails here first.
+        // missing entry skips the strings, so Page_Load can show the expired panel.
         m_StrMgr = (StrResourceMgr)Session["stringResourceMgr"];
-        interfaceStringSessionTimeout = m_StrMgr.GetString(STRING_MODULE, "MSG_SESSION_TIME_OUT");
-        SetInterfaceStrings();
+        if (m_StrMgr != null)
+        {
+            interfaceStringSessionTimeout = m_StrMgr.GetString(STRING_MODULE, "MSG_SESSION_TIME_OUT");
+            SetInterfaceStrings();
+        }
 
         // Register events.
         btnWizard.Click += new System.EventHandler(btnWizard_OnClick);
@@ -801,8 +804,8 @@ public partial class IndicatorProperties : Page, IRequiresSessionState
         ddlIndicatorType.Items.Clear();
         ddlIndicatorType.Items.Add(new ListItem(m_StrMgr.GetString(STRING_MODULE, "GEN_INDICATOR_TYPE_ANGULAR_GAUGE"), ((int)MaxDashboards.INDICATORTYPE.ANGULAR_GAUGE).ToString()));
         ddlIndicatorType.Items.Add(new ListItem(m_StrMgr.GetString(STRING_MODULE, "GEN_INDICATOR_TYPE_LINEAR_GAUGE"), ((int)MaxDashboards.INDICATORTYPE.LINEAR_GAUGE).ToString()));
-        ddlIndicatorType.Items.Add(new ListItem(m_StrMgr.GetString(STRING_MODULE, "GEN_INDICATOR_TYPE_NUMERIC_LED"), ((int)MaxDashboards.INDICATORTYPE.NUMERIC_GAUGE).ToString()));
-        ddlIndicatorType.Items.Add(new ListItem(m_StrMgr.GetString(STRING_MODULE, "GEN_INDICATOR_TYPE_NUMERIC_GAUGE"), ((int)MaxDashboards.INDICATORTYPE.NUMERIC_LED).ToString()));
+        ddlIndicatorType.Items.Add(new ListItem(m_StrMgr.GetString(STRING_MODULE, "GEN_INDICATOR_TYPE_NUMERIC_LED"), ((int)MaxDashboards.INDICATORTYPE.NUMERIC_LED).ToString()));
+        ddlIndicatorType.Items.Add(new ListItem(m_StrMgr.GetString(STRING_MODULE, "GEN_INDICATOR_TYPE_NUMERIC_GAUGE"), ((int)MaxDashboards.INDICATORTYPE.NUMERIC_GAUGE).ToString()));
         ddlIndicatorType.Items.Add(new ListItem(m_StrMgr.GetString(STRING_MODULE, "GEN_INDICATOR_TYPE_TEHRMOMETER"), ((int)MaxDashboards.INDICATORTYPE.THERMOMETER).ToString()));
         ddlIndicatorType.Items.Add(new ListItem(m_StrMgr.GetString(STRING_MODULE, "GEN_INDICATOR_TYPE_COLOR_BAR"), ((int)MaxDashboards.INDICATORTYPE.COLOR_BAR).ToString()));
 
@@ -1715,7 +1718,7 @@ public partial class IndicatorProperties : Page, IRequiresSessionState
             metricIDs = currentIndicatorProp.CompoundIndicators.Split(';');
         }
 
-        MetricProperties currentMetric = DsbG.GetMetric(dashboardPageType, sDB, sUID, metricIDs[0]);
+        MetricProperties currentMetric = DsbG.GetMetric(dashboardPageType, sDB, sUID, metricIDs != null ? metricIDs[0] : "");
         if (currentMetric != (MetricProperties)null)
         {
             // The Add hook stays only while another metric can still be added. In search mode that
@@ -3218,9 +3221,9 @@ public partial class IndicatorProperties : Page, IRequiresSessionState
                     {
                         GetSelectedMetricImageAndColor(item.Value, ref metricID, ref metricImage, ref metricColor);
                         
+                        imageFiles += String.IsNullOrEmpty(metricIDs) ? metricImage : ";" + metricImage;
+                        colors += String.IsNullOrEmpty(metricIDs) ? metricColor : ";" + metricColor;
                         metricIDs += String.IsNullOrEmpty(metricIDs) ? metricID : ";" + metricID;
-                        imageFiles += String.IsNullOrEmpty(imageFiles) ? metricImage : ";" + metricImage;
-                        colors += String.IsNullOrEmpty(colors) ? metricColor : ";" + metricColor;
 
                         break;
                     }
