@@ -134,11 +134,11 @@ namespace Valraria.Wireless.Content.Notes
 					link.Wrapping = Wrapping.Wrap;
 					link.Alignment = Alignment.Left;
 
-					// CurrentKey is set only when the query string carries "key", so a request
-					// without it reaches this line with CurrentKey still null. Its "key=" pair is
+					// CurrentKey is set only when the query string carries "key"; without it the
+					// link carries the note's key alone. Its "key=" pair is
 					// passed on renamed to "parentkey=" so that Details gets its own key from the
 					// note.
-					link.NavigateUrl = "Details.aspx?key=" + Server.UrlEncode(myNote.Key) + "&" + CurrentKey.KeyValue.Replace("key=", "parentkey=");
+					link.NavigateUrl = "Details.aspx?key=" + Server.UrlEncode(myNote.Key) + (CurrentKey != null ? "&" + CurrentKey.KeyValue.Replace("key=", "parentkey=") : "");
 					linkpanel = new System.Web.UI.MobileControls.Panel();
 					linkpanel.Controls.Add(link);
 	 
