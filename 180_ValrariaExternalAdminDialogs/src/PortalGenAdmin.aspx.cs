@@ -55,6 +55,8 @@ namespace Valraria.External.AdminDialogs
 
 		protected void Page_Load(object sender, System.EventArgs e)
 		{
+			// check admin login
+			ExternalSessionManagement.CheckAdminLogin(this, "../../PopupTimeOut.aspx");
 			// The string manager comes from session and is used without a null check; all the
 			// lookups below depend on it.
 			m_StrMgr = (Valraria.Administrator.StrResourceMgr)Session["StringResourceManager"];
@@ -78,8 +80,6 @@ namespace Valraria.External.AdminDialogs
 			btnOK.Text = m_StrMgr.GetString(-1, "GEN_DIALOG_OK");
 			btnCancel.Text = m_StrMgr.GetString(-1, "GEN_DIALOG_CANCEL");
 
-			// check admin login
-			ExternalSessionManagement.CheckAdminLogin(this, "../../PopupTimeOut.aspx");
 			ExternalSessionManagement.SetupDialogKeypressEvents(this, "");
 
 			// Cancel closes the window on the client side without a postback, so btnCancel_Click
@@ -210,10 +210,10 @@ namespace Valraria.External.AdminDialogs
 		}
 		#endregion
 		/// <summary>
-		/// Saves the four portal settings, then always closes the popup. Each key is updated in
+		/// Saves the four portal settings, then closes the popup. Each key is updated in
 		/// place when it exists and inserted when absent, so the table keeps at most one row per
-		/// key from this dialog. Any exception is swallowed and the window still closes, so a
-		/// failed save leaves no message.
+		/// key from this dialog. If an exception occurs, its message is shown in ErrorLine and
+		/// the window stays open.
 		/// </summary>
 		private void btnOK_Click(object sender, System.EventArgs e)
 		{
@@ -341,8 +341,10 @@ namespace Valraria.External.AdminDialogs
 					c_ConfigSettingAccess.Insert(c_ConfigSettingNew);
 				}
 			}
-			catch (Exception)
+			catch (Exception ex)
 			{
+				ErrorLine = Server.HtmlEncode(ex.Message);
+				return;
 			}
 			RegisterStartupScript("close", "<script language=javascript>window.close();</script>");
 		}
