@@ -283,6 +283,10 @@ public class Content_UserPreferences : MaxAdminContentPage, IRequiresSessionStat
                     hdfUserKey.Value = "";
                 }
             }
+            if (null == user)
+            {
+                Response.Redirect("Users.aspx?CID=user&CurrentKey=" + hdfUserKey.Value);
+            }
             InitTab_Logging(user);
             InitTab_Format(user);
             InitTab_CalendarHotlist(user);
