@@ -479,9 +479,9 @@ namespace Valraria.Wireless.Content.Calendar
 			switch (ObjectType.GetObjectType(parentKey)) 
 			{
 				case ObjectType.ORG:
-					// An organisation is resolved through its entry key, and the call runs again
-					// on that key.
-					return GetParentName(MaxData.getEntryByKey(abEntryAccess, parentKey).Key);
+					// An organisation is shown by the name of its entry.
+					tmpName = MaxData.getEntryName(MaxData.getEntryByKey(abEntryAccess, parentKey));
+					break;
 				case ObjectType.BUSPER:
 				case ObjectType.RESOURCE:
 					tmpName = MaxData.getEntryName(MaxData.getEntryByKey(abEntryAccess, parentKey));
