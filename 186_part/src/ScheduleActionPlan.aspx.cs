@@ -1621,6 +1621,7 @@ public class Dialogs_ActionPlan_ScheduleActionPlan : Page
 						txtStartPlanOn.Text = PreviousValidDate;
 						IsPostBackByValidation = true;
 						ContinueSave = true;
+						IsAlreadyClicked = false;
 						return;
 					}
 				}
@@ -1630,6 +1631,7 @@ public class Dialogs_ActionPlan_ScheduleActionPlan : Page
 					txtStartPlanOn.Text = PreviousValidDate;
 					ContinueSave = true;
 					IsPostBackByValidation = true;
+					IsAlreadyClicked = false;
 					return;
 				}
 
@@ -1637,6 +1639,7 @@ public class Dialogs_ActionPlan_ScheduleActionPlan : Page
 				{
 					SessionVars.Alert(this, m_StrResMgr.GetString(-1, "MSG_AP_UNABLE_SCHEDULE_WITHOUTSELECTED"));
 					IsPostBackByValidation = true;
+					IsAlreadyClicked = false;
 					return;
 				}
 
