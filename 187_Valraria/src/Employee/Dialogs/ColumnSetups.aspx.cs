@@ -79,6 +79,10 @@ namespace Valraria.Employee.Dialogs
 		private void SetInterfaceStrings()
 		{
 			m_StrResMgr = (StrResourceMgr)Session["StringResourceManager"];
+			if ( null == m_StrResMgr )
+			{
+				return;
+			}
 			pageTitle.InnerText = m_StrResMgr.GetString( -1, "GEN_COL_SETUP_DIALOG_TITLE" );
 			Label1.Text = m_StrResMgr.GetString( -1, "GEN_COL_SETUP_AVAIABLE_VIEWS" );
 			AddButton.Text = m_StrResMgr.GetString( -1, "GEN_COL_SETUP_ADD" );
@@ -97,6 +101,11 @@ namespace Valraria.Employee.Dialogs
 		{
 			try
 			{
+				if ( null == m_StrResMgr )
+				{
+					JavaScript.CloseWindow( this, "sessionexpired" );
+					return false;
+				}
 				iWindowMode = 0;
 				try
 				{
@@ -155,7 +164,7 @@ namespace Valraria.Employee.Dialogs
 
 				// A '+' in a key is replaced before escape(), so it is not read back as a space on
 				// the receiving page.
-				pageScript = "<script>\r\n\t\t\t\t\tfunction encodeKeyForUrl(key){\r\n\t\t\t\t\t\tvar temp = key;\r\n\t\t\t\t\t\tvar i = temp.indexOf('+');\r\n\t\t\t\t\t\twhile(i > -1)\r\n\t\t\t\t\t\t{\r\n\t\t\t\t\t\t\ttemp = temp.replace('+', '&plus;');\r\n\t\t\t\t\t\t\ti = temp.indexOf('+', i + 7);\r\n\t\t\t\t\t\t}\r\n\t\t\t\t\t\treturn escape(temp);\r\n\t\t\t\t\t}\r\n\t\t\t\t\t</script>";
+				pageScript = "<script>\r\n\t\t\t\t\tfunction encodeKeyForUrl(key){\r\n\t\t\t\t\t\tvar temp = key;\r\n\t\t\t\t\t\tvar i = temp.indexOf('+');\r\n\t\t\t\t\t\twhile(i > -1)\r\n\t\t\t\t\t\t{\r\n\t\t\t\t\t\t\ttemp = temp.replace('+', '&plus;');\r\n\t\t\t\t\t\t\ti = temp.indexOf('+', i + 6);\r\n\t\t\t\t\t\t}\r\n\t\t\t\t\t\treturn escape(temp);\r\n\t\t\t\t\t}\r\n\t\t\t\t\t</script>";
 				RegisterStartupScript( "encodeKeyForUrl", pageScript );
 
 				// The child dialog returns 'canceled', or nothing when closed, and then no
@@ -548,8 +557,8 @@ namespace Valraria.Employee.Dialogs
 		 */
 		protected override void OnInit( EventArgs e )
 		{
-			// Button texts come from the session resource manager, so the session must already
-			// hold "StringResourceManager" during OnInit.
+			// Button texts come from the session resource manager. When the session no longer
+			// holds "StringResourceManager" during OnInit, the texts are left unset.
 			SetInterfaceStrings();
 
 			//
