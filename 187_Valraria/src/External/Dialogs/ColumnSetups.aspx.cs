@@ -92,7 +92,7 @@ namespace Valraria.External.Dialogs
 						while(i > -1)
 						{
 							temp = temp.replace('+', '&plus;');
-							i = temp.indexOf('+', i + 7);
+							i = temp.indexOf('+', i + 6);
 						}
 						return escape(temp);
 					}
@@ -193,7 +193,7 @@ namespace Valraria.External.Dialogs
 			cbColumnSetups.DataBind();
 
 			//Select old selected value
-			if (bRefresh && 0 < oldSelectedValue.Length) {
+			if (bRefresh && 0 < oldSelectedValue.Length && null != cbColumnSetups.Items.FindByValue(oldSelectedValue)) {
 				// The old key must still exist in the rebound list; setting a value that is not
 				// among the items makes the ListBox throw.
 				cbColumnSetups.SelectedValue = oldSelectedValue;
