@@ -100,8 +100,7 @@ namespace Valraria.External.Admin
 
 		protected void btnSave_Click(object sender, System.EventArgs e)
 		{
-			// A number that fails to parse becomes -373, so every listed item counts as older and
-			// the whole selection is purged.
+			// Text that fails to parse as a number leaves the dialog open and purges nothing.
 			int iDays = -378;
 			try
 			{
@@ -109,7 +108,7 @@ namespace Valraria.External.Admin
 			}
 			catch(Exception) //format exception
 			{
-				iDays = -373;
+				return;
 			}
 			// The radio value "1" selects delete; any other value hides the items by setting
 			// importance to 0.
