@@ -468,6 +468,7 @@ namespace Valraria.Wireless.Content.ABook
 			if (null == CurrentEntry)			
 			{
 				RedirectToMobilePage(UrlManagement.AbEntryDefaultUrl());				
+				return;
 			}
 
 			this.Trace.Write("Enrty read.");
@@ -669,9 +670,10 @@ namespace Valraria.Wireless.Content.ABook
 
 		private void SetSystemFieldMandatoryProperty(UdfDefinitionList sysUdfDefList, int id)
 		{
-			// The definition of the returned MyUdf is read directly, so the ID must be present in
-			// the list.
-			UdfDefinition owner = UdfManager.GetMyUdfByID(sysUdfDefList, id).definition;
+			// The definition of the returned MyUdf is read only when the ID is present in the
+			// list.
+			MyUdf myUdf = UdfManager.GetMyUdfByID(sysUdfDefList, id);
+			UdfDefinition owner = (null != myUdf) ? myUdf.definition : null;
 
 			if (null != owner)
 			{
