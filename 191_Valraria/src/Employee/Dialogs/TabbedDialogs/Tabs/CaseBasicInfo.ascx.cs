@@ -1065,14 +1065,14 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
         { 
             //clientside listings (would have been easier server side, but not allowed due to the tabbing system)
             Trace.Write ( "Point 0" );
-            // showUdfBtn is declared with two parameters, but the onfocus handler passes three
-            // IDs, so the label ID lands in tbxId. This script block is registered only once per
+            // showUdfBtn takes the label, field and button IDs passed by the onfocus handler.
+            // This script block is registered only once per
             // page under the key "UdfScript".
             Page.ClientScript.RegisterClientScriptBlock(GetType(), "UdfScript", @"
 							var prevUdfBtn = null;
 							var prevUdfTxt = null;
 
-							function showUdfBtn ( tbxId, btnId )
+							function showUdfBtn ( lblId, tbxId, btnId )
 							{
 								var tbx = document.getElementById (tbxId);
 								var btn = document.getElementById (btnId);
