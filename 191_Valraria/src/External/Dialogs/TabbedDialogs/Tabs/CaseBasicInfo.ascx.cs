@@ -641,7 +641,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs
 
 			return "<tr><td class=fieldLabel>" + fieldLabel 
 			       + "</td><td class=fieldValue id=\"" + id +"\">" 
-			       + valueToDisplay + "</td></tr>";
+			       + Server.HtmlEncode(valueToDisplay) + "</td></tr>";
 		}
 
 		
@@ -733,13 +733,13 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs
 		private void BasicInfo_View()
 		{
 			labelCompany.Text				= m_StrMgr.GetString(-1, "FLD_CS_CO_IND"); //Company:
-			fieldCompany.Text				= CurrentCase.ParentName.Value;
+			fieldCompany.Text				= Server.HtmlEncode(CurrentCase.ParentName.Value);
 			
 
 			labelContact.Text				= m_StrMgr.GetString(-1, "FLD_CS_CONTACT"); //"Contact:";
 			if(CurrentCase.ContactName.Value != String.Empty)
 			{
-				fieldContact.Text			= CurrentCase.ContactName.Value;	
+				fieldContact.Text			= Server.HtmlEncode(CurrentCase.ContactName.Value);	
 			}
 			else
 			{
@@ -806,15 +806,15 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs
 				"\r\n\t\t\t\t\t\t<script>" +
 				"\r\n\t\t\t\t\t\t\tvar prevUdfBtn = null;" +
 				"\r\n\t\t\t\t\t\t\tvar prevUdfTxt = null;" +
-				"\r\n\t\t\t\t\t\t\tfunction showUdfBtn ( tbxId, btnId )" +
+				"\r\n\t\t\t\t\t\t\tfunction showUdfBtn ( lblId, tbxId, btnId )" +
 				"\r\n\t\t\t\t\t\t\t{" +
 				"\r\n\t\t\t\t\t\t\t\t" +
 				"\r\n\t\t\t\t\t\t\t\tvar tbx = document.getElementById (tbxId);" +
 				"\r\n\t\t\t\t\t\t\t\tvar btn = document.getElementById (btnId);" +
 				"\r\n" +
 				"\r\n" +
-				"\r\n\t\t\t\t\t\t\t\tdebug(tbxId);" +
-				"\r\n\t\t\t\t\t\t\t\tdebug(btnId);" +
+				"\r\n\t\t\t\t\t\t\t\tif ( typeof debug == \"function\" ) debug(tbxId);" +
+				"\r\n\t\t\t\t\t\t\t\tif ( typeof debug == \"function\" ) debug(btnId);" +
 				"\r\n\t\t\t\t\t\t\t\tif ( prevUdfBtn == btn )" +
 				"\r\n\t\t\t\t\t\t\t\t\treturn false;" +
 				"\r\n" +
@@ -1688,7 +1688,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs
 				CopyField(CurrentCase.Priority,fieldEditPriority);
 				CopyField(CurrentCase.Severity,fieldEditSeverity);
 				CopyField(CurrentCase.ArticleNumber, fieldEditArticleNumber);
-				if(fieldContactKeyHidden.Text != String.Empty)
+				if(fieldContactKeyHidden.Text != String.Empty && fieldContactKeyHidden.Text != "undefined")
 				CopyField(CurrentCase.ContactKey, fieldContactKeyHidden);
 				
 				if (fieldEditCloseDate.Enabled && fieldEditCloseDate.Text != "")
