@@ -201,6 +201,9 @@ public partial class Dialogs_CompanyLibrary_MoveCompanyLibItem : Valraria.Employ
 			{
 				if (String.Compare(di.ParentFolder, dest.Key, true) == 0)
 					continue;
+				// A folder whose ancestor folder is also being moved travels with that folder.
+				if (mfnl.Any(k => nodeDict[di.Key].IsAncestorNode(nodeDict[k])))
+					continue;
 
 				int nextId = 1;
 				string origName = di.Name.Value;
