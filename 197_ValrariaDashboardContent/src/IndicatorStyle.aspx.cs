@@ -224,6 +224,7 @@ namespace Valraria.Dashboard.Content
                     {
                         imgControl.Height = Unit.Pixel(maxImgHeight);
                     }
+                    sysDrawingImg.Dispose();
                     phImages.Controls.Add(imgControl);
                 }
             }
