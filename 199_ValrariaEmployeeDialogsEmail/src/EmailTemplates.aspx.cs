@@ -66,6 +66,10 @@ namespace Valraria.Employee.Dialogs.Email
 		private void SetInterfaceStrings()
 		{
 			m_StrResMgr = (Valraria.Administrator.StrResourceMgr)Session["StringResourceManager"];
+			if (m_StrResMgr == null)
+			{ // session gone, Page_Load closes the dialog
+				return;
+			}
 			interfaceStringDialogTitle = m_StrResMgr.GetString(-1, "");
 			interfaceStringAvailableEmailTemplates = m_StrResMgr.GetString(-1, "GEN_EMAIL_TEMPLATE_AVAILABLE");
 			ckRetrieve.Text = m_StrResMgr.GetString(-1, "MSG_RETRIEVE_THIS_EMAIL_TEMPLATE");
@@ -142,7 +146,7 @@ namespace Valraria.Employee.Dialogs.Email
 						while(i > -1)
 						{
 							temp = temp.replace('+', '&plus;');
-							i = temp.indexOf('+', i + 7);
+							i = temp.indexOf('+', i + 6);
 						}
 						return escape(temp);
 					}
