@@ -402,11 +402,12 @@ namespace Valraria.Wireless
 
         private void StartCachingThread(System.Threading.ThreadStart CachingThreadStart)
         {
-            System.Threading.Thread CachingThread = new System.Threading.Thread(CachingThreadStart);
-            // A background thread does not keep the process alive, and nothing waits for it. The
-            // page renders without its results.
+            System.Threading.Thread CachingThread = new System.Threading.Thread(() => { try { CachingThreadStart(); } catch (Exception) { } });
+            // A background thread does not keep the process alive. The request waits for it, so
+            // the session is only used while the request is running.
             CachingThread.IsBackground = true;
             CachingThread.Start();
+            CachingThread.Join();
         }
 
         /// <summary>
@@ -423,7 +424,7 @@ namespace Valraria.Wireless
             }
 
             // The flag is set before the slow load starts, so later page loads in this session do
-            // not start a second users thread while this one is still running.
+            // not load the users again, even when this load fails.
             Session["portalnavcachingisdone"] = true;
 
             MaxData.GetUsersAndGroupsHashForGrids( this, ABMaster.CreateColumnSetupAccess( loginPassChain ) );
