@@ -47,8 +47,11 @@ namespace Valraria.Employee.Dialogs.Calendar
         {
             // Both items have an empty value, so the two choices can only be told apart by their
             // position in chkList. Index 0 is the whole recurrence and index 1 is all instances.
-            chkList.Items.Add(new System.Web.UI.WebControls.ListItem(m_StrResMgr.GetString((int)OwnerType.ownGlobal, "GEN_APPT_MODIFY_ALL_RECUR"), ""));
-            chkList.Items.Add(new System.Web.UI.WebControls.ListItem(m_StrResMgr.GetString((int)OwnerType.ownGlobal, "GEN_APPT_MODIFY_ALL_INSTANCES"), ""));            
+            if (chkList.Items.Count == 0)
+            {
+                chkList.Items.Add(new System.Web.UI.WebControls.ListItem(m_StrResMgr.GetString((int)OwnerType.ownGlobal, "GEN_APPT_MODIFY_ALL_RECUR"), ""));
+                chkList.Items.Add(new System.Web.UI.WebControls.ListItem(m_StrResMgr.GetString((int)OwnerType.ownGlobal, "GEN_APPT_MODIFY_ALL_INSTANCES"), ""));            
+            }
         }
 
         /// <summary>
