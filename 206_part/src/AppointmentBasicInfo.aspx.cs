@@ -114,7 +114,21 @@ public partial class Dialogs_TabbedDialogs_Tabs_AppointmentBasicInfo : MaxAppoin
     }
 
 
-    private static int NumberOfAttendeesBefore;
+    private int NumberOfAttendeesBefore
+    {
+        get
+        {
+            if (ViewState["NumberOfAttendeesBefore"] == null)
+            {
+                return 0;
+            }
+            return (int)ViewState["NumberOfAttendeesBefore"];
+        }
+        set
+        {
+            ViewState["NumberOfAttendeesBefore"] = value;
+        }
+    }
 
 
     /// <summary>
@@ -1373,7 +1387,7 @@ public partial class Dialogs_TabbedDialogs_Tabs_AppointmentBasicInfo : MaxAppoin
                     {
                         // Substring(2) drops the leading ", " that AppendFormat adds before the
                         // first name.
-                        InfoDisplayString = string.Format("{0} {1}", GetActionPlanName(Appt), builder.ToString().Substring(2, builder.Length - 2));
+                        InfoDisplayString = string.Format("{0} {1}", GetActionPlanName(Appt), Server.HtmlEncode(builder.ToString().Substring(2, builder.Length - 2)));
                     }
                     else
                     {
@@ -2743,7 +2757,7 @@ public partial class Dialogs_TabbedDialogs_Tabs_AppointmentBasicInfo : MaxAppoin
                 string appKeyForStoredOrphan = "";
                 // The translated key is used when the current calendar user has one; otherwise the
                 // appointment's own key is used.
-                if ((appKeyForStoredOrphan = KeyTranslator(TabDialog.CurrentCalendarUser.Id, Appt.Key)) == "")
+                if (TabDialog.CurrentCalendarUser == null || (appKeyForStoredOrphan = KeyTranslator(TabDialog.CurrentCalendarUser.Id, Appt.Key)) == "")
                     appKeyForStoredOrphan = Appt.Key;
                 Session["Appointment_!" + "PreOrphaningData"]
                     = TabDialog.ApptAccess.GetAppointmentKeysAffected(appKeyForStoredOrphan, bForAllGroup, true);
