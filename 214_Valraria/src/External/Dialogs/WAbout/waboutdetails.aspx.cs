@@ -90,7 +90,7 @@ namespace Valraria.External.Dialogs.WAbout
         } 
         catch 
         {
-          userName.Text = "Exception:" + this.key;
+          userName.Text = "Exception:" + HttpUtility.HtmlEncode(this.key);
           return;
         }
         
@@ -144,6 +144,7 @@ namespace Valraria.External.Dialogs.WAbout
       }
       catch (Exception)
       {
+        userName.Text = "Exception:" + HttpUtility.HtmlEncode(this.key);
       }
     }
 
