@@ -374,14 +374,16 @@ namespace Valraria.Wireless.Content.ABook
 					        }
 					        catch (MxException)
 					        {
-						        // A rejected update is reported here, but the code still goes on
-						        // to save the SDFs and redirect.
+						        // A rejected update is reported here and the user stays on the
+						        // form.
 						        oErrorLabel.Text = m_StrMgr.GetString(-1, "MSG_ABOOK_MANDATORY_FIELD_MISSING");				
+						        return;
 					        }	                        
 					        BackLinkManagement.ClearSubst(this);					        
 				        }
 				        else
 				        {
+					        bool entryInserted = false;
 					        try
 					        {
                         	if (0 < sNewAddressKey.Length)
@@ -392,6 +394,7 @@ namespace Valraria.Wireless.Content.ABook
 							{
 								eAccess.Insert(CurrentEntry, rights);						    
 							}
+							entryInserted = true;
                         
                             // Both definition lists are read for the new key, so they are read
                             // after the insert.
@@ -425,6 +428,9 @@ namespace Valraria.Wireless.Content.ABook
 				        catch (MxException)
 				        {			        
 					        oErrorLabel.Text = m_StrMgr.GetString(-1, "MSG_ABOOK_MANDATORY_FIELD_MISSING");				
+					        // Once the contact is stored, the form is left, so that OK cannot store it twice.
+					        if (!entryInserted)
+						        return;
 				        }	
 				        }
 
