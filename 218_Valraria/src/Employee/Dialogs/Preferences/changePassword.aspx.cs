@@ -48,6 +48,8 @@ namespace Valraria.Employee.Dialogs.Preferences
     		private void SetInterfaceStrings()
     		{
     			m_StrResMgr = (StrResourceMgr)Session["StringResourceManager"];
+    			if(m_StrResMgr == null)
+    				return;
     			
     			this.interfaceStringDialogTitle = this.m_StrResMgr.GetString(-1, "GEN_PSWD_CHG_DIALOG_TITLE");
     			this.interfaceStringInnerTitle = this.m_StrResMgr.GetString(-1, "GEN_PSWD_CHG");
@@ -86,6 +88,9 @@ namespace Valraria.Employee.Dialogs.Preferences
 
 		private void OkButton_Click(object sender, System.EventArgs e)
 		{
+			if(m_StrResMgr == null)
+				return;
+
 			//Check if the user provided a new password
 			if( this.newPassword.Text.Trim().CompareTo(String.Empty) == 0 )
 			{
