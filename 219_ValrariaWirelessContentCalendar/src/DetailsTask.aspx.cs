@@ -299,7 +299,11 @@ namespace Valraria.Wireless.Content.Calendar
                         {
                             key = m_StrMgr.GetString(-1, "GEN_HOTLIST_PRIVATE_ENTRY");
                         }
-                        return GetParentName(ent.Key);
+                        else
+                        {
+                            key = Server.HtmlEncode(MaxData.getEntryName(ent));
+                        }
+                        break;
                     case ObjectType.AbIndividual:
                     case ObjectType.AbuEntry:
                         objCaption = m_StrMgr.GetString(-1, "GEN_HOTLIST_ABOOK_ENTRY");
