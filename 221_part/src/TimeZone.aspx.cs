@@ -58,9 +58,9 @@ public class Dialogs_Preferences_TimeZone : Page
 			}
 
 			TimeZoneHelper tzHelper = TimeZoneHelper.GetLoginUserTimeZoneHelper("loggedInUser");
-			// The preselected zone is found from the client time offset, not from the stored zone
+			// The preselected zone is found from the stored zone
 			// id.
-			TimeZoneInfo tzInfo = TimeZoneHelper.LookupTimeZoneByClientTimeOffset(tzHelper.ClientTimeZoneOffset);
+			TimeZoneInfo tzInfo = tzHelper.TimeZoneInfo;
 			foreach (var tz in TimeZoneInfo.GetSystemTimeZones())
 			{
 				ListItem item = new ListItem(tz.DisplayName, tz.Id);
