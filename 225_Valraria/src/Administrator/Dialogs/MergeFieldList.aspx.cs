@@ -424,9 +424,9 @@ namespace Valraria.Administrator.Dialogs
                                 fieldLabel = this.RenameMergeField(fieldLabel);
                             }
 
-                            TreeNode tn = new TreeNode(fieldLabel, fieldValue, nodeImageUrl);
+                            TreeNode tn = new TreeNode(Server.HtmlEncode(fieldLabel), fieldValue, nodeImageUrl);
                             tn.SelectAction = TreeNodeSelectAction.Select;
-                            tn.NavigateUrl = String.Format("javascript:displayField(\"{0}\",\"{1}\");", fieldValue, fieldLabel);
+                            tn.NavigateUrl = String.Format("javascript:displayField(\"{0}\",\"{1}\");", fieldValue, HttpUtility.JavaScriptStringEncode(fieldLabel));
 
                             // With an entry key, nodes are inserted in text order. i counts the
                             // existing nodes that compare lower, and the new node goes at i. For
@@ -574,14 +574,16 @@ namespace Valraria.Administrator.Dialogs
                             folders = udfDef.Folder.Split('\\');
 
                         string FolderLast = "";
+                        string folderPath = "";
                         foreach (string ff in folders)
                         {
-                            // A folder node is created once per segment name and then reused from
+                            folderPath += "\\" + ff;
+                            // A folder node is created once per folder path and then reused from
                             // htUdfFolders. The field node is attached only at the last segment.
-                            if (htUdfFolders.ContainsKey(ff))
+                            if (htUdfFolders.ContainsKey(folderPath))
                             {
-                                if (ff == folders[folders.Length - 1])
-                                    ((TreeNode)htUdfFolders[ff]).ChildNodes.Add(tn);
+                                if (folderPath == "\\" + udfDef.Folder)
+                                    ((TreeNode)htUdfFolders[folderPath]).ChildNodes.Add(tn);
                             }
                             else
                             {
@@ -591,19 +593,19 @@ namespace Valraria.Administrator.Dialogs
                                 folderNode.SelectAction = TreeNodeSelectAction.Expand;
                                 folderNode.Selected = false;
 
-                                if (ff == folders[folders.Length - 1])
+                                if (folderPath == "\\" + udfDef.Folder)
                                     folderNode.ChildNodes.Add(tn);
 
                                 // The first segment hangs under the custom-field root. Each later
                                 // segment hangs under the node of the segment before it.
-                                if (ff == folders[0])
+                                if (FolderLast == "")
                                     rootFolder.ChildNodes.Add(folderNode);
                                 else if (htUdfFolders.ContainsKey(FolderLast))
                                     ((TreeNode)htUdfFolders[FolderLast]).ChildNodes.Add(folderNode);
 
-                                htUdfFolders.Add(ff, folderNode);
+                                htUdfFolders.Add(folderPath, folderNode);
                             }
-                            FolderLast = ff;
+                            FolderLast = folderPath;
                         }
                     }
                     else
