@@ -326,11 +326,11 @@ namespace Valraria.Employee.Dialogs {
    foreach (UdfDefinition companyUdf in companyUdfs) {
     if (companyUdf.TypeId == 59900) {
      hasCategoryUdf = true;
-     break;
+     continue;
     }
     if (companyUdf.TypeId == 60040) {
      hasUdf60040 = true;
-     break;
+     continue;
     }
    }
 
@@ -510,9 +510,9 @@ namespace Valraria.Employee.Dialogs {
      sFieldLabel = Valraria.Employee.ConvertMergeField.RenameMergeField(OwnerType,sFieldLabel);
     }
 
-    TreeNode mergeNode = new TreeNode(sFieldLabel, sFieldID, imageURL);
+    TreeNode mergeNode = new TreeNode(Server.HtmlEncode(sFieldLabel), sFieldID, imageURL);
     mergeNode.SelectAction = TreeNodeSelectAction.Select;
-    mergeNode.NavigateUrl = string.Format("javascript:displayField(\"{0}\",\"{1}\");", sFieldID, sFieldLabel);
+    mergeNode.NavigateUrl = string.Format("javascript:displayField(\"{0}\",\"{1}\");", sFieldID, HttpUtility.JavaScriptStringEncode(sFieldLabel));
     // With an entry key, each node is inserted in label order using the invariant comparer. If no
     // later label is found, i equals the child count and the node is appended at the end.
     if (!string.IsNullOrEmpty(abEntryKey)) {
@@ -635,17 +635,19 @@ namespace Valraria.Employee.Dialogs {
      mergeNode.NavigateUrl = string.Format("javascript:displayField(\"{0}\",\"{1}\");", sFieldID, Server.HtmlEncode(folderPath));
 
      if (udfDef.Folder != string.Empty ) {
-      // Folder nodes are looked up by segment name alone. Once a segment name has been created,
-      // any later path reusing that name attaches to the same node.
+      // Folder nodes are looked up by their path from the first segment, so folders of the same
+      // name under different parents stay apart.
       string[] folders = new string[] {udfDef.Folder};
       if (udfDef.Folder.IndexOf('\\') > -1) {
        folders = udfDef.Folder.Split('\\');
       }
       string parent = "";
+      string path = "";
       foreach(string folder in folders) {
-       if (udfFolders.ContainsKey(folder)) { // if the folder exists in the array, get the folder instance
-        if (folder == folders[folders.Length-1]) {
-         ((TreeNode)udfFolders[folder]).ChildNodes.Add(mergeNode);
+       path += "\\" + folder;
+       if (udfFolders.ContainsKey(path)) { // if the folder exists in the array, get the folder instance
+        if (path == "\\" + udfDef.Folder) {
+         ((TreeNode)udfFolders[path]).ChildNodes.Add(mergeNode);
         }
        } else { // if folder doesn't exist, create a new one and add it to the array
         TreeNode subFolder = new TreeNode(folder);
@@ -653,19 +655,19 @@ namespace Valraria.Employee.Dialogs {
         subFolder.ImageUrl = Valraria.Employee.Images.UDF.Folder;
         subFolder.SelectAction = TreeNodeSelectAction.Expand;
         subFolder.Selected = false;
-        if (folder == folders[folders.Length-1]) {
+        if (path == "\\" + udfDef.Folder) {
          subFolder.ChildNodes.Add(mergeNode);
         }
         // Only the first path segment hangs from rootFolder. Deeper segments attach to the node
         // created for the previous segment.
-        if (folder == folders[0]) {
+        if (parent == "") {
          rootFolder.ChildNodes.Add(subFolder);
         } else if (udfFolders.ContainsKey(parent)) {
          ((TreeNode)udfFolders[parent]).ChildNodes.Add(subFolder);
         }
-        udfFolders.Add(folder, subFolder);
+        udfFolders.Add(path, subFolder);
        }
-       parent = folder;
+       parent = path;
       }
      } else {
       rootFolder.ChildNodes.Add(mergeNode);
