@@ -1905,10 +1905,15 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs
 
 					ListItem newItem = new ListItem(nameToShow, uid);
 					listCompetitors.Items.Add(newItem);
+					listCompetitors.ClearSelection();
+					newItem.Selected = true;
 
-					// Selecting the competitor just added makes the next save or selection change
-					// store the box text under that competitor.
-					PreviouslySelectedCompetitorKey = uid;
+					// The box text is stored under the previous competitor first. Selecting the
+					// competitor just added then makes the next save or selection change store the
+					// box text under that competitor.
+					StoreCurrentCompetitorComment(PreviouslySelectedCompetitorKey);
+					PreviouslySelectedCompetitorKey = Server.UrlDecode(uid);
+					txtCommentsCompetitor.Text = GetComment(CompetitorCommentsHashtableSessionId, PreviouslySelectedCompetitorKey);
 				}
 				OnContentUpdate();
 			}
@@ -2132,7 +2137,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs
             string actSrc = "Tabs/Strategies.aspx?mode={0}&key={1}&currentstrategykey={2}&isscheduled={3}";
 
             string mode = (TabDialog.Mode == MaxTabbedDialogMode.Edit) ? ModeEDIT : ModeVIEW;
-            actSrc = string.Format(actSrc, mode, Server.UrlEncode(CurrentOpportunity.Key), Server.UrlEncode(CurrentStrategyKey.Value), IsScheduled.Value);
+            actSrc = string.Format(actSrc, mode, Server.UrlEncode(CurrentOpportunity.Key), Server.UrlEncode(CurrentStrategyKey.Value), Server.UrlEncode(IsScheduled.Value));
             
             // The Strategies page reads the current opportunity from this session key.
             Session["___strat__CurrentOpportunity"] = CurrentOpportunity;
