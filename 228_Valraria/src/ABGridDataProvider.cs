@@ -306,11 +306,11 @@ public class ABGridDataProvider : MaxGrid2DataProvider
             ColumnSetupElement.Value = columnSetupSelection.Get(gridType, defaultColumnSetup, false);
 
             // Notice already the default column setup might be the column setup previsouly attached to the session
-            if (!string.IsNullOrEmpty(ColumnSetupKey))
+            if (!string.IsNullOrEmpty(ColumnSetupElement.Value))
             {
-                // This reads with the ColumnSetupKey parameter, not with the newly chosen value in
-                // the combo.
-                columns = colSetupAccess.ReadColumnList(ColumnSetupKey, true);
+                // This reads with the newly chosen value in the combo, not with the ColumnSetupKey
+                // parameter.
+                columns = colSetupAccess.ReadColumnList(ColumnSetupElement.Value, true);
             }
 
             // If the column setup is still to NULL, it would cause problem in MaxGrid.js 
