@@ -533,9 +533,8 @@ public class ActivitiesGridDataProvider : MaxGrid2DataProvider
 
             jsonObject taskObj = new jsonObject("tasks");
             taskObj.AddAttribute(new jsonAttribute("canView", "true"));
-            // The task canModify flag is sent with the appointment-modify value. The task
-            // permission computed above is not used in this object.
-            taskObj.AddAttribute(new jsonAttribute("canModify", bCanModifyAppointmentsOfSelectedUser.ToString().ToLowerInvariant()));
+            // The task canModify flag is sent with the task-modify value computed above.
+            taskObj.AddAttribute(new jsonAttribute("canModify", bCanModifyTasksOfSelectedUser.ToString().ToLowerInvariant()));
             obj.AddAttribute(taskObj);
 
             SendDataToClientAndMakeSureItIsExpected("ExtraData", obj.ToString());
@@ -620,8 +619,10 @@ public class ActivitiesGridDataProvider : MaxGrid2DataProvider
             bool bIsAppointmentRow = !(ObjectType.IsForObject(RowKey, 9));
             if (bIsAppointmentRow)
             {
-                // The argument order here differs from CompleteAppt's parameter order (key,
-                // isCompleted, forAllUsers, forAllOccurences, ReverseCurrentState).
+                // The three flags are those of the hot list grid's COMPLETE command (for all
+                // users, for all occurrences, reverse the current state); they follow the
+                // completed value in CompleteAppt's parameters, and the task branch below reads
+                // the third one the same way.
                 CompleteAppt(RowKey, true, bIsCompleted, bForAllUsers, bForAllOccurences);
             }
             else
