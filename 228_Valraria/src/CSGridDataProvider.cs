@@ -65,6 +65,7 @@ public partial class CSGridDataProvider : MaxGrid2DataProvider
 
     public bool CustomSearchOn = false;
     private bool CustomRangeOn = false;
+    private string CustomSearchKept = null;
 	private IntegrationHelper integrationHelper = null;	
 
 	public CSGridDataProvider(AddressBookMaster master, string logString, User curUser)
@@ -132,6 +133,10 @@ public partial class CSGridDataProvider : MaxGrid2DataProvider
 		    }
 		    else
 		    {
+                if (QueueFilterElement.Value == CUSTOM_SEARCH_DD_ID)
+                {
+                    CustomSearchKept = Session[SearchStringSessionID] as string;
+                }
                 Session[SearchStringSessionID] = null;
 		    }
 		    searchHistory.Clear();
@@ -383,6 +388,7 @@ public partial class CSGridDataProvider : MaxGrid2DataProvider
         if (Key == CUSTOM_SEARCH_DD_ID)
         {
             CustomSearchOn = false;
+            CustomSearchKept = null;
         }
     }
     private void QueueFilterElement_NewItem(MaxGrid2ToolbarElement Element, string Key, string Value)
@@ -435,9 +441,13 @@ public partial class CSGridDataProvider : MaxGrid2DataProvider
 								    GetSearchStringForStatusNotResolved());
                 break;
             case CUSTOM_SEARCH_DD_ID:
-                // Returns whatever custom search is stored in the session, which may be null. The
-                // null case is handled below.
+                // Returns whatever custom search is stored in the session, or the one kept when the
+                // custom deadline range was chosen, which may be null. The null case is handled below.
                 strSearchString = Page.Session[SearchStringSessionID] as string;
+                if (strSearchString == null)
+                {
+                    strSearchString = CustomSearchKept;
+                }
                 break;
             default: // Means additional Queue list from user definitions
                 strSearchString = Search.EQ(cse.Queue.FieldName, QueueFilterElement.Value);
