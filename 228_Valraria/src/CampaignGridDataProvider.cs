@@ -137,13 +137,13 @@ public class CampaignGridDataProvider : MaxGrid2DataProvider
     {
         if (Id == ColumnSetupElement.ID)
         {            
+            this.LoadColumnSetupElement();
             //Restore the column setup from the session if the Column Setup was changed by this page's client script.
             //(which the grid toolbar can't detect).
             if (base.Session["UseColumnSetup"] != null)
             {
 				ColumnSetupElement.Value = Page.Session["UseColumnSetup"] as String;
             }
-            this.LoadColumnSetupElement();
             ColumnSet.Clear();
         }    
     }
@@ -414,7 +414,11 @@ public class CampaignGridDataProvider : MaxGrid2DataProvider
         
         DataTable table = ReadData(m_SearchString);
         // The search actually used is saved so the next load restores the same campaigns.
-        Page.Session["_camp_searchstring"] = ResetSearchString(table);
+        string resetSearchString = ResetSearchString(table);
+        if (!this.IsDialogMode)
+        {
+            Page.Session["_camp_searchstring"] = resetSearchString;
+        }
 
         return table;
         
@@ -502,9 +506,9 @@ public class CampaignGridDataProvider : MaxGrid2DataProvider
         // fake a list keyword either for lists which are lower cased or LIST() which is upper 
         // cased (is not really a keyword, but to the server its the same, except that it will 
         // not work on Campaigns
-        if (m_SearchString.ToUpper().StartsWith("LIST(") && !m_SearchString.StartsWith("FLIST("))
+        if (sSearchString.ToUpper().StartsWith("LIST(") && !sSearchString.StartsWith("FLIST("))
         {
-            m_SearchString = Search.FakeListKeyword(m_SearchString.Replace("List(", "LIST("));
+            sSearchString = Search.FakeListKeyword(sSearchString.Replace("List(", "LIST("));
         }
         string MessageColumnSetupDisappeared = m_StrResMgr.GetString(-1, "MSG_ColumnSetupDialogErrorMissing");
         ColumnList totalcolumns = ValidateColumnSetup(ColumnSetupElement.Value, columnSetupAccess, ColumnSetupSelection.Grid.Campaign, DEFAULT_CAMPAIGN_COLUMNSETUP, MessageColumnSetupDisappeared);
