@@ -142,6 +142,10 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
                 // the entry through that index. The assignment of 0 on the line above is
                 // overwritten at once by this line.
                 index = mxUdfDefList.Add(new Valraria.Data.UdfDefinition());
+                if ((udfToConvert.Key != null) && (udfToConvert.Key.Length > 0))
+                {
+                    mxUdfDefList[index].Key = udfToConvert.Key;
+                }
                 mxUdfDefList[index].UserClass = udfToConvert.UserClass;
                 mxUdfDefList[index].UserInt = udfToConvert.UserInt;
                 // This loop has an empty body, so option items sent by the caller are not
