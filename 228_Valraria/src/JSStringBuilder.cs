@@ -90,9 +90,9 @@ public partial class JSStringBuilder
                 // A key that resolves to an empty string (or to none) emits no variable at all, so
                 // client script must not assume every listed name is defined.
                 if (!string.IsNullOrEmpty(resString)) {
-                    // Only CR LF pairs are escaped; the value goes between double quotes as it
-                    // stands.
-                    sb.AppendFormat("var {0} = \"{1}\";\r\n", m_StrVarKeyList[i, 0], resString.Replace("\r\n", "\\r\\n"));
+                    // Backslashes, double quotes and line breaks are escaped so the value is a
+                    // valid string literal between double quotes.
+                    sb.AppendFormat("var {0} = \"{1}\";\r\n", m_StrVarKeyList[i, 0], resString.Replace("\\", "\\\\").Replace("\"", "\\\"").Replace("\r\n", "\\r\\n").Replace("\r", "\\r").Replace("\n", "\\n"));
                 }
             }
             if (bJSTagNeeded)
