@@ -21,9 +21,9 @@ public static class OptionListCache
         bool bEnableOptionCaching = GetCacheSetting(ParentPage);
         if (bEnableOptionCaching)
         {
-            // Lists are cached per session by option list id only, so fields sharing an id share
-            // one entry, and bNewRecord from the first call decides what stays cached.
-            string listSessionVar = "__optListCache_" + Field.OptionListId.ToString();
+            // Lists are cached per session by option list id and bNewRecord, so fields sharing an id
+            // share one entry for each bNewRecord value.
+            string listSessionVar = "__optListCache_" + Field.OptionListId.ToString() + "_" + bNewRecord.ToString();
             // A null result from ReadList is never stored as a hit, so it is fetched again on
             // every call.
             if (ParentPage.Session[listSessionVar] == null)
@@ -48,9 +48,10 @@ public static class OptionListCache
         bool bEnableOptionCaching = GetCacheSetting(ParentPage);
         if (bEnableOptionCaching)
         {
-            // One fixed key regardless of field or bNewRecord: the first caller's result is reused
-            // for every later call in the session.
-            string listSessionVar = "__optListCache_ReadAllUsersAndGroups";
+            // Keyed by the field's option list id and bNewRecord, so each combination is cached
+            // separately for the session.
+            string listSessionVar = "__optListCache_ReadAllUsersAndGroups_"
+                + (field == null ? "" : field.OptionListId.ToString()) + "_" + bNewRecord.ToString();
             if (ParentPage.Session[listSessionVar] == null)
             {
                 ParentPage.Session.Add(listSessionVar, oOptionAccess.ReadAllUsersAndGroups(field, bNewRecord));
