@@ -340,14 +340,18 @@ public class SelectedMembersGridDataProvider : MaxGrid2DataProvider
                 ResourceAccess ra = Master.CreateResourceAccess(LoginString);
                 foreach (string userkey in fullAccessMemberKeyList)
                 {
+                    if (!m_IsGlobalEdit && userkey == User.GetUserKeyFromId(m_PublicMemberId))
+                        continue;
                     dataTable.Rows.Add(AddMemberToDataTable(dataTable, userkey, ra.GetUserDisplayNameById(User.GetUserIdFromKey(userkey)), Permission.FullAccess));
                 }
                 foreach (string userkey in readAccessMemberKeyList)
                 {
+                    if (!m_IsGlobalEdit && userkey == User.GetUserKeyFromId(m_PublicMemberId))
+                        continue;
                     dataTable.Rows.Add(AddMemberToDataTable(dataTable, userkey, ra.GetUserDisplayNameById(User.GetUserIdFromKey(userkey)), Permission.ReadAccess));
                 }
             }
-            catch { }
+            catch { throw; }
 
             m_MemberTable = dataTable;
             return m_MemberTable;
