@@ -90,9 +90,14 @@ using Valraria.Data.Cached;
             {
                 Option objectX = (Option)x;
                 Option objectY = (Option)y;
-                // Descending on FieldValue with display value as tie-break, by comparing y's field
-                // value plus x's display text against x's field value plus y's display text.
-                return System.Collections.Comparer.DefaultInvariant.Compare(objectY.FieldValue + objectX.DisplayValue, objectX.FieldValue + objectY.DisplayValue);
+                // Descending on FieldValue with display value as tie-break, comparing the field
+                // values first and the display texts only when the field values are equal.
+                int result = System.Collections.Comparer.DefaultInvariant.Compare(objectY.FieldValue, objectX.FieldValue);
+                if (result != 0)
+                {
+                    return result;
+                }
+                return System.Collections.Comparer.DefaultInvariant.Compare(objectX.DisplayValue, objectY.DisplayValue);
             }
         }
 
