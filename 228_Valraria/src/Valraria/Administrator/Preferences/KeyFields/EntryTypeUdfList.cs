@@ -174,14 +174,11 @@ namespace Valraria.Administrator.Preferences.KeyFields {
         }
 
         private void InitAssignedFieldsHash() {
-            // Loaded once per instance; later calls reuse the same table.
-            if (AssignedFieldsHash == null) {
-                if (Session[AssignedFieldsSessionID] == null) {
-                    AssignedFieldsHash = new Hashtable();
-                } else {
-                    AssignedFieldsHash = (Hashtable)Session[AssignedFieldsSessionID];
-                }
+            // Taken from the session on every call, so all instances share one table.
+            if (Session[AssignedFieldsSessionID] == null) {
+                Session[AssignedFieldsSessionID] = new Hashtable();
             }
+            AssignedFieldsHash = (Hashtable)Session[AssignedFieldsSessionID];
         }
 
         public UdfDefinitionList GetAssignedFields() {
