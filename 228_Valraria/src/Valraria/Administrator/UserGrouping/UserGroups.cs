@@ -285,6 +285,10 @@ namespace Valraria.Administrator.UserGrouping
 				m_Groups.Add(sGroupName, new UserUnitGroup(sGroupName, eGroupType));
 			}
 
+			//	A user already in this group (department and division share a name) is not added again.
+			if (((UserUnitGroup)(m_Groups[sGroupName])).Users.ContainsKey(user.Key))
+				return;
+
 			//	Add the user to the group object.
 			UserUnit userUnit = new UserUnit(user);
 			userUnit.Selected = IsSelected;
