@@ -106,11 +106,11 @@ namespace Valraria.Dashboard {
         /// </summary>
         public String Get(Grid GridType, string DefaultColSetupTitle, bool UseLastSelection)
         {
-            // A null from the stored preference is not String.Empty, so it is returned as is and
-            // the default search below is skipped.
+            // A null from the stored preference is treated like String.Empty, so the default
+            // search below runs.
             string key = Get(GridType, UseLastSelection);
             
-            if(key == String.Empty)
+            if(String.IsNullOrEmpty(key))
             {
                 ColumnSetupAccess csa = Master.CreateColumnSetupAccess(LoginString);
                 ColumnSetupList csl = null;
@@ -151,7 +151,7 @@ namespace Valraria.Dashboard {
                         }
                     }
                     // If no name matched, the first setup in the list is used.
-                    if (key == String.Empty)
+                    if (String.IsNullOrEmpty(key))
                     {
                         key = csl[0].Key;
                     }
