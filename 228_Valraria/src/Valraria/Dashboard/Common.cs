@@ -247,7 +247,7 @@ namespace Valraria.Dashboard
 		/// <returns>An image tag.</returns>
 		public ImageTag GetImageTag(string type)
 		{
-			return new ImageTag(typeImages == null ? null : typeImages[type] as string);
+			return new ImageTag((typeImages == null ? null : typeImages[type] as string) ?? "");
 		}
 	}
 }
