@@ -26,7 +26,7 @@ namespace Valraria.Dashboard
         public IEnumerator GetBasicFields(bool DoSort)
         {
             ArrayList OutList = new ArrayList();
-            ArrayList InList = Fields;
+            ArrayList InList = new ArrayList(Fields);
 
             if (DoSort) { InList.Sort(new MaxFieldComparerByName()); }
 
