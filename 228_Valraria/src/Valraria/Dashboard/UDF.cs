@@ -131,8 +131,8 @@ namespace Valraria.Dashboard
 		public static UdfDefinitionList ReadUdfDefinitionList(HttpSessionState Session, UdfAccess udfAccess, string OwnerType, string CurrentUDFKey)
 		{
 			
-			// The cache key uses only the owner type. What is stored is whatever the first call
-			// read, even if that call was filtered by CurrentUDFKey.
+			// The cache key uses only the owner type. Only the full list, read when CurrentUDFKey
+			// is empty, is stored.
 			string sessName = "UDF_MANAGER_UDF_DEF_LIST_" + OwnerType  ;
 			
 			object sessResult = Session[sessName];
@@ -163,15 +163,15 @@ namespace Valraria.Dashboard
 				//Owner Key
 				if(CurrentUDFKey != string.Empty)
 				{
-					// An unknown owner type gives an empty owner key, and that result is still
-					// cached under the type.
+					// An unknown owner type gives an empty owner key.
 					uDefList = udfAccess.ReadUdfDefinitionList(GetOwnerKeyByType(OwnerType), CurrentUDFKey);
 				}
 				else
 				{
 					uDefList = udfAccess.ReadUdfDefinitionList(GetOwnerKeyByType(OwnerType));
 				}
-				Session.Add(sessName, uDefList);
+				if(CurrentUDFKey == string.Empty)
+					Session.Add(sessName, uDefList);
 
 				return uDefList;
 			}
@@ -222,7 +222,8 @@ namespace Valraria.Dashboard
                     udfDefList = dfAccess.ReadUdfDefinitionList(GetOwnerKeyByType(OwnerType));
 				}
                 
-				Session.Add(sessName, udfDefList);
+				if(CurrentUDFKey == string.Empty)
+					Session.Add(sessName, udfDefList);
 
 				return udfDefList;
 			}
