@@ -111,9 +111,8 @@ namespace Valraria.Dashboard
                 string sFolder = "Temp\\" + Session.SessionID;
 
 
-                // Application_End has no request or session, so it relies on this path being
-                // recorded here; if no session ever ended, the field is still empty and the
-                // cleanup there looks for a relative "Temp\" folder.
+                // Records the application path on this instance; Application_End reads it from
+                // HttpRuntime itself, since the instance it runs on may never have had this set.
                 sApplicationPath = sPath;
 
                 if ((sPath != "") && (sFolder != ""))
@@ -209,7 +208,7 @@ namespace Valraria.Dashboard
 		{
             try
             {
-                System.IO.DirectoryInfo tempDirectory = new System.IO.DirectoryInfo(sApplicationPath + "Temp\\");
+                System.IO.DirectoryInfo tempDirectory = new System.IO.DirectoryInfo(HttpRuntime.AppDomainAppPath + "Temp\\");
                 foreach (System.IO.DirectoryInfo dInfo in tempDirectory.GetDirectories())
                 {
                     RemoveDirectory(dInfo);
