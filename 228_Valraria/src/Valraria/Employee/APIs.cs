@@ -681,6 +681,7 @@ namespace Valraria.Employee
             {
                 // Only reached when the set has no values; ACTUALREVENUE uses "0" and other fields
                 // use "%", while OPPORTUNITYID stays empty.
+                tempEQString = (vs.IsEqual) ? (vs.NoLike ? "EQ" : "LIKE") : (vs.NoLike ? "NEQ" : "NLIKE");
                 if (vs.FieldCode.ToUpper().CompareTo("ACTUALREVENUE") == 0)
                     searchString += String.Format("{0}({1}, \"{2}\")", tempEQString, vs.FieldCode, "0");
                 else
