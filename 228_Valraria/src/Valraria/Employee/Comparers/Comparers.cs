@@ -47,7 +47,11 @@ namespace Valraria.Employee.Comparers
         {
             Option left = (Option)x;
             Option right = (Option)y;
-            return System.Collections.Comparer.DefaultInvariant.Compare(right.FieldValue + left.DisplayValue, left.FieldValue + right.DisplayValue);
+            // Descending on FieldValue, then ascending on DisplayValue when the field values are equal.
+            int result = System.Collections.Comparer.DefaultInvariant.Compare(right.FieldValue, left.FieldValue);
+            if (result != 0)
+                return result;
+            return System.Collections.Comparer.DefaultInvariant.Compare(left.DisplayValue, right.DisplayValue);
         }
     }
 
