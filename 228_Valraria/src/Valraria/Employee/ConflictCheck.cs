@@ -109,7 +109,7 @@ namespace Valraria.Employee
                 CheckConflictWithTasks(curUser, dtFrom, dtUntil, result);
             }
 
-            // This dereferences currentAppt.Resources and NewLocation, so it needs a prior
+            // This reads currentAppt.Resources and NewLocation, and does nothing without a prior
             // appointment setup.
             CheckResourcesLocationConflict(dtFrom, dtUntil, result);
 
@@ -333,21 +333,14 @@ namespace Valraria.Employee
                 long startTicksCurrent = dtFrom.Ticks;
                 long endTicksCurrent = dtUntil.Ticks;
 
-                // 600000000 ticks is one minute, so the span is measured in minutes. The start and
-                // end minute are left out and the check steps every 5 minutes: a 60-minute range
-                // tests minutes 5 to 50 after the start.
+                // 600000000 ticks is one minute, so the span is measured in minutes.
                 long iDurationRead = (endTicksCurrent - startTicksCurrent) / 600000000;
                 long iStart = startTicksApp / 600000000;
                 long iEnd = endTicksApp / 600000000;
 
-                // Ranges of 10 minutes or less run no iteration and so never report a conflict.
-                for (long i = 5; i < iDurationRead - 5; i += 5)
-                {
-                    long iTime = startTicksCurrent / 600000000 + i;
-
-                    if (iTime >= iStart && iTime <= iEnd)
-                        return true;
-                }
+                // The ranges conflict when they overlap; touching ends do not count.
+                if (startTicksApp < endTicksCurrent && endTicksApp > startTicksCurrent)
+                    return true;
             }
             else if (currentTask != null)
             {
@@ -392,6 +385,8 @@ namespace Valraria.Employee
         private void CheckResourcesLocationConflict(DateTime dtFrom, DateTime dtUntil, ArrayList array)
         {
             string tmpName;
+            if (this.currentAppt == null)
+                return;
             // Despite the name, this holds the current appointment's resources, which are compared
             // by display name below.
             AppMemberList LocationList = this.currentAppt.Resources;
