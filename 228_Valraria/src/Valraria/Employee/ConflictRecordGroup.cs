@@ -55,13 +55,13 @@ namespace Valraria.Employee
             foreach (ConflictRecord cr in Records)
             {
                 date = cr.DateString;
-                list = list + cr.AttendeeName + "<br />";
+                list = list + HttpUtility.HtmlEncode(cr.AttendeeName) + "<br />";
             }
 
             if (list.Length > 0)
                 list = list.Substring(0, list.Length - "<br />".Length);
 
-            return string.Format("This appointment conflicts with another ({2}) appointment on {0} for:<br />{1}", date, list, ((ConflictRecord)Records[0]).ActivityText);
+            return string.Format("This appointment conflicts with another ({2}) appointment on {0} for:<br />{1}", date, list, HttpUtility.HtmlEncode(((ConflictRecord)Records[0]).ActivityText));
         }
 
 
