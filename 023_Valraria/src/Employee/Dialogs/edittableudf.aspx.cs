@@ -62,6 +62,7 @@ namespace Valraria.Employee.Dialogs
 		private string defListSessionId;
 		private string sysDefListSessionId;
 		private bool m_IsForRemove;
+		private bool pageLoaded = false;
 
 
 		// Name: Profile
@@ -190,6 +191,7 @@ namespace Valraria.Employee.Dialogs
 
 			
 
+			pageLoaded = true;
 			JavaScript.SetDefaultButton(this, OkButton.ID);
 		}
 
@@ -638,6 +640,8 @@ namespace Valraria.Employee.Dialogs
 		}
 		private void OkButton_Click(object sender, EventArgs e)
 		{
+			if (!pageLoaded)
+				return;
 			if (_mode.ToUpper() == "VIEW")
 			{
 				// Both checks alert the user. The form is rebuilt because it is filled only on the
