@@ -34,6 +34,8 @@ namespace Valraria.External.AdminDialogs
 
 		private void SetInterfaceStrings()
 		{
+			if( m_StrResMgr == null )
+				return;
 			pageTitle.InnerText = Server.HtmlDecode( m_StrResMgr.GetString(-1, "GEN_PERSONALIZE_DIALOG_TITLE" ) );
 			chkEditVisible.Text = m_StrResMgr.GetString(-1, "GEN_ADMIN_PERSONAL_ALLOW_EDIT" );
 			chkAllowEditDoNotSolicit.Text = m_StrResMgr.GetString(-1, "GEN_ADMIN_PERSONAL_ALLOW_EDIT_FLD" );

@@ -81,6 +81,8 @@ namespace Valraria.External.AdminDialogs
             // The page depends on the string manager stored in session. Every label below and the
             // save error message come from it.
             m_StrMgr = (StrResourceMgr)Session["StringResourceManager"];
+            if (m_StrMgr == null)
+                ExternalSessionManagement.CheckAdminLogin(this, "../../PopupTimeOut.aspx");
             pageTitle.InnerText = Server.HtmlDecode(m_StrMgr.GetString(-1, "GEN_ADMIN_NEWS_DIALOG_TITLE"));
             interfaceStringInnerTitle = m_StrMgr.GetString(-1, "GEN_ADMIN_NEWS_INNER_TITLE");
             interfaceStringInstruction = m_StrMgr.GetString(-1, "MSG_ADMIN_NEWS_INSTRUCTION");

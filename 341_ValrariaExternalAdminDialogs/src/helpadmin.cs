@@ -58,8 +58,11 @@ namespace Valraria.External.AdminDialogs
 		private void SetInterfaceStrings()
 		{
 			// Page_Load reads m_StrResMgr without setting it, so OnInit must run this method
-			// first. A session without "StringResourceManager" makes the next line throw.
+			// first. A session without "StringResourceManager" leaves the strings unset, and
+			// Page_Load's login check sends it to the timeout page.
 			m_StrResMgr = (StrResourceMgr)Session["StringResourceManager"];
+			if( m_StrResMgr == null )
+				return;
 			pageTitle.InnerText = Server.HtmlDecode(m_StrResMgr.GetString(-1, "GEN_ADMIN_HELP_DIALOG_TITLE"));
 			interfaceStringInnerTitle		= m_StrResMgr.GetString(-1, "GEN_ADMIN_HELP_INNER_TITLE");
 			interfaceStringInstruction		= m_StrResMgr.GetString(-1, "MSG_ADMIN_HELP_INSTRUCTION");

@@ -50,10 +50,12 @@ namespace Valraria.External.AdminDialogs
 		private void SetInterfaceStrings()
 		{
 
-			// The cast yields null if the session has no "StringResourceManager" entry, and the
-			// first GetString call then throws. This runs from OnInit, so before the login check
-			// in Page_Load.
+			// The cast yields null if the session has no "StringResourceManager" entry; the
+			// strings are then left unset. This runs from OnInit, so before the login check in
+			// Page_Load, which sends such a session to the timeout page.
 			m_StrResMgr = (StrResourceMgr) Session["StringResourceManager"];
+			if (m_StrResMgr == null)
+				return;
 			pageTitle.InnerText = m_StrResMgr.GetString(-1, "GEN_ADMIN_KB_DIALOG_TITLE");
 			interfaceStringInnerTitle = m_StrResMgr.GetString(-1, "GEN_ADMIN_KB_INNER_TITLE");
 			interfaceStringInstruction = m_StrResMgr.GetString(-1, "GEN_ADMIN_KB_INSTRUCTION");

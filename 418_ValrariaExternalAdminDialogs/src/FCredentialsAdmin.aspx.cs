@@ -50,6 +50,8 @@ namespace Valraria.External.AdminDialogs
 			// Set on every request, postbacks included, because Page_Load runs before btnOK_Click,
 			// which needs it for its error messages.
 			m_StrMgr = (StrResourceMgr) Session["StringResourceManager"];
+			if (m_StrMgr == null)
+				ExternalSessionManagement.CheckAdminLogin(this, "../../PopupTimeOut.aspx");
 
 			// Localize string resources for the page here
 			pageTitle.InnerText = Server.HtmlDecode(m_StrMgr.GetString(-1, "GEN_ADMIN_FORGET_DIALOG_TITLE"));
