@@ -205,12 +205,14 @@ namespace Valraria.External.AdminDialogs
 					oFieldAccess.Insert(oField);
 				}
 			}
-			catch (Exception)
+			catch (Exception ex)
 			{
+				ErrorLine = ex.Message;
+				return;
 			}
 
-			// The window closes whether or not saving succeeded, because exceptions above are
-			// swallowed.
+			// The window closes only after the save has succeeded; a failure keeps it open with
+			// the error shown.
 			RegisterStartupScript("close","<script language=javascript>window.close();</script>");
 		}
 

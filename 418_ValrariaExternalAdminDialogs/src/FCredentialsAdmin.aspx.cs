@@ -228,8 +228,10 @@ namespace Valraria.External.AdminDialogs
 					csAccess.Insert(cs);
 				}
 			}
-			catch (Exception)
+			catch (Exception ex)
 			{
+				ErrorLine = ex.Message;
+				return;
 			}
 
 			RegisterStartupScript("close", "<script language=javascript>window.close();</script>");
