@@ -227,6 +227,17 @@ namespace Valraria.Tests
 			Assert.Equal("http://www.example.com/manual", links[0]["URL"]);
 		}
 
+		[Fact]
+		public void LinksAdministrationTakesASecureWebAddress()
+		{
+			Valraria.External.AdminDialogs.LinksAdmin page = new Valraria.External.AdminDialogs.LinksAdmin();
+			System.Web.UI.WebControls.TextBox url = new System.Web.UI.WebControls.TextBox();
+			url.Text = "https://www.example.com/manual";
+			System.Reflection.BindingFlags own = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+			typeof(Valraria.External.AdminDialogs.LinksAdmin).GetField("txtURL", own).SetValue(page, url);
+			Assert.True((bool)typeof(Valraria.External.AdminDialogs.LinksAdmin).GetMethod("UrlValid", own).Invoke(page, null));
+		}
+
 		/// <summary>Whether the administrator's login of the customer portal admits the user: the check of its login page (either group) and of its sections.</summary>
 		private bool AdministersAndConfigures(string login, out bool configures)
 		{

@@ -90,5 +90,27 @@ namespace Valraria.Tests
 				Assert.StartsWith("tickRows()", onclick(page, "ddmenucmd007"));
 			}
 		}
+
+		[Fact]
+		public void KnowledgeBaseSearchOfATitleAndAProductAsksForBoth()
+		{
+			// the search dialog's query so far (a title) and the product chosen in its picker
+			Valraria.Employee.Dialogs.KBase.SearchAnyField page = new Valraria.Employee.Dialogs.KBase.SearchAnyField();
+			System.Web.SessionState.HttpSessionState session = EmployeeRequest.Open(page, "Dialogs/KBase/searchanyfield.aspx", master, login);
+			UdfDefinition products = new UdfDefinition();
+			products.TypeId = MxUdfType.KbArticleProdServ;
+			MxTable chosen = new MxTable();
+			chosen.Text = "Pumps";
+			products.Field = chosen;
+			UdfDefinitionList udfs = new UdfDefinitionList();
+			udfs.Add(products);
+			session["KbUDFs"] = udfs;
+			string title = Valraria.Employee.Search.EQ("Name", "Valve%");
+			FieldInfo search = page.GetType().GetField("SearchString", BindingFlags.Instance | BindingFlags.NonPublic);
+			search.SetValue(page, title);
+			page.GetType().GetMethod("AddListToSearch", BindingFlags.Instance | BindingFlags.NonPublic)
+				.Invoke(page, new object[] { new System.Web.UI.WebControls.TextBox(), "Product", MxUdfType.KbArticleProdServ });
+			Assert.Equal(Valraria.Employee.Search.AND(title, Valraria.Employee.Search.EQ("Product", "Pumps")), search.GetValue(page));
+		}
 	}
 }
