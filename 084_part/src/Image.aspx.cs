@@ -88,6 +88,8 @@ public partial class Dashboards_Image : System.Web.UI.Page
         if (!string.IsNullOrEmpty(sType) && !string.IsNullOrEmpty(sUID) && !string.IsNullOrEmpty(sWorkspace) && !string.IsNullOrEmpty(sWorkspace) && !string.IsNullOrEmpty(sRuntimeID))
         {
             BrileDor.MaxDashboards dashboardGen = GetDashboardGenerator();
+            if (dashboardGen == null)
+                return;
 
             byte[] result = dashboardGen.GetIndicatorImgBytesStream(dashboardPageType, sWorkspace, sUID, sRuntimeID);
             Response.ClearContent();
