@@ -55,11 +55,11 @@ namespace Valraria.External.Dialogs.CSCases
 		protected System.Web.UI.HtmlControls.HtmlForm Form1;
 		private string PortalRootName;
 		/// <summary>
-		/// These keys are static, so they are shared by every request. On postback ReadCaseUDFs is
-		/// not called, and the keys keep whatever an earlier first load assigned.
+		/// Set on a first load in ReadCaseUDFs and kept in ViewState, so that postbacks can
+		/// rebuild the buttons' click scripts.
 		/// </summary>
-		private static string ProductUDFKey;
-		private static string CategoryUDFKey;
+		private string ProductUDFKey;
+		private string CategoryUDFKey;
 
 		private string SearchString;
 
@@ -150,6 +150,8 @@ namespace Valraria.External.Dialogs.CSCases
 				else
 					if(IsPostBack)
 				{
+					ProductUDFKey = ViewState["ProductUDFKey"] as string;
+					CategoryUDFKey = ViewState["CategoryUDFKey"] as string;
 					// On postback, the text boxes are refilled from the hidden fields that the UDF
 					// picker writes.
 					if(this.sProductValue != null)
@@ -232,6 +234,8 @@ namespace Valraria.External.Dialogs.CSCases
 						CategoryUDFKey = udfElement.Key.ToString();}
 				catch{ }
 			}
+			ViewState["ProductUDFKey"] = ProductUDFKey;
+			ViewState["CategoryUDFKey"] = CategoryUDFKey;
 		}
 
 		private void BindCombo(DropDownList combo, Valraria.Data.OptionList optList, string noOpValue)

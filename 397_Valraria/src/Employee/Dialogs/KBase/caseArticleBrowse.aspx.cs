@@ -206,8 +206,8 @@ namespace Valraria.Employee.Dialogs.KBase
 		private UserAccess uAccess;
 		private OptionAccess optAccess;
 
-		private static string ProductUDFKey;
-		private static string CategoryUDFKey;
+		private string ProductUDFKey;
+		private string CategoryUDFKey;
 		
 		#endregion	
 
@@ -332,8 +332,7 @@ namespace Valraria.Employee.Dialogs.KBase
 			UdfDefinitionList list = oUDFAcc.ReadUdfDefinitionAndUdfList(article.Key, true);
 			Session["KbUDFs"] = list;
 
-			// The keys are kept in static fields, which every page instance shares; they are set
-			// only on a first load.
+			// The keys are set only on a first load, which is when the buttons are assigned.
 			if (!IsPostBack)
 			{
 				foreach (UdfDefinition ud in list)
