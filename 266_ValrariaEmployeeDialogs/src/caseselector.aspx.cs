@@ -569,9 +569,9 @@ namespace Valraria.Employee.Dialogs
 			contactGrid.DataSource = pageView;
               
 			// Integer division gives the last valid page index. For example, 45 rows with PageSize
-			// 20 gives 45 / 20 = 2, so indexes 0 to 2 are kept and a stale index of 3 from an
+			// 20 gives (45 - 1) / 20 = 2, so indexes 0 to 2 are kept and a stale index of 3 from an
 			// earlier, larger result is reset to 0.
-			if (contactGrid.CurrentPageIndex > (table.Rows.Count) / (contactGrid.PageSize))
+			if (contactGrid.CurrentPageIndex > (table.Rows.Count - 1) / (contactGrid.PageSize))
 			{
 				contactGrid.CurrentPageIndex = 0;
 			}
