@@ -233,10 +233,14 @@ namespace Valraria.Employee.Dialogs.Email
 			// check limit
 			//----------------------------------
 			long fileSize	=	fileAttachment.FileContent.Length;
-			int ctLimitSize = 1024; // default 1 Mb
+			int ctLimitSize = 4096; // default 4 Mb
 			if(System.Configuration.ConfigurationSettings.AppSettings["EmailAttachmentLimitSizeInKB"] != null)
 			{
 				ctLimitSize = Convert.ToInt32(System.Configuration.ConfigurationSettings.AppSettings["EmailAttachmentLimitSizeInKB"].ToString());
+			}
+			if(ctLimitSize < 0)
+			{
+				ctLimitSize = 4096;
 			}
 			if(ctLimitSize != 0 && fileSize > (ctLimitSize*1024))
 			{
