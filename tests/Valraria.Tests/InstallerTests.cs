@@ -166,6 +166,18 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
+		public void WebsiteWithAnIdAbove32767IsDeleted()
+		{
+			int id = SetupHelper("ExecCommand", "CreateWebsite", "Big", dir, ":8095:");
+			// the server gives the site a large id, as IIS does
+			string metabase = Path.Combine(dir, "MetaBase.xml");
+			File.WriteAllText(metabase, File.ReadAllText(metabase).Replace("<Node Name=\"" + id + "\" Class=\"IIsWebServer\"", "<Node Name=\"40000\" Class=\"IIsWebServer\""));
+			Assert.Contains("<Node Name=\"40000\"", File.ReadAllText(metabase));
+			Assert.Equal(0, SetupHelper("ExecCommand", "DeleteWebsite", "40000"));
+			Assert.DoesNotContain("<Node Name=\"40000\"", File.ReadAllText(metabase));
+		}
+
+		[Fact]
 		public void PendingFileRenameOperations()
 		{
 			using (RegistryKey key = Registry.LocalMachine.CreateSubKey(@"System\CurrentControlSet\Control\Session Manager"))
