@@ -317,6 +317,22 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
+		public void TheUserPickerGoesBackToItsFirstPageWhenANewSearchFillsTwoPagesOnly()
+		{
+			Valraria.Employee.Dialogs.Email.UserEmailPicker picker = new Valraria.Employee.Dialogs.Email.UserEmailPicker();
+			// the third page was shown for an earlier, longer result
+			System.Web.UI.WebControls.DataGrid grid = new System.Web.UI.WebControls.DataGrid { PageSize = 10, CurrentPageIndex = 2 };
+			picker.GetType().GetField("contactGrid", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(picker, grid);
+			System.Data.DataTable table = new System.Data.DataTable();
+			table.Columns.Add("Name");
+			table.Columns.Add("Sort");
+			for (int i = 0; i < 20; i++) table.Rows.Add("User " + i, "User " + i);
+			picker.GetType().GetMethod("LoadGrid", BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { typeof(System.Data.DataTable) }, null).Invoke(picker, new object[] { table });
+			Assert.Equal(0, grid.CurrentPageIndex);
+			Assert.Equal(2, grid.PageCount);
+		}
+
+		[Fact]
 		public void EmailLoggingFindsTheEntriesOfARecipientsAddress()
 		{
 			Company acme = new Company();
