@@ -151,6 +151,22 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
+		public void TheBasicTabKeepsEachFieldOnceAfterTheDefaultsAreLoaded()
+		{
+			EmployeeRequest.None();
+			Valraria.External.Dialogs.TabbedDialogs.Tabs.BasicInfo tab = new Valraria.External.Dialogs.TabbedDialogs.Tabs.BasicInfo();
+			Page page = new Page();
+			EmployeeRequest.Open(page, "Dialogs/TabbedDialogs/Dialog.aspx", master, login);
+			page.Controls.Add(tab);
+			UdfDefinitionList list = master.CreateUdfAccess(login).ReadUdfDefinitionAndUdfList(acme.Key, true);
+			int count = list.Count;
+			// the entry's fields with one of them twice
+			list.Add(list[0]);
+			Assert.True((bool)Call(tab, "ClearDuplicates", list));
+			Assert.Equal(count, list.Count);
+		}
+
+		[Fact]
 		public void ALeadsEMailAddressIsStoredOnceWithNoAlert()
 		{
 			EmployeeRequest.None();
