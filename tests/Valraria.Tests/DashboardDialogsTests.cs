@@ -168,6 +168,48 @@ namespace Valraria.Tests
 
 		/// <summary>The wizard's products and categories open the Employee portal's table-field editor in the Dashboard's session: the login keeps the user and the strings under the names that editor reads.</summary>
 		[Fact]
+		public void ABarChartsSqlMetricKeepsItsClickThroughWhenTheWizardUsesTheExistingOne()
+		{
+			MaxDashboards generator = new MaxDashboards();
+			DashboardProperties shown = new DashboardProperties();
+			generator.GetDashboardPage(PageType, "sales", "MASTER", credential, "", "", ref shown);
+			MetricProperties metric = new MetricProperties();
+			metric.IndicatorTitle = "Deals by stage";
+			metric.Owner = "";
+			metric.ClickThru = "http://reports.example/deals";
+			Assert.True(generator.SaveMetric(PageType, "sales", "MASTER", metric));
+
+			EmployeeRequest.None();
+			Valraria.Dashboard.Dialogs.DashboardWizard wizard = new Valraria.Dashboard.Dialogs.DashboardWizard();
+			EmployeeRequest.Open(wizard, "Dialogs/DashboardWizard.aspx", master, login);
+			Type type = wizard.GetType();
+			System.Reflection.BindingFlags field = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+			type.GetField("DsbG", field).SetValue(wizard, generator);
+			type.GetField("sDB", field).SetValue(wizard, "sales");
+			type.GetField("sUID", field).SetValue(wizard, "MASTER");
+			type.GetField("dashboardPageType", field).SetValue(wizard, PageType);
+			type.GetProperty("clickThruTable", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).SetValue(null, new System.Collections.Hashtable());
+			// a bar chart on the SQL metric, its click-through page left at "use the existing one"
+			type.GetField("hidIndicatorDisplayType", field).SetValue(wizard, new System.Web.UI.HtmlControls.HtmlInputHidden { Value = ((int)MaxDashboards.INDICATORTYPE.BAR_CHART).ToString() });
+			type.GetField("CurrentPage", field).SetValue(wizard, new System.Web.UI.HtmlControls.HtmlInputHidden());
+			type.GetField("rbUseSQLMetric", field).SetValue(wizard, new System.Web.UI.WebControls.RadioButton { Checked = true });
+			System.Web.UI.WebControls.DropDownList sqlMetrics = new System.Web.UI.WebControls.DropDownList();
+			sqlMetrics.Items.Add(new System.Web.UI.WebControls.ListItem(metric.IndicatorTitle, metric.MetricID));
+			type.GetField("ddlSQLMetric", field).SetValue(wizard, sqlMetrics);
+			type.GetField("lbMetricsSelected", field).SetValue(wizard, new System.Web.UI.WebControls.ListBox());
+			foreach (string choice in new[] { "rbNoClickThrough", "rbUseExistingClickThrough", "rbProduceList", "rbRunReport", "rbOpenDashboard" })
+				type.GetField(choice, field).SetValue(wizard, new System.Web.UI.WebControls.RadioButton { Checked = choice == "rbUseExistingClickThrough" });
+
+			type.GetMethod("LoadClickThroughNextPage", field).Invoke(wizard, null);
+			// Finish then stores the chart's metrics with their click-throughs
+			object[] args = { "", "", "", "" };
+			type.GetMethod("CollectSelectedChartMetrics", field).Invoke(wizard, args);
+
+			Assert.Equal(metric.MetricID, args[1]);
+			Assert.Equal("http://reports.example/deals", generator.GetMetric(PageType, "sales", "MASTER", metric.MetricID).ClickThru);
+		}
+
+		[Fact]
 		public void LoginKeepsWhatTheTableFieldEditorReads()
 		{
 			Valraria.Dashboard._Default page = new Valraria.Dashboard._Default();
