@@ -365,8 +365,8 @@ namespace Valraria.External.Content
 				// in milliseconds, so 1.5 seconds is stored as 1500.
 				this.DEBUG_DBReadTimeInMilliseconds	= (int)(stop - start).TotalMilliseconds;
 
-				// A null result from a failed read is still passed to AddDataToCache.
-				if(UseCache)
+				// A null result from a failed read is not cached.
+				if(UseCache && dt != null)
 				{
 					//Add the data to the cache
 					this.AddDataToCache(dt);
@@ -383,13 +383,13 @@ namespace Valraria.External.Content
 		private void AddDataToCache(DataTable aTable)
 		{
 			//Add datatable to the cache
-			Cache.Remove(CSCases.CSCacheKey);
+			Cache.Remove(CSCases.CSCacheKey + this.Session.SessionID);
 			// Absolute expiry of CACHE_EXPIRES_IN_MINUTES, 20 by default, with no sliding window;
 			// a read at 19 minutes does not extend the entry.
-			Cache.Add(CSCases.CSCacheKey, aTable, null, System.DateTime.Now.AddMinutes(this.CACHE_EXPIRES_IN_MINUTES), TimeSpan.Zero, 
+			Cache.Add(CSCases.CSCacheKey + this.Session.SessionID, aTable, null, System.DateTime.Now.AddMinutes(this.CACHE_EXPIRES_IN_MINUTES), TimeSpan.Zero, 
 				CacheItemPriority.Normal, new CacheItemRemovedCallback(this.RemovedCallback));
-			// The session flag records that this session stored the table; the cache key itself is
-			// the same for all sessions.
+			// The session flag records that this session stored the table; the cache key carries the
+			// session, so each session has its own table.
 			this.Session[CSCases.IsCSCachedSessionVar] = true;
 		}
 
@@ -404,7 +404,7 @@ namespace Valraria.External.Content
 			// Runs when the entry is removed for any reason, including the Cache.Remove in
 			// AddDataToCache just before the new Add.
 			this.Session[CSCases.IsCSCachedSessionVar] = false;
-			Cache.Remove(CSCases.CSCacheKey);
+			Cache.Remove(k);
 		}
 		
 		/// <summary>
@@ -423,7 +423,7 @@ namespace Valraria.External.Content
 			//Cached ?
 			if( Convert.ToBoolean( this.Session[CSCases.IsCSCachedSessionVar] ) )
 			{
-				return (DataTable) Cache.Get( CSCases.CSCacheKey );
+				return (DataTable) Cache.Get( CSCases.CSCacheKey + this.Session.SessionID );
 			}
 			else
 			{
