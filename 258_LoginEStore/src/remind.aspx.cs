@@ -52,7 +52,8 @@ namespace LoginEStore
 			} catch( MxForgottenCredentialMandatoryFieldsException ) {
 				error.Show(this, "Some value is empty", "default.aspx");
 			} catch( MxException ex ) {
-				error.Show(this, "Error: "+ex.ToString(), "default.aspx");
+				System.Diagnostics.Trace.WriteLine(ex.ToString());
+				error.Show(this, "Error: your reminder could not be sent. Please try again later.", "default.aspx");
 			}
 		}
 

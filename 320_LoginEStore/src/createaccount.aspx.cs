@@ -108,7 +108,8 @@ namespace LoginEStore
 			}
 			catch ( MxException oEx )
 			{
-				error.Show(this, "Failed to login to the portal due to an incorrect User ID or Password.: " + oEx.ToString(), "createaccount.aspx");
+				System.Diagnostics.Trace.WriteLine(oEx.ToString());
+				error.Show(this, "Failed to login to the portal due to an incorrect User ID or Password.", "createaccount.aspx");
 			}
 		}
 
