@@ -5,7 +5,7 @@
 <body>
 <form id="Form1" runat="server">
 <asp:Panel ID="Panel1" runat="server">
-  <asp:Table ID="Table1" runat="server"><asp:TableRow><asp:TableCell><h3><%= interfaceStringInnerText %></h3><p><%= interfaceStringInstruction %></p></asp:TableCell></asp:TableRow></asp:Table>
+  <asp:Table ID="Table1" runat="server"><asp:TableRow><asp:TableCell><h3><%= interfaceStringInnerText %></h3><p><%= interfaceStringInstruction %></p><p><%= ErrorLine %></p></asp:TableCell></asp:TableRow></asp:Table>
   <asp:Table ID="Table2" runat="server">
     <asp:TableRow><asp:TableCell><%= interfaceStringNoteCategory %></asp:TableCell><asp:TableCell><asp:DropDownList ID="cbNoteCategory" runat="server" /></asp:TableCell></asp:TableRow>
     <asp:TableRow><asp:TableCell><%= interfaceStringDocCategory %></asp:TableCell><asp:TableCell><asp:DropDownList ID="cbDocCategory" runat="server" /></asp:TableCell></asp:TableRow>
