@@ -344,7 +344,7 @@ namespace Valraria.Employee.Dialogs.KBase
                         string download = Request.ApplicationPath + "/Content/DownloadFile.aspx";
 
                         string message = string.Format("{0}?file={1}&force=yes", download, fileName);
-                        this.RegisterStartupScript("", SessionVars.ScriptEnclose("window.open('" + message + "');"));
+                        this.RegisterStartupScript("", SessionVars.ScriptEnclose("window.open('" + HttpUtility.JavaScriptStringEncode(message) + "');"));
                     }
                     catch (Exception x)
                     {
