@@ -64,6 +64,27 @@ namespace Valraria.Tests
 			Assert.Equal("document.getElementById('lastNameTB').focus();", choices.Items[0].Attributes["onclick"]);
 			Assert.Equal("document.getElementById('companyTB').focus();", choices.Items[1].Attributes["onclick"]);
 		}
+		[Fact]
+		public void EntryPickersNewSearchOfTwoFullPagesShowsItsFirstPage()
+		{
+			// the picker shows the third page of an earlier search; the new search finds 40 entries, two pages of 20
+			Valraria.Employee.Dialogs.EntryPicker picker = new Valraria.Employee.Dialogs.EntryPicker();
+			EmployeeRequest.Open(picker, "Dialogs/entrypicker.aspx", master, login);
+			typeof(System.Web.UI.Page).GetMethod("SetContext", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(picker, new object[] { System.Web.HttpContext.Current });
+			Func<string, FieldInfo> member = name => picker.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic);
+			DataGrid grid = new DataGrid { ID = "contactGrid", AutoGenerateColumns = false, AllowPaging = true, PageSize = 20, CurrentPageIndex = 2 };
+			foreach (string field in new[] { "Name", "Column2", "Column3", "HiddenKey" }) grid.Columns.Add(new BoundColumn { DataField = field });
+			member("contactGrid").SetValue(picker, grid);
+			member("searchForEntry").SetValue(picker, new RadioButtonList());
+			member("m_StrResMgr").SetValue(picker, picker.Session["StringResourceManager"]);
+			member("EPType").SetValue(picker, "all");
+			DataTable table = (DataTable)picker.GetType().GetMethod("CreateTable", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(picker, null);
+			for (int i = 0; i < 40; i++) table.Rows.Add("Entry " + i, "", "", "key" + i);
+			picker.GetType().GetMethod("LoadGrid", BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { typeof(DataTable) }, null).Invoke(picker, new object[] { table });
+			Assert.Equal(0, grid.CurrentPageIndex);
+			Assert.Equal(20, grid.Items.Count);
+		}
+
 			/// <summary>The page of the request, its context set as the portal's handler gives it, and the posted form values.</summary>
 		internal static void PostForm(System.Web.UI.Page page, params string[] nameValues)
 		{
