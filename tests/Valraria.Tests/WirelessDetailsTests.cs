@@ -292,6 +292,28 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
+		public void TheWirelessNotesFilterOfTheOtherTypesKeepsTheChosenCategory()
+		{
+			// Acme's two notes of a type outside the fixed list, one of each category; the filter picks "Other" and "Visit".
+			Company acme = new Company();
+			acme.CompanyName.Value = "Acme";
+			master.CreateAbEntryAccess(login).Insert(acme);
+			NoteAccess notes = master.CreateNoteAccess(login);
+			foreach (string category in new[] { "Visit", "Phone" })
+			{
+				Note note = new Note(acme.Key);
+				note.Type.Value = 20;
+				note.Category.Value = category;
+				note.Text.Value = "About the " + category;
+				notes.Insert(note);
+			}
+			var page = new Valraria.Wireless.Content.Notes._Default();
+			page.GetType().GetField("CurrentKey", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(page, new Valraria.Wireless.Encodable(page, "key", false, acme.Key));
+			string search = (string)page.GetType().GetMethod("ConstructSearchString", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { "tOther", "Visit" });
+			Assert.Equal("About the Visit", ((Note)Assert.Single(notes.ReadList(search, 0))).Text.Value);
+		}
+
+		[Fact]
 		public void TheWirelessOpportunitySearchWithNoCompanyFindsEveryOpportunity()
 		{
 			// The search form's "All" status with its company box left empty, read as the results page reads it.
