@@ -82,6 +82,24 @@ namespace Valraria.Tests
 			Assert.Equal(metric.MetricID + "=1;", generator.GetMetricValue(LoginPageType, "sales", "MASTER", metric.MetricID, (int)MaxDashboards.INDICATORTYPE.BAR_CHART));
 		}
 
+		[Fact]
+		public void SqlMetricOfSeveralLinesIsReadBackWhole()
+		{
+			string credential = Digest();
+			MaxDashboards generator = new MaxDashboards();
+			DashboardProperties shown = new DashboardProperties();
+			generator.GetDashboardPage(LoginPageType, "sales", "MASTER", credential, "", "", ref shown);
+
+			MetricProperties metric = new MetricProperties();
+			metric.IndicatorTitle = "Users";
+			metric.Owner = "";
+			metric.KIND_SQL_STATEMENT = "SELECT COUNT(*)\r\nFROM MxObjects\r\nWHERE Type = 'User'";
+			Assert.True(generator.SaveMetric(LoginPageType, "sales", "MASTER", metric));
+
+			Assert.Equal(metric.KIND_SQL_STATEMENT, generator.GetMetric(LoginPageType, "sales", "MASTER", metric.MetricID).KIND_SQL_STATEMENT);
+			Assert.Equal(metric.MetricID + "=1;", generator.GetMetricValue(LoginPageType, "sales", "MASTER", metric.MetricID, (int)MaxDashboards.INDICATORTYPE.BAR_CHART));
+		}
+
 		/// <summary>The metric's value as the dashboard draws it, after the login of MASTER has shown a dashboard page.</summary>
 		private static string SearchMetricValue(string credential, MetricProperties metric)
 		{
