@@ -106,6 +106,10 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs.Strategy {
         protected void Page_Load(object sender, System.EventArgs e) {
             this.Response.Cache.SetCacheability(System.Web.HttpCacheability.NoCache);
             this.SetStep();
+            if ((this.CurrentStep == null)) {
+                this.Controls.Add(new System.Web.UI.LiteralControl("<script language=javascript> window_close(); </script>"));
+                return;
+            }
             // The form is filled only on first load, so a postback keeps what the user typed.
             if ((this.IsPostBack != true)) {
                 this.PopulateForm();
@@ -116,7 +120,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs.Strategy {
         
         /// <summary>
         /// Leaves CurrentStep null when there is no strategy in session, or in modify mode when the
-        /// key is missing or unknown. The OK handler then closes the window.
+        /// key is missing or unknown. Page_Load and the OK handler then close the window.
         /// </summary>
         private void SetStep() {
             this.CurrentStep = null;

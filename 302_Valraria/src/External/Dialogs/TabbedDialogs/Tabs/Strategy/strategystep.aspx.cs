@@ -85,6 +85,10 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs.Strategy
 			// are plain fields and are not kept between requests. It must run before PopulateForm,
 			// which reads CurrentStep.
 			SetStep();
+			if (CurrentStep==null) {
+				this.Controls.Add(new LiteralControl("<script language=javascript> window.close(); </script>"));
+				return;
+			}
 			if (!IsPostBack)
 				PopulateForm();
 		}
