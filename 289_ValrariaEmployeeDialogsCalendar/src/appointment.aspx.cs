@@ -1073,7 +1073,8 @@ namespace Valraria.Employee.Dialogs.Calendar
 					AbEntry personalEntry = MaxData.getEntryByKey(abEntryAccess, parentKey);
 					if (personalEntry != null)
 					{
-						return GetParentName(personalEntry.Key);
+						name = MaxData.getEntryName(personalEntry);
+						break;
 					} 
 					else 
 					{
