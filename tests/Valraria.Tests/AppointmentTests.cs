@@ -61,6 +61,15 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
+		public void TheOptionsPageSavesTheUntickedAbsencesBoxOfTheReminder()
+		{
+			Appointment a = WithAlarm();
+			a.Email.Value = (int)Valraria.Employee.ReminderStates.Send;
+			Options(a, "3", "60");
+			Assert.Equal((int)Valraria.Employee.ReminderStates.Show, a.Email.Value);
+		}
+
+		[Fact]
 		public void ALeadTimeThatIsNoNumberIsRefusedWithThePagesMessage()
 		{
 			Appointment a = WithAlarm();
