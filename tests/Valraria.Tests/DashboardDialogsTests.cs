@@ -94,6 +94,19 @@ namespace Valraria.Tests
 			Assert.Equal("Fleet", listed.DisplayName);
 		}
 
+		[Fact]
+		public void TheIndicatorTypeListShowsTheNumericLedUnderItsOwnName()
+		{
+			IndicatorProperties page = new IndicatorProperties();
+			EmployeeRequest.Open(page, "Dialogs/Properties/IndicatorProperties.aspx", master, login);
+			System.Web.UI.WebControls.DropDownList list = new System.Web.UI.WebControls.DropDownList();
+			System.Reflection.BindingFlags own = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+			typeof(IndicatorProperties).GetField("ddlIndicatorType", own).SetValue(page, list);
+			typeof(IndicatorProperties).GetField("m_StrMgr", own).SetValue(page, new Valraria.Administrator.StrResourceMgr(Valraria.Administrator.CustomizationModuleType.Dashboard, null, Resources.Dashboard.ResourceManager, System.Web.HttpContext.Current));
+			typeof(IndicatorProperties).GetMethod("LoadIndicatorTypeDropDownList", own).Invoke(page, new object[] { ((int)MaxDashboards.INDICATORTYPE.NUMERIC_LED).ToString() });
+			Assert.Equal("Indicator type numeric led", list.SelectedItem.Text);
+		}
+
 		[Theory]
 		[InlineData(MaxDashboards.INDICATORTYPE.ANGULAR_GAUGE)]
 		[InlineData(MaxDashboards.INDICATORTYPE.LINEAR_GAUGE)]
