@@ -169,6 +169,34 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
+		public void NewsPurgeWithADayCountThatIsNoNumberKeepsTheNews()
+		{
+			CreateSales();
+			NewsItemAccess news = master.CreateNewsItemAccess(masterLogin);
+			NewsItem story = new NewsItem();
+			story.SetFieldLabels(bookKey);
+			story.Headline.Value = "Spring release";
+			story.LinkType.Value = 1;
+			story.Importance.Value = 3;
+			story.ReleaseDate.DateValue = DateTime.Now.AddDays(-10).ToString("yyyy-MM-dd HH:mm:ss.fff");
+			story.UserContext.Value = "MA_CUSTOMER";
+			news.Insert(story);
+
+			// the purge dialog with "ten" typed as the age, importance 3 ticked and delete chosen
+			Valraria.External.Admin.NewsPurge page = new Valraria.External.Admin.NewsPurge();
+			System.Reflection.BindingFlags own = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+			foreach (System.Reflection.FieldInfo f in page.GetType().GetFields(own))
+				if (typeof(System.Web.UI.Control).IsAssignableFrom(f.FieldType) && f.FieldType.GetConstructor(Type.EmptyTypes) != null) f.SetValue(page, Activator.CreateInstance(f.FieldType));
+			EmployeeRequest.Open(page, "Admin/NewsPurge.aspx", master, masterLogin);
+			((System.Web.UI.WebControls.TextBox)page.GetType().GetField("txtDays", own).GetValue(page)).Text = "ten";
+			((System.Web.UI.WebControls.CheckBoxList)page.GetType().GetField("ckblImportanceValues", own).GetValue(page)).Items.Add(new System.Web.UI.WebControls.ListItem("3", "3") { Selected = true });
+			((System.Web.UI.WebControls.RadioButtonList)page.GetType().GetField("rbOperation", own).GetValue(page)).Items.Add(new System.Web.UI.WebControls.ListItem("Delete", "1") { Selected = true });
+			page.GetType().GetMethod("btnSave_Click", own).Invoke(page, new object[] { null, EventArgs.Empty });
+
+			Assert.Single(news.ReadList("KEY(\"" + story.Key + "\")", 0));
+		}
+
+		[Fact]
 		public void NewsItemWithoutHeadlineOrUnknownKeyIsRefused()
 		{
 			CreateSales();
