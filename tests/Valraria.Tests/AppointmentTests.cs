@@ -89,6 +89,20 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
+		public void TheOlderAppointmentDialogNamesThePersonalEntryOfTheAppointment()
+		{
+			Individual ann = new Individual();
+			ann.LastName.Value = "Ann";
+			master.CreateAbEntryAccess(login).Insert(ann);
+			Valraria.Employee.Dialogs.Calendar.AppointmentDlg page = new Valraria.Employee.Dialogs.Calendar.AppointmentDlg();
+			HttpSessionState session = EmployeeRequest.Open(page, "Dialogs/Calendar/Appointment.aspx", master, login);
+			Set(page, "m_StrResMgr", session["StringResourceManager"]);
+			Set(page, "abEntryAccess", master.CreateAbEntryAccess(login));
+			string with = (string)page.GetType().GetMethod("GetParentName", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { ann.Key });
+			Assert.Contains("value=\"Ann\"", with);
+		}
+
+		[Fact]
 		public void TheOlderAppointmentDialogReadsItsUsersFromTheSortedUserList()
 		{
 			// the older dialog (Dialogs/Calendar/Appointment.aspx) lists its users as OptionListUser.From(GetSortedUserList())
