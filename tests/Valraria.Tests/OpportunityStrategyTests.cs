@@ -168,6 +168,20 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
+		public void TheRoleDialogClosesWhenTheStrategyHasNoRoleOfTheKey()
+		{
+			Valraria.Employee.Dialogs.TabbedDialogs.Tabs.Strategy.StrategyRole page = new Valraria.Employee.Dialogs.TabbedDialogs.Tabs.Strategy.StrategyRole();
+			System.Reflection.BindingFlags own = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+			foreach (System.Reflection.FieldInfo f in page.GetType().GetFields(own))
+				if (typeof(System.Web.UI.Control).IsAssignableFrom(f.FieldType) && f.FieldType.GetConstructor(Type.EmptyTypes) != null) f.SetValue(page, Activator.CreateInstance(f.FieldType));
+			EmployeeRequest.Open(page, "Dialogs/TabbedDialogs/Tabs/Strategy/srole.aspx", master, login, true, "key=" + System.Web.HttpUtility.UrlEncode(new OpportunityRole().Key))["___strat__CurrentStrategy"] = new OpportunityStrategy();
+			typeof(System.Web.UI.Page).GetMethod("SetContext", own).Invoke(page, new object[] { System.Web.HttpContext.Current });
+			page.GetType().GetMethod("SetInterfaceStrings", own).Invoke(page, null);
+			page.GetType().GetMethod("Page_Load", own).Invoke(page, new object[] { null, EventArgs.Empty });
+			Assert.Contains(System.Linq.Enumerable.OfType<System.Web.UI.LiteralControl>(page.Controls), c => c.Text.Contains("window_close()"));
+		}
+
+		[Fact]
 		public void CustomerStrategyTreesStringScriptIsClosedWhereThePortalHasNoString()
 		{
 			EmployeeRequest.Open(new System.Web.UI.Page(), "Dialogs/TabbedDialogs/Tabs/Strategy/strategytreeview.aspx", master, login);
