@@ -637,15 +637,16 @@ public partial class Content_Preferences : MaxAdminContentPage
 
             // for each namespace, add folders that do not already exist
             string parentFolderList = "";
+            string fullPath = "";
             foreach (string path in folderNamespace)
             {
-              // Folders are keyed by their own name alone, not the full path. Two folders with the
-              // same name under different parents share one node, and the first one created is
-              // reused.
-              if (folders.ContainsKey(path))
+              // Folders are keyed by their full path, so two folders with the same name under
+              // different parents get a node each.
+              fullPath += "\\" + path;
+              if (folders.ContainsKey(fullPath))
               {
-                if (path == folderNamespace[folderNamespace.Length - 1])
-                  ((TreeNode)folders[path]).ChildNodes.Add(node);
+                if (fullPath == "\\" + udfDef.Folder)
+                  ((TreeNode)folders[fullPath]).ChildNodes.Add(node);
               }
               else
               {
@@ -657,23 +658,23 @@ public partial class Content_Preferences : MaxAdminContentPage
                 folder.Selected = false;
 
 
-                if (path == folderNamespace[folderNamespace.Length - 1])
+                if (fullPath == "\\" + udfDef.Folder)
                   folder.ChildNodes.Add(node);
 
-                if (path == folderNamespace[0])
+                if (parentFolderList == "")
                   rNode.ChildNodes.Add(folder);
                 else
                 {
-                  // The parent here is the previous path segment. It is found by name in the same
-                  // table, with the same sharing of names.
+                  // The parent here is the path of the previous segment, found in the same
+                  // table.
                   if (folders.ContainsKey(parentFolderList))
                     ((TreeNode)folders[parentFolderList]).ChildNodes.Add(folder);
                 }
 
-                folders.Add(path, folder);
+                folders.Add(fullPath, folder);
               }
 
-              parentFolderList = path;
+              parentFolderList = fullPath;
             }
           }
         }

@@ -492,17 +492,18 @@ namespace Valraria.Employee.Dialogs.AdvSearch
 						if (undef.Folder.IndexOf(Convert.ToChar(92)) > -1)
 							folderNames = undef.Folder.Split(Convert.ToChar(92));
 						string previousFolder = "";
+						string folderPath = "";
 						foreach(string folder in folderNames)
 						{
-							// Folder nodes are looked up by name alone. A folder name reused at
-							// another level, or under another parent, therefore shares the first
-							// node created with that name.
-							if (InsertedFolder.ContainsKey(folder))
+							// Folder nodes are looked up by their path from the first segment, so
+							// folders of the same name under different parents stay apart.
+							folderPath += Convert.ToChar(92) + folder;
+							if (InsertedFolder.ContainsKey(folderPath))
 							{
 								// The field is attached only at the last path segment.
 								// Intermediate segments only create or reuse folders.
-								if (folder == folderNames[folderNames.Length - 1])
-									((TreeNode)InsertedFolder[folder]).ChildNodes.Add(treeNode);
+								if (folderPath == Convert.ToChar(92) + undef.Folder)
+									((TreeNode)InsertedFolder[folderPath]).ChildNodes.Add(treeNode);
 							}
 							else
 							{
@@ -511,15 +512,15 @@ namespace Valraria.Employee.Dialogs.AdvSearch
 								folderNode.ImageUrl = Images.UDF.Folder;
 								folderNode.SelectAction = TreeNodeSelectAction.Expand;
 								folderNode.Selected = false;
-								if (folder == folderNames[folderNames.Length - 1])
+								if (folderPath == Convert.ToChar(92) + undef.Folder)
 									folderNode.ChildNodes.Add(treeNode);
-								if (folder == folderNames[0])
+								if (previousFolder == "")
 									rootFolder.ChildNodes.Add(folderNode);
 								else if (InsertedFolder.ContainsKey(previousFolder))
 									((TreeNode)InsertedFolder[previousFolder]).ChildNodes.Add(folderNode);
-								InsertedFolder.Add(folder, folderNode);
+								InsertedFolder.Add(folderPath, folderNode);
 							}
-							previousFolder = folder;
+							previousFolder = folderPath;
 						}
 					}
 					else
