@@ -373,9 +373,8 @@ namespace Valraria.Wireless.Content.ABook
                     }
                 }
 
-				// If Update throws an MxException, the message is set but the code still falls
-				// through to SaveSDFs and the redirect below. So the message is only seen if a
-				// later step throws.
+				// If Update or Insert throws an MxException, the message is set and the user stays
+				// on the form, unless the new individual was already stored.
 				if ((null != CurrentKey) && (0 < CurrentKey.Value.Length))
 				{
 					try
@@ -385,14 +384,17 @@ namespace Valraria.Wireless.Content.ABook
 					catch (MxException)
 					{
 						errorLabel.Text = m_StrMgr.GetString(-1, "MSG_ABOOK_MANDATORY_FIELD_MISSING");
+						return;
 					}
 					BackLinkManagement.ClearSubst(this);
 				}
 				else
 				{
+					bool entryInserted = false;
 					try
 					{
                         eAccess.Insert(CurrentEntry, er);
+                        entryInserted = true;
 
 						// The defaults for user-defined and system fields can only be written once
 						// Insert has assigned CurrentEntry.Key. That is why this step comes after
@@ -426,6 +428,9 @@ namespace Valraria.Wireless.Content.ABook
 					catch (MxException)
 					{
 						errorLabel.Text = m_StrMgr.GetString(-1, "MSG_ABOOK_MANDATORY_FIELD_MISSING");
+						// Once the individual is stored, the form is left, so that OK cannot store it twice.
+						if (!entryInserted)
+							return;
 					}
 				}
 				// The web site and e-mail addresses are stored apart from the entry, keyed by

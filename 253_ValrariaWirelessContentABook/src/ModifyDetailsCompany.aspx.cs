@@ -340,24 +340,26 @@ namespace Valraria.Wireless.Content.ABook
                 {
                     try 
                     {
-                        // An MxException from Update only sets the error label. The code still
-                        // goes on to save the website and emails and to redirect, so the message
-                        // may not be seen.
+                        // An MxException from Update sets the error label and the user stays on
+                        // the form.
                         this.eAccess.Update(CurrentEntry, er);
                     } 
                     catch (MxException) 
                     {
                         errLabel.Text = m_StrMgr.GetString(-1, "MSG_ABOOK_MANDATORY_FIELD_MISSING");
+                        return;
                     }                    
                     BackLinkManagement.ClearSubst(this);
                 }
                 else // new entry
                 {
+                    bool entryInserted = false;
                     try
                     {
                         // Insert must run first because it gives CurrentEntry the Key that the
                         // custom-field reads and inserts below depend on.
                         this.eAccess.Insert(CurrentEntry, er);
+                        entryInserted = true;
 
                         //user's udf definition list
                         this.udfDefList = this.udfAccess.ReadUdfDefinitionAndUdfList(CurrentEntry.Key, true);
@@ -384,6 +386,9 @@ namespace Valraria.Wireless.Content.ABook
                     catch (MxException)
                     {
                         errLabel.Text = m_StrMgr.GetString(-1, "MSG_ABOOK_MANDATORY_FIELD_MISSING");
+                        // Once the company is stored, the form is left, so that OK cannot store it twice.
+                        if (!entryInserted)
+                            return;
                     }                    
 
                 }
