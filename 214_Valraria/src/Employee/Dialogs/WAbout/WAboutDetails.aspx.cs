@@ -178,7 +178,10 @@ namespace Valraria.Employee.Dialogs.WAbout
 				access.Update(currentUser);
 				Page.RegisterStartupScript("close", SessionVars.ScriptEnclose("submit()"));
 			}
-			catch (Exception) {}
+			catch (Exception)
+			{
+				userName.Text = string.Format(m_StrResMgr.GetString(-1, "GEN_EXP_MSG"), Server.HtmlEncode(key));
+			}
 		}
 	}
 }
