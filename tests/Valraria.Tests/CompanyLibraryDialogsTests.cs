@@ -1,6 +1,10 @@
 using System;
 using System.Collections;
 using System.IO;
+using System.Reflection;
+using System.Web;
+using System.Web.UI.HtmlControls;
+using System.Web.UI.WebControls;
 using Valraria.Data;
 using Xunit;
 
@@ -85,6 +89,36 @@ namespace Valraria.Tests
 			// the library page links a note to its edit dialog when FieldValue reads NOTE
 			Assert.Equal("NOTE", types["Price memo"]);
 			Assert.NotEqual("NOTE", types["Prices 2026"]);
+		}
+
+		[Fact]
+		public void FolderMovedTogetherWithItsSubfolderKeepsTheSubfolderInside()
+		{
+			string top = null;
+			foreach (Option o in library.ReadFolderOptionList(null)) if (o.DisplayValue == "Company Library") top = o.Key;
+			CompanyLibFolderInfo offers = new CompanyLibFolderInfo(), old = new CompanyLibFolderInfo(), archive = new CompanyLibFolderInfo();
+			offers.ParentFolder = top;
+			offers.Name.Value = "Offers";
+			library.Insert(offers);
+			old.ParentFolder = offers.Key;
+			old.Name.Value = "Old";
+			library.Insert(old);
+			archive.ParentFolder = top;
+			archive.Name.Value = "Archive";
+			library.Insert(archive);
+			Dialogs_CompanyLibrary_MoveCompanyLibItem page = new Dialogs_CompanyLibrary_MoveCompanyLibItem();
+			foreach (FieldInfo f in page.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic))
+				if (f.FieldType == typeof(HtmlInputHidden) || f.FieldType == typeof(DropDownList) || f.FieldType == typeof(CustomValidator)) f.SetValue(page, Activator.CreateInstance(f.FieldType));
+			EmployeeRequest.Open(page, "Dialogs/CompanyLibrary/MoveCompanyLibItem.aspx", master, login);
+			HttpContext.Current.Request.ContentEncoding = System.Text.Encoding.UTF8;
+			// both the folder and its subfolder are ticked in the library
+			((HtmlInputHidden)page.GetType().GetField("hidSelNodeKeys", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(page)).Value = HttpUtility.UrlEncode(offers.Key) + "|" + HttpUtility.UrlEncode(old.Key);
+			((DropDownList)page.GetType().GetField("ddlFolderList", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(page)).Items.Add(new ListItem("Archive", archive.Key));
+			page.GetType().GetMethod("imgLinkSave_OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { null, EventArgs.Empty });
+
+			Assert.True(((CustomValidator)page.GetType().GetField("vcmError", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(page)).IsValid);
+			Assert.Equal(archive.Key, library.GetParentFolder(offers.Key));
+			Assert.Equal(offers.Key, library.GetParentFolder(old.Key));
 		}
 	}
 }
