@@ -146,7 +146,7 @@ namespace Valraria.Employee
 				sTempFolder = this.Session["TempFolder"].ToString();
 			}
 
-			// Kept so Application_End can find the Temp folder after the session is gone.
+			// Kept for the user's folder in Application_End; its Temp folder is read from HttpRuntime.
 			sApplicationPath = sMaxPath;
 
 			try
@@ -257,7 +257,7 @@ namespace Valraria.Employee
 		{
 			try
 			{
-				System.IO.DirectoryInfo dInfo = new DirectoryInfo( sApplicationPath + "Temp\\" );
+				System.IO.DirectoryInfo dInfo = new DirectoryInfo( HttpRuntime.AppDomainAppPath + "Temp\\" );
 				if( dInfo.Exists )
 				{
 					foreach( System.IO.DirectoryInfo dirInTemp in dInfo.GetDirectories() )

@@ -103,8 +103,8 @@ namespace Valraria.External
 
             if(sPath != "" && sTempFolder != "")
             {
-                // The last path seen is remembered for Application_End, which has no session to
-                // read it from.
+                // The last path seen is remembered on this instance; Application_End reads it from
+                // HttpRuntime itself, since the instance it runs on may never have had this set.
                 sApplicationPath = sPath;
                 try
                 {
@@ -146,9 +146,7 @@ namespace Valraria.External
 
 		protected void Application_End(Object sender, EventArgs e)
         {
-            // Uses the path of the last session to end; if none ended in this application's life
-            // this is relative "Temp\\".
-            DirectoryInfo dInfo1 = new DirectoryInfo(sApplicationPath + "Temp\\");
+            DirectoryInfo dInfo1 = new DirectoryInfo(HttpRuntime.AppDomainAppPath + "Temp\\");
             if (dInfo1.Exists)
             {
                 foreach (DirectoryInfo subDir in dInfo1.GetDirectories())

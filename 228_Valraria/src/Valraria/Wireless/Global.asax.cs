@@ -117,8 +117,8 @@ namespace Valraria.Wireless
 				// Temp folders are per session, laid out as Temp\<SessionID> under the application
 				// root. AppDomainAppPath ends with a separator, so plain concatenation works.
 				string stempPath = "Temp\\" + Session.SessionID;
-				// Stored so Application_End can find the Temp folder; it stays empty until some
-				// session has ended.
+				// Stored on this instance; Application_End reads the path from HttpRuntime itself,
+				// since the instance it runs on may never have had this set.
 				this.sApplicationPath = sphysPath;
 
 				if ((sphysPath != "")&&(stempPath != ""))
@@ -215,9 +215,7 @@ namespace Valraria.Wireless
 			//clear the temporary files cache
 			try
 			{
-				// If no session has ended yet, sApplicationPath is empty and this resolves to a
-				// relative Temp folder.
-				DirectoryInfo tempPath = new DirectoryInfo(sApplicationPath + "Temp\\");
+				DirectoryInfo tempPath = new DirectoryInfo(HttpRuntime.AppDomainAppPath + "Temp\\");
 
 				if (tempPath.Exists)
 				{
