@@ -107,6 +107,10 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         // Add returns the position of the new entry. Every later access in this pass uses that
         // position instead of assuming it equals k.
         i = MxAssignedUdfList.Add(new Valraria.Data.UdfDefinition());
+        if (AssignedUdfList[k].Key != null && AssignedUdfList[k].Key.Length > 0)
+        {
+          MxAssignedUdfList[i].Key = AssignedUdfList[k].Key;
+        }
         // UserClass, UserInt and the flags below are copied without a Modifiable check, unlike the
         // field value.
         MxAssignedUdfList[i].UserClass = AssignedUdfList[k].UserClass;
