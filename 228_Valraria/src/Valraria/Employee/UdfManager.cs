@@ -143,8 +143,7 @@ namespace Valraria.Employee
             {
                 UdfDefinitionList udfDefList;
                 // On a cache miss with CurrentUDFKey set, only that one definition is read, and it
-                // is still stored under the full-list key. Later calls with an empty CurrentUDFKey
-                // then get that single-entry list back for this OwnerType.
+                // is not stored; only the full list, read with an empty CurrentUDFKey, is cached.
                 if (CurrentUDFKey != string.Empty)
                 {
                     udfDefList = udfAccess.ReadUdfDefinitionList(GetOwnerKeyByType(OwnerType), CurrentUDFKey);
@@ -153,7 +152,8 @@ namespace Valraria.Employee
                 {
                     udfDefList = udfAccess.ReadUdfDefinitionList(GetOwnerKeyByType(OwnerType));
                 }
-                Session.Add(key, udfDefList);
+                if (CurrentUDFKey == string.Empty)
+                    Session.Add(key, udfDefList);
                 return udfDefList;
             }
         }
@@ -206,7 +206,8 @@ namespace Valraria.Employee
                 {
                     udfDefList = dfAccess.ReadUdfDefinitionList(GetOwnerKeyByType(OwnerType));
                 }
-                Session.Add(key, udfDefList);
+                if (CurrentUDFKey == string.Empty)
+                    Session.Add(key, udfDefList);
                 return udfDefList;
             }
         }
