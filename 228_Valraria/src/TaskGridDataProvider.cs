@@ -253,12 +253,13 @@ using Valraria.Web.UI.MaxGrid;
 		{
 			if(Id == ColumnSetupElement.ID)
 			{
+				LoadColumnSetupElement();
+
 				if(Session["UseColumnSetup"] != null)
 				{
 					ColumnSetupElement.Value = ((System.Web.UI.Page) Page).Session["UseColumnSetup"] as string;
 				}
 
-				LoadColumnSetupElement();
 				ColumnSet.Clear();
 			}
 		}
