@@ -28,9 +28,9 @@ namespace Valraria.Employee
 		public IEnumerator GetBasicFields(bool DoSort)
 		{
 			ArrayList BasicFields = new ArrayList();
-			// This is the same list as Fields, not a copy, so sorting here reorders the whole
-			// collection for every later lookup and index access.
-			ArrayList FieldsToParse = Fields;
+			// A copy of Fields, so sorting here leaves the order of Fields and the field IDs
+			// untouched.
+			ArrayList FieldsToParse = new ArrayList(Fields);
 
 			if (DoSort)
 			{
