@@ -131,5 +131,15 @@ namespace Valraria.Tests
 			Assert.Equal("User-*", rights.GetReadAccessMemberListStr());
 			Assert.Equal("MASTER", members.GetMemberNameListStr(rights.GetFullAccessMemberListStr()));
 		}
+
+		[Fact]
+		public void PublicWithFullAccessKeepsTheOtherFullAccessMembersInTheList()
+		{
+			HttpSessionState session = Request();
+			SelectedMembersGridDataProvider members = new SelectedMembersGridDataProvider(master, login, (User)session["loggedInUser"],
+				(Valraria.Administrator.StrResourceMgr)session["StringResourceManager"], User.GetUserKeyFromId("*") + "|" + User.GetUserKeyFromId("MASTER"), "", false);
+			Assert.Equal(2, MaxGrid2DataServerPage.Rows(members, null, null)["total"]);
+			Assert.Equal("User-*|User-MASTER", new EntityRights(members.GetMemberRightCol()).GetFullAccessMemberListStr());
+		}
 	}
 }
