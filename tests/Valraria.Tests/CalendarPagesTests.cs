@@ -206,6 +206,36 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
+		public void ATenMinuteBookingAtTheTimeOfAnAttendeesAppointmentIsAConflict()
+		{
+			appointments.Insert(Book("Call", new DateTime(2026, 3, 2, 10, 0, 0), 10, Me, anna));
+			Page page = Request();
+			AppMemberList attendees = new AppMemberList();
+			attendees.Add(Member(anna));
+			Valraria.Employee.ConflictCheck check = new Valraria.Employee.ConflictCheck();
+			check.PrepareCheckForAppointments(page, master.CreateUserAccess(login), appointments, master.CreateTaskAccess(login), Book("Chat", new DateTime(2026, 3, 2, 10, 0, 0), 10, anna), attendees, Me, "");
+
+			Assert.True(check.IsThereAConflict(new DateTime(2026, 3, 2, 10, 0, 0), new DateTime(2026, 3, 2, 10, 10, 0)));
+		}
+
+		[Fact]
+		public void ATaskCheckedOverARangeReportsTheAttendeesAppointment()
+		{
+			appointments.Insert(Book("Review", new DateTime(2026, 3, 2, 10, 0, 0), 60, Me, anna));
+			Page page = Request();
+			Task t = new Task();
+			t.Owner.Value = anna;
+			t.Text.Value = "Call back";
+			t.DateTime.Value = At(new DateTime(2026, 3, 2, 10, 30, 0));
+			System.Web.UI.WebControls.ListItemCollection attendees = new System.Web.UI.WebControls.ListItemCollection();
+			attendees.Add(new System.Web.UI.WebControls.ListItem("ANNA", anna));
+			Valraria.Employee.ConflictCheck check = new Valraria.Employee.ConflictCheck();
+			check.PrepareCheckForTasks(page, master.CreateUserAccess(login), appointments, master.CreateTaskAccess(login), t, attendees);
+
+			Assert.True(check.IsThereAConflict(new DateTime(2026, 3, 2, 10, 30, 0), new DateTime(2026, 3, 2, 10, 45, 0)));
+		}
+
+		[Fact]
 		public void ANewUserWorksMondayToFridaySoOnlyAWeekendDayIsANonWorkday()
 		{
 			// as the Administrator's new user page adds one; MASTER is made by the address book's set-up the same way
