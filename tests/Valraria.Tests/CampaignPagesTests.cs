@@ -118,6 +118,21 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
+		public void CampaignGridReadsAnUpdatedCampaignBeforeAnySearch()
+		{
+			Campaign campaign = new Campaign();
+			campaign.Name.Value = "Spring";
+			access.Insert(campaign);
+			HttpSessionState session = Request();
+
+			CampaignGridDataProvider grid = new CampaignGridDataProvider(master, login, (User)session["loggedInUser"]);
+			grid.OnToolbarData();
+			grid.OnUpdateEntry(campaign.Key);
+
+			Assert.Equal(campaign.Key, grid.ResultSet.Tables["GridData"].Rows[0]["KEY"]);
+		}
+
+		[Fact]
 		public void ActivitiesGridAndCampaignShowTheirStatusesByName()
 		{
 			AutomatedCampaign campaign; Individual ann, bob;
