@@ -94,5 +94,20 @@ namespace Valraria.Tests
 			Assert.Equal(ann.Key, users.ReadCaseMonitoringUserList()[0].Key);
 			Assert.Empty(users.ReadOppMonitoringUserList());
 		}
+
+		[Fact]
+		public void AUserWhoseDepartmentAndDivisionShareANameStandsOnceInThatGroup()
+		{
+			User ann = new User();
+			ann.UserId.Value = "ANN";
+			ann.Details.Department.Value = "Sales";
+			ann.Details.Division.Value = "Sales";
+			UserList list = new UserList();
+			list.Add(ann);
+
+			Valraria.Administrator.UserGrouping.UserGroups groups = new Valraria.Administrator.UserGrouping.UserGroups(list);
+
+			Assert.Single(((Valraria.Administrator.UserGrouping.UserUnitGroup)groups.Groups["Sales"]).Users);
+		}
 	}
 }
