@@ -95,6 +95,25 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
+		public void KeyFieldListKeepsTheFieldAssignedToIt()
+		{
+			UdfSetupAlphanumeric region = new UdfSetupAlphanumeric();
+			region.Name.Value = "Region";
+			region.ForAbEntry = true;
+			region.Company.Value = true;
+			master.CreateUdfAccess(login).UdfSetupInsert(region);
+			webservice::KeyFieldDefinitionList list = new webservice::KeyFieldDefinitionList();
+			list.Name.Value = "Main";
+			WebUdfDefinition assigned = new WebUdfDefinition();
+			assigned.Key = region.Key;
+			assigned.Items = new webservice::Option[0];
+			WebUdfDefinition[] fields = { assigned };
+
+			Assert.True(InRequest(() => new Service().DetailFieldAccessModifyKeyFieldDefinitionList(login, ref list, 1, ref fields, out error)));
+			Assert.Equal(region.Key, ((UdfDefinition)Assert.Single(master.CreateUdfAccess(login).ReadKeyFieldList(list.Key))).Key);
+		}
+
+		[Fact]
 		public void FavoriteListIsMadeAndItsMembersRead()
 		{
 			WebFavoriteList list = new WebFavoriteList();
