@@ -352,7 +352,15 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
                 // Clearing the index first keeps the earlier Selected flag from leaving two items
                 // selected.
                 StratsSelector.SelectedIndex = -1;
-                StratsSelector.SelectedValue = CurrentStrategyKey;
+                if (StratsSelector.Items.FindByValue(CurrentStrategyKey) != null)
+                {
+                    StratsSelector.SelectedValue = CurrentStrategyKey;
+                }
+                else
+                {
+                    CurrentStrategyKey = Strategies.NO_STRATEGY;
+                    Session.Remove("___strat__CurrentStrategy");
+                }
             }
 
             if (SavedIsScheduled == false && IsPostBack)
@@ -411,9 +419,13 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
              */
 
             string script = string.Format("return ScheduleStrategy('{0}');", CurrentStrategyKey_Encoded);
-            // Assumes the session strategy is set whenever a strategy is selected; a missing
-            // session entry makes this cast yield null and the Steps access throw.
+            // Without a strategy in the session, the selected one is read from the library.
             OpportunityStrategy strategy = (OpportunityStrategy)Session["___strat__CurrentStrategy"];
+            if (strategy == null)
+            {
+                strategy = this.oppAccess.ReadLibraryOpportunityStrategy(CurrentStrategyKey);
+                Session["___strat__CurrentStrategy"] = strategy;
+            }
             // A strategy with no steps is scheduled through a different client function.
             if (strategy.Steps.Count == 0)
             {
