@@ -62,6 +62,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.GlobalEdit.AddrBook
 		private DetailFieldAccess dfAccess;
         private Progress m_oProgress;
         private string m_RemoveStr;
+        private bool m_SessionExpired = false;
 
         protected new global::System.Web.Profile.DefaultProfile Profile
         {
@@ -102,6 +103,9 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.GlobalEdit.AddrBook
             Toolbar.Visible = false;
             btnOK.Text = m_StrResMgr.GetString(-1, "GEN_DIALOG_OK");
             btnCancel.Text = m_StrResMgr.GetString(-1, "GEN_DIALOG_CANCEL");
+
+            if (m_SessionExpired)
+                return;
 
             this.Mode = MaxTabbedDialogMode.GlobalEdit;
             this.SessionTag = "GlobalEditAbSessionTag";
@@ -1028,6 +1032,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.GlobalEdit.AddrBook
             catch (SessionExpireException)
             {
                 panelExpiredSession.Visible = true;
+                m_SessionExpired = true;
                 return;
             }
 
@@ -1066,6 +1071,8 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.GlobalEdit.AddrBook
         // Do global edit when the OK button is clicked
         private void btnOK_Click(object sender, EventArgs e)
         {
+            if (m_SessionExpired)
+                return;
             DoGlobalEdit();
 
             // Force read AbEntry
