@@ -161,9 +161,9 @@ namespace Valraria.External.Dialogs {
                 
                 // escape() leaves '+' alone, and a '+' in a query string decodes to a space on the
                 // server. Each '+' in the key is therefore turned into '&plus;' first. The search
-                // resumes at i + 7, past the six inserted characters, so the new '&' and ';' are
-                // not rescanned.
-                string encodeKeyScript = "<script>\r\n\t\t\t\t\tfunction encodeKeyForUrl(key){\r\n\t\t\t\t\t\tvar temp = key;\r\n\t\t\t\t\t\tvar i = temp.indexOf('+');\r\n\t\t\t\t\t\twhile(i > -1)\r\n\t\t\t\t\t\t{\r\n\t\t\t\t\t\t\ttemp = temp.replace('+', '&plus;');\r\n\t\t\t\t\t\t\ti = temp.indexOf('+', i + 7);\r\n\t\t\t\t\t\t}\r\n\t\t\t\t\t\treturn escape(temp);\r\n\t\t\t\t\t}\r\n\t\t\t\t\t</script>";
+                // resumes at i + 6, just past the six inserted characters, so the new '&' and ';'
+                // are not rescanned.
+                string encodeKeyScript = "<script>\r\n\t\t\t\t\tfunction encodeKeyForUrl(key){\r\n\t\t\t\t\t\tvar temp = key;\r\n\t\t\t\t\t\tvar i = temp.indexOf('+');\r\n\t\t\t\t\t\twhile(i > -1)\r\n\t\t\t\t\t\t{\r\n\t\t\t\t\t\t\ttemp = temp.replace('+', '&plus;');\r\n\t\t\t\t\t\t\ti = temp.indexOf('+', i + 6);\r\n\t\t\t\t\t\t}\r\n\t\t\t\t\t\treturn escape(temp);\r\n\t\t\t\t\t}\r\n\t\t\t\t\t</script>";
                 RegisterStartupScript("encodeKeyForUrl", encodeKeyScript);
                 
                 // The dialogs return 'canceled' or undefined when dismissed. Only any other result
