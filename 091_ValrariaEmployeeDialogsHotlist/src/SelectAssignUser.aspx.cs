@@ -59,6 +59,8 @@ namespace Valraria.Employee.Dialogs.Hotlist
 		{
 			// grab instance of string resource mgr for current session.
 			this.m_StrResMgr = (StrResourceMgr)this.Session[ "StringResourceManager" ];
+			if ( this.m_StrResMgr == null )
+				return;
 
 			this.interfaceStringPageTitle   = this.m_StrResMgr.GetString( -1, "GEN_HOTLIST_ASSIGN_PAGE_TITLE" );
 			this.interfaceStringReassignTo  = this.m_StrResMgr.GetString( -1, "GEN_MULTI_ASSIGN_TO" );
