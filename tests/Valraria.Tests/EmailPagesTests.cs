@@ -124,6 +124,33 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
+		public void CustomersMailToTypedAddressesAloneIsSent()
+		{
+			SetUpMailServer();
+			string subject = "Typed " + Guid.NewGuid().ToString("N");
+			// the customer portal's e-mail dialog opened with no entry: the recipient is typed in To
+			Valraria.External.Dialogs.EmailDialog.SendEmail page = new Valraria.External.Dialogs.EmailDialog.SendEmail();
+			Type type = page.GetType();
+			foreach (FieldInfo f in type.GetFields(BindingFlags.Instance | BindingFlags.NonPublic))
+				if (typeof(Control).IsAssignableFrom(f.FieldType) && f.FieldType.GetConstructor(Type.EmptyTypes) != null) f.SetValue(page, Activator.CreateInstance(f.FieldType));
+			Request(page, "Dialogs/EmailDialog/SendEmail.aspx");
+			typeof(Page).GetMethod("SetContext", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { HttpContext.Current });
+			type.GetField("LoginString", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(page, login);
+			type.GetField("abMaster", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(page, master);
+			type.GetField("emailAccess", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(page, master.CreateEmailAccess(login));
+			((System.Web.UI.WebControls.TextBox)type.GetField("fieldTo", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(page)).Text = Address;
+			((System.Web.UI.WebControls.TextBox)type.GetField("fieldSubject", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(page)).Text = subject;
+			((System.Web.UI.WebControls.TextBox)type.GetField("fieldBody", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(page)).Text = "Two crates broke";
+			type.GetMethod("btnSend_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { null, EventArgs.Empty });
+			using (Imap imap = Mailbox("INBOX")) Assert.Single(Find(imap, "INBOX", subject));
+			// the dialog closes as sent, with no error shown (the page's own startup scripts)
+#pragma warning disable 618
+			Assert.False(page.IsStartupScriptRegistered("alert_msg"));
+			Assert.True(page.IsStartupScriptRegistered(""));
+#pragma warning restore 618
+		}
+
+		[Fact]
 		public void InboxGridListsTheMessageFromTheServer()
 		{
 			SetUpMailServer();
@@ -206,6 +233,26 @@ namespace Valraria.Tests
 			master.CreateAbEntryAccess(login).Insert(other);
 			AbEntry found = (AbEntry)Assert.Single(master.CreateAbEntryAccess(login).ReadList(Valraria.Employee.Search.LIKE("EmailAddresses", "Master@Example.com"), 500));
 			Assert.Equal(acme.Key, found.Key);
+		}
+
+		[Fact]
+		public void EntrySelectorsNewSearchWithFewerPagesShowsTheFirstPage()
+		{
+			Valraria.Employee.Dialogs.EntrySelector page = new Valraria.Employee.Dialogs.EntrySelector();
+			Type type = page.GetType();
+			foreach (FieldInfo f in type.GetFields(BindingFlags.Instance | BindingFlags.NonPublic))
+				if (typeof(Control).IsAssignableFrom(f.FieldType) && f.FieldType.GetConstructor(Type.EmptyTypes) != null) f.SetValue(page, Activator.CreateInstance(f.FieldType));
+			HttpSessionState session = Request(page, "Dialogs/EntrySelector.aspx");
+			type.GetField("m_StrResMgr", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(page, session["StringResourceManager"]);
+			// the third page of ten rows was shown; the new search finds twenty entries, two pages
+			System.Web.UI.WebControls.DataGrid grid = (System.Web.UI.WebControls.DataGrid)type.GetField("contactGrid", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(page);
+			grid.PageSize = 10;
+			grid.CurrentPageIndex = 2;
+			System.Data.DataTable table = (System.Data.DataTable)type.GetMethod("CreateTable", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, null);
+			for (int i = 0; i < 20; i++) table.Rows.Add("Entry " + i.ToString("00"), "", "Company " + i.ToString("00"), "Key" + i.ToString("00"));
+			type.GetMethod("LoadGrid", BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { typeof(System.Data.DataTable) }, null).Invoke(page, new object[] { table });
+			Assert.Equal(0, grid.CurrentPageIndex);
+			Assert.Equal(10, grid.Items.Count);
 		}
 
 		[Fact]
