@@ -217,6 +217,34 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
+		public void CasesGlobalEditsOkAfterTheSessionEndedShowsTheExpiredSessionPanel()
+		{
+			EmployeeRequest.None();
+			Valraria.Employee.Dialogs.TabbedDialogs.GlobalEdit.CSCases.CSGlobalEdit page = new Valraria.Employee.Dialogs.TabbedDialogs.GlobalEdit.CSCases.CSGlobalEdit();
+			HttpSessionState session = EmployeeRequest.Open(page, "Dialogs/TabbedDialogs/csglobaledit.aspx", master, login);
+			// the session ended while the dialog was open: the new one holds no login
+			session.Remove("maxAb");
+			session.Remove("loginString");
+			session.Remove("loggedInUser");
+			// the page's controls, as its markup gives them
+			Func<string, FieldInfo> member = name => page.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic) ?? typeof(Valraria.Web.UI.MaxTabbedDialog).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic);
+			foreach (string name in new[] { "pageTitle", "hidSelectedValues", "btnOK", "btnCancel", "ActionsFooter", "panelExpiredSession" })
+			{
+				Control c = (Control)Activator.CreateInstance(member(name).FieldType);
+				c.ID = name;
+				member(name).SetValue(page, c);
+				page.Controls.Add(c);
+			}
+			((Panel)member("panelExpiredSession").GetValue(page)).Visible = false;
+			// OK pressed: a post-back
+			typeof(Page).GetField("isPostBack", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(page, true);
+			page.GetType().GetMethod("OnInit", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { EventArgs.Empty });
+			page.GetType().GetMethod("Page_Load", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { null, EventArgs.Empty });
+			page.GetType().GetMethod("btnOK_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { null, EventArgs.Empty });
+			Assert.True(((Panel)member("panelExpiredSession").GetValue(page)).Visible);
+		}
+
+		[Fact]
 		public void ArticleSearchOffersTheUsersAsCreators()
 		{
 			// the article search's creator list (its blank item added after them) chooses no creator unless one is picked
