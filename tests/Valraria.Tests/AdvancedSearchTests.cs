@@ -1,5 +1,9 @@
+using System;
+using System.Collections;
+using System.Reflection;
 using System.Web.SessionState;
 using System.Web.UI;
+using System.Web.UI.WebControls;
 using Valraria.Data;
 using Xunit;
 
@@ -15,6 +19,24 @@ namespace Valraria.Tests
 			session["CurrentAddressBookKey"] = new GlobalAccess().ReadAddressBookList()[0].Key;
 			Valraria.Employee.MaxAbEntryFields fields = new Valraria.Employee.MaxAbEntryFields(session, master, login, true, "");
 			Assert.Equal("City", fields.GetFieldByCleanCode("City").Label);
+		}
+
+		[Fact]
+		public void CustomerPortalsValuesDialogOkWithNoValuesLeavesTheSetEmpty()
+		{
+			Valraria.External.Dialogs.AdvSearch.ValueSetTableDlg page = new Valraria.External.Dialogs.AdvSearch.ValueSetTableDlg();
+			Type type = page.GetType();
+			foreach (FieldInfo f in type.GetFields(BindingFlags.Instance | BindingFlags.NonPublic))
+				if (typeof(Control).IsAssignableFrom(f.FieldType) && f.FieldType.GetConstructor(Type.EmptyTypes) != null) f.SetValue(page, Activator.CreateInstance(f.FieldType));
+			HttpSessionState session = EmployeeRequest.Open(page, "Dialogs/AdvSearch/ValueSetTableDlg.aspx", master, login);
+			// the search's value set being changed, which held one value; every value was taken out before OK
+			Valraria.External.Dialogs.AdvSearch.ValueSet set = new Valraria.External.Dialogs.AdvSearch.ValueSet(new Valraria.External.MaxField("Company", "CompanyName"));
+			set.Add("Acme", "Acme");
+			session["advSearchValuesToChange"] = new ArrayList { set };
+			type.GetField("index", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(page, 0);
+			((RadioButtonList)type.GetField("SearchConditions", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(page)).Items.Add(new ListItem("Match one or more", "false") { Selected = true });
+			type.GetMethod("OkButton_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { null, EventArgs.Empty });
+			Assert.Equal(0, ((Valraria.External.Dialogs.AdvSearch.ValueSet)Assert.Single((ArrayList)session["advSearchValues"])).Count);
 		}
 	}
 }
