@@ -1,5 +1,10 @@
 using System;
 using System.IO;
+using System.Reflection;
+using System.Web;
+using System.Web.SessionState;
+using System.Web.UI;
+using System.Web.UI.WebControls;
 using Valraria.Data;
 using Xunit;
 
@@ -159,6 +164,28 @@ namespace Valraria.Tests
 			access.Update(deal);
 			Assert.Equal("Best price", reasons[1].DisplayValue);
 			Assert.Equal(reasons[1].FieldValue, access.Read(deal.Key).Reason.Value.ToString());
+		}
+
+		[Fact]
+		public void CustomersStrategiesTabOffersToScheduleAStrategyChosenForAnOpportunityWithoutOne()
+		{
+			Valraria.External.Dialogs.TabbedDialogs.Tabs.Strategies page = new Valraria.External.Dialogs.TabbedDialogs.Tabs.Strategies();
+			Type type = page.GetType();
+			foreach (FieldInfo f in type.GetFields(BindingFlags.Instance | BindingFlags.NonPublic))
+				if (typeof(Control).IsAssignableFrom(f.FieldType) && f.FieldType.GetConstructor(Type.EmptyTypes) != null) f.SetValue(page, Activator.CreateInstance(f.FieldType));
+			HttpSessionState session = EmployeeRequest.Open(page, "Dialogs/TabbedDialogs/Tabs/Strategies.aspx", master, login);
+			typeof(Page).GetMethod("SetContext", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { HttpContext.Current });
+			// the tab in edit mode for the opportunity, which uses no strategy: the request names the library's, chosen in the
+			// selector, and the session holds no strategy of it
+			type.GetField("oppAccess", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(page, access);
+			type.GetField("CurrentOpp", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(page, deal);
+			type.GetField("CurrentMode", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(page, "edit");
+			session["vs_CurrentStrategyKey"] = library.Key;
+			((DropDownList)type.GetField("StratsSelector", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(page)).Items.Add(new ListItem("Enterprise sale", library.Key) { Selected = true });
+			type.GetMethod("AssignScheduleButton", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, null);
+			Button schedule = (Button)type.GetField("ScheduleButton", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(page);
+			Assert.True(schedule.Enabled);
+			Assert.StartsWith("return ScheduleStrategy(", schedule.Attributes["onclick"]);
 		}
 
 		[Fact]
