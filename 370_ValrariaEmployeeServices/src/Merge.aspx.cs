@@ -659,7 +659,7 @@ namespace Valraria.Employee.Services
             // check if we're in persist mode, if so, assign the login string from the session login string
             if (loginString.ToUpper().CompareTo("PERSIST") == 0)
             {
-                loginString = Session["loginString"].ToString();
+                loginString = Convert.ToString(Session["loginString"]);
             }
 
             if (0 < loginString.Length)

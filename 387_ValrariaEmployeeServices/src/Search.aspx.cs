@@ -45,7 +45,7 @@ namespace Valraria.Employee.Services
             string result = "";
             if (loginString.ToUpper().CompareTo("PERSIST") == 0)
             {
-                loginString = Session["loginString"].ToString();
+                loginString = Convert.ToString(Session["loginString"]);
             }
 
             if (0 < altAuth.Length)
