@@ -65,6 +65,11 @@ namespace Valraria.Wireless.Content.Opportunities
 				// KEY("...") filter early; a null value stays null.
 				string keyValue = CurrentKey.Value == null ? null : CurrentKey.Value.Replace("\"", string.Empty);
 				OpportunityList oppList = aX.ReadList("KEY(\"" + keyValue + "\")", 0);
+				if (oppList.Count == 0)
+				{
+					RedirectToMobilePage(UrlManagement.OpportunityListAllUrl(CurrentKey));
+					return;
+				}
 				// Only the first match is used. The name stays "Undefined" when no key is given in
 				// the query string.
 				name = oppList[0].ParentName.Value;
