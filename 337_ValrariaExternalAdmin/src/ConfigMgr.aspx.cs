@@ -110,16 +110,12 @@ namespace Valraria.External.Admin
 		}
 
 		/// <summary>
-		/// This field is assigned only on the first, non-postback load. Postbacks reuse the value
-		/// stored on that load.
+		/// This field is assigned on every load, from the session of the request.
 		/// </summary>
-		private static ConfigSettingAccess oAcc = null;
+		private ConfigSettingAccess oAcc = null;
 		private void ReadSettings()
 		{
-			if(!this.IsPostBack)
-			{
-				oAcc = ((AddressBookMaster) this.Session["maxAb"] ).CreateConfigSettingAccess(this.Session["loginString"].ToString());
-			}
+			oAcc = ((AddressBookMaster) this.Session["maxAb"] ).CreateConfigSettingAccess(this.Session["loginString"].ToString());
 			// Limit the read to this portal's "Sections" settings. Other task codes, such as
 			// ForgottenCredentials, live under the same ApplicationCode.
 			string sFilter = "AND(EQ(ApplicationCode,\"" + Valraria.External.ExternalSessionManagement.GetPortalExtendedContext(this) + "\"),EQ(TaskCode,\"Sections\"))";
