@@ -497,10 +497,10 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs
 
 			// randomX is a page-wide counter, so each id is unique even when two key fields share
 			// a name or the table is rebuilt in one request. For example, field "Due Date" gives
-			// "kudfviewFldDue_Date0", then "...1". Only spaces are replaced; other characters in
-			// FieldName go into the id unchanged.
+			// "kudfviewFldDue_Date0", then "...1". Spaces are replaced, and the id is encoded for
+			// its attribute.
 			String sDivTag = "kudfviewFld" + def.FieldName + (randomX ++);
-			sDivTag = sDivTag.Replace(" ", "_");
+			sDivTag = Server.HtmlEncode(sDivTag.Replace(" ", "_"));
 
 			// The field name and value are HTML-encoded here because the result goes into a Label
 			// as raw markup.
