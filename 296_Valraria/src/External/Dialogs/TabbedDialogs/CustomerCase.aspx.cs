@@ -24,6 +24,7 @@ public class CustomerCase : Valraria.Web.UI.MaxTabbedCaseDialog, System.Web.Sess
 	protected System.Web.UI.HtmlControls.HtmlForm Form1;
 
 	private StrResourceMgr m_StrResMgr;
+	private bool m_SessionExpired = false;
 
 	protected MaxToolbarButton btnUp;
 	protected MaxToolbarButton btnDn;
@@ -65,6 +66,10 @@ public class CustomerCase : Valraria.Web.UI.MaxTabbedCaseDialog, System.Web.Sess
 	
 	protected void Page_Load(object sender, System.EventArgs e)
 	{
+		if (m_SessionExpired)
+		{
+			return;
+		}
 		this.SetInterfaceStrings();
 		this.Dirty = false;
 
@@ -215,6 +220,7 @@ public class CustomerCase : Valraria.Web.UI.MaxTabbedCaseDialog, System.Web.Sess
 		}
 		catch (SessionExpireException)
 		{
+			m_SessionExpired = true;
 			panelExpiredSession.Visible = true;
 			return;
 		}
