@@ -56,5 +56,37 @@ namespace Valraria.Tests
 			Assert.Equal("Leeds", ofAcme[0].City.Value);
 			Assert.Equal("Hull East", ofAcme[1].City.Value);
 		}
+
+		[Fact]
+		public void PersonalInfoDialogStoresEachEmailAddressTheVisitorGives()
+		{
+			Individual ann = new Individual();
+			ann.FirstName.Value = "Ann";
+			ann.LastName.Value = "Archer";
+			master.CreateAbEntryAccess(login).Insert(ann);
+
+			// the visitor opens the personal information dialog, gives two e-mail addresses and presses OK
+			Valraria.External.Dialogs.Preferences.AddressInfo page = new Valraria.External.Dialogs.Preferences.AddressInfo();
+			foreach (FieldInfo f in page.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly))
+				if (typeof(Control).IsAssignableFrom(f.FieldType) && f.FieldType.GetConstructor(Type.EmptyTypes) != null) f.SetValue(page, Activator.CreateInstance(f.FieldType));
+			EmployeeRequest.Open(page, "Dialogs/Preferences/addressinfo.aspx", master, login, false)["visitorKey"] = ann.Key;
+			typeof(Page).GetMethod("SetContext", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { HttpContext.Current });
+			page.GetType().GetMethod("OnInit", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { EventArgs.Empty });
+			MethodInfo load = page.GetType().GetMethod("Page_Load", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+			load.Invoke(page, new object[] { null, EventArgs.Empty });
+			Func<string, TextBox> box = name => (TextBox)page.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(page);
+			Assert.Equal("Archer", box("txtIndivLastName").Text);
+			box("txtIndivEmailAddress1").Text = "ann@example.com";
+			box("txtIndivEmailAddress2").Text = "archer@example.com";
+			typeof(Page).GetField("isPostBack", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(page, true);
+			load.Invoke(page, new object[] { null, EventArgs.Empty });
+
+			// both are stored, and the dialog closes
+			UdfDefinitionList fields = master.CreateUdfAccess(login).ReadUdfDefinitionAndUdfList(ann.Key, true);
+			Func<int, string> email = typeId => { foreach (UdfDefinition d in fields) if (d.TypeId == typeId && d.Field != null) return d.Field.Text; return ""; };
+			Assert.Equal("ann@example.com", email(58850));
+			Assert.Equal("archer@example.com", email(58852));
+			Assert.True(page.ClientScript.IsStartupScriptRegistered("close"));
+		}
 	}
 }
