@@ -53,5 +53,21 @@ namespace Valraria.Tests
 			Assert.Equal(2, territories.Count);
 			foreach (Territory t in territories) Assert.Equal(master.CreateUserAccess(login).ReadLoggedInUser().Key, t.AccountManager.Value);
 		}
+
+		[Fact]
+		public void TheDialogOpenedAfterTheSessionExpiredClosesItself()
+		{
+			TerritoryProperties dlg = new TerritoryProperties();
+			foreach (FieldInfo f in typeof(TerritoryProperties).GetFields(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public))
+				if (typeof(Control).IsAssignableFrom(f.FieldType) && !f.FieldType.IsAbstract && f.FieldType.GetConstructor(Type.EmptyTypes) != null)
+					f.SetValue(dlg, Activator.CreateInstance(f.FieldType));
+			// a new session: none of the login's values are in it
+			HttpSessionState session = EmployeeRequest.Open(dlg, "Dialogs/Territory/TerritoryProperties.aspx", master, login, true);
+			session.Clear();
+			typeof(Page).GetMethod("SetContext", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dlg, new object[] { HttpContext.Current });
+			typeof(TerritoryProperties).GetMethod("SetInterfaceStrings", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dlg, null);
+			Call(dlg, "Page_Load");
+			Assert.True(dlg.ClientScript.IsStartupScriptRegistered("SessionExpired"));
+		}
 	}
 }
