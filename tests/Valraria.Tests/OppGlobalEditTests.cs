@@ -4,6 +4,7 @@ using Valraria.Employee.Dialogs.TabbedDialogs;
 using Valraria.Web.UI;
 using Xunit;
 using TabStatus = Valraria.Employee.Dialogs.TabbedDialogs.Tabs.OppStatus;
+using OppGlobalEditPage = Valraria.Employee.Dialogs.TabbedDialogs.GlobalEdit.Opportunity.OppGlobalEdit;
 
 namespace Valraria.Tests
 {
@@ -97,6 +98,32 @@ namespace Valraria.Tests
 			d.Mandatory = true;
 			o.SetBasicFieldMandatoryProperty(d);
 			Assert.True(o.Objective.Mandatory);
+		}
+
+		[Fact]
+		public void TheDialogOpenedAfterTheSessionEndedShowsTheExpiredSessionPanel()
+		{
+			EmployeeRequest.None();
+			OppGlobalEditPage page = new OppGlobalEditPage();
+			System.Web.SessionState.HttpSessionState session = EmployeeRequest.Open(page, "Dialogs/TabbedDialogs/OppGlobalEdit.aspx", master, login);
+			// the session ended while the list was open: the new one holds no login
+			session.Remove("maxAb");
+			session.Remove("loginString");
+			session.Remove("loggedInUser");
+			// the page's controls, as its markup gives them
+			const System.Reflection.BindingFlags own = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+			Func<string, System.Reflection.FieldInfo> member = name => typeof(OppGlobalEditPage).GetField(name, own) ?? typeof(MaxTabbedDialog).GetField(name, own);
+			foreach (string name in new[] { "pageTitle", "hidSelectedValues", "btnOK", "btnCancel", "ActionsFooter", "panelExpiredSession" })
+			{
+				System.Web.UI.Control c = (System.Web.UI.Control)Activator.CreateInstance(member(name).FieldType);
+				c.ID = name;
+				member(name).SetValue(page, c);
+				page.Controls.Add(c);
+			}
+			((System.Web.UI.WebControls.Panel)member("panelExpiredSession").GetValue(page)).Visible = false;
+			typeof(OppGlobalEditPage).GetMethod("OnInit", own).Invoke(page, new object[] { EventArgs.Empty });
+			typeof(OppGlobalEditPage).GetMethod("Page_Load", own).Invoke(page, new object[] { null, EventArgs.Empty });
+			Assert.True(((System.Web.UI.WebControls.Panel)member("panelExpiredSession").GetValue(page)).Visible);
 		}
 	}
 }
