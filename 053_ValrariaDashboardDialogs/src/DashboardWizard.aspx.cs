@@ -1,4 +1,5 @@
 using System.Collections;
+using System.Runtime.CompilerServices;
 using System.Web;
 using System.Web.Security;
 using System.Web.UI;
@@ -489,20 +490,35 @@ namespace Valraria.Dashboard.Dialogs
 
 		private int dashboardPageType;			//page origin switch for determining which new dashboard page (if any) to go back to 
 		/// <summary>
+		/// The wizard's state is kept in the session under "DashboardWizard." and the member's name, so
+		/// each user's wizard has its own; an unset member reads as its type's default.
+		/// </summary>
+		private static T Stored<T>([CallerMemberName] string name = null)
+		{
+			object o = HttpContext.Current.Session["DashboardWizard." + name];
+			return o == null ? default(T) : (T)o;
+		}
+
+		private static void Store(object value, [CallerMemberName] string name = null)
+		{
+			HttpContext.Current.Session["DashboardWizard." + name] = value;
+		}
+
+		/// <summary>
 		/// Session-backed members such as this one keep their values between postbacks without view
 		/// state. Each user session holds its own value.
 		/// </summary>
-		private static object[] states { get { return (object[])HttpContext.Current.Session["DashboardWizard.states"]; } set { HttpContext.Current.Session["DashboardWizard.states"] = value; } }			//remembers user selections until they are finalized 
+		private static object[] states { get { return Stored<object[]>(); } set { Store(value); } }			//remembers user selections until they are finalized 
 		/// <summary>
 		/// This is the position within states of the indicator being edited. It must stay inside
 		/// the bounds of states whenever states is read or written.
 		/// </summary>
-		private static int stateIndex { get { object o = HttpContext.Current.Session["DashboardWizard.stateIndex"]; return o == null ? 0 : (int)o; } set { HttpContext.Current.Session["DashboardWizard.stateIndex"] = value; } }			//index of current indicator to edit 
+		private static int stateIndex { get { return Stored<int>(); } set { Store(value); } }			//index of current indicator to edit 
 		/// <summary>
 		/// Like states and stateIndex, this is kept in the session, so it persists across the wizard's
 		/// postbacks until Finish turns its entries into real indicators and controls.
 		/// </summary>
-		private static ArrayList metricsArray { get { return (ArrayList)HttpContext.Current.Session["DashboardWizard.metricsArray"]; } set { HttpContext.Current.Session["DashboardWizard.metricsArray"] = value; } }	//Keeps track of indicators and controls selected for a new dashboard, since Indicators 
+		private static ArrayList metricsArray { get { return Stored<ArrayList>(); } set { Store(value); } }	//Keeps track of indicators and controls selected for a new dashboard, since Indicators 
 		//and Controls are not created until later, Finish. This replaces Indicators and Controls objects 
 		//placed in states[]
 		private string indicatorOrder;			//used to keep track of indicator order within dashboard 
@@ -513,11 +529,11 @@ namespace Valraria.Dashboard.Dialogs
 		/// Being kept in the session, the ID recorded by one Finish is still there on the next request.
 		/// A second Finish carrying the same indicator ID can then be recognised.
 		/// </summary>
-		private static string lastIndicatorID { get { return (string)HttpContext.Current.Session["DashboardWizard.lastIndicatorID"]; } set { HttpContext.Current.Session["DashboardWizard.lastIndicatorID"] = value; } }	//used for detecting duplicate <Finish> clicks 
+		private static string lastIndicatorID { get { return Stored<string>(); } set { Store(value); } }	//used for detecting duplicate <Finish> clicks 
 
 		//variables needed for Click-Through
-		private static string dashboardToUse { get { return (string)HttpContext.Current.Session["DashboardWizard.dashboardToUse"]; } set { HttpContext.Current.Session["DashboardWizard.dashboardToUse"] = value; } }	
-		private static Hashtable clickThruTable { get { return (Hashtable)HttpContext.Current.Session["DashboardWizard.clickThruTable"]; } set { HttpContext.Current.Session["DashboardWizard.clickThruTable"] = value; } }
+		private static string dashboardToUse { get { return Stored<string>(); } set { Store(value); } }	
+		private static Hashtable clickThruTable { get { return Stored<Hashtable>(); } set { Store(value); } }
 		private bool modified;					//Used to indicate that this indicator has already been saved and either modified or has individual control information
 		/// <summary>
 		/// These flags are per request. modified separates an indicator already saved from one that

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Collections;
 using System.Data;
 using System.Drawing;
-using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Data.Odbc;
@@ -39,32 +38,32 @@ namespace Valraria.Dashboard.Dialogs
         /// These flags are kept in the session, so each user's wizard has its own; unset, they
         /// are false.
         /// </summary>
-        private static bool startAtIndicatorPropertiesPage                      { get { object o = HttpContext.Current.Session["DashboardWizard.startAtIndicatorPropertiesPage"]; return o != null && (bool)o; } set { HttpContext.Current.Session["DashboardWizard.startAtIndicatorPropertiesPage"] = value; } }
-        private static bool fromStartToIndicatorPropertiesPage                  { get { object o = HttpContext.Current.Session["DashboardWizard.fromStartToIndicatorPropertiesPage"]; return o != null && (bool)o; } set { HttpContext.Current.Session["DashboardWizard.fromStartToIndicatorPropertiesPage"] = value; } }
-        private static bool fromControlSelectionToIndicatorMetricSelectionPage  { get { object o = HttpContext.Current.Session["DashboardWizard.fromControlSelectionToIndicatorMetricSelectionPage"]; return o != null && (bool)o; } set { HttpContext.Current.Session["DashboardWizard.fromControlSelectionToIndicatorMetricSelectionPage"] = value; } }
-        private static bool fromMetricToClickThroughPage                        { get { object o = HttpContext.Current.Session["DashboardWizard.fromMetricToClickThroughPage"]; return o != null && (bool)o; } set { HttpContext.Current.Session["DashboardWizard.fromMetricToClickThroughPage"] = value; } }
-        private static bool fromMetricToSummaryFunctionsPage                    { get { object o = HttpContext.Current.Session["DashboardWizard.fromMetricToSummaryFunctionsPage"]; return o != null && (bool)o; } set { HttpContext.Current.Session["DashboardWizard.fromMetricToSummaryFunctionsPage"] = value; } }
-        private static bool fromMetricToActivitiesPage                          { get { object o = HttpContext.Current.Session["DashboardWizard.fromMetricToActivitiesPage"]; return o != null && (bool)o; } set { HttpContext.Current.Session["DashboardWizard.fromMetricToActivitiesPage"] = value; } }
-        private static bool fromActivitiesToSummaryFunctionsPage                { get { object o = HttpContext.Current.Session["DashboardWizard.fromActivitiesToSummaryFunctionsPage"]; return o != null && (bool)o; } set { HttpContext.Current.Session["DashboardWizard.fromActivitiesToSummaryFunctionsPage"] = value; } }
-        private static bool fromActivitiesToListControlOptionsPage              { get { object o = HttpContext.Current.Session["DashboardWizard.fromActivitiesToListControlOptionsPage"]; return o != null && (bool)o; } set { HttpContext.Current.Session["DashboardWizard.fromActivitiesToListControlOptionsPage"] = value; } }
-        private static bool fromQuotaToListControlOptionsPage                   { get { object o = HttpContext.Current.Session["DashboardWizard.fromQuotaToListControlOptionsPage"]; return o != null && (bool)o; } set { HttpContext.Current.Session["DashboardWizard.fromQuotaToListControlOptionsPage"] = value; } }
-        private static bool fromMetricToQuotaPage                               { get { object o = HttpContext.Current.Session["DashboardWizard.fromMetricToQuotaPage"]; return o != null && (bool)o; } set { HttpContext.Current.Session["DashboardWizard.fromMetricToQuotaPage"] = value; } }
-        private static bool fromQuotaToSummaryFunctionsPage                     { get { object o = HttpContext.Current.Session["DashboardWizard.fromQuotaToSummaryFunctionsPage"]; return o != null && (bool)o; } set { HttpContext.Current.Session["DashboardWizard.fromQuotaToSummaryFunctionsPage"] = value; } }
-        private static bool fromSummaryFunctionsToListControlOptionsPage        { get { object o = HttpContext.Current.Session["DashboardWizard.fromSummaryFunctionsToListControlOptionsPage"]; return o != null && (bool)o; } set { HttpContext.Current.Session["DashboardWizard.fromSummaryFunctionsToListControlOptionsPage"] = value; } }
-        private static bool fromListControlOptionsToListControlDetailsPage      { get { object o = HttpContext.Current.Session["DashboardWizard.fromListControlOptionsToListControlDetailsPage"]; return o != null && (bool)o; } set { HttpContext.Current.Session["DashboardWizard.fromListControlOptionsToListControlDetailsPage"] = value; } }
-        private static bool fromListControlDetailsToClickThroughPage            { get { object o = HttpContext.Current.Session["DashboardWizard.fromListControlDetailsToClickThroughPage"]; return o != null && (bool)o; } set { HttpContext.Current.Session["DashboardWizard.fromListControlDetailsToClickThroughPage"] = value; } }
-        private static bool fromSummaryFunctionsToClickThroughPage              { get { object o = HttpContext.Current.Session["DashboardWizard.fromSummaryFunctionsToClickThroughPage"]; return o != null && (bool)o; } set { HttpContext.Current.Session["DashboardWizard.fromSummaryFunctionsToClickThroughPage"] = value; } }
-        private static bool fromGroupingToListControlDetailsPage                { get { object o = HttpContext.Current.Session["DashboardWizard.fromGroupingToListControlDetailsPage"]; return o != null && (bool)o; } set { HttpContext.Current.Session["DashboardWizard.fromGroupingToListControlDetailsPage"] = value; } }
-        private static bool fromClickThroughToIndicatorMetricSelectionPage      { get { object o = HttpContext.Current.Session["DashboardWizard.fromClickThroughToIndicatorMetricSelectionPage"]; return o != null && (bool)o; } set { HttpContext.Current.Session["DashboardWizard.fromClickThroughToIndicatorMetricSelectionPage"] = value; } }
-        private static bool fromClickThroughToIndicatorConfiguredPage           { get { object o = HttpContext.Current.Session["DashboardWizard.fromClickThroughToIndicatorConfiguredPage"]; return o != null && (bool)o; } set { HttpContext.Current.Session["DashboardWizard.fromClickThroughToIndicatorConfiguredPage"] = value; } }
-        private static bool fromClickThroughToReportClickThroughPage            { get { object o = HttpContext.Current.Session["DashboardWizard.fromClickThroughToReportClickThroughPage"]; return o != null && (bool)o; } set { HttpContext.Current.Session["DashboardWizard.fromClickThroughToReportClickThroughPage"] = value; } }
-        private static bool fromReportClickThroughToIndicatorMetricSelectionPage{ get { object o = HttpContext.Current.Session["DashboardWizard.fromReportClickThroughToIndicatorMetricSelectionPage"]; return o != null && (bool)o; } set { HttpContext.Current.Session["DashboardWizard.fromReportClickThroughToIndicatorMetricSelectionPage"] = value; } }
-        private static bool fromReportClickThroughToIndicatorConfiguredPage     { get { object o = HttpContext.Current.Session["DashboardWizard.fromReportClickThroughToIndicatorConfiguredPage"]; return o != null && (bool)o; } set { HttpContext.Current.Session["DashboardWizard.fromReportClickThroughToIndicatorConfiguredPage"] = value; } }
-        private static bool fromClickThroughToDashboardClickThroughPage         { get { object o = HttpContext.Current.Session["DashboardWizard.fromClickThroughToDashboardClickThroughPage"]; return o != null && (bool)o; } set { HttpContext.Current.Session["DashboardWizard.fromClickThroughToDashboardClickThroughPage"] = value; } }
-        private static bool fromDashboardClickThroughToIndicatorMetricSelectionPage { get { object o = HttpContext.Current.Session["DashboardWizard.fromDashboardClickThroughToIndicatorMetricSelectionPage"]; return o != null && (bool)o; } set { HttpContext.Current.Session["DashboardWizard.fromDashboardClickThroughToIndicatorMetricSelectionPage"] = value; } }
-        private static bool fromDashboardClickThroughToIndicatorConfiguredPage  { get { object o = HttpContext.Current.Session["DashboardWizard.fromDashboardClickThroughToIndicatorConfiguredPage"]; return o != null && (bool)o; } set { HttpContext.Current.Session["DashboardWizard.fromDashboardClickThroughToIndicatorConfiguredPage"] = value; } }
-        private static bool fromIndicatorMetricSelectionToIndicatorConfiguredPage { get { object o = HttpContext.Current.Session["DashboardWizard.fromIndicatorMetricSelectionToIndicatorConfiguredPage"]; return o != null && (bool)o; } set { HttpContext.Current.Session["DashboardWizard.fromIndicatorMetricSelectionToIndicatorConfiguredPage"] = value; } }
-        private static bool fromIndicatorMetricSelectionToMetricPage            { get { object o = HttpContext.Current.Session["DashboardWizard.fromIndicatorMetricSelectionToMetricPage"]; return o != null && (bool)o; } set { HttpContext.Current.Session["DashboardWizard.fromIndicatorMetricSelectionToMetricPage"] = value; } }
+        private static bool startAtIndicatorPropertiesPage                      { get { return Stored<bool>(); } set { Store(value); } }
+        private static bool fromStartToIndicatorPropertiesPage                  { get { return Stored<bool>(); } set { Store(value); } }
+        private static bool fromControlSelectionToIndicatorMetricSelectionPage  { get { return Stored<bool>(); } set { Store(value); } }
+        private static bool fromMetricToClickThroughPage                        { get { return Stored<bool>(); } set { Store(value); } }
+        private static bool fromMetricToSummaryFunctionsPage                    { get { return Stored<bool>(); } set { Store(value); } }
+        private static bool fromMetricToActivitiesPage                          { get { return Stored<bool>(); } set { Store(value); } }
+        private static bool fromActivitiesToSummaryFunctionsPage                { get { return Stored<bool>(); } set { Store(value); } }
+        private static bool fromActivitiesToListControlOptionsPage              { get { return Stored<bool>(); } set { Store(value); } }
+        private static bool fromQuotaToListControlOptionsPage                   { get { return Stored<bool>(); } set { Store(value); } }
+        private static bool fromMetricToQuotaPage                               { get { return Stored<bool>(); } set { Store(value); } }
+        private static bool fromQuotaToSummaryFunctionsPage                     { get { return Stored<bool>(); } set { Store(value); } }
+        private static bool fromSummaryFunctionsToListControlOptionsPage        { get { return Stored<bool>(); } set { Store(value); } }
+        private static bool fromListControlOptionsToListControlDetailsPage      { get { return Stored<bool>(); } set { Store(value); } }
+        private static bool fromListControlDetailsToClickThroughPage            { get { return Stored<bool>(); } set { Store(value); } }
+        private static bool fromSummaryFunctionsToClickThroughPage              { get { return Stored<bool>(); } set { Store(value); } }
+        private static bool fromGroupingToListControlDetailsPage                { get { return Stored<bool>(); } set { Store(value); } }
+        private static bool fromClickThroughToIndicatorMetricSelectionPage      { get { return Stored<bool>(); } set { Store(value); } }
+        private static bool fromClickThroughToIndicatorConfiguredPage           { get { return Stored<bool>(); } set { Store(value); } }
+        private static bool fromClickThroughToReportClickThroughPage            { get { return Stored<bool>(); } set { Store(value); } }
+        private static bool fromReportClickThroughToIndicatorMetricSelectionPage{ get { return Stored<bool>(); } set { Store(value); } }
+        private static bool fromReportClickThroughToIndicatorConfiguredPage     { get { return Stored<bool>(); } set { Store(value); } }
+        private static bool fromClickThroughToDashboardClickThroughPage         { get { return Stored<bool>(); } set { Store(value); } }
+        private static bool fromDashboardClickThroughToIndicatorMetricSelectionPage { get { return Stored<bool>(); } set { Store(value); } }
+        private static bool fromDashboardClickThroughToIndicatorConfiguredPage  { get { return Stored<bool>(); } set { Store(value); } }
+        private static bool fromIndicatorMetricSelectionToIndicatorConfiguredPage { get { return Stored<bool>(); } set { Store(value); } }
+        private static bool fromIndicatorMetricSelectionToMetricPage            { get { return Stored<bool>(); } set { Store(value); } }
 
         /// <summary>
         /// These static instances, unlike the flags above, are shared across all requests.
@@ -72,7 +71,7 @@ namespace Valraria.Dashboard.Dialogs
         private static Valraria.Data.CSCase dummyCase = new Valraria.Data.CSCase();
         private static Valraria.Data.Appointment dummyAppt = new Valraria.Data.Appointment();
 
-        private static bool newDashboardAndContinue { get { object o = HttpContext.Current.Session["DashboardWizard.newDashboardAndContinue"]; return o != null && (bool)o; } set { HttpContext.Current.Session["DashboardWizard.newDashboardAndContinue"] = value; } }
+        private static bool newDashboardAndContinue { get { return Stored<bool>(); } set { Store(value); } }
         //-------End shared variables-------
 
         private void CollectSelectedChartMetrics(string searchMetricID, ref string metrics, ref string images, ref string colors) 
