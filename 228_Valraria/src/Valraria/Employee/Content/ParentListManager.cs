@@ -268,6 +268,7 @@ namespace Valraria.Employee.Content
 			foreach (CSCase e in CsParentList)
 			{
 				AddToSearchString(e.ContactKey.Value);
+				AddToSearchString(e.ParentKey);
 				EntryListHash[e.Key] = e;
 			}
 
@@ -280,6 +281,7 @@ namespace Valraria.Employee.Content
 			foreach (Opportunity e in OppParentList)
 			{
 				AddToSearchString(e.ContactKey.Value);
+				AddToSearchString(e.ParentKey);
 				EntryListHash[e.Key] = e;
 			}
 
