@@ -101,9 +101,11 @@ namespace Valraria.Employee
             SetAttribute(ref Title, node, "title");
             SetAttribute(ref this.ObjectType, node, "objecttype");
 
-            // Sizes for all children but one, assuming exactly one parameters element; with none,
-            // the last column overflows the array, and with two, a slot stays null.
-            Columns = new AutoColumn[node.ChildNodes.Count-1];
+            // Sizes for every child that is not a parameters element.
+            int columnCount = 0;
+            foreach(XmlNode c in node.ChildNodes)
+                if (c.Name.ToLower() != "parameters") columnCount++;
+            Columns = new AutoColumn[columnCount];
             int count = 0;
 
             foreach(XmlNode n in node.ChildNodes)
@@ -114,9 +116,9 @@ namespace Valraria.Employee
                     int i = 0;
                     foreach(XmlNode k in n.ChildNodes)
                     {
-                        // Takes each child's Value, which is the text for text nodes and null for
-                        // element nodes.
-                        Parameters[i++] = k.Value;
+                        // Takes each child's InnerText, which is the text for text nodes and the
+                        // contained text for element nodes.
+                        Parameters[i++] = k.InnerText;
                     }
                     continue;
                 }
