@@ -6,13 +6,19 @@ namespace Valraria.Employee
 {
     public class DateRange
     {
-        public static Page page = null;
+        // Kept per thread, so each request sets its own; they take no initializers, which would
+        // run on one thread only and reset the values set before the first call.
+        [ThreadStatic]
+        public static Page page;
         public static string startDateFmted = "";
         public static string endDateFmted = "";
-        public static string fieldName = "DateTime";  // "DateTime" is for Notes, and it's the default.
-        public static bool IsForTasks = false;  
+        [ThreadStatic]
+        public static string fieldName;  // "DateTime" is for Notes, and it's the default.
+        [ThreadStatic]
+        public static bool IsForTasks;  
 
-        public static string DateFormat = null;
+        [ThreadStatic]
+        public static string DateFormat;
 
         public DateRange()
         {
@@ -71,6 +77,10 @@ namespace Valraria.Employee
                             {
                                 CustomEnd = (string)page.Session["EndDateOfFilterRange"];
                             }
+                            if (CustomStart == null || CustomEnd == null)
+                            {
+                                return CreateFilterRange(DateTime.Parse("1900-01-01"), today);
+                            }
                             return CreateFilterRange(CustomStart, CustomEnd);
                         }
                     case "Today":
@@ -111,6 +121,10 @@ namespace Valraria.Employee
                             {
                                 CustomEnd = (string)page.Session["EndDateOfFilterRange"];
                             }
+                            if (CustomStart == null || CustomEnd == null)
+                            {
+                                return CreateFilterRange(DateTime.Today);
+                            }
                             return CreateFilterRange(CustomStart, CustomEnd);
                         }
                     case "All":
@@ -135,7 +149,7 @@ namespace Valraria.Employee
          
         static private string CreateFilterRange(DateTime StartDate, DateTime EndDate)
         {
-            string filter_clause = "RANGE(" + fieldName + ", ";
+            string filter_clause = "RANGE(" + (fieldName ?? "DateTime") + ", ";
             string fromStr = StartDate.ToString("yyyy-MM-dd HH:mm:ss.ff");
             string toStr = EndDate.ToString("yyyy-MM-dd HH:mm:ss.ff");
             if (StartDate.Hour == 0 && StartDate.Minute == 0 && StartDate.Second == 0 && EndDate.Hour == 0 && EndDate.Minute == 0 && EndDate.Second == 0)
