@@ -109,9 +109,9 @@ namespace Valraria.Employee.Dialogs
 
 			TableRow	row = new TableRow();
 
-			// Client ids come from this folder's level and child count. Example: the third child
-			// at level 1 gives "1_2" and ids fldr_1_2, icon_1_2 and var_var_1_2.
-			string		vname		= level + "_" + Folders.Count;
+			// Client ids come from this folder's own suffix (its level at the root) and child count.
+			// Example: the third child of the root gives "0_2" and ids fldr_0_2, icon_0_2 and var_var_0_2.
+			string		vname		= (ContentTable.ID != null ? ContentTable.ID.Substring(5) : level.ToString()) + "_" + Folders.Count;
 			// The content table gets the fldr_ id, which the client expand call is given by the
 			// same suffix.
 			folder.ContentTable.ID	= "fldr_" + vname;
