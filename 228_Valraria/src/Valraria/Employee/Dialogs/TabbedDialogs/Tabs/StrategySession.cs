@@ -291,14 +291,15 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs{
                 string CapabilitiesString = "MODIFYEXTRA";
 
 
+            // An opportunity without a sales team leaves the full rights, as in the global edit.
             if (!CurrentUser.Rights.AllowModifyOtherUsersPrivateEntries.Value && opp != null &&
-                CurrentUser.Key != opp.TeamLeader.Value)
+                opp.Team.Value != "" && CurrentUser.Key != opp.TeamLeader.Value)
             {
                 try
                 {
                     oa.EvaluateCurrentUserInSalesTeam(opp.Team.Value, opp.TeamLeader.Value, ref CapabilitiesString);
                 }
-                catch (MxKeyTypeException) { return true; }
+                catch (MxKeyTypeException) { return false; }
 
             }
 
