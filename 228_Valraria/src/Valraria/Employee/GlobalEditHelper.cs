@@ -404,7 +404,7 @@ namespace Valraria.Employee
                                     /// normally current udf's value becomes empty for replace and remove
                                     /// udf actions. Therefore, we have to treat this condition as a special
                                     /// case and leave the udf unchanged.
-                                    if (curTable.Items.Count < valueTable.Items.Count)
+                                    if (curTable.Items.Count <= valueTable.Items.Count)
                                     {
                                         foreach (Option curTableItem in curTable.Items)
                                         {
