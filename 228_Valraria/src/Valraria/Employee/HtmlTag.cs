@@ -154,7 +154,8 @@ namespace Valraria.Employee
             }
 
             AddAttribute("value", FieldValue);
-            SetText(DisplayValue);
+            // An option's display text is plain text; other tags take markup as it is.
+            SetText(System.Web.HttpUtility.HtmlEncode(DisplayValue));
         }
     }
     /// <summary>
