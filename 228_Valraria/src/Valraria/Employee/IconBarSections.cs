@@ -37,8 +37,7 @@ namespace Valraria.Employee
             // don't bother doing all the following steps if the data is already in the session
             bool retrieveCachedIconBarData = p.Session["IconBarData"] != null && markLocalVisibility != false;
             // The cache is only used when markLocalVisibility is true. A call with false always
-            // rebuilds the table and then overwrites the cached copy with a table that has no
-            // hidden marks.
+            // rebuilds the table and leaves the cached copy as it is.
             if (retrieveCachedIconBarData)
             {
                 // This returns the same instance held in the session, so a caller that edits the
@@ -139,9 +138,9 @@ namespace Valraria.Employee
                             }
                         }
                     }
-                    // The table is cached even when markLocalVisibility is false, so the next call
-                    // with true gets a table that has no hide marks.
-                    p.Session["IconBarData"] = shortcuts;
+                    // Only a table built with hide marks is cached, since only such calls read it.
+                    if (markLocalVisibility)
+                        p.Session["IconBarData"] = shortcuts;
                 }
             }
             return shortcuts;
