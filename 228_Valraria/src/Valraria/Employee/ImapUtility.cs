@@ -1149,7 +1149,7 @@ namespace Valraria.Employee
                     innerEmbed.Content.Read(buffer, 0, buffer.Length);
 
                     string header = innerEmbed.Header;
-                    string contentId = header.Substring(header.IndexOf('<') + 1, header.IndexOf('>') - header.IndexOf('<') - 1);
+                    string contentId = (-1 < header.IndexOf('<') && header.IndexOf('<') < header.IndexOf('>')) ? header.Substring(header.IndexOf('<') + 1, header.IndexOf('>') - header.IndexOf('<') - 1) : "";
 
                     Attachment a = new Attachment();
                     a.Filename.Value = fileName;
