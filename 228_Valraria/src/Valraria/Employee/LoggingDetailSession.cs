@@ -189,6 +189,15 @@ namespace Valraria.Employee
 			foreach (string email in removedEmails)
 			{
 				m_EmailList.Remove(email);
+
+				// Flag the rows of the removed email so they leave the view; a re-add clears the flag.
+				foreach (DataRow row in m_LdTable.Rows)
+				{
+					if (row["Email"].ToString() == email)
+					{
+						row["IsRemove"] = true;
+					}
+				}
 			}
 			
 			// Search for emails existing in the new email list that are not in the session email list.
