@@ -52,7 +52,7 @@ namespace Valraria.Employee
 			new MaxFieldUser (c.ResolvedBy.FieldLabel, "ResolvedBy", c.ResolvedBy),
 			new MaxFieldUser (c.Severity.FieldLabel, "Severity", c.Severity),
 			new MaxFieldUser (c.Status.FieldLabel, "Status", c.Status),
-			new MaxField (c.Subject.FieldLabel)
+			new MaxField (c.Subject.FieldLabel, "Subject")
         };
 			// add the standard fields
 			AddList(stdFields);
