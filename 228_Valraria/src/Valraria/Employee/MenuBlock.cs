@@ -115,6 +115,7 @@ namespace Valraria.Employee
 				HtmlTag showhide_js = new HtmlTag ("script");
 				showhide_js.AddAttribute ("language", "javascript");
 				showhide_js.SetText (String.Format ("showhide_icon ( {0}, false, 'ml{0}');", id));
+				result.InsertTag (showhide_js);
 			}
 				
 			return result;
