@@ -493,6 +493,7 @@ namespace Valraria.Employee
 			{
 				SetCurrentValueSet(new MaxField(pDef));
 				m_pCurrentValueSet.IsEqual = !bNeg;
+				m_pCurrentValueSet.IsRange = true;
 				string sMinDisplay = GetUdfDefinitionItemDisplayValue(pDef, sMin);
 				string sMaxDisplay = GetUdfDefinitionItemDisplayValue(pDef, sMax);
 				// Each end is mapped to its option label on its own. An end that matches no option
