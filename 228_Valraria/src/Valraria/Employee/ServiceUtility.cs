@@ -20,7 +20,7 @@ namespace Valraria.Employee
 			response.ClearContent();
 			response.ClearHeaders();
 
-			response.AddHeader("Content-Length", content.Length.ToString());
+			response.AddHeader("Content-Length", response.ContentEncoding.GetByteCount(content).ToString());
 			response.AddHeader("content-disposition", "inline;filename=MergeData.xml");
 			response.ContentType = "text/xml";
 			response.Write(content);
