@@ -324,8 +324,14 @@ namespace Valraria.Employee
         private const string PreviouslySelectedMCLItemIndexSessionTag = "PreviouslySelectedMCLItemIndex";
 
 
-        // this is a static member used to hold a subset of the key list
-        private static ArrayList CurrentKeyList;
+        private const string CurrentKeyListSessionTag = "__CurrentKeyList";
+
+        // this is a per-session value used to hold a subset of the key list
+        private static ArrayList CurrentKeyList
+        {
+            get { return HttpContext.Current.Session[CurrentKeyListSessionTag] as ArrayList; }
+            set { HttpContext.Current.Session[CurrentKeyListSessionTag] = value; }
+        }
 
 
         public SessionVars()
@@ -426,8 +432,7 @@ namespace Valraria.Employee
         /// <param name="SearchResults">the results to return as a LIST()</param>
         public static string LoadSearchResults(AbEntryList SearchResults)
         {
-            // CurrentKeyList is static, so one list is shared by every session and request in the
-            // application domain, not kept per user.
+            // CurrentKeyList is kept in the current session, so each user has a separate list.
             if (CurrentKeyList == null)
             {
                 CurrentKeyList = new ArrayList();
@@ -864,8 +869,8 @@ namespace Valraria.Employee
                 tempUrl = session["TempUrl"].ToString();
             }
 
-            // ApplicationPath is "/" at the site root, which gives "//Temp/..." here.
-            return (appUrl + "/" + tempUrl);
+            // ApplicationPath is "/" at the site root, so its trailing slash is trimmed first.
+            return (appUrl.TrimEnd('/') + "/" + tempUrl);
         }
 
         // Used for a workaround to the issue of doing 2 PostBacks from the same bar button
