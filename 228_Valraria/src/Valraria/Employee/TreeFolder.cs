@@ -46,9 +46,9 @@ namespace Valraria.Employee
 			CellPadding = CellSpacing = 0;
 			ContentTable = new SlimTable ();
 
-			// The seed is the clock, so folders built within the same tick can get the same id.
-			// Uniqueness then depends on level and count.
-			Random rnd = new Random((int)DateTime.Now.Ticks);
+			// Each folder gets its own random seed, so folders built within the same tick
+			// still get independent ids.
+			Random rnd = new Random(Guid.NewGuid().GetHashCode());
 			FolderUniqueID =  rnd.Next(1,99999).ToString();
 		}
 
@@ -194,7 +194,7 @@ namespace Valraria.Employee
 
 			// bring the client script for the expand/contract			
 			page.RegisterClientScriptBlock("code_" + Postfix, 
-				SessionVars.ScriptEnclose (String.Format ("var var_{0} = {1}; FolderKeyArray[var_{0}]=\"{2}\"\n;",  Postfix, folder.expanded.ToString().ToLower (), HttpUtility.JavaScriptStringEncode(FolderKey))));                    
+				SessionVars.ScriptEnclose (String.Format ("var var_{0} = {1}; FolderKeyArray[fka_count++] = new FolderInfo(\"{0}\",\"{2}\");\n",  Postfix, folder.expanded.ToString().ToLower (), HttpUtility.JavaScriptStringEncode(folder.FolderKey))));                    
 
 			expandcell.Width = Unit.Pixel (3);
 			expandcell.CssClass = "toolbar_text_tahoma";
