@@ -31,6 +31,7 @@ namespace Valraria.Employee
         public UDFTreeViewItemCheckBox(String _label, String _id)
         {
             SimpleItem(_label);
+            ID = _id;
         }
 
         /// <summary>
