@@ -198,6 +198,7 @@ namespace Valraria.Employee
         public ValueSet(Boolean DoMatchAllParameter)
         {
             DoMatchAll = DoMatchAllParameter;
+            Values = new ArrayList();
         }
 
         private static readonly ValueSet theOneObject = new ValueSet();
@@ -229,9 +230,9 @@ namespace Valraria.Employee
             m_iFieldType = info.GetInt32("m_iFieldType");
 
             int count = info.GetInt32("Count");
+            Values = new ArrayList();
             if (count > 0)
             {
-                Values = new ArrayList();
                 for (int i = 0; i < count; ++i)
                 {
                     object f = info.GetValue("F" + i.ToString(), typeof(object));
