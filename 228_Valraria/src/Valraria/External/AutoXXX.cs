@@ -106,9 +106,16 @@ namespace Valraria.External
 			NodeCheck(node);
 			SetAttribute(ref Title, node, "title");
 			SetAttribute(ref ObjectType, node, "objecttype");
-			// One slot is reserved for a "parameters" child; a form without one overflows the
-			// array on its last column.
-			Columns = new AutoColumn[node.ChildNodes.Count - 1];
+			// One slot is made for each child that is not a "parameters" element.
+			int columnCount = 0;
+			foreach(System.Xml.XmlNode countNode in node.ChildNodes) 
+			{
+				if (countNode.Name.ToLower() != "parameters") 
+				{
+					columnCount++;
+				}
+			}
+			Columns = new AutoColumn[columnCount];
 			int i = 0;
 			foreach(System.Xml.XmlNode curNode in node.ChildNodes) 
 			{
@@ -118,9 +125,9 @@ namespace Valraria.External
 					int j = 0;
 					foreach(System.Xml.XmlNode paramNode in curNode.ChildNodes) 
 					{
-						// Value of an element node is null, so parameters are only filled from
-						// text or CDATA children.
-						Parameters[j++] = paramNode.Value;
+						// InnerText is the text of a text node and the contained text of an
+						// element node.
+						Parameters[j++] = paramNode.InnerText;
 					}
 					continue;
 				}
