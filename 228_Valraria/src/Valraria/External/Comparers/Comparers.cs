@@ -95,7 +95,7 @@ namespace Valraria.External.Comparers
 
 	//###################################################################
 	/// <summary>
-	/// Sorts fields by sort index, or by label when either has no sort index.
+	/// Sorts fields by sort index; fields with no sort index come last, ordered by label.
 	/// </summary>
 	public class UDFComparerByLabel : IComparer
 	{
@@ -103,11 +103,19 @@ namespace Valraria.External.Comparers
 		{
 			MaxField fieldX = (MaxField)x;
 			MaxField fieldY = (MaxField)y;
-			// If either field has no sort index, both are compared by label. Mixing rules in this
-			// way can make the order depend on how items are paired.
-			if (fieldX.SortIndex.Length == 0 || fieldY.SortIndex.Length == 0)
+			// If neither field has a sort index, both are compared by label. A field with no
+			// sort index sorts after any field that has one.
+			if (fieldX.SortIndex.Length == 0 && fieldY.SortIndex.Length == 0)
 			{
 				return Comparer.DefaultInvariant.Compare(fieldX.Label, fieldY.Label);
+			}
+			if (fieldX.SortIndex.Length == 0)
+			{
+				return 1;
+			}
+			if (fieldY.SortIndex.Length == 0)
+			{
+				return -1;
 			}
 			// SortIndex is compared as text, so "10" sorts before "9".
 			return Comparer.DefaultInvariant.Compare(fieldX.SortIndex, fieldY.SortIndex);
