@@ -647,7 +647,8 @@ namespace Valraria.External {
 
         /// <summary>
         /// Checks run in this order: a new session, then a missing login string, then an empty one.
-        /// Each throws UnauthorizedAccessException with a localized message. Only a non-empty login
+        /// Each throws UnauthorizedAccessException, with a localized message when the session holds
+        /// a string resource manager. Only a non-empty login
         /// string is returned.
         /// </summary>
         public static String CheckLogin(System.Web.UI.Page p)
@@ -655,11 +656,11 @@ namespace Valraria.External {
             // The string resource manager is read from the same session, before any check runs.
             Valraria.Administrator.StrResourceMgr langMgr = (Valraria.Administrator.StrResourceMgr)(p.Session["StringResourceManager"]);
             if (p.Session.IsNewSession)
-                throw new System.UnauthorizedAccessException(@langMgr.GetString(-1, "MSG_EXP_NEW_SESSION_LOGIN_AGAIN"));
+                throw new System.UnauthorizedAccessException(langMgr == null ? null : @langMgr.GetString(-1, "MSG_EXP_NEW_SESSION_LOGIN_AGAIN"));
             if (p.Session["loginString"] == null)
-                throw new System.UnauthorizedAccessException(langMgr.GetString(-1, "MSG_EXP_STRING_NULL_LOGIN_AGAIN"));
+                throw new System.UnauthorizedAccessException(langMgr == null ? null : langMgr.GetString(-1, "MSG_EXP_STRING_NULL_LOGIN_AGAIN"));
             if (p.Session["loginString"].ToString().CompareTo("") == 0)
-                throw new System.UnauthorizedAccessException(langMgr.GetString(-1, "MSG_EXP_STRING_EMPTY_LOGIN_AGAIN"));
+                throw new System.UnauthorizedAccessException(langMgr == null ? null : langMgr.GetString(-1, "MSG_EXP_STRING_EMPTY_LOGIN_AGAIN"));
             return p.Session["loginString"].ToString();
         }
     }
