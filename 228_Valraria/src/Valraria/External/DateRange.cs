@@ -15,20 +15,24 @@ namespace Valraria.External
     public class DateRange
     {
         /// The page to store the new search date interval to.
-        public static Page page = null;
+        [ThreadStatic]
+        public static Page page;
 
         public static string startDateFmted = "";
         public static string endDateFmted = "";
 
         /// The field for which to add the RANGE() filter to.
-        public static string fieldName = "DateTime";
+        [ThreadStatic]
+        public static string fieldName;
 
         /// <summary>
         /// When true, CreateFilterRange builds bounded ranges from the start of a day or week.
         /// Otherwise every preset except All starts at 1900-01-01.
         /// </summary>
-        public static bool IsForTasks = false;
-        public static string DateFormat = null;
+        [ThreadStatic]
+        public static bool IsForTasks;
+        [ThreadStatic]
+        public static string DateFormat;
 
         public DateRange() { }
 
@@ -49,8 +53,9 @@ namespace Valraria.External
         /// </param>
         public static void Init(Page Page, string FieldName, bool isForTasks, string dateFormat)
         {
-            // These values are static, so every later CreateFilterRange call uses them until Init
-            // is called again.
+            // These values are kept per thread, so every later CreateFilterRange call on this
+            // thread uses them until Init is called again. They take no initializers, which would
+            // run on one thread only.
             page = Page;
             fieldName = FieldName;
             IsForTasks = isForTasks;
@@ -137,8 +142,7 @@ namespace Valraria.External
                             throw new Exception("DateRange: Custom date range not set. CustomStart or CustomEnd is null.");
                         }
                         // This reads the bound stored by the last CreateFilterRange call in this
-                        // session. If none was stored, the cast yields null and DateTime.Parse
-                        // throws.
+                        // session. If none was stored, the range runs up to today.
                         if (CustomStart == "")
                         {
                             CustomStart = (string)page.Session["StartDateOfFilterRange"];
@@ -146,6 +150,10 @@ namespace Valraria.External
                         if (CustomEnd == "")
                         {
                             CustomEnd = (string)page.Session["EndDateOfFilterRange"];
+                        }
+                        if (CustomStart == null || CustomEnd == null)
+                        {
+                            return CreateFilterRange(DateTime.Parse("1900-01-01"), System.DateTime.Today);
                         }
                         // Both strings go through DateTime.Parse, which uses the current culture,
                         // so the text must be readable in that culture.
@@ -183,8 +191,7 @@ namespace Valraria.External
                     case "NextWeek":
                         return CreateFilterRange(FirstDayOfWeek(System.DateTime.Today.AddDays(7)), LastDayOfWeek(System.DateTime.Today.AddDays(7)));
 
-                    // Unlike the non-task branch, null is not checked here. A null bound reaches
-                    // DateTime.Parse and throws there.
+                    // A bound that is null, or empty with none stored in the session, gives today.
                     case "Custom":
                         if (CustomStart == "")
                         {
@@ -193,6 +200,10 @@ namespace Valraria.External
                         if (CustomEnd == "")
                         {
                             CustomEnd = (string)page.Session["EndDateOfFilterRange"];
+                        }
+                        if (CustomStart == null || CustomEnd == null)
+                        {
+                            return CreateFilterRange(System.DateTime.Today);
                         }
                         return CreateFilterRange(CustomStart, CustomEnd);
 
