@@ -15,11 +15,19 @@ namespace Valraria.External.Dialogs.AdvSearch {
 			MaxField first = (MaxField)x;
 			MaxField second = (MaxField)y;
 
-			// Uses the labels when either field has no sort index, so unindexed fields still get a
-			// stable alphabetical order.
-			if (first.SortIndex.Length == 0 || second.SortIndex.Length == 0)
+			// Uses the labels when neither field has a sort index, so unindexed fields still get a
+			// stable alphabetical order, placed after the indexed fields.
+			if (first.SortIndex.Length == 0 && second.SortIndex.Length == 0)
 			{
 				return Comparer.DefaultInvariant.Compare(first.Label, second.Label);
+			}
+			else if (first.SortIndex.Length == 0)
+			{
+				return 1;
+			}
+			else if (second.SortIndex.Length == 0)
+			{
+				return -1;
 			}
 			else
 			{
