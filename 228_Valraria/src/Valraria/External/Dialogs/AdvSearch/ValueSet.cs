@@ -167,11 +167,10 @@ namespace Valraria.External.Dialogs.AdvSearch
 
 
 			int ValueCount = info.GetInt32("Count");
-			// With a stored count of zero, Values stays null; Count handles null, but Add would
-			// fail.
+			// With a stored count of zero, Values is an empty list, so Add still works.
+			Values = new ArrayList();
 			if (ValueCount > 0)
 			{
-				Values = new ArrayList();
 				for (int i = 0; i < ValueCount; i++)
 				{
 					object from = (object)info.GetValue("From" + i.ToString(), typeof(object));
@@ -299,7 +298,7 @@ namespace Valraria.External.Dialogs.AdvSearch
 				// empty string.
 				if (text.Substring(0, 1) == "'" && text.Substring(text.Length - 1, 1) == "'")
 				{
-					return text.Substring(1, text.Length - 2);
+					return text.Length > 1 ? text.Substring(1, text.Length - 2) : "";
 				}
 				return text;
 			}
