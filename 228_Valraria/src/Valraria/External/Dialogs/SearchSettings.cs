@@ -11,6 +11,7 @@ namespace Valraria.External.Dialogs
     {
         public void SetSettings( int sConditions, object[] sFindMatching, int sModifyCurList, object sLeadConditions )
         {
+            this.Clear();
             this.Add( sConditions );
             this.Add( sFindMatching );
             this.Add( sModifyCurList );
