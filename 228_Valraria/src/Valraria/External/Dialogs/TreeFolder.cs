@@ -119,7 +119,9 @@ namespace Valraria.External.Dialogs
 			string closed;
 
 			// apply an "anchor" for folder expanding first.
-			string iLevel = ( level + "_" + Folders.Count );
+			string iLevel = ( ContentTable.ID == null
+				? level + "_" + Folders.Count
+				: ContentTable.ID.Substring( 5 ) + "_" + Folders.Count );
 
 			folder.ContentTable.ID = ( "fldr_" + iLevel );
 			string iconId = ( "icon_" + iLevel );
@@ -144,8 +146,8 @@ namespace Valraria.External.Dialogs
 				+ "'>" );
 			folder.headingCell.Attributes.Add( "onclick", expandJScode );
 			iconCell.Text = folder.expanded ? opened : closed;
-			// The script key is "code_{iLevel}", so a second folder with the same key keeps only
-			// the first registration.
+			// The script key is "code_{iLevel}"; iLevel carries the parent's path, so each folder
+			// registers its own key.
 			page.RegisterClientScriptBlock(
 				"code_" + iLevel,
 				SessionVars.ScriptEnclose(
@@ -166,8 +168,8 @@ namespace Valraria.External.Dialogs
 			tr.Cells.Add( folderCell );
 			ContentTable.Rows.Add( tr );
 
-			// Level, page and top are set only after the row is built, so iLevel above uses the
-			// parent's level.
+			// Level, page and top are set only after the row is built; iLevel above comes from the
+			// parent's ContentTable ID, or at the root from the parent's level.
 			folder.level = level + 1;
 			folder.page = this.page;
 
@@ -193,9 +195,9 @@ namespace Valraria.External.Dialogs
 
 			TableCell itemCell = new TableCell();
 			itemCell.Controls.Add( item );
-			// The item's FolderName is the top-level folder title, which is null on the root, so
-			// AddItem there throws.
-			item.FolderName = top.title;
+			// The item's FolderName is the top-level folder title; the root has no top and uses
+			// its own title.
+			item.FolderName = ( top != null ) ? top.title : title;
 			itemCell.Width = Unit.Percentage( 97 );
 			itemCell.Wrap = false;
 
