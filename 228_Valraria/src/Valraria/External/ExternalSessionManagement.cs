@@ -178,7 +178,7 @@ namespace Valraria.External
 			sScript += "      }                                   \r\n";
 			if (sOnEnter.Length > 0)
 			{
-				sScript += "      if (Key == 10)                      \r\n";
+				sScript += "      if (Key == 13)                      \r\n";
 				sScript += "        " + sOnEnter + "                  \r\n";
 			}
 			sScript += "    }                                     \r\n";
