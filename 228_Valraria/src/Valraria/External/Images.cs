@@ -101,9 +101,9 @@ namespace Valraria.External
 
 		public static void SetPortalFolderName(Page p)
 		{
-			// Throws when the session has no "PortalRootName" entry, because ToString is called on
-			// null before the null check in the overload below can run.
-			SetPortalFolderName(p.Session["PortalRootName"].ToString());
+			// Passes the session entry as is, so a missing "PortalRootName" entry reaches the null
+			// check in the overload below.
+			SetPortalFolderName(p.Session["PortalRootName"]);
 		}
 
 		/// <summary>
