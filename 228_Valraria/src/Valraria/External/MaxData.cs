@@ -182,11 +182,13 @@ namespace Valraria.External
 		{
 			OptionList oList = new OptionList();
 
-			// A reload happens only when the cast throws. If nothing is cached, null is returned
-			// and nothing is read, so callers must handle null.
+			// A reload happens when the cast throws or nothing is cached.
 			try {
 				oList = ( OptionList )p.Session[ "_CSCaseResolveStatusList" ];
 			} catch ( Exception ) {
+				oList = null;
+			}
+			if ( null == oList ) {
                 oList = eCSCaseAccess.ReadStatusOptionListForResolve();
 				p.Session[ "_CSCaseResolveStatusList" ] = oList;
 			}
