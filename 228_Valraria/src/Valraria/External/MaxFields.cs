@@ -74,7 +74,7 @@ namespace Valraria.External
 		{
 			foreach(MaxField myField in Fields)
 			{
-				if (myField.Key.CompareTo(ID)==0)
+				if (string.Compare(myField.Key, ID)==0)
 				{
 					return myField;
 				}
@@ -92,7 +92,7 @@ namespace Valraria.External
 			int index = 0;
 			foreach(MaxField myField in Fields)
 			{
-				if (myField.Key.CompareTo(fieldToFind.Key)==0)
+				if (string.Compare(myField.Key, fieldToFind.Key)==0)
 				{
 					return index;
 				}
