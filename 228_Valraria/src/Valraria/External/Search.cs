@@ -202,7 +202,7 @@ namespace Valraria.External
 			if ( items.Length == 0 )
 				return "";
 			else if ( items.Length == 1 )
-				return KEY( items[ 0 ] );
+				return searchString.Substring( 0, searchString.IndexOf( "LIST" ) ) + KEY( items[ 0 ] ) + searchString.Substring( index2 + 1 );
 			else
 			{
 				tmpStr = "OR(";
@@ -214,7 +214,7 @@ namespace Valraria.External
 				}
 
 				tmpStr += ")";
-				return tmpStr;
+				return searchString.Substring( 0, searchString.IndexOf( "LIST" ) ) + tmpStr + searchString.Substring( index2 + 1 );
 			}
 		}
 
@@ -234,7 +234,7 @@ namespace Valraria.External
 					OriginalString = "OR(";
 					string str = "";
 					foreach ( string s in split )
-						str += "," + KEY( s );
+						str += "," + KEY( s.Trim() );
 					OriginalString += str.Substring( 1 ) + ")";
 				}
 			}
