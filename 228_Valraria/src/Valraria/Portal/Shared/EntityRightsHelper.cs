@@ -19,9 +19,9 @@ namespace Valraria.Portal.Shared
 		/// </summary>
 		public static bool IsUserBelongsTo(string userKey, string memberKeyListStr, GroupAccess ga)
 		{
-			// Contains is a plain substring test on the raw string, so a key that is part of a
-			// longer key also matches.
-			if (memberKeyListStr.Contains(User.GetUserKeyFromId("*")) || memberKeyListStr.Contains(userKey))
+			// Keys are compared whole, one list entry at a time.
+			string[] listedKeys = memberKeyListStr.Split(new char[] { '|' }, StringSplitOptions.RemoveEmptyEntries);
+			if (Array.IndexOf(listedKeys, User.GetUserKeyFromId("*")) >= 0 || Array.IndexOf(listedKeys, userKey) >= 0)
 				return true;
 
 			string[] memberKeys = memberKeyListStr.Split(new char[] { '|' }, StringSplitOptions.RemoveEmptyEntries);
