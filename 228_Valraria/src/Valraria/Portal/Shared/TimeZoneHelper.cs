@@ -74,9 +74,9 @@ namespace Valraria.Portal.Shared
 
         public DateTime ConvertUserTimeToServerTime(DateTime dateTime)
         {
-            // Skipped when the base offsets are equal, even if the two zones differ in their
-            // daylight-saving rules.
-            if (m_tzInfo != null && m_tzInfo.BaseUtcOffset != TimeZoneInfo.Local.BaseUtcOffset)
+            // Applied whenever a user zone is set, so differing daylight-saving rules are
+            // honoured even when the base offsets are equal.
+            if (m_tzInfo != null)
                 return TimeZoneInfo.ConvertTime(dateTime, m_tzInfo, TimeZoneInfo.Local);
 
             return dateTime;
