@@ -96,6 +96,7 @@ namespace Valraria.Wireless.DetailsOutput.CSCases
                                     new ActionItem(m_StrMgr.GetString(-1, "MNU_TXT_CATEGORIES"), "EditCategories", true),
                                     new ActionItem(m_StrMgr.GetString(-1, "MNU_TXT_MODIFY"), "MODIFY", false),        // The page uses this value to pick up whether to go to Edit or Add Extended details
                                new ActionItem(m_StrMgr.GetString(-1, "MNU_TXT_CREATE_CASE"), "AddCSCASE", false),
+                               new ActionItem(m_StrMgr.GetString(-1, "MNU_TXT_DELETE"), "DELETE", false),
                                     new ActionItem(m_StrMgr.GetString(-1, "MNU_TXT_FAVORITE_LIST")),
                                     new ActionItem(m_StrMgr.GetString(-1, "MNU_TXT_ADD_TO_FAVORITE_LIST"), "AddToFavoriteList", true),
                                new ActionItem(m_StrMgr.GetString(-1, "MNU_TXT_REMOVE_FROM_FAVORITE_LIST"), "RemoveFromFavoriteList", true) };
