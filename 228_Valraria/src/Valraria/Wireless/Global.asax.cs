@@ -73,9 +73,12 @@ namespace Valraria.Wireless
 					Response.Redirect(Request.ApplicationPath + "/RequestTimeout.aspx");
 				}
 
-				// Stored before any later redirect so the target page can read the exception; this
-				// assumes a session is available for the failing request.
-				Session.Add("LAST_ERROR", appex);
+				// Stored before any later redirect so the target page can read the exception, when
+				// a session is available for the failing request.
+				if (Context.Session != null)
+				{
+					Context.Session.Add("LAST_ERROR", appex);
+				}
                 String sEventSourceName = "ValrariaWireless";
 				// Creating an event source needs rights the worker process may lack; a failure is
 				// ignored and the write below may then fail too.
