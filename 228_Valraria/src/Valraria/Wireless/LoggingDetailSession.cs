@@ -226,9 +226,10 @@ namespace Valraria.Wireless
         /// </summary>
         public void AddLoggingAbEntry(String abKey, String abName, String email, bool isLogNote, bool isSaveDoc)
         {
-            // The row is written only when the entry is not already a recipient, so a recipient's
-            // existing flags are kept.
-            if (!IsRecipient(abKey))
+            // The row is written only when the entry is not already a recipient or its row is
+            // flagged as removed, so an active recipient's existing flags are kept.
+            DataRow existing = m_LdTable.Rows.Find(AbEntry.ToAbEntryKey(abKey));
+            if (!IsRecipient(abKey) || (existing != null && Equals(existing["IsRemove"], true)))
             {
                 DataRow row = null;
 
