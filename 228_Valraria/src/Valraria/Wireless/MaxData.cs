@@ -726,9 +726,9 @@ namespace Valraria.Wireless
 
             try
             {
-                // The article number is placed in quotes without escaping; a quote inside it would
-                // break the query.
-                List = artAccess.ReadList(String.Format("EQ(ArticleNumber, \"{0}\")", artNumber));
+                // The article number is passed as an escaped search value rather than spliced
+                // into the query text.
+                List = artAccess.ReadList(MxSearchString.MakeEQ("ArticleNumber", artNumber));
                 foreach (Article entry in List)
                     return (entry).Key;
                 return "";
@@ -1027,12 +1027,16 @@ namespace Valraria.Wireless
             #region big switch statement
             if (iUnits >= 10080)
             {
-                // A value of at least one week that is not whole weeks drops to days without
-                // checking that days divide it, so 10081 gives "1440".
+                // A value of at least one week that is not whole weeks falls back to the largest
+                // smaller unit that divides it, so 10081 gives "1".
                 if (iUnits % 10080 == 0)
                     return "10080";
-                else
+                else if (iUnits % 1440 == 0)
                     return "1440";
+                else if (iUnits % 60 == 0)
+                    return "60";
+                else
+                    return "1";
             }
             else // less then 10080
             {
@@ -1040,8 +1044,10 @@ namespace Valraria.Wireless
                 {
                     if (iUnits % 1440 == 0)
                         return "1440";
-                    else
+                    else if (iUnits % 60 == 0)
                         return "60";
+                    else
+                        return "1";
                 }
                 else // less then 1440
                 {
