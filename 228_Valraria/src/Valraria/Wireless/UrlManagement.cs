@@ -225,7 +225,7 @@ namespace Valraria.Wireless
 		//----------------------------------
 		public static string UDFsListUrl(Encodable key)
 		{
-			string url = "../UDFs/Default.aspx";
+			string url = "../UDFs/Default.aspx?key=" + key.Encoded;
 
 			return url;
 		}
