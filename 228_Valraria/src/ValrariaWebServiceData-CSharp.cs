@@ -63,17 +63,19 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
                 iUdfList[index].Tag = i.Tag;
                 
                 // If the field is modifiable.
-                if (iUdfList[index].Field.Modifiable == true)
+                if (i.Field.Modifiable == true)
                 {
                     // Types are matched exactly with GetType, not with "is". A subclass of one of
                     // these field types falls through to the last branch, which copies only Tag.
                     if (i.Field.GetType() == typeof(MxInteger))
                     {
+                        iUdfList[index].Field = new Valraria.Data.MxInteger();
                         ((Valraria.Data.MxInteger)iUdfList[index].Field).Value = ((MxInteger)i.Field).Value;
                         ((Valraria.Data.MxInteger)iUdfList[index].Field).Tag = ((MxInteger)i.Field).Tag;
                     }
                     else if (i.Field.GetType() == typeof(MxString))
                     {
+                        iUdfList[index].Field = new Valraria.Data.MxString();
                         // A null string is not copied, so the value already on the library field
                         // is kept instead of being cleared.
                         if (((MxString)i.Field).Value != null)
@@ -84,16 +86,19 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
                     }
                     else if (i.Field.GetType() == typeof(MxBoolean))
                     {
+                        iUdfList[index].Field = new Valraria.Data.MxBoolean();
                         ((Valraria.Data.MxBoolean)iUdfList[index].Field).Value = ((MxBoolean)i.Field).Value;
                         ((Valraria.Data.MxBoolean)iUdfList[index].Field).Tag = ((MxBoolean)i.Field).Tag;
                     }
                     else if (i.Field.GetType() == typeof(MxDouble))
                     {
+                        iUdfList[index].Field = new Valraria.Data.MxDouble();
                         ((Valraria.Data.MxDouble)iUdfList[index].Field).Value = ((MxDouble)i.Field).Value;
                         ((Valraria.Data.MxDouble)iUdfList[index].Field).Tag = ((MxDouble)i.Field).Tag;
                     }
                     else if (i.Field.GetType() == typeof(MxDateTime))
                     {
+                        iUdfList[index].Field = new Valraria.Data.MxDateTime();
                         // Time, date and combined value are each copied only when present, so a
                         // caller can send just one part without wiping the others.
                         if (((MxDateTime)i.Field).TimeValue != null)
@@ -115,11 +120,13 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
                     }
                     else if (i.Field.GetType() == typeof(MxLong))
                     {
+                        iUdfList[index].Field = new Valraria.Data.MxLong();
                         ((Valraria.Data.MxLong)iUdfList[index].Field).Value = ((MxLong)i.Field).Value;
                         ((Valraria.Data.MxLong)iUdfList[index].Field).Tag = ((MxLong)i.Field).Tag;
                     }
                     else if (i.Field.GetType() == typeof(MxTable))
                     {
+                        iUdfList[index].Field = new Valraria.Data.MxTable();
                         for (subscript2 = 0; subscript2 < ((MxTable)i.Field).Items.Length; subscript2++)
                         {
                         }
