@@ -55,6 +55,8 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
                 e[eIndex].InInactiveFolder = t.InInactiveFolder;
                 e[eIndex].Mandatory = t.Mandatory;
                 e[eIndex].Tag = t.Tag;
+                e[eIndex].Key = t.Key;
+                e[eIndex].Folder = t.Folder;
   			    // The check reads Modifiable from the newly created engine definition's own Field,
   			    // not from the incoming t.Field. When it is false, no value or Tag from the
   			    // caller's field is carried over. The engine then works with the defaults of the
