@@ -18,27 +18,32 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
                 target.InInactiveFolder = udf.InInactiveFolder;
                 target.Mandatory = udf.Mandatory;
                 target.Tag = udf.Tag;
-                // Values are copied only when the freshly created library definition reports its
+                // Values are copied only when the incoming definition reports its
                 // field as modifiable; the flags and tags above are copied for every entry
                 // regardless.
-                if (target.Field.Modifiable) {
+                if (udf.Field.Modifiable) {
                     // The branch is chosen by the exact runtime type of the incoming field, so
                     // subclasses of these types match no branch. Types without a branch, such as a
                     // table, get no value copied, but the field tag below is still copied.
                     System.Type fieldType = udf.Field.GetType();
                     if (fieldType == typeof(MxInteger)) {
+                        target.Field = new Valraria.Data.MxInteger();
                         ((Valraria.Data.MxInteger)target.Field).Value = ((MxInteger)udf.Field).Value;
                     } else if (fieldType == typeof(MxString)) {
+                        target.Field = new Valraria.Data.MxString();
                         // A null string leaves the target's existing value in place instead of
                         // overwriting it with null.
                         if (((MxString)udf.Field).Value != null) {
                             ((Valraria.Data.MxString)target.Field).Value = ((MxString)udf.Field).Value;
                         }
                     } else if (fieldType == typeof(MxBoolean)) {
+                        target.Field = new Valraria.Data.MxBoolean();
                         ((Valraria.Data.MxBoolean)target.Field).Value = ((MxBoolean)udf.Field).Value;
                     } else if (fieldType == typeof(MxDouble)) {
+                        target.Field = new Valraria.Data.MxDouble();
                         ((Valraria.Data.MxDouble)target.Field).Value = ((MxDouble)udf.Field).Value;
                     } else if (fieldType == typeof(MxDateTime)) {
+                        target.Field = new Valraria.Data.MxDateTime();
                         MxDateTime dateTimeField = (MxDateTime)udf.Field;
                         Valraria.Data.MxDateTime targetDateTime = (Valraria.Data.MxDateTime)target.Field;
                         // Each date/time part is copied only when it is non-null, so the parts
@@ -54,6 +59,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
                             targetDateTime.Value = dateTimeField.Value;
                         }
                     } else if (fieldType == typeof(MxLong)) {
+                        target.Field = new Valraria.Data.MxLong();
                         ((Valraria.Data.MxLong)target.Field).Value = ((MxLong)udf.Field).Value;
                     }
                     // The field tag is copied after the typed value so that it travels with the
