@@ -74,20 +74,22 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
                 tmpList[index].InInactiveFolder = udf1.InInactiveFolder;
                 tmpList[index].Mandatory = udf1.Mandatory;
                 tmpList[index].Tag = udf1.Tag;
-                // The submitted value and tag are copied only when the library-side field reports
+                // The submitted value and tag are copied only when the submitted field reports
                 // itself modifiable; otherwise nothing from the submitted field is copied.
-                if (tmpList[index].Field.Modifiable == true)
+                if (udf1.Field.Modifiable == true)
                 {
                     // The type tests compare exact types, so a subclass of a listed field type
                     // does not match here and falls through to the last branch.
                     if (udf1.Field.GetType() == typeof(MxInteger))
                     {
+                        tmpList[index].Field = new Valraria.Data.MxInteger();
                         ((Valraria.Data.MxInteger)tmpList[index].Field).Value = ((MxInteger)udf1.Field).Value;
 
                         ((Valraria.Data.MxInteger)tmpList[index].Field).Tag = ((MxInteger)udf1.Field).Tag;
                     }
                     else if (udf1.Field.GetType() == typeof(MxString))
                     {
+                        tmpList[index].Field = new Valraria.Data.MxString();
                         // A null string is not copied, so the library field keeps its own value
                         // instead of being set to null.
                         if (((MxString)udf1.Field).Value != null)
@@ -99,6 +101,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
                     else
                     if (udf1.Field.GetType() == typeof(MxBoolean))
                     {
+                        tmpList[index].Field = new Valraria.Data.MxBoolean();
                         ((Valraria.Data.MxBoolean)tmpList[index].Field).Value = ((MxBoolean)udf1.Field).Value;
 
                         ((Valraria.Data.MxBoolean)tmpList[index].Field).Tag = ((MxBoolean)udf1.Field).Tag;
@@ -106,6 +109,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
                     else
                     if (udf1.Field.GetType() == typeof(MxDouble))
                     {
+                        tmpList[index].Field = new Valraria.Data.MxDouble();
                         ((Valraria.Data.MxDouble)tmpList[index].Field).Value = ((MxDouble)udf1.Field).Value;
 
                         ((Valraria.Data.MxDouble)tmpList[index].Field).Tag = ((MxDouble)udf1.Field).Tag;
@@ -113,6 +117,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
                     else
                     if (udf1.Field.GetType() == typeof(MxDateTime))
                     {
+                        tmpList[index].Field = new Valraria.Data.MxDateTime();
                         // The time, date and full value are each copied only when non-null, in
                         // this order, so the combined Value is written last.
                         if (((MxDateTime)udf1.Field).TimeValue != null)
@@ -132,12 +137,14 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
                     else
                     if (udf1.Field.GetType() == typeof(MxLong))
                     {
+                        tmpList[index].Field = new Valraria.Data.MxLong();
                         ((Valraria.Data.MxLong)tmpList[index].Field).Value = ((MxLong)udf1.Field).Value;
                         ((Valraria.Data.MxLong)tmpList[index].Field).Tag = ((MxLong)udf1.Field).Tag;
                     }
                     else 
                     if (udf1.Field.GetType() == typeof(MxTable))
                     {
+                        tmpList[index].Field = new Valraria.Data.MxTable();
                         // For table fields only the tag is carried over; the submitted options are
                         // not copied into the library field.
                         for (subSubIndex = 0; subSubIndex < ((MxTable)udf1.Field).Items.Length; subSubIndex++)
