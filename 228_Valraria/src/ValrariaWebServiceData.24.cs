@@ -160,11 +160,47 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 			// does not catch, so the fault escapes the call.
 			foreach (Right currObj in rightList)
 			{
-				// Each incoming right becomes a fresh Valraria.Data.Right carrying only its key
-				// and owner address book; subtype fields such as Read, Modify or Access are not
-				// sent.
+				// Each incoming right becomes a fresh Valraria.Data.Right of the matching subtype,
+				// carrying its key, owner address book, right code and subtype access fields such
+				// as Read, Modify or Access.
 				int currIndex = 0;
-				currIndex = rightList2.Add(new Valraria.Data.Right());
+				Valraria.Data.Right newRight;
+				if (currObj is SecurityPermissions)
+				{
+					Valraria.Data.SecurityPermissions perm = new Valraria.Data.SecurityPermissions();
+					perm.Delete = ((SecurityPermissions)currObj).Delete;
+					perm.Modify = ((SecurityPermissions)currObj).Modify;
+					perm.Insert = ((SecurityPermissions)currObj).Insert;
+					perm.Read = ((SecurityPermissions)currObj).Read;
+					perm.RightCode = ((SecurityPermissions)currObj).RightCode;
+					newRight = perm;
+				}
+				else if (currObj is SecurityPrinting)
+				{
+					Valraria.Data.SecurityPrinting printing = new Valraria.Data.SecurityPrinting();
+					printing.Access = ((SecurityPrinting)currObj).Access;
+					printing.RightCode = ((SecurityPrinting)currObj).RightCode;
+					newRight = printing;
+				}
+				else if (currObj is SecurityRole)
+				{
+					Valraria.Data.SecurityRole role = new Valraria.Data.SecurityRole();
+					role.Access = ((SecurityRole)currObj).Access;
+					role.RightCode = ((SecurityRole)currObj).RightCode;
+					newRight = role;
+				}
+				else if (currObj is SecurityPrivilege)
+				{
+					Valraria.Data.SecurityPrivilege privilege = new Valraria.Data.SecurityPrivilege();
+					privilege.Access = ((SecurityPrivilege)currObj).Access;
+					privilege.RightCode = ((SecurityPrivilege)currObj).RightCode;
+					newRight = privilege;
+				}
+				else
+				{
+					newRight = new Valraria.Data.Right();
+				}
+				currIndex = rightList2.Add(newRight);
 				// A null or empty key is skipped, so the new Right keeps whatever key its
 				// constructor gave it.
 				if ((currObj.Key != null) && (currObj.Key.Length > 0))
