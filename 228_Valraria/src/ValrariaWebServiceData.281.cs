@@ -53,21 +53,23 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
                 sDetailFields[iY].Mandatory = x.Mandatory;
                 sDetailFields[iY].Tag = x.Tag;
 
-                // Modifiable is read from the freshly created library definition, not from the
-                // incoming one. A value is copied only when that new field accepts edits;
+                // Modifiable is read from the incoming definition's field. A value is copied only
+                // when that field accepts edits;
                 // otherwise the library's own default value and Tag remain.
-                if (sDetailFields[iY].Field.Modifiable)
+                if (x.Field.Modifiable)
                 {
                     // The match uses the exact runtime type, not "is". A subclass of any of these
                     // field types falls through to the final else, where only Tag is copied.
                     if (x.Field.GetType() == typeof(MxInteger))
                     {
+                        sDetailFields[iY].Field = new Valraria.Data.MxInteger();
 
                         ((Valraria.Data.MxInteger)(sDetailFields[iY].Field)).Value = ((MxInteger)x.Field).Value; //long (complicated)
                         ((Valraria.Data.MxField)(Valraria.Data.MxInteger)sDetailFields[iY].Field).Tag = ((MxInteger)x.Field).Tag;
                     }
                     else if (x.Field.GetType() == typeof(MxString))
                     {
+                        sDetailFields[iY].Field = new Valraria.Data.MxString();
 
                         // A null incoming string is not written, so the library field keeps
                         // whatever value it was created with. An empty string is written.
@@ -80,17 +82,20 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
                     }
                     else if (x.Field.GetType() == typeof(MxBoolean))
                     {
+                        sDetailFields[iY].Field = new Valraria.Data.MxBoolean();
                         //The x.Field is an MxBoolean
                         ((Valraria.Data.MxBoolean)(sDetailFields[iY].Field)).Value = ((MxBoolean)x.Field).Value; //bool (warning)
                         ((Valraria.Data.MxField)(Valraria.Data.MxBoolean)sDetailFields[iY].Field).Tag = ((MxBoolean)x.Field).Tag;
                     }
                     else if (x.Field.GetType() == typeof(MxDouble))
                     {
+                        sDetailFields[iY].Field = new Valraria.Data.MxDouble();
                         ((Valraria.Data.MxDouble)(sDetailFields[iY].Field)).Value = ((MxDouble)x.Field).Value; //double (complicated)
                         ((Valraria.Data.MxField)(Valraria.Data.MxDouble)sDetailFields[iY].Field).Tag = ((MxDouble)x.Field).Tag;
                     }
                     else if (x.Field.GetType() == typeof(MxDateTime))
                     {
+                        sDetailFields[iY].Field = new Valraria.Data.MxDateTime();
                         // Time, date and the combined value are each copied only when not null, in
                         // this order. The combined Value is therefore assigned last and is the
                         // final write when it is present.
@@ -113,11 +118,13 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
                     }
                     else if (x.Field.GetType() == typeof(MxLong))
                     {
+                        sDetailFields[iY].Field = new Valraria.Data.MxLong();
                         ((Valraria.Data.MxLong)(sDetailFields[iY].Field)).Value = ((MxLong)x.Field).Value; //long (complicated)
                         ((Valraria.Data.MxField)(Valraria.Data.MxLong)sDetailFields[iY].Field).Tag = ((MxLong)x.Field).Tag;
                     }
                     else if (x.Field.GetType() == typeof(MxTable))
                     {
+                        sDetailFields[iY].Field = new Valraria.Data.MxTable();
                         // For table fields only the Tag is carried across; the option list is left
                         // as the library created it.
                         for (int i = 0; i < ((MxTable)x.Field).Items.Length; i++)
