@@ -40,12 +40,13 @@ public partial class ValrariaWebServiceData : WebService {
                 // Add, not a loop counter, is what addresses the new entry.
                 int i = 0;
                 // A new CRM definition is created with default state, and only the properties
-                // copied below come from the caller. Type-specific metadata such as keys, option
-                // lists and limits is expected to be filled by the CRM load, not sent up.
+                // copied below come from the caller. Type-specific metadata such as option lists
+                // and limits is expected to be filled by the CRM load, not sent up.
                 i = udfList.Add(new Valraria.Data.UdfDefinition());
-                // Only caller-side bookkeeping and status flags are sent up: user data, inactive
-                // flags, mandatory flag and tag. Identity properties such as Key and FieldName are
-                // not copied at this stage.
+                // The field key is sent up so the CRM can bind the definition, together with
+                // caller-side bookkeeping and status flags: user data, inactive flags, mandatory
+                // flag and tag. FieldName is not copied at this stage.
+                udfList[i].Key = udfDef.Key;
                 udfList[i].UserClass = udfDef.UserClass;
                 udfList[i].UserInt = udfDef.UserInt;
                 udfList[i].Inactive = udfDef.Inactive;
@@ -58,16 +59,16 @@ public partial class ValrariaWebServiceData : WebService {
                 // tag is carried up for this entry.
                 if (udfList[i].Field.Modifiable) {
                     // Dispatch uses an exact GetType comparison, so a subclass of one of these web
-                    // service types falls through to the final else branch. Each branch casts the
-                    // CRM Field to the matching Valraria.Data type, which assumes the new
-                    // definition's Field already has that concrete type. If it has a different
-                    // type, the cast throws an InvalidCastException, which the MxException handler
-                    // does not catch.
+                    // service types falls through to the final else branch. Each branch first gives
+                    // the CRM definition a Field of the matching Valraria.Data type, then copies
+                    // the caller's value into it.
                     if (udfDef.Field.GetType() == typeof(MxInteger)) {
+                        udfList[i].Field = new Valraria.Data.MxInteger();
                         ((Valraria.Data.MxInteger)udfList[i].Field).Value = ((MxInteger)udfDef.Field).Value;
                         ((Valraria.Data.MxInteger)udfList[i].Field).Tag = ((MxInteger)udfDef.Field).Tag;
                     }
                     else if (udfDef.Field.GetType() == typeof(MxString)) {
+                        udfList[i].Field = new Valraria.Data.MxString();
                         // A null string value from the caller is skipped, so whatever value the
                         // CRM field was constructed with is kept instead of being overwritten with
                         // null. The tag is still copied either way.
@@ -77,14 +78,17 @@ public partial class ValrariaWebServiceData : WebService {
                         ((Valraria.Data.MxString)udfList[i].Field).Tag = ((MxString)udfDef.Field).Tag;
                     }
                     else if (udfDef.Field.GetType() == typeof(MxBoolean)) {
+                        udfList[i].Field = new Valraria.Data.MxBoolean();
                         ((Valraria.Data.MxBoolean)udfList[i].Field).Value = ((MxBoolean)udfDef.Field).Value;
                         ((Valraria.Data.MxBoolean)udfList[i].Field).Tag = ((MxBoolean)udfDef.Field).Tag;
                     }
                     else if (udfDef.Field.GetType() == typeof(MxDouble)) {
+                        udfList[i].Field = new Valraria.Data.MxDouble();
                         ((Valraria.Data.MxDouble)udfList[i].Field).Value = ((MxDouble)udfDef.Field).Value;
                         ((Valraria.Data.MxDouble)udfList[i].Field).Tag = ((MxDouble)udfDef.Field).Tag;
                     }
                     else if (udfDef.Field.GetType() == typeof(MxDateTime)) {
+                        udfList[i].Field = new Valraria.Data.MxDateTime();
                         // Each of the three datetime parts is copied only when the caller sent a
                         // non-null value, so an unset part keeps the CRM field's default. The
                         // order matters: Value is assigned last, so if the caller supplies all
@@ -106,10 +110,12 @@ public partial class ValrariaWebServiceData : WebService {
                         ((Valraria.Data.MxDateTime)udfList[i].Field).Tag = ((MxDateTime)udfDef.Field).Tag;
                     }
                     else if (udfDef.Field.GetType() == typeof(MxLong)) {
+                        udfList[i].Field = new Valraria.Data.MxLong();
                         ((Valraria.Data.MxLong)udfList[i].Field).Value = ((MxLong)udfDef.Field).Value;
                         ((Valraria.Data.MxLong)udfList[i].Field).Tag = ((MxLong)udfDef.Field).Tag;
                     }
                     else if (udfDef.Field.GetType() == typeof(MxTable)) {
+                        udfList[i].Field = new Valraria.Data.MxTable();
                         ((Valraria.Data.MxTable)udfList[i].Field).Tag = ((MxTable)udfDef.Field).Tag;
                     }
                     else {
