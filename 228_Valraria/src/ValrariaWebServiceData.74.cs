@@ -56,7 +56,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 						((Valraria.Data.KeyFieldDefinition)nativeObject).KeyFieldSortValue = ((KeyFieldDefinition)udfDef).KeyFieldSortValue;
 					}
 					// udfDef Items[]
-					for (int i=0; i<((KeyFieldDefinition)udfDef).Items.Length; i++) {
+					for (int i=0; ((KeyFieldDefinition)udfDef).Items != null && i<((KeyFieldDefinition)udfDef).Items.Length; i++) {
 					}
 					// The library object's Field and its Modifiable flag come from the freshly
 					// constructed library definition, not from the caller. When the library marks
@@ -135,7 +135,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 						 {
 						// For a table field, only the Tag is carried over here. The table's
 						// options travel back from the library in the copy-back step below.
-						for (int i=0; i<((MxTable)((KeyFieldDefinition)udfDef).Field).Items.Length; i++) {
+						for (int i=0; ((MxTable)((KeyFieldDefinition)udfDef).Field).Items != null && i<((MxTable)((KeyFieldDefinition)udfDef).Field).Items.Length; i++) {
 						}
 						// Tag is carried over for table fields, as for every other field type.
 						nativeObject.Field.Tag = ((MxTable)((KeyFieldDefinition)udfDef).Field).Tag;
@@ -161,7 +161,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 												  Tag = udfDef.Tag
 					}; 
 					// udfDef Items[]
-					for (int i=0; i<udfDef.Items.Length; i++) {
+					for (int i=0; udfDef.Items != null && i<udfDef.Items.Length; i++) {
 					}
 					// Same rule as the key-field path: a field the library reports as read-only
 					// ignores whatever value the caller sent.
@@ -231,7 +231,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 						 {
 						// As on the key-field path, table options are not sent in. Only the Tag
 						// is.
-						for (int i=0; i<((MxTable)udfDef.Field).Items.Length; i++) {
+						for (int i=0; ((MxTable)udfDef.Field).Items != null && i<((MxTable)udfDef.Field).Items.Length; i++) {
 						}
 						// The Tag is carried over for table fields.
 						nativeObject.Field.Tag = ((MxTable)udfDef.Field).Tag;
