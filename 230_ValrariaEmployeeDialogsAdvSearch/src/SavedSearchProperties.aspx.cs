@@ -69,6 +69,10 @@ namespace Valraria.Employee.Dialogs.AdvSearch
         private void SetInterfaceStrings()
         {
             m_StrResMgr = (StrResourceMgr)Session["StringResourceManager"];
+            if (m_StrResMgr == null)
+            {
+                return;
+            }
 
             Title = m_StrResMgr.GetString(-1, "GEN_SAVED_SEARCH_PPT_PAGE_TITLE");
             DetailsGroupLabel.Text = m_StrResMgr.GetString(-1, "GEN_SAVED_SEARCH_DETAILS");
@@ -105,6 +109,13 @@ namespace Valraria.Employee.Dialogs.AdvSearch
             }
             catch (SessionExpireException)
             {
+                pageExpired = true;
+                JavaScript.CloseWindow(this, "sessionexpired");
+                return;
+            }
+            catch (UnauthorizedAccessException)
+            {
+                // OpenDB refuses a session that holds no login in this way.
                 pageExpired = true;
                 JavaScript.CloseWindow(this, "sessionexpired");
                 return;
