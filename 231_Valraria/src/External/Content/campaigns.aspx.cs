@@ -377,7 +377,7 @@ namespace Valraria.External.Content
 				// selected. Any failure ends the loop silently, leaving later entries undeleted.
 				if (campaigns.Selection.Count > 0)
 				{
-					for (int cnt=0; cnt < campaigns.Selection.Count; cnt++)
+					for (int cnt = campaigns.Selection.Count - 1; cnt >= 0; cnt--)
 					{
 						DeleteEntry(campaigns.Selection[cnt] as string);
 					}
