@@ -18,6 +18,8 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs.Strategy
 		{
 			//Get String Resource Manager
 			m_StrResMgr=(Valraria.Administrator.StrResourceMgr)Session["StringResourceManager"];
+			if (m_StrResMgr == null)
+				return;
 
 			//Set strings
 			this.interfaceStringDialogTitle = m_StrResMgr.GetString(-1, "GEN_STGY_DETAILS_DIALOG_TITLE");
@@ -45,6 +47,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs.Strategy
 				// When the session has expired, the dialog returns '0' to its opener and closes
 				// itself, while the close button returns '1'.
 				this.Page.RegisterStartupScript("sessionexp",SessionVars.ScriptEnclose("window.returnValue='0';window.close()"));
+				return;
 			}
 
 			//IE problem: after using an HTTP POST, IE won't let you use the back button
