@@ -289,7 +289,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs {
             ActivitiesGrid.ResetCurrentRow(SortExpression);
 
             DataView view = (DataView)ActivitiesGrid.DataSource;
-            for (int row = ActivitiesGrid.CurrentPageIndex * ActivitiesGrid.PageSize; row < view.Count; row++) {
+            for (int row = ActivitiesGrid.CurrentPageIndex * ActivitiesGrid.PageSize; row < view.Count && row - ActivitiesGrid.CurrentPageIndex * ActivitiesGrid.PageSize < ActivitiesGrid.Items.Count; row++) {
                 object activity = FindActivityByKey(view[row][0] as string, taskList, apptList);
                 int gridRow = row - ActivitiesGrid.CurrentPageIndex * ActivitiesGrid.PageSize;
                 ActivitiesGrid.AddCustomIcon(gridRow, dateColumn - 1, GetIconTypeUrl(activity));
