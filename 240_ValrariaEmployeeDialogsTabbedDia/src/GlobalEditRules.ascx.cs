@@ -122,6 +122,8 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
             Hashtable Controls_StorageRef = TabDialog.MainContentDataStorage;
             SaveControlData(UdfRules.UniqueID, UdfRules.SelectedValue, Controls_StorageRef);
             SaveControlData(UpdateOptions.UniqueID, UpdateOptions.SelectedValue, Controls_StorageRef);
+            SaveControlData(rblPSCRules.UniqueID, rblPSCRules.SelectedValue, Controls_StorageRef);
+            SaveControlData(rblCategoryRules.UniqueID, rblCategoryRules.SelectedValue, Controls_StorageRef);
             return true;
         }
         protected override void OnInit(EventArgs e)
