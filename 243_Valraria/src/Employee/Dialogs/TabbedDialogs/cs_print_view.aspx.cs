@@ -423,6 +423,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs
 
 			if ((Articles == null) || (Articles.Count == 0))
 			{
+				fieldArticleNumber.Text = Server.HtmlEncode(fieldArticleNumber.Text);
 				fieldArticleTitle.Text = "";
 				return "";
 			}
