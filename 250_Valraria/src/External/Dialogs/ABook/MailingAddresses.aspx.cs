@@ -87,7 +87,7 @@ namespace Valraria.External.Dialogs.ABook
 		private void AssignJavascriptActions()
 		{
 			Valraria.Data.User user = (Valraria.Data.User)Session["loggedInUser"];
-			string encodedKey = Server.UrlEncode(CurrentKey);
+			string encodedKey = Server.UrlEncode(CurrentKey).Replace("'", "%27");
 
 			AddressesListBox.Attributes.Add("onchange","changePreview()");
 			if (user.Rights.MailingAddressInsert.Value) 
