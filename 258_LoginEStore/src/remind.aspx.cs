@@ -35,8 +35,12 @@ namespace LoginEStore
 		{
 			try {
 				// The session must already hold an AddressBookMaster under "AbMaster" before this
-				// click. A missing entry fails outside the MxException handlers below.
+				// click. A missing entry shows an error page instead of the reminder.
 				AddressBookMaster a = (AddressBookMaster) Session["AbMaster"];
+				if (a == null) {
+					error.Show(this, "Session expired", "default.aspx");
+					return;
+				}
 				
 				// Sender, subject and body of the reminder e-mail come from the app settings, so
 				// they can change without rebuilding.
