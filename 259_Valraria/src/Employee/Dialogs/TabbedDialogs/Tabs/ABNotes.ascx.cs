@@ -1582,7 +1582,10 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
             // rebuilt before it moves to the neighbouring key.
             SaveCurrentNote();
             InitButtonManager();
-            SelectedKey = ButtonManager.GetPreviousKey(SelectedKey);
+            if (ErrorMode != ERROR_MODE_SPECIAL_NOTE_SAVE)
+            {
+                SelectedKey = ButtonManager.GetPreviousKey(SelectedKey);
+            }
             this.TabDialog.Mode = MaxTabbedDialogMode.Edit;
             OnContentUpdate();
             RefreshContent();
@@ -1592,7 +1595,10 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
         {
             SaveCurrentNote();
             InitButtonManager();
-            SelectedKey = ButtonManager.GetNextKey(SelectedKey);
+            if (ErrorMode != ERROR_MODE_SPECIAL_NOTE_SAVE)
+            {
+                SelectedKey = ButtonManager.GetNextKey(SelectedKey);
+            }
             this.TabDialog.Mode = MaxTabbedDialogMode.Edit;
             OnContentUpdate();
             RefreshContent();
@@ -1603,7 +1609,10 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
             // The flag is cleared after use, so one confirmation saves only once.
             if (hidSaveNote.Value == "yes")
             {
-                this.SaveNote();
+                if (!this.SaveNote())
+                {
+                    ErrorMode = ERROR_MODE_SPECIAL_NOTE_SAVE;
+                }
                 hidSaveNote.Value = "";
             }
 
