@@ -143,15 +143,18 @@ public class Dialogs_ActionPlan_ActionPlanDetails : System.Web.UI.Page, IRequire
 	}
 
 	/// <summary>
-	/// Session is read here without the expiry check in Page_Load, so the string manager must
-	/// already be in session when the page initialises.
+	/// Session is read here without the expiry check in Page_Load, so the string manager may
+	/// be missing and is only used when present.
 	/// </summary>
 	protected override void OnInit(EventArgs e)
 	{
 		m_StrResMgr = (Valraria.Administrator.StrResourceMgr)Session["StringResourceManager"];
-		this.interfaceStringSessionTimeout = m_StrResMgr.GetString(-1, "MSG_LINK_SESSION_TIME_OUT");
-		this.interfaceStringSessionExpired = m_StrResMgr.GetString(-1, "MSG_LINK_SESSION_EXPIRED");
-		this.interfaceStringExpireReason = m_StrResMgr.GetString(-1, "MSG_LINK_SESSION_EXPIRED_REASON");
+		if (m_StrResMgr != null)
+		{
+			this.interfaceStringSessionTimeout = m_StrResMgr.GetString(-1, "MSG_LINK_SESSION_TIME_OUT");
+			this.interfaceStringSessionExpired = m_StrResMgr.GetString(-1, "MSG_LINK_SESSION_EXPIRED");
+			this.interfaceStringExpireReason = m_StrResMgr.GetString(-1, "MSG_LINK_SESSION_EXPIRED_REASON");
+		}
 
 		//Add event handler to close window on Cancel button
 		btnCancel.Attributes.Add("onclick", "window.close();");
