@@ -23,6 +23,10 @@ namespace Valraria.Employee.Dialogs.Hotlist
 		private void SetInterfaceStrings()
 		{
             m_StrResMgr = (StrResourceMgr)Session["StringResourceManager"];
+            if (m_StrResMgr == null)
+            {
+                return;
+            }
 
             interfaceStringPageTitle = m_StrResMgr.GetString(-1, "GEN_HOTLIST_REASSIGN_PAGE_TITLE");
             interfaceStringReassignTo = m_StrResMgr.GetString(-1, "GEN_HOTLIST_REASSIGN_TO");
