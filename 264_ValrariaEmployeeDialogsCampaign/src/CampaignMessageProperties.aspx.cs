@@ -78,9 +78,14 @@ namespace Valraria.Employee.Dialogs.Campaign
         /// <returns> none </returns> 
         private void SetInterfaceStrings()
         {
-            // The string manager must already be in the session. This runs from OnInit, before
+            // If the string manager is missing from the session, nothing is set here and
+            // Page_Load closes the dialog. This runs from OnInit, before
             // Page_Load, so the fields below are filled before binding.
             m_StrResMgr = (StrResourceMgr)Session["StringResourceManager"];
+            if (m_StrResMgr == null)
+            {
+                return;
+            }
             interfaceStringWait = m_StrResMgr.GetString(-1, "");
             interfaceStringFavListDetails = m_StrResMgr.GetString(-1, "GEN_CAMPAIGN_MESSAGE_DETAILS");
             interfaceStringName = m_StrResMgr.GetString(-1, "GEN_COL_SETUP_NAME");
@@ -144,6 +149,11 @@ namespace Valraria.Employee.Dialogs.Campaign
                 {
                     PopulateForm();
                 }
+            }
+
+            if (m_StrResMgr == null)
+            {
+                return;
             }
 
             // The title is set on every request, postbacks included. The mode comparison ignores
@@ -382,6 +392,11 @@ namespace Valraria.Employee.Dialogs.Campaign
         /// <returns> none </returns>
         private void OkButton_Click(object sender, EventArgs e)
         {
+            if (m_StrResMgr == null || oCampaignAccess == null)
+            {
+                return;
+            }
+
             if (hidDlgMode.Value.ToUpperInvariant().CompareTo("ADD") == 0 
                 || hidDlgMode.Value.ToUpperInvariant() == "ADDTEMPLATE")
             {
