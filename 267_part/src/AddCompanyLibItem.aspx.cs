@@ -408,8 +408,8 @@ public partial class Dialogs_CompanyLibrary_AddCompanyLibItem : Valraria.Employe
                     {
                         string sFilePath = GetCompanyLibraryTempFolder();
                         // GetFileName drops any client-side directory part, so only the bare file
-                        // name is placed in the temp folder. Uploads with the same name replace
-                        // each other there.
+                        // name is placed in the temp folder. The stored path keeps that name, which
+                        // the library's downloads and attachments are named by.
                         sFilePath = string.Format(@"{0}\{1}", sFilePath, Path.GetFileName(fulDoc.FileName));
 
                         if (File.Exists(sFilePath))
@@ -430,11 +430,15 @@ public partial class Dialogs_CompanyLibrary_AddCompanyLibItem : Valraria.Employe
                         cldStore.Size.Value = (int)fulDoc.FileContent.Length;
 
                         // The item is inserted from the temp copy, and the copy is deleted
-                        // afterwards. If Insert throws, the delete is skipped and the file stays
-                        // in the temp folder.
-                        cla.Insert(cldStore, sFilePath, false);
-
-                        File.Delete(sFilePath);
+                        // afterwards, also when Insert throws.
+                        try
+                        {
+                            cla.Insert(cldStore, sFilePath, false);
+                        }
+                        finally
+                        {
+                            File.Delete(sFilePath);
+                        }
                     }
                     else
                     {
