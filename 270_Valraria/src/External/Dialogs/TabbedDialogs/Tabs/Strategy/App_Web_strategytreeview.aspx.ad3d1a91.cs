@@ -375,7 +375,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs.Strategy
 			try
 			{
 				DateTime myDate = DateTime.Parse(MaxData.ParseMxDateToDate(activity.ActivityTask.DateTime));
-				DateTime Elapsed = myDate.AddMinutes(activity.EffortSeconds.Value);
+				DateTime Elapsed = myDate.AddSeconds(activity.EffortSeconds.Value);
 				if (Elapsed.Ticks < DateTime.Now.Ticks)
 				{
 					if (Done == "0")
