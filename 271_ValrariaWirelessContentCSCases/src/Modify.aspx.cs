@@ -401,16 +401,19 @@ namespace Valraria.Wireless.Content.CSCases
                     catch (Data.MxException exceptionData)
                     {
                         errorLabel.Text = m_StrMgr.GetString(-1, "MSG_CSCASES_MANDATORY_FIELD_MISSING");
+                        return;
                     }
                     BackLinkManagement.ClearSubst(this);
                 }
                 else
                 {
+                    bool caseInserted = false;
                     try
                     {
                         // The default user-defined values are written only after Insert, because
                         // they need the key that the new case gets.
                         eAccess.Insert(CurrentEntry);
+                        caseInserted = true;
 
                         // Apply default user defined values for Contact and Case
                         UdfDefinitionList ul = udfAccess.ReadUdfDefinitionAndUdfList(CurrentEntry.Key, true);
@@ -454,6 +457,9 @@ namespace Valraria.Wireless.Content.CSCases
                     catch (Data.MxException exceptionData)
                     {
                         errorLabel.Text = m_StrMgr.GetString(-1, "MSG_CSCASES_MANDATORY_FIELD_MISSING");
+                        // Once the case is stored, the form is left, so that OK cannot store it twice.
+                        if (!caseInserted)
+                            return;
                     }
                 }
                 {
