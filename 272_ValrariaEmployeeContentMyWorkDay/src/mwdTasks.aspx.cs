@@ -50,6 +50,8 @@ namespace Valraria.Employee.Content.MyWorkDay
 
 		private void SetInterfaceStrings() {
 			m_StrResMgr = (StrResourceMgr)Session["StringResourceManager"];
+			if (m_StrResMgr == null)
+				return;
 
 			pageTitle.InnerText = Resources.Internal.GEN_PORTAL_TITLE + ": " +
 				m_StrResMgr.GetString(-1, "GEN_MYWORKDAY_TASK_MODE_TITLE");
@@ -66,8 +68,10 @@ namespace Valraria.Employee.Content.MyWorkDay
 		protected void Page_Load (object sender, System.EventArgs e)
 		{
 			try {
+				if (m_StrResMgr != null) {
                 btnGoToDate.ToolTip = m_StrResMgr.GetString(-1, "GEN_MYWORKDAY_ACTIVITY_GOTODATE_TOOLTIP");
                 activityHeader.Text = m_StrResMgr.GetString(-1, "GEN_MYWORKDAY_ACTIVITY_HEADER");
+				}
 
 				LoadSettings ();
 				
@@ -81,7 +85,10 @@ namespace Valraria.Employee.Content.MyWorkDay
 				CompleteAppt ();
 				LoadTasks ();
 			}
-			catch {
+			catch (Exception ex) {
+				Response.Write ("Page_Load exception: " + ex.Message);
+				// A failed completion toggle still shows the day's list.
+				LoadTasks ();
 			}
 		}
 		
