@@ -195,8 +195,8 @@ namespace Valraria.Employee.Content.CalendarContent
 			this.cscaseAccess.SetObjectCulture( MaxData.GetPortalCultureString( this ) );
 			Images.SetPortalFolderName( this );
 
-			// CurrentUser is set only here, after the data access objects are created. Page_Load
-			// reads it afterwards even when login failed and this method was skipped.
+			// CurrentUser is set only here, after the data access objects are created. When login
+			// failed this method is skipped and CurrentUser stays null, which Page_Load checks.
 			CurrentUser=SessionShortcut.whoami(this);
 			EnableMenus();
 		}
@@ -259,7 +259,10 @@ namespace Valraria.Employee.Content.CalendarContent
 			{
 				this.hidPassID.Value = Session.SessionID;
 			}
-			this.hidSuppressFollowup.Value = CurrentUser.Calendar.SuppressFollowUp.Value.ToString( ).ToUpper();
+			if ( CurrentUser != null )
+			{
+				this.hidSuppressFollowup.Value = CurrentUser.Calendar.SuppressFollowUp.Value.ToString( ).ToUpper();
+			}
 		}
 		private void PrepareULR_XML( )
 		{
@@ -514,12 +517,12 @@ namespace Valraria.Employee.Content.CalendarContent
 			DateTime tmpStart = dtStart;
 			DateTime tmpEnd = dtStart;
 
-			DateRange range   =  new DateRange( CurrentViewMode, ( CurrentUser.Calendar.StartOfWeekDay.Value + 1 ).ToString( ) );
 			//
 			//So... ONLY on a planner, we take one daily-ish range.
 			//
 			string CurrentCViewMode = CurrentViewMode;
 			CurrentViewMode = "daily";
+			DateRange range   =  new DateRange( CurrentViewMode, ( CurrentUser.Calendar.StartOfWeekDay.Value + 1 ).ToString( ) );
 			// The returned string is a search condition for the task read below, not a date.
 			string taskRange = range.CreateRange( dtStart, ref tmpStart, ref tmpEnd );
 			CurrentViewMode = CurrentCViewMode;
