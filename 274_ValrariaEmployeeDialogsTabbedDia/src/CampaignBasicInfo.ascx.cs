@@ -1376,7 +1376,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
             lblBICategoryValue.Text = Server.HtmlEncode(OldCategory.DisplayValue);
 
             txtBIBudget.Text = lblBIBudgetValue.Text = CurrentCampaign.Budget.Value.ToString("###,###,###,##0.00");
-            txtBIRevenue.Text = lblBIRevenueValue.Text = CurrentCampaign.ForecastRevenue.Value.ToString("###,###,###,##0.00");
+            txtBIRevenue.Text = lblBIRevenueValue.Text = CurrentCampaign.ActualRevenue.Value.ToString("###,###,###,##0.00");
 
             txtBIStatus.Text = CurrentCampaign.StatusName.Value;
             lblBIStatusValue.Text = Server.HtmlEncode(CurrentCampaign.StatusName.Value);
@@ -1415,7 +1415,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
                     = lblBIBudgetValue.Visible = lblBIStatusValue.Visible = lblBIRevenueValue.Visible
                     = lblBIStartDateValue.Visible = lblBICloseDateValue.Visible
                     = lblBIExpRevenueValue.Visible = lblBIBudget2Value.Visible
-                    = lblBITotSubscribersValue.Visible = lblBIOpenedEmails.Visible = lblBIUnsubscribed.Visible = lblBIVisitedPages.Visible
+                    = lblBITotSubscribersValue.Visible = lblBIOpenedEmailsValue.Visible = lblBIUnsubscribedValue.Visible = lblBIVisitedPagesValue.Visible
                     = true;
 
                 btnPickupCategory.Visible = btnPickupProdSvs.Visible = false;
@@ -1466,6 +1466,8 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
                 int numberOfKudfs = 0;
                 if (thcUdfDefList != null && thcUdfDefList.Count > 0)
                 {
+                    keyUdfsTable.Visible = true;
+                    labelEditKeyFields.Text = "";
                     // The markup has exactly eight slots. A list longer than eight gets null from
                     // FindControl at index 8.
                     for (numberOfKudfs = 0; numberOfKudfs < thcUdfDefList.Count; numberOfKudfs++)
