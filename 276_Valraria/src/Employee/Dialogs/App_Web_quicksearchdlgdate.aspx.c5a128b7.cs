@@ -341,6 +341,10 @@ namespace Valraria.Employee.Dialogs {
         protected string interfaceStringChangedBy = "";
     
         override protected void OnInit(EventArgs e) {
+            if (!Initialize()) {
+                base.OnInit(e);
+                return;
+            }
             SetInterfaceStrings();
             InitializeComponent();
             ModifyCurrentListOptions = new RadioButtonList();
@@ -386,7 +390,7 @@ namespace Valraria.Employee.Dialogs {
                     Session.Add(this.GetCurrentSearchStringSessionTag(), newSearchString);
                     Session.Add("__SaveListForUndoFlag", true);
                     
-                    Page.ClientScript.RegisterStartupScript(this.GetType(), "closeScript", SessionVars.ScriptEnclose(string.Format("window.returnValue='{0}'; window_close('{0}');", newSearchString)));
+                    Page.ClientScript.RegisterStartupScript(this.GetType(), "closeScript", SessionVars.ScriptEnclose(string.Format("window.returnValue='{0}'; window_close('{0}');", System.Web.HttpUtility.JavaScriptStringEncode(newSearchString))));
                     SessionVars.SetPreviouslySelectedMCLItemIndex(Session, ModifyCurrentListOptions.SelectedIndex);
                 }
             } catch (Exception) {
