@@ -309,9 +309,11 @@ public partial class Content_Preferences : MaxAdminContentPage
                 TreeNode oCurrentNode = new TreeNode();
 
                 //**** Sanitize user-input
-                oMember.Name.Value = Server.HtmlEncode(oMember.Name.Value);
+                string rawName = oMember.Name.Value;
+                oMember.Name.Value = Server.HtmlEncode(rawName);
                 // The node text is raw HTML, so the name must already be encoded at this point.
                 oCurrentNode.Text = MakeAbCategoryTableNode(oMember);
+                oMember.Name.Value = rawName;
                 // Only user values get a checkbox, so system values can never be checked for
                 // deletion.
                 oCurrentNode.ShowCheckBox = !oMember.IsSystemField.Value;
