@@ -51,9 +51,9 @@ public partial class Content_Preferences : MaxAdminContentPage, IRequiresSession
                     var oUserUnit = (UserUnit)group.Users[node.Value];
                     var secondaryGroupNode = oUserUnit.Node;
                     // Node text is HTML-encoded here because the tree renders Text as markup;
-                    // since the encoded node is the one cached in session, running this again on
-                    // the same node encodes it a second time.
-                    secondaryGroupNode.Text = base.Server.HtmlEncode(secondaryGroupNode.Text);
+                    // since the encoded node is the one cached in session, the text is decoded
+                    // first so running this again on the same node keeps a single encoding.
+                    secondaryGroupNode.Text = base.Server.HtmlEncode(base.Server.HtmlDecode(secondaryGroupNode.Text));
                     MonitoringTreeView.Nodes.Add(secondaryGroupNode);
                 }
             }
@@ -68,10 +68,10 @@ public partial class Content_Preferences : MaxAdminContentPage, IRequiresSession
                 MonitoringTreeView.Nodes.Add(group.Node);
                 // Each Add appends the group node last, so Nodes[Count - 1] is that node; encoding
                 // must run after the Add and before another node is appended.
-                MonitoringTreeView.Nodes[MonitoringTreeView.Nodes.Count - 1].Text = base.Server.HtmlEncode(MonitoringTreeView.Nodes[MonitoringTreeView.Nodes.Count - 1].Text);
+                MonitoringTreeView.Nodes[MonitoringTreeView.Nodes.Count - 1].Text = base.Server.HtmlEncode(base.Server.HtmlDecode(MonitoringTreeView.Nodes[MonitoringTreeView.Nodes.Count - 1].Text));
                 foreach (TreeNode node in MonitoringTreeView.Nodes[MonitoringTreeView.Nodes.Count - 1].ChildNodes)
                 {
-                    node.Text = base.Server.HtmlEncode(node.Text);
+                    node.Text = base.Server.HtmlEncode(base.Server.HtmlDecode(node.Text));
                 }
             }
         }
