@@ -95,9 +95,9 @@ public partial class Content_Preferences : MaxAdminContentPage
                 }
                 SectionSubTitle.Text = string.Format(m_StrResMgr.GetString(-1, "GEN_PREF_SUBTITLE"), prefTitle, caption);
             }
-            else if (valuesObject.GetType().Name == "CampaignReason")
+            else if (showStatuses)
             {
-                CampCategoryValue.MaxLength = ((CampaignReason)valuesObject).Name.MaximumCharacters;
+                CampCategoryValue.MaxLength = new CampaignReason().Name.MaximumCharacters;
                 CampCategoryFormLabel.Text = CreateFormHeaderText(sNodeKey, node, m_StrResMgr.GetString(-1, "GEN_PREF_COMP_REASON"));
                 CampCategoryValueLabel.Text = m_StrResMgr.GetString(-1, "GEN_TXT_REASON") + ": ";
                 CampCategoryRequired.ErrorMessage = string.Format(m_StrResMgr.GetString(-1, "MSG_PREF_NAME_REQUIRED"), m_StrResMgr.GetString(-1, "GEN_TXT_REASON"));
