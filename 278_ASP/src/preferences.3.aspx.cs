@@ -208,7 +208,7 @@ public partial class Content_Preferences : MaxAdminContentPage
             SectionSubTitle.Text = string.Format(m_StrResMgr.GetString(-1, "GEN_PREF_SUBTITLE"), columnTitle, modifyAdd);
         }
         //control what preference to add (eg. stages, opp rating, closed status etc)
-        else if (foundObject.GetType().Name == typeof(OpportunityStage).Name)
+        else if (foundObject != null && foundObject.GetType().Name == typeof(OpportunityStage).Name)
         {
             OppCategoryValue.MaxLength = ((OpportunityStage)foundObject).Name.MaximumCharacters;
 
@@ -222,7 +222,7 @@ public partial class Content_Preferences : MaxAdminContentPage
 
             SectionSubTitle.Text = m_StrResMgr.GetString(-1, "GEN_PREF_FOR_OPP_ADD_STAGE");
         }
-        else if (foundObject.GetType().Name == typeof(UdfSetupTableItem).Name)
+        else if (foundObject != null && foundObject.GetType().Name == typeof(UdfSetupTableItem).Name)
         {
             OppCategoryValue.MaxLength = ((UdfSetupTableItem)foundObject).Name.MaximumCharacters;
 
@@ -233,7 +233,7 @@ public partial class Content_Preferences : MaxAdminContentPage
 
             SectionSubTitle.Text = m_StrResMgr.GetString(-1, "GEN_PREF_FOR_OPP_ADD_CONF_RATING");
         }
-        else if (foundObject.GetType().Name == typeof(OpportunityCompletionReason).Name)
+        else if (foundObject != null && foundObject.GetType().Name == typeof(OpportunityCompletionReason).Name)
         {
             OppCategoryValue.MaxLength = ((OpportunityCompletionReason)foundObject).Name.MaximumCharacters;
 
