@@ -38,7 +38,7 @@ public partial class Content_Preferences : MaxAdminContentPage, System.Web.Sessi
 				CurrentKey = SplitValue[2];
 		}
 		else
-			CurrentKey = SplitValue[1];
+			CurrentKey = string.Empty;
 
 		// The code and key are kept in ViewState so that SystemFieldSubmitButton_Click can find
 		// the same root and item on the next postback. An empty key there means an insert rather
