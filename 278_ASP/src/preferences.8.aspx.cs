@@ -497,14 +497,14 @@ public partial class Content_Preferences : MaxAdminContentPage
     UdfAccess ua = base.CreateUdfAccess();
     DetailFieldAccess dfa = base.CreateDetailFieldAccess();
     EntryTypeUdfLists lists = new EntryTypeUdfLists(Session, ua, dfa);
-    // Unlike the other handlers, this passes SelectedNode.Value to the lookup without UrlDecode.
-    UdfDefinitionList assignedFields = lists.GetAssignedFields(SelectedNode.Value);
+    // Like the other handlers, this decodes SelectedNode.Value before the lookup.
+    UdfDefinitionList assignedFields = lists.GetAssignedFields(Server.UrlDecode(SelectedNode.Value));
 
     //Get available UDFs.
     UdfDefinitionList udfList = ua.MoveUdfDefinitionInKeyFieldsList(assignedFields, 
       selectedKeyField, Direction);
 
-    lists.SetAssignedFields(udfList, SelectedNode.Value);
+    lists.SetAssignedFields(udfList, Server.UrlDecode(SelectedNode.Value));
 
     DisplayAssignedFields(SelectedNode, lists);
 
