@@ -214,9 +214,12 @@ public class Dialogs_Email_SaveToABook : System.Web.UI.Page, System.Web.SessionS
 		//Get a reference to our current resource file which contains the 
 		//session timeout messages and such
 		m_StrResMgr = (Valraria.Administrator.StrResourceMgr)Session["StringResourceManager"];
-		interfaceStringSessionTimeout = m_StrResMgr.GetString(-1, "MSG_LINK_SESSION_TIME_OUT");
-		interfaceStringSessionExpired = m_StrResMgr.GetString(-1, "MSG_LINK_SESSION_EXPIRED");	
-		interfaceStringExpireReason = m_StrResMgr.GetString(-1, "MSG_LINK_SESSION_EXPIRED_REASON");
+		if (m_StrResMgr != null)
+		{
+			interfaceStringSessionTimeout = m_StrResMgr.GetString(-1, "MSG_LINK_SESSION_TIME_OUT");
+			interfaceStringSessionExpired = m_StrResMgr.GetString(-1, "MSG_LINK_SESSION_EXPIRED");	
+			interfaceStringExpireReason = m_StrResMgr.GetString(-1, "MSG_LINK_SESSION_EXPIRED_REASON");
+		}
 
         // Handlers are attached in OnInit so they are in place before postback events are raised.
         btnOk.Click += new EventHandler(this.btnOk_Click);
