@@ -255,7 +255,7 @@ namespace Valraria.Employee.Dialogs.Campaign
                 // Valraria 9 : TFS #10719: Message body title not sent to activity dialog when editing in Message Editor
                 if (!bFound)
                 {
-                    MessageBodyItem item = ca.GetCampaignActivityMessageBody(hidCurrentKey.Value);
+                    MessageBodyItem item = ca.GetCampaignActivityMessageBody(readKey);
                     if (!bPreReadingSpecificOne)
                     {
                         UpdatePageTitle(item.Name.ToString());
@@ -347,7 +347,7 @@ namespace Valraria.Employee.Dialogs.Campaign
         private string ConvertRelativeWebPathToAbsoluteFilePath(string webPath)
         {
             string path = ImapUtility.GetFolderPath("", (Page)this);
-            return path.TrimEnd(new char[] {'\\'}) + "\\" + webPath.Substring(webPath.LastIndexOf('/') + 1); 
+            return path.TrimEnd(new char[] {'\\'}) + "\\" + webPath.Substring(webPath.LastIndexOfAny(new char[] {'/', '\\'}) + 1); 
         }
 
         private void SaveEmbeddedImages(ref CampaignAccess ca, ref string html, string activityKey)
