@@ -79,7 +79,9 @@ namespace Valraria.External.AdminDialogs
 		protected void Page_Load(object sender, System.EventArgs e)
 		{
             // The page depends on the string manager stored in session. Every label below and the
-            // save error message come from it.
+            // save error message come from it. The admin login check runs first, so an expired
+            // session goes to the timeout page before any string or setting is read.
+            ExternalSessionManagement.CheckAdminLogin(this, "../../PopupTimeOut.aspx");
             m_StrMgr = (StrResourceMgr)Session["StringResourceManager"];
             if (m_StrMgr == null)
                 ExternalSessionManagement.CheckAdminLogin(this, "../../PopupTimeOut.aspx");
@@ -109,9 +111,6 @@ namespace Valraria.External.AdminDialogs
             btnCancel.Text = m_StrMgr.GetString(-1, "GEN_DIALOG_CANCEL");
             
 
-            // Placed after the string setup but before any setting is read or written, so settings
-            // are touched only after the admin login check.
-            ExternalSessionManagement.CheckAdminLogin(this, "../../PopupTimeOut.aspx");
             ExternalSessionManagement.SetupDialogKeypressEvents(this, "");
 
             // The client-side handler closes the window and returns false, which stops the
@@ -371,12 +370,16 @@ namespace Valraria.External.AdminDialogs
                 }
     
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                // The dialog stays open and tells why the save failed.
+                ErrorLine = ex.Message;
+                RegisterStartupScript("error", "<script language=javascript>alert('" + HttpUtility.JavaScriptStringEncode(ErrorLine) + "');</script>");
+                return;
             }
 
-            // Runs after the try block however it ended, so the window closes once the save has
-            // been attempted.
+            // Runs only after the try block completed without error, so the window closes once
+            // the save has succeeded.
             RegisterStartupScript("close", "<script language=javascript>window.close();</script>");
         }
         private void btnCancel_Click(object sender, EventArgs e)
