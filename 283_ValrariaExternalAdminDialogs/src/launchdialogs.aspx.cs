@@ -196,7 +196,7 @@ namespace Valraria.External.AdminDialogs
 			// Each pass reads one id and name pair, because the index is advanced once inside the
 			// body and again by the loop. For example, "7\tSales\t9\tHR" gives the group 7 named
 			// Sales first.
-			for (int groupIndex = 0; groupIndex < groupFields.Length - 2; groupIndex++)
+			for (int groupIndex = 0; groupIndex < groupFields.Length - 1; groupIndex++)
 			{
 				string groupId = groupFields[groupIndex++];
 				string groupName = groupFields[groupIndex];
@@ -205,7 +205,7 @@ namespace Valraria.External.AdminDialogs
 				// The whole link list is scanned again for every group, four fields per pass. Only
 				// links whose group id equals the current group's id are added, so a link naming a
 				// group id that has no group row is never stored.
-				for (int linkIndex = 0; linkIndex < linkFields.Length - 4; linkIndex++)
+				for (int linkIndex = 0; linkIndex < linkFields.Length - 3; linkIndex++)
 				{
 					string linkGroupId = linkFields[linkIndex++];
 					string linkId = linkFields[linkIndex++];
