@@ -59,9 +59,9 @@ namespace Valraria.External {
             if (Session["blIsAdminMode"] == null)
                 Response.Redirect("default.aspx");
 
-            // Sections are built only on the first request. On postback SectionListTable keeps no
+            // Sections are built on every request. On postback SectionListTable keeps no
             // rows, because dynamically added rows are not restored from view state.
-            if (!IsPostBack) {
+            {
                 if (blWebAdministrator) {
                     // Add a section so web administrators can manage the news
                     AddSection(strNewsIconURL, strNewsMgrTitle, strNewsLink, strNewsMgrDesc);
