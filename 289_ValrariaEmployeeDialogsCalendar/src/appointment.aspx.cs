@@ -984,7 +984,7 @@ namespace Valraria.Employee.Dialogs.Calendar
 					Server.UrlEncode(currentAppt.Key),
 					Server.UrlEncode(appProduct.Key),
 					this.fieldEditProduct.ClientID,
-					Server.UrlEncode(appCategory.Key),
+					Server.UrlEncode(appCategory != null ? appCategory.Key : ""),
 					this.fieldEditCategory.ClientID);
 			}
 
@@ -1849,7 +1849,7 @@ namespace Valraria.Employee.Dialogs.Calendar
 		{
 			DetailFieldAccess dfAccess = this.dfAccess;
 
-			if (udfDef.Field != null)
+			if (udfDef != null && udfDef.Field != null)
 			{
 				//Insert udf
 
