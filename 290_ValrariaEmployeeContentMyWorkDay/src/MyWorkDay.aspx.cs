@@ -136,7 +136,7 @@ namespace Valraria.Employee.Content.MyWorkDay
               this.ClientScript.RegisterStartupScript(GetType(), "deleteNthTab", "$(function () {" +
                     String.Format("	deleteTab({0}); ", tabToDelete) +
                       "} );", true);
-              hidActiveTab.Value = tabToDelete.ToString();
+              hidActiveTab.Value = "0";
           }             
 
           if (Session["__timerStarted"] != null) {
