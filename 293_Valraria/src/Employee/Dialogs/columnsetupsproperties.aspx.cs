@@ -953,11 +953,13 @@ namespace Valraria.Employee.Dialogs
 					oFieldList = Valraria.Data.Column.GetOpportunityMergeFieldList(col);
 					oFieldList2 = Valraria.Data.Column.GetAbEntryMergeFieldList (col );
 					CorrectFieldNames(this, ref oFieldList2);
+					bIsSCWindow = true;
 					break;
 				case 3:
 					oFieldList = Valraria.Data.Column.GetCSCaseMergeFieldList(col);
 					oFieldList2 = Valraria.Data.Column.GetAbEntryMergeFieldList (col );
 					CorrectFieldNames(this, ref oFieldList2);
+					bIsSCWindow = true;
 					break;
 				case 4:
 					oFieldList = Valraria.Data.Column.GetCampaignMergeFieldList(col);
