@@ -66,17 +66,27 @@ namespace Valraria.External.Dialogs {
 		private string m_sMode = "";
 		private string m_sKey = "";
 		private int m_iWindowMode = 0;
+		private bool m_bLoadFailed = false;
 
 		private Valraria.Data.OptionList oUdfMergeFieldList;
 		private const string NewColumnHeader = "* New Column";
 
 		protected void Page_Load(object sender, System.EventArgs e) {
 			if (DoGeneralSettingsOnLoad() == false) {
+				m_bLoadFailed = true;
 				return;
 			}
 			if (IsPostBack == false) {
 				PopulateForm();
 			}
+		}
+
+		protected override void RaisePostBackEvent(IPostBackEventHandler sourceControl, string eventArgument) {
+			// When setup failed the window is closing, so no button handler may run.
+			if (m_bLoadFailed) {
+				return;
+			}
+			base.RaisePostBackEvent(sourceControl, eventArgument);
 		}
 
 		private void PopulateForm() {
