@@ -657,7 +657,9 @@ namespace Valraria.Employee.Dialogs.Hotlist {
 						Valraria.Data.AbEntry abEntry = Valraria.Employee.MaxData.getEntryByKey(this.abAccess, parentKey);
 						if(abEntry == null)
 							companyName = m_StrResMgr.GetString(-1, "GEN_HOTLIST_PRIVATE_ENTRY");
-						return GetParentName(abEntry.Key);
+						else
+							goto case 10;
+						break;
 
 						//private entry & salespartners
 					case 10: 
@@ -747,7 +749,7 @@ namespace Valraria.Employee.Dialogs.Hotlist {
 					case 4:
 						ParentName = m_StrResMgr.GetString(-1, "GEN_HOTLIST_OPPT");
 						Valraria.Data.Campaign campaign = Valraria.Employee.MaxData.getCampaignEntryByKey(caAccess, parentKey);
-						companyName = "Campaing name:" + campaign.Name.Value + "<br>";
+						companyName = "Campaing name:" + Server.HtmlEncode(campaign.Name.Value) + "<br>";
 						companyName = companyName + "Start date:" + 
 							MaxData.ParseMxDateToLongDate(campaign.StartDate);
 						break;
@@ -831,7 +833,7 @@ namespace Valraria.Employee.Dialogs.Hotlist {
 				GetTask(false);
 				if( forUser != AssignedToHiddenField.Value && !IsActionPlanTask) {
 					User assignedUser = MaxData.GetUserByKey(userAccess, AssignedToHiddenField.Value);
-					string warningMessage = String.Format( m_StrResMgr.GetString(-1, "MSG_HOTLIST_NEWUSER_WARNING"), assignedUser.DisplayName );
+					string warningMessage = String.Format( m_StrResMgr.GetString(-1, "MSG_HOTLIST_NEWUSER_WARNING"), EscapeJsString( assignedUser.DisplayName ) );
 					btnOk.Attributes.Add( "onclick", String.Format( "return confirm(\"{0}\");", warningMessage ) );
 				} else {
 					// it's the original user:
@@ -1276,7 +1278,7 @@ namespace Valraria.Employee.Dialogs.Hotlist {
 						string message = string.Format( format, 
 							type,
 							cr.DateString.Replace("\r\n", ""),
-							cr.ActivityText.Replace("\r\n", ""),
+							EscapeJsString( cr.ActivityText.Replace("\r\n", "") ),
                             CurrentDialogMode == "modify" ? m_StrResMgr.GetString(-1, "MSG_APPT_CONFLICT_MODIFY") : m_StrResMgr.GetString(-1, "MSG_APPT_CONFLICT_CREATE")
                             );
 
@@ -1331,6 +1333,13 @@ namespace Valraria.Employee.Dialogs.Hotlist {
 		#endregion
 
 		#region Helper Methods
+
+		private static string EscapeJsString(string s)
+		{
+			if (s == null) return "";
+			return s.Replace("\\", "\\\\").Replace("\"", "\\\"").Replace("'", "\\'")
+				.Replace("\r", "\\r").Replace("\n", "\\n").Replace("<", "\\x3C").Replace(">", "\\x3E");
+		}
 
 		private void ListBind(ListControl lBox, object theList)
 		{
