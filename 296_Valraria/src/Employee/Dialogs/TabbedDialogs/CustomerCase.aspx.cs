@@ -118,6 +118,12 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs
             // cancelled and after a save.
             this.Dirty = false;
 
+            // On an expired session OnInit showed the expired panel and built no toolbar.
+            if (this.panelExpiredSession.Visible)
+            {
+                return;
+            }
+
             // A client-side "refresh" postback rereads the case from storage before anything else
             // runs, so menus and the title below reflect data changed by another window, such as
             // the resolve, assign or escalate pop-ups.
@@ -503,7 +509,10 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs
             // any tooltip below is read. Every GetString call in this class goes through
             // m_StrResMgr.
             m_StrResMgr = (Valraria.Administrator.StrResourceMgr)Session["StringResourceManager"];
-            SetInterfaceStrings();
+            if (m_StrResMgr != null)
+            {
+                SetInterfaceStrings();
+            }
             InitializeComponent();
 
             // base.OnInit throws SessionExpireException when the session has lapsed. The handler
