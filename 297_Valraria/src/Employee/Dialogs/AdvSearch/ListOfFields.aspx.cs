@@ -486,7 +486,7 @@ namespace Valraria.Employee.Dialogs.AdvSearch
 					// A backslash (char 92) in the folder path nests folders. For "Sales\North",
 					// "Sales" goes under the root, "North" under "Sales", and the field under
 					// "North".
-					if (undef.Folder != string.Empty)
+					if (!string.IsNullOrEmpty(undef.Folder))
 					{
 						string[] folderNames = {undef.Folder};
 						if (undef.Folder.IndexOf(Convert.ToChar(92)) > -1)
