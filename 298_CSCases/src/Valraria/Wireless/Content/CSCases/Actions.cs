@@ -355,9 +355,9 @@ namespace Valraria.Wireless.Content.CSCases
                 catch (Exception ex)
                 {
                     Label errorLabel = (Label)ActionsPanel.Content.FindControl("errorLabel");
-                    // Any other failure shows the full exception text on the page and keeps the
+                    // Any other failure shows a general error message on the page and keeps the
                     // session values.
-                    errorLabel.Text = m_StrMgr.GetString(-1, "GEN_CSCASES_GENERAL_EXP") + ex.ToString();
+                    errorLabel.Text = m_StrMgr.GetString(-1, "GEN_CSCASES_GENERAL_EXP");
                     return;
                 }
 
@@ -396,7 +396,7 @@ namespace Valraria.Wireless.Content.CSCases
                 catch (Exception ex)
                 {
                     Label errorLabel = (Label)ActionsPanel.Content.FindControl("errorLabel");
-                    errorLabel.Text = m_StrMgr.GetString(-1, "GEN_CSCASES_GENERAL_EXP") + ex.ToString();
+                    errorLabel.Text = m_StrMgr.GetString(-1, "GEN_CSCASES_GENERAL_EXP");
                     return;
                 }
 
@@ -447,7 +447,7 @@ namespace Valraria.Wireless.Content.CSCases
                 catch (Exception ex)
                 {
                     Label errorLabel = (Label)ActionsPanel.Content.FindControl("errorLabel");
-                    errorLabel.Text = m_StrMgr.GetString(-1, "GEN_CSCASES_GENERAL_EXP") + ex.ToString();
+                    errorLabel.Text = m_StrMgr.GetString(-1, "GEN_CSCASES_GENERAL_EXP");
                     return;
                 }
 
