@@ -21,8 +21,7 @@ namespace Valraria.Employee.Dialogs.CSCases
 	{
         /// <summary>
         /// Session key for the cached default monitoring list. It is read from storage once and
-        /// reused by every later opening of this dialog in the same session, whether for a case or
-        /// an opportunity.
+        /// reused by every later opening of this dialog in the same session for the same module.
         /// </summary>
         private const string MonitoringSelectedUsersSessionID = "Monitoring!_DefaultList";
         private const int ModuleCSCase = 2;
@@ -282,7 +281,7 @@ namespace Valraria.Employee.Dialogs.CSCases
         {
             UserList users;
 
-            if (Session[MonitoringSelectedUsersSessionID] == null)
+            if (Session[MonitoringSelectedUsersSessionID] == null || !Module.Equals(Session[MonitoringSelectedUsersSessionID + "Module"]))
             {
                 if (Module == ModuleCSCase)
                 {
@@ -293,6 +292,7 @@ namespace Valraria.Employee.Dialogs.CSCases
                     users = uAccess.ReadOppMonitoringUserList();
                 }
                 Session[MonitoringSelectedUsersSessionID] = users;
+                Session[MonitoringSelectedUsersSessionID + "Module"] = Module;
             }
             else
             {
