@@ -63,15 +63,15 @@ namespace Valraria.Dashboard.Content
 
         /// <summary>
         /// Clears any buffered output and headers so the body holds only the message.
-        /// Content-Length counts characters, so it matches the byte count only for single-byte
-        /// text. Response.End stops the page, so nothing after a call runs.
+        /// Content-Length counts the bytes of the message in the response encoding.
+        /// Response.End stops the page, so nothing after a call runs.
         /// </summary>
         private void WriteMessage(string message)
         {
             Response.Clear();
             Response.ClearContent();
             Response.ClearHeaders();
-            Response.AddHeader("Content-Length", message.Length.ToString());
+            Response.AddHeader("Content-Length", Response.ContentEncoding.GetByteCount(message).ToString());
             Response.AddHeader("content-disposition", "inline;filename=response.txt");
             Response.AddHeader("Cache-Control", "no-store");
             Response.ContentType = "text/plain";
