@@ -182,9 +182,9 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs.Strategy {
             }
             this.StepDuration.Text = this.CurrentStep.DurationSeconds.Value.ToString();
             this.StepDurationUnit.Items.Clear();
-            // The blank duration entry carries "0", so saving with no unit chosen multiplies the
-            // entered figure by zero and stores 0 seconds.
-            this.StepDurationUnit.Items.Add(new System.Web.UI.WebControls.ListItem("", "0"));
+            // The blank duration entry carries "1", so saving with no unit chosen stores the
+            // entered figure as seconds.
+            this.StepDurationUnit.Items.Add(new System.Web.UI.WebControls.ListItem("", "1"));
             this.StepDurationUnit.Items.Add(new System.Web.UI.WebControls.ListItem(this.m_StrResMgr.GetString(-1, "MNU_STGY_DAYS"), "86400"));
             this.StepDurationUnit.Items.Add(new System.Web.UI.WebControls.ListItem(this.m_StrResMgr.GetString(-1, "MNU_STGY_WEEKS"), "604800"));
             this.StepDurationUnit.Items.Add(new System.Web.UI.WebControls.ListItem(this.m_StrResMgr.GetString(-1, "MNU_STGY_MONTHS"), "2419200"));
