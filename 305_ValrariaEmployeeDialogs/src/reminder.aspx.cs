@@ -273,7 +273,9 @@ namespace Valraria.Employee.Dialogs
             }
             catch (Exception ex)
             {
-                string ErrMsg = m_StrResMgr.GetString(-1, "MSG_SESSION_EXPIRED");
+                if (m_StrResMgr == null)
+                    m_StrResMgr = (StrResourceMgr)Session["StringResourceManager"];
+                string ErrMsg = (m_StrResMgr != null) ? m_StrResMgr.GetString(-1, "MSG_SESSION_EXPIRED") : "";
                 string script = "alert('Exception: " + ErrMsg + "');window.returnValue = '0';window_close('0');";
                 ClientScript.RegisterClientScriptBlock(this.GetType(), "", SessionVars.ScriptEnclose(script));
                 return false;
@@ -613,7 +615,7 @@ namespace Valraria.Employee.Dialogs
                     alarmDataTbl = uAccess.ReadAlarms(currentUser.Key);
                     this.Session["CurrentAlarms"] = alarmDataTbl;
                 }
-                catch (Exception exp) { }
+                catch (Exception) { throw; }
             }
 
             DataView alarmDataView = new DataView(alarmDataTbl);
@@ -931,7 +933,7 @@ namespace Valraria.Employee.Dialogs
                 task.SnoozeEndDateTime.Value = snoozeTime.ToString(Valraria.Data.MxDateTime.MxDateTimePattern);
                 taskAccess.Update(task);
             }
-            catch (Exception exp) { }
+            catch (Exception ex) { SessionVars.Alert(this, ex.Message); }
         }
 
         private void AlarmOffTask(Valraria.Data.Task task, object parameter, Valraria.Data.TaskAccess taskAccess)
@@ -941,7 +943,7 @@ namespace Valraria.Employee.Dialogs
                 task.Alarm.Value = 0;
                 taskAccess.Update(task);
             }
-            catch (Exception exp) { }
+            catch (Exception ex) { SessionVars.Alert(this, ex.Message); }
         }
 
         private void CompleteTask(Valraria.Data.Task task, object parameter, Valraria.Data.TaskAccess taskAccess)
@@ -968,7 +970,7 @@ namespace Valraria.Employee.Dialogs
                         "followUpPrompt('" + task.Key + "', " + selectedItemCount + ");", true);
                 }
             }
-            catch (Exception exp) { }
+            catch (Exception ex) { SessionVars.Alert(this, ex.Message); }
         }
 
         private void SnoozeAppointment(ArrayList apptKeyList, object parameter, Valraria.Data.AppointmentAccess apptAccess)
