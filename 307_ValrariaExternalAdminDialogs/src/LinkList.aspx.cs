@@ -51,11 +51,11 @@ namespace Valraria.External.AdminDialogs
         /// <param name="e"></param>
         protected void Page_Load(object sender, System.EventArgs e)
         {
-            DataGrid1.Columns[1].HeaderText = m_StrMgr.GetString(-1, "GEN_KB_COL_TITLE");
-            DataGrid1.Columns[2].HeaderText = m_StrMgr.GetString(-1, "GEN_TXT_URL");
-
             ExternalSessionManagement.CheckAdminLogin(this, "../../PopupTimeOut.aspx");
             ExternalSessionManagement.SetupDialogKeypressEvents(this, "");
+
+            DataGrid1.Columns[1].HeaderText = m_StrMgr.GetString(-1, "GEN_KB_COL_TITLE");
+            DataGrid1.Columns[2].HeaderText = m_StrMgr.GetString(-1, "GEN_TXT_URL");
 
 
             if (IsPostBack == true)
@@ -63,9 +63,7 @@ namespace Valraria.External.AdminDialogs
                 sAction = this.eDoAction.Value.ToString();
                 sMode = this.cMode.Value.ToString();
 
-                // On postback the page index is restored from the static field, which is shared by
-                // every request to this page.
-                DataGrid1.CurrentPageIndex = CurrPageIndex;
+                // On postback the page index is restored by the grid from its own view state.
             }
             else
             {
@@ -270,7 +268,7 @@ namespace Valraria.External.AdminDialogs
         private void DataGrid1_PageIndexChanged(object source, System.Web.UI.WebControls.DataGridPageChangedEventArgs e)
         {
             CurrPageIndex = e.NewPageIndex;
-            DataGrid1.CurrentPageIndex = CurrPageIndex;
+            DataGrid1.CurrentPageIndex = e.NewPageIndex;
             this.BindGrid();
         }
     }
