@@ -29,7 +29,7 @@ namespace Valraria.Employee.Content
             }
             else if (reporterUrl != "")
             {
-                reporterUrl = reporterUrl + "?id=" + userID + "&PASSWORD=" + encpwd + "&DSN=" + workspaceDSN;
+                reporterUrl = reporterUrl + "?id=" + HttpUtility.UrlEncode(userID) + "&PASSWORD=" + HttpUtility.UrlEncode(encpwd) + "&DSN=" + HttpUtility.UrlEncode(workspaceDSN);
                 this.pHolder.Controls.Add(new LiteralControl("<script>var url=\"" + HttpUtility.JavaScriptStringEncode(reporterUrl) + "\";location.href=url;</script>"));
                 return;
             }
