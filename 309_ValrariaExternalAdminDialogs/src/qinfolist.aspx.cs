@@ -20,10 +20,13 @@ public class QInfoList : System.Web.UI.Page, IRequiresSessionState
 	protected System.Web.UI.HtmlControls.HtmlForm ifrmLinks;
 	private System.Data.DataView dvView;
 	/// <summary>
-	/// Static, so the page index is shared by every session and request in the application domain,
-	/// not kept per user.
+	/// Kept in view state, so the page index belongs to each user's own page across postbacks.
 	/// </summary>
-	private static int CurrPageIndex;
+	private int CurrPageIndex
+	{
+		get { object o = ViewState["CurrPageIndex"]; return o == null ? 0 : (int)o; }
+		set { ViewState["CurrPageIndex"] = value; }
+	}
     private string sAction;
     private string sMode;
     private Valraria.Administrator.StrResourceMgr m_StrMgr;
@@ -32,11 +35,11 @@ public class QInfoList : System.Web.UI.Page, IRequiresSessionState
 
     protected void Page_Load(object sender, System.EventArgs e)
     {
-        DataGrid1.Columns[1].HeaderText = m_StrMgr.GetString(-1,"GEN_KB_COL_TITLE");
-        DataGrid1.Columns[2].HeaderText = m_StrMgr.GetString(-1,"GEN_ABOOK_UDF_FLD");
-        
         ExternalSessionManagement.CheckAdminLogin(this,"../../PopupTimeOut.aspx");
         ExternalSessionManagement.SetupDialogKeypressEvents(this,"");
+
+        DataGrid1.Columns[1].HeaderText = m_StrMgr.GetString(-1,"GEN_KB_COL_TITLE");
+        DataGrid1.Columns[2].HeaderText = m_StrMgr.GetString(-1,"GEN_ABOOK_UDF_FLD");
 
         if (IsPostBack)
         {
