@@ -203,8 +203,8 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs.Strategy
 			{
 				foreach (AbEntry contact in role.Contacts)
 				{
-					// A contact with no description is stored with a null value; GetContactComment
-					// below reads a stored entry without a null check.
+					// A contact with no description is stored with a null value, which
+					// GetContactComment reads back as empty.
 					SaveComment(contact.Key, role.ContactDescriptions[AbEntry.ToAbEntryKey(contact.Key)] as string);
 				}
 			}
@@ -218,7 +218,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs.Strategy
 			// A contact added in this session with no saved comment yet gets an empty box.
 			if (! htCommentsHashtable.ContainsKey(sContactKey)) { return string.Empty; }
 			
-			string sCommentText = htCommentsHashtable[sContactKey] as string;
+			string sCommentText = htCommentsHashtable[sContactKey] as string ?? string.Empty;
 			int length = sCommentText.Length;
 			// Cuts the text to its first 253 characters; a 300-character comment shows as
 			// characters 0 to 252.
@@ -321,6 +321,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs.Strategy
 					// The comment box still holds the replaced contact's text, so that text is
 					// stored under the new contact.
 					SaveCurrentContactComment(ContactList.SelectedValue);
+					PreviouslySelectedContactKey = modifiedContact.Key;
 				}
 			}
 			SetCurrentContactComment();
