@@ -273,6 +273,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs.Strategy
                 item.Selected = true;
                 PreviouslySelectedContactKey = entry.Key;
                 ContactList.Items.Add(item);
+                ChangeButtons();
             }
             SetCurrentContactComment();
         }
@@ -291,6 +292,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs.Strategy
                 ContactList.Items.Remove(ContactList.SelectedItem);
                 ContactList.SelectedIndex = -1;
                 item.Selected = true;
+                PreviouslySelectedContactKey = entry.Key;
                 ContactList.Items.Insert(index, item);
                 
                 SaveCurrentContactComment(ContactList.SelectedValue);
