@@ -144,6 +144,7 @@ public class Dialogs_Campaign_RetrAbsByClickThrough : System.Web.UI.Page, System
         // that builds them, and index i here must refer to the same link in each list.
         var pageUrls = ViewState["RedirectionURLs"] as List<string>;
         var refUrls = ViewState["PageUrlNames"] as List<string>;
+        if (pageUrls == null || cklFilter.Items.Count < 5) return;
         for (int i = 0; i < 5; i++)
         {
             if (ckShowUrl.Checked)
