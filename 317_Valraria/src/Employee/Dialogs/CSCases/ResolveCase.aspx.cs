@@ -133,6 +133,8 @@ namespace Valraria.Employee.Dialogs.CSCases
 				LoadCase();
 				PopulateForm();
 			}
+			else
+				return;
 			if (IsPostBack)
 			{
 				EnableActionCheckboxes(true);
@@ -454,11 +456,15 @@ namespace Valraria.Employee.Dialogs.CSCases
 			if (doNotEmail)
 				EnableChkListItem(caseUsersNotification, 1, false);
 
-			caseUsersNotification.Items[0].Selected = (currentCase.AssignedTo.Value != CurrentUser.Key);
+			if (!IsPostBack)
+				caseUsersNotification.Items[0].Selected = (currentCase.AssignedTo.Value != CurrentUser.Key);
 
 			EnableChkListItem(caseUsersNotification, 1, !doNotEmail && currentCase.AssignedTo.Value != currentCase.CaseOwner.Value);
 			if (doNotEmail == false && currentCase.AssignedTo.Value != currentCase.CaseOwner.Value)
-				caseUsersNotification.Items[1].Selected = (currentCase.CaseOwner.Value != CurrentUser.Key);		//"alert this case's case owner"
+			{
+				if (!IsPostBack)
+					caseUsersNotification.Items[1].Selected = (currentCase.CaseOwner.Value != CurrentUser.Key);		//"alert this case's case owner"
+			}
 			else
 				caseUsersNotification.Items[1].Selected = false;
 
@@ -849,7 +855,7 @@ namespace Valraria.Employee.Dialogs.CSCases
 		private string SetArticleTitle()
 		{
 			CurrentArticle = null;
-			if (currentCase.ArticleNumber.Value != "")
+			if (!IsPostBack && currentCase.ArticleNumber.Value != "")
 				articleNumber.Text = currentCase.ArticleNumber.Value;
 			ArticleList list = null;
 			try
