@@ -55,7 +55,7 @@ namespace Valraria.External.Dialogs.CSCases
 				PopulateForm();
 			}
 
-			if (IsPostBack)
+			if (IsPostBack && currentCase != null)
 				EnableActionCheckboxes(true);
 
 			JavaScript.SetDefaultButton(this, OkButton.ID);
@@ -459,7 +459,8 @@ namespace Valraria.External.Dialogs.CSCases
 
 		private string SetArticleTitle()
 		{
-			articleNumber.Text = currentCase.ArticleNumber.Value;
+			if (!IsPostBack)
+				articleNumber.Text = currentCase.ArticleNumber.Value;
 
 			ArticleList found = null;
 			try
