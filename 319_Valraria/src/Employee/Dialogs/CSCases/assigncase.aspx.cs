@@ -143,7 +143,7 @@ namespace Valraria.Employee.Dialogs.CSCases
                         Response.Write(m_StrResMgr.GetString(-1, "GEN_CS_BAD_KEY") + Server.HtmlEncode(this.key));
                         return;
                     }
-                    CSCase theCase = cseList[0];
+                    CSCase theCase = (cseList.Count > 0) ? cseList[0] : null;
 
                     if (theCase != null)
                     {
@@ -264,6 +264,9 @@ namespace Valraria.Employee.Dialogs.CSCases
                         }
                         
                     }
+
+                    if (theCase == null)
+                        return;
 
                     actionsCbList.Items[0].Selected = (theCase.AssignedTo.Value != CurrentUser.Key);
 
@@ -393,6 +396,8 @@ namespace Valraria.Employee.Dialogs.CSCases
 				return;
             }
 
+		    if (cseList.Count == 0)
+		        return;
 		    CSCase theCase = cseList[0];
             
             //Assign the case.
