@@ -86,7 +86,7 @@ namespace Valraria.External.Dialogs.CSCases
                     return;
                 }
 
-                CSCase c = vList[0];
+                CSCase c = (vList.Count > 0) ? vList[0] : null;
 
                 if (c != null)
                 {
@@ -147,8 +147,11 @@ namespace Valraria.External.Dialogs.CSCases
                     }
                 }               
 
-                this.actionsCbList.Items[0].Selected = (c.AssignedTo.Value != this.CurrentUser.Key);
-                this.actionsCbList.Items[1].Selected = (c.CaseOwner.Value != this.CurrentUser.Key);
+                if (c != null)
+                {
+                    this.actionsCbList.Items[0].Selected = (c.AssignedTo.Value != this.CurrentUser.Key);
+                    this.actionsCbList.Items[1].Selected = (c.CaseOwner.Value != this.CurrentUser.Key);
+                }
             }
             JavaScript.SetDefaultButton(this, OkButton.ID);
         }
@@ -210,6 +213,8 @@ namespace Valraria.External.Dialogs.CSCases
                 return;
             }
 
+            if (vList.Count == 0)
+                return;
             CSCase c = vList[0];
             try
             {
