@@ -289,7 +289,7 @@ namespace Valraria.External.Dialogs
                 return ;
 
             string jsCache = "";
-            string s = "window.returnValue=\"" + ProcessString(SaveData().Replace("\"", "\\\"")).Replace("<", "\\u003c") +"\"; " + jsCache + "window.close();";
+            string s = "window.returnValue=\"" + ProcessString(SaveData()).Replace("<", "\\u003c") +"\"; " + jsCache + "window.close();";
             this.Page.ClientScript.RegisterClientScriptBlock(this.GetType(), "closing", s, true);
         }
 
