@@ -107,25 +107,25 @@ namespace Valraria.Employee.Dialogs.KBase
 		#endregion
 
 		private bool NoErrors = true;
-		private static int articleType = 0; 
+		private int articleType = 0; 
 		private string currentMode;
-		private static string key; 
-		private static string LoginString; 
-		private static AddressBookMaster m_Ab; 
+		private string key; 
+		private string LoginString; 
+		private AddressBookMaster m_Ab; 
 
-		private static ArticleAccess oArticleAccess;
+		private ArticleAccess oArticleAccess;
 		private ArticleList oArticleList; 
-		private static Article oArticle; 
-		private static User oUser; 
+		private Article oArticle; 
+		private User oUser; 
 		private UserAccess oUserAcc; 
 		private GroupList oGroupList; 
-		private static DetailFieldAccess oUDFAcc; 
+		private DetailFieldAccess oUDFAcc; 
 		private string UDFDefListSessionID			= "KbUDFs"; 
-		private static OptionAccess oOptAccess; 
+		private OptionAccess oOptAccess; 
 		private OptionList oOptList; 
-		private static string ProductUDFKey; 
-		private static string CategoryUDFKey; 
-		private static string PortalRootName; 
+		private string ProductUDFKey { get { return (string)ViewState["ProductUDFKey"]; } set { ViewState["ProductUDFKey"] = value; } } 
+		private string CategoryUDFKey { get { return (string)ViewState["CategoryUDFKey"]; } set { ViewState["CategoryUDFKey"] = value; } } 
+		private string PortalRootName; 
 
         private void SetInterfaceStrings() 
 		{
@@ -194,20 +194,6 @@ namespace Valraria.Employee.Dialogs.KBase
 			LoginString = Session["loginString"].ToString();
 			m_Ab = (AddressBookMaster) Session["maxAb"];
 			oUserAcc = m_Ab.CreateUserAccess(LoginString);
-
-			string sProduct = "var prodClick = ShowTableUDFValue('" + 
-										Server.UrlEncode(new Article().Key) +
-										"','" + Server.UrlEncode(ProductUDFKey) +
-										"','edit', '" + txtProduct.ClientID + 
-										"','" + Server.UrlEncode(CategoryUDFKey) +
-										"','" + txtCategory.ClientID + "'); return false;"; 
-			btnProduct.Attributes.Add("onclick", sProduct);
-
-			string sCategory = "var catClick = ShowTableUDFValue('" + 
-										Server.UrlEncode(new Article().Key) +
-										"','" + Server.UrlEncode(CategoryUDFKey) +
-										"','edit', '" + txtCategory.ClientID + "'); return false;"; 
-			btnCategory.Attributes.Add("onclick", sCategory);
 
 			if (!IsPostBack)
 			{
@@ -300,6 +286,23 @@ namespace Valraria.Employee.Dialogs.KBase
 			}
 			else
 			{
+				key = keyValue.Value;
+				articleType = Int32.Parse(iType.Value);
+				oArticleAccess = m_Ab.CreateArticleAccess(LoginString);
+				oUDFAcc = m_Ab.CreateDetailFieldAccess(LoginString);
+				if (this.currMode.Value.CompareTo("addNew") == 0 || this.currMode.Value.CompareTo("addNewBinary") == 0)
+				{
+					oArticle = new Article();
+					oArticle.Owner.Value = oUser.Key;
+				}
+				else
+				{
+					oArticleList = oArticleAccess.ReadList(Search.KEY(key));
+					if (oArticleList.Count > 0)
+					{
+						oArticle = oArticleList[0];
+					}
+				}
 				if (this.currMode.Value.CompareTo("edit") == 0)
 				{
 					if (this.curAction.Value.CompareTo("save") == 0)
@@ -374,6 +377,20 @@ namespace Valraria.Employee.Dialogs.KBase
 				}
 				ImplementArticleSecurity(); 
 			}
+
+			string sProduct = "var prodClick = ShowTableUDFValue('" + 
+										Server.UrlEncode(new Article().Key) +
+										"','" + Server.UrlEncode(ProductUDFKey) +
+										"','edit', '" + txtProduct.ClientID + 
+										"','" + Server.UrlEncode(CategoryUDFKey) +
+										"','" + txtCategory.ClientID + "'); return false;"; 
+			btnProduct.Attributes.Add("onclick", sProduct);
+
+			string sCategory = "var catClick = ShowTableUDFValue('" + 
+										Server.UrlEncode(new Article().Key) +
+										"','" + Server.UrlEncode(CategoryUDFKey) +
+										"','edit', '" + txtCategory.ClientID + "'); return false;"; 
+			btnCategory.Attributes.Add("onclick", sCategory);
 
 			if (btnOK1.Visible)
 			{
@@ -1007,7 +1024,7 @@ namespace Valraria.Employee.Dialogs.KBase
 		private void btnDownLoad1_Click(object sender, System.EventArgs e)
 		{
 			DisplayArticleInfo();
-			this.currMode.Value="";
+			this.currMode.Value="edit";
 		}
 		private void btnDownLoad2_Click(object sender, System.EventArgs e)
 		{
