@@ -321,20 +321,20 @@ namespace Valraria.External.PopupContent.KBase {
         /// </remarks>
         protected global::System.Web.UI.HtmlControls.HtmlForm Form1;
         
-        private static int articleType;
+        private int articleType { get { object v = Session["KBArticleInfo_articleType"]; return v == null ? 0 : (int)v; } set { Session["KBArticleInfo_articleType"] = value; } }
         private string currentMode;
-        private static string key;
-        private static string LoginString;
-        private static global::Valraria.Data.AddressBookMaster m_Ab;
-        private static global::Valraria.Data.ArticleAccess oArticleAccess;
+        private string key { get { return (string)Session["KBArticleInfo_key"]; } set { Session["KBArticleInfo_key"] = value; } }
+        private string LoginString;
+        private global::Valraria.Data.AddressBookMaster m_Ab;
+        private global::Valraria.Data.ArticleAccess oArticleAccess { get { return (global::Valraria.Data.ArticleAccess)Session["KBArticleInfo_oArticleAccess"]; } set { Session["KBArticleInfo_oArticleAccess"] = value; } }
         private global::Valraria.Data.ArticleList oArticleList;
-        private static global::Valraria.Data.Article oArticle;
-        private static global::Valraria.Data.User oUser;
+        private global::Valraria.Data.Article oArticle { get { return (global::Valraria.Data.Article)Session["KBArticleInfo_oArticle"]; } set { Session["KBArticleInfo_oArticle"] = value; } }
+        private global::Valraria.Data.User oUser;
         private global::Valraria.Data.UserAccess oUserAcc;
-        private static global::Valraria.Data.DetailFieldAccess oUDFAcc;
-        private static string ProductUDFKey;
-        private static string CategoryUDFKey;
-        private static string PortalRootName;
+        private global::Valraria.Data.DetailFieldAccess oUDFAcc { get { return (global::Valraria.Data.DetailFieldAccess)Session["KBArticleInfo_oUDFAcc"]; } set { Session["KBArticleInfo_oUDFAcc"] = value; } }
+        private string ProductUDFKey { get { return (string)Session["KBArticleInfo_ProductUDFKey"]; } set { Session["KBArticleInfo_ProductUDFKey"] = value; } }
+        private string CategoryUDFKey { get { return (string)Session["KBArticleInfo_CategoryUDFKey"]; } set { Session["KBArticleInfo_CategoryUDFKey"] = value; } }
+        private string PortalRootName { get { return (string)Session["KBArticleInfo_PortalRootName"]; } set { Session["KBArticleInfo_PortalRootName"] = value; } }
         private global::Valraria.Administrator.StrResourceMgr m_StrMgr;
         
         private bool NoErrors = true;
@@ -373,11 +373,11 @@ namespace Valraria.External.PopupContent.KBase {
         }
         
         protected void Page_Load(object sender, global::System.EventArgs e) {
-            SetInterfaceStrings();
             if (Session.IsNewSession || Session["loginString"] == null) {
                 global::Valraria.External.Dialogs.TabbedDialogs.jscript.closeDialog(this, "sessionexpired");
                 return;
             }
+            SetInterfaceStrings();
             oUser = (global::Valraria.Data.User)Session["loggedInUser"];
             LoginString = Session["loginString"].ToString();
             m_Ab = (global::Valraria.Data.AddressBookMaster)Session["maxAb"];
