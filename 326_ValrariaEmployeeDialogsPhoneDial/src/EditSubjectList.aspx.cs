@@ -66,6 +66,8 @@ namespace Valraria.Employee.Dialogs.PhoneDialer
 		private void SetInterfaceStrings()
 		{
 			m_StrResMgr = (StrResourceMgr)Session["StringResourceManager"];
+			if (m_StrResMgr == null)
+				return;
 			pageTitle.InnerText = m_StrResMgr.GetString(-1, "GEN_PHONE_SUBJECT_TITLE");
 			interfaceStringSessionTimeout = m_StrResMgr.GetString(-1, "MSG_LINK_SESSION_TIME_OUT");
 			interfaceStringSessionExpired = m_StrResMgr.GetString(-1, "MSG_LINK_SESSION_EXPIRED");
@@ -321,8 +323,8 @@ namespace Valraria.Employee.Dialogs.PhoneDialer
 
 		protected override void OnInit(EventArgs e)
 		{
-			// Interface strings are set before the handlers are wired, and the session's resource
-			// manager must exist by then, since the other methods use m_StrResMgr as well.
+			// Interface strings are set before the handlers are wired, when the session's resource
+			// manager exists; the other methods use m_StrResMgr as well.
 			this.SetInterfaceStrings();
 
 			//
