@@ -278,6 +278,8 @@ namespace Valraria.Employee.Dialogs.AdvSearch
 			else
 			{
 				OwnerType = "ABENTRY";
+				Valraria.Data.User user = (Valraria.Data.User)Session["loggedInUser"];
+				Fields = new MaxAbEntryFields(Session, m_maxAb, LoginString, user.Rights.UdfRead.Value, CurrentUDFKey.IndexOf("ABENTRY_") > -1 ? "ABENTRY_" : "" );
 			}
 		}
 
