@@ -64,7 +64,7 @@ namespace Valraria.External.Dialogs.AdvSearch
 
 
 			// Must run before any use of Fields: it calls SetOwnerType, which is the only place
-			// Fields is assigned. An unknown or absent "ownertype" leaves Fields null.
+			// Fields is assigned. An unknown "ownertype" leaves Fields null.
 			String parentKey = GetCurrentOwnerTypeKey();
 
 			MaxField field = null;
@@ -158,7 +158,11 @@ namespace Valraria.External.Dialogs.AdvSearch
 						break;
 				}
 			}
-			else OwnerType = "ABENTRY";
+			else
+			{
+				OwnerType = "ABENTRY";
+				Fields = new AbEntryFields(m_maxAb, LoginString, ((User)Session["loggedInUser"]).Rights.UdfRead.Value, Session);
+			}
 		}
 
 		private String GetCurrentOwnerTypeKey()
