@@ -40,8 +40,11 @@ namespace Valraria.Employee
 		private void SetInterfaceStrings()
 		{
 			m_StrResMgr = (StrResourceMgr)Session["StringResourceManager"];
-			interfaceStringDialogTitle = m_StrResMgr.GetString(-1, "GEN_LOGIN_PAGE_TITLE");
-			interfaceStringLoginWait =  m_StrResMgr.GetString(-1, "GEN_LOGIN_WAIT");
+			if (m_StrResMgr != null)
+			{
+				interfaceStringDialogTitle = m_StrResMgr.GetString(-1, "GEN_LOGIN_PAGE_TITLE");
+				interfaceStringLoginWait =  m_StrResMgr.GetString(-1, "GEN_LOGIN_WAIT");
+			}
 
 			DataBind();
 		}
@@ -92,7 +95,7 @@ namespace Valraria.Employee
 			// if session variable "loginString" is null, display session expiration message then close page
 			if(Session["loginString"] == null)
 			{
-				Controls.Add(new LiteralControl("<script language=javascript>alert('" + m_StrResMgr.GetString(-1, "MSG_KEY_INDICATOR_SESSION_EXPIRED") + "');window.close();</script>"));
+				Controls.Add(new LiteralControl("<script language=javascript>" + (m_StrResMgr != null ? "alert('" + m_StrResMgr.GetString(-1, "MSG_KEY_INDICATOR_SESSION_EXPIRED") + "');" : "") + "window.close();</script>"));
 				return;
 			}
 
