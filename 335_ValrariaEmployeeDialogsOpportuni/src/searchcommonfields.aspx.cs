@@ -56,6 +56,11 @@ namespace Valraria.Employee.Dialogs.OpportunityRelated
         {
             m_StrResMgr = (Valraria.Administrator.StrResourceMgr)Session["StringResourceManager"];
 
+            if (m_StrResMgr == null)
+            {
+                return;
+            }
+
             interfaceStringDialogTitle = m_StrResMgr.GetString(-1, "GEN_SEARCH_COMM_FLD_DIALOG_TITLE");
 
             interfaceStringOpptInfo = m_StrResMgr.GetString(-1, "GEN_SEARCH_COMM_OPPT_INFO");
@@ -188,7 +193,7 @@ namespace Valraria.Employee.Dialogs.OpportunityRelated
                 }
 
                 // Partner
-                if (HiddenFieldPartner.Value != string.Empty)
+                if (HiddenFieldPartner.Value != string.Empty && HiddenFieldPartner.Value != "undefined")
                 {
                     AddToSearch("PartnerKey", HiddenFieldPartner.Value);
                 }
@@ -298,8 +303,8 @@ namespace Valraria.Employee.Dialogs.OpportunityRelated
         override protected void OnInit(EventArgs e)
         {
             // Runs before InitializeComponent and base.OnInit, so the localized labels and button
-            // text are in place before any load or event code runs. It reads the string manager
-            // from session with no null check.
+            // text are in place before any load or event code runs. If the string manager is
+            // missing from session, the strings are left blank.
             SetInterfaceStrings();
             // CODEGEN: This call is required by the ASP.NET Web Form Designer.
             InitializeComponent();
