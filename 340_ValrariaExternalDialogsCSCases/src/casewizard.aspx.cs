@@ -350,13 +350,13 @@ namespace Valraria.External.Dialogs.CSCases
 				{
 					AddFieldSummary( ref sb, oWizConfig.TypePrompt, cmbType.SelectedItem.Text );
 				}
-				// Product is the only combo that is null-checked. The other shown combos assume
+				// Product and category are null-checked. The other shown combos assume
 				// that at least one item was bound.
 				if ((cmbProduct.SelectedItem != null) && (oWizConfig.ShowProduct))
 				{
 					AddFieldSummary( ref sb, oWizConfig.ProductPrompt, cmbProduct.SelectedItem.Text );
 				}
-				if (oWizConfig.ShowCategory)
+				if ((cmbCategory.SelectedItem != null) && (oWizConfig.ShowCategory))
 				{
 					AddFieldSummary( ref sb, oWizConfig.CategoryPrompt, cmbCategory.SelectedItem.Text );
 				} 
@@ -481,10 +481,10 @@ namespace Valraria.External.Dialogs.CSCases
 		{
 		    // Options with a blank display text are dropped. This also stops them from clashing
 		    // with the empty-key entry.
-		    if (oOption.DisplayValue.Length > 0)
+		    if (oOption.DisplayValue.Length > 0 && !oSortedList.ContainsKey(oOption.DisplayValue))
 		    {
-				// SortedList.Add throws on a duplicate key. Two options with the same display text
-				// will make the load fail.
+				// SortedList.Add throws on a duplicate key, so only the first option with a given
+				// display text is kept.
 				oSortedList.Add(oOption.DisplayValue, oOption);
 			}
 		}
@@ -682,7 +682,7 @@ namespace Valraria.External.Dialogs.CSCases
 		oNewCase.CaseOwner.Value = ResolveUserKeyFromAdminAndConfig( ExternalSessionManagement.GetCustomerServiceInitialOwner(this), sDefaultOwner );
 		oNewCase.Status.Value = ExternalSessionManagement.GetCustomerServiceInitialStatus(this);
 
-            oNewCase.Category.Value = Int32.Parse(cmbCategory.SelectedValue);
+            oNewCase.Category.Value = (cmbCategory.SelectedValue.Length > 0) ? Int32.Parse(cmbCategory.SelectedValue) : 0;
             oNewCase.Severity.Value = Int32.Parse(cmbSeverity.SelectedValue);
             oNewCase.Priority.Value = Int32.Parse(cmbPriority.SelectedValue);
             oNewCase.Description.Value = txtFinalDesc.Text;
@@ -780,9 +780,10 @@ namespace Valraria.External.Dialogs.CSCases
                 Session["_cs_SearchString"] = Search.OR( Search.FakeListKeyword(Session["_cs_SearchString"] as string), Search.KEY( oNewCase.Key ) );
                 bOk = true;
             }
-            catch (System.Exception)
+            catch (System.Exception Ex)
             {
                 bOk = false;
+                SessionVars.Alert(this,"An error has occured: " + Ex.Message);
             }
             return bOk;
         }
