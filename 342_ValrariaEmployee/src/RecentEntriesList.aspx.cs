@@ -55,7 +55,7 @@ namespace Valraria.Employee
                     //add this search to the end of the last one
                     sTempSearchString = Session["_ab_searchstring"].ToString();
                 }
-                if (sTempSearchString.StartsWith("LIST(") && sTempSearchString.Length > 7)
+                if (sTempSearchString.StartsWith("LIST(", StringComparison.OrdinalIgnoreCase) && sTempSearchString.Length > 7)
                 {
                     //this is not the first time, parse for duplicates and add to the end of the existing list
                     if (0 > sTempSearchString.IndexOf(sKey))
