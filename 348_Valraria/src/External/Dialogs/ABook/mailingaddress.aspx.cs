@@ -265,9 +265,9 @@ namespace Valraria.External.Dialogs.ABook
 				else
 					throw new Exception("Couldn't find an address by its key - " + CurrentAddressKey);
 			}
-			catch (Exception e)
+			catch (Exception)
 			{
-				SessionVars.Alert(this, "Validation error: " + e.ToString());
+				SessionVars.Alert(this, "Validation error: the address could not be saved.");
 				return false;
 			}
 		}
