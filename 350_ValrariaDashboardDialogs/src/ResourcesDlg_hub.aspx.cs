@@ -147,6 +147,8 @@ namespace Valraria.Dashboard.Dialogs
 		
 		private void btnOk_Click(object sender, System.EventArgs e)
 		{
+			if (appAccess == null)
+				return;
 			Appointment appt = (Appointment)Session["CurrentAppointment"];
 			AppMemberList list = appt.Resources;
 			AppMemberList allRes = appAccess.GetAllResources();
