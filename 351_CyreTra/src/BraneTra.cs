@@ -182,8 +182,9 @@ namespace CyreTra
 				}
 
 				Connection				= new SecureSocket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp, options);
-				Connection.Connect(new IPEndPoint(Dns.GetHostEntry(m_sServer).AddressList[0], int.Parse(m_sPort)));
-				m_sLogMsg				+= "\r\nConnecting to server [" + m_sServer + "(" + Dns.GetHostEntry(m_sServer).AddressList[0].ToString() + ")], Port [" + m_sPort + "].";
+				IPAddress addr			= Array.Find(Dns.GetHostEntry(m_sServer).AddressList, a => a.AddressFamily == AddressFamily.InterNetwork);
+				Connection.Connect(new IPEndPoint(addr, int.Parse(m_sPort)));
+				m_sLogMsg				+= "\r\nConnecting to server [" + m_sServer + "(" + addr.ToString() + ")], Port [" + m_sPort + "].";
 
 				///- Expecting "220 "
 				if(!IsReplyOK(Receive()))
