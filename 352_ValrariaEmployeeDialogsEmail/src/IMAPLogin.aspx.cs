@@ -45,6 +45,10 @@ namespace Valraria.Employee.Dialogs.Email
 
 		private void SetInterfaceStrings() {
 			m_StrResMgr = (StrResourceMgr)Session["StringResourceManager"];
+			if (m_StrResMgr == null)
+			{
+				return;	// session expired; Page_Load handles it
+			}
 
 			this.interfaceStringDialogTitle = m_StrResMgr.GetString(-1, "GEN_IMAP_LOGIN_DLG_TITLE");
 			this.interfaceStringInnerTitle = m_StrResMgr.GetString(-1, "GEN_PREF_EMAIL_IMAP");
