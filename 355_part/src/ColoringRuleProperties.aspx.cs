@@ -265,8 +265,8 @@ public class Dialogs_ColoringRules_ColoringRuleProperties : System.Web.UI.Page, 
     {
         PopulateAccessLists();
         
-        // No need to continue if we are adding a coloring rule.
-        if (IsAddMode)
+        // No need to continue if we are adding a coloring rule, or if no rule was found.
+        if (IsAddMode || CurrentRule == null)
         {
             return;
         }
@@ -542,6 +542,8 @@ public class Dialogs_ColoringRules_ColoringRuleProperties : System.Web.UI.Page, 
         {
             RuleDataListBox.Items.Clear(); // Clear the list;
             RuleCriteriaSize.Value = "0";
+            // A newly picked field is looked up afresh.
+            ViewState.Remove("SpecialField");
             GetCurrentField();
             MatchFieldTextBox.Text = CurrentField.Label;
         }
@@ -557,11 +559,30 @@ public class Dialogs_ColoringRules_ColoringRuleProperties : System.Web.UI.Page, 
         string BackColor = LastResultBackColor.Value;
         string Condition = LastResultCondition.Value;
         string ConditionValue = LastResultConditionValue.Value;
-        // The new row's key and priority are its position at the time of adding. Neither is
-        // updated when rows are moved or removed.
+        // The new row's priority is its position at the time of adding, and its key is the first
+        // number from there not used by another row. Neither is updated when rows are moved or removed.
         int index = RuleDataListBox.Items.Count;
+        int newKey = index;
+        bool keyTaken = true;
+        while (keyTaken)
+        {
+            keyTaken = false;
+            foreach (ListItem existing in RuleDataListBox.Items)
+            {
+                if (existing.Value.Split('|')[0] == newKey.ToString())
+                {
+                    keyTaken = true;
+                    newKey++;
+                    break;
+                }
+            }
+        }
         
         GetCurrentField();
+        if (CurrentField == null)
+        {
+            return;
+        }
         string displayCondition = Condition;
         // Only an exact MaxBooleanField type gets its condition shown as a display value. Derived
         // types keep the raw text.
@@ -570,7 +591,7 @@ public class Dialogs_ColoringRules_ColoringRuleProperties : System.Web.UI.Page, 
             displayCondition = ((MaxBooleanField)CurrentField).GetDisplayValue(Condition);
         }
         RuleDataListBox.Items.Add(new ListItem(CurrentField.Label + "=" + displayCondition,
-            RuleDataListBox.Items.Count + "|" + TxTColor + "|" + BackColor + "|" + ConditionValue + "|" + index));
+            newKey + "|" + TxTColor + "|" + BackColor + "|" + ConditionValue + "|" + index));
         RuleCriteriaSize.Value = RuleDataListBox.Items.Count.ToString();
     }
 
@@ -668,7 +689,7 @@ public class Dialogs_ColoringRules_ColoringRuleProperties : System.Web.UI.Page, 
 		{
 			//Check for the Duplicate Coloring Rule ... started
             if ( ( c1.Name.Value.CompareTo(NameTextBox.Text) == 0 ) &&
-                 ( c1.Key != c.Key ) )
+                 ( c != null ) && ( c1.Key != c.Key ) )
             {
                 message = m_StrResMgr.GetString(-1, "GEN_EXP_COLORING_RULE_NAME_EXISTS");
                 SessionVars.Alert(this, message);
@@ -740,7 +761,7 @@ public class Dialogs_ColoringRules_ColoringRuleProperties : System.Web.UI.Page, 
         // throws.
         int selIndex = int.Parse(RuleDataSelectedIndex.Value);
 
-        if (selIndex + 1 >= RuleDataListBox.Items.Count) // last            
+        if (selIndex < 0 || selIndex + 1 >= RuleDataListBox.Items.Count) // last            
         {
             return;
         }
@@ -879,7 +900,15 @@ public class Dialogs_ColoringRules_ColoringRuleProperties : System.Web.UI.Page, 
                 fid = fid.Substring(0,fid.Length -1 );
                  currOwnerType = "ABENTRY";
                  OwnerTypeHiddenField.Value = currOwnerType;
+                 // The page keeps the id without its mark, as the criteria dialog reads it; the
+                 // view state remembers that it is an address-book field for later postbacks.
                  this.fieldID.Value = fid;
+                 ViewState["SpecialField"] = true;
+            }
+            else if (ViewState["SpecialField"] != null)
+            {
+                 currOwnerType = "ABENTRY";
+                 OwnerTypeHiddenField.Value = currOwnerType;
             }
             // By convention, a field has an underscore appended.
             int id = int.Parse(fid.Substring(1));
