@@ -144,7 +144,7 @@ public class NewGUI_AddressBook_AddressBook : System.Web.UI.Page, System.Web.Ses
         string timeZoneInfoText = string.Format("<a href=\"#\" onclick=\"openPreferences(); return false;\" runat=\"server\" id=\"lnkTimezoneInfo\">{0}</a>",
                                                       loginTimezoneHelper == null ? "" : Server.HtmlEncode(loginTimezoneHelper.TimeZoneInfo.DisplayName));
         jsonHeaderData.AddAttribute(new jsonAttribute("timeZoneInfo", timeZoneInfoText));
-        jsonHeaderData.AddAttribute(new jsonAttribute("timeZoneOffsetforLoginUser", loginTimezoneHelper.GetTimezoneScriptVariableForLoginUser().ToString()));
+        jsonHeaderData.AddAttribute(new jsonAttribute("timeZoneOffsetforLoginUser", loginTimezoneHelper == null ? "" : loginTimezoneHelper.GetTimezoneScriptVariableForLoginUser().ToString()));
         jsonHeaderData.AddAttribute(new jsonAttribute("userNameLabel", m_StrResMgr.GetString(-1, "GEN_GREETING_CURR_USER")));
         jsonHeaderData.AddAttribute(new jsonAttribute("settingsButtonLabel", m_StrResMgr.GetString(-1, "GEN_PREFERENCESBUTTON")));
         jsonHeaderData.AddAttribute(new jsonAttribute("logoutButtonLabel", m_StrResMgr.GetString(-1, "GEN_LOGOUTBUTTON")));
@@ -440,7 +440,7 @@ public class NewGUI_AddressBook_AddressBook : System.Web.UI.Page, System.Web.Ses
         string strMsg = "";
         // The reminder markup is built only when the header is not globally hidden and the user's
         // zone differs from the browser's. Otherwise message is an empty string.
-        if (TimeZoneHelper.HideTimeZoneReminderHeader == false && loginTimeZoneHelper.IsUserInDifferentTimeZone())
+        if (TimeZoneHelper.HideTimeZoneReminderHeader == false && loginTimeZoneHelper != null && loginTimeZoneHelper.IsUserInDifferentTimeZone())
         {
             DivTag divTZNotice = new DivTag("timezonereminder", "timezonereminder");
             string strYesBtn = string.Format(@"<span onclick='openTimeZone();' style='cursor:hand;text-decoration:underline;padding-left:10px;padding-right:10px;'>{0}</span>",
