@@ -178,6 +178,7 @@ namespace Valraria.Wireless.Content.CSCases
 			}
 			((Label)ResolveCasePanel.Content.FindControl("lblSolutionNotes")).Text = strSolNote;
 			((MultiLineInput)ResolveCasePanel.Content.FindControl("solutionNotes")).Text = caseAccess.GetSolutionNote(CurrentCase);
+			((System.Web.UI.HtmlControls.HtmlTextArea)ResolveCasePanel.Content.FindControl("textareaSolutionNotes")).Value = caseAccess.GetSolutionNote(CurrentCase);
 		}
 
 		private void PopulateDropDownLists()
@@ -255,7 +256,9 @@ namespace Valraria.Wireless.Content.CSCases
 
 			// check mandatory fields
 			if ((CurrentCase.SolutionNumber.Mandatory
-				&& ((MultiLineInput)ResolveCasePanel.Content.FindControl("solutionNotes")).TextValue == "") ||
+				&& (((MultiLineInput)ResolveCasePanel.Content.FindControl("solutionNotes")).Visible
+					? ((MultiLineInput)ResolveCasePanel.Content.FindControl("solutionNotes")).TextValue
+					: ((System.Web.UI.HtmlControls.HtmlTextArea)ResolveCasePanel.Content.FindControl("textareaSolutionNotes")).Value) == "") ||
 				(CurrentCase.FeeType.Mandatory
 				&& ((SelectionList)ResolveCasePanel.Content.FindControl("billingType")).Selection.Value == "0"))
 			{
