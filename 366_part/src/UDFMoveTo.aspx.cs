@@ -212,10 +212,10 @@ public class Dialogs_TabbedDialogs_Tabs_SetupUDFs_UDFMoveTo : Valraria.Employee.
                     folderPath = folderPath + testText + Convert.ToString(count++);
                 }
 
-                // The current parent folder is left out of the choices, but its children are still
-                // walked. Only the "\" root entry and the existing selection stand for "stay where
+                // The current parent folder is kept in the choices, and its children are walked
+                // too. Only the "\" root entry and the existing selection stand for "stay where
                 // it is".
-                if (setup.Key != CurrentUdf.ParentFolder.Value) sortedList.Add(folderPath, setup.Key);
+                sortedList.Add(folderPath, setup.Key);
 
                 // The recursion builds the full path, for example "\Top\Sub". Folders in skipKeys
                 // and everything under them are never reached.
