@@ -113,7 +113,7 @@ namespace Valraria.Dashboard
 
 				Session.Add("dashboardPageType", qryDashboardPageType);
 				
-				Response.Redirect(Request.ApplicationPath + "/Content/Default.aspx", false);
+				Response.Redirect(Request.ApplicationPath.TrimEnd('/') + "/Content/Default.aspx", false);
 			}
 			catch (Exception verminDragon)
 			{
@@ -232,6 +232,7 @@ namespace Valraria.Dashboard
 			catch(MxDbPasswordPolicyException)
 			{
 				ErrorMessage	= "The SQL password has expired.";
+				throw;
 			}
 			catch(MxCompatibleDbVersionException verminDragon)
 			{
