@@ -314,6 +314,7 @@ namespace Valraria.Wireless {
                 throw ex;
             } catch (Valraria.Data.MxDbPasswordPolicyException) {
                 ErrorMessage = "The SQL password has expired.";
+                throw;
             } catch (Valraria.Data.MxCompatibleDbVersionException ex) {
                 if (ex.ErrorDetail.CompareTo("NEW") == 0) {
                     ErrorMessage = Resources.Wireless.MSG_LOGIN_ADDR_BOOK_UPGRADED;
