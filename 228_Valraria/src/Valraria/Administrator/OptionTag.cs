@@ -33,8 +33,8 @@ public class OptionTag : HtmlTag
         if(Selected == true)
             AddAttribute("selected", "selected");
         AddAttribute("value", FieldValue);
-        // Display text is written unescaped into the markup.
-        SetText(DisplayValue);
+        // Display text is plain text, so it is encoded for the markup.
+        SetText(System.Web.HttpUtility.HtmlEncode(DisplayValue));
     }
 }
 
