@@ -159,7 +159,7 @@ namespace Valraria.External
 				AddAttribute("selected", "selected");
 			}
 			AddAttribute("value", FieldValue);
-			SetText(DisplayValue);
+			SetText(System.Web.HttpUtility.HtmlEncode(DisplayValue));
 		}
 
 		public OptionTag()
