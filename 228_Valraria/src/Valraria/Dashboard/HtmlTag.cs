@@ -90,7 +90,7 @@ namespace Valraria.Dashboard {
                 this.AddAttribute("selected", "selected");
             }
             this.AddAttribute("value", FieldValue);
-            this.SetText(DisplayValue);
+            this.SetText(System.Web.HttpUtility.HtmlEncode(DisplayValue));
         }
 
         public OptionTag()
