@@ -40,7 +40,7 @@ namespace Valraria.External
 					new MaxField(CaseTemplate.ContactName.FieldLabel, "ContactKey", false,true),
 					new MaxFieldUser(CaseTemplate.Creator.FieldLabel,"Creator",CaseTemplate.Creator),
 					new MaxField(CaseTemplate.CreationDate.FieldLabel, "CreationDate", true),
-					new MaxField(CaseTemplate.Description.FieldLabel),
+					new MaxField(CaseTemplate.Description.FieldLabel, "Description"),
 					new MaxField(CaseTemplate.DeadlineDate.FieldLabel, "DeadlineDate", true),
 					new MaxField(CaseTemplate.LastModifyDate.FieldLabel, "LastModifyDate", true),
 					new MaxFieldUser(CaseTemplate.ModifiedBy.FieldLabel,"ModifiedBy",CaseTemplate.ModifiedBy),
@@ -49,7 +49,7 @@ namespace Valraria.External
 					new MaxField(CaseTemplate.ResolvedDate.FieldLabel, "ResolvedDate", true),
 					new MaxFieldUser(CaseTemplate.ResolvedBy.FieldLabel,"ResolvedBy",CaseTemplate.ResolvedBy),
 					new MaxFieldUser(CaseTemplate.Severity.FieldLabel,"Severity",CaseTemplate.Severity),
-					new MaxField(CaseTemplate.Subject.FieldLabel)				
+					new MaxField(CaseTemplate.Subject.FieldLabel, "Subject")				
 				};
 			// This list has no reserved placeholders, so the system UDF pass below updates only
 			// reserved fields found by type id.
