@@ -199,7 +199,7 @@ namespace Valraria.Employee.Services
 			Response.ClearContent();
 			Response.ClearHeaders();
 
-			Response.AddHeader("Content-Length", theNote.Length.ToString());
+			Response.AddHeader("Content-Length", Response.ContentEncoding.GetByteCount(theNote).ToString());
 			Response.AddHeader("content-disposition", "inline;filename=ImportResult.xml");
 			Response.ContentType = "text/xml";
 			
