@@ -147,7 +147,7 @@ namespace Valraria.Employee
 
             ForeColor = (udf.Mandatory) ? Color.Teal : Color.Black;
             
-            Text = img + "&nbsp;" + udf.FieldName + ((udf.Mandatory) ? " (*)" : "");
+            Text = img + "&nbsp;" + System.Web.HttpUtility.HtmlEncode(udf.FieldName) + ((udf.Mandatory) ? " (*)" : "");
         }
 
         /// <summary>
