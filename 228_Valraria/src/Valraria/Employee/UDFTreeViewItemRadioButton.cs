@@ -28,6 +28,7 @@ namespace Valraria.Employee
         public UDFTreeViewItemRadioButton(String _label, String _id)
         {
             SimpleItem(_label);
+            ID = _id;
         }
 
         /// <summary>
