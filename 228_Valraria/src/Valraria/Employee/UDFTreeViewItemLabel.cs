@@ -63,6 +63,7 @@ namespace Valraria.Employee
             Title = _label;
             String img = "<img src='" + Images.UDF.AlphaNumeric + "'>";
             Text = img + "&nbsp;" + _label;
+            ID = _id;
         }
         #endregion
 
