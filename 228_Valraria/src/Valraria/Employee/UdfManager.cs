@@ -279,17 +279,17 @@ namespace Valraria.Employee
         }
 
         /// <summary>
-        /// The mandatory marker is raw HTML, so Label must be written to the page without encoding
-        /// or the markup shows as text.
+        /// The name is encoded and the mandatory marker is raw HTML, so Label must be written to
+        /// the page without encoding or the markup shows as text.
         /// </summary>
         public string Label
         {
             get
             {
                 if (definition == null)
-                    return Name;
+                    return System.Web.HttpUtility.HtmlEncode(Name);
 
-                string label = Name;
+                string label = System.Web.HttpUtility.HtmlEncode(Name);
                 if (definition.Mandatory)
                     label += "<sup><font color=red>*</font></sup>";
                 return label;
@@ -312,8 +312,8 @@ namespace Valraria.Employee
                 strScriptFunc = "ShowSimpleUDFValue";
             // Spaces in the field name become underscores, for example "Due Date" becomes
             // "Due_Date", and the key is URL-encoded to fit inside the quoted script arguments.
-            // Quotes in FieldName are not escaped.
-            return strScriptFunc + string.Format("(\"{0}\",\"{1}\", \"EDIT\");", definition.FieldName.Replace(" ", "_"), encodedKey);
+            // The name is encoded as a script string.
+            return strScriptFunc + string.Format("(\"{0}\",\"{1}\", \"EDIT\");", System.Web.HttpUtility.JavaScriptStringEncode(definition.FieldName.Replace(" ", "_")), encodedKey);
         }
 
         /// <summary>
