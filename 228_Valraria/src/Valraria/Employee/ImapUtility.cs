@@ -1067,7 +1067,7 @@ namespace Valraria.Employee
                         innerEmbedImage.Write(buffer, 0, buffer.Length);
                         innerEmbedImage.Close();
 
-                        body = body.Replace("cid:" + contentId, page.Request.ApplicationPath + "/Temp/" + page.Session.SessionID + "/" + mid.Value + "/EmbeddedImages/" + fileName);
+                        body = body.Replace("cid:" + contentId, page.Request.ApplicationPath.TrimEnd('/') + "/Temp/" + page.Session.SessionID + "/" + mid.Value + "/EmbeddedImages/" + fileName);
                     }
                 }
             }
@@ -1101,7 +1101,7 @@ namespace Valraria.Employee
                     innerEmbedImage.Write(buffer, 0, buffer.Length);
                     innerEmbedImage.Close();
 
-                    body = body.Replace("cid:" + innerEmbed.ContentId, page.Request.ApplicationPath + "/Temp/" + page.Session.SessionID + "/" + mid.Value + "/EmbeddedImages/" + fileName);
+                    body = body.Replace("cid:" + innerEmbed.ContentId, page.Request.ApplicationPath.TrimEnd('/') + "/Temp/" + page.Session.SessionID + "/" + mid.Value + "/EmbeddedImages/" + fileName);
                 }
             }
         }
