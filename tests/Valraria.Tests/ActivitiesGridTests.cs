@@ -111,5 +111,31 @@ namespace Valraria.Tests
 			typeof(Page).GetMethod("OnLoadComplete", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(page, new object[] { EventArgs.Empty });
 			Assert.Equal("ActivityDateRangeFilter", changed);
 		}
+
+		[Fact]
+		public void ACustomDateRangeWithNoDatesYetFiltersUpToToday()
+		{
+			// the cases' deadline filter, before any range was kept in the session
+			Valraria.Employee.DateRange.Init(new Page(), "DeadlineDate", false, "MM/dd/yyyy");
+			string filter = Valraria.Employee.DateRange.CreateFilterRange("Custom", "", "");
+			Assert.StartsWith("RANGE(DeadlineDate, \"1900-01-01\", ", filter);
+		}
+
+		[Fact]
+		public void ATasksCaseWithoutAContactGivesItsEntryAsTheClient()
+		{
+			CSCase c = new CSCase();
+			c.Subject.Value = "Printer jams";
+			c.ParentKey = acme.Key;
+			master.CreateCSCaseAccess(login).Insert(c);
+			Task t = AddTask(c.Key, "Call about the printer", 0);
+
+			Valraria.Employee.Content.ParentListManager parents = new Valraria.Employee.Content.ParentListManager(master, login, me);
+			parents.Prepare(t);
+			string name = "", contact = "", key = "";
+			parents.GetParentName(c.Key, ref name, ref contact, ref key, (Valraria.Administrator.StrResourceMgr)HttpContext.Current.Session["StringResourceManager"]);
+			Assert.Equal("Acme", name);
+			Assert.Equal(acme.Key, key);
+		}
 	}
 }

@@ -398,5 +398,23 @@ namespace Valraria.Tests
 			Assert.Equal(acme.Key, logging.LoggingDetailTable.Rows[0]["AbKey"]);
 			Assert.True(logging.IsRecipient(acme.Key));
 		}
+
+		[Fact]
+		public void EmailLoggingLeavesOutTheEntriesOfARemovedRecipientsAddress()
+		{
+			Company acme = new Company();
+			acme.CompanyName.Value = "Acme";
+			acme.EmailAddress1.Value = "sales@acme.example";
+			master.CreateAbEntryAccess(login).Insert(acme);
+
+			Valraria.Employee.LoggingDetailSession logging = new Valraria.Employee.LoggingDetailSession();
+			logging.Update(new System.Collections.Generic.List<string> { "sales@acme.example" }, true, false,
+				master.CreateAbEntryAccess(login), master.CreateEmailAccess(login), null);
+			logging.Update(new System.Collections.Generic.List<string>(), true, false,
+				master.CreateAbEntryAccess(login), master.CreateEmailAccess(login), null);
+
+			Assert.Single(logging.LoggingDetailTable.Rows);
+			Assert.True((bool)logging.LoggingDetailTable.Rows[0]["IsRemove"]);
+		}
 	}
 }
