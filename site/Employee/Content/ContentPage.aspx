@@ -33,6 +33,9 @@ function loadMenu(id) {
 }
 function sh_upex(el, url) { window.open(url); }
 function ddmh(el, state) {}
+// The menu panel's blocks: sh toggles a block, showhide_icon (the header's script for a hidden block) sets it once the page is read.
+function sh(id, ml) { var c = document.getElementById('menublockcontent' + id); if (c) c.style.display = c.style.display == 'none' ? '' : 'none'; return false; }
+function showhide_icon(id, show, ml) { var f = function () { var c = document.getElementById('menublockcontent' + id); if (c) c.style.display = show ? '' : 'none'; }; if (document.readyState == 'loading') document.addEventListener('DOMContentLoaded', f); else f(); }
 function openddmenu(el, id) { var m = document.getElementById(id); if (m) m.style.display = m.style.display == 'block' ? 'none' : 'block'; return false; }
 function HM(cmd, url) { if (cmd == 'o') { top.location.href = url; } else if (cmd == 'a') { window.open('../Dialogs/HelpAbout.aspx', 'about', 'width=520,height=480'); } return false; }
 function openPreferences() { document.getElementById('content').src = '../Dialogs/Preferences/preferences.aspx'; }
