@@ -15,10 +15,19 @@ namespace Valraria.External.Dialogs
             MaxField ay = (MaxField)y;
 
             
-            // If either field lacks a sort index, both are compared by label instead.
-            if (ax.SortIndex.Length == 0 || ay.SortIndex.Length == 0)
+            // If neither field has a sort index, both are compared by label; a field without
+            // one sorts after any field that has one.
+            if (ax.SortIndex.Length == 0 && ay.SortIndex.Length == 0)
             {
                 return Comparer.DefaultInvariant.Compare(ax.Label, ay.Label);
+            }
+            else if (ax.SortIndex.Length == 0)
+            {
+                return 1;
+            }
+            else if (ay.SortIndex.Length == 0)
+            {
+                return -1;
             }
             else
             {
