@@ -18,8 +18,8 @@ namespace Valraria.Employee
 
 
 		/// <summary>
-		/// Returns the current login string, or throws UnauthorizedAccessException with a localized
-		/// message.
+		/// Returns the current login string, or throws UnauthorizedAccessException, with a localized
+		/// message when the session holds a string resource manager.
 		/// </summary>
 		public static string CheckLogin(System.Web.UI.Page p)
 		{
@@ -28,20 +28,20 @@ namespace Valraria.Employee
 			// A new session has no login yet, so it is rejected before the login string is read.
 			if (p.Session.IsNewSession)
 			{				
-				throw new System.UnauthorizedAccessException(srm.GetString(-1, "MSG_EXP_NEW_SESSION_LOGIN_AGAIN"));
+				throw new System.UnauthorizedAccessException(srm == null ? null : srm.GetString(-1, "MSG_EXP_NEW_SESSION_LOGIN_AGAIN"));
 			}
 			else
 			{
 				if(p.Session["loginString"] == null)
 				{
-					throw new System.UnauthorizedAccessException(srm.GetString(-1, "MSG_EXP_STRING_NULL_LOGIN_AGAIN"));
+					throw new System.UnauthorizedAccessException(srm == null ? null : srm.GetString(-1, "MSG_EXP_STRING_NULL_LOGIN_AGAIN"));
 				}
 				else
 				{
 					// An empty login string is treated the same as a missing one.
 					if(p.Session["loginString"].ToString().CompareTo("")==0)
 					{
-						throw new System.UnauthorizedAccessException(srm.GetString(-1, "MSG_EXP_STRING_EMPTY_LOGIN_AGAIN"));
+						throw new System.UnauthorizedAccessException(srm == null ? null : srm.GetString(-1, "MSG_EXP_STRING_EMPTY_LOGIN_AGAIN"));
 
 					}					
 				}
