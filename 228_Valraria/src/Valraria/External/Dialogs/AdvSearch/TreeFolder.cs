@@ -112,7 +112,9 @@ namespace Valraria.External.Dialogs.AdvSearch
 			string closed;
 
 			// apply an "anchor" for folder expanding first.
-			string iLevel = ( level + "_" + Folders.Count );
+			string iLevel = ( ContentTable.ID == null
+				? level + "_" + Folders.Count
+				: ContentTable.ID.Substring( 5 ) + "_" + Folders.Count );
 
 			folder.ContentTable.ID = ( "fldr_" + iLevel );
 			string iconId = ( "icon_" + iLevel );
@@ -137,8 +139,8 @@ namespace Valraria.External.Dialogs.AdvSearch
 				+ "'>" );
 			folder.headingCell.Attributes.Add( "onclick", expandJScode );
 			iconCell.Text = folder.expanded ? opened : closed;
-			// A duplicate "code_{iLevel}" key is ignored, so only the first folder's expanded flag
-			// reaches the client.
+			// The script key is "code_{iLevel}"; iLevel carries the parent's path, so each folder
+			// registers its own key.
 			page.RegisterClientScriptBlock(
 				"code_" + iLevel,
 				SessionVars.ScriptEnclose(
@@ -185,8 +187,9 @@ namespace Valraria.External.Dialogs.AdvSearch
 
 			TableCell itemCell = new TableCell();
 			itemCell.Controls.Add( item );
-			// The root has a null title, so items must be added to folders at level 1 or deeper.
-			item.FolderName = top.title;
+			// The item's FolderName is the top-level folder title; the root has no top and uses
+			// its own title.
+			item.FolderName = ( top != null ) ? top.title : title;
 			itemCell.Width = System.Web.UI.WebControls.Unit.Percentage( 97 );
 			itemCell.Wrap = false;
 
