@@ -373,11 +373,11 @@ namespace Valraria.Employee
 			return "<img id='" + _id + "' name='" + _id + "' src='" + imageUrl +  "' border=0 onclick='" + _tag + _formname + ".submit();' style='cursor:hand'>";
 		}
 		/// <summary>
-		/// Throws a NullReferenceException if the session has no "PortalRootName" entry.
+		/// A session without a "PortalRootName" entry leaves the folder unchanged.
 		/// </summary>
 		public static void SetPortalFolderName(System.Web.UI.Page p)
 		{
-			SetPortalFolderName(p.Session["PortalRootName"].ToString());
+			SetPortalFolderName(p.Session["PortalRootName"]);
 		}
 		/// <summary>
 		/// A null argument leaves the current folder unchanged rather than clearing it. Since the
