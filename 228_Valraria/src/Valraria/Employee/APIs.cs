@@ -409,10 +409,12 @@ namespace Valraria.Employee
             // Never true, since Split returns at least one element; "LIST()" ends up as KEY("").
             if (keysArray.Length == 0)
                 return "";
+            string before = searchString.Substring(0, searchString.IndexOf("LIST"));
+            string after = searchString.Substring(endIndex + 1);
             if (keysArray.Length == 1)
-                return KEY(keysArray[0]);
+                return before + KEY(keysArray[0]) + after;
 
-            return FakeListKeyword(new ArrayList(keysArray), bHotlistGrid);
+            return before + FakeListKeyword(new ArrayList(keysArray), bHotlistGrid) + after;
         }
 
         /// <summary>
