@@ -334,7 +334,7 @@ namespace Valraria.Employee
                     foreach (string key in keys)
                     {
                         // Each key is quoted, e.g. LIST(a,b) becomes OR(KEY("a"),KEY("b")).
-                        tempKeys += "," + KEY(key);
+                        tempKeys += "," + KEY(key.Trim());
                     }
                     OriginalString += tempKeys.Substring(1/*skip the first ',' in the front */) + ")";
                 }
