@@ -196,7 +196,7 @@ public static string OptimizeLIST(string OriginalString)
                 string subStr = "";
                 foreach(string k in arr)
                 {
-                    subStr = subStr + "," + KEY(k);
+                    subStr = subStr + "," + KEY(k.Trim());
                 }
 
                 OriginalString = OriginalString + subStr.Substring(1) + ")";
