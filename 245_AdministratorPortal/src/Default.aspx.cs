@@ -28,11 +28,11 @@ namespace AdministratorPortal
                 if (Server.GetLastError().InnerException != null)
                 {
                     // Redirects when the inner exception's runtime type is named
-                    // SessionExpiredException, matched by simple name only, or when the session
-                    // has no "maxAb" entry; an error without an inner exception is never
-                    // redirected.
+                    // SessionExpiredException, matched by simple name only, or when there is no
+                    // session or it has no "maxAb" entry; an error without an inner exception is
+                    // never redirected.
                     if (Server.GetLastError().InnerException.GetType().Name == "SessionExpiredException" ||
-                    Session["maxAb"] == null)
+                    Context.Session == null || Context.Session["maxAb"] == null)
                     {
                         // The error must be cleared before redirecting, otherwise ASP.NET still
                         // renders its error page for it.
