@@ -817,7 +817,7 @@ namespace Valraria.External
             ArticleList artList;
             try
             {
-                artList = artAccess.ReadList(string.Format("EQ(ArticleNumber, \"{0}\")", artNumber));
+                artList = artAccess.ReadList(MxSearchString.MakeEQ("ArticleNumber", artNumber));
                 // Returns the key of the first match only; no match gives "".
                 foreach (Article art in artList)
                 {
