@@ -1870,18 +1870,23 @@ namespace Valraria.Employee
 
             // This picks the largest unit that divides the minute count evenly, from week (10080)
             // to day (1440) to hour (60) to minute (1). For example, 2880 gives "1440", 90 gives
-            // "1", and 20160 gives "10080". A count of at least 10080 that is not a whole number
-            // of weeks is reported in days even when it is not a whole number of days.
+            // "1", and 20160 gives "10080".
             if (iTemp >= 10080)
                 if (iTemp % 10080 == 0)
                     return "10080";
-                else
+                else if (iTemp % 1440 == 0)
                     return "1440";
+                else if (iTemp % 60 == 0)
+                    return "60";
+                else
+                    return "1";
             else if (iTemp >= 1440)
                 if (iTemp % 1440 == 0)
                     return "1440";
-                else
+                else if (iTemp % 60 == 0)
                     return "60";
+                else
+                    return "1";
             else if (iTemp >= 60)
                 if (iTemp % 60 == 0)
                     return "60";
