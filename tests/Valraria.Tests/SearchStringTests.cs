@@ -32,6 +32,12 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
+		public void AListInsideOtherConditionsBecomesKeysAndKeepsThem()
+		{
+			Assert.Equal("AND(EQ(\"Status\",\"1\"),OR(KEY(\"a\"),KEY(\"b\")))", Valraria.External.Search.FakeListKeyword("AND(EQ(\"Status\",\"1\"),LIST(a, b))"));
+		}
+
+		[Fact]
 		public void ValuesWithSpacesAndBracketsSurviveTheString()
 		{
 			Dictionary<string, string> v = new Dictionary<string, string> { { "Name", "A (B) C" } };

@@ -215,6 +215,13 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
+		public void AReminderOfAWeekAndAMinuteIsShownInMinutes()
+		{
+			Assert.Equal("1", Valraria.Wireless.MaxData.GetUnitType("10081"));
+			Assert.Equal("60", Valraria.Wireless.MaxData.GetUnitType("1500"));
+		}
+
+		[Fact]
 		public void AnEmptyUserKeyNamesNobodyOnTheWirelessPages()
 		{
 			// The details page names an opportunity's team leader (a company's account manager) by its user key; this one has none.
