@@ -380,6 +380,24 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
+		public void AWirelessRecipientRemovedFromLoggingAndAddedBackIsLoggedAgain()
+		{
+			Company acme = new Company();
+			acme.CompanyName.Value = "Acme";
+			acme.EmailAddress1.Value = "sales@acme.example";
+			master.CreateAbEntryAccess(login).Insert(acme);
+
+			Valraria.Wireless.LoggingDetailSession logging = new Valraria.Wireless.LoggingDetailSession();
+			logging.Update(new System.Collections.Generic.List<string> { "sales@acme.example" }, true, false,
+				master.CreateAbEntryAccess(login), master.CreateEmailAccess(login));
+			logging.RemoveLoggingAbEntry(acme.Key);
+			logging.AddLoggingAbEntry(acme.Key, "Acme", "sales@acme.example", true, false);
+
+			Assert.Single(logging.LoggingDetailTable.Rows);
+			Assert.Equal(false, logging.LoggingDetailTable.Rows[0]["IsRemove"]);
+		}
+
+		[Fact]
 		public void EmailLoggingFindsTheEntriesOfARecipientsAddress()
 		{
 			Company acme = new Company();
