@@ -95,6 +95,30 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
+		public void AFieldInAnInactiveFolderIsMarkedByTheServiceAndKeepsItsKey()
+		{
+			UdfAccess udfs = master.CreateUdfAccess(login);
+			UdfSetupFolder billing = new UdfSetupFolder(UdfSetupFor.AbEntry);
+			billing.Name.Value = "Billing";
+			billing.Inactive.Value = true;
+			udfs.UdfSetupInsert(billing);
+			UdfSetupAlphanumeric code = new UdfSetupAlphanumeric(UdfSetupFor.AbEntry);
+			code.Name.Value = "Account Code";
+			code.ParentFolder.Value = billing.Key;
+			udfs.UdfSetupInsert(code);
+			WebUdfDefinition sent = new WebUdfDefinition();
+			sent.Key = code.Key;
+			sent.Folder = "Billing";
+			sent.Items = new webservice::Option[0];
+			WebUdfDefinition[] definitions = { sent };
+
+			Assert.True(InRequest(() => new Service().UdfAccessPropagateInactiveFolders(login, ref definitions, out error)));
+			Assert.True(definitions[0].InInactiveFolder);
+			Assert.Equal(code.Key, definitions[0].Key);
+			Assert.Equal("Billing", definitions[0].Folder);
+		}
+
+		[Fact]
 		public void KeyFieldListKeepsTheFieldAssignedToIt()
 		{
 			UdfSetupAlphanumeric region = new UdfSetupAlphanumeric();
