@@ -119,6 +119,28 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
+		public void TheUsersDefaultEntryValueIsLoadedIntoATextFieldSent()
+		{
+			UdfSetupAlphanumeric region = new UdfSetupAlphanumeric();
+			region.Name.Value = "Region";
+			region.ForAbEntry = true;
+			region.Company.Value = true;
+			master.CreateUdfAccess(login).UdfSetupInsert(region);
+			AbEntryAccess entries = master.CreateAbEntryAccess(login);
+			entries.SetDefaultEntry(new DefaultEntry(), null, entries.GetLoggedInUserKey());
+			master.CreateUdfAccess(login).SetFieldValue(region.Key, DefaultEntry.GetDefaultEntryKey(entries.GetLoggedInUserKey()), "North", null);
+			WebUdfDefinition sent = new WebUdfDefinition();
+			sent.Key = region.Key;
+			sent.Items = new webservice::Option[0];
+			sent.Field = new webservice::MxString();
+			sent.Field.Modifiable = true;
+			WebUdfDefinition[] definitions = { sent };
+
+			Assert.True(InRequest(() => new Service().DetailFieldAccessLoadCurrentUserDefaultEntryValues(login, ref definitions, out error)));
+			Assert.Equal("North", ((webservice::MxString)definitions[0].Field).Value);
+		}
+
+		[Fact]
 		public void KeyFieldListKeepsTheFieldAssignedToIt()
 		{
 			UdfSetupAlphanumeric region = new UdfSetupAlphanumeric();
