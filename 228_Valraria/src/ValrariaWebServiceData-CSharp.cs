@@ -61,6 +61,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
                 iUdfList[index].InInactiveFolder = i.InInactiveFolder;
                 iUdfList[index].Mandatory = i.Mandatory;
                 iUdfList[index].Tag = i.Tag;
+                iUdfList[index].Key = i.Key;
                 
                 // If the field is modifiable.
                 if (i.Field.Modifiable == true)
