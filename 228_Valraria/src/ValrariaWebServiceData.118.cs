@@ -18,6 +18,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
                 target.InInactiveFolder = udf.InInactiveFolder;
                 target.Mandatory = udf.Mandatory;
                 target.Tag = udf.Tag;
+                target.Key = udf.Key;
                 // Values are copied only when the incoming definition reports its
                 // field as modifiable; the flags and tags above are copied for every entry
                 // regardless.
