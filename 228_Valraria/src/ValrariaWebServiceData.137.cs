@@ -74,6 +74,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
                 tmpList[index].InInactiveFolder = udf1.InInactiveFolder;
                 tmpList[index].Mandatory = udf1.Mandatory;
                 tmpList[index].Tag = udf1.Tag;
+                tmpList[index].Key = udf1.Key;
                 // The submitted value and tag are copied only when the submitted field reports
                 // itself modifiable; otherwise nothing from the submitted field is copied.
                 if (udf1.Field.Modifiable == true)
