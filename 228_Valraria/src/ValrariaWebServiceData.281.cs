@@ -52,6 +52,8 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
                 sDetailFields[iY].InInactiveFolder = x.InInactiveFolder;
                 sDetailFields[iY].Mandatory = x.Mandatory;
                 sDetailFields[iY].Tag = x.Tag;
+                sDetailFields[iY].Key = x.Key;
+                sDetailFields[iY].Folder = x.Folder;
 
                 // Modifiable is read from the incoming definition's field. A value is copied only
                 // when that field accepts edits;
