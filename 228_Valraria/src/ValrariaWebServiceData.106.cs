@@ -57,22 +57,23 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
                 e[eIndex].Tag = t.Tag;
                 e[eIndex].Key = t.Key;
                 e[eIndex].Folder = t.Folder;
-  			    // The check reads Modifiable from the newly created engine definition's own Field,
-  			    // not from the incoming t.Field. When it is false, no value or Tag from the
-  			    // caller's field is carried over. The engine then works with the defaults of the
-  			    // new object for that field.
-  			    if (e[eIndex].Field.Modifiable)  
+  			    // The check reads Modifiable from the incoming t.Field. When it is false, no value
+  			    // or Tag from the caller's field is carried over. The engine then works with the
+  			    // defaults of the new object for that field.
+  			    if (t.Field.Modifiable)  
 				    { 
 					     // The branches match on exact runtime type with GetType() == typeof(...),
 					     // not with "is". A subclass of one of these types therefore falls through
 					     // to the last else, and only its Tag is copied.
 					     if (t.Field.GetType() == typeof(MxInteger)) 
 					     {     
+						     e[eIndex].Field = new Valraria.Data.MxInteger();
 						     ((Valraria.Data.MxInteger)e[eIndex].Field).Value = ((MxInteger)t.Field).Value;
 							 ((Valraria.Data.MxInteger)e[eIndex].Field).Tag = ((MxInteger)t.Field).Tag;
 					     }
 					     else if (t.Field.GetType() == typeof(MxString))
 					     {
+					         e[eIndex].Field = new Valraria.Data.MxString();
 					         // A null string value is not written, so the engine field keeps the
 					         // value it was created with. The Tag is copied either way. An empty
 					         // string is not null and is written through.
@@ -81,16 +82,19 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 						 }
 						 else if (t.Field.GetType() == typeof(MxBoolean))
 	 				     {
+						     e[eIndex].Field = new Valraria.Data.MxBoolean();
 						     ((Valraria.Data.MxBoolean)e[eIndex].Field).Value = ((MxBoolean)t.Field).Value;
 							 ((Valraria.Data.MxBoolean)e[eIndex].Field).Tag = ((MxBoolean)t.Field).Tag;
 						}
 						 else if (t.Field.GetType() == typeof(MxDouble))
 						 {
+						     e[eIndex].Field = new Valraria.Data.MxDouble();
 						     ((Valraria.Data.MxDouble)e[eIndex].Field).Value = ((MxDouble)t.Field).Value;
 							 ((Valraria.Data.MxDouble)e[eIndex].Field).Tag = ((MxDouble)t.Field).Tag;
 						}
 						 else if (t.Field.GetType() == typeof(MxDateTime))
 						 {
+						     e[eIndex].Field = new Valraria.Data.MxDateTime();
 						     // Time, date and full value are each copied only when non-null, and
 						     // Value is assigned last. If a caller sends all three, the write to
 						     // Value is the last one the engine field receives. A caller can send
@@ -103,11 +107,13 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 						}
 					    else if (t.Field.GetType() == typeof(MxLong))
 					    {
+						     e[eIndex].Field = new Valraria.Data.MxLong();
 						     ((Valraria.Data.MxLong)e[eIndex].Field).Value = ((MxLong)t.Field).Value;
 							 ((Valraria.Data.MxLong)e[eIndex].Field).Tag = ((MxLong)t.Field).Tag;
 					    }
 					    else if (t.Field.GetType() == typeof(MxTable))
 					    {
+						     e[eIndex].Field = new Valraria.Data.MxTable();
 						     for (int i=0; i < ((MxTable)t.Field).Items.Length; i++)
 						     {
 						     }
