@@ -53,11 +53,9 @@ public partial class ValrariaWebServiceData : WebService {
                 udfList[i].InInactiveFolder = udfDef.InInactiveFolder;
                 udfList[i].Mandatory = udfDef.Mandatory;
                 udfList[i].Tag = udfDef.Tag;
-                // This checks the Modifiable flag of the newly created CRM definition's Field, not
-                // the caller's. Its value therefore depends entirely on what a freshly constructed
-                // Valraria.Data.UdfDefinition reports. When it is false, no field value or field
-                // tag is carried up for this entry.
-                if (udfList[i].Field.Modifiable) {
+                // This checks the Modifiable flag of the caller's field. When it is false, no field
+                // value or field tag is carried up for this entry.
+                if (udfDef.Field.Modifiable) {
                     // Dispatch uses an exact GetType comparison, so a subclass of one of these web
                     // service types falls through to the final else branch. Each branch first gives
                     // the CRM definition a Field of the matching Valraria.Data type, then copies
