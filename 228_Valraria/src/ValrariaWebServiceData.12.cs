@@ -56,20 +56,23 @@ public partial class ValrariaWebServiceData : WebService
                 lst[index].InInactiveFolder = pUdf.InInactiveFolder;
                 lst[index].Mandatory = pUdf.Mandatory;
                 lst[index].Tag = pUdf.Tag;
-                // Values and tags are copied only when the library's new field reports itself as
+                lst[index].Key = pUdf.Key;
+                // Values and tags are copied only when the caller's field reports itself as
                 // modifiable. For any other field, only the definition-level properties above are
                 // taken from the caller.
-                if (lst[index].Field.Modifiable)
+                if (pUdf.Field.Modifiable)
                 {
                     // The exact runtime type of the caller's field picks the cast. Each branch
                     // casts both sides to the matching pair of web-service and library types.
                     if (pUdf.Field.GetType() == typeof(MxInteger))
                     {
+                        lst[index].Field = new Valraria.Data.MxInteger();
                         ((Valraria.Data.MxInteger)lst[index].Field).Value = ((MxInteger)pUdf.Field).Value;
                         ((Valraria.Data.MxInteger)lst[index].Field).Tag = ((MxInteger)pUdf.Field).Tag;
                     }
                     else if (pUdf.Field.GetType() == typeof(MxString))
                     {
+                        lst[index].Field = new Valraria.Data.MxString();
                         // A null string from the caller keeps the library's own starting value
                         // instead of overwriting it. The tag is still copied.
                         if (((MxString)pUdf.Field).Value != null)
@@ -80,16 +83,19 @@ public partial class ValrariaWebServiceData : WebService
                     }
                     else if (pUdf.Field.GetType() == typeof(MxBoolean))
                     {
+                        lst[index].Field = new Valraria.Data.MxBoolean();
                         ((Valraria.Data.MxBoolean)lst[index].Field).Value = ((MxBoolean)pUdf.Field).Value;
                         ((Valraria.Data.MxBoolean)lst[index].Field).Tag = ((MxBoolean)pUdf.Field).Tag;
                     }
                     else if (pUdf.Field.GetType() == typeof(MxDouble))
                     {
+                        lst[index].Field = new Valraria.Data.MxDouble();
                         ((Valraria.Data.MxDouble)lst[index].Field).Value = ((MxDouble)pUdf.Field).Value;
                         ((Valraria.Data.MxDouble)lst[index].Field).Tag = ((MxDouble)pUdf.Field).Tag;
                     }
                     else if (pUdf.Field.GetType() == typeof(MxDateTime))
                     {
+                        lst[index].Field = new Valraria.Data.MxDateTime();
                         // Time, date and combined value are each copied only when the caller
                         // supplied them. Any part left null keeps the library's value.
                         if (((MxDateTime)(pUdf.Field)).TimeValue != null)
@@ -108,11 +114,13 @@ public partial class ValrariaWebServiceData : WebService
                     }
                     else if (pUdf.Field.GetType() == typeof(MxLong))
                     {
+                        lst[index].Field = new Valraria.Data.MxLong();
                         ((Valraria.Data.MxLong)lst[index].Field).Value = ((MxLong)pUdf.Field).Value;
                         ((Valraria.Data.MxLong)lst[index].Field).Tag = ((MxLong)pUdf.Field).Tag;
                     }
                     else if (pUdf.Field.GetType() == typeof(MxTable))
                     {
+                        lst[index].Field = new Valraria.Data.MxTable();
                         for (k = 0; k < ((MxTable)pUdf.Field).Items.Length; k++)
                         {
                         }
