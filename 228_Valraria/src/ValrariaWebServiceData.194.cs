@@ -52,12 +52,13 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
                 lst[iNewItemIdx].InInactiveFolder = udfDefinition.InInactiveFolder;
                 lst[iNewItemIdx].Mandatory = udfDefinition.Mandatory;
                 lst[iNewItemIdx].Tag = udfDefinition.Tag;
+                lst[iNewItemIdx].Key = udfDefinition.Key;
 
-                // Only fields the library marks as modifiable receive the caller's values.
+                // Only fields the caller marks as modifiable receive the caller's values.
                 // Otherwise the new library Field keeps whatever the library set when the
                 // definition was created. The values sent in are only a starting point, because
                 // the library may overwrite them.
-                if (lst[iNewItemIdx].Field.Modifiable)
+                if (udfDefinition.Field.Modifiable)
                 {
 
                     // Types are matched exactly with GetType(), not with "is". A subclass of one
@@ -65,11 +66,13 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
                     // the Tag.
                     if (udfDefinition.Field.GetType() == typeof(MxInteger))
                     {
+                        lst[iNewItemIdx].Field = new Valraria.Data.MxInteger();
                         ((Valraria.Data.MxInteger)lst[iNewItemIdx].Field).Value = ((MxInteger)udfDefinition.Field).Value;
                         ((Valraria.Data.MxInteger)lst[iNewItemIdx].Field).Tag = ((MxInteger)udfDefinition.Field).Tag;
                     }
                     else if (udfDefinition.Field.GetType() == typeof(MxString))
                     {
+                        lst[iNewItemIdx].Field = new Valraria.Data.MxString();
                         // A null string is not copied, so the library Field keeps its own initial
                         // Value instead of being set to null. The Tag is copied in every case.
                         if (((MxString)udfDefinition.Field).Value != null)
@@ -80,16 +83,19 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
                     }
                     else if (udfDefinition.Field.GetType() == typeof(MxBoolean))
                     {
+                        lst[iNewItemIdx].Field = new Valraria.Data.MxBoolean();
                         ((Valraria.Data.MxBoolean)lst[iNewItemIdx].Field).Value = ((MxBoolean)udfDefinition.Field).Value;
                         ((Valraria.Data.MxBoolean)lst[iNewItemIdx].Field).Tag = ((MxBoolean)udfDefinition.Field).Tag;
                     }
                     else if (udfDefinition.Field.GetType() == typeof(MxDouble))
                     {
+                        lst[iNewItemIdx].Field = new Valraria.Data.MxDouble();
                         ((Valraria.Data.MxDouble)lst[iNewItemIdx].Field).Value = ((MxDouble)udfDefinition.Field).Value;
                         ((Valraria.Data.MxDouble)lst[iNewItemIdx].Field).Tag = ((MxDouble)udfDefinition.Field).Tag;
                     }
                     else if (udfDefinition.Field.GetType() == typeof(MxDateTime))
                     {
+                        lst[iNewItemIdx].Field = new Valraria.Data.MxDateTime();
                         // Each date part is copied only when the caller sent it, so an omitted
                         // part leaves the library's own value in place. The order is TimeValue,
                         // then DateValue, then Value.
@@ -111,11 +117,13 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
                     }
                     else if (udfDefinition.Field.GetType() == typeof(MxLong))
                     {
+                        lst[iNewItemIdx].Field = new Valraria.Data.MxLong();
                         ((Valraria.Data.MxLong)lst[iNewItemIdx].Field).Value = ((MxLong)udfDefinition.Field).Value;
                         ((Valraria.Data.MxLong)lst[iNewItemIdx].Field).Tag = ((MxLong)udfDefinition.Field).Tag;
                     }
                     else if (udfDefinition.Field.GetType() == typeof(MxTable))
                     {
+                        lst[iNewItemIdx].Field = new Valraria.Data.MxTable();
                         ((Valraria.Data.MxTable)lst[iNewItemIdx].Field).Tag = ((MxTable)udfDefinition.Field).Tag;
                     }
                     else
