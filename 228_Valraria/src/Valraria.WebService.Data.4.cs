@@ -58,22 +58,23 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
 				pUdfListObject[index].InInactiveFolder = pUdfDefinition.InInactiveFolder;
 				pUdfListObject[index].Mandatory = pUdfDefinition.Mandatory;
 				pUdfListObject[index].Tag = pUdfDefinition.Tag;
-				// The Modifiable check is on the new library-side definition, not on the caller's
-				// copy, so the caller's value and tag are copied only when the library reports the
-				// field as modifiable.
-				if (pUdfListObject[index].Field.Modifiable) {
+				pUdfListObject[index].Key = pUdfDefinition.Key;
+				// The Modifiable check is on the caller's field, so the caller's value and tag are
+				// copied only when the caller reports the field as modifiable.
+				if (pUdfDefinition.Field.Modifiable) {
 				    // This uses the exact runtime type of the caller's field. A type derived from
 				    // one of the Mx classes matches none of the typed branches and takes the final
 				    // else, which copies only the tag.
 				    Type typ = pUdfDefinition.Field.GetType();
-					// Each typed branch assumes the library field at this index has the matching
-					// Valraria.Data type; a different type makes the cast throw
-					// InvalidCastException.
+					// Each typed branch first gives the library definition a field of the matching
+					// Valraria.Data type.
 					if (typ == typeof(MxInteger)) {
+						pUdfListObject[index].Field = new Valraria.Data.MxInteger();
 						((Valraria.Data.MxInteger)pUdfListObject[index].Field).Value = ((MxInteger)pUdfDefinition.Field).Value;
 						((Valraria.Data.MxInteger)pUdfListObject[index].Field).Tag = ((MxInteger)pUdfDefinition.Field).Tag;
 				}
 					else if (typ == typeof(MxString)) {
+						pUdfListObject[index].Field = new Valraria.Data.MxString();
 						// A null string from the caller leaves the library's current value in
 						// place instead of clearing it. Callers cannot send null to blank a field
 						// through this path.
@@ -83,14 +84,17 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
 						((Valraria.Data.MxString)pUdfListObject[index].Field).Tag = ((MxString)pUdfDefinition.Field).Tag;
 				}
 					else if (typ == typeof(MxBoolean)) {
+						pUdfListObject[index].Field = new Valraria.Data.MxBoolean();
 						((Valraria.Data.MxBoolean)pUdfListObject[index].Field).Value = ((MxBoolean)pUdfDefinition.Field).Value;
 						((Valraria.Data.MxBoolean)pUdfListObject[index].Field).Tag = ((MxBoolean)pUdfDefinition.Field).Tag;
 				}
 					else if (typ == typeof(MxDouble)) {
+						pUdfListObject[index].Field = new Valraria.Data.MxDouble();
 						((Valraria.Data.MxDouble)pUdfListObject[index].Field).Value = ((MxDouble)pUdfDefinition.Field).Value;
 						((Valraria.Data.MxDouble)pUdfListObject[index].Field).Tag = ((MxDouble)pUdfDefinition.Field).Tag;
 				}
 					else if (typ == typeof(MxDateTime)) {
+						pUdfListObject[index].Field = new Valraria.Data.MxDateTime();
 						// The time, date and full value are each copied only when non-null. A
 						// caller can send just one part and leave the others as the library set
 						// them.
@@ -109,10 +113,12 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
 						((Valraria.Data.MxDateTime)pUdfListObject[index].Field).Tag = ((MxDateTime)pUdfDefinition.Field).Tag;
 				}
 					else if (typ == typeof(MxLong)) {
+						pUdfListObject[index].Field = new Valraria.Data.MxLong();
 						((Valraria.Data.MxLong)pUdfListObject[index].Field).Value = ((MxLong)pUdfDefinition.Field).Value;
 						((Valraria.Data.MxLong)pUdfListObject[index].Field).Tag = ((MxLong)pUdfDefinition.Field).Tag;
 				}
 					else if (typ == typeof(MxTable)) {
+						pUdfListObject[index].Field = new Valraria.Data.MxTable();
 						for (i = 0; i < ((MxTable)pUdfDefinition.Field).Items.Length; i++) {}
 						((Valraria.Data.MxTable)pUdfListObject[index].Field).Tag = ((MxTable)pUdfDefinition.Field).Tag;
 				}
