@@ -58,18 +58,16 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 					// udfDef Items[]
 					for (int i=0; ((KeyFieldDefinition)udfDef).Items != null && i<((KeyFieldDefinition)udfDef).Items.Length; i++) {
 					}
-					// The library object's Field and its Modifiable flag come from the freshly
-					// constructed library definition, not from the caller. When the library marks
-					// the field read-only, the caller's field value is ignored entirely and only
-					// the library's value is later returned.
-					if (nativeObject.Field.Modifiable)
+					// The Modifiable flag is read from the caller's field. When the caller marks the
+					// field read-only, its field value is ignored entirely and only the library's
+					// value is later returned.
+					if (((KeyFieldDefinition)udfDef).Field.Modifiable)
 					{
-						 // Dispatch is on the exact wire type of the caller's field. The cast that
-						 // follows assumes the library object's Field is the matching library
-						 // type. If the two disagree, the cast throws an invalid-cast exception,
-						 // which is not the library exception caught below.
+						 // Dispatch is on the exact wire type of the caller's field. Each branch
+						 // first gives the library object a Field of the matching library type.
 						 if (((KeyFieldDefinition)udfDef).Field.GetType() == typeof(MxInteger))
 						 {
+									nativeObject.Field = new Valraria.Data.MxInteger();
 									((Valraria.Data.MxInteger)nativeObject.Field).Value = ((MxInteger)((KeyFieldDefinition)udfDef).Field).Value;
 									// Tag is copied in every branch so a caller's marker survives
 									// the round trip even when no value was copied.
@@ -77,6 +75,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 						 }
 						 else if (((KeyFieldDefinition)udfDef).Field.GetType() == typeof(MxString))
 						 {
+							 nativeObject.Field = new Valraria.Data.MxString();
 							 // Null means "not supplied". The library field keeps its own value
 							 // rather than being cleared.
 							 if (((MxString)((KeyFieldDefinition)udfDef).Field).Value != null)
@@ -88,6 +87,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 						 }
 						 else if (((KeyFieldDefinition)udfDef).Field.GetType() == typeof(MxBoolean))
 						 {
+									nativeObject.Field = new Valraria.Data.MxBoolean();
 									((Valraria.Data.MxBoolean)nativeObject.Field).Value = ((MxBoolean)((KeyFieldDefinition)udfDef).Field).Value;
 									// Boolean values are never null on this path, so they are
 									// always copied when the field is modifiable.
@@ -95,6 +95,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 						 }
 						 else if (((KeyFieldDefinition)udfDef).Field.GetType() == typeof(MxDouble))
 						 {
+									nativeObject.Field = new Valraria.Data.MxDouble();
 									((Valraria.Data.MxDouble)nativeObject.Field).Value = ((MxDouble)((KeyFieldDefinition)udfDef).Field).Value;
 									// Doubles are copied as-is. Any range or decimal-place limit
 									// is left for the library to enforce.
@@ -102,6 +103,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 						 }
 						 else if (((KeyFieldDefinition)udfDef).Field.GetType() == typeof(MxDateTime))
 						 {
+							 nativeObject.Field = new Valraria.Data.MxDateTime();
 							 // Time, date and combined value are each applied only when present. A
 							 // caller can therefore set just the date part and leave the library's
 							 // time part in place.
@@ -126,6 +128,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 						 }
 						 else if (((KeyFieldDefinition)udfDef).Field.GetType() == typeof(MxLong))
 						 {
+									nativeObject.Field = new Valraria.Data.MxLong();
 									((Valraria.Data.MxLong)nativeObject.Field).Value = ((MxLong)((KeyFieldDefinition)udfDef).Field).Value;
 									// Long values follow the same rule as integers: copied
 									// whenever the field is modifiable.
@@ -163,14 +166,15 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 					// udfDef Items[]
 					for (int i=0; udfDef.Items != null && i<udfDef.Items.Length; i++) {
 					}
-					// Same rule as the key-field path: a field the library reports as read-only
+					// Same rule as the key-field path: a field the caller reports as read-only
 					// ignores whatever value the caller sent.
-					if (nativeObject.Field.Modifiable)
+					if (udfDef.Field.Modifiable)
 					{
 						 // Exact type test again. An unlisted or derived field type falls to the
 						 // final branch, where only its Tag is passed.
 						 if (udfDef.Field.GetType() == typeof(MxInteger))
 						 {
+									nativeObject.Field = new Valraria.Data.MxInteger();
 									((Valraria.Data.MxInteger)nativeObject.Field).Value = ((MxInteger)udfDef.Field).Value;
 									// Tag is copied alongside the value so the caller's marker
 									// survives the round trip.
@@ -178,6 +182,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 						 }
 						 else if (udfDef.Field.GetType() == typeof(MxString))
 						 {
+							 nativeObject.Field = new Valraria.Data.MxString();
 							 // A null string leaves the library's current value. An empty string,
 							 // by contrast, is passed through and replaces it.
 							 if (((MxString)udfDef.Field).Value != null)
@@ -189,18 +194,21 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 						 }
 						 else if (udfDef.Field.GetType() == typeof(MxBoolean))
 						 {
+									nativeObject.Field = new Valraria.Data.MxBoolean();
 									((Valraria.Data.MxBoolean)nativeObject.Field).Value = ((MxBoolean)udfDef.Field).Value;
 									// Boolean values are copied together with their Tag.
 									nativeObject.Field.Tag = ((MxBoolean)udfDef.Field).Tag;
 						 }
 						 else if (udfDef.Field.GetType() == typeof(MxDouble))
 						 {
+									nativeObject.Field = new Valraria.Data.MxDouble();
 									((Valraria.Data.MxDouble)nativeObject.Field).Value = ((MxDouble)udfDef.Field).Value;
 									// Double values are copied together with their Tag.
 									nativeObject.Field.Tag = ((MxDouble)udfDef.Field).Tag;
 						 }
 						 else if (udfDef.Field.GetType() == typeof(MxDateTime))
 						 {
+							 nativeObject.Field = new Valraria.Data.MxDateTime();
 							 // Each part is optional. Only the parts the caller supplied are
 							 // applied to the library field.
 							 if (((MxDateTime)udfDef.Field).TimeValue != null)
@@ -223,6 +231,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 						 }
 						 else if (udfDef.Field.GetType() == typeof(MxLong))
 						 {
+									nativeObject.Field = new Valraria.Data.MxLong();
 									((Valraria.Data.MxLong)nativeObject.Field).Value = ((MxLong)udfDef.Field).Value;
 									// Long values are copied together with their Tag.
 									nativeObject.Field.Tag = ((MxLong)udfDef.Field).Tag;
