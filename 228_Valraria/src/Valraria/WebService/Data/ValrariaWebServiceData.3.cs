@@ -62,21 +62,22 @@ namespace Valraria.WebService.Data
                     ((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)udfdefinition).Mandatory = ((KeyFieldDefinition)udfDef).Mandatory;
                     ((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)udfdefinition).Tag = ((KeyFieldDefinition)udfDef).Tag;
 
-                    // The field value is copied inward only when the new library field reports
-                    // itself as modifiable. Otherwise only the definition-level values above
-                    // travel to the library call.
-                    if (((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)udfdefinition).Field.Modifiable)
+                    // The field value is copied only when the caller's field reports itself as
+                    // modifiable.
+                    if (((KeyFieldDefinition)udfDef).Field.Modifiable)
                     {
                         // These are exact-type checks on the client's field, not "is" checks. A
                         // subclass of any listed type falls through to the final else, where only
                         // Tag is copied.
                         if (((KeyFieldDefinition)udfDef).Field.GetType() == typeof(MxInteger))
                         {
+                            ((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)udfdefinition).Field = new Valraria.Data.MxInteger();
                             ((Valraria.Data.MxInteger)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)udfdefinition).Field).Value = ((MxInteger)((KeyFieldDefinition)udfDef).Field).Value;
                             ((Valraria.Data.MxField)(Valraria.Data.MxInteger)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)udfdefinition).Field).Tag = ((MxInteger)((KeyFieldDefinition)udfDef).Field).Tag;
                         }
                         else if (((KeyFieldDefinition)udfDef).Field.GetType() == typeof(MxString))
                         {
+                            ((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)udfdefinition).Field = new Valraria.Data.MxString();
                             // A null string is skipped so that the library field keeps its default
                             // value rather than receiving null.
                             if (((MxString)((KeyFieldDefinition)udfDef).Field).Value != null) ((Valraria.Data.MxString)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)udfdefinition).Field).Value = ((MxString)((KeyFieldDefinition)udfDef).Field).Value;
@@ -84,16 +85,19 @@ namespace Valraria.WebService.Data
                         }
                         else if (((KeyFieldDefinition)udfDef).Field.GetType() == typeof(MxBoolean))
                         {
+                            ((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)udfdefinition).Field = new Valraria.Data.MxBoolean();
                             ((Valraria.Data.MxBoolean)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)udfdefinition).Field).Value = ((MxBoolean)((KeyFieldDefinition)udfDef).Field).Value;
                             ((Valraria.Data.MxField)(Valraria.Data.MxBoolean)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)udfdefinition).Field).Tag = ((MxBoolean)((KeyFieldDefinition)udfDef).Field).Tag;
                         }
                         else if (((KeyFieldDefinition)udfDef).Field.GetType() == typeof(MxDouble))
                         {
+                            ((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)udfdefinition).Field = new Valraria.Data.MxDouble();
                             ((Valraria.Data.MxDouble)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)udfdefinition).Field).Value = ((MxDouble)((KeyFieldDefinition)udfDef).Field).Value;
                             ((Valraria.Data.MxField)(Valraria.Data.MxDouble)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)udfdefinition).Field).Tag = ((MxDouble)((KeyFieldDefinition)udfDef).Field).Tag;
                         }
                         else if (((KeyFieldDefinition)udfDef).Field.GetType() == typeof(MxDateTime))
                         {
+                            ((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)udfdefinition).Field = new Valraria.Data.MxDateTime();
                             // Time, date and combined value are each copied only when non-null, so
                             // a partial date/time from the client leaves the other parts at the
                             // library defaults.
@@ -109,6 +113,7 @@ namespace Valraria.WebService.Data
                         }
                         else if (((KeyFieldDefinition)udfDef).Field.GetType() == typeof(MxLong))
                         {
+                            ((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)udfdefinition).Field = new Valraria.Data.MxLong();
                             ((Valraria.Data.MxLong)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)udfdefinition).Field).Value = ((MxLong)((KeyFieldDefinition)udfDef).Field).Value;
                             ((Valraria.Data.MxField)(Valraria.Data.MxLong)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)udfdefinition).Field).Tag = ((MxLong)((KeyFieldDefinition)udfDef).Field).Tag;
                         }
@@ -147,18 +152,19 @@ namespace Valraria.WebService.Data
                     // Tag is carried inward and copied back after the call.
                     udfdefinition.Tag = udfDef.Tag;
 
-                    // The field value is copied inward only when the new library field reports
-                    // itself as modifiable. Otherwise only the definition-level values above
-                    // travel to the library call.
-                    if (udfdefinition.Field.Modifiable)
+                    // The field value is copied only when the caller's field reports itself as
+                    // modifiable.
+                    if (udfDef.Field.Modifiable)
                     {
                         if (udfDef.Field.GetType() == typeof(MxInteger))
                         {
+                            udfdefinition.Field = new Valraria.Data.MxInteger();
                             ((Valraria.Data.MxInteger)udfdefinition.Field).Value = ((MxInteger)udfDef.Field).Value;
                             ((Valraria.Data.MxField)(Valraria.Data.MxInteger)udfdefinition.Field).Tag = ((MxInteger)udfDef.Field).Tag;
                         }
                         else if (udfDef.Field.GetType() == typeof(MxString))
                         {
+                            udfdefinition.Field = new Valraria.Data.MxString();
                             // A null string is skipped so that the library field keeps its default
                             // value rather than receiving null.
                             if (((MxString)udfDef.Field).Value != null) ((Valraria.Data.MxString)udfdefinition.Field).Value = ((MxString)udfDef.Field).Value;
@@ -166,16 +172,19 @@ namespace Valraria.WebService.Data
                         }
                         else if (udfDef.Field.GetType() == typeof(MxBoolean))
                         {
+                            udfdefinition.Field = new Valraria.Data.MxBoolean();
                             ((Valraria.Data.MxBoolean)udfdefinition.Field).Value = ((MxBoolean)udfDef.Field).Value;
                             ((Valraria.Data.MxField)(Valraria.Data.MxBoolean)udfdefinition.Field).Tag = ((MxBoolean)udfDef.Field).Tag;
                         }
                         else if (udfDef.Field.GetType() == typeof(MxDouble))
                         {
+                            udfdefinition.Field = new Valraria.Data.MxDouble();
                             ((Valraria.Data.MxDouble)udfdefinition.Field).Value = ((MxDouble)udfDef.Field).Value;
                             ((Valraria.Data.MxField)(Valraria.Data.MxDouble)udfdefinition.Field).Tag = ((MxDouble)udfDef.Field).Tag;
                         }
                         else if (udfDef.Field.GetType() == typeof(MxDateTime))
                         {
+                            udfdefinition.Field = new Valraria.Data.MxDateTime();
                             // Time, date and combined value are each copied only when non-null, so
                             // a partial date/time from the client leaves the other parts at the
                             // library defaults.
@@ -191,6 +200,7 @@ namespace Valraria.WebService.Data
                         }
                         else if (udfDef.Field.GetType() == typeof(MxLong))
                         {
+                            udfdefinition.Field = new Valraria.Data.MxLong();
                             ((Valraria.Data.MxLong)udfdefinition.Field).Value = ((MxLong)udfDef.Field).Value;
                             ((Valraria.Data.MxField)(Valraria.Data.MxLong)udfdefinition.Field).Tag = ((MxLong)udfDef.Field).Tag;
                         }
