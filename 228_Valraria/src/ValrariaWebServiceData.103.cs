@@ -51,22 +51,22 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
                 myKeyFieldsList[myKeyFieldsListIndex].InInactiveFolder = KeyFieldsList[KeyFieldsListIndex].InInactiveFolder;
                 myKeyFieldsList[myKeyFieldsListIndex].Mandatory = KeyFieldsList[KeyFieldsListIndex].Mandatory;
                 myKeyFieldsList[myKeyFieldsListIndex].Tag = KeyFieldsList[KeyFieldsListIndex].Tag;
-                // This test reads Modifiable from the Field of the freshly created library
-                // definition, not from the caller's field. Only when it is true are the caller's
-                // typed value and tag copied across. Otherwise the new definition keeps the
-                // library's own default field value.
-                if (myKeyFieldsList[myKeyFieldsListIndex].Field.Modifiable)
+                // The field value is copied only when the caller's field reports itself as
+                // modifiable.
+                if (KeyFieldsList[KeyFieldsListIndex].Field.Modifiable)
                 {
                     // Exact type equality is used rather than "is", so a subclass of one of these
                     // field types matches no branch and falls through to the last else, which
                     // copies only Tag.
                     if (typeof(MxInteger) == KeyFieldsList[KeyFieldsListIndex].Field.GetType())
                     {
+                        myKeyFieldsList[myKeyFieldsListIndex].Field = new Valraria.Data.MxInteger();
                         ((Valraria.Data.MxInteger)myKeyFieldsList[myKeyFieldsListIndex].Field).Value = ((MxInteger)KeyFieldsList[KeyFieldsListIndex].Field).Value;
                         ((Valraria.Data.MxInteger)myKeyFieldsList[myKeyFieldsListIndex].Field).Tag = ((MxInteger)KeyFieldsList[KeyFieldsListIndex].Field).Tag;
                     }
                     else if (typeof(MxString) == KeyFieldsList[KeyFieldsListIndex].Field.GetType())
                     {
+                        myKeyFieldsList[myKeyFieldsListIndex].Field = new Valraria.Data.MxString();
                         // A null string value is skipped, so the library field keeps whatever
                         // value it was created with instead of being set to null.
                         if (((MxString)KeyFieldsList[KeyFieldsListIndex].Field).Value != null)
@@ -77,16 +77,19 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
                     }
                     else if (typeof(MxBoolean) == KeyFieldsList[KeyFieldsListIndex].Field.GetType())
                     {
+                        myKeyFieldsList[myKeyFieldsListIndex].Field = new Valraria.Data.MxBoolean();
                         ((Valraria.Data.MxBoolean)myKeyFieldsList[myKeyFieldsListIndex].Field).Value = ((MxBoolean)KeyFieldsList[KeyFieldsListIndex].Field).Value;
                         ((Valraria.Data.MxBoolean)myKeyFieldsList[myKeyFieldsListIndex].Field).Tag = ((MxBoolean)KeyFieldsList[KeyFieldsListIndex].Field).Tag;
                     }
                     else if (typeof(MxDouble) == KeyFieldsList[KeyFieldsListIndex].Field.GetType())
                     {
+                        myKeyFieldsList[myKeyFieldsListIndex].Field = new Valraria.Data.MxDouble();
                         ((Valraria.Data.MxDouble)myKeyFieldsList[myKeyFieldsListIndex].Field).Value = ((MxDouble)KeyFieldsList[KeyFieldsListIndex].Field).Value;
                         ((Valraria.Data.MxDouble)myKeyFieldsList[myKeyFieldsListIndex].Field).Tag = ((MxDouble)KeyFieldsList[KeyFieldsListIndex].Field).Tag;
                     }
                     else if (typeof(MxDateTime) == KeyFieldsList[KeyFieldsListIndex].Field.GetType())
                     {
+                        myKeyFieldsList[myKeyFieldsListIndex].Field = new Valraria.Data.MxDateTime();
                         // TimeValue, DateValue and Value are each copied only when not null, and
                         // in this order. If the library links these parts, a later assignment
                         // overrides what an earlier one set.
@@ -106,11 +109,13 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
                     }
                     else if (typeof(MxLong) == KeyFieldsList[KeyFieldsListIndex].Field.GetType())
                     {
+                        myKeyFieldsList[myKeyFieldsListIndex].Field = new Valraria.Data.MxLong();
                         ((Valraria.Data.MxLong)myKeyFieldsList[myKeyFieldsListIndex].Field).Value = ((MxLong)KeyFieldsList[KeyFieldsListIndex].Field).Value;
                         ((Valraria.Data.MxLong)myKeyFieldsList[myKeyFieldsListIndex].Field).Tag = ((MxLong)KeyFieldsList[KeyFieldsListIndex].Field).Tag;
                     }
                     else if (typeof(MxTable) == KeyFieldsList[KeyFieldsListIndex].Field.GetType())
                     {
+                        myKeyFieldsList[myKeyFieldsListIndex].Field = new Valraria.Data.MxTable();
                         ((Valraria.Data.MxTable)myKeyFieldsList[myKeyFieldsListIndex].Field).Tag = ((MxTable)KeyFieldsList[KeyFieldsListIndex].Field).Tag;
                     }
                     else
