@@ -25,28 +25,32 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
                 definition.InInactiveFolder = keyField.InInactiveFolder;
                 definition.Mandatory = keyField.Mandatory;
                 definition.Tag = keyField.Tag;
-                // Field values are copied only when the freshly created definition reports its
-                // field as modifiable; otherwise the server-side default value is kept and the
-                // client value is ignored.
-                if (definition.Field.Modifiable) {
+                // The field value is copied only when the caller's field reports itself as
+                // modifiable.
+                if (keyField.Field.Modifiable) {
                     // The branch is chosen by the exact runtime type of the client field, so a
                     // subclass of any listed type matches no branch and only its Tag is copied. A
                     // null client field throws NullReferenceException, which the MxException
                     // handler does not catch.
                     Type fieldType = keyField.Field.GetType();
                     if (fieldType == typeof(MxInteger)) {
+                        definition.Field = new Valraria.Data.MxInteger();
                         ((Valraria.Data.MxInteger)definition.Field).Value = ((MxInteger)keyField.Field).Value;
                     } else if (fieldType == typeof(MxString)) {
+                        definition.Field = new Valraria.Data.MxString();
                         // Null client values are skipped, so the default already held by the new
                         // definition stays in place instead of being overwritten with null.
                         if (((MxString)keyField.Field).Value != null) {
                             ((Valraria.Data.MxString)definition.Field).Value = ((MxString)keyField.Field).Value;
                         }
                     } else if (fieldType == typeof(MxBoolean)) {
+                        definition.Field = new Valraria.Data.MxBoolean();
                         ((Valraria.Data.MxBoolean)definition.Field).Value = ((MxBoolean)keyField.Field).Value;
                     } else if (fieldType == typeof(MxDouble)) {
+                        definition.Field = new Valraria.Data.MxDouble();
                         ((Valraria.Data.MxDouble)definition.Field).Value = ((MxDouble)keyField.Field).Value;
                     } else if (fieldType == typeof(MxDateTime)) {
+                        definition.Field = new Valraria.Data.MxDateTime();
                         MxDateTime dateField = (MxDateTime)keyField.Field;
                         Valraria.Data.MxDateTime targetDateField = (Valraria.Data.MxDateTime)definition.Field;
                         // Time, date and combined value are applied in that order, each only when
@@ -62,8 +66,10 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
                             targetDateField.Value = dateField.Value;
                         }
                     } else if (fieldType == typeof(MxLong)) {
+                        definition.Field = new Valraria.Data.MxLong();
                         ((Valraria.Data.MxLong)definition.Field).Value = ((MxLong)keyField.Field).Value;
                     } else if (fieldType == typeof(MxTable)) {
+                        definition.Field = new Valraria.Data.MxTable();
                         // For table fields nothing is copied from the client's items; only the Tag
                         // below is transferred.
                         Valraria.Data.MxTable targetTableField = (Valraria.Data.MxTable)definition.Field;
