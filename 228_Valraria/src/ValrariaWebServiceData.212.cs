@@ -48,21 +48,20 @@ public partial class ValrariaWebServiceData : WebService
                 ((Valraria.Data.UdfDefinition)((Valraria.Data.KeyFieldDefinition)hUdfDef)).InInactiveFolder = ((KeyFieldDefinition)udfDef).InInactiveFolder;
                 ((Valraria.Data.UdfDefinition)((Valraria.Data.KeyFieldDefinition)hUdfDef)).Mandatory = ((KeyFieldDefinition)udfDef).Mandatory;
                 ((Valraria.Data.UdfDefinition)((Valraria.Data.KeyFieldDefinition)hUdfDef)).Tag = ((KeyFieldDefinition)udfDef).Tag;
-                // This reads Field on the library object just created, so whether anything is
-                // copied into the field depends on the Field and Modifiable that the library's
-                // constructor sets up. A null Field here throws NullReferenceException. The catch
-                // below handles only MxException, so that exception reaches the caller as a SOAP
-                // fault rather than as errMsg.
-                if (((Valraria.Data.UdfDefinition)((Valraria.Data.KeyFieldDefinition)hUdfDef)).Field.Modifiable == true)
+                // The field value is copied only when the caller's field reports itself as
+                // modifiable.
+                if (((KeyFieldDefinition)udfDef).Field.Modifiable == true)
                 {
                     // (KeyFieldDefinition.Field) Copy the types of MxField objects
                     if (((KeyFieldDefinition)udfDef).Field.GetType() == typeof(MxInteger))
                     {
+                        ((Valraria.Data.UdfDefinition)((Valraria.Data.KeyFieldDefinition)hUdfDef)).Field = new Valraria.Data.MxInteger();
                         ((Valraria.Data.MxInteger)((Valraria.Data.UdfDefinition)((Valraria.Data.KeyFieldDefinition)hUdfDef)).Field).Value = ((MxInteger)((KeyFieldDefinition)udfDef).Field).Value;
                         ((Valraria.Data.MxField)((Valraria.Data.MxInteger)((Valraria.Data.UdfDefinition)((Valraria.Data.KeyFieldDefinition)hUdfDef)).Field)).Tag = ((MxInteger)((KeyFieldDefinition)udfDef).Field).Tag;
                     }
                     else if (((KeyFieldDefinition)udfDef).Field.GetType() == typeof(MxString))
                     {
+                        ((Valraria.Data.UdfDefinition)((Valraria.Data.KeyFieldDefinition)hUdfDef)).Field = new Valraria.Data.MxString();
                         // A null string from the caller is not copied, so the library object keeps
                         // its own default value. A non-null value, including an empty string,
                         // overwrites that default.
@@ -74,16 +73,19 @@ public partial class ValrariaWebServiceData : WebService
                     }
                     else if (((KeyFieldDefinition)udfDef).Field.GetType() == typeof(MxBoolean))
                     {
+                        ((Valraria.Data.UdfDefinition)((Valraria.Data.KeyFieldDefinition)hUdfDef)).Field = new Valraria.Data.MxBoolean();
                         ((Valraria.Data.MxBoolean)((Valraria.Data.UdfDefinition)((Valraria.Data.KeyFieldDefinition)hUdfDef)).Field).Value = ((MxBoolean)((KeyFieldDefinition)udfDef).Field).Value;
                         ((Valraria.Data.MxField)((Valraria.Data.MxBoolean)((Valraria.Data.UdfDefinition)((Valraria.Data.KeyFieldDefinition)hUdfDef)).Field)).Tag = ((MxBoolean)((KeyFieldDefinition)udfDef).Field).Tag;
                     }
                     else if (((KeyFieldDefinition)udfDef).Field.GetType() == typeof(MxDouble))
                     {
+                        ((Valraria.Data.UdfDefinition)((Valraria.Data.KeyFieldDefinition)hUdfDef)).Field = new Valraria.Data.MxDouble();
                         ((Valraria.Data.MxDouble)((Valraria.Data.UdfDefinition)((Valraria.Data.KeyFieldDefinition)hUdfDef)).Field).Value = ((MxDouble)((KeyFieldDefinition)udfDef).Field).Value;
                         ((Valraria.Data.MxField)((Valraria.Data.MxDouble)((Valraria.Data.UdfDefinition)((Valraria.Data.KeyFieldDefinition)hUdfDef)).Field)).Tag = ((MxDouble)((KeyFieldDefinition)udfDef).Field).Tag;
                     }
                     else if (((KeyFieldDefinition)udfDef).Field.GetType() == typeof(MxDateTime))
                     {
+                        ((Valraria.Data.UdfDefinition)((Valraria.Data.KeyFieldDefinition)hUdfDef)).Field = new Valraria.Data.MxDateTime();
                         // TimeValue, DateValue and Value are each copied only when they are
                         // non-null, so any part the caller leaves null keeps the library default.
                         // Value is copied after the date and time parts, so when all three are
@@ -107,11 +109,13 @@ public partial class ValrariaWebServiceData : WebService
                     }
                     else if (((KeyFieldDefinition)udfDef).Field.GetType() == typeof(MxLong))
                     {
+                        ((Valraria.Data.UdfDefinition)((Valraria.Data.KeyFieldDefinition)hUdfDef)).Field = new Valraria.Data.MxLong();
                         ((Valraria.Data.MxLong)((Valraria.Data.UdfDefinition)((Valraria.Data.KeyFieldDefinition)hUdfDef)).Field).Value = ((MxLong)((KeyFieldDefinition)udfDef).Field).Value;
                         ((Valraria.Data.MxField)((Valraria.Data.MxLong)((Valraria.Data.UdfDefinition)((Valraria.Data.KeyFieldDefinition)hUdfDef)).Field)).Tag = ((MxLong)((KeyFieldDefinition)udfDef).Field).Tag;
                     }
                     else if (((KeyFieldDefinition)udfDef).Field.GetType() == typeof(MxTable))
                     {
+                        ((Valraria.Data.UdfDefinition)((Valraria.Data.KeyFieldDefinition)hUdfDef)).Field = new Valraria.Data.MxTable();
                         for (int kintOpts = 0; kintOpts < ((MxTable)((KeyFieldDefinition)udfDef).Field).Items.Length; kintOpts++)
                         {
                         }
@@ -138,19 +142,20 @@ public partial class ValrariaWebServiceData : WebService
                 hUdfDef.InInactiveFolder = udfDef.InInactiveFolder;
                 hUdfDef.Mandatory = udfDef.Mandatory;
                 hUdfDef.Tag = udfDef.Tag;
-                // As in the key-field branch, copying into the field happens only when the
-                // library's freshly built Field reports itself as modifiable. A null Field throws
-                // NullReferenceException, which the catch below does not handle.
-                if (hUdfDef.Field.Modifiable == true)
+                // The field value is copied only when the caller's field reports itself as
+                // modifiable.
+                if (udfDef.Field.Modifiable == true)
                 {
                     // (UdfDefinition.Field) Copy the types of Field objects
                     if (udfDef.Field.GetType() == typeof(MxInteger))
                     {
+                        hUdfDef.Field = new Valraria.Data.MxInteger();
                         ((Valraria.Data.MxInteger)hUdfDef.Field).Value = ((MxInteger)udfDef.Field).Value;
                         ((Valraria.Data.MxField)((Valraria.Data.MxInteger)hUdfDef.Field)).Tag = ((MxInteger)udfDef.Field).Tag;
                     }
                     else if (udfDef.Field.GetType() == typeof(MxString))
                     {
+                        hUdfDef.Field = new Valraria.Data.MxString();
                         // A null caller string keeps the library default. An empty string replaces
                         // it.
                         if (((MxString)udfDef.Field).Value != null)
@@ -161,16 +166,19 @@ public partial class ValrariaWebServiceData : WebService
                     }
                     else if (udfDef.Field.GetType() == typeof(MxBoolean))
                     {
+                        hUdfDef.Field = new Valraria.Data.MxBoolean();
                         ((Valraria.Data.MxBoolean)hUdfDef.Field).Value = ((MxBoolean)udfDef.Field).Value;
                         ((Valraria.Data.MxField)((Valraria.Data.MxBoolean)hUdfDef.Field)).Tag = ((MxBoolean)udfDef.Field).Tag;
                     }
                     else if (udfDef.Field.GetType() == typeof(MxDouble))
                     {
+                        hUdfDef.Field = new Valraria.Data.MxDouble();
                         ((Valraria.Data.MxDouble)hUdfDef.Field).Value = ((MxDouble)udfDef.Field).Value;
                         ((Valraria.Data.MxField)((Valraria.Data.MxDouble)hUdfDef.Field)).Tag = ((MxDouble)udfDef.Field).Tag;
                     }
                     else if (udfDef.Field.GetType() == typeof(MxDateTime))
                     {
+                        hUdfDef.Field = new Valraria.Data.MxDateTime();
                         // Each part of the date/time is copied only when it is non-null, in the
                         // order time, date, then Value.
                         if (((MxDateTime)udfDef.Field).TimeValue != null)
@@ -189,11 +197,13 @@ public partial class ValrariaWebServiceData : WebService
                     }
                     else if (udfDef.Field.GetType() == typeof(MxLong))
                     {
+                        hUdfDef.Field = new Valraria.Data.MxLong();
                         ((Valraria.Data.MxLong)hUdfDef.Field).Value = ((MxLong)udfDef.Field).Value;
                         ((Valraria.Data.MxField)((Valraria.Data.MxLong)hUdfDef.Field)).Tag = ((MxLong)udfDef.Field).Tag;
                     }
                     else if (udfDef.Field.GetType() == typeof(MxTable))
                     {
+                        hUdfDef.Field = new Valraria.Data.MxTable();
                         for (int kintOpts = 0; kintOpts < ((MxTable)udfDef.Field).Items.Length; kintOpts++)
                         {
                         }
