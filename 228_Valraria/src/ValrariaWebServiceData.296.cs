@@ -122,21 +122,22 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         MxAssignedUdfList[i].InInactiveFolder = AssignedUdfList[k].InInactiveFolder;
         MxAssignedUdfList[i].Mandatory = AssignedUdfList[k].Mandatory;
         MxAssignedUdfList[i].Tag = AssignedUdfList[k].Tag;
-        // The check reads Modifiable on the freshly created CRM definition, not on the caller's
-        // copy. Whether the caller's value is taken depends only on what the CRM reports for a new
-        // entry.
-        if (MxAssignedUdfList[i].Field.Modifiable)
+        // The field value is copied only when the caller's field reports itself as
+        // modifiable.
+        if (AssignedUdfList[k].Field.Modifiable)
         {
           // GetType compares exact types, so a subclass of one of these wrappers matches none of
           // the branches and falls to the last else, where only Tag is copied. The caller's Field
           // must not be null, because GetType would then throw.
           if (AssignedUdfList[k].Field.GetType() == typeof(MxInteger))
           {
+            MxAssignedUdfList[i].Field = new Valraria.Data.MxInteger();
             ((Valraria.Data.MxInteger)MxAssignedUdfList[i].Field).Value = ((MxInteger)AssignedUdfList[k].Field).Value;
             ((Valraria.Data.MxInteger)MxAssignedUdfList[i].Field).Tag = ((MxInteger)AssignedUdfList[k].Field).Tag;
           }
           else if (AssignedUdfList[k].Field.GetType() == typeof(MxString))
           {
+            MxAssignedUdfList[i].Field = new Valraria.Data.MxString();
             // A null string leaves the CRM's default value instead of setting it to null. The
             // integer, boolean, double and long branches copy their value without such a check.
             if (((MxString)AssignedUdfList[k].Field).Value != null)
@@ -147,16 +148,19 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
           }
           else if (AssignedUdfList[k].Field.GetType() == typeof(MxBoolean))
           {
+            MxAssignedUdfList[i].Field = new Valraria.Data.MxBoolean();
             ((Valraria.Data.MxBoolean)MxAssignedUdfList[i].Field).Value = ((MxBoolean)AssignedUdfList[k].Field).Value;
             ((Valraria.Data.MxBoolean)MxAssignedUdfList[i].Field).Tag = ((MxBoolean)AssignedUdfList[k].Field).Tag;
           }
           else if (AssignedUdfList[k].Field.GetType() == typeof(MxDouble))
           {
+            MxAssignedUdfList[i].Field = new Valraria.Data.MxDouble();
             ((Valraria.Data.MxDouble)MxAssignedUdfList[i].Field).Value = ((MxDouble)AssignedUdfList[k].Field).Value;
             ((Valraria.Data.MxDouble)MxAssignedUdfList[i].Field).Tag = ((MxDouble)AssignedUdfList[k].Field).Tag;
           }
           else if (AssignedUdfList[k].Field.GetType() == typeof(MxDateTime))
           {
+            MxAssignedUdfList[i].Field = new Valraria.Data.MxDateTime();
             // Same time, date, full value order and null rule as the date properties of the list
             // itself.
             if (((MxDateTime)AssignedUdfList[k].Field).TimeValue != null)
@@ -175,11 +179,13 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
           }
           else if (AssignedUdfList[k].Field.GetType() == typeof(MxLong))
           {
+            MxAssignedUdfList[i].Field = new Valraria.Data.MxLong();
             ((Valraria.Data.MxLong)MxAssignedUdfList[i].Field).Value = ((MxLong)AssignedUdfList[k].Field).Value;
             ((Valraria.Data.MxLong)MxAssignedUdfList[i].Field).Tag = ((MxLong)AssignedUdfList[k].Field).Tag;
           }
           else if (AssignedUdfList[k].Field.GetType() == typeof(MxTable))
           {
+            MxAssignedUdfList[i].Field = new Valraria.Data.MxTable();
             // For a table field only Tag is passed on from here.
             for (j = 0; j < ((MxTable)AssignedUdfList[k].Field).Items.Length; j++)
             {
