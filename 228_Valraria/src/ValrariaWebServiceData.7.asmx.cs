@@ -65,20 +65,22 @@ public partial class ValrariaWebServiceData : WebService
 				((Valraria.Data.KeyFieldDefinition)oUdfDefinition).Mandatory = ((KeyFieldDefinition)pUdfDefinition).Mandatory;
 				((Valraria.Data.KeyFieldDefinition)oUdfDefinition).Tag = ((KeyFieldDefinition)pUdfDefinition).Tag;
 
-				// The test is on the freshly created library definition, not on the caller's one.
-				// It decides whether any value is pushed into the field before the read.
-				if (((Valraria.Data.KeyFieldDefinition)oUdfDefinition).Field.Modifiable)
+				// The field value is copied only when the caller's field reports itself as
+				// modifiable.
+				if (((KeyFieldDefinition)pUdfDefinition).Field.Modifiable)
 				{
 					// Type tests here use exact GetType equality rather than "is". A field whose
 					// type derives from one of these classes falls to the final else and carries
 					// only its Tag.
 					if (((KeyFieldDefinition)pUdfDefinition).Field.GetType() == typeof(MxInteger))
 					{
+						((Valraria.Data.KeyFieldDefinition)oUdfDefinition).Field = new Valraria.Data.MxInteger();
 						((Valraria.Data.MxInteger)((Valraria.Data.KeyFieldDefinition)oUdfDefinition).Field).Value = ((MxInteger)((KeyFieldDefinition)pUdfDefinition).Field).Value;
 						((Valraria.Data.MxField)((Valraria.Data.MxInteger)((Valraria.Data.KeyFieldDefinition)oUdfDefinition).Field)).Tag = ((MxInteger)((KeyFieldDefinition)pUdfDefinition).Field).Tag;
 					}
 					else if (((KeyFieldDefinition)pUdfDefinition).Field.GetType() == typeof(MxString))
 					{
+						((Valraria.Data.KeyFieldDefinition)oUdfDefinition).Field = new Valraria.Data.MxString();
 						// A null string from the caller is skipped so the library field keeps its
 						// own default value.
 						if (((MxString)((KeyFieldDefinition)pUdfDefinition).Field).Value != null)
@@ -87,16 +89,19 @@ public partial class ValrariaWebServiceData : WebService
 					}
 					else if (((KeyFieldDefinition)pUdfDefinition).Field.GetType() == typeof(MxBoolean))
 					{
+						((Valraria.Data.KeyFieldDefinition)oUdfDefinition).Field = new Valraria.Data.MxBoolean();
 						((Valraria.Data.MxBoolean)((Valraria.Data.KeyFieldDefinition)oUdfDefinition).Field).Value = ((MxBoolean)((KeyFieldDefinition)pUdfDefinition).Field).Value;
 						((Valraria.Data.MxField)((Valraria.Data.MxBoolean)((Valraria.Data.KeyFieldDefinition)oUdfDefinition).Field)).Tag = ((MxBoolean)((KeyFieldDefinition)pUdfDefinition).Field).Tag;
 					}
 					else if (((KeyFieldDefinition)pUdfDefinition).Field.GetType() == typeof(MxDouble))
 					{
+						((Valraria.Data.KeyFieldDefinition)oUdfDefinition).Field = new Valraria.Data.MxDouble();
 						((Valraria.Data.MxDouble)((Valraria.Data.KeyFieldDefinition)oUdfDefinition).Field).Value = ((MxDouble)((KeyFieldDefinition)pUdfDefinition).Field).Value;
 						((Valraria.Data.MxField)((Valraria.Data.MxDouble)((Valraria.Data.KeyFieldDefinition)oUdfDefinition).Field)).Tag = ((MxDouble)((KeyFieldDefinition)pUdfDefinition).Field).Tag;
 					}
 					else if (((KeyFieldDefinition)pUdfDefinition).Field.GetType() == typeof(MxDateTime))
 					{
+						((Valraria.Data.KeyFieldDefinition)oUdfDefinition).Field = new Valraria.Data.MxDateTime();
 						// TimeValue, DateValue and Value are each copied only when the caller
 						// supplied them. Value is assigned last, so it is applied after the
 						// separate date and time parts.
@@ -113,11 +118,13 @@ public partial class ValrariaWebServiceData : WebService
 					}
 					else if (((KeyFieldDefinition)pUdfDefinition).Field.GetType() == typeof(MxLong))
 					{
+						((Valraria.Data.KeyFieldDefinition)oUdfDefinition).Field = new Valraria.Data.MxLong();
 						((Valraria.Data.MxLong)((Valraria.Data.KeyFieldDefinition)oUdfDefinition).Field).Value = ((MxLong)((KeyFieldDefinition)pUdfDefinition).Field).Value;
 						((Valraria.Data.MxField)((Valraria.Data.MxLong)((Valraria.Data.KeyFieldDefinition)oUdfDefinition).Field)).Tag = ((MxLong)((KeyFieldDefinition)pUdfDefinition).Field).Tag;
 					}
 					else if (((KeyFieldDefinition)pUdfDefinition).Field.GetType() == typeof(MxTable))
 					{
+						((Valraria.Data.KeyFieldDefinition)oUdfDefinition).Field = new Valraria.Data.MxTable();
 						// Reads Items.Length on the caller's table field, so a null Items array
 						// there throws.
 						for( int i = 0; i < ((MxTable)((KeyFieldDefinition)pUdfDefinition).Field).Items.Length; i++)
@@ -154,17 +161,19 @@ public partial class ValrariaWebServiceData : WebService
 				oUdfDefinition.Mandatory = pUdfDefinition.Mandatory;
 				oUdfDefinition.Tag = pUdfDefinition.Tag;
 
-				// The same modifiable test as the key field branch, applied to the plain
-				// definition's field.
-				if (oUdfDefinition.Field.Modifiable)
+				// The field value is copied only when the caller's field reports itself as
+				// modifiable.
+				if (pUdfDefinition.Field.Modifiable)
 				{
 					if (pUdfDefinition.Field.GetType() == typeof(MxInteger))
 					{
+						oUdfDefinition.Field = new Valraria.Data.MxInteger();
 						((Valraria.Data.MxInteger)oUdfDefinition.Field).Value = ((MxInteger)pUdfDefinition.Field).Value;
 						((Valraria.Data.MxField)((Valraria.Data.MxInteger)oUdfDefinition.Field)).Tag = ((MxInteger)pUdfDefinition.Field).Tag;
 					}
 					else if (pUdfDefinition.Field.GetType() == typeof(MxString))
 					{
+						oUdfDefinition.Field = new Valraria.Data.MxString();
 						// A null string value is skipped, leaving the library field's default in
 						// place.
 						if (((MxString)pUdfDefinition.Field).Value != null)
@@ -173,16 +182,19 @@ public partial class ValrariaWebServiceData : WebService
 					}
 					else if (pUdfDefinition.Field.GetType() == typeof(MxBoolean))
 					{
+						oUdfDefinition.Field = new Valraria.Data.MxBoolean();
 						((Valraria.Data.MxBoolean)oUdfDefinition.Field).Value = ((MxBoolean)pUdfDefinition.Field).Value;
 						((Valraria.Data.MxField)((Valraria.Data.MxBoolean)oUdfDefinition.Field)).Tag = ((MxBoolean)pUdfDefinition.Field).Tag;
 					}
 					else if (pUdfDefinition.Field.GetType() == typeof(MxDouble))
 					{
+						oUdfDefinition.Field = new Valraria.Data.MxDouble();
 						((Valraria.Data.MxDouble)oUdfDefinition.Field).Value = ((MxDouble)pUdfDefinition.Field).Value;
 						((Valraria.Data.MxField)((Valraria.Data.MxDouble)oUdfDefinition.Field)).Tag = ((MxDouble)pUdfDefinition.Field).Tag;
 					}
 					else if (pUdfDefinition.Field.GetType() == typeof(MxDateTime))
 					{
+						oUdfDefinition.Field = new Valraria.Data.MxDateTime();
 						// Each date/time part is copied only when present. Value goes last so it
 						// is applied after DateValue and TimeValue.
 						if ( ((MxDateTime)pUdfDefinition.Field).TimeValue != null )
@@ -198,11 +210,13 @@ public partial class ValrariaWebServiceData : WebService
 					}
 					else if (pUdfDefinition.Field.GetType() == typeof(MxLong))
 					{
+						oUdfDefinition.Field = new Valraria.Data.MxLong();
 						((Valraria.Data.MxLong)oUdfDefinition.Field).Value = ((MxLong)pUdfDefinition.Field).Value;
 						((Valraria.Data.MxField)((Valraria.Data.MxLong)oUdfDefinition.Field)).Tag = ((MxLong)pUdfDefinition.Field).Tag;
 					}
 					else if (pUdfDefinition.Field.GetType() == typeof(MxTable))
 					{
+						oUdfDefinition.Field = new Valraria.Data.MxTable();
 						for( int i = 0; i < ((MxTable)pUdfDefinition.Field).Items.Length; i++)
 						{
 						}
