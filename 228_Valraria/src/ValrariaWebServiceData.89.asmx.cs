@@ -44,21 +44,21 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
                 pUdfDefinitionTemp.InInactiveFolder = ((KeyFieldDefinition)pUdfDefinition).InInactiveFolder;
                 pUdfDefinitionTemp.Mandatory = ((KeyFieldDefinition)pUdfDefinition).Mandatory;
                 pUdfDefinitionTemp.Tag = ((KeyFieldDefinition)pUdfDefinition).Tag;
-                // The test reads Modifiable on the field of the freshly constructed library
-                // definition, not on the caller's field. If that default field reports not
-                // modifiable, none of the caller's field value or field Tag is carried over.
-                if (pUdfDefinitionTemp.Field.Modifiable)
+                // The field value is copied only when the caller's field reports itself as
+                // modifiable.
+                if (((KeyFieldDefinition)pUdfDefinition).Field.Modifiable)
                 {
                     // Each branch matches the exact runtime type of the caller's field. It then
-                    // casts the library field to the same-named library type. This assumes the
-                    // library definition's field already has that type.
+                    // gives the library definition a field of the same-named library type.
                     if (((KeyFieldDefinition)pUdfDefinition).Field.GetType() == typeof(MxInteger))
                     {
+                        pUdfDefinitionTemp.Field = new Valraria.Data.MxInteger();
                         ((Valraria.Data.MxInteger)pUdfDefinitionTemp.Field).Value = ((MxInteger)((KeyFieldDefinition)pUdfDefinition).Field).Value;
                         pUdfDefinitionTemp.Field.Tag = ((MxInteger)((KeyFieldDefinition)pUdfDefinition).Field).Tag;
                     }
                     else if (((KeyFieldDefinition)pUdfDefinition).Field.GetType() == typeof(MxString))
                     {
+                        pUdfDefinitionTemp.Field = new Valraria.Data.MxString();
                         // A null string value is skipped, so the library field keeps its
                         // constructed default instead of receiving null.
                         if (((MxString)((KeyFieldDefinition)pUdfDefinition).Field).Value != null) ((Valraria.Data.MxString)pUdfDefinitionTemp.Field).Value = ((MxString)((KeyFieldDefinition)pUdfDefinition).Field).Value;
@@ -66,16 +66,19 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
                     }
                     else if (((KeyFieldDefinition)pUdfDefinition).Field.GetType() == typeof(MxBoolean))
                     {
+                        pUdfDefinitionTemp.Field = new Valraria.Data.MxBoolean();
                         ((Valraria.Data.MxBoolean)pUdfDefinitionTemp.Field).Value = ((MxBoolean)((KeyFieldDefinition)pUdfDefinition).Field).Value;
                         pUdfDefinitionTemp.Field.Tag = ((MxBoolean)((KeyFieldDefinition)pUdfDefinition).Field).Tag;
                     }
                     else if (((KeyFieldDefinition)pUdfDefinition).Field.GetType() == typeof(MxDouble))
                     {
+                        pUdfDefinitionTemp.Field = new Valraria.Data.MxDouble();
                         ((Valraria.Data.MxDouble)pUdfDefinitionTemp.Field).Value = ((MxDouble)((KeyFieldDefinition)pUdfDefinition).Field).Value;
                         pUdfDefinitionTemp.Field.Tag = ((MxDouble)((KeyFieldDefinition)pUdfDefinition).Field).Tag;
                     }
                     else if (((KeyFieldDefinition)pUdfDefinition).Field.GetType() == typeof(MxDateTime))
                     {
+                        pUdfDefinitionTemp.Field = new Valraria.Data.MxDateTime();
                         // TimeValue, DateValue and Value are each copied only when non-null. Value
                         // is assigned last, so when all three are given, Value is the final write
                         // to the library field.
@@ -86,6 +89,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
                     }
                     else if (((KeyFieldDefinition)pUdfDefinition).Field.GetType() == typeof(MxLong))
                     {
+                        pUdfDefinitionTemp.Field = new Valraria.Data.MxLong();
                         ((Valraria.Data.MxLong)pUdfDefinitionTemp.Field).Value = ((MxLong)((KeyFieldDefinition)pUdfDefinition).Field).Value;
                         pUdfDefinitionTemp.Field.Tag = ((MxLong)((KeyFieldDefinition)pUdfDefinition).Field).Tag;
                     }
@@ -117,33 +121,38 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
                 pUdfDefinitionTemp.InInactiveFolder = pUdfDefinition.InInactiveFolder;
                 pUdfDefinitionTemp.Mandatory = pUdfDefinition.Mandatory;
                 pUdfDefinitionTemp.Tag = pUdfDefinition.Tag;
-                // As in the key-field path, this checks the library's own default field, not the
-                // caller's, before copying any field value.
-                if (pUdfDefinitionTemp.Field.Modifiable)
+                // The field value is copied only when the caller's field reports itself as
+                // modifiable.
+                if (pUdfDefinition.Field.Modifiable)
                 {
                     if (pUdfDefinition.Field.GetType() == typeof(MxInteger))
                     {
+                        pUdfDefinitionTemp.Field = new Valraria.Data.MxInteger();
                         ((Valraria.Data.MxInteger)pUdfDefinitionTemp.Field).Value = ((MxInteger)pUdfDefinition.Field).Value;
                         pUdfDefinitionTemp.Field.Tag = ((MxInteger)pUdfDefinition.Field).Tag;
                     }
                     else if (pUdfDefinition.Field.GetType() == typeof(MxString))
                     {
+                        pUdfDefinitionTemp.Field = new Valraria.Data.MxString();
                         // A null caller string is skipped, leaving the library default in place.
                         if (((MxString)pUdfDefinition.Field).Value != null) ((Valraria.Data.MxString)pUdfDefinitionTemp.Field).Value = ((MxString)pUdfDefinition.Field).Value;
                         pUdfDefinitionTemp.Field.Tag = ((MxString)pUdfDefinition.Field).Tag;
                     }
                     else if (pUdfDefinition.Field.GetType() == typeof(MxBoolean))
                     {
+                        pUdfDefinitionTemp.Field = new Valraria.Data.MxBoolean();
                         ((Valraria.Data.MxBoolean)pUdfDefinitionTemp.Field).Value = ((MxBoolean)pUdfDefinition.Field).Value;
                         pUdfDefinitionTemp.Field.Tag = ((MxBoolean)pUdfDefinition.Field).Tag;
                     }
                     else if (pUdfDefinition.Field.GetType() == typeof(MxDouble))
                     {
+                        pUdfDefinitionTemp.Field = new Valraria.Data.MxDouble();
                         ((Valraria.Data.MxDouble)pUdfDefinitionTemp.Field).Value = ((MxDouble)pUdfDefinition.Field).Value;
                         pUdfDefinitionTemp.Field.Tag = ((MxDouble)pUdfDefinition.Field).Tag;
                     }
                     else if (pUdfDefinition.Field.GetType() == typeof(MxDateTime))
                     {
+                        pUdfDefinitionTemp.Field = new Valraria.Data.MxDateTime();
                         // These are copied independently and only when non-null. Value is written
                         // last.
                         if (((MxDateTime)pUdfDefinition.Field).TimeValue != null) ((Valraria.Data.MxDateTime)pUdfDefinitionTemp.Field).TimeValue = ((MxDateTime)pUdfDefinition.Field).TimeValue;
@@ -153,6 +162,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
                     }
                     else if (pUdfDefinition.Field.GetType() == typeof(MxLong))
                     {
+                        pUdfDefinitionTemp.Field = new Valraria.Data.MxLong();
                         ((Valraria.Data.MxLong)pUdfDefinitionTemp.Field).Value = ((MxLong)pUdfDefinition.Field).Value;
                         pUdfDefinitionTemp.Field.Tag = ((MxLong)pUdfDefinition.Field).Tag;
                     }
