@@ -49,6 +49,23 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
+		public void AGroupsPermissionIsUpdatedWithItsRightCodeAndAccess()
+		{
+			WebGroup sales = NewGroup("Sales");
+			webservice::SecurityPermissions permission = new webservice::SecurityPermissions();
+			permission.RightCode = RightCodePermissions.KnowledgeBase;
+			permission.Read = RightValues.Grant;
+			permission.Modify = RightValues.Deny;
+			WebRight[] rights = { permission };
+
+			Assert.True(InRequest(() => new Service().RightAccessUpdateRightsByOwner(login, sales.Key, ref rights, out error)));
+			SecurityPermissions stored = Assert.IsType<SecurityPermissions>(Assert.Single(master.CreateGroupAccess(login).CloneGroupRights(sales.Key)));
+			Assert.Equal(RightCodePermissions.KnowledgeBase, stored.RightCode);
+			Assert.Equal(RightValues.Grant, stored.Read);
+			Assert.Equal(RightValues.Deny, stored.Modify);
+		}
+
+		[Fact]
 		public void CustomizationStringIsSetAndRead()
 		{
 			WebCustomization customization = new WebCustomization();
