@@ -149,9 +149,8 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
                 mxUdfDefList[index].UserClass = udfToConvert.UserClass;
                 mxUdfDefList[index].UserInt = udfToConvert.UserInt;
                 // This loop has an empty body, so option items sent by the caller are not
-                // transferred to the data layer. It still reads Items.Length, so a null Items
-                // array throws NullReferenceException. That exception escapes the catch.
-                for (tmp = 0; tmp < udfToConvert.Items.Length; tmp++)
+                // transferred to the data layer. A null Items array is skipped.
+                for (tmp = 0; udfToConvert.Items != null && tmp < udfToConvert.Items.Length; tmp++)
                 {
                 }
                 mxUdfDefList[index].Inactive = udfToConvert.Inactive;
@@ -221,9 +220,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
                     else if (udfToConvert.Field.GetType() == typeof(MxTable))
                     {
                         // As with the loop above, the body is empty, so table items from the
-                        // caller are not transferred and only Tag is copied. A null Items array
-                        // throws NullReferenceException here.
-                        for (iCount = 0; iCount < ((MxTable)(udfToConvert.Field)).Items.Length; iCount++)
+                        // caller are not transferred and only Tag is copied. A null Items array is
+                        // skipped.
+                        for (iCount = 0; ((MxTable)(udfToConvert.Field)).Items != null && iCount < ((MxTable)(udfToConvert.Field)).Items.Length; iCount++)
                         {
                         }
 
