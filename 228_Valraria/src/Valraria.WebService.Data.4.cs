@@ -51,7 +51,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
 				// it.
 				pUdfListObject[index].UserClass = pUdfDefinition.UserClass;
 				pUdfListObject[index].UserInt = pUdfDefinition.UserInt;
-				for (i = 0; i < pUdfDefinition.Items.Length; i++) {}
+				for (i = 0; pUdfDefinition.Items != null && i < pUdfDefinition.Items.Length; i++) {}
 				// Flags are copied in after the user properties and before the field value, so
 				// they are already set on the library definition when the field branch runs.
 				pUdfListObject[index].Inactive = pUdfDefinition.Inactive;
@@ -119,7 +119,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
 				}
 					else if (typ == typeof(MxTable)) {
 						pUdfListObject[index].Field = new Valraria.Data.MxTable();
-						for (i = 0; i < ((MxTable)pUdfDefinition.Field).Items.Length; i++) {}
+						for (i = 0; ((MxTable)pUdfDefinition.Field).Items != null && i < ((MxTable)pUdfDefinition.Field).Items.Length; i++) {}
 						((Valraria.Data.MxTable)pUdfListObject[index].Field).Tag = ((MxTable)pUdfDefinition.Field).Tag;
 				}
 					else {
