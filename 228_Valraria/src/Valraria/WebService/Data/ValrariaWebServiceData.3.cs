@@ -54,7 +54,7 @@ namespace Valraria.WebService.Data
                     if (((KeyFieldDefinition)udfDef).KeyFieldSortValue != null) ((Valraria.Data.KeyFieldDefinition)udfdefinition).KeyFieldSortValue = ((KeyFieldDefinition)udfDef).KeyFieldSortValue;
                     ((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)udfdefinition).UserClass = ((KeyFieldDefinition)udfDef).UserClass;
                     ((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)udfdefinition).UserInt = ((KeyFieldDefinition)udfDef).UserInt;
-                    for (int i = 0; i < ((KeyFieldDefinition)udfDef).Items.Length; i++)
+                    for (int i = 0; ((KeyFieldDefinition)udfDef).Items != null && i < ((KeyFieldDefinition)udfDef).Items.Length; i++)
                     {
                     }
                     ((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)udfdefinition).Inactive = ((KeyFieldDefinition)udfDef).Inactive;
@@ -119,7 +119,7 @@ namespace Valraria.WebService.Data
                         }
                         else if (((KeyFieldDefinition)udfDef).Field.GetType() == typeof(MxTable))
                         {
-                            for (int i = 0; i < ((MxTable)((KeyFieldDefinition)udfDef).Field).Items.Length; i++)
+                            for (int i = 0; ((MxTable)((KeyFieldDefinition)udfDef).Field).Items != null && i < ((MxTable)((KeyFieldDefinition)udfDef).Field).Items.Length; i++)
                             {
                             }
                             ((Valraria.Data.MxField)(Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)udfdefinition).Field).Tag = ((MxTable)((KeyFieldDefinition)udfDef).Field).Tag;
@@ -140,7 +140,7 @@ namespace Valraria.WebService.Data
                     // library's defaults.
                     udfdefinition.UserClass = udfDef.UserClass;
                     udfdefinition.UserInt = udfDef.UserInt;
-                    for (int i = 0; i < udfDef.Items.Length; i++)
+                    for (int i = 0; udfDef.Items != null && i < udfDef.Items.Length; i++)
                     {
 
                     }
@@ -206,7 +206,7 @@ namespace Valraria.WebService.Data
                         }
                         else if (udfDef.Field.GetType() == typeof(MxTable))
                         {
-                            for (int i = 0; i < ((MxTable)udfDef.Field).Items.Length; i++)
+                            for (int i = 0; ((MxTable)udfDef.Field).Items != null && i < ((MxTable)udfDef.Field).Items.Length; i++)
                             {
 
                             }
