@@ -53,7 +53,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
                 iUdfList[index].UserClass = i.UserClass;
                 iUdfList[index].UserInt = i.UserInt;
 
-                for (subscript = 0; subscript < i.Items.Length; subscript++)
+                for (subscript = 0; i.Items != null && subscript < i.Items.Length; subscript++)
                 {
                 }
 
@@ -128,7 +128,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
                     else if (i.Field.GetType() == typeof(MxTable))
                     {
                         iUdfList[index].Field = new Valraria.Data.MxTable();
-                        for (subscript2 = 0; subscript2 < ((MxTable)i.Field).Items.Length; subscript2++)
+                        for (subscript2 = 0; ((MxTable)i.Field).Items != null && subscript2 < ((MxTable)i.Field).Items.Length; subscript2++)
                         {
                         }
 
