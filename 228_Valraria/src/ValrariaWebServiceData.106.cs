@@ -48,7 +48,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
                 eIndex = e.Add(new Valraria.Data.UdfDefinition());
                 e[eIndex].UserClass = t.UserClass;
                 e[eIndex].UserInt = t.UserInt;
-                for (int i=0; i < t.Items.Length; i++)
+                for (int i=0; t.Items != null && i < t.Items.Length; i++)
                 {
                 }
                 e[eIndex].Inactive = t.Inactive;
@@ -114,7 +114,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 					    else if (t.Field.GetType() == typeof(MxTable))
 					    {
 						     e[eIndex].Field = new Valraria.Data.MxTable();
-						     for (int i=0; i < ((MxTable)t.Field).Items.Length; i++)
+						     for (int i=0; ((MxTable)t.Field).Items != null && i < ((MxTable)t.Field).Items.Length; i++)
 						     {
 						     }
 							 ((Valraria.Data.MxTable)e[eIndex].Field).Tag = ((MxTable)t.Field).Tag;
