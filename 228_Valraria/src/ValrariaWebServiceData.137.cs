@@ -65,7 +65,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
                 // starts with.
                 tmpList[index].UserClass = udf1.UserClass;
                 tmpList[index].UserInt = udf1.UserInt;
-                for (subIndex = 0; subIndex < udf1.Items.Length; subIndex++)
+                for (subIndex = 0; udf1.Items != null && subIndex < udf1.Items.Length; subIndex++)
                 {
 
                 }
@@ -148,7 +148,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
                         tmpList[index].Field = new Valraria.Data.MxTable();
                         // For table fields only the tag is carried over; the submitted options are
                         // not copied into the library field.
-                        for (subSubIndex = 0; subSubIndex < ((MxTable)udf1.Field).Items.Length; subSubIndex++)
+                        for (subSubIndex = 0; ((MxTable)udf1.Field).Items != null && subSubIndex < ((MxTable)udf1.Field).Items.Length; subSubIndex++)
                         {
 
                         }
