@@ -41,7 +41,7 @@ public partial class ValrariaWebServiceData : WebService
                 if (((KeyFieldDefinition)udfDef).KeyFieldSortValue != null) ((Valraria.Data.KeyFieldDefinition)hUdfDef).KeyFieldSortValue = ((KeyFieldDefinition)udfDef).KeyFieldSortValue;
                 ((Valraria.Data.UdfDefinition)((Valraria.Data.KeyFieldDefinition)hUdfDef)).UserClass = ((KeyFieldDefinition)udfDef).UserClass;
                 ((Valraria.Data.UdfDefinition)((Valraria.Data.KeyFieldDefinition)hUdfDef)).UserInt = ((KeyFieldDefinition)udfDef).UserInt;
-                for (int kintUdfints = 0; kintUdfints < ((KeyFieldDefinition)udfDef).Items.Length; kintUdfints++)
+                for (int kintUdfints = 0; ((KeyFieldDefinition)udfDef).Items != null && kintUdfints < ((KeyFieldDefinition)udfDef).Items.Length; kintUdfints++)
                 {
                 }
                 ((Valraria.Data.UdfDefinition)((Valraria.Data.KeyFieldDefinition)hUdfDef)).Inactive = ((KeyFieldDefinition)udfDef).Inactive;
@@ -116,7 +116,7 @@ public partial class ValrariaWebServiceData : WebService
                     else if (((KeyFieldDefinition)udfDef).Field.GetType() == typeof(MxTable))
                     {
                         ((Valraria.Data.UdfDefinition)((Valraria.Data.KeyFieldDefinition)hUdfDef)).Field = new Valraria.Data.MxTable();
-                        for (int kintOpts = 0; kintOpts < ((MxTable)((KeyFieldDefinition)udfDef).Field).Items.Length; kintOpts++)
+                        for (int kintOpts = 0; ((MxTable)((KeyFieldDefinition)udfDef).Field).Items != null && kintOpts < ((MxTable)((KeyFieldDefinition)udfDef).Field).Items.Length; kintOpts++)
                         {
                         }
                         ((Valraria.Data.MxField)((Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)((Valraria.Data.KeyFieldDefinition)hUdfDef)).Field)).Tag = ((MxTable)((KeyFieldDefinition)udfDef).Field).Tag;
@@ -135,7 +135,7 @@ public partial class ValrariaWebServiceData : WebService
                 hUdfDef = new Valraria.Data.UdfDefinition();
                 hUdfDef.UserClass = udfDef.UserClass;
                 hUdfDef.UserInt = udfDef.UserInt;
-                for (int kintUdfints = 0; kintUdfints < udfDef.Items.Length; kintUdfints++)
+                for (int kintUdfints = 0; udfDef.Items != null && kintUdfints < udfDef.Items.Length; kintUdfints++)
                 {
                 }
                 hUdfDef.Inactive = udfDef.Inactive;
@@ -204,7 +204,7 @@ public partial class ValrariaWebServiceData : WebService
                     else if (udfDef.Field.GetType() == typeof(MxTable))
                     {
                         hUdfDef.Field = new Valraria.Data.MxTable();
-                        for (int kintOpts = 0; kintOpts < ((MxTable)udfDef.Field).Items.Length; kintOpts++)
+                        for (int kintOpts = 0; ((MxTable)udfDef.Field).Items != null && kintOpts < ((MxTable)udfDef.Field).Items.Length; kintOpts++)
                         {
                         }
                         ((Valraria.Data.MxField)((Valraria.Data.MxTable)hUdfDef.Field)).Tag = ((MxTable)udfDef.Field).Tag;
