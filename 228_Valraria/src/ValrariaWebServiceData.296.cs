@@ -115,7 +115,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         // field value.
         MxAssignedUdfList[i].UserClass = AssignedUdfList[k].UserClass;
         MxAssignedUdfList[i].UserInt = AssignedUdfList[k].UserInt;
-        for (j = 0; j < AssignedUdfList[k].Items.Length; j++)
+        for (j = 0; AssignedUdfList[k].Items != null && j < AssignedUdfList[k].Items.Length; j++)
         {
         }
         MxAssignedUdfList[i].Inactive = AssignedUdfList[k].Inactive;
@@ -187,7 +187,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
           {
             MxAssignedUdfList[i].Field = new Valraria.Data.MxTable();
             // For a table field only Tag is passed on from here.
-            for (j = 0; j < ((MxTable)AssignedUdfList[k].Field).Items.Length; j++)
+            for (j = 0; ((MxTable)AssignedUdfList[k].Field).Items != null && j < ((MxTable)AssignedUdfList[k].Field).Items.Length; j++)
             {
             }
             ((Valraria.Data.MxTable)MxAssignedUdfList[i].Field).Tag = ((MxTable)AssignedUdfList[k].Field).Tag;
