@@ -54,9 +54,8 @@ public partial class ValrariaWebServiceData : WebService
 				((Valraria.Data.KeyFieldDefinition)oUdfDefinition).UserClass = ((KeyFieldDefinition)pUdfDefinition).UserClass;
 				((Valraria.Data.KeyFieldDefinition)oUdfDefinition).UserInt = ((KeyFieldDefinition)pUdfDefinition).UserInt;
 
-				// This loop reads Items.Length, so a caller that sends a null Items array on a key
-				// field makes this line throw before the read starts.
-				for( int i = 0; i < ((KeyFieldDefinition)pUdfDefinition).Items.Length; i++ )
+				// A caller may send a key field without an Items array; the loop then does nothing.
+				for( int i = 0; ((KeyFieldDefinition)pUdfDefinition).Items != null && i < ((KeyFieldDefinition)pUdfDefinition).Items.Length; i++ )
 				{
 				}
 			
@@ -125,9 +124,8 @@ public partial class ValrariaWebServiceData : WebService
 					else if (((KeyFieldDefinition)pUdfDefinition).Field.GetType() == typeof(MxTable))
 					{
 						((Valraria.Data.KeyFieldDefinition)oUdfDefinition).Field = new Valraria.Data.MxTable();
-						// Reads Items.Length on the caller's table field, so a null Items array
-						// there throws.
-						for( int i = 0; i < ((MxTable)((KeyFieldDefinition)pUdfDefinition).Field).Items.Length; i++)
+						// A null Items array on the caller's table field is skipped.
+						for( int i = 0; ((MxTable)((KeyFieldDefinition)pUdfDefinition).Field).Items != null && i < ((MxTable)((KeyFieldDefinition)pUdfDefinition).Field).Items.Length; i++)
 						{
 						}
 			
@@ -150,9 +148,9 @@ public partial class ValrariaWebServiceData : WebService
 				oUdfDefinition.UserClass = pUdfDefinition.UserClass;
 				oUdfDefinition.UserInt = pUdfDefinition.UserInt;
 
-				// As in the key field branch, a null Items array on the caller's definition throws
-				// here.
-				for( int i = 0; i < pUdfDefinition.Items.Length; i++ )
+				// As in the key field branch, a null Items array on the caller's definition is
+				// skipped.
+				for( int i = 0; pUdfDefinition.Items != null && i < pUdfDefinition.Items.Length; i++ )
 				{
 				}
 				
@@ -217,7 +215,7 @@ public partial class ValrariaWebServiceData : WebService
 					else if (pUdfDefinition.Field.GetType() == typeof(MxTable))
 					{
 						oUdfDefinition.Field = new Valraria.Data.MxTable();
-						for( int i = 0; i < ((MxTable)pUdfDefinition.Field).Items.Length; i++)
+						for( int i = 0; ((MxTable)pUdfDefinition.Field).Items != null && i < ((MxTable)pUdfDefinition.Field).Items.Length; i++)
 						{
 						}
 			
