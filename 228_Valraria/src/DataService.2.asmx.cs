@@ -50,20 +50,23 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
             oPassParameter1[nAddedIndex].InInactiveFolder = oUdfDefinition.InInactiveFolder; 
             oPassParameter1[nAddedIndex].Mandatory = oUdfDefinition.Mandatory; 
             oPassParameter1[nAddedIndex].Tag = oUdfDefinition.Tag; 
-            // Caller values reach the library only when the fresh library definition's default
-            // Field reports Modifiable. Otherwise everything set on the caller's Field is dropped
-            // and only the definition-level properties above are passed on.
-            if (oPassParameter1[nAddedIndex].Field.Modifiable) 
+            oPassParameter1[nAddedIndex].Key = oUdfDefinition.Key;
+            // Caller values reach the library only when the caller's Field reports Modifiable.
+            // Otherwise everything set on the caller's Field is dropped and only the
+            // definition-level properties above are passed on.
+            if (oUdfDefinition.Field.Modifiable) 
             { 
                 // Types are matched with GetType() equality, not "is". A subclass of one of these
                 // field types falls through to the last branch, which carries over only Tag.
                 if (oUdfDefinition.Field.GetType() == typeof(MxInteger)) 
                 { 
+                    oPassParameter1[nAddedIndex].Field = new Valraria.Data.MxInteger();
                     ((Valraria.Data.MxInteger) (oPassParameter1[nAddedIndex].Field)).Value = ((MxInteger)(oUdfDefinition.Field)).Value; 
                     ((Valraria.Data.MxInteger) (oPassParameter1[nAddedIndex].Field)).Tag = ((MxInteger)(oUdfDefinition.Field)).Tag; 
                 } 
                 else if (oUdfDefinition.Field.GetType() == typeof(MxString)) 
                 { 
+                    oPassParameter1[nAddedIndex].Field = new Valraria.Data.MxString();
                     // A null string from the caller is not copied, so the library's default string
                     // value stays in place. Tag is copied either way.
                     if (((MxString)(oUdfDefinition.Field)).Value != null) 
@@ -74,16 +77,19 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
                 } 
                 else if (oUdfDefinition.Field.GetType() == typeof(MxBoolean)) 
                 { 
+                    oPassParameter1[nAddedIndex].Field = new Valraria.Data.MxBoolean();
                     ((Valraria.Data.MxBoolean) (oPassParameter1[nAddedIndex].Field)).Value = ((MxBoolean)(oUdfDefinition.Field)).Value; 
                     ((Valraria.Data.MxBoolean) (oPassParameter1[nAddedIndex].Field)).Tag = ((MxBoolean)(oUdfDefinition.Field)).Tag; 
                 } 
                 else if (oUdfDefinition.Field.GetType() == typeof(MxDouble)) 
                 { 
+                    oPassParameter1[nAddedIndex].Field = new Valraria.Data.MxDouble();
                     ((Valraria.Data.MxDouble) (oPassParameter1[nAddedIndex].Field)).Value = ((MxDouble)(oUdfDefinition.Field)).Value; 
                     ((Valraria.Data.MxDouble) (oPassParameter1[nAddedIndex].Field)).Tag = ((MxDouble)(oUdfDefinition.Field)).Tag; 
                 } 
                 else if (oUdfDefinition.Field.GetType() == typeof(MxDateTime)) 
                 { 
+                    oPassParameter1[nAddedIndex].Field = new Valraria.Data.MxDateTime();
                     // Each part of the date/time is copied only when the caller sent it. A null
                     // part leaves the library's default in place.
                     if (((MxDateTime)(oUdfDefinition.Field)).TimeValue != null) 
@@ -104,11 +110,13 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
                 } 
                 else if (oUdfDefinition.Field.GetType() == typeof(MxLong)) 
                 { 
+                    oPassParameter1[nAddedIndex].Field = new Valraria.Data.MxLong();
                     ((Valraria.Data.MxLong) (oPassParameter1[nAddedIndex].Field)).Value = ((MxLong)(oUdfDefinition.Field)).Value; 
                     ((Valraria.Data.MxLong) (oPassParameter1[nAddedIndex].Field)).Tag = ((MxLong)(oUdfDefinition.Field)).Tag; 
                 } 
                 else if (oUdfDefinition.Field.GetType() == typeof(MxTable)) 
                 { 
+                    oPassParameter1[nAddedIndex].Field = new Valraria.Data.MxTable();
                     for (int i=0; ((MxTable)(oUdfDefinition.Field)).Items != null && i<((MxTable)(oUdfDefinition.Field)).Items.Length; i++) 
                     { 
                     } 
