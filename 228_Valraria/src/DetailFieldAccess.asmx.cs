@@ -160,23 +160,23 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
                 mxUdfDefList[index].Mandatory = udfToConvert.Mandatory;
                 
                 mxUdfDefList[index].Tag = udfToConvert.Tag;
-                // Field values are copied only when the data layer reports the field as
-                // modifiable. Otherwise the caller's value is silently ignored, while Tag and the
-                // other definition properties above are still copied.
-                if (mxUdfDefList[index].Field.Modifiable)
+                // Field values are copied only when the caller reports the field as modifiable.
+                // Otherwise the caller's value is silently ignored, while Tag and the other
+                // definition properties above are still copied.
+                if (udfToConvert.Field.Modifiable)
                 {
                     
-                    // The caller's field type decides which cast is applied to the data-layer
-                    // field. If the new data-layer definition's Field has a different runtime
-                    // type, the cast throws InvalidCastException. That exception is not
-                    // MxException, so it escapes the catch.
+                    // The caller's field type decides which field type the data-layer definition
+                    // is given before the value is copied.
                     if (udfToConvert.Field.GetType() == typeof(MxInteger))
                     {
+                        mxUdfDefList[index].Field = new Valraria.Data.MxInteger();
                         ((Valraria.Data.MxInteger)(mxUdfDefList[index].Field)).Value = ((MxInteger)(udfToConvert.Field)).Value;  
                         ((Valraria.Data.MxInteger)(mxUdfDefList[index].Field)).Tag = ((MxInteger)(udfToConvert.Field)).Tag;
                     }
                     else if (udfToConvert.Field.GetType() == typeof(MxString))
                     {
+                        mxUdfDefList[index].Field = new Valraria.Data.MxString();
                         // A null string is skipped, so the data-layer default stays in place
                         // rather than being cleared. The same null-skip is used for the date parts
                         // below.
@@ -188,16 +188,19 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
                     }
                     else if (udfToConvert.Field.GetType() == typeof(MxBoolean))
                     {
+                        mxUdfDefList[index].Field = new Valraria.Data.MxBoolean();
                         ((Valraria.Data.MxBoolean)(mxUdfDefList[index].Field)).Value = ((MxBoolean)(udfToConvert.Field)).Value;
                         ((Valraria.Data.MxBoolean)(mxUdfDefList[index].Field)).Tag = ((MxBoolean)(udfToConvert.Field)).Tag;
                     }
                     else if (udfToConvert.Field.GetType() == typeof(MxDouble))
                     {
+                        mxUdfDefList[index].Field = new Valraria.Data.MxDouble();
                         ((Valraria.Data.MxDouble)(mxUdfDefList[index].Field)).Value = ((MxDouble)(udfToConvert.Field)).Value;
                         ((Valraria.Data.MxDouble)(mxUdfDefList[index].Field)).Tag = ((MxDouble)(udfToConvert.Field)).Tag;
                     }
                     else if (udfToConvert.Field.GetType() == typeof(MxDateTime))
                     {
+                        mxUdfDefList[index].Field = new Valraria.Data.MxDateTime();
                         if (((MxDateTime)(udfToConvert.Field)).TimeValue != null)
                         {
                             ((Valraria.Data.MxDateTime)(mxUdfDefList[index].Field)).TimeValue = ((MxDateTime)(udfToConvert.Field)).TimeValue;
@@ -214,11 +217,13 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
                     }
                     else if (udfToConvert.Field.GetType() == typeof(MxLong))
                     {
+                        mxUdfDefList[index].Field = new Valraria.Data.MxLong();
                         ((Valraria.Data.MxLong)(mxUdfDefList[index].Field)).Value = ((MxLong)(udfToConvert.Field)).Value;
                         ((Valraria.Data.MxLong)(mxUdfDefList[index].Field)).Tag = ((MxLong)(udfToConvert.Field)).Tag;
                     }
                     else if (udfToConvert.Field.GetType() == typeof(MxTable))
                     {
+                        mxUdfDefList[index].Field = new Valraria.Data.MxTable();
                         // As with the loop above, the body is empty, so table items from the
                         // caller are not transferred and only Tag is copied. A null Items array is
                         // skipped.
