@@ -167,6 +167,10 @@ namespace Valraria.Wireless.Content.ABook
                         pcs.Phone2Extension.Text = pcs_s.Phone2Extension.Text;
                         pcs.Phone3Extension.Text = pcs_s.Phone3Extension.Text;
                         pcs.Phone4Extension.Text = pcs_s.Phone4Extension.Text;
+                        pcs.Website.Text = pcs_s.Website.Text;
+                        pcs.EmailAddress1.Text = pcs_s.EmailAddress1.Text;
+                        pcs.EmailAddress2.Text = pcs_s.EmailAddress2.Text;
+                        pcs.EmailAddress3.Text = pcs_s.EmailAddress3.Text;
                         pcs.EmailAddress1Description.Selection.Value = pcs_s.EmailAddress1Description.Selection.Value;
                         pcs.EmailAddress2Description.Selection.Value = pcs_s.EmailAddress2Description.Selection.Value;
                         pcs.EmailAddress3Description.Selection.Value = pcs_s.EmailAddress3Description.Selection.Value;
