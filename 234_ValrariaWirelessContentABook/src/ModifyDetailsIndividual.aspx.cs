@@ -210,6 +210,10 @@ namespace Valraria.Wireless.Content.ABook
 						this.pcs.Phone2Extension.Text = pcs_Sel.Phone2Extension.Text;
 						this.pcs.Phone3Extension.Text = pcs_Sel.Phone3Extension.Text;
 						this.pcs.Phone4Extension.Text = pcs_Sel.Phone4Extension.Text;
+						this.pcs.Website.Text = pcs_Sel.Website.Text;
+						this.pcs.EmailAddress1.Text = pcs_Sel.EmailAddress1.Text;
+						this.pcs.EmailAddress2.Text = pcs_Sel.EmailAddress2.Text;
+						this.pcs.EmailAddress3.Text = pcs_Sel.EmailAddress3.Text;
 						this.pcs.EmailAddress1Description.Selection.Value = pcs_Sel.EmailAddress1Description.Selection.Value;
 						this.pcs.EmailAddress2Description.Selection.Value = pcs_Sel.EmailAddress2Description.Selection.Value;
 						this.pcs.EmailAddress3Description.Selection.Value = pcs_Sel.EmailAddress3Description.Selection.Value;
