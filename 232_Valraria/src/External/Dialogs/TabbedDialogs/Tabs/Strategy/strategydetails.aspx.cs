@@ -34,6 +34,18 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs.Strategy
 
 		protected void Page_Load(object sender, System.EventArgs e)
 		{
+			try
+			{
+				UserAccess.CheckLogin(this);
+			}
+			catch (UnauthorizedAccessException)
+			{
+				// On an expired session the dialog returns '0' to its opener and closes itself;
+				// the page fields are left unfilled.
+				this.Page.RegisterStartupScript("sessionexp", SessionVars.ScriptEnclose("window.returnValue='0';window.close()"));
+				return;
+			}
+
 			pageTitle.InnerText = m_StrMgr.GetString(-1,"GEN_STGY_DETAILS_DIALOG_TITLE");
 
 			//
@@ -50,18 +62,6 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs.Strategy
 			// copy.
 			Response.Cache.SetCacheability(HttpCacheability.NoCache);
 		
-			try
-			{
-				UserAccess.CheckLogin(this);
-			}
-			catch (UnauthorizedAccessException)
-			{
-				// On an expired session the dialog returns '0' to its opener and closes itself;
-				// the page fields are left unfilled.
-				this.Page.RegisterStartupScript("sessionexp", SessionVars.ScriptEnclose("window.returnValue='0';window.close()"));
-				return;
-			}
-
 			if(!IsPostBack)
 			{
 				if(Session["___strat__CurrentStrategy"]!=null)
