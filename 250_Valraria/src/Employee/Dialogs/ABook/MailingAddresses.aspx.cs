@@ -133,7 +133,7 @@ namespace Valraria.Employee.Dialogs.ABook
 			// Notice that we check for rights and disable/hide controls that the user
 			// does not have rights for...
 			User user = (User) (Session["loggedInUser"]);
-			string EncodedKey = Server.UrlEncode(CurrentKey);
+			string EncodedKey = Server.UrlEncode(CurrentKey).Replace("'", "%27");
 
 			AddressesListBox.Attributes.Add("onchange", "changePreview()");
 
