@@ -112,7 +112,9 @@ namespace Valraria.Employee.Dialogs
 		private void SetInterfaceStrings()
 		{
 			m_StrResMgr = (StrResourceMgr) Session["StringResourceManager"];
-
+			// An expired session holds no string manager; LoadSettings then closes the dialog.
+			if (m_StrResMgr == null)
+				return;
 
 			interfaceStringEntriesAvailable = m_StrResMgr.GetString(-1, "GEN_CASE_SELECTOR_ENTIRES_AVAILABLE");
 			pageTitle.InnerText = m_StrResMgr.GetString(-1, "GEN_CASE_SELECTOR_DIALOG_TITLE");
@@ -588,10 +590,11 @@ namespace Valraria.Employee.Dialogs
 			{
 				// automatically select the first row if it has at least one entry
 				int DEFAULT_SELECTED_ROW_ID = 0; //row 0 is the first row
-				// ToTable copies the view in its sorted order, so row 0 here is the first sorted
-				// row. Its key is read from column KeyCellID (6), which is the HiddenKey column.
+				// ToTable copies the view in its sorted order, so the first row shown on the
+				// current page is found by offsetting by the page start. Its key is read from
+				// column KeyCellID (6), which is the HiddenKey column.
 				DataTable dt = pageView.ToTable();
-				string firstRowKey = dt.Rows[DEFAULT_SELECTED_ROW_ID].ItemArray[KeyCellID].ToString();
+				string firstRowKey = dt.Rows[contactGrid.CurrentPageIndex * contactGrid.PageSize + DEFAULT_SELECTED_ROW_ID].ItemArray[KeyCellID].ToString();
 				string selectScript = SessionVars.ScriptEnclose(@"selectEntry('" + firstRowKey + @"', " + DEFAULT_SELECTED_ROW_ID + ")");
 				Page.RegisterStartupScript("selectFirstEntry", selectScript);
 			}
@@ -665,8 +668,8 @@ namespace Valraria.Employee.Dialogs
 
 		override protected void OnInit(EventArgs e)
 		{
-			// The interface strings are set in OnInit, before Page_Load. This depends on the
-			// session already holding "StringResourceManager".
+			// The interface strings are set in OnInit, before Page_Load; without
+			// "StringResourceManager" in the session they stay unset.
 			SetInterfaceStrings();
 			InitializeComponent();
 
