@@ -79,9 +79,13 @@ namespace LoginEStore
 					sLoginIdCategories = "";
 				}
 
-				// Assumes an AddressBookMaster was stored in the session earlier; if it is missing
-				// the cast yields null and the create call throws.
+				// The AddressBookMaster is stored in the session by the store's entry page; a lost
+				// session shows an error page.
 				AddressBookMaster oAbMaster = (AddressBookMaster)Session["AbMaster"];
+				if (oAbMaster == null) {
+					error.Show(this, "Session expired", "default.aspx");
+					return;
+				}
 
 
 				oAbMaster.EStoreLoginCreate(
