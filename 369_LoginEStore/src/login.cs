@@ -36,6 +36,11 @@ namespace LoginEStore
 			string	sLoginStr = "";
 
 			AddressBookMaster mstr = (AddressBookMaster)Session["AbMaster"];
+			if (mstr == null)
+			{
+				error.Show(this, "Session expired", "default.aspx");
+				return;
+			}
 			try
 			{
 				// On success this fills sEntryKey and sLoginStr; a bad ID, password or disabled
