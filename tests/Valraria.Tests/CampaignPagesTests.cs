@@ -249,6 +249,28 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
+		public void CustomerPortalsDeleteSelectedDeletesEveryTickedCampaign()
+		{
+			Campaign spring = new Campaign(), autumn = new Campaign(), winter = new Campaign();
+			spring.Name.Value = "Spring mailer";
+			autumn.Name.Value = "Autumn fair";
+			winter.Name.Value = "Winter sale";
+			access.Insert(spring);
+			access.Insert(autumn);
+			access.Insert(winter);
+			EmployeeRequest.None();
+			Valraria.External.Content.Campaigns page = new Valraria.External.Content.Campaigns();
+			EmployeeRequest.Open(page, "Content/Campaigns.aspx", master, login);
+			Valraria.Web.UI.MaxGridBase grid = new Valraria.Web.UI.MaxGridBase();
+			grid.ID = "campaigns";
+			grid.Selection.Add(spring.Key);
+			grid.Selection.Add(autumn.Key);
+			page.GetType().GetField("campaigns", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(page, grid);
+			page.GetType().GetMethod("DeleteEntries", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, null);
+			Assert.Equal(new[] { "Winter sale" }, access.ReadList("", 0).Cast<Campaign>().Select(c => c.Name.Value));
+		}
+
+		[Fact]
 		public void QuickSearchsStatusesAreTheCampaignStatusesAndFindACampaignByItsStatus()
 		{
 			Campaign spring = new Campaign(), autumn = new Campaign();
