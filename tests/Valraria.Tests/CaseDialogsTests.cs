@@ -176,5 +176,30 @@ namespace Valraria.Tests
 			Assert.StartsWith("48:00:", o.ElapsedTime.Value);
 			Assert.Equal(2880, o.ElapsedMinutes.Value);
 		}
+
+		[Fact]
+		public void CaseSelectorPreselectsTheFirstCaseShownOnALaterPage()
+		{
+			EmployeeRequest.None();
+			Valraria.Employee.Dialogs.CaseSelector page = new Valraria.Employee.Dialogs.CaseSelector();
+			EmployeeRequest.Open(page, "Dialogs/caseselector.aspx", master, login);
+			System.Web.UI.WebControls.DataGrid grid = new System.Web.UI.WebControls.DataGrid();
+			grid.ID = "contactGrid";
+			grid.PageSize = 2;
+			grid.CurrentPageIndex = 1;
+			page.GetType().GetField("contactGrid", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(page, grid);
+			// the selector's columns: six shown, then the case key and the sort value
+			System.Data.DataTable table = new System.Data.DataTable("Contacts");
+			foreach (string column in new[] { "Number", "Parent", "Contact", "Subject", "Status", "Assigned", "HiddenKey", "SortVal" })
+				table.Columns.Add(column);
+			table.Rows.Add("1", "", "", "Scanner offline", "", "", "CSCase-A", "1");
+			table.Rows.Add("2", "", "", "Printer jam", "", "", "CSCase-B", "2");
+			table.Rows.Add("3", "", "", "No toner", "", "", "CSCase-C", "3");
+			page.GetType().GetMethod("LoadGrid", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(page, new object[] { table });
+
+			System.IO.StringWriter scripts = new System.IO.StringWriter();
+			typeof(System.Web.UI.ClientScriptManager).GetMethod("WriteStartupScriptBlocks", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(page.ClientScript, new object[] { new System.Web.UI.HtmlTextWriter(scripts) });
+			Assert.Contains("selectEntry('CSCase-C', 0)", scripts.ToString());
+		}
 	}
 }
