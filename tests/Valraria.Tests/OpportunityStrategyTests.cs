@@ -217,5 +217,22 @@ namespace Valraria.Tests
 			string script = new JSStringBuilder(new string[,] { { "JSS_MsgConfirmScheFollowup", "MSG_CONFIRM_SCHE_FOLLOWUP" } }).GetGeneratedString(strings, true);
 			Assert.Equal("<script type=\"text/javascript\">\r\n</script>\r\n", script);
 		}
+
+
+		[Fact]
+		public void StrategyDetailsOfAnExpiredSessionClosesTheDialogWithZero()
+		{
+			EmployeeRequest.None();
+			Valraria.Employee.Dialogs.TabbedDialogs.Tabs.Strategy.StrategyDetails page = new Valraria.Employee.Dialogs.TabbedDialogs.Tabs.Strategy.StrategyDetails();
+			HttpSessionState session = EmployeeRequest.Open(page, "Dialogs/TabbedDialogs/Tabs/Strategy/StrategyDetails.aspx", master, login);
+			// a new session holds neither the login nor the interface strings
+			session.Clear();
+			page.GetType().GetMethod("OnInit", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { EventArgs.Empty });
+			page.GetType().GetMethod("Page_Load", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { page, EventArgs.Empty });
+
+			StringWriter scripts = new StringWriter();
+			typeof(ClientScriptManager).GetMethod("WriteStartupScriptBlocks", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page.ClientScript, new object[] { new HtmlTextWriter(scripts) });
+			Assert.Contains("window.returnValue='0';window.close()", scripts.ToString());
+		}
 	}
 }
