@@ -136,8 +136,8 @@ public class CustomerCase : Valraria.Web.UI.MaxTabbedCaseDialog, System.Web.Sess
 			}
 		}
 
-		// CurrentEntry is dereferenced further down in this method for the properties button, so a
-		// null entry at this point still throws even though only Cancel is disabled here.
+		// A null entry disables Cancel here, and the properties button is then left without its
+		// click script further down.
 		if (null != CurrentEntry)
 		{
 			Valraria.External.MaxData.Date2StringNextHour();
@@ -151,10 +151,13 @@ public class CustomerCase : Valraria.Web.UI.MaxTabbedCaseDialog, System.Web.Sess
 
 		// The properties button opens its dialog on the client and returns false, so it causes no
 		// postback. btnProps_Click is never wired to it.
-		this.btnProps.OnClickMethod = 
-			String.Format(
-			"openDialog('CSProperties.aspx?key={0}', 270,310);return false;", 
-			Server.UrlEncode(CurrentEntry.Key));
+		if (null != CurrentEntry)
+		{
+			this.btnProps.OnClickMethod = 
+				String.Format(
+				"openDialog('CSProperties.aspx?key={0}', 270,310);return false;", 
+				Server.UrlEncode(CurrentEntry.Key));
+		}
 
 
 		// The session flag is read with a default of true, so the knowledge button stays visible
@@ -208,9 +211,12 @@ public class CustomerCase : Valraria.Web.UI.MaxTabbedCaseDialog, System.Web.Sess
 	{
 		this.m_StrResMgr = (StrResourceMgr)Session["StringResourceManager"];
 
-		this.interfaceStringSessionTimeout = m_StrResMgr.GetString(-1, "MSG_SESSION_TIME_OUT");
-		this.interfaceStringSessionExpired = m_StrResMgr.GetString(-1, "MSG_SESSION_EXPIRED");
-		this.interfaceStringExpireReason   = m_StrResMgr.GetString(-1, "MSG_SESSION_EXPIRED_REASON");
+		if (null != m_StrResMgr)
+		{
+			this.interfaceStringSessionTimeout = m_StrResMgr.GetString(-1, "MSG_SESSION_TIME_OUT");
+			this.interfaceStringSessionExpired = m_StrResMgr.GetString(-1, "MSG_SESSION_EXPIRED");
+			this.interfaceStringExpireReason   = m_StrResMgr.GetString(-1, "MSG_SESSION_EXPIRED_REASON");
+		}
 
 		InitializeComponent();
 
