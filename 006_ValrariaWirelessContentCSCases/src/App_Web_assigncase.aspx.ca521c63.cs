@@ -357,7 +357,7 @@ namespace Valraria.Wireless.Content.CSCases {
 
                 catch (Exception ex)
                 {
-                    ((Label)AssignCasePanel.Content.FindControl("errorLabel")).Text = m_StrMgr.GetString(-1, "GEN_CSCASES_GENERAL_EXP") + ex.ToString();
+                    ((Label)AssignCasePanel.Content.FindControl("errorLabel")).Text = m_StrMgr.GetString(-1, "GEN_CSCASES_GENERAL_EXP");
                     return;
                 }
 
