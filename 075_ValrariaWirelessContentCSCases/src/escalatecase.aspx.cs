@@ -286,7 +286,7 @@ namespace Valraria.Wireless.Content.CSCases
                 catch (Exception exp)
                 {
                     //something else
-                    ((Label)EscalateCasePanel.Content.FindControl("errorLabel")).Text = m_StrMgr.GetString(-1, "GEN_CSCASES_GENERAL_EXP") + exp.ToString();
+                    ((Label)EscalateCasePanel.Content.FindControl("errorLabel")).Text = m_StrMgr.GetString(-1, "GEN_CSCASES_GENERAL_EXP");
                     return;
                 }
  
