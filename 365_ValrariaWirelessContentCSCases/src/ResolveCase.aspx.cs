@@ -288,8 +288,8 @@ namespace Valraria.Wireless.Content.CSCases
 			}
 			catch (Exception ex)
 			{
-				// Only the message is shown here. The whole exception text is shown only for
-				// failures inside Resolve.
+				// The input checks' message is shown here. Failures inside Resolve show the general
+				// message.
 				lblError.Text = ex.Message;
 				return;
 			}
@@ -358,7 +358,7 @@ namespace Valraria.Wireless.Content.CSCases
 				}
 				catch (Exception ex)
 				{
-					lblError.Text = m_StrMgr.GetString(-1, "GEN_CSCASES_GENERAL_EXP") + ex.ToString();
+					lblError.Text = m_StrMgr.GetString(-1, "GEN_CSCASES_GENERAL_EXP");
 					return;
 				}
 				RedirectToMobilePage(UrlManagement.CSCaseDetailsUrl(CurrentKey));
