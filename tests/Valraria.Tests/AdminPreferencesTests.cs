@@ -47,6 +47,27 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
+		public void AnAddressBookCategoryWithAnAmpersandShowsEncodedInTheTreeAndKeepsItsNameForTheForm()
+		{
+			UdfAccess udfs = master.CreateUdfAccess(login);
+			UdfSetup list = udfs.ReadAbEntryCategoryUdfSetup();
+			UdfSetupTableItem item = new UdfSetupTableItem();
+			item.Name.Value = "R&D";
+			udfs.UdfSetupTableItemInsert(list.Key, ref item);
+			UdfSetupTable categories = (UdfSetupTable)udfs.ReadAbEntryCategoryUdfSetup();
+			Content_Preferences page = new Content_Preferences();
+			EmployeeRequest.Open(page, "Content/Preferences.aspx", master, login);
+			System.Reflection.BindingFlags member = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+			object root = Activator.CreateInstance(typeof(Content_Preferences).GetNestedType("RootNode", System.Reflection.BindingFlags.NonPublic), categories);
+			typeof(Content_Preferences).GetMethod("PopulateABCategoriesTreeBranch", member).Invoke(page, new object[] { root });
+
+			// the tree shows the name once encoded; the item kept in session, which the edit form and the save read, keeps it as typed
+			System.Web.UI.WebControls.TreeNode node = (System.Web.UI.WebControls.TreeNode)root.GetType().GetField("Node").GetValue(root);
+			Assert.Contains(node.ChildNodes.Cast<System.Web.UI.WebControls.TreeNode>(), n => n.Text.Contains(">R&amp;D<"));
+			Assert.Contains(categories.Items.Cast<UdfSetupTableItem>(), i => i.Name.Value == "R&D");
+		}
+
+		[Fact]
 		public void ACaseStatusAddedIsReadBackByItsListsKeyAsThePreferencesTreeRefreshesIt()
 		{
 			UdfAccess udfs = master.CreateUdfAccess(login);
