@@ -76,6 +76,25 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
+		public void AnOpportunityColumnShowingTheEntryTypeIconKeepsItWhenOpenedAndSavedAgain()
+		{
+			Valraria.Employee.Dialogs.ColumnSetupProperties page = new Valraria.Employee.Dialogs.ColumnSetupProperties();
+			System.Web.SessionState.HttpSessionState session = EmployeeRequest.Open(page, "Dialogs/ColumnSetupsProperties.aspx", master, login, false, "wm=2");
+			session["CurrentAddressBookKey"] = new GlobalAccess().ReadAddressBookList()[0].Key;
+			BindingFlags member = BindingFlags.Instance | BindingFlags.NonPublic;
+			Type type = typeof(Valraria.Employee.Dialogs.ColumnSetupProperties);
+			type.GetField("m_iWindowMode", member).SetValue(page, 2);
+			type.GetField("m_StrResMgr", member).SetValue(page, session["StringResourceManager"]);
+			type.GetField("oUdfMergeFieldList", member).SetValue(page, new OptionList());
+
+			// the column's template is shown with the icon's marker, and saving that text keeps the icon
+			string shown = (string)type.GetMethod("ConvertTextFromValrariaDataMerge", member).Invoke(page, new object[] { "{O.Name}", true });
+			object[] save = { shown, false };
+			type.GetMethod("ConvertTextToValrariaDataMerge", member).Invoke(page, save);
+			Assert.True((bool)save[1]);
+		}
+
+		[Fact]
 		public void SavedSearchKeepsItsDescription()
 		{
 			SearchCatalogAccess access = master.CreateSearchCatalogAccess(login);
