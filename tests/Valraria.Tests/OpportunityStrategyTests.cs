@@ -209,6 +209,28 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
+		public void AStepShorterThanADayKeepsItsDurationWhenSavedAsShown()
+		{
+			EmployeeRequest.None();
+			Valraria.Employee.Dialogs.TabbedDialogs.Tabs.Strategy.StrategyStep page = new Valraria.Employee.Dialogs.TabbedDialogs.Tabs.Strategy.StrategyStep();
+			BindingFlags own = BindingFlags.Instance | BindingFlags.NonPublic;
+			foreach (FieldInfo f in page.GetType().GetFields(own))
+				if (typeof(Control).IsAssignableFrom(f.FieldType) && f.FieldType.GetConstructor(Type.EmptyTypes) != null) f.SetValue(page, Activator.CreateInstance(f.FieldType));
+			OpportunityStrategy strategy = access.ReadLibraryOpportunityStrategy(library.Key);
+			OpportunityStep step = strategy.Steps[0];
+			step.DurationSeconds.Value = 7200;
+			EmployeeRequest.Open(page, "Dialogs/TabbedDialogs/Tabs/Strategy/strategystep.aspx", master, login, false, "mode=modify&key=" + HttpUtility.UrlEncode(step.Key))["___strat__CurrentStrategy"] = strategy;
+			typeof(Page).GetMethod("SetContext", own).Invoke(page, new object[] { HttpContext.Current });
+			page.GetType().GetMethod("SetInterfaceStrings", own).Invoke(page, null);
+			page.GetType().GetMethod("Page_Load", own).Invoke(page, new object[] { null, EventArgs.Empty });
+			// two hours show as 7200 with no unit; the user gives a start date and presses OK
+			Assert.Equal("7200", ((TextBox)page.GetType().GetField("StepDuration", own).GetValue(page)).Text);
+			((TextBox)page.GetType().GetField("StepStartDate", own).GetValue(page)).Text = new DateTime(2026, 12, 1).ToShortDateString();
+			page.GetType().GetMethod("OkButton_Click", own).Invoke(page, new object[] { null, EventArgs.Empty });
+			Assert.Equal(7200, step.DurationSeconds.Value);
+		}
+
+		[Fact]
 		public void CustomerStrategyTreesStringScriptIsClosedWhereThePortalHasNoString()
 		{
 			EmployeeRequest.Open(new System.Web.UI.Page(), "Dialogs/TabbedDialogs/Tabs/Strategy/strategytreeview.aspx", master, login);
