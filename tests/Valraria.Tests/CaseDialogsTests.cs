@@ -69,6 +69,26 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
+		public void AssignDialogOpensAndTakesOkForACaseKeyThatNamesNoCase()
+		{
+			EmployeeRequest.None();
+			Valraria.Employee.Dialogs.CSCases.AssignCase page = new Valraria.Employee.Dialogs.CSCases.AssignCase();
+			System.Reflection.BindingFlags own = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+			foreach (System.Reflection.FieldInfo f in page.GetType().GetFields(own))
+				if (typeof(System.Web.UI.Control).IsAssignableFrom(f.FieldType) && f.FieldType.GetConstructor(Type.EmptyTypes) != null) f.SetValue(page, Activator.CreateInstance(f.FieldType));
+			// a case that another user has since deleted
+			CSCaseAccess access = master.CreateCSCaseAccess(login);
+			CSCase gone = NewCase(access);
+			access.Delete(gone.Key);
+			EmployeeRequest.Open(page, "Dialogs/CSCases/assigncase.aspx", master, login, false, "key=" + System.Web.HttpUtility.UrlEncode(gone.Key))["PortalRootName"] = "/Employee";
+			typeof(System.Web.UI.Page).GetMethod("SetContext", own).Invoke(page, new object[] { System.Web.HttpContext.Current });
+			page.GetType().GetMethod("SetInterfaceStrings", own).Invoke(page, null);
+			page.GetType().GetMethod("Page_Load", own).Invoke(page, new object[] { null, EventArgs.Empty });
+			Assert.Equal("", ((System.Web.UI.WebControls.Label)page.GetType().GetField("caseNumberValueLabel", own).GetValue(page)).Text);
+			page.GetType().GetMethod("OkButton_Click", own).Invoke(page, new object[] { null, EventArgs.Empty });
+		}
+
+		[Fact]
 		public void NewCaseKeyNamesItsKindAndInsertGivesItItsOwn()
 		{
 			// the dashboard's activities metrics read the cases' fields by a new case's key
