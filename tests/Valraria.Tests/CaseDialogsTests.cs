@@ -89,6 +89,32 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
+		public void MonitoringDialogOfAnOpportunityShowsTheOpportunitiesDefaultListAfterACasesOne()
+		{
+			UserAccess users = master.CreateUserAccess(login);
+			User ann = new User();
+			ann.UserId.Value = "ANN";
+			ann.Details.LastName.Value = "Lee";
+			users.Insert(ann, "pw");
+			UserList chosen = new UserList();
+			chosen.Add(ann);
+			users.UpdateCaseMonitoringUserList(chosen);
+			EmployeeRequest.None();
+			Valraria.Employee.Dialogs.CSCases.MonitorCase page = new Valraria.Employee.Dialogs.CSCases.MonitorCase();
+			System.Reflection.BindingFlags own = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+			EmployeeRequest.Open(page, "Dialogs/CSCases/monitorcase.aspx", master, login, false);
+			typeof(System.Web.UI.Page).GetMethod("SetContext", own).Invoke(page, new object[] { System.Web.HttpContext.Current });
+			page.GetType().GetField("uAccess", own).SetValue(page, users);
+			System.Reflection.PropertyInfo module = page.GetType().GetProperty("Module", own);
+			System.Reflection.MethodInfo defaults = page.GetType().GetMethod("GetDefaultMonitoringSelectedUsers", own);
+			// the dialog for a case, then in the same session for an opportunity
+			module.SetValue(page, 2);
+			Assert.Equal(1, ((UserList)defaults.Invoke(page, null)).Count);
+			module.SetValue(page, 3);
+			Assert.Equal(0, ((UserList)defaults.Invoke(page, null)).Count);
+		}
+
+		[Fact]
 		public void NewCaseKeyNamesItsKindAndInsertGivesItItsOwn()
 		{
 			// the dashboard's activities metrics read the cases' fields by a new case's key
