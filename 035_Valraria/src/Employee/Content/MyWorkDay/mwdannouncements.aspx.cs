@@ -208,7 +208,7 @@ namespace Valraria.Employee.Content.MyWorkDay
 			string sWorkspaceDSN = Session["WorkspaceDSN"] as string;
 			string sUserId = Session["loggedInUserID"] as string;
 			string sSelfServiceKIURL = Session["keyIndicatorsURL"] as string;
-			string sCompleteUrl = sSelfServiceKIURL + "?WORKSPACE=" + sWorkspaceName + "&ENC_PASSWORD=" + sUserEncPassword + "&UserID=" + sUserId;
+			string sCompleteUrl = sSelfServiceKIURL + "?WORKSPACE=" + System.Web.HttpUtility.UrlEncode(sWorkspaceName) + "&ENC_PASSWORD=" + System.Web.HttpUtility.UrlEncode(sUserEncPassword) + "&UserID=" + System.Web.HttpUtility.UrlEncode(sUserId);
 
 			UrlMergeField [] mergeFields ={
 											  new UrlMergeField("{DashboardURL}", sSelfServiceKIURL),
