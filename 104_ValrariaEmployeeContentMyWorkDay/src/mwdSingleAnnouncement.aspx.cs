@@ -122,7 +122,7 @@ namespace Valraria.Employee.Content.MyWorkDay
             string dbWorkspaceDSN = Session["WorkspaceDSN"] as string;
             string userid = Session["loggedInUserID"] as string;
             string keyIndicatorsURL = Session["keyIndicatorsURL"] as string;
-            string _dashboardURL = keyIndicatorsURL + "?WORKSPACE=" + dbWorkspaceName + "&ENC_PASSWORD=" + enc_pwd + "&UserID=" + userid;
+            string _dashboardURL = keyIndicatorsURL + "?WORKSPACE=" + System.Web.HttpUtility.UrlEncode(dbWorkspaceName) + "&ENC_PASSWORD=" + System.Web.HttpUtility.UrlEncode(enc_pwd) + "&UserID=" + System.Web.HttpUtility.UrlEncode(userid);
 
             UrlMergeField[] fields = new UrlMergeField[]{
                 new UrlMergeField("{DashboardURL}", keyIndicatorsURL), 
