@@ -193,8 +193,8 @@ public class Content_MyWorkDay_mwdDashboard : System.Web.UI.Page, IRequiresSessi
         string sWorkspaceDSN = Session["WorkspaceDSN"] as string;
         string sLoggedInUserID = Session["loggedInUserID"] as string;
         string sUrl = Session["keyIndicatorsURL"] as string;
-        string sCompleteUrl = sUrl + "?WORKSPACE=" + sWorkspace +
-            "&ENC_PASSWORD=" + sUserPassword + "&UserID=" + sLoggedInUserID;
+        string sCompleteUrl = sUrl + "?WORKSPACE=" + System.Web.HttpUtility.UrlEncode(sWorkspace) +
+            "&ENC_PASSWORD=" + System.Web.HttpUtility.UrlEncode(sUserPassword) + "&UserID=" + System.Web.HttpUtility.UrlEncode(sLoggedInUserID);
 
         UrlMergeField[] mergeFields =
             new UrlMergeField[] 
