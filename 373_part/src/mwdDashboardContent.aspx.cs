@@ -131,8 +131,8 @@ public class Content_MyWorkDay_mwdDashboardContent : System.Web.UI.Page, System.
         string UserID = Session["loggedInUserID"] as string;
         string KeyIndicatorsURL = Session["keyIndicatorsURL"] as string;
 
-        string CompleteDashboardURL = KeyIndicatorsURL + "?WORKSPACE=" + WorkspaceName +
-            "&ENC_PASSWORD=" + UserEncPwd + "&UserID=" + UserID;
+        string CompleteDashboardURL = KeyIndicatorsURL + "?WORKSPACE=" + System.Web.HttpUtility.UrlEncode(WorkspaceName) +
+            "&ENC_PASSWORD=" + System.Web.HttpUtility.UrlEncode(UserEncPwd) + "&UserID=" + System.Web.HttpUtility.UrlEncode(UserID);
 
         Valraria.Employee.Content.MyWorkDay.UrlMergeField[] FieldsToReplace = {
             new Valraria.Employee.Content.MyWorkDay.UrlMergeField("{DashboardURL}", KeyIndicatorsURL),
