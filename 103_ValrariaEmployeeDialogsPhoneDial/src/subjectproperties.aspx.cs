@@ -68,6 +68,8 @@ namespace Valraria.Employee.Dialogs.PhoneDialer
         {
             //// set interface strings ////
             this.m_StrResMgr = (StrResourceMgr)Session["StringResourceManager"];
+            if (m_StrResMgr == null)
+                return;
             interfaceStringSessionTimeout = m_StrResMgr.GetString(-1, "MSG_LINK_SESSION_TIME_OUT");
             interfaceStringSessionExpired = m_StrResMgr.GetString(-1, "MSG_LINK_SESSION_EXPIRED");
             interfaceStringExpireReason = m_StrResMgr.GetString(-1, "MSG_LINK_SESSION_EXPIRED_REASON");
@@ -129,7 +131,7 @@ namespace Valraria.Employee.Dialogs.PhoneDialer
 			RequestParameters();	// get and and store off qs parameters						
 
             //page title
-            if (!IsPostBack)
+            if (!IsPostBack && m_StrResMgr != null)
             {
                 if (mode == DialogMode.Add)
                 {
@@ -365,8 +367,8 @@ namespace Valraria.Employee.Dialogs.PhoneDialer
 
 		override protected void OnInit(EventArgs e)
 		{
-			// Must run before Page_Load because it sets m_StrResMgr. It reads the resource manager
-			// from the session without checking for expiry.
+			// Must run before Page_Load because it sets m_StrResMgr. An expired session has no
+			// resource manager, and the strings are then left unset.
 			SetInterfaceStrings();
 			//
 			// CODEGEN: This call is required by the ASP.NET Web Form Designer.
