@@ -288,11 +288,11 @@ namespace Valraria.Employee.Dialogs.ABook
 					throw new System.Exception("Couldn't find an address by its key - " + this.CurrentAddressKey);
 				}
 			}
-			catch (System.Exception ex)
+			catch (System.Exception)
 			{
 				// Every failure, including not-found and data-access errors, is shown to the user
-				// with the full exception text, and the dialog stays open.
-				SessionVars.Alert(this, "Validation error: " + ex.ToString());
+				// as one plain message, and the dialog stays open.
+				SessionVars.Alert(this, "Validation error: the address could not be saved.");
 				return false;
 			}
 		}
