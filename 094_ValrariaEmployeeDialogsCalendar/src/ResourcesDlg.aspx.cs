@@ -145,6 +145,8 @@ namespace Valraria.Employee.Dialogs.Calendar
 
 		private void btnOk_Click(object sender, System.EventArgs e)
 		{
+			if (appAccess == null)
+				return;
 			Appointment currentAppointment = (Appointment)Session["CurrentAppointment"];
 			AppMemberList currentList = currentAppointment.Resources;
 			AppMemberList allResources = appAccess.GetAllResources();
