@@ -153,9 +153,9 @@ namespace Valraria.Employee.Services
                             {
                                 if (udfMergeField.CompareTo(udf.Folder + "\\" + udf.FieldName) == 0)
                                 {
-                                    toDecodeListOfFields = toDecodeListOfFields.Replace(mergedField, "U." + udf.TypeId.ToString());
+                                    toDecodeListOfFields = ("," + toDecodeListOfFields + ",").Replace("," + mergedField + ",", ",U." + udf.TypeId.ToString() + ",").Trim(',');
                                     typeIdList.Add(udf.TypeId);
-                                    decodedUdfHash.Add("U." + udf.TypeId.ToString(), mergedField);
+                                    decodedUdfHash["U." + udf.TypeId.ToString()] = mergedField;
                                     break;
                                 }
                             }
@@ -170,9 +170,9 @@ namespace Valraria.Employee.Services
                             {
                                 if (udfMergeField.CompareTo(udf.Folder + "\\" + udf.FieldName) == 0)
                                 {
-                                   toDecodeListOfFields = toDecodeListOfFields.Replace(mergedField, "U." + udf.TypeId.ToString());
+                                   toDecodeListOfFields = ("," + toDecodeListOfFields + ",").Replace("," + mergedField + ",", ",U." + udf.TypeId.ToString() + ",").Trim(',');
                                     typeIdList.Add(udf.TypeId);
-                                     decodedUdfHash.Add("U." + udf.TypeId.ToString(), mergedField);
+                                     decodedUdfHash["U." + udf.TypeId.ToString()] = mergedField;
                                     break;
                                 }
                             }
@@ -186,9 +186,9 @@ namespace Valraria.Employee.Services
                             {
                                 if (udfMergeField.CompareTo(udf.Folder + "\\" + udf.FieldName) == 0)
                                 {
-                                    toDecodeListOfFields = toDecodeListOfFields.Replace(mergedField, "U." + udf.TypeId.ToString());
+                                    toDecodeListOfFields = ("," + toDecodeListOfFields + ",").Replace("," + mergedField + ",", ",U." + udf.TypeId.ToString() + ",").Trim(',');
                                     typeIdList.Add(udf.TypeId);
-                                     decodedUdfHash.Add("U." + udf.TypeId.ToString(), mergedField);
+                                     decodedUdfHash["U." + udf.TypeId.ToString()] = mergedField;
                                     break;
                                 }
                             }
@@ -203,9 +203,9 @@ namespace Valraria.Employee.Services
                                 // remember that the '\' character is encoded as 'schrxfbk' in the merge field names
                                 if (udfMergeField.CompareTo(udf.Folder + "\\" + udf.FieldName) == 0)
                                 {
-                                    toDecodeListOfFields = toDecodeListOfFields.Replace(mergedField, "U." + udf.TypeId.ToString());
+                                    toDecodeListOfFields = ("," + toDecodeListOfFields + ",").Replace("," + mergedField + ",", ",U." + udf.TypeId.ToString() + ",").Trim(',');
                                     typeIdList.Add(udf.TypeId);
-                                     decodedUdfHash.Add("U." + udf.TypeId.ToString(), mergedField);
+                                     decodedUdfHash["U." + udf.TypeId.ToString()] = mergedField;
                                     break;
                                 }
 
@@ -290,7 +290,7 @@ namespace Valraria.Employee.Services
                         {
 
                             string tempText = "{" + decodedMergedField + "}";
-                            MergeCurrentUserData(loggedInUser, ref tempText);
+                            MergeCurrentUserData(loggedInUser, loginString, ref tempText);
                             if (tempText.CompareTo("{" + decodedMergedField + "}") != 0)
                             {
                                 text = tempText;
@@ -368,7 +368,7 @@ namespace Valraria.Employee.Services
         }
 
         // mail merges the current user data into the provide string object
-        private void MergeCurrentUserData(User user, ref string s)
+        private void MergeCurrentUserData(User user, string loginString, ref string s)
         {
             // handle any udf entries
             if (s.StartsWith("{U."))
@@ -376,7 +376,7 @@ namespace Valraria.Employee.Services
 
                 // read the user's udf definitions
                 AddressBookMaster masterAccess = new AddressBookMaster();
-                UdfAccess udfAccess = masterAccess.CreateUdfAccess(Request.QueryString["loginString"].ToString());
+                UdfAccess udfAccess = masterAccess.CreateUdfAccess(loginString);
                 UdfDefinitionList udfs = udfAccess.ReadUdfDefinitionList(user.Key);
 
                 foreach (UdfDefinition udf in udfs)
@@ -686,7 +686,7 @@ namespace Valraria.Employee.Services
 
             Response.ClearContent();
             Response.ClearHeaders();
-            Response.AddHeader("Content-Length", output.Length.ToString());
+            Response.AddHeader("Content-Length", Response.ContentEncoding.GetByteCount(output).ToString());
             Response.AddHeader("content-disposition", "inline;filename=MergeData.xml");
             Response.ContentType = "text/xml";
             Response.Write(output);
