@@ -217,7 +217,7 @@ namespace Valraria.Dashboard
                 Session.Add("dashboardPageType", pageType);
                 // Passing false skips ending the response, so no ThreadAbortException reaches the
                 // catch below.
-                Response.Redirect(this.Request.ApplicationPath + "/Content/Default.aspx", false);
+                Response.Redirect(this.Request.ApplicationPath.TrimEnd('/') + "/Content/Default.aspx", false);
             }
             catch (Exception err)
             {
