@@ -172,11 +172,11 @@ namespace Valraria.Wireless {
                 this.Session["__IsBB9530__"] = isBlackBerry9530.ToString();
 
                 if (dashboard.CompareTo("yes") == 0) {
-                    RedirectToMobilePage(this.Request.ApplicationPath + "/Content/Dashboards/Default.aspx");
+                    RedirectToMobilePage(this.Request.ApplicationPath.TrimEnd('/') + "/Content/Dashboards/Default.aspx");
                 }
 
                 if (section.CompareTo("nav") == 0) {
-                    RedirectToMobilePage(this.Request.ApplicationPath + "/PortalNav.aspx");
+                    RedirectToMobilePage(this.Request.ApplicationPath.TrimEnd('/') + "/PortalNav.aspx");
                 } else if (section.CompareTo("cal") == 0) {
                     if (calendarView.Length != 0) {
                         string viewName = calendarView == "weekly" ? "WeeklyView" : "DailyView";
