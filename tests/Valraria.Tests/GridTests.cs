@@ -45,6 +45,20 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
+		public void EntriesChosenOneAfterAnotherFromTheRecentListAreAllListed()
+		{
+			Company acme = AddCompany("Acme"), bolt = AddCompany("Bolt");
+			EmployeeRequest.None();
+			Valraria.Employee.RecentEntriesList page = new Valraria.Employee.RecentEntriesList();
+			HttpSessionState session = EmployeeRequest.Open(page, "RecentEntriesList.aspx", master, login);
+			typeof(Page).GetMethod("SetContext", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(page, new object[] { HttpContext.Current });
+			page.AddKeyToSearchString(acme.Key);
+			page.AddKeyToSearchString(bolt.Key);
+			AbEntryList listed = master.CreateAbEntryAccess(login).ReadList((string)session["_ab_searchstring"]);
+			Assert.Equal(2, listed.Count);
+		}
+
+		[Fact]
 		public void AMemberWhoIsNoUserCountsAsDisabled()
 		{
 			UserAccess users = master.CreateUserAccess(login);
