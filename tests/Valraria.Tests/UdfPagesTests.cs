@@ -1,4 +1,8 @@
 using System;
+using System.Reflection;
+using System.Web;
+using System.Web.UI;
+using System.Web.UI.WebControls;
 using Valraria.Data;
 using Xunit;
 
@@ -53,6 +57,31 @@ namespace Valraria.Tests
 			MxTable stored = (MxTable)Definition(udfs, region.Key).Field;
 			Assert.Equal("South", stored.Text);
 			Assert.Single(stored.Items);
+		}
+
+		[Fact]
+		public void TheMoveDialogOfAFieldInAFolderOpensOnThatFolder()
+		{
+			UdfAccess udfs = master.CreateUdfAccess(login);
+			UdfSetupFolder billing = new UdfSetupFolder(UdfSetupFor.AbEntry);
+			billing.Name.Value = "Billing";
+			udfs.UdfSetupInsert(billing);
+			UdfSetupAlphanumeric code = new UdfSetupAlphanumeric(UdfSetupFor.AbEntry);
+			code.Name.Value = "Code";
+			code.Company.Value = true;
+			code.ParentFolder.Value = billing.Key;
+			udfs.UdfSetupInsert(code);
+
+			EmployeeRequest.None();
+			Dialogs_TabbedDialogs_Tabs_SetupUDFs_UDFMoveTo page = new Dialogs_TabbedDialogs_Tabs_SetupUDFs_UDFMoveTo();
+			foreach (FieldInfo f in page.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+				if (typeof(Control).IsAssignableFrom(f.FieldType) && f.FieldType.GetConstructor(Type.EmptyTypes) != null) f.SetValue(page, Activator.CreateInstance(f.FieldType));
+			EmployeeRequest.Open(page, "Dialogs/TabbedDialogs/Tabs/SetupUDFs/UDFMoveTo.aspx", master, login, true, "key=" + HttpUtility.UrlEncode(code.Key));
+			typeof(Page).GetMethod("SetContext", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { HttpContext.Current });
+			page.GetType().GetMethod("OnInit", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { EventArgs.Empty });
+			page.GetType().GetMethod("Page_Load", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { null, EventArgs.Empty });
+			DropDownList folders = (DropDownList)page.GetType().GetField("FolderList", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(page);
+			Assert.Equal(billing.Key, folders.SelectedValue);
 		}
 
 		[Fact]
