@@ -47,6 +47,35 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
+		public void MergeServiceFillsAFieldWhoseNameBeginsWithAnothersName()
+		{
+			Company acme = AddCompany("Acme");
+			UdfAccess udfs = master.CreateUdfAccess(login);
+			foreach (string name in new[] { "Code", "CodeTwo" })
+			{
+				UdfSetupAlphanumeric code = new UdfSetupAlphanumeric(UdfSetupFor.AbEntry);
+				code.Name.Value = name;
+				code.Company.Value = true;
+				udfs.UdfSetupInsert(code);
+				udfs.SetFieldValue(code.Key, acme.Key, name == "Code" ? "A1" : "B2", null);
+			}
+			// the merge fields as the service's field list names them
+			Hashtable names = new Hashtable();
+			foreach (UdfDefinition d in udfs.ReadUdfDefinitionList(new AbEntry().Key))
+				names[d.FieldName] = "UC." + Valraria.Employee.ServiceUtility.MergeFieldEncode(d.Folder.Replace("\\", "schrxfbk") + "schrxfbk" + d.FieldName);
+
+			EmployeeRequest.None();
+			Valraria.Employee.Services.Merge page = new Valraria.Employee.Services.Merge();
+			EmployeeRequest.Open(page, "Services/Merge.aspx", master, login);
+			typeof(System.Web.UI.Page).GetMethod("SetContext", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(page, new object[] { System.Web.HttpContext.Current });
+			System.Xml.XmlElement root = (System.Xml.XmlElement)page.GetType().GetMethod("GenerateMergeFieldXml", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+				.Invoke(page, new object[] { acme.Key, login, names["Code"] + "," + names["CodeTwo"] });
+			System.Xml.XmlElement merged = (System.Xml.XmlElement)Assert.Single(root.ChildNodes);
+			Assert.Equal(Valraria.Employee.ServiceUtility.EncodeXmlPropertyValue("A1"), merged.GetAttribute((string)names["Code"]));
+			Assert.Equal(Valraria.Employee.ServiceUtility.EncodeXmlPropertyValue("B2"), merged.GetAttribute((string)names["CodeTwo"]));
+		}
+
+		[Fact]
 		public void FieldsTheRecordLacksMergeEmptyAndOwnersShowByName()
 		{
 			Company acme = AddCompany("Acme");
