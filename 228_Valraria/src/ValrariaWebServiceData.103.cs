@@ -51,6 +51,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
                 myKeyFieldsList[myKeyFieldsListIndex].InInactiveFolder = KeyFieldsList[KeyFieldsListIndex].InInactiveFolder;
                 myKeyFieldsList[myKeyFieldsListIndex].Mandatory = KeyFieldsList[KeyFieldsListIndex].Mandatory;
                 myKeyFieldsList[myKeyFieldsListIndex].Tag = KeyFieldsList[KeyFieldsListIndex].Tag;
+                myKeyFieldsList[myKeyFieldsListIndex].Key = KeyFieldsList[KeyFieldsListIndex].Key;
                 // The field value is copied only when the caller's field reports itself as
                 // modifiable.
                 if (KeyFieldsList[KeyFieldsListIndex].Field.Modifiable)
@@ -191,8 +192,8 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
                 }
                 #endregion
 
-                // TypeId, DataType, Owner, Key and Folder come back from the library even though
-                // they were not sent in. The caller receives the library's values for these.
+                // TypeId, DataType, Owner and Folder come back from the library even though they
+                // were not sent in. The caller receives the library's values for these.
                 KeyFieldsList[myKeyFieldsListIndex].TypeId = myKeyFieldsList[myKeyFieldsListIndex].TypeId;
                 KeyFieldsList[myKeyFieldsListIndex].DataType = myKeyFieldsList[myKeyFieldsListIndex].DataType;
                 KeyFieldsList[myKeyFieldsListIndex].Owner = myKeyFieldsList[myKeyFieldsListIndex].Owner;

@@ -160,6 +160,22 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
+		public void AKeyFieldMovedUpThroughTheServiceTakesThePlaceAboveIt()
+		{
+			WebUdfDefinition[] fields = new WebUdfDefinition[2];
+			for (int n = 0; n < 2; n++)
+			{
+				fields[n] = new WebUdfDefinition();
+				fields[n].Key = n == 0 ? "Udf-Region" : "Udf-Code";
+				fields[n].Field = new webservice::MxString();
+			}
+			WebUdfDefinition[] moved = null;
+
+			Assert.True(InRequest(() => new Service().UdfAccessMoveUdfDefinitionInKeyFieldsList(login, ref fields, "Udf-Code", true, ref moved, out error)));
+			Assert.Equal(new[] { "Udf-Code", "Udf-Region" }, Array.ConvertAll(moved, d => d.Key));
+		}
+
+		[Fact]
 		public void FavoriteListIsMadeAndItsMembersRead()
 		{
 			WebFavoriteList list = new WebFavoriteList();
