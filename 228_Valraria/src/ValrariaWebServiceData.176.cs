@@ -25,6 +25,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
                 definition.InInactiveFolder = keyField.InInactiveFolder;
                 definition.Mandatory = keyField.Mandatory;
                 definition.Tag = keyField.Tag;
+                definition.Key = keyField.Key;
                 // The field value is copied only when the caller's field reports itself as
                 // modifiable.
                 if (keyField.Field.Modifiable) {
