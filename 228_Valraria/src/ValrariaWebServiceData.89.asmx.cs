@@ -44,6 +44,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
                 pUdfDefinitionTemp.InInactiveFolder = ((KeyFieldDefinition)pUdfDefinition).InInactiveFolder;
                 pUdfDefinitionTemp.Mandatory = ((KeyFieldDefinition)pUdfDefinition).Mandatory;
                 pUdfDefinitionTemp.Tag = ((KeyFieldDefinition)pUdfDefinition).Tag;
+                pUdfDefinitionTemp.Key = ((KeyFieldDefinition)pUdfDefinition).Key;
                 // The field value is copied only when the caller's field reports itself as
                 // modifiable.
                 if (((KeyFieldDefinition)pUdfDefinition).Field.Modifiable)
@@ -121,6 +122,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
                 pUdfDefinitionTemp.InInactiveFolder = pUdfDefinition.InInactiveFolder;
                 pUdfDefinitionTemp.Mandatory = pUdfDefinition.Mandatory;
                 pUdfDefinitionTemp.Tag = pUdfDefinition.Tag;
+                pUdfDefinitionTemp.Key = pUdfDefinition.Key;
                 // The field value is copied only when the caller's field reports itself as
                 // modifiable.
                 if (pUdfDefinition.Field.Modifiable)

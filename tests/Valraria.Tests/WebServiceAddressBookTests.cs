@@ -176,6 +176,24 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
+		public void AListFieldsValueIsReadThroughTheServiceByItsKey()
+		{
+			UdfSetupTable tier = new UdfSetupTable(UdfSetupFor.AbEntry);
+			tier.Name.Value = "Tier";
+			tier.Company.Value = true;
+			master.CreateUdfAccess(login).UdfSetupInsert(tier);
+			master.CreateUdfAccess(login).SetFieldValue(tier.Key, acme.Key, "Gold", null);
+			WebUdfDefinition sent = new WebUdfDefinition();
+			sent.Key = tier.Key;
+			sent.Field = new webservice::MxTable();
+			webservice::MxField value = null;
+
+			Assert.True(InRequest(() => new Service().UdfAccessReadUdf(login, ref sent, acme.Key, ref value, out error)));
+			Assert.Equal("Gold", Assert.Single(((webservice::MxTable)value).Items).FieldValue);
+			Assert.Equal(tier.Key, sent.Key);
+		}
+
+		[Fact]
 		public void FavoriteListIsMadeAndItsMembersRead()
 		{
 			WebFavoriteList list = new WebFavoriteList();
