@@ -63,6 +63,7 @@ public partial class ValrariaWebServiceData : WebService
 				((Valraria.Data.KeyFieldDefinition)oUdfDefinition).InInactiveFolder = ((KeyFieldDefinition)pUdfDefinition).InInactiveFolder;
 				((Valraria.Data.KeyFieldDefinition)oUdfDefinition).Mandatory = ((KeyFieldDefinition)pUdfDefinition).Mandatory;
 				((Valraria.Data.KeyFieldDefinition)oUdfDefinition).Tag = ((KeyFieldDefinition)pUdfDefinition).Tag;
+				((Valraria.Data.KeyFieldDefinition)oUdfDefinition).Key = ((KeyFieldDefinition)pUdfDefinition).Key;
 
 				// The field value is copied only when the caller's field reports itself as
 				// modifiable.
@@ -142,9 +143,9 @@ public partial class ValrariaWebServiceData : WebService
 				// We are only accessing contact, organization and opportunity UDF information.
 				oUdfDefinition = new Valraria.Data.UdfDefinition();
 			
-				// UserClass and UserInt are the only identifying fields carried into the library
-				// definition before the read. All other definition data comes back from the
-				// library afterwards.
+				// UserClass, UserInt and the Key the value is looked up by are the only identifying
+				// fields carried into the library definition before the read. All other definition
+				// data comes back from the library afterwards.
 				oUdfDefinition.UserClass = pUdfDefinition.UserClass;
 				oUdfDefinition.UserInt = pUdfDefinition.UserInt;
 
@@ -158,6 +159,7 @@ public partial class ValrariaWebServiceData : WebService
 				oUdfDefinition.InInactiveFolder = pUdfDefinition.InInactiveFolder;
 				oUdfDefinition.Mandatory = pUdfDefinition.Mandatory;
 				oUdfDefinition.Tag = pUdfDefinition.Tag;
+				oUdfDefinition.Key = pUdfDefinition.Key;
 
 				// The field value is copied only when the caller's field reports itself as
 				// modifiable.
