@@ -47,7 +47,8 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 												  Inactive = ((KeyFieldDefinition)udfDef).Inactive,
 												  InInactiveFolder = ((KeyFieldDefinition)udfDef).InInactiveFolder,
 												  Mandatory = ((KeyFieldDefinition)udfDef).Mandatory,
-												  Tag = ((KeyFieldDefinition)udfDef).Tag
+												  Tag = ((KeyFieldDefinition)udfDef).Tag,
+												  Key = ((KeyFieldDefinition)udfDef).Key
 					}; 
 					// A null sort value would otherwise replace the library's own default, so it
 					// is passed only when the caller actually supplied one.
@@ -161,7 +162,8 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 												  Inactive = udfDef.Inactive,
 												  InInactiveFolder = udfDef.InInactiveFolder,
 												  Mandatory = udfDef.Mandatory,
-												  Tag = udfDef.Tag
+												  Tag = udfDef.Tag,
+												  Key = udfDef.Key
 					}; 
 					// udfDef Items[]
 					for (int i=0; udfDef.Items != null && i<udfDef.Items.Length; i++) {
@@ -527,10 +529,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 				   udfDef.TypeId = ((Valraria.Data.UdfDefinition)(nativeObject)).TypeId;
 				   // The data type as reported by the library.
 				   udfDef.DataType = ((Valraria.Data.UdfDefinition)(nativeObject)).DataType;
-				   // Ownership and identity come from the library. Identity is not taken from what
-				   // the caller sent.
+				   // Ownership and identity come from the library.
 				   udfDef.Owner = ((Valraria.Data.UdfDefinition)(nativeObject)).Owner;
-				   // The key from the library replaces whatever key the caller sent.
+				   // The key as the library holds it, which is the one the caller sent.
 				   udfDef.Key = ((Valraria.Data.UdfDefinition)(nativeObject)).Key;
 				   // Folder placement as the library reports it.
 				   udfDef.Folder = ((Valraria.Data.UdfDefinition)(nativeObject)).Folder;
