@@ -61,6 +61,7 @@ namespace Valraria.WebService.Data
                     ((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)udfdefinition).InInactiveFolder = ((KeyFieldDefinition)udfDef).InInactiveFolder;
                     ((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)udfdefinition).Mandatory = ((KeyFieldDefinition)udfDef).Mandatory;
                     ((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)udfdefinition).Tag = ((KeyFieldDefinition)udfDef).Tag;
+                    ((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)udfdefinition).Key = ((KeyFieldDefinition)udfDef).Key;
 
                     // The field value is copied only when the caller's field reports itself as
                     // modifiable.
@@ -151,6 +152,7 @@ namespace Valraria.WebService.Data
                     udfdefinition.Mandatory = udfDef.Mandatory;
                     // Tag is carried inward and copied back after the call.
                     udfdefinition.Tag = udfDef.Tag;
+                    udfdefinition.Key = udfDef.Key;
 
                     // The field value is copied only when the caller's field reports itself as
                     // modifiable.
