@@ -48,6 +48,7 @@ public partial class ValrariaWebServiceData : WebService
                 ((Valraria.Data.UdfDefinition)((Valraria.Data.KeyFieldDefinition)hUdfDef)).InInactiveFolder = ((KeyFieldDefinition)udfDef).InInactiveFolder;
                 ((Valraria.Data.UdfDefinition)((Valraria.Data.KeyFieldDefinition)hUdfDef)).Mandatory = ((KeyFieldDefinition)udfDef).Mandatory;
                 ((Valraria.Data.UdfDefinition)((Valraria.Data.KeyFieldDefinition)hUdfDef)).Tag = ((KeyFieldDefinition)udfDef).Tag;
+                ((Valraria.Data.UdfDefinition)((Valraria.Data.KeyFieldDefinition)hUdfDef)).Key = ((KeyFieldDefinition)udfDef).Key;
                 // The field value is copied only when the caller's field reports itself as
                 // modifiable.
                 if (((KeyFieldDefinition)udfDef).Field.Modifiable == true)
@@ -142,6 +143,7 @@ public partial class ValrariaWebServiceData : WebService
                 hUdfDef.InInactiveFolder = udfDef.InInactiveFolder;
                 hUdfDef.Mandatory = udfDef.Mandatory;
                 hUdfDef.Tag = udfDef.Tag;
+                hUdfDef.Key = udfDef.Key;
                 // The field value is copied only when the caller's field reports itself as
                 // modifiable.
                 if (udfDef.Field.Modifiable == true)
@@ -425,7 +427,7 @@ public partial class ValrariaWebServiceData : WebService
             else
             {
                 // The copy-back also fills in properties the caller cannot meaningfully supply,
-                // such as CodeId, TypeId and Key. The response therefore reflects the library's
+                // such as CodeId and TypeId. The response therefore reflects the library's
                 // view of the definition.
                 udfDef.CodeId = hUdfDef.CodeId;
                 udfDef.AnnuallyRecurringNoYear = hUdfDef.AnnuallyRecurringNoYear;
