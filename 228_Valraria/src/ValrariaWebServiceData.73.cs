@@ -174,7 +174,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 
             // param2 is walked after UpdateGroupRights, so each rightList slot is rebuilt from
             // whatever the library left at index j, which can be a more specific security type
-            // than the plain Right sent in. Index j lines up with rightList only while the library
+            // than the Right sent in. Index j lines up with rightList only while the library
             // keeps the list's order and length as built in the loop above.
             for (int j = 0; j < param2.Count; j++)
             {
