@@ -58,6 +58,29 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
+		public void ColoringRuleDialogOpenedOnADeletedRuleSaysItCannotFindItOnOk()
+		{
+			ColoringRuleAccess access = master.CreateColoringRuleAccess(login);
+			ColoringRule rule = new ColoringRule(new AbEntry().Key);
+			rule.Name.Value = "Paris";
+			access.Insert(rule);
+			Dialogs_ColoringRules_ColoringRuleProperties page = new Dialogs_ColoringRules_ColoringRuleProperties();
+			Type type = page.GetType();
+			BindingFlags member = BindingFlags.Instance | BindingFlags.NonPublic;
+			foreach (FieldInfo f in type.GetFields(member))
+				if (typeof(System.Web.UI.Control).IsAssignableFrom(f.FieldType) && f.FieldType.GetConstructor(Type.EmptyTypes) != null) f.SetValue(page, Activator.CreateInstance(f.FieldType));
+			System.Web.SessionState.HttpSessionState session = EmployeeRequest.Open(page, "Dialogs/ColoringRules/ColoringRuleProperties.aspx", master, login, false);
+			// the dialog of a rule deleted since, its OK pressed with the name of another rule of the address book
+			type.GetField("mda", member).SetValue(page, new ValrariaDataAccess(page));
+			type.GetField("m_StrResMgr", member).SetValue(page, session["StringResourceManager"]);
+			type.GetField("CurrentOwnerType", member).SetValue(page, "ABENTRY");
+			type.GetField("CurrentRuleKey", member).SetValue(page, new ColoringRule(new AbEntry().Key).Key);
+			((System.Web.UI.WebControls.TextBox)type.GetField("NameTextBox", member).GetValue(page)).Text = "Paris";
+			type.GetMethod("OkButton_Click", member).Invoke(page, new object[] { null, EventArgs.Empty });
+			Assert.True(page.ClientScript.IsStartupScriptRegistered(type, "alert_msg"));
+		}
+
+		[Fact]
 		public void ColumnSetupPropertiesKeepTheColumnsInTheOrderOfTheirIds()
 		{
 			ColumnList columns = new ColumnList();
