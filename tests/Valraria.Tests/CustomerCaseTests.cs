@@ -210,6 +210,34 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
+		public void CaseWizardFinishedWithNoCategoriesStoresTheCase()
+		{
+			UdfAccess udfs = master.CreateUdfAccess(login);
+			UdfSetupTableItem widget = new UdfSetupTableItem();
+			widget.Name.Value = "Widget";
+			udfs.UdfSetupTableItemInsert(udfs.ReadCSCaseProductUdfSetup().Key, ref widget);
+			Valraria.External.Dialogs.CSCases.CaseWizard page = new Valraria.External.Dialogs.CSCases.CaseWizard();
+			Type type = page.GetType();
+			System.Reflection.BindingFlags member = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+			foreach (System.Reflection.FieldInfo f in type.GetFields(member))
+				if (typeof(System.Web.UI.Control).IsAssignableFrom(f.FieldType) && f.FieldType.GetConstructor(Type.EmptyTypes) != null) f.SetValue(page, Activator.CreateInstance(f.FieldType));
+			System.Web.SessionState.HttpSessionState session = EmployeeRequest.Open(page, "Dialogs/CSCases/CaseWizard.aspx", master, login);
+			session["visitorKey"] = ann.Key;
+			// a configured wizard whose category must be chosen, in an address book without categories
+			Valraria.External.CustomCSCaseWizard config = new Valraria.External.CustomCSCaseWizard((Valraria.Administrator.StrResourceMgr)session["StringResourceManager"]);
+			config.MandatoryCategory = true;
+			config.MandatoryType = false;
+			type.GetField("oWizConfig", member).SetValue(page, config);
+			type.GetField("sMode", member).SetValue(page, "STANDARD");
+			type.GetField("LoginString", member).SetValue(page, login);
+			type.GetField("oCSAccess", member).SetValue(page, access);
+			type.GetMethod("LoadOptionLists", member).Invoke(page, null);
+			((System.Web.UI.WebControls.TextBox)type.GetField("txtSummary", member).GetValue(page)).Text = "Pump leaks";
+			type.GetMethod("btnFinish_Click", member).Invoke(page, new object[] { null, EventArgs.Empty });
+			Assert.Equal("Pump leaks", access.ReadList(MxSearchString.MakeKEY((string)session["newlyAddedEntryKey"]))[0].Subject.Value);
+		}
+
+		[Fact]
 		public void CustomerCaseDialogShowsTheCaseItsNotesAndDocumentsWithCaptions()
 		{
 			System.Xml.XmlDocument tabs = new System.Xml.XmlDocument();
