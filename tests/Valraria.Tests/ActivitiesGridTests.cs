@@ -122,6 +122,17 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
+		public void ACustomerTasksCustomDateRangeWithNoDatesYetFiltersToday()
+		{
+			// the customer portal's activities tab, before any range was kept in the session
+			Page page = new Page();
+			typeof(Page).GetMethod("SetContext", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(page, new object[] { HttpContext.Current });
+			Valraria.External.DateRange.Init(page, "DateTime", true, "MM/dd/yyyy");
+			string today = DateTime.Today.ToString("yyyy-MM-dd");
+			Assert.Equal("RANGE(DateTime, \"" + today + "\", \"" + today + "\") ", Valraria.External.DateRange.CreateFilterRange("Custom", "", ""));
+		}
+
+		[Fact]
 		public void ATasksCaseWithoutAContactGivesItsEntryAsTheClient()
 		{
 			CSCase c = new CSCase();
