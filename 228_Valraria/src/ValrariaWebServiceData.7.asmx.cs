@@ -64,6 +64,7 @@ public partial class ValrariaWebServiceData : WebService
 				((Valraria.Data.KeyFieldDefinition)oUdfDefinition).Mandatory = ((KeyFieldDefinition)pUdfDefinition).Mandatory;
 				((Valraria.Data.KeyFieldDefinition)oUdfDefinition).Tag = ((KeyFieldDefinition)pUdfDefinition).Tag;
 				((Valraria.Data.KeyFieldDefinition)oUdfDefinition).Key = ((KeyFieldDefinition)pUdfDefinition).Key;
+				((Valraria.Data.KeyFieldDefinition)oUdfDefinition).DataType = ((KeyFieldDefinition)pUdfDefinition).DataType;
 
 				// The field value is copied only when the caller's field reports itself as
 				// modifiable.
@@ -160,6 +161,7 @@ public partial class ValrariaWebServiceData : WebService
 				oUdfDefinition.Mandatory = pUdfDefinition.Mandatory;
 				oUdfDefinition.Tag = pUdfDefinition.Tag;
 				oUdfDefinition.Key = pUdfDefinition.Key;
+				oUdfDefinition.DataType = pUdfDefinition.DataType;
 
 				// The field value is copied only when the caller's field reports itself as
 				// modifiable.

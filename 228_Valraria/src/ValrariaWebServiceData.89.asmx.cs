@@ -45,6 +45,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
                 pUdfDefinitionTemp.Mandatory = ((KeyFieldDefinition)pUdfDefinition).Mandatory;
                 pUdfDefinitionTemp.Tag = ((KeyFieldDefinition)pUdfDefinition).Tag;
                 pUdfDefinitionTemp.Key = ((KeyFieldDefinition)pUdfDefinition).Key;
+                pUdfDefinitionTemp.DataType = ((KeyFieldDefinition)pUdfDefinition).DataType;
                 // The field value is copied only when the caller's field reports itself as
                 // modifiable.
                 if (((KeyFieldDefinition)pUdfDefinition).Field.Modifiable)
@@ -123,6 +124,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
                 pUdfDefinitionTemp.Mandatory = pUdfDefinition.Mandatory;
                 pUdfDefinitionTemp.Tag = pUdfDefinition.Tag;
                 pUdfDefinitionTemp.Key = pUdfDefinition.Key;
+                pUdfDefinitionTemp.DataType = pUdfDefinition.DataType;
                 // The field value is copied only when the caller's field reports itself as
                 // modifiable.
                 if (pUdfDefinition.Field.Modifiable)
