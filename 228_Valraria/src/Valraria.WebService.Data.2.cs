@@ -228,39 +228,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
                 // The index comes from the value returned by Add, not from a counter, so items are
                 // addressed wherever the list put them. Setting it to 0 on the line before has no
                 // effect, since it is overwritten at once.
-                if (item_pa_userRightList.GetType() == typeof(SecurityPermissions))
-                {
-                    Valraria.Data.SecurityPermissions mxPermissions = new Valraria.Data.SecurityPermissions();
-                    mxPermissions.Delete = ((SecurityPermissions)item_pa_userRightList).Delete;
-                    mxPermissions.Modify = ((SecurityPermissions)item_pa_userRightList).Modify;
-                    mxPermissions.Insert = ((SecurityPermissions)item_pa_userRightList).Insert;
-                    mxPermissions.Read = ((SecurityPermissions)item_pa_userRightList).Read;
-                    mxPermissions.RightCode = ((SecurityPermissions)item_pa_userRightList).RightCode;
-                    i_pa_userRightList = pa_userRightList.Add(mxPermissions);
-                }
-                else if (item_pa_userRightList.GetType() == typeof(SecurityPrinting))
-                {
-                    Valraria.Data.SecurityPrinting mxPrinting = new Valraria.Data.SecurityPrinting();
-                    mxPrinting.Access = ((SecurityPrinting)item_pa_userRightList).Access;
-                    mxPrinting.RightCode = ((SecurityPrinting)item_pa_userRightList).RightCode;
-                    i_pa_userRightList = pa_userRightList.Add(mxPrinting);
-                }
-                else if (item_pa_userRightList.GetType() == typeof(SecurityRole))
-                {
-                    Valraria.Data.SecurityRole mxRole = new Valraria.Data.SecurityRole();
-                    mxRole.Access = ((SecurityRole)item_pa_userRightList).Access;
-                    mxRole.RightCode = ((SecurityRole)item_pa_userRightList).RightCode;
-                    i_pa_userRightList = pa_userRightList.Add(mxRole);
-                }
-                else if (item_pa_userRightList.GetType() == typeof(SecurityPrivilege))
-                {
-                    Valraria.Data.SecurityPrivilege mxPrivilege = new Valraria.Data.SecurityPrivilege();
-                    mxPrivilege.Access = ((SecurityPrivilege)item_pa_userRightList).Access;
-                    mxPrivilege.RightCode = ((SecurityPrivilege)item_pa_userRightList).RightCode;
-                    i_pa_userRightList = pa_userRightList.Add(mxPrivilege);
-                }
-                else
-                    i_pa_userRightList = pa_userRightList.Add(new Valraria.Data.Right());
+                i_pa_userRightList = pa_userRightList.Add(NewEngineRight(item_pa_userRightList));
                 // A null or empty key is never passed to ResetKey, so such a right keeps whatever
                 // key a new Valraria.Data.Right starts with. OwnerAddressBook is taken from the
                 // client only when it is non-null.

@@ -136,39 +136,7 @@ foreach (Right _right in rightList)
 {
 // The 0 is always replaced by the index that Add returns.
 int index = 0;
-if (_right.GetType() == typeof(SecurityPermissions))
-{
-    Valraria.Data.SecurityPermissions mxPermissions = new Valraria.Data.SecurityPermissions();
-    mxPermissions.Delete = ((SecurityPermissions)_right).Delete;
-    mxPermissions.Modify = ((SecurityPermissions)_right).Modify;
-    mxPermissions.Insert = ((SecurityPermissions)_right).Insert;
-    mxPermissions.Read = ((SecurityPermissions)_right).Read;
-    mxPermissions.RightCode = ((SecurityPermissions)_right).RightCode;
-    index = lst.Add(mxPermissions);
-}
-else if (_right.GetType() == typeof(SecurityPrinting))
-{
-    Valraria.Data.SecurityPrinting mxPrinting = new Valraria.Data.SecurityPrinting();
-    mxPrinting.Access = ((SecurityPrinting)_right).Access;
-    mxPrinting.RightCode = ((SecurityPrinting)_right).RightCode;
-    index = lst.Add(mxPrinting);
-}
-else if (_right.GetType() == typeof(SecurityRole))
-{
-    Valraria.Data.SecurityRole mxRole = new Valraria.Data.SecurityRole();
-    mxRole.Access = ((SecurityRole)_right).Access;
-    mxRole.RightCode = ((SecurityRole)_right).RightCode;
-    index = lst.Add(mxRole);
-}
-else if (_right.GetType() == typeof(SecurityPrivilege))
-{
-    Valraria.Data.SecurityPrivilege mxPrivilege = new Valraria.Data.SecurityPrivilege();
-    mxPrivilege.Access = ((SecurityPrivilege)_right).Access;
-    mxPrivilege.RightCode = ((SecurityPrivilege)_right).RightCode;
-    index = lst.Add(mxPrivilege);
-}
-else
-    index = lst.Add( new Valraria.Data.Right() );
+index = lst.Add(NewEngineRight(_right));
 // The key and owner address book go to the data layer too. An empty or null key leaves the new
 // Right's own key untouched.
 if (_right.Key != null && _right.Key.Length > 0 )

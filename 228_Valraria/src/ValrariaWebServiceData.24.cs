@@ -164,43 +164,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 				// carrying its key, owner address book, right code and subtype access fields such
 				// as Read, Modify or Access.
 				int currIndex = 0;
-				Valraria.Data.Right newRight;
-				if (currObj is SecurityPermissions)
-				{
-					Valraria.Data.SecurityPermissions perm = new Valraria.Data.SecurityPermissions();
-					perm.Delete = ((SecurityPermissions)currObj).Delete;
-					perm.Modify = ((SecurityPermissions)currObj).Modify;
-					perm.Insert = ((SecurityPermissions)currObj).Insert;
-					perm.Read = ((SecurityPermissions)currObj).Read;
-					perm.RightCode = ((SecurityPermissions)currObj).RightCode;
-					newRight = perm;
-				}
-				else if (currObj is SecurityPrinting)
-				{
-					Valraria.Data.SecurityPrinting printing = new Valraria.Data.SecurityPrinting();
-					printing.Access = ((SecurityPrinting)currObj).Access;
-					printing.RightCode = ((SecurityPrinting)currObj).RightCode;
-					newRight = printing;
-				}
-				else if (currObj is SecurityRole)
-				{
-					Valraria.Data.SecurityRole role = new Valraria.Data.SecurityRole();
-					role.Access = ((SecurityRole)currObj).Access;
-					role.RightCode = ((SecurityRole)currObj).RightCode;
-					newRight = role;
-				}
-				else if (currObj is SecurityPrivilege)
-				{
-					Valraria.Data.SecurityPrivilege privilege = new Valraria.Data.SecurityPrivilege();
-					privilege.Access = ((SecurityPrivilege)currObj).Access;
-					privilege.RightCode = ((SecurityPrivilege)currObj).RightCode;
-					newRight = privilege;
-				}
-				else
-				{
-					newRight = new Valraria.Data.Right();
-				}
-				currIndex = rightList2.Add(newRight);
+				currIndex = rightList2.Add(NewEngineRight(currObj));
 				// A null or empty key is skipped, so the new Right keeps whatever key its
 				// constructor gave it.
 				if ((currObj.Key != null) && (currObj.Key.Length > 0))
@@ -270,6 +234,47 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 			errMsg.Message = mxException.ErrorMessage;
 		}
 		return returnValue;
+	}
+
+	/// <summary>
+	/// A new data-layer right of the subtype sent (exact types), carrying its permission flags or
+	/// Access and its RightCode; any other type becomes a plain Valraria.Data.Right. Key and owner
+	/// address book are left to the caller.
+	/// </summary>
+	private static Valraria.Data.Right NewEngineRight(Right right)
+	{
+		if (right.GetType() == typeof(SecurityPermissions))
+		{
+			Valraria.Data.SecurityPermissions mxPermissions = new Valraria.Data.SecurityPermissions();
+			mxPermissions.Delete = ((SecurityPermissions)right).Delete;
+			mxPermissions.Modify = ((SecurityPermissions)right).Modify;
+			mxPermissions.Insert = ((SecurityPermissions)right).Insert;
+			mxPermissions.Read = ((SecurityPermissions)right).Read;
+			mxPermissions.RightCode = ((SecurityPermissions)right).RightCode;
+			return mxPermissions;
+		}
+		if (right.GetType() == typeof(SecurityPrinting))
+		{
+			Valraria.Data.SecurityPrinting mxPrinting = new Valraria.Data.SecurityPrinting();
+			mxPrinting.Access = ((SecurityPrinting)right).Access;
+			mxPrinting.RightCode = ((SecurityPrinting)right).RightCode;
+			return mxPrinting;
+		}
+		if (right.GetType() == typeof(SecurityRole))
+		{
+			Valraria.Data.SecurityRole mxRole = new Valraria.Data.SecurityRole();
+			mxRole.Access = ((SecurityRole)right).Access;
+			mxRole.RightCode = ((SecurityRole)right).RightCode;
+			return mxRole;
+		}
+		if (right.GetType() == typeof(SecurityPrivilege))
+		{
+			Valraria.Data.SecurityPrivilege mxPrivilege = new Valraria.Data.SecurityPrivilege();
+			mxPrivilege.Access = ((SecurityPrivilege)right).Access;
+			mxPrivilege.RightCode = ((SecurityPrivilege)right).RightCode;
+			return mxPrivilege;
+		}
+		return new Valraria.Data.Right();
 	}
 	#endregion
 

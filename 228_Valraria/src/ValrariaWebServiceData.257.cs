@@ -144,39 +144,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             foreach (Right rl in rightList)
             {
                 int index = 0;
-                if (rl.GetType() == typeof(SecurityPermissions))
-                {
-                    Valraria.Data.SecurityPermissions mxPerm = new Valraria.Data.SecurityPermissions();
-                    mxPerm.Delete = (rl as SecurityPermissions).Delete;
-                    mxPerm.Modify = (rl as SecurityPermissions).Modify;
-                    mxPerm.Insert = (rl as SecurityPermissions).Insert;
-                    mxPerm.Read = (rl as SecurityPermissions).Read;
-                    mxPerm.RightCode = (rl as SecurityPermissions).RightCode;
-                    index = mxRightList.Add(mxPerm);
-                }
-                else if (rl.GetType() == typeof(SecurityPrinting))
-                {
-                    Valraria.Data.SecurityPrinting mxPrint = new Valraria.Data.SecurityPrinting();
-                    mxPrint.Access = (rl as SecurityPrinting).Access;
-                    mxPrint.RightCode = (rl as SecurityPrinting).RightCode;
-                    index = mxRightList.Add(mxPrint);
-                }
-                else if (rl.GetType() == typeof(SecurityRole))
-                {
-                    Valraria.Data.SecurityRole mxRole = new Valraria.Data.SecurityRole();
-                    mxRole.Access = (rl as SecurityRole).Access;
-                    mxRole.RightCode = (rl as SecurityRole).RightCode;
-                    index = mxRightList.Add(mxRole);
-                }
-                else if (rl.GetType() == typeof(SecurityPrivilege))
-                {
-                    Valraria.Data.SecurityPrivilege mxPriv = new Valraria.Data.SecurityPrivilege();
-                    mxPriv.Access = (rl as SecurityPrivilege).Access;
-                    mxPriv.RightCode = (rl as SecurityPrivilege).RightCode;
-                    index = mxRightList.Add(mxPriv);
-                }
-                else
-                    index = mxRightList.Add(new Valraria.Data.Right());
+                index = mxRightList.Add(NewEngineRight(rl));
                 if (rl.Key != null && rl.Key.Length > 0)
                     mxRightList[index].ResetKey(rl.Key);
                 if (rl.OwnerAddressBook != null)

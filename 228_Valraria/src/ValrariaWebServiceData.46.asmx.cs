@@ -46,39 +46,7 @@ public partial class ValrariaWebServiceData : WebService {
                 index=0;
                 // Each incoming entry becomes a data-layer Right of the same subtype, carrying its
                 // permission flags or Access and its RightCode, as well as Key and OwnerAddressBook.
-                if (right.GetType() == typeof(SecurityPermissions))
-                {
-                    Valraria.Data.SecurityPermissions mxPermissions = new Valraria.Data.SecurityPermissions();
-                    mxPermissions.Delete = ((SecurityPermissions)right).Delete;
-                    mxPermissions.Modify = ((SecurityPermissions)right).Modify;
-                    mxPermissions.Insert = ((SecurityPermissions)right).Insert;
-                    mxPermissions.Read = ((SecurityPermissions)right).Read;
-                    mxPermissions.RightCode = ((SecurityPermissions)right).RightCode;
-                    index = rl.Add(mxPermissions);
-                }
-                else if (right.GetType() == typeof(SecurityPrinting))
-                {
-                    Valraria.Data.SecurityPrinting mxPrinting = new Valraria.Data.SecurityPrinting();
-                    mxPrinting.Access = ((SecurityPrinting)right).Access;
-                    mxPrinting.RightCode = ((SecurityPrinting)right).RightCode;
-                    index = rl.Add(mxPrinting);
-                }
-                else if (right.GetType() == typeof(SecurityRole))
-                {
-                    Valraria.Data.SecurityRole mxRole = new Valraria.Data.SecurityRole();
-                    mxRole.Access = ((SecurityRole)right).Access;
-                    mxRole.RightCode = ((SecurityRole)right).RightCode;
-                    index = rl.Add(mxRole);
-                }
-                else if (right.GetType() == typeof(SecurityPrivilege))
-                {
-                    Valraria.Data.SecurityPrivilege mxPrivilege = new Valraria.Data.SecurityPrivilege();
-                    mxPrivilege.Access = ((SecurityPrivilege)right).Access;
-                    mxPrivilege.RightCode = ((SecurityPrivilege)right).RightCode;
-                    index = rl.Add(mxPrivilege);
-                }
-                else
-                    index = rl.Add(new Valraria.Data.Right());
+                index = rl.Add(NewEngineRight(right));
                 // A null or empty key leaves the new Right with the key it was created with rather
                 // than resetting it to an empty value.
                 if(right.Key != null && right.Key.Length > 0)

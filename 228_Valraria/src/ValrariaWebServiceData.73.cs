@@ -127,39 +127,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
                  i = 0;
                  // Add returns the index of the new item, and that index is what the following
                  // lines use to reach it; the zero written just before is always overwritten.
-                 if (rt.GetType() == typeof(SecurityPermissions))
-                 {
-                     Valraria.Data.SecurityPermissions mxPermissions = new Valraria.Data.SecurityPermissions();
-                     mxPermissions.Delete = ((SecurityPermissions)rt).Delete;
-                     mxPermissions.Modify = ((SecurityPermissions)rt).Modify;
-                     mxPermissions.Insert = ((SecurityPermissions)rt).Insert;
-                     mxPermissions.Read = ((SecurityPermissions)rt).Read;
-                     mxPermissions.RightCode = ((SecurityPermissions)rt).RightCode;
-                     i = param2.Add(mxPermissions);
-                 }
-                 else if (rt.GetType() == typeof(SecurityPrinting))
-                 {
-                     Valraria.Data.SecurityPrinting mxPrinting = new Valraria.Data.SecurityPrinting();
-                     mxPrinting.Access = ((SecurityPrinting)rt).Access;
-                     mxPrinting.RightCode = ((SecurityPrinting)rt).RightCode;
-                     i = param2.Add(mxPrinting);
-                 }
-                 else if (rt.GetType() == typeof(SecurityRole))
-                 {
-                     Valraria.Data.SecurityRole mxRole = new Valraria.Data.SecurityRole();
-                     mxRole.Access = ((SecurityRole)rt).Access;
-                     mxRole.RightCode = ((SecurityRole)rt).RightCode;
-                     i = param2.Add(mxRole);
-                 }
-                 else if (rt.GetType() == typeof(SecurityPrivilege))
-                 {
-                     Valraria.Data.SecurityPrivilege mxPrivilege = new Valraria.Data.SecurityPrivilege();
-                     mxPrivilege.Access = ((SecurityPrivilege)rt).Access;
-                     mxPrivilege.RightCode = ((SecurityPrivilege)rt).RightCode;
-                     i = param2.Add(mxPrivilege);
-                 }
-                 else
-                     i =  param2.Add(new Valraria.Data.Right());
+                 i = param2.Add(NewEngineRight(rt));
 
                  // A null or empty key leaves the new Right with the key it was created with, so
                  // the library receives it without an explicit key.
