@@ -490,6 +490,7 @@ namespace Valraria.Wireless.Content.Opportunities
                 }
                 else // New!
                 {
+                    bool oppInserted = false;
                     try
                     {
                         // After the insert, each non-empty default custom field from both lists is
@@ -497,6 +498,7 @@ namespace Valraria.Wireless.Content.Opportunities
                         // session are applied, along with competitor and partner links from the
                         // user's default opportunity entry.
                         eAccess.Insert(CurrentEntry);
+                        oppInserted = true;
 
                         UdfDefinitionList newUdfDefList = udfAccess.ReadUdfDefinitionAndUdfList(CurrentEntry.Key, true);
                         UdfDefinitionList newUdfDefList2 = dfAccess.ReadUdfDefinitionAndUdfList(CurrentEntry.Key, true);
@@ -558,7 +560,8 @@ namespace Valraria.Wireless.Content.Opportunities
                     catch (MxException)
                     {
                         errorLabel.Text = m_StrMgr.GetString(-1, "MSG_OPP_MANDATORY_FIELD_MISSING");
-                        return;
+                        if (!oppInserted)
+                            return;
                     }
                 }
 
