@@ -119,7 +119,7 @@ namespace Valraria.External.Dialogs.News
 					String keyPath;
 
 					aa = abEditor.CreateArticleAccess(strLogin);
-					al = aa.ReadList("AND(EQ(Status,1),EQ(ArticleNumber,\""+n.StoryText.Value+"\"))", 0);
+					al = aa.ReadList(MxSearchString.MakeAND(MxSearchString.MakeEQ("Status", "1"), MxSearchString.MakeEQ("ArticleNumber", n.StoryText.Value)), 0);
 					if (0 < al.Count) {
 						// There was an article, link to it.
 						hlnkAttachment.Visible = true;
