@@ -91,6 +91,9 @@ public class Dialogs_Email_SaveDocument : System.Web.UI.Page, System.Web.Session
         // requests in this session can reuse it.
         opdata.SetSortedUserList(this.Session["__optionAccessUserCache"]); 
         this.Session["__optionAccessUserCache"] = opdata.GetSortedUserList(); 
+        // The lists are filled on the first load only; the view state keeps them on postbacks.
+        if (IsPostBack)
+            return;
         Valraria.Data.Document oDocument = new Valraria.Data.Document();
         Valraria.Data.OptionList optCategory = opdata.ReadList(oDocument.Category.OptionListId, oDocument.Category.FieldName, "", 1);
 
@@ -98,13 +101,11 @@ public class Dialogs_Email_SaveDocument : System.Web.UI.Page, System.Web.Session
         Valraria.Data.OptionList optOwner = opdata.ReadSearchList(oAbEntry.Owner);
 
         // dropDownList CategoryList
-        if (!IsPostBack)
         foreach (Valraria.Data.Option opt in optCategory)
         {
             ddlCategory.Items.Add(new System.Web.UI.WebControls.ListItem(opt.DisplayValue, opt.DisplayValue));
         }
         //dropDownList OwnerList
-        if (!IsPostBack)
         foreach (Valraria.Data.Option opt2 in optOwner)
         {
             ddlOwner.Items.Add(new System.Web.UI.WebControls.ListItem(opt2.DisplayValue, opt2.FieldValue));

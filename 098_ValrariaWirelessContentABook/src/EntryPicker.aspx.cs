@@ -29,8 +29,7 @@ namespace Valraria.Wireless.Content.ABook
         #region Properties
         /// <summary>
         /// Mode values. Mode starts at 0 when no known "mode" value is given, so a missing or
-        /// unrecognised mode behaves like CSCaseMode, including the CustomerServiceModify check that
-        /// the "cscase" branch makes.
+        /// unrecognised mode behaves like CSCaseMode, including its CustomerServiceModify check.
         /// </summary>
         private const int CSCaseMode = 0;
         private const int OppMode = 1;
@@ -134,11 +133,6 @@ namespace Valraria.Wireless.Content.ABook
 
                 if(sMode == "cscase")
                 {
-                    if (!SessionManagement.CurrentUser(this).Rights.CustomerServiceModify.Value)
-                    {
-                        throw new NoRightsException(m_StrMgr.GetString(-1, "MSG_CSCASES_MODIFY"));
-                    }
-
                     Mode = CSCaseMode;
                     ((Label)(SearchPanel.Content.FindControl("lblTitle"))).Text = m_StrMgr.GetString(-1, "GEN_TXT_SEARCH_FOR_CONTACT");
                 }

@@ -478,10 +478,8 @@ namespace Valraria.Wireless.Content.Calendar
 			string tmpName = "";
 			switch (ObjectType.GetObjectType(parentKey)) 
 			{
+				// An organisation is shown by the name of its entry, as a person or resource is.
 				case ObjectType.ORG:
-					// An organisation is shown by the name of its entry.
-					tmpName = MaxData.getEntryName(MaxData.getEntryByKey(abEntryAccess, parentKey));
-					break;
 				case ObjectType.BUSPER:
 				case ObjectType.RESOURCE:
 					tmpName = MaxData.getEntryName(MaxData.getEntryByKey(abEntryAccess, parentKey));

@@ -90,9 +90,8 @@ public partial class JSStringBuilder
                 // A key that resolves to an empty string (or to none) emits no variable at all, so
                 // client script must not assume every listed name is defined.
                 if (!string.IsNullOrEmpty(resString)) {
-                    // Backslashes, double quotes and line breaks are escaped so the value is a
-                    // valid string literal between double quotes.
-                    sb.AppendFormat("var {0} = \"{1}\";\r\n", m_StrVarKeyList[i, 0], resString.Replace("\\", "\\\\").Replace("\"", "\\\"").Replace("\r\n", "\\r\\n").Replace("\r", "\\r").Replace("\n", "\\n"));
+                    // The value is encoded as a string literal between double quotes.
+                    sb.AppendFormat("var {0} = \"{1}\";\r\n", m_StrVarKeyList[i, 0], System.Web.HttpUtility.JavaScriptStringEncode(resString));
                 }
             }
             if (bJSTagNeeded)

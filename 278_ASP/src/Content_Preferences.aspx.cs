@@ -308,12 +308,8 @@ public partial class Content_Preferences : MaxAdminContentPage
             {
                 TreeNode oCurrentNode = new TreeNode();
 
-                //**** Sanitize user-input
-                string rawName = oMember.Name.Value;
-                oMember.Name.Value = Server.HtmlEncode(rawName);
-                // The node text is raw HTML, so the name must already be encoded at this point.
+                // The node text is raw HTML; MakeAbCategoryTableNode encodes the name in it.
                 oCurrentNode.Text = MakeAbCategoryTableNode(oMember);
-                oMember.Name.Value = rawName;
                 // Only user values get a checkbox, so system values can never be checked for
                 // deletion.
                 oCurrentNode.ShowCheckBox = !oMember.IsSystemField.Value;
@@ -348,11 +344,11 @@ public partial class Content_Preferences : MaxAdminContentPage
                             : ""
                        ) +
                        "parentNode.click(); else return false;'>" +
-                       oMember.Name.Value
+                       System.Web.HttpUtility.HtmlEncode(oMember.Name.Value)
                        + "</span>";
             }
         // A user value selects on a plain click with no prompt.
-        return "<span style='text-decoration:underline;'>" + oMember.Name.Value + "</span>";
+        return "<span style='text-decoration:underline;'>" + System.Web.HttpUtility.HtmlEncode(oMember.Name.Value) + "</span>";
     }
 
     /// <summary>

@@ -83,8 +83,6 @@ namespace Valraria.External.AdminDialogs
             // session goes to the timeout page before any string or setting is read.
             ExternalSessionManagement.CheckAdminLogin(this, "../../PopupTimeOut.aspx");
             m_StrMgr = (StrResourceMgr)Session["StringResourceManager"];
-            if (m_StrMgr == null)
-                ExternalSessionManagement.CheckAdminLogin(this, "../../PopupTimeOut.aspx");
             pageTitle.InnerText = Server.HtmlDecode(m_StrMgr.GetString(-1, "GEN_ADMIN_NEWS_DIALOG_TITLE"));
             interfaceStringInnerTitle = m_StrMgr.GetString(-1, "GEN_ADMIN_NEWS_INNER_TITLE");
             interfaceStringInstruction = m_StrMgr.GetString(-1, "MSG_ADMIN_NEWS_INSTRUCTION");

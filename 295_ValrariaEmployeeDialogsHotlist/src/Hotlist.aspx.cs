@@ -833,7 +833,7 @@ namespace Valraria.Employee.Dialogs.Hotlist {
 				GetTask(false);
 				if( forUser != AssignedToHiddenField.Value && !IsActionPlanTask) {
 					User assignedUser = MaxData.GetUserByKey(userAccess, AssignedToHiddenField.Value);
-					string warningMessage = String.Format( m_StrResMgr.GetString(-1, "MSG_HOTLIST_NEWUSER_WARNING"), EscapeJsString( assignedUser.DisplayName ) );
+					string warningMessage = String.Format( m_StrResMgr.GetString(-1, "MSG_HOTLIST_NEWUSER_WARNING"), System.Web.HttpUtility.JavaScriptStringEncode( assignedUser.DisplayName ) );
 					btnOk.Attributes.Add( "onclick", String.Format( "return confirm(\"{0}\");", warningMessage ) );
 				} else {
 					// it's the original user:
@@ -1278,7 +1278,7 @@ namespace Valraria.Employee.Dialogs.Hotlist {
 						string message = string.Format( format, 
 							type,
 							cr.DateString.Replace("\r\n", ""),
-							EscapeJsString( cr.ActivityText.Replace("\r\n", "") ),
+							System.Web.HttpUtility.JavaScriptStringEncode( cr.ActivityText.Replace("\r\n", "") ),
                             CurrentDialogMode == "modify" ? m_StrResMgr.GetString(-1, "MSG_APPT_CONFLICT_MODIFY") : m_StrResMgr.GetString(-1, "MSG_APPT_CONFLICT_CREATE")
                             );
 
@@ -1333,13 +1333,6 @@ namespace Valraria.Employee.Dialogs.Hotlist {
 		#endregion
 
 		#region Helper Methods
-
-		private static string EscapeJsString(string s)
-		{
-			if (s == null) return "";
-			return s.Replace("\\", "\\\\").Replace("\"", "\\\"").Replace("'", "\\'")
-				.Replace("\r", "\\r").Replace("\n", "\\n").Replace("<", "\\x3C").Replace(">", "\\x3E");
-		}
 
 		private void ListBind(ListControl lBox, object theList)
 		{

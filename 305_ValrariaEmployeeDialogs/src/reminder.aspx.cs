@@ -609,13 +609,9 @@ namespace Valraria.Employee.Dialogs
         {
             if (alarmDataTbl == null)
             {
-                try
-                {
-                    Valraria.Data.UserAccess uAccess = m_AbMaster.CreateUserAccess(m_LoginString);
-                    alarmDataTbl = uAccess.ReadAlarms(currentUser.Key);
-                    this.Session["CurrentAlarms"] = alarmDataTbl;
-                }
-                catch (Exception) { throw; }
+                Valraria.Data.UserAccess uAccess = m_AbMaster.CreateUserAccess(m_LoginString);
+                alarmDataTbl = uAccess.ReadAlarms(currentUser.Key);
+                this.Session["CurrentAlarms"] = alarmDataTbl;
             }
 
             DataView alarmDataView = new DataView(alarmDataTbl);

@@ -22,7 +22,6 @@ namespace Valraria.External.AdminDialogs
         protected System.Web.UI.WebControls.DataGrid DataGrid1;
         protected HtmlForm ifrmLinks;
         DataView dvView;
-        static int CurrPageIndex;
         string sAction;
         string sMode;
         private StrResourceMgr m_StrMgr;
@@ -67,7 +66,6 @@ namespace Valraria.External.AdminDialogs
             }
             else
             {
-                CurrPageIndex = DataGrid1.CurrentPageIndex;
                 // The first request must carry both action and mode in the query string, otherwise
                 // ToString throws.
                 sAction = Request.QueryString["action"].ToString();				
@@ -267,7 +265,6 @@ namespace Valraria.External.AdminDialogs
 
         private void DataGrid1_PageIndexChanged(object source, System.Web.UI.WebControls.DataGridPageChangedEventArgs e)
         {
-            CurrPageIndex = e.NewPageIndex;
             DataGrid1.CurrentPageIndex = e.NewPageIndex;
             this.BindGrid();
         }

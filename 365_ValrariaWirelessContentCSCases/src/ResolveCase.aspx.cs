@@ -177,8 +177,9 @@ namespace Valraria.Wireless.Content.CSCases
 				strSolNote = strSolNote.Replace(":", " (*):");
 			}
 			((Label)ResolveCasePanel.Content.FindControl("lblSolutionNotes")).Text = strSolNote;
-			((MultiLineInput)ResolveCasePanel.Content.FindControl("solutionNotes")).Text = caseAccess.GetSolutionNote(CurrentCase);
-			((System.Web.UI.HtmlControls.HtmlTextArea)ResolveCasePanel.Content.FindControl("textareaSolutionNotes")).Value = caseAccess.GetSolutionNote(CurrentCase);
+			string solutionNote = caseAccess.GetSolutionNote(CurrentCase);
+			((MultiLineInput)ResolveCasePanel.Content.FindControl("solutionNotes")).Text = solutionNote;
+			((System.Web.UI.HtmlControls.HtmlTextArea)ResolveCasePanel.Content.FindControl("textareaSolutionNotes")).Value = solutionNote;
 		}
 
 		private void PopulateDropDownLists()

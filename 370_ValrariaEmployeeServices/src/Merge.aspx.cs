@@ -153,7 +153,7 @@ namespace Valraria.Employee.Services
                             {
                                 if (udfMergeField.CompareTo(udf.Folder + "\\" + udf.FieldName) == 0)
                                 {
-                                    toDecodeListOfFields = ("," + toDecodeListOfFields + ",").Replace("," + mergedField + ",", ",U." + udf.TypeId.ToString() + ",").Trim(',');
+                                    toDecodeListOfFields = ReplaceListEntry(toDecodeListOfFields, mergedField, "U." + udf.TypeId.ToString());
                                     typeIdList.Add(udf.TypeId);
                                     decodedUdfHash["U." + udf.TypeId.ToString()] = mergedField;
                                     break;
@@ -170,7 +170,7 @@ namespace Valraria.Employee.Services
                             {
                                 if (udfMergeField.CompareTo(udf.Folder + "\\" + udf.FieldName) == 0)
                                 {
-                                   toDecodeListOfFields = ("," + toDecodeListOfFields + ",").Replace("," + mergedField + ",", ",U." + udf.TypeId.ToString() + ",").Trim(',');
+                                   toDecodeListOfFields = ReplaceListEntry(toDecodeListOfFields, mergedField, "U." + udf.TypeId.ToString());
                                     typeIdList.Add(udf.TypeId);
                                      decodedUdfHash["U." + udf.TypeId.ToString()] = mergedField;
                                     break;
@@ -186,7 +186,7 @@ namespace Valraria.Employee.Services
                             {
                                 if (udfMergeField.CompareTo(udf.Folder + "\\" + udf.FieldName) == 0)
                                 {
-                                    toDecodeListOfFields = ("," + toDecodeListOfFields + ",").Replace("," + mergedField + ",", ",U." + udf.TypeId.ToString() + ",").Trim(',');
+                                    toDecodeListOfFields = ReplaceListEntry(toDecodeListOfFields, mergedField, "U." + udf.TypeId.ToString());
                                     typeIdList.Add(udf.TypeId);
                                      decodedUdfHash["U." + udf.TypeId.ToString()] = mergedField;
                                     break;
@@ -203,7 +203,7 @@ namespace Valraria.Employee.Services
                                 // remember that the '\' character is encoded as 'schrxfbk' in the merge field names
                                 if (udfMergeField.CompareTo(udf.Folder + "\\" + udf.FieldName) == 0)
                                 {
-                                    toDecodeListOfFields = ("," + toDecodeListOfFields + ",").Replace("," + mergedField + ",", ",U." + udf.TypeId.ToString() + ",").Trim(',');
+                                    toDecodeListOfFields = ReplaceListEntry(toDecodeListOfFields, mergedField, "U." + udf.TypeId.ToString());
                                     typeIdList.Add(udf.TypeId);
                                      decodedUdfHash["U." + udf.TypeId.ToString()] = mergedField;
                                     break;
@@ -365,6 +365,13 @@ namespace Valraria.Employee.Services
             list.Add(new Option(0, "Today's Time", "Y.TodayTime", alternativeSearchString));
 
             return list;
+        }
+
+        // Replaces the comma-separated list's entries that equal entry as a whole, so an entry that
+        // begins with another's name is left alone.
+        private static string ReplaceListEntry(string list, string entry, string replacement)
+        {
+            return ("," + list + ",").Replace("," + entry + ",", "," + replacement + ",").Trim(',');
         }
 
         // mail merges the current user data into the provide string object

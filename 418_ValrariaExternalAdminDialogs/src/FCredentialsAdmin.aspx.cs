@@ -47,11 +47,10 @@ namespace Valraria.External.AdminDialogs
 
 		protected void Page_Load(object sender, System.EventArgs e)
 		{
+			ExternalSessionManagement.CheckAdminLogin(this, "../../PopupTimeOut.aspx");
 			// Set on every request, postbacks included, because Page_Load runs before btnOK_Click,
 			// which needs it for its error messages.
 			m_StrMgr = (StrResourceMgr) Session["StringResourceManager"];
-			if (m_StrMgr == null)
-				ExternalSessionManagement.CheckAdminLogin(this, "../../PopupTimeOut.aspx");
 
 			// Localize string resources for the page here
 			pageTitle.InnerText = Server.HtmlDecode(m_StrMgr.GetString(-1, "GEN_ADMIN_FORGET_DIALOG_TITLE"));
@@ -64,7 +63,6 @@ namespace Valraria.External.AdminDialogs
 			btnOK.Text = m_StrMgr.GetString(-1, "GEN_DIALOG_OK");
 			btnCancel.Text = m_StrMgr.GetString(-1, "GEN_DIALOG_CANCEL");
 
-			ExternalSessionManagement.CheckAdminLogin(this, "../../PopupTimeOut.aspx");
 			ExternalSessionManagement.SetupDialogKeypressEvents(this, "");
 
 			// Closes the window on the client without posting back; btnCancel_Click closes it as

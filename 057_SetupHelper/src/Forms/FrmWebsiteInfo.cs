@@ -162,21 +162,16 @@ namespace SetupHelper.Forms
                     // Bindings of every site in the website box are checked for a clash.
                     foreach (WebSiteInfo site in cbWebsite.Items)
                     {
+                        // An identity reads "ip:port:header", an SSL identity "ip:port" with no header.
                         foreach (WebsiteIdentity id in site.Identities)
                         {
-                            string strTemp = string.Format("{0}:{1}:{2}", id.IP, id.Port, id.HostHeader);
-                            if (errMsg == null && String.Compare(strTemp, strIdentity, true) == 0)
-                            {
+                            if (String.Compare(id.ToString(), strIdentity, true) == 0)
                                 errMsg = string.Format("The binding '{0}' is assigned to another webiste.", strIdentity);
-                            }
                         }
                         foreach (WebsiteSSLIdentity id in site.SSLIdentities)
                         {
-                            string strTemp = string.Format("{0}:{1}:{2}", id.IP, id.Port, "");
-                            if (errMsg == null && String.Compare(strTemp, strIdentity, true) == 0)
-                            {
+                            if (String.Compare(id.ToString() + ":", strIdentity, true) == 0)
                                 errMsg = string.Format("The binding '{0}' is assigned to another webiste.", strIdentity);
-                            }
                         }
                     }
                 }

@@ -14,7 +14,6 @@ namespace Valraria.Dashboard
 	/// </summary>
 	public class Global : System.Web.HttpApplication
 	{
-        private string sApplicationPath = "";
 
 		/// <summary> 
 		/// Required designer variable.
@@ -110,10 +109,6 @@ namespace Valraria.Dashboard
                 string sPath = HttpRuntime.AppDomainAppPath;
                 string sFolder = "Temp\\" + Session.SessionID;
 
-
-                // Records the application path on this instance; Application_End reads it from
-                // HttpRuntime itself, since the instance it runs on may never have had this set.
-                sApplicationPath = sPath;
 
                 if ((sPath != "") && (sFolder != ""))
                 {

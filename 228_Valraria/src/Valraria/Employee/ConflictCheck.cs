@@ -333,11 +333,6 @@ namespace Valraria.Employee
                 long startTicksCurrent = dtFrom.Ticks;
                 long endTicksCurrent = dtUntil.Ticks;
 
-                // 600000000 ticks is one minute, so the span is measured in minutes.
-                long iDurationRead = (endTicksCurrent - startTicksCurrent) / 600000000;
-                long iStart = startTicksApp / 600000000;
-                long iEnd = endTicksApp / 600000000;
-
                 // The ranges conflict when they overlap; touching ends do not count.
                 if (startTicksApp < endTicksCurrent && endTicksApp > startTicksCurrent)
                     return true;

@@ -1067,7 +1067,7 @@ namespace Valraria.Employee
                         innerEmbedImage.Write(buffer, 0, buffer.Length);
                         innerEmbedImage.Close();
 
-                        body = body.Replace("cid:" + contentId, page.Request.ApplicationPath.TrimEnd('/') + "/Temp/" + page.Session.SessionID + "/" + mid.Value + "/EmbeddedImages/" + fileName);
+                        body = body.Replace("cid:" + contentId, SessionVars.GetTempUrl(page.Session, page) + mid.Value + "/EmbeddedImages/" + fileName);
                     }
                 }
             }
@@ -1101,7 +1101,7 @@ namespace Valraria.Employee
                     innerEmbedImage.Write(buffer, 0, buffer.Length);
                     innerEmbedImage.Close();
 
-                    body = body.Replace("cid:" + innerEmbed.ContentId, page.Request.ApplicationPath.TrimEnd('/') + "/Temp/" + page.Session.SessionID + "/" + mid.Value + "/EmbeddedImages/" + fileName);
+                    body = body.Replace("cid:" + innerEmbed.ContentId, SessionVars.GetTempUrl(page.Session, page) + mid.Value + "/EmbeddedImages/" + fileName);
                 }
             }
         }
@@ -1149,7 +1149,8 @@ namespace Valraria.Employee
                     innerEmbed.Content.Read(buffer, 0, buffer.Length);
 
                     string header = innerEmbed.Header;
-                    string contentId = (-1 < header.IndexOf('<') && header.IndexOf('<') < header.IndexOf('>')) ? header.Substring(header.IndexOf('<') + 1, header.IndexOf('>') - header.IndexOf('<') - 1) : "";
+                    int idStart = header.IndexOf('<'), idEnd = header.IndexOf('>');
+                    string contentId = (-1 < idStart && idStart < idEnd) ? header.Substring(idStart + 1, idEnd - idStart - 1) : "";
 
                     Attachment a = new Attachment();
                     a.Filename.Value = fileName;

@@ -151,9 +151,8 @@ namespace Valraria.Employee
                 else
                 {
                     udfDefList = udfAccess.ReadUdfDefinitionList(GetOwnerKeyByType(OwnerType));
-                }
-                if (CurrentUDFKey == string.Empty)
                     Session.Add(key, udfDefList);
+                }
                 return udfDefList;
             }
         }
@@ -205,9 +204,8 @@ namespace Valraria.Employee
                 else
                 {
                     udfDefList = dfAccess.ReadUdfDefinitionList(GetOwnerKeyByType(OwnerType));
-                }
-                if (CurrentUDFKey == string.Empty)
                     Session.Add(key, udfDefList);
+                }
                 return udfDefList;
             }
         }

@@ -14,7 +14,6 @@ namespace Valraria.External
 	/// </summary>
 	public class Global : System.Web.HttpApplication
 	{
-        string sApplicationPath = "";
 		/// <summary>
 		/// Required designer variable.
 		/// </summary>
@@ -103,9 +102,6 @@ namespace Valraria.External
 
             if(sPath != "" && sTempFolder != "")
             {
-                // The last path seen is remembered on this instance; Application_End reads it from
-                // HttpRuntime itself, since the instance it runs on may never have had this set.
-                sApplicationPath = sPath;
                 try
                 {
                     DirectoryInfo dInfo = new DirectoryInfo(sPath + sTempFolder);

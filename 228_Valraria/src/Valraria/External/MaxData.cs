@@ -180,14 +180,8 @@ namespace Valraria.External
 		// get the CS Case Resolve Status List from Session
 		public static OptionList GetCSCaseResolveStatusList( System.Web.UI.Page p,CSCaseAccess eCSCaseAccess)
 		{
-			OptionList oList = new OptionList();
-
-			// A reload happens when the cast throws or nothing is cached.
-			try {
-				oList = ( OptionList )p.Session[ "_CSCaseResolveStatusList" ];
-			} catch ( Exception ) {
-				oList = null;
-			}
+			// A reload happens when no option list is cached.
+			OptionList oList = p.Session[ "_CSCaseResolveStatusList" ] as OptionList;
 			if ( null == oList ) {
                 oList = eCSCaseAccess.ReadStatusOptionListForResolve();
 				p.Session[ "_CSCaseResolveStatusList" ] = oList;

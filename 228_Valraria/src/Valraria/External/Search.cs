@@ -201,8 +201,9 @@ namespace Valraria.External
 			string[] items = str.Split( ',' );
 			if ( items.Length == 0 )
 				return "";
-			else if ( items.Length == 1 )
-				return searchString.Substring( 0, searchString.IndexOf( "LIST" ) ) + KEY( items[ 0 ] ) + searchString.Substring( index2 + 1 );
+			string before = searchString.Substring( 0, searchString.IndexOf( "LIST" ) ), after = searchString.Substring( index2 + 1 );
+			if ( items.Length == 1 )
+				return before + KEY( items[ 0 ] ) + after;
 			else
 			{
 				tmpStr = "OR(";
@@ -214,7 +215,7 @@ namespace Valraria.External
 				}
 
 				tmpStr += ")";
-				return searchString.Substring( 0, searchString.IndexOf( "LIST" ) ) + tmpStr + searchString.Substring( index2 + 1 );
+				return before + tmpStr + after;
 			}
 		}
 

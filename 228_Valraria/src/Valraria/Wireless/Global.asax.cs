@@ -20,7 +20,6 @@ namespace Valraria.Wireless
 		/// Required designer variable.
 		/// </summary>
 		private System.ComponentModel.IContainer components = null;
-		private string sApplicationPath = "";
 
 		public Global()
 		{
@@ -120,9 +119,6 @@ namespace Valraria.Wireless
 				// Temp folders are per session, laid out as Temp\<SessionID> under the application
 				// root. AppDomainAppPath ends with a separator, so plain concatenation works.
 				string stempPath = "Temp\\" + Session.SessionID;
-				// Stored on this instance; Application_End reads the path from HttpRuntime itself,
-				// since the instance it runs on may never have had this set.
-				this.sApplicationPath = sphysPath;
 
 				if ((sphysPath != "")&&(stempPath != ""))
 				{

@@ -228,14 +228,11 @@ namespace Valraria.Wireless
         {
             // The row is written only when the entry is not already a recipient or its row is
             // flagged as removed, so an active recipient's existing flags are kept.
-            DataRow existing = m_LdTable.Rows.Find(AbEntry.ToAbEntryKey(abKey));
-            if (!IsRecipient(abKey) || (existing != null && Equals(existing["IsRemove"], true)))
+            //Convert the orginal AbKey to a Unique Key which distinguishs IsLinked AbKey as well.
+            String ldKey = AbEntry.ToAbEntryKey(abKey);
+            DataRow row = m_LdTable.Rows.Find(ldKey);
+            if (!IsRecipient(abKey) || (row != null && Equals(row["IsRemove"], true)))
             {
-                DataRow row = null;
-
-                //Convert the orginal AbKey to a Unique Key which distinguishs IsLinked AbKey as well.
-                String ldKey = AbEntry.ToAbEntryKey(abKey);
-                row = m_LdTable.Rows.Find(ldKey);
                 if (row == null)
                 {
                     row = m_LdTable.NewRow();

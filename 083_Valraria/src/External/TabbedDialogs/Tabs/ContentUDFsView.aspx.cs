@@ -586,7 +586,7 @@ namespace Valraria.External.TabbedDialogs.Tabs
             
 			if (CurrNode == null) 
 			{
-				CurrNode = CreateFolderNode(sCurrentFolder, nLevel, false, -1);
+				CurrNode = FolderTemplate;
 				MasterNode.Nodes.Add ( CurrNode );
 			}
 

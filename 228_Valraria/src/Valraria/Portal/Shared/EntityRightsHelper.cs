@@ -24,8 +24,7 @@ namespace Valraria.Portal.Shared
 			if (Array.IndexOf(listedKeys, User.GetUserKeyFromId("*")) >= 0 || Array.IndexOf(listedKeys, userKey) >= 0)
 				return true;
 
-			string[] memberKeys = memberKeyListStr.Split(new char[] { '|' }, StringSplitOptions.RemoveEmptyEntries);
-			foreach (string memberKey in memberKeys)
+			foreach (string memberKey in listedKeys)
 			{
 				string memberId = User.GetUserIdFromKey(memberKey);
 				// Only ids starting with "." trigger a group membership lookup; all other members
