@@ -123,12 +123,12 @@ namespace Valraria.Employee
 
 				// Handle Cancel
 				bool bHandledCancel = false;
-				if (Request.Form[this.btnCancel.ClientID + ".x"] != null)
+				if (Request.Form[this.btnCancel.UniqueID] != null)
 				{
 					LoadValue("forcedpwchangetoken", "");
 					bHandledCancel = true;
 				}
-				if (Request.Form[this.btnCancelNt.ClientID + ".x"] != null)
+				if (Request.Form[this.btnCancelNt.UniqueID] != null)
 				{
 					LoadValue("ntAddressBook", "");
 					bHandledCancel = true;
@@ -770,7 +770,11 @@ namespace Valraria.Employee
 							this.sAutoLoginPassword = "";
 						}
 					}
-					catch { }
+					catch
+					{
+						this.sAutoLoginUserID = "";
+						this.sAutoLoginPassword = "";
+					}
 				}
 
 				// Get the AddressBook key value from the cmbAbList
