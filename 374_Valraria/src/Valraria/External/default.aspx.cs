@@ -527,7 +527,6 @@ namespace Valraria.External
 		
 						ActivatePanel(1);
 						LoginName.Text = txtUID.Text.ToUpper();
-						LoginPassword.Attributes.Add("value", txtPwd.Text.ToUpper());
 						LogoImage = GetLogoImage();
 						lblMainErrorLine.Text = m_StrMgr.GetString (-1, "MSG_CreateLoginSuccess");
 					}
