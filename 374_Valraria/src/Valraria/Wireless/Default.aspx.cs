@@ -425,8 +425,8 @@ namespace Valraria.Wireless
 
 			try
 			{				
-				// The Application preset key overrides whatever the user picked in the dropdown.
-				thisKey = Application["_presetAb"].ToString();
+				// The Session preset key overrides whatever the user picked in the dropdown.
+				thisKey = Session["_presetAb"].ToString();
 			}
 			catch (Exception)
 			{
@@ -452,13 +452,13 @@ namespace Valraria.Wireless
 			SelectionList dbList = (SelectionList)Panel1.Content.FindControl("dbList");
 			System.Web.UI.MobileControls.Label lbStatic = (System.Web.UI.MobileControls.Label)Panel1.Content.FindControl("lbStatic");
 
-			// Get Key from default Application variable if not the first load, can't try this when the key is empty (first load)
+			// Get Key from default Session variable if not the first load, can't try this when the key is empty (first load)
 			try 
 			{	
-				// Lookup order: the key from Application state, then the AddressBook app setting,
+				// Lookup order: the key from Session state, then the AddressBook app setting,
 				// then the "ab" query string. A missing value throws on ToString and is skipped by
 				// the empty catch.
-				ABmatchKey = Application["_presetAb"].ToString();
+				ABmatchKey = Session["_presetAb"].ToString();
 			}
 			catch (Exception)
 			{
@@ -575,10 +575,10 @@ namespace Valraria.Wireless
 				dbList.Visible = true;
 			}
 
-			// Stored in Application state, so the chosen key applies to every later request and
-			// every user. GetSelectedAbKey prefers it over the dropdown. An empty key clears the
+			// Stored in Session state, so the chosen key applies to later requests of this
+			// session only. GetSelectedAbKey prefers it over the dropdown. An empty key clears the
 			// preset.
-			Application["_presetAb"] = ABmatchKey;
+			Session["_presetAb"] = ABmatchKey;
 			dbList.DataBind();
 		}
 
