@@ -231,8 +231,8 @@ public partial class Dialogs_PhoneDailer_PhoneCallResultItem : System.Web.UI.Pag
                 oResultTableItem.RequestedBy.Value = ddlUser.SelectedValue;
                 // No owner.
                 oResultTableItem.Owner.Value = "";
-                // New items are saved with IsInactive set to true.
-                oResultTableItem.IsInactive.Value = true;
+                // New items are saved with IsInactive set to false.
+                oResultTableItem.IsInactive.Value = false;
                 abMaster.CreateUdfAccess(loginString).UdfSetupTableItemInsert(resultListUDFKey, ref oResultTableItem);
             }
         }
