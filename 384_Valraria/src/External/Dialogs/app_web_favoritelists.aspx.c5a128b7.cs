@@ -387,9 +387,10 @@ namespace Valraria.External.Dialogs {
                 
                 ArrayList keys = SessionVars.GetArrayListOfAddressBookKeys(Session);
                 oFavoriteListAccess.AddEntriesToFavoriteList(newList.Key, keys);
-                // PopulateList(true) reads this selection back after rebinding.
-                FavoriteListBox.SelectedValue = newList.Key;
+                // The new key is selected once the rebind has added it to the items.
+                FavoriteListBox.SelectedValue = null;
                 PopulateList(true);
+                FavoriteListBox.SelectedValue = newList.Key;
                 SetDetailsForSelectedFavoriteList();
             }
         }
