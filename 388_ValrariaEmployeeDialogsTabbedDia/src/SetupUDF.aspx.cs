@@ -158,7 +158,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs
             ddAddField.Controls.Add(ddAddDate);
 
             // Formula
-            bool is_user_tab = 0 == CurrentTab.ID.ToUpperInvariant().CompareTo("USER"); 
+            bool is_user_tab = CurrentTab != null && 0 == CurrentTab.ID.ToUpperInvariant().CompareTo("USER"); 
             // ddAddFormula stays null on the USER tab; every later use of it is guarded by a null
             // check.
             if (!is_user_tab) { /* user tab does not support formula. */ 
@@ -330,10 +330,9 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs
             confirmMessageForSubTable = string.Format(confirmMessageForSubTable, GetEntryTypeFriendlyName());
             confirmMessageInFormula = string.Format(confirmMessageInFormula, GetEntryTypeFriendlyName());
 
-            // The three messages are placed inside single-quoted script literals without escaping,
-            // so a translated text containing an apostrophe would end the string early. The
-            // postback to btnDelete_Click happens only when confirmDelete returns true.
-            btnDelete.OnClickMethod = string.Format("if( !confirmDelete('{0}', '{1}', '{2}')) return false;", confirmMessage, confirmMessageForSubTable, confirmMessageInFormula);
+            // The three messages are placed inside single-quoted script literals, encoded for script.
+            // The postback to btnDelete_Click happens only when confirmDelete returns true.
+            btnDelete.OnClickMethod = string.Format("if( !confirmDelete('{0}', '{1}', '{2}')) return false;", HttpUtility.JavaScriptStringEncode(confirmMessage), HttpUtility.JavaScriptStringEncode(confirmMessageForSubTable), HttpUtility.JavaScriptStringEncode(confirmMessageInFormula));
 
 
             // Field MoveUp
