@@ -144,7 +144,7 @@ namespace Valraria.External.Dialogs
 				// hidSelectedValues even when validation then blocks the postback.
 				RegisterStartupScript("onOkButton", "<script>function onOkButton(){bOk = false; copySelectedValues(); if (checkForMandatoryName() && checkForDescriptionCharacterCount()){bOk = true;} return allowPostback(bOk);}</script>");
 
-				string strOK = "onOkButton();";
+				string strOK = "return onOkButton();";
 				string strCancel = "window.close();";
 
 				OkButton.Attributes.Add("onclick", strOK);
