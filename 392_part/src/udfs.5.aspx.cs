@@ -590,7 +590,10 @@ public partial class Content_UDFs : MaxAdminContentPage
             {
                 try
                 {
-                    folderKey = ReadUdfSetup(instanceIdentity).ParentFolder.Value;
+                    UdfSetup selectedSetup = ReadUdfSetup(instanceIdentity);
+                    if (selectedSetup == null)
+                        return null;
+                    folderKey = selectedSetup.ParentFolder.Value;
                 }
                 catch (System.ArgumentOutOfRangeException )
                 {
