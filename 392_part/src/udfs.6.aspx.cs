@@ -65,6 +65,18 @@ public partial class Content_UDFs : MaxAdminContentPage, System.Web.SessionState
                 ClientTypeString = m_StrResMgr.GetString(-1, "GEN_TXT_USER");
             }
 
+            // Ensure that the "Yes" and "No" buttons are, by default, visible and, respectively, the "Yes" and "No".
+            // Only when the UDF in focus is a system field should the "Yes" button be hidden and the "No" button be titled
+            // "Cancel". See below.
+            DeleteUdfYesButton.Visible = true;
+            // These resets are needed because a previous system-field selection may have left
+            // the Yes buttons hidden and No relabelled as Cancel.
+            DeleteUdfYesButton2.Visible = true;
+            DeleteUdfNoButton.Text = m_StrResMgr.GetString(-1, "GEN_BTN_NO");
+            DeleteUdfNoButton2.Text = m_StrResMgr.GetString(-1, "GEN_BTN_NO");
+            DeleteUdfNoButton.ImageUrl = "~/images/Buttons/btnNo.gif";
+            DeleteUdfNoButton2.ImageUrl = "~/images/Buttons/btnNo.gif";
+
             // A folder selection only shows the delete-all confirmation, without reading its setup
             // or checking formula use or deletability.
             if (UdfFor.CompareTo("FO") == 0)
@@ -75,17 +87,6 @@ public partial class Content_UDFs : MaxAdminContentPage, System.Web.SessionState
             {
                 DeleteUdfConfirmLabel.Text = string.Format(m_StrResMgr.GetString(-1, "MSG_UDF_DEL_CONFIRMATION").Replace("&lt;br/&gt;","<br />"), ClientTypeString);
                 // CurrentSelectedTreeNodeValuePath is of the form <UdfFor>@<UdfEntryTableKey>
-                // Ensure that the "Yes" and "No" buttons are, by default, visible and, respectively, the "Yes" and "No".
-                // Only when the UDF in focus is a system field should the "Yes" button be hidden and the "No" button be titled
-                // "Cancel". See below.
-                DeleteUdfYesButton.Visible = true;
-                // These resets are needed because a previous system-field selection may have left
-                // the Yes buttons hidden and No relabelled as Cancel.
-                DeleteUdfYesButton2.Visible = true;
-                DeleteUdfNoButton.Text = m_StrResMgr.GetString(-1, "GEN_BTN_NO");
-                DeleteUdfNoButton2.Text = m_StrResMgr.GetString(-1, "GEN_BTN_NO");
-                DeleteUdfNoButton.ImageUrl = "~/images/Buttons/btnNo.gif";
-                DeleteUdfNoButton2.ImageUrl = "~/images/Buttons/btnNo.gif";
 
                 string UdfSetupKey;
 
@@ -555,8 +556,9 @@ public partial class Content_UDFs : MaxAdminContentPage, System.Web.SessionState
         CheckSession();
         UdfAccess mxUdf = CreateUdfAccess();
         string keys = "";
-        foreach (TreeNode t in UdfItemTreeView.CheckedNodes)
+        for (int i = UdfItemTreeView.CheckedNodes.Count - 1; i >= 0; i--)
         {
+            TreeNode t = UdfItemTreeView.CheckedNodes[i];
             string[] parts = t.Value.Split('@');
             string key = parts[1];
             mxUdf.UdfSetupTableItemMoveDown(key);
