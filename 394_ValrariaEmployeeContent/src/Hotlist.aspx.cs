@@ -422,6 +422,10 @@ namespace Valraria.Employee.Content
         {
             if (key == null)
                 return;
+            if (taskAccess == null)
+            {
+                taskAccess = Master.CreateTaskAccess (LoginString);
+            }
             TaskList TL = taskAccess.ReadList (Search.KEY(key));
             Valraria.Data.Task Task = TL[0];
             int NewCompleteValue = IsCompleted ? 1 : 0;
