@@ -86,15 +86,19 @@ namespace LoginEStore {
                 Session["LoginStr"] = strLogin;
             }
             catch(Valraria.Data.MxExternalLoginUniqueIdException) {
-                // Any failure, including a duplicate external login ID, ends the handler without
-                // redirecting, so the visitor stays on this page and the session keys from a
-                // failed attempt are not written.
+                // Any failure, including a duplicate external login ID, shows the error page
+                // without writing the session keys of the failed attempt.
+                error.Show(this, "Login already exists", "createaccount.aspx");
                 return;
             }
-            catch(Valraria.Data.MxException) {
+            catch(Valraria.Data.MxException ex) {
+                System.Diagnostics.Trace.WriteLine(ex.ToString());
+                error.Show(this, "Your login could not be created. Please try again.", "createaccount.aspx");
                 return;
             }
-            catch(System.Exception) {
+            catch(System.Exception ex) {
+                System.Diagnostics.Trace.WriteLine(ex.ToString());
+                error.Show(this, "Your login could not be created. Your session may have expired; please start the registration again.", "default.aspx");
                 return;
             }
             // Reached only when EStoreLoginCreate returned without throwing, so the session always
