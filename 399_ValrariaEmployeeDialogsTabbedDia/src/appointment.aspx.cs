@@ -75,6 +75,12 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs
         #region Page Events
         protected void Page_Load(object sender, EventArgs e)
         {
+            // On an expired session OnInit showed the expired panel and built no toolbar.
+            if (panelExpiredSession.Visible)
+            {
+                return;
+            }
+
             ActionsFooter.setOKBtnText(m_StrResMgr.GetString(-1, "GEN_DIALOG_OK"));
             ActionsFooter.SetCloseBtnText(m_StrResMgr.GetString(-1, "GEN_DIALOG_CLOSE"));
             ActionsFooter.Visible = false;
