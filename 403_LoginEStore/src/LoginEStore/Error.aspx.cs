@@ -52,6 +52,8 @@ namespace LoginEStore
 
 		protected void btnOk_Click(object sender, System.EventArgs e)
 		{
+			if (string.IsNullOrEmpty(sGoto) || !Uri.IsWellFormedUriString(sGoto, UriKind.Relative) || sGoto.StartsWith("//") || sGoto.Contains("\\"))
+				sGoto = "~/";
 			Response.Redirect( sGoto);
 		}
 
