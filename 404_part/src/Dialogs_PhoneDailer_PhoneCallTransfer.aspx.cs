@@ -176,8 +176,8 @@ public class Dialogs_PhoneDailer_PhoneCallTransfer : System.Web.UI.Page
             {
                 name = name.Substring(0, 15) + "...";
             }
-            addRow["Name"] = Server.HtmlEncode(name);
-            addRow["Extension"] = Server.HtmlEncode(user.Details.Phone1Extension.Value);
+            addRow[1] = Server.HtmlEncode(name);
+            addRow[2] = Server.HtmlEncode(user.Details.Phone1Extension.Value);
             contactTbl.Rows.Add(addRow);
 
             // The raw extension is used here, not the HTML-encoded one, because it goes into a
@@ -206,8 +206,8 @@ public class Dialogs_PhoneDailer_PhoneCallTransfer : System.Web.UI.Page
 		// This handler runs after Page_Load, which rebuilds extArray and contactTbl on every
 		// request, so both hold the current list here. An empty box or text found in the extension
 		// list is treated as a pick from the grid rather than a typed number. The Contains check
-		// is a substring match on the joined list.
-		if (txtExt.Text.Equals(string.Empty) || extArray.Contains(txtExt.Text))
+		// matches a whole quoted entry in the joined list.
+		if (txtExt.Text.Equals(string.Empty) || extArray.Contains("\"" + txtExt.Text + "\""))
         {
             //send back to the client side that user selected an extension
             string sUserName = m_StrResMgr.GetString(-1, "GEN_PHONE_TRANSFER_UNKNOWN_TRANSFEREE");
