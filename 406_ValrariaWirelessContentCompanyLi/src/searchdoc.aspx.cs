@@ -323,20 +323,20 @@ namespace Valraria.Wireless.Content.CompanyLibrary {
                bSearchEntireLibrary= true ;
             }
             // Searching only the current folder uses the key taken from the query string. With no
-            // "key" parameter, CurrentKey is null, so only the entire-library search can run.
-            String sToSearch = bSearchEntireLibrary ? "" : CurrentKey.Value;
+            // "key" parameter, CurrentKey is null and the entire library is searched.
+            String sToSearch = (bSearchEntireLibrary || CurrentKey == null) ? "" : CurrentKey.Value;
             Hashtable hashResult = docAccess.ReadCompanyLibrarySearchHash(sSearchString,sToSearch);
             // The result list page reads the results from this session entry. The key name must
             // stay the same on both pages.
             this.Session["__clibrary_serach_hash"] = hashResult;
-            RedirectToMobilePage(UrlManagement.CLibraryListAllUrl(CurrentKey));
+            RedirectToMobilePage(CurrentKey == null ? "../CompanyLibrary/SearchResults.aspx" : UrlManagement.CLibraryListAllUrl(CurrentKey));
          }
       }
 
       protected void btnCancel_OnClick(object sender, System.EventArgs e) {
          // Any back-link substitution is cleared before returning to the folder list.
          BackLinkManagement.ClearSubst(this);
-         RedirectToMobilePage(UrlManagement.CLibraryListUrl(CurrentKey));
+         RedirectToMobilePage(CurrentKey == null ? UrlManagement.CLibraryListUrl() : UrlManagement.CLibraryListUrl(CurrentKey));
       }
 
       #endregion
