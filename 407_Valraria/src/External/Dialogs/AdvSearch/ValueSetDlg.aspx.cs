@@ -283,6 +283,8 @@ namespace Valraria.External.Dialogs.AdvSearch
 			// A value typed but never added is taken as the only entry, so pressing OK straight
 			// after typing keeps it.
 			if (ValuesList.Items.Count == 0)AddValueToTheList();
+			if (ValuesList.Items.Count == 0 && TextValueFrom.Text != "")
+				return;
 			ValueSet newVS;
 			// Without a current field, the set being edited is reused from the session and its old
 			// values are cleared, so it keeps its field.
