@@ -168,6 +168,7 @@ public partial class Dialogs_TabbedDialogs_Tabs_Activities_ActionPlanListFilter 
     
     private void SaveFilterData()
     {
+        ReadFilterData();
         // Empty boxes leave the default DateTime (year 1), which SetDates reads back as "no date".
         DateTime FromDate=new DateTime(), UntilDate=new DateTime();
         if (DateFilterFromText.Text.Trim() != string.Empty)
