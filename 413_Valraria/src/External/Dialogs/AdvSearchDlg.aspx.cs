@@ -374,7 +374,7 @@ namespace Valraria.External.Dialogs
 			Session.Add(LAST_SEARCH(), arrSearchRows);
 			Session.Add(LAST_SEARCH_SETTINGS(), settings);
 
-			Page.RegisterStartupScript("", SessionVars.ScriptEnclose("window.returnValue='" + searchStr + "'; window.close();"));
+			Page.RegisterStartupScript("", SessionVars.ScriptEnclose("window.returnValue='" + EncodeJsString(searchStr) + "'; window.close();"));
 		}
 
 		//use the Valraria field names from the ValrariaDataAccess.AbEntryClass
