@@ -109,11 +109,6 @@ namespace Valraria.Dashboard
                 // Cleared before login so a failure below leaves no login string from an earlier
                 // address book on the page instance.
                 LoginString = "";  // old LoginString is no longer valid
-                // The session gets the new address book before the login is tried, so if login
-                // fails here, "maxAb" and "currentAddressBookKey" already point at the newly
-                // chosen book.
-                Session.Add("maxAb", ab);
-                Session.Add("currentAddressBookKey", ddlDBList.SelectedValue);
 
             }
             catch (Exception err)
@@ -129,15 +124,12 @@ namespace Valraria.Dashboard
                 //
                 string userName = txtUserID.Text;
                 string password = txtPassword.Text;
-                // The login string returned here keys every later call for this user, and it is
-                // stored in the session before the rights check.
+                // The login string returned here keys every later call for this user.
                 LoginString = ab.Login(userName, password);
-                Session.Add("loginString", LoginString);
 
                 User loggedInUser = ab.CreateUserAccess(LoginString).ReadLoggedInUser();
-                // Users without the dashboard read right are stopped here, after "loginString" is
-                // already in the session but before "currentUser" and "stringResourceMgr" are
-                // added.
+                // Users without the dashboard read right are stopped here, before anything of this
+                // login is added to the session.
                 if (!((bool)loggedInUser.Rights.DashboardRead))
                 {
                     lblErrorMessage.Text = Resources.Dashboard.MSG_NO_DASHBOARD_READ_RIGHT;
@@ -146,7 +138,6 @@ namespace Valraria.Dashboard
                     Exception testException = new Exception(lblErrorMessage.Text);
                     throw testException; 
                 }
-                Session.Add("currentUser", ab.CreateUserAccess(LoginString).ReadLoggedInUser());             
                 
                 //
                 // create a new string resource manager
@@ -157,6 +148,13 @@ namespace Valraria.Dashboard
                 
                 // read address book string defs, overrides, partial culture
                 m_StrMgr.InitAddressBookCustomizedStrings(ab, LoginString);
+
+                // The session gets the new address book, its login string and user only after the login
+                // steps above succeed, so a failed login leaves the earlier login whole.
+                Session.Add("maxAb", ab);
+                Session.Add("currentAddressBookKey", ddlDBList.SelectedValue);
+                Session.Add("loginString", LoginString);
+                Session.Add("currentUser", ab.CreateUserAccess(LoginString).ReadLoggedInUser());
                 
                 // Saved last, so it exists in the session only when every earlier step succeeded.
                 Session.Add("stringResourceMgr", m_StrMgr);
