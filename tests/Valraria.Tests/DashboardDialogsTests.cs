@@ -243,5 +243,28 @@ namespace Valraria.Tests
 			Assert.Equal("MASTER", ((User)session["loggedInUser"]).UserId.Value);
 			Assert.Same(session["stringResourceMgr"], session["StringResourceManager"]);
 		}
+
+		[Fact]
+		public void WrongPasswordForAnotherAddressBookKeepsTheEarlierLogin()
+		{
+			AddressBookMaster.InitializeAddressBook("other.db", "Other", "other.db", null, AddressBookMaster.MasterUserId, "OTHER", false);
+			Valraria.Dashboard._Default page = new Valraria.Dashboard._Default();
+			System.Web.SessionState.HttpSessionState session = EmployeeRequest.Open(page, "Default.aspx", master, login);
+			Type type = page.GetType();
+			System.Reflection.BindingFlags field = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+			System.Web.UI.WebControls.DropDownList books = new System.Web.UI.WebControls.DropDownList();
+			foreach (AddressBook ab in new GlobalAccess().ReadAddressBookList())
+				if ((string)ab.Name.Value == "Other") books.Items.Add(ab.Key);
+			type.GetField("ddlDBList", field).SetValue(page, books);
+			type.GetField("txtUserID", field).SetValue(page, new System.Web.UI.WebControls.TextBox { Text = "MASTER" });
+			type.GetField("txtPassword", field).SetValue(page, new System.Web.UI.WebControls.TextBox { Text = "SECRET" });
+			type.GetField("lblErrorMessage", field).SetValue(page, new System.Web.UI.WebControls.Label());
+
+			Assert.Throws<System.Reflection.TargetInvocationException>(() => type.GetMethod("Login", field).Invoke(page, null));
+
+			Assert.Same(master, session["maxAb"]);
+			Assert.Equal(login, session["loginString"]);
+			Assert.Null(session["currentAddressBookKey"]);
+		}
 	}
 }
