@@ -442,5 +442,32 @@ namespace Valraria.Tests
 			cases.Insert(c);
 			Assert.Equal("Printer jams", Assert.Single(cases.ReadList(MxSearchString.MakeKEY(acme.Key), 201).Cast<CSCase>()).Subject.Value);
 		}
+
+		[Fact]
+		public void AnAddressBookNamedInOneVisitorsLinkLeavesTheNextVisitorTheChoice()
+		{
+			Assert.False(WirelessLoginBookList("ab=Sales").Visible);
+			Assert.True(WirelessLoginBookList("").Visible);
+		}
+
+		/// <summary>The address book list of the Wireless login page as a new visitor's first request, with that query, shows it.</summary>
+		private SelectionList WirelessLoginBookList(string query)
+		{
+			var page = new Valraria.Wireless.Default();
+			EmployeeRequest.Open(page, "default.aspx", master, login, true, query);
+			typeof(System.Web.UI.Page).GetMethod("SetContext", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { HttpContext.Current });
+			DeviceSpecificChoice choice = new DeviceSpecificChoice { ContentTemplate = new CompiledTemplateBuilder(c =>
+			{
+				c.Controls.Add(new SelectionList { ID = "dbList" });
+				foreach (string id in new[] { "lbStatic", "lbUser", "lbPassword" }) c.Controls.Add(new Label { ID = id });
+				foreach (string id in new[] { "userID", "passwordID" }) c.Controls.Add(new TextBox { ID = id });
+			}) };
+			Panel panel = new Panel { DeviceSpecific = new DeviceSpecific() };
+			panel.DeviceSpecific.Choices.Add(choice);
+			page.GetType().GetField("Panel1", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(page, panel);
+			AddressBookList books = new GlobalAccess().ReadAddressBookList();
+			page.GetType().GetMethod("ProcessAddressBookSelection", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { books });
+			return (SelectionList)panel.Content.FindControl("dbList");
+		}
 	}
 }
