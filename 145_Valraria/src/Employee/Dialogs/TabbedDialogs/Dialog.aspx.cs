@@ -137,6 +137,12 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs
             //  the dialog is not dirty when the page has been postbacked...
             Dirty = false;
 
+            // On an expired session OnInit showed the expired panel and built no toolbar.
+            if (panelExpiredSession.Visible)
+            {
+                return;
+            }
+
             ActionsFooter.SetAddBtnText(m_StrResMgr.GetString(-1, "GEN_DIALOG_ADD") + "...");
             ActionsFooter.SetEditBtnText(m_StrResMgr.GetString(-1, "GEN_DIALOG_EDIT"));
             ActionsFooter.SetDeleteBtnText(m_StrResMgr.GetString(-1, "GEN_DIALOG_DEL"));
