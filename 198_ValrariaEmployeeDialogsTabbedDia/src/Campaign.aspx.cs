@@ -110,6 +110,12 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs
             Response.Write(SessionVars.ClientIDDeclaration(hidFakePostbackCmd));
             Response.Write(SessionVars.ClientIDDeclaration(hidFakePostbackParams));
 
+            // On an expired session OnInit showed the expired panel and built no toolbar.
+            if (panelExpiredSession.Visible)
+            {
+                return;
+            }
+
             if (!IsPostBack)
             {
                 Bind();
