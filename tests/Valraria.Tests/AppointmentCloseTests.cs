@@ -65,5 +65,30 @@ namespace Valraria.Tests
 
 			Assert.Contains("top.returnValue='1';", dialog.StartupScripts());
 		}
+
+		[Fact]
+		public void TheDialogOpenedAfterTheSessionExpiredShowsTheExpiredSessionPanel()
+		{
+			ApptDialog dialog = new ApptDialog(master, login);
+			System.Type page = typeof(Valraria.Employee.Dialogs.TabbedDialogs.AppointmentDialog);
+			// the session ended: the new one holds no login
+			dialog.Session.Remove("maxAb");
+			dialog.Session.Remove("loginString");
+			dialog.Session.Remove("loggedInUser");
+			// the page's controls, as its markup gives them
+			foreach (string name in new[] { "pageTitle", "panelExpiredSession", "ActionsFooter" })
+			{
+				FieldInfo field = page.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic) ?? typeof(MaxTabbedDialog).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic);
+				Control c = (Control)System.Activator.CreateInstance(field.FieldType);
+				c.ID = name;
+				c.Visible = name != "panelExpiredSession";
+				field.SetValue(dialog, c);
+				dialog.Controls.Add(c);
+			}
+			page.GetMethod("OnInit", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dialog, new object[] { System.EventArgs.Empty });
+			page.GetMethod("Page_Load", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dialog, new object[] { null, System.EventArgs.Empty });
+
+			Assert.True(((Panel)page.GetField("panelExpiredSession", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog)).Visible);
+		}
 	}
 }
