@@ -52,6 +52,20 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
+		public void HotListsCompleteCommandMarksTheTaskCompleted()
+		{
+			TaskAccess access = master.CreateTaskAccess(login);
+			Task call = new Task();
+			call.Text.Value = "Call back";
+			access.Insert(call);
+			Valraria.Employee.Content.Hotlist page = new Valraria.Employee.Content.Hotlist();
+			EmployeeRequest.Open(page, "Content/Hotlist.aspx", master, login);
+			// the panel is posted back with the complete command and the task's key
+			CampaignPagesTests.Post(page, "tasks", "Hotlist_PanelPostBack", "Command", "COMPLETETASK", "Parameter1", call.Key, "Parameter2", "true");
+			Assert.Equal(1, access.ReadList(MxSearchString.MakeKEY(call.Key))[0].Completed.Value);
+		}
+
+		[Fact]
 		public void NewCaseAndArticleNumbersAreNotThoseOfStoredOnesAfterADelete()
 		{
 			CSCaseAccess cases = master.CreateCSCaseAccess(login);
