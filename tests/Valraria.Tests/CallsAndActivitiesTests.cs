@@ -86,6 +86,26 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
+		public void AResultItemAddedFromThePhoneCallIsOfferedAsAnActiveChoiceOfTheEntrysResultField()
+		{
+			string list = null;
+			foreach (UdfDefinition d in master.CreateDetailFieldAccess(login).ReadUdfDefinitionAndUdfList(new AbEntry().Key, true))
+				if (d.Key.EndsWith("SYS60002")) list = d.Key;
+			Dialogs_PhoneDailer_PhoneCallResultItem page = Open<Dialogs_PhoneDailer_PhoneCallResultItem>("Dialogs/PhoneDialer/PhoneCallResultItem.aspx");
+			Set(page, "abMaster", master);
+			Set(page, "resultListUDFKey", list);
+			Set(page, "txtItem", new TextBox { Text = "Call back" });
+			Call(page, "btnOk_Click");
+
+			Option item = null;
+			foreach (UdfDefinition d in master.CreateDetailFieldAccess(login).ReadUdfDefinitionAndUdfList(new AbEntry().Key, true))
+				if (d.Key == list)
+					foreach (Option o in d.Items) if (o.DisplayValue == "Call back") item = o;
+			Assert.NotNull(item);
+			Assert.False(item.Inactive);
+		}
+
+		[Fact]
 		public void ASubjectIsAddedToTheNewAddressBooksPhoneCallSubjectListAndAnEmptyOneIsNot()
 		{
 			string list = null;
