@@ -149,6 +149,28 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
+		public void ATransferToATypedNumberThatIsPartOfAListedExtensionGoesToTheNumber()
+		{
+			User ann = new User();
+			ann.UserId.Value = "ANN";
+			ann.Details.FirstName.Value = "Ann";
+			ann.Details.LastName.Value = "Lee";
+			ann.Details.Phone1Extension.Value = "204";
+			ann.Rights.AllowPortalLogin.Value = true;
+			master.CreateUserAccess(login).Insert(ann, "pw");
+			Dialogs_PhoneDailer_PhoneCallTransfer page = Open<Dialogs_PhoneDailer_PhoneCallTransfer>("Dialogs/PhoneDialer/PhoneCallTransfer.aspx");
+			page.GetType().GetMethod("OnInit", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { EventArgs.Empty });
+			Call(page, "Page_Load");
+			Set(page, "hidSelRow", new System.Web.UI.HtmlControls.HtmlInputHidden { Value = "0" });
+			Set(page, "txtExt", new TextBox { Text = "20" });
+			Call(page, "btnOk_Click");
+
+			System.IO.StringWriter scripts = new System.IO.StringWriter();
+			typeof(ClientScriptManager).GetMethod("WriteClientScriptBlocks", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page.ClientScript, new object[] { new HtmlTextWriter(scripts) });
+			Assert.Contains("window.returnValue='20';", scripts.ToString());
+		}
+
+		[Fact]
 		public void ATaskStoredWithoutOwnerIsTheLoggedInUsersAndListedForItsEntry()
 		{
 			TaskAccess tasks = master.CreateTaskAccess(login);
