@@ -38,5 +38,22 @@ namespace Valraria.Tests
 			type.GetMethod("OkButton_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { null, EventArgs.Empty });
 			Assert.Equal(0, ((Valraria.External.Dialogs.AdvSearch.ValueSet)Assert.Single((ArrayList)session["advSearchValues"])).Count);
 		}
+
+		[Fact]
+		public void CustomerPortalsValuesDialogOkWithAReversedDateRangeKeepsTheDialogOpen()
+		{
+			Valraria.External.Dialogs.AdvSearch.ValueSetDlg page = new Valraria.External.Dialogs.AdvSearch.ValueSetDlg();
+			Type type = page.GetType();
+			foreach (FieldInfo f in type.GetFields(BindingFlags.Instance | BindingFlags.NonPublic))
+				if (typeof(Control).IsAssignableFrom(f.FieldType) && f.FieldType.GetConstructor(Type.EmptyTypes) != null) f.SetValue(page, Activator.CreateInstance(f.FieldType));
+			HttpSessionState session = EmployeeRequest.Open(page, "Dialogs/AdvSearch/ValueSetDlg.aspx", master, login);
+			type.GetField("CurrentField", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(page, new Valraria.External.MaxField("Created", "CreateDate", true));
+			((RadioButtonList)type.GetField("SearchConditions", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(page)).Items.Add(new ListItem("Match one or more", "true") { Selected = true });
+			// typed but not added: the range ends before it starts
+			((TextBox)type.GetField("TextValueFrom", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(page)).Text = "2026-03-02";
+			((TextBox)type.GetField("TextValueTo", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(page)).Text = "2026-03-01";
+			type.GetMethod("OkButton_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { null, EventArgs.Empty });
+			Assert.Null(session["advSearchValues"]);
+		}
 	}
 }
