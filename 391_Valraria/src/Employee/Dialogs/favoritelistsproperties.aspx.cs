@@ -402,7 +402,7 @@ namespace Valraria.Employee.Dialogs
                                         @"}" +
                                         @"</script>");
 
-                String okScript = "onOkButton();";
+                String okScript = "return onOkButton();";
                 String cancelScript = "window.close();";
                 OkButton.Attributes.Add("onclick", okScript);
                 CancelButton.Attributes.Add("onclick", cancelScript);                
