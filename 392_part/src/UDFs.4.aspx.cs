@@ -145,6 +145,8 @@ public partial class Content_UDFs : MaxAdminContentPage, IRequiresSessionState
             {
                 return;
             }
+            if (udfSetup == null)
+                return;
 
             // The stored path is pointed at the parent folder of the setup being edited, so later
             // inserts and breadcrumbs use that folder.

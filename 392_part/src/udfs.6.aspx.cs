@@ -94,10 +94,12 @@ public partial class Content_UDFs : MaxAdminContentPage, System.Web.SessionState
 
                 try
                 {
-                    // ReadUdfSetup or the formula check can throw ArgumentOutOfRangeException; the
-                    // handler then returns before switching to the confirmation view, so the page
-                    // stays as it was.
+                    // A field that no longer exists (ReadUdfSetup gives null) or a formula check that
+                    // throws ArgumentOutOfRangeException returns before switching to the confirmation
+                    // view, so the page stays as it was.
                     UdfSetup TheUdfSetup = ReadUdfSetup(UdfSetupKey);
+                    if (TheUdfSetup == null)
+                        return;
                     UdfAccess mxUdf = CreateUdfAccess();
 
                     // Check to see if this field is currently in use by any formulas.
