@@ -85,6 +85,34 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
+		public void AddingAFolderWhileTheSelectedFieldWasRemovedElsewhereOpensNoForm()
+		{
+			UdfAccess udfs = master.CreateUdfAccess(login);
+			UdfSetupAlphanumeric code = new UdfSetupAlphanumeric(UdfSetupFor.AbEntry);
+			code.Name.Value = "Code";
+			code.Company.Value = true;
+			udfs.UdfSetupInsert(code);
+
+			// the Administrator portal's fields page with the field selected, which another administrator then deletes
+			EmployeeRequest.None();
+			Content_UDFs page = new Content_UDFs();
+			foreach (FieldInfo f in page.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+				if (typeof(Control).IsAssignableFrom(f.FieldType) && f.FieldType.GetConstructor(Type.EmptyTypes) != null) f.SetValue(page, Activator.CreateInstance(f.FieldType));
+			EmployeeRequest.Open(page, "Content/UDFs.aspx", master, login, true, "CID=udfab")["UdfClient"] = "AB";
+			typeof(Page).GetMethod("SetContext", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { HttpContext.Current });
+			typeof(MaxAdminContentPage).GetField("ABMaster", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(page, master);
+			typeof(MaxAdminContentPage).GetField("LoginString", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(page, login);
+			page.GetType().GetField("m_StrResMgr", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(page, HttpContext.Current.Session["StringResourceManager"]);
+			((System.Web.UI.HtmlControls.HtmlInputHidden)page.GetType().GetField("CurrentSelectedTreeNodeValuePath", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(page)).Value = "AL@" + code.Key;
+			Panel folderForm = (Panel)page.GetType().GetField("UdfFolderPanel", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(page);
+			folderForm.Visible = false;
+			udfs.UdfSetupDelete(code.Key);
+
+			page.GetType().GetMethod("AddFolderButton_OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { null, EventArgs.Empty });
+			Assert.False(folderForm.Visible);
+		}
+
+		[Fact]
 		public void ATableValueOfTwoItemsIsHandedBackAsOneLine()
 		{
 			// the table editor's answer to its opener is the value's string, written into a script string
