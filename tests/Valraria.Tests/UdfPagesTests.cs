@@ -84,6 +84,22 @@ namespace Valraria.Tests
 			Assert.Equal(billing.Key, folders.SelectedValue);
 		}
 
+		/// <summary>The Administrator portal's page of the entries' fields, as MASTER's request finds it.</summary>
+		private Content_UDFs FieldsPage()
+		{
+			EmployeeRequest.None();
+			Content_UDFs page = new Content_UDFs();
+			foreach (FieldInfo f in page.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+				if (typeof(Control).IsAssignableFrom(f.FieldType) && f.FieldType.GetConstructor(Type.EmptyTypes) != null) f.SetValue(page, Activator.CreateInstance(f.FieldType));
+			EmployeeRequest.Open(page, "Content/UDFs.aspx", master, login, true, "CID=udfab")["UdfClient"] = "AB";
+			typeof(Page).GetMethod("SetContext", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { HttpContext.Current });
+			typeof(MaxAdminContentPage).GetField("ABMaster", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(page, master);
+			typeof(MaxAdminContentPage).GetField("LoginString", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(page, login);
+			page.GetType().GetField("m_StrResMgr", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(page, HttpContext.Current.Session["StringResourceManager"]);
+			typeof(MaxAdminContentPage).GetField("CurrentUser", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(page, HttpContext.Current.Session["loggedInUser"]);
+			return page;
+		}
+
 		[Fact]
 		public void AddingAFolderWhileTheSelectedFieldWasRemovedElsewhereOpensNoForm()
 		{
@@ -94,15 +110,7 @@ namespace Valraria.Tests
 			udfs.UdfSetupInsert(code);
 
 			// the Administrator portal's fields page with the field selected, which another administrator then deletes
-			EmployeeRequest.None();
-			Content_UDFs page = new Content_UDFs();
-			foreach (FieldInfo f in page.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-				if (typeof(Control).IsAssignableFrom(f.FieldType) && f.FieldType.GetConstructor(Type.EmptyTypes) != null) f.SetValue(page, Activator.CreateInstance(f.FieldType));
-			EmployeeRequest.Open(page, "Content/UDFs.aspx", master, login, true, "CID=udfab")["UdfClient"] = "AB";
-			typeof(Page).GetMethod("SetContext", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { HttpContext.Current });
-			typeof(MaxAdminContentPage).GetField("ABMaster", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(page, master);
-			typeof(MaxAdminContentPage).GetField("LoginString", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(page, login);
-			page.GetType().GetField("m_StrResMgr", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(page, HttpContext.Current.Session["StringResourceManager"]);
+			Content_UDFs page = FieldsPage();
 			((System.Web.UI.HtmlControls.HtmlInputHidden)page.GetType().GetField("CurrentSelectedTreeNodeValuePath", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(page)).Value = "AL@" + code.Key;
 			Panel folderForm = (Panel)page.GetType().GetField("UdfFolderPanel", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(page);
 			folderForm.Visible = false;
@@ -110,6 +118,35 @@ namespace Valraria.Tests
 
 			page.GetType().GetMethod("AddFolderButton_OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { null, EventArgs.Empty });
 			Assert.False(folderForm.Visible);
+		}
+
+		[Fact]
+		public void TwoAdjacentItemsCheckedOnTheFieldsPageMoveDownTogether()
+		{
+			UdfAccess udfs = master.CreateUdfAccess(login);
+			UdfSetupTable region = new UdfSetupTable(UdfSetupFor.AbEntry);
+			region.Name.Value = "Region";
+			region.Company.Value = true;
+			udfs.UdfSetupInsert(region);
+			string[] keys = new string[3];
+			for (int i = 0; i < 3; i++)
+			{
+				UdfSetupTableItem item = new UdfSetupTableItem();
+				item.Name.Value = new[] { "East", "North", "West" }[i];
+				udfs.UdfSetupTableItemInsert(region.Key, ref item);
+				keys[i] = item.Key;
+			}
+
+			// the Administrator portal's fields page showing the field's items, East and North checked
+			Content_UDFs page = FieldsPage();
+			((MultiView)page.GetType().GetField("UDFsMultiView", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(page)).Views.Add((View)page.GetType().GetField("UDFView", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(page));
+			page.GetType().GetMethod("LoadUDFItemList", BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { typeof(string), typeof(string) }, null).Invoke(page, new object[] { region.Key, keys[0] + "," + keys[1] + "," });
+
+			page.GetType().GetMethod("MoveDownUdfItemButton_OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { null, EventArgs.Empty });
+			string order = "";
+			foreach (TreeNode node in ((TreeView)page.GetType().GetField("UdfItemTreeView", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(page)).Nodes[0].ChildNodes)
+				if (node.Value != "ITEM@INSERT") order += node.Value + " ";
+			Assert.Equal("ITEM@" + keys[2] + " ITEM@" + keys[0] + " ITEM@" + keys[1] + " ", order);
 		}
 
 		[Fact]
