@@ -95,7 +95,7 @@ namespace Valraria.Tests
 			typeof(Page).GetMethod("SetContext", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { HttpContext.Current });
 			typeof(MaxAdminContentPage).GetField("ABMaster", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(page, master);
 			typeof(MaxAdminContentPage).GetField("LoginString", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(page, login);
-			page.GetType().GetField("m_StrResMgr", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(page, HttpContext.Current.Session["StringResourceManager"]);
+			page.GetType().GetField("m_StrResMgr", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(page, new Valraria.Administrator.StrResourceMgr(Valraria.Administrator.CustomizationModuleType.AMGRAdmin, Resources.PortalShared.ResourceManager, Resources.ValrariaAdministrator.ResourceManager, HttpContext.Current));
 			typeof(MaxAdminContentPage).GetField("CurrentUser", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(page, HttpContext.Current.Session["loggedInUser"]);
 			return page;
 		}
@@ -148,6 +148,31 @@ namespace Valraria.Tests
 				if (node.Value != "ITEM@INSERT") order += node.Value + " ";
 			Assert.Equal("ITEM@" + keys[2] + " ITEM@" + keys[0] + " ITEM@" + keys[1] + " ", order);
 		}
+
+		[Fact]
+		public void DeletingAFolderAfterASystemFieldOffersYes()
+		{
+			UdfAccess udfs = master.CreateUdfAccess(login);
+			UdfSetupFolder billing = new UdfSetupFolder(UdfSetupFor.AbEntry);
+			billing.Name.Value = "Billing";
+			udfs.UdfSetupInsert(billing);
+
+			Content_UDFs page = FieldsPage();
+			foreach (string n in new[] { "", "2" })
+				foreach (string view in new[] { "UdfButtonView", "DeleteUdfConfirmView" })
+					((MultiView)Field(page, "UdfButtonsMultiView" + n)).Views.Add((View)Field(page, view + n));
+			System.Web.UI.HtmlControls.HtmlInputHidden selected = (System.Web.UI.HtmlControls.HtmlInputHidden)Field(page, "CurrentSelectedTreeNodeValuePath");
+			// Delete on the Category field, which cannot be deleted, then No; then Delete on the folder
+			selected.Value = "TA@UdfSetupTable-SYS60030";
+			page.GetType().GetMethod("DeleteUdfButton_OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { null, EventArgs.Empty });
+			Assert.False(((Control)Field(page, "DeleteUdfYesButton")).Visible);
+			page.GetType().GetMethod("DeleteUdfNoButton_OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { null, EventArgs.Empty });
+			selected.Value = "FO@" + billing.Key;
+			page.GetType().GetMethod("DeleteUdfButton_OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { null, EventArgs.Empty });
+			Assert.True(((Control)Field(page, "DeleteUdfYesButton")).Visible);
+		}
+
+		private static object Field(Page page, string name) { return page.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(page); }
 
 		[Fact]
 		public void ATableValueOfTwoItemsIsHandedBackAsOneLine()
