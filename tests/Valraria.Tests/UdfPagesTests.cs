@@ -172,6 +172,22 @@ namespace Valraria.Tests
 			Assert.True(((Control)Field(page, "DeleteUdfYesButton")).Visible);
 		}
 
+		[Fact]
+		public void DeletingAFieldThatWasRemovedElsewhereAsksNothing()
+		{
+			UdfAccess udfs = master.CreateUdfAccess(login);
+			UdfSetupAlphanumeric code = new UdfSetupAlphanumeric(UdfSetupFor.AbEntry);
+			code.Name.Value = "Code";
+			code.Company.Value = true;
+			udfs.UdfSetupInsert(code);
+
+			Content_UDFs page = FieldsPage();
+			((System.Web.UI.HtmlControls.HtmlInputHidden)Field(page, "CurrentSelectedTreeNodeValuePath")).Value = "AL@" + code.Key;
+			udfs.UdfSetupDelete(code.Key);
+			page.GetType().GetMethod("DeleteUdfButton_OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { null, EventArgs.Empty });
+			Assert.Equal(-1, ((MultiView)Field(page, "UdfButtonsMultiView")).ActiveViewIndex);
+		}
+
 		private static object Field(Page page, string name) { return page.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(page); }
 
 		[Fact]
