@@ -624,6 +624,14 @@ namespace Valraria.External.Dialogs
         return searchString;
     }
 
+		protected override void RaisePostBackEvent(IPostBackEventHandler sourceControl, string eventArgument)
+		{
+			// After the session has expired Page_Load has already closed the window, so no click
+			// is carried out.
+			if (m_maxAb != null)
+				base.RaisePostBackEvent(sourceControl, eventArgument);
+		}
+
 		private void LastSearchButton_Click(object sender, System.EventArgs e)
 		{
 			LastSearch();
