@@ -55,5 +55,38 @@ namespace Valraria.Tests
 			type.GetMethod("OkButton_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { null, EventArgs.Empty });
 			Assert.Null(session["advSearchValues"]);
 		}
+
+		/// <summary>The search dialog of a session that has since expired, with its controls (as its markup gives them) and click handlers, after its Page_Load; a click then goes through the page's post-back.</summary>
+		private void ClickAfterTheSessionExpired(Page page, string path, string button)
+		{
+			EmployeeRequest.None();
+			BindingFlags own = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+			Type type = page.GetType();
+			foreach (FieldInfo f in type.GetFields(own | BindingFlags.DeclaredOnly))
+				if (typeof(Control).IsAssignableFrom(f.FieldType) && f.FieldType.GetConstructor(Type.EmptyTypes) != null) f.SetValue(page, Activator.CreateInstance(f.FieldType));
+			// a new session, which holds only what every session starts with: the one the dialog was opened in has expired
+			HttpSessionState session = EmployeeRequest.Open(page, path, master, login);
+			foreach (string name in new[] { "maxAb", "loginString", "loggedInUser" }) session.Remove(name);
+			typeof(Page).GetMethod("SetContext", own).Invoke(page, new object[] { System.Web.HttpContext.Current });
+			type.GetMethod("OnInit", own).Invoke(page, new object[] { EventArgs.Empty });
+			type.GetMethod("Page_Load", own).Invoke(page, new object[] { null, EventArgs.Empty });
+			typeof(Page).GetMethod("RaisePostBackEvent", own, null, new[] { typeof(IPostBackEventHandler), typeof(string) }, null).Invoke(page, new object[] { type.GetField(button, own).GetValue(page), "" });
+		}
+
+		[Fact]
+		public void AdvancedSearchsLastSearchClickedAfterTheSessionExpiredClosesTheWindow()
+		{
+			Valraria.Employee.Dialogs.AdvSearchDlg page = new Valraria.Employee.Dialogs.AdvSearchDlg();
+			ClickAfterTheSessionExpired(page, "Dialogs/AdvSearchDlg.aspx", "LastSearchButton");
+			Assert.True(page.IsStartupScriptRegistered("SessionExpired"));
+		}
+
+		[Fact]
+		public void CustomerPortalsAdvancedSearchOkClickedAfterTheSessionExpiredClosesTheWindow()
+		{
+			Valraria.External.Dialogs.AdvSearchDlg page = new Valraria.External.Dialogs.AdvSearchDlg();
+			ClickAfterTheSessionExpired(page, "Dialogs/AdvSearchDlg.aspx", "OkButton");
+			Assert.True(page.IsStartupScriptRegistered("SessionExpired"));
+		}
 	}
 }
