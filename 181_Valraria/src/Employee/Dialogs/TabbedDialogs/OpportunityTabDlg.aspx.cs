@@ -127,6 +127,12 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs
 
         protected void Page_Load(Object sender, EventArgs e)
         {
+            // On an expired session OnInit showed the expired panel and built no toolbar.
+            if (panelExpiredSession.Visible)
+            {
+                return;
+            }
+
             //  Setup Action Footer and Toolbar labels
             ActionsFooter.SetAddBtnText(m_StrResMgr.GetString(-1, "GEN_DIALOG_ADD") + "...");
             ActionsFooter.SetEditBtnText(m_StrResMgr.GetString(-1, "GEN_DIALOG_EDIT"));

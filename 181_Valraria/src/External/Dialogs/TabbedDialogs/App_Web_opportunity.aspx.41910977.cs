@@ -104,6 +104,10 @@ namespace Valraria.External.Dialogs.TabbedDialogs {
         /// Page_Load method.
         /// </summary>
         protected void Page_Load(System.Object sender, System.EventArgs e) {
+            // On an expired session OnInit showed the expired panel and built no toolbar.
+            if (panelExpiredSession.Visible) {
+                return;
+            }
             this.SetInterfaceStrings();
             Dirty = false;
             // A postback whose event argument is "refresh" re-reads the entry from storage before
