@@ -120,6 +120,7 @@ namespace Valraria.WebService.Data
                         }
                         else if (((KeyFieldDefinition)udfDef).Field.GetType() == typeof(MxTable))
                         {
+                            ((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)udfdefinition).Field = new Valraria.Data.MxTable();
                             for (int i = 0; ((MxTable)((KeyFieldDefinition)udfDef).Field).Items != null && i < ((MxTable)((KeyFieldDefinition)udfDef).Field).Items.Length; i++)
                             {
                             }
@@ -208,6 +209,7 @@ namespace Valraria.WebService.Data
                         }
                         else if (udfDef.Field.GetType() == typeof(MxTable))
                         {
+                            udfdefinition.Field = new Valraria.Data.MxTable();
                             for (int i = 0; ((MxTable)udfDef.Field).Items != null && i < ((MxTable)udfDef.Field).Items.Length; i++)
                             {
 
