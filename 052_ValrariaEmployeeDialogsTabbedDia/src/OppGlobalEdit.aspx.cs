@@ -50,7 +50,6 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.GlobalEdit.Opportunity
         Valraria.Data.NoteAccess noteAccess;
         private string m_RemoveStr;
         private Progress m_oProgress;
-        private bool m_SessionExpired = false;
         #endregion
 
         /// <summary>
@@ -81,7 +80,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.GlobalEdit.Opportunity
             // SessionTag must be set before building entryKey, because the stored draft
             // opportunity is keyed by it across postbacks.
             this.SessionTag = "GlobalEditOppSessionTag";
-            if (m_StrResMgr == null || m_SessionExpired)
+            if (m_StrResMgr == null || panelExpiredSession.Visible)
             {
                 return;
             }
@@ -968,7 +967,6 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.GlobalEdit.Opportunity
                 // m_oProgress is only created after the base class has been set up, so it stays
                 // null when the session expired.
                 panelExpiredSession.Visible = true;
-                m_SessionExpired = true;
                 return;
             }
 
@@ -1014,7 +1012,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.GlobalEdit.Opportunity
 
         private void btnOK_Click(object sender, System.EventArgs e)
         {
-            if (m_SessionExpired)
+            if (panelExpiredSession.Visible)
                 return;
             DoGlobalEdit();
         }

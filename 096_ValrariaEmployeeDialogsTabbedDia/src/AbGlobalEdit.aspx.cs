@@ -62,7 +62,6 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.GlobalEdit.AddrBook
 		private DetailFieldAccess dfAccess;
         private Progress m_oProgress;
         private string m_RemoveStr;
-        private bool m_SessionExpired = false;
 
         protected new global::System.Web.Profile.DefaultProfile Profile
         {
@@ -104,7 +103,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.GlobalEdit.AddrBook
             btnOK.Text = m_StrResMgr.GetString(-1, "GEN_DIALOG_OK");
             btnCancel.Text = m_StrResMgr.GetString(-1, "GEN_DIALOG_CANCEL");
 
-            if (m_SessionExpired)
+            if (panelExpiredSession.Visible)
                 return;
 
             this.Mode = MaxTabbedDialogMode.GlobalEdit;
@@ -1032,7 +1031,6 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.GlobalEdit.AddrBook
             catch (SessionExpireException)
             {
                 panelExpiredSession.Visible = true;
-                m_SessionExpired = true;
                 return;
             }
 
@@ -1071,7 +1069,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.GlobalEdit.AddrBook
         // Do global edit when the OK button is clicked
         private void btnOK_Click(object sender, EventArgs e)
         {
-            if (m_SessionExpired)
+            if (panelExpiredSession.Visible)
                 return;
             DoGlobalEdit();
 
