@@ -1339,7 +1339,7 @@ namespace Valraria.Employee.Dialogs {
 			Session.Add(GetCurrentSearchStringSessionTag (), SearchPhrase);
 			Session.Add("__SaveListForUndoFlag", true);
             SessionVars.SetPreviouslySelectedMCLItemIndex(Session, this.ModifyCurrentListOptions.SelectedIndex);
-			SearchPhrase = SearchPhrase.Replace("\\", "\\\\").Replace("\"", "\\\"").Replace("</", "<\\/");
+			SearchPhrase = HttpUtility.JavaScriptStringEncode(SearchPhrase);
 
 			//Return status
 			this.Page.RegisterStartupScript("", SessionVars.ScriptEnclose(string.Format("/*window.returnValue=\"{0}\";*/ window_close(\"{0}\");", SearchPhrase)));

@@ -2736,7 +2736,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
             
             return string.Format(" onclick=\"writeEmail('{0}', '{1}')\"", 
                                 Server.UrlEncode(key),
-                                Server.HtmlEncode(emailAddress.Replace("\\", "\\\\").Replace("'", "\\'")));
+                                Server.HtmlEncode(HttpUtility.JavaScriptStringEncode(emailAddress)));
         }
 
         private string EmailLine(string desc, string email)
