@@ -193,10 +193,6 @@ public partial class DashboardProperties : System.Web.UI.Page
 
             SetInterfaceStrings();
         }
-        else
-        {
-            panelSessionExpired.Visible = true;
-        }
 
         
         this.btnAdd.Click += new EventHandler(btnAdd_OnClick);

@@ -46,7 +46,7 @@ namespace Valraria.External
             catch (Exception ex)
             {
                 // A short notice is written into the page and the full exception is logged.
-                Response.Write("<pre>" + HttpUtility.HtmlEncode("Unable to load links.") + "</pre>");
+                Response.Write("<pre>Unable to load links.</pre>");
                 SessionVars.LogError("LinksTree page_load failed", ex);
             }
         }

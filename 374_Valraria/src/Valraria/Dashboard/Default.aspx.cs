@@ -154,7 +154,7 @@ namespace Valraria.Dashboard
                 Session.Add("maxAb", ab);
                 Session.Add("currentAddressBookKey", ddlDBList.SelectedValue);
                 Session.Add("loginString", LoginString);
-                Session.Add("currentUser", ab.CreateUserAccess(LoginString).ReadLoggedInUser());
+                Session.Add("currentUser", loggedInUser);
                 
                 // Saved last, so it exists in the session only when every earlier step succeeded.
                 Session.Add("stringResourceMgr", m_StrMgr);
