@@ -414,10 +414,9 @@ public class CampaignGridDataProvider : MaxGrid2DataProvider
         
         DataTable table = ReadData(m_SearchString);
         // The search actually used is saved so the next load restores the same campaigns.
-        string resetSearchString = ResetSearchString(table);
         if (!this.IsDialogMode)
         {
-            Page.Session["_camp_searchstring"] = resetSearchString;
+            Page.Session["_camp_searchstring"] = ResetSearchString(table);
         }
 
         return table;
