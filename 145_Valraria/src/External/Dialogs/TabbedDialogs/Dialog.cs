@@ -49,7 +49,6 @@ namespace Valraria.External.Dialogs.TabbedDialogs
 		protected string interfaceStringExpireReason = "";
 
 		private StrResourceMgr m_StrResMgr;
-		private bool m_SessionExpired = false;
 
 
 		private void SetInterfaceStrings()
@@ -67,7 +66,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs
  
 		protected void Page_Load(object sender, System.EventArgs e)
 		{
-			if (m_SessionExpired)
+			if (panelExpiredSession.Visible)
 			{
 				return;
 			}
@@ -231,7 +230,6 @@ namespace Valraria.External.Dialogs.TabbedDialogs
 			}
 			catch (SessionExpireException)
 			{
-				m_SessionExpired = true;
 				panelExpiredSession.Visible = true;
 				return;
 			}

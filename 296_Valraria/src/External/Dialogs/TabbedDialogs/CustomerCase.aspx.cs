@@ -24,7 +24,6 @@ public class CustomerCase : Valraria.Web.UI.MaxTabbedCaseDialog, System.Web.Sess
 	protected System.Web.UI.HtmlControls.HtmlForm Form1;
 
 	private StrResourceMgr m_StrResMgr;
-	private bool m_SessionExpired = false;
 
 	protected MaxToolbarButton btnUp;
 	protected MaxToolbarButton btnDn;
@@ -66,7 +65,7 @@ public class CustomerCase : Valraria.Web.UI.MaxTabbedCaseDialog, System.Web.Sess
 	
 	protected void Page_Load(object sender, System.EventArgs e)
 	{
-		if (m_SessionExpired)
+		if (panelExpiredSession.Visible)
 		{
 			return;
 		}
@@ -226,7 +225,6 @@ public class CustomerCase : Valraria.Web.UI.MaxTabbedCaseDialog, System.Web.Sess
 		}
 		catch (SessionExpireException)
 		{
-			m_SessionExpired = true;
 			panelExpiredSession.Visible = true;
 			return;
 		}
