@@ -721,11 +721,6 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs
             /// </summary>
             private void EnablePrevNextButtons()
             {
-                if (btnUp == null || btnDn == null)
-                {
-                    return;
-                }
-
                 ArrayList keys = GetKeys();
 
                 btnUp.Disabled = btnDn.Disabled = true;
