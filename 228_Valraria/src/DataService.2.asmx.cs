@@ -41,9 +41,6 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
             nAddedIndex = oPassParameter1.Add(new Valraria.Data.UdfDefinition()); 
             oPassParameter1[nAddedIndex].UserClass = oUdfDefinition.UserClass; 
             oPassParameter1[nAddedIndex].UserInt = oUdfDefinition.UserInt; 
-            for (int i=0; oUdfDefinition.Items != null && i<oUdfDefinition.Items.Length; i++) 
-            { 
-            } 
             // Definition-level flags and Tag are copied for every entry, whether or not its Field
             // is modifiable.
             oPassParameter1[nAddedIndex].Inactive = oUdfDefinition.Inactive; 
@@ -117,9 +114,6 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
                 else if (oUdfDefinition.Field.GetType() == typeof(MxTable)) 
                 { 
                     oPassParameter1[nAddedIndex].Field = new Valraria.Data.MxTable();
-                    for (int i=0; ((MxTable)(oUdfDefinition.Field)).Items != null && i<((MxTable)(oUdfDefinition.Field)).Items.Length; i++) 
-                    { 
-                    } 
                     ((Valraria.Data.MxTable) (oPassParameter1[nAddedIndex].Field)).Tag = ((MxTable)(oUdfDefinition.Field)).Tag; 
                 } 
                 else 

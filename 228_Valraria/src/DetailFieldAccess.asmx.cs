@@ -148,11 +148,6 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
                 }
                 mxUdfDefList[index].UserClass = udfToConvert.UserClass;
                 mxUdfDefList[index].UserInt = udfToConvert.UserInt;
-                // This loop has an empty body, so option items sent by the caller are not
-                // transferred to the data layer. A null Items array is skipped.
-                for (tmp = 0; udfToConvert.Items != null && tmp < udfToConvert.Items.Length; tmp++)
-                {
-                }
                 mxUdfDefList[index].Inactive = udfToConvert.Inactive;
                 mxUdfDefList[index].InInactiveFolder = udfToConvert.InInactiveFolder;
 
@@ -224,12 +219,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
                     else if (udfToConvert.Field.GetType() == typeof(MxTable))
                     {
                         mxUdfDefList[index].Field = new Valraria.Data.MxTable();
-                        // As with the loop above, the body is empty, so table items from the
-                        // caller are not transferred and only Tag is copied. A null Items array is
-                        // skipped.
-                        for (iCount = 0; ((MxTable)(udfToConvert.Field)).Items != null && iCount < ((MxTable)(udfToConvert.Field)).Items.Length; iCount++)
-                        {
-                        }
+                        // Only Tag is copied.
 
                         ((Valraria.Data.MxTable)(mxUdfDefList[index].Field)).Tag = ((MxTable)(udfToConvert.Field)).Tag;
                     }

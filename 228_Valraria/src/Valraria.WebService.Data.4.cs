@@ -41,7 +41,6 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
 			// A null array, or a null element, throws NullReferenceException here or on the next
 			// member access. That is not an MxException, so it is not turned into errMsg.
 			foreach (UdfDefinition pUdfDefinition in pUdfList) {
-				int i;
 				index = 0;
 				// Add returns the slot of the new entry, and every property below is set through
 				// that index. Resetting index first has no effect on the value used.
@@ -51,7 +50,6 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
 				// it.
 				pUdfListObject[index].UserClass = pUdfDefinition.UserClass;
 				pUdfListObject[index].UserInt = pUdfDefinition.UserInt;
-				for (i = 0; pUdfDefinition.Items != null && i < pUdfDefinition.Items.Length; i++) {}
 				// Flags are copied in after the user properties and before the field value, so
 				// they are already set on the library definition when the field branch runs.
 				pUdfListObject[index].Inactive = pUdfDefinition.Inactive;
@@ -119,7 +117,6 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
 				}
 					else if (typ == typeof(MxTable)) {
 						pUdfListObject[index].Field = new Valraria.Data.MxTable();
-						for (i = 0; ((MxTable)pUdfDefinition.Field).Items != null && i < ((MxTable)pUdfDefinition.Field).Items.Length; i++) {}
 						((Valraria.Data.MxTable)pUdfListObject[index].Field).Tag = ((MxTable)pUdfDefinition.Field).Tag;
 				}
 					else {

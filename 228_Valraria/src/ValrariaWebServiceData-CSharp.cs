@@ -53,10 +53,6 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
                 iUdfList[index].UserClass = i.UserClass;
                 iUdfList[index].UserInt = i.UserInt;
 
-                for (subscript = 0; i.Items != null && subscript < i.Items.Length; subscript++)
-                {
-                }
-
                 iUdfList[index].Inactive = i.Inactive;
                 iUdfList[index].InInactiveFolder = i.InInactiveFolder;
                 iUdfList[index].Mandatory = i.Mandatory;
@@ -128,9 +124,6 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
                     else if (i.Field.GetType() == typeof(MxTable))
                     {
                         iUdfList[index].Field = new Valraria.Data.MxTable();
-                        for (subscript2 = 0; ((MxTable)i.Field).Items != null && subscript2 < ((MxTable)i.Field).Items.Length; subscript2++)
-                        {
-                        }
 
                         ((Valraria.Data.MxTable)iUdfList[index].Field).Tag = ((MxTable)i.Field).Tag;
                     }

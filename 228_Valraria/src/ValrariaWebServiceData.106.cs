@@ -48,9 +48,6 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
                 eIndex = e.Add(new Valraria.Data.UdfDefinition());
                 e[eIndex].UserClass = t.UserClass;
                 e[eIndex].UserInt = t.UserInt;
-                for (int i=0; t.Items != null && i < t.Items.Length; i++)
-                {
-                }
                 e[eIndex].Inactive = t.Inactive;
                 e[eIndex].InInactiveFolder = t.InInactiveFolder;
                 e[eIndex].Mandatory = t.Mandatory;
@@ -114,9 +111,6 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 					    else if (t.Field.GetType() == typeof(MxTable))
 					    {
 						     e[eIndex].Field = new Valraria.Data.MxTable();
-						     for (int i=0; ((MxTable)t.Field).Items != null && i < ((MxTable)t.Field).Items.Length; i++)
-						     {
-						     }
 							 ((Valraria.Data.MxTable)e[eIndex].Field).Tag = ((MxTable)t.Field).Tag;
 					    }
 						else

@@ -49,9 +49,6 @@ public partial class ValrariaWebServiceData : WebService
                 
                 lst[index].UserClass = pUdf.UserClass;
                 lst[index].UserInt = pUdf.UserInt;
-                for (j = 0; pUdf.Items != null && j < pUdf.Items.Length; j++)
-                {
-                }
                 lst[index].Inactive = pUdf.Inactive;
                 lst[index].InInactiveFolder = pUdf.InInactiveFolder;
                 lst[index].Mandatory = pUdf.Mandatory;
@@ -121,9 +118,6 @@ public partial class ValrariaWebServiceData : WebService
                     else if (pUdf.Field.GetType() == typeof(MxTable))
                     {
                         lst[index].Field = new Valraria.Data.MxTable();
-                        for (k = 0; ((MxTable)pUdf.Field).Items != null && k < ((MxTable)pUdf.Field).Items.Length; k++)
-                        {
-                        }
                         ((Valraria.Data.MxTable)lst[index].Field).Tag = ((MxTable)pUdf.Field).Tag;
                     }
                     else

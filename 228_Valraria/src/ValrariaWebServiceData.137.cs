@@ -50,8 +50,6 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             // UdfDefinitionList rather than the web-service array.
             UdfDefinitionList tmpList = new Valraria.Data.UdfDefinitionList();
             int index;
-            int subIndex;
-            int subSubIndex;
             // Each submitted entry yields one library entry, in order, so position n in the array
             // matches position n in tmpList.
             foreach (UdfDefinition udf1 in pUdfList)
@@ -65,10 +63,6 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
                 // starts with.
                 tmpList[index].UserClass = udf1.UserClass;
                 tmpList[index].UserInt = udf1.UserInt;
-                for (subIndex = 0; udf1.Items != null && subIndex < udf1.Items.Length; subIndex++)
-                {
-
-                }
 
                 tmpList[index].Inactive = udf1.Inactive;
                 tmpList[index].InInactiveFolder = udf1.InInactiveFolder;
@@ -148,10 +142,6 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
                         tmpList[index].Field = new Valraria.Data.MxTable();
                         // For table fields only the tag is carried over; the submitted options are
                         // not copied into the library field.
-                        for (subSubIndex = 0; ((MxTable)udf1.Field).Items != null && subSubIndex < ((MxTable)udf1.Field).Items.Length; subSubIndex++)
-                        {
-
-                        }
                         ((Valraria.Data.MxTable)tmpList[index].Field).Tag = ((MxTable)udf1.Field).Tag;
                     }
                     else

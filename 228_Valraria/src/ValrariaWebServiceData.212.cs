@@ -41,9 +41,6 @@ public partial class ValrariaWebServiceData : WebService
                 if (((KeyFieldDefinition)udfDef).KeyFieldSortValue != null) ((Valraria.Data.KeyFieldDefinition)hUdfDef).KeyFieldSortValue = ((KeyFieldDefinition)udfDef).KeyFieldSortValue;
                 ((Valraria.Data.UdfDefinition)((Valraria.Data.KeyFieldDefinition)hUdfDef)).UserClass = ((KeyFieldDefinition)udfDef).UserClass;
                 ((Valraria.Data.UdfDefinition)((Valraria.Data.KeyFieldDefinition)hUdfDef)).UserInt = ((KeyFieldDefinition)udfDef).UserInt;
-                for (int kintUdfints = 0; ((KeyFieldDefinition)udfDef).Items != null && kintUdfints < ((KeyFieldDefinition)udfDef).Items.Length; kintUdfints++)
-                {
-                }
                 ((Valraria.Data.UdfDefinition)((Valraria.Data.KeyFieldDefinition)hUdfDef)).Inactive = ((KeyFieldDefinition)udfDef).Inactive;
                 ((Valraria.Data.UdfDefinition)((Valraria.Data.KeyFieldDefinition)hUdfDef)).InInactiveFolder = ((KeyFieldDefinition)udfDef).InInactiveFolder;
                 ((Valraria.Data.UdfDefinition)((Valraria.Data.KeyFieldDefinition)hUdfDef)).Mandatory = ((KeyFieldDefinition)udfDef).Mandatory;
@@ -117,9 +114,6 @@ public partial class ValrariaWebServiceData : WebService
                     else if (((KeyFieldDefinition)udfDef).Field.GetType() == typeof(MxTable))
                     {
                         ((Valraria.Data.UdfDefinition)((Valraria.Data.KeyFieldDefinition)hUdfDef)).Field = new Valraria.Data.MxTable();
-                        for (int kintOpts = 0; ((MxTable)((KeyFieldDefinition)udfDef).Field).Items != null && kintOpts < ((MxTable)((KeyFieldDefinition)udfDef).Field).Items.Length; kintOpts++)
-                        {
-                        }
                         ((Valraria.Data.MxField)((Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)((Valraria.Data.KeyFieldDefinition)hUdfDef)).Field)).Tag = ((MxTable)((KeyFieldDefinition)udfDef).Field).Tag;
                     }
                     else
@@ -136,9 +130,6 @@ public partial class ValrariaWebServiceData : WebService
                 hUdfDef = new Valraria.Data.UdfDefinition();
                 hUdfDef.UserClass = udfDef.UserClass;
                 hUdfDef.UserInt = udfDef.UserInt;
-                for (int kintUdfints = 0; udfDef.Items != null && kintUdfints < udfDef.Items.Length; kintUdfints++)
-                {
-                }
                 hUdfDef.Inactive = udfDef.Inactive;
                 hUdfDef.InInactiveFolder = udfDef.InInactiveFolder;
                 hUdfDef.Mandatory = udfDef.Mandatory;
@@ -206,9 +197,6 @@ public partial class ValrariaWebServiceData : WebService
                     else if (udfDef.Field.GetType() == typeof(MxTable))
                     {
                         hUdfDef.Field = new Valraria.Data.MxTable();
-                        for (int kintOpts = 0; ((MxTable)udfDef.Field).Items != null && kintOpts < ((MxTable)udfDef.Field).Items.Length; kintOpts++)
-                        {
-                        }
                         ((Valraria.Data.MxField)((Valraria.Data.MxTable)hUdfDef.Field)).Tag = ((MxTable)udfDef.Field).Tag;
                     }
                     else

@@ -45,9 +45,6 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
                 iY = sDetailFields.Add(new Valraria.Data.UdfDefinition());
                 sDetailFields[iY].UserClass = x.UserClass;
                 sDetailFields[iY].UserInt = x.UserInt;
-                for (int i = 0; x.Items != null && i < x.Items.Length; i++)
-                {
-                }
                 sDetailFields[iY].Inactive = x.Inactive;
                 sDetailFields[iY].InInactiveFolder = x.InInactiveFolder;
                 sDetailFields[iY].Mandatory = x.Mandatory;
@@ -129,9 +126,6 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
                         sDetailFields[iY].Field = new Valraria.Data.MxTable();
                         // For table fields only the Tag is carried across; the option list is left
                         // as the library created it.
-                        for (int i = 0; ((MxTable)x.Field).Items != null && i < ((MxTable)x.Field).Items.Length; i++)
-                        {
-                        }
 
                         ((Valraria.Data.MxField)(Valraria.Data.MxTable)sDetailFields[iY].Field).Tag = ((MxTable)x.Field).Tag;
                     }

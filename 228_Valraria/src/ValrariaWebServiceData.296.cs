@@ -95,7 +95,6 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
       // order. The copy-back loop relies on that order by using one index for both lists.
       Valraria.Data.UdfDefinitionList MxAssignedUdfList = new Valraria.Data.UdfDefinitionList();
       int i;
-      int j;
       int k;
       int l;
       // The length is read once. A null AssignedUdfList, or a null element in it, throws
@@ -115,9 +114,6 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         // field value.
         MxAssignedUdfList[i].UserClass = AssignedUdfList[k].UserClass;
         MxAssignedUdfList[i].UserInt = AssignedUdfList[k].UserInt;
-        for (j = 0; AssignedUdfList[k].Items != null && j < AssignedUdfList[k].Items.Length; j++)
-        {
-        }
         MxAssignedUdfList[i].Inactive = AssignedUdfList[k].Inactive;
         MxAssignedUdfList[i].InInactiveFolder = AssignedUdfList[k].InInactiveFolder;
         MxAssignedUdfList[i].Mandatory = AssignedUdfList[k].Mandatory;
@@ -187,9 +183,6 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
           {
             MxAssignedUdfList[i].Field = new Valraria.Data.MxTable();
             // For a table field only Tag is passed on from here.
-            for (j = 0; ((MxTable)AssignedUdfList[k].Field).Items != null && j < ((MxTable)AssignedUdfList[k].Field).Items.Length; j++)
-            {
-            }
             ((Valraria.Data.MxTable)MxAssignedUdfList[i].Field).Tag = ((MxTable)AssignedUdfList[k].Field).Tag;
           }
           else

@@ -54,11 +54,6 @@ public partial class ValrariaWebServiceData : WebService
 				((Valraria.Data.KeyFieldDefinition)oUdfDefinition).UserClass = ((KeyFieldDefinition)pUdfDefinition).UserClass;
 				((Valraria.Data.KeyFieldDefinition)oUdfDefinition).UserInt = ((KeyFieldDefinition)pUdfDefinition).UserInt;
 
-				// A caller may send a key field without an Items array; the loop then does nothing.
-				for( int i = 0; ((KeyFieldDefinition)pUdfDefinition).Items != null && i < ((KeyFieldDefinition)pUdfDefinition).Items.Length; i++ )
-				{
-				}
-			
 				((Valraria.Data.KeyFieldDefinition)oUdfDefinition).Inactive = ((KeyFieldDefinition)pUdfDefinition).Inactive;
 				((Valraria.Data.KeyFieldDefinition)oUdfDefinition).InInactiveFolder = ((KeyFieldDefinition)pUdfDefinition).InInactiveFolder;
 				((Valraria.Data.KeyFieldDefinition)oUdfDefinition).Mandatory = ((KeyFieldDefinition)pUdfDefinition).Mandatory;
@@ -126,10 +121,6 @@ public partial class ValrariaWebServiceData : WebService
 					else if (((KeyFieldDefinition)pUdfDefinition).Field.GetType() == typeof(MxTable))
 					{
 						((Valraria.Data.KeyFieldDefinition)oUdfDefinition).Field = new Valraria.Data.MxTable();
-						// A null Items array on the caller's table field is skipped.
-						for( int i = 0; ((MxTable)((KeyFieldDefinition)pUdfDefinition).Field).Items != null && i < ((MxTable)((KeyFieldDefinition)pUdfDefinition).Field).Items.Length; i++)
-						{
-						}
 			
 						((Valraria.Data.MxField)((Valraria.Data.MxTable)((Valraria.Data.KeyFieldDefinition)oUdfDefinition).Field)).Tag = ((MxTable)((KeyFieldDefinition)pUdfDefinition).Field).Tag;
 					}
@@ -150,12 +141,6 @@ public partial class ValrariaWebServiceData : WebService
 				oUdfDefinition.UserClass = pUdfDefinition.UserClass;
 				oUdfDefinition.UserInt = pUdfDefinition.UserInt;
 
-				// As in the key field branch, a null Items array on the caller's definition is
-				// skipped.
-				for( int i = 0; pUdfDefinition.Items != null && i < pUdfDefinition.Items.Length; i++ )
-				{
-				}
-				
 				oUdfDefinition.Inactive = pUdfDefinition.Inactive;
 				oUdfDefinition.InInactiveFolder = pUdfDefinition.InInactiveFolder;
 				oUdfDefinition.Mandatory = pUdfDefinition.Mandatory;
@@ -219,9 +204,6 @@ public partial class ValrariaWebServiceData : WebService
 					else if (pUdfDefinition.Field.GetType() == typeof(MxTable))
 					{
 						oUdfDefinition.Field = new Valraria.Data.MxTable();
-						for( int i = 0; ((MxTable)pUdfDefinition.Field).Items != null && i < ((MxTable)pUdfDefinition.Field).Items.Length; i++)
-						{
-						}
 			
 						((Valraria.Data.MxField)((Valraria.Data.MxTable)oUdfDefinition.Field)).Tag = ((MxTable)pUdfDefinition.Field).Tag;
 					}

@@ -56,9 +56,6 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 					{
 						((Valraria.Data.KeyFieldDefinition)nativeObject).KeyFieldSortValue = ((KeyFieldDefinition)udfDef).KeyFieldSortValue;
 					}
-					// udfDef Items[]
-					for (int i=0; ((KeyFieldDefinition)udfDef).Items != null && i<((KeyFieldDefinition)udfDef).Items.Length; i++) {
-					}
 					// The Modifiable flag is read from the caller's field. When the caller marks the
 					// field read-only, its field value is ignored entirely and only the library's
 					// value is later returned.
@@ -139,8 +136,6 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 						 {
 						// For a table field, only the Tag is carried over here. The table's
 						// options travel back from the library in the copy-back step below.
-						for (int i=0; ((MxTable)((KeyFieldDefinition)udfDef).Field).Items != null && i<((MxTable)((KeyFieldDefinition)udfDef).Field).Items.Length; i++) {
-						}
 						// Tag is carried over for table fields, as for every other field type.
 						nativeObject.Field.Tag = ((MxTable)((KeyFieldDefinition)udfDef).Field).Tag;
 						 }
@@ -165,9 +160,6 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 												  Tag = udfDef.Tag,
 												  Key = udfDef.Key
 					}; 
-					// udfDef Items[]
-					for (int i=0; udfDef.Items != null && i<udfDef.Items.Length; i++) {
-					}
 					// Same rule as the key-field path: a field the caller reports as read-only
 					// ignores whatever value the caller sent.
 					if (udfDef.Field.Modifiable)
@@ -242,8 +234,6 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 						 {
 						// As on the key-field path, table options are not sent in. Only the Tag
 						// is.
-						for (int i=0; ((MxTable)udfDef.Field).Items != null && i<((MxTable)udfDef.Field).Items.Length; i++) {
-						}
 						// The Tag is carried over for table fields.
 						nativeObject.Field.Tag = ((MxTable)udfDef.Field).Tag;
 						 }

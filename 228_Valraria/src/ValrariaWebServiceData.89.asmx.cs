@@ -37,9 +37,6 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
                 if (((KeyFieldDefinition)pUdfDefinition).KeyFieldSortValue != null) ((Valraria.Data.KeyFieldDefinition)pUdfDefinitionTemp).KeyFieldSortValue = ((KeyFieldDefinition)pUdfDefinition).KeyFieldSortValue;
                 pUdfDefinitionTemp.UserClass = ((KeyFieldDefinition)pUdfDefinition).UserClass;
                 pUdfDefinitionTemp.UserInt = ((KeyFieldDefinition)pUdfDefinition).UserInt;
-                for (int i = 0; ((KeyFieldDefinition)pUdfDefinition).Items != null && i < ((KeyFieldDefinition)pUdfDefinition).Items.Length; ++i)
-                {
-                }
                 pUdfDefinitionTemp.Inactive = ((KeyFieldDefinition)pUdfDefinition).Inactive;
                 pUdfDefinitionTemp.InInactiveFolder = ((KeyFieldDefinition)pUdfDefinition).InInactiveFolder;
                 pUdfDefinitionTemp.Mandatory = ((KeyFieldDefinition)pUdfDefinition).Mandatory;
@@ -97,9 +94,6 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
                     }
                     else if (((KeyFieldDefinition)pUdfDefinition).Field.GetType() == typeof(MxTable))
                     {
-                        for (int i = 0; ((MxTable)((KeyFieldDefinition)pUdfDefinition).Field).Items != null && i < ((MxTable)((KeyFieldDefinition)pUdfDefinition).Field).Items.Length; ++i)
-                        {
-                        }
                         pUdfDefinitionTemp.Field.Tag = ((MxTable)((KeyFieldDefinition)pUdfDefinition).Field).Tag;
                     }
                     else
@@ -116,9 +110,6 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
                 pUdfDefinitionTemp = new Valraria.Data.UdfDefinition();
                 pUdfDefinitionTemp.UserClass = pUdfDefinition.UserClass;
                 pUdfDefinitionTemp.UserInt = pUdfDefinition.UserInt;
-                for (int i = 0; pUdfDefinition.Items != null && i < pUdfDefinition.Items.Length; ++i)
-                {
-                }
                 pUdfDefinitionTemp.Inactive = pUdfDefinition.Inactive;
                 pUdfDefinitionTemp.InInactiveFolder = pUdfDefinition.InInactiveFolder;
                 pUdfDefinitionTemp.Mandatory = pUdfDefinition.Mandatory;
@@ -172,9 +163,6 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
                     }
                     else if (pUdfDefinition.Field.GetType() == typeof(MxTable))
                     {
-                        for (int i = 0; ((MxTable)pUdfDefinition.Field).Items != null && i < ((MxTable)pUdfDefinition.Field).Items.Length; ++i)
-                        {
-                        }
                         pUdfDefinitionTemp.Field.Tag = ((MxTable)pUdfDefinition.Field).Tag;
                     }
                     else

@@ -54,9 +54,6 @@ namespace Valraria.WebService.Data
                     if (((KeyFieldDefinition)udfDef).KeyFieldSortValue != null) ((Valraria.Data.KeyFieldDefinition)udfdefinition).KeyFieldSortValue = ((KeyFieldDefinition)udfDef).KeyFieldSortValue;
                     ((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)udfdefinition).UserClass = ((KeyFieldDefinition)udfDef).UserClass;
                     ((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)udfdefinition).UserInt = ((KeyFieldDefinition)udfDef).UserInt;
-                    for (int i = 0; ((KeyFieldDefinition)udfDef).Items != null && i < ((KeyFieldDefinition)udfDef).Items.Length; i++)
-                    {
-                    }
                     ((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)udfdefinition).Inactive = ((KeyFieldDefinition)udfDef).Inactive;
                     ((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)udfdefinition).InInactiveFolder = ((KeyFieldDefinition)udfDef).InInactiveFolder;
                     ((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)udfdefinition).Mandatory = ((KeyFieldDefinition)udfDef).Mandatory;
@@ -121,9 +118,6 @@ namespace Valraria.WebService.Data
                         else if (((KeyFieldDefinition)udfDef).Field.GetType() == typeof(MxTable))
                         {
                             ((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)udfdefinition).Field = new Valraria.Data.MxTable();
-                            for (int i = 0; ((MxTable)((KeyFieldDefinition)udfDef).Field).Items != null && i < ((MxTable)((KeyFieldDefinition)udfDef).Field).Items.Length; i++)
-                            {
-                            }
                             ((Valraria.Data.MxField)(Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)udfdefinition).Field).Tag = ((MxTable)((KeyFieldDefinition)udfDef).Field).Tag;
                         }
                         else
@@ -142,10 +136,6 @@ namespace Valraria.WebService.Data
                     // library's defaults.
                     udfdefinition.UserClass = udfDef.UserClass;
                     udfdefinition.UserInt = udfDef.UserInt;
-                    for (int i = 0; udfDef.Items != null && i < udfDef.Items.Length; i++)
-                    {
-
-                    }
                     // These flags are copied inward before the call and read back afterwards, so
                     // the client sees any value the library changes.
                     udfdefinition.Inactive = udfDef.Inactive;
@@ -210,10 +200,6 @@ namespace Valraria.WebService.Data
                         else if (udfDef.Field.GetType() == typeof(MxTable))
                         {
                             udfdefinition.Field = new Valraria.Data.MxTable();
-                            for (int i = 0; ((MxTable)udfDef.Field).Items != null && i < ((MxTable)udfDef.Field).Items.Length; i++)
-                            {
-
-                            }
                             ((Valraria.Data.MxField)(Valraria.Data.MxTable)udfdefinition.Field).Tag = ((MxTable)udfDef.Field).Tag;
                         }
                         else
