@@ -143,7 +143,9 @@ namespace Valraria.Employee.Dialogs.CSCases
                         Response.Write(m_StrResMgr.GetString(-1, "GEN_CS_BAD_KEY") + Server.HtmlEncode(this.key));
                         return;
                     }
-                    CSCase theCase = (cseList.Count > 0) ? cseList[0] : null;
+                    if (cseList.Count == 0)
+                        return;
+                    CSCase theCase = cseList[0];
 
                     if (theCase != null)
                     {
@@ -264,9 +266,6 @@ namespace Valraria.Employee.Dialogs.CSCases
                         }
                         
                     }
-
-                    if (theCase == null)
-                        return;
 
                     actionsCbList.Items[0].Selected = (theCase.AssignedTo.Value != CurrentUser.Key);
 

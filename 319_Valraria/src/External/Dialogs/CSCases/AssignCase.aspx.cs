@@ -145,13 +145,10 @@ namespace Valraria.External.Dialogs.CSCases
                         this.Page.Controls.Add(new LiteralControl(SessionVars.ScriptEnclose("document.getElementById('actionsCbList_1').disabled = true;document.getElementById('actionsCbList_1').checked=false;")));
 
                     }
-                }               
 
-                if (c != null)
-                {
                     this.actionsCbList.Items[0].Selected = (c.AssignedTo.Value != this.CurrentUser.Key);
                     this.actionsCbList.Items[1].Selected = (c.CaseOwner.Value != this.CurrentUser.Key);
-                }
+                }               
             }
             JavaScript.SetDefaultButton(this, OkButton.ID);
         }
