@@ -185,7 +185,7 @@ namespace Dart.PowerTCP.Mail
 		public string ToRaw() { return Header.ToString() + "\r\n\r\n" + RawBody; }
 		public override string ToString() { return ToRaw(); }
 
-		public MailAddress From { get { MailAddresses l = MailAddress.ParseList(Header["From"]); return l.Count > 0 ? (MailAddress)l[0] : new MailAddress(""); } }
+		public MailAddress From { get { MailAddresses l = MailAddress.ParseList(Header["From"]); return l.Count > 0 ? l[0] : new MailAddress(""); } }
 		public MailAddresses To { get { return MailAddress.ParseList(Header["To"]); } }
 		public MailAddresses CC { get { return MailAddress.ParseList(Header["Cc"]); } }
 		public MailAddresses BCC { get { return MailAddress.ParseList(Header["Bcc"]); } }
