@@ -162,8 +162,6 @@ namespace Dart.PowerTCP.Mail
 		/// <summary>Sends NOOP (keeps the connection and reports new messages).</summary>
 		public ImapResponse Noop() { return new ImapResponse(Command("NOOP")); }
 
-		internal static string QuoteName(string s) { return Quote(s); }
-
 		/// <summary>The mailbox that Examine opened.</summary>
 		public Mailbox CurrentMailbox { get { return current; } }
 
@@ -416,15 +414,13 @@ namespace Dart.PowerTCP.Mail
 		{
 			string raw = message.ToRaw().Replace("\r\n", "\n").Replace("\n", "\r\n");
 			byte[] bytes = Encoding.GetEncoding("ISO-8859-1").GetBytes(raw);
-			string reply = imap.Append(mailbox.FullName, FlagNamesOf(flags), date, bytes);
+			string reply = imap.Append(mailbox.FullName, ImapMessage.FlagNames(flags), date, bytes);
 			if (!Imap.IsOk(reply)) throw new IOException("The message could not be stored: " + reply);
 			Match uid = Regex.Match(reply, @"APPENDUID \d+ (\d+)");
 			if (uid.Success) return new ImapMessage(imap, mailbox, uid.Groups[1].Value);
 			ImapMessage[] all = mailbox.Search(new ArrayList());
 			return all.Length > 0 ? all[all.Length - 1] : null;
 		}
-
-		private static string FlagNamesOf(ImapFlags flags) { return ImapMessage.FlagNames(flags); }
 
 		/// <summary>The message with the UID; null when none.</summary>
 		public ImapMessage this[string uid]
