@@ -82,7 +82,7 @@ namespace Valraria.Tests
 				Call(page, "btnOk_Click");
 			}
 			UdfSetupTable table = (UdfSetupTable)master.CreateUdfAccess(login).ReadAbEntryUdfSetupList(MxSearchString.MakeKEY(list), true)[0];
-			Assert.Equal(new[] { "Left a message" }, Array.ConvertAll(table.Items.ToArray(), i => ((UdfSetupTableItem)i).Name.Value));
+			Assert.Equal(new[] { "Left a message" }, Array.ConvertAll(table.Items.ToArray(), i => i.Name.Value));
 		}
 
 		[Fact]
@@ -119,7 +119,7 @@ namespace Valraria.Tests
 				list = (string)page.GetType().GetField("phoneSubjectUDFKey", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(page);
 			}
 			UdfSetupTable table = (UdfSetupTable)master.CreateUdfAccess(login).ReadAbEntryUdfSetupList(MxSearchString.MakeKEY(list), true)[0];
-			Assert.Equal(new[] { "Delivery" }, Array.ConvertAll(table.Items.ToArray(), i => ((UdfSetupTableItem)i).Name.Value));
+			Assert.Equal(new[] { "Delivery" }, Array.ConvertAll(table.Items.ToArray(), i => i.Name.Value));
 		}
 
 		[Fact]

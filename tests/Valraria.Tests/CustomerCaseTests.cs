@@ -71,7 +71,7 @@ namespace Valraria.Tests
 		{
 			// the resolve dialog's fee-type list holds the billing types a new address book has
 			CSCase c = NewCase("Printer jams");
-			OptionList feeTypes = master.CreateOptionAccess(login).ReadList((MxField)c.FeeType);
+			OptionList feeTypes = master.CreateOptionAccess(login).ReadList(c.FeeType);
 			Option hourly = Array.Find(feeTypes.ToArray(), o => o.DisplayValue == "Hourly");
 			access.Resolve(c, 57994, c.CaseOwner.Value, int.Parse(hourly.FieldValue), 60, 40, 1.5, "", "Cleared the jam", false, false, false, false, false, false);
 			Assert.Equal("Hourly", access.ReadList(MxSearchString.MakeKEY(c.Key))[0].FeeTypeName.Value);

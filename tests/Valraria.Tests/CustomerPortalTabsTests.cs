@@ -147,7 +147,7 @@ namespace Valraria.Tests
 				Set(page, "oppGrid", grid);
 				Call(page, "DeleteEntries");
 			}
-			Assert.Equal(new[] { deals[1].Key }, Array.ConvertAll(access.ReadList("", 0).ToArray(), o => ((Opportunity)o).Key));
+			Assert.Equal(new[] { deals[1].Key }, Array.ConvertAll(access.ReadList("", 0).ToArray(), o => o.Key));
 		}
 
 		[Fact]

@@ -254,7 +254,7 @@ namespace Valraria.Tests
 			System.Reflection.BindingFlags field = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
 			System.Web.UI.WebControls.DropDownList books = new System.Web.UI.WebControls.DropDownList();
 			foreach (AddressBook ab in new GlobalAccess().ReadAddressBookList())
-				if ((string)ab.Name.Value == "Other") books.Items.Add(ab.Key);
+				if (ab.Name.Value == "Other") books.Items.Add(ab.Key);
 			type.GetField("ddlDBList", field).SetValue(page, books);
 			type.GetField("txtUserID", field).SetValue(page, new System.Web.UI.WebControls.TextBox { Text = "MASTER" });
 			type.GetField("txtPassword", field).SetValue(page, new System.Web.UI.WebControls.TextBox { Text = "SECRET" });
