@@ -6,7 +6,7 @@ namespace Valraria.Web.UI
 	/// <summary>The kinds of list whose last shown key the page key manager keeps (the keys' object types).</summary>
 	public static class MaxKeyType
 	{
-		public const int Opportunities = 3;
+		public const int Opportunities = Valraria.Employee.ObjectType.Opportunity;
 	}
 }
 

@@ -182,7 +182,7 @@ namespace Valraria.Employee.Dialogs.AdvSearch
 		{
 			string clause = GenerateDocClause(txtText.Text.Trim(), txtFromDate.Text, txtUntilDate.Text, txtDocName.Text.Trim(),
 				txtMinSize.Text.Trim(), cmbCreator.SelectedValue, cmbOwner.SelectedValue, chkSearchAllDates.Checked, cmbDocCategory.SelectedValue);
-			return RecordTypeClause.Apply(clause, cklistTypes, m_iDataType == 0);
+			return RecordTypeClause.Apply(clause, cklistTypes, m_iDataType == DATATYPE_ABENTRY);
 		}
 	}
 }

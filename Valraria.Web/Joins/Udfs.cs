@@ -32,7 +32,7 @@ namespace Valraria.External.Dialogs.UDF
 	/// <summary>The modules of the records whose field values a dialog keeps, by their object types (Valraria.External.ObjectType).</summary>
 	public static class ValrariaModuleCode
 	{
-		public const int NonPerson = 1, Company = 10, Contact = 11, Home = 12, Cases = 2, Opportunity = 3, Campaign = 4, KnowledgeBase = 13;
+		public const int NonPerson = ObjectType.AbEntry, Company = ObjectType.Company, Contact = ObjectType.Contact, Home = ObjectType.Individual, Cases = ObjectType.CsCase, Opportunity = ObjectType.Opportunity, Campaign = ObjectType.Campaign, KnowledgeBase = ObjectType.Article;
 	}
 }
 
