@@ -17,8 +17,8 @@ namespace Valraria.External
 	public partial class UdfType
 	{
 		/// <summary>The type ids of the articles' products and categories (the predefined table fields).</summary>
-		public const int KBProduct = 60028;
-		public const int KBCategory = 60025;
+		public const int KBProduct = Valraria.Data.MxUdfType.KbArticleProdServ;
+		public const int KBCategory = Valraria.Data.MxUdfType.KbArticleCategories;
 	}
 }
 
