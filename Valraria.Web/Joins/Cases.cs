@@ -341,9 +341,9 @@ namespace Valraria.Employee.Dialogs
 				foreach (Valraria.Data.User u in users) list.Items.Add(new System.Web.UI.WebControls.ListItem(u.UserId.Value, u.Key));
 			}
 			OptionAccess options = master.CreateOptionAccess(loginString);
-			Fill(cmbProduct, options.ReadList((MxField)new CSCase().Product));
-			Fill(cmbCategory, options.ReadList((MxField)new CSCase().Category));
-			Fill(cmbStatus, options.ReadList((MxField)new Article().Status));
+			Fill(cmbProduct, options.ReadList(new CSCase().Product));
+			Fill(cmbCategory, options.ReadList(new CSCase().Category));
+			Fill(cmbStatus, options.ReadList(new Article().Status));
 		}
 
 		private static void Fill(System.Web.UI.WebControls.DropDownList list, OptionList options)
