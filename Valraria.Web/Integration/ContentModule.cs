@@ -32,8 +32,7 @@ namespace Valraria.Web.Integration.EmployeePortal.Content
 
 		public ArrayList GetLockedSelectedKeysList(string lockName)
 		{
-			ArrayList keys = page.Session["__SelectedKeysLock_" + lockName] as ArrayList;
-			return keys ?? new ArrayList();
+			return page.Session["__SelectedKeysLock_" + lockName] as ArrayList ?? new ArrayList();
 		}
 	}
 }
