@@ -245,8 +245,8 @@ namespace Valraria.Web.UI
 		public void DisableEditButton() { ActionsFooter.GetButton(MaxActionEnum.Edit).Enabled = false; }
 		public void EnableSaveButton() { ActionsFooter.GetButton(MaxActionEnum.Save).Enabled = true; }
 		public void DisableSaveButton() { ActionsFooter.GetButton(MaxActionEnum.Save).Enabled = false; }
-		public void HideDownloadButton() { ActionsFooter.GetButton(MaxActionEnum.None).Visible = false; }
-		public void DisableDownloadButton() { ActionsFooter.GetButton(MaxActionEnum.None).Enabled = false; }
+		public void HideDownloadButton() { ActionsFooter.GetButton(MaxActionEnum.Download).Visible = false; }
+		public void DisableDownloadButton() { ActionsFooter.GetButton(MaxActionEnum.Download).Enabled = false; }
 		public void ShowActionsFooter() { ActionsFooter.Visible = true; }
 		public void HideActionsFooter() { ActionsFooter.Visible = false; }
 
