@@ -168,7 +168,3 @@ namespace Valraria.Wireless.Content.Calendar
 namespace Valraria.Employee.DataSource { }
 namespace DBSys.DATATABLE_DTO { }
 namespace Valraria.Utils { }
-
-namespace Valraria.Web.UI
-{
-}

@@ -233,10 +233,6 @@ namespace Valraria.Web.UI
 			base.OnInit(e);
 		}
 	}
-
-	public partial class MaxContentControl
-	{
-	}
 }
 
 namespace Valraria.Web.UI.Controls { }
@@ -246,13 +242,6 @@ namespace Valraria.Managers { }
 namespace Valraria.BOL { }
 namespace Valraria.Data.Metadata { }
 namespace Valraria.Employee.COM { }
-
-namespace Valraria.Web.UI.MaxGrid
-{
-	public abstract partial class MaxGrid2DataProvider
-	{
-	}
-}
 
 /// <summary>The kinds of record whose newly added keys the campaign activities grid takes (ObjectType numbers).</summary>
 public static class TableType
@@ -304,14 +293,6 @@ namespace Valraria.Employee.Dialogs.Campaign
 
 namespace Valraria.Web.UI
 {
-	public partial class MaxTabbedDialog
-	{
-	}
-
-	public partial class MaxContentControl
-	{
-	}
-
 	/// <summary>
 	/// The list grid of the older pages: each row (a view's KEY, TYPE, SORTnnnn/DATAnnnn columns) with a tick box
 	/// (Selection) and a radio for the current row (CurrentKey, whose click posts back as RowClick); the column

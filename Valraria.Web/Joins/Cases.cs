@@ -357,11 +357,6 @@ namespace Valraria.Employee.Dialogs
 
 namespace Valraria.Web.UI
 {
-	public partial class MaxPageKeyManager
-	{
-		/// <summary>The key last shown in the list of that kind; null when none.</summary>
-	}
-
 	public partial class MaxPage
 	{
 		/// <summary>Where the grid pages keep their list's search in the session (the key their grid providers and search dialogs use).</summary>
