@@ -17,7 +17,6 @@ function favListDlg(mode, cmd) { favoriteListDialog('abGrid', 0, mode, cmd); }
 function showStartupList() { openDlg('AddressBook/StartupList.aspx'); }
 // Move selected contact: the entry picker gives the company or individual that the current contact moves to.
 function moveSelectedContact() { var source = currentKey(); window.entryPicked = function (target) { openDlg('AddressBook/movecontact.aspx?sourceKey=' + encodeURIComponent(source) + '&targetKey=' + encodeURIComponent(target)); }; openDlg('entrypicker.aspx?type=all_but_contacts&targetpicker=1'); }
-// The column setups dialog's "Use now" (or Close after a change): the grid reads its column setups again.
 // The grid's toolbar Company, Individual and Contact add an entry as the Edit menu's commands do.
 document.addEventListener('click', function (e) {
   var b = e.target.closest ? e.target.closest('button') : null;
@@ -27,6 +26,7 @@ document.addEventListener('click', function (e) {
 // A command of the grid's data provider (undo search, repeat the last all-fields search ...), then the list again.
 function gridCmd(cmd, param) { gridPost('abGrid', cmd, param); }
 document.addEventListener('DOMContentLoaded', function () { fillLastSearches('abGrid'); });
+// The column setups dialog's "Use now" (or Close after a change): the grid reads its column setups again.
 function refreshColumnSetup() { var f = document.forms[0], c = document.createElement('input'); c.type = 'hidden'; c.name = 'abGrid$cmd'; c.value = 'RefreshColumnSetup'; f.appendChild(c); f.submit(); }
 </script>
 </head>
