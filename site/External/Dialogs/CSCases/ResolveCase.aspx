@@ -4,9 +4,9 @@
 <head><title>ResolveCase</title>
 <script type="text/javascript">
 function GBI(id) { return document.getElementById(id); }
-// The article number (and the article's browse and details buttons) go with the choice to use an article.
 // The case fee is the billable time times the billing rate, when both are numbers.
 function calculateCaseFee(time, rate, fee) { var t = parseFloat(time.value), r = parseFloat(rate.value); if (!isNaN(t) && !isNaN(r)) fee.value = (t * r).toFixed(2); }
+// The article number (and the article's browse and details buttons) go with the choice to use an article.
 function enableArticleNumber() { GBI('articleNumber').disabled = false; }
 function disableArticleNumber() { GBI('articleNumber').disabled = true; }
 function articleButtonsDisable(disable) { GBI('BrowseButton').disabled = GBI('DetailsButton').disabled = disable; }
