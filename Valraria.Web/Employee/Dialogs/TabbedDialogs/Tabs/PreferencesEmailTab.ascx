@@ -1,4 +1,4 @@
-&lt;%@ Control Language="C#" AutoEventWireup="true" CodeBehind="App_Web_preferencesemailtab.ascx.cs" Inherits="Dialogs_TabbedDialogs_Tabs_PreferencesEmailTab" %&gt;
+&lt;%@ Control Language="C#" AutoEventWireup="true" CodeBehind="PreferencesEmailTab.ascx.cs" Inherits="Dialogs_TabbedDialogs_Tabs_PreferencesEmailTab" %&gt;
 &lt;p class="RndBordGraybg" style="PADDING: 3px; padding-left: 15px;"&gt;
     &lt;asp:Label ID="lblOptionsHeader" runat="server" /&gt;
     &lt;asp:CheckBoxList ID="cblOptions" runat="server" CssClass="emailCheckboxStyle"&gt;
