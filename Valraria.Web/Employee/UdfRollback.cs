@@ -56,7 +56,7 @@ namespace Valraria.Employee
 				UdfRollbackState urs = (UdfRollbackState) al[i];
 				// In this branch oldValue is null, so Delete receives null together with
 				// ParentKey.
-				if ( (object)urs.oldValue == null )
+				if ( urs.oldValue == null )
 				{
 					// item was not orignally there
 					// just delete it

@@ -233,7 +233,7 @@ namespace Valraria.Employee.Dialogs.ABook
 				AbEntry entry = (AbEntry) (Session["CurrentEntryForMA"]);
 
 				// Either creator or CurrentEntry is invalid
-				if ((object)entry == null || entry.Creator.Value == "") 	// Entry being opened currently
+				if (entry == null || entry.Creator.Value == "") 	// Entry being opened currently
 				{
 					Response.Write("<script language=\"JavaScript\">alert(\"" +
 						m_StrResMgr.GetString(-1,"MSG_SAVE_ENTRY_FIRST") +"\");window.returnValue='0';window.close();</script>");

@@ -231,7 +231,7 @@ namespace Valraria.Employee.Dialogs.Preferences
                     p5.LabelText = m_StrResMgr.GetString(-1, "GEN_PREF_CHECK_ABSIZE_ON_LOGIN");
 
                     if (pref.GetSetting("", "CheckDBSizeOnLogin") == null) {
-                        p5.SetDefaultValue((string)"YES");
+                        p5.SetDefaultValue("YES");
                     }
                     else {
                         p5.SetDefaultValue(pref.GetSetting("", "CheckDBSizeOnLogin").IntegerValue.Value == 1 ? "YES" : "NO");

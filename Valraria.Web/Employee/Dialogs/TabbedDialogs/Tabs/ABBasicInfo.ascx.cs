@@ -570,7 +570,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
             UdfCollectionCodeHolder.Value = g_sUdfClientCode.ToString();
 
             TabDialog.ClearSaveButtonOnClick();
-            if (((object)this.CurrentEntry).GetType().Name.IndexOf("Contact") > -1)
+            if (this.CurrentEntry.GetType().Name.IndexOf("Contact") > -1)
                 TabDialog.SetSaveButtonOnClick("return checkMailingAddressChange('" + m_StrResMgr.GetString(-1, "MSG_CONFIRM_ADDR_UPDATE") + "' );");
 
             Trace.Write("RefreshContent End");
@@ -1474,7 +1474,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
             this.buttonAddress.Attributes.Add("onclick", "return openMailingAddresses('" + Server.UrlEncode(CurrentEntry.Key) + "')");
             this.buttonAddress.Enabled = true;
 
-            if (((object)this.CurrentEntry).GetType().Name.IndexOf("Company") > -1)
+            if (this.CurrentEntry.GetType().Name.IndexOf("Company") > -1)
             {
                 this.panelEditNamePart.Visible = false;
                 this.panelEditCompanyPart.Visible = true;
@@ -1482,7 +1482,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
                 Company comEntry = (Company)CurrentEntry;
                 this.BindField(labelCompanyName, fieldCompanyName, comEntry.CompanyName);
             }
-            else if (((object)this.CurrentEntry).GetType().Name.IndexOf("Individual") > -1)
+            else if (this.CurrentEntry.GetType().Name.IndexOf("Individual") > -1)
             {
                 this.panelEditNamePart.Visible = true;
                 this.panelEditCompanyPart.Visible = true;
@@ -1498,7 +1498,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
 
                 this.BindField(labelCompanyName, fieldCompanyName, indEntry.CompanyName);
             }
-            else if (((object)this.CurrentEntry).GetType().Name.IndexOf("Contact") > -1)
+            else if (this.CurrentEntry.GetType().Name.IndexOf("Contact") > -1)
             {
                 this.panelEditNamePart.Visible = true;
                 this.panelEditCompanyPart.Visible = false;
@@ -1521,7 +1521,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
                 this.BindField(labelZip, fieldZip, CurrentEntry.CurrentAddress.ZipCode);
                 BindDropDown(labelCountry, fieldCountryCmb, CurrentEntry.CurrentAddress.Country, false);
             }
-            else if (((object)this.CurrentEntry).GetType().Name.IndexOf("DefaultEntry") > -1)
+            else if (this.CurrentEntry.GetType().Name.IndexOf("DefaultEntry") > -1)
             {
                 this.panelEditNamePart.Visible = true;
                 this.panelEditCompanyPart.Visible = true;
@@ -1546,7 +1546,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
             // HACK:
             // Contact address cannot be modified in Contact dialog.
             //
-            if (!((object)this.CurrentEntry).GetType().Name.Equals("Contact"))
+            if (!this.CurrentEntry.GetType().Name.Equals("Contact"))
             {
                 //
                 // Address
