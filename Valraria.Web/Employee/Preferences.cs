@@ -335,31 +335,31 @@ namespace Valraria.Employee
                 ConfigSettingAccess access = Master.CreateConfigSettingAccess(LoginString);
                 for (int i = 0; i < this.Settings.Count; i++)
                 {
-                    ConfigSetting obj2 = (ConfigSetting)this.Settings[i];
+                    ConfigSetting setting = (ConfigSetting)this.Settings[i];
                     try
                     {
-                        access.Update(obj2);
+                        access.Update(setting);
                         continue;
                     }
                     catch (Exception exception)
                     {
                         try
                         {
-                            access.Insert(obj2);
+                            access.Insert(setting);
                             continue;
                         }
                         catch (Exception)
                         {
-                            throw new Exception("Unable to insert a preference setting (KeyCode: " + obj2.KeyCode.Value + "). " + exception.Message);
+                            throw new Exception("Unable to insert a preference setting (KeyCode: " + setting.KeyCode.Value + "). " + exception.Message);
                         }
                     }
                 }
                 // The session is refreshed only after every setting has been written.
                 this.StoreSettingsInSession();
             }
-            catch (Exception exception3)
+            catch (Exception exception)
             {
-                throw new Exception("Preferences::Save exception: " + exception3.Message);
+                throw new Exception("Preferences::Save exception: " + exception.Message);
             }
         }
 

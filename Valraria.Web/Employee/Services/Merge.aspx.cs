@@ -47,15 +47,15 @@ namespace Valraria.Employee.Services
                             // we need to also set the closest contact in this case, by looking 
                             // at the contact link on the opportunity entry, or if that's not set then use the company link
 
-                            string key2 = opp.ContactKey.Value;
-                            if (key2.Length == 0)
+                            string contactKey = opp.ContactKey.Value;
+                            if (contactKey.Length == 0)
                             {
-                                key2 = opp.ParentKey;
+                                contactKey = opp.ParentKey;
                             }
-                            if (0 < key2.Length)
+                            if (0 < contactKey.Length)
                             {
                                 AbEntryAccess abentryAccess = masterAccess.CreateAbEntryAccess(loginString);
-                                AbEntryList entryList = abentryAccess.ReadListFull(Valraria.Employee.Search.KEY(key2), typeIdList, 0);
+                                AbEntryList entryList = abentryAccess.ReadListFull(Valraria.Employee.Search.KEY(contactKey), typeIdList, 0);
                                 if (entryList.Count > 0)
                                 {
                                     closestContact = entryList[0];
@@ -76,15 +76,15 @@ namespace Valraria.Employee.Services
                             ds = setupAccess.GetCsEntryPartnerDataSet(caseList);
                             // we need to also set the closest contact in this case, by looking 
                             // at the contact link on the case entry, or if that's not set then use the company link
-                            string key2 = mxCase.ContactKey.Value;
-                            if (key2.Length == 0)
+                            string contactKey = mxCase.ContactKey.Value;
+                            if (contactKey.Length == 0)
                             {
-                                key2 = mxCase.ParentKey;
+                                contactKey = mxCase.ParentKey;
                             }
-                            if (0 < key2.Length)
+                            if (0 < contactKey.Length)
                             {
                                 AbEntryAccess abentryAccess = masterAccess.CreateAbEntryAccess(loginString);
-                                AbEntryList entryList = abentryAccess.ReadListFull(Valraria.Employee.Search.KEY(key2), typeIdList, 0);
+                                AbEntryList entryList = abentryAccess.ReadListFull(Valraria.Employee.Search.KEY(contactKey), typeIdList, 0);
                                 if (entryList.Count > 0)
                                 {
                                     closestContact = entryList[0];
@@ -242,7 +242,7 @@ namespace Valraria.Employee.Services
                 Hashtable currencyInfo = setupAccess.GetCurrencyInfoHash();
                 Hashtable territoryInfo = setupAccess.GetTerritoryHash();
 
-                System.Xml.XmlElement node3 = xmlDoc.CreateElement("AbEntry");
+                System.Xml.XmlElement entryNode = xmlDoc.CreateElement("AbEntry");
 
                 string[] decodedMergedFields = toDecodeListOfFields.Split(",".ToCharArray());
 
@@ -309,14 +309,14 @@ namespace Valraria.Employee.Services
 
                         if (0 < attrName.Length)
                         {
-                            node3.SetAttribute(attrName, ServiceUtility.EncodeXmlPropertyValue(text));
+                            entryNode.SetAttribute(attrName, ServiceUtility.EncodeXmlPropertyValue(text));
                         }
                     }
 
                 }
 
 
-                root.AppendChild(node3);
+                root.AppendChild(entryNode);
 
             }
             catch

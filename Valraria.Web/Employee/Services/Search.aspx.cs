@@ -405,10 +405,10 @@ namespace Valraria.Employee.Services
 
                 if (!validObject)
                 {
-                    OpportunityAccess access2 = ab.CreateOpportunityAccess(loginString);
+                    OpportunityAccess opportunityAccess = ab.CreateOpportunityAccess(loginString);
                     try
                     {
-                        OpportunityList tList = access2.ReadList(ss);
+                        OpportunityList tList = opportunityAccess.ReadList(ss);
                         foreach (Opportunity tOpp in tList)
                         {
                             XmlElement parentKey = doc.CreateElement("ParentKey");
@@ -424,10 +424,10 @@ namespace Valraria.Employee.Services
 
                 if (!validObject)
                 {
-                    CSCaseAccess access3 = ab.CreateCSCaseAccess(loginString);
+                    CSCaseAccess caseAccess = ab.CreateCSCaseAccess(loginString);
                     try
                     {
-                        CSCaseList tList = access3.ReadList(ss);
+                        CSCaseList tList = caseAccess.ReadList(ss);
                         foreach (CSCase tCase in tList)
                         {
                             XmlElement parentKey = doc.CreateElement("ParentKey");
@@ -443,10 +443,10 @@ namespace Valraria.Employee.Services
 
                 if (!validObject)
                 {
-                    TaskAccess access4 = ab.CreateTaskAccess(loginString);
+                    TaskAccess taskAccess = ab.CreateTaskAccess(loginString);
                     try
                     {
-                        TaskList tList = access4.ReadList(ss);
+                        TaskList tList = taskAccess.ReadList(ss);
                         foreach (Task task in tList)
                         {
                             if ((null != task.ParentKey.Value && "" != task.ParentKey.Value) || (null != task.ParentContactKey.Value && "" != task.ParentContactKey.Value))
@@ -669,11 +669,11 @@ namespace Valraria.Employee.Services
                     {
                         if (0 < field.Length)
                         {
-                            string str1 = ""; string str2 = ""; 
+                            string text = ""; string textNotEncoded = ""; 
                             Column c = new Column();
                             c.Text.Value = "{" + field + "}";
 
-                            c.MergeData(mxObject, null, null, null, acctMgrHash, currencyInfoHash, territoryHash, ref str1, ref str2, "en-US");
+                            c.MergeData(mxObject, null, null, null, acctMgrHash, currencyInfoHash, territoryHash, ref text, ref textNotEncoded, "en-US");
 
                             String fieldToBeAdded = "";
                             if (keyHash.ContainsKey(field))
@@ -686,7 +686,7 @@ namespace Valraria.Employee.Services
                             }
                             if (0 < fieldToBeAdded.Length)
                             {
-                                searchResult.SetAttribute(fieldToBeAdded, ServiceUtility.EncodeXmlPropertyValue(str1));
+                                searchResult.SetAttribute(fieldToBeAdded, ServiceUtility.EncodeXmlPropertyValue(text));
                             }
                         }
                     }

@@ -122,14 +122,14 @@ public partial class Content_GridPopups_AddressBookPopup : Page
 
             string sessionId = UDFSessionID.DefineUDFSessionID(entry.Key);
             DBRead dbr = new DBRead(this, db.Master, db.LoginString, sessionId);
-            UdfDefinitionList list1 = dbr.GetUdfDefList(entry.Key, true, true);
+            UdfDefinitionList udfDefs = dbr.GetUdfDefList(entry.Key, true, true);
             // The three e-mail addresses and the website come from user-defined fields looked up
             // by these fixed IDs, not from fields on the entry. The descriptions still come from
             // the entry's EmailAddress1..3Description fields.
-            emailTop = UdfManager.GetMyUdfByID(list1, 58850);
-            website = UdfManager.GetMyUdfByID(list1, 58851);
-            emailMiddle = UdfManager.GetMyUdfByID(list1, 58852);
-            emailBottom = UdfManager.GetMyUdfByID(list1, 58853);
+            emailTop = UdfManager.GetMyUdfByID(udfDefs, 58850);
+            website = UdfManager.GetMyUdfByID(udfDefs, 58851);
+            emailMiddle = UdfManager.GetMyUdfByID(udfDefs, 58852);
+            emailBottom = UdfManager.GetMyUdfByID(udfDefs, 58853);
 
             string emailsTable =
                 "<table class='emailstable' cellspacing=0>" +

@@ -1388,10 +1388,10 @@ namespace Valraria.Employee.Dialogs.EmailDialog
 			}
 			catch (Exception ex)
 			{
-                MxFindObjectException ex2 = ex as MxFindObjectException;
+                MxFindObjectException findException = ex as MxFindObjectException;
                 // A lookup failure whose detail is "FROM" points to the sender's own address, so a
                 // profile-specific message is shown instead of the raw error.
-                if (ex2 != null && ex2.ErrorDetail.ToUpper() == "FROM")
+                if (findException != null && findException.ErrorDetail.ToUpper() == "FROM")
                     SessionVars.Alert(this, m_StrResMgr.GetString( -1, "MSG_USER_EMAIL_INVALID" ));
                 else
                     SessionVars.Alert(this, "Error: " + ex.Message); 
@@ -2146,18 +2146,18 @@ namespace Valraria.Employee.Dialogs.EmailDialog
 
 						if (this.m_EntryAbMgr != null)
 						{
-							string key2 = this.m_EntryAbMgr.GetAbKeyByEntry(abEntryKey);
-							if (!string.IsNullOrEmpty(key2))
+							string abKey = this.m_EntryAbMgr.GetAbKeyByEntry(abEntryKey);
+							if (!string.IsNullOrEmpty(abKey))
 							{
 								if (this.m_EntryAbMgr.ForCsCase)
 								{
-									content = ConvertMergeFieldText(content, key2, abEntryKey, "");
-									htmlcontent = ConvertMergeFieldHtml(htmlcontent, key2, abEntryKey, "");
+									content = ConvertMergeFieldText(content, abKey, abEntryKey, "");
+									htmlcontent = ConvertMergeFieldHtml(htmlcontent, abKey, abEntryKey, "");
 								}
 								else if (this.m_EntryAbMgr.ForOpportunity)
 								{
-									content = ConvertMergeFieldText(content, key2, "", abEntryKey);
-									htmlcontent = ConvertMergeFieldHtml(htmlcontent, key2, "", abEntryKey);
+									content = ConvertMergeFieldText(content, abKey, "", abEntryKey);
+									htmlcontent = ConvertMergeFieldHtml(htmlcontent, abKey, "", abEntryKey);
 								}
 							}
 						}

@@ -323,21 +323,21 @@ namespace Valraria.Employee.Dialogs.Quotas
                     }
                 }
 
-                ListItem item2 = null;
+                ListItem itemToSelect = null;
                 // The sentinel is unchanged here, so no item compared greater and the fallback
                 // below applies. An empty list leaves nothing selected.
                 if (sMax.CompareTo("ZZZZZZZZZZZZZZZZZZZZZZZZZZZZZZZZZZZZZZZZZZZZZZZZZZZZZZZZZZZZZZZZZZZZZZZZZZZZZZZZZZZZZZZZZZZZZ") != 0)
                 {
-                    item2 = this.TemplateBox.Items.FindByText(sMax);
+                    itemToSelect = this.TemplateBox.Items.FindByText(sMax);
                 }
                 else
                     if (0 < this.TemplateBox.Items.Count)
                         // Selects the first one
-                        item2 = this.TemplateBox.Items[0];
+                        itemToSelect = this.TemplateBox.Items[0];
 
                 // Set the selection
-                if (item2 != null)
-                    item2.Selected = true;
+                if (itemToSelect != null)
+                    itemToSelect.Selected = true;
             }
         }
         protected void Page_Load(object sender, System.EventArgs e)
