@@ -137,8 +137,7 @@ namespace Valraria.Employee
             CreateConfigEntries(Session, oCfgAcc, oCfgs, newCfg);
 
             oCfgs = oCfgAcc.ReadList(EXT_LINKS_SEARCH_STRING);
-            string xmlStr = BuildDataSet(oCfgs);
-            return xmlStr;
+            return BuildDataSet(oCfgs);
         }
 
         // If we can't find any Configuration data, then

@@ -302,8 +302,7 @@ public class Dialogs_SelFullReadAccess : System.Web.UI.Page, IRequiresSessionSta
     /// </summary>
     private ArrayList GetAllUsers()
     {
-        ArrayList allUsersListCropped = OptAccess.GetSortedUsersFiltered();
-        return allUsersListCropped;
+        return OptAccess.GetSortedUsersFiltered();
     }
 
     /// <summary>

@@ -2297,8 +2297,7 @@ public partial class Dialogs_TabbedDialogs_Tabs_AppointmentBasicInfo : MaxAppoin
     private AbEntryList ReadAbEntries(String SearchString)
     {
         // Returns at most 2000 entries.
-        AbEntryList SearchResult = TabDialog.abEntryAccess.ReadList(SearchString, 2000);
-        return SearchResult;
+        return TabDialog.abEntryAccess.ReadList(SearchString, 2000);
     }
 
     /// <summary>

@@ -825,8 +825,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
                 }
             }
 
-            object[] ret = new object[] { fullname, Server.UrlEncode(entry.Key) };
-            return ret;
+            return new object[] { fullname, Server.UrlEncode(entry.Key) };
         }        
         
         private void PrepareReasonsLists()
