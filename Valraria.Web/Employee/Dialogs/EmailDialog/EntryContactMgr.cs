@@ -21,8 +21,8 @@ public class EntryContactMgr {
         }
     }
     
-    public bool ForOpportunity { get { return 3 == m_EntryType; } }
-    public bool ForCsCase { get { return 2 == m_EntryType; } }
+    public bool ForOpportunity { get { return (int)EntryContactType.EntryContactTypeOpp == m_EntryType; } }
+    public bool ForCsCase { get { return (int)EntryContactType.EntryContactTypeCSCase == m_EntryType; } }
     public EntryContactMgr(int entryType) {
         m_EntryContactTable = new DataTable("Host2AbKey");
         m_EntryContactTable.Columns.Add("EntryKey", typeof(string));
@@ -33,7 +33,7 @@ public class EntryContactMgr {
             m_EntryContactTable.Columns[0],
             m_EntryContactTable.Columns[1]
         };
-        if (entryType == 3 || entryType == 2) {
+        if (entryType == (int)EntryContactType.EntryContactTypeOpp || entryType == (int)EntryContactType.EntryContactTypeCSCase) {
             m_EntryType = entryType;
             return;
         }
