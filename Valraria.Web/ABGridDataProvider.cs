@@ -263,7 +263,6 @@ public class ABGridDataProvider : MaxGrid2DataProvider
                 // The difference is around 7px,  70 % diffrence - 12/8
                 // So if we just multiply by 5 that covers the 70%+30% unkown, so shoud cover the case when there 
                 // are multiple character on the client side
-                // Bug 21472
                 ColumnSet.AddColumn(
                     new MaxGrid2Column(col.Header.Value, col.Width.Value * 5, col.IncludeIcon.Value)
                 );

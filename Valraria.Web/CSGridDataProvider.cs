@@ -455,7 +455,7 @@ public partial class CSGridDataProvider : MaxGrid2DataProvider
         }
 		if (strSearchString == null)
 		{
-		    // [case 63951]  Clear old cached search for custom searches.  Force a new search (see GetSearchStringForStatusNotResolved() method)
+		    // Clear old cached search for custom searches.  Force a new search (see GetSearchStringForStatusNotResolved() method)
 		    // Otherwise old cached data was being served -> Session["CSCaseUnresolvedSearchString"]
 			strSearchString = Search.KEY(new CSCase().Key);
 		}

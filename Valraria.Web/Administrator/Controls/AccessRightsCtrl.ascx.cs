@@ -164,7 +164,7 @@ public partial class Controls_AccessRightsCtrl : System.Web.UI.UserControl
             // stays read-only rather than editable.
             if (this.ViewState["RightsPageState"] == null)
             {
-                //safeguard for bug#83562 additional check if the viewstate is empty (not allowed to change).
+                //safeguard: additional check if the viewstate is empty (not allowed to change).
                 m_PageState = PageState.ReadOnly;
             }
             else
@@ -173,7 +173,7 @@ public partial class Controls_AccessRightsCtrl : System.Web.UI.UserControl
             }
         }
 
-        //Determine weather the page is called from UserDetails.aspx and save into the member variable (Bug 105696)
+        //Determine weather the page is called from UserDetails.aspx and save into the member variable
         string temp = this.Page.AppRelativeVirtualPath;
         // This is a substring match on the app-relative path, so any page whose path contains this
         // name turns on user mode.
@@ -671,7 +671,7 @@ public partial class Controls_AccessRightsCtrl : System.Web.UI.UserControl
                     }
                 }
             }
-            if (!Valraria.Portal.Shared.Editions.IsQuotaManagementAvailable()) // Bug 78829. Delete some data item in access rights control when corresponding modules is not available
+            if (!Valraria.Portal.Shared.Editions.IsQuotaManagementAvailable()) // Delete some data item in access rights control when corresponding modules is not available
             {
                 for (int i = 0; i < m_PerTbl.Rows.Count; i++)
                 {
@@ -798,7 +798,7 @@ public partial class Controls_AccessRightsCtrl : System.Web.UI.UserControl
             }
         }
 
-        // Bug 97130 - check for user group's [public and private note entry] rights and set it to user rights.
+        // Check for user group's [public and private note entry] rights and set it to user rights.
         if (userRightModifyList.Count > 0)
         {
             bool hasPrivilege1 = true, hasPrivilege2 = true;
