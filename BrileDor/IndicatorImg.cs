@@ -4963,8 +4963,7 @@ namespace BrileDor
 			m_bitmapCanvas.Save(imgByte, ImageFormat.Png);
 			imgByte.Dispose();
 			imgByte.Close();
-			byte[] bitmapBytes = imgByte.ToArray();
-			return bitmapBytes;
+			return imgByte.ToArray();
 		}
 
 		public byte[] TestRenderPie()
@@ -5004,8 +5003,7 @@ namespace BrileDor
 			m_bitmapCanvas.Save(imgByte, ImageFormat.Png);
 			imgByte.Dispose();
 			imgByte.Close();
-			byte[] bitmapBytes = imgByte.ToArray();
-			return bitmapBytes;
+			return imgByte.ToArray();
 		}
 	}
 }

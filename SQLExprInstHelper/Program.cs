@@ -358,9 +358,7 @@ namespace SQLExprInstHelper
                 object obj = key.GetValue("CurrentVersion");
                 if (obj != null)
                 {
-                    string serverVersion = obj.ToString();
-
-                    return serverVersion;
+                    return obj.ToString();
                 }
             }
             return "0.0.0.0";
@@ -394,9 +392,7 @@ namespace SQLExprInstHelper
                 object obj = key.GetValue("Version");
                 if (obj != null)
                 {
-                    string serverVersion = obj.ToString();
-
-                    return serverVersion;
+                    return obj.ToString();
                 }
             }
             return "0.0.0.0";

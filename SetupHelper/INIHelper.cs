@@ -99,20 +99,17 @@ namespace SetupHelper
 
         public static string GetPageTitle(string iniFile)
         {
-            string title = GetProfileString("Common", "PageTitle", iniFile);
-            return title;
+            return GetProfileString("Common", "PageTitle", iniFile);
         }
 
         public static string GetTitle(string iniFile)
         {
-            string title = GetProfileString("Common", "Title", iniFile);
-            return title;
+            return GetProfileString("Common", "Title", iniFile);
         }
 
         public static string GetSubTitle(string iniFile)
         {
-            string subTitle = GetProfileString("Common", "SubTitle", iniFile);
-            return subTitle;
+            return GetProfileString("Common", "SubTitle", iniFile);
         }
 
         /// <summary>

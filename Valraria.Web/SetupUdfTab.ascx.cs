@@ -901,9 +901,7 @@ public partial class Dialogs_TabbedDialogs_Tabs_SetupUdfTab : MaxContentControl
 
     private string GetParentFolderKeyOfSelection()
     {
-        string retKey = "";
-        
-        return retKey;
+        return "";
     }
 
     private string ReadUdfSetupDescription(string udfSetupKey)

@@ -87,8 +87,7 @@ namespace MiveNex
             {
                 // Text holds "&nlch;" in place of line breaks; "a&nlch;b" comes back as "a\r\nb".
                 // A literal "&nlch;" typed by a user is also turned into a line break.
-                string strVal = Text.Replace("&nlch;", "\r\n");
-                return strVal;
+                return Text.Replace("&nlch;", "\r\n");
             }
             set
             {

@@ -109,8 +109,7 @@ namespace Valraria.Portal.Shared
             // not reject a Kind mismatch.
             DateTime tmNow = new DateTime(DateTime.Now.Ticks, DateTimeKind.Unspecified);
             DateTime dt = ConvertServerTimeToUserTime(tmNow);
-            DateTime dtToday = new DateTime(dt.Year, dt.Month, dt.Day);
-            return dtToday;
+            return new DateTime(dt.Year, dt.Month, dt.Day);
         }
         #endregion
 
