@@ -588,7 +588,7 @@ public class ABGridDataProvider : MaxGrid2DataProvider
         if (CodeId.ToUpper() == "CHECKEMAIL")
         {
             SendDataToClientAndMakeSureItIsExpected("ExtraData"
-                , new object[] { ((object)CurrentUser.Details.EmailAddress).ToString().Trim().Length > 0 });
+                , new object[] { CurrentUser.Details.EmailAddress.ToString().Trim().Length > 0 });
         }
         else if (CodeId.ToUpper() == "LASTSEARCHAVAILABLE")
         {

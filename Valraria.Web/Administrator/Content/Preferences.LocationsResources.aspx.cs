@@ -136,7 +136,7 @@ public partial class Content_Preferences : MaxAdminContentPage, System.Web.Sessi
         TreeNode createNode = new TreeNode(ADD_NEW_VALUE_LINK, node.Node.Value);
         node.Node.ChildNodes.Add(createNode);
 
-        ResourceList rList = SortResourceList((ResourceList)(object)node.MemberList);
+        ResourceList rList = SortResourceList((ResourceList)node.MemberList);
 
         foreach (Resource member in rList)
         {
@@ -224,7 +224,7 @@ public partial class Content_Preferences : MaxAdminContentPage, System.Web.Sessi
                     break;
                 }
 
-                foreach (Resource m in (ResourceList)(object)n.MemberList)
+                foreach (Resource m in (ResourceList)n.MemberList)
                 {
                     if (m.Key == NodeKey)
                     {
@@ -492,7 +492,7 @@ public partial class Content_Preferences : MaxAdminContentPage, System.Web.Sessi
         oOptionItems = SortOptionList(oAccess.ReadAllKeyFieldListLists());
 
         //Can't get the extra field values from the token so I'll put them in a session var while we build up the grid.
-        Session[KeyFieldsSessionVarID] = (object)oOptionItems;
+        Session[KeyFieldsSessionVarID] = oOptionItems;
 
         //Initialize the datatable:
         DataTable oKeyFieldTable = new DataTable();

@@ -155,7 +155,7 @@ public partial class Content_Groups : MaxAdminContentPage, System.Web.SessionSta
 	{
 		foreach (GridViewRow gvr in gdvGroups.Rows)
 		{
-			if (sender == (object)gvr.FindControl("lnbName"))
+			if (sender == gvr.FindControl("lnbName"))
 			{
 				// This is the actual linkbutton control that called this event
 				string key = ((HiddenField) gvr.FindControl("hdfGroupKey")).Value;
