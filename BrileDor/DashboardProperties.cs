@@ -96,7 +96,7 @@ namespace BrileDor
             // a value, such as the "[MXEQ]" and "[MXNL]" escapes that Write puts in the two
             // free-text fields, stays in its piece.
             string[] strReadFileDesc = ("\n" + KINFile).Split(new string[] { "\n[" }, StringSplitOptions.None);
-            string[] strTmp;
+            string[] strSettingLines;
             string strAttribute;
             string strValue;
             string[] strValuePair;
@@ -112,14 +112,14 @@ namespace BrileDor
                     // KeyIndicatorProperties.Read as one key indicator.
                     if (strLine.Contains("SETTINGS"))
                     {
-                        strTmp = strLine.Split('\r', '\n');
-                        foreach (string strLine2 in strTmp)
+                        strSettingLines = strLine.Split('\r', '\n');
+                        foreach (string strSettingLine in strSettingLines)
                         {
-                            if (strLine2.Length > 0)
+                            if (strSettingLine.Length > 0)
                             {
                                 strAttribute = "";
                                 strValue = "";
-                                strValuePair = strLine2.Split('=');
+                                strValuePair = strSettingLine.Split('=');
                                 // A line with a second '=' splits into three parts and is skipped,
                                 // so only values escaped with "[MXEQ]" can carry '='. An empty
                                 // value keeps the default set by Reset.

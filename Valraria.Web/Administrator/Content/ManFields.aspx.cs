@@ -135,23 +135,23 @@ public partial class Content_Pref_ManFields : MaxAdminContentPage, System.Web.Se
 
         //Reload is necessary.
         MandatoryFieldsList = null;
-        TreeNode node1, node2;
+        TreeNode ownerNode, fieldNode;
         foreach (MandatoryFields mf in MandatoryFieldsList)
         {
             // The root value is the owner enum name, which the handlers below match against
             // Owner.ToString() to find the list the child belongs to.
-            node1 = new TreeNode(GetMandatoryFieldsOwnerName(mf), mf.Owner.ToString());
-            this.tvwManFields.Nodes.Add(node1);
+            ownerNode = new TreeNode(GetMandatoryFieldsOwnerName(mf), mf.Owner.ToString());
+            this.tvwManFields.Nodes.Add(ownerNode);
             foreach (MandatoryFieldDef mfd in mf.Fields)
             {
-                node2 = new TreeNode();
+                fieldNode = new TreeNode();
                 // The child value is the field index, later turned back with Convert.ToInt32 and
                 // used as the indexer into its MandatoryFields.
-                node2.Value = mfd.Index.ToString();
-                node2.Text = string.Format("{0} - {1}", mfd.Name, GetMandatoryValueString(mfd.Value));
-                node1.ChildNodes.Add(node2);
+                fieldNode.Value = mfd.Index.ToString();
+                fieldNode.Text = string.Format("{0} - {1}", mfd.Name, GetMandatoryValueString(mfd.Value));
+                ownerNode.ChildNodes.Add(fieldNode);
             }
-            node1.Expanded = false;
+            ownerNode.Expanded = false;
         }
     }
 

@@ -519,21 +519,21 @@ public partial class Content_Preferences : MaxAdminContentPage
         /// <summary>
         /// The name is HTML-encoded because the message is shown as label markup.
         /// </summary>
-        private string PrepareCampDupeErrorMessage(string p)
+        private string PrepareCampDupeErrorMessage(string name)
         {
-            return string.Format(m_StrResMgr.GetString(-1, "MSG_PREF_NAME_EXISTS"), Server.HtmlEncode(p));
+            return string.Format(m_StrResMgr.GetString(-1, "MSG_PREF_NAME_EXISTS"), Server.HtmlEncode(name));
         }
 
-        private string PrepareCampDupeWarningMessage(string p)
+        private string PrepareCampDupeWarningMessage(string name)
         {
-            return string.Format(m_StrResMgr.GetString(-1, "MSG_PREF_NAME_EXISTS"), Server.HtmlEncode(p));
+            return string.Format(m_StrResMgr.GetString(-1, "MSG_PREF_NAME_EXISTS"), Server.HtmlEncode(name));
         }
 
         /// <summary>
-        /// Returns true if any stored reason name equals p, ignoring case. Only the
+        /// Returns true if any stored reason name equals the given name, ignoring case. Only the
         /// CampaignReasonList nodes are searched, and only for the Reason kind.
         /// </summary>
-        private bool CheckCampDuplicate(string p, CampaignPreferenceKind opk)
+        private bool CheckCampDuplicate(string name, CampaignPreferenceKind opk)
         {
             ArrayList oOppPreferences = (ArrayList)Session[CampPreferencesSessionVarID];
 
@@ -548,7 +548,7 @@ public partial class Content_Preferences : MaxAdminContentPage
                             {
                                 // The input is trimmed but stored names are not, so a stored name
                                 // with spaces around it does not match.
-                                if (item.Name.Value.ToUpperInvariant() == p.ToUpperInvariant().Trim())
+                                if (item.Name.Value.ToUpperInvariant() == name.ToUpperInvariant().Trim())
                                 {
                                     return true;
                                 }

@@ -699,12 +699,12 @@ public partial class Content_Preferences : MaxAdminContentPage
         ScrManager.SetFocus(SubmitCSFieldButton);
     }
 
-    private string PrepareCSDupeWarningMessage(string p)
+    private string PrepareCSDupeWarningMessage(string name)
     {
         // The resource text holds an encoded line break that is turned back into a real one; the
         // value itself is encoded before it is formatted in.
         return string.Format(m_StrResMgr.GetString(-1, "MSG_PREF_NAME_CREATE_DUPLICATE").Replace("&lt;br/&gt;", "<br />"),
-            Server.HtmlEncode(p));
+            Server.HtmlEncode(name));
     }
 
     #endregion

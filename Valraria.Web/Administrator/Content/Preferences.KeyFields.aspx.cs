@@ -150,17 +150,17 @@ public partial class Content_Preferences : MaxAdminContentPage
   }
 
   /// <summary>
-  /// p is the entry-type number taken from the node value, from 0 to 8. For nodes 0 to 5, the lead
+  /// entryType is the entry-type number taken from the node value, from 0 to 8. For nodes 0 to 5, the lead
   /// status on a blank record (1 for lead, 0 for non-lead) decides which lists are returned. Any
   /// other value throws.
   /// </summary>
-  private OptionList GetKeyFieldListByEntryType(int p)
+  private OptionList GetKeyFieldListByEntryType(int entryType)
   {
     Company comp = new Company();
     Individual ind = new Individual();
     Contact cont = new Contact();
 
-    switch (p)
+    switch (entryType)
     {
       case 0: //Lead Company
         comp.LeadStatus.Value = 1;
@@ -183,7 +183,7 @@ public partial class Content_Preferences : MaxAdminContentPage
       case 6: return CreateOpportunityAccess().ReadKeyFieldListList(new Opportunity());
       case 7: return CreateCampaignAccess().ReadKeyFieldListList(new AutomatedCampaign());
       case 8: return CreateCSCaseAccess().ReadKeyFieldListList(new CSCase());
-      default: throw new Exception("GetKeyFieldListByEntryType: Unknown entry type " + p);
+      default: throw new Exception("GetKeyFieldListByEntryType: Unknown entry type " + entryType);
     }
   }
 

@@ -797,14 +797,14 @@ public partial class Content_Preferences : MaxAdminContentPage
     }
 
 
-    private string PrepareOppDupeErrorMessage(string p)
+    private string PrepareOppDupeErrorMessage(string name)
     {
         // The entered name is HTML-encoded because the label text is rendered as markup.
-        return string.Format(m_StrResMgr.GetString(-1, "MSG_PREF_NAME_EXISTS"), Server.HtmlEncode(p));
+        return string.Format(m_StrResMgr.GetString(-1, "MSG_PREF_NAME_EXISTS"), Server.HtmlEncode(name));
     }
 
-    private string PrepareDupeWarningMessage(string p)
+    private string PrepareDupeWarningMessage(string name)
     {
-        return string.Format(m_StrResMgr.GetString(-1, "MSG_PREF_NAME_EXISTS"), Server.HtmlEncode(p));
+        return string.Format(m_StrResMgr.GetString(-1, "MSG_PREF_NAME_EXISTS"), Server.HtmlEncode(name));
     }
 }

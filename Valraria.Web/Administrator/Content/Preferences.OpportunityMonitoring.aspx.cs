@@ -17,12 +17,12 @@ public partial class Content_Preferences : MaxAdminContentPage, System.Web.Sessi
     #region private methods
 
     /// <summary>
-    /// Returns true when p, ignoring case and surrounding spaces on p, matches a name already held
+    /// Returns true when the given name, ignoring case and its surrounding spaces, matches a name already held
     /// in session for the given kind. Stored names are compared untrimmed, so a stored " Won" does
     /// not match "Won". The session list must already be loaded, or the cast yields null and the
     /// loop throws.
     /// </summary>
-    private bool CheckOppDuplicate(string p, OpportuntyPreferenceKind opk)
+    private bool CheckOppDuplicate(string name, OpportuntyPreferenceKind opk)
     {
         ArrayList oppPreferenceList = (ArrayList)Session[OppPreferencesSessionVarID];
         foreach (RootNode node in oppPreferenceList)
@@ -34,7 +34,7 @@ public partial class Content_Preferences : MaxAdminContentPage, System.Web.Sessi
             {
                 foreach (OpportunityStage obj in (OpportunityStageList)node.MemberList)
                 {
-                    if (obj.Name.Value.ToUpperInvariant() == p.ToUpperInvariant().Trim())
+                    if (obj.Name.Value.ToUpperInvariant() == name.ToUpperInvariant().Trim())
                         return true;
                 }
             }
@@ -43,7 +43,7 @@ public partial class Content_Preferences : MaxAdminContentPage, System.Web.Sessi
             {
                 foreach (UdfSetupTableItem obj in (UdfSetupTableItemList)node.MemberList)
                 {
-                    if (obj.Name.Value.ToUpperInvariant() == p.ToUpperInvariant().Trim())
+                    if (obj.Name.Value.ToUpperInvariant() == name.ToUpperInvariant().Trim())
                         return true;
                 }
             }
@@ -52,7 +52,7 @@ public partial class Content_Preferences : MaxAdminContentPage, System.Web.Sessi
             {
                 foreach (OpportunityCompletionReason obj in (OpportunityCompletionReasonList)node.MemberList)
                 {
-                    if (obj.Name.Value.ToUpperInvariant() == p.ToUpperInvariant().Trim())
+                    if (obj.Name.Value.ToUpperInvariant() == name.ToUpperInvariant().Trim())
                         return true;
                 }
             }

@@ -174,10 +174,10 @@ public partial class Controls_AccessRightsCtrl : System.Web.UI.UserControl
         }
 
         //Determine weather the page is called from UserDetails.aspx and save into the member variable
-        string temp = this.Page.AppRelativeVirtualPath;
+        string pagePath = this.Page.AppRelativeVirtualPath;
         // This is a substring match on the app-relative path, so any page whose path contains this
         // name turns on user mode.
-        if (temp.Contains("UserDetails.aspx"))
+        if (pagePath.Contains("UserDetails.aspx"))
         {
             m_isUserMode = true;
         }
