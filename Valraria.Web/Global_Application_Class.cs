@@ -1,3 +1,0 @@
-using Valraria.Enums;
-using System.Web;
-using System.Web.SessionState;
