@@ -129,9 +129,9 @@ namespace Valraria.Dashboard.Dialogs
 			}
 			arrayList.Sort(new ListitemTextComparer());
 			list.Items.Clear();
-			foreach (ListItem item2 in arrayList)
+			foreach (ListItem item in arrayList)
 			{
-				list.Items.Add(item2);
+				list.Items.Add(item);
 			}
 		}
 
@@ -147,11 +147,11 @@ namespace Valraria.Dashboard.Dialogs
 			}
 			else if ((object)theList.GetType() == typeof(AppMemberList))
 			{
-				foreach (AppMember item2 in (AppMemberList)theList)
+				foreach (AppMember member in (AppMemberList)theList)
 				{
 					// Members use the display name as value too, matching LoadResources, which
 					// resolves names.
-					dropDownList.Items.Add(new ListItem(item2.DisplayName, item2.DisplayName));
+					dropDownList.Items.Add(new ListItem(member.DisplayName, member.DisplayName));
 				}
 			}
 		}
@@ -172,11 +172,11 @@ namespace Valraria.Dashboard.Dialogs
 		private void LoadResources(string selectedReources, ref Appointment appt)
 		{
 			char[] separator = new char[1] { ',' };
-			string[] texts = selectedReources.Split(separator);
+			string[] resourceNames = selectedReources.Split(separator);
 			AppMemberList members = appAccess.GetAllResources();
-			for (int i = 0; i < texts.Length; i++)
+			for (int i = 0; i < resourceNames.Length; i++)
 			{
-				if (string.IsNullOrEmpty(texts[i]))
+				if (string.IsNullOrEmpty(resourceNames[i]))
 				{
 					continue;
 				}
@@ -185,7 +185,7 @@ namespace Valraria.Dashboard.Dialogs
 					// Names are matched to resources exactly after trimming, so "A, B" finds "A"
 					// and "B"; unknown names are skipped and duplicate display names add every
 					// match.
-					if (texts[i].Trim() == members[j].DisplayName)
+					if (resourceNames[i].Trim() == members[j].DisplayName)
 					{
 						appt.Resources.Add(members[j]);
 					}
@@ -219,10 +219,10 @@ namespace Valraria.Dashboard.Dialogs
 			string textOwner = "";
 			string textReadAccess = "";
 			LoadSelectedIndicatorProperties(ref textOwner, ref textReadAccess);
-			OptionList optionList = optionAccess.ReadList(OPTIONLIST_OWNER, "", "", 0, true);
-			OptionList list = optionAccess.ReadList(OPTIONLIST_READACCESS, "", "", 0, true);
-			FillDropDownList(optionList, ddlIndicatorFullAccess, textOwner);
-			FillDropDownList(list, ddlIndicatorReadAccess, textReadAccess);
+			OptionList ownerList = optionAccess.ReadList(OPTIONLIST_OWNER, "", "", 0, true);
+			OptionList readAccessList = optionAccess.ReadList(OPTIONLIST_READACCESS, "", "", 0, true);
+			FillDropDownList(ownerList, ddlIndicatorFullAccess, textOwner);
+			FillDropDownList(readAccessList, ddlIndicatorReadAccess, textReadAccess);
 		}
 
 		private void LoadSelectedIndicatorProperties(ref string textOwner, ref string textReadAccess)
@@ -264,14 +264,14 @@ namespace Valraria.Dashboard.Dialogs
 			string metricIDToUse = "";
 			if (rbEditDashboard.Checked || rbEditIndicator.Checked)
 			{
-				string value = ddlIndicatorName.SelectedValue.Substring(4, ddlIndicatorName.SelectedValue.Length - 4);
+				string indicatorID = ddlIndicatorName.SelectedValue.Substring(4, ddlIndicatorName.SelectedValue.Length - 4);
 				// Display types 7 and 8 hold several metrics in CompoundIndicators separated by
 				// ';'; only the first ID is used, so "m1;m2" loads "m1".
-				bool flag = hidIndicatorDisplayType.Value == 7.ToString() || hidIndicatorDisplayType.Value == 8.ToString();
-				if (flag)
+				bool isCompound = hidIndicatorDisplayType.Value == 7.ToString() || hidIndicatorDisplayType.Value == 8.ToString();
+				if (isCompound)
 				{
 					DashboardProperties dashboardProperties = (DashboardProperties)Session[dashboardToUse];
-					KeyIndicatorProperties keyIndicatorByID = dashboardProperties.GetKeyIndicatorByID(value);
+					KeyIndicatorProperties keyIndicatorByID = dashboardProperties.GetKeyIndicatorByID(indicatorID);
 					// With an empty CompoundIndicators string metricIDToUse stays "" and GetMetric
 					// is asked for an empty ID.
 					if (!string.IsNullOrEmpty(keyIndicatorByID.CompoundIndicators))
@@ -282,7 +282,7 @@ namespace Valraria.Dashboard.Dialogs
 				}
 				else
 				{
-					metricIDToUse = value;
+					metricIDToUse = indicatorID;
 				}
 				return DsbG.GetMetric(dashboardPageType, sDB, sUID, metricIDToUse);
 			}
@@ -324,33 +324,33 @@ namespace Valraria.Dashboard.Dialogs
 		private void LoadSavedSearchDropDownList(string selectedValue)
 		{
 			ddlSavedSearch.Items.Clear();
-			string selectedValue2 = ddlRecordsToSearch.SelectedValue;
+			string recordsToSearch = ddlRecordsToSearch.SelectedValue;
 			// Activities and quotas have no saved searches, so the list stays empty and disabled.
-			if (selectedValue2 == "ACTIVITIES" || selectedValue2 == "QUOTA")
+			if (recordsToSearch == "ACTIVITIES" || recordsToSearch == "QUOTA")
 			{
 				ddlSavedSearch.Enabled = false;
 				btnNext.Enabled = true;
 				return;
 			}
 			ddlSavedSearch.Enabled = true;
-			string text = "";
-			switch (selectedValue2)
+			string recordTypeKey = "";
+			switch (recordsToSearch)
 			{
 			case "ABENTRY":
-				text = new AbEntry().Key;
+				recordTypeKey = new AbEntry().Key;
 				break;
 			case "CAMPAIGN":
-				text = new AutomatedCampaign().Key;
+				recordTypeKey = new AutomatedCampaign().Key;
 				break;
 			case "CSCASE":
-				text = new CSCase().Key;
+				recordTypeKey = new CSCase().Key;
 				break;
 			case "OPPORTUNITY":
-				text = new Opportunity().Key;
+				recordTypeKey = new Opportunity().Key;
 				break;
 			}
-			bool flag = false;
-			SearchCatalogList searchCatalogList = ScAccess.ReadList(Search.KEY(text));
+			bool selectedFound = false;
+			SearchCatalogList searchCatalogList = ScAccess.ReadList(Search.KEY(recordTypeKey));
 			foreach (SearchCatalog item in searchCatalogList)
 			{
 				// The "*LAST SEARCH" catalog entry is never listed, compared case-insensitively
@@ -363,7 +363,7 @@ namespace Valraria.Dashboard.Dialogs
 					if (item.Key == selectedValue)
 					{
 						listItem.Selected = true;
-						flag = true;
+						selectedFound = true;
 					}
 					ddlSavedSearch.Items.Add(listItem);
 				}
@@ -371,11 +371,11 @@ namespace Valraria.Dashboard.Dialogs
 			// A stored search that no longer exists in the catalog is shown as a selected
 			// placeholder with value "*", so the saved choice is not silently replaced by the
 			// first entry.
-			if (!string.IsNullOrEmpty(selectedValue) && !flag)
+			if (!string.IsNullOrEmpty(selectedValue) && !selectedFound)
 			{
-				ListItem listItem2 = new ListItem(m_StrMgr.GetString(-1, "GEN_PRIVATE_DELETED_SEARCH_CATALOG"), "*");
-				listItem2.Selected = true;
-				ddlSavedSearch.Items.Add(listItem2);
+				ListItem deletedSearchItem = new ListItem(m_StrMgr.GetString(-1, "GEN_PRIVATE_DELETED_SEARCH_CATALOG"), "*");
+				deletedSearchItem.Selected = true;
+				ddlSavedSearch.Items.Add(deletedSearchItem);
 			}
 			// The wizard cannot move on without at least one saved search to pick.
 			btnNext.Enabled = ddlSavedSearch.Items.Count > 0;
@@ -403,8 +403,8 @@ namespace Valraria.Dashboard.Dialogs
 				// (matched by title) are not offered again.
 				if (hidIndicatorDisplayType.Value == 7.ToString() || hidIndicatorDisplayType.Value == 8.ToString())
 				{
-					ListItem listItem2 = lbMetricsSelected.Items.FindByText(indicatorTitle);
-					if (listItem2 == null)
+					ListItem selectedMetricItem = lbMetricsSelected.Items.FindByText(indicatorTitle);
+					if (selectedMetricItem == null)
 					{
 						ddlSQLMetric.Items.Add(listItem);
 					}
@@ -415,10 +415,10 @@ namespace Valraria.Dashboard.Dialogs
 				{
 					keyIndicatorProperties = dashboardProperties.GetKeyIndicatorByID(metricID);
 				}
-				bool flag = metricID == selectedValue;
+				bool isSelected = metricID == selectedValue;
 				// A metric already used by a visible indicator is hidden unless it is the one
 				// being edited, so one metric backs at most one visible indicator.
-				if (keyIndicatorProperties == null || !keyIndicatorProperties.IndicatorVisible || flag)
+				if (keyIndicatorProperties == null || !keyIndicatorProperties.IndicatorVisible || isSelected)
 				{
 					ddlSQLMetric.Items.Add(listItem);
 				}
@@ -436,11 +436,11 @@ namespace Valraria.Dashboard.Dialogs
 
 		private void LoadFunctionDropDownList(string selectedValue)
 		{
-			string selectedValue2 = ddlRecordsToSearch.SelectedValue;
+			string recordsToSearch = ddlRecordsToSearch.SelectedValue;
 			ddlFunction.Items.Clear();
 			// A record count is the only function when there are activities or no numeric field
 			// besides the "none selected" entry at index 0.
-			if (selectedValue2 == "ACTIVITIES" || ddlPrimaryField.Items.Count < 2)
+			if (recordsToSearch == "ACTIVITIES" || ddlPrimaryField.Items.Count < 2)
 			{
 				ddlFunction.Items.Add(new ListItem(m_StrMgr.GetString(-1, "GEN_TEXT_RECORD_COUNT"), "RECORD_COUNT"));
 			}
@@ -484,11 +484,11 @@ namespace Valraria.Dashboard.Dialogs
 
 		private void LoadPrimaryFieldDropDownList(string selectedValue)
 		{
-			string selectedValue2 = ddlRecordsToSearch.SelectedValue;
+			string recordsToSearch = ddlRecordsToSearch.SelectedValue;
 			ddlPrimaryField.Items.Clear();
 			// Index 0 is the empty "none selected" entry that the function handlers rely on.
 			ddlPrimaryField.Items.Add(new ListItem(m_StrMgr.GetString(-1, "GEN_PRIMARY_FIELD_NONE_SELECTED"), ""));
-			LoadSearchFields(ddlPrimaryField, selectedValue2, numericOnly: true, selectedValue);
+			LoadSearchFields(ddlPrimaryField, recordsToSearch, numericOnly: true, selectedValue);
 		}
 
 		protected void ddlPrimaryField_OnSelectedIndexChanged(object sender, EventArgs e)
@@ -507,24 +507,24 @@ namespace Valraria.Dashboard.Dialogs
 
 		private void LoadGroupByDropDownList(string selectedValue)
 		{
-			string selectedValue2 = ddlRecordsToSearch.SelectedValue;
+			string recordsToSearch = ddlRecordsToSearch.SelectedValue;
 			ddlGroupBy.Items.Clear();
 			ddlGroupBy.Items.Add(new ListItem("", ""));
 			// Group by is only editable for display types 7, 8 and 9.
 			ddlGroupBy.Enabled = hidIndicatorDisplayType.Value == 7.ToString() || hidIndicatorDisplayType.Value == 8.ToString() || hidIndicatorDisplayType.Value == 9.ToString();
-			if (selectedValue2 == "ACTIVITIES")
+			if (recordsToSearch == "ACTIVITIES")
 			{
 				LoadActivitiesFields(ddlGroupBy, selectedValue);
 			}
 			else
 			{
-				LoadSearchFields(ddlGroupBy, selectedValue2, numericOnly: false, selectedValue);
+				LoadSearchFields(ddlGroupBy, recordsToSearch, numericOnly: false, selectedValue);
 			}
 		}
 
 		private void LoadFieldAndSortByDropDownList(DropDownList ddl, string selectedValue)
 		{
-			string selectedValue2 = ddlRecordsToSearch.SelectedValue;
+			string recordsToSearch = ddlRecordsToSearch.SelectedValue;
 			ddl.Items.Clear();
 			ddl.Items.Add(new ListItem("", ""));
 			// When grouping is set, list columns are limited to the measured value (primary field
@@ -540,10 +540,10 @@ namespace Valraria.Dashboard.Dialogs
 				{
 					ddl.Items.Add(new ListItem(m_StrMgr.GetString(-1, "GEN_TEXT_RECORD_COUNT"), m_StrMgr.GetString(-1, "GEN_TEXT_RECORD_COUNT")));
 				}
-				ListItem selectedItem2 = ddlGroupBy.SelectedItem;
-				if (!ddl.Items.Contains(selectedItem2))
+				ListItem groupByItem = ddlGroupBy.SelectedItem;
+				if (!ddl.Items.Contains(groupByItem))
 				{
-					ddl.Items.Add(new ListItem(selectedItem2.Text, selectedItem2.Value));
+					ddl.Items.Add(new ListItem(groupByItem.Text, groupByItem.Value));
 				}
 				foreach (ListItem item in ddl.Items)
 				{
@@ -553,13 +553,13 @@ namespace Valraria.Dashboard.Dialogs
 					}
 				}
 			}
-			else if (selectedValue2 == "ACTIVITIES")
+			else if (recordsToSearch == "ACTIVITIES")
 			{
 				LoadActivitiesFields(ddl, selectedValue);
 			}
 			else
 			{
-				LoadSearchFields(ddl, selectedValue2, numericOnly: false, selectedValue);
+				LoadSearchFields(ddl, recordsToSearch, numericOnly: false, selectedValue);
 			}
 			// A saved column value that exists in the rebuilt list is added to the sort choices so
 			// a stored sort field stays selectable.
@@ -645,27 +645,27 @@ namespace Valraria.Dashboard.Dialogs
 			IEnumerator enumerator = maxFields.GetBasicFields(true);
 			// A corporate currency key of length zero means no corporate currency is set, and the
 			// CURRENCY basic field is then left out of the list.
-			bool flag = 0 < ((MxAbAccess)abMaster.CreateAbEntryAccess(LoginString)).ReadCorporateCurrencyKey().Length;
+			bool hasCorporateCurrency = 0 < ((MxAbAccess)abMaster.CreateAbEntryAccess(LoginString)).ReadCorporateCurrencyKey().Length;
 			while (enumerator.MoveNext())
 			{
-				if (!flag && ((MaxField)enumerator.Current).Label != null && ((MaxField)enumerator.Current).Label.ToUpper().CompareTo("CURRENCY") == 0)
+				if (!hasCorporateCurrency && ((MaxField)enumerator.Current).Label != null && ((MaxField)enumerator.Current).Label.ToUpper().CompareTo("CURRENCY") == 0)
 				{
 					continue;
 				}
 				MaxField maxField = (MaxField)enumerator.Current;
-				string text = maxField.Label;
-				string text2 = "";
+				string label = maxField.Label;
+				string key = "";
 				if (maxField.Definition == null)
 				{
-					text2 = maxField.Key;
+					key = maxField.Key;
 				}
 				else
 				{
-					text2 = udfAccess.ReadUdfDefinitionAlternateID(maxField.Definition.Key);
+					key = udfAccess.ReadUdfDefinitionAlternateID(maxField.Definition.Key);
 				}
 				if (maxField.Definition != null)
 				{
-					text += (maxField.Definition.Mandatory ? " (*)" : "");
+					label += (maxField.Definition.Mandatory ? " (*)" : "");
 				}
 				// Passes only numeric fields when numericOnly is set; with numericOnly false every
 				// field passes, so the expression reduces to "numericOnly && !IsNumeric".
@@ -673,19 +673,19 @@ namespace Valraria.Dashboard.Dialogs
 				{
 					continue;
 				}
-				ListItem listItem = new ListItem(text, text2);
-				if (text2 == selectedValue)
+				ListItem listItem = new ListItem(label, key);
+				if (key == selectedValue)
 				{
 					listItem.Selected = true;
 				}
 				listItem.Attributes.Add("title", listItem.Text);
 				ddl.Items.Add(listItem);
 			}
-			ArrayList uDFs = maxFields.GetUDFs();
+			ArrayList udfs = maxFields.GetUDFs();
 			// UDFs are collected in a detached list so they can be sorted by text on their own and
 			// appended after the basic fields, which keep their original order.
 			DropDownList dropDownList = new DropDownList();
-			foreach (MaxField item in uDFs)
+			foreach (MaxField item in udfs)
 			{
 				UdfDefinition definition = item.Definition;
 				// Encrypted, type 59900, annually recurring and inactive (or inactive-folder) UDFs
@@ -710,18 +710,18 @@ namespace Valraria.Dashboard.Dialogs
 				{
 					continue;
 				}
-				ListItem listItem2 = new ListItem(label, key);
+				ListItem udfItem = new ListItem(label, key);
 				if (key == selectedValue)
 				{
-					listItem2.Selected = true;
+					udfItem.Selected = true;
 				}
-				dropDownList.Items.Add(listItem2);
+				dropDownList.Items.Add(udfItem);
 			}
 			SortDropDownListBox(dropDownList);
-			foreach (ListItem item2 in dropDownList.Items)
+			foreach (ListItem sortedItem in dropDownList.Items)
 			{
-				item2.Attributes.Add("title", item2.Text);
-				ddl.Items.Add(item2);
+				sortedItem.Attributes.Add("title", sortedItem.Text);
+				ddl.Items.Add(sortedItem);
 			}
 		}
 	}
