@@ -267,7 +267,7 @@ namespace Valraria.Dashboard.Dialogs
 				string indicatorID = ddlIndicatorName.SelectedValue.Substring(4, ddlIndicatorName.SelectedValue.Length - 4);
 				// Display types 7 and 8 hold several metrics in CompoundIndicators separated by
 				// ';'; only the first ID is used, so "m1;m2" loads "m1".
-				bool isCompound = hidIndicatorDisplayType.Value == 7.ToString() || hidIndicatorDisplayType.Value == 8.ToString();
+				bool isCompound = hidIndicatorDisplayType.Value == IND_DISPLAY_TYPE_BAR_CHART.ToString() || hidIndicatorDisplayType.Value == IND_DISPLAY_TYPE_PIE_CHART.ToString();
 				if (isCompound)
 				{
 					DashboardProperties dashboardProperties = (DashboardProperties)Session[dashboardToUse];
@@ -401,7 +401,7 @@ namespace Valraria.Dashboard.Dialogs
 				}
 				// For compound types 7 and 8, metrics already moved into lbMetricsSelected
 				// (matched by title) are not offered again.
-				if (hidIndicatorDisplayType.Value == 7.ToString() || hidIndicatorDisplayType.Value == 8.ToString())
+				if (hidIndicatorDisplayType.Value == IND_DISPLAY_TYPE_BAR_CHART.ToString() || hidIndicatorDisplayType.Value == IND_DISPLAY_TYPE_PIE_CHART.ToString())
 				{
 					ListItem selectedMetricItem = lbMetricsSelected.Items.FindByText(indicatorTitle);
 					if (selectedMetricItem == null)
@@ -511,7 +511,7 @@ namespace Valraria.Dashboard.Dialogs
 			ddlGroupBy.Items.Clear();
 			ddlGroupBy.Items.Add(new ListItem("", ""));
 			// Group by is only editable for display types 7, 8 and 9.
-			ddlGroupBy.Enabled = hidIndicatorDisplayType.Value == 7.ToString() || hidIndicatorDisplayType.Value == 8.ToString() || hidIndicatorDisplayType.Value == 9.ToString();
+			ddlGroupBy.Enabled = hidIndicatorDisplayType.Value == IND_DISPLAY_TYPE_BAR_CHART.ToString() || hidIndicatorDisplayType.Value == IND_DISPLAY_TYPE_PIE_CHART.ToString() || hidIndicatorDisplayType.Value == IND_DISPLAY_TYPE_LIST_CONTROL.ToString();
 			if (recordsToSearch == "ACTIVITIES")
 			{
 				LoadActivitiesFields(ddlGroupBy, selectedValue);
@@ -706,7 +706,7 @@ namespace Valraria.Dashboard.Dialogs
 				}
 				// UDFs of data type 2 are the only ones kept for a numeric-only list, so the
 				// primary field list offers just those; any other type is dropped there.
-				if (numericOnly && (!numericOnly || definition.DataType != 2))
+				if (numericOnly && (!numericOnly || definition.DataType != (int)UdfDataType.Numeric))
 				{
 					continue;
 				}
