@@ -217,11 +217,11 @@ namespace Valraria.External {
                 {
                     if (Type == UdfType.String)
                     {
-                        return (MxString)(object) definition.Field;
+                        return (MxString)definition.Field;
                     }
                     return null;
                 }
-                return (MxString) null;
+                return null;
 		    }
             set{}     
 		}

@@ -138,14 +138,14 @@ namespace Valraria.Dashboard.Dialogs
 		private void AddListToDropDownList(object theList, DropDownList dropDownList)
 		{
 			// Exact type checks: subclasses of OptionList or AppMemberList add nothing.
-			if ((object)theList.GetType() == typeof(OptionList))
+			if (theList.GetType() == typeof(OptionList))
 			{
 				foreach (Option item in (OptionList)theList)
 				{
 					dropDownList.Items.Add(new ListItem(item.DisplayValue, item.FieldValue));
 				}
 			}
-			else if ((object)theList.GetType() == typeof(AppMemberList))
+			else if (theList.GetType() == typeof(AppMemberList))
 			{
 				foreach (AppMember member in (AppMemberList)theList)
 				{

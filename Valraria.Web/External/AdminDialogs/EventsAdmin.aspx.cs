@@ -34,13 +34,13 @@ namespace Valraria.External.AdminDialogs
 
         protected System.Web.Profile.DefaultProfile Profile
         {
-            get { return ((System.Web.Profile.DefaultProfile)(object)this.Context.Profile); }
+            get { return ((System.Web.Profile.DefaultProfile)this.Context.Profile); }
         }
         protected ASP.global_asax ApplicationInstance
         {
             get
             {
-                return ((ASP.global_asax)(object)this.Context.ApplicationInstance);
+                return ((ASP.global_asax)this.Context.ApplicationInstance);
             }
         }
 

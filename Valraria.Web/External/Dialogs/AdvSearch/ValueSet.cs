@@ -173,8 +173,8 @@ namespace Valraria.External.Dialogs.AdvSearch
 			{
 				for (int i = 0; i < ValueCount; i++)
 				{
-					object from = (object)info.GetValue("From" + i.ToString(), typeof(object));
-					object to = (object)info.GetValue("To" + i.ToString(), typeof(object));
+					object from = info.GetValue("From" + i.ToString(), typeof(object));
+					object to = info.GetValue("To" + i.ToString(), typeof(object));
 					Values.Add(new ValuesRange(from, to));
 				}
 			}

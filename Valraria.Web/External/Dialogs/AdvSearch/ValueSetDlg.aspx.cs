@@ -67,7 +67,7 @@ namespace Valraria.External.Dialogs.AdvSearch
 			else
 				Panel1.Enabled = true;
 
-			Images.SetPortalFolderName((object)Session["PortalRootName"].ToString());
+			Images.SetPortalFolderName(Session["PortalRootName"].ToString());
 			
 			// Needs m_maxAb and oUser, so it must run after both are read from the session.
 			SetOwnerType();

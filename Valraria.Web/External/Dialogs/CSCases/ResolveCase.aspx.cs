@@ -77,7 +77,7 @@ namespace Valraria.External.Dialogs.CSCases
 
 			uAccess = abMaster.CreateUserAccess(LoginString);
 			artAccess = abMaster.CreateArticleAccess(LoginString);
-			Images.SetPortalFolderName((object) Session["PortalRootName"].ToString());
+			Images.SetPortalFolderName(Session["PortalRootName"].ToString());
 
 			CurrentUser = (User)Session["loggedInUser"];
 			if (!CurrentUser.Rights.CustomerServiceModify.Value)

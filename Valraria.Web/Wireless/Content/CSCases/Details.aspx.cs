@@ -40,7 +40,7 @@ namespace Valraria.Wireless.Content.CSCases
 						protected System.Web.UI.MobileControls.Image mainDashboardsLink;
 		protected System.Web.UI.MobileControls.Form Form1;
 
-		private string CurrentAction = (string)"-none-";
+		private string CurrentAction = "-none-";
 		private Encodable CurrentKey;
 
 		private Valraria.Data.CSCase CurrentEntry;
@@ -53,7 +53,7 @@ namespace Valraria.Wireless.Content.CSCases
 
 		private string Title;
 		
-		private string addressInfo = (string)"";
+		private string addressInfo = "";
 
 		private StrResource m_StrMgr;
 		

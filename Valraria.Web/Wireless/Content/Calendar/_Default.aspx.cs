@@ -203,9 +203,9 @@ namespace Valraria.Wireless.Content.Calendar
             string strSearchString = GetSettingSearchString();
 
             Valraria.Data.ConfigSettingList lstCfgSettings = cfgAccess.ReadList(strSearchString);
-            Valraria.Wireless.SessionManagement.SetSessionItem(this, "__config_calendarview", ((object)lstCfgSettings[0].StringValue).ToString());
+            Valraria.Wireless.SessionManagement.SetSessionItem(this, "__config_calendarview", lstCfgSettings[0].StringValue.ToString());
 
-            return ((object)lstCfgSettings[0].StringValue).ToString();
+            return lstCfgSettings[0].StringValue.ToString();
         }
 
         /// <summary>
