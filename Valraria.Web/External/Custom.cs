@@ -72,8 +72,7 @@ namespace Valraria.External {
         /// <returns>Instance of the MyUdf object</returns>
         public static MyUdf GetMyUdf(UdfDefinition udfDef)
         {
-            MyUdf myUdf = new MyUdf(udfDef);
-            return myUdf;
+            return new MyUdf(udfDef);
         }
 
         /// <summary>
@@ -86,8 +85,7 @@ namespace Valraria.External {
         public static MyUdf GetMyUdfByName(UdfDefinitionList UdfDefList, string UdfFieldName)
         {
             UdfDefinition udfDef = GetUdfDefByName(UdfDefList, UdfFieldName);
-            MyUdf myUdf = new MyUdf(udfDef);
-            return myUdf;
+            return new MyUdf(udfDef);
         }
 
         /// <summary>
@@ -96,8 +94,7 @@ namespace Valraria.External {
         public static MyUdf GetMyUdfByID(UdfDefinitionList UdfDefList, int ID)
         {
             UdfDefinition udfDef = GetUdfDefByID(UdfDefList, ID);
-            MyUdf myUdf = new MyUdf(udfDef);
-            return myUdf;
+            return new MyUdf(udfDef);
         }
 
         /// <summary>

@@ -131,8 +131,7 @@ namespace Valraria.External
 			oCfgs = oCfgAcc.ReadList(EXT_LINKS_SEARCH_STRING);
 
 			//build string from all rows
-			string text = BuildDataSet(oCfgs);
-			return text;
+			return BuildDataSet(oCfgs);
 		}
 
 		private void CreateConfigEntries(HttpSessionState Session, ConfigSettingAccess oCfgAcc, ConfigSettingList oCfgs, Valraria.Data.ConfigSetting oCfg)

@@ -260,7 +260,6 @@ namespace Valraria.Dashboard.Dialogs
 
 		private MetricProperties GetIndicatorMetric()
 		{
-			string[] array = null;
 			string metricIDToUse = "";
 			if (rbEditDashboard.Checked || rbEditIndicator.Checked)
 			{
@@ -276,8 +275,7 @@ namespace Valraria.Dashboard.Dialogs
 					// is asked for an empty ID.
 					if (!string.IsNullOrEmpty(keyIndicatorByID.CompoundIndicators))
 					{
-						array = keyIndicatorByID.CompoundIndicators.Split(new char[1] { ';' });
-						metricIDToUse = array[0];
+						metricIDToUse = keyIndicatorByID.CompoundIndicators.Split(new char[1] { ';' })[0];
 					}
 				}
 				else

@@ -328,8 +328,7 @@ namespace Valraria.External.Dialogs {
 		}
 
 		private Valraria.Data.ColumnList ComposeColumnList() {
-			Valraria.Data.ColumnList colList = (Valraria.Data.ColumnList)Session["currentColumnListForEdit"];
-			return colList;
+			return (Valraria.Data.ColumnList)Session["currentColumnListForEdit"];
 		}
 
 		#region Web Form Designer generated code

@@ -963,8 +963,7 @@ namespace Valraria.Wireless.DetailsOutput
                     if (mPage.Request.Form[key] == null || mPage.Request.Form[key].ToString() == String.Empty)
                         break;
                     try {
-                        int idx = Int32.Parse(mPage.Request.Form[key]);
-                        return idx;
+                        return Int32.Parse(mPage.Request.Form[key]);
                     } catch {
                         break;
                     }

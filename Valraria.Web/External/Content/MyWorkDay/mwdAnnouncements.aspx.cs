@@ -308,8 +308,7 @@ namespace Valraria.External.Content.MyWorkDay
 		
 		private string ConvertIDToURL(string ID)
 		{
-			string newID = ID;
-			return newID;
+			return ID;
 		}
 
 		#region Web Form Designer generated code

@@ -564,8 +564,7 @@ namespace Valraria.Wireless.Content.CSCases
 
 		private LiteralControl MakeLiteralControl(String html)
 		{
-			LiteralControl control = new LiteralControl(html);
-			return control;
+			return new LiteralControl(html);
 		}
 
 
