@@ -255,7 +255,7 @@ namespace Valraria.Wireless.Content.UDFs
             // DataType 0 holds several values: the field is cast to MxTable and each item gets its
             // own indented line. Any other type is shown as one string formatted for the portal
             // culture.
-            if (udfDef.DataType == 0)
+            if (udfDef.DataType == UdfType.Table)
             {
                 MxTable multiField = (MxTable)udfDef.Field;
 

@@ -306,21 +306,21 @@ namespace Valraria.Wireless.Content.UDFs
 			 
 			switch (CurrentUdf.DataType)
 			{
-				case 0: //UdfDefinition.NOTBASED
+				case UdfType.Table: //UdfDefinition.NOTBASED
 					ShowAsTable();
 					break;
-				case 1: //UdfDefinition.DATETIME 
+				case UdfType.Date: //UdfDefinition.DATETIME 
 					// Date, number and text inputs are filled only on first load so a post keeps
 					// what the user typed. The list is rebuilt on every request because filtering
 					// may change.
 					if(!IsPostBack)
 						ShowAsDate();
 					break;
-				case 2:	//UdfDefinition.NUMERIC
+				case UdfType.Numeric:	//UdfDefinition.NUMERIC
 					if(!IsPostBack)
 						ShowAsText(true);
 					break;
-				case 3: //UdfDefinition.ALPHANUMERIC
+				case UdfType.Alphanumeric: //UdfDefinition.ALPHANUMERIC
 					if(!IsPostBack)
 						ShowAsText(false);
 					break;	
@@ -948,7 +948,7 @@ namespace Valraria.Wireless.Content.UDFs
             #region MxTable(产品或类别：一个 UdfDefinition里有另一个 UdfDefinition）
             switch (CurrentUdf.DataType)
             {
-                case 0: //UdfDefinition.NOTBASED，MxTable
+                case UdfType.Table: //UdfDefinition.NOTBASED，MxTable
                     SelectionList lstView = new SelectionList();
                     MxTable MxUdfTable = (MxTable)CurrentUdf.Field;
 
@@ -995,7 +995,7 @@ namespace Valraria.Wireless.Content.UDFs
                 #endregion
 
 
-                case 3: //UdfDefinition.ALPHANUMERIC
+                case UdfType.Alphanumeric: //UdfDefinition.ALPHANUMERIC
                     // An empty text or number box clears the field instead of saving an empty
                     // value.
                     if (alphaNumeric.Text.Length == 0)
@@ -1007,7 +1007,7 @@ namespace Valraria.Wireless.Content.UDFs
                     }
                     break;
 
-                case 2:	//UdfDefinition.NUMERIC
+                case UdfType.Numeric:	//UdfDefinition.NUMERIC
                     if (alphaNumeric.Text.Length == 0)
                     {
                         emptyUDFField = true;
@@ -1027,7 +1027,7 @@ namespace Valraria.Wireless.Content.UDFs
                     }
                     break;
 
-                case 1: //UdfDefinition.DATETIME 
+                case UdfType.Date: //UdfDefinition.DATETIME 
                     // A date with no year is built against the current year just to check the day.
                     // For example, Feb 29 fails in a non-leap year and the save is rejected.
                     int year = System.DateTime.Today.Year;
