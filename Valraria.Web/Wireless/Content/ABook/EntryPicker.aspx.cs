@@ -758,18 +758,18 @@ namespace Valraria.Wireless.Content.ABook
                 SearchFor += "%";
             }
 
-            string Temp1 = fmSet.SearchString();
-            string Temp2 = Search.LIKE(SearchBy, SearchFor);
+            string entryTypeSearch = fmSet.SearchString();
+            string nameSearch = Search.LIKE(SearchBy, SearchFor);
 
             // With no entry type selected, the search is abandoned rather than run unrestricted by
             // type.
-            if (Temp1.CompareTo(string.Empty) == 0)
+            if (entryTypeSearch.CompareTo(string.Empty) == 0)
             {
                 return string.Empty;
             }
             else
             {
-                return Search.AND(Temp2, Temp1);
+                return Search.AND(nameSearch, entryTypeSearch);
             }
         }
 

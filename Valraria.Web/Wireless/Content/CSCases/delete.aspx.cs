@@ -35,7 +35,7 @@ namespace Valraria.Wireless.Content.CSCases
 			SetInterfaceStrings();			
 			
 			BackLinkManagement.SetSubst(this);
-        string name3 = "Undefined";
+        string caseNumber = "Undefined";
 
       // Get the CaseNumber that is needed for the prompt
 
@@ -54,13 +54,13 @@ namespace Valraria.Wireless.Content.CSCases
           RedirectToMobilePage(UrlManagement.CSCaseListAllUrl(CurrentKey));
           return;
         }
-        name3 = list[0].CaseNumber.Value;
+        caseNumber = list[0].CaseNumber.Value;
       }
 
 
 			if (!IsPostBack)
       {
-        ((Label)deletePanel.Content.FindControl("lblPrompt")).Text = string.Format(m_StrMgr.GetString(-1, "MSG_ABOOK_DEL_CONFIRM"), name3);
+        ((Label)deletePanel.Content.FindControl("lblPrompt")).Text = string.Format(m_StrMgr.GetString(-1, "MSG_ABOOK_DEL_CONFIRM"), caseNumber);
 
         ((SelectionList)deletePanel.Content.FindControl("rbSelection")).Items.Add(m_StrMgr.GetString(-1, "GEN_TXT_NO"));
         ((SelectionList)deletePanel.Content.FindControl("rbSelection")).Items.Add(m_StrMgr.GetString(-1, "GEN_TXT_YES"));

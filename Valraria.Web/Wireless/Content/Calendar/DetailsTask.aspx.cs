@@ -286,7 +286,7 @@ namespace Valraria.Wireless.Content.Calendar
             {
                 string key = String.Empty;
                 string objName = String.Empty;
-                string objName2 = String.Empty;
+                string contactParentName = String.Empty;
                 // The parent kind is taken from the key itself. A kind not handled below leaves
                 // key empty, so an empty name is returned.
                 int ctype = ObjectType.GetObjectType(parentKey);
@@ -342,16 +342,16 @@ namespace Valraria.Wireless.Content.Calendar
                                 try
                                 {
                                     contactName = MaxData.getEntryName(MaxData.getEntryByKey(abAccess, cs.ContactKey.Value));
-                                    objName2 = MaxData.findParentNameOfContact(abAccess, (Contact)MaxData.getEntryByKey(abAccess, cs.ContactKey.Value));
-                                    objName = contactName + " - " + objName2;
+                                    contactParentName = MaxData.findParentNameOfContact(abAccess, (Contact)MaxData.getEntryByKey(abAccess, cs.ContactKey.Value));
+                                    objName = contactName + " - " + contactParentName;
                                 }
                                 catch
                                 {
                                     try
                                     {
                                         contactName = MaxData.getEntryName(MaxData.getEntryByKey(abAccess, parentContactKey));
-                                        objName2 = MaxData.findParentNameOfContact(abAccess, (Contact)MaxData.getEntryByKey(abAccess, parentContactKey));
-                                        objName = contactName + " - " + objName2;
+                                        contactParentName = MaxData.findParentNameOfContact(abAccess, (Contact)MaxData.getEntryByKey(abAccess, parentContactKey));
+                                        objName = contactName + " - " + contactParentName;
                                     }
                                     catch
                                     {
@@ -402,16 +402,16 @@ namespace Valraria.Wireless.Content.Calendar
                                 try
                                 {
                                     string contactName = MaxData.getEntryName(MaxData.getEntryByKey(abAccess, opp.ContactKey.Value));
-                                    objName2 = MaxData.findParentNameOfContact(abAccess, (Contact)MaxData.getEntryByKey(abAccess, opp.ContactKey.Value));
-                                    objName = contactName + " - " + objName2;
+                                    contactParentName = MaxData.findParentNameOfContact(abAccess, (Contact)MaxData.getEntryByKey(abAccess, opp.ContactKey.Value));
+                                    objName = contactName + " - " + contactParentName;
                                 }
                                 catch
                                 {
                                     try
                                     {
                                         string contactName = MaxData.getEntryName(MaxData.getEntryByKey(abAccess, parentContactKey));
-                                        objName2 = MaxData.findParentNameOfContact(abAccess, (Contact)MaxData.getEntryByKey(abAccess, parentContactKey));
-                                        objName = contactName + " - " + objName2;
+                                        contactParentName = MaxData.findParentNameOfContact(abAccess, (Contact)MaxData.getEntryByKey(abAccess, parentContactKey));
+                                        objName = contactName + " - " + contactParentName;
                                     }
                                     catch
                                     {
