@@ -35,7 +35,7 @@ public partial class ValrariaWebServiceData :
             // list read below. The FieldLabel values copied later come from that read, so changing
             // this flag can change what callers receive in every FieldLabel.
             mxAbEntryAccess.PopulateFieldLabels =
-                    (bool)false;
+                    false;
             Contact[] contactArray;
             {
                 ContactList colContactList;

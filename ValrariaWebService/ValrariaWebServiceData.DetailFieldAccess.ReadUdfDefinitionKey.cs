@@ -24,7 +24,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             // A new access object is created from the login string on each request. Nothing is
             // cached between calls.
             AddressBookMaster addressBook = GetAddressBookMaster();
-            EmailAccess acc = (EmailAccess)addressBook.CreateEmailAccess(sLoginString);
+            EmailAccess acc = addressBook.CreateEmailAccess(sLoginString);
             // Field labels are turned off on every access object created here. None of these calls
             // return labelled fields, so populating them would be wasted work.
             acc.PopulateFieldLabels = false;
@@ -52,7 +52,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         try
         {
             AddressBookMaster addressBook = GetAddressBookMaster();
-            DetailFieldAccess acc = (DetailFieldAccess)addressBook.CreateDetailFieldAccess(sLoginString);
+            DetailFieldAccess acc = addressBook.CreateDetailFieldAccess(sLoginString);
             acc.PopulateFieldLabels = false;
             ReturnValue = acc.ReadUdfDefinitionKey(udfDefinitionAlternateID);
         }
@@ -78,7 +78,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         try
         {
             AddressBookMaster addressBook = GetAddressBookMaster();
-            RightAccess acc = (RightAccess)addressBook.CreateRightAccess(sLoginString);
+            RightAccess acc = addressBook.CreateRightAccess(sLoginString);
             acc.PopulateFieldLabels = false;
             acc.RebuildUserEffectiveRights(userKey);
         }
@@ -105,7 +105,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         try
         {
             AddressBookMaster addressBook = GetAddressBookMaster();
-            OpportunityAccess acc = (OpportunityAccess)addressBook.CreateOpportunityAccess(sLoginString);
+            OpportunityAccess acc = addressBook.CreateOpportunityAccess(sLoginString);
             acc.PopulateFieldLabels = false;
             OptionList optionList = acc.ReadLibraryOpportunityStrategyList(bWithSteps, bWithoutSteps);
             // The array is sized from the library list, so an empty list gives an empty array
@@ -150,7 +150,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         try
         {
             AddressBookMaster addressBook = GetAddressBookMaster();
-            MECISyncScheduleAccess acc = (MECISyncScheduleAccess)addressBook.CreateMECISyncScheduleAccess(sLoginString);
+            MECISyncScheduleAccess acc = addressBook.CreateMECISyncScheduleAccess(sLoginString);
             acc.PopulateFieldLabels = false;
             ReturnValue = acc.GetThisQuarterStartDate();
         }
@@ -175,7 +175,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         try
         {
             AddressBookMaster addressBook = GetAddressBookMaster();
-            ResourceAccess acc = (ResourceAccess)addressBook.CreateResourceAccess(sLoginString);
+            ResourceAccess acc = addressBook.CreateResourceAccess(sLoginString);
             acc.PopulateFieldLabels = false;
             // The library result is taken into a local first, so ReturnValue changes only after
             // the read succeeds.
@@ -205,7 +205,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         try
         {
             AddressBookMaster addressBook = GetAddressBookMaster();
-            NoteAccess acc = (NoteAccess)addressBook.CreateNoteAccess(sLoginString);
+            NoteAccess acc = addressBook.CreateNoteAccess(sLoginString);
             acc.PopulateFieldLabels = false;
             ReturnValue = acc.GetQ3StartDate(fiscalYear);
         }
@@ -232,7 +232,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         try
         {
             AddressBookMaster addressBook = GetAddressBookMaster();
-            UdfAccess acc = (UdfAccess)addressBook.CreateUdfAccess(sLoginString);
+            UdfAccess acc = addressBook.CreateUdfAccess(sLoginString);
             acc.PopulateFieldLabels = false;
             Valraria.Data.UdfSetupTableItemList webSvcItemList = new Valraria.Data.UdfSetupTableItemList();
             int itemIdx;
@@ -508,7 +508,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         try
         {
             AddressBookMaster addressBook = GetAddressBookMaster();
-            SearchCatalogAccess acc = (SearchCatalogAccess)addressBook.CreateSearchCatalogAccess(sLoginString);
+            SearchCatalogAccess acc = addressBook.CreateSearchCatalogAccess(sLoginString);
             acc.PopulateFieldLabels = false;
             ReturnValue = acc.GetQ2StartDate(fiscalYear);
         }
@@ -534,7 +534,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         try
         {
             AddressBookMaster addressBook = GetAddressBookMaster();
-            CSCaseAccess acc = (CSCaseAccess)addressBook.CreateCSCaseAccess(sLoginString);
+            CSCaseAccess acc = addressBook.CreateCSCaseAccess(sLoginString);
             acc.PopulateFieldLabels = false;
             ReturnValue = acc.GetLastQuarterEndDate();
         }
@@ -556,7 +556,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         try
         {
             AddressBookMaster addressBook = GetAddressBookMaster();
-            TeamAccess acc = (TeamAccess)addressBook.CreateTeamAccess(sLoginString);
+            TeamAccess acc = addressBook.CreateTeamAccess(sLoginString);
             acc.PopulateFieldLabels = false;
             ReturnValue = acc.GetQ2EndDate(fiscalYear);
         }

@@ -14,7 +14,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
         errMsg = null;
         
         try {        
-            ReturnValue = (string)MxSearchString.DateThisWeekCode;
+            ReturnValue = MxSearchString.DateThisWeekCode;
         }   
         catch(MxException exception) {
             returnCode = false;
@@ -70,7 +70,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
             CampaignAccess campaignAccess = addressBookMaster.CreateCampaignAccess(sLoginString);
             campaignAccess.PopulateFieldLabels = false;
 
-            ReturnValue = (string)campaignAccess.GetMessageBodyDescription(messageBodyKey);
+            ReturnValue = campaignAccess.GetMessageBodyDescription(messageBodyKey);
         }
 
         catch(MxException exception) {
@@ -125,7 +125,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
             UdfAccess udfAccess = addressBookMaster.CreateUdfAccess(sLoginString);
             udfAccess.PopulateFieldLabels = false;
 
-            ReturnValue = (string)udfAccess.GetLastQuarterEndDate();
+            ReturnValue = udfAccess.GetLastQuarterEndDate();
         }
 
         catch(MxException exception) {
@@ -223,7 +223,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
             CSCaseAccess cSCaseAccess = addressBookMaster.CreateCSCaseAccess(sLoginString);
             cSCaseAccess.PopulateFieldLabels = false;
 
-            ReturnValue = (bool)cSCaseAccess.IsUserNotificationTemplateDefinedForCSCaseAssign();
+            ReturnValue = cSCaseAccess.IsUserNotificationTemplateDefinedForCSCaseAssign();
         }
 
         catch(MxException exception) {
@@ -250,7 +250,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
             QuotaAccess quotaAccess = addressBookMaster.CreateQuotaAccess(sLoginString);
             quotaAccess.PopulateFieldLabels = false;
 
-            ReturnValue = (string)quotaAccess.GetQ1StartDate(fiscalYear);
+            ReturnValue = quotaAccess.GetQ1StartDate(fiscalYear);
         }
 
         catch(MxException exception) {

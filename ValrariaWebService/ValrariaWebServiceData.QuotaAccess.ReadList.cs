@@ -30,7 +30,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
             // The login string is resolved here, so an invalid login fails at this call, before
             // any records are read. Both this cast and the one on the list result throw
             // InvalidCastException, not MxException, if the library returns another type.
-            Valraria.Data.QuotaAccess qDataAccessObj = (Valraria.Data.QuotaAccess)qLib.CreateQuotaAccess(sLoginString);
+            Valraria.Data.QuotaAccess qDataAccessObj = qLib.CreateQuotaAccess(sLoginString);
             // FieldLabel is still copied for every field below. With this flag off, those labels
             // hold whatever the data objects contain under this setting. Turning it on changes
             // what clients receive in FieldLabel.

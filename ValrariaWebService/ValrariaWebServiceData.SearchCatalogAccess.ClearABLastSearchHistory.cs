@@ -21,7 +21,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         try
         {
             Valraria.Data.AddressBookMaster mas = GetAddressBookMaster();
-            Valraria.Data.DocumentAccess d = (Valraria.Data.DocumentAccess)mas.CreateDocumentAccess(sLoginString);
+            Valraria.Data.DocumentAccess d = mas.CreateDocumentAccess(sLoginString);
             // Field labels are not needed for these single-value calls, so they are not loaded.
             d.PopulateFieldLabels = false;
             ReturnValue = d.GetQ1EndDate(fiscalYear);
@@ -45,7 +45,7 @@ public bool GroupAccessSaveFiscalYearStartMonth(string sLoginString, ref FiscalY
         try
         {
             Valraria.Data.AddressBookMaster mas = GetAddressBookMaster();
-            Valraria.Data.GroupAccess d = (Valraria.Data.GroupAccess)mas.CreateGroupAccess(sLoginString);
+            Valraria.Data.GroupAccess d = mas.CreateGroupAccess(sLoginString);
             d.PopulateFieldLabels = false;
             // The Data-layer month is assigned from the web-service FiscalYearStartMonth, so a
             // conversion between the two types must exist; the save may change the value, which is
@@ -73,7 +73,7 @@ public bool SearchCatalogAccessClearABLastSearchHistory(string sLoginString, out
         try
         {
             Valraria.Data.AddressBookMaster mas = GetAddressBookMaster();
-            Valraria.Data.SearchCatalogAccess d = (Valraria.Data.SearchCatalogAccess)mas.CreateSearchCatalogAccess(sLoginString);
+            Valraria.Data.SearchCatalogAccess d = mas.CreateSearchCatalogAccess(sLoginString);
             d.PopulateFieldLabels = false;
             d.ClearABLastSearchHistory();
         }
@@ -96,7 +96,7 @@ public bool TaskAccessGetLoggedInDbServer(string sLoginString, ref string Return
         try
         {
             Valraria.Data.AddressBookMaster mas = GetAddressBookMaster();
-            Valraria.Data.TaskAccess d = (Valraria.Data.TaskAccess)mas.CreateTaskAccess(sLoginString);
+            Valraria.Data.TaskAccess d = mas.CreateTaskAccess(sLoginString);
             d.PopulateFieldLabels = false;
             ReturnValue = d.GetLoggedInDbServer();
         }
@@ -119,7 +119,7 @@ public bool QuotaAccessGetMonthName(string sLoginString, ref FiscalYearStartMont
         try
         {
             Valraria.Data.AddressBookMaster mas = GetAddressBookMaster();
-            Valraria.Data.QuotaAccess d = (Valraria.Data.QuotaAccess)mas.CreateQuotaAccess(sLoginString);
+            Valraria.Data.QuotaAccess d = mas.CreateQuotaAccess(sLoginString);
             d.PopulateFieldLabels = false;
 
             // Same round trip as the fiscal-year save: the month is converted to the Data type,
@@ -148,11 +148,11 @@ public bool EmailAccessGetBestEmailAddress(string sLoginString, string sParentKe
         try
         {
             Valraria.Data.AddressBookMaster mas = GetAddressBookMaster();
-            Valraria.Data.EmailAccess d = (Valraria.Data.EmailAccess)mas.CreateEmailAccess(sLoginString);
+            Valraria.Data.EmailAccess d = mas.CreateEmailAccess(sLoginString);
             d.PopulateFieldLabels = false;
             // The result is cast to string; if GetBestEmailAddress returns an object that is not a
             // string, the InvalidCastException is not an MxException and escapes the catch below.
-            ReturnValue = (string)d.GetBestEmailAddress(sParentKey, bCheckAll, bInherit);
+            ReturnValue = d.GetBestEmailAddress(sParentKey, bCheckAll, bInherit);
         }
         catch (Valraria.Data.MxException eMx)
         {

@@ -30,7 +30,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             AddressBookMaster ABMaster = GetAddressBookMaster();
             // The access object is bound to the caller's login string, so the insert runs under
             // that user's session rights.
-            TaskAccess accTask = (TaskAccess) ABMaster.CreateTaskAccess( sLoginString );
+            TaskAccess accTask = ABMaster.CreateTaskAccess( sLoginString );
             // This is set before any task is built or inserted, so it applies to the insert and to
             // the field data read back afterwards.
             accTask.PopulateFieldLabels = false;

@@ -52,7 +52,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             AddressBookMaster addressBookMaster = GetAddressBookMaster();
             // The accessor is created per call from the login string, so each request runs under
             // the rights of that login. Nothing is kept between calls.
-            TeamAccess instanceRef = (TeamAccess)addressBookMaster.CreateTeamAccess(sLoginString);
+            TeamAccess instanceRef = addressBookMaster.CreateTeamAccess(sLoginString);
             // Field labels are not requested for this call. Each method in this class sets this
             // flag the same way.
             instanceRef.PopulateFieldLabels = false;
@@ -101,7 +101,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         try
         {
             AddressBookMaster addressBookMaster = GetAddressBookMaster();
-            CurrencyAccess instanceRef = (CurrencyAccess)addressBookMaster.CreateCurrencyAccess(sLoginString);
+            CurrencyAccess instanceRef = addressBookMaster.CreateCurrencyAccess(sLoginString);
             instanceRef.PopulateFieldLabels = false;
             // The date comes back as the string the library returns. This method does no parsing
             // or reformatting.
@@ -127,7 +127,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         try
         {
             AddressBookMaster addressBookMaster = GetAddressBookMaster();
-            NoteAccess instanceRef = (NoteAccess)addressBookMaster.CreateNoteAccess(sLoginString);
+            NoteAccess instanceRef = addressBookMaster.CreateNoteAccess(sLoginString);
             instanceRef.PopulateFieldLabels = false;
             // A fresh DefaultNote is built from the client's object rather than passed through,
             // because the web-service type and the library type are different classes.
@@ -446,7 +446,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         try
         {
             AddressBookMaster addressBookMaster = GetAddressBookMaster();
-            CurrencyAccess instanceRef = (CurrencyAccess)addressBookMaster.CreateCurrencyAccess(sLoginString);
+            CurrencyAccess instanceRef = addressBookMaster.CreateCurrencyAccess(sLoginString);
             instanceRef.PopulateFieldLabels = false;
             // fiscalYear is passed to the library unchanged, with no range check here.
             ReturnValue = instanceRef.GetQ1StartDate(fiscalYear);

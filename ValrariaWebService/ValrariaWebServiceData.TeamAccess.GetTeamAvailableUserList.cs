@@ -26,7 +26,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         try
         {
             AddressBookMaster abMaster = this.GetAddressBookMaster();
-            TeamAccess acc = (TeamAccess)abMaster.CreateTeamAccess(sLoginString);       
+            TeamAccess acc = abMaster.CreateTeamAccess(sLoginString);       
             // Field labels are switched off before the call, so FieldLabel copied below carries
             // whatever the library leaves when labels are not populated.
             acc.PopulateFieldLabels = false;
@@ -89,7 +89,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         try
         {
             AddressBookMaster abMaster = this.GetAddressBookMaster();
-            CSCaseAccess acc = (CSCaseAccess)abMaster.CreateCSCaseAccess(sLoginString);       
+            CSCaseAccess acc = abMaster.CreateCSCaseAccess(sLoginString);       
             acc.PopulateFieldLabels = false;
             ReturnValue = acc.GetSearchStringForMeciSyncIds(deviceId, deviceRecordIds);
         }
@@ -117,7 +117,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         try
         {
             AddressBookMaster abMaster = this.GetAddressBookMaster();
-            AbEntryAccess acc = (AbEntryAccess)abMaster.CreateAbEntryAccess(sLoginString);       
+            AbEntryAccess acc = abMaster.CreateAbEntryAccess(sLoginString);       
             acc.PopulateFieldLabels = false;
             ReturnValue = ((MxAccess)acc).GetThisQuarterEndDate();
         }
@@ -139,7 +139,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         try
         {
             AddressBookMaster abMaster = this.GetAddressBookMaster();
-            OptionAccess acc = (OptionAccess)abMaster.CreateOptionAccess(sLoginString);       
+            OptionAccess acc = abMaster.CreateOptionAccess(sLoginString);       
             acc.PopulateFieldLabels = false;
             ReturnValue = ((MxAccess)acc).GetThisQuarterStartDate();
         }
@@ -161,7 +161,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         try
         {
             AddressBookMaster abMaster = this.GetAddressBookMaster();
-            AppointmentAccess acc = (AppointmentAccess)abMaster.CreateAppointmentAccess(sLoginString);       
+            AppointmentAccess acc = abMaster.CreateAppointmentAccess(sLoginString);       
             acc.PopulateFieldLabels = false;
             ReturnValue = ((MxAccess)acc).GetNextQuarterStartDate();
         }
