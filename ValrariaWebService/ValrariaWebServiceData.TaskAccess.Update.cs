@@ -34,517 +34,517 @@
             AddressBookMaster abm = GetAddressBookMaster();
             TaskAccess tasks = abm.CreateTaskAccess(sLoginString);
             // Field labels are not populated on this access object. FieldLabel values copied back
-            // to the caller later come from task1 as the data layer leaves it after Update.
+            // to the caller later come from dataTask as the data layer leaves it after Update.
             tasks.PopulateFieldLabels = false;
 
 
             // Create a MxObjects object and copy the properties from the Web Service object.
-            Valraria.Data.Task task1 = new Valraria.Data.Task();
+            Valraria.Data.Task dataTask = new Valraria.Data.Task();
             // The key is reset only when the caller sent a non-empty one. A null or empty key
-            // leaves task1 with whatever key a new Task starts with, and the record Update then
+            // leaves dataTask with whatever key a new Task starts with, and the record Update then
             // acts on depends on that.
             if (pTask.Key != null && pTask.Key.Length > 0)
-                task1.ResetKey(pTask.Key);
+                dataTask.ResetKey(pTask.Key);
             // Each field is copied only when the fresh task reports it as modifiable. Fields the
             // data layer locks keep their new-object defaults, whatever the caller sent.
-            if (task1.Timeless.Modifiable)
+            if (dataTask.Timeless.Modifiable)
             {
                 // Timeless, RecordId, DateOffset, DateOffsetUnit, LeadMinutes, Completed, Alarm,
                 // IconType and PersonalActivity copy Value with no null check. A null Value from
                 // the caller is passed straight through for these fields.
-                task1.Timeless.Value = pTask.Timeless.Value;
-                task1.Timeless.Tag = pTask.Timeless.Tag;
+                dataTask.Timeless.Value = pTask.Timeless.Value;
+                dataTask.Timeless.Tag = pTask.Timeless.Tag;
             }
-            if (task1.RecordId.Modifiable)
+            if (dataTask.RecordId.Modifiable)
             {
-                task1.RecordId.Value = pTask.RecordId.Value;
-                task1.RecordId.Tag = pTask.RecordId.Tag;
+                dataTask.RecordId.Value = pTask.RecordId.Value;
+                dataTask.RecordId.Tag = pTask.RecordId.Tag;
             }
             // For Owner and the other reference-like fields, Value is copied only when the caller
             // sent one, so null means leave the default. Tag is copied in every case, even when
             // Value was skipped.
-            if (task1.Owner.Modifiable)
+            if (dataTask.Owner.Modifiable)
             {
                 if (pTask.Owner.Value != null)
-                    task1.Owner.Value = pTask.Owner.Value; 
-                task1.Owner.Tag = pTask.Owner.Tag;
+                    dataTask.Owner.Value = pTask.Owner.Value; 
+                dataTask.Owner.Tag = pTask.Owner.Tag;
             }
             // Date-time fields accept three parts: TimeValue, DateValue and the combined Value.
             // Each part is assigned only when it is not null. Value is assigned last, so when the
             // caller fills in all three, the combined Value is the final write and can override
             // the separate date and time.
-            if (task1.DateTime.Modifiable)
+            if (dataTask.DateTime.Modifiable)
             {
                 if (pTask.DateTime.TimeValue != null)
-                    task1.DateTime.TimeValue = pTask.DateTime.TimeValue;
+                    dataTask.DateTime.TimeValue = pTask.DateTime.TimeValue;
                 if (pTask.DateTime.DateValue != null)
-                    task1.DateTime.DateValue = pTask.DateTime.DateValue;
+                    dataTask.DateTime.DateValue = pTask.DateTime.DateValue;
                 // For example, a caller sending DateValue and TimeValue but a null Value gets the
                 // date and time applied from the two separate parts. A caller sending only Value
                 // gets that single assignment.
                 if (pTask.DateTime.Value != null)
-                    task1.DateTime.Value = pTask.DateTime.Value;
-                task1.DateTime.Tag = pTask.DateTime.Tag;
+                    dataTask.DateTime.Value = pTask.DateTime.Value;
+                dataTask.DateTime.Tag = pTask.DateTime.Tag;
             }
-            if (task1.ScheduledTime.Modifiable)
+            if (dataTask.ScheduledTime.Modifiable)
             {
                 if (pTask.ScheduledTime.Value != null)
-                    task1.ScheduledTime.Value = pTask.ScheduledTime.Value; 
-                task1.ScheduledTime.Tag = pTask.ScheduledTime.Tag;
+                    dataTask.ScheduledTime.Value = pTask.ScheduledTime.Value; 
+                dataTask.ScheduledTime.Tag = pTask.ScheduledTime.Tag;
             }
-            if (task1.DateOffset.Modifiable)
+            if (dataTask.DateOffset.Modifiable)
             {
-                task1.DateOffset.Value = pTask.DateOffset.Value;
-                task1.DateOffset.Tag = pTask.DateOffset.Tag;
+                dataTask.DateOffset.Value = pTask.DateOffset.Value;
+                dataTask.DateOffset.Tag = pTask.DateOffset.Tag;
             }
-            if (task1.DateOffsetUnit.Modifiable)
+            if (dataTask.DateOffsetUnit.Modifiable)
             {
-                task1.DateOffsetUnit.Value = pTask.DateOffsetUnit.Value;
-                task1.DateOffsetUnit.Tag = pTask.DateOffsetUnit.Tag;
+                dataTask.DateOffsetUnit.Value = pTask.DateOffsetUnit.Value;
+                dataTask.DateOffsetUnit.Tag = pTask.DateOffsetUnit.Tag;
             }
             // LeadDateTime follows the same time, date, then combined order as DateTime above.
-            if (task1.LeadDateTime.Modifiable)
+            if (dataTask.LeadDateTime.Modifiable)
             {
                 if (pTask.LeadDateTime.TimeValue != null)
-                    task1.LeadDateTime.TimeValue = pTask.LeadDateTime.TimeValue;
+                    dataTask.LeadDateTime.TimeValue = pTask.LeadDateTime.TimeValue;
                 if (pTask.LeadDateTime.DateValue != null)
-                    task1.LeadDateTime.DateValue = pTask.LeadDateTime.DateValue;
+                    dataTask.LeadDateTime.DateValue = pTask.LeadDateTime.DateValue;
                 if (pTask.LeadDateTime.Value != null)
-                    task1.LeadDateTime.Value = pTask.LeadDateTime.Value;
-                task1.LeadDateTime.Tag = pTask.LeadDateTime.Tag;
+                    dataTask.LeadDateTime.Value = pTask.LeadDateTime.Value;
+                dataTask.LeadDateTime.Tag = pTask.LeadDateTime.Tag;
             }
             // SnoozeEndDateTime follows the same time, date, then combined order as DateTime
             // above.
-            if (task1.SnoozeEndDateTime.Modifiable)
+            if (dataTask.SnoozeEndDateTime.Modifiable)
             {
                 if (pTask.SnoozeEndDateTime.TimeValue != null)
-                    task1.SnoozeEndDateTime.TimeValue = pTask.SnoozeEndDateTime.TimeValue;
+                    dataTask.SnoozeEndDateTime.TimeValue = pTask.SnoozeEndDateTime.TimeValue;
                 if (pTask.SnoozeEndDateTime.DateValue != null)
-                    task1.SnoozeEndDateTime.DateValue = pTask.SnoozeEndDateTime.DateValue;
+                    dataTask.SnoozeEndDateTime.DateValue = pTask.SnoozeEndDateTime.DateValue;
                 if (pTask.SnoozeEndDateTime.Value != null)
-                    task1.SnoozeEndDateTime.Value = pTask.SnoozeEndDateTime.Value;
-                task1.SnoozeEndDateTime.Tag = pTask.SnoozeEndDateTime.Tag;
+                    dataTask.SnoozeEndDateTime.Value = pTask.SnoozeEndDateTime.Value;
+                dataTask.SnoozeEndDateTime.Tag = pTask.SnoozeEndDateTime.Tag;
             }
-            if (task1.LeadMinutes.Modifiable)
+            if (dataTask.LeadMinutes.Modifiable)
             {
-                task1.LeadMinutes.Value = pTask.LeadMinutes.Value;
-                task1.LeadMinutes.Tag = pTask.LeadMinutes.Tag;
+                dataTask.LeadMinutes.Value = pTask.LeadMinutes.Value;
+                dataTask.LeadMinutes.Tag = pTask.LeadMinutes.Tag;
             }
-            if (task1.Priority.Modifiable)
+            if (dataTask.Priority.Modifiable)
             {
                 if (pTask.Priority.Value != null)
-                task1.Priority.Value = pTask.Priority.Value; 
-                task1.Priority.Tag = pTask.Priority.Tag;
+                dataTask.Priority.Value = pTask.Priority.Value; 
+                dataTask.Priority.Tag = pTask.Priority.Tag;
             }
-            if (task1.Completed.Modifiable)
+            if (dataTask.Completed.Modifiable)
             {
-                task1.Completed.Value = pTask.Completed.Value;
-                task1.Completed.Tag = pTask.Completed.Tag;
+                dataTask.Completed.Value = pTask.Completed.Value;
+                dataTask.Completed.Tag = pTask.Completed.Tag;
             }
-            if (task1.Alarm.Modifiable)
+            if (dataTask.Alarm.Modifiable)
             {
-                task1.Alarm.Value = pTask.Alarm.Value;
-                task1.Alarm.Tag = pTask.Alarm.Tag;
+                dataTask.Alarm.Value = pTask.Alarm.Value;
+                dataTask.Alarm.Tag = pTask.Alarm.Tag;
             }
-            if (task1.IconType.Modifiable)
+            if (dataTask.IconType.Modifiable)
             {
-                task1.IconType.Value = pTask.IconType.Value;
-                task1.IconType.Tag = pTask.IconType.Tag;
+                dataTask.IconType.Value = pTask.IconType.Value;
+                dataTask.IconType.Tag = pTask.IconType.Tag;
             }
-            if (task1.Text.Modifiable)
+            if (dataTask.Text.Modifiable)
             {
                 if (pTask.Text.Value != null)
-                    task1.Text.Value = pTask.Text.Value; 
-                task1.Text.Tag = pTask.Text.Tag;
+                    dataTask.Text.Value = pTask.Text.Value; 
+                dataTask.Text.Tag = pTask.Text.Tag;
             }
             // CreationDate is copied only if the data layer reports it modifiable on a new Task.
             // Otherwise the caller's creation date is ignored.
-            if (task1.CreationDate.Modifiable)
+            if (dataTask.CreationDate.Modifiable)
             {
                 if (pTask.CreationDate.TimeValue != null)
-                    task1.CreationDate.TimeValue = pTask.CreationDate.TimeValue;
+                    dataTask.CreationDate.TimeValue = pTask.CreationDate.TimeValue;
                 if (pTask.CreationDate.DateValue != null)
-                    task1.CreationDate.DateValue = pTask.CreationDate.DateValue;
+                    dataTask.CreationDate.DateValue = pTask.CreationDate.DateValue;
                 if (pTask.CreationDate.Value != null)
-                    task1.CreationDate.Value = pTask.CreationDate.Value;
-                task1.CreationDate.Tag = pTask.CreationDate.Tag;
+                    dataTask.CreationDate.Value = pTask.CreationDate.Value;
+                dataTask.CreationDate.Tag = pTask.CreationDate.Tag;
             }
-            if (task1.Creator.Modifiable)
+            if (dataTask.Creator.Modifiable)
             {
                 if (pTask.Creator.Value != null)
-                    task1.Creator.Value = pTask.Creator.Value; 
-                task1.Creator.Tag = pTask.Creator.Tag;
+                    dataTask.Creator.Value = pTask.Creator.Value; 
+                dataTask.Creator.Tag = pTask.Creator.Tag;
             }
-            if (task1.Parent.Modifiable)
+            if (dataTask.Parent.Modifiable)
             {
                 if (pTask.Parent.Value != null)
-                    task1.Parent.Value = pTask.Parent.Value; 
-                task1.Parent.Tag = pTask.Parent.Tag;
+                    dataTask.Parent.Value = pTask.Parent.Value; 
+                dataTask.Parent.Tag = pTask.Parent.Tag;
             }
-            if (task1.ParentKey.Modifiable)
+            if (dataTask.ParentKey.Modifiable)
             {
                 if (pTask.ParentKey.Value != null)
-                    task1.ParentKey.Value = pTask.ParentKey.Value; 
-                task1.ParentKey.Tag = pTask.ParentKey.Tag;
+                    dataTask.ParentKey.Value = pTask.ParentKey.Value; 
+                dataTask.ParentKey.Tag = pTask.ParentKey.Tag;
             }
-            if (task1.ParentContactKey.Modifiable)
+            if (dataTask.ParentContactKey.Modifiable)
             {
                 if (pTask.ParentContactKey.Value != null)
-                    task1.ParentContactKey.Value = pTask.ParentContactKey.Value; 
-                task1.ParentContactKey.Tag = pTask.ParentContactKey.Tag;
+                    dataTask.ParentContactKey.Value = pTask.ParentContactKey.Value; 
+                dataTask.ParentContactKey.Tag = pTask.ParentContactKey.Tag;
             }
-            if (task1.PersonalActivity.Modifiable)
+            if (dataTask.PersonalActivity.Modifiable)
             {
-                task1.PersonalActivity.Value = pTask.PersonalActivity.Value;
-                task1.PersonalActivity.Tag = pTask.PersonalActivity.Tag;
+                dataTask.PersonalActivity.Value = pTask.PersonalActivity.Value;
+                dataTask.PersonalActivity.Tag = pTask.PersonalActivity.Tag;
             }
             // These task-level flags are copied on every call with no Modifiable check, unlike the
             // per-field values above.
-            task1.IsModifiable = pTask.IsModifiable;
-            task1.IsTemplated = pTask.IsTemplated;
-            task1.IsCaseFollowUp = pTask.IsCaseFollowUp;
+            dataTask.IsModifiable = pTask.IsModifiable;
+            dataTask.IsTemplated = pTask.IsTemplated;
+            dataTask.IsCaseFollowUp = pTask.IsCaseFollowUp;
             // OwnerAddressBook is replaced only when the caller supplied one. A null leaves the
             // default of the new Task.
             if (pTask.OwnerAddressBook != null)
-                task1.OwnerAddressBook = pTask.OwnerAddressBook;
+                dataTask.OwnerAddressBook = pTask.OwnerAddressBook;
 
             // Call the Valraria data component and handle any problems.
-            tasks.Update(task1);
+            tasks.Update(dataTask);
 
                     // Copy properties of the Data Component's object to the  
             // properties of the Web Service's object that are never  
             // modified in the client.  
-            pTask.Timeless.Value = task1.Timeless.Value;
+            pTask.Timeless.Value = dataTask.Timeless.Value;
             // The write-back runs only after Update returns without throwing, so on failure pTask
             // keeps exactly what the caller sent. Field metadata such as Key, option list
             // settings, Mandatory, ResourceId, Modifiable, FieldLabel and FieldName is always
-            // taken from task1. This overwrites anything the caller placed in those members.
-            pTask.Timeless.Key = task1.Timeless.Key;
-            pTask.Timeless.OptionListDefined = task1.Timeless.OptionListDefined;
-            pTask.Timeless.OptionListExclusive = task1.Timeless.OptionListExclusive;
-            pTask.Timeless.Mandatory = task1.Timeless.Mandatory;
-            pTask.Timeless.OptionListId = task1.Timeless.OptionListId;
-            pTask.Timeless.ResourceId = task1.Timeless.ResourceId;
-            pTask.Timeless.Modifiable = task1.Timeless.Modifiable;
-            pTask.Timeless.FieldLabel = task1.Timeless.FieldLabel;
-            pTask.Timeless.FieldName = task1.Timeless.FieldName;
-            pTask.Timeless.Tag = task1.Timeless.Tag;
-            pTask.RecordId.Value = task1.RecordId.Value;
+            // taken from dataTask. This overwrites anything the caller placed in those members.
+            pTask.Timeless.Key = dataTask.Timeless.Key;
+            pTask.Timeless.OptionListDefined = dataTask.Timeless.OptionListDefined;
+            pTask.Timeless.OptionListExclusive = dataTask.Timeless.OptionListExclusive;
+            pTask.Timeless.Mandatory = dataTask.Timeless.Mandatory;
+            pTask.Timeless.OptionListId = dataTask.Timeless.OptionListId;
+            pTask.Timeless.ResourceId = dataTask.Timeless.ResourceId;
+            pTask.Timeless.Modifiable = dataTask.Timeless.Modifiable;
+            pTask.Timeless.FieldLabel = dataTask.Timeless.FieldLabel;
+            pTask.Timeless.FieldName = dataTask.Timeless.FieldName;
+            pTask.Timeless.Tag = dataTask.Timeless.Tag;
+            pTask.RecordId.Value = dataTask.RecordId.Value;
             // Numeric fields return MaximumValue and MinimumValue as the data layer reports them,
             // not as the caller sent them.
-            pTask.RecordId.MaximumValue = task1.RecordId.MaximumValue;
-            pTask.RecordId.MinimumValue = task1.RecordId.MinimumValue;
-            pTask.RecordId.Key = task1.RecordId.Key;
-            pTask.RecordId.OptionListDefined = task1.RecordId.OptionListDefined;
-            pTask.RecordId.OptionListExclusive = task1.RecordId.OptionListExclusive;
-            pTask.RecordId.Mandatory = task1.RecordId.Mandatory;
-            pTask.RecordId.OptionListId = task1.RecordId.OptionListId;
-            pTask.RecordId.ResourceId = task1.RecordId.ResourceId;
-            pTask.RecordId.Modifiable = task1.RecordId.Modifiable;
-            pTask.RecordId.FieldLabel = task1.RecordId.FieldLabel;
-            pTask.RecordId.FieldName = task1.RecordId.FieldName;
-            pTask.RecordId.Tag = task1.RecordId.Tag;
+            pTask.RecordId.MaximumValue = dataTask.RecordId.MaximumValue;
+            pTask.RecordId.MinimumValue = dataTask.RecordId.MinimumValue;
+            pTask.RecordId.Key = dataTask.RecordId.Key;
+            pTask.RecordId.OptionListDefined = dataTask.RecordId.OptionListDefined;
+            pTask.RecordId.OptionListExclusive = dataTask.RecordId.OptionListExclusive;
+            pTask.RecordId.Mandatory = dataTask.RecordId.Mandatory;
+            pTask.RecordId.OptionListId = dataTask.RecordId.OptionListId;
+            pTask.RecordId.ResourceId = dataTask.RecordId.ResourceId;
+            pTask.RecordId.Modifiable = dataTask.RecordId.Modifiable;
+            pTask.RecordId.FieldLabel = dataTask.RecordId.FieldLabel;
+            pTask.RecordId.FieldName = dataTask.RecordId.FieldName;
+            pTask.RecordId.Tag = dataTask.RecordId.Tag;
             // Fields with character limits also return MustBeUserOrGroupKey, MustBeUserKey,
             // MaximumCharacters and MinimumCharacters. The caller can use these to validate later
             // edits.
-            pTask.Owner.MustBeUserOrGroupKey = task1.Owner.MustBeUserOrGroupKey;
-            pTask.Owner.MustBeUserKey = task1.Owner.MustBeUserKey;
-            pTask.Owner.MaximumCharacters = task1.Owner.MaximumCharacters;
-            pTask.Owner.MinimumCharacters = task1.Owner.MinimumCharacters;
-            pTask.Owner.Value = task1.Owner.Value;
-            pTask.Owner.Key = task1.Owner.Key;
-            pTask.Owner.OptionListDefined = task1.Owner.OptionListDefined;
-            pTask.Owner.OptionListExclusive = task1.Owner.OptionListExclusive;
-            pTask.Owner.Mandatory = task1.Owner.Mandatory;
-            pTask.Owner.OptionListId = task1.Owner.OptionListId;
-            pTask.Owner.ResourceId = task1.Owner.ResourceId;
-            pTask.Owner.Modifiable = task1.Owner.Modifiable;
-            pTask.Owner.FieldLabel = task1.Owner.FieldLabel;
-            pTask.Owner.FieldName = task1.Owner.FieldName;
-            pTask.Owner.Tag = task1.Owner.Tag;
+            pTask.Owner.MustBeUserOrGroupKey = dataTask.Owner.MustBeUserOrGroupKey;
+            pTask.Owner.MustBeUserKey = dataTask.Owner.MustBeUserKey;
+            pTask.Owner.MaximumCharacters = dataTask.Owner.MaximumCharacters;
+            pTask.Owner.MinimumCharacters = dataTask.Owner.MinimumCharacters;
+            pTask.Owner.Value = dataTask.Owner.Value;
+            pTask.Owner.Key = dataTask.Owner.Key;
+            pTask.Owner.OptionListDefined = dataTask.Owner.OptionListDefined;
+            pTask.Owner.OptionListExclusive = dataTask.Owner.OptionListExclusive;
+            pTask.Owner.Mandatory = dataTask.Owner.Mandatory;
+            pTask.Owner.OptionListId = dataTask.Owner.OptionListId;
+            pTask.Owner.ResourceId = dataTask.Owner.ResourceId;
+            pTask.Owner.Modifiable = dataTask.Owner.Modifiable;
+            pTask.Owner.FieldLabel = dataTask.Owner.FieldLabel;
+            pTask.Owner.FieldName = dataTask.Owner.FieldName;
+            pTask.Owner.Tag = dataTask.Owner.Tag;
             // In the date-time write-back, Value is assigned last. This mirrors the input order,
             // so on the returned object the combined value is the final write.
-            pTask.DateTime.Modifiable = task1.DateTime.Modifiable;
-            pTask.DateTime.NullPossible = task1.DateTime.NullPossible;
-            pTask.DateTime.TimeValue = task1.DateTime.TimeValue;
-            pTask.DateTime.DateValue = task1.DateTime.DateValue;
-            pTask.DateTime.Value = task1.DateTime.Value;
-            // The three patterns come from static members of MxDateTime rather than from task1.
+            pTask.DateTime.Modifiable = dataTask.DateTime.Modifiable;
+            pTask.DateTime.NullPossible = dataTask.DateTime.NullPossible;
+            pTask.DateTime.TimeValue = dataTask.DateTime.TimeValue;
+            pTask.DateTime.DateValue = dataTask.DateTime.DateValue;
+            pTask.DateTime.Value = dataTask.DateTime.Value;
+            // The three patterns come from static members of MxDateTime rather than from dataTask.
             // They are the same for every date-time field in the reply.
             pTask.DateTime.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
             pTask.DateTime.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
             pTask.DateTime.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
-            pTask.DateTime.Key = task1.DateTime.Key;
-            pTask.DateTime.OptionListDefined = task1.DateTime.OptionListDefined;
-            pTask.DateTime.OptionListExclusive = task1.DateTime.OptionListExclusive;
-            pTask.DateTime.Mandatory = task1.DateTime.Mandatory;
-            pTask.DateTime.OptionListId = task1.DateTime.OptionListId;
-            pTask.DateTime.ResourceId = task1.DateTime.ResourceId;
-            pTask.DateTime.FieldLabel = task1.DateTime.FieldLabel;
-            pTask.DateTime.FieldName = task1.DateTime.FieldName;
-            pTask.DateTime.Tag = task1.DateTime.Tag;
-            pTask.ScheduledTime.MustBeUserOrGroupKey = task1.ScheduledTime.MustBeUserOrGroupKey;
-            pTask.ScheduledTime.MustBeUserKey = task1.ScheduledTime.MustBeUserKey;
-            pTask.ScheduledTime.MaximumCharacters = task1.ScheduledTime.MaximumCharacters;
-            pTask.ScheduledTime.MinimumCharacters = task1.ScheduledTime.MinimumCharacters;
-            pTask.ScheduledTime.Value = task1.ScheduledTime.Value;
-            pTask.ScheduledTime.Key = task1.ScheduledTime.Key;
-            pTask.ScheduledTime.OptionListDefined = task1.ScheduledTime.OptionListDefined;
-            pTask.ScheduledTime.OptionListExclusive = task1.ScheduledTime.OptionListExclusive;
-            pTask.ScheduledTime.Mandatory = task1.ScheduledTime.Mandatory;
-            pTask.ScheduledTime.OptionListId = task1.ScheduledTime.OptionListId;
-            pTask.ScheduledTime.ResourceId = task1.ScheduledTime.ResourceId;
-            pTask.ScheduledTime.Modifiable = task1.ScheduledTime.Modifiable;
-            pTask.ScheduledTime.FieldLabel = task1.ScheduledTime.FieldLabel;
-            pTask.ScheduledTime.FieldName = task1.ScheduledTime.FieldName;
-            pTask.ScheduledTime.Tag = task1.ScheduledTime.Tag;
-            pTask.DateOffset.Value = task1.DateOffset.Value;
-            pTask.DateOffset.MaximumValue = task1.DateOffset.MaximumValue;
-            pTask.DateOffset.MinimumValue = task1.DateOffset.MinimumValue;
-            pTask.DateOffset.Key = task1.DateOffset.Key;
-            pTask.DateOffset.OptionListDefined = task1.DateOffset.OptionListDefined;
-            pTask.DateOffset.OptionListExclusive = task1.DateOffset.OptionListExclusive;
-            pTask.DateOffset.Mandatory = task1.DateOffset.Mandatory;
-            pTask.DateOffset.OptionListId = task1.DateOffset.OptionListId;
-            pTask.DateOffset.ResourceId = task1.DateOffset.ResourceId;
-            pTask.DateOffset.Modifiable = task1.DateOffset.Modifiable;
-            pTask.DateOffset.FieldLabel = task1.DateOffset.FieldLabel;
-            pTask.DateOffset.FieldName = task1.DateOffset.FieldName;
-            pTask.DateOffset.Tag = task1.DateOffset.Tag;
-            pTask.DateOffsetUnit.Value = task1.DateOffsetUnit.Value;
-            pTask.DateOffsetUnit.MaximumValue = task1.DateOffsetUnit.MaximumValue;
-            pTask.DateOffsetUnit.MinimumValue = task1.DateOffsetUnit.MinimumValue;
-            pTask.DateOffsetUnit.Key = task1.DateOffsetUnit.Key;
-            pTask.DateOffsetUnit.OptionListDefined = task1.DateOffsetUnit.OptionListDefined;
-            pTask.DateOffsetUnit.OptionListExclusive = task1.DateOffsetUnit.OptionListExclusive;
-            pTask.DateOffsetUnit.Mandatory = task1.DateOffsetUnit.Mandatory;
-            pTask.DateOffsetUnit.OptionListId = task1.DateOffsetUnit.OptionListId;
-            pTask.DateOffsetUnit.ResourceId = task1.DateOffsetUnit.ResourceId;
-            pTask.DateOffsetUnit.Modifiable = task1.DateOffsetUnit.Modifiable;
-            pTask.DateOffsetUnit.FieldLabel = task1.DateOffsetUnit.FieldLabel;
-            pTask.DateOffsetUnit.FieldName = task1.DateOffsetUnit.FieldName;
-            pTask.DateOffsetUnit.Tag = task1.DateOffsetUnit.Tag;
-            pTask.LeadDateTime.Modifiable = task1.LeadDateTime.Modifiable;
-            pTask.LeadDateTime.NullPossible = task1.LeadDateTime.NullPossible;
-            pTask.LeadDateTime.TimeValue = task1.LeadDateTime.TimeValue;
-            pTask.LeadDateTime.DateValue = task1.LeadDateTime.DateValue;
-            pTask.LeadDateTime.Value = task1.LeadDateTime.Value;
+            pTask.DateTime.Key = dataTask.DateTime.Key;
+            pTask.DateTime.OptionListDefined = dataTask.DateTime.OptionListDefined;
+            pTask.DateTime.OptionListExclusive = dataTask.DateTime.OptionListExclusive;
+            pTask.DateTime.Mandatory = dataTask.DateTime.Mandatory;
+            pTask.DateTime.OptionListId = dataTask.DateTime.OptionListId;
+            pTask.DateTime.ResourceId = dataTask.DateTime.ResourceId;
+            pTask.DateTime.FieldLabel = dataTask.DateTime.FieldLabel;
+            pTask.DateTime.FieldName = dataTask.DateTime.FieldName;
+            pTask.DateTime.Tag = dataTask.DateTime.Tag;
+            pTask.ScheduledTime.MustBeUserOrGroupKey = dataTask.ScheduledTime.MustBeUserOrGroupKey;
+            pTask.ScheduledTime.MustBeUserKey = dataTask.ScheduledTime.MustBeUserKey;
+            pTask.ScheduledTime.MaximumCharacters = dataTask.ScheduledTime.MaximumCharacters;
+            pTask.ScheduledTime.MinimumCharacters = dataTask.ScheduledTime.MinimumCharacters;
+            pTask.ScheduledTime.Value = dataTask.ScheduledTime.Value;
+            pTask.ScheduledTime.Key = dataTask.ScheduledTime.Key;
+            pTask.ScheduledTime.OptionListDefined = dataTask.ScheduledTime.OptionListDefined;
+            pTask.ScheduledTime.OptionListExclusive = dataTask.ScheduledTime.OptionListExclusive;
+            pTask.ScheduledTime.Mandatory = dataTask.ScheduledTime.Mandatory;
+            pTask.ScheduledTime.OptionListId = dataTask.ScheduledTime.OptionListId;
+            pTask.ScheduledTime.ResourceId = dataTask.ScheduledTime.ResourceId;
+            pTask.ScheduledTime.Modifiable = dataTask.ScheduledTime.Modifiable;
+            pTask.ScheduledTime.FieldLabel = dataTask.ScheduledTime.FieldLabel;
+            pTask.ScheduledTime.FieldName = dataTask.ScheduledTime.FieldName;
+            pTask.ScheduledTime.Tag = dataTask.ScheduledTime.Tag;
+            pTask.DateOffset.Value = dataTask.DateOffset.Value;
+            pTask.DateOffset.MaximumValue = dataTask.DateOffset.MaximumValue;
+            pTask.DateOffset.MinimumValue = dataTask.DateOffset.MinimumValue;
+            pTask.DateOffset.Key = dataTask.DateOffset.Key;
+            pTask.DateOffset.OptionListDefined = dataTask.DateOffset.OptionListDefined;
+            pTask.DateOffset.OptionListExclusive = dataTask.DateOffset.OptionListExclusive;
+            pTask.DateOffset.Mandatory = dataTask.DateOffset.Mandatory;
+            pTask.DateOffset.OptionListId = dataTask.DateOffset.OptionListId;
+            pTask.DateOffset.ResourceId = dataTask.DateOffset.ResourceId;
+            pTask.DateOffset.Modifiable = dataTask.DateOffset.Modifiable;
+            pTask.DateOffset.FieldLabel = dataTask.DateOffset.FieldLabel;
+            pTask.DateOffset.FieldName = dataTask.DateOffset.FieldName;
+            pTask.DateOffset.Tag = dataTask.DateOffset.Tag;
+            pTask.DateOffsetUnit.Value = dataTask.DateOffsetUnit.Value;
+            pTask.DateOffsetUnit.MaximumValue = dataTask.DateOffsetUnit.MaximumValue;
+            pTask.DateOffsetUnit.MinimumValue = dataTask.DateOffsetUnit.MinimumValue;
+            pTask.DateOffsetUnit.Key = dataTask.DateOffsetUnit.Key;
+            pTask.DateOffsetUnit.OptionListDefined = dataTask.DateOffsetUnit.OptionListDefined;
+            pTask.DateOffsetUnit.OptionListExclusive = dataTask.DateOffsetUnit.OptionListExclusive;
+            pTask.DateOffsetUnit.Mandatory = dataTask.DateOffsetUnit.Mandatory;
+            pTask.DateOffsetUnit.OptionListId = dataTask.DateOffsetUnit.OptionListId;
+            pTask.DateOffsetUnit.ResourceId = dataTask.DateOffsetUnit.ResourceId;
+            pTask.DateOffsetUnit.Modifiable = dataTask.DateOffsetUnit.Modifiable;
+            pTask.DateOffsetUnit.FieldLabel = dataTask.DateOffsetUnit.FieldLabel;
+            pTask.DateOffsetUnit.FieldName = dataTask.DateOffsetUnit.FieldName;
+            pTask.DateOffsetUnit.Tag = dataTask.DateOffsetUnit.Tag;
+            pTask.LeadDateTime.Modifiable = dataTask.LeadDateTime.Modifiable;
+            pTask.LeadDateTime.NullPossible = dataTask.LeadDateTime.NullPossible;
+            pTask.LeadDateTime.TimeValue = dataTask.LeadDateTime.TimeValue;
+            pTask.LeadDateTime.DateValue = dataTask.LeadDateTime.DateValue;
+            pTask.LeadDateTime.Value = dataTask.LeadDateTime.Value;
             // LeadDateTime returns the same shared patterns.
             pTask.LeadDateTime.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
             pTask.LeadDateTime.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
             pTask.LeadDateTime.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
-            pTask.LeadDateTime.Key = task1.LeadDateTime.Key;
-            pTask.LeadDateTime.OptionListDefined = task1.LeadDateTime.OptionListDefined;
-            pTask.LeadDateTime.OptionListExclusive = task1.LeadDateTime.OptionListExclusive;
-            pTask.LeadDateTime.Mandatory = task1.LeadDateTime.Mandatory;
-            pTask.LeadDateTime.OptionListId = task1.LeadDateTime.OptionListId;
-            pTask.LeadDateTime.ResourceId = task1.LeadDateTime.ResourceId;
-            pTask.LeadDateTime.FieldLabel = task1.LeadDateTime.FieldLabel;
-            pTask.LeadDateTime.FieldName = task1.LeadDateTime.FieldName;
-            pTask.LeadDateTime.Tag = task1.LeadDateTime.Tag;
-            pTask.SnoozeEndDateTime.Modifiable = task1.SnoozeEndDateTime.Modifiable;
-            pTask.SnoozeEndDateTime.NullPossible = task1.SnoozeEndDateTime.NullPossible;
-            pTask.SnoozeEndDateTime.TimeValue = task1.SnoozeEndDateTime.TimeValue;
-            pTask.SnoozeEndDateTime.DateValue = task1.SnoozeEndDateTime.DateValue;
-            pTask.SnoozeEndDateTime.Value = task1.SnoozeEndDateTime.Value;
+            pTask.LeadDateTime.Key = dataTask.LeadDateTime.Key;
+            pTask.LeadDateTime.OptionListDefined = dataTask.LeadDateTime.OptionListDefined;
+            pTask.LeadDateTime.OptionListExclusive = dataTask.LeadDateTime.OptionListExclusive;
+            pTask.LeadDateTime.Mandatory = dataTask.LeadDateTime.Mandatory;
+            pTask.LeadDateTime.OptionListId = dataTask.LeadDateTime.OptionListId;
+            pTask.LeadDateTime.ResourceId = dataTask.LeadDateTime.ResourceId;
+            pTask.LeadDateTime.FieldLabel = dataTask.LeadDateTime.FieldLabel;
+            pTask.LeadDateTime.FieldName = dataTask.LeadDateTime.FieldName;
+            pTask.LeadDateTime.Tag = dataTask.LeadDateTime.Tag;
+            pTask.SnoozeEndDateTime.Modifiable = dataTask.SnoozeEndDateTime.Modifiable;
+            pTask.SnoozeEndDateTime.NullPossible = dataTask.SnoozeEndDateTime.NullPossible;
+            pTask.SnoozeEndDateTime.TimeValue = dataTask.SnoozeEndDateTime.TimeValue;
+            pTask.SnoozeEndDateTime.DateValue = dataTask.SnoozeEndDateTime.DateValue;
+            pTask.SnoozeEndDateTime.Value = dataTask.SnoozeEndDateTime.Value;
             // SnoozeEndDateTime returns the same shared patterns.
             pTask.SnoozeEndDateTime.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
             pTask.SnoozeEndDateTime.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
             pTask.SnoozeEndDateTime.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
-            pTask.SnoozeEndDateTime.Key = task1.SnoozeEndDateTime.Key;
-            pTask.SnoozeEndDateTime.OptionListDefined = task1.SnoozeEndDateTime.OptionListDefined;
-            pTask.SnoozeEndDateTime.OptionListExclusive = task1.SnoozeEndDateTime.OptionListExclusive;
-            pTask.SnoozeEndDateTime.Mandatory = task1.SnoozeEndDateTime.Mandatory;
-            pTask.SnoozeEndDateTime.OptionListId = task1.SnoozeEndDateTime.OptionListId;
-            pTask.SnoozeEndDateTime.ResourceId = task1.SnoozeEndDateTime.ResourceId;
-            pTask.SnoozeEndDateTime.FieldLabel = task1.SnoozeEndDateTime.FieldLabel;
-            pTask.SnoozeEndDateTime.FieldName = task1.SnoozeEndDateTime.FieldName;
-            pTask.SnoozeEndDateTime.Tag = task1.SnoozeEndDateTime.Tag;
-            pTask.LeadMinutes.Value = task1.LeadMinutes.Value;
-            pTask.LeadMinutes.MaximumValue = task1.LeadMinutes.MaximumValue;
-            pTask.LeadMinutes.MinimumValue = task1.LeadMinutes.MinimumValue;
-            pTask.LeadMinutes.Key = task1.LeadMinutes.Key;
-            pTask.LeadMinutes.OptionListDefined = task1.LeadMinutes.OptionListDefined;
-            pTask.LeadMinutes.OptionListExclusive = task1.LeadMinutes.OptionListExclusive;
-            pTask.LeadMinutes.Mandatory = task1.LeadMinutes.Mandatory;
-            pTask.LeadMinutes.OptionListId = task1.LeadMinutes.OptionListId;
-            pTask.LeadMinutes.ResourceId = task1.LeadMinutes.ResourceId;
-            pTask.LeadMinutes.Modifiable = task1.LeadMinutes.Modifiable;
-            pTask.LeadMinutes.FieldLabel = task1.LeadMinutes.FieldLabel;
-            pTask.LeadMinutes.FieldName = task1.LeadMinutes.FieldName;
-            pTask.LeadMinutes.Tag = task1.LeadMinutes.Tag;
-            pTask.Priority.MustBeUserOrGroupKey = task1.Priority.MustBeUserOrGroupKey;
-            pTask.Priority.MustBeUserKey = task1.Priority.MustBeUserKey;
-            pTask.Priority.MaximumCharacters = task1.Priority.MaximumCharacters;
-            pTask.Priority.MinimumCharacters = task1.Priority.MinimumCharacters;
-            pTask.Priority.Value = task1.Priority.Value;
-            pTask.Priority.Key = task1.Priority.Key;
-            pTask.Priority.OptionListDefined = task1.Priority.OptionListDefined;
-            pTask.Priority.OptionListExclusive = task1.Priority.OptionListExclusive;
-            pTask.Priority.Mandatory = task1.Priority.Mandatory;
-            pTask.Priority.OptionListId = task1.Priority.OptionListId;
-            pTask.Priority.ResourceId = task1.Priority.ResourceId;
-            pTask.Priority.Modifiable = task1.Priority.Modifiable;
-            pTask.Priority.FieldLabel = task1.Priority.FieldLabel;
-            pTask.Priority.FieldName = task1.Priority.FieldName;
-            pTask.Priority.Tag = task1.Priority.Tag;
-            pTask.Completed.Value = task1.Completed.Value;
-            pTask.Completed.MaximumValue = task1.Completed.MaximumValue;
-            pTask.Completed.MinimumValue = task1.Completed.MinimumValue;
-            pTask.Completed.Key = task1.Completed.Key;
-            pTask.Completed.OptionListDefined = task1.Completed.OptionListDefined;
-            pTask.Completed.OptionListExclusive = task1.Completed.OptionListExclusive;
-            pTask.Completed.Mandatory = task1.Completed.Mandatory;
-            pTask.Completed.OptionListId = task1.Completed.OptionListId;
-            pTask.Completed.ResourceId = task1.Completed.ResourceId;
-            pTask.Completed.Modifiable = task1.Completed.Modifiable;
-            pTask.Completed.FieldLabel = task1.Completed.FieldLabel;
-            pTask.Completed.FieldName = task1.Completed.FieldName;
-            pTask.Completed.Tag = task1.Completed.Tag;
-            pTask.Alarm.Value = task1.Alarm.Value;
-            pTask.Alarm.MaximumValue = task1.Alarm.MaximumValue;
-            pTask.Alarm.MinimumValue = task1.Alarm.MinimumValue;
-            pTask.Alarm.Key = task1.Alarm.Key;
-            pTask.Alarm.OptionListDefined = task1.Alarm.OptionListDefined;
-            pTask.Alarm.OptionListExclusive = task1.Alarm.OptionListExclusive;
-            pTask.Alarm.Mandatory = task1.Alarm.Mandatory;
-            pTask.Alarm.OptionListId = task1.Alarm.OptionListId;
-            pTask.Alarm.ResourceId = task1.Alarm.ResourceId;
-            pTask.Alarm.Modifiable = task1.Alarm.Modifiable;
-            pTask.Alarm.FieldLabel = task1.Alarm.FieldLabel;
-            pTask.Alarm.FieldName = task1.Alarm.FieldName;
-            pTask.Alarm.Tag = task1.Alarm.Tag;
-            pTask.IconType.Value = task1.IconType.Value;
-            pTask.IconType.MaximumValue = task1.IconType.MaximumValue;
-            pTask.IconType.MinimumValue = task1.IconType.MinimumValue;
-            pTask.IconType.Key = task1.IconType.Key;
-            pTask.IconType.OptionListDefined = task1.IconType.OptionListDefined;
-            pTask.IconType.OptionListExclusive = task1.IconType.OptionListExclusive;
-            pTask.IconType.Mandatory = task1.IconType.Mandatory;
-            pTask.IconType.OptionListId = task1.IconType.OptionListId;
-            pTask.IconType.ResourceId = task1.IconType.ResourceId;
-            pTask.IconType.Modifiable = task1.IconType.Modifiable;
-            pTask.IconType.FieldLabel = task1.IconType.FieldLabel;
-            pTask.IconType.FieldName = task1.IconType.FieldName;
-            pTask.IconType.Tag = task1.IconType.Tag;
-            pTask.Text.MustBeUserOrGroupKey = task1.Text.MustBeUserOrGroupKey;
-            pTask.Text.MustBeUserKey = task1.Text.MustBeUserKey;
-            pTask.Text.MaximumCharacters = task1.Text.MaximumCharacters;
-            pTask.Text.MinimumCharacters = task1.Text.MinimumCharacters;
-            pTask.Text.Value = task1.Text.Value;
-            pTask.Text.Key = task1.Text.Key;
-            pTask.Text.OptionListDefined = task1.Text.OptionListDefined;
-            pTask.Text.OptionListExclusive = task1.Text.OptionListExclusive;
-            pTask.Text.Mandatory = task1.Text.Mandatory;
-            pTask.Text.OptionListId = task1.Text.OptionListId;
-            pTask.Text.ResourceId = task1.Text.ResourceId;
-            pTask.Text.Modifiable = task1.Text.Modifiable;
-            pTask.Text.FieldLabel = task1.Text.FieldLabel;
-            pTask.Text.FieldName = task1.Text.FieldName;
-            pTask.Text.Tag = task1.Text.Tag;
-            pTask.CreationDate.Modifiable = task1.CreationDate.Modifiable;
-            pTask.CreationDate.NullPossible = task1.CreationDate.NullPossible;
-            pTask.CreationDate.TimeValue = task1.CreationDate.TimeValue;
-            pTask.CreationDate.DateValue = task1.CreationDate.DateValue;
-            pTask.CreationDate.Value = task1.CreationDate.Value;
+            pTask.SnoozeEndDateTime.Key = dataTask.SnoozeEndDateTime.Key;
+            pTask.SnoozeEndDateTime.OptionListDefined = dataTask.SnoozeEndDateTime.OptionListDefined;
+            pTask.SnoozeEndDateTime.OptionListExclusive = dataTask.SnoozeEndDateTime.OptionListExclusive;
+            pTask.SnoozeEndDateTime.Mandatory = dataTask.SnoozeEndDateTime.Mandatory;
+            pTask.SnoozeEndDateTime.OptionListId = dataTask.SnoozeEndDateTime.OptionListId;
+            pTask.SnoozeEndDateTime.ResourceId = dataTask.SnoozeEndDateTime.ResourceId;
+            pTask.SnoozeEndDateTime.FieldLabel = dataTask.SnoozeEndDateTime.FieldLabel;
+            pTask.SnoozeEndDateTime.FieldName = dataTask.SnoozeEndDateTime.FieldName;
+            pTask.SnoozeEndDateTime.Tag = dataTask.SnoozeEndDateTime.Tag;
+            pTask.LeadMinutes.Value = dataTask.LeadMinutes.Value;
+            pTask.LeadMinutes.MaximumValue = dataTask.LeadMinutes.MaximumValue;
+            pTask.LeadMinutes.MinimumValue = dataTask.LeadMinutes.MinimumValue;
+            pTask.LeadMinutes.Key = dataTask.LeadMinutes.Key;
+            pTask.LeadMinutes.OptionListDefined = dataTask.LeadMinutes.OptionListDefined;
+            pTask.LeadMinutes.OptionListExclusive = dataTask.LeadMinutes.OptionListExclusive;
+            pTask.LeadMinutes.Mandatory = dataTask.LeadMinutes.Mandatory;
+            pTask.LeadMinutes.OptionListId = dataTask.LeadMinutes.OptionListId;
+            pTask.LeadMinutes.ResourceId = dataTask.LeadMinutes.ResourceId;
+            pTask.LeadMinutes.Modifiable = dataTask.LeadMinutes.Modifiable;
+            pTask.LeadMinutes.FieldLabel = dataTask.LeadMinutes.FieldLabel;
+            pTask.LeadMinutes.FieldName = dataTask.LeadMinutes.FieldName;
+            pTask.LeadMinutes.Tag = dataTask.LeadMinutes.Tag;
+            pTask.Priority.MustBeUserOrGroupKey = dataTask.Priority.MustBeUserOrGroupKey;
+            pTask.Priority.MustBeUserKey = dataTask.Priority.MustBeUserKey;
+            pTask.Priority.MaximumCharacters = dataTask.Priority.MaximumCharacters;
+            pTask.Priority.MinimumCharacters = dataTask.Priority.MinimumCharacters;
+            pTask.Priority.Value = dataTask.Priority.Value;
+            pTask.Priority.Key = dataTask.Priority.Key;
+            pTask.Priority.OptionListDefined = dataTask.Priority.OptionListDefined;
+            pTask.Priority.OptionListExclusive = dataTask.Priority.OptionListExclusive;
+            pTask.Priority.Mandatory = dataTask.Priority.Mandatory;
+            pTask.Priority.OptionListId = dataTask.Priority.OptionListId;
+            pTask.Priority.ResourceId = dataTask.Priority.ResourceId;
+            pTask.Priority.Modifiable = dataTask.Priority.Modifiable;
+            pTask.Priority.FieldLabel = dataTask.Priority.FieldLabel;
+            pTask.Priority.FieldName = dataTask.Priority.FieldName;
+            pTask.Priority.Tag = dataTask.Priority.Tag;
+            pTask.Completed.Value = dataTask.Completed.Value;
+            pTask.Completed.MaximumValue = dataTask.Completed.MaximumValue;
+            pTask.Completed.MinimumValue = dataTask.Completed.MinimumValue;
+            pTask.Completed.Key = dataTask.Completed.Key;
+            pTask.Completed.OptionListDefined = dataTask.Completed.OptionListDefined;
+            pTask.Completed.OptionListExclusive = dataTask.Completed.OptionListExclusive;
+            pTask.Completed.Mandatory = dataTask.Completed.Mandatory;
+            pTask.Completed.OptionListId = dataTask.Completed.OptionListId;
+            pTask.Completed.ResourceId = dataTask.Completed.ResourceId;
+            pTask.Completed.Modifiable = dataTask.Completed.Modifiable;
+            pTask.Completed.FieldLabel = dataTask.Completed.FieldLabel;
+            pTask.Completed.FieldName = dataTask.Completed.FieldName;
+            pTask.Completed.Tag = dataTask.Completed.Tag;
+            pTask.Alarm.Value = dataTask.Alarm.Value;
+            pTask.Alarm.MaximumValue = dataTask.Alarm.MaximumValue;
+            pTask.Alarm.MinimumValue = dataTask.Alarm.MinimumValue;
+            pTask.Alarm.Key = dataTask.Alarm.Key;
+            pTask.Alarm.OptionListDefined = dataTask.Alarm.OptionListDefined;
+            pTask.Alarm.OptionListExclusive = dataTask.Alarm.OptionListExclusive;
+            pTask.Alarm.Mandatory = dataTask.Alarm.Mandatory;
+            pTask.Alarm.OptionListId = dataTask.Alarm.OptionListId;
+            pTask.Alarm.ResourceId = dataTask.Alarm.ResourceId;
+            pTask.Alarm.Modifiable = dataTask.Alarm.Modifiable;
+            pTask.Alarm.FieldLabel = dataTask.Alarm.FieldLabel;
+            pTask.Alarm.FieldName = dataTask.Alarm.FieldName;
+            pTask.Alarm.Tag = dataTask.Alarm.Tag;
+            pTask.IconType.Value = dataTask.IconType.Value;
+            pTask.IconType.MaximumValue = dataTask.IconType.MaximumValue;
+            pTask.IconType.MinimumValue = dataTask.IconType.MinimumValue;
+            pTask.IconType.Key = dataTask.IconType.Key;
+            pTask.IconType.OptionListDefined = dataTask.IconType.OptionListDefined;
+            pTask.IconType.OptionListExclusive = dataTask.IconType.OptionListExclusive;
+            pTask.IconType.Mandatory = dataTask.IconType.Mandatory;
+            pTask.IconType.OptionListId = dataTask.IconType.OptionListId;
+            pTask.IconType.ResourceId = dataTask.IconType.ResourceId;
+            pTask.IconType.Modifiable = dataTask.IconType.Modifiable;
+            pTask.IconType.FieldLabel = dataTask.IconType.FieldLabel;
+            pTask.IconType.FieldName = dataTask.IconType.FieldName;
+            pTask.IconType.Tag = dataTask.IconType.Tag;
+            pTask.Text.MustBeUserOrGroupKey = dataTask.Text.MustBeUserOrGroupKey;
+            pTask.Text.MustBeUserKey = dataTask.Text.MustBeUserKey;
+            pTask.Text.MaximumCharacters = dataTask.Text.MaximumCharacters;
+            pTask.Text.MinimumCharacters = dataTask.Text.MinimumCharacters;
+            pTask.Text.Value = dataTask.Text.Value;
+            pTask.Text.Key = dataTask.Text.Key;
+            pTask.Text.OptionListDefined = dataTask.Text.OptionListDefined;
+            pTask.Text.OptionListExclusive = dataTask.Text.OptionListExclusive;
+            pTask.Text.Mandatory = dataTask.Text.Mandatory;
+            pTask.Text.OptionListId = dataTask.Text.OptionListId;
+            pTask.Text.ResourceId = dataTask.Text.ResourceId;
+            pTask.Text.Modifiable = dataTask.Text.Modifiable;
+            pTask.Text.FieldLabel = dataTask.Text.FieldLabel;
+            pTask.Text.FieldName = dataTask.Text.FieldName;
+            pTask.Text.Tag = dataTask.Text.Tag;
+            pTask.CreationDate.Modifiable = dataTask.CreationDate.Modifiable;
+            pTask.CreationDate.NullPossible = dataTask.CreationDate.NullPossible;
+            pTask.CreationDate.TimeValue = dataTask.CreationDate.TimeValue;
+            pTask.CreationDate.DateValue = dataTask.CreationDate.DateValue;
+            pTask.CreationDate.Value = dataTask.CreationDate.Value;
             // CreationDate returns the same shared patterns.
             pTask.CreationDate.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
             pTask.CreationDate.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
             pTask.CreationDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
-            pTask.CreationDate.Key = task1.CreationDate.Key;
-            pTask.CreationDate.OptionListDefined = task1.CreationDate.OptionListDefined;
-            pTask.CreationDate.OptionListExclusive = task1.CreationDate.OptionListExclusive;
-            pTask.CreationDate.Mandatory = task1.CreationDate.Mandatory;
-            pTask.CreationDate.OptionListId = task1.CreationDate.OptionListId;
-            pTask.CreationDate.ResourceId = task1.CreationDate.ResourceId;
-            pTask.CreationDate.FieldLabel = task1.CreationDate.FieldLabel;
-            pTask.CreationDate.FieldName = task1.CreationDate.FieldName;
-            pTask.CreationDate.Tag = task1.CreationDate.Tag;
-            pTask.Creator.MustBeUserOrGroupKey = task1.Creator.MustBeUserOrGroupKey;
-            pTask.Creator.MustBeUserKey = task1.Creator.MustBeUserKey;
-            pTask.Creator.MaximumCharacters = task1.Creator.MaximumCharacters;
-            pTask.Creator.MinimumCharacters = task1.Creator.MinimumCharacters;
-            pTask.Creator.Value = task1.Creator.Value;
-            pTask.Creator.Key = task1.Creator.Key;
-            pTask.Creator.OptionListDefined = task1.Creator.OptionListDefined;
-            pTask.Creator.OptionListExclusive = task1.Creator.OptionListExclusive;
-            pTask.Creator.Mandatory = task1.Creator.Mandatory;
-            pTask.Creator.OptionListId = task1.Creator.OptionListId;
-            pTask.Creator.ResourceId = task1.Creator.ResourceId;
-            pTask.Creator.Modifiable = task1.Creator.Modifiable;
-            pTask.Creator.FieldLabel = task1.Creator.FieldLabel;
-            pTask.Creator.FieldName = task1.Creator.FieldName;
-            pTask.Creator.Tag = task1.Creator.Tag;
-            pTask.Parent.MustBeUserOrGroupKey = task1.Parent.MustBeUserOrGroupKey;
-            pTask.Parent.MustBeUserKey = task1.Parent.MustBeUserKey;
-            pTask.Parent.MaximumCharacters = task1.Parent.MaximumCharacters;
-            pTask.Parent.MinimumCharacters = task1.Parent.MinimumCharacters;
-            pTask.Parent.Value = task1.Parent.Value;
-            pTask.Parent.Key = task1.Parent.Key;
-            pTask.Parent.OptionListDefined = task1.Parent.OptionListDefined;
-            pTask.Parent.OptionListExclusive = task1.Parent.OptionListExclusive;
-            pTask.Parent.Mandatory = task1.Parent.Mandatory;
-            pTask.Parent.OptionListId = task1.Parent.OptionListId;
-            pTask.Parent.ResourceId = task1.Parent.ResourceId;
-            pTask.Parent.Modifiable = task1.Parent.Modifiable;
-            pTask.Parent.FieldLabel = task1.Parent.FieldLabel;
-            pTask.Parent.FieldName = task1.Parent.FieldName;
-            pTask.Parent.Tag = task1.Parent.Tag;
-            pTask.ParentKey.MustBeUserOrGroupKey = task1.ParentKey.MustBeUserOrGroupKey;
-            pTask.ParentKey.MustBeUserKey = task1.ParentKey.MustBeUserKey;
-            pTask.ParentKey.MaximumCharacters = task1.ParentKey.MaximumCharacters;
-            pTask.ParentKey.MinimumCharacters = task1.ParentKey.MinimumCharacters;
-            pTask.ParentKey.Value = task1.ParentKey.Value;
-            pTask.ParentKey.Key = task1.ParentKey.Key;
-            pTask.ParentKey.OptionListDefined = task1.ParentKey.OptionListDefined;
-            pTask.ParentKey.OptionListExclusive = task1.ParentKey.OptionListExclusive;
-            pTask.ParentKey.Mandatory = task1.ParentKey.Mandatory;
-            pTask.ParentKey.OptionListId = task1.ParentKey.OptionListId;
-            pTask.ParentKey.ResourceId = task1.ParentKey.ResourceId;
-            pTask.ParentKey.Modifiable = task1.ParentKey.Modifiable;
-            pTask.ParentKey.FieldLabel = task1.ParentKey.FieldLabel;
-            pTask.ParentKey.FieldName = task1.ParentKey.FieldName;
-            pTask.ParentKey.Tag = task1.ParentKey.Tag;
-            pTask.ParentContactKey.MustBeUserOrGroupKey = task1.ParentContactKey.MustBeUserOrGroupKey;
-            pTask.ParentContactKey.MustBeUserKey = task1.ParentContactKey.MustBeUserKey;
-            pTask.ParentContactKey.MaximumCharacters = task1.ParentContactKey.MaximumCharacters;
-            pTask.ParentContactKey.MinimumCharacters = task1.ParentContactKey.MinimumCharacters;
-            pTask.ParentContactKey.Value = task1.ParentContactKey.Value;
-            pTask.ParentContactKey.Key = task1.ParentContactKey.Key;
-            pTask.ParentContactKey.OptionListDefined = task1.ParentContactKey.OptionListDefined;
-            pTask.ParentContactKey.OptionListExclusive = task1.ParentContactKey.OptionListExclusive;
-            pTask.ParentContactKey.Mandatory = task1.ParentContactKey.Mandatory;
-            pTask.ParentContactKey.OptionListId = task1.ParentContactKey.OptionListId;
-            pTask.ParentContactKey.ResourceId = task1.ParentContactKey.ResourceId;
-            pTask.ParentContactKey.Modifiable = task1.ParentContactKey.Modifiable;
-            pTask.ParentContactKey.FieldLabel = task1.ParentContactKey.FieldLabel;
-            pTask.ParentContactKey.FieldName = task1.ParentContactKey.FieldName;
-            pTask.ParentContactKey.Tag = task1.ParentContactKey.Tag;
-            pTask.PersonalActivity.Value = task1.PersonalActivity.Value;
-            pTask.PersonalActivity.MaximumValue = task1.PersonalActivity.MaximumValue;
-            pTask.PersonalActivity.MinimumValue = task1.PersonalActivity.MinimumValue;
-            pTask.PersonalActivity.Key = task1.PersonalActivity.Key;
-            pTask.PersonalActivity.OptionListDefined = task1.PersonalActivity.OptionListDefined;
-            pTask.PersonalActivity.OptionListExclusive = task1.PersonalActivity.OptionListExclusive;
-            pTask.PersonalActivity.Mandatory = task1.PersonalActivity.Mandatory;
-            pTask.PersonalActivity.OptionListId = task1.PersonalActivity.OptionListId;
-            pTask.PersonalActivity.ResourceId = task1.PersonalActivity.ResourceId;
-            pTask.PersonalActivity.Modifiable = task1.PersonalActivity.Modifiable;
-            pTask.PersonalActivity.FieldLabel = task1.PersonalActivity.FieldLabel;
-            pTask.PersonalActivity.FieldName = task1.PersonalActivity.FieldName;
-            pTask.PersonalActivity.Tag = task1.PersonalActivity.Tag;
-            pTask.IsModifiable = task1.IsModifiable;
-            pTask.IsTemplated = task1.IsTemplated;
-            pTask.IsCaseFollowUp = task1.IsCaseFollowUp;
+            pTask.CreationDate.Key = dataTask.CreationDate.Key;
+            pTask.CreationDate.OptionListDefined = dataTask.CreationDate.OptionListDefined;
+            pTask.CreationDate.OptionListExclusive = dataTask.CreationDate.OptionListExclusive;
+            pTask.CreationDate.Mandatory = dataTask.CreationDate.Mandatory;
+            pTask.CreationDate.OptionListId = dataTask.CreationDate.OptionListId;
+            pTask.CreationDate.ResourceId = dataTask.CreationDate.ResourceId;
+            pTask.CreationDate.FieldLabel = dataTask.CreationDate.FieldLabel;
+            pTask.CreationDate.FieldName = dataTask.CreationDate.FieldName;
+            pTask.CreationDate.Tag = dataTask.CreationDate.Tag;
+            pTask.Creator.MustBeUserOrGroupKey = dataTask.Creator.MustBeUserOrGroupKey;
+            pTask.Creator.MustBeUserKey = dataTask.Creator.MustBeUserKey;
+            pTask.Creator.MaximumCharacters = dataTask.Creator.MaximumCharacters;
+            pTask.Creator.MinimumCharacters = dataTask.Creator.MinimumCharacters;
+            pTask.Creator.Value = dataTask.Creator.Value;
+            pTask.Creator.Key = dataTask.Creator.Key;
+            pTask.Creator.OptionListDefined = dataTask.Creator.OptionListDefined;
+            pTask.Creator.OptionListExclusive = dataTask.Creator.OptionListExclusive;
+            pTask.Creator.Mandatory = dataTask.Creator.Mandatory;
+            pTask.Creator.OptionListId = dataTask.Creator.OptionListId;
+            pTask.Creator.ResourceId = dataTask.Creator.ResourceId;
+            pTask.Creator.Modifiable = dataTask.Creator.Modifiable;
+            pTask.Creator.FieldLabel = dataTask.Creator.FieldLabel;
+            pTask.Creator.FieldName = dataTask.Creator.FieldName;
+            pTask.Creator.Tag = dataTask.Creator.Tag;
+            pTask.Parent.MustBeUserOrGroupKey = dataTask.Parent.MustBeUserOrGroupKey;
+            pTask.Parent.MustBeUserKey = dataTask.Parent.MustBeUserKey;
+            pTask.Parent.MaximumCharacters = dataTask.Parent.MaximumCharacters;
+            pTask.Parent.MinimumCharacters = dataTask.Parent.MinimumCharacters;
+            pTask.Parent.Value = dataTask.Parent.Value;
+            pTask.Parent.Key = dataTask.Parent.Key;
+            pTask.Parent.OptionListDefined = dataTask.Parent.OptionListDefined;
+            pTask.Parent.OptionListExclusive = dataTask.Parent.OptionListExclusive;
+            pTask.Parent.Mandatory = dataTask.Parent.Mandatory;
+            pTask.Parent.OptionListId = dataTask.Parent.OptionListId;
+            pTask.Parent.ResourceId = dataTask.Parent.ResourceId;
+            pTask.Parent.Modifiable = dataTask.Parent.Modifiable;
+            pTask.Parent.FieldLabel = dataTask.Parent.FieldLabel;
+            pTask.Parent.FieldName = dataTask.Parent.FieldName;
+            pTask.Parent.Tag = dataTask.Parent.Tag;
+            pTask.ParentKey.MustBeUserOrGroupKey = dataTask.ParentKey.MustBeUserOrGroupKey;
+            pTask.ParentKey.MustBeUserKey = dataTask.ParentKey.MustBeUserKey;
+            pTask.ParentKey.MaximumCharacters = dataTask.ParentKey.MaximumCharacters;
+            pTask.ParentKey.MinimumCharacters = dataTask.ParentKey.MinimumCharacters;
+            pTask.ParentKey.Value = dataTask.ParentKey.Value;
+            pTask.ParentKey.Key = dataTask.ParentKey.Key;
+            pTask.ParentKey.OptionListDefined = dataTask.ParentKey.OptionListDefined;
+            pTask.ParentKey.OptionListExclusive = dataTask.ParentKey.OptionListExclusive;
+            pTask.ParentKey.Mandatory = dataTask.ParentKey.Mandatory;
+            pTask.ParentKey.OptionListId = dataTask.ParentKey.OptionListId;
+            pTask.ParentKey.ResourceId = dataTask.ParentKey.ResourceId;
+            pTask.ParentKey.Modifiable = dataTask.ParentKey.Modifiable;
+            pTask.ParentKey.FieldLabel = dataTask.ParentKey.FieldLabel;
+            pTask.ParentKey.FieldName = dataTask.ParentKey.FieldName;
+            pTask.ParentKey.Tag = dataTask.ParentKey.Tag;
+            pTask.ParentContactKey.MustBeUserOrGroupKey = dataTask.ParentContactKey.MustBeUserOrGroupKey;
+            pTask.ParentContactKey.MustBeUserKey = dataTask.ParentContactKey.MustBeUserKey;
+            pTask.ParentContactKey.MaximumCharacters = dataTask.ParentContactKey.MaximumCharacters;
+            pTask.ParentContactKey.MinimumCharacters = dataTask.ParentContactKey.MinimumCharacters;
+            pTask.ParentContactKey.Value = dataTask.ParentContactKey.Value;
+            pTask.ParentContactKey.Key = dataTask.ParentContactKey.Key;
+            pTask.ParentContactKey.OptionListDefined = dataTask.ParentContactKey.OptionListDefined;
+            pTask.ParentContactKey.OptionListExclusive = dataTask.ParentContactKey.OptionListExclusive;
+            pTask.ParentContactKey.Mandatory = dataTask.ParentContactKey.Mandatory;
+            pTask.ParentContactKey.OptionListId = dataTask.ParentContactKey.OptionListId;
+            pTask.ParentContactKey.ResourceId = dataTask.ParentContactKey.ResourceId;
+            pTask.ParentContactKey.Modifiable = dataTask.ParentContactKey.Modifiable;
+            pTask.ParentContactKey.FieldLabel = dataTask.ParentContactKey.FieldLabel;
+            pTask.ParentContactKey.FieldName = dataTask.ParentContactKey.FieldName;
+            pTask.ParentContactKey.Tag = dataTask.ParentContactKey.Tag;
+            pTask.PersonalActivity.Value = dataTask.PersonalActivity.Value;
+            pTask.PersonalActivity.MaximumValue = dataTask.PersonalActivity.MaximumValue;
+            pTask.PersonalActivity.MinimumValue = dataTask.PersonalActivity.MinimumValue;
+            pTask.PersonalActivity.Key = dataTask.PersonalActivity.Key;
+            pTask.PersonalActivity.OptionListDefined = dataTask.PersonalActivity.OptionListDefined;
+            pTask.PersonalActivity.OptionListExclusive = dataTask.PersonalActivity.OptionListExclusive;
+            pTask.PersonalActivity.Mandatory = dataTask.PersonalActivity.Mandatory;
+            pTask.PersonalActivity.OptionListId = dataTask.PersonalActivity.OptionListId;
+            pTask.PersonalActivity.ResourceId = dataTask.PersonalActivity.ResourceId;
+            pTask.PersonalActivity.Modifiable = dataTask.PersonalActivity.Modifiable;
+            pTask.PersonalActivity.FieldLabel = dataTask.PersonalActivity.FieldLabel;
+            pTask.PersonalActivity.FieldName = dataTask.PersonalActivity.FieldName;
+            pTask.PersonalActivity.Tag = dataTask.PersonalActivity.Tag;
+            pTask.IsModifiable = dataTask.IsModifiable;
+            pTask.IsTemplated = dataTask.IsTemplated;
+            pTask.IsCaseFollowUp = dataTask.IsCaseFollowUp;
             // IsScheduledActionPlanTask is only returned, never read from the caller. The stored
             // task decides its value.
-            pTask.IsScheduledActionPlanTask = task1.IsScheduledActionPlanTask;
+            pTask.IsScheduledActionPlanTask = dataTask.IsScheduledActionPlanTask;
             // OwnerAddressBook is assigned unconditionally here, so the caller can receive null
-            // even after sending a value, if task1 holds null.
-            pTask.OwnerAddressBook = task1.OwnerAddressBook;
+            // even after sending a value, if dataTask holds null.
+            pTask.OwnerAddressBook = dataTask.OwnerAddressBook;
             // The task key is written last. A caller that sent no key receives the key held by
-            // task1 after Update, and can use it for later updates of the same record.
-            pTask.Key = task1.Key;
+            // dataTask after Update, and can use it for later updates of the same record.
+            pTask.Key = dataTask.Key;
         }
         catch (MxException e)
         {
