@@ -6,7 +6,7 @@ namespace Valraria.Data
 	public partial class Opportunity
 	{
 		/// <summary>A new opportunity of the entry.</summary>
-		public Opportunity(string parentKey) : this(parentKey, (Opportunity)null) { }
+		public Opportunity(string parentKey) : this(parentKey, null) { }
 
 		private static readonly string[] StatusNames = { "New", "Updated", "In progress", "Won", "Lost", "Abandoned", "Suspended" };
 
