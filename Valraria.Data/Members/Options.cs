@@ -43,8 +43,7 @@ namespace Valraria.Data
 			MxString s = field as MxString;
 			if (s != null && (s.MustBeUserKey || s.MustBeUserOrGroupKey))
 			{
-				OptionList users = UserOptions(s.MustBeUserOrGroupKey);
-				return users;
+				return UserOptions(s.MustBeUserOrGroupKey);
 			}
 			return ReadList(field);
 		}
