@@ -14,7 +14,7 @@ namespace Valraria.Data
 		internal static OptionList StatusList()
 		{
 			OptionList list = new OptionList();
-			for (int i = 0; i < StatusNames.Length; i++) if (i != 1) list.Add(new Option(StatusOptionListId, StatusNames[i], i.ToString()));
+			for (int i = 0; i < StatusNames.Length; i++) if (i != (int)StatusType.Updated) list.Add(new Option(StatusOptionListId, StatusNames[i], i.ToString()));
 			return list;
 		}
 
