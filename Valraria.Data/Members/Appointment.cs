@@ -37,7 +37,7 @@ namespace Valraria.Data
 	{
 		/// <summary>
 		/// Stores the new appointment as Insert does; the product and category (user-defined fields of appointments)
-		/// are not stored (no part shows where appointments keep them), the users are told through their
+		/// are not stored (nothing in the program shows where appointments keep them), the users are told through their
 		/// notification list as any new group appointment.
 		/// </summary>
 		public void Insert(Appointment appointment, string productId, string categoriesId, bool notifyUsers) { Insert(appointment); }

@@ -1,2 +1,2 @@
-// The my-work-day dashboard page names this namespace; no part holds a class of it.
+// The my-work-day dashboard page names this namespace; no class of the program is declared in it.
 namespace Valraria.Employee.Configuration { }
