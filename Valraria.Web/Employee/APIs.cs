@@ -614,7 +614,7 @@ namespace Valraria.Employee
 
                 ValueRange vr = (ValueRange)vs.Values[i];
 
-                // PR: 24852 -- There's a problem with the handling of '*' characters in the search string.
+                // There's a problem with the handling of '*' characters in the search string.
                 // The % character was being explicitly inserted into the string here, we just need to
                 // replace the '*' with '%' and let them handle it.
                 string from = vr.NonQuotedFrom.Replace("*", "%");

@@ -248,21 +248,21 @@ namespace Valraria.Employee
 						sLabel = "";
 						// The display text is cut to 16 characters, and the full text is kept in
 						// the anchor title so it still appears on hover.
-						sValue = m_Server.HtmlEncode(MaxData.TrimLongString(udfDef.Field.ToFriendlyString(MaxData.GetPortalCultureString()), (16))); //INDEX-254
+						sValue = m_Server.HtmlEncode(MaxData.TrimLongString(udfDef.Field.ToFriendlyString(MaxData.GetPortalCultureString()), (16)));
 						sValue = String.Format("<a title=\"{0}\">{1}</a>", m_Server.HtmlEncode(udfDef.Field.ToFriendlyString(MaxData.GetPortalCultureString())), sValue);
 					}
 					else
 					{
-						sLabel = m_Server.HtmlEncode(MaxData.TrimLongString(udfDef.Field.ToFriendlyString(MaxData.GetPortalCultureString()), (16))); //INDEX-254
+						sLabel = m_Server.HtmlEncode(MaxData.TrimLongString(udfDef.Field.ToFriendlyString(MaxData.GetPortalCultureString()), (16)));
 						sLabel = String.Format("<a title=\"{0}\">{1}</a>", m_Server.HtmlEncode(udfDef.Field.ToFriendlyString(MaxData.GetPortalCultureString())), sLabel);
 						sValue = "";
 					}
 				}
 				else
 				{
-					sValue = m_Server.HtmlEncode(MaxData.TrimLongString(udfDef.Field.ToFriendlyString(MaxData.GetPortalCultureString()), (16))); //INDEX-254
+					sValue = m_Server.HtmlEncode(MaxData.TrimLongString(udfDef.Field.ToFriendlyString(MaxData.GetPortalCultureString()), (16)));
 					sValue = String.Format("<a title=\"{0}\">{1}</a>", m_Server.HtmlEncode(udfDef.Field.ToFriendlyString(MaxData.GetPortalCultureString())), sValue);
-					sLabel = m_Server.HtmlEncode(MaxData.TrimLongString(udfDef.Field.ToFriendlyString(MaxData.GetPortalCultureString()), (16))); //INDEX-254
+					sLabel = m_Server.HtmlEncode(MaxData.TrimLongString(udfDef.Field.ToFriendlyString(MaxData.GetPortalCultureString()), (16)));
 					sLabel = String.Format("<a title=\"{0}\">{1}</a>", m_Server.HtmlEncode(udfDef.Field.ToFriendlyString(MaxData.GetPortalCultureString())), sLabel);
 				}
 			}
@@ -512,7 +512,7 @@ namespace Valraria.Employee
                                 udfAccess.Update(valueUdf.Field, key);
 		                    }
 
-					// INDEX-237 - valueUdf.Field may be null and so replacing a value with a null value.
+					// valueUdf.Field may be null and so replacing a value with a null value.
                     break;
             }
         }
@@ -679,7 +679,7 @@ namespace Valraria.Employee
 					}
 					catch (Exception)
 					{
-						// INDEX-218 - Don't care if it has an exception, set the value anyway.  
+						// Don't care if it has an exception, set the value anyway.  
 						// This is so it can restore UDFs that have been orphaned in the database.
 					}
 					ddl.Value = ((MxString) field).Value;
@@ -739,7 +739,7 @@ namespace Valraria.Employee
 					}
 					catch (Exception)
 					{
-						// INDEX-218 - Don't care if it has an exception, set the value anyway.  
+						// Don't care if it has an exception, set the value anyway.  
 						// This is so it can restore UDFs that have been orphaned in the database.
 					}
 					ddl.Text = ((MxString) field).Value;

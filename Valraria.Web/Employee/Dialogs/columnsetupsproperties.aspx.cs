@@ -1140,7 +1140,7 @@ namespace Valraria.Employee.Dialogs
 				sKey = "";
 			}
 
-			// mantis #9302 - Task grid fails to retrieve Appointments 
+			// Task grid fails to retrieve Appointments 
 			// because look up key assumes "Read" instead of "Views".
 			bool bIsAppt = false;
 
@@ -1205,7 +1205,7 @@ namespace Valraria.Employee.Dialogs
 						TaskList oTaskList = new TaskList();
 						AppointmentList oApptList = new AppointmentList();
 
-						// Mantis #9249 -  Scheduler does not show Appointments in Task Column Preview
+						// Scheduler does not show Appointments in Task Column Preview
 						// Search key for read client appointments is "CACC007796",
 						// for read public appointments it is just "007796".
 						// So, the following code is to chop it if is client appointment.

@@ -186,7 +186,7 @@ namespace Valraria.Employee.Content.CalendarContent
 			taskAccess = m_maxAb.CreateTaskAccess( this.LoginString );
 			optAccess = m_maxAb.CreateOptionAccess( this.LoginString );
 			//
-			// CRM 26232: Cache the sorted user list object in session if it exists.
+			// Cache the sorted user list object in session if it exists.
 			//
 			optAccess.SetSortedUserList( this.Session[ "__optionAccessUserCache" ] );
 			this.Session[ "__optionAccessUserCache" ] = optAccess.GetSortedUserList( );
@@ -290,7 +290,7 @@ namespace Valraria.Employee.Content.CalendarContent
 			ArrayList mainArrList = new ArrayList( );
 			int Counter = 0;
 			//
-			//CrM 60848: Since there are more people coming onto the calendar form, they may all
+			//Since there are more people coming onto the calendar form, they may all
 			//have calendars with too many appointments. In such a case the page will time out.
 			//To deal with this, we shall read only a reasonable number of appointments per user, down
 			//from the default of 500.
@@ -649,13 +649,13 @@ namespace Valraria.Employee.Content.CalendarContent
 			// still reads as taken.
 			if ( !ListContainsMember( appt.Users, this.CurrentUser ) )
 			{
-				// CASE #77578 -- added the appt private check...
+				// added the appt private check...
 				if ( appt.Private.Value == 1 )
 				{
 					apptText = this.m_StrResMgr.GetString( -1, "GEN_CAL_PRIV_APPT" );
 					Access = "-1";
 				}
-				// ...CASE #77578 -- added the appt private check
+				// ...added the appt private check
 				if ( appt.Locations.Count > 0 || appt.Resources.Count > 0 )
 				{
 					if ( Access == "-1" )
@@ -848,7 +848,7 @@ namespace Valraria.Employee.Content.CalendarContent
 			elNode.SetAttribute("ID", appMember.Id.ToString() );
 			elNode.AppendChild( MyXmlElement( doc, "Name", appMember.DisplayName.ToString() ) );
 			elNode.AppendChild( MyXmlElement( doc, "Key", appMember.Key.ToString( ) ) );
-			//CRM 60731. "Show my appointments" should be checked when there is No user selected ie. empty Color ref
+			//"Show my appointments" should be checked when there is No user selected ie. empty Color ref
 			if ( appMember.ColorRef.ToString( ).CompareTo( "" ) != 0 || CurrentUser.UserId.Value == appMember.Id.ToString( ) )
 			{
 				elNode.AppendChild( MyXmlElement( doc, "Legend_Display", "Yes" ) );
@@ -1230,7 +1230,6 @@ namespace Valraria.Employee.Content.CalendarContent
 		}
 		/// <summary>
 		/// Recursive implementation to get the client site value based on comapny's master and administrative entities.
-		/// CRM 25672:
 		/// Previously this recursion was being propagated through the same eneity (i.e. a company's parent was the company itself)
 		/// if value was not present. There is now a corresponding resource entry to convert every master image to an "adminstrative 
 		/// image" when any such improper parent/child linkage occurs.

@@ -252,7 +252,7 @@ namespace Valraria.Employee.Dialogs.Campaign
                         break;
                     }
                 }
-                // Valraria 9 : TFS #10719: Message body title not sent to activity dialog when editing in Message Editor
+                // Message body title not sent to activity dialog when editing in Message Editor
                 if (!bFound)
                 {
                     MessageBodyItem item = ca.GetCampaignActivityMessageBody(readKey);

@@ -383,10 +383,10 @@ public partial class Dialogs_CompanyLibrary_AddCompanyLibItem : Valraria.Employe
             cldStore.Category.Value = ddlCategory.SelectedValue;
             cldStore.Owner.Value = ddlOwner.SelectedValue;
 
-            // Check duplicate names for new item and the existing item has name change.   [#7224]
+            // Check duplicate names for new item and the existing item has name change.
             if (bIsNew || bDupName)
             {
-                // [#7273]Check duplicate names within the same folder.
+                // Check duplicate names within the same folder.
                 CompanyLibInfoList clinListExisted = cla.ReadList(cldStore.ParentFolder, null);
                 foreach (CompanyLibInfo cli in clinListExisted)
                 {

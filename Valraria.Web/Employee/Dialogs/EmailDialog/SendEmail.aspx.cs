@@ -1231,7 +1231,7 @@ namespace Valraria.Employee.Dialogs.EmailDialog
 				DefineInput();
 				CollectFormData();
 
-				// 090434 requirement - validate address-fields
+				// validate address-fields
 				ArrayList badAddresses	= new ArrayList();
 				int whichType			= 0;
 				if (ImapUtility.GetValidateRecipientAddresses(this.Page))
@@ -1349,7 +1349,7 @@ namespace Valraria.Employee.Dialogs.EmailDialog
 					this.Page.RegisterStartupScript("badAddresses", SessionVars.ScriptEnclose(jsToCache));
 					return;
 				}
-				// 090434 requirement  - END
+				// validate address-fields - END
 
 				// prevent wrong email types
 				if ((ddlSendOption.SelectedIndex == 0 && ToExtraEmails.Count == 0)
@@ -1531,7 +1531,7 @@ namespace Valraria.Employee.Dialogs.EmailDialog
 		/// <returns></returns>
 		private string AttachEmbeddedImages(string messageText)
 		{			
-			// Bugzilla 093709 begin - handle uploaded email logo properly
+			// begin - handle uploaded email logo properly
 			int indexFirstIMG = messageText.ToUpper().IndexOf("<IMG");
 
 			if (indexFirstIMG > -1)
@@ -1596,7 +1596,7 @@ namespace Valraria.Employee.Dialogs.EmailDialog
 				remainingText				= AttachEmbeddedImages(remainingText);
 				messageText					= backupText + remainingText;
 			}
-			// Bugzilla 093709 end - handle uploaded email logo properly
+			// end - handle uploaded email logo properly
 
 			return messageText;			
 		}
@@ -3054,7 +3054,7 @@ namespace Valraria.Employee.Dialogs.EmailDialog
 			LoggingDetailHelper helper		= new LoggingDetailHelper(tempHelper, this.hidLoggingDetailSessionId.Value);
 			// Save-in-documents is checked again whenever any row asks to save a document.
 			this.cbSaveInDocs.Checked		= false;
-			for (int i	= 0; i < helper.LoggingDetailView.Count; i++) // Bug 20192: index should start from zero
+			for (int i	= 0; i < helper.LoggingDetailView.Count; i++) // index should start from zero
 			{
 				if ((bool) helper.LoggingDetailView[i]["IsSaveDoc"])
 				{

@@ -104,7 +104,7 @@ namespace Valraria.Employee.Dialogs.Hotlist {
 				taskAccess				= addressBookMaster.CreateTaskAccess(LoginString);
 				userAccess				= addressBookMaster.CreateUserAccess(LoginString);
 				optionAccess			= addressBookMaster.CreateOptionAccess(LoginString);
-				// Bug 86472: Check if the cached values are missing, and reuse them instead of looking them up in the DB:
+				// Check if the cached values are missing, and reuse them instead of looking them up in the DB:
 				optionAccess.SetSortedUserList(Session["__optionAccessUserCache"]);
 				Session["__optionAccessUserCache"] = optionAccess.GetSortedUserList();
 

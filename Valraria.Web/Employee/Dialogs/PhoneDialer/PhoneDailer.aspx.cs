@@ -660,7 +660,7 @@ public class Dialogs_PhoneDailer_PhoneTimer : System.Web.UI.Page, IRequiresSessi
 								SetDoNotSolicitLabel(entryFromApp[0].Key, dfAccess);
 								currentAbEntry = entryFromApp[0];
 							
-								//bug#14062 fix: when loading the dialogue for the first time, show a Name in the Name text box
+								//when loading the dialogue for the first time, show a Name in the Name text box
 								//rather then MacxData.GetPhoneCallName in the PhoneResult aspx code.
 								txtName.Text = MaxData.GetPhoneCallName(aeAccess, currentAbEntry);
 							}
@@ -698,7 +698,7 @@ public class Dialogs_PhoneDailer_PhoneTimer : System.Web.UI.Page, IRequiresSessi
 						{
 							SetDoNotSolicitLabel(aeFromTask[0].Key, dfAccess);
 							currentAbEntry = aeFromTask[0];
-							//bug#14062 fix: when loading the dialogue for the first time, show a Name in the Name text box
+							//when loading the dialogue for the first time, show a Name in the Name text box
 							//rather then MacxData.GetPhoneCallName in the PhoneResult aspx code.
 							txtName.Text = MaxData.GetPhoneCallName(aeAccess, currentAbEntry);
 						}

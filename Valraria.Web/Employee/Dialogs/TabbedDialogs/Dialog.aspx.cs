@@ -192,7 +192,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs
             else if (!Page.IsPostBack)
             {
                 // remove the grid providers of the opp and case tabs so that these tab don't accidently load a previous entry's
-                // data - bug 24813
+                // data
                 MaxGrid2DataServer.RemoveDataProvider(Page, "casesDialogGrid");
                 MaxGrid2DataServer.RemoveDataProvider(Page, "oppsDialogGrid");
 
@@ -843,7 +843,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs
             {
                 if (each.TypeId == 58851)
                 {
-                    // fix for 66942: only submit UDF data if it is not already set
+                    // only submit UDF data if it is not already set
 				    if (each.Field != null)
 				    {
 						break;
@@ -1004,7 +1004,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs
             Session[sUdfSessionSuffix] = oExistingEntryUdfs;
             Session[sSysUdfSessionSuffix] = oExistingEntrySysUdfs;
 
-            //partner fix start. fix for 65899. When new contact is added as a partner, the relation and share activities are not saved.
+            //partner fix start. When new contact is added as a partner, the relation and share activities are not saved.
             if (0 < Session["dupePartnerKey"].ToString().Length)
             {
                 Hashtable partners = new Hashtable();

@@ -752,7 +752,6 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
             Trace.Write("PrepareUdfLists:: Ended");
         }
 
-        // ----- BEGIN issue: IPHO5--BNTY6W/BNTY1B -- defect fix -----
         //
         //  should be used to remove duplicates from a UdfDefinitionList
         //      returns true if duplicates were removed
@@ -792,7 +791,6 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
             Trace.Write("ClearDuplicates End");
             return bDidRemove;
         }
-        // ----- END issue: IPHO5--BNTY6W/BNTY1B -- defect fix -----
 
         private void SecurityAccess()
         {
@@ -1585,7 +1583,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
             BindField(null, fieldPhone4Description, CurrentEntry.Phone4Description);
 
             // 
-            // Phone1: BNTY5H: Process NON-SSL post phone field returns lost value
+            // Phone1: Process NON-SSL post phone field returns lost value
             // due to an old and perhaps incorrect fix in the TextBox.Text getter.
             //
             BindField(null, fieldPhone1, CurrentEntry.Phone1);
@@ -1850,7 +1848,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
                 {
                     // When the page first loads, there is no selected value, 
                     // so if ddKeyFields.SelectedValue returns null, this may
-                    // throw an exception [612679]
+                    // throw an exception
                     ListItem item;
                     item = ddKeyFields.Items.FindByValue(keyFieldSelected);
                     item.Selected = true;
@@ -1884,7 +1882,6 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
                     if (SaveEntry())
                     {
                         TabDialog.ClearCloseButtonOnClick();
-                        // AS-1650
                         TabDialog.SetCloseButtonOnClick("window.close();", "");
 
                         //
@@ -1935,14 +1932,10 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
                 case MaxActionEnum.Refresh:
                     this.OnContentUpdate();
                     break;
-                //
-                // AS-1166
-                //
                 case MaxActionEnum.Cancel:
                     // Clear selected mailing address when the edit is cancelled
                     Session.Remove("SELECTED_MA");
 
-                    // AS-2012
                     hidReadAccessStr.Value = hidFullAccessStr.Value = null;
                     break;
                 default:
@@ -2313,11 +2306,10 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
                             TabDialog.abEntryAccess.Insert(CurrentEntry, ers);
                             TabDialog.Dirty = true;
 
-                            // AS-IP-2713 Refreshed list and phone timer dlg each time of add a new ab entry
+                            // Refreshed list and phone timer dlg each time of add a new ab entry
                             TabDialog.AddEntryToList(CurrentEntry.Key);
                             TabDialog.CurrentEntry = CurrentEntry;
 
-                            // AS-2948
                             TabDialog.abEntryAccess.AddToRecentEntryList(CurrentEntry.Key);
                             (new NewlyAddedEntryManager(this.Page)).AddKey(CurrentEntry.Key);
                             Page.Session["recentAbEntriesRefresh"] = Boolean.TrueString;
@@ -2497,7 +2489,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
                 else if ((udfDef.UserInt & 2) > 0)
                 {
                     // modified
-                    // BNTY-04342 This code is checking if the inputted values are empty
+                    // This code is checking if the inputted values are empty
                     // and then deleting them. This is incorrect since we are already
                     // saving later on the inputted value using the valid method of the
                     // extended access class udfdefinition.
@@ -3178,7 +3170,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
                             if (String.Compare(((MxString)field).Value, User.GetUserKeyFromId("<MULTI>"), true) == 0) //case insensitive
                             {
                                 // This case happens when the current user does not have access to the entity in question.
-                                // Therefore, DO NOT try to insert it into the DropDownList [Bug#641775].
+                                // Therefore, DO NOT try to insert it into the DropDownList.
                                 // Note that we are missing a case when editing a Contact. Single Contact Owner/ReadAccess does not support "Multi" in the UI.
 
                             }
@@ -3466,7 +3458,6 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
                 {
                     Address newAddress = addrList[0];
 
-                    // 4599
                     OnContentUpdate();
 
                     CurrentEntry.CurrentAddress = newAddress;
@@ -3486,7 +3477,6 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
             else
             {
 
-                // 4599
                 OnContentUpdate();
             }
         }
@@ -3503,7 +3493,6 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
                 catch { }
             }
             
-            // 4599
             OnContentUpdate();
         }
 
@@ -3545,7 +3534,6 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
                 Session.Remove("DefaultEmailIdx");
             }
 
-            // 4599
             OnContentUpdate();
         }
 
@@ -3556,13 +3544,11 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
             Session["LastSelectedKeyFieldList"] = ddKeyFields.SelectedValue;
             TabDialog.abEntryAccess.SaveKeyFieldSettings(CurrentEntry, ddKeyFields.SelectedValue);
 
-            // #2090
             this.UdfCollectionCodeHolder.Value = "";
 
             PrepareUdfLists(false);
             KeyFields_View();
 
-            // 4599
             OnContentUpdate();
         }
 
@@ -3573,13 +3559,11 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
             Session["LastSelectedKeyFieldList"] = ddEditKeyFields.SelectedValue;
             TabDialog.abEntryAccess.SaveKeyFieldSettings(CurrentEntry, ddEditKeyFields.SelectedValue);
 
-            // #2090
             this.UdfCollectionCodeHolder.Value = "";
 
             PrepareUdfLists(false);
             KeyFields_Edit();
 
-            // 4599
             OnContentUpdate();
         }
 

@@ -239,7 +239,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
                 SortExpression = "";
             }
 
-            // Save show all value to session if AT is contact (FR#121312)
+            // Save show all value to session if AT is contact
             if (Valraria.Employee.ObjectType.GetObjectType(TabDialog.CurrentEntryKey) != ObjectTypeOpportunity
                 && Valraria.Employee.ObjectType.GetObjectType(TabDialog.CurrentEntryKey) != ObjectTypeCSCase
                 && Valraria.Employee.ObjectType.GetObjectType(TabDialog.CurrentEntryKey) != ObjectTypeCampaign
@@ -281,7 +281,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
 
             TabDialog.HideActionsFooter();
 
-            // allow/disallow the newly created note as public entry (FR#105160)
+            // allow/disallow the newly created note as public entry
             // using the client side function to hide the combo box
             string allowPublicNote = string.Format("var rightsData = {{ noteInsert:{0}, noteDelete: {1} }};",
                 TabDialog.CurrentUser.Rights.NoteInsert.Value.ToString().ToLower(), TabDialog.CurrentUser.Rights.NoteDelete.Value.ToString().ToLower());
@@ -513,7 +513,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
                 dataProvider = new NoteGridDataProvider((Data.AddressBookMaster)Session["maxab"],
                     Session["loginstring"] as string, this.CurrentUser, m_StrResMgr);
                 dataProvider.InitData += new MaxGrid2DataProvider.MaxGrid2InitDataEventHandler(dataProvider_InitData);
-                // #27019430	Show All doesn't behave properly	
+                // Show All doesn't behave properly
                 notesGrid.SortDirection = false;  //  by default, sorting direction set to false
             }
 

@@ -423,11 +423,9 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
         {
             //+ Disable caching for IE.
             //- All contents especially Tab buttons must be refreshed on each post back.
-            //+ Bug 34829
             Page.Response.Cache.SetCacheability(HttpCacheability.NoCache);
-            //- Bug 34829
 
-            // bug20095: XSS injection: use hidden fields to store input text value, aviod shellecting them
+            // XSS injection: use hidden fields to store input text value, aviod shellecting them
             //           , and then added to the header of the response
             Response.Write(SessionVars.ClientIDDeclaration(txtFullAccess));
             Response.Write(SessionVars.ClientIDDeclaration(txtReadAccess));
@@ -435,7 +433,6 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
             Response.Write(SessionVars.ClientIDDeclaration(hidReadAccess));
             Response.Write(SessionVars.ClientIDDeclaration(hidFullAccessStr));
             Response.Write(SessionVars.ClientIDDeclaration(hidReadAccessStr));
-            //- bug20095
 
             this.m_AbAccess = TabDialog.Master.CreateAbEntryAccess(TabDialog.LoginString);
             this.m_OptAccess = TabDialog.Master.CreateOptionAccess(TabDialog.LoginString);
@@ -558,7 +555,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
             base.RestoreCtrlValue(this.mcbWebsite);
 
 
-            // Bug 34144, Need to set the text box manully because the status of the new refreshed Tab may just be
+            // Need to set the text box manully because the status of the new refreshed Tab may just be
             // as Postback but not BackForward, so the RstoreCtrl will not invoked so that
             // the TextBox control is empty while the Hind Field($hidFullAccessStr) has its value
             base.RestoreCtrlValue(this.hidFullAccessStr);
@@ -576,7 +573,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
             txtCategory.Text= UdfManager.GetMyUdfByID(TabDialog.SystemUDFs, 60030).DisplayValue;
             txtMxEx.Text    = UdfManager.GetMyUdfByID(TabDialog.SystemUDFs, 59900).DisplayValue;
 
-            // Bug 34144, restore the hidden controls for Parter and Territory
+            // restore the hidden controls for Parter and Territory
 
             if (this.TabDialog.MainContentDataStorage[base.CtrlKey(this.ddlPartner)] != null)
             {
@@ -651,9 +648,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
             this.mtvInfo.SetActiveView(vueBasicInfo);
             this.btnSubTabBI.CssClass = "subTabSelected";
             this.btnSubTabUDFs.CssClass = "subTab";
-            //+ Bug: 37936
             this.RestoreLeadStatusValue();
-            //- Bug: 37936
             this.txtDoNot.Text = UdfManager.GetMyUdfByID(TabDialog.SystemUDFs, 60031).DisplayValue;
             txtCategory.Text = UdfManager.GetMyUdfByID(TabDialog.SystemUDFs, 60030).DisplayValue;
             this.txtMxEx.Text = UdfManager.GetMyUdfByID(TabDialog.SystemUDFs, 59900).DisplayValue;
@@ -791,23 +786,20 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
             {
                 MyUdf udfStack = UdfManager.GetMyUdfByID(TabDialog.SystemUDFs, 60030);
                 txtCategory.Text = udfStack.DisplayValue;
-                // bug20091: Add "Tag" in each UDF that it is same as when page is post back,
+                // Add "Tag" in each UDF that it is same as when page is post back,
                 //           It is for the save process judgment, because the Category and Do Not Contact may be changed
                 //           after backward, but not saved, UdfManager.GetMyUdfByID may get the value which does not change
                 foreach (UdfDefinition definition in TabDialog.SystemUDFs)
                     if (definition.TypeId == 60030)
                         definition.Tag = 1;
-                // bug20091
             }
             else if( sender == this.btnPickupDoNot )
             {
                 MyUdf udfStack = UdfManager.GetMyUdfByID(TabDialog.SystemUDFs, 60031);
                 txtDoNot.Text = udfStack.DisplayValue;
-                // bug20091
                 foreach (UdfDefinition definition in TabDialog.SystemUDFs)
                     if (definition.TypeId == 60031)
                         definition.Tag = 1;
-                // bug20091
             }
             else if( sender == this.btnPickupPartner )
             {
@@ -835,19 +827,16 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
                     // selection.
                     this.ddlPartner.SelectedIndex = this.ddlPartner.Items.Count-1;
                 }
-                //+ Bug 34144, it is needed to restore the control value manually
+                // it is needed to restore the control value manually
                 this.RestoreTabViewState_BI();
-                //- Bug 34144
             }
             else if( sender == this.btnPickupMxEx)
             {
                 MyUdf udfStack = UdfManager.GetMyUdfByID(TabDialog.SystemUDFs, 59900);
                 txtMxEx.Text = udfStack.DisplayValue;
-                // bug20091
                 foreach (UdfDefinition definition in TabDialog.SystemUDFs)
                     if (definition.TypeId == 59900)
                         definition.Tag = 1;
-                // bug20091
             }
         }
 

@@ -64,7 +64,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
         protected System.Web.UI.HtmlControls.HtmlInputHidden doOpenActivitySelector;
         protected System.Web.UI.HtmlControls.HtmlInputHidden doHideModules;
         protected System.Web.UI.HtmlControls.HtmlInputHidden hidAPOption;
-        protected System.Web.UI.HtmlControls.HtmlInputHidden hidSuppressFollowup; // WI 47876 - Suppress ActivityCompletion Followup
+        protected System.Web.UI.HtmlControls.HtmlInputHidden hidSuppressFollowup; // Suppress ActivityCompletion Followup
         protected System.Web.UI.HtmlControls.HtmlInputHidden entryTypeCode;
         protected System.Web.UI.HtmlControls.HtmlInputHidden hidNotificationSetting;
 
@@ -87,7 +87,6 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
         /// StringResourceManager for localization
         /// </summary>
         private StrResourceMgr m_StrResMgr;
-        // This is for defect #45258
         private bool FilterChangeAlreadyBeingHandled;
 
         private MaxGridFilter DateRangeFilter;
@@ -312,7 +311,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
             switch (cmd)
             {
                 case "ddDelete":
-                    DeleteActivities(); // Removed params for Defect 43596 as the args were never used.
+                    DeleteActivities(); // Removed params as the args were never used.
                     break;
                 case "COMPLETETASK":
                     DoComplete(param1, Convert.ToBoolean(param2));
@@ -325,7 +324,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
             }
         }
 
-        // This is to support WI 47876 - Suppress ActivityCompletion Followup
+        // Suppress ActivityCompletion Followup
         // bReverseCurrentState is added because Js passing it wrongly and to fix that would have knock-ons elsewhere. (Options)
         private void DoComplete(string key, bool IsCompleted, bool ReverseCurrentState)
         {
@@ -345,7 +344,6 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
 
                 if (aTask != null)
                 {
-                    // Defect 39059
                     if (ReverseCurrentState)
                     {
                         Completed = Math.Abs(aTask.Completed.Value - 1);
@@ -370,7 +368,6 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
 
                 if (appt != null)
                 {
-                    // Defect 39059
                     if (ReverseCurrentState)
                     {
                         Completed = Math.Abs(appt.Completed.Value - 1);
@@ -392,7 +389,6 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
                                 Appointment appt2 = GetAppointment(key2);
                                 if (appt2 != null)
                                 {
-                                    // Defect 39059
                                     if (ReverseCurrentState)
                                     {
                                         Completed = Math.Abs(appt2.Completed.Value - 1);
@@ -412,7 +408,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
         }
 
 
-        // This is to support WI 47876 - Suppress ActivityCompletion Followup
+        // Suppress ActivityCompletion Followup
         // bReverseCurrentState is added because Js passing it wrongly and to fix that would have knock-ons elsewhere. (Options)
         private void DoComplete(string key, bool IsCompleted)
         {
@@ -526,14 +522,10 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
             CurrentEntryKey = Request.QueryString["key"];
 
             //
-            // WI #34688 - Start -
             // For client page refresh events we need to push the current key back to clientside
             //
             Page.ClientScript.RegisterHiddenField( "__currkey", CurrentEntryKey );
 
-            //
-            // WI #34688 - End
-            //
 
             
             CurrentMode = Request.QueryString["mode"];
@@ -557,8 +549,6 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
         // Refresh
         private void Display()
         {
-            // defect 44081 fix
-            //
             PopulateActionPlanOptionsDropdown();
 
             ClearCommandAndParams();
@@ -729,11 +719,11 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
                     if (planString.Length > 50)
                         planString = planString.Substring(0, 50) + "...";
 
-                    int type = aPlan.EntityType.Value; // WI 47761
+                    int type = aPlan.EntityType.Value;
                     
                     if ( ObjectType.GetObjectType( aPlan.ClientKey.Value ) == (int)ObjectType.ObjectTypes.AddressBookType
                         && MaxData.IsContact( MaxData.getEntryByKey( abEntryAccess, aPlan.ClientKey.Value ) ) )
-                        type = 4; // WI 47761 - Contact Actionplans
+                        type = 4; // Contact Actionplans
                     
                     ActivitiesSelector.Items.Add(
                         new ListItem(
@@ -779,7 +769,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
                 return;
             }
 
-            // This is to support WI 50669 - Name of components to be used for caching of data provider.
+            // Name of components to be used for caching of data provider.
             ActivitiesGridDataProvider provider = (ActivitiesGridDataProvider)MaxGrid2DataServer.FindDataProvider(Page, "activitiesGrid");
             if (provider == null)
             {
@@ -1180,10 +1170,9 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
             bool complete = apptEntry.Completed.Value.ToString() == "1";
             bool modifiable = CanModifyThisAppointment(apptEntry);
 
-            // WI 44759 issue with complete checkbox
+            // issue with complete checkbox
             string sCompleted = Valraria.Web.UI.MaxGridBase.PrepareCheckboxCodeType2( apptEntry.Completed.Value, modifiable, sOnClick );
 
-            // Defect #43450, #43775
             if (!modifiable && (apptEntry.Private.Value == 1))
             {
                 sText = m_StrResMgr.GetString(-1, "GEN_CAL_PRIV_APPT");
@@ -1477,7 +1466,6 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
                 return;
             }
 
-            // This is for defect #45322
             AreFiltersSet = true;
 
             Storage storage = new Storage(this);
@@ -1606,7 +1594,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
 
             ScheduleButton.Visible = modeCode == ModeCode_AddressBook && CurrentUser.Rights.ActionPlanLibRead.Value;
 
-            // WI 47876 - Suppress ActivityCompletion Followup
+            // Suppress ActivityCompletion Followup
             hidSuppressFollowup.Value = CurrentUser.Calendar.SuppressFollowUp.Value.ToString().ToUpper();
             
             string activitiesFilterDialogRelativePath = "../../Hotlist/";
@@ -1859,17 +1847,16 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
         {
             if (FilterChangeAlreadyBeingHandled)
             {
-                return; // Defect #45258
+                return;
             }
 
             // This will happen for the "Single Day" and "Filter" (Action Plan custom filter) dialogs, but we need
             // to set the session manually
             if (ABMaster == null)
             {
-                return; // Defect #45258
+                return;
             }
 
-            // This is to support Defect #45258
             FilterChangeAlreadyBeingHandled = true;
 
             Storage storage = new Storage(Page);

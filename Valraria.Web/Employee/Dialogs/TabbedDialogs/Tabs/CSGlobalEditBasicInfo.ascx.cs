@@ -202,7 +202,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
         private void BindDropDownList(DropDownList ddlList, MxField field, bool addRemove, bool addBlankLine, bool hasOptList)
         {
 
-            //#66715 If logged in user has no rights to customer service and this is a web case from portal login, logged in user does
+            //If logged in user has no rights to customer service and this is a web case from portal login, logged in user does
             //not have rights to option list access. Only add blank item in list.
             Valraria.Data.User currentUser = (Valraria.Data.User)Session["loggedInUser"];
 

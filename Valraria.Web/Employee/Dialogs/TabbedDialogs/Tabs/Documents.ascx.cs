@@ -980,7 +980,6 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
                     if (isOriginalGridCurrentKeyEmpty)
                     {
                         // The current key value may have been emptied by the Download operaion above.
-                        // Refer to backcomp CR #3650 "Attachment-download doesn't work right"
                         // Setting the mode to Edit, then globalsetup and finally ErrorMode=1 ensures the grid gets restored
                         this.TabDialog.Mode = MaxTabbedDialogMode.Edit;
                         this.GlobalSetupIsDone = false;

@@ -1110,7 +1110,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
                 ListItem item = new ListItem(Value, Key);
                 listCompetitors.Items.Add(item);
 
-                // [20808]: "Let user pick the competitor lost to from the the competitor lst (no unassigned competitor)."
+                // "Let user pick the competitor lost to from the the competitor lst (no unassigned competitor)."
 
                 if (dropdownCompetitors.Items.Count == 0)
                 {
@@ -1148,7 +1148,6 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
                 }
             }
 
-            // [20808]
             ListItem delCompetitor = dropdownCompetitors.Items.FindByValue(strKey);
             listCompetitors.Items.Remove(listCompetitors.SelectedItem);           
             if (delCompetitor != null)
@@ -1696,13 +1695,13 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
 		}
 
 
-        /* BUG20748
+        /*
          * The added next section and the changes to the first few if statements in each if block are needed 
-         * to fix error in bug number 20748. In a nutshell, when the profile is designed to not allow a user
+         * to fix this error. In a nutshell, when the profile is designed to not allow a user
          * to edit 'contact', Valraria code should not the handle the situation as exception by trying to read
          * from the controls that are disabled in browser as well as in Valraria application.
         */
-        #region ADDED TO FIX ERR IN BUG20748
+        #region
         protected void RestoreTabViewState_BI()
         {
             RestoreCtrlValue(SelectedContactKey);
@@ -1766,6 +1765,6 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
                 RestoreCtrlValue(ddlCloseDate);
             }
         }
-        #endregion //ADDED TO FIX ERR IN BUG20748
+        #endregion
     }
 }

@@ -1288,7 +1288,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs.SetupUDFs
                 return false;
             }
             // cannot have a / or \ char in the name
-            // Fail UDF name if it contains "/" or "\" BUG 042
+            // Fail UDF name if it contains "/" or "\"
             if (Name.Text.Contains("\\") || Name.Text.Contains("/"))
             {
                 // Slashes are rejected only for fields and folders; table item names may contain
@@ -1396,7 +1396,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs.SetupUDFs
                     if (CurrentFolder != null)
                         folderKey = CurrentFolder.Key;
 
-                    // Fail UDF name if duplicate BUG 041
+                    // Fail UDF name if duplicate
                     if (CheckForDuplicateUdfNameInFolder(folderKey, Name.Text, CurrentUdfSetup.Key))
                     {
                         // Double quotes in the message are turned into single quotes before it is
