@@ -141,7 +141,6 @@ namespace Valraria.External
 		}
 
 		// This function use to get the GetUsersAndGroupsHash from Session
-		// This function added for INS-TR32173.
 		public static Hashtable GetUsersAndGroupsHashForGrids( System.Web.UI.Page p,
 			                                                     ColumnSetupAccess pColumnSetupAccess )
 		{
@@ -213,7 +212,6 @@ namespace Valraria.External
 
         #region Group Related Functions
         // Get the display name of the group by GroupAccess and GroupKey
-        // This function is for INS-TR32278
         public static string GetGroupDisplayNameByKey(GroupAccess groupAccess, string GroupKey)
         {
             GroupList OwnerGroupList = groupAccess.ReadList(Search.KEY(GroupKey));
@@ -225,7 +223,7 @@ namespace Valraria.External
         #endregion 
 
         #region BlankUdf Related Functions
-        // This is due to INS-TR32041 that we remove the blank UDF
+        // We remove the blank UDF
         // However, User can turn ON/OFF this based on the profile flag
         public static bool ShowBlankUdfsFlag( System.Web.UI.Page p )
 		{
@@ -334,7 +332,7 @@ namespace Valraria.External
 				return "";
 			}
 		}
-        // get userid from a user key ADDED FOR TR32081
+        // get userid from a user key
 
         public static string GetUserIDByKey(System.Web.UI.Page p, Valraria.Data.UserAccess uAccess, string UserKey)
         {

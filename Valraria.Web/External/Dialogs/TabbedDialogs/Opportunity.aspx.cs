@@ -267,7 +267,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs {
                 strKeyPrev = strKey;
                 i++;
             }        
-            // 9864 - Clear the session (after selection prev. entry) to avoid seen this
+            // Clear the session (after selection prev. entry) to avoid seen this
             // Manage Contact dialog is shown 'auto-magically'.
             Tabs.StrategySession.Clear(this);
             this.CurrentEntry = ReadEntry(CurrentEntryKey);
@@ -293,7 +293,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs {
                 }
                 i++;
             }
-            // 9864 - Clear the session (after selection next entry) to avoid seen this
+            // Clear the session (after selection next entry) to avoid seen this
             // Manage Contact dialog is shown 'auto-magically'.
             Tabs.StrategySession.Clear(this);
             this.CurrentEntry = ReadEntry(CurrentEntryKey);

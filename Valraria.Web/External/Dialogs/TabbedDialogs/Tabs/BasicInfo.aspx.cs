@@ -134,7 +134,6 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs
             }
         }
 
-        //added for bug 3857
         private UdfDefinitionList udfDefList;
         private UdfDefinitionList sysUdfDefList;
         private DBRead dbRead;
@@ -227,14 +226,12 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs
 			UDFSessionID = Valraria.External.Dialogs.UDF.UDFSessionID.DefineUDFSessionID(CurrentEntry.Key);
             sysUdfDefListSessionID = UDFSessionID + "_sys";
 
-            //added for bug 3857
             dbRead = new DBRead(this, TabDialog.Master, TabDialog.LoginString, UDFSessionID);
             optAccess = TabDialog.Master.CreateOptionAccess(TabDialog.LoginString);
             userAccess = TabDialog.Master.CreateUserAccess(TabDialog.LoginString);
             eUdfAccess = TabDialog.Master.CreateUdfAccess(TabDialog.LoginString);
             dfUdfAccess = TabDialog.Master.CreateDetailFieldAccess(TabDialog.LoginString);
             groupAccess = TabDialog.Master.CreateGroupAccess(TabDialog.LoginString); 
-            //end of bug 3857
 
             panelView.Visible = (TabDialog.Mode == MaxTabbedDialogMode.ViewEntry);
             panelEdit.Visible = (TabDialog.Mode == MaxTabbedDialogMode.UpdateEntry);
@@ -352,7 +349,6 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs
                         eUdfAccess.LoadCurrentUserDefaultEntryValues(ref udfDefList);
                         dfUdfAccess.LoadCurrentUserDefaultEntryValues(ref this.sysUdfDefList);
 
-                        //added for bug 3857
                         ClearDuplicates(this.udfDefList);
                         ClearDuplicates(this.sysUdfDefList);
                     }
@@ -367,7 +363,6 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs
             Trace.Write("PrepareUdfLists End");
         }
 
-        //added for bug 3857
         private bool ClearDuplicates(UdfDefinitionList oUdfList)
         {
             Trace.Write("ClearDuplicates Start");
@@ -1477,7 +1472,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs
         {
             if (field.Modifiable)
             {
-                // bug 6482 - we need to check whether or not the box is filled in before accepting the unfilled entry and saving to database
+                // we need to check whether or not the box is filled in before accepting the unfilled entry and saving to database
                 if (!MaxData.IsDefaultEntry(CurrentEntry) && MaxData.IsEmpty(tBox.Text) && field.Mandatory)
                 {
                     throw new MandatoryFieldException(field.FieldLabel);
@@ -1501,7 +1496,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs
         {
             if (field.Modifiable)
             {
-                // bug 6482 - we need to check whether or not the box is filled in before accepting the unfilled entry and saving to database
+                // we need to check whether or not the box is filled in before accepting the unfilled entry and saving to database
                 if (!MaxData.IsDefaultEntry(CurrentEntry) && MaxData.IsEmpty(ddl.SelectedValue) && field.Mandatory)
                 {
                     throw new MandatoryFieldException(field.FieldLabel);
@@ -1537,7 +1532,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs
             if (myUdf.definition != null && !myUdf.definition.Modifiable)
                 return;
 
-            // bug 6482 - we need to check whether or not the box is filled in before accepting the unfilled entry and saving to database
+            // we need to check whether or not the box is filled in before accepting the unfilled entry and saving to database
             if (!MaxData.IsDefaultEntry(CurrentEntry) && MaxData.IsEmpty(str) && myUdf.definition.Mandatory)
             {
                 throw new MandatoryFieldException(myUdf.Name);
