@@ -497,7 +497,7 @@ namespace Valraria.Wireless.Content.ABook
 			RedirectToMobilePage(url);
 		}
 
-		//ref #18244: encoding the parameters for URL when adding Name/{Group1,...}
+		//encoding the parameters for URL when adding Name/{Group1,...}
 		//            to ReadAccess/Full access. This is not for storage.
 		private String EncodeParamForUrl(String s)
 		{

@@ -306,7 +306,7 @@ namespace Valraria.Wireless.Content.Calendar
 			}
 
 
-			// MOB-113: Add resources to Appt details scren
+			// Add resources to Appt details scren
 			if (CurrentAppt.Resources.Count > 0) {
 						
 				// Names are joined with ", ". When a second name is added, "s" is appended to the

@@ -258,7 +258,6 @@ namespace Valraria.Wireless.Content.Opportunities
                     }
                 }
 
-                //cr38016-start
                 UdfDefinitionList udfDefList = dfAccess.ReadUdfDefinitionAndUdfList(CurrentEntry.Key, true);
                 MyUdf ratingUdfDef = UdfManager.GetMyUdfByID(udfDefList, 60045);
 
@@ -270,7 +269,6 @@ namespace Valraria.Wireless.Content.Opportunities
                     errorLabel.Text = m_StrMgr.GetString(-1, "MSG_OPP_MANDATORY_FIELD_MISSING");
                     return;
                 }
-                //cr38016-end
 
                 bool bCanSetStartDate = pcs.StartMonth.Visible && CurrentEntry.StartDate.Modifiable;
                 // A date counts as empty only when year, month and day are all blank. If any one
@@ -448,7 +446,6 @@ namespace Valraria.Wireless.Content.Opportunities
                     return;
                 }
 
-                //Fix RF_000464
             
                 foreach (Valraria.Data.MxField oField in CurrentEntry.FieldList)
                 {
@@ -585,7 +582,6 @@ namespace Valraria.Wireless.Content.Opportunities
             }
         }
 
-        //cr38016-start
         //prep the confidencerating by setting the udf definition fields - from udf_coding or udf_value, and only add the selected one(in pcs.rating.selection.value) to the items
         //this will make it so only the selected value is saved
         private UdfDefinition PrepareConfidenceRatingToSave(UdfDefinition udfDef)
@@ -628,7 +624,6 @@ namespace Valraria.Wireless.Content.Opportunities
             }
             return udfDef;
         }
-        //cr38016-end
 
         //postscript
         //perform post-edit cancel directives
@@ -687,7 +682,6 @@ namespace Valraria.Wireless.Content.Opportunities
                 CurrentEntry = new Opportunity(ParentKey.Value, oDefaultOpp);
                 CurrentEntry.CreationDate.Value = MaxData.ParseStringToMxDateTime(System.DateTime.Now.ToShortDateString());
 
-                //cr38016
                 //get udf list for opp
                 udfDefinitionList = dfAccess.ReadUdfDefinitionAndUdfList(oDefaultOpp.Key, true);
             }
@@ -699,7 +693,6 @@ namespace Valraria.Wireless.Content.Opportunities
 
             if (!this.IsPostBack)
             {
-                //cr38016
                 MyUdf myUdf = UdfManager.GetMyUdfByID(udfDefinitionList, 60045);
 
                 pcs.SetFieldProperties("Opportunity");
@@ -871,7 +864,6 @@ namespace Valraria.Wireless.Content.Opportunities
                 ((HtmlTextArea)ModifyDetailsPanel.Content.FindControl("textareaDescription")).Visible = false;
             }
 
-            //cr38016
             //label for confidence rating
             pcs.LabelRating.Text = m_StrMgr.GetString(-1, "FLD_OPP_CONFIDENCE_RATING");
 

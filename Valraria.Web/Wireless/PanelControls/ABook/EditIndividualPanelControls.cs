@@ -400,7 +400,7 @@ public class EditIndividualPanelControls : EditAbEntryPanelControls
             // user's default entry.
             if (newEntry)
             {
-                //  Bug 5749: Get owner from default profile default since it  has not been saved yet
+                //  Get owner from default profile default since it  has not been saved yet
                 objEntityRights = entityRightsAccess.Read(DefaultEntry.GetDefaultEntryKey(currentUser.Key));
             }
         }
