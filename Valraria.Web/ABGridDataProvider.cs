@@ -639,7 +639,7 @@ public class ABGridDataProvider : MaxGrid2DataProvider
             }
 
             //the counter.ToString() will be something like "CCCCIII"
-            //A static key-letter mapping is used on both client and server side for this (FM-420)
+            //A static key-letter mapping is used on both client and server side for this
             SendDataToClientAndMakeSureItIsExpected("ExtraData", new object[] { counter.ToString() });
         }
     }

@@ -835,7 +835,7 @@ public class EmailGridDataProvider : MaxGrid2DataProvider
                                         messagePart.ContentEncoding.ToString().ToUpper().Contains("BIT") &&
                                         m.Message.Type != "multipart/alternative")
                                     {
-                                        //MULTIPART MIME message and if BINARY or 8bit, check if anythign else than an alternative type to check if there's an attachment - bug 689 
+                                        //MULTIPART MIME message and if BINARY or 8bit, check if anythign else than an alternative type to check if there's an attachment
                                         hasAttachments = true;
                                     }
                                 }
@@ -992,7 +992,7 @@ public class EmailGridDataProvider : MaxGrid2DataProvider
 
                             int col = 0;
                             DataRow newRow = ((DataTable)newTable).NewRow();
-                            newRow[col++] = key; // bug fix for BMS 928 : except Exchange, new replied email message-id has previous message as reference
+                            newRow[col++] = key; // except Exchange, new replied email message-id has previous message as reference
                             //key same as message-id (i.e. not exceptional case)
                             newRow[col++] = "";
                             newRow[col++] = priorityString;// HTML Tag

@@ -31,7 +31,7 @@ public partial class OppGridDataProvider : Valraria.Web.UI.MaxGrid.MaxGrid2DataP
     /// </summary>
     public const string PrevColSetupIdSessionKey = "_opp_SearchString_PrevColSetupKey";
 
-    const string CUSTOM_SEARCH_DD_ID = "CUSTOM_SEARCH_DD_ID"; // CHG0037815
+    const string CUSTOM_SEARCH_DD_ID = "CUSTOM_SEARCH_DD_ID";
 
     /// <summary>
     /// This is the fallback column setup name passed to ColumnSetupSelection when no selection is
@@ -63,7 +63,6 @@ public partial class OppGridDataProvider : Valraria.Web.UI.MaxGrid.MaxGrid2DataP
     private Valraria.Web.UI.MaxGrid.MaxGrid2ToolbarSeparator Separator3;
 
 
-    // CHG0037815
     public bool CustomSearchOn = false;
 
     private IntegrationHelper integrationHelper;
@@ -311,7 +310,6 @@ public partial class OppGridDataProvider : Valraria.Web.UI.MaxGrid.MaxGrid2DataP
         StatusFilterElement.AddItem("1", m_StrResMgr.GetString(-1, "MNU_OPP_CURRENT"));
         StatusFilterElement.AddItem("2", m_StrResMgr.GetString(-1, "MNU_OPP_TEAM_UPDATED"));
 
-        // CHG0037815
         if (CustomSearchOn)
         {
             // Add custum search dropdown
@@ -329,7 +327,6 @@ public partial class OppGridDataProvider : Valraria.Web.UI.MaxGrid.MaxGrid2DataP
 
     private void StatusFilterElement_RemoveItem(Valraria.Web.UI.MaxGrid.MaxGrid2ToolbarElement Element, string Key)
     {
-        // CHG0037815
         if (Key == CUSTOM_SEARCH_DD_ID)
         {
             CustomSearchOn = false;
@@ -338,7 +335,6 @@ public partial class OppGridDataProvider : Valraria.Web.UI.MaxGrid.MaxGrid2DataP
 
     private void StatusFilterElement_NewItem(Valraria.Web.UI.MaxGrid.MaxGrid2ToolbarElement Element, string Key, string Value)
     {
-        // CHG0037815
         if (Key == CUSTOM_SEARCH_DD_ID)
         {
             CustomSearchOn = true;
@@ -641,7 +637,7 @@ public partial class OppGridDataProvider : Valraria.Web.UI.MaxGrid.MaxGrid2DataP
         return gridData;
     }
 
-    /// CHG0037815 - unhide 'View in address book' button to be always visible in opp.
+    /// unhide 'View in address book' button to be always visible in opp.
     /// this call will make it possible to do so.
     public override void OnRowExtraData(string CodeId, string RowKey)
     {
@@ -688,7 +684,7 @@ public partial class OppGridDataProvider : Valraria.Web.UI.MaxGrid.MaxGrid2DataP
                  new object[1] { searchHistory.IsEmpty() }
                  );
         }
-        else if (CodeId.ToUpper() == "LASTCATALOGSEARCHES") // CHG0037815
+        else if (CodeId.ToUpper() == "LASTCATALOGSEARCHES")
         {
             SearchCatalogAccess searchCatalogAccess = Master.CreateSearchCatalogAccess(LoginString);
             SearchCatalogList catalogList = searchCatalogAccess.ReadOppLastSearchHistory();
@@ -746,7 +742,6 @@ public partial class OppGridDataProvider : Valraria.Web.UI.MaxGrid.MaxGrid2DataP
             case "CLEARUNDO":
                 searchHistory.Clear();
                 break;
-            ////// START - CHG0037815
             case "CLEARLASTSEARCHES":
                 SearchCatalogAccess clearSearchCatalogAccess = Master.CreateSearchCatalogAccess(LoginString);
                 clearSearchCatalogAccess.ClearOppLastSearchHistory();
@@ -759,7 +754,6 @@ public partial class OppGridDataProvider : Valraria.Web.UI.MaxGrid.MaxGrid2DataP
                 // As the client sets the list twice - saveListForUndo twice
                 Session["__SaveListForUndoFlag"] = true;
                 break;
-                ////// END - CHG0037815
             default:
                 break;
         }

@@ -881,7 +881,7 @@ using Valraria.Web.UI.MaxGrid;
             AppointmentAccess apptAccess = Master.CreateAppointmentAccess(LoginString);
 			TaskAccess        taskAccess = Master.CreateTaskAccess(LoginString);
 
-            //Card #086 - Complete Current Series
+            //Complete Current Series
             //required an copy of list of keys, stupid .NET don't allow collection modification while enumerate
             ArrayList keysOfRecordsToDelete = new ArrayList();
             // The loop runs over a copy because ToDelete is extended with series keys and shrunk
@@ -896,7 +896,7 @@ using Valraria.Web.UI.MaxGrid;
                     if (ObjectType.GetObjectType(key) == ObjectType.AppointmentType)
                     {
 
-                        // Card #086 - Complete Current Series
+                        // Complete Current Series
                         // need to handle additional records being deleted when it's 'this and all future'
                         // adding the keys to ToDelete list does the trick, as ToDelete is later
                         // used to call RecordsToRemove.AddRange - related to view getting rid of the

@@ -763,7 +763,7 @@ public partial class Content_Preferences : MaxAdminContentPage
                     node.Node.ChildNodes.Add(ItemNode);
                 }
 
-                //DE6167 - Add warning about invalid Opportunity Stage probability overlaps
+                //Add warning about invalid Opportunity Stage probability overlaps
                 ShowStagesOverlapsWarning(AreThereOverlaps, StagesTableIsIncomplete);
             }
         }
