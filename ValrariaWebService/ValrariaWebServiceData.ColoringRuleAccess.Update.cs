@@ -19,9 +19,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
         try
         {
             AddressBookMaster addressBookMaster = GetAddressBookMaster();
-            ColoringRuleAccess mxObject1 = addressBookMaster.CreateColoringRuleAccess(sLoginString);
+            ColoringRuleAccess access = addressBookMaster.CreateColoringRuleAccess(sLoginString);
             // Switches off field label population for this call.
-            mxObject1.PopulateFieldLabels = false;
+            access.PopulateFieldLabels = false;
             
             Valraria.Data.ColoringRule data = new Valraria.Data.ColoringRule();
             // A null or empty key leaves the new object without a key. Otherwise the client's key
@@ -130,7 +130,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
             // Update receives the merged object. On an MxException nothing after this line runs,
             // so the ref parameter keeps the client's input unchanged and only errMsg reports the
             // failure.
-            mxObject1.Update(data);
+            access.Update(data);
             // From here the ref parameter is overwritten with the state held after Update,
             // including metadata such as limits, mandatory flags and labels that the client never
             // sent. Values the client sent for non-modifiable fields are replaced here by the
@@ -300,10 +300,10 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
         try
         {
             AddressBookMaster addressBookMaster = GetAddressBookMaster();
-            UdfAccess mxObject1 = addressBookMaster.CreateUdfAccess(sLoginString);
-            mxObject1.PopulateFieldLabels = false;
+            UdfAccess access = addressBookMaster.CreateUdfAccess(sLoginString);
+            access.PopulateFieldLabels = false;
             
-            ReturnValue = mxObject1.GetLoggedInDbServer();
+            ReturnValue = access.GetLoggedInDbServer();
         }
         catch(MxException e)
         {
@@ -327,10 +327,10 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
         try
         {
             AddressBookMaster addressBookMaster = GetAddressBookMaster();
-            DocumentAccess mxObject1 = addressBookMaster.CreateDocumentAccess(sLoginString);
-            mxObject1.PopulateFieldLabels = false;
+            DocumentAccess access = addressBookMaster.CreateDocumentAccess(sLoginString);
+            access.PopulateFieldLabels = false;
             
-            ReturnValue = mxObject1.GetQ3StartDate(fiscalYear);
+            ReturnValue = access.GetQ3StartDate(fiscalYear);
         }
         catch(MxException e)
         {
@@ -354,10 +354,10 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
         try
         {
             AddressBookMaster addressBookMaster = GetAddressBookMaster();
-            AppointmentAccess mxObject1 = addressBookMaster.CreateAppointmentAccess(sLoginString);
-            mxObject1.PopulateFieldLabels = false;
+            AppointmentAccess access = addressBookMaster.CreateAppointmentAccess(sLoginString);
+            access.PopulateFieldLabels = false;
             
-            ReturnValue = mxObject1.GetLoggedInDbServer();
+            ReturnValue = access.GetLoggedInDbServer();
         }
         catch(MxException e)
         {

@@ -70,10 +70,10 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 			access.PopulateFieldLabels = false;
 
 			// The conversion to the library enum and back lets any value the save writes into
-			// startMonth2 come back through the ref parameter.
-			Valraria.Data.FiscalYearStartMonth startMonth2 = startMonth;
-			access.SaveFiscalYearStartMonth(startMonth2);
-			startMonth = startMonth2;
+			// mxStartMonth come back through the ref parameter.
+			Valraria.Data.FiscalYearStartMonth mxStartMonth = startMonth;
+			access.SaveFiscalYearStartMonth(mxStartMonth);
+			startMonth = mxStartMonth;
 		}
 		catch(MxException mxException)
 		{
@@ -155,7 +155,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 			RightAccess access = master.CreateRightAccess(sLoginString);
 			access.PopulateFieldLabels = false;		
 		
-			Valraria.Data.RightList rightList2 = new Valraria.Data.RightList();
+			Valraria.Data.RightList mxRightList = new Valraria.Data.RightList();
 			// A null rightList throws NullReferenceException here, which the MxException handler
 			// does not catch, so the fault escapes the call.
 			foreach (Right currObj in rightList)
@@ -164,65 +164,65 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 				// carrying its key, owner address book, right code and subtype access fields such
 				// as Read, Modify or Access.
 				int currIndex = 0;
-				currIndex = rightList2.Add(NewEngineRight(currObj));
+				currIndex = mxRightList.Add(NewEngineRight(currObj));
 				// A null or empty key is skipped, so the new Right keeps whatever key its
 				// constructor gave it.
 				if ((currObj.Key != null) && (currObj.Key.Length > 0))
 				{
-					rightList2[currIndex].ResetKey(currObj.Key);
+					mxRightList[currIndex].ResetKey(currObj.Key);
 				}
 				if (currObj.OwnerAddressBook != null)
 				{
-					rightList2[currIndex].OwnerAddressBook = currObj.OwnerAddressBook;
+					mxRightList[currIndex].OwnerAddressBook = currObj.OwnerAddressBook;
 				}
 			}
-			access.UpdateRightsByOwner(ownerKey, rightList2);
-			for (int i=0; i<rightList2.Count; i++)
+			access.UpdateRightsByOwner(ownerKey, mxRightList);
+			for (int i=0; i<mxRightList.Count; i++)
 			{
-				if (rightList2[i] == null)
+				if (mxRightList[i] == null)
 				{
 					rightList[i] = null;
 				}
-				else if (rightList2[i].GetType() == typeof(Valraria.Data.SecurityPermissions))
+				else if (mxRightList[i].GetType() == typeof(Valraria.Data.SecurityPermissions))
 				{
 					rightList[i] = new SecurityPermissions();
-					((SecurityPermissions)(rightList[i])).Delete = ((Valraria.Data.SecurityPermissions)(rightList2[i])).Delete;
-					((SecurityPermissions)(rightList[i])).Modify = ((Valraria.Data.SecurityPermissions)(rightList2[i])).Modify;
-					((SecurityPermissions)(rightList[i])).Insert = ((Valraria.Data.SecurityPermissions)(rightList2[i])).Insert;
-					((SecurityPermissions)(rightList[i])).Read = ((Valraria.Data.SecurityPermissions)(rightList2[i])).Read;
-					((SecurityPermissions)(rightList[i])).RightCode = ((Valraria.Data.SecurityPermissions)(rightList2[i])).RightCode;
-					((SecurityPermissions)(rightList[i])).OwnerAddressBook = ((Valraria.Data.SecurityPermissions)(rightList2[i])).OwnerAddressBook;
-					((SecurityPermissions)(rightList[i])).Key = ((Valraria.Data.SecurityPermissions)(rightList2[i])).Key;
+					((SecurityPermissions)(rightList[i])).Delete = ((Valraria.Data.SecurityPermissions)(mxRightList[i])).Delete;
+					((SecurityPermissions)(rightList[i])).Modify = ((Valraria.Data.SecurityPermissions)(mxRightList[i])).Modify;
+					((SecurityPermissions)(rightList[i])).Insert = ((Valraria.Data.SecurityPermissions)(mxRightList[i])).Insert;
+					((SecurityPermissions)(rightList[i])).Read = ((Valraria.Data.SecurityPermissions)(mxRightList[i])).Read;
+					((SecurityPermissions)(rightList[i])).RightCode = ((Valraria.Data.SecurityPermissions)(mxRightList[i])).RightCode;
+					((SecurityPermissions)(rightList[i])).OwnerAddressBook = ((Valraria.Data.SecurityPermissions)(mxRightList[i])).OwnerAddressBook;
+					((SecurityPermissions)(rightList[i])).Key = ((Valraria.Data.SecurityPermissions)(mxRightList[i])).Key;
 				}
-				else if (rightList2[i].GetType() == typeof(Valraria.Data.SecurityPrinting))
+				else if (mxRightList[i].GetType() == typeof(Valraria.Data.SecurityPrinting))
 				{
 					rightList[i] = new SecurityPrinting();
-					((SecurityPrinting)(rightList[i])).Access = ((Valraria.Data.SecurityPrinting)(rightList2[i])).Access;
-					((SecurityPrinting)(rightList[i])).RightCode = ((Valraria.Data.SecurityPrinting)(rightList2[i])).RightCode;
-					((SecurityPrinting)(rightList[i])).OwnerAddressBook = ((Valraria.Data.SecurityPrinting)(rightList2[i])).OwnerAddressBook;
-					((SecurityPrinting)(rightList[i])).Key = ((Valraria.Data.SecurityPrinting)(rightList2[i])).Key;
+					((SecurityPrinting)(rightList[i])).Access = ((Valraria.Data.SecurityPrinting)(mxRightList[i])).Access;
+					((SecurityPrinting)(rightList[i])).RightCode = ((Valraria.Data.SecurityPrinting)(mxRightList[i])).RightCode;
+					((SecurityPrinting)(rightList[i])).OwnerAddressBook = ((Valraria.Data.SecurityPrinting)(mxRightList[i])).OwnerAddressBook;
+					((SecurityPrinting)(rightList[i])).Key = ((Valraria.Data.SecurityPrinting)(mxRightList[i])).Key;
 				}
-				else if (rightList2[i].GetType() == typeof(Valraria.Data.SecurityRole))
+				else if (mxRightList[i].GetType() == typeof(Valraria.Data.SecurityRole))
 				{
 					rightList[i] = new SecurityRole();
-					((SecurityRole)(rightList[i])).Access = ((Valraria.Data.SecurityRole)(rightList2[i])).Access;
-					((SecurityRole)(rightList[i])).RightCode = ((Valraria.Data.SecurityRole)(rightList2[i])).RightCode;
-					((SecurityRole)(rightList[i])).OwnerAddressBook = ((Valraria.Data.SecurityRole)(rightList2[i])).OwnerAddressBook;
-					((SecurityRole)(rightList[i])).Key = ((Valraria.Data.SecurityRole)(rightList2[i])).Key;
+					((SecurityRole)(rightList[i])).Access = ((Valraria.Data.SecurityRole)(mxRightList[i])).Access;
+					((SecurityRole)(rightList[i])).RightCode = ((Valraria.Data.SecurityRole)(mxRightList[i])).RightCode;
+					((SecurityRole)(rightList[i])).OwnerAddressBook = ((Valraria.Data.SecurityRole)(mxRightList[i])).OwnerAddressBook;
+					((SecurityRole)(rightList[i])).Key = ((Valraria.Data.SecurityRole)(mxRightList[i])).Key;
 				}
-				else if (rightList2[i].GetType() == typeof(Valraria.Data.SecurityPrivilege))
+				else if (mxRightList[i].GetType() == typeof(Valraria.Data.SecurityPrivilege))
 				{
 					rightList[i] = new SecurityPrivilege();
-					((SecurityPrivilege)(rightList[i])).Access = ((Valraria.Data.SecurityPrivilege)(rightList2[i])).Access;
-					((SecurityPrivilege)(rightList[i])).RightCode = ((Valraria.Data.SecurityPrivilege)(rightList2[i])).RightCode;
-					((SecurityPrivilege)(rightList[i])).OwnerAddressBook = ((Valraria.Data.SecurityPrivilege)(rightList2[i])).OwnerAddressBook;
-					((SecurityPrivilege)(rightList[i])).Key = ((Valraria.Data.SecurityPrivilege)(rightList2[i])).Key;
+					((SecurityPrivilege)(rightList[i])).Access = ((Valraria.Data.SecurityPrivilege)(mxRightList[i])).Access;
+					((SecurityPrivilege)(rightList[i])).RightCode = ((Valraria.Data.SecurityPrivilege)(mxRightList[i])).RightCode;
+					((SecurityPrivilege)(rightList[i])).OwnerAddressBook = ((Valraria.Data.SecurityPrivilege)(mxRightList[i])).OwnerAddressBook;
+					((SecurityPrivilege)(rightList[i])).Key = ((Valraria.Data.SecurityPrivilege)(mxRightList[i])).Key;
 				}
 				else
 				{
 					rightList[i] = new Right();
-					rightList[i].OwnerAddressBook = rightList2[i].OwnerAddressBook;
-					rightList[i].Key = rightList2[i].Key;
+					rightList[i].OwnerAddressBook = mxRightList[i].OwnerAddressBook;
+					rightList[i].Key = mxRightList[i].Key;
 				}
 			}
 		}

@@ -27,23 +27,23 @@ try
 
 // The unqualified CustomizationString is a separate web-service type, not this data-layer class.
 // The data-layer instance is built only so its defaults can be read and copied field by field.
-Valraria.Data.CustomizationString customizationstring1 = new Valraria.Data.CustomizationString();
+Valraria.Data.CustomizationString mxCustomizationString = new Valraria.Data.CustomizationString();
 NewCustomizationString = new CustomizationString();
-NewCustomizationString.LastModifyDate = customizationstring1.LastModifyDate;
-NewCustomizationString.ModifiedBy = customizationstring1.ModifiedBy;
-NewCustomizationString.Comment = customizationstring1.Comment;
-NewCustomizationString.Value = customizationstring1.Value;
-NewCustomizationString.DefaultValue = customizationstring1.DefaultValue;
-NewCustomizationString.ResourceId = customizationstring1.ResourceId;
-NewCustomizationString.ResourceType = customizationstring1.ResourceType;
-NewCustomizationString.CustomizationType = customizationstring1.CustomizationType;
-NewCustomizationString.CustomizationId = customizationstring1.CustomizationId;
+NewCustomizationString.LastModifyDate = mxCustomizationString.LastModifyDate;
+NewCustomizationString.ModifiedBy = mxCustomizationString.ModifiedBy;
+NewCustomizationString.Comment = mxCustomizationString.Comment;
+NewCustomizationString.Value = mxCustomizationString.Value;
+NewCustomizationString.DefaultValue = mxCustomizationString.DefaultValue;
+NewCustomizationString.ResourceId = mxCustomizationString.ResourceId;
+NewCustomizationString.ResourceType = mxCustomizationString.ResourceType;
+NewCustomizationString.CustomizationType = mxCustomizationString.CustomizationType;
+NewCustomizationString.CustomizationId = mxCustomizationString.CustomizationId;
 
 // OwnerAddressBook and Key are copied like the other fields, so the new record carries whatever
 // address book and key the data-layer constructor assigns.
-NewCustomizationString.OwnerAddressBook = customizationstring1.OwnerAddressBook;
+NewCustomizationString.OwnerAddressBook = mxCustomizationString.OwnerAddressBook;
 
-NewCustomizationString.Key = customizationstring1.Key;
+NewCustomizationString.Key = mxCustomizationString.Key;
 
 }
 
@@ -76,38 +76,38 @@ try
 
 // Construction and every property read happen inside the try, so an MxException thrown by any of
 // them is reported through errMsg.
-Valraria.Data.CompanyLibInfo companylibinfo1 = new Valraria.Data.CompanyLibInfo();
+Valraria.Data.CompanyLibInfo mxCompanyLibInfo = new Valraria.Data.CompanyLibInfo();
 NewCompanyLibInfo = new CompanyLibInfo();
 // The sub-fields of Name are written into the Name object that the new web-service instance
 // already holds, instead of replacing Name. Each limit and flag, such as the character bounds and
 // option-list settings, is copied one at a time, so a property added to the field type is not
 // carried over unless a line is added here.
-NewCompanyLibInfo.m_DataType = companylibinfo1.m_DataType;
-NewCompanyLibInfo.Name.MustBeUserOrGroupKey = companylibinfo1.Name.MustBeUserOrGroupKey;
-NewCompanyLibInfo.Name.MustBeUserKey = companylibinfo1.Name.MustBeUserKey;
-NewCompanyLibInfo.Name.MaximumCharacters = companylibinfo1.Name.MaximumCharacters;
-NewCompanyLibInfo.Name.MinimumCharacters = companylibinfo1.Name.MinimumCharacters;
-NewCompanyLibInfo.Name.Value = companylibinfo1.Name.Value;
-NewCompanyLibInfo.Name.Key = companylibinfo1.Name.Key;
-NewCompanyLibInfo.Name.OptionListDefined = companylibinfo1.Name.OptionListDefined;
-NewCompanyLibInfo.Name.OptionListExclusive = companylibinfo1.Name.OptionListExclusive;
-NewCompanyLibInfo.Name.Mandatory = companylibinfo1.Name.Mandatory;
-NewCompanyLibInfo.Name.OptionListId = companylibinfo1.Name.OptionListId;
-NewCompanyLibInfo.Name.ResourceId = companylibinfo1.Name.ResourceId;
-NewCompanyLibInfo.Name.Modifiable = companylibinfo1.Name.Modifiable;
-NewCompanyLibInfo.Name.FieldLabel = companylibinfo1.Name.FieldLabel;
-NewCompanyLibInfo.Name.FieldName = companylibinfo1.Name.FieldName;
-NewCompanyLibInfo.Name.Tag = companylibinfo1.Name.Tag;
+NewCompanyLibInfo.m_DataType = mxCompanyLibInfo.m_DataType;
+NewCompanyLibInfo.Name.MustBeUserOrGroupKey = mxCompanyLibInfo.Name.MustBeUserOrGroupKey;
+NewCompanyLibInfo.Name.MustBeUserKey = mxCompanyLibInfo.Name.MustBeUserKey;
+NewCompanyLibInfo.Name.MaximumCharacters = mxCompanyLibInfo.Name.MaximumCharacters;
+NewCompanyLibInfo.Name.MinimumCharacters = mxCompanyLibInfo.Name.MinimumCharacters;
+NewCompanyLibInfo.Name.Value = mxCompanyLibInfo.Name.Value;
+NewCompanyLibInfo.Name.Key = mxCompanyLibInfo.Name.Key;
+NewCompanyLibInfo.Name.OptionListDefined = mxCompanyLibInfo.Name.OptionListDefined;
+NewCompanyLibInfo.Name.OptionListExclusive = mxCompanyLibInfo.Name.OptionListExclusive;
+NewCompanyLibInfo.Name.Mandatory = mxCompanyLibInfo.Name.Mandatory;
+NewCompanyLibInfo.Name.OptionListId = mxCompanyLibInfo.Name.OptionListId;
+NewCompanyLibInfo.Name.ResourceId = mxCompanyLibInfo.Name.ResourceId;
+NewCompanyLibInfo.Name.Modifiable = mxCompanyLibInfo.Name.Modifiable;
+NewCompanyLibInfo.Name.FieldLabel = mxCompanyLibInfo.Name.FieldLabel;
+NewCompanyLibInfo.Name.FieldName = mxCompanyLibInfo.Name.FieldName;
+NewCompanyLibInfo.Name.Tag = mxCompanyLibInfo.Name.Tag;
 // These two values are read from the data-layer type itself, not from the instance, so they are
 // the same for every call and do not depend on the constructor's defaults.
 NewCompanyLibInfo.EntityType_CompanyLibFolder = Valraria.Data.CompanyLibInfo.EntityType_CompanyLibFolder;
 NewCompanyLibInfo.CompanyRecord_Type = Valraria.Data.CompanyLibInfo.CompanyRecord_Type;
-NewCompanyLibInfo.ParentFolder = companylibinfo1.ParentFolder;
-NewCompanyLibInfo.DataType = companylibinfo1.DataType;
+NewCompanyLibInfo.ParentFolder = mxCompanyLibInfo.ParentFolder;
+NewCompanyLibInfo.DataType = mxCompanyLibInfo.DataType;
 
-NewCompanyLibInfo.OwnerAddressBook = companylibinfo1.OwnerAddressBook;
+NewCompanyLibInfo.OwnerAddressBook = mxCompanyLibInfo.OwnerAddressBook;
 
-NewCompanyLibInfo.Key = companylibinfo1.Key;
+NewCompanyLibInfo.Key = mxCompanyLibInfo.Key;
 
 }
 
@@ -138,30 +138,30 @@ try
 
 // The folder's defaults come only from this constructor. Nothing supplied by the caller affects
 // them.
-Valraria.Data.CompanyLibFolderInfo companylibfolderinfo1 = new Valraria.Data.CompanyLibFolderInfo();
+Valraria.Data.CompanyLibFolderInfo mxCompanyLibFolderInfo = new Valraria.Data.CompanyLibFolderInfo();
 NewCompanyLibFolderInfo = new CompanyLibFolderInfo();
-NewCompanyLibFolderInfo.m_DataType = companylibfolderinfo1.m_DataType;
-NewCompanyLibFolderInfo.Name.MustBeUserOrGroupKey = companylibfolderinfo1.Name.MustBeUserOrGroupKey;
-NewCompanyLibFolderInfo.Name.MustBeUserKey = companylibfolderinfo1.Name.MustBeUserKey;
-NewCompanyLibFolderInfo.Name.MaximumCharacters = companylibfolderinfo1.Name.MaximumCharacters;
-NewCompanyLibFolderInfo.Name.MinimumCharacters = companylibfolderinfo1.Name.MinimumCharacters;
-NewCompanyLibFolderInfo.Name.Value = companylibfolderinfo1.Name.Value;
-NewCompanyLibFolderInfo.Name.Key = companylibfolderinfo1.Name.Key;
-NewCompanyLibFolderInfo.Name.OptionListDefined = companylibfolderinfo1.Name.OptionListDefined;
-NewCompanyLibFolderInfo.Name.OptionListExclusive = companylibfolderinfo1.Name.OptionListExclusive;
-NewCompanyLibFolderInfo.Name.Mandatory = companylibfolderinfo1.Name.Mandatory;
-NewCompanyLibFolderInfo.Name.OptionListId = companylibfolderinfo1.Name.OptionListId;
-NewCompanyLibFolderInfo.Name.ResourceId = companylibfolderinfo1.Name.ResourceId;
-NewCompanyLibFolderInfo.Name.Modifiable = companylibfolderinfo1.Name.Modifiable;
-NewCompanyLibFolderInfo.Name.FieldLabel = companylibfolderinfo1.Name.FieldLabel;
-NewCompanyLibFolderInfo.Name.FieldName = companylibfolderinfo1.Name.FieldName;
-NewCompanyLibFolderInfo.Name.Tag = companylibfolderinfo1.Name.Tag;
-NewCompanyLibFolderInfo.ParentFolder = companylibfolderinfo1.ParentFolder;
-NewCompanyLibFolderInfo.DataType = companylibfolderinfo1.DataType;
+NewCompanyLibFolderInfo.m_DataType = mxCompanyLibFolderInfo.m_DataType;
+NewCompanyLibFolderInfo.Name.MustBeUserOrGroupKey = mxCompanyLibFolderInfo.Name.MustBeUserOrGroupKey;
+NewCompanyLibFolderInfo.Name.MustBeUserKey = mxCompanyLibFolderInfo.Name.MustBeUserKey;
+NewCompanyLibFolderInfo.Name.MaximumCharacters = mxCompanyLibFolderInfo.Name.MaximumCharacters;
+NewCompanyLibFolderInfo.Name.MinimumCharacters = mxCompanyLibFolderInfo.Name.MinimumCharacters;
+NewCompanyLibFolderInfo.Name.Value = mxCompanyLibFolderInfo.Name.Value;
+NewCompanyLibFolderInfo.Name.Key = mxCompanyLibFolderInfo.Name.Key;
+NewCompanyLibFolderInfo.Name.OptionListDefined = mxCompanyLibFolderInfo.Name.OptionListDefined;
+NewCompanyLibFolderInfo.Name.OptionListExclusive = mxCompanyLibFolderInfo.Name.OptionListExclusive;
+NewCompanyLibFolderInfo.Name.Mandatory = mxCompanyLibFolderInfo.Name.Mandatory;
+NewCompanyLibFolderInfo.Name.OptionListId = mxCompanyLibFolderInfo.Name.OptionListId;
+NewCompanyLibFolderInfo.Name.ResourceId = mxCompanyLibFolderInfo.Name.ResourceId;
+NewCompanyLibFolderInfo.Name.Modifiable = mxCompanyLibFolderInfo.Name.Modifiable;
+NewCompanyLibFolderInfo.Name.FieldLabel = mxCompanyLibFolderInfo.Name.FieldLabel;
+NewCompanyLibFolderInfo.Name.FieldName = mxCompanyLibFolderInfo.Name.FieldName;
+NewCompanyLibFolderInfo.Name.Tag = mxCompanyLibFolderInfo.Name.Tag;
+NewCompanyLibFolderInfo.ParentFolder = mxCompanyLibFolderInfo.ParentFolder;
+NewCompanyLibFolderInfo.DataType = mxCompanyLibFolderInfo.DataType;
 
-NewCompanyLibFolderInfo.OwnerAddressBook = companylibfolderinfo1.OwnerAddressBook;
+NewCompanyLibFolderInfo.OwnerAddressBook = mxCompanyLibFolderInfo.OwnerAddressBook;
 
-NewCompanyLibFolderInfo.Key = companylibfolderinfo1.Key;
+NewCompanyLibFolderInfo.Key = mxCompanyLibFolderInfo.Key;
 
 }
 
@@ -193,167 +193,167 @@ try
 
 // If any read below throws an MxException, the document returned in the out parameter keeps
 // whichever fields were copied before the throw.
-Valraria.Data.CompanyLibDocInfo companylibdocinfo1 = new Valraria.Data.CompanyLibDocInfo();
+Valraria.Data.CompanyLibDocInfo mxCompanyLibDocInfo = new Valraria.Data.CompanyLibDocInfo();
 NewCompanyLibDocInfo = new CompanyLibDocInfo();
 // The text fields share one set of members: user and group key rules, character limits,
 // option-list settings, mandatory and modifiable flags, label, name and tag. The same fifteen
 // lines repeat for each text field, so a change to one block usually needs the same change in the
 // others.
-NewCompanyLibDocInfo.Owner.MustBeUserOrGroupKey = companylibdocinfo1.Owner.MustBeUserOrGroupKey;
-NewCompanyLibDocInfo.Owner.MustBeUserKey = companylibdocinfo1.Owner.MustBeUserKey;
-NewCompanyLibDocInfo.Owner.MaximumCharacters = companylibdocinfo1.Owner.MaximumCharacters;
-NewCompanyLibDocInfo.Owner.MinimumCharacters = companylibdocinfo1.Owner.MinimumCharacters;
-NewCompanyLibDocInfo.Owner.Value = companylibdocinfo1.Owner.Value;
-NewCompanyLibDocInfo.Owner.Key = companylibdocinfo1.Owner.Key;
-NewCompanyLibDocInfo.Owner.OptionListDefined = companylibdocinfo1.Owner.OptionListDefined;
-NewCompanyLibDocInfo.Owner.OptionListExclusive = companylibdocinfo1.Owner.OptionListExclusive;
-NewCompanyLibDocInfo.Owner.Mandatory = companylibdocinfo1.Owner.Mandatory;
-NewCompanyLibDocInfo.Owner.OptionListId = companylibdocinfo1.Owner.OptionListId;
-NewCompanyLibDocInfo.Owner.ResourceId = companylibdocinfo1.Owner.ResourceId;
-NewCompanyLibDocInfo.Owner.Modifiable = companylibdocinfo1.Owner.Modifiable;
-NewCompanyLibDocInfo.Owner.FieldLabel = companylibdocinfo1.Owner.FieldLabel;
-NewCompanyLibDocInfo.Owner.FieldName = companylibdocinfo1.Owner.FieldName;
-NewCompanyLibDocInfo.Owner.Tag = companylibdocinfo1.Owner.Tag;
-NewCompanyLibDocInfo.Creator.MustBeUserOrGroupKey = companylibdocinfo1.Creator.MustBeUserOrGroupKey;
-NewCompanyLibDocInfo.Creator.MustBeUserKey = companylibdocinfo1.Creator.MustBeUserKey;
-NewCompanyLibDocInfo.Creator.MaximumCharacters = companylibdocinfo1.Creator.MaximumCharacters;
-NewCompanyLibDocInfo.Creator.MinimumCharacters = companylibdocinfo1.Creator.MinimumCharacters;
-NewCompanyLibDocInfo.Creator.Value = companylibdocinfo1.Creator.Value;
-NewCompanyLibDocInfo.Creator.Key = companylibdocinfo1.Creator.Key;
-NewCompanyLibDocInfo.Creator.OptionListDefined = companylibdocinfo1.Creator.OptionListDefined;
-NewCompanyLibDocInfo.Creator.OptionListExclusive = companylibdocinfo1.Creator.OptionListExclusive;
-NewCompanyLibDocInfo.Creator.Mandatory = companylibdocinfo1.Creator.Mandatory;
-NewCompanyLibDocInfo.Creator.OptionListId = companylibdocinfo1.Creator.OptionListId;
-NewCompanyLibDocInfo.Creator.ResourceId = companylibdocinfo1.Creator.ResourceId;
-NewCompanyLibDocInfo.Creator.Modifiable = companylibdocinfo1.Creator.Modifiable;
-NewCompanyLibDocInfo.Creator.FieldLabel = companylibdocinfo1.Creator.FieldLabel;
-NewCompanyLibDocInfo.Creator.FieldName = companylibdocinfo1.Creator.FieldName;
-NewCompanyLibDocInfo.Creator.Tag = companylibdocinfo1.Creator.Tag;
-NewCompanyLibDocInfo.Category.MustBeUserOrGroupKey = companylibdocinfo1.Category.MustBeUserOrGroupKey;
-NewCompanyLibDocInfo.Category.MustBeUserKey = companylibdocinfo1.Category.MustBeUserKey;
-NewCompanyLibDocInfo.Category.MaximumCharacters = companylibdocinfo1.Category.MaximumCharacters;
-NewCompanyLibDocInfo.Category.MinimumCharacters = companylibdocinfo1.Category.MinimumCharacters;
-NewCompanyLibDocInfo.Category.Value = companylibdocinfo1.Category.Value;
-NewCompanyLibDocInfo.Category.Key = companylibdocinfo1.Category.Key;
-NewCompanyLibDocInfo.Category.OptionListDefined = companylibdocinfo1.Category.OptionListDefined;
-NewCompanyLibDocInfo.Category.OptionListExclusive = companylibdocinfo1.Category.OptionListExclusive;
-NewCompanyLibDocInfo.Category.Mandatory = companylibdocinfo1.Category.Mandatory;
-NewCompanyLibDocInfo.Category.OptionListId = companylibdocinfo1.Category.OptionListId;
-NewCompanyLibDocInfo.Category.ResourceId = companylibdocinfo1.Category.ResourceId;
-NewCompanyLibDocInfo.Category.Modifiable = companylibdocinfo1.Category.Modifiable;
-NewCompanyLibDocInfo.Category.FieldLabel = companylibdocinfo1.Category.FieldLabel;
-NewCompanyLibDocInfo.Category.FieldName = companylibdocinfo1.Category.FieldName;
-NewCompanyLibDocInfo.Category.Tag = companylibdocinfo1.Category.Tag;
-NewCompanyLibDocInfo.Description.MustBeUserOrGroupKey = companylibdocinfo1.Description.MustBeUserOrGroupKey;
-NewCompanyLibDocInfo.Description.MustBeUserKey = companylibdocinfo1.Description.MustBeUserKey;
-NewCompanyLibDocInfo.Description.MaximumCharacters = companylibdocinfo1.Description.MaximumCharacters;
-NewCompanyLibDocInfo.Description.MinimumCharacters = companylibdocinfo1.Description.MinimumCharacters;
-NewCompanyLibDocInfo.Description.Value = companylibdocinfo1.Description.Value;
-NewCompanyLibDocInfo.Description.Key = companylibdocinfo1.Description.Key;
-NewCompanyLibDocInfo.Description.OptionListDefined = companylibdocinfo1.Description.OptionListDefined;
-NewCompanyLibDocInfo.Description.OptionListExclusive = companylibdocinfo1.Description.OptionListExclusive;
-NewCompanyLibDocInfo.Description.Mandatory = companylibdocinfo1.Description.Mandatory;
-NewCompanyLibDocInfo.Description.OptionListId = companylibdocinfo1.Description.OptionListId;
-NewCompanyLibDocInfo.Description.ResourceId = companylibdocinfo1.Description.ResourceId;
-NewCompanyLibDocInfo.Description.Modifiable = companylibdocinfo1.Description.Modifiable;
-NewCompanyLibDocInfo.Description.FieldLabel = companylibdocinfo1.Description.FieldLabel;
-NewCompanyLibDocInfo.Description.FieldName = companylibdocinfo1.Description.FieldName;
-NewCompanyLibDocInfo.Description.Tag = companylibdocinfo1.Description.Tag;
-NewCompanyLibDocInfo.OleDocType.MustBeUserOrGroupKey = companylibdocinfo1.OleDocType.MustBeUserOrGroupKey;
-NewCompanyLibDocInfo.OleDocType.MustBeUserKey = companylibdocinfo1.OleDocType.MustBeUserKey;
-NewCompanyLibDocInfo.OleDocType.MaximumCharacters = companylibdocinfo1.OleDocType.MaximumCharacters;
-NewCompanyLibDocInfo.OleDocType.MinimumCharacters = companylibdocinfo1.OleDocType.MinimumCharacters;
-NewCompanyLibDocInfo.OleDocType.Value = companylibdocinfo1.OleDocType.Value;
-NewCompanyLibDocInfo.OleDocType.Key = companylibdocinfo1.OleDocType.Key;
-NewCompanyLibDocInfo.OleDocType.OptionListDefined = companylibdocinfo1.OleDocType.OptionListDefined;
-NewCompanyLibDocInfo.OleDocType.OptionListExclusive = companylibdocinfo1.OleDocType.OptionListExclusive;
-NewCompanyLibDocInfo.OleDocType.Mandatory = companylibdocinfo1.OleDocType.Mandatory;
-NewCompanyLibDocInfo.OleDocType.OptionListId = companylibdocinfo1.OleDocType.OptionListId;
-NewCompanyLibDocInfo.OleDocType.ResourceId = companylibdocinfo1.OleDocType.ResourceId;
-NewCompanyLibDocInfo.OleDocType.Modifiable = companylibdocinfo1.OleDocType.Modifiable;
-NewCompanyLibDocInfo.OleDocType.FieldLabel = companylibdocinfo1.OleDocType.FieldLabel;
-NewCompanyLibDocInfo.OleDocType.FieldName = companylibdocinfo1.OleDocType.FieldName;
-NewCompanyLibDocInfo.OleDocType.Tag = companylibdocinfo1.OleDocType.Tag;
+NewCompanyLibDocInfo.Owner.MustBeUserOrGroupKey = mxCompanyLibDocInfo.Owner.MustBeUserOrGroupKey;
+NewCompanyLibDocInfo.Owner.MustBeUserKey = mxCompanyLibDocInfo.Owner.MustBeUserKey;
+NewCompanyLibDocInfo.Owner.MaximumCharacters = mxCompanyLibDocInfo.Owner.MaximumCharacters;
+NewCompanyLibDocInfo.Owner.MinimumCharacters = mxCompanyLibDocInfo.Owner.MinimumCharacters;
+NewCompanyLibDocInfo.Owner.Value = mxCompanyLibDocInfo.Owner.Value;
+NewCompanyLibDocInfo.Owner.Key = mxCompanyLibDocInfo.Owner.Key;
+NewCompanyLibDocInfo.Owner.OptionListDefined = mxCompanyLibDocInfo.Owner.OptionListDefined;
+NewCompanyLibDocInfo.Owner.OptionListExclusive = mxCompanyLibDocInfo.Owner.OptionListExclusive;
+NewCompanyLibDocInfo.Owner.Mandatory = mxCompanyLibDocInfo.Owner.Mandatory;
+NewCompanyLibDocInfo.Owner.OptionListId = mxCompanyLibDocInfo.Owner.OptionListId;
+NewCompanyLibDocInfo.Owner.ResourceId = mxCompanyLibDocInfo.Owner.ResourceId;
+NewCompanyLibDocInfo.Owner.Modifiable = mxCompanyLibDocInfo.Owner.Modifiable;
+NewCompanyLibDocInfo.Owner.FieldLabel = mxCompanyLibDocInfo.Owner.FieldLabel;
+NewCompanyLibDocInfo.Owner.FieldName = mxCompanyLibDocInfo.Owner.FieldName;
+NewCompanyLibDocInfo.Owner.Tag = mxCompanyLibDocInfo.Owner.Tag;
+NewCompanyLibDocInfo.Creator.MustBeUserOrGroupKey = mxCompanyLibDocInfo.Creator.MustBeUserOrGroupKey;
+NewCompanyLibDocInfo.Creator.MustBeUserKey = mxCompanyLibDocInfo.Creator.MustBeUserKey;
+NewCompanyLibDocInfo.Creator.MaximumCharacters = mxCompanyLibDocInfo.Creator.MaximumCharacters;
+NewCompanyLibDocInfo.Creator.MinimumCharacters = mxCompanyLibDocInfo.Creator.MinimumCharacters;
+NewCompanyLibDocInfo.Creator.Value = mxCompanyLibDocInfo.Creator.Value;
+NewCompanyLibDocInfo.Creator.Key = mxCompanyLibDocInfo.Creator.Key;
+NewCompanyLibDocInfo.Creator.OptionListDefined = mxCompanyLibDocInfo.Creator.OptionListDefined;
+NewCompanyLibDocInfo.Creator.OptionListExclusive = mxCompanyLibDocInfo.Creator.OptionListExclusive;
+NewCompanyLibDocInfo.Creator.Mandatory = mxCompanyLibDocInfo.Creator.Mandatory;
+NewCompanyLibDocInfo.Creator.OptionListId = mxCompanyLibDocInfo.Creator.OptionListId;
+NewCompanyLibDocInfo.Creator.ResourceId = mxCompanyLibDocInfo.Creator.ResourceId;
+NewCompanyLibDocInfo.Creator.Modifiable = mxCompanyLibDocInfo.Creator.Modifiable;
+NewCompanyLibDocInfo.Creator.FieldLabel = mxCompanyLibDocInfo.Creator.FieldLabel;
+NewCompanyLibDocInfo.Creator.FieldName = mxCompanyLibDocInfo.Creator.FieldName;
+NewCompanyLibDocInfo.Creator.Tag = mxCompanyLibDocInfo.Creator.Tag;
+NewCompanyLibDocInfo.Category.MustBeUserOrGroupKey = mxCompanyLibDocInfo.Category.MustBeUserOrGroupKey;
+NewCompanyLibDocInfo.Category.MustBeUserKey = mxCompanyLibDocInfo.Category.MustBeUserKey;
+NewCompanyLibDocInfo.Category.MaximumCharacters = mxCompanyLibDocInfo.Category.MaximumCharacters;
+NewCompanyLibDocInfo.Category.MinimumCharacters = mxCompanyLibDocInfo.Category.MinimumCharacters;
+NewCompanyLibDocInfo.Category.Value = mxCompanyLibDocInfo.Category.Value;
+NewCompanyLibDocInfo.Category.Key = mxCompanyLibDocInfo.Category.Key;
+NewCompanyLibDocInfo.Category.OptionListDefined = mxCompanyLibDocInfo.Category.OptionListDefined;
+NewCompanyLibDocInfo.Category.OptionListExclusive = mxCompanyLibDocInfo.Category.OptionListExclusive;
+NewCompanyLibDocInfo.Category.Mandatory = mxCompanyLibDocInfo.Category.Mandatory;
+NewCompanyLibDocInfo.Category.OptionListId = mxCompanyLibDocInfo.Category.OptionListId;
+NewCompanyLibDocInfo.Category.ResourceId = mxCompanyLibDocInfo.Category.ResourceId;
+NewCompanyLibDocInfo.Category.Modifiable = mxCompanyLibDocInfo.Category.Modifiable;
+NewCompanyLibDocInfo.Category.FieldLabel = mxCompanyLibDocInfo.Category.FieldLabel;
+NewCompanyLibDocInfo.Category.FieldName = mxCompanyLibDocInfo.Category.FieldName;
+NewCompanyLibDocInfo.Category.Tag = mxCompanyLibDocInfo.Category.Tag;
+NewCompanyLibDocInfo.Description.MustBeUserOrGroupKey = mxCompanyLibDocInfo.Description.MustBeUserOrGroupKey;
+NewCompanyLibDocInfo.Description.MustBeUserKey = mxCompanyLibDocInfo.Description.MustBeUserKey;
+NewCompanyLibDocInfo.Description.MaximumCharacters = mxCompanyLibDocInfo.Description.MaximumCharacters;
+NewCompanyLibDocInfo.Description.MinimumCharacters = mxCompanyLibDocInfo.Description.MinimumCharacters;
+NewCompanyLibDocInfo.Description.Value = mxCompanyLibDocInfo.Description.Value;
+NewCompanyLibDocInfo.Description.Key = mxCompanyLibDocInfo.Description.Key;
+NewCompanyLibDocInfo.Description.OptionListDefined = mxCompanyLibDocInfo.Description.OptionListDefined;
+NewCompanyLibDocInfo.Description.OptionListExclusive = mxCompanyLibDocInfo.Description.OptionListExclusive;
+NewCompanyLibDocInfo.Description.Mandatory = mxCompanyLibDocInfo.Description.Mandatory;
+NewCompanyLibDocInfo.Description.OptionListId = mxCompanyLibDocInfo.Description.OptionListId;
+NewCompanyLibDocInfo.Description.ResourceId = mxCompanyLibDocInfo.Description.ResourceId;
+NewCompanyLibDocInfo.Description.Modifiable = mxCompanyLibDocInfo.Description.Modifiable;
+NewCompanyLibDocInfo.Description.FieldLabel = mxCompanyLibDocInfo.Description.FieldLabel;
+NewCompanyLibDocInfo.Description.FieldName = mxCompanyLibDocInfo.Description.FieldName;
+NewCompanyLibDocInfo.Description.Tag = mxCompanyLibDocInfo.Description.Tag;
+NewCompanyLibDocInfo.OleDocType.MustBeUserOrGroupKey = mxCompanyLibDocInfo.OleDocType.MustBeUserOrGroupKey;
+NewCompanyLibDocInfo.OleDocType.MustBeUserKey = mxCompanyLibDocInfo.OleDocType.MustBeUserKey;
+NewCompanyLibDocInfo.OleDocType.MaximumCharacters = mxCompanyLibDocInfo.OleDocType.MaximumCharacters;
+NewCompanyLibDocInfo.OleDocType.MinimumCharacters = mxCompanyLibDocInfo.OleDocType.MinimumCharacters;
+NewCompanyLibDocInfo.OleDocType.Value = mxCompanyLibDocInfo.OleDocType.Value;
+NewCompanyLibDocInfo.OleDocType.Key = mxCompanyLibDocInfo.OleDocType.Key;
+NewCompanyLibDocInfo.OleDocType.OptionListDefined = mxCompanyLibDocInfo.OleDocType.OptionListDefined;
+NewCompanyLibDocInfo.OleDocType.OptionListExclusive = mxCompanyLibDocInfo.OleDocType.OptionListExclusive;
+NewCompanyLibDocInfo.OleDocType.Mandatory = mxCompanyLibDocInfo.OleDocType.Mandatory;
+NewCompanyLibDocInfo.OleDocType.OptionListId = mxCompanyLibDocInfo.OleDocType.OptionListId;
+NewCompanyLibDocInfo.OleDocType.ResourceId = mxCompanyLibDocInfo.OleDocType.ResourceId;
+NewCompanyLibDocInfo.OleDocType.Modifiable = mxCompanyLibDocInfo.OleDocType.Modifiable;
+NewCompanyLibDocInfo.OleDocType.FieldLabel = mxCompanyLibDocInfo.OleDocType.FieldLabel;
+NewCompanyLibDocInfo.OleDocType.FieldName = mxCompanyLibDocInfo.OleDocType.FieldName;
+NewCompanyLibDocInfo.OleDocType.Tag = mxCompanyLibDocInfo.OleDocType.Tag;
 // Date fields copy NullPossible, TimeValue, DateValue and Value as separate members. Copying only
 // Value would leave the split date and time parts at the web-service defaults.
-NewCompanyLibDocInfo.CreationDate.NullPossible = companylibdocinfo1.CreationDate.NullPossible;
-NewCompanyLibDocInfo.CreationDate.TimeValue = companylibdocinfo1.CreationDate.TimeValue;
-NewCompanyLibDocInfo.CreationDate.DateValue = companylibdocinfo1.CreationDate.DateValue;
-NewCompanyLibDocInfo.CreationDate.Value = companylibdocinfo1.CreationDate.Value;
+NewCompanyLibDocInfo.CreationDate.NullPossible = mxCompanyLibDocInfo.CreationDate.NullPossible;
+NewCompanyLibDocInfo.CreationDate.TimeValue = mxCompanyLibDocInfo.CreationDate.TimeValue;
+NewCompanyLibDocInfo.CreationDate.DateValue = mxCompanyLibDocInfo.CreationDate.DateValue;
+NewCompanyLibDocInfo.CreationDate.Value = mxCompanyLibDocInfo.CreationDate.Value;
 // The three patterns are static on MxDateTime, so every date field gets the same format strings
 // whatever the instance holds.
 NewCompanyLibDocInfo.CreationDate.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
 NewCompanyLibDocInfo.CreationDate.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
 NewCompanyLibDocInfo.CreationDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
-NewCompanyLibDocInfo.CreationDate.Key = companylibdocinfo1.CreationDate.Key;
-NewCompanyLibDocInfo.CreationDate.OptionListDefined = companylibdocinfo1.CreationDate.OptionListDefined;
-NewCompanyLibDocInfo.CreationDate.OptionListExclusive = companylibdocinfo1.CreationDate.OptionListExclusive;
-NewCompanyLibDocInfo.CreationDate.Mandatory = companylibdocinfo1.CreationDate.Mandatory;
-NewCompanyLibDocInfo.CreationDate.OptionListId = companylibdocinfo1.CreationDate.OptionListId;
-NewCompanyLibDocInfo.CreationDate.ResourceId = companylibdocinfo1.CreationDate.ResourceId;
-NewCompanyLibDocInfo.CreationDate.Modifiable = companylibdocinfo1.CreationDate.Modifiable;
-NewCompanyLibDocInfo.CreationDate.FieldLabel = companylibdocinfo1.CreationDate.FieldLabel;
-NewCompanyLibDocInfo.CreationDate.FieldName = companylibdocinfo1.CreationDate.FieldName;
-NewCompanyLibDocInfo.CreationDate.Tag = companylibdocinfo1.CreationDate.Tag;
+NewCompanyLibDocInfo.CreationDate.Key = mxCompanyLibDocInfo.CreationDate.Key;
+NewCompanyLibDocInfo.CreationDate.OptionListDefined = mxCompanyLibDocInfo.CreationDate.OptionListDefined;
+NewCompanyLibDocInfo.CreationDate.OptionListExclusive = mxCompanyLibDocInfo.CreationDate.OptionListExclusive;
+NewCompanyLibDocInfo.CreationDate.Mandatory = mxCompanyLibDocInfo.CreationDate.Mandatory;
+NewCompanyLibDocInfo.CreationDate.OptionListId = mxCompanyLibDocInfo.CreationDate.OptionListId;
+NewCompanyLibDocInfo.CreationDate.ResourceId = mxCompanyLibDocInfo.CreationDate.ResourceId;
+NewCompanyLibDocInfo.CreationDate.Modifiable = mxCompanyLibDocInfo.CreationDate.Modifiable;
+NewCompanyLibDocInfo.CreationDate.FieldLabel = mxCompanyLibDocInfo.CreationDate.FieldLabel;
+NewCompanyLibDocInfo.CreationDate.FieldName = mxCompanyLibDocInfo.CreationDate.FieldName;
+NewCompanyLibDocInfo.CreationDate.Tag = mxCompanyLibDocInfo.CreationDate.Tag;
 // Same member set as CreationDate. The patterns are again taken from MxDateTime rather than from
 // the instance.
-NewCompanyLibDocInfo.LastAccessDate.NullPossible = companylibdocinfo1.LastAccessDate.NullPossible;
-NewCompanyLibDocInfo.LastAccessDate.TimeValue = companylibdocinfo1.LastAccessDate.TimeValue;
-NewCompanyLibDocInfo.LastAccessDate.DateValue = companylibdocinfo1.LastAccessDate.DateValue;
-NewCompanyLibDocInfo.LastAccessDate.Value = companylibdocinfo1.LastAccessDate.Value;
+NewCompanyLibDocInfo.LastAccessDate.NullPossible = mxCompanyLibDocInfo.LastAccessDate.NullPossible;
+NewCompanyLibDocInfo.LastAccessDate.TimeValue = mxCompanyLibDocInfo.LastAccessDate.TimeValue;
+NewCompanyLibDocInfo.LastAccessDate.DateValue = mxCompanyLibDocInfo.LastAccessDate.DateValue;
+NewCompanyLibDocInfo.LastAccessDate.Value = mxCompanyLibDocInfo.LastAccessDate.Value;
 NewCompanyLibDocInfo.LastAccessDate.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
 NewCompanyLibDocInfo.LastAccessDate.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
 NewCompanyLibDocInfo.LastAccessDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
-NewCompanyLibDocInfo.LastAccessDate.Key = companylibdocinfo1.LastAccessDate.Key;
-NewCompanyLibDocInfo.LastAccessDate.OptionListDefined = companylibdocinfo1.LastAccessDate.OptionListDefined;
-NewCompanyLibDocInfo.LastAccessDate.OptionListExclusive = companylibdocinfo1.LastAccessDate.OptionListExclusive;
-NewCompanyLibDocInfo.LastAccessDate.Mandatory = companylibdocinfo1.LastAccessDate.Mandatory;
-NewCompanyLibDocInfo.LastAccessDate.OptionListId = companylibdocinfo1.LastAccessDate.OptionListId;
-NewCompanyLibDocInfo.LastAccessDate.ResourceId = companylibdocinfo1.LastAccessDate.ResourceId;
-NewCompanyLibDocInfo.LastAccessDate.Modifiable = companylibdocinfo1.LastAccessDate.Modifiable;
-NewCompanyLibDocInfo.LastAccessDate.FieldLabel = companylibdocinfo1.LastAccessDate.FieldLabel;
-NewCompanyLibDocInfo.LastAccessDate.FieldName = companylibdocinfo1.LastAccessDate.FieldName;
-NewCompanyLibDocInfo.LastAccessDate.Tag = companylibdocinfo1.LastAccessDate.Tag;
+NewCompanyLibDocInfo.LastAccessDate.Key = mxCompanyLibDocInfo.LastAccessDate.Key;
+NewCompanyLibDocInfo.LastAccessDate.OptionListDefined = mxCompanyLibDocInfo.LastAccessDate.OptionListDefined;
+NewCompanyLibDocInfo.LastAccessDate.OptionListExclusive = mxCompanyLibDocInfo.LastAccessDate.OptionListExclusive;
+NewCompanyLibDocInfo.LastAccessDate.Mandatory = mxCompanyLibDocInfo.LastAccessDate.Mandatory;
+NewCompanyLibDocInfo.LastAccessDate.OptionListId = mxCompanyLibDocInfo.LastAccessDate.OptionListId;
+NewCompanyLibDocInfo.LastAccessDate.ResourceId = mxCompanyLibDocInfo.LastAccessDate.ResourceId;
+NewCompanyLibDocInfo.LastAccessDate.Modifiable = mxCompanyLibDocInfo.LastAccessDate.Modifiable;
+NewCompanyLibDocInfo.LastAccessDate.FieldLabel = mxCompanyLibDocInfo.LastAccessDate.FieldLabel;
+NewCompanyLibDocInfo.LastAccessDate.FieldName = mxCompanyLibDocInfo.LastAccessDate.FieldName;
+NewCompanyLibDocInfo.LastAccessDate.Tag = mxCompanyLibDocInfo.LastAccessDate.Tag;
 // Size is numeric, so it carries MinimumValue and MaximumValue bounds instead of character limits
 // or user-key rules.
-NewCompanyLibDocInfo.Size.Value = companylibdocinfo1.Size.Value;
-NewCompanyLibDocInfo.Size.MaximumValue = companylibdocinfo1.Size.MaximumValue;
-NewCompanyLibDocInfo.Size.MinimumValue = companylibdocinfo1.Size.MinimumValue;
-NewCompanyLibDocInfo.Size.Key = companylibdocinfo1.Size.Key;
-NewCompanyLibDocInfo.Size.OptionListDefined = companylibdocinfo1.Size.OptionListDefined;
-NewCompanyLibDocInfo.Size.OptionListExclusive = companylibdocinfo1.Size.OptionListExclusive;
-NewCompanyLibDocInfo.Size.Mandatory = companylibdocinfo1.Size.Mandatory;
-NewCompanyLibDocInfo.Size.OptionListId = companylibdocinfo1.Size.OptionListId;
-NewCompanyLibDocInfo.Size.ResourceId = companylibdocinfo1.Size.ResourceId;
-NewCompanyLibDocInfo.Size.Modifiable = companylibdocinfo1.Size.Modifiable;
-NewCompanyLibDocInfo.Size.FieldLabel = companylibdocinfo1.Size.FieldLabel;
-NewCompanyLibDocInfo.Size.FieldName = companylibdocinfo1.Size.FieldName;
-NewCompanyLibDocInfo.Size.Tag = companylibdocinfo1.Size.Tag;
+NewCompanyLibDocInfo.Size.Value = mxCompanyLibDocInfo.Size.Value;
+NewCompanyLibDocInfo.Size.MaximumValue = mxCompanyLibDocInfo.Size.MaximumValue;
+NewCompanyLibDocInfo.Size.MinimumValue = mxCompanyLibDocInfo.Size.MinimumValue;
+NewCompanyLibDocInfo.Size.Key = mxCompanyLibDocInfo.Size.Key;
+NewCompanyLibDocInfo.Size.OptionListDefined = mxCompanyLibDocInfo.Size.OptionListDefined;
+NewCompanyLibDocInfo.Size.OptionListExclusive = mxCompanyLibDocInfo.Size.OptionListExclusive;
+NewCompanyLibDocInfo.Size.Mandatory = mxCompanyLibDocInfo.Size.Mandatory;
+NewCompanyLibDocInfo.Size.OptionListId = mxCompanyLibDocInfo.Size.OptionListId;
+NewCompanyLibDocInfo.Size.ResourceId = mxCompanyLibDocInfo.Size.ResourceId;
+NewCompanyLibDocInfo.Size.Modifiable = mxCompanyLibDocInfo.Size.Modifiable;
+NewCompanyLibDocInfo.Size.FieldLabel = mxCompanyLibDocInfo.Size.FieldLabel;
+NewCompanyLibDocInfo.Size.FieldName = mxCompanyLibDocInfo.Size.FieldName;
+NewCompanyLibDocInfo.Size.Tag = mxCompanyLibDocInfo.Size.Tag;
 // From here the document copies the same members that CreateNewCompanyLibInfo and
 // CreateNewCompanyLibFolderInfo copy. Unlike CreateNewCompanyLibInfo, it does not copy the two
 // static values EntityType_CompanyLibFolder and CompanyRecord_Type.
-NewCompanyLibDocInfo.m_DataType = companylibdocinfo1.m_DataType;
-NewCompanyLibDocInfo.Name.MustBeUserOrGroupKey = companylibdocinfo1.Name.MustBeUserOrGroupKey;
-NewCompanyLibDocInfo.Name.MustBeUserKey = companylibdocinfo1.Name.MustBeUserKey;
-NewCompanyLibDocInfo.Name.MaximumCharacters = companylibdocinfo1.Name.MaximumCharacters;
-NewCompanyLibDocInfo.Name.MinimumCharacters = companylibdocinfo1.Name.MinimumCharacters;
-NewCompanyLibDocInfo.Name.Value = companylibdocinfo1.Name.Value;
-NewCompanyLibDocInfo.Name.Key = companylibdocinfo1.Name.Key;
-NewCompanyLibDocInfo.Name.OptionListDefined = companylibdocinfo1.Name.OptionListDefined;
-NewCompanyLibDocInfo.Name.OptionListExclusive = companylibdocinfo1.Name.OptionListExclusive;
-NewCompanyLibDocInfo.Name.Mandatory = companylibdocinfo1.Name.Mandatory;
-NewCompanyLibDocInfo.Name.OptionListId = companylibdocinfo1.Name.OptionListId;
-NewCompanyLibDocInfo.Name.ResourceId = companylibdocinfo1.Name.ResourceId;
-NewCompanyLibDocInfo.Name.Modifiable = companylibdocinfo1.Name.Modifiable;
-NewCompanyLibDocInfo.Name.FieldLabel = companylibdocinfo1.Name.FieldLabel;
-NewCompanyLibDocInfo.Name.FieldName = companylibdocinfo1.Name.FieldName;
-NewCompanyLibDocInfo.Name.Tag = companylibdocinfo1.Name.Tag;
-NewCompanyLibDocInfo.ParentFolder = companylibdocinfo1.ParentFolder;
-NewCompanyLibDocInfo.DataType = companylibdocinfo1.DataType;
+NewCompanyLibDocInfo.m_DataType = mxCompanyLibDocInfo.m_DataType;
+NewCompanyLibDocInfo.Name.MustBeUserOrGroupKey = mxCompanyLibDocInfo.Name.MustBeUserOrGroupKey;
+NewCompanyLibDocInfo.Name.MustBeUserKey = mxCompanyLibDocInfo.Name.MustBeUserKey;
+NewCompanyLibDocInfo.Name.MaximumCharacters = mxCompanyLibDocInfo.Name.MaximumCharacters;
+NewCompanyLibDocInfo.Name.MinimumCharacters = mxCompanyLibDocInfo.Name.MinimumCharacters;
+NewCompanyLibDocInfo.Name.Value = mxCompanyLibDocInfo.Name.Value;
+NewCompanyLibDocInfo.Name.Key = mxCompanyLibDocInfo.Name.Key;
+NewCompanyLibDocInfo.Name.OptionListDefined = mxCompanyLibDocInfo.Name.OptionListDefined;
+NewCompanyLibDocInfo.Name.OptionListExclusive = mxCompanyLibDocInfo.Name.OptionListExclusive;
+NewCompanyLibDocInfo.Name.Mandatory = mxCompanyLibDocInfo.Name.Mandatory;
+NewCompanyLibDocInfo.Name.OptionListId = mxCompanyLibDocInfo.Name.OptionListId;
+NewCompanyLibDocInfo.Name.ResourceId = mxCompanyLibDocInfo.Name.ResourceId;
+NewCompanyLibDocInfo.Name.Modifiable = mxCompanyLibDocInfo.Name.Modifiable;
+NewCompanyLibDocInfo.Name.FieldLabel = mxCompanyLibDocInfo.Name.FieldLabel;
+NewCompanyLibDocInfo.Name.FieldName = mxCompanyLibDocInfo.Name.FieldName;
+NewCompanyLibDocInfo.Name.Tag = mxCompanyLibDocInfo.Name.Tag;
+NewCompanyLibDocInfo.ParentFolder = mxCompanyLibDocInfo.ParentFolder;
+NewCompanyLibDocInfo.DataType = mxCompanyLibDocInfo.DataType;
 
-NewCompanyLibDocInfo.OwnerAddressBook = companylibdocinfo1.OwnerAddressBook;
+NewCompanyLibDocInfo.OwnerAddressBook = mxCompanyLibDocInfo.OwnerAddressBook;
 
-NewCompanyLibDocInfo.Key = companylibdocinfo1.Key;
+NewCompanyLibDocInfo.Key = mxCompanyLibDocInfo.Key;
 
 }
 

@@ -125,72 +125,72 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 			// sides. A count of zero gives an empty array, not null, so clients can iterate
 			// without a null check.
 			NewOpportunitySuccessFactor.Standings = new OpportunityStanding[tempNewOpportunitySuccessFactor.Standings.Count];
-			for (int tempIndex01 = 0; tempIndex01 < tempNewOpportunitySuccessFactor.Standings.Count; tempIndex01++)
+			for (int standingIndex = 0; standingIndex < tempNewOpportunitySuccessFactor.Standings.Count; standingIndex++)
 			{
 			    // Each element has to be constructed before its members are set, because the array
 			    // starts out holding nulls. The nested Name, Score, Selected and SpecialType
 			    // objects are taken to be created by the OpportunityStanding constructor.
-			    NewOpportunitySuccessFactor.Standings[tempIndex01] = new OpportunityStanding();
-			    NewOpportunitySuccessFactor.Standings[tempIndex01].Name.MustBeUserOrGroupKey = tempNewOpportunitySuccessFactor.Standings[tempIndex01].Name.MustBeUserOrGroupKey;
-			    NewOpportunitySuccessFactor.Standings[tempIndex01].Name.MustBeUserKey = tempNewOpportunitySuccessFactor.Standings[tempIndex01].Name.MustBeUserKey;
-			    NewOpportunitySuccessFactor.Standings[tempIndex01].Name.MaximumCharacters = tempNewOpportunitySuccessFactor.Standings[tempIndex01].Name.MaximumCharacters;
-			    NewOpportunitySuccessFactor.Standings[tempIndex01].Name.MinimumCharacters = tempNewOpportunitySuccessFactor.Standings[tempIndex01].Name.MinimumCharacters;
-			    NewOpportunitySuccessFactor.Standings[tempIndex01].Name.Value = tempNewOpportunitySuccessFactor.Standings[tempIndex01].Name.Value;
-			    NewOpportunitySuccessFactor.Standings[tempIndex01].Name.Key = tempNewOpportunitySuccessFactor.Standings[tempIndex01].Name.Key;
-			    NewOpportunitySuccessFactor.Standings[tempIndex01].Name.OptionListDefined = tempNewOpportunitySuccessFactor.Standings[tempIndex01].Name.OptionListDefined;
-			    NewOpportunitySuccessFactor.Standings[tempIndex01].Name.OptionListExclusive = tempNewOpportunitySuccessFactor.Standings[tempIndex01].Name.OptionListExclusive;
-			    NewOpportunitySuccessFactor.Standings[tempIndex01].Name.Mandatory = tempNewOpportunitySuccessFactor.Standings[tempIndex01].Name.Mandatory;
-			    NewOpportunitySuccessFactor.Standings[tempIndex01].Name.OptionListId = tempNewOpportunitySuccessFactor.Standings[tempIndex01].Name.OptionListId;
-			    NewOpportunitySuccessFactor.Standings[tempIndex01].Name.ResourceId = tempNewOpportunitySuccessFactor.Standings[tempIndex01].Name.ResourceId;
-			    NewOpportunitySuccessFactor.Standings[tempIndex01].Name.Modifiable = tempNewOpportunitySuccessFactor.Standings[tempIndex01].Name.Modifiable;
-			    NewOpportunitySuccessFactor.Standings[tempIndex01].Name.FieldLabel = tempNewOpportunitySuccessFactor.Standings[tempIndex01].Name.FieldLabel;
-			    NewOpportunitySuccessFactor.Standings[tempIndex01].Name.FieldName = tempNewOpportunitySuccessFactor.Standings[tempIndex01].Name.FieldName;
-			    NewOpportunitySuccessFactor.Standings[tempIndex01].Name.Tag = tempNewOpportunitySuccessFactor.Standings[tempIndex01].Name.Tag;
+			    NewOpportunitySuccessFactor.Standings[standingIndex] = new OpportunityStanding();
+			    NewOpportunitySuccessFactor.Standings[standingIndex].Name.MustBeUserOrGroupKey = tempNewOpportunitySuccessFactor.Standings[standingIndex].Name.MustBeUserOrGroupKey;
+			    NewOpportunitySuccessFactor.Standings[standingIndex].Name.MustBeUserKey = tempNewOpportunitySuccessFactor.Standings[standingIndex].Name.MustBeUserKey;
+			    NewOpportunitySuccessFactor.Standings[standingIndex].Name.MaximumCharacters = tempNewOpportunitySuccessFactor.Standings[standingIndex].Name.MaximumCharacters;
+			    NewOpportunitySuccessFactor.Standings[standingIndex].Name.MinimumCharacters = tempNewOpportunitySuccessFactor.Standings[standingIndex].Name.MinimumCharacters;
+			    NewOpportunitySuccessFactor.Standings[standingIndex].Name.Value = tempNewOpportunitySuccessFactor.Standings[standingIndex].Name.Value;
+			    NewOpportunitySuccessFactor.Standings[standingIndex].Name.Key = tempNewOpportunitySuccessFactor.Standings[standingIndex].Name.Key;
+			    NewOpportunitySuccessFactor.Standings[standingIndex].Name.OptionListDefined = tempNewOpportunitySuccessFactor.Standings[standingIndex].Name.OptionListDefined;
+			    NewOpportunitySuccessFactor.Standings[standingIndex].Name.OptionListExclusive = tempNewOpportunitySuccessFactor.Standings[standingIndex].Name.OptionListExclusive;
+			    NewOpportunitySuccessFactor.Standings[standingIndex].Name.Mandatory = tempNewOpportunitySuccessFactor.Standings[standingIndex].Name.Mandatory;
+			    NewOpportunitySuccessFactor.Standings[standingIndex].Name.OptionListId = tempNewOpportunitySuccessFactor.Standings[standingIndex].Name.OptionListId;
+			    NewOpportunitySuccessFactor.Standings[standingIndex].Name.ResourceId = tempNewOpportunitySuccessFactor.Standings[standingIndex].Name.ResourceId;
+			    NewOpportunitySuccessFactor.Standings[standingIndex].Name.Modifiable = tempNewOpportunitySuccessFactor.Standings[standingIndex].Name.Modifiable;
+			    NewOpportunitySuccessFactor.Standings[standingIndex].Name.FieldLabel = tempNewOpportunitySuccessFactor.Standings[standingIndex].Name.FieldLabel;
+			    NewOpportunitySuccessFactor.Standings[standingIndex].Name.FieldName = tempNewOpportunitySuccessFactor.Standings[standingIndex].Name.FieldName;
+			    NewOpportunitySuccessFactor.Standings[standingIndex].Name.Tag = tempNewOpportunitySuccessFactor.Standings[standingIndex].Name.Tag;
 			    // Score takes numeric bounds, the same as the factor's Weight.
-			    NewOpportunitySuccessFactor.Standings[tempIndex01].Score.Value = tempNewOpportunitySuccessFactor.Standings[tempIndex01].Score.Value;
-			    NewOpportunitySuccessFactor.Standings[tempIndex01].Score.MaximumValue = tempNewOpportunitySuccessFactor.Standings[tempIndex01].Score.MaximumValue;
-			    NewOpportunitySuccessFactor.Standings[tempIndex01].Score.MinimumValue = tempNewOpportunitySuccessFactor.Standings[tempIndex01].Score.MinimumValue;
-			    NewOpportunitySuccessFactor.Standings[tempIndex01].Score.Key = tempNewOpportunitySuccessFactor.Standings[tempIndex01].Score.Key;
-			    NewOpportunitySuccessFactor.Standings[tempIndex01].Score.OptionListDefined = tempNewOpportunitySuccessFactor.Standings[tempIndex01].Score.OptionListDefined;
-			    NewOpportunitySuccessFactor.Standings[tempIndex01].Score.OptionListExclusive = tempNewOpportunitySuccessFactor.Standings[tempIndex01].Score.OptionListExclusive;
-			    NewOpportunitySuccessFactor.Standings[tempIndex01].Score.Mandatory = tempNewOpportunitySuccessFactor.Standings[tempIndex01].Score.Mandatory;
-			    NewOpportunitySuccessFactor.Standings[tempIndex01].Score.OptionListId = tempNewOpportunitySuccessFactor.Standings[tempIndex01].Score.OptionListId;
-			    NewOpportunitySuccessFactor.Standings[tempIndex01].Score.ResourceId = tempNewOpportunitySuccessFactor.Standings[tempIndex01].Score.ResourceId;
-			    NewOpportunitySuccessFactor.Standings[tempIndex01].Score.Modifiable = tempNewOpportunitySuccessFactor.Standings[tempIndex01].Score.Modifiable;
-			    NewOpportunitySuccessFactor.Standings[tempIndex01].Score.FieldLabel = tempNewOpportunitySuccessFactor.Standings[tempIndex01].Score.FieldLabel;
-			    NewOpportunitySuccessFactor.Standings[tempIndex01].Score.FieldName = tempNewOpportunitySuccessFactor.Standings[tempIndex01].Score.FieldName;
-			    NewOpportunitySuccessFactor.Standings[tempIndex01].Score.Tag = tempNewOpportunitySuccessFactor.Standings[tempIndex01].Score.Tag;
+			    NewOpportunitySuccessFactor.Standings[standingIndex].Score.Value = tempNewOpportunitySuccessFactor.Standings[standingIndex].Score.Value;
+			    NewOpportunitySuccessFactor.Standings[standingIndex].Score.MaximumValue = tempNewOpportunitySuccessFactor.Standings[standingIndex].Score.MaximumValue;
+			    NewOpportunitySuccessFactor.Standings[standingIndex].Score.MinimumValue = tempNewOpportunitySuccessFactor.Standings[standingIndex].Score.MinimumValue;
+			    NewOpportunitySuccessFactor.Standings[standingIndex].Score.Key = tempNewOpportunitySuccessFactor.Standings[standingIndex].Score.Key;
+			    NewOpportunitySuccessFactor.Standings[standingIndex].Score.OptionListDefined = tempNewOpportunitySuccessFactor.Standings[standingIndex].Score.OptionListDefined;
+			    NewOpportunitySuccessFactor.Standings[standingIndex].Score.OptionListExclusive = tempNewOpportunitySuccessFactor.Standings[standingIndex].Score.OptionListExclusive;
+			    NewOpportunitySuccessFactor.Standings[standingIndex].Score.Mandatory = tempNewOpportunitySuccessFactor.Standings[standingIndex].Score.Mandatory;
+			    NewOpportunitySuccessFactor.Standings[standingIndex].Score.OptionListId = tempNewOpportunitySuccessFactor.Standings[standingIndex].Score.OptionListId;
+			    NewOpportunitySuccessFactor.Standings[standingIndex].Score.ResourceId = tempNewOpportunitySuccessFactor.Standings[standingIndex].Score.ResourceId;
+			    NewOpportunitySuccessFactor.Standings[standingIndex].Score.Modifiable = tempNewOpportunitySuccessFactor.Standings[standingIndex].Score.Modifiable;
+			    NewOpportunitySuccessFactor.Standings[standingIndex].Score.FieldLabel = tempNewOpportunitySuccessFactor.Standings[standingIndex].Score.FieldLabel;
+			    NewOpportunitySuccessFactor.Standings[standingIndex].Score.FieldName = tempNewOpportunitySuccessFactor.Standings[standingIndex].Score.FieldName;
+			    NewOpportunitySuccessFactor.Standings[standingIndex].Score.Tag = tempNewOpportunitySuccessFactor.Standings[standingIndex].Score.Tag;
 			    // Selected has neither character limits nor numeric bounds. Only its value and the
 			    // common field settings are copied.
-			    NewOpportunitySuccessFactor.Standings[tempIndex01].Selected.Value = tempNewOpportunitySuccessFactor.Standings[tempIndex01].Selected.Value;
-			    NewOpportunitySuccessFactor.Standings[tempIndex01].Selected.Key = tempNewOpportunitySuccessFactor.Standings[tempIndex01].Selected.Key;
-			    NewOpportunitySuccessFactor.Standings[tempIndex01].Selected.OptionListDefined = tempNewOpportunitySuccessFactor.Standings[tempIndex01].Selected.OptionListDefined;
-			    NewOpportunitySuccessFactor.Standings[tempIndex01].Selected.OptionListExclusive = tempNewOpportunitySuccessFactor.Standings[tempIndex01].Selected.OptionListExclusive;
-			    NewOpportunitySuccessFactor.Standings[tempIndex01].Selected.Mandatory = tempNewOpportunitySuccessFactor.Standings[tempIndex01].Selected.Mandatory;
-			    NewOpportunitySuccessFactor.Standings[tempIndex01].Selected.OptionListId = tempNewOpportunitySuccessFactor.Standings[tempIndex01].Selected.OptionListId;
-			    NewOpportunitySuccessFactor.Standings[tempIndex01].Selected.ResourceId = tempNewOpportunitySuccessFactor.Standings[tempIndex01].Selected.ResourceId;
-			    NewOpportunitySuccessFactor.Standings[tempIndex01].Selected.Modifiable = tempNewOpportunitySuccessFactor.Standings[tempIndex01].Selected.Modifiable;
-			    NewOpportunitySuccessFactor.Standings[tempIndex01].Selected.FieldLabel = tempNewOpportunitySuccessFactor.Standings[tempIndex01].Selected.FieldLabel;
-			    NewOpportunitySuccessFactor.Standings[tempIndex01].Selected.FieldName = tempNewOpportunitySuccessFactor.Standings[tempIndex01].Selected.FieldName;
-			    NewOpportunitySuccessFactor.Standings[tempIndex01].Selected.Tag = tempNewOpportunitySuccessFactor.Standings[tempIndex01].Selected.Tag;
-			    NewOpportunitySuccessFactor.Standings[tempIndex01].SpecialType.Value = tempNewOpportunitySuccessFactor.Standings[tempIndex01].SpecialType.Value;
-			    NewOpportunitySuccessFactor.Standings[tempIndex01].SpecialType.MaximumValue = tempNewOpportunitySuccessFactor.Standings[tempIndex01].SpecialType.MaximumValue;
-			    NewOpportunitySuccessFactor.Standings[tempIndex01].SpecialType.MinimumValue = tempNewOpportunitySuccessFactor.Standings[tempIndex01].SpecialType.MinimumValue;
-			    NewOpportunitySuccessFactor.Standings[tempIndex01].SpecialType.Key = tempNewOpportunitySuccessFactor.Standings[tempIndex01].SpecialType.Key;
-			    NewOpportunitySuccessFactor.Standings[tempIndex01].SpecialType.OptionListDefined = tempNewOpportunitySuccessFactor.Standings[tempIndex01].SpecialType.OptionListDefined;
-			    NewOpportunitySuccessFactor.Standings[tempIndex01].SpecialType.OptionListExclusive = tempNewOpportunitySuccessFactor.Standings[tempIndex01].SpecialType.OptionListExclusive;
-			    NewOpportunitySuccessFactor.Standings[tempIndex01].SpecialType.Mandatory = tempNewOpportunitySuccessFactor.Standings[tempIndex01].SpecialType.Mandatory;
-			    NewOpportunitySuccessFactor.Standings[tempIndex01].SpecialType.OptionListId = tempNewOpportunitySuccessFactor.Standings[tempIndex01].SpecialType.OptionListId;
-			    NewOpportunitySuccessFactor.Standings[tempIndex01].SpecialType.ResourceId = tempNewOpportunitySuccessFactor.Standings[tempIndex01].SpecialType.ResourceId;
-			    NewOpportunitySuccessFactor.Standings[tempIndex01].SpecialType.Modifiable = tempNewOpportunitySuccessFactor.Standings[tempIndex01].SpecialType.Modifiable;
-			    NewOpportunitySuccessFactor.Standings[tempIndex01].SpecialType.FieldLabel = tempNewOpportunitySuccessFactor.Standings[tempIndex01].SpecialType.FieldLabel;
-			    NewOpportunitySuccessFactor.Standings[tempIndex01].SpecialType.FieldName = tempNewOpportunitySuccessFactor.Standings[tempIndex01].SpecialType.FieldName;
-			    NewOpportunitySuccessFactor.Standings[tempIndex01].SpecialType.Tag = tempNewOpportunitySuccessFactor.Standings[tempIndex01].SpecialType.Tag;
+			    NewOpportunitySuccessFactor.Standings[standingIndex].Selected.Value = tempNewOpportunitySuccessFactor.Standings[standingIndex].Selected.Value;
+			    NewOpportunitySuccessFactor.Standings[standingIndex].Selected.Key = tempNewOpportunitySuccessFactor.Standings[standingIndex].Selected.Key;
+			    NewOpportunitySuccessFactor.Standings[standingIndex].Selected.OptionListDefined = tempNewOpportunitySuccessFactor.Standings[standingIndex].Selected.OptionListDefined;
+			    NewOpportunitySuccessFactor.Standings[standingIndex].Selected.OptionListExclusive = tempNewOpportunitySuccessFactor.Standings[standingIndex].Selected.OptionListExclusive;
+			    NewOpportunitySuccessFactor.Standings[standingIndex].Selected.Mandatory = tempNewOpportunitySuccessFactor.Standings[standingIndex].Selected.Mandatory;
+			    NewOpportunitySuccessFactor.Standings[standingIndex].Selected.OptionListId = tempNewOpportunitySuccessFactor.Standings[standingIndex].Selected.OptionListId;
+			    NewOpportunitySuccessFactor.Standings[standingIndex].Selected.ResourceId = tempNewOpportunitySuccessFactor.Standings[standingIndex].Selected.ResourceId;
+			    NewOpportunitySuccessFactor.Standings[standingIndex].Selected.Modifiable = tempNewOpportunitySuccessFactor.Standings[standingIndex].Selected.Modifiable;
+			    NewOpportunitySuccessFactor.Standings[standingIndex].Selected.FieldLabel = tempNewOpportunitySuccessFactor.Standings[standingIndex].Selected.FieldLabel;
+			    NewOpportunitySuccessFactor.Standings[standingIndex].Selected.FieldName = tempNewOpportunitySuccessFactor.Standings[standingIndex].Selected.FieldName;
+			    NewOpportunitySuccessFactor.Standings[standingIndex].Selected.Tag = tempNewOpportunitySuccessFactor.Standings[standingIndex].Selected.Tag;
+			    NewOpportunitySuccessFactor.Standings[standingIndex].SpecialType.Value = tempNewOpportunitySuccessFactor.Standings[standingIndex].SpecialType.Value;
+			    NewOpportunitySuccessFactor.Standings[standingIndex].SpecialType.MaximumValue = tempNewOpportunitySuccessFactor.Standings[standingIndex].SpecialType.MaximumValue;
+			    NewOpportunitySuccessFactor.Standings[standingIndex].SpecialType.MinimumValue = tempNewOpportunitySuccessFactor.Standings[standingIndex].SpecialType.MinimumValue;
+			    NewOpportunitySuccessFactor.Standings[standingIndex].SpecialType.Key = tempNewOpportunitySuccessFactor.Standings[standingIndex].SpecialType.Key;
+			    NewOpportunitySuccessFactor.Standings[standingIndex].SpecialType.OptionListDefined = tempNewOpportunitySuccessFactor.Standings[standingIndex].SpecialType.OptionListDefined;
+			    NewOpportunitySuccessFactor.Standings[standingIndex].SpecialType.OptionListExclusive = tempNewOpportunitySuccessFactor.Standings[standingIndex].SpecialType.OptionListExclusive;
+			    NewOpportunitySuccessFactor.Standings[standingIndex].SpecialType.Mandatory = tempNewOpportunitySuccessFactor.Standings[standingIndex].SpecialType.Mandatory;
+			    NewOpportunitySuccessFactor.Standings[standingIndex].SpecialType.OptionListId = tempNewOpportunitySuccessFactor.Standings[standingIndex].SpecialType.OptionListId;
+			    NewOpportunitySuccessFactor.Standings[standingIndex].SpecialType.ResourceId = tempNewOpportunitySuccessFactor.Standings[standingIndex].SpecialType.ResourceId;
+			    NewOpportunitySuccessFactor.Standings[standingIndex].SpecialType.Modifiable = tempNewOpportunitySuccessFactor.Standings[standingIndex].SpecialType.Modifiable;
+			    NewOpportunitySuccessFactor.Standings[standingIndex].SpecialType.FieldLabel = tempNewOpportunitySuccessFactor.Standings[standingIndex].SpecialType.FieldLabel;
+			    NewOpportunitySuccessFactor.Standings[standingIndex].SpecialType.FieldName = tempNewOpportunitySuccessFactor.Standings[standingIndex].SpecialType.FieldName;
+			    NewOpportunitySuccessFactor.Standings[standingIndex].SpecialType.Tag = tempNewOpportunitySuccessFactor.Standings[standingIndex].SpecialType.Tag;
 			    // The standing's own owner address book and key are copied after its fields. The
 			    // copy order has no effect on the result, since every value is read from the
 			    // untouched data-layer object.
-			    NewOpportunitySuccessFactor.Standings[tempIndex01].OwnerAddressBook = tempNewOpportunitySuccessFactor.Standings[tempIndex01].OwnerAddressBook;
-			    NewOpportunitySuccessFactor.Standings[tempIndex01].Key = tempNewOpportunitySuccessFactor.Standings[tempIndex01].Key;
+			    NewOpportunitySuccessFactor.Standings[standingIndex].OwnerAddressBook = tempNewOpportunitySuccessFactor.Standings[standingIndex].OwnerAddressBook;
+			    NewOpportunitySuccessFactor.Standings[standingIndex].Key = tempNewOpportunitySuccessFactor.Standings[standingIndex].Key;
 			}
 			// The factor-level owner address book and key are copied after all standings. If a
 			// standing copy fails, these two are left at the reply type's defaults.

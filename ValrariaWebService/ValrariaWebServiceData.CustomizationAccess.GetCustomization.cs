@@ -123,7 +123,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
             // caller's ReturnValue is left untouched. A null result would throw
             // NullReferenceException on the first field copy below, and the catch does not handle
             // it.
-            Valraria.Data.Customization tempReturn0 = dbAccess.GetCustomization(customizationId);
+            Valraria.Data.Customization mxCustomization = dbAccess.GetCustomization(customizationId);
             // A new service-side object is built here instead of returning the library object.
             // Each member it carries is copied over one by one.
             ReturnValue = new Customization();
@@ -150,12 +150,12 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
             ReturnValue.XmlTag_Customization_Entity_Replacement_Option = Valraria.Data.Customization.XmlTag_Customization_Entity_Replacement_Option;
             // Record data comes from the fetched instance. Any member added to Customization needs
             // a line here, or it reaches the client with its default value.
-            ReturnValue.LastModifyDate = tempReturn0.LastModifyDate;
-            ReturnValue.ModifiedBy = tempReturn0.ModifiedBy;
-            ReturnValue.Description = tempReturn0.Description;
-            ReturnValue.CustomizationId = tempReturn0.CustomizationId;
-            ReturnValue.OwnerAddressBook = tempReturn0.OwnerAddressBook;
-            ReturnValue.Key = tempReturn0.Key;
+            ReturnValue.LastModifyDate = mxCustomization.LastModifyDate;
+            ReturnValue.ModifiedBy = mxCustomization.ModifiedBy;
+            ReturnValue.Description = mxCustomization.Description;
+            ReturnValue.CustomizationId = mxCustomization.CustomizationId;
+            ReturnValue.OwnerAddressBook = mxCustomization.OwnerAddressBook;
+            ReturnValue.Key = mxCustomization.Key;
         }
         catch (MxException ex)
         {
@@ -185,29 +185,29 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
             dbAccess.PopulateFieldLabels = false;
             // customizationType is passed through unchanged, so any filtering by type is done by
             // ReadCustomizationStrList.
-            Valraria.Data.CustomizationStringList tempReturn0 = dbAccess.ReadCustomizationStrList(customizationId, customizationType);
+            Valraria.Data.CustomizationStringList mxCustomizationStrings = dbAccess.ReadCustomizationStrList(customizationId, customizationType);
             // The array is sized from Count, so an empty list gives the client a zero-length array
             // rather than null.
-            ReturnValue = new CustomizationString[tempReturn0.Count];
-            for (int tempReturnIndex0 = 0; tempReturnIndex0 < tempReturn0.Count; tempReturnIndex0++)
+            ReturnValue = new CustomizationString[mxCustomizationStrings.Count];
+            for (int stringIndex = 0; stringIndex < mxCustomizationStrings.Count; stringIndex++)
             {
                 // Each element is a new service-side object, filled field by field from the
                 // library entry at the same index. Order matches the source list, for example
                 // entry 2 maps to ReturnValue[2].
-                ReturnValue[tempReturnIndex0] = new CustomizationString();
+                ReturnValue[stringIndex] = new CustomizationString();
                 // A fault during this loop would leave ReturnValue partly filled, with later slots
                 // still null.
-                ReturnValue[tempReturnIndex0].LastModifyDate = tempReturn0[tempReturnIndex0].LastModifyDate;
-                ReturnValue[tempReturnIndex0].ModifiedBy = tempReturn0[tempReturnIndex0].ModifiedBy;
-                ReturnValue[tempReturnIndex0].Comment = tempReturn0[tempReturnIndex0].Comment;
-                ReturnValue[tempReturnIndex0].Value = tempReturn0[tempReturnIndex0].Value;
-                ReturnValue[tempReturnIndex0].DefaultValue = tempReturn0[tempReturnIndex0].DefaultValue;
-                ReturnValue[tempReturnIndex0].ResourceId = tempReturn0[tempReturnIndex0].ResourceId;
-                ReturnValue[tempReturnIndex0].ResourceType = tempReturn0[tempReturnIndex0].ResourceType;
-                ReturnValue[tempReturnIndex0].CustomizationType = tempReturn0[tempReturnIndex0].CustomizationType;
-                ReturnValue[tempReturnIndex0].CustomizationId = tempReturn0[tempReturnIndex0].CustomizationId;
-                ReturnValue[tempReturnIndex0].OwnerAddressBook = tempReturn0[tempReturnIndex0].OwnerAddressBook;
-                ReturnValue[tempReturnIndex0].Key = tempReturn0[tempReturnIndex0].Key;
+                ReturnValue[stringIndex].LastModifyDate = mxCustomizationStrings[stringIndex].LastModifyDate;
+                ReturnValue[stringIndex].ModifiedBy = mxCustomizationStrings[stringIndex].ModifiedBy;
+                ReturnValue[stringIndex].Comment = mxCustomizationStrings[stringIndex].Comment;
+                ReturnValue[stringIndex].Value = mxCustomizationStrings[stringIndex].Value;
+                ReturnValue[stringIndex].DefaultValue = mxCustomizationStrings[stringIndex].DefaultValue;
+                ReturnValue[stringIndex].ResourceId = mxCustomizationStrings[stringIndex].ResourceId;
+                ReturnValue[stringIndex].ResourceType = mxCustomizationStrings[stringIndex].ResourceType;
+                ReturnValue[stringIndex].CustomizationType = mxCustomizationStrings[stringIndex].CustomizationType;
+                ReturnValue[stringIndex].CustomizationId = mxCustomizationStrings[stringIndex].CustomizationId;
+                ReturnValue[stringIndex].OwnerAddressBook = mxCustomizationStrings[stringIndex].OwnerAddressBook;
+                ReturnValue[stringIndex].Key = mxCustomizationStrings[stringIndex].Key;
             }
         }
         catch (MxException ex)

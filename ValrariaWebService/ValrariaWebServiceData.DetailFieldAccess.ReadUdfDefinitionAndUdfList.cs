@@ -51,231 +51,231 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 			// one to one with the data layer's list. An empty list yields a zero-length array, not
 			// null. If an MxException is thrown partway through the copy, ReturnValue is left
 			// partly filled and is still sent back to the caller.
-			for (int oComlpexReturnValue=0;
-				 oComlpexReturnValue < oUdfDefinitionList.Count;
-				 oComlpexReturnValue++)
+			for (int definitionIndex=0;
+				 definitionIndex < oUdfDefinitionList.Count;
+				 definitionIndex++)
 			{
 				// Reproduces a Object Copy (copies public read/write properties only)
-				if (oUdfDefinitionList[oComlpexReturnValue] == null)
+				if (oUdfDefinitionList[definitionIndex] == null)
 				{
 					// A null entry is kept as null and not skipped, so the output indices stay
 					// aligned with the source list.
-					ReturnValue[oComlpexReturnValue] = null;
+					ReturnValue[definitionIndex] = null;
 				}
-				else if (oUdfDefinitionList[oComlpexReturnValue].GetType() == typeof(Valraria.Data.KeyFieldDefinition))
+				else if (oUdfDefinitionList[definitionIndex].GetType() == typeof(Valraria.Data.KeyFieldDefinition))
 				{
 					// The test uses GetType() equality, not "is", so it matches only exactly
 					// Valraria.Data.KeyFieldDefinition. A subclass of it goes to the plain
 					// UdfDefinition branch and loses the KeyFieldSortValue copy. The web-side
 					// KeyFieldDefinition is built fresh and filled property by property, so
 					// nothing from the data-layer object is referenced by the response.
-					ReturnValue[oComlpexReturnValue] = new KeyFieldDefinition();
-					(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).KeyFieldSortValue = (oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).KeyFieldSortValue;
-					(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).CodeId = (oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).CodeId;
-					(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).AnnuallyRecurringNoYear = (oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).AnnuallyRecurringNoYear;
-					(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).AnnuallyRecurringWithYear = (oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).AnnuallyRecurringWithYear;
-					(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).MaximumCharacters = (oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).MaximumCharacters;
-					(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Encrypted = (oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Encrypted;
-					(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).AlternateSortValue = (oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).AlternateSortValue;
-					(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).UserClass = (oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).UserClass;
-					(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).UserInt = (oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).UserInt;
-					(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Items = new Option[(oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Items.Count];	
+					ReturnValue[definitionIndex] = new KeyFieldDefinition();
+					(ReturnValue[definitionIndex] as KeyFieldDefinition).KeyFieldSortValue = (oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).KeyFieldSortValue;
+					(ReturnValue[definitionIndex] as KeyFieldDefinition).CodeId = (oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).CodeId;
+					(ReturnValue[definitionIndex] as KeyFieldDefinition).AnnuallyRecurringNoYear = (oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).AnnuallyRecurringNoYear;
+					(ReturnValue[definitionIndex] as KeyFieldDefinition).AnnuallyRecurringWithYear = (oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).AnnuallyRecurringWithYear;
+					(ReturnValue[definitionIndex] as KeyFieldDefinition).MaximumCharacters = (oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).MaximumCharacters;
+					(ReturnValue[definitionIndex] as KeyFieldDefinition).Encrypted = (oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Encrypted;
+					(ReturnValue[definitionIndex] as KeyFieldDefinition).AlternateSortValue = (oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).AlternateSortValue;
+					(ReturnValue[definitionIndex] as KeyFieldDefinition).UserClass = (oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).UserClass;
+					(ReturnValue[definitionIndex] as KeyFieldDefinition).UserInt = (oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).UserInt;
+					(ReturnValue[definitionIndex] as KeyFieldDefinition).Items = new Option[(oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Items.Count];	
 					// The option list is rebuilt element by element into web-side Option objects,
 					// because the data-layer option type is not what the service serializes. The
 					// array length is taken from the source Items.Count, so an empty list gives an
 					// empty array.
-					for (int oComlpexReturnValue1= 0;
-						oComlpexReturnValue1 < (oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Items.Count;
-						oComlpexReturnValue1++)
+					for (int optionIndex= 0;
+						optionIndex < (oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Items.Count;
+						optionIndex++)
 					{
-						(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Items[oComlpexReturnValue1] = new Option();
-						(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Items[oComlpexReturnValue1].Tag = (oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Items[oComlpexReturnValue1].Tag;
-						(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Items[oComlpexReturnValue1].Default = (oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Items[oComlpexReturnValue1].Default;
-						(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Items[oComlpexReturnValue1].Inactive = (oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Items[oComlpexReturnValue1].Inactive;
-						(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Items[oComlpexReturnValue1].AlternateSortValue = (oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Items[oComlpexReturnValue1].AlternateSortValue;
-						(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Items[oComlpexReturnValue1].FieldValue = (oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Items[oComlpexReturnValue1].FieldValue;
-						(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Items[oComlpexReturnValue1].DisplayValue = (oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Items[oComlpexReturnValue1].DisplayValue;
-						(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Items[oComlpexReturnValue1].InternalOptionListId = (oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Items[oComlpexReturnValue1].InternalOptionListId;
-						(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Items[oComlpexReturnValue1].OptionListId = (oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Items[oComlpexReturnValue1].OptionListId;
-						(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Items[oComlpexReturnValue1].OwnerAddressBook = (oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Items[oComlpexReturnValue1].OwnerAddressBook;
-						(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Items[oComlpexReturnValue1].Key = (oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Items[oComlpexReturnValue1].Key;
+						(ReturnValue[definitionIndex] as KeyFieldDefinition).Items[optionIndex] = new Option();
+						(ReturnValue[definitionIndex] as KeyFieldDefinition).Items[optionIndex].Tag = (oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Items[optionIndex].Tag;
+						(ReturnValue[definitionIndex] as KeyFieldDefinition).Items[optionIndex].Default = (oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Items[optionIndex].Default;
+						(ReturnValue[definitionIndex] as KeyFieldDefinition).Items[optionIndex].Inactive = (oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Items[optionIndex].Inactive;
+						(ReturnValue[definitionIndex] as KeyFieldDefinition).Items[optionIndex].AlternateSortValue = (oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Items[optionIndex].AlternateSortValue;
+						(ReturnValue[definitionIndex] as KeyFieldDefinition).Items[optionIndex].FieldValue = (oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Items[optionIndex].FieldValue;
+						(ReturnValue[definitionIndex] as KeyFieldDefinition).Items[optionIndex].DisplayValue = (oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Items[optionIndex].DisplayValue;
+						(ReturnValue[definitionIndex] as KeyFieldDefinition).Items[optionIndex].InternalOptionListId = (oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Items[optionIndex].InternalOptionListId;
+						(ReturnValue[definitionIndex] as KeyFieldDefinition).Items[optionIndex].OptionListId = (oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Items[optionIndex].OptionListId;
+						(ReturnValue[definitionIndex] as KeyFieldDefinition).Items[optionIndex].OwnerAddressBook = (oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Items[optionIndex].OwnerAddressBook;
+						(ReturnValue[definitionIndex] as KeyFieldDefinition).Items[optionIndex].Key = (oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Items[optionIndex].Key;
 					}
 
-					(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).TypeId = (oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).TypeId;
-					(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).DataType = (oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).DataType;
-					(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Owner = (oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Owner;
-					(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Key = (oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Key;
-					(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Folder = (oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Folder;
-					(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).FormulaStyle = (oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).FormulaStyle;
-					(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).YesNoStyle = (oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).YesNoStyle;
-					(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).SingleSelect = (oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).SingleSelect;
-					(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Inactive = (oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Inactive;
-					(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).InInactiveFolder = (oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).InInactiveFolder;
-					(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Mandatory = (oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Mandatory;
-					(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Modifiable = (oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Modifiable;
-					(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).FieldName = (oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).FieldName;
-					(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Tag = (oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Tag;
+					(ReturnValue[definitionIndex] as KeyFieldDefinition).TypeId = (oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).TypeId;
+					(ReturnValue[definitionIndex] as KeyFieldDefinition).DataType = (oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).DataType;
+					(ReturnValue[definitionIndex] as KeyFieldDefinition).Owner = (oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Owner;
+					(ReturnValue[definitionIndex] as KeyFieldDefinition).Key = (oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Key;
+					(ReturnValue[definitionIndex] as KeyFieldDefinition).Folder = (oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Folder;
+					(ReturnValue[definitionIndex] as KeyFieldDefinition).FormulaStyle = (oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).FormulaStyle;
+					(ReturnValue[definitionIndex] as KeyFieldDefinition).YesNoStyle = (oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).YesNoStyle;
+					(ReturnValue[definitionIndex] as KeyFieldDefinition).SingleSelect = (oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).SingleSelect;
+					(ReturnValue[definitionIndex] as KeyFieldDefinition).Inactive = (oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Inactive;
+					(ReturnValue[definitionIndex] as KeyFieldDefinition).InInactiveFolder = (oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).InInactiveFolder;
+					(ReturnValue[definitionIndex] as KeyFieldDefinition).Mandatory = (oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Mandatory;
+					(ReturnValue[definitionIndex] as KeyFieldDefinition).Modifiable = (oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Modifiable;
+					(ReturnValue[definitionIndex] as KeyFieldDefinition).FieldName = (oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).FieldName;
+					(ReturnValue[definitionIndex] as KeyFieldDefinition).Tag = (oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Tag;
 					// The value object is dispatched on its exact runtime type, for the same
 					// reason as the definition itself. Each known Mx type gets a matching web-side
 					// instance with its own properties copied first and then the shared base
 					// properties. A type not listed here falls through to the last branch.
-					if ((oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Field == null)
+					if ((oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Field == null)
 					{
-						(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Field = null;
+						(ReturnValue[definitionIndex] as KeyFieldDefinition).Field = null;
 					} 
-					else if ((oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Field.GetType() == typeof(Valraria.Data.MxInteger))
+					else if ((oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Field.GetType() == typeof(Valraria.Data.MxInteger))
 					{ 
-						(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Field = new MxInteger();
-						((MxInteger)(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Field).Value = ((Valraria.Data.MxInteger)(oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Field).Value;	
-						((MxInteger)(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Field).MaximumValue = ((Valraria.Data.MxInteger)(oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Field).MaximumValue;	
-						((MxInteger)(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Field).MinimumValue = ((Valraria.Data.MxInteger)(oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Field).MinimumValue;	
-						(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Field.Key = ((Valraria.Data.MxInteger)(oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Field).Key;	
-						(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Field.OptionListDefined = ((Valraria.Data.MxInteger)(oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Field).OptionListDefined;	
-						(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Field.OptionListExclusive = ((Valraria.Data.MxInteger)(oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Field).OptionListExclusive;	
-						(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Field.Mandatory = ((Valraria.Data.MxInteger)(oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Field).Mandatory;	
-						(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Field.OptionListId = ((Valraria.Data.MxInteger)(oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Field).OptionListId;	
-						(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Field.ResourceId = ((Valraria.Data.MxInteger)(oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Field).ResourceId;	
-						(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Field.Modifiable = ((Valraria.Data.MxInteger)(oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Field).Modifiable;	
-						(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Field.FieldLabel = ((Valraria.Data.MxInteger)(oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Field).FieldLabel;	
-						(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Field.FieldName = ((Valraria.Data.MxInteger)(oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Field).FieldName;	
-						(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Field.Tag = ((Valraria.Data.MxInteger)(oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Field).Tag;	
+						(ReturnValue[definitionIndex] as KeyFieldDefinition).Field = new MxInteger();
+						((MxInteger)(ReturnValue[definitionIndex] as KeyFieldDefinition).Field).Value = ((Valraria.Data.MxInteger)(oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Field).Value;	
+						((MxInteger)(ReturnValue[definitionIndex] as KeyFieldDefinition).Field).MaximumValue = ((Valraria.Data.MxInteger)(oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Field).MaximumValue;	
+						((MxInteger)(ReturnValue[definitionIndex] as KeyFieldDefinition).Field).MinimumValue = ((Valraria.Data.MxInteger)(oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Field).MinimumValue;	
+						(ReturnValue[definitionIndex] as KeyFieldDefinition).Field.Key = ((Valraria.Data.MxInteger)(oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Field).Key;	
+						(ReturnValue[definitionIndex] as KeyFieldDefinition).Field.OptionListDefined = ((Valraria.Data.MxInteger)(oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Field).OptionListDefined;	
+						(ReturnValue[definitionIndex] as KeyFieldDefinition).Field.OptionListExclusive = ((Valraria.Data.MxInteger)(oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Field).OptionListExclusive;	
+						(ReturnValue[definitionIndex] as KeyFieldDefinition).Field.Mandatory = ((Valraria.Data.MxInteger)(oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Field).Mandatory;	
+						(ReturnValue[definitionIndex] as KeyFieldDefinition).Field.OptionListId = ((Valraria.Data.MxInteger)(oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Field).OptionListId;	
+						(ReturnValue[definitionIndex] as KeyFieldDefinition).Field.ResourceId = ((Valraria.Data.MxInteger)(oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Field).ResourceId;	
+						(ReturnValue[definitionIndex] as KeyFieldDefinition).Field.Modifiable = ((Valraria.Data.MxInteger)(oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Field).Modifiable;	
+						(ReturnValue[definitionIndex] as KeyFieldDefinition).Field.FieldLabel = ((Valraria.Data.MxInteger)(oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Field).FieldLabel;	
+						(ReturnValue[definitionIndex] as KeyFieldDefinition).Field.FieldName = ((Valraria.Data.MxInteger)(oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Field).FieldName;	
+						(ReturnValue[definitionIndex] as KeyFieldDefinition).Field.Tag = ((Valraria.Data.MxInteger)(oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Field).Tag;	
 					}
-					else if ((oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Field.GetType() == typeof(Valraria.Data.MxString))
+					else if ((oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Field.GetType() == typeof(Valraria.Data.MxString))
 					{ 
-						(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Field = new MxString();
-						((MxString)(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Field).MustBeUserOrGroupKey = ((Valraria.Data.MxString)(oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Field).MustBeUserOrGroupKey;	
-						((MxString)(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Field).MustBeUserKey = ((Valraria.Data.MxString)(oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Field).MustBeUserKey;	
-						((MxString)(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Field).MaximumCharacters = ((Valraria.Data.MxString)(oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Field).MaximumCharacters;	
-						((MxString)(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Field).MinimumCharacters = ((Valraria.Data.MxString)(oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Field).MinimumCharacters;	
-						((MxString)(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Field).Value = ((Valraria.Data.MxString)(oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Field).Value;	
-						(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Field.Key = ((Valraria.Data.MxString)(oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Field).Key;	
-						(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Field.OptionListDefined = ((Valraria.Data.MxString)(oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Field).OptionListDefined;	
-						(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Field.OptionListExclusive = ((Valraria.Data.MxString)(oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Field).OptionListExclusive;	
-						(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Field.Mandatory = ((Valraria.Data.MxString)(oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Field).Mandatory;	
-						(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Field.OptionListId = ((Valraria.Data.MxString)(oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Field).OptionListId;	
-						(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Field.ResourceId = ((Valraria.Data.MxString)(oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Field).ResourceId;	
-						(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Field.Modifiable = ((Valraria.Data.MxString)(oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Field).Modifiable;	
-						(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Field.FieldLabel = ((Valraria.Data.MxString)(oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Field).FieldLabel;	
-						(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Field.FieldName = ((Valraria.Data.MxString)(oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Field).FieldName;	
-						(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Field.Tag = ((Valraria.Data.MxString)(oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Field).Tag;	
+						(ReturnValue[definitionIndex] as KeyFieldDefinition).Field = new MxString();
+						((MxString)(ReturnValue[definitionIndex] as KeyFieldDefinition).Field).MustBeUserOrGroupKey = ((Valraria.Data.MxString)(oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Field).MustBeUserOrGroupKey;	
+						((MxString)(ReturnValue[definitionIndex] as KeyFieldDefinition).Field).MustBeUserKey = ((Valraria.Data.MxString)(oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Field).MustBeUserKey;	
+						((MxString)(ReturnValue[definitionIndex] as KeyFieldDefinition).Field).MaximumCharacters = ((Valraria.Data.MxString)(oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Field).MaximumCharacters;	
+						((MxString)(ReturnValue[definitionIndex] as KeyFieldDefinition).Field).MinimumCharacters = ((Valraria.Data.MxString)(oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Field).MinimumCharacters;	
+						((MxString)(ReturnValue[definitionIndex] as KeyFieldDefinition).Field).Value = ((Valraria.Data.MxString)(oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Field).Value;	
+						(ReturnValue[definitionIndex] as KeyFieldDefinition).Field.Key = ((Valraria.Data.MxString)(oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Field).Key;	
+						(ReturnValue[definitionIndex] as KeyFieldDefinition).Field.OptionListDefined = ((Valraria.Data.MxString)(oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Field).OptionListDefined;	
+						(ReturnValue[definitionIndex] as KeyFieldDefinition).Field.OptionListExclusive = ((Valraria.Data.MxString)(oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Field).OptionListExclusive;	
+						(ReturnValue[definitionIndex] as KeyFieldDefinition).Field.Mandatory = ((Valraria.Data.MxString)(oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Field).Mandatory;	
+						(ReturnValue[definitionIndex] as KeyFieldDefinition).Field.OptionListId = ((Valraria.Data.MxString)(oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Field).OptionListId;	
+						(ReturnValue[definitionIndex] as KeyFieldDefinition).Field.ResourceId = ((Valraria.Data.MxString)(oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Field).ResourceId;	
+						(ReturnValue[definitionIndex] as KeyFieldDefinition).Field.Modifiable = ((Valraria.Data.MxString)(oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Field).Modifiable;	
+						(ReturnValue[definitionIndex] as KeyFieldDefinition).Field.FieldLabel = ((Valraria.Data.MxString)(oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Field).FieldLabel;	
+						(ReturnValue[definitionIndex] as KeyFieldDefinition).Field.FieldName = ((Valraria.Data.MxString)(oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Field).FieldName;	
+						(ReturnValue[definitionIndex] as KeyFieldDefinition).Field.Tag = ((Valraria.Data.MxString)(oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Field).Tag;	
 					}
-					else if ((oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Field.GetType() == typeof(Valraria.Data.MxBoolean))
+					else if ((oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Field.GetType() == typeof(Valraria.Data.MxBoolean))
 					{ 
-						(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Field = new MxBoolean();
-						((MxBoolean)(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Field).Value = ((Valraria.Data.MxBoolean)(oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Field).Value;	
-						(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Field.Key = ((Valraria.Data.MxBoolean)(oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Field).Key;	
-						(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Field.OptionListDefined = ((Valraria.Data.MxBoolean)(oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Field).OptionListDefined;	
-						(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Field.OptionListExclusive = ((Valraria.Data.MxBoolean)(oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Field).OptionListExclusive;	
-						(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Field.Mandatory = ((Valraria.Data.MxBoolean)(oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Field).Mandatory;	
-						(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Field.OptionListId = ((Valraria.Data.MxBoolean)(oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Field).OptionListId;	
-						(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Field.ResourceId = ((Valraria.Data.MxBoolean)(oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Field).ResourceId;	
-						(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Field.Modifiable = ((Valraria.Data.MxBoolean)(oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Field).Modifiable;	
-						(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Field.FieldLabel = ((Valraria.Data.MxBoolean)(oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Field).FieldLabel;	
-						(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Field.FieldName = ((Valraria.Data.MxBoolean)(oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Field).FieldName;	
-						(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Field.Tag = ((Valraria.Data.MxBoolean)(oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Field).Tag;	
+						(ReturnValue[definitionIndex] as KeyFieldDefinition).Field = new MxBoolean();
+						((MxBoolean)(ReturnValue[definitionIndex] as KeyFieldDefinition).Field).Value = ((Valraria.Data.MxBoolean)(oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Field).Value;	
+						(ReturnValue[definitionIndex] as KeyFieldDefinition).Field.Key = ((Valraria.Data.MxBoolean)(oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Field).Key;	
+						(ReturnValue[definitionIndex] as KeyFieldDefinition).Field.OptionListDefined = ((Valraria.Data.MxBoolean)(oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Field).OptionListDefined;	
+						(ReturnValue[definitionIndex] as KeyFieldDefinition).Field.OptionListExclusive = ((Valraria.Data.MxBoolean)(oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Field).OptionListExclusive;	
+						(ReturnValue[definitionIndex] as KeyFieldDefinition).Field.Mandatory = ((Valraria.Data.MxBoolean)(oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Field).Mandatory;	
+						(ReturnValue[definitionIndex] as KeyFieldDefinition).Field.OptionListId = ((Valraria.Data.MxBoolean)(oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Field).OptionListId;	
+						(ReturnValue[definitionIndex] as KeyFieldDefinition).Field.ResourceId = ((Valraria.Data.MxBoolean)(oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Field).ResourceId;	
+						(ReturnValue[definitionIndex] as KeyFieldDefinition).Field.Modifiable = ((Valraria.Data.MxBoolean)(oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Field).Modifiable;	
+						(ReturnValue[definitionIndex] as KeyFieldDefinition).Field.FieldLabel = ((Valraria.Data.MxBoolean)(oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Field).FieldLabel;	
+						(ReturnValue[definitionIndex] as KeyFieldDefinition).Field.FieldName = ((Valraria.Data.MxBoolean)(oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Field).FieldName;	
+						(ReturnValue[definitionIndex] as KeyFieldDefinition).Field.Tag = ((Valraria.Data.MxBoolean)(oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Field).Tag;	
 					}
-					else if ((oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Field.GetType() == typeof(Valraria.Data.MxDouble))
+					else if ((oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Field.GetType() == typeof(Valraria.Data.MxDouble))
 					{ 
-						(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Field = new MxDouble();
-						((MxDouble)(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Field).DecimalPlaces = ((Valraria.Data.MxDouble)(oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Field).DecimalPlaces;	
-						((MxDouble)(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Field).MaximumValue = ((Valraria.Data.MxDouble)(oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Field).MaximumValue;	
-						((MxDouble)(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Field).MinimumValue = ((Valraria.Data.MxDouble)(oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Field).MinimumValue;	
-						((MxDouble)(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Field).Value = ((Valraria.Data.MxDouble)(oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Field).Value;	
-						(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Field.Key = ((Valraria.Data.MxDouble)(oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Field).Key;	
-						(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Field.OptionListDefined = ((Valraria.Data.MxDouble)(oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Field).OptionListDefined;	
-						(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Field.OptionListExclusive = ((Valraria.Data.MxDouble)(oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Field).OptionListExclusive;	
-						(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Field.Mandatory = ((Valraria.Data.MxDouble)(oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Field).Mandatory;	
-						(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Field.OptionListId = ((Valraria.Data.MxDouble)(oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Field).OptionListId;	
-						(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Field.ResourceId = ((Valraria.Data.MxDouble)(oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Field).ResourceId;	
-						(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Field.Modifiable = ((Valraria.Data.MxDouble)(oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Field).Modifiable;	
-						(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Field.FieldLabel = ((Valraria.Data.MxDouble)(oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Field).FieldLabel;	
-						(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Field.FieldName = ((Valraria.Data.MxDouble)(oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Field).FieldName;	
-						(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Field.Tag = ((Valraria.Data.MxDouble)(oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Field).Tag;	
+						(ReturnValue[definitionIndex] as KeyFieldDefinition).Field = new MxDouble();
+						((MxDouble)(ReturnValue[definitionIndex] as KeyFieldDefinition).Field).DecimalPlaces = ((Valraria.Data.MxDouble)(oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Field).DecimalPlaces;	
+						((MxDouble)(ReturnValue[definitionIndex] as KeyFieldDefinition).Field).MaximumValue = ((Valraria.Data.MxDouble)(oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Field).MaximumValue;	
+						((MxDouble)(ReturnValue[definitionIndex] as KeyFieldDefinition).Field).MinimumValue = ((Valraria.Data.MxDouble)(oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Field).MinimumValue;	
+						((MxDouble)(ReturnValue[definitionIndex] as KeyFieldDefinition).Field).Value = ((Valraria.Data.MxDouble)(oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Field).Value;	
+						(ReturnValue[definitionIndex] as KeyFieldDefinition).Field.Key = ((Valraria.Data.MxDouble)(oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Field).Key;	
+						(ReturnValue[definitionIndex] as KeyFieldDefinition).Field.OptionListDefined = ((Valraria.Data.MxDouble)(oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Field).OptionListDefined;	
+						(ReturnValue[definitionIndex] as KeyFieldDefinition).Field.OptionListExclusive = ((Valraria.Data.MxDouble)(oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Field).OptionListExclusive;	
+						(ReturnValue[definitionIndex] as KeyFieldDefinition).Field.Mandatory = ((Valraria.Data.MxDouble)(oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Field).Mandatory;	
+						(ReturnValue[definitionIndex] as KeyFieldDefinition).Field.OptionListId = ((Valraria.Data.MxDouble)(oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Field).OptionListId;	
+						(ReturnValue[definitionIndex] as KeyFieldDefinition).Field.ResourceId = ((Valraria.Data.MxDouble)(oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Field).ResourceId;	
+						(ReturnValue[definitionIndex] as KeyFieldDefinition).Field.Modifiable = ((Valraria.Data.MxDouble)(oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Field).Modifiable;	
+						(ReturnValue[definitionIndex] as KeyFieldDefinition).Field.FieldLabel = ((Valraria.Data.MxDouble)(oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Field).FieldLabel;	
+						(ReturnValue[definitionIndex] as KeyFieldDefinition).Field.FieldName = ((Valraria.Data.MxDouble)(oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Field).FieldName;	
+						(ReturnValue[definitionIndex] as KeyFieldDefinition).Field.Tag = ((Valraria.Data.MxDouble)(oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Field).Tag;	
 					}
-					else if ((oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Field.GetType() == typeof(Valraria.Data.MxDateTime))
+					else if ((oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Field.GetType() == typeof(Valraria.Data.MxDateTime))
 					{ 
-						(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Field = new MxDateTime();
-						((MxDateTime)(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Field).NullPossible = ((Valraria.Data.MxDateTime)(oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Field).NullPossible;	
-						((MxDateTime)(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Field).TimeValue = ((Valraria.Data.MxDateTime)(oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Field).TimeValue;	
-						((MxDateTime)(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Field).DateValue = ((Valraria.Data.MxDateTime)(oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Field).DateValue;	
-						((MxDateTime)(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Field).Value = ((Valraria.Data.MxDateTime)(oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Field).Value;	
-						((MxDateTime)(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Field).MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;	
-						((MxDateTime)(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Field).MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;	
-						((MxDateTime)(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Field).MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;	
-						(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Field.Key = ((Valraria.Data.MxDateTime)(oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Field).Key;	
-						(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Field.OptionListDefined = ((Valraria.Data.MxDateTime)(oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Field).OptionListDefined;	
-						(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Field.OptionListExclusive = ((Valraria.Data.MxDateTime)(oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Field).OptionListExclusive;	
-						(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Field.Mandatory = ((Valraria.Data.MxDateTime)(oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Field).Mandatory;	
-						(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Field.OptionListId = ((Valraria.Data.MxDateTime)(oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Field).OptionListId;	
-						(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Field.ResourceId = ((Valraria.Data.MxDateTime)(oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Field).ResourceId;	
-						(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Field.Modifiable = ((Valraria.Data.MxDateTime)(oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Field).Modifiable;	
-						(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Field.FieldLabel = ((Valraria.Data.MxDateTime)(oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Field).FieldLabel;	
-						(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Field.FieldName = ((Valraria.Data.MxDateTime)(oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Field).FieldName;	
-						(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Field.Tag = ((Valraria.Data.MxDateTime)(oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Field).Tag;	
+						(ReturnValue[definitionIndex] as KeyFieldDefinition).Field = new MxDateTime();
+						((MxDateTime)(ReturnValue[definitionIndex] as KeyFieldDefinition).Field).NullPossible = ((Valraria.Data.MxDateTime)(oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Field).NullPossible;	
+						((MxDateTime)(ReturnValue[definitionIndex] as KeyFieldDefinition).Field).TimeValue = ((Valraria.Data.MxDateTime)(oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Field).TimeValue;	
+						((MxDateTime)(ReturnValue[definitionIndex] as KeyFieldDefinition).Field).DateValue = ((Valraria.Data.MxDateTime)(oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Field).DateValue;	
+						((MxDateTime)(ReturnValue[definitionIndex] as KeyFieldDefinition).Field).Value = ((Valraria.Data.MxDateTime)(oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Field).Value;	
+						((MxDateTime)(ReturnValue[definitionIndex] as KeyFieldDefinition).Field).MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;	
+						((MxDateTime)(ReturnValue[definitionIndex] as KeyFieldDefinition).Field).MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;	
+						((MxDateTime)(ReturnValue[definitionIndex] as KeyFieldDefinition).Field).MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;	
+						(ReturnValue[definitionIndex] as KeyFieldDefinition).Field.Key = ((Valraria.Data.MxDateTime)(oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Field).Key;	
+						(ReturnValue[definitionIndex] as KeyFieldDefinition).Field.OptionListDefined = ((Valraria.Data.MxDateTime)(oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Field).OptionListDefined;	
+						(ReturnValue[definitionIndex] as KeyFieldDefinition).Field.OptionListExclusive = ((Valraria.Data.MxDateTime)(oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Field).OptionListExclusive;	
+						(ReturnValue[definitionIndex] as KeyFieldDefinition).Field.Mandatory = ((Valraria.Data.MxDateTime)(oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Field).Mandatory;	
+						(ReturnValue[definitionIndex] as KeyFieldDefinition).Field.OptionListId = ((Valraria.Data.MxDateTime)(oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Field).OptionListId;	
+						(ReturnValue[definitionIndex] as KeyFieldDefinition).Field.ResourceId = ((Valraria.Data.MxDateTime)(oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Field).ResourceId;	
+						(ReturnValue[definitionIndex] as KeyFieldDefinition).Field.Modifiable = ((Valraria.Data.MxDateTime)(oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Field).Modifiable;	
+						(ReturnValue[definitionIndex] as KeyFieldDefinition).Field.FieldLabel = ((Valraria.Data.MxDateTime)(oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Field).FieldLabel;	
+						(ReturnValue[definitionIndex] as KeyFieldDefinition).Field.FieldName = ((Valraria.Data.MxDateTime)(oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Field).FieldName;	
+						(ReturnValue[definitionIndex] as KeyFieldDefinition).Field.Tag = ((Valraria.Data.MxDateTime)(oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Field).Tag;	
 					}
-					else if ((oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Field.GetType() == typeof(Valraria.Data.MxLong))
+					else if ((oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Field.GetType() == typeof(Valraria.Data.MxLong))
 					{ 
-						(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Field = new MxLong();
-						((MxLong)(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Field).MaximumValue = ((Valraria.Data.MxLong)(oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Field).MaximumValue;	
-						((MxLong)(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Field).MinimumValue = ((Valraria.Data.MxLong)(oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Field).MinimumValue;	
-						((MxLong)(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Field).Value = ((Valraria.Data.MxLong)(oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Field).Value;	
-						(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Field.Key = ((Valraria.Data.MxLong)(oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Field).Key;	
-						(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Field.OptionListDefined = ((Valraria.Data.MxLong)(oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Field).OptionListDefined;	
-						(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Field.OptionListExclusive = ((Valraria.Data.MxLong)(oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Field).OptionListExclusive;	
-						(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Field.Mandatory = ((Valraria.Data.MxLong)(oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Field).Mandatory;	
-						(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Field.OptionListId = ((Valraria.Data.MxLong)(oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Field).OptionListId;	
-						(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Field.ResourceId = ((Valraria.Data.MxLong)(oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Field).ResourceId;	
-						(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Field.Modifiable = ((Valraria.Data.MxLong)(oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Field).Modifiable;	
-						(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Field.FieldLabel = ((Valraria.Data.MxLong)(oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Field).FieldLabel;	
-						(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Field.FieldName = ((Valraria.Data.MxLong)(oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Field).FieldName;	
-						(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Field.Tag = ((Valraria.Data.MxLong)(oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Field).Tag;	
+						(ReturnValue[definitionIndex] as KeyFieldDefinition).Field = new MxLong();
+						((MxLong)(ReturnValue[definitionIndex] as KeyFieldDefinition).Field).MaximumValue = ((Valraria.Data.MxLong)(oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Field).MaximumValue;	
+						((MxLong)(ReturnValue[definitionIndex] as KeyFieldDefinition).Field).MinimumValue = ((Valraria.Data.MxLong)(oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Field).MinimumValue;	
+						((MxLong)(ReturnValue[definitionIndex] as KeyFieldDefinition).Field).Value = ((Valraria.Data.MxLong)(oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Field).Value;	
+						(ReturnValue[definitionIndex] as KeyFieldDefinition).Field.Key = ((Valraria.Data.MxLong)(oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Field).Key;	
+						(ReturnValue[definitionIndex] as KeyFieldDefinition).Field.OptionListDefined = ((Valraria.Data.MxLong)(oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Field).OptionListDefined;	
+						(ReturnValue[definitionIndex] as KeyFieldDefinition).Field.OptionListExclusive = ((Valraria.Data.MxLong)(oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Field).OptionListExclusive;	
+						(ReturnValue[definitionIndex] as KeyFieldDefinition).Field.Mandatory = ((Valraria.Data.MxLong)(oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Field).Mandatory;	
+						(ReturnValue[definitionIndex] as KeyFieldDefinition).Field.OptionListId = ((Valraria.Data.MxLong)(oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Field).OptionListId;	
+						(ReturnValue[definitionIndex] as KeyFieldDefinition).Field.ResourceId = ((Valraria.Data.MxLong)(oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Field).ResourceId;	
+						(ReturnValue[definitionIndex] as KeyFieldDefinition).Field.Modifiable = ((Valraria.Data.MxLong)(oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Field).Modifiable;	
+						(ReturnValue[definitionIndex] as KeyFieldDefinition).Field.FieldLabel = ((Valraria.Data.MxLong)(oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Field).FieldLabel;	
+						(ReturnValue[definitionIndex] as KeyFieldDefinition).Field.FieldName = ((Valraria.Data.MxLong)(oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Field).FieldName;	
+						(ReturnValue[definitionIndex] as KeyFieldDefinition).Field.Tag = ((Valraria.Data.MxLong)(oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Field).Tag;	
 					}
-					else if ((oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Field.GetType() == typeof(Valraria.Data.MxTable))
+					else if ((oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Field.GetType() == typeof(Valraria.Data.MxTable))
 					{ 
-						(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Field = new MxTable();
-						((MxTable)(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Field).Items = new Option[((Valraria.Data.MxTable)(oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Field).Items.Count];		
+						(ReturnValue[definitionIndex] as KeyFieldDefinition).Field = new MxTable();
+						((MxTable)(ReturnValue[definitionIndex] as KeyFieldDefinition).Field).Items = new Option[((Valraria.Data.MxTable)(oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Field).Items.Count];		
 						// Table options are copied the same way as the definition's own Items, one
 						// new Option per source entry, keeping order and count.
-						for (int oComlpexReturnValue1= 0;
-							oComlpexReturnValue1 < ((Valraria.Data.MxTable)(oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Field).Items.Count;
-							oComlpexReturnValue1++)
+						for (int optionIndex= 0;
+							optionIndex < ((Valraria.Data.MxTable)(oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Field).Items.Count;
+							optionIndex++)
 						{
-							((MxTable)(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Field).Items[oComlpexReturnValue1] = new Option();
-							((MxTable)(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Field).Items[oComlpexReturnValue1].Tag = ((Valraria.Data.MxTable)(oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Field).Items[oComlpexReturnValue1].Tag;
-							((MxTable)(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Field).Items[oComlpexReturnValue1].Default = ((Valraria.Data.MxTable)(oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Field).Items[oComlpexReturnValue1].Default;
-							((MxTable)(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Field).Items[oComlpexReturnValue1].Inactive = ((Valraria.Data.MxTable)(oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Field).Items[oComlpexReturnValue1].Inactive;
-							((MxTable)(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Field).Items[oComlpexReturnValue1].AlternateSortValue = ((Valraria.Data.MxTable)(oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Field).Items[oComlpexReturnValue1].AlternateSortValue;
-							((MxTable)(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Field).Items[oComlpexReturnValue1].FieldValue = ((Valraria.Data.MxTable)(oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Field).Items[oComlpexReturnValue1].FieldValue;
-							((MxTable)(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Field).Items[oComlpexReturnValue1].DisplayValue = ((Valraria.Data.MxTable)(oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Field).Items[oComlpexReturnValue1].DisplayValue;
-							((MxTable)(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Field).Items[oComlpexReturnValue1].InternalOptionListId = ((Valraria.Data.MxTable)(oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Field).Items[oComlpexReturnValue1].InternalOptionListId;
-							((MxTable)(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Field).Items[oComlpexReturnValue1].OptionListId = ((Valraria.Data.MxTable)(oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Field).Items[oComlpexReturnValue1].OptionListId;
-							((MxTable)(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Field).Items[oComlpexReturnValue1].OwnerAddressBook = ((Valraria.Data.MxTable)(oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Field).Items[oComlpexReturnValue1].OwnerAddressBook;
-							((MxTable)(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Field).Items[oComlpexReturnValue1].Key = ((Valraria.Data.MxTable)(oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Field).Items[oComlpexReturnValue1].Key;
+							((MxTable)(ReturnValue[definitionIndex] as KeyFieldDefinition).Field).Items[optionIndex] = new Option();
+							((MxTable)(ReturnValue[definitionIndex] as KeyFieldDefinition).Field).Items[optionIndex].Tag = ((Valraria.Data.MxTable)(oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Field).Items[optionIndex].Tag;
+							((MxTable)(ReturnValue[definitionIndex] as KeyFieldDefinition).Field).Items[optionIndex].Default = ((Valraria.Data.MxTable)(oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Field).Items[optionIndex].Default;
+							((MxTable)(ReturnValue[definitionIndex] as KeyFieldDefinition).Field).Items[optionIndex].Inactive = ((Valraria.Data.MxTable)(oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Field).Items[optionIndex].Inactive;
+							((MxTable)(ReturnValue[definitionIndex] as KeyFieldDefinition).Field).Items[optionIndex].AlternateSortValue = ((Valraria.Data.MxTable)(oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Field).Items[optionIndex].AlternateSortValue;
+							((MxTable)(ReturnValue[definitionIndex] as KeyFieldDefinition).Field).Items[optionIndex].FieldValue = ((Valraria.Data.MxTable)(oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Field).Items[optionIndex].FieldValue;
+							((MxTable)(ReturnValue[definitionIndex] as KeyFieldDefinition).Field).Items[optionIndex].DisplayValue = ((Valraria.Data.MxTable)(oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Field).Items[optionIndex].DisplayValue;
+							((MxTable)(ReturnValue[definitionIndex] as KeyFieldDefinition).Field).Items[optionIndex].InternalOptionListId = ((Valraria.Data.MxTable)(oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Field).Items[optionIndex].InternalOptionListId;
+							((MxTable)(ReturnValue[definitionIndex] as KeyFieldDefinition).Field).Items[optionIndex].OptionListId = ((Valraria.Data.MxTable)(oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Field).Items[optionIndex].OptionListId;
+							((MxTable)(ReturnValue[definitionIndex] as KeyFieldDefinition).Field).Items[optionIndex].OwnerAddressBook = ((Valraria.Data.MxTable)(oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Field).Items[optionIndex].OwnerAddressBook;
+							((MxTable)(ReturnValue[definitionIndex] as KeyFieldDefinition).Field).Items[optionIndex].Key = ((Valraria.Data.MxTable)(oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Field).Items[optionIndex].Key;
 						}
 
-						(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Field.Key = ((Valraria.Data.MxTable)(oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Field).Key;	
-						(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Field.OptionListDefined = ((Valraria.Data.MxTable)(oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Field).OptionListDefined;	
-						(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Field.OptionListExclusive = ((Valraria.Data.MxTable)(oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Field).OptionListExclusive;	
-						(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Field.Mandatory = ((Valraria.Data.MxTable)(oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Field).Mandatory;	
-						(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Field.OptionListId = ((Valraria.Data.MxTable)(oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Field).OptionListId;	
-						(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Field.ResourceId = ((Valraria.Data.MxTable)(oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Field).ResourceId;	
-						(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Field.Modifiable = ((Valraria.Data.MxTable)(oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Field).Modifiable;	
-						(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Field.FieldLabel = ((Valraria.Data.MxTable)(oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Field).FieldLabel;	
-						(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Field.FieldName = ((Valraria.Data.MxTable)(oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Field).FieldName;	
-						(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Field.Tag = ((Valraria.Data.MxTable)(oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Field).Tag;	
+						(ReturnValue[definitionIndex] as KeyFieldDefinition).Field.Key = ((Valraria.Data.MxTable)(oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Field).Key;	
+						(ReturnValue[definitionIndex] as KeyFieldDefinition).Field.OptionListDefined = ((Valraria.Data.MxTable)(oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Field).OptionListDefined;	
+						(ReturnValue[definitionIndex] as KeyFieldDefinition).Field.OptionListExclusive = ((Valraria.Data.MxTable)(oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Field).OptionListExclusive;	
+						(ReturnValue[definitionIndex] as KeyFieldDefinition).Field.Mandatory = ((Valraria.Data.MxTable)(oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Field).Mandatory;	
+						(ReturnValue[definitionIndex] as KeyFieldDefinition).Field.OptionListId = ((Valraria.Data.MxTable)(oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Field).OptionListId;	
+						(ReturnValue[definitionIndex] as KeyFieldDefinition).Field.ResourceId = ((Valraria.Data.MxTable)(oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Field).ResourceId;	
+						(ReturnValue[definitionIndex] as KeyFieldDefinition).Field.Modifiable = ((Valraria.Data.MxTable)(oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Field).Modifiable;	
+						(ReturnValue[definitionIndex] as KeyFieldDefinition).Field.FieldLabel = ((Valraria.Data.MxTable)(oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Field).FieldLabel;	
+						(ReturnValue[definitionIndex] as KeyFieldDefinition).Field.FieldName = ((Valraria.Data.MxTable)(oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Field).FieldName;	
+						(ReturnValue[definitionIndex] as KeyFieldDefinition).Field.Tag = ((Valraria.Data.MxTable)(oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Field).Tag;	
 					}
 					else
 					{ 
-						(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Field.Key = (oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Field.Key;	
-						(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Field.OptionListDefined = (oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Field.OptionListDefined;	
-						(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Field.OptionListExclusive = (oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Field.OptionListExclusive;	
-						(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Field.Mandatory = (oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Field.Mandatory;	
-						(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Field.OptionListId = (oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Field.OptionListId;	
-						(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Field.ResourceId = (oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Field.ResourceId;	
-						(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Field.Modifiable = (oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Field.Modifiable;	
-						(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Field.FieldLabel = (oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Field.FieldLabel;	
-						(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Field.FieldName = (oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Field.FieldName;	
-						(ReturnValue[oComlpexReturnValue] as KeyFieldDefinition).Field.Tag = (oUdfDefinitionList[oComlpexReturnValue] as Valraria.Data.KeyFieldDefinition).Field.Tag;	
+						(ReturnValue[definitionIndex] as KeyFieldDefinition).Field.Key = (oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Field.Key;	
+						(ReturnValue[definitionIndex] as KeyFieldDefinition).Field.OptionListDefined = (oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Field.OptionListDefined;	
+						(ReturnValue[definitionIndex] as KeyFieldDefinition).Field.OptionListExclusive = (oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Field.OptionListExclusive;	
+						(ReturnValue[definitionIndex] as KeyFieldDefinition).Field.Mandatory = (oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Field.Mandatory;	
+						(ReturnValue[definitionIndex] as KeyFieldDefinition).Field.OptionListId = (oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Field.OptionListId;	
+						(ReturnValue[definitionIndex] as KeyFieldDefinition).Field.ResourceId = (oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Field.ResourceId;	
+						(ReturnValue[definitionIndex] as KeyFieldDefinition).Field.Modifiable = (oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Field.Modifiable;	
+						(ReturnValue[definitionIndex] as KeyFieldDefinition).Field.FieldLabel = (oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Field.FieldLabel;	
+						(ReturnValue[definitionIndex] as KeyFieldDefinition).Field.FieldName = (oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Field.FieldName;	
+						(ReturnValue[definitionIndex] as KeyFieldDefinition).Field.Tag = (oUdfDefinitionList[definitionIndex] as Valraria.Data.KeyFieldDefinition).Field.Tag;	
 					}
 				}
 				else
@@ -284,241 +284,241 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 					// KeyFieldDefinition, including subclasses of it. Only the UdfDefinition-level
 					// properties are copied, so any extra subtype data is not carried into the
 					// response.
-					ReturnValue[oComlpexReturnValue] = new UdfDefinition();
+					ReturnValue[definitionIndex] = new UdfDefinition();
 					// The properties below mirror the KeyFieldDefinition branch minus
 					// KeyFieldSortValue. A property added to one branch needs adding to the other
 					// to keep the two outputs consistent.
-					ReturnValue[oComlpexReturnValue].CodeId = oUdfDefinitionList[oComlpexReturnValue].CodeId;
-					ReturnValue[oComlpexReturnValue].AnnuallyRecurringNoYear = oUdfDefinitionList[oComlpexReturnValue].AnnuallyRecurringNoYear;
-					ReturnValue[oComlpexReturnValue].AnnuallyRecurringWithYear = oUdfDefinitionList[oComlpexReturnValue].AnnuallyRecurringWithYear;
-					ReturnValue[oComlpexReturnValue].MaximumCharacters = oUdfDefinitionList[oComlpexReturnValue].MaximumCharacters;
-					ReturnValue[oComlpexReturnValue].Encrypted = oUdfDefinitionList[oComlpexReturnValue].Encrypted;
-					ReturnValue[oComlpexReturnValue].AlternateSortValue = oUdfDefinitionList[oComlpexReturnValue].AlternateSortValue;
-					ReturnValue[oComlpexReturnValue].UserClass = oUdfDefinitionList[oComlpexReturnValue].UserClass;
-					ReturnValue[oComlpexReturnValue].UserInt = oUdfDefinitionList[oComlpexReturnValue].UserInt;
+					ReturnValue[definitionIndex].CodeId = oUdfDefinitionList[definitionIndex].CodeId;
+					ReturnValue[definitionIndex].AnnuallyRecurringNoYear = oUdfDefinitionList[definitionIndex].AnnuallyRecurringNoYear;
+					ReturnValue[definitionIndex].AnnuallyRecurringWithYear = oUdfDefinitionList[definitionIndex].AnnuallyRecurringWithYear;
+					ReturnValue[definitionIndex].MaximumCharacters = oUdfDefinitionList[definitionIndex].MaximumCharacters;
+					ReturnValue[definitionIndex].Encrypted = oUdfDefinitionList[definitionIndex].Encrypted;
+					ReturnValue[definitionIndex].AlternateSortValue = oUdfDefinitionList[definitionIndex].AlternateSortValue;
+					ReturnValue[definitionIndex].UserClass = oUdfDefinitionList[definitionIndex].UserClass;
+					ReturnValue[definitionIndex].UserInt = oUdfDefinitionList[definitionIndex].UserInt;
 					// The array is sized from the source count before the loop fills it, so each
 					// slot is assigned exactly once. Zero options gives a zero-length array.
-					ReturnValue[oComlpexReturnValue].Items = new Option[oUdfDefinitionList[oComlpexReturnValue].Items.Count];	
-					for (int oComlpexReturnValue1= 0;
-						oComlpexReturnValue1 < oUdfDefinitionList[oComlpexReturnValue].Items.Count;
-						oComlpexReturnValue1++)
+					ReturnValue[definitionIndex].Items = new Option[oUdfDefinitionList[definitionIndex].Items.Count];	
+					for (int optionIndex= 0;
+						optionIndex < oUdfDefinitionList[definitionIndex].Items.Count;
+						optionIndex++)
 					{
 						// A new web-side Option is created for each entry. The response never
 						// holds a data-layer option object.
-						ReturnValue[oComlpexReturnValue].Items[oComlpexReturnValue1] = new Option();
-						ReturnValue[oComlpexReturnValue].Items[oComlpexReturnValue1].Tag = oUdfDefinitionList[oComlpexReturnValue].Items[oComlpexReturnValue1].Tag;
-						ReturnValue[oComlpexReturnValue].Items[oComlpexReturnValue1].Default = oUdfDefinitionList[oComlpexReturnValue].Items[oComlpexReturnValue1].Default;
-						ReturnValue[oComlpexReturnValue].Items[oComlpexReturnValue1].Inactive = oUdfDefinitionList[oComlpexReturnValue].Items[oComlpexReturnValue1].Inactive;
-						ReturnValue[oComlpexReturnValue].Items[oComlpexReturnValue1].AlternateSortValue = oUdfDefinitionList[oComlpexReturnValue].Items[oComlpexReturnValue1].AlternateSortValue;
-						ReturnValue[oComlpexReturnValue].Items[oComlpexReturnValue1].FieldValue = oUdfDefinitionList[oComlpexReturnValue].Items[oComlpexReturnValue1].FieldValue;
-						ReturnValue[oComlpexReturnValue].Items[oComlpexReturnValue1].DisplayValue = oUdfDefinitionList[oComlpexReturnValue].Items[oComlpexReturnValue1].DisplayValue;
-						ReturnValue[oComlpexReturnValue].Items[oComlpexReturnValue1].InternalOptionListId = oUdfDefinitionList[oComlpexReturnValue].Items[oComlpexReturnValue1].InternalOptionListId;
-						ReturnValue[oComlpexReturnValue].Items[oComlpexReturnValue1].OptionListId = oUdfDefinitionList[oComlpexReturnValue].Items[oComlpexReturnValue1].OptionListId;
-						ReturnValue[oComlpexReturnValue].Items[oComlpexReturnValue1].OwnerAddressBook = oUdfDefinitionList[oComlpexReturnValue].Items[oComlpexReturnValue1].OwnerAddressBook;
-						ReturnValue[oComlpexReturnValue].Items[oComlpexReturnValue1].Key = oUdfDefinitionList[oComlpexReturnValue].Items[oComlpexReturnValue1].Key;
+						ReturnValue[definitionIndex].Items[optionIndex] = new Option();
+						ReturnValue[definitionIndex].Items[optionIndex].Tag = oUdfDefinitionList[definitionIndex].Items[optionIndex].Tag;
+						ReturnValue[definitionIndex].Items[optionIndex].Default = oUdfDefinitionList[definitionIndex].Items[optionIndex].Default;
+						ReturnValue[definitionIndex].Items[optionIndex].Inactive = oUdfDefinitionList[definitionIndex].Items[optionIndex].Inactive;
+						ReturnValue[definitionIndex].Items[optionIndex].AlternateSortValue = oUdfDefinitionList[definitionIndex].Items[optionIndex].AlternateSortValue;
+						ReturnValue[definitionIndex].Items[optionIndex].FieldValue = oUdfDefinitionList[definitionIndex].Items[optionIndex].FieldValue;
+						ReturnValue[definitionIndex].Items[optionIndex].DisplayValue = oUdfDefinitionList[definitionIndex].Items[optionIndex].DisplayValue;
+						ReturnValue[definitionIndex].Items[optionIndex].InternalOptionListId = oUdfDefinitionList[definitionIndex].Items[optionIndex].InternalOptionListId;
+						ReturnValue[definitionIndex].Items[optionIndex].OptionListId = oUdfDefinitionList[definitionIndex].Items[optionIndex].OptionListId;
+						ReturnValue[definitionIndex].Items[optionIndex].OwnerAddressBook = oUdfDefinitionList[definitionIndex].Items[optionIndex].OwnerAddressBook;
+						ReturnValue[definitionIndex].Items[optionIndex].Key = oUdfDefinitionList[definitionIndex].Items[optionIndex].Key;
 					}
 
 					// The definition-level properties are copied after the Items so the order
 					// matches the KeyFieldDefinition branch. They do not depend on the Items.
-					ReturnValue[oComlpexReturnValue].TypeId = oUdfDefinitionList[oComlpexReturnValue].TypeId;
-					ReturnValue[oComlpexReturnValue].DataType = oUdfDefinitionList[oComlpexReturnValue].DataType;
-					ReturnValue[oComlpexReturnValue].Owner = oUdfDefinitionList[oComlpexReturnValue].Owner;
-					ReturnValue[oComlpexReturnValue].Key = oUdfDefinitionList[oComlpexReturnValue].Key;
-					ReturnValue[oComlpexReturnValue].Folder = oUdfDefinitionList[oComlpexReturnValue].Folder;
-					ReturnValue[oComlpexReturnValue].FormulaStyle = oUdfDefinitionList[oComlpexReturnValue].FormulaStyle;
-					ReturnValue[oComlpexReturnValue].YesNoStyle = oUdfDefinitionList[oComlpexReturnValue].YesNoStyle;
-					ReturnValue[oComlpexReturnValue].SingleSelect = oUdfDefinitionList[oComlpexReturnValue].SingleSelect;
-					ReturnValue[oComlpexReturnValue].Inactive = oUdfDefinitionList[oComlpexReturnValue].Inactive;
-					ReturnValue[oComlpexReturnValue].InInactiveFolder = oUdfDefinitionList[oComlpexReturnValue].InInactiveFolder;
-					ReturnValue[oComlpexReturnValue].Mandatory = oUdfDefinitionList[oComlpexReturnValue].Mandatory;
-					ReturnValue[oComlpexReturnValue].Modifiable = oUdfDefinitionList[oComlpexReturnValue].Modifiable;
-					ReturnValue[oComlpexReturnValue].FieldName = oUdfDefinitionList[oComlpexReturnValue].FieldName;
-					ReturnValue[oComlpexReturnValue].Tag = oUdfDefinitionList[oComlpexReturnValue].Tag;
+					ReturnValue[definitionIndex].TypeId = oUdfDefinitionList[definitionIndex].TypeId;
+					ReturnValue[definitionIndex].DataType = oUdfDefinitionList[definitionIndex].DataType;
+					ReturnValue[definitionIndex].Owner = oUdfDefinitionList[definitionIndex].Owner;
+					ReturnValue[definitionIndex].Key = oUdfDefinitionList[definitionIndex].Key;
+					ReturnValue[definitionIndex].Folder = oUdfDefinitionList[definitionIndex].Folder;
+					ReturnValue[definitionIndex].FormulaStyle = oUdfDefinitionList[definitionIndex].FormulaStyle;
+					ReturnValue[definitionIndex].YesNoStyle = oUdfDefinitionList[definitionIndex].YesNoStyle;
+					ReturnValue[definitionIndex].SingleSelect = oUdfDefinitionList[definitionIndex].SingleSelect;
+					ReturnValue[definitionIndex].Inactive = oUdfDefinitionList[definitionIndex].Inactive;
+					ReturnValue[definitionIndex].InInactiveFolder = oUdfDefinitionList[definitionIndex].InInactiveFolder;
+					ReturnValue[definitionIndex].Mandatory = oUdfDefinitionList[definitionIndex].Mandatory;
+					ReturnValue[definitionIndex].Modifiable = oUdfDefinitionList[definitionIndex].Modifiable;
+					ReturnValue[definitionIndex].FieldName = oUdfDefinitionList[definitionIndex].FieldName;
+					ReturnValue[definitionIndex].Tag = oUdfDefinitionList[definitionIndex].Tag;
 					// A definition with no value object keeps Field as null, and the caller sees
 					// it as an absent value rather than an empty one.
-					if (oUdfDefinitionList[oComlpexReturnValue].Field == null)
+					if (oUdfDefinitionList[definitionIndex].Field == null)
 					{
-						ReturnValue[oComlpexReturnValue].Field = null;
+						ReturnValue[definitionIndex].Field = null;
 					} 
-					else if (oUdfDefinitionList[oComlpexReturnValue].Field.GetType() == typeof(Valraria.Data.MxInteger))
+					else if (oUdfDefinitionList[definitionIndex].Field.GetType() == typeof(Valraria.Data.MxInteger))
 					{ 
 						// An integer value: Value, MaximumValue and MinimumValue are copied
 						// together so the caller can check the value against the same range the
 						// data layer holds.
-						ReturnValue[oComlpexReturnValue].Field = new MxInteger();
-						((MxInteger)ReturnValue[oComlpexReturnValue].Field).Value = ((Valraria.Data.MxInteger)(oUdfDefinitionList[oComlpexReturnValue].Field)).Value;	
-						((MxInteger)ReturnValue[oComlpexReturnValue].Field).MaximumValue = ((Valraria.Data.MxInteger)(oUdfDefinitionList[oComlpexReturnValue].Field)).MaximumValue;	
-						((MxInteger)ReturnValue[oComlpexReturnValue].Field).MinimumValue = ((Valraria.Data.MxInteger)(oUdfDefinitionList[oComlpexReturnValue].Field)).MinimumValue;	
+						ReturnValue[definitionIndex].Field = new MxInteger();
+						((MxInteger)ReturnValue[definitionIndex].Field).Value = ((Valraria.Data.MxInteger)(oUdfDefinitionList[definitionIndex].Field)).Value;	
+						((MxInteger)ReturnValue[definitionIndex].Field).MaximumValue = ((Valraria.Data.MxInteger)(oUdfDefinitionList[definitionIndex].Field)).MaximumValue;	
+						((MxInteger)ReturnValue[definitionIndex].Field).MinimumValue = ((Valraria.Data.MxInteger)(oUdfDefinitionList[definitionIndex].Field)).MinimumValue;	
 						// Base field properties shared by every Mx value type. The same ten
 						// assignments repeat in each typed branch, so a new base property has to
 						// be added to every branch.
-						ReturnValue[oComlpexReturnValue].Field.Key = ((Valraria.Data.MxInteger)(oUdfDefinitionList[oComlpexReturnValue].Field)).Key;	
-						ReturnValue[oComlpexReturnValue].Field.OptionListDefined = ((Valraria.Data.MxInteger)(oUdfDefinitionList[oComlpexReturnValue].Field)).OptionListDefined;	
-						ReturnValue[oComlpexReturnValue].Field.OptionListExclusive = ((Valraria.Data.MxInteger)(oUdfDefinitionList[oComlpexReturnValue].Field)).OptionListExclusive;	
-						ReturnValue[oComlpexReturnValue].Field.Mandatory = ((Valraria.Data.MxInteger)(oUdfDefinitionList[oComlpexReturnValue].Field)).Mandatory;	
-						ReturnValue[oComlpexReturnValue].Field.OptionListId = ((Valraria.Data.MxInteger)(oUdfDefinitionList[oComlpexReturnValue].Field)).OptionListId;	
-						ReturnValue[oComlpexReturnValue].Field.ResourceId = ((Valraria.Data.MxInteger)(oUdfDefinitionList[oComlpexReturnValue].Field)).ResourceId;	
-						ReturnValue[oComlpexReturnValue].Field.Modifiable = ((Valraria.Data.MxInteger)(oUdfDefinitionList[oComlpexReturnValue].Field)).Modifiable;	
-						ReturnValue[oComlpexReturnValue].Field.FieldLabel = ((Valraria.Data.MxInteger)(oUdfDefinitionList[oComlpexReturnValue].Field)).FieldLabel;	
-						ReturnValue[oComlpexReturnValue].Field.FieldName = ((Valraria.Data.MxInteger)(oUdfDefinitionList[oComlpexReturnValue].Field)).FieldName;	
-						ReturnValue[oComlpexReturnValue].Field.Tag = ((Valraria.Data.MxInteger)(oUdfDefinitionList[oComlpexReturnValue].Field)).Tag;	
+						ReturnValue[definitionIndex].Field.Key = ((Valraria.Data.MxInteger)(oUdfDefinitionList[definitionIndex].Field)).Key;	
+						ReturnValue[definitionIndex].Field.OptionListDefined = ((Valraria.Data.MxInteger)(oUdfDefinitionList[definitionIndex].Field)).OptionListDefined;	
+						ReturnValue[definitionIndex].Field.OptionListExclusive = ((Valraria.Data.MxInteger)(oUdfDefinitionList[definitionIndex].Field)).OptionListExclusive;	
+						ReturnValue[definitionIndex].Field.Mandatory = ((Valraria.Data.MxInteger)(oUdfDefinitionList[definitionIndex].Field)).Mandatory;	
+						ReturnValue[definitionIndex].Field.OptionListId = ((Valraria.Data.MxInteger)(oUdfDefinitionList[definitionIndex].Field)).OptionListId;	
+						ReturnValue[definitionIndex].Field.ResourceId = ((Valraria.Data.MxInteger)(oUdfDefinitionList[definitionIndex].Field)).ResourceId;	
+						ReturnValue[definitionIndex].Field.Modifiable = ((Valraria.Data.MxInteger)(oUdfDefinitionList[definitionIndex].Field)).Modifiable;	
+						ReturnValue[definitionIndex].Field.FieldLabel = ((Valraria.Data.MxInteger)(oUdfDefinitionList[definitionIndex].Field)).FieldLabel;	
+						ReturnValue[definitionIndex].Field.FieldName = ((Valraria.Data.MxInteger)(oUdfDefinitionList[definitionIndex].Field)).FieldName;	
+						ReturnValue[definitionIndex].Field.Tag = ((Valraria.Data.MxInteger)(oUdfDefinitionList[definitionIndex].Field)).Tag;	
 					}
-					else if (oUdfDefinitionList[oComlpexReturnValue].Field.GetType() == typeof(Valraria.Data.MxString))
+					else if (oUdfDefinitionList[definitionIndex].Field.GetType() == typeof(Valraria.Data.MxString))
 					{ 
 						// A text value keeps its user/group-key constraints and character limits
 						// along with the text itself.
-						ReturnValue[oComlpexReturnValue].Field = new MxString();
-						((MxString)ReturnValue[oComlpexReturnValue].Field).MustBeUserOrGroupKey = ((Valraria.Data.MxString)(oUdfDefinitionList[oComlpexReturnValue].Field)).MustBeUserOrGroupKey;	
-						((MxString)ReturnValue[oComlpexReturnValue].Field).MustBeUserKey = ((Valraria.Data.MxString)(oUdfDefinitionList[oComlpexReturnValue].Field)).MustBeUserKey;	
-						((MxString)ReturnValue[oComlpexReturnValue].Field).MaximumCharacters = ((Valraria.Data.MxString)(oUdfDefinitionList[oComlpexReturnValue].Field)).MaximumCharacters;	
-						((MxString)ReturnValue[oComlpexReturnValue].Field).MinimumCharacters = ((Valraria.Data.MxString)(oUdfDefinitionList[oComlpexReturnValue].Field)).MinimumCharacters;	
-						((MxString)ReturnValue[oComlpexReturnValue].Field).Value = ((Valraria.Data.MxString)(oUdfDefinitionList[oComlpexReturnValue].Field)).Value;	
+						ReturnValue[definitionIndex].Field = new MxString();
+						((MxString)ReturnValue[definitionIndex].Field).MustBeUserOrGroupKey = ((Valraria.Data.MxString)(oUdfDefinitionList[definitionIndex].Field)).MustBeUserOrGroupKey;	
+						((MxString)ReturnValue[definitionIndex].Field).MustBeUserKey = ((Valraria.Data.MxString)(oUdfDefinitionList[definitionIndex].Field)).MustBeUserKey;	
+						((MxString)ReturnValue[definitionIndex].Field).MaximumCharacters = ((Valraria.Data.MxString)(oUdfDefinitionList[definitionIndex].Field)).MaximumCharacters;	
+						((MxString)ReturnValue[definitionIndex].Field).MinimumCharacters = ((Valraria.Data.MxString)(oUdfDefinitionList[definitionIndex].Field)).MinimumCharacters;	
+						((MxString)ReturnValue[definitionIndex].Field).Value = ((Valraria.Data.MxString)(oUdfDefinitionList[definitionIndex].Field)).Value;	
 						// Shared base properties, as in the integer branch.
-						ReturnValue[oComlpexReturnValue].Field.Key = ((Valraria.Data.MxString)(oUdfDefinitionList[oComlpexReturnValue].Field)).Key;	
-						ReturnValue[oComlpexReturnValue].Field.OptionListDefined = ((Valraria.Data.MxString)(oUdfDefinitionList[oComlpexReturnValue].Field)).OptionListDefined;	
-						ReturnValue[oComlpexReturnValue].Field.OptionListExclusive = ((Valraria.Data.MxString)(oUdfDefinitionList[oComlpexReturnValue].Field)).OptionListExclusive;	
-						ReturnValue[oComlpexReturnValue].Field.Mandatory = ((Valraria.Data.MxString)(oUdfDefinitionList[oComlpexReturnValue].Field)).Mandatory;	
-						ReturnValue[oComlpexReturnValue].Field.OptionListId = ((Valraria.Data.MxString)(oUdfDefinitionList[oComlpexReturnValue].Field)).OptionListId;	
-						ReturnValue[oComlpexReturnValue].Field.ResourceId = ((Valraria.Data.MxString)(oUdfDefinitionList[oComlpexReturnValue].Field)).ResourceId;	
-						ReturnValue[oComlpexReturnValue].Field.Modifiable = ((Valraria.Data.MxString)(oUdfDefinitionList[oComlpexReturnValue].Field)).Modifiable;	
-						ReturnValue[oComlpexReturnValue].Field.FieldLabel = ((Valraria.Data.MxString)(oUdfDefinitionList[oComlpexReturnValue].Field)).FieldLabel;	
-						ReturnValue[oComlpexReturnValue].Field.FieldName = ((Valraria.Data.MxString)(oUdfDefinitionList[oComlpexReturnValue].Field)).FieldName;	
-						ReturnValue[oComlpexReturnValue].Field.Tag = ((Valraria.Data.MxString)(oUdfDefinitionList[oComlpexReturnValue].Field)).Tag;	
+						ReturnValue[definitionIndex].Field.Key = ((Valraria.Data.MxString)(oUdfDefinitionList[definitionIndex].Field)).Key;	
+						ReturnValue[definitionIndex].Field.OptionListDefined = ((Valraria.Data.MxString)(oUdfDefinitionList[definitionIndex].Field)).OptionListDefined;	
+						ReturnValue[definitionIndex].Field.OptionListExclusive = ((Valraria.Data.MxString)(oUdfDefinitionList[definitionIndex].Field)).OptionListExclusive;	
+						ReturnValue[definitionIndex].Field.Mandatory = ((Valraria.Data.MxString)(oUdfDefinitionList[definitionIndex].Field)).Mandatory;	
+						ReturnValue[definitionIndex].Field.OptionListId = ((Valraria.Data.MxString)(oUdfDefinitionList[definitionIndex].Field)).OptionListId;	
+						ReturnValue[definitionIndex].Field.ResourceId = ((Valraria.Data.MxString)(oUdfDefinitionList[definitionIndex].Field)).ResourceId;	
+						ReturnValue[definitionIndex].Field.Modifiable = ((Valraria.Data.MxString)(oUdfDefinitionList[definitionIndex].Field)).Modifiable;	
+						ReturnValue[definitionIndex].Field.FieldLabel = ((Valraria.Data.MxString)(oUdfDefinitionList[definitionIndex].Field)).FieldLabel;	
+						ReturnValue[definitionIndex].Field.FieldName = ((Valraria.Data.MxString)(oUdfDefinitionList[definitionIndex].Field)).FieldName;	
+						ReturnValue[definitionIndex].Field.Tag = ((Valraria.Data.MxString)(oUdfDefinitionList[definitionIndex].Field)).Tag;	
 					}
-					else if (oUdfDefinitionList[oComlpexReturnValue].Field.GetType() == typeof(Valraria.Data.MxBoolean))
+					else if (oUdfDefinitionList[definitionIndex].Field.GetType() == typeof(Valraria.Data.MxBoolean))
 					{ 
 						// A yes/no value carries only Value beyond the shared base properties.
-						ReturnValue[oComlpexReturnValue].Field = new MxBoolean();
-						((MxBoolean)ReturnValue[oComlpexReturnValue].Field).Value = ((Valraria.Data.MxBoolean)(oUdfDefinitionList[oComlpexReturnValue].Field)).Value;	
+						ReturnValue[definitionIndex].Field = new MxBoolean();
+						((MxBoolean)ReturnValue[definitionIndex].Field).Value = ((Valraria.Data.MxBoolean)(oUdfDefinitionList[definitionIndex].Field)).Value;	
 						// Shared base properties, as in the integer branch.
-						ReturnValue[oComlpexReturnValue].Field.Key = ((Valraria.Data.MxBoolean)(oUdfDefinitionList[oComlpexReturnValue].Field)).Key;	
-						ReturnValue[oComlpexReturnValue].Field.OptionListDefined = ((Valraria.Data.MxBoolean)(oUdfDefinitionList[oComlpexReturnValue].Field)).OptionListDefined;	
-						ReturnValue[oComlpexReturnValue].Field.OptionListExclusive = ((Valraria.Data.MxBoolean)(oUdfDefinitionList[oComlpexReturnValue].Field)).OptionListExclusive;	
-						ReturnValue[oComlpexReturnValue].Field.Mandatory = ((Valraria.Data.MxBoolean)(oUdfDefinitionList[oComlpexReturnValue].Field)).Mandatory;	
-						ReturnValue[oComlpexReturnValue].Field.OptionListId = ((Valraria.Data.MxBoolean)(oUdfDefinitionList[oComlpexReturnValue].Field)).OptionListId;	
-						ReturnValue[oComlpexReturnValue].Field.ResourceId = ((Valraria.Data.MxBoolean)(oUdfDefinitionList[oComlpexReturnValue].Field)).ResourceId;	
-						ReturnValue[oComlpexReturnValue].Field.Modifiable = ((Valraria.Data.MxBoolean)(oUdfDefinitionList[oComlpexReturnValue].Field)).Modifiable;	
-						ReturnValue[oComlpexReturnValue].Field.FieldLabel = ((Valraria.Data.MxBoolean)(oUdfDefinitionList[oComlpexReturnValue].Field)).FieldLabel;	
-						ReturnValue[oComlpexReturnValue].Field.FieldName = ((Valraria.Data.MxBoolean)(oUdfDefinitionList[oComlpexReturnValue].Field)).FieldName;	
-						ReturnValue[oComlpexReturnValue].Field.Tag = ((Valraria.Data.MxBoolean)(oUdfDefinitionList[oComlpexReturnValue].Field)).Tag;	
+						ReturnValue[definitionIndex].Field.Key = ((Valraria.Data.MxBoolean)(oUdfDefinitionList[definitionIndex].Field)).Key;	
+						ReturnValue[definitionIndex].Field.OptionListDefined = ((Valraria.Data.MxBoolean)(oUdfDefinitionList[definitionIndex].Field)).OptionListDefined;	
+						ReturnValue[definitionIndex].Field.OptionListExclusive = ((Valraria.Data.MxBoolean)(oUdfDefinitionList[definitionIndex].Field)).OptionListExclusive;	
+						ReturnValue[definitionIndex].Field.Mandatory = ((Valraria.Data.MxBoolean)(oUdfDefinitionList[definitionIndex].Field)).Mandatory;	
+						ReturnValue[definitionIndex].Field.OptionListId = ((Valraria.Data.MxBoolean)(oUdfDefinitionList[definitionIndex].Field)).OptionListId;	
+						ReturnValue[definitionIndex].Field.ResourceId = ((Valraria.Data.MxBoolean)(oUdfDefinitionList[definitionIndex].Field)).ResourceId;	
+						ReturnValue[definitionIndex].Field.Modifiable = ((Valraria.Data.MxBoolean)(oUdfDefinitionList[definitionIndex].Field)).Modifiable;	
+						ReturnValue[definitionIndex].Field.FieldLabel = ((Valraria.Data.MxBoolean)(oUdfDefinitionList[definitionIndex].Field)).FieldLabel;	
+						ReturnValue[definitionIndex].Field.FieldName = ((Valraria.Data.MxBoolean)(oUdfDefinitionList[definitionIndex].Field)).FieldName;	
+						ReturnValue[definitionIndex].Field.Tag = ((Valraria.Data.MxBoolean)(oUdfDefinitionList[definitionIndex].Field)).Tag;	
 					}
-					else if (oUdfDefinitionList[oComlpexReturnValue].Field.GetType() == typeof(Valraria.Data.MxDouble))
+					else if (oUdfDefinitionList[definitionIndex].Field.GetType() == typeof(Valraria.Data.MxDouble))
 					{ 
 						// A number with decimals: DecimalPlaces and the range travel with Value so
 						// the caller can format and validate the value the same way.
-						ReturnValue[oComlpexReturnValue].Field = new MxDouble();
-						((MxDouble)ReturnValue[oComlpexReturnValue].Field).DecimalPlaces = ((Valraria.Data.MxDouble)(oUdfDefinitionList[oComlpexReturnValue].Field)).DecimalPlaces;	
-						((MxDouble)ReturnValue[oComlpexReturnValue].Field).MaximumValue = ((Valraria.Data.MxDouble)(oUdfDefinitionList[oComlpexReturnValue].Field)).MaximumValue;	
-						((MxDouble)ReturnValue[oComlpexReturnValue].Field).MinimumValue = ((Valraria.Data.MxDouble)(oUdfDefinitionList[oComlpexReturnValue].Field)).MinimumValue;	
-						((MxDouble)ReturnValue[oComlpexReturnValue].Field).Value = ((Valraria.Data.MxDouble)(oUdfDefinitionList[oComlpexReturnValue].Field)).Value;	
+						ReturnValue[definitionIndex].Field = new MxDouble();
+						((MxDouble)ReturnValue[definitionIndex].Field).DecimalPlaces = ((Valraria.Data.MxDouble)(oUdfDefinitionList[definitionIndex].Field)).DecimalPlaces;	
+						((MxDouble)ReturnValue[definitionIndex].Field).MaximumValue = ((Valraria.Data.MxDouble)(oUdfDefinitionList[definitionIndex].Field)).MaximumValue;	
+						((MxDouble)ReturnValue[definitionIndex].Field).MinimumValue = ((Valraria.Data.MxDouble)(oUdfDefinitionList[definitionIndex].Field)).MinimumValue;	
+						((MxDouble)ReturnValue[definitionIndex].Field).Value = ((Valraria.Data.MxDouble)(oUdfDefinitionList[definitionIndex].Field)).Value;	
 						// Shared base properties, as in the integer branch.
-						ReturnValue[oComlpexReturnValue].Field.Key = ((Valraria.Data.MxDouble)(oUdfDefinitionList[oComlpexReturnValue].Field)).Key;	
-						ReturnValue[oComlpexReturnValue].Field.OptionListDefined = ((Valraria.Data.MxDouble)(oUdfDefinitionList[oComlpexReturnValue].Field)).OptionListDefined;	
-						ReturnValue[oComlpexReturnValue].Field.OptionListExclusive = ((Valraria.Data.MxDouble)(oUdfDefinitionList[oComlpexReturnValue].Field)).OptionListExclusive;	
-						ReturnValue[oComlpexReturnValue].Field.Mandatory = ((Valraria.Data.MxDouble)(oUdfDefinitionList[oComlpexReturnValue].Field)).Mandatory;	
-						ReturnValue[oComlpexReturnValue].Field.OptionListId = ((Valraria.Data.MxDouble)(oUdfDefinitionList[oComlpexReturnValue].Field)).OptionListId;	
-						ReturnValue[oComlpexReturnValue].Field.ResourceId = ((Valraria.Data.MxDouble)(oUdfDefinitionList[oComlpexReturnValue].Field)).ResourceId;	
-						ReturnValue[oComlpexReturnValue].Field.Modifiable = ((Valraria.Data.MxDouble)(oUdfDefinitionList[oComlpexReturnValue].Field)).Modifiable;	
-						ReturnValue[oComlpexReturnValue].Field.FieldLabel = ((Valraria.Data.MxDouble)(oUdfDefinitionList[oComlpexReturnValue].Field)).FieldLabel;	
-						ReturnValue[oComlpexReturnValue].Field.FieldName = ((Valraria.Data.MxDouble)(oUdfDefinitionList[oComlpexReturnValue].Field)).FieldName;	
-						ReturnValue[oComlpexReturnValue].Field.Tag = ((Valraria.Data.MxDouble)(oUdfDefinitionList[oComlpexReturnValue].Field)).Tag;	
+						ReturnValue[definitionIndex].Field.Key = ((Valraria.Data.MxDouble)(oUdfDefinitionList[definitionIndex].Field)).Key;	
+						ReturnValue[definitionIndex].Field.OptionListDefined = ((Valraria.Data.MxDouble)(oUdfDefinitionList[definitionIndex].Field)).OptionListDefined;	
+						ReturnValue[definitionIndex].Field.OptionListExclusive = ((Valraria.Data.MxDouble)(oUdfDefinitionList[definitionIndex].Field)).OptionListExclusive;	
+						ReturnValue[definitionIndex].Field.Mandatory = ((Valraria.Data.MxDouble)(oUdfDefinitionList[definitionIndex].Field)).Mandatory;	
+						ReturnValue[definitionIndex].Field.OptionListId = ((Valraria.Data.MxDouble)(oUdfDefinitionList[definitionIndex].Field)).OptionListId;	
+						ReturnValue[definitionIndex].Field.ResourceId = ((Valraria.Data.MxDouble)(oUdfDefinitionList[definitionIndex].Field)).ResourceId;	
+						ReturnValue[definitionIndex].Field.Modifiable = ((Valraria.Data.MxDouble)(oUdfDefinitionList[definitionIndex].Field)).Modifiable;	
+						ReturnValue[definitionIndex].Field.FieldLabel = ((Valraria.Data.MxDouble)(oUdfDefinitionList[definitionIndex].Field)).FieldLabel;	
+						ReturnValue[definitionIndex].Field.FieldName = ((Valraria.Data.MxDouble)(oUdfDefinitionList[definitionIndex].Field)).FieldName;	
+						ReturnValue[definitionIndex].Field.Tag = ((Valraria.Data.MxDouble)(oUdfDefinitionList[definitionIndex].Field)).Tag;	
 					}
-					else if (oUdfDefinitionList[oComlpexReturnValue].Field.GetType() == typeof(Valraria.Data.MxDateTime))
+					else if (oUdfDefinitionList[definitionIndex].Field.GetType() == typeof(Valraria.Data.MxDateTime))
 					{ 
 						// A date value. The three pattern properties are read from static members
 						// of Valraria.Data.MxDateTime, not from the instance, so every date field
 						// in one response carries the same patterns.
-						ReturnValue[oComlpexReturnValue].Field = new MxDateTime();
-						((MxDateTime)ReturnValue[oComlpexReturnValue].Field).NullPossible = ((Valraria.Data.MxDateTime)(oUdfDefinitionList[oComlpexReturnValue].Field)).NullPossible;	
-						((MxDateTime)ReturnValue[oComlpexReturnValue].Field).TimeValue = ((Valraria.Data.MxDateTime)(oUdfDefinitionList[oComlpexReturnValue].Field)).TimeValue;	
-						((MxDateTime)ReturnValue[oComlpexReturnValue].Field).DateValue = ((Valraria.Data.MxDateTime)(oUdfDefinitionList[oComlpexReturnValue].Field)).DateValue;	
-						((MxDateTime)ReturnValue[oComlpexReturnValue].Field).Value = ((Valraria.Data.MxDateTime)(oUdfDefinitionList[oComlpexReturnValue].Field)).Value;	
-						((MxDateTime)ReturnValue[oComlpexReturnValue].Field).MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;	
-						((MxDateTime)ReturnValue[oComlpexReturnValue].Field).MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;	
-						((MxDateTime)ReturnValue[oComlpexReturnValue].Field).MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;	
+						ReturnValue[definitionIndex].Field = new MxDateTime();
+						((MxDateTime)ReturnValue[definitionIndex].Field).NullPossible = ((Valraria.Data.MxDateTime)(oUdfDefinitionList[definitionIndex].Field)).NullPossible;	
+						((MxDateTime)ReturnValue[definitionIndex].Field).TimeValue = ((Valraria.Data.MxDateTime)(oUdfDefinitionList[definitionIndex].Field)).TimeValue;	
+						((MxDateTime)ReturnValue[definitionIndex].Field).DateValue = ((Valraria.Data.MxDateTime)(oUdfDefinitionList[definitionIndex].Field)).DateValue;	
+						((MxDateTime)ReturnValue[definitionIndex].Field).Value = ((Valraria.Data.MxDateTime)(oUdfDefinitionList[definitionIndex].Field)).Value;	
+						((MxDateTime)ReturnValue[definitionIndex].Field).MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;	
+						((MxDateTime)ReturnValue[definitionIndex].Field).MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;	
+						((MxDateTime)ReturnValue[definitionIndex].Field).MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;	
 						// Shared base properties, as in the integer branch.
-						ReturnValue[oComlpexReturnValue].Field.Key = ((Valraria.Data.MxDateTime)(oUdfDefinitionList[oComlpexReturnValue].Field)).Key;	
-						ReturnValue[oComlpexReturnValue].Field.OptionListDefined = ((Valraria.Data.MxDateTime)(oUdfDefinitionList[oComlpexReturnValue].Field)).OptionListDefined;	
-						ReturnValue[oComlpexReturnValue].Field.OptionListExclusive = ((Valraria.Data.MxDateTime)(oUdfDefinitionList[oComlpexReturnValue].Field)).OptionListExclusive;	
-						ReturnValue[oComlpexReturnValue].Field.Mandatory = ((Valraria.Data.MxDateTime)(oUdfDefinitionList[oComlpexReturnValue].Field)).Mandatory;	
-						ReturnValue[oComlpexReturnValue].Field.OptionListId = ((Valraria.Data.MxDateTime)(oUdfDefinitionList[oComlpexReturnValue].Field)).OptionListId;	
-						ReturnValue[oComlpexReturnValue].Field.ResourceId = ((Valraria.Data.MxDateTime)(oUdfDefinitionList[oComlpexReturnValue].Field)).ResourceId;	
-						ReturnValue[oComlpexReturnValue].Field.Modifiable = ((Valraria.Data.MxDateTime)(oUdfDefinitionList[oComlpexReturnValue].Field)).Modifiable;	
-						ReturnValue[oComlpexReturnValue].Field.FieldLabel = ((Valraria.Data.MxDateTime)(oUdfDefinitionList[oComlpexReturnValue].Field)).FieldLabel;	
-						ReturnValue[oComlpexReturnValue].Field.FieldName = ((Valraria.Data.MxDateTime)(oUdfDefinitionList[oComlpexReturnValue].Field)).FieldName;	
-						ReturnValue[oComlpexReturnValue].Field.Tag = ((Valraria.Data.MxDateTime)(oUdfDefinitionList[oComlpexReturnValue].Field)).Tag;	
+						ReturnValue[definitionIndex].Field.Key = ((Valraria.Data.MxDateTime)(oUdfDefinitionList[definitionIndex].Field)).Key;	
+						ReturnValue[definitionIndex].Field.OptionListDefined = ((Valraria.Data.MxDateTime)(oUdfDefinitionList[definitionIndex].Field)).OptionListDefined;	
+						ReturnValue[definitionIndex].Field.OptionListExclusive = ((Valraria.Data.MxDateTime)(oUdfDefinitionList[definitionIndex].Field)).OptionListExclusive;	
+						ReturnValue[definitionIndex].Field.Mandatory = ((Valraria.Data.MxDateTime)(oUdfDefinitionList[definitionIndex].Field)).Mandatory;	
+						ReturnValue[definitionIndex].Field.OptionListId = ((Valraria.Data.MxDateTime)(oUdfDefinitionList[definitionIndex].Field)).OptionListId;	
+						ReturnValue[definitionIndex].Field.ResourceId = ((Valraria.Data.MxDateTime)(oUdfDefinitionList[definitionIndex].Field)).ResourceId;	
+						ReturnValue[definitionIndex].Field.Modifiable = ((Valraria.Data.MxDateTime)(oUdfDefinitionList[definitionIndex].Field)).Modifiable;	
+						ReturnValue[definitionIndex].Field.FieldLabel = ((Valraria.Data.MxDateTime)(oUdfDefinitionList[definitionIndex].Field)).FieldLabel;	
+						ReturnValue[definitionIndex].Field.FieldName = ((Valraria.Data.MxDateTime)(oUdfDefinitionList[definitionIndex].Field)).FieldName;	
+						ReturnValue[definitionIndex].Field.Tag = ((Valraria.Data.MxDateTime)(oUdfDefinitionList[definitionIndex].Field)).Tag;	
 					}
-					else if (oUdfDefinitionList[oComlpexReturnValue].Field.GetType() == typeof(Valraria.Data.MxLong))
+					else if (oUdfDefinitionList[definitionIndex].Field.GetType() == typeof(Valraria.Data.MxLong))
 					{ 
 						// A long integer value, copied with its minimum and maximum, like the
 						// integer branch but on the long-typed web class.
-						ReturnValue[oComlpexReturnValue].Field = new MxLong();
-						((MxLong)ReturnValue[oComlpexReturnValue].Field).MaximumValue = ((Valraria.Data.MxLong)(oUdfDefinitionList[oComlpexReturnValue].Field)).MaximumValue;	
-						((MxLong)ReturnValue[oComlpexReturnValue].Field).MinimumValue = ((Valraria.Data.MxLong)(oUdfDefinitionList[oComlpexReturnValue].Field)).MinimumValue;	
-						((MxLong)ReturnValue[oComlpexReturnValue].Field).Value = ((Valraria.Data.MxLong)(oUdfDefinitionList[oComlpexReturnValue].Field)).Value;	
+						ReturnValue[definitionIndex].Field = new MxLong();
+						((MxLong)ReturnValue[definitionIndex].Field).MaximumValue = ((Valraria.Data.MxLong)(oUdfDefinitionList[definitionIndex].Field)).MaximumValue;	
+						((MxLong)ReturnValue[definitionIndex].Field).MinimumValue = ((Valraria.Data.MxLong)(oUdfDefinitionList[definitionIndex].Field)).MinimumValue;	
+						((MxLong)ReturnValue[definitionIndex].Field).Value = ((Valraria.Data.MxLong)(oUdfDefinitionList[definitionIndex].Field)).Value;	
 						// Shared base properties, as in the integer branch.
-						ReturnValue[oComlpexReturnValue].Field.Key = ((Valraria.Data.MxLong)(oUdfDefinitionList[oComlpexReturnValue].Field)).Key;	
-						ReturnValue[oComlpexReturnValue].Field.OptionListDefined = ((Valraria.Data.MxLong)(oUdfDefinitionList[oComlpexReturnValue].Field)).OptionListDefined;	
-						ReturnValue[oComlpexReturnValue].Field.OptionListExclusive = ((Valraria.Data.MxLong)(oUdfDefinitionList[oComlpexReturnValue].Field)).OptionListExclusive;	
-						ReturnValue[oComlpexReturnValue].Field.Mandatory = ((Valraria.Data.MxLong)(oUdfDefinitionList[oComlpexReturnValue].Field)).Mandatory;	
-						ReturnValue[oComlpexReturnValue].Field.OptionListId = ((Valraria.Data.MxLong)(oUdfDefinitionList[oComlpexReturnValue].Field)).OptionListId;	
-						ReturnValue[oComlpexReturnValue].Field.ResourceId = ((Valraria.Data.MxLong)(oUdfDefinitionList[oComlpexReturnValue].Field)).ResourceId;	
-						ReturnValue[oComlpexReturnValue].Field.Modifiable = ((Valraria.Data.MxLong)(oUdfDefinitionList[oComlpexReturnValue].Field)).Modifiable;	
-						ReturnValue[oComlpexReturnValue].Field.FieldLabel = ((Valraria.Data.MxLong)(oUdfDefinitionList[oComlpexReturnValue].Field)).FieldLabel;	
-						ReturnValue[oComlpexReturnValue].Field.FieldName = ((Valraria.Data.MxLong)(oUdfDefinitionList[oComlpexReturnValue].Field)).FieldName;	
-						ReturnValue[oComlpexReturnValue].Field.Tag = ((Valraria.Data.MxLong)(oUdfDefinitionList[oComlpexReturnValue].Field)).Tag;	
+						ReturnValue[definitionIndex].Field.Key = ((Valraria.Data.MxLong)(oUdfDefinitionList[definitionIndex].Field)).Key;	
+						ReturnValue[definitionIndex].Field.OptionListDefined = ((Valraria.Data.MxLong)(oUdfDefinitionList[definitionIndex].Field)).OptionListDefined;	
+						ReturnValue[definitionIndex].Field.OptionListExclusive = ((Valraria.Data.MxLong)(oUdfDefinitionList[definitionIndex].Field)).OptionListExclusive;	
+						ReturnValue[definitionIndex].Field.Mandatory = ((Valraria.Data.MxLong)(oUdfDefinitionList[definitionIndex].Field)).Mandatory;	
+						ReturnValue[definitionIndex].Field.OptionListId = ((Valraria.Data.MxLong)(oUdfDefinitionList[definitionIndex].Field)).OptionListId;	
+						ReturnValue[definitionIndex].Field.ResourceId = ((Valraria.Data.MxLong)(oUdfDefinitionList[definitionIndex].Field)).ResourceId;	
+						ReturnValue[definitionIndex].Field.Modifiable = ((Valraria.Data.MxLong)(oUdfDefinitionList[definitionIndex].Field)).Modifiable;	
+						ReturnValue[definitionIndex].Field.FieldLabel = ((Valraria.Data.MxLong)(oUdfDefinitionList[definitionIndex].Field)).FieldLabel;	
+						ReturnValue[definitionIndex].Field.FieldName = ((Valraria.Data.MxLong)(oUdfDefinitionList[definitionIndex].Field)).FieldName;	
+						ReturnValue[definitionIndex].Field.Tag = ((Valraria.Data.MxLong)(oUdfDefinitionList[definitionIndex].Field)).Tag;	
 					}
-					else if (oUdfDefinitionList[oComlpexReturnValue].Field.GetType() == typeof(Valraria.Data.MxTable))
+					else if (oUdfDefinitionList[definitionIndex].Field.GetType() == typeof(Valraria.Data.MxTable))
 					{ 
 						// A table value: its option list is rebuilt as web-side Option objects,
 						// one per source entry, and then the shared base properties are set.
-						ReturnValue[oComlpexReturnValue].Field = new MxTable();
-						((MxTable)ReturnValue[oComlpexReturnValue].Field).Items = new Option[((Valraria.Data.MxTable)(oUdfDefinitionList[oComlpexReturnValue].Field)).Items.Count];		
-						for (int oComlpexReturnValue1= 0;
-							oComlpexReturnValue1 < ((Valraria.Data.MxTable)(oUdfDefinitionList[oComlpexReturnValue].Field)).Items.Count;
-							oComlpexReturnValue1++)
+						ReturnValue[definitionIndex].Field = new MxTable();
+						((MxTable)ReturnValue[definitionIndex].Field).Items = new Option[((Valraria.Data.MxTable)(oUdfDefinitionList[definitionIndex].Field)).Items.Count];		
+						for (int optionIndex= 0;
+							optionIndex < ((Valraria.Data.MxTable)(oUdfDefinitionList[definitionIndex].Field)).Items.Count;
+							optionIndex++)
 						{
-							((MxTable)ReturnValue[oComlpexReturnValue].Field).Items[oComlpexReturnValue1] = new Option();
-							((MxTable)ReturnValue[oComlpexReturnValue].Field).Items[oComlpexReturnValue1].Tag = ((Valraria.Data.MxTable)(oUdfDefinitionList[oComlpexReturnValue].Field)).Items[oComlpexReturnValue1].Tag;
-							((MxTable)ReturnValue[oComlpexReturnValue].Field).Items[oComlpexReturnValue1].Default = ((Valraria.Data.MxTable)(oUdfDefinitionList[oComlpexReturnValue].Field)).Items[oComlpexReturnValue1].Default;
-							((MxTable)ReturnValue[oComlpexReturnValue].Field).Items[oComlpexReturnValue1].Inactive = ((Valraria.Data.MxTable)(oUdfDefinitionList[oComlpexReturnValue].Field)).Items[oComlpexReturnValue1].Inactive;
-							((MxTable)ReturnValue[oComlpexReturnValue].Field).Items[oComlpexReturnValue1].AlternateSortValue = ((Valraria.Data.MxTable)(oUdfDefinitionList[oComlpexReturnValue].Field)).Items[oComlpexReturnValue1].AlternateSortValue;
-							((MxTable)ReturnValue[oComlpexReturnValue].Field).Items[oComlpexReturnValue1].FieldValue = ((Valraria.Data.MxTable)(oUdfDefinitionList[oComlpexReturnValue].Field)).Items[oComlpexReturnValue1].FieldValue;
-							((MxTable)ReturnValue[oComlpexReturnValue].Field).Items[oComlpexReturnValue1].DisplayValue = ((Valraria.Data.MxTable)(oUdfDefinitionList[oComlpexReturnValue].Field)).Items[oComlpexReturnValue1].DisplayValue;
-							((MxTable)ReturnValue[oComlpexReturnValue].Field).Items[oComlpexReturnValue1].InternalOptionListId = ((Valraria.Data.MxTable)(oUdfDefinitionList[oComlpexReturnValue].Field)).Items[oComlpexReturnValue1].InternalOptionListId;
-							((MxTable)ReturnValue[oComlpexReturnValue].Field).Items[oComlpexReturnValue1].OptionListId = ((Valraria.Data.MxTable)(oUdfDefinitionList[oComlpexReturnValue].Field)).Items[oComlpexReturnValue1].OptionListId;
-							((MxTable)ReturnValue[oComlpexReturnValue].Field).Items[oComlpexReturnValue1].OwnerAddressBook = ((Valraria.Data.MxTable)(oUdfDefinitionList[oComlpexReturnValue].Field)).Items[oComlpexReturnValue1].OwnerAddressBook;
-							((MxTable)ReturnValue[oComlpexReturnValue].Field).Items[oComlpexReturnValue1].Key = ((Valraria.Data.MxTable)(oUdfDefinitionList[oComlpexReturnValue].Field)).Items[oComlpexReturnValue1].Key;
+							((MxTable)ReturnValue[definitionIndex].Field).Items[optionIndex] = new Option();
+							((MxTable)ReturnValue[definitionIndex].Field).Items[optionIndex].Tag = ((Valraria.Data.MxTable)(oUdfDefinitionList[definitionIndex].Field)).Items[optionIndex].Tag;
+							((MxTable)ReturnValue[definitionIndex].Field).Items[optionIndex].Default = ((Valraria.Data.MxTable)(oUdfDefinitionList[definitionIndex].Field)).Items[optionIndex].Default;
+							((MxTable)ReturnValue[definitionIndex].Field).Items[optionIndex].Inactive = ((Valraria.Data.MxTable)(oUdfDefinitionList[definitionIndex].Field)).Items[optionIndex].Inactive;
+							((MxTable)ReturnValue[definitionIndex].Field).Items[optionIndex].AlternateSortValue = ((Valraria.Data.MxTable)(oUdfDefinitionList[definitionIndex].Field)).Items[optionIndex].AlternateSortValue;
+							((MxTable)ReturnValue[definitionIndex].Field).Items[optionIndex].FieldValue = ((Valraria.Data.MxTable)(oUdfDefinitionList[definitionIndex].Field)).Items[optionIndex].FieldValue;
+							((MxTable)ReturnValue[definitionIndex].Field).Items[optionIndex].DisplayValue = ((Valraria.Data.MxTable)(oUdfDefinitionList[definitionIndex].Field)).Items[optionIndex].DisplayValue;
+							((MxTable)ReturnValue[definitionIndex].Field).Items[optionIndex].InternalOptionListId = ((Valraria.Data.MxTable)(oUdfDefinitionList[definitionIndex].Field)).Items[optionIndex].InternalOptionListId;
+							((MxTable)ReturnValue[definitionIndex].Field).Items[optionIndex].OptionListId = ((Valraria.Data.MxTable)(oUdfDefinitionList[definitionIndex].Field)).Items[optionIndex].OptionListId;
+							((MxTable)ReturnValue[definitionIndex].Field).Items[optionIndex].OwnerAddressBook = ((Valraria.Data.MxTable)(oUdfDefinitionList[definitionIndex].Field)).Items[optionIndex].OwnerAddressBook;
+							((MxTable)ReturnValue[definitionIndex].Field).Items[optionIndex].Key = ((Valraria.Data.MxTable)(oUdfDefinitionList[definitionIndex].Field)).Items[optionIndex].Key;
 						}
 
 						// Shared base properties. They are set after the options, but neither step
 						// depends on the other.
-						ReturnValue[oComlpexReturnValue].Field.Key = ((Valraria.Data.MxTable)(oUdfDefinitionList[oComlpexReturnValue].Field)).Key;	
-						ReturnValue[oComlpexReturnValue].Field.OptionListDefined = ((Valraria.Data.MxTable)(oUdfDefinitionList[oComlpexReturnValue].Field)).OptionListDefined;	
-						ReturnValue[oComlpexReturnValue].Field.OptionListExclusive = ((Valraria.Data.MxTable)(oUdfDefinitionList[oComlpexReturnValue].Field)).OptionListExclusive;	
-						ReturnValue[oComlpexReturnValue].Field.Mandatory = ((Valraria.Data.MxTable)(oUdfDefinitionList[oComlpexReturnValue].Field)).Mandatory;	
-						ReturnValue[oComlpexReturnValue].Field.OptionListId = ((Valraria.Data.MxTable)(oUdfDefinitionList[oComlpexReturnValue].Field)).OptionListId;	
-						ReturnValue[oComlpexReturnValue].Field.ResourceId = ((Valraria.Data.MxTable)(oUdfDefinitionList[oComlpexReturnValue].Field)).ResourceId;	
-						ReturnValue[oComlpexReturnValue].Field.Modifiable = ((Valraria.Data.MxTable)(oUdfDefinitionList[oComlpexReturnValue].Field)).Modifiable;	
-						ReturnValue[oComlpexReturnValue].Field.FieldLabel = ((Valraria.Data.MxTable)(oUdfDefinitionList[oComlpexReturnValue].Field)).FieldLabel;	
-						ReturnValue[oComlpexReturnValue].Field.FieldName = ((Valraria.Data.MxTable)(oUdfDefinitionList[oComlpexReturnValue].Field)).FieldName;	
-						ReturnValue[oComlpexReturnValue].Field.Tag = ((Valraria.Data.MxTable)(oUdfDefinitionList[oComlpexReturnValue].Field)).Tag;	
+						ReturnValue[definitionIndex].Field.Key = ((Valraria.Data.MxTable)(oUdfDefinitionList[definitionIndex].Field)).Key;	
+						ReturnValue[definitionIndex].Field.OptionListDefined = ((Valraria.Data.MxTable)(oUdfDefinitionList[definitionIndex].Field)).OptionListDefined;	
+						ReturnValue[definitionIndex].Field.OptionListExclusive = ((Valraria.Data.MxTable)(oUdfDefinitionList[definitionIndex].Field)).OptionListExclusive;	
+						ReturnValue[definitionIndex].Field.Mandatory = ((Valraria.Data.MxTable)(oUdfDefinitionList[definitionIndex].Field)).Mandatory;	
+						ReturnValue[definitionIndex].Field.OptionListId = ((Valraria.Data.MxTable)(oUdfDefinitionList[definitionIndex].Field)).OptionListId;	
+						ReturnValue[definitionIndex].Field.ResourceId = ((Valraria.Data.MxTable)(oUdfDefinitionList[definitionIndex].Field)).ResourceId;	
+						ReturnValue[definitionIndex].Field.Modifiable = ((Valraria.Data.MxTable)(oUdfDefinitionList[definitionIndex].Field)).Modifiable;	
+						ReturnValue[definitionIndex].Field.FieldLabel = ((Valraria.Data.MxTable)(oUdfDefinitionList[definitionIndex].Field)).FieldLabel;	
+						ReturnValue[definitionIndex].Field.FieldName = ((Valraria.Data.MxTable)(oUdfDefinitionList[definitionIndex].Field)).FieldName;	
+						ReturnValue[definitionIndex].Field.Tag = ((Valraria.Data.MxTable)(oUdfDefinitionList[definitionIndex].Field)).Tag;	
 					}
 					else
 					{ 
 						// Reached only for a value type not matched above. Only base properties
 						// are assigned here, and no web-side value object is created first in this
 						// branch.
-						ReturnValue[oComlpexReturnValue].Field.Key = oUdfDefinitionList[oComlpexReturnValue].Field.Key;	
-						ReturnValue[oComlpexReturnValue].Field.OptionListDefined = oUdfDefinitionList[oComlpexReturnValue].Field.OptionListDefined;	
-						ReturnValue[oComlpexReturnValue].Field.OptionListExclusive = oUdfDefinitionList[oComlpexReturnValue].Field.OptionListExclusive;	
-						ReturnValue[oComlpexReturnValue].Field.Mandatory = oUdfDefinitionList[oComlpexReturnValue].Field.Mandatory;	
-						ReturnValue[oComlpexReturnValue].Field.OptionListId = oUdfDefinitionList[oComlpexReturnValue].Field.OptionListId;	
-						ReturnValue[oComlpexReturnValue].Field.ResourceId = oUdfDefinitionList[oComlpexReturnValue].Field.ResourceId;	
-						ReturnValue[oComlpexReturnValue].Field.Modifiable = oUdfDefinitionList[oComlpexReturnValue].Field.Modifiable;	
-						ReturnValue[oComlpexReturnValue].Field.FieldLabel = oUdfDefinitionList[oComlpexReturnValue].Field.FieldLabel;	
-						ReturnValue[oComlpexReturnValue].Field.FieldName = oUdfDefinitionList[oComlpexReturnValue].Field.FieldName;	
-						ReturnValue[oComlpexReturnValue].Field.Tag = oUdfDefinitionList[oComlpexReturnValue].Field.Tag;	
+						ReturnValue[definitionIndex].Field.Key = oUdfDefinitionList[definitionIndex].Field.Key;	
+						ReturnValue[definitionIndex].Field.OptionListDefined = oUdfDefinitionList[definitionIndex].Field.OptionListDefined;	
+						ReturnValue[definitionIndex].Field.OptionListExclusive = oUdfDefinitionList[definitionIndex].Field.OptionListExclusive;	
+						ReturnValue[definitionIndex].Field.Mandatory = oUdfDefinitionList[definitionIndex].Field.Mandatory;	
+						ReturnValue[definitionIndex].Field.OptionListId = oUdfDefinitionList[definitionIndex].Field.OptionListId;	
+						ReturnValue[definitionIndex].Field.ResourceId = oUdfDefinitionList[definitionIndex].Field.ResourceId;	
+						ReturnValue[definitionIndex].Field.Modifiable = oUdfDefinitionList[definitionIndex].Field.Modifiable;	
+						ReturnValue[definitionIndex].Field.FieldLabel = oUdfDefinitionList[definitionIndex].Field.FieldLabel;	
+						ReturnValue[definitionIndex].Field.FieldName = oUdfDefinitionList[definitionIndex].Field.FieldName;	
+						ReturnValue[definitionIndex].Field.Tag = oUdfDefinitionList[definitionIndex].Field.Tag;	
 					}
 				}
 

@@ -117,7 +117,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 
             obAccess.PopulateFieldLabels = false;
 
-            Valraria.Data.RightList param2 = new Valraria.Data.RightList();
+            Valraria.Data.RightList mxRightList = new Valraria.Data.RightList();
             int i;
             // Each incoming Right becomes a fresh Valraria.Data.Right of the same subtype, with its
             // permission flags or Access, RightCode, Key and OwnerAddressBook. A null rightList throws from the foreach, which is not an MxException
@@ -127,72 +127,72 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
                  i = 0;
                  // Add returns the index of the new item, and that index is what the following
                  // lines use to reach it; the zero written just before is always overwritten.
-                 i = param2.Add(NewEngineRight(rt));
+                 i = mxRightList.Add(NewEngineRight(rt));
 
                  // A null or empty key leaves the new Right with the key it was created with, so
                  // the library receives it without an explicit key.
                  if (rt.Key != null && rt.Key.Length > 0)
-                     param2[i].ResetKey(rt.Key);
+                     mxRightList[i].ResetKey(rt.Key);
 
                  if (rt.OwnerAddressBook != null)
-                    param2[i].OwnerAddressBook = rt.OwnerAddressBook;
+                    mxRightList[i].OwnerAddressBook = rt.OwnerAddressBook;
             }
 
-            obAccess.UpdateGroupRights(groupKey, param2);
+            obAccess.UpdateGroupRights(groupKey, mxRightList);
 
-            // param2 is walked after UpdateGroupRights, so each rightList slot is rebuilt from
+            // mxRightList is walked after UpdateGroupRights, so each rightList slot is rebuilt from
             // whatever the library left at index j, which can be a more specific security type
             // than the Right sent in. Index j lines up with rightList only while the library
             // keeps the list's order and length as built in the loop above.
-            for (int j = 0; j < param2.Count; j++)
+            for (int j = 0; j < mxRightList.Count; j++)
             {
                 // Types are matched exactly with GetType().Equals, not with "is", so a subclass of
                 // one of these security types falls through to the plain Right branch and keeps
                 // only OwnerAddressBook and Key.
-                if (param2[j] == null)
+                if (mxRightList[j] == null)
                     rightList[j] = null;
-                else if (param2[j].GetType().Equals(typeof(Valraria.Data.SecurityPermissions)))
+                else if (mxRightList[j].GetType().Equals(typeof(Valraria.Data.SecurityPermissions)))
                 {
                     rightList[j] = new SecurityPermissions();
-                    ((SecurityPermissions)rightList[j]).Delete = ((Valraria.Data.SecurityPermissions)param2[j]).Delete;
-                    ((SecurityPermissions)rightList[j]).Modify = ((Valraria.Data.SecurityPermissions)param2[j]).Modify;
-                    ((SecurityPermissions)rightList[j]).Insert = ((Valraria.Data.SecurityPermissions)param2[j]).Insert;
-                    ((SecurityPermissions)rightList[j]).Read = ((Valraria.Data.SecurityPermissions)param2[j]).Read;
-                    ((SecurityPermissions)rightList[j]).RightCode = ((Valraria.Data.SecurityPermissions)param2[j]).RightCode;
-                    ((SecurityPermissions)rightList[j]).OwnerAddressBook = ((Valraria.Data.SecurityPermissions)param2[j]).OwnerAddressBook;
-                    ((SecurityPermissions)rightList[j]).Key = ((Valraria.Data.SecurityPermissions)param2[j]).Key;
+                    ((SecurityPermissions)rightList[j]).Delete = ((Valraria.Data.SecurityPermissions)mxRightList[j]).Delete;
+                    ((SecurityPermissions)rightList[j]).Modify = ((Valraria.Data.SecurityPermissions)mxRightList[j]).Modify;
+                    ((SecurityPermissions)rightList[j]).Insert = ((Valraria.Data.SecurityPermissions)mxRightList[j]).Insert;
+                    ((SecurityPermissions)rightList[j]).Read = ((Valraria.Data.SecurityPermissions)mxRightList[j]).Read;
+                    ((SecurityPermissions)rightList[j]).RightCode = ((Valraria.Data.SecurityPermissions)mxRightList[j]).RightCode;
+                    ((SecurityPermissions)rightList[j]).OwnerAddressBook = ((Valraria.Data.SecurityPermissions)mxRightList[j]).OwnerAddressBook;
+                    ((SecurityPermissions)rightList[j]).Key = ((Valraria.Data.SecurityPermissions)mxRightList[j]).Key;
                 }
-                else if (param2[j].GetType().Equals(typeof(Valraria.Data.SecurityPrinting)))
+                else if (mxRightList[j].GetType().Equals(typeof(Valraria.Data.SecurityPrinting)))
                 {
                     rightList[j] = new SecurityPrinting();
-                    ((SecurityPrinting)rightList[j]).Access = ((Valraria.Data.SecurityPrinting)param2[j]).Access;
-                    ((SecurityPrinting)rightList[j]).RightCode = ((Valraria.Data.SecurityPrinting)param2[j]).RightCode;
-                    ((SecurityPrinting)rightList[j]).OwnerAddressBook = ((Valraria.Data.SecurityPrinting)param2[j]).OwnerAddressBook;
-                    ((SecurityPrinting)rightList[j]).Key = ((Valraria.Data.SecurityPrinting)param2[j]).Key;
+                    ((SecurityPrinting)rightList[j]).Access = ((Valraria.Data.SecurityPrinting)mxRightList[j]).Access;
+                    ((SecurityPrinting)rightList[j]).RightCode = ((Valraria.Data.SecurityPrinting)mxRightList[j]).RightCode;
+                    ((SecurityPrinting)rightList[j]).OwnerAddressBook = ((Valraria.Data.SecurityPrinting)mxRightList[j]).OwnerAddressBook;
+                    ((SecurityPrinting)rightList[j]).Key = ((Valraria.Data.SecurityPrinting)mxRightList[j]).Key;
                 }
-                else if (param2[j].GetType().Equals(typeof(Valraria.Data.SecurityRole)))
+                else if (mxRightList[j].GetType().Equals(typeof(Valraria.Data.SecurityRole)))
                 {
                     rightList[j] = new SecurityRole();
-                    ((SecurityRole)rightList[j]).Access = ((Valraria.Data.SecurityRole)param2[j]).Access;
-                    ((SecurityRole)rightList[j]).RightCode = ((Valraria.Data.SecurityRole)param2[j]).RightCode;
-                    ((SecurityRole)rightList[j]).OwnerAddressBook = ((Valraria.Data.SecurityRole)param2[j]).OwnerAddressBook;
-                    ((SecurityRole)rightList[j]).Key = ((Valraria.Data.SecurityRole)param2[j]).Key;
+                    ((SecurityRole)rightList[j]).Access = ((Valraria.Data.SecurityRole)mxRightList[j]).Access;
+                    ((SecurityRole)rightList[j]).RightCode = ((Valraria.Data.SecurityRole)mxRightList[j]).RightCode;
+                    ((SecurityRole)rightList[j]).OwnerAddressBook = ((Valraria.Data.SecurityRole)mxRightList[j]).OwnerAddressBook;
+                    ((SecurityRole)rightList[j]).Key = ((Valraria.Data.SecurityRole)mxRightList[j]).Key;
                 }
-                else if (param2[j].GetType().Equals(typeof(Valraria.Data.SecurityPrivilege)))
+                else if (mxRightList[j].GetType().Equals(typeof(Valraria.Data.SecurityPrivilege)))
                 {
                     rightList[j] = new SecurityPrivilege();
-                    ((SecurityPrivilege)rightList[j]).Access = ((Valraria.Data.SecurityPrivilege)param2[j]).Access;
-                    ((SecurityPrivilege)rightList[j]).RightCode = ((Valraria.Data.SecurityPrivilege)param2[j]).RightCode;
-                    ((SecurityPrivilege)rightList[j]).OwnerAddressBook = ((Valraria.Data.SecurityPrivilege)param2[j]).OwnerAddressBook;
-                    ((SecurityPrivilege)rightList[j]).Key = ((Valraria.Data.SecurityPrivilege)param2[j]).Key;
+                    ((SecurityPrivilege)rightList[j]).Access = ((Valraria.Data.SecurityPrivilege)mxRightList[j]).Access;
+                    ((SecurityPrivilege)rightList[j]).RightCode = ((Valraria.Data.SecurityPrivilege)mxRightList[j]).RightCode;
+                    ((SecurityPrivilege)rightList[j]).OwnerAddressBook = ((Valraria.Data.SecurityPrivilege)mxRightList[j]).OwnerAddressBook;
+                    ((SecurityPrivilege)rightList[j]).Key = ((Valraria.Data.SecurityPrivilege)mxRightList[j]).Key;
                 }
                 else
                 {
                     // Fallback for any right type not listed above: only the two base fields
                     // survive the trip back to the caller.
                     rightList[j] = new Right();
-                    rightList[j].OwnerAddressBook = (param2[j]).OwnerAddressBook;
-                    rightList[j].Key = (param2[j]).Key;
+                    rightList[j].OwnerAddressBook = (mxRightList[j]).OwnerAddressBook;
+                    rightList[j].Key = (mxRightList[j]).Key;
                 }
             }
         }
@@ -225,195 +225,195 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 
             obAccess.PopulateFieldLabels = false;
 
-            Valraria.Data.KeyFieldDefinitionList param2 = new Valraria.Data.KeyFieldDefinitionList();
+            Valraria.Data.KeyFieldDefinitionList mxKeyFieldDefList = new Valraria.Data.KeyFieldDefinitionList();
 
             // As with rights, a missing or empty key leaves the new list with its default key.
             if (KeyFieldDefList.Key != null && KeyFieldDefList.Key.Length > 0)
-                param2.ResetKey(KeyFieldDefList.Key);
+                mxKeyFieldDefList.ResetKey(KeyFieldDefList.Key);
             // Each field is copied in only when the freshly created library object reports it as
             // modifiable; fields that are not modifiable keep the library's own values and the
             // caller's input for them is dropped. A null KeyFieldDefList or a null sub-field
             // throws before this point and is not caught as an MxException.
-            if (param2.Owner.Modifiable)
+            if (mxKeyFieldDefList.Owner.Modifiable)
             {
                 // A null Value leaves the library default in place, while Tag is copied even when
                 // null.
                 if (KeyFieldDefList.Owner.Value != null)
-                    param2.Owner.Value = KeyFieldDefList.Owner.Value;
-                param2.Owner.Tag = KeyFieldDefList.Owner.Tag;
+                    mxKeyFieldDefList.Owner.Value = KeyFieldDefList.Owner.Value;
+                mxKeyFieldDefList.Owner.Tag = KeyFieldDefList.Owner.Tag;
             }
-            if (param2.Name.Modifiable)
+            if (mxKeyFieldDefList.Name.Modifiable)
             {
                 if (KeyFieldDefList.Name.Value != null)
-                    param2.Name.Value = KeyFieldDefList.Name.Value;
-                param2.Name.Tag = KeyFieldDefList.Name.Tag;
+                    mxKeyFieldDefList.Name.Value = KeyFieldDefList.Name.Value;
+                mxKeyFieldDefList.Name.Tag = KeyFieldDefList.Name.Tag;
             }
-            if (param2.Creator.Modifiable)
+            if (mxKeyFieldDefList.Creator.Modifiable)
             {
                 if (KeyFieldDefList.Creator.Value != null)
-                    param2.Creator.Value = KeyFieldDefList.Creator.Value;
-                param2.Creator.Tag = KeyFieldDefList.Creator.Tag;
+                    mxKeyFieldDefList.Creator.Value = KeyFieldDefList.Creator.Value;
+                mxKeyFieldDefList.Creator.Tag = KeyFieldDefList.Creator.Tag;
             }
-            if (param2.RequestedBy.Modifiable)
+            if (mxKeyFieldDefList.RequestedBy.Modifiable)
             {
                 if (KeyFieldDefList.RequestedBy.Value != null)
-                    param2.RequestedBy.Value = KeyFieldDefList.RequestedBy.Value;
-                param2.RequestedBy.Tag = KeyFieldDefList.RequestedBy.Tag;
+                    mxKeyFieldDefList.RequestedBy.Value = KeyFieldDefList.RequestedBy.Value;
+                mxKeyFieldDefList.RequestedBy.Tag = KeyFieldDefList.RequestedBy.Tag;
             }
-            if (param2.CreationDate.Modifiable)
+            if (mxKeyFieldDefList.CreationDate.Modifiable)
             {
                 // TimeValue and DateValue are set before Value, so if Value is given it is applied
                 // last.
                 if (KeyFieldDefList.CreationDate.TimeValue != null)
-                    param2.CreationDate.TimeValue = KeyFieldDefList.CreationDate.TimeValue;
+                    mxKeyFieldDefList.CreationDate.TimeValue = KeyFieldDefList.CreationDate.TimeValue;
                 if (KeyFieldDefList.CreationDate.DateValue != null)
-                    param2.CreationDate.DateValue = KeyFieldDefList.CreationDate.DateValue;
+                    mxKeyFieldDefList.CreationDate.DateValue = KeyFieldDefList.CreationDate.DateValue;
                 if (KeyFieldDefList.CreationDate.Value != null)
-                    param2.CreationDate.Value = KeyFieldDefList.CreationDate.Value;
-                param2.CreationDate.Tag = KeyFieldDefList.CreationDate.Tag;
+                    mxKeyFieldDefList.CreationDate.Value = KeyFieldDefList.CreationDate.Value;
+                mxKeyFieldDefList.CreationDate.Tag = KeyFieldDefList.CreationDate.Tag;
             }
-            if (param2.LastModifiedDate.Modifiable)
+            if (mxKeyFieldDefList.LastModifiedDate.Modifiable)
             {
                 if (KeyFieldDefList.LastModifiedDate.TimeValue != null)
-                    param2.LastModifiedDate.TimeValue = KeyFieldDefList.LastModifiedDate.TimeValue;
+                    mxKeyFieldDefList.LastModifiedDate.TimeValue = KeyFieldDefList.LastModifiedDate.TimeValue;
                 if (KeyFieldDefList.LastModifiedDate.DateValue != null)
-                    param2.LastModifiedDate.DateValue = KeyFieldDefList.LastModifiedDate.DateValue;
+                    mxKeyFieldDefList.LastModifiedDate.DateValue = KeyFieldDefList.LastModifiedDate.DateValue;
                 if (KeyFieldDefList.LastModifiedDate.Value != null)
-                    param2.LastModifiedDate.Value = KeyFieldDefList.LastModifiedDate.Value;
-                param2.LastModifiedDate.Tag = KeyFieldDefList.LastModifiedDate.Tag;
+                    mxKeyFieldDefList.LastModifiedDate.Value = KeyFieldDefList.LastModifiedDate.Value;
+                mxKeyFieldDefList.LastModifiedDate.Tag = KeyFieldDefList.LastModifiedDate.Tag;
             }
-            if (param2.LastModifiedBy.Modifiable)
+            if (mxKeyFieldDefList.LastModifiedBy.Modifiable)
             {
                 if (KeyFieldDefList.LastModifiedBy.Value != null)
-                    param2.LastModifiedBy.Value = KeyFieldDefList.LastModifiedBy.Value;
-                param2.LastModifiedBy.Tag = KeyFieldDefList.LastModifiedBy.Tag;
+                    mxKeyFieldDefList.LastModifiedBy.Value = KeyFieldDefList.LastModifiedBy.Value;
+                mxKeyFieldDefList.LastModifiedBy.Tag = KeyFieldDefList.LastModifiedBy.Tag;
             }
             // A null owner address book leaves the library default in place instead of clearing
             // it.
             if (KeyFieldDefList.OwnerAddressBook != null)
-                param2.OwnerAddressBook = KeyFieldDefList.OwnerAddressBook;
-            // After the insert, every property is read back from param2 so the caller's ref object
+                mxKeyFieldDefList.OwnerAddressBook = KeyFieldDefList.OwnerAddressBook;
+            // After the insert, every property is read back from mxKeyFieldDefList so the caller's ref object
             // reflects what the library stored, including any key it assigned, rather than what
             // was sent.
-            obAccess.InsertKeyFieldDefinitionList(param2);
-            KeyFieldDefList.Owner.MustBeUserOrGroupKey = param2.Owner.MustBeUserOrGroupKey;
-            KeyFieldDefList.Owner.MustBeUserKey = param2.Owner.MustBeUserKey;
-            KeyFieldDefList.Owner.MaximumCharacters = param2.Owner.MaximumCharacters;
-            KeyFieldDefList.Owner.MinimumCharacters = param2.Owner.MinimumCharacters;
-            KeyFieldDefList.Owner.Value = param2.Owner.Value;
-            KeyFieldDefList.Owner.Key = param2.Owner.Key;
-            KeyFieldDefList.Owner.OptionListDefined = param2.Owner.OptionListDefined;
-            KeyFieldDefList.Owner.OptionListExclusive = param2.Owner.OptionListExclusive;
-            KeyFieldDefList.Owner.Mandatory = param2.Owner.Mandatory;
-            KeyFieldDefList.Owner.OptionListId = param2.Owner.OptionListId;
-            KeyFieldDefList.Owner.ResourceId = param2.Owner.ResourceId;
+            obAccess.InsertKeyFieldDefinitionList(mxKeyFieldDefList);
+            KeyFieldDefList.Owner.MustBeUserOrGroupKey = mxKeyFieldDefList.Owner.MustBeUserOrGroupKey;
+            KeyFieldDefList.Owner.MustBeUserKey = mxKeyFieldDefList.Owner.MustBeUserKey;
+            KeyFieldDefList.Owner.MaximumCharacters = mxKeyFieldDefList.Owner.MaximumCharacters;
+            KeyFieldDefList.Owner.MinimumCharacters = mxKeyFieldDefList.Owner.MinimumCharacters;
+            KeyFieldDefList.Owner.Value = mxKeyFieldDefList.Owner.Value;
+            KeyFieldDefList.Owner.Key = mxKeyFieldDefList.Owner.Key;
+            KeyFieldDefList.Owner.OptionListDefined = mxKeyFieldDefList.Owner.OptionListDefined;
+            KeyFieldDefList.Owner.OptionListExclusive = mxKeyFieldDefList.Owner.OptionListExclusive;
+            KeyFieldDefList.Owner.Mandatory = mxKeyFieldDefList.Owner.Mandatory;
+            KeyFieldDefList.Owner.OptionListId = mxKeyFieldDefList.Owner.OptionListId;
+            KeyFieldDefList.Owner.ResourceId = mxKeyFieldDefList.Owner.ResourceId;
             // Modifiable is overwritten with the library's flag, so a caller that reuses this
             // object sees the same modifiable rules that governed the copy-in above.
-            KeyFieldDefList.Owner.Modifiable = param2.Owner.Modifiable;
-            KeyFieldDefList.Owner.FieldLabel = param2.Owner.FieldLabel;
-            KeyFieldDefList.Owner.FieldName = param2.Owner.FieldName;
-            KeyFieldDefList.Owner.Tag = param2.Owner.Tag;
-            KeyFieldDefList.Name.MustBeUserOrGroupKey = param2.Name.MustBeUserOrGroupKey;
-            KeyFieldDefList.Name.MustBeUserKey = param2.Name.MustBeUserKey;
-            KeyFieldDefList.Name.MaximumCharacters = param2.Name.MaximumCharacters;
-            KeyFieldDefList.Name.MinimumCharacters = param2.Name.MinimumCharacters;
-            KeyFieldDefList.Name.Value = param2.Name.Value;
-            KeyFieldDefList.Name.Key = param2.Name.Key;
-            KeyFieldDefList.Name.OptionListDefined = param2.Name.OptionListDefined;
-            KeyFieldDefList.Name.OptionListExclusive = param2.Name.OptionListExclusive;
-            KeyFieldDefList.Name.Mandatory = param2.Name.Mandatory;
-            KeyFieldDefList.Name.OptionListId = param2.Name.OptionListId;
-            KeyFieldDefList.Name.ResourceId = param2.Name.ResourceId;
-            KeyFieldDefList.Name.Modifiable = param2.Name.Modifiable;
-            KeyFieldDefList.Name.FieldLabel = param2.Name.FieldLabel;
-            KeyFieldDefList.Name.FieldName = param2.Name.FieldName;
-            KeyFieldDefList.Name.Tag = param2.Name.Tag;
-            KeyFieldDefList.Creator.MustBeUserOrGroupKey = param2.Creator.MustBeUserOrGroupKey;
-            KeyFieldDefList.Creator.MustBeUserKey = param2.Creator.MustBeUserKey;
-            KeyFieldDefList.Creator.MaximumCharacters = param2.Creator.MaximumCharacters;
-            KeyFieldDefList.Creator.MinimumCharacters = param2.Creator.MinimumCharacters;
-            KeyFieldDefList.Creator.Value = param2.Creator.Value;
-            KeyFieldDefList.Creator.Key = param2.Creator.Key;
-            KeyFieldDefList.Creator.OptionListDefined = param2.Creator.OptionListDefined;
-            KeyFieldDefList.Creator.OptionListExclusive = param2.Creator.OptionListExclusive;
-            KeyFieldDefList.Creator.Mandatory = param2.Creator.Mandatory;
-            KeyFieldDefList.Creator.OptionListId = param2.Creator.OptionListId;
-            KeyFieldDefList.Creator.ResourceId = param2.Creator.ResourceId;
-            KeyFieldDefList.Creator.Modifiable = param2.Creator.Modifiable;
-            KeyFieldDefList.Creator.FieldLabel = param2.Creator.FieldLabel;
-            KeyFieldDefList.Creator.FieldName = param2.Creator.FieldName;
-            KeyFieldDefList.Creator.Tag = param2.Creator.Tag;
-            KeyFieldDefList.RequestedBy.MustBeUserOrGroupKey = param2.RequestedBy.MustBeUserOrGroupKey;
-            KeyFieldDefList.RequestedBy.MustBeUserKey = param2.RequestedBy.MustBeUserKey;
-            KeyFieldDefList.RequestedBy.MaximumCharacters = param2.RequestedBy.MaximumCharacters;
-            KeyFieldDefList.RequestedBy.MinimumCharacters = param2.RequestedBy.MinimumCharacters;
-            KeyFieldDefList.RequestedBy.Value = param2.RequestedBy.Value;
-            KeyFieldDefList.RequestedBy.Key = param2.RequestedBy.Key;
-            KeyFieldDefList.RequestedBy.OptionListDefined = param2.RequestedBy.OptionListDefined;
-            KeyFieldDefList.RequestedBy.OptionListExclusive = param2.RequestedBy.OptionListExclusive;
-            KeyFieldDefList.RequestedBy.Mandatory = param2.RequestedBy.Mandatory;
-            KeyFieldDefList.RequestedBy.OptionListId = param2.RequestedBy.OptionListId;
-            KeyFieldDefList.RequestedBy.ResourceId = param2.RequestedBy.ResourceId;
-            KeyFieldDefList.RequestedBy.Modifiable = param2.RequestedBy.Modifiable;
-            KeyFieldDefList.RequestedBy.FieldLabel = param2.RequestedBy.FieldLabel;
-            KeyFieldDefList.RequestedBy.FieldName = param2.RequestedBy.FieldName;
-            KeyFieldDefList.RequestedBy.Tag = param2.RequestedBy.Tag;
-            KeyFieldDefList.CreationDate.NullPossible = param2.CreationDate.NullPossible;
-            KeyFieldDefList.CreationDate.TimeValue = param2.CreationDate.TimeValue;
-            KeyFieldDefList.CreationDate.DateValue = param2.CreationDate.DateValue;
-            KeyFieldDefList.CreationDate.Value = param2.CreationDate.Value;
+            KeyFieldDefList.Owner.Modifiable = mxKeyFieldDefList.Owner.Modifiable;
+            KeyFieldDefList.Owner.FieldLabel = mxKeyFieldDefList.Owner.FieldLabel;
+            KeyFieldDefList.Owner.FieldName = mxKeyFieldDefList.Owner.FieldName;
+            KeyFieldDefList.Owner.Tag = mxKeyFieldDefList.Owner.Tag;
+            KeyFieldDefList.Name.MustBeUserOrGroupKey = mxKeyFieldDefList.Name.MustBeUserOrGroupKey;
+            KeyFieldDefList.Name.MustBeUserKey = mxKeyFieldDefList.Name.MustBeUserKey;
+            KeyFieldDefList.Name.MaximumCharacters = mxKeyFieldDefList.Name.MaximumCharacters;
+            KeyFieldDefList.Name.MinimumCharacters = mxKeyFieldDefList.Name.MinimumCharacters;
+            KeyFieldDefList.Name.Value = mxKeyFieldDefList.Name.Value;
+            KeyFieldDefList.Name.Key = mxKeyFieldDefList.Name.Key;
+            KeyFieldDefList.Name.OptionListDefined = mxKeyFieldDefList.Name.OptionListDefined;
+            KeyFieldDefList.Name.OptionListExclusive = mxKeyFieldDefList.Name.OptionListExclusive;
+            KeyFieldDefList.Name.Mandatory = mxKeyFieldDefList.Name.Mandatory;
+            KeyFieldDefList.Name.OptionListId = mxKeyFieldDefList.Name.OptionListId;
+            KeyFieldDefList.Name.ResourceId = mxKeyFieldDefList.Name.ResourceId;
+            KeyFieldDefList.Name.Modifiable = mxKeyFieldDefList.Name.Modifiable;
+            KeyFieldDefList.Name.FieldLabel = mxKeyFieldDefList.Name.FieldLabel;
+            KeyFieldDefList.Name.FieldName = mxKeyFieldDefList.Name.FieldName;
+            KeyFieldDefList.Name.Tag = mxKeyFieldDefList.Name.Tag;
+            KeyFieldDefList.Creator.MustBeUserOrGroupKey = mxKeyFieldDefList.Creator.MustBeUserOrGroupKey;
+            KeyFieldDefList.Creator.MustBeUserKey = mxKeyFieldDefList.Creator.MustBeUserKey;
+            KeyFieldDefList.Creator.MaximumCharacters = mxKeyFieldDefList.Creator.MaximumCharacters;
+            KeyFieldDefList.Creator.MinimumCharacters = mxKeyFieldDefList.Creator.MinimumCharacters;
+            KeyFieldDefList.Creator.Value = mxKeyFieldDefList.Creator.Value;
+            KeyFieldDefList.Creator.Key = mxKeyFieldDefList.Creator.Key;
+            KeyFieldDefList.Creator.OptionListDefined = mxKeyFieldDefList.Creator.OptionListDefined;
+            KeyFieldDefList.Creator.OptionListExclusive = mxKeyFieldDefList.Creator.OptionListExclusive;
+            KeyFieldDefList.Creator.Mandatory = mxKeyFieldDefList.Creator.Mandatory;
+            KeyFieldDefList.Creator.OptionListId = mxKeyFieldDefList.Creator.OptionListId;
+            KeyFieldDefList.Creator.ResourceId = mxKeyFieldDefList.Creator.ResourceId;
+            KeyFieldDefList.Creator.Modifiable = mxKeyFieldDefList.Creator.Modifiable;
+            KeyFieldDefList.Creator.FieldLabel = mxKeyFieldDefList.Creator.FieldLabel;
+            KeyFieldDefList.Creator.FieldName = mxKeyFieldDefList.Creator.FieldName;
+            KeyFieldDefList.Creator.Tag = mxKeyFieldDefList.Creator.Tag;
+            KeyFieldDefList.RequestedBy.MustBeUserOrGroupKey = mxKeyFieldDefList.RequestedBy.MustBeUserOrGroupKey;
+            KeyFieldDefList.RequestedBy.MustBeUserKey = mxKeyFieldDefList.RequestedBy.MustBeUserKey;
+            KeyFieldDefList.RequestedBy.MaximumCharacters = mxKeyFieldDefList.RequestedBy.MaximumCharacters;
+            KeyFieldDefList.RequestedBy.MinimumCharacters = mxKeyFieldDefList.RequestedBy.MinimumCharacters;
+            KeyFieldDefList.RequestedBy.Value = mxKeyFieldDefList.RequestedBy.Value;
+            KeyFieldDefList.RequestedBy.Key = mxKeyFieldDefList.RequestedBy.Key;
+            KeyFieldDefList.RequestedBy.OptionListDefined = mxKeyFieldDefList.RequestedBy.OptionListDefined;
+            KeyFieldDefList.RequestedBy.OptionListExclusive = mxKeyFieldDefList.RequestedBy.OptionListExclusive;
+            KeyFieldDefList.RequestedBy.Mandatory = mxKeyFieldDefList.RequestedBy.Mandatory;
+            KeyFieldDefList.RequestedBy.OptionListId = mxKeyFieldDefList.RequestedBy.OptionListId;
+            KeyFieldDefList.RequestedBy.ResourceId = mxKeyFieldDefList.RequestedBy.ResourceId;
+            KeyFieldDefList.RequestedBy.Modifiable = mxKeyFieldDefList.RequestedBy.Modifiable;
+            KeyFieldDefList.RequestedBy.FieldLabel = mxKeyFieldDefList.RequestedBy.FieldLabel;
+            KeyFieldDefList.RequestedBy.FieldName = mxKeyFieldDefList.RequestedBy.FieldName;
+            KeyFieldDefList.RequestedBy.Tag = mxKeyFieldDefList.RequestedBy.Tag;
+            KeyFieldDefList.CreationDate.NullPossible = mxKeyFieldDefList.CreationDate.NullPossible;
+            KeyFieldDefList.CreationDate.TimeValue = mxKeyFieldDefList.CreationDate.TimeValue;
+            KeyFieldDefList.CreationDate.DateValue = mxKeyFieldDefList.CreationDate.DateValue;
+            KeyFieldDefList.CreationDate.Value = mxKeyFieldDefList.CreationDate.Value;
             // The three date patterns are taken from static MxDateTime values, not from this field
             // instance, so every date field returns the same patterns.
             KeyFieldDefList.CreationDate.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
             KeyFieldDefList.CreationDate.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
             KeyFieldDefList.CreationDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
-            KeyFieldDefList.CreationDate.Key = param2.CreationDate.Key;
-            KeyFieldDefList.CreationDate.OptionListDefined = param2.CreationDate.OptionListDefined;
-            KeyFieldDefList.CreationDate.OptionListExclusive = param2.CreationDate.OptionListExclusive;
-            KeyFieldDefList.CreationDate.Mandatory = param2.CreationDate.Mandatory;
-            KeyFieldDefList.CreationDate.OptionListId = param2.CreationDate.OptionListId;
-            KeyFieldDefList.CreationDate.ResourceId = param2.CreationDate.ResourceId;
-            KeyFieldDefList.CreationDate.Modifiable = param2.CreationDate.Modifiable;
-            KeyFieldDefList.CreationDate.FieldLabel = param2.CreationDate.FieldLabel;
-            KeyFieldDefList.CreationDate.FieldName = param2.CreationDate.FieldName;
-            KeyFieldDefList.CreationDate.Tag = param2.CreationDate.Tag;
-            KeyFieldDefList.LastModifiedDate.NullPossible = param2.LastModifiedDate.NullPossible;
-            KeyFieldDefList.LastModifiedDate.TimeValue = param2.LastModifiedDate.TimeValue;
-            KeyFieldDefList.LastModifiedDate.DateValue = param2.LastModifiedDate.DateValue;
-            KeyFieldDefList.LastModifiedDate.Value = param2.LastModifiedDate.Value;
+            KeyFieldDefList.CreationDate.Key = mxKeyFieldDefList.CreationDate.Key;
+            KeyFieldDefList.CreationDate.OptionListDefined = mxKeyFieldDefList.CreationDate.OptionListDefined;
+            KeyFieldDefList.CreationDate.OptionListExclusive = mxKeyFieldDefList.CreationDate.OptionListExclusive;
+            KeyFieldDefList.CreationDate.Mandatory = mxKeyFieldDefList.CreationDate.Mandatory;
+            KeyFieldDefList.CreationDate.OptionListId = mxKeyFieldDefList.CreationDate.OptionListId;
+            KeyFieldDefList.CreationDate.ResourceId = mxKeyFieldDefList.CreationDate.ResourceId;
+            KeyFieldDefList.CreationDate.Modifiable = mxKeyFieldDefList.CreationDate.Modifiable;
+            KeyFieldDefList.CreationDate.FieldLabel = mxKeyFieldDefList.CreationDate.FieldLabel;
+            KeyFieldDefList.CreationDate.FieldName = mxKeyFieldDefList.CreationDate.FieldName;
+            KeyFieldDefList.CreationDate.Tag = mxKeyFieldDefList.CreationDate.Tag;
+            KeyFieldDefList.LastModifiedDate.NullPossible = mxKeyFieldDefList.LastModifiedDate.NullPossible;
+            KeyFieldDefList.LastModifiedDate.TimeValue = mxKeyFieldDefList.LastModifiedDate.TimeValue;
+            KeyFieldDefList.LastModifiedDate.DateValue = mxKeyFieldDefList.LastModifiedDate.DateValue;
+            KeyFieldDefList.LastModifiedDate.Value = mxKeyFieldDefList.LastModifiedDate.Value;
             KeyFieldDefList.LastModifiedDate.MxTimePattern = Valraria.Data.MxDateTime.MxTimePattern;
             KeyFieldDefList.LastModifiedDate.MxDatePattern = Valraria.Data.MxDateTime.MxDatePattern;
             KeyFieldDefList.LastModifiedDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
-            KeyFieldDefList.LastModifiedDate.Key = param2.LastModifiedDate.Key;
-            KeyFieldDefList.LastModifiedDate.OptionListDefined = param2.LastModifiedDate.OptionListDefined;
-            KeyFieldDefList.LastModifiedDate.OptionListExclusive = param2.LastModifiedDate.OptionListExclusive;
-            KeyFieldDefList.LastModifiedDate.Mandatory = param2.LastModifiedDate.Mandatory;
-            KeyFieldDefList.LastModifiedDate.OptionListId = param2.LastModifiedDate.OptionListId;
-            KeyFieldDefList.LastModifiedDate.ResourceId = param2.LastModifiedDate.ResourceId;
-            KeyFieldDefList.LastModifiedDate.Modifiable = param2.LastModifiedDate.Modifiable;
-            KeyFieldDefList.LastModifiedDate.FieldLabel = param2.LastModifiedDate.FieldLabel;
-            KeyFieldDefList.LastModifiedDate.FieldName = param2.LastModifiedDate.FieldName;
-            KeyFieldDefList.LastModifiedDate.Tag = param2.LastModifiedDate.Tag;
-            KeyFieldDefList.LastModifiedBy.MustBeUserOrGroupKey = param2.LastModifiedBy.MustBeUserOrGroupKey;
-            KeyFieldDefList.LastModifiedBy.MustBeUserKey = param2.LastModifiedBy.MustBeUserKey;
-            KeyFieldDefList.LastModifiedBy.MaximumCharacters = param2.LastModifiedBy.MaximumCharacters;
-            KeyFieldDefList.LastModifiedBy.MinimumCharacters = param2.LastModifiedBy.MinimumCharacters;
-            KeyFieldDefList.LastModifiedBy.Value = param2.LastModifiedBy.Value;
-            KeyFieldDefList.LastModifiedBy.Key = param2.LastModifiedBy.Key;
-            KeyFieldDefList.LastModifiedBy.OptionListDefined = param2.LastModifiedBy.OptionListDefined;
-            KeyFieldDefList.LastModifiedBy.OptionListExclusive = param2.LastModifiedBy.OptionListExclusive;
-            KeyFieldDefList.LastModifiedBy.Mandatory = param2.LastModifiedBy.Mandatory;
-            KeyFieldDefList.LastModifiedBy.OptionListId = param2.LastModifiedBy.OptionListId;
-            KeyFieldDefList.LastModifiedBy.ResourceId = param2.LastModifiedBy.ResourceId;
-            KeyFieldDefList.LastModifiedBy.Modifiable = param2.LastModifiedBy.Modifiable;
-            KeyFieldDefList.LastModifiedBy.FieldLabel = param2.LastModifiedBy.FieldLabel;
-            KeyFieldDefList.LastModifiedBy.FieldName = param2.LastModifiedBy.FieldName;
-            KeyFieldDefList.LastModifiedBy.Tag = param2.LastModifiedBy.Tag;
-            KeyFieldDefList.DisplayName = param2.DisplayName;
-            KeyFieldDefList.OwnerAddressBook = param2.OwnerAddressBook;
+            KeyFieldDefList.LastModifiedDate.Key = mxKeyFieldDefList.LastModifiedDate.Key;
+            KeyFieldDefList.LastModifiedDate.OptionListDefined = mxKeyFieldDefList.LastModifiedDate.OptionListDefined;
+            KeyFieldDefList.LastModifiedDate.OptionListExclusive = mxKeyFieldDefList.LastModifiedDate.OptionListExclusive;
+            KeyFieldDefList.LastModifiedDate.Mandatory = mxKeyFieldDefList.LastModifiedDate.Mandatory;
+            KeyFieldDefList.LastModifiedDate.OptionListId = mxKeyFieldDefList.LastModifiedDate.OptionListId;
+            KeyFieldDefList.LastModifiedDate.ResourceId = mxKeyFieldDefList.LastModifiedDate.ResourceId;
+            KeyFieldDefList.LastModifiedDate.Modifiable = mxKeyFieldDefList.LastModifiedDate.Modifiable;
+            KeyFieldDefList.LastModifiedDate.FieldLabel = mxKeyFieldDefList.LastModifiedDate.FieldLabel;
+            KeyFieldDefList.LastModifiedDate.FieldName = mxKeyFieldDefList.LastModifiedDate.FieldName;
+            KeyFieldDefList.LastModifiedDate.Tag = mxKeyFieldDefList.LastModifiedDate.Tag;
+            KeyFieldDefList.LastModifiedBy.MustBeUserOrGroupKey = mxKeyFieldDefList.LastModifiedBy.MustBeUserOrGroupKey;
+            KeyFieldDefList.LastModifiedBy.MustBeUserKey = mxKeyFieldDefList.LastModifiedBy.MustBeUserKey;
+            KeyFieldDefList.LastModifiedBy.MaximumCharacters = mxKeyFieldDefList.LastModifiedBy.MaximumCharacters;
+            KeyFieldDefList.LastModifiedBy.MinimumCharacters = mxKeyFieldDefList.LastModifiedBy.MinimumCharacters;
+            KeyFieldDefList.LastModifiedBy.Value = mxKeyFieldDefList.LastModifiedBy.Value;
+            KeyFieldDefList.LastModifiedBy.Key = mxKeyFieldDefList.LastModifiedBy.Key;
+            KeyFieldDefList.LastModifiedBy.OptionListDefined = mxKeyFieldDefList.LastModifiedBy.OptionListDefined;
+            KeyFieldDefList.LastModifiedBy.OptionListExclusive = mxKeyFieldDefList.LastModifiedBy.OptionListExclusive;
+            KeyFieldDefList.LastModifiedBy.Mandatory = mxKeyFieldDefList.LastModifiedBy.Mandatory;
+            KeyFieldDefList.LastModifiedBy.OptionListId = mxKeyFieldDefList.LastModifiedBy.OptionListId;
+            KeyFieldDefList.LastModifiedBy.ResourceId = mxKeyFieldDefList.LastModifiedBy.ResourceId;
+            KeyFieldDefList.LastModifiedBy.Modifiable = mxKeyFieldDefList.LastModifiedBy.Modifiable;
+            KeyFieldDefList.LastModifiedBy.FieldLabel = mxKeyFieldDefList.LastModifiedBy.FieldLabel;
+            KeyFieldDefList.LastModifiedBy.FieldName = mxKeyFieldDefList.LastModifiedBy.FieldName;
+            KeyFieldDefList.LastModifiedBy.Tag = mxKeyFieldDefList.LastModifiedBy.Tag;
+            KeyFieldDefList.DisplayName = mxKeyFieldDefList.DisplayName;
+            KeyFieldDefList.OwnerAddressBook = mxKeyFieldDefList.OwnerAddressBook;
             // Key is written last, after all fields, so on an MxException thrown earlier the
             // caller's object keeps the key it sent.
-            KeyFieldDefList.Key = param2.Key;
+            KeyFieldDefList.Key = mxKeyFieldDefList.Key;
         }
         // Handle cases where an MxAccess exception occurs/
         catch (Valraria.Data.MxException mxXcp)

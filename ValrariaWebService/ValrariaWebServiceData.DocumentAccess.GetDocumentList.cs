@@ -22,28 +22,28 @@ public partial class ValrariaWebServiceData : WebService
 		{
 			// A fresh access object is built from the login string on every call, so nothing tied
 			// to one caller is kept between requests.
-			Valraria.Data.DocumentAccess internalService0 = GetAddressBookMaster().CreateDocumentAccess(sLoginString);
+			Valraria.Data.DocumentAccess access = GetAddressBookMaster().CreateDocumentAccess(sLoginString);
 			// Field labels are not needed because only option values are copied out below.
-			internalService0.PopulateFieldLabels = false;
-			Valraria.Data.OptionList internalVal0 = internalService0.GetDocumentList(sFolderKey);
+			access.PopulateFieldLabels = false;
+			Valraria.Data.OptionList documents = access.GetDocumentList(sFolderKey);
 			// The array is sized from the list count. An empty folder gives a zero-length array,
 			// not null, and the call still succeeds.
-			ReturnValue = new Option[internalVal0.Count];
-			for ( int i = 0 ; i < internalVal0.Count ; i++ )
+			ReturnValue = new Option[documents.Count];
+			for ( int i = 0 ; i < documents.Count ; i++ )
 			{
 				// Each library option is copied field by field into the service's own Option type,
 				// so only these ten members reach the caller.
 				ReturnValue[ i ] = new Option();
-				ReturnValue[ i ].Tag = internalVal0[ i ].Tag;
-				ReturnValue[ i ].Default = internalVal0[ i ].Default;
-				ReturnValue[ i ].Inactive = internalVal0[ i ].Inactive;
-				ReturnValue[ i ].AlternateSortValue = internalVal0[ i ].AlternateSortValue;
-				ReturnValue[ i ].FieldValue = internalVal0[ i ].FieldValue;
-				ReturnValue[ i ].DisplayValue = internalVal0[ i ].DisplayValue;
-				ReturnValue[ i ].InternalOptionListId = internalVal0[ i ].InternalOptionListId;
-				ReturnValue[ i ].OptionListId = internalVal0[ i ].OptionListId;
-				ReturnValue[ i ].OwnerAddressBook = internalVal0[ i ].OwnerAddressBook;
-				ReturnValue[ i ].Key = internalVal0[ i ].Key;
+				ReturnValue[ i ].Tag = documents[ i ].Tag;
+				ReturnValue[ i ].Default = documents[ i ].Default;
+				ReturnValue[ i ].Inactive = documents[ i ].Inactive;
+				ReturnValue[ i ].AlternateSortValue = documents[ i ].AlternateSortValue;
+				ReturnValue[ i ].FieldValue = documents[ i ].FieldValue;
+				ReturnValue[ i ].DisplayValue = documents[ i ].DisplayValue;
+				ReturnValue[ i ].InternalOptionListId = documents[ i ].InternalOptionListId;
+				ReturnValue[ i ].OptionListId = documents[ i ].OptionListId;
+				ReturnValue[ i ].OwnerAddressBook = documents[ i ].OwnerAddressBook;
+				ReturnValue[ i ].Key = documents[ i ].Key;
 			}
 		}
 		catch ( MxException merr )
@@ -65,9 +65,9 @@ public partial class ValrariaWebServiceData : WebService
 		{
 			// Both the EntityRightsAccess and the ArticleAccess methods read a currency prefix for
 			// the same key. They differ only in which access object performs the read.
-			Valraria.Data.EntityRightsAccess internalService0 = GetAddressBookMaster().CreateEntityRightsAccess(sLoginString);
-			internalService0.PopulateFieldLabels = false;
-			ReturnValue = internalService0.ReadCurrencyPrefix(sCurrencyKey);
+			Valraria.Data.EntityRightsAccess access = GetAddressBookMaster().CreateEntityRightsAccess(sLoginString);
+			access.PopulateFieldLabels = false;
+			ReturnValue = access.ReadCurrencyPrefix(sCurrencyKey);
 		}
 		catch ( MxException merr )
 		{
@@ -83,9 +83,9 @@ public partial class ValrariaWebServiceData : WebService
 		bool bSuccess = true; errMsg = null;
 		try
 		{
-			Valraria.Data.NewsItemAccess internalService0 = GetAddressBookMaster().CreateNewsItemAccess(sLoginString);
-			internalService0.PopulateFieldLabels = false;
-			ReturnValue = internalService0.GetCurrentFiscalMonth();
+			Valraria.Data.NewsItemAccess access = GetAddressBookMaster().CreateNewsItemAccess(sLoginString);
+			access.PopulateFieldLabels = false;
+			ReturnValue = access.GetCurrentFiscalMonth();
 		}
 		catch ( MxException merr )
 		{
@@ -101,9 +101,9 @@ public partial class ValrariaWebServiceData : WebService
 		bool bSuccess = true; errMsg = null;
 		try
 		{
-			Valraria.Data.AbEntryAccess internalService0 = GetAddressBookMaster().CreateAbEntryAccess(sLoginString);
-			internalService0.PopulateFieldLabels = false;
-			ReturnValue = internalService0.ReadDefaultStartupView();
+			Valraria.Data.AbEntryAccess access = GetAddressBookMaster().CreateAbEntryAccess(sLoginString);
+			access.PopulateFieldLabels = false;
+			ReturnValue = access.ReadDefaultStartupView();
 		}
 		catch ( MxException merr )
 		{
@@ -119,11 +119,11 @@ public partial class ValrariaWebServiceData : WebService
 		bool bSuccess = true; errMsg = null;
 		try
 		{
-			Valraria.Data.DetailFieldAccess internalService0 = GetAddressBookMaster().CreateDetailFieldAccess(sLoginString);
-			internalService0.PopulateFieldLabels = false;
+			Valraria.Data.DetailFieldAccess access = GetAddressBookMaster().CreateDetailFieldAccess(sLoginString);
+			access.PopulateFieldLabels = false;
 			// The amount is passed unchanged with the effective date string. The conversion is
 			// done entirely by the library.
-			ReturnValue = internalService0.CalculateCorporateCurrencyEquivalent(sCurrencyKey, dAmount, sEffectiveDateTime);
+			ReturnValue = access.CalculateCorporateCurrencyEquivalent(sCurrencyKey, dAmount, sEffectiveDateTime);
 		}
 		catch ( MxException merr )
 		{
@@ -139,9 +139,9 @@ public partial class ValrariaWebServiceData : WebService
 		bool bSuccess = true; errMsg = null;
 		try
 		{
-			Valraria.Data.ArticleAccess internalService0 = GetAddressBookMaster().CreateArticleAccess(sLoginString);
-			internalService0.PopulateFieldLabels = false;
-			ReturnValue = internalService0.ReadCurrencyPrefix(sCurrencyKey);
+			Valraria.Data.ArticleAccess access = GetAddressBookMaster().CreateArticleAccess(sLoginString);
+			access.PopulateFieldLabels = false;
+			ReturnValue = access.ReadCurrencyPrefix(sCurrencyKey);
 		}
 		catch ( MxException merr )
 		{
@@ -157,9 +157,9 @@ public partial class ValrariaWebServiceData : WebService
 		bool bSuccess = true; errMsg = null;
 		try
 		{
-			Valraria.Data.AddressAccess internalService0 = GetAddressBookMaster().CreateAddressAccess(sLoginString);
-			internalService0.PopulateFieldLabels = false;
-			ReturnValue = internalService0.ReadCorporateCurrencyKey();
+			Valraria.Data.AddressAccess access = GetAddressBookMaster().CreateAddressAccess(sLoginString);
+			access.PopulateFieldLabels = false;
+			ReturnValue = access.ReadCorporateCurrencyKey();
 		}
 		catch ( MxException merr )
 		{
@@ -175,11 +175,11 @@ public partial class ValrariaWebServiceData : WebService
 		bool bSuccess = true; errMsg = null;
 		try
 		{
-			Valraria.Data.AppointmentAccess internalService0 = GetAddressBookMaster().CreateAppointmentAccess(sLoginString);
-			internalService0.PopulateFieldLabels = false;
+			Valraria.Data.AppointmentAccess access = GetAddressBookMaster().CreateAppointmentAccess(sLoginString);
+			access.PopulateFieldLabels = false;
 			// This reads a property instead of calling a method. Any MxException it raises is
 			// still reported through errMsg.
-			ReturnValue = internalService0.LoggingTimeZoneOffset;
+			ReturnValue = access.LoggingTimeZoneOffset;
 		}
 		catch ( MxException merr )
 		{

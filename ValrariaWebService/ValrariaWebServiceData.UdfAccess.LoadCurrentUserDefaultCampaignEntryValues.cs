@@ -52,7 +52,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             int index;
             // Each submitted entry yields one library entry, in order, so position n in the array
             // matches position n in tmpList.
-            foreach (UdfDefinition udf1 in pUdfList)
+            foreach (UdfDefinition udf in pUdfList)
             {
                 index = 0;
                 // Add returns the position of the new entry, and every later write in this
@@ -61,93 +61,93 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
                 // Only the user properties and the flags below are carried over from the submitted
                 // definition; the other definition properties keep whatever the new library object
                 // starts with.
-                tmpList[index].UserClass = udf1.UserClass;
-                tmpList[index].UserInt = udf1.UserInt;
+                tmpList[index].UserClass = udf.UserClass;
+                tmpList[index].UserInt = udf.UserInt;
 
-                tmpList[index].Inactive = udf1.Inactive;
-                tmpList[index].InInactiveFolder = udf1.InInactiveFolder;
-                tmpList[index].Mandatory = udf1.Mandatory;
-                tmpList[index].Tag = udf1.Tag;
-                tmpList[index].Key = udf1.Key;
+                tmpList[index].Inactive = udf.Inactive;
+                tmpList[index].InInactiveFolder = udf.InInactiveFolder;
+                tmpList[index].Mandatory = udf.Mandatory;
+                tmpList[index].Tag = udf.Tag;
+                tmpList[index].Key = udf.Key;
                 // The submitted value and tag are copied only when the submitted field reports
                 // itself modifiable; otherwise nothing from the submitted field is copied.
-                if (udf1.Field.Modifiable == true)
+                if (udf.Field.Modifiable == true)
                 {
                     // The type tests compare exact types, so a subclass of a listed field type
                     // does not match here and falls through to the last branch.
-                    if (udf1.Field.GetType() == typeof(MxInteger))
+                    if (udf.Field.GetType() == typeof(MxInteger))
                     {
                         tmpList[index].Field = new Valraria.Data.MxInteger();
-                        ((Valraria.Data.MxInteger)tmpList[index].Field).Value = ((MxInteger)udf1.Field).Value;
+                        ((Valraria.Data.MxInteger)tmpList[index].Field).Value = ((MxInteger)udf.Field).Value;
 
-                        ((Valraria.Data.MxInteger)tmpList[index].Field).Tag = ((MxInteger)udf1.Field).Tag;
+                        ((Valraria.Data.MxInteger)tmpList[index].Field).Tag = ((MxInteger)udf.Field).Tag;
                     }
-                    else if (udf1.Field.GetType() == typeof(MxString))
+                    else if (udf.Field.GetType() == typeof(MxString))
                     {
                         tmpList[index].Field = new Valraria.Data.MxString();
                         // A null string is not copied, so the library field keeps its own value
                         // instead of being set to null.
-                        if (((MxString)udf1.Field).Value != null)
+                        if (((MxString)udf.Field).Value != null)
                         {
-                            ((Valraria.Data.MxString)tmpList[index].Field).Value = ((MxString)udf1.Field).Value;
+                            ((Valraria.Data.MxString)tmpList[index].Field).Value = ((MxString)udf.Field).Value;
                         }
-                        ((Valraria.Data.MxString)tmpList[index].Field).Tag = ((MxString)udf1.Field).Tag;
+                        ((Valraria.Data.MxString)tmpList[index].Field).Tag = ((MxString)udf.Field).Tag;
                     }
                     else
-                    if (udf1.Field.GetType() == typeof(MxBoolean))
+                    if (udf.Field.GetType() == typeof(MxBoolean))
                     {
                         tmpList[index].Field = new Valraria.Data.MxBoolean();
-                        ((Valraria.Data.MxBoolean)tmpList[index].Field).Value = ((MxBoolean)udf1.Field).Value;
+                        ((Valraria.Data.MxBoolean)tmpList[index].Field).Value = ((MxBoolean)udf.Field).Value;
 
-                        ((Valraria.Data.MxBoolean)tmpList[index].Field).Tag = ((MxBoolean)udf1.Field).Tag;
+                        ((Valraria.Data.MxBoolean)tmpList[index].Field).Tag = ((MxBoolean)udf.Field).Tag;
                     }
                     else
-                    if (udf1.Field.GetType() == typeof(MxDouble))
+                    if (udf.Field.GetType() == typeof(MxDouble))
                     {
                         tmpList[index].Field = new Valraria.Data.MxDouble();
-                        ((Valraria.Data.MxDouble)tmpList[index].Field).Value = ((MxDouble)udf1.Field).Value;
+                        ((Valraria.Data.MxDouble)tmpList[index].Field).Value = ((MxDouble)udf.Field).Value;
 
-                        ((Valraria.Data.MxDouble)tmpList[index].Field).Tag = ((MxDouble)udf1.Field).Tag;
+                        ((Valraria.Data.MxDouble)tmpList[index].Field).Tag = ((MxDouble)udf.Field).Tag;
                     }
                     else
-                    if (udf1.Field.GetType() == typeof(MxDateTime))
+                    if (udf.Field.GetType() == typeof(MxDateTime))
                     {
                         tmpList[index].Field = new Valraria.Data.MxDateTime();
                         // The time, date and full value are each copied only when non-null, in
                         // this order, so the combined Value is written last.
-                        if (((MxDateTime)udf1.Field).TimeValue != null)
+                        if (((MxDateTime)udf.Field).TimeValue != null)
                         {
-                            ((Valraria.Data.MxDateTime)tmpList[index].Field).TimeValue = ((MxDateTime)udf1.Field).TimeValue;
+                            ((Valraria.Data.MxDateTime)tmpList[index].Field).TimeValue = ((MxDateTime)udf.Field).TimeValue;
                         }
-                        if (((MxDateTime)udf1.Field).DateValue != null)
+                        if (((MxDateTime)udf.Field).DateValue != null)
                         {
-                            ((Valraria.Data.MxDateTime)tmpList[index].Field).DateValue = ((MxDateTime)udf1.Field).DateValue;
+                            ((Valraria.Data.MxDateTime)tmpList[index].Field).DateValue = ((MxDateTime)udf.Field).DateValue;
                         }
-                        if (((MxDateTime)udf1.Field).Value != null)
+                        if (((MxDateTime)udf.Field).Value != null)
                         {
-                            ((Valraria.Data.MxDateTime)tmpList[index].Field).Value = ((MxDateTime)udf1.Field).Value;
+                            ((Valraria.Data.MxDateTime)tmpList[index].Field).Value = ((MxDateTime)udf.Field).Value;
                         }
-                        ((Valraria.Data.MxDateTime)tmpList[index].Field).Tag = ((MxDateTime)udf1.Field).Tag;
+                        ((Valraria.Data.MxDateTime)tmpList[index].Field).Tag = ((MxDateTime)udf.Field).Tag;
                     }
                     else
-                    if (udf1.Field.GetType() == typeof(MxLong))
+                    if (udf.Field.GetType() == typeof(MxLong))
                     {
                         tmpList[index].Field = new Valraria.Data.MxLong();
-                        ((Valraria.Data.MxLong)tmpList[index].Field).Value = ((MxLong)udf1.Field).Value;
-                        ((Valraria.Data.MxLong)tmpList[index].Field).Tag = ((MxLong)udf1.Field).Tag;
+                        ((Valraria.Data.MxLong)tmpList[index].Field).Value = ((MxLong)udf.Field).Value;
+                        ((Valraria.Data.MxLong)tmpList[index].Field).Tag = ((MxLong)udf.Field).Tag;
                     }
                     else 
-                    if (udf1.Field.GetType() == typeof(MxTable))
+                    if (udf.Field.GetType() == typeof(MxTable))
                     {
                         tmpList[index].Field = new Valraria.Data.MxTable();
                         // For table fields only the tag is carried over; the submitted options are
                         // not copied into the library field.
-                        ((Valraria.Data.MxTable)tmpList[index].Field).Tag = ((MxTable)udf1.Field).Tag;
+                        ((Valraria.Data.MxTable)tmpList[index].Field).Tag = ((MxTable)udf.Field).Tag;
                     }
                     else
                     {
                         // Field types not listed above carry over only their tag.
-                        tmpList[index].Field.Tag = udf1.Field.Tag;
+                        tmpList[index].Field.Tag = udf.Field.Tag;
                     }
                 }
             }
