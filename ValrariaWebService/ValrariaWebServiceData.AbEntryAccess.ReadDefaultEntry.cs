@@ -31,11 +31,10 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 			// This must be set before ReadDefaultEntry so it applies to that read. The FieldLabel
 			// values copied below come from the entry this read produces.
 			_abEntryAccess.PopulateFieldLabels = false;
-			// If the reader returns an object of another type, this cast throws
-			// InvalidCastException. If it returns null, the first field copy throws
-			// NullReferenceException. Only MxException is caught below, so both of these escape
-			// the method instead of producing a false return with errMsg set.
-			Valraria.Data.DefaultEntry _inst = (Valraria.Data.DefaultEntry)_abEntryAccess.ReadDefaultEntry(sUserKey);
+			// If the reader returns null, the first field copy throws NullReferenceException. Only
+			// MxException is caught below, so this escapes the method instead of producing a false
+			// return with errMsg set.
+			Valraria.Data.DefaultEntry _inst = _abEntryAccess.ReadDefaultEntry(sUserKey);
 			// ReturnValue is replaced here, so whatever the caller passed in by ref is discarded.
 			// If an MxException is thrown further down, the caller still gets this partly filled
 			// object together with a false return. The constructor must create every nested field

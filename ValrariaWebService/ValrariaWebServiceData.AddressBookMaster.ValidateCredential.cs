@@ -333,7 +333,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
 				Valraria.Data.CampaignAccountAccess campaignAccountAccess = addressBookMaster.CreateCampaignAccountAccess(sLoginString);
 				campaignAccountAccess.PopulateFieldLabels = false;
 				// make call
-				Valraria.Data.FiscalYearStartMonth ReturnValue_local = (Valraria.Data.FiscalYearStartMonth) campaignAccountAccess.ReadFiscalYearStartMonth();
+				Valraria.Data.FiscalYearStartMonth ReturnValue_local = campaignAccountAccess.ReadFiscalYearStartMonth();
 				// This assignment is always overwritten by the next line, so the result on success
 				// is always the converted library value.
 				ReturnValue = FiscalYearStartMonth.January;

@@ -66,9 +66,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             Valraria.Data.ArticleAccess articleAccess = addressBookMaster.CreateArticleAccess(sLoginString);
             articleAccess.PopulateFieldLabels = false;
 
-            // The cast to String assumes GetQ4EndDate returns a string or null; any other type
-            // throws InvalidCastException, which is not caught here.
-            ReturnValue = (String)articleAccess.GetQ4EndDate(fiscalYear);
+            ReturnValue = articleAccess.GetQ4EndDate(fiscalYear);
         }
         catch (Valraria.Data.MxException exception)
         {
@@ -91,7 +89,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             newsItemAccess.PopulateFieldLabels = false;
 
             // On failure ReturnValue is left unchanged, not cleared.
-            ReturnValue = (String)newsItemAccess.GetLoggedInUserKey();
+            ReturnValue = newsItemAccess.GetLoggedInUserKey();
         }
         catch (Valraria.Data.MxException exception)
         {

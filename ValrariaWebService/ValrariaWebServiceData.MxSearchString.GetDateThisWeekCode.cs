@@ -37,9 +37,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
         errMsg = null;
         
         try {
-            // The "as" cast gives null if GetAddressBookMaster returns another type, and the next
-            // line would then throw a NullReferenceException that the catch below does not handle.
-            AddressBookMaster addressBookMaster = GetAddressBookMaster() as AddressBookMaster;
+            AddressBookMaster addressBookMaster = GetAddressBookMaster();
             CustomAccess customAccess = addressBookMaster.CreateCustomAccess(sLoginString);
             // Turning off field labels for each access object keeps it from loading label data
             // that this operation never returns.
@@ -47,7 +45,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
 
             // The effective date is passed on as the caller's string unchanged; its format is
             // interpreted by CalculateCorporateCurrencyEquivalent.
-            ReturnValue = (double)customAccess.CalculateCorporateCurrencyEquivalent(sCurrencyKey, dAmount, sEffectiveDateTime);
+            ReturnValue = customAccess.CalculateCorporateCurrencyEquivalent(sCurrencyKey, dAmount, sEffectiveDateTime);
         }
 
         catch(MxException exception) {
@@ -66,7 +64,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
         errMsg = null;
         
         try {
-            AddressBookMaster addressBookMaster = GetAddressBookMaster() as AddressBookMaster;
+            AddressBookMaster addressBookMaster = GetAddressBookMaster();
             CampaignAccess campaignAccess = addressBookMaster.CreateCampaignAccess(sLoginString);
             campaignAccess.PopulateFieldLabels = false;
 
@@ -91,11 +89,11 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
         errMsg = null;
         
         try {
-            AddressBookMaster addressBookMaster = GetAddressBookMaster() as AddressBookMaster;
+            AddressBookMaster addressBookMaster = GetAddressBookMaster();
             CSCaseAccess cSCaseAccess = addressBookMaster.CreateCSCaseAccess(sLoginString);
             cSCaseAccess.PopulateFieldLabels = false;
 
-            Valraria.Data.FiscalYearStartMonth valrariaReturnValue = (Valraria.Data.FiscalYearStartMonth)cSCaseAccess.ReadFiscalYearStartMonth();
+            Valraria.Data.FiscalYearStartMonth valrariaReturnValue = cSCaseAccess.ReadFiscalYearStartMonth();
             // The assignment to January is overwritten by the next line, so the returned value
             // always comes from the cast below.
             ReturnValue = FiscalYearStartMonth.January;
@@ -121,7 +119,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
         errMsg = null;
         
         try {
-            AddressBookMaster addressBookMaster = GetAddressBookMaster() as AddressBookMaster;
+            AddressBookMaster addressBookMaster = GetAddressBookMaster();
             UdfAccess udfAccess = addressBookMaster.CreateUdfAccess(sLoginString);
             udfAccess.PopulateFieldLabels = false;
 
@@ -148,11 +146,11 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
         errMsg = null;
         
         try {
-            AddressBookMaster addressBookMaster = GetAddressBookMaster() as AddressBookMaster;
+            AddressBookMaster addressBookMaster = GetAddressBookMaster();
             GroupAccess groupAccess = addressBookMaster.CreateGroupAccess(sLoginString);
             groupAccess.PopulateFieldLabels = false;
 
-            Valraria.Data.RightList valrariaReturnValue = (Valraria.Data.RightList)groupAccess.GetGroupPermissionRights(groupKey);
+            Valraria.Data.RightList valrariaReturnValue = groupAccess.GetGroupPermissionRights(groupKey);
             // The library's RightList is copied into service-side Right objects so the result can
             // be serialized over SOAP; an empty list gives an empty array, not null.
             ReturnValue = new Right[valrariaReturnValue.Count];
@@ -219,7 +217,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
         errMsg = null;
         
         try {
-            AddressBookMaster addressBookMaster = GetAddressBookMaster() as AddressBookMaster;
+            AddressBookMaster addressBookMaster = GetAddressBookMaster();
             CSCaseAccess cSCaseAccess = addressBookMaster.CreateCSCaseAccess(sLoginString);
             cSCaseAccess.PopulateFieldLabels = false;
 
@@ -246,7 +244,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
         errMsg = null;
         
         try {
-            AddressBookMaster addressBookMaster = GetAddressBookMaster() as AddressBookMaster;
+            AddressBookMaster addressBookMaster = GetAddressBookMaster();
             QuotaAccess quotaAccess = addressBookMaster.CreateQuotaAccess(sLoginString);
             quotaAccess.PopulateFieldLabels = false;
 

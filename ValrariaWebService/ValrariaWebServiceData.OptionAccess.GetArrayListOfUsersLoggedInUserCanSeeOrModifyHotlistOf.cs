@@ -56,7 +56,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 			AddressBookMaster amaster = this.GetAddressBookMaster();
 			CurrencyAccess access = amaster.CreateCurrencyAccess(sLoginString);
 			access.PopulateFieldLabels = false;		
-			ReturnValue = (System.String)  access.GetLastQuarterEndDate();
+			ReturnValue = access.GetLastQuarterEndDate();
 		}
 		catch(MxException e)
 		{
@@ -87,7 +87,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 			// relies on the two enums sharing numeric values, and an out-of-range number passes
 			// through the cast unchecked.
 			Valraria.Data.FiscalYearStartMonth tmp_month = (Valraria.Data.FiscalYearStartMonth)month;
-			ReturnValue = (System.String)  access.GetMonthName((Valraria.Data.FiscalYearStartMonth)tmp_month);
+			ReturnValue = access.GetMonthName(tmp_month);
 			month = (FiscalYearStartMonth)tmp_month;
 		}
 		catch(MxException e)
@@ -115,7 +115,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 			AddressBookMaster amaster = this.GetAddressBookMaster();
 			OptionAccess access = amaster.CreateOptionAccess(sLoginString);
 			access.PopulateFieldLabels = false;		
-			ReturnValue = (System.Collections.ArrayList)  access.GetArrayListOfUsersLoggedInUserCanSeeOrModifyHotlistOf((System.Boolean)bModify);
+			ReturnValue = access.GetArrayListOfUsersLoggedInUserCanSeeOrModifyHotlistOf(bModify);
 		}
 		catch(MxException e)
 		{
@@ -187,7 +187,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 			AddressBookMaster amaster = this.GetAddressBookMaster();
 			ColumnSetupAccess access = amaster.CreateColumnSetupAccess(sLoginString);
 			access.PopulateFieldLabels = false;		
-			ReturnValue = (System.String)  access.GetLoggedInDbServer();
+			ReturnValue = access.GetLoggedInDbServer();
 		}
 		catch(MxException e)
 		{

@@ -319,9 +319,8 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             // setup list gives the caller an empty array rather than null. Every slot from 0 to
             // Count - 1 is filled by the loop below.
             ReturnValue = new ColumnSetup[oColumnSetupList.Count];
-            // Count is cast to int for the loop bound. The index runs from 0 up to Count - 1,
-            // matching the array allocated above.
-            for (int i = 0; i < (int)oColumnSetupList.Count; i++)
+            // The index runs from 0 up to Count - 1, matching the array allocated above.
+            for (int i = 0; i < oColumnSetupList.Count; i++)
             {
                 // A fresh ColumnSetup is created for each slot before its nested members are
                 // written. The lines below assign into Name, ObjectType, LastModifyDate, Owner,

@@ -28,8 +28,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
         try {
             Valraria.Data.AddressBookMaster qLib = GetAddressBookMaster();
             // The login string is resolved here, so an invalid login fails at this call, before
-            // any records are read. Both this cast and the one on the list result throw
-            // InvalidCastException, not MxException, if the library returns another type.
+            // any records are read.
             Valraria.Data.QuotaAccess qDataAccessObj = qLib.CreateQuotaAccess(sLoginString);
             // FieldLabel is still copied for every field below. With this flag off, those labels
             // hold whatever the data objects contain under this setting. Turning it on changes
@@ -37,7 +36,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
             qDataAccessObj.PopulateFieldLabels = false;
             // iMaxRecords is passed through unchecked, so any limit, or lack of one, is whatever
             // ReadList applies to it. sSearchString is likewise handed on unchanged.
-            Valraria.Data.QuotaList qDataObjList = (Valraria.Data.QuotaList)qDataAccessObj.ReadList(sSearchString,iMaxRecords);
+            Valraria.Data.QuotaList qDataObjList = qDataAccessObj.ReadList(sSearchString,iMaxRecords);
             // ReturnValue is replaced only after ReadList returns, so if login or the search
             // throws, the caller's original array is left untouched. Once this line runs, the
             // caller already holds the new array. An MxException part way through the loop

@@ -22,10 +22,10 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
     {
         // The method starts as a success. Only the MxException handler below switches the result
         // to false.
-        bool WebMethodResult = (bool)(true);
+        bool WebMethodResult = true;
         // errMsg is an out parameter, so it has to be assigned on every path. It is set to null
         // first so the success path needs no further assignment.
-        errMsg = (ErrorMessage)(null);
+        errMsg = null;
         try
         {
             // Each call fetches the address book master and opens its own UdfAccess for the given
