@@ -188,8 +188,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             ColoringRuleAccess oColoringRuleAccess = oMaster.CreateColoringRuleAccess(sLoginString);
             oColoringRuleAccess.PopulateFieldLabels = false;
             
-            String ResultString = oColoringRuleAccess.ReadCurrencyPrefix(sCurrencyKey);
-            ReturnValue = ResultString;
+            ReturnValue = oColoringRuleAccess.ReadCurrencyPrefix(sCurrencyKey);
         }
         catch (MxException ex)
         {
@@ -214,10 +213,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             MECISyncScheduleAccess oMECISyncScheduleAccess = oMaster.CreateMECISyncScheduleAccess(sLoginString);
             oMECISyncScheduleAccess.PopulateFieldLabels = false;
             
-            String resultString = oMECISyncScheduleAccess.GetNextQuarterEndDate();
             // On failure this is skipped, so ReturnValue keeps whatever the caller sent in and
             // errMsg must be checked before using it.
-            ReturnValue = resultString;
+            ReturnValue = oMECISyncScheduleAccess.GetNextQuarterEndDate();
         }
         catch (MxException ex)
         {

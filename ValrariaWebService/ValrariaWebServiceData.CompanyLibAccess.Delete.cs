@@ -426,8 +426,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             ConfigSettingAccess objConfigSettingAccess = objAddressBookMaster.CreateConfigSettingAccess( sLoginString );
             objConfigSettingAccess.PopulateFieldLabels = false;
 
-            Valraria.Data.FiscalYearStartMonth objFiscalYearStartMonth = objConfigSettingAccess.ReadFiscalYearStartMonth();
-            ReturnValue = objFiscalYearStartMonth;
+            ReturnValue = objConfigSettingAccess.ReadFiscalYearStartMonth();
         } 
         catch( MxException e ) 
         {

@@ -117,10 +117,9 @@ public partial class ValrariaWebServiceData: WebService
             DocumentAccess tob = root.CreateDocumentAccess(sLoginString);
             tob.PopulateFieldLabels = false;
 
-            String rv_tob = tob.ReadTemplateDocumentKeyFromIds(dataMachineId, sequenceNumber);
             // ReturnValue keeps whatever the caller passed in if the read throws, because it is
             // assigned only after a successful read.
-            ReturnValue = rv_tob;
+            ReturnValue = tob.ReadTemplateDocumentKeyFromIds(dataMachineId, sequenceNumber);
         }
         catch (MxException mxex)
         {
