@@ -410,25 +410,25 @@ pColumnSetup.OwnerAddressBook = TargetColumnSetup.OwnerAddressBook;
 				
 			CSCaseAccess Source = Boss.CreateCSCaseAccess(sLoginString);
 			Source.PopulateFieldLabels = false;
-			OptionList iHateCS = Source.ReadStatusOptionListForResolve();
+			OptionList statusOptions = Source.ReadStatusOptionListForResolve();
 			// The array is sized from Count before the copy, so an empty option list gives back an
 			// empty array, not null.
-			ReturnValue = new Option[iHateCS.Count];
-			for(int i = 0; i < iHateCS.Count; i ++)
+			ReturnValue = new Option[statusOptions.Count];
+			for(int i = 0; i < statusOptions.Count; i ++)
 			{
 				// Each library Option is copied field by field into a new service Option, so the
 				// array sent back to the client holds only the fields listed here.
 				ReturnValue[i] = new Option();
-				ReturnValue[i].Tag = iHateCS[i].Tag;
-				ReturnValue[i].Default = iHateCS[i].Default;
-				ReturnValue[i].Inactive = iHateCS[i].Inactive;
-				ReturnValue[i].AlternateSortValue = iHateCS[i].AlternateSortValue;
-				ReturnValue[i].FieldValue = iHateCS[i].FieldValue;
-				ReturnValue[i].DisplayValue = iHateCS[i].DisplayValue;
-				ReturnValue[i].InternalOptionListId = iHateCS[i].InternalOptionListId;
-				ReturnValue[i].OptionListId = iHateCS[i].OptionListId;
-				ReturnValue[i].OwnerAddressBook = iHateCS[i].OwnerAddressBook;
-				ReturnValue[i].Key = iHateCS[i].Key;
+				ReturnValue[i].Tag = statusOptions[i].Tag;
+				ReturnValue[i].Default = statusOptions[i].Default;
+				ReturnValue[i].Inactive = statusOptions[i].Inactive;
+				ReturnValue[i].AlternateSortValue = statusOptions[i].AlternateSortValue;
+				ReturnValue[i].FieldValue = statusOptions[i].FieldValue;
+				ReturnValue[i].DisplayValue = statusOptions[i].DisplayValue;
+				ReturnValue[i].InternalOptionListId = statusOptions[i].InternalOptionListId;
+				ReturnValue[i].OptionListId = statusOptions[i].OptionListId;
+				ReturnValue[i].OwnerAddressBook = statusOptions[i].OwnerAddressBook;
+				ReturnValue[i].Key = statusOptions[i].Key;
 			}
 		}
 		catch(Valraria.Data.MxException Except)

@@ -16,11 +16,11 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
             AddressBookMaster oMaster = GetAddressBookMaster();
             // A new access object is built from the login string on every call. Nothing is kept
             // between requests, so each call is checked against its own login.
-            OptionAccess oPerf = oMaster.CreateOptionAccess( sLoginString); 
+            OptionAccess access = oMaster.CreateOptionAccess( sLoginString); 
             // Field labels are switched off in every method here. This reply does not need them,
             // and leaving them on would do extra work per call.
-            oPerf.PopulateFieldLabels = false;
-            GroupList oValue = oPerf.GetGroupListForLoggedInUser(sLoginString);
+            access.PopulateFieldLabels = false;
+            GroupList oValue = access.GetGroupListForLoggedInUser(sLoginString);
             // The array is sized from Count, so an empty group list gives a zero-length array
             // rather than null. Clients can loop without a null check on success.
             ReturnValue = new Group[oValue.Count];
@@ -100,13 +100,13 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
         errMsg = null;
         try {
             AddressBookMaster oMaster = GetAddressBookMaster();
-            CSCaseAccess oPerf = oMaster.CreateCSCaseAccess( sLoginString); 
-            oPerf.PopulateFieldLabels = false;
+            CSCaseAccess access = oMaster.CreateCSCaseAccess( sLoginString); 
+            access.PopulateFieldLabels = false;
             FiscalYearStartMonth xmonth;
             // The month goes through a local, and the same value is written back to the ref
             // parameter afterwards. The client gets its own month echoed alongside the name.
             xmonth = month;
-            ReturnValue = oPerf.GetMonthName(xmonth);
+            ReturnValue = access.GetMonthName(xmonth);
             month = xmonth;
         } catch (MxException oMxException) {
             bReturn = false;
@@ -123,11 +123,11 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
         errMsg = null;
         try {
             AddressBookMaster oMaster = GetAddressBookMaster();
-            DetailFieldAccess oPerf = oMaster.CreateDetailFieldAccess( sLoginString); 
-            oPerf.PopulateFieldLabels = false;
+            DetailFieldAccess access = oMaster.CreateDetailFieldAccess( sLoginString); 
+            access.PopulateFieldLabels = false;
             // ignoreKey is passed straight through to the check and is not validated here. Its
             // effect on the result comes only from DetailFieldAccess.
-            ReturnValue = oPerf.IsCSCaseUdfSetupNameTakenInFolder(folderKey, name, ignoreKey);
+            ReturnValue = access.IsCSCaseUdfSetupNameTakenInFolder(folderKey, name, ignoreKey);
         } catch (MxException oMxException) {
             bReturn = false;
             errMsg = new ErrorMessage();
@@ -143,11 +143,11 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
         errMsg = null;
         try {
             AddressBookMaster oMaster = GetAddressBookMaster();
-            UdfAccess oPerf = oMaster.CreateUdfAccess( sLoginString); 
-            oPerf.PopulateFieldLabels = false;
+            UdfAccess access = oMaster.CreateUdfAccess( sLoginString); 
+            access.PopulateFieldLabels = false;
             // No value comes back from the move. A true return means only that no MxException was
             // raised.
-            oPerf.UdfSetupMoveDown(udfSetupKey);
+            access.UdfSetupMoveDown(udfSetupKey);
         } catch (MxException oMxException) {
             bReturn = false;
             errMsg = new ErrorMessage();
@@ -163,11 +163,11 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
         errMsg = null;
         try {
             AddressBookMaster oMaster = GetAddressBookMaster();
-            CampaignAccountAccess oPerf = oMaster.CreateCampaignAccountAccess( sLoginString); 
-            oPerf.PopulateFieldLabels = false;
+            CampaignAccountAccess access = oMaster.CreateCampaignAccountAccess( sLoginString); 
+            access.PopulateFieldLabels = false;
             // fiscalYear is passed on unchecked, and the end date returns as the string the access
             // object formats. No date parsing or culture conversion happens in this service.
-            ReturnValue = oPerf.GetQ4EndDate(fiscalYear);
+            ReturnValue = access.GetQ4EndDate(fiscalYear);
         } catch (MxException oMxException) {
             bReturn = false;
             errMsg = new ErrorMessage();
@@ -183,11 +183,11 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
         errMsg = null;
         try {
             AddressBookMaster oMaster = GetAddressBookMaster();
-            TeamAccess oPerf = oMaster.CreateTeamAccess( sLoginString); 
-            oPerf.PopulateFieldLabels = false;
+            TeamAccess access = oMaster.CreateTeamAccess( sLoginString); 
+            access.PopulateFieldLabels = false;
             // No fiscal year is taken here, so the result depends only on what TeamAccess reports
             // for the current login.
-            ReturnValue = oPerf.GetNextQuarterStartDate();
+            ReturnValue = access.GetNextQuarterStartDate();
         } catch (MxException oMxException) {
             bReturn = false;
             errMsg = new ErrorMessage();
@@ -203,9 +203,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
         errMsg = null;
         try {
             AddressBookMaster oMaster = GetAddressBookMaster();
-            NewsItemAccess oPerf = oMaster.CreateNewsItemAccess( sLoginString); 
-            oPerf.PopulateFieldLabels = false;
-            ReturnValue = oPerf.GetQ2EndDate(fiscalYear);
+            NewsItemAccess access = oMaster.CreateNewsItemAccess( sLoginString); 
+            access.PopulateFieldLabels = false;
+            ReturnValue = access.GetQ2EndDate(fiscalYear);
         } catch (MxException oMxException) {
             bReturn = false;
             errMsg = new ErrorMessage();
@@ -221,11 +221,11 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
         errMsg = null;
         try {
             AddressBookMaster oMaster = GetAddressBookMaster();
-            NewsItemAccess oPerf = oMaster.CreateNewsItemAccess( sLoginString); 
-            oPerf.PopulateFieldLabels = false;
+            NewsItemAccess access = oMaster.CreateNewsItemAccess( sLoginString); 
+            access.PopulateFieldLabels = false;
             // sKey is not checked before the delete. Any failure, including an unknown key if the
             // library reports one, shows up only through the MxException path.
-            oPerf.Delete(sKey);
+            access.Delete(sKey);
         } catch (MxException oMxException) {
             bReturn = false;
             errMsg = new ErrorMessage();
@@ -241,11 +241,11 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
         errMsg = null;
         try {
             AddressBookMaster oMaster = GetAddressBookMaster();
-            SearchCatalogAccess oPerf = oMaster.CreateSearchCatalogAccess( sLoginString); 
-            oPerf.PopulateFieldLabels = false;
+            SearchCatalogAccess access = oMaster.CreateSearchCatalogAccess( sLoginString); 
+            access.PopulateFieldLabels = false;
             // The key comes from the access object bound to sLoginString, not from any
             // client-supplied user id.
-            ReturnValue = oPerf.GetLoggedInUserKey();
+            ReturnValue = access.GetLoggedInUserKey();
         } catch (MxException oMxException) {
             bReturn = false;
             errMsg = new ErrorMessage();
@@ -261,12 +261,12 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
         errMsg = null;
         try {
             AddressBookMaster oMaster = GetAddressBookMaster();
-            CampaignAccess oPerf = oMaster.CreateCampaignAccess( sLoginString); 
-            oPerf.PopulateFieldLabels = false;
+            CampaignAccess access = oMaster.CreateCampaignAccess( sLoginString); 
+            access.PopulateFieldLabels = false;
             // This returns the same kind of value as the other GetQ4EndDate methods, just reached
             // through a different access type. Any of them can serve a client that only needs the
             // date.
-            ReturnValue = oPerf.GetQ4EndDate(fiscalYear);
+            ReturnValue = access.GetQ4EndDate(fiscalYear);
         } catch (MxException oMxException) {
             bReturn = false;
             errMsg = new ErrorMessage();
@@ -282,11 +282,11 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
         errMsg = null;
         try {
             AddressBookMaster oMaster = GetAddressBookMaster();
-            CSCaseAccess oPerf = oMaster.CreateCSCaseAccess( sLoginString); 
-            oPerf.PopulateFieldLabels = false;
+            CSCaseAccess access = oMaster.CreateCSCaseAccess( sLoginString); 
+            access.PopulateFieldLabels = false;
             // The currency key goes straight through; the prefix string comes back as the library
             // returns it.
-            ReturnValue = oPerf.ReadCurrencyPrefix(sCurrencyKey);
+            ReturnValue = access.ReadCurrencyPrefix(sCurrencyKey);
         } catch (MxException oMxException) {
             bReturn = false;
             errMsg = new ErrorMessage();
@@ -302,11 +302,11 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
         errMsg = null;
         try {
             AddressBookMaster oMaster = GetAddressBookMaster();
-            EmailAccess oPerf = oMaster.CreateEmailAccess( sLoginString); 
-            oPerf.PopulateFieldLabels = false;
+            EmailAccess access = oMaster.CreateEmailAccess( sLoginString); 
+            access.PopulateFieldLabels = false;
             // The flag is for the user behind sLoginString only. It says nothing about other
             // users.
-            ReturnValue = oPerf.IsEmailLoggingDefinedForLoggedInUser();
+            ReturnValue = access.IsEmailLoggingDefinedForLoggedInUser();
         } catch (MxException oMxException) {
             bReturn = false;
             errMsg = new ErrorMessage();
@@ -322,9 +322,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
         errMsg = null;
         try {
             AddressBookMaster oMaster = GetAddressBookMaster();
-            EmailAccess oPerf = oMaster.CreateEmailAccess( sLoginString); 
-            oPerf.PopulateFieldLabels = false;
-            ReturnValue = oPerf.GetQ4EndDate(fiscalYear);
+            EmailAccess access = oMaster.CreateEmailAccess( sLoginString); 
+            access.PopulateFieldLabels = false;
+            ReturnValue = access.GetQ4EndDate(fiscalYear);
         } catch (MxException oMxException) {
             bReturn = false;
             errMsg = new ErrorMessage();
@@ -340,12 +340,12 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
         errMsg = null;
         try {
             AddressBookMaster oMaster = GetAddressBookMaster();
-            CustomAccess oPerf = oMaster.CreateCustomAccess( sLoginString); 
-            oPerf.PopulateFieldLabels = false;
+            CustomAccess access = oMaster.CreateCustomAccess( sLoginString); 
+            access.PopulateFieldLabels = false;
             FiscalYearStartMonth xReturnValue;
             // The value is read into a local first and assigned to the ref parameter only after
             // the read succeeds. If the read throws, the client's value stays as sent.
-            xReturnValue = oPerf.ReadFiscalYearStartMonth();
+            xReturnValue = access.ReadFiscalYearStartMonth();
             ReturnValue = xReturnValue;
         } catch (MxException oMxException) {
             bReturn = false;

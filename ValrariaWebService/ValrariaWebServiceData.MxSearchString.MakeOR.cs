@@ -63,9 +63,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
         bool blnResult = true;
         errMsg = null;
         try {
-            LogChange logChanage = null;
-            logChanage = new LogChange(sUserName, sFieldName, sOld, sNew, udfTypeId);
-            ReturnValue = logChanage.IsChanged();
+            LogChange logChange = null;
+            logChange = new LogChange(sUserName, sFieldName, sOld, sNew, udfTypeId);
+            ReturnValue = logChange.IsChanged();
         } catch (MxException x) {
             blnResult = false;
             errMsg = new ErrorMessage();

@@ -17,7 +17,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService    
     public bool UdfAccessInsertKeyFieldDefinitionList(string sLoginString, ref KeyFieldDefinitionList KeyFieldDefList, out ErrorMessage errMsg)
     {
         // Stays true unless an MxException is caught. errMsg stays null on success.
-        bool foo = true;
+        bool success = true;
         errMsg = null;
         try
         {
@@ -253,13 +253,13 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService    
         {
             // An MxException is turned into a false result. Detail and Message carry the library's
             // ErrorDetail and ErrorMessage for the client.
-            foo = false;
+            success = false;
             errMsg = new ErrorMessage();
             errMsg.Detail = ex.ErrorDetail;
             errMsg.Message = ex.ErrorMessage;
         }
 
-        return foo;
+        return success;
     }
 
     /// <summary>
@@ -270,7 +270,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService    
     [WebMethod]
     public bool DetailFieldAccessIsOpportunityUdfSetupNameTakenInFolder(string sLoginString, string folderKey, string name, string ignoreKey, ref bool ReturnValue, out ErrorMessage errMsg)
     {
-        bool foo = true;
+        bool success = true;
         errMsg = null;
         try
         {
@@ -282,13 +282,13 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService    
         }
         catch (MxException ex)
         {
-            foo = false;
+            success = false;
             errMsg = new ErrorMessage();
             errMsg.Detail = ex.ErrorDetail;
             errMsg.Message = ex.ErrorMessage;
         }
 
-        return foo;
+        return success;
     }
 
     /// <summary>
@@ -298,7 +298,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService    
     [WebMethod]
     public bool DetailFieldAccessReadFiscalYearStartMonth(string sLoginString, ref FiscalYearStartMonth ReturnValue, out ErrorMessage errMsg)
     {
-        bool foo = true;
+        bool success = true;
         errMsg = null;
         try
         {
@@ -313,13 +313,13 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService    
         }
         catch (MxException ex)
         {
-            foo = false;
+            success = false;
             errMsg = new ErrorMessage();
             errMsg.Detail = ex.ErrorDetail;
             errMsg.Message = ex.ErrorMessage;
         }
 
-        return foo;
+        return success;
     }
 
     /// <summary>
@@ -329,7 +329,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService    
     [WebMethod]
     public bool ActionPlanAccessGetGroupListForLoggedInUser(string sLoginString, ref Group[] ReturnValue, out ErrorMessage errMsg)
     {
-        bool foo = true;
+        bool success = true;
         errMsg = null;
         try
         {
@@ -399,13 +399,13 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService    
         }
         catch (MxException ex)
         {
-            foo = false;
+            success = false;
             errMsg = new ErrorMessage();
             errMsg.Detail = ex.ErrorDetail;
             errMsg.Message = ex.ErrorMessage;
         }
 
-        return foo;
+        return success;
     }
 
     /// <summary>
@@ -415,7 +415,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService    
     [WebMethod]
     public bool CustomAccessGetNextQuarterEndDate(string sLoginString, ref string ReturnValue, out ErrorMessage errMsg)
     {
-        bool foo = true;
+        bool success = true;
         errMsg = null;
         try
         {
@@ -426,13 +426,13 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService    
         }
         catch (MxException ex)
         {
-            foo = false;
+            success = false;
             errMsg = new ErrorMessage();
             errMsg.Detail = ex.ErrorDetail;
             errMsg.Message = ex.ErrorMessage;
         }
 
-        return foo;
+        return success;
     }
 
 }

@@ -26,7 +26,7 @@ namespace Valraria
                     // On success errMsg stays null, so a non-null errMsg marks a failure.
                     NewUdfSetupNumericFormula = null;
                     errMsg = null;
-                    Valraria.Data.MxException Excption = null;
+                    Valraria.Data.MxException exception = null;
 
                     try
                     {
@@ -294,12 +294,12 @@ namespace Valraria
                         r_result = false;
                         // The exception is kept only so its error detail and message can be read
                         // into errMsg below.
-                        Excption = caughtException;
+                        exception = caughtException;
                         // A new ErrorMessage is created only on failure. The data layer's text is
                         // passed to the client unchanged.
                         errMsg = new ErrorMessage();
-                        errMsg.Detail = Excption.ErrorDetail;
-                        errMsg.Message = Excption.ErrorMessage;
+                        errMsg.Detail = exception.ErrorDetail;
+                        errMsg.Message = exception.ErrorMessage;
                     }
 
                     return r_result;
