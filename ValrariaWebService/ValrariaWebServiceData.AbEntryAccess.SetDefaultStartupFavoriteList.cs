@@ -27,12 +27,12 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 			oAppointmentAccess.PopulateFieldLabels = false;
 			// The client's FiscalYearStartMonth and the data layer's type are distinct, so the
 			// value is cast before saving.
-			Valraria.Data.FiscalYearStartMonth t6 = (Valraria.Data.FiscalYearStartMonth) startMonth;
-			oAppointmentAccess.SaveFiscalYearStartMonth(t6);
+			Valraria.Data.FiscalYearStartMonth mxStartMonth = (Valraria.Data.FiscalYearStartMonth) startMonth;
+			oAppointmentAccess.SaveFiscalYearStartMonth(mxStartMonth);
 			// The saved data-layer object is written back into the ref parameter, so the client
 			// receives startMonth as it stands after SaveFiscalYearStartMonth. If the save throws,
 			// this line is skipped and the client's original value is returned unchanged.
-			startMonth = t6;
+			startMonth = mxStartMonth;
 		}
 		catch (MxException e)
 		{

@@ -29,15 +29,15 @@ public partial class ValrariaWebServiceData: WebService
         try
         {
             AddressBookMaster root = GetAddressBookMaster();
-            UdfAccess tob = root.CreateUdfAccess(sLoginString);
+            UdfAccess access = root.CreateUdfAccess(sLoginString);
             // Field labels are not needed to read the fiscal month, so they are not populated.
-            tob.PopulateFieldLabels = false;
+            access.PopulateFieldLabels = false;
 
-            Valraria.Data.FiscalYearStartMonth rv_tob = tob.ReadFiscalYearStartMonth();
+            Valraria.Data.FiscalYearStartMonth mxStartMonth = access.ReadFiscalYearStartMonth();
             // The January assignment is overwritten on the next line; the caller only ever sees
             // the month read from the address book.
             ReturnValue = FiscalYearStartMonth.January;
-            ReturnValue = rv_tob;
+            ReturnValue = mxStartMonth;
         }
         catch (MxException ex1)
         {
@@ -73,14 +73,14 @@ public partial class ValrariaWebServiceData: WebService
             // A new TerritoryAccess is built from the login string on every call; nothing is
             // cached between requests.
             AddressBookMaster root = GetAddressBookMaster();
-            TerritoryAccess tob = root.CreateTerritoryAccess(sLoginString);
-            tob.PopulateFieldLabels = false;
+            TerritoryAccess access = root.CreateTerritoryAccess(sLoginString);
+            access.PopulateFieldLabels = false;
 
-            Valraria.Data.FiscalYearStartMonth rv_tob = tob.ReadFiscalYearStartMonth();
+            Valraria.Data.FiscalYearStartMonth mxStartMonth = access.ReadFiscalYearStartMonth();
             // The January assignment is overwritten on the next line; the caller only ever sees
             // the month read from the address book.
             ReturnValue = FiscalYearStartMonth.January;
-            ReturnValue = rv_tob;
+            ReturnValue = mxStartMonth;
         }
         catch (MxException ex1)
         {
@@ -114,12 +114,12 @@ public partial class ValrariaWebServiceData: WebService
         try
         {
             AddressBookMaster root = GetAddressBookMaster();
-            DocumentAccess tob = root.CreateDocumentAccess(sLoginString);
-            tob.PopulateFieldLabels = false;
+            DocumentAccess access = root.CreateDocumentAccess(sLoginString);
+            access.PopulateFieldLabels = false;
 
             // ReturnValue keeps whatever the caller passed in if the read throws, because it is
             // assigned only after a successful read.
-            ReturnValue = tob.ReadTemplateDocumentKeyFromIds(dataMachineId, sequenceNumber);
+            ReturnValue = access.ReadTemplateDocumentKeyFromIds(dataMachineId, sequenceNumber);
         }
         catch (MxException mxex)
         {

@@ -29,14 +29,14 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
 			// The service-side FiscalYearStartMonth is converted to the Valraria.Data enum by its
 			// underlying number. An enum cast does not check range, so a value outside the defined
 			// members is passed on unchanged.
-			Valraria.Data.FiscalYearStartMonth month_msvar = (Valraria.Data.FiscalYearStartMonth)month;
+			Valraria.Data.FiscalYearStartMonth mxMonth = (Valraria.Data.FiscalYearStartMonth)month;
 			// If the call throws, ReturnValue keeps whatever the client sent, because it is a ref
 			// parameter that is only assigned on success.
-			ReturnValue = access.GetMonthName(month_msvar);
+			ReturnValue = access.GetMonthName(mxMonth);
 			// month is a ref parameter, so it is copied back to the client in the response. If
 			// GetMonthName throws, this line never runs and the client gets back the value it
 			// sent.
-			month = (FiscalYearStartMonth)month_msvar;
+			month = (FiscalYearStartMonth)mxMonth;
 		} catch (MxException err) {
 			success = false;
 			errMsg = new ErrorMessage();
@@ -296,9 +296,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
 			access.PopulateFieldLabels = false;			
 			// The enum is cast to the library type and then back after the call, the same as in
 			// RightAccessGetMonthName, so the ref parameter round-trips to the client.
-			Valraria.Data.FiscalYearStartMonth month_msvar = (Valraria.Data.FiscalYearStartMonth)month;
-			ReturnValue = access.GetMonthName(month_msvar);
-			month = (FiscalYearStartMonth)month_msvar;
+			Valraria.Data.FiscalYearStartMonth mxMonth = (Valraria.Data.FiscalYearStartMonth)month;
+			ReturnValue = access.GetMonthName(mxMonth);
+			month = (FiscalYearStartMonth)mxMonth;
 		} catch (MxException err) {
 			success = false;
 			errMsg = new ErrorMessage();
@@ -392,11 +392,11 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
 			access.PopulateFieldLabels = false;			
 			// The start month is converted by its underlying number, and no range check is done
 			// before it is saved.
-			Valraria.Data.FiscalYearStartMonth startMonth_msvar = (Valraria.Data.FiscalYearStartMonth)startMonth;
-			access.SaveFiscalYearStartMonth(startMonth_msvar);
+			Valraria.Data.FiscalYearStartMonth mxStartMonth = (Valraria.Data.FiscalYearStartMonth)startMonth;
+			access.SaveFiscalYearStartMonth(mxStartMonth);
 			// startMonth is written back for the ref parameter, but the library call receives it
 			// by value, so the client gets back the number it sent.
-			startMonth = (FiscalYearStartMonth)startMonth_msvar;
+			startMonth = (FiscalYearStartMonth)mxStartMonth;
 		} catch (MxException err) {
 			success = false;
 			errMsg = new ErrorMessage();
@@ -437,11 +437,11 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
 			// This is the same conversion and write-back as
 			// ConfigSettingAccessSaveFiscalYearStartMonth, but it goes through
 			// CustomizationAccess.
-			Valraria.Data.FiscalYearStartMonth startMonth_msvar = (Valraria.Data.FiscalYearStartMonth)startMonth;
-			access.SaveFiscalYearStartMonth(startMonth_msvar);
+			Valraria.Data.FiscalYearStartMonth mxStartMonth = (Valraria.Data.FiscalYearStartMonth)startMonth;
+			access.SaveFiscalYearStartMonth(mxStartMonth);
 			// The value written back equals the value sent, because SaveFiscalYearStartMonth takes
 			// the enum by value.
-			startMonth = (FiscalYearStartMonth)startMonth_msvar;
+			startMonth = (FiscalYearStartMonth)mxStartMonth;
 		} catch (MxException err) {
 			success = false;
 			errMsg = new ErrorMessage();
