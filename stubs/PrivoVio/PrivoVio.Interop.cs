@@ -1,5 +1,5 @@
 // Stand-in for the part of the PrivoVio type library (the Exchange synchronisation COM server) that
-// the program's interop declarations (Interop.PrivoVio) name but do not declare: the record types of the
+// the program's interop declarations (Valraria.Web/PrivoVio) name but do not declare: the record types of the
 // connected sites and favourites, the coclass interface and the event interface. The COM server
 // itself is not present; these declarations only let the interop layer compile as it stands.
 using System.Runtime.InteropServices;
