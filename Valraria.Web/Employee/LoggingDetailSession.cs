@@ -122,12 +122,13 @@ namespace Valraria.Employee
                 OpportunityAccess opptAccess = null;
                 CSCaseAccess caseAccess = null;
                 // The first parent key decides how parentAccess is cast; every parent key is
-                // assumed to be of the same type. Types other than 2 and 3 leave DisplayName null.
-                if (ObjectType.GetObjectType(m_ParentKeys[0]) == 2)
+                // assumed to be of the same type. Types other than case and opportunity
+                // leave DisplayName null.
+                if (ObjectType.GetObjectType(m_ParentKeys[0]) == ObjectType.CsCase)
                 {
                     caseAccess = (CSCaseAccess)parentAccess;
                 }
-                else if (ObjectType.GetObjectType(m_ParentKeys[0]) == 3)
+                else if (ObjectType.GetObjectType(m_ParentKeys[0]) == ObjectType.Opportunity)
                 {
                     opptAccess = (OpportunityAccess)parentAccess;
                 }

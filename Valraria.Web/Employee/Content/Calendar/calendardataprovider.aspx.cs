@@ -124,7 +124,7 @@ public partial class Content_Calendar_CalendarDataProvider : System.Web.UI.Page,
         bool isFullAccess = true;
 
         // Need additional check to see if user has write priviledge to modify the calendar record
-        if (ObjectType.GetObjectType(calendarSession.CurrentCalendarKey) == 5)
+        if (ObjectType.GetObjectType(calendarSession.CurrentCalendarKey) == ObjectType.User)
         {
             if (calendarSession.CurrentCalendarKey != currentUser.Key)
             {

@@ -340,9 +340,9 @@ public class Dialogs_ActionPlan_ActionPlanLibrary : System.Web.UI.Page, System.W
 
         string userName = "";
         // Display names are HTML-encoded because these labels render their text as markup.
-        if (ObjectType.GetObjectType(Key) == 5)
+        if (ObjectType.GetObjectType(Key) == ObjectType.User)
             userName = Server.HtmlEncode(MaxData.GetUserDisplayNameByKey(this, uAccess, Key));
-        if (ObjectType.GetObjectType(Key) == 6)
+        if (ObjectType.GetObjectType(Key) == ObjectType.Group)
             userName = Server.HtmlEncode(MaxData.GetGroupDisplayNameByKey(this, grpAccess, Key));
         return userName;
     }

@@ -922,8 +922,8 @@ namespace Valraria.Employee.Dialogs.Calendar
 				return;
 
 			bool ParentSupportsProductAndCategor =
-				(ObjectType.GetObjectType(parentKey) == 3) ||
-				(ObjectType.GetObjectType(parentKey) == 2);
+				(ObjectType.GetObjectType(parentKey) == ObjectType.Opportunity) ||
+				(ObjectType.GetObjectType(parentKey) == ObjectType.CsCase);
 
 			if (!ParentSupportsProductAndCategor)
 				return;

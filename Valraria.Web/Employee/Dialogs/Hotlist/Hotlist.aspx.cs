@@ -524,7 +524,7 @@ namespace Valraria.Employee.Dialogs.Hotlist {
 				RelatedToRadio.SelectedIndex = 0;
 				OpenButton.Visible = false;
 			}
-			else if(ObjectType.GetObjectType(currentTask.ParentKey.Value) == 4)
+			else if(ObjectType.GetObjectType(currentTask.ParentKey.Value) == ObjectType.Campaign)
 			{
 				RelatedToRadio.Items.Add(new ListItem(m_StrResMgr.GetString(-1, "MNU_HOTLIST_PERSONAL_TASK"), "") + @"<br>" + GetParentName(currentTask.ParentKey.Value));
 				RelatedToRadio.SelectedIndex = 0;
@@ -620,10 +620,10 @@ namespace Valraria.Employee.Dialogs.Hotlist {
 		}
 
 		private bool IsPartnerAbEntry( string sParentKey ) {
-			return ObjectType.GetObjectType( sParentKey ) == 1 
-				|| ObjectType.GetObjectType( sParentKey ) == 10
-				|| ObjectType.GetObjectType( sParentKey ) == 11
-				|| ObjectType.GetObjectType( sParentKey ) == 12;
+			return ObjectType.GetObjectType( sParentKey ) == ObjectType.AbEntry 
+				|| ObjectType.GetObjectType( sParentKey ) == ObjectType.Company
+				|| ObjectType.GetObjectType( sParentKey ) == ObjectType.Contact
+				|| ObjectType.GetObjectType( sParentKey ) == ObjectType.Individual;
 		}
 
 		#region Alarm

@@ -179,7 +179,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs
                 MaxPageKeyManager pageKeyManager = new MaxPageKeyManager(Page);
                 pageKeyManager.Update(CurrentEntryKey);
 
-                if (Valraria.Employee.ObjectType.GetObjectType(CurrentEntry.Key) == 11)
+                if (Valraria.Employee.ObjectType.GetObjectType(CurrentEntry.Key) == Valraria.Employee.ObjectType.Contact)
                     ContactParentKey = Valraria.Employee.MaxData.findParentKeyOfContact(abEntryAccess, (Contact)CurrentEntry);
 
                 abEntryAccess.AddToRecentEntryList(CurrentEntry.Key);
@@ -232,7 +232,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs
 
                     pageKeyManager.Update(sEntryKey);
 
-                    if (Valraria.Employee.ObjectType.GetObjectType(CurrentEntry.Key) == 11)
+                    if (Valraria.Employee.ObjectType.GetObjectType(CurrentEntry.Key) == Valraria.Employee.ObjectType.Contact)
                         ContactParentKey = Valraria.Employee.MaxData.findParentKeyOfContact(abEntryAccess, (Contact)CurrentEntry);
 
                     abEntryAccess.AddToRecentEntryList(CurrentEntry.Key);
@@ -1444,7 +1444,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs
 
         private void ContactList_EntryChange(object sender, Valraria.Web.UI.ContactList.MaxContactListEventArgs args)
         {
-            if ( Valraria.Employee.ObjectType.GetObjectType( CurrentEntry.Key ) == 11 )
+            if ( Valraria.Employee.ObjectType.GetObjectType( CurrentEntry.Key ) == Valraria.Employee.ObjectType.Contact )
                 ContactParentKey = Valraria.Employee.MaxData.findParentKeyOfContact(abEntryAccess, (Contact)CurrentEntry);
             else ContactParentKey = null;
 
@@ -1897,7 +1897,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs
             SaveUdfList(udfDefs, CurrentEntry.Key);
             SaveUdfList(udfDefsSys, CurrentEntry.Key);
 
-			if ( Valraria.Employee.ObjectType.GetObjectType( CurrentEntry.Key ) == 11 ) 
+			if ( Valraria.Employee.ObjectType.GetObjectType( CurrentEntry.Key ) == Valraria.Employee.ObjectType.Contact ) 
 			{
 				string parentKey = ((Contact)CurrentEntry).ParentKey.Value;
 				SaveUdfList(GetUdfList(parentKey), parentKey);

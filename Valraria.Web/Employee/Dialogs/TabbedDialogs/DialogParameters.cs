@@ -116,7 +116,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs
             m_CurrentEntryKey = server.UrlDecode(EqualTo( request.QueryString["Key"], "" )).Replace("&plus;", "+").Replace(" ", "+");
 
             // a key that points to an activity template marks the entry as a template appointment
-            if (m_CurrentEntryKey != string.Empty && ObjectType.GetObjectType(m_CurrentEntryKey) == 19)
+            if (m_CurrentEntryKey != string.Empty && ObjectType.GetObjectType(m_CurrentEntryKey) == ObjectType.ActionPlanAppointment)
             {
                 // This can only switch the flag on, never off, so a request with aptemplate stays
                 // a template even when the key type differs.

@@ -194,7 +194,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs
                 
                 ConfirmCalendarUser();
 
-                IsActivityTemplateAppoinment = (ObjectType.GetObjectType(CurrentEntry.Key) == 19);
+                IsActivityTemplateAppoinment = (ObjectType.GetObjectType(CurrentEntry.Key) == ObjectType.ActionPlanAppointment);
                 // The click handlers below read the entry back from this session slot, so it must
                 // be stored on first load.
                 Session["CurrentAppointment"] = CurrentEntry;
@@ -411,7 +411,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs
             TaskList tasks;
 
             // Returns null when the key is neither type or when no source record is read.
-            if (ObjectType.GetObjectType(sCurrentActivityKey) == 8)
+            if (ObjectType.GetObjectType(sCurrentActivityKey) == ObjectType.Appointment)
             {
                 apptList = ApptAccess.ReadListSpecial(sCurrentActivityKey, string.Empty, string.Empty, "", "", false, 0);
                 if (apptList.Count > 0)
@@ -443,7 +443,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs
                     }
                 }
             }
-            else if (ObjectType.GetObjectType(sCurrentActivityKey) == 9)
+            else if (ObjectType.GetObjectType(sCurrentActivityKey) == ObjectType.Task)
             {
                 tasks = taskAccess.ReadList(Search.KEY(sCurrentActivityKey));
                 if (tasks.Count > 0)

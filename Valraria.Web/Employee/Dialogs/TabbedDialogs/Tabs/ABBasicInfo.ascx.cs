@@ -925,7 +925,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
                 fieldValue += new Common().StringWithEnd(Server.HtmlEncode(MaxData.TrimLongString(contEntry.Position.Value, 30)), "\r\n<br>");
 
                 //Contact must have parent
-                if ((ObjectType.GetObjectType(contEntry.ParentKey.Value) == 10))
+                if ((ObjectType.GetObjectType(contEntry.ParentKey.Value) == ObjectType.Company))
                 {
                     fieldValue += MakeBold(new Common().StringWithEnd(Server.HtmlEncode(MaxData.TrimLongString(contEntry.Parent.Value, 30)), "\r\n<br>"));
 
@@ -1261,7 +1261,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
                     //
                     // If read access value is not valid, set it to MULTI
                     //
-                    if (ObjectType.GetObjectType(this.ddlReadAccess.SelectedValue) == 6
+                    if (ObjectType.GetObjectType(this.ddlReadAccess.SelectedValue) == ObjectType.Group
                         && !this.groupAccess.IsMemberOf(this.ddlReadAccess.SelectedValue, this.TabDialog.CurrentUser.Key))
                     {
                         ddlReadAccess.Enabled = false;
@@ -1276,7 +1276,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
                     //
                     // issue + DefaultEntry begin
                     // if Full access value is not valid, set it to MULTI
-                    if (ObjectType.GetObjectType(this.ddlFullAccess.SelectedValue) == 6
+                    if (ObjectType.GetObjectType(this.ddlFullAccess.SelectedValue) == ObjectType.Group
                         && !this.groupAccess.IsMemberOf(this.ddlFullAccess.SelectedValue, this.TabDialog.CurrentUser.Key))
                     {
                         ddlFullAccess.Enabled = false;
@@ -2423,7 +2423,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
             SaveUdfList((UdfDefinitionList)Session[sysUdfDefListSessionID], CurrentEntry.Key, false);
 
             // update parent's udfs if parent is organization individual
-            if (ObjectType.GetObjectType(CurrentEntry.Key) == 11)
+            if (ObjectType.GetObjectType(CurrentEntry.Key) == ObjectType.Contact)
             {
                 string parentKey = ((Contact)CurrentEntry).ParentKey.Value;
                 SaveUdfList(GetUdfList(parentKey), parentKey, false);

@@ -314,9 +314,9 @@ public partial class Dialogs_TabbedDialogs_Tabs_AppointmentBasicInfo : MaxAppoin
             return;
         }
         Appointment appt = TabDialog.CurrentEntry;
-        // Object type 19 marks an action plan appointment. It is shown with an offset instead of a
+        // An action plan appointment is shown with an offset instead of a
         // date.
-        IsActionPlanAppointment = Valraria.Employee.ObjectType.GetObjectType(appt.Key) == 19;
+        IsActionPlanAppointment = Valraria.Employee.ObjectType.GetObjectType(appt.Key) == Valraria.Employee.ObjectType.ActionPlanAppointment;
         AppointmentAccess apptAccess = TabDialog.ApptAccess;
         AppMemberList locations = apptAccess.GetAllLocations();
         OptionList priorities = TabDialog.OptAccess.ReadList(appt.Priority);
@@ -701,7 +701,7 @@ public partial class Dialogs_TabbedDialogs_Tabs_AppointmentBasicInfo : MaxAppoin
     private ArrayList RemoveEmailAndWebUsers(ArrayList allUsersList)
     {
         Appointment appt = (Appointment)Session["CurrentAppointment"];
-        IsActionPlanAppointment = Valraria.Employee.ObjectType.GetObjectType(appt.Key) == 19;
+        IsActionPlanAppointment = Valraria.Employee.ObjectType.GetObjectType(appt.Key) == Valraria.Employee.ObjectType.ActionPlanAppointment;
 
         ArrayList users = new ArrayList();
 
@@ -993,21 +993,21 @@ public partial class Dialogs_TabbedDialogs_Tabs_AppointmentBasicInfo : MaxAppoin
 
     private bool IsCase(string key)
     {
-        return key != String.Empty && (Valraria.Employee.ObjectType.GetObjectType(key) == 2);
+        return key != String.Empty && (Valraria.Employee.ObjectType.GetObjectType(key) == Valraria.Employee.ObjectType.CsCase);
     }
 
     private bool IsOpportunity(string key)
     {
-        return key != String.Empty && (Valraria.Employee.ObjectType.GetObjectType(key) == 3);
+        return key != String.Empty && (Valraria.Employee.ObjectType.GetObjectType(key) == Valraria.Employee.ObjectType.Opportunity);
     }
 
     /// <summary>
-    /// Object type 4 also counts here, unlike IsCase and IsOpportunity. This lets campaign parents
+    /// Campaign also counts here, unlike IsCase and IsOpportunity. This lets campaign parents
     /// take the same branch.
     /// </summary>
     private bool IsCaseOrOpportunity(string key)
     {
-        return key != String.Empty && ((Valraria.Employee.ObjectType.GetObjectType(key) == 2) || (Valraria.Employee.ObjectType.GetObjectType(key) == 3) || (Valraria.Employee.ObjectType.GetObjectType(key) == 4));
+        return key != String.Empty && ((Valraria.Employee.ObjectType.GetObjectType(key) == Valraria.Employee.ObjectType.CsCase) || (Valraria.Employee.ObjectType.GetObjectType(key) == Valraria.Employee.ObjectType.Opportunity) || (Valraria.Employee.ObjectType.GetObjectType(key) == Valraria.Employee.ObjectType.Campaign));
     }
 
     /// <summary>
@@ -1022,7 +1022,7 @@ public partial class Dialogs_TabbedDialogs_Tabs_AppointmentBasicInfo : MaxAppoin
         {
             switch (Valraria.Employee.ObjectType.GetObjectType(ParentKey))
             {
-                case 2:
+                case Valraria.Employee.ObjectType.CsCase:
                     {
                         CSCase MyCase = MaxData.getCSCaseByKey(TabDialog.CscAccess, ParentKey);
                         if (MyCase == null)
@@ -1035,7 +1035,7 @@ public partial class Dialogs_TabbedDialogs_Tabs_AppointmentBasicInfo : MaxAppoin
                         }
                         return (MaxData.getEntryByKey(TabDialog.abEntryAccess, MyCase.ParentKey));
                     }
-                case 3:
+                case Valraria.Employee.ObjectType.Opportunity:
                     {
                         Opportunity Opp = MaxData.getOppEntryByKey(TabDialog.OppAccess, ParentKey);
                         if (Opp == null)
@@ -1048,7 +1048,7 @@ public partial class Dialogs_TabbedDialogs_Tabs_AppointmentBasicInfo : MaxAppoin
                         }
                         return (MaxData.getEntryByKey(TabDialog.abEntryAccess, Opp.ParentKey));
                     }
-                case 4:
+                case Valraria.Employee.ObjectType.Campaign:
                     {
                         return null; // can't figure out a way to link this back to entry. on callback, we try extract abentry as campaign is a possbile parent key object. it cannot be extracted.
                     }
@@ -1773,7 +1773,7 @@ public partial class Dialogs_TabbedDialogs_Tabs_AppointmentBasicInfo : MaxAppoin
 
                     if (string.Empty != lastKey)
                     {
-                        if (!IsCaseOrOpportunity(lastKey) && Valraria.Employee.ObjectType.GetObjectType(lastKey) != 9)
+                        if (!IsCaseOrOpportunity(lastKey) && Valraria.Employee.ObjectType.GetObjectType(lastKey) != Valraria.Employee.ObjectType.Task)
                         {
                             AbEntryKeys.Add(lastKey);
                         }
@@ -1783,7 +1783,7 @@ public partial class Dialogs_TabbedDialogs_Tabs_AppointmentBasicInfo : MaxAppoin
                             // Try to link appt with the task's parent if the last key is a task.
                             try
                             {
-                                if (Valraria.Employee.ObjectType.GetObjectType(lastKey) == 9)
+                                if (Valraria.Employee.ObjectType.GetObjectType(lastKey) == Valraria.Employee.ObjectType.Task)
                                 {
                                     lastKey = getTaskParentKeyByTaskKey(lastKey);
                                 }

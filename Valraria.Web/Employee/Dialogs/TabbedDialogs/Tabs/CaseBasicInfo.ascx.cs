@@ -398,7 +398,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
                 else if( TabDialog.PreviousEntryKey!="" && TabDialog.PreviousEntryKey != null )
                 {
                     // make sure that is a valid case creation
-                    if ( Valraria.Employee.ObjectType.GetObjectType(TabDialog.PreviousEntryKey) == 11 )
+                    if ( Valraria.Employee.ObjectType.GetObjectType(TabDialog.PreviousEntryKey) == Valraria.Employee.ObjectType.Contact )
                     {
                         if( CheckIfContactsParentPublic(TabDialog.PreviousEntryKey) == false )
                         {

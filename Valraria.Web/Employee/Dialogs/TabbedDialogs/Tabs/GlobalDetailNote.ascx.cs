@@ -144,21 +144,21 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs {
                     li.Selected = true;
                 }
             }
-            // Entry types 10, 11 and 12 share category lists with type 1; any type not listed
-            // falls back to 0.
+            // Companies, contacts and individuals share category lists with AbEntry; any type not
+            // listed falls back to 0.
             int objectType = 0;
             switch (ObjectType.GetObjectType(this.TabDialog.CurrentEntryKey)) {
-                case 3:
-                    objectType = 3;
+                case ObjectType.Opportunity:
+                    objectType = ObjectType.Opportunity;
                     break;
-                case 2:
-                    objectType = 2;
+                case ObjectType.CsCase:
+                    objectType = ObjectType.CsCase;
                     break;
-                case 1:
-                case 10:
-                case 11:
-                case 12:
-                    objectType = 1;
+                case ObjectType.AbEntry:
+                case ObjectType.Company:
+                case ObjectType.Contact:
+                case ObjectType.Individual:
+                    objectType = ObjectType.AbEntry;
                     break;
             }
             ownerList = opta.ReadList(note.Category.OptionListId, note.Category.FieldName, note.Category.Value, objectType);

@@ -71,13 +71,13 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs.Strategy {
 				Standing = Param2.Value;
 
 				//find it in strategy...
-				if (ObjectType.GetObjectType(Type) == 15) { //role
+				if (ObjectType.GetObjectType(Type) == ObjectType.OpportunityRole) { //role
 					// GetRole returns null when no role has this key, so an unknown key throws
 					// here.
 					OpportunityRole Role = GetRole(Strategy, Type);
 					Role.SetSelectedStanding(Standing);
 				}
-				else if (ObjectType.GetObjectType(Type) == 14) { //success factor
+				else if (ObjectType.GetObjectType(Type) == ObjectType.OpportunitySuccessFactor) { //success factor
 					OpportunitySuccessFactor SuccessFactor = GetSuccessFactor(Strategy, Type);
 					SuccessFactor.SetSelectedStanding(Standing);
 				}
@@ -157,9 +157,9 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs.Strategy {
 				
 				// Only activities and follow-ups can be completed; any other type returns without
 				// recalculating or sending anything back.
-				if ( (ObjectType.GetObjectType(type) != 17) && (ObjectType.GetObjectType(type) != 9) ) //if not an activity or follow-up return
+				if ( (ObjectType.GetObjectType(type) != ObjectType.OpportunityActivity) && (ObjectType.GetObjectType(type) != ObjectType.Task) ) //if not an activity or follow-up return
 					return;
-				if (ObjectType.GetObjectType(type) == 17) { //activity
+				if (ObjectType.GetObjectType(type) == ObjectType.OpportunityActivity) { //activity
 					OpportunityActivity Activity = GetActivityByKey(Strategy, type);
 					// Only the exact string "true" marks it done; any other value, including
 					// "True", stores 0.

@@ -612,15 +612,15 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs.Strategy
 
 			if (CurrentMode == EditMode.Add)
 			{
-				// For a key of object type 16, the step is looked up directly. For type 17, the
+				// For a step's key, the step is looked up directly. For an activity's key, the
 				// step is found as the one whose activities contain that key.
 				string currentStepKey = Request["stepkey"];
 				OpportunityStep foundStep = null;
-				if (ObjectType.GetObjectType(currentStepKey) == 16)
+				if (ObjectType.GetObjectType(currentStepKey) == ObjectType.OpportunityStep)
 				{
 					foundStep = StrategySession.GetStepByKey(this, currentStepKey);
 				}
-				else if (ObjectType.GetObjectType(currentStepKey) == 17)
+				else if (ObjectType.GetObjectType(currentStepKey) == ObjectType.OpportunityActivity)
 				{
 					foreach (OpportunityStep step2 in CurrentStrategy.Steps)
 					{

@@ -148,9 +148,9 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs.Strategy {
         
         private void DefineParent(string pKey) {
             ParentKey = pKey;
-            // Keys of object type 15 are looked up as roles. Every other key is treated as a
+            // A role's key is looked up as a role. Every other key is treated as a
             // success factor.
-            if (global::Valraria.Employee.ObjectType.GetObjectType(pKey) == 15) {
+            if (global::Valraria.Employee.ObjectType.GetObjectType(pKey) == global::Valraria.Employee.ObjectType.OpportunityRole) {
                 CurrentRole = StrategySession.GetRoleByKey(this, pKey);
                 return;
             }
