@@ -324,8 +324,8 @@ namespace Valraria.Employee
 			ConfigSettingList list = oCfgAcc.ReadList(searchString);
 			foreach(ConfigSetting configEntry in list)
 			{
-				string sTaskCode = (string)configEntry.TaskCode.Value;
-				string sKeyCode = (string)configEntry.KeyCode.Value;
+				string sTaskCode = configEntry.TaskCode.Value;
+				string sKeyCode = configEntry.KeyCode.Value;
 
 				if(string.Compare(sTaskCode, userId, true) != 0)
 				{ // global entry
@@ -949,7 +949,7 @@ namespace Valraria.Employee
 			{
 				if (ab.Key == sAddressBookKey)
 				{
-					return (string)ab.Name.Value;
+					return ab.Name.Value;
 				}
 			}
 

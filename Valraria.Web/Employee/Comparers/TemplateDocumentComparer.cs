@@ -13,7 +13,7 @@ namespace Valraria.Employee.Comparers
 		public int Compare(TemplateDocument x, TemplateDocument y)
 		{
 			// Templates sort by their Description text.
-			return System.Collections.Comparer.DefaultInvariant.Compare((string)x.Description.Value,(string)y.Description.Value);
+			return System.Collections.Comparer.DefaultInvariant.Compare(x.Description.Value,y.Description.Value);
 		}
 	}
 }

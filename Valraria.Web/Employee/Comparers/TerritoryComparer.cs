@@ -13,7 +13,7 @@ namespace Valraria.Employee.Comparers
 		public int Compare(Territory x, Territory y)
 		{
 			// Territories sort by AlternateSortValue as a string, so "10" precedes "9".
-			return System.Collections.Comparer.DefaultInvariant.Compare((string)x.AlternateSortValue.Value,(string)y.AlternateSortValue.Value);
+			return System.Collections.Comparer.DefaultInvariant.Compare(x.AlternateSortValue.Value,y.AlternateSortValue.Value);
 		}
 	}
 

@@ -345,7 +345,7 @@ namespace Valraria.Employee.Dialogs.Calendar
 			//check session
 			try
 			{
-				LoginString = (string) UserAccess.CheckLogin(this);
+				LoginString = UserAccess.CheckLogin(this);
 				m_maxAb = Session["maxAb"] as AddressBookMaster;
 				this.CurrentUser = Session["loggedInUser"] as User;
 			}
@@ -1720,7 +1720,7 @@ namespace Valraria.Employee.Dialogs.Calendar
 			{
 				if (appLocation.SelectedItem.Value != appLocation.SelectedItem.Text)
 				{
-					AppMember loc = new AppMember((string) appLocation.SelectedValue);
+					AppMember loc = new AppMember(appLocation.SelectedValue);
 					currentAppt.Locations.Add(loc);	
 				} 
 				else 

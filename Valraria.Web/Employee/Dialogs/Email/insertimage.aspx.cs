@@ -203,7 +203,7 @@ namespace Valraria.Employee.Dialogs.Email
         private void CheckFileSize()
         {
             long fileSize;
-            fileSize = (long)this.imageFile.FileContent.Length;
+            fileSize = this.imageFile.FileContent.Length;
             int attachmentSize = 4 * 1024;
             if (ConfigurationSettings.AppSettings["EmailAttachmentLimitSizeInKB"] != null)
             {

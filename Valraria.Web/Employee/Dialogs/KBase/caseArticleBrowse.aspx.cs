@@ -504,7 +504,7 @@ namespace Valraria.Employee.Dialogs.KBase
 					{
 						string fromDate = MaxData.ParseStringToMxDate(tBox.Text);
 						string toDate = MaxData.ParseStringToMxDate(tBox.Text);
-						ConcatenateSearchString( (string) Search.RANGE(SearchKeyword, fromDate, toDate));
+						ConcatenateSearchString( Search.RANGE(SearchKeyword, fromDate, toDate));
 					}
 					catch
 					{
@@ -519,11 +519,11 @@ namespace Valraria.Employee.Dialogs.KBase
 					// The owner box holds a key; the search compares against the user id it maps
 					// to.
 					string owner = MaxData.GetUserIDByKey(this, uAccess, tBox.Text);
-					ConcatenateSearchString( (string) Search.EQ(SearchKeyword, owner));
+					ConcatenateSearchString( Search.EQ(SearchKeyword, owner));
 				}
 				else
 				{
-					ConcatenateSearchString((string) Search.EQ(SearchKeyword, tBox.Text));
+					ConcatenateSearchString(Search.EQ(SearchKeyword, tBox.Text));
 				}
 			}
 		}
@@ -532,7 +532,7 @@ namespace Valraria.Employee.Dialogs.KBase
 		{
 		
 			if (!IsEmpty(ddl))
-				ConcatenateSearchString( (string) Search.EQ(SearchKeyword, ddl.SelectedValue));
+				ConcatenateSearchString( Search.EQ(SearchKeyword, ddl.SelectedValue));
 		}
 
 		private void AddListToSearch(TextBox tBox, string SearchKeyword, int udfId)
@@ -554,7 +554,7 @@ namespace Valraria.Employee.Dialogs.KBase
 
 					for (int i=0; i < list.Items.Count; i++)
 					{
-						ConcatenateSearchString( (string) Search.EQ(SearchKeyword, list.Items[i].FieldValue));
+						ConcatenateSearchString( Search.EQ(SearchKeyword, list.Items[i].FieldValue));
 					}
 				}
 			}

@@ -339,7 +339,7 @@ namespace Valraria.Employee.Dialogs.Preferences
                 if (resultLst.Count > 0)
                 {
                     ConfigSetting resultSetting = resultLst[0];
-                    intOutWidth = (int)resultSetting.IntegerValue.Value;
+                    intOutWidth = resultSetting.IntegerValue.Value;
                 }
             }
             catch (Exception)

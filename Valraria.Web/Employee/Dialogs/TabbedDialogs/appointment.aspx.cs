@@ -420,7 +420,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs
                     // address-book entries.
                     if (apptList[0].ParentKey.Value.Length > 0)
                     {
-                        appt = new Appointment((string)apptList[0].ParentKey.Value);
+                        appt = new Appointment(apptList[0].ParentKey.Value);
                     }
                     else
                     {
@@ -436,7 +436,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs
                     {
                         // Copies every attendee except the logged-in user. The user is added back
                         // in PrepareNewAppointment when the calendar user is the same person.
-                        if ((string)appmember.Key != (string)((User)Session["loggedInUser"]).Key)
+                        if (appmember.Key != ((User)Session["loggedInUser"]).Key)
                         {
                             appt.Users.Add(appmember);
                         }
@@ -450,7 +450,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs
                 {
                     if (tasks[0].ParentKey.Value.Length > 0)
                     {
-                        appt = new Appointment((string)tasks[0].ParentKey.Value);
+                        appt = new Appointment(tasks[0].ParentKey.Value);
                     }
                     else
                     {

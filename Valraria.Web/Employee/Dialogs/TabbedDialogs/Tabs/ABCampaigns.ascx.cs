@@ -309,7 +309,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
                         TabDialog    = (Valraria.Web.UI.MaxTabbedDialog) Parent.Parent.Parent;
                         // The key and the Edit mode must be set before refreshing, since
                         // RefreshContent picks the display from the mode.
-                        SelectedKey  = (string) campaignsGrid.CurrentKey;
+                        SelectedKey  = campaignsGrid.CurrentKey;
                         TabDialog.Mode = Valraria.Web.UI.MaxTabbedDialogMode.Edit;
                         OnContentUpdate ();
                         RefreshContent ();

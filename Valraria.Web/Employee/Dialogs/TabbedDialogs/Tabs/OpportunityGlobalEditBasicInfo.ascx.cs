@@ -727,7 +727,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
             // New is sent to the client as "-1". Other statuses are converted to native codes for
             // the script.
             if (CurrentOpportunity.Status.Value != (int)OppStatus.RealStatus.statusNew)
-                hidStatus.Value = OppStatus.RealToNative((int)CurrentOpportunity.Status.Value).ToString();
+                hidStatus.Value = OppStatus.RealToNative(CurrentOpportunity.Status.Value).ToString();
             else
                 hidStatus.Value = "-1";
 

@@ -248,11 +248,11 @@ public class Dialogs_TabbedDialogs_Tabs_SetupUDFs_UDFTableItems : Valraria.Emplo
   private void EnableButtons()
   {
     // The ModifyAccess value is used in the client side function closeDialog()
-    ModifyAccess.Value = (((bool)CurrentUser.Rights.SetupUdfModify.Value && (bool) HasFullAccess).ToString().ToLower());
+    ModifyAccess.Value = ((CurrentUser.Rights.SetupUdfModify.Value && HasFullAccess).ToString().ToLower());
 
     if (SelectedKey == "")
     {
-      imgLinkAddItem.Enabled = (bool) CurrentUser.Rights.SetupUdfInsert.Value;
+      imgLinkAddItem.Enabled = CurrentUser.Rights.SetupUdfInsert.Value;
       imgLinkAddItem.OnClientClick = imgLinkAddItem.Enabled ? "return addUdfItem();" : "return false;";
 
       imgLinkDelete.Enabled = false;
@@ -266,18 +266,18 @@ public class Dialogs_TabbedDialogs_Tabs_SetupUDFs_UDFTableItems : Valraria.Emplo
     }
     else
     {
-      imgLinkAddItem.Enabled = (bool) CurrentUser.Rights.SetupUdfInsert.Value  && (bool) HasFullAccess && !CurrentUdf.GetType().Equals(typeof(Valraria.Data.UdfSetupYesNoTable));
+      imgLinkAddItem.Enabled = CurrentUser.Rights.SetupUdfInsert.Value  && HasFullAccess && !CurrentUdf.GetType().Equals(typeof(Valraria.Data.UdfSetupYesNoTable));
       imgLinkAddItem.OnClientClick = imgLinkAddItem.Enabled ? "return addUdfItem();" : "return false;";
 
-      imgLinkDelete.Enabled = (bool) CurrentUser.Rights.SetupUdfDelete.Value && (bool) HasFullAccess && !CurrentUdf.GetType().Equals(typeof(Valraria.Data.UdfSetupYesNoTable));
+      imgLinkDelete.Enabled = CurrentUser.Rights.SetupUdfDelete.Value && HasFullAccess && !CurrentUdf.GetType().Equals(typeof(Valraria.Data.UdfSetupYesNoTable));
       imgLinkDelete.OnClientClick = imgLinkDelete.Enabled ? "return confirmDelete();" : "return false;";
 
       imgLinkMoveUp.Enabled = (ItemsGrid.SelectedIndex > 0)
-        && (bool) CurrentUser.Rights.SetupUdfModify.Value && (bool) HasFullAccess;
+        && CurrentUser.Rights.SetupUdfModify.Value && HasFullAccess;
 
       imgLinkMoveDown.Enabled = (ItemsGrid.SelectedIndex < (ItemsGrid.Rows.Count - 1))
         && (ItemsGrid.SelectedIndex > -1)
-        && (bool) CurrentUser.Rights.SetupUdfModify.Value && (bool) HasFullAccess;
+        && CurrentUser.Rights.SetupUdfModify.Value && HasFullAccess;
     }
     DeleteMessage.Value = string.Format(m_StrResMgr.GetString(-1, "MSG_UDF_DEL_CONFIRM"), GetEntryTypeFriendlyName());
 
