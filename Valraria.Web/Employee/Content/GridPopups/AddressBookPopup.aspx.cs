@@ -126,10 +126,10 @@ public partial class Content_GridPopups_AddressBookPopup : Page
             // The three e-mail addresses and the website come from user-defined fields looked up
             // by these fixed IDs, not from fields on the entry. The descriptions still come from
             // the entry's EmailAddress1..3Description fields.
-            emailTop = UdfManager.GetMyUdfByID(udfDefs, 58850);
-            website = UdfManager.GetMyUdfByID(udfDefs, 58851);
-            emailMiddle = UdfManager.GetMyUdfByID(udfDefs, 58852);
-            emailBottom = UdfManager.GetMyUdfByID(udfDefs, 58853);
+            emailTop = UdfManager.GetMyUdfByID(udfDefs, UdfManager.UDFID_EMAIL_ADDRESS);
+            website = UdfManager.GetMyUdfByID(udfDefs, UdfManager.UDFID_WEB_SITE);
+            emailMiddle = UdfManager.GetMyUdfByID(udfDefs, UdfManager.UDFID_EMAIL_ADDRESS2);
+            emailBottom = UdfManager.GetMyUdfByID(udfDefs, UdfManager.UDFID_EMAIL_ADDRESS3);
 
             string emailsTable =
                 "<table class='emailstable' cellspacing=0>" +

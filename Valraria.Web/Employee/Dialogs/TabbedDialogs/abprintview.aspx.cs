@@ -306,10 +306,10 @@ public class ABPrintView : Valraria.Employee.MaxData
     {
         string strOtherInfo = "";
 
-        Em1 = UdfManager.GetMyUdfByID(udfDefList, 58850);
-        webSite = UdfManager.GetMyUdfByID(udfDefList, 58851);
-        Em2 = UdfManager.GetMyUdfByID(udfDefList, 58852);
-        Em3 = UdfManager.GetMyUdfByID(udfDefList, 58853);
+        Em1 = UdfManager.GetMyUdfByID(udfDefList, UdfManager.UDFID_EMAIL_ADDRESS);
+        webSite = UdfManager.GetMyUdfByID(udfDefList, UdfManager.UDFID_WEB_SITE);
+        Em2 = UdfManager.GetMyUdfByID(udfDefList, UdfManager.UDFID_EMAIL_ADDRESS2);
+        Em3 = UdfManager.GetMyUdfByID(udfDefList, UdfManager.UDFID_EMAIL_ADDRESS3);
 
         strOtherInfo = "<table width=\"100%\"><tr><td colspan=2>" + m_StrResMgr.GetString(-1, "GEN_ABOOK_PHONE_NUM") +
             "</td></tr>";
@@ -439,7 +439,7 @@ public class ABPrintView : Valraria.Employee.MaxData
         }
 
         //DO_NOT_CALL
-        MyUdf m4 = UdfManager.GetMyUdfByID(sysUdfDefList, 59900);
+        MyUdf m4 = UdfManager.GetMyUdfByID(sysUdfDefList, UdfManager.UDFID_MAX_EXCHANGE);
         if (!IsContact(CurrentEntry) && m4 != null && m4.FieldKey != null)
         {
             sb = sb.Append(KeyFieldLine(m4.definition));

@@ -685,10 +685,10 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
                     udfDefList = dbRead.GetUdfDefList(EntryAddDefaultEntryKey, true, forceRead);
                     Trace.Write("PrepareUdfLists:: Got Regular UDFs");
 
-                    CurrentEntry.SetBasicFieldMandatoryProperty(Valraria.Employee.UdfManager.GetMyUdfByID(udfDefList, 58850).definition);
-                    CurrentEntry.SetBasicFieldMandatoryProperty(Valraria.Employee.UdfManager.GetMyUdfByID(udfDefList, 58852).definition);
-                    CurrentEntry.SetBasicFieldMandatoryProperty(Valraria.Employee.UdfManager.GetMyUdfByID(udfDefList, 58853).definition);
-                    CurrentEntry.SetBasicFieldMandatoryProperty(Valraria.Employee.UdfManager.GetMyUdfByID(udfDefList, 58851).definition);
+                    CurrentEntry.SetBasicFieldMandatoryProperty(Valraria.Employee.UdfManager.GetMyUdfByID(udfDefList, Valraria.Employee.UdfManager.UDFID_EMAIL_ADDRESS).definition);
+                    CurrentEntry.SetBasicFieldMandatoryProperty(Valraria.Employee.UdfManager.GetMyUdfByID(udfDefList, Valraria.Employee.UdfManager.UDFID_EMAIL_ADDRESS2).definition);
+                    CurrentEntry.SetBasicFieldMandatoryProperty(Valraria.Employee.UdfManager.GetMyUdfByID(udfDefList, Valraria.Employee.UdfManager.UDFID_EMAIL_ADDRESS3).definition);
+                    CurrentEntry.SetBasicFieldMandatoryProperty(Valraria.Employee.UdfManager.GetMyUdfByID(udfDefList, Valraria.Employee.UdfManager.UDFID_WEB_SITE).definition);
 
                     sysUdfDefList = dbRead.GetSysUdfDefList(CurrentEntry.Key, true, forceRead);
                     SetSystemFieldMandatoryProperty(sysUdfDefList, 59900);
@@ -971,10 +971,10 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
         private void OtherInfo_View()
         {
             string fieldValue = "";
-            Em1 = Valraria.Employee.UdfManager.GetMyUdfByID(udfDefList, 58850);
-            webSite = Valraria.Employee.UdfManager.GetMyUdfByID(udfDefList, 58851);
-            Em2 = Valraria.Employee.UdfManager.GetMyUdfByID(udfDefList, 58852);
-            Em3 = Valraria.Employee.UdfManager.GetMyUdfByID(udfDefList, 58853);
+            Em1 = Valraria.Employee.UdfManager.GetMyUdfByID(udfDefList, Valraria.Employee.UdfManager.UDFID_EMAIL_ADDRESS);
+            webSite = Valraria.Employee.UdfManager.GetMyUdfByID(udfDefList, Valraria.Employee.UdfManager.UDFID_WEB_SITE);
+            Em2 = Valraria.Employee.UdfManager.GetMyUdfByID(udfDefList, Valraria.Employee.UdfManager.UDFID_EMAIL_ADDRESS2);
+            Em3 = Valraria.Employee.UdfManager.GetMyUdfByID(udfDefList, Valraria.Employee.UdfManager.UDFID_EMAIL_ADDRESS3);
 
             //
             // First column: phone numbers
@@ -1385,7 +1385,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
             BindField(labelLeadStatus, fieldLeadStatus, udfLeadStatus);
             FlattenUDFControl(labelLeadStatus, fieldLeadStatus, buttonLeadStatus, udfLeadStatus.definition);
             // Max Exchange Distribution - issue-add max exchange distributions in both cases - begin
-            MyUdf udfMaxExchDist = Valraria.Employee.UdfManager.GetMyUdfByID(sysUdfDefList, 59900);
+            MyUdf udfMaxExchDist = Valraria.Employee.UdfManager.GetMyUdfByID(sysUdfDefList, Valraria.Employee.UdfManager.UDFID_MAX_EXCHANGE);
 
             if (!MaxData.IsContact(CurrentEntry) && udfMaxExchDist != null && udfMaxExchDist.FieldKey != null)
             {
@@ -1572,10 +1572,10 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
         {
             this.buttonEmails.Attributes.Add("onclick", "return openDefaultEmail('" + this.ClientID + "','" + Server.UrlEncode(CurrentEntry.Key) + "')");
 
-            Em1 = Valraria.Employee.UdfManager.GetMyUdfByID(udfDefList, 58850);
-            webSite = Valraria.Employee.UdfManager.GetMyUdfByID(udfDefList, 58851);
-            Em2 = Valraria.Employee.UdfManager.GetMyUdfByID(udfDefList, 58852);
-            Em3 = Valraria.Employee.UdfManager.GetMyUdfByID(udfDefList, 58853);
+            Em1 = Valraria.Employee.UdfManager.GetMyUdfByID(udfDefList, Valraria.Employee.UdfManager.UDFID_EMAIL_ADDRESS);
+            webSite = Valraria.Employee.UdfManager.GetMyUdfByID(udfDefList, Valraria.Employee.UdfManager.UDFID_WEB_SITE);
+            Em2 = Valraria.Employee.UdfManager.GetMyUdfByID(udfDefList, Valraria.Employee.UdfManager.UDFID_EMAIL_ADDRESS2);
+            Em3 = Valraria.Employee.UdfManager.GetMyUdfByID(udfDefList, Valraria.Employee.UdfManager.UDFID_EMAIL_ADDRESS3);
 
             BindField(null, fieldPhone1Description, CurrentEntry.Phone1Description);
             BindField(null, fieldPhone2Description, CurrentEntry.Phone2Description);
@@ -2158,10 +2158,10 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
                 //
                 // E-mail addresses
                 //
-                Em1 = Valraria.Employee.UdfManager.GetMyUdfByID(udfDefList, 58850);
-                Em2 = Valraria.Employee.UdfManager.GetMyUdfByID(udfDefList, 58852);
-                Em3 = Valraria.Employee.UdfManager.GetMyUdfByID(udfDefList, 58853);
-                webSite = Valraria.Employee.UdfManager.GetMyUdfByID(udfDefList, 58851);
+                Em1 = Valraria.Employee.UdfManager.GetMyUdfByID(udfDefList, Valraria.Employee.UdfManager.UDFID_EMAIL_ADDRESS);
+                Em2 = Valraria.Employee.UdfManager.GetMyUdfByID(udfDefList, Valraria.Employee.UdfManager.UDFID_EMAIL_ADDRESS2);
+                Em3 = Valraria.Employee.UdfManager.GetMyUdfByID(udfDefList, Valraria.Employee.UdfManager.UDFID_EMAIL_ADDRESS3);
+                webSite = Valraria.Employee.UdfManager.GetMyUdfByID(udfDefList, Valraria.Employee.UdfManager.UDFID_WEB_SITE);
 
                 CopyField(Em1, fieldEmail1);
                 CopyField(Em2, fieldEmail2);
@@ -2172,7 +2172,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
 
                 MyUdf udfDoNotSolicit = Valraria.Employee.UdfManager.GetMyUdfByID(sysUdfDefList, 60031);
                 MyUdf udfCategory = Valraria.Employee.UdfManager.GetMyUdfByID(sysUdfDefList, 60030);
-                MyUdf udfMaxExchDist = Valraria.Employee.UdfManager.GetMyUdfByID(sysUdfDefList, 59900);
+                MyUdf udfMaxExchDist = Valraria.Employee.UdfManager.GetMyUdfByID(sysUdfDefList, Valraria.Employee.UdfManager.UDFID_MAX_EXCHANGE);
                 CopyField(udfDoNotSolicit, fieldDoNotSolicit, true);
                 CopyField(udfCategory, fieldCategory, true);
                 CopyField(udfMaxExchDist, fieldMaxExchDist, true);

@@ -292,7 +292,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
             BindDropDownList(this.mcbEmailName_3, ab4Individual.EmailAddress3Description, isMandatory, !isMandatory, !isMandatory);
             //- Email 3
 
-            this.lblWeb.Text = UdfManager.GetMyUdfByID(TabDialog.RegularUDFs, 58851).Name;            
+            this.lblWeb.Text = UdfManager.GetMyUdfByID(TabDialog.RegularUDFs, UdfManager.UDFID_WEB_SITE).Name;            
             isMandatory = IsMandatory(udfLstComp, udfLstIndv, udfLstCont, 58851);
             hdfWebsiteMandatoryFlag.Value = isMandatory.ToString();
             BindDropDownList(this.mcbWebsite, null, isMandatory, !isMandatory, !isMandatory);
@@ -391,7 +391,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
             //- Lead Status
 
             //+ MaxEx Code
-            var udf = UdfManager.GetMyUdfByID(TabDialog.SystemUDFs, 59900);
+            var udf = UdfManager.GetMyUdfByID(TabDialog.SystemUDFs, UdfManager.UDFID_MAX_EXCHANGE);
             // A null definition hides the panel. When the definition exists, the same lookup is
             // repeated for the name and the key.
             if (udf.definition == null)
@@ -401,8 +401,8 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
             }
             else
             {
-                lblMxEx.Text = UdfManager.GetMyUdfByID(TabDialog.SystemUDFs, 59900).Name + COLON;
-                udfKey = Server.UrlEncode(UdfManager.GetMyUdfByID(TabDialog.SystemUDFs, 59900).definition.Key);
+                lblMxEx.Text = UdfManager.GetMyUdfByID(TabDialog.SystemUDFs, UdfManager.UDFID_MAX_EXCHANGE).Name + COLON;
+                udfKey = Server.UrlEncode(UdfManager.GetMyUdfByID(TabDialog.SystemUDFs, UdfManager.UDFID_MAX_EXCHANGE).definition.Key);
                 btnPickupMxEx.Attributes.Add("onclick", string.Format("return OpenTableUDFValueDlg('{0}', '{1}', 'edit', '{2}');", curEntryKey, udfKey, this.txtMxEx.ClientID));
             }
             //- MaxEx            
@@ -571,7 +571,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
             // data. Values set through the picker dialogs therefore show here.
             txtDoNot.Text   = UdfManager.GetMyUdfByID(TabDialog.SystemUDFs, 60031).DisplayValue;
             txtCategory.Text= UdfManager.GetMyUdfByID(TabDialog.SystemUDFs, 60030).DisplayValue;
-            txtMxEx.Text    = UdfManager.GetMyUdfByID(TabDialog.SystemUDFs, 59900).DisplayValue;
+            txtMxEx.Text    = UdfManager.GetMyUdfByID(TabDialog.SystemUDFs, UdfManager.UDFID_MAX_EXCHANGE).DisplayValue;
 
             // restore the hidden controls for Parter and Territory
 
@@ -651,7 +651,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
             this.RestoreLeadStatusValue();
             this.txtDoNot.Text = UdfManager.GetMyUdfByID(TabDialog.SystemUDFs, 60031).DisplayValue;
             txtCategory.Text = UdfManager.GetMyUdfByID(TabDialog.SystemUDFs, 60030).DisplayValue;
-            this.txtMxEx.Text = UdfManager.GetMyUdfByID(TabDialog.SystemUDFs, 59900).DisplayValue;
+            this.txtMxEx.Text = UdfManager.GetMyUdfByID(TabDialog.SystemUDFs, UdfManager.UDFID_MAX_EXCHANGE).DisplayValue;
             this.txtFullAccess.Text = hidFullAccess.Value;
             this.txtReadAccess.Text = hidReadAccess.Value;
         }
@@ -832,7 +832,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
             }
             else if( sender == this.btnPickupMxEx)
             {
-                MyUdf udfStack = UdfManager.GetMyUdfByID(TabDialog.SystemUDFs, 59900);
+                MyUdf udfStack = UdfManager.GetMyUdfByID(TabDialog.SystemUDFs, UdfManager.UDFID_MAX_EXCHANGE);
                 txtMxEx.Text = udfStack.DisplayValue;
                 foreach (UdfDefinition definition in TabDialog.SystemUDFs)
                     if (definition.TypeId == 59900)

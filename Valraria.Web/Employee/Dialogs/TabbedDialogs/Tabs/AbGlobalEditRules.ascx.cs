@@ -45,7 +45,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
                 }
 
 
-                MyUdf mxexUdf = UdfManager.GetMyUdfByID(TabDialog.SystemUDFs, 59900);
+                MyUdf mxexUdf = UdfManager.GetMyUdfByID(TabDialog.SystemUDFs, UdfManager.UDFID_MAX_EXCHANGE);
                 // When the field has no definition, the whole section is hidden. The mandatory
                 // check is reached only when a definition exists.
                 if (mxexUdf.definition == null)
@@ -80,7 +80,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
 
                 lblDoNot.Text = UdfManager.GetMyUdfByID(TabDialog.SystemUDFs, 60031).Name;
                 lblCategory.Text = UdfManager.GetMyUdfByID(TabDialog.SystemUDFs, 60030).Name;
-                lblMaxEx.Text = UdfManager.GetMyUdfByID(TabDialog.SystemUDFs, 59900).Name;
+                lblMaxEx.Text = UdfManager.GetMyUdfByID(TabDialog.SystemUDFs, UdfManager.UDFID_MAX_EXCHANGE).Name;
 
                 AbEntry ab = new AbEntry();
                 // Field labels depend on the address book held in the session, so the access
