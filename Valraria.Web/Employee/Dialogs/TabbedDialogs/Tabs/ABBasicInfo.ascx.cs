@@ -1064,10 +1064,8 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
 
             StringBuilder strbldFieldValue = new StringBuilder("");
 
-            // issue + DefaultEntry begin
             strbldFieldValue = strbldFieldValue.Append("<table class=\"section_inner\">");
             Valraria.Data.UserAccess userAccess = TabDialog.Master.CreateUserAccess(TabDialog.LoginString);
-            // issue + DefaultEntry end
 
             MyUdf udfDoNotSolicit = Valraria.Employee.UdfManager.GetMyUdfByID(sysUdfDefList, 60031);
             strbldFieldValue = strbldFieldValue.Append(KeyFieldLine(udfDoNotSolicit.definition));
@@ -1274,7 +1272,6 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
                     }
 
                     //
-                    // issue + DefaultEntry begin
                     // if Full access value is not valid, set it to MULTI
                     if (ObjectType.GetObjectType(this.ddlFullAccess.SelectedValue) == ObjectType.Group
                         && !this.groupAccess.IsMemberOf(this.ddlFullAccess.SelectedValue, this.TabDialog.CurrentUser.Key))
@@ -1282,7 +1279,6 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
                         ddlFullAccess.Enabled = false;
                         ddlFullAccess.CssClass = "toolbar_entry_white";
                     }
-                    // issue + DefaultEntry end
 
                     //
                     //  if AllowPrivateEntries right is not enabled.
@@ -1376,7 +1372,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
                 LeadFieldSection.Visible = false;
             }
 
-            // Lead status UDFs -- issue-new Lead Status in both cases - begin
+            // Lead status UDFs
             MyUdf udfLeadStatus = Valraria.Employee.UdfManager.GetMyUdfByID(udfDefList, 57998);
             if (udfLeadStatus != null && udfLeadStatus.FieldKey != null)
             {
@@ -1384,7 +1380,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
             }
             BindField(labelLeadStatus, fieldLeadStatus, udfLeadStatus);
             FlattenUDFControl(labelLeadStatus, fieldLeadStatus, buttonLeadStatus, udfLeadStatus.definition);
-            // Max Exchange Distribution - issue-add max exchange distributions in both cases - begin
+            // Max Exchange Distribution
             MyUdf udfMaxExchDist = Valraria.Employee.UdfManager.GetMyUdfByID(sysUdfDefList, Valraria.Employee.UdfManager.UDFID_MAX_EXCHANGE);
 
             if (!MaxData.IsContact(CurrentEntry) && udfMaxExchDist != null && udfMaxExchDist.FieldKey != null)
@@ -1425,7 +1421,6 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
                 buttonMaxExchDist.Visible = false;
                 fieldMaxExchDist.Visible = false;
             }
-            ///-- issue-new Lead Status in both cases -- end
             strbldFieldValue = strbldFieldValue.Append("</table>");
             lblContactDetails.Text = strbldFieldValue.ToString();
 
@@ -1695,7 +1690,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
 
                         if (udfDef.TypeId < -800)
                         {
-                            // issue: if double-clicking on DefaultEntry: UdfOwnerKey is not GeneralizeKey(currentEntryKey)
+                            // If double-clicking on DefaultEntry: UdfOwnerKey is not GeneralizeKey(currentEntryKey)
                             field.DisplayValue = MaxData.GetIDentification(CurrentEntry);
                             fieldButton.Enabled = false;
                         }
@@ -2114,7 +2109,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
                 else if (MaxData.IsDefaultEntry(CurrentEntry))
                 {
                     //
-                    // issue + DefaultEntry: here some lost fields are added.
+                    // DefaultEntry: here some lost fields are added.
                     //
                     CopyField(((DefaultEntry)CurrentEntry).CompanyName, fieldCompanyName);
                     CopyField(((DefaultEntry)CurrentEntry).MrMs, fieldTitleCmb);
@@ -2168,7 +2163,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
                 CopyField(Em3, fieldEmail3);
                 CopyField(webSite, fieldWebsite);
 
-                // issue-newcase: in edit page another entity is saved.
+                // In the edit page another entity is saved.
 
                 MyUdf udfDoNotSolicit = Valraria.Employee.UdfManager.GetMyUdfByID(sysUdfDefList, 60031);
                 MyUdf udfCategory = Valraria.Employee.UdfManager.GetMyUdfByID(sysUdfDefList, 60030);

@@ -482,7 +482,6 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
                     btnSubTabUDFs.Visible = false;
                 }
 
-                //Bug_34130
                 if (!currentUser.Rights.AllowPrivateEntries.Value)
                 {
                     btnFullAccess.Enabled = false;
