@@ -169,15 +169,15 @@ namespace Valraria.Employee
 		{
 			GroupMemberList grpMembers = null;
 			string sKey = "GroupMemberList" + grpKey;
-			object tmpGrpMembers = Session[sKey];
-			if (tmpGrpMembers == null)
+			object cachedMembers = Session[sKey];
+			if (cachedMembers == null)
 			{
 				grpMembers = groupAccess.GetGroupMemberList(grpKey);
 				Session[sKey] = grpMembers;
 			}
 			else
 			{
-				grpMembers = (GroupMemberList) tmpGrpMembers;
+				grpMembers = (GroupMemberList) cachedMembers;
 			}
 			return grpMembers;
 		}

@@ -366,16 +366,16 @@ public class Dialogs_ColoringRules_ColoringRuleProperties : System.Web.UI.Page, 
                 ValueSet valueSet = (ValueSet)tempFilters[0];
 
                 //Both NonQuotedFrom, NonQuotedFrom from MxBooleanField Eg:('U') 
-                string temp = ((ValueRange)valueSet.Values[0]).NonQuotedFrom;
+                string condition = ((ValueRange)valueSet.Values[0]).NonQuotedFrom;
 
                 // For table and boolean fields the stored condition comes from the upper end of
                 // the range, not the lower end.
                 if (valueSet.IsTable || valueSet.IsBoolean)
                 {
-                    temp = ((ValueRange)valueSet.Values[0]).NonQuotedTo;
+                    condition = ((ValueRange)valueSet.Values[0]).NonQuotedTo;
                 }
                 string display = valueSet.BuildListItem();
-                ListItem Item = new ListItem(display, item.Key + "|" + IntToRgb(item.TextColor) + "|" + IntToRgb(item.BackColor) + "|" + temp + "|" + item.Priority);
+                ListItem Item = new ListItem(display, item.Key + "|" + IntToRgb(item.TextColor) + "|" + IntToRgb(item.BackColor) + "|" + condition + "|" + item.Priority);
                 RuleDataListBox.Items.Add(Item);
 
                 // The match field is taken from the first row only. All rows of a rule share one
@@ -512,16 +512,16 @@ public class Dialogs_ColoringRules_ColoringRuleProperties : System.Web.UI.Page, 
 
          string selectedKey = LastResultKey.Value;
         string value;
-        string[] tmp;
+        string[] parts;
 
         // The match is on the first '|' part of the item value, the key. Only the first matching
         // item is removed.
         foreach (ListItem item in RuleDataListBox.Items)
         {
             value = item.Value;
-            tmp = value.Split('|');
+            parts = value.Split('|');
 
-            if (selectedKey == tmp[0])
+            if (selectedKey == parts[0])
             {
                 RuleDataListBox.Items.Remove(item);
                 RuleCriteriaSize.Value = RuleDataListBox.Items.Count.ToString();
@@ -610,18 +610,18 @@ public class Dialogs_ColoringRules_ColoringRuleProperties : System.Web.UI.Page, 
         GetCurrentField();
 
         string value;
-        string[] tmp;
+        string[] parts;
 
         foreach (ListItem item in RuleDataListBox.Items)
         {
             value = item.Value;
-            tmp = value.Split('|');
+            parts = value.Split('|');
 
-            if (selectedKey == tmp[0])
+            if (selectedKey == parts[0])
             {
                 // Keeps the original priority, the fifth part, and replaces the colours and
                 // condition.
-                item.Value = selectedKey + "|" + TxTColor + "|" + BackColor + "|" + ConditionValue + "|" + tmp[4];
+                item.Value = selectedKey + "|" + TxTColor + "|" + BackColor + "|" + ConditionValue + "|" + parts[4];
                 item.Text = this.CurrentField.Label + " = '" + Condition + "'";
                 break;
             }
@@ -844,34 +844,34 @@ public class Dialogs_ColoringRules_ColoringRuleProperties : System.Web.UI.Page, 
         int idx = 0;
 
         string value;
-        string[] tmp;
+        string[] parts;
 
         foreach (ListItem item in RuleDataListBox.Items)
         {
             
             value = item.Value;
-            tmp = value.Split('|');
-            string key = tmp[0];
-            string textColor = tmp[1];
-            string backColor = tmp[2];
-            string condition = tmp[3];
+            parts = value.Split('|');
+            string key = parts[0];
+            string textColor = parts[1];
+            string backColor = parts[2];
+            string condition = parts[3];
             string sql = string.Empty;
 
             ArrayList ValueSetArray = new ArrayList();
-            ValueSet temp;
-            temp = new ValueSet(this.CurrentField, m_StrResMgr);
+            ValueSet valueSet;
+            valueSet = new ValueSet(this.CurrentField, m_StrResMgr);
 
             // Table and date fields use the condition as both ends of the range. Other fields use
             // it as the lower end only.
-            if (temp.IsTable || temp.IsDate)
+            if (valueSet.IsTable || valueSet.IsDate)
             {
-                temp.Add(condition, condition);
+                valueSet.Add(condition, condition);
             }
             else
             {
-                temp.Add(condition, string.Empty);
+                valueSet.Add(condition, string.Empty);
             }
-            ValueSetArray.Add(temp);
+            ValueSetArray.Add(valueSet);
             AdvancedSearch AdvSearch = new AdvancedSearch(new MaxDataContainer(this, mda.Master, mda.LoginString, mda.CurrentUser));
 
             sql = AdvSearch.ConstructFieldsSearchString(true, ValueSetArray);

@@ -140,11 +140,11 @@ public partial class Dialogs_PhoneDailer_PhoneCallResult : System.Web.UI.Page {
                 foreach (UdfSetupTableItem udfSetupTableItem in udfSetupTableItemlist) {
                     lbResults.Items.Add(new ListItem(udfSetupTableItem.Name.Value, udfSetupTableItem.Key));
                     resultKeyArray += string.Format("\"{0}\",", udfSetupTableItem.Key);
-                    string tmp = udfSetupTableItem.Name.Value;
-                    if (tmp.Contains("\\") || tmp.Contains("\"")) {
-                        tmp = MaxData.ProcessString(tmp);
+                    string itemName = udfSetupTableItem.Name.Value;
+                    if (itemName.Contains("\\") || itemName.Contains("\"")) {
+                        itemName = MaxData.ProcessString(itemName);
                     }
-                    resultNameArray += string.Format("\"{0}\",", tmp);
+                    resultNameArray += string.Format("\"{0}\",", itemName);
                 }
                 resultKeyArray = resultKeyArray.Substring(0, resultKeyArray.Length - 1);
                 resultNameArray = resultNameArray.Substring(0, resultNameArray.Length - 1);
