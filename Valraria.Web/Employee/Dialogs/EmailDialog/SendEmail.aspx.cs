@@ -1201,10 +1201,9 @@ namespace Valraria.Employee.Dialogs.EmailDialog
 
 		private bool EvenNumberOfDoubleQuote(string s)
 		{
-			string tmpString = s;
 			// Split gives one more piece than there are quotes. For example, "\"a\" b" splits into
 			// 3 pieces, which is 2 quotes and therefore even.
-			int count = tmpString.Split('"').Length - 1;
+			int count = s.Split('"').Length - 1;
 			if (count%2 == 0)
 				return true;
 			else

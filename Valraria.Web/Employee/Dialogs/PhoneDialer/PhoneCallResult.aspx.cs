@@ -265,8 +265,7 @@ public partial class Dialogs_PhoneDailer_PhoneCallResult : System.Web.UI.Page {
         string sPhoneNumber = "";
         if (! sSelectedPhoneNumber.EndsWith("")) {
             sPhoneDescription = sSelectedPhoneNumber.Substring(0, sSelectedPhoneNumber.IndexOf("'") - 1);
-            string temp = sSelectedPhoneNumber.Substring(sSelectedPhoneNumber.IndexOf("'"));
-            sPhoneNumber = temp.Trim(new char[] { '\'' });
+            sPhoneNumber = sSelectedPhoneNumber.Substring(sSelectedPhoneNumber.IndexOf("'")).Trim(new char[] { '\'' });
         } else {
             sPhoneDescription = currentAbEntry.Phone1Description.Value;
             sPhoneNumber = currentAbEntry.Phone1.Value;

@@ -1684,10 +1684,9 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
             {
                 if ( tBox.Text.Trim() != String.Empty )
                 {
-                    string tmptxtValue = tBox.Text;
                     try
                     {
-                        field.Value = Valraria.Employee.MaxData.ParseStringToMxDateTime(tmptxtValue);
+                        field.Value = Valraria.Employee.MaxData.ParseStringToMxDateTime(tBox.Text);
                     }
                     catch( Exception )
                     {
