@@ -240,12 +240,12 @@ namespace Valraria.Employee
         public static string findParentNameOfContact(AbEntryAccess eAccess, AbEntry entry)
         {
             int nObjectType = ObjectType.GetObjectType(entry.Key);
-            // Object types 11 and 12 are taken as contact and individual here. Any other type
+            // Only contacts and individuals get their own handling here. Any other type
             // falls back to the entry's FullName.
-            if (nObjectType == 11)
+            if (nObjectType == ObjectType.Contact)
                 return findParentNameOfContact(eAccess, (Contact) entry);
             
-            if (nObjectType == 12)
+            if (nObjectType == ObjectType.Individual)
                 return getEntryName((AbEntry) (Individual) entry);
 
             return entry.FullName.Value;

@@ -123,7 +123,7 @@ namespace Valraria.Employee
 					string sKey = Server.UrlDecode( Request.QueryString["selectedkey"].ToString() ).Replace("&plus;", "+").Replace(" ", "+");
                     
 					//determine if this is a search catalog first, if so, need to refresh ab with the SEARCHCATALOG's search string
-                    if (ObjectType.IsForObject(sKey, 22))
+                    if (ObjectType.IsForObject(sKey, ObjectType.SearchCatalog))
 					{
 						ValrariaDataAccess mda = new ValrariaDataAccess(this.Page);
 						Session["_ab_searchstring"] = mda.SearchCatalogAccess.ReadSearchString(sKey);

@@ -382,7 +382,7 @@ namespace Valraria.Employee.Content
             string newlyAddedId = "";
 
             // when new entry is added - 
-            if (Session["newlyAddedEntryKey"] != null && ObjectType.IsForObject(Session["newlyAddedEntryKey"] as string, 3))
+            if (Session["newlyAddedEntryKey"] != null && ObjectType.IsForObject(Session["newlyAddedEntryKey"] as string, ObjectType.Opportunity))
             {
                 // LIST(<key>) added to it.
                 newlyAddedId = Session["newlyAddedEntryKey"] as string;

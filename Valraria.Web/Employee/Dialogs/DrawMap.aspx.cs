@@ -140,7 +140,7 @@ namespace Valraria.Employee.Dialogs
 				// when it has no contact. Any other type is read directly as an address book
 				// entry.
 				nObjectType = ObjectType.GetObjectType( m_CurrentEntryKey );
-				if (nObjectType == 3)
+				if (nObjectType == ObjectType.Opportunity)
 				{
 					OpportunityAccess	maOpp;
 					OpportunityList		mlOpps;
@@ -156,7 +156,7 @@ namespace Valraria.Employee.Dialogs
 					else
 						m_CurrentEntryKey = mlOpps[0].ParentKey;
 				}
-				else if (nObjectType == 2)
+				else if (nObjectType == ObjectType.CsCase)
 				{
 					CSCaseAccess		maCase;
 					CSCaseList			mlCases;

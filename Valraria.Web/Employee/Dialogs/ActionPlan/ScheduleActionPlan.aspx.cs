@@ -1494,13 +1494,13 @@ public class Dialogs_ActionPlan_ScheduleActionPlan : Page
 			if (Valraria.Employee.ObjectType.IsForAbEntryOrCompanyOrContactOrIndividual(key))
 			{ return "AB"; }
 
-			if (Valraria.Employee.ObjectType.IsForObject(key, 2))
+			if (Valraria.Employee.ObjectType.IsForObject(key, Valraria.Employee.ObjectType.CsCase))
 			{ return "CSC"; }
 
-			if (Valraria.Employee.ObjectType.IsForObject(key, 3))
+			if (Valraria.Employee.ObjectType.IsForObject(key, Valraria.Employee.ObjectType.Opportunity))
 			{ return "OPP"; }
 
-			if (Valraria.Employee.ObjectType.IsForObject(key, 4))
+			if (Valraria.Employee.ObjectType.IsForObject(key, Valraria.Employee.ObjectType.Campaign))
 			{ return "CAMP"; }
 		}
 

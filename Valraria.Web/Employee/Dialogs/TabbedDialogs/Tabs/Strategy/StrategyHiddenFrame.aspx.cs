@@ -103,22 +103,22 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs.Strategy {
 
 				//find it in strategy...
 				int objectType = ObjectType.GetObjectType(type);
-				if (objectType == 15) { //role
+				if (objectType == ObjectType.OpportunityRole) { //role
 					int roleIndex = GetRoleIndex(Strategy, type);
 					if (roleIndex > -1)
 						Strategy.Roles.Remove(roleIndex);
 				}
-				else if (objectType == 14) { //success factor
+				else if (objectType == ObjectType.OpportunitySuccessFactor) { //success factor
 					int successIndex = GetSuccessFactorIndex(Strategy, type);
 					if (successIndex > -1)
 						Strategy.SuccessFactors.Remove(successIndex);
 				}
-				else if (objectType == 16) { //step
+				else if (objectType == ObjectType.OpportunityStep) { //step
 					int stepIndex = GetStepIndex(Strategy, type);
 					if (stepIndex > -1)
 						Strategy.Steps.Remove(stepIndex);
 				}
-				else if (objectType == 17) { //activity
+				else if (objectType == ObjectType.OpportunityActivity) { //activity
 					int parentStepIndex = -1;
 					// parentStepIndex is only set when a match is found; both indexes are checked
 					// before removing from that step's activity list.
@@ -126,7 +126,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs.Strategy {
 					if ( (actIndex > -1) && (parentStepIndex > -1) )
 						Strategy.Steps[parentStepIndex].Activities.Remove(actIndex);
 				}
-				else if (objectType == 9) { //follow up
+				else if (objectType == ObjectType.Task) { //follow up
 					int parentStepIndex = -1;
 					// Same lookup as for activities, but over each step's follow-up tasks.
 					int taskIndex = GetFollowUpTaskIndex(Strategy, type, ref parentStepIndex);
