@@ -83,8 +83,8 @@ namespace Valraria.Administrator
         {
 			pageTitle.Text			= Internal.GEN_PORTAL_PAGE_TITLE;
 
-            ((LinkButton)btnDBMNewSave).Text            = ValrariaAdministrator.GEN_BTN_SAVE;
-            ((LinkButton)btnDBMNewCancel).Text          = ValrariaAdministrator.GEN_BTN_CANCEL;
+            btnDBMNewSave.Text            = ValrariaAdministrator.GEN_BTN_SAVE;
+            btnDBMNewCancel.Text          = ValrariaAdministrator.GEN_BTN_CANCEL;
             lblDBNewHeading.Text                        = ValrariaAdministrator.FLD_DBM_ADD_NEW_AB;
             Label4.Text                                 = ValrariaAdministrator.FLD_DBM_AB_NAME;
             Label11.Text                                = ValrariaAdministrator.FLD_DBM_DB_NAME;
@@ -92,15 +92,15 @@ namespace Valraria.Administrator
             rdDBMNewCreate.Text                         = ValrariaAdministrator.FLD_DBM_CREATE_MAX_DB;
             rdDBMNewEmploy.Text                         = ValrariaAdministrator.FLD_DBM_EMPLOY_EXISTING_MAX_DB;
 
-            ((LinkButton)btnDBMLoginABOK).Text          = ValrariaAdministrator.GEN_BTN_OK;
-            ((LinkButton)btnDBMLoginABCancel).Text      = ValrariaAdministrator.GEN_BTN_CANCEL;
+            btnDBMLoginABOK.Text          = ValrariaAdministrator.GEN_BTN_OK;
+            btnDBMLoginABCancel.Text      = ValrariaAdministrator.GEN_BTN_CANCEL;
             Label1.Text                                 = ValrariaAdministrator.GEN_DBM_LOGIN_AB;
             Label13.Text                                = ValrariaAdministrator.FLD_LOGIN_AB;
             Label14.Text                                = ValrariaAdministrator.FLD_LOGIN_USERID;
             Label15.Text                                = ValrariaAdministrator.FLD_LOGIN_PSWD;
 
-            ((LinkButton)btnDBMMsgOK).Text              = ValrariaAdministrator.GEN_BTN_OK;
-            ((LinkButton)btnDBMMsgCancel).Text          = ValrariaAdministrator.GEN_BTN_CANCEL;
+            btnDBMMsgOK.Text              = ValrariaAdministrator.GEN_BTN_OK;
+            btnDBMMsgCancel.Text          = ValrariaAdministrator.GEN_BTN_CANCEL;
 
             vrfDBMNewABName.ErrorMessage                = ValrariaAdministrator.MSG_INVALID_AB_NAME;
             vrfDBMNewDbName.ErrorMessage                = ValrariaAdministrator.MSG_INVALID_DB_NAME;
@@ -362,9 +362,9 @@ namespace Valraria.Administrator
 
         protected void btnDBMLoginABOK_Click(object sender, EventArgs e)
         {
-            String  dbName          = (String)hdfCmdArg01.Value;
-            String  dbPost          = (String)hdfCmdArg02.Value;
-            String  abName          = (String)hdfCmdArg04.Value;
+            String  dbName          = hdfCmdArg01.Value;
+            String  dbPost          = hdfCmdArg02.Value;
+            String  abName          = hdfCmdArg04.Value;
             bool    doesCreateAB;
             if ("1" == hdfCmdArg03.Value)
             {
@@ -419,23 +419,23 @@ namespace Valraria.Administrator
 
             if (MessagePageType.OK == type)
             {
-                ((LinkButton)btnDBMMsgOK).Text  = "OK";
-                ((LinkButton)btnDBMMsgOK).Visible       = true;
-                ((LinkButton)btnDBMMsgCancel).Visible   = false;
+                btnDBMMsgOK.Text  = "OK";
+                btnDBMMsgOK.Visible       = true;
+                btnDBMMsgCancel.Visible   = false;
             }
             else if (MessagePageType.OKCANCEL == type)
             {
-                ((LinkButton)btnDBMMsgOK).Text          = "OK";
-                ((LinkButton)btnDBMMsgCancel).Text      = "Cancel";
-                ((LinkButton)btnDBMMsgOK).Visible       = true;
-                ((LinkButton)btnDBMMsgCancel).Visible   = true;
+                btnDBMMsgOK.Text          = "OK";
+                btnDBMMsgCancel.Text      = "Cancel";
+                btnDBMMsgOK.Visible       = true;
+                btnDBMMsgCancel.Visible   = true;
             }
             else if (MessagePageType.YESNO == type)
             {
-                ((LinkButton)btnDBMMsgOK).Text          = "Yes";
-                ((LinkButton)btnDBMMsgCancel).Text      = "No";
-                ((LinkButton)btnDBMMsgOK).Visible       = true;
-                ((LinkButton)btnDBMMsgCancel).Visible   = true;
+                btnDBMMsgOK.Text          = "Yes";
+                btnDBMMsgCancel.Text      = "No";
+                btnDBMMsgOK.Visible       = true;
+                btnDBMMsgCancel.Visible   = true;
             }
             
             hdfDBMMsgType.Value     = type.ToString();

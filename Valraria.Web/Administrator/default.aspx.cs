@@ -311,12 +311,12 @@ namespace Valraria.Administrator
 				// The list value is the book key prefixed with one letter: "W" when the book needs
 				// Windows logon, "S" otherwise. AttemptToLogin reads that first character to
 				// choose the sign-in path and strips it to get the key.
-				dr["Key"] = (oTempItem.RequiresWindowsAuthentication ? "W" : "S") + ((MxObject)oTempItem).Key;
+				dr["Key"] = (oTempItem.RequiresWindowsAuthentication ? "W" : "S") + oTempItem.Key;
 				dr["DisplayName"] = oTempItem.DisplayName;
 				// Book names are matched without regard to case.
 				if ((requestedDb != null) && (requestedDb.ToUpper().CompareTo(oTempItem.Name.Value.ToUpper()) == 0))
 				{
-					strForcedKey = (oTempItem.RequiresWindowsAuthentication ? "W" : "S") + ((MxObject)oTempItem).Key;
+					strForcedKey = (oTempItem.RequiresWindowsAuthentication ? "W" : "S") + oTempItem.Key;
 					strDisplayNameFromURL = oTempItem.DisplayName;
 				}
 				dtAddressBook.Rows.Add(dr);

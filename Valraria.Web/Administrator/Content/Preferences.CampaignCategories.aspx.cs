@@ -134,7 +134,7 @@ public partial class Content_Preferences : MaxAdminContentPage
 
             foreach (RootNode rn in oPref)
             {
-                oNode = (RootNode)rn;
+                oNode = rn;
 
                 if (oNode.Node.Value == NodeCode)
                 {

@@ -779,7 +779,7 @@ public partial class Content_Preferences : MaxAdminContentPage, IRequiresSession
     /// </summary>
     private void PopulateUDFTreeBranch(RootNode node)
     {
-        UdfSetupTableItemList oDynamicList = (UdfSetupTableItemList)(UdfSetupTableItemList)node.MemberList;
+        UdfSetupTableItemList oDynamicList = (UdfSetupTableItemList)node.MemberList;
 
         //  Sort the leave nodes by their display names
         oDynamicList = this.SortUdfSetupTableItemListByDisplayName(oDynamicList);

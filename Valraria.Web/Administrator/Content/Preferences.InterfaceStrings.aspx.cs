@@ -31,26 +31,26 @@ public partial class Content_Preferences : MaxAdminContentPage, IRequiresSession
 
         SectionTitle.Text = m_StrResMgr.GetString(-1, "GEN_PREF_TITLE");
         // Abs categories delete prompt
-        ((LinkButton) DeleteAbCategoryButton).Text = (m_StrResMgr.GetString(-1, "GEN_PREF_DEL_SEL_ITEMS"));
+        DeleteAbCategoryButton.Text = (m_StrResMgr.GetString(-1, "GEN_PREF_DEL_SEL_ITEMS"));
         // Every delete block on this page comes in two copies, the controls without a suffix and
         // the ones ending in "2". Each caption set on one copy has to be set on the other as well,
         // or the two prompts drift apart.
         DeleteAbNoItemSelected.Text = m_StrResMgr.GetString(-1, "GEN_PREF_DEL_NO_ITEM_SEL");
-        ((LinkButton) DeleteAbCategoryYesButton).Text =  m_StrResMgr.GetString(-1,"GEN_BTN_YES");
-        ((LinkButton) DeleteAbCategoryNoButton).Text = m_StrResMgr.GetString(-1, "GEN_BTN_NO");
+        DeleteAbCategoryYesButton.Text =  m_StrResMgr.GetString(-1,"GEN_BTN_YES");
+        DeleteAbCategoryNoButton.Text = m_StrResMgr.GetString(-1, "GEN_BTN_NO");
 
-        ((LinkButton) DeleteAbCategoryButton2).Text = (m_StrResMgr.GetString(-1, "GEN_PREF_DEL_SEL_ITEMS"));
+        DeleteAbCategoryButton2.Text = (m_StrResMgr.GetString(-1, "GEN_PREF_DEL_SEL_ITEMS"));
         DeleteAbNoItemSelected2.Text = m_StrResMgr.GetString(-1, "GEN_PREF_DEL_NO_ITEM_SEL");
-        ((LinkButton) DeleteAbCategoryYesButton2).Text = m_StrResMgr.GetString(-1, "GEN_BTN_YES");
-        ((LinkButton) DeleteAbCategoryNoButton2).Text = m_StrResMgr.GetString(-1, "GEN_BTN_NO");
+        DeleteAbCategoryYesButton2.Text = m_StrResMgr.GetString(-1, "GEN_BTN_YES");
+        DeleteAbCategoryNoButton2.Text = m_StrResMgr.GetString(-1, "GEN_BTN_NO");
 
-        ((LinkButton) ConfirmUserGroupOptionsButton).Text = m_StrResMgr.GetString(-1, "GEN_BTN_YES");
-        ((LinkButton) CancelConfirmUserGroupOptionsButton).Text = m_StrResMgr.GetString(-1, "GEN_BTN_NO");
+        ConfirmUserGroupOptionsButton.Text = m_StrResMgr.GetString(-1, "GEN_BTN_YES");
+        CancelConfirmUserGroupOptionsButton.Text = m_StrResMgr.GetString(-1, "GEN_BTN_NO");
 
         // Abs Categories Section
         ABCategoryFormLabel.Text = m_StrResMgr.GetString(-1, "GEN_BTN_MODIFY");
-        ((LinkButton) ABCategorySubmitButton).Text = m_StrResMgr.GetString(-1, "GEN_BTN_SAVE");
-        ((LinkButton) ABCategoryCancelButton).Text = m_StrResMgr.GetString(-1, "GEN_BTN_CANCEL");
+        ABCategorySubmitButton.Text = m_StrResMgr.GetString(-1, "GEN_BTN_SAVE");
+        ABCategoryCancelButton.Text = m_StrResMgr.GetString(-1, "GEN_BTN_CANCEL");
        // Item, creator and requested-by labels reuse the shared GEN_PREF keys, so changing a key's
        // text changes every section that uses it.
        Label3.Text = m_StrResMgr.GetString(-1, "GEN_PREF_ITEM");        
@@ -62,27 +62,27 @@ public partial class Content_Preferences : MaxAdminContentPage, IRequiresSession
         Label16.Text = m_StrResMgr.GetString(-1, "GEN_PREF_FLD_WITH_CUSTOMIZABLE_VAL");
 
         // CS fields delete prompt
-        ((LinkButton)DeleteCSFieldButton).Text = (m_StrResMgr.GetString(-1, "GEN_PREF_DEL_SEL_ITEMS"));
+        DeleteCSFieldButton.Text = (m_StrResMgr.GetString(-1, "GEN_PREF_DEL_SEL_ITEMS"));
         DeleteCSNoItemSelected.Text = m_StrResMgr.GetString(-1, "GEN_PREF_DEL_NO_ITEM_SEL");
         // The resource text carries its line breaks HTML-encoded. Only the exact sequence
         // "&lt;br/&gt;" becomes a real break; other spellings, such as "&lt;br /&gt;", stay
         // visible as text.
         Label10.Text = m_StrResMgr.GetString(-1, "MSG_PREF_UDF_DEL_CONFIRM").Replace("&lt;br/&gt;", "<br />");
-        ((LinkButton)DeleteCSFieldYesButton).Text = m_StrResMgr.GetString(-1, "GEN_BTN_YES");
-        ((LinkButton)DeleteCSFieldNoButton).Text = m_StrResMgr.GetString(-1, "GEN_BTN_NO");
+        DeleteCSFieldYesButton.Text = m_StrResMgr.GetString(-1, "GEN_BTN_YES");
+        DeleteCSFieldNoButton.Text = m_StrResMgr.GetString(-1, "GEN_BTN_NO");
 
-        ((LinkButton)DeleteCSFieldButton2).Text = (m_StrResMgr.GetString(-1, "GEN_PREF_DEL_SEL_ITEMS"));
+        DeleteCSFieldButton2.Text = (m_StrResMgr.GetString(-1, "GEN_PREF_DEL_SEL_ITEMS"));
         DeleteCSNoItemSelected2.Text = m_StrResMgr.GetString(-1, "GEN_PREF_DEL_NO_ITEM_SEL");
         // This is the same conversion as Label10 for the second copy of the prompt. Keep the two
         // identical so both delete prompts read the same.
         Label102.Text = m_StrResMgr.GetString(-1, "MSG_PREF_UDF_DEL_CONFIRM").Replace("&lt;br/&gt;", "<br />");
-        ((LinkButton)DeleteCSFieldYesButton2).Text = m_StrResMgr.GetString(-1, "GEN_BTN_YES");
-        ((LinkButton)DeleteCSFieldNoButton2).Text = m_StrResMgr.GetString(-1, "GEN_BTN_NO");
+        DeleteCSFieldYesButton2.Text = m_StrResMgr.GetString(-1, "GEN_BTN_YES");
+        DeleteCSFieldNoButton2.Text = m_StrResMgr.GetString(-1, "GEN_BTN_NO");
 
         // CS fields section
         CSFieldFormLabel.Text = m_StrResMgr.GetString(-1, "GEN_BTN_MODIFY") + " ";
-        ((LinkButton)SubmitCSFieldButton).Text = m_StrResMgr.GetString(-1, "GEN_BTN_SAVE");
-        ((LinkButton)CancelCSFieldButton).Text = m_StrResMgr.GetString(-1, "GEN_BTN_CANCEL");
+        SubmitCSFieldButton.Text = m_StrResMgr.GetString(-1, "GEN_BTN_SAVE");
+        CancelCSFieldButton.Text = m_StrResMgr.GetString(-1, "GEN_BTN_CANCEL");
         Label13.Text = m_StrResMgr.GetString(-1, "GEN_PREF_ITEM");        
         Label14.Text = m_StrResMgr.GetString(-1, "GEN_PREF_CREATOR");
         Label15.Text = m_StrResMgr.GetString(-1, "GEN_PREF_REQ_BY");
@@ -90,9 +90,9 @@ public partial class Content_Preferences : MaxAdminContentPage, IRequiresSession
 
         // CS View Options
         lblViewOptions.Text = m_StrResMgr.GetString(-1, "GEN_PREF_VIEW_OPTIONS");
-        ((LinkButton)EditCSOptionsButton).Text = m_StrResMgr.GetString(-1, "GEN_PREF_MODIFY_OPTION");
-        ((LinkButton)SubmitCSOptionsButton).Text = m_StrResMgr.GetString(-1, "GEN_BTN_SAVE");
-        ((LinkButton)CancelCSOptionsButton).Text = m_StrResMgr.GetString(-1, "GEN_BTN_CANCEL");
+        EditCSOptionsButton.Text = m_StrResMgr.GetString(-1, "GEN_PREF_MODIFY_OPTION");
+        SubmitCSOptionsButton.Text = m_StrResMgr.GetString(-1, "GEN_BTN_SAVE");
+        CancelCSOptionsButton.Text = m_StrResMgr.GetString(-1, "GEN_BTN_CANCEL");
         Label11_1.Text = m_StrResMgr.GetString(-1, "GEN_PREF_DEFAULT_VAL");
         CaseResponseTimeLabel.Text = m_StrResMgr.GetString(-1, "GEN_PREF_DEFAULT_CASE_RESPONSE_TIME");
         CaseStatusLabel.Text = m_StrResMgr.GetString(-1, "GEN_PREF_DEFAULT_CASE_STATUS");
@@ -101,22 +101,22 @@ public partial class Content_Preferences : MaxAdminContentPage, IRequiresSession
 
         // CS fields user monitor settings
         lblSelUserForCaseMonitor.Text = m_StrResMgr.GetString(-1, "GEN_PREF_SEL_USER_CASE_MONITOR");
-        ((LinkButton)SwitchToEditModeButton).Text = m_StrResMgr.GetString(-1, "GEN_PREF_SEL_USER_CASE_MONITOR");
-        ((LinkButton)MonitoringSaveButton).Text = m_StrResMgr.GetString(-1, "GEN_BTN_SAVE");
-        ((LinkButton)MonitoringCancelButton).Text = m_StrResMgr.GetString(-1, "GEN_BTN_CANCEL");
-        ((LinkButton)MonitoringCandidateYesButton).Text = m_StrResMgr.GetString(-1, "GEN_BTN_YES");
-        ((LinkButton)MonitoringCandidateNoButton).Text = m_StrResMgr.GetString(-1, "GEN_BTN_NO");
+        SwitchToEditModeButton.Text = m_StrResMgr.GetString(-1, "GEN_PREF_SEL_USER_CASE_MONITOR");
+        MonitoringSaveButton.Text = m_StrResMgr.GetString(-1, "GEN_BTN_SAVE");
+        MonitoringCancelButton.Text = m_StrResMgr.GetString(-1, "GEN_BTN_CANCEL");
+        MonitoringCandidateYesButton.Text = m_StrResMgr.GetString(-1, "GEN_BTN_YES");
+        MonitoringCandidateNoButton.Text = m_StrResMgr.GetString(-1, "GEN_BTN_NO");
         Label1.Text = m_StrResMgr.GetString(-1, "GEN_PREF_AVAILABLE_USER");
         lblSelUser.Text = m_StrResMgr.GetString(-1, "GEN_PREF_SELECTED_USER");
-        ((LinkButton)SwitchToEditModeButton2).Text = m_StrResMgr.GetString(-1, "GEN_PREF_SEL_USER_CASE_MONITOR");
-        ((LinkButton)MonitoringSaveButton2).Text = m_StrResMgr.GetString(-1, "GEN_BTN_SAVE");
-        ((LinkButton)MonitoringCancelButton2).Text = m_StrResMgr.GetString(-1, "GEN_BTN_CANCEL");
+        SwitchToEditModeButton2.Text = m_StrResMgr.GetString(-1, "GEN_PREF_SEL_USER_CASE_MONITOR");
+        MonitoringSaveButton2.Text = m_StrResMgr.GetString(-1, "GEN_BTN_SAVE");
+        MonitoringCancelButton2.Text = m_StrResMgr.GetString(-1, "GEN_BTN_CANCEL");
 
         // Opps Categories Section
         lblFldWithCustomizableVal.Text = lblCampFldWithCustomizableVal.Text = m_StrResMgr.GetString(-1, "GEN_PREF_FLD_WITH_CUSTOMIZABLE_VAL");
 
         // Opps Categories delete prompt
-        ((LinkButton)DeleteOppCategoryButton).Text = ((LinkButton)DeleteCampCategoryButton).Text = (m_StrResMgr.GetString(-1, "GEN_PREF_DEL_SEL_ITEMS"));
+        DeleteOppCategoryButton.Text = DeleteCampCategoryButton.Text = (m_StrResMgr.GetString(-1, "GEN_PREF_DEL_SEL_ITEMS"));
         DeleteOppNoItemSelected.Text = m_StrResMgr.GetString(-1, "GEN_PREF_DEL_NO_ITEM_SEL");
         // Chained assignment gives both campaign labels one lookup result. Splitting it requires
         // two identical lookups.
@@ -124,18 +124,18 @@ public partial class Content_Preferences : MaxAdminContentPage, IRequiresSession
         // One lookup feeds both campaign warning labels through a chained assignment. Its encoded
         // breaks are converted the same way as the other warning messages.
         DeleteCampCategoryWarningLabel.Text = DeleteCampCategoryWarningLabel2.Text = m_StrResMgr.GetString(-1, "MSG_PREF_CAMP_REASON_MAY_NOT_DEL").Replace("&lt;br/&gt;", "<br />");
-        ((LinkButton)DeleteOppCategoryYesButton).Text = ((LinkButton) DeleteCampCategoryYesButton).Text = m_StrResMgr.GetString(-1,"GEN_BTN_YES");
-        ((LinkButton)DeleteOppCategoryNoButton).Text = m_StrResMgr.GetString(-1, "GEN_BTN_NO");
-       
-        ((LinkButton)DeleteOppCategoryButton2).Text = ((LinkButton)DeleteCampCategoryButton2).Text = (m_StrResMgr.GetString(-1, "GEN_PREF_DEL_SEL_ITEMS"));
+        DeleteOppCategoryYesButton.Text = DeleteCampCategoryYesButton.Text = m_StrResMgr.GetString(-1,"GEN_BTN_YES");
+        DeleteOppCategoryNoButton.Text = m_StrResMgr.GetString(-1, "GEN_BTN_NO");
+
+        DeleteOppCategoryButton2.Text = DeleteCampCategoryButton2.Text = (m_StrResMgr.GetString(-1, "GEN_PREF_DEL_SEL_ITEMS"));
         DeleteOppNoItemSelected2.Text = m_StrResMgr.GetString(-1, "GEN_PREF_DEL_NO_ITEM_SEL");
-        ((LinkButton)DeleteOppCategoryYesButton2).Text = ((LinkButton)DeleteCampCategoryYesButton2).Text = m_StrResMgr.GetString(-1, "GEN_BTN_YES");
-        ((LinkButton)DeleteOppCategoryNoButton2).Text = m_StrResMgr.GetString(-1, "GEN_BTN_NO");
+        DeleteOppCategoryYesButton2.Text = DeleteCampCategoryYesButton2.Text = m_StrResMgr.GetString(-1, "GEN_BTN_YES");
+        DeleteOppCategoryNoButton2.Text = m_StrResMgr.GetString(-1, "GEN_BTN_NO");
 
         // Opps Categories Section
         OppCategoryFormLabel.Text = m_StrResMgr.GetString(-1, "GEN_BTN_MODIFY");
-        ((LinkButton) OppCategorySubmitButton).Text = m_StrResMgr.GetString(-1,"GEN_BTN_SAVE");
-        ((LinkButton) OppCategoryCancelButton).Text = m_StrResMgr.GetString(-1,"GEN_BTN_CANCEL");
+        OppCategorySubmitButton.Text = m_StrResMgr.GetString(-1,"GEN_BTN_SAVE");
+        OppCategoryCancelButton.Text = m_StrResMgr.GetString(-1,"GEN_BTN_CANCEL");
         OppCategoryValueLabel.Text = m_StrResMgr.GetString(-1, "GEN_PREF_ITEM");        
         Label2.Text = m_StrResMgr.GetString(-1, "GEN_PREF_CREATOR");
         Label6.Text = m_StrResMgr.GetString(-1, "GEN_PREF_REQ_BY");
@@ -146,30 +146,30 @@ public partial class Content_Preferences : MaxAdminContentPage, IRequiresSession
         OppFormValidator.HeaderText = m_StrResMgr.GetString(-1, "GEN_PREF_ERROR_WHEN_SAVING");
 
         // Key Fields List Section
-        ((LinkButton)KeyFieldsAddButton).Text =  m_StrResMgr.GetString(-1,"GEN_BTN_ADD1");
-        ((LinkButton)KeyFieldsDeleteButton).Text =  m_StrResMgr.GetString(-1,"GEN_BTN_DEL");
-        ((LinkButton)KeyFieldsDeleteConfirmButton).Text = m_StrResMgr.GetString(-1, "GEN_BTN_YES");
-        ((LinkButton)KeyFieldsDeleteCancelButton).Text = m_StrResMgr.GetString(-1, "GEN_BTN_NO");
+        KeyFieldsAddButton.Text =  m_StrResMgr.GetString(-1,"GEN_BTN_ADD1");
+        KeyFieldsDeleteButton.Text =  m_StrResMgr.GetString(-1,"GEN_BTN_DEL");
+        KeyFieldsDeleteConfirmButton.Text = m_StrResMgr.GetString(-1, "GEN_BTN_YES");
+        KeyFieldsDeleteCancelButton.Text = m_StrResMgr.GetString(-1, "GEN_BTN_NO");
 
-        ((LinkButton)KeyFieldsAddButton2).Text =  m_StrResMgr.GetString(-1,"GEN_BTN_ADD1");
-        ((LinkButton)KeyFieldsDeleteButton2).Text =  m_StrResMgr.GetString(-1,"GEN_BTN_DEL");
-        ((LinkButton)KeyFieldsDeleteConfirmButton2).Text = m_StrResMgr.GetString(-1, "GEN_BTN_YES");
-        ((LinkButton)KeyFieldsDeleteCancelButton2).Text = m_StrResMgr.GetString(-1, "GEN_BTN_NO");
+        KeyFieldsAddButton2.Text =  m_StrResMgr.GetString(-1,"GEN_BTN_ADD1");
+        KeyFieldsDeleteButton2.Text =  m_StrResMgr.GetString(-1,"GEN_BTN_DEL");
+        KeyFieldsDeleteConfirmButton2.Text = m_StrResMgr.GetString(-1, "GEN_BTN_YES");
+        KeyFieldsDeleteCancelButton2.Text = m_StrResMgr.GetString(-1, "GEN_BTN_NO");
 
         // Key Fields Section
         KeyFieldsFormHeaderTextLabel.Text = m_StrResMgr.GetString(-1, "GEN_PREF_MODIFY_KEY_FLD");
-        ((LinkButton)KeyFieldsSaveButton).Text = m_StrResMgr.GetString(-1, "GEN_BTN_SAVE");
-        ((LinkButton)KeyFieldsCancelButton).Text = m_StrResMgr.GetString(-1, "GEN_BTN_CANCEL");
+        KeyFieldsSaveButton.Text = m_StrResMgr.GetString(-1, "GEN_BTN_SAVE");
+        KeyFieldsCancelButton.Text = m_StrResMgr.GetString(-1, "GEN_BTN_CANCEL");
         KFListValidationSummary.HeaderText = m_StrResMgr.GetString(-1, "GEN_PREF_ERROR_WHEN_SAVING");
         ListNameLable.Text = m_StrResMgr.GetString(-1, "GEN_PREF_LIST_NAME");
-        ((LinkButton)KFDetailsButton).Text = m_StrResMgr.GetString(-1, "GEN_PREF_DETAILS") + " <<";
+        KFDetailsButton.Text = m_StrResMgr.GetString(-1, "GEN_PREF_DETAILS") + " <<";
         DescriptionLabel.Text = m_StrResMgr.GetString(-1, "GEN_PREF_DESCRIPTION");
         CreatorLabel.Text = m_StrResMgr.GetString(-1, "GEN_PREF_CREATOR");
         OwnerLabel.Text = m_StrResMgr.GetString(-1, "GEN_PREF_OWNER");
         RequestedByLabel.Text = m_StrResMgr.GetString(-1, "GEN_PREF_REQ_BY");
         LastModifiedLabel.Text = m_StrResMgr.GetString(-1, "GEN_PREF_LAST_MODIFIED_BY");
-        ((LinkButton)MoveKFUp).Text = m_StrResMgr.GetString(-1, "GEN_UDF_MOVEUP");
-        ((LinkButton)MoveKFDown).Text = m_StrResMgr.GetString(-1, "GEN_UDF_MOVEDOWN");
+        MoveKFUp.Text = m_StrResMgr.GetString(-1, "GEN_UDF_MOVEUP");
+        MoveKFDown.Text = m_StrResMgr.GetString(-1, "GEN_UDF_MOVEDOWN");
         // Headers are set by fixed column position. Columns 0 and 1 keep their markup headers.
         // Adding, removing or reordering grid columns shifts these indices, and an index past the
         // last column throws ArgumentOutOfRangeException.
@@ -193,15 +193,15 @@ public partial class Content_Preferences : MaxAdminContentPage, IRequiresSession
         CSFieldStatusAvailability.Items[1].Text = m_StrResMgr.GetString(-1, "GEN_PREF_AVAIL_ESCALATE");
         CSFieldStatusAvailability.Items[2].Text = m_StrResMgr.GetString(-1, "GEN_PREF_AVAIL_RESOLVE");
 
-        ((LinkButton)DeselectAllMonitButton).Text = m_StrResMgr.GetString(-1, "GEN_PREF_DESEL_ALL");
+        DeselectAllMonitButton.Text = m_StrResMgr.GetString(-1, "GEN_PREF_DESEL_ALL");
 
-        ((LinkButton)SelectAllMonitButton).Text = m_StrResMgr.GetString(-1, "GEN_PREF_SEL_ALL");
+        SelectAllMonitButton.Text = m_StrResMgr.GetString(-1, "GEN_PREF_SEL_ALL");
         // The e-mail form header is not localized; it gets a fixed space entity so the label still
         // renders.
         EmailFormHeaderLabel.Text = "&nbsp";
-        ((LinkButton)ModifyEmailServerButton).Text = m_StrResMgr.GetString(-1, "GEN_PREF_MODIFY_OPTION");
-        ((LinkButton)SubmitEmailServerButton).Text = m_StrResMgr.GetString(-1, "GEN_BTN_SAVE");
-        ((LinkButton)CancelEmailServerButton).Text = m_StrResMgr.GetString(-1, "GEN_BTN_CANCEL");
+        ModifyEmailServerButton.Text = m_StrResMgr.GetString(-1, "GEN_PREF_MODIFY_OPTION");
+        SubmitEmailServerButton.Text = m_StrResMgr.GetString(-1, "GEN_BTN_SAVE");
+        CancelEmailServerButton.Text = m_StrResMgr.GetString(-1, "GEN_BTN_CANCEL");
         IMAPHeader.Text = m_StrResMgr.GetString(-1, "GEN_PREF_EMAIL_IMAP_HEADER");
         SMTPHeader.Text = m_StrResMgr.GetString(-1, "GEN_PREF_EMAIL_SMTP_HEADER");
         IMAPHeader2.Text = m_StrResMgr.GetString(-1, "GEN_PREF_EMAIL_IMAP_HEADER");
@@ -235,18 +235,18 @@ public partial class Content_Preferences : MaxAdminContentPage, IRequiresSession
 
         // Opps Monitor options
         lblSelUserForOppMonitor.Text = m_StrResMgr.GetString(-1, "GEN_PREF_SEL_USER_OPP_MONITOR");
-        ((LinkButton)OppSwitchToEditModeButton).Text = m_StrResMgr.GetString(-1, "GEN_PREF_SEL_USER_OPP_MONITOR");
-        ((LinkButton)OppMonitoringSaveButton).Text = m_StrResMgr.GetString(-1, "GEN_BTN_SAVE");
-        ((LinkButton)OppMonitoringCancelButton).Text = m_StrResMgr.GetString(-1, "GEN_BTN_CANCEL");
-        ((LinkButton)OppSelectAllMonitButton).Text = m_StrResMgr.GetString(-1, "GEN_PREF_SEL_ALL");
-        ((LinkButton)OppDeselectAllMonitButton).Text = m_StrResMgr.GetString(-1, "GEN_PREF_DESEL_ALL");
-        ((LinkButton)OppMonitoringCandidateYesButton).Text = m_StrResMgr.GetString(-1, "GEN_BTN_YES");
-        ((LinkButton)OppMonitoringCandidateNoButton).Text = m_StrResMgr.GetString(-1, "GEN_BTN_NO");
+        OppSwitchToEditModeButton.Text = m_StrResMgr.GetString(-1, "GEN_PREF_SEL_USER_OPP_MONITOR");
+        OppMonitoringSaveButton.Text = m_StrResMgr.GetString(-1, "GEN_BTN_SAVE");
+        OppMonitoringCancelButton.Text = m_StrResMgr.GetString(-1, "GEN_BTN_CANCEL");
+        OppSelectAllMonitButton.Text = m_StrResMgr.GetString(-1, "GEN_PREF_SEL_ALL");
+        OppDeselectAllMonitButton.Text = m_StrResMgr.GetString(-1, "GEN_PREF_DESEL_ALL");
+        OppMonitoringCandidateYesButton.Text = m_StrResMgr.GetString(-1, "GEN_BTN_YES");
+        OppMonitoringCandidateNoButton.Text = m_StrResMgr.GetString(-1, "GEN_BTN_NO");
         Label21.Text = m_StrResMgr.GetString(-1, "GEN_PREF_AVAILABLE_USER");
         lblOppSelUser.Text = m_StrResMgr.GetString(-1, "GEN_PREF_SELECTED_USER");
-        ((LinkButton)OppSwitchToEditModeButton2).Text = m_StrResMgr.GetString(-1, "GEN_PREF_SEL_USER_OPP_MONITOR");
-        ((LinkButton)OppMonitoringSaveButton2).Text = m_StrResMgr.GetString(-1, "GEN_BTN_SAVE");
-        ((LinkButton)OppMonitoringCancelButton2).Text = m_StrResMgr.GetString(-1, "GEN_BTN_CANCEL");
+        OppSwitchToEditModeButton2.Text = m_StrResMgr.GetString(-1, "GEN_PREF_SEL_USER_OPP_MONITOR");
+        OppMonitoringSaveButton2.Text = m_StrResMgr.GetString(-1, "GEN_BTN_SAVE");
+        OppMonitoringCancelButton2.Text = m_StrResMgr.GetString(-1, "GEN_BTN_CANCEL");
 
         // Delete confirmation prompt
         DeleteCampCategoryConfirmLabel.Text = DeleteCampCategoryConfirmLabel2.Text = m_StrResMgr.GetString(-1, "MSG_PREF_DEL_CAMPAIGN_ITEM_CONFIRM");
@@ -280,30 +280,30 @@ public partial class Content_Preferences : MaxAdminContentPage, IRequiresSession
         FiscalYearStartLabel2.Text = m_StrResMgr.GetString(-1, "GEN_PREF_FISCAL_YEAR_START_MONTH");
 
         // User group options
-        ((LinkButton)ModifyUserGroupOptionsButton).Text = m_StrResMgr.GetString(-1, "GEN_PREF_MODIFY_OPTION");
-        ((LinkButton)SubmitUserGroupOptionsButton).Text = m_StrResMgr.GetString(-1, "GEN_BTN_SAVE");
-        ((LinkButton)CancelUserGroupOptionsButton).Text = m_StrResMgr.GetString(-1, "GEN_BTN_CANCEL");
+        ModifyUserGroupOptionsButton.Text = m_StrResMgr.GetString(-1, "GEN_PREF_MODIFY_OPTION");
+        SubmitUserGroupOptionsButton.Text = m_StrResMgr.GetString(-1, "GEN_BTN_SAVE");
+        CancelUserGroupOptionsButton.Text = m_StrResMgr.GetString(-1, "GEN_BTN_CANCEL");
         // This caption comes from the compiled resource class, not from m_StrResMgr. Changing its
         // text means editing that resource, not the string table used everywhere else.
         UserGroupOptionsFormHeaderLabel.Text = Resources.ValrariaAdministrator.GEN_PREF_USERGROUPOPTIONS;
 
         // Sys field Categories Section
         Label12.Text = m_StrResMgr.GetString(-1, "GEN_PREF_SYS_FLD1");
-        ((LinkButton)DeleteSysFieldButton).Text = m_StrResMgr.GetString(-1, "GEN_PREF_DEL_SEL_ITEMS");
+        DeleteSysFieldButton.Text = m_StrResMgr.GetString(-1, "GEN_PREF_DEL_SEL_ITEMS");
         DeleteSysFieldNoItemSelected.Text = m_StrResMgr.GetString(-1, "GEN_PREF_DEL_NO_ITEM_SEL");
-        ((LinkButton)DeleteSysFieldYesButton).Text = m_StrResMgr.GetString(-1, "GEN_BTN_YES");
-        ((LinkButton)DeleteSysFieldNoButton).Text = m_StrResMgr.GetString(-1, "GEN_BTN_NO");
+        DeleteSysFieldYesButton.Text = m_StrResMgr.GetString(-1, "GEN_BTN_YES");
+        DeleteSysFieldNoButton.Text = m_StrResMgr.GetString(-1, "GEN_BTN_NO");
 
-        ((LinkButton)DeleteSysFieldButton2).Text = m_StrResMgr.GetString(-1, "GEN_PREF_DEL_SEL_ITEMS");
+        DeleteSysFieldButton2.Text = m_StrResMgr.GetString(-1, "GEN_PREF_DEL_SEL_ITEMS");
         DeleteSysFieldNoItemSelected2.Text = m_StrResMgr.GetString(-1, "GEN_PREF_DEL_NO_ITEM_SEL");
-        ((LinkButton)DeleteSysFieldYesButton2).Text = m_StrResMgr.GetString(-1, "GEN_BTN_YES");
-        ((LinkButton)DeleteSysFieldNoButton2).Text = m_StrResMgr.GetString(-1, "GEN_BTN_NO");
+        DeleteSysFieldYesButton2.Text = m_StrResMgr.GetString(-1, "GEN_BTN_YES");
+        DeleteSysFieldNoButton2.Text = m_StrResMgr.GetString(-1, "GEN_BTN_NO");
 
         // System fields Section
 
         SystemFieldFormLabel.Text = m_StrResMgr.GetString(-1, "GEN_BTN_MODIFY");
-        ((LinkButton)SystemFieldSubmitButton).Text = m_StrResMgr.GetString(-1, "GEN_BTN_SAVE");
-        ((LinkButton)SystemFieldCancelButton).Text = m_StrResMgr.GetString(-1, "GEN_BTN_CANCEL");
+        SystemFieldSubmitButton.Text = m_StrResMgr.GetString(-1, "GEN_BTN_SAVE");
+        SystemFieldCancelButton.Text = m_StrResMgr.GetString(-1, "GEN_BTN_CANCEL");
         SystemFieldValueLabel.Text = m_StrResMgr.GetString(-1, "GEN_PREF_ITEM");        
         SystemFieldCreatorLabel.Text = m_StrResMgr.GetString(-1, "GEN_PREF_CREATOR");
         SystemFieldRequestedByLabel.Text = m_StrResMgr.GetString(-1, "GEN_PREF_REQ_BY");
@@ -330,22 +330,22 @@ public partial class Content_Preferences : MaxAdminContentPage, IRequiresSession
 
         Label17.Text = m_StrResMgr.GetString(-1, "GEN_PREF_LOCATION_RESOURCE");
 
-        ((LinkButton)DeleteLocResButton).Text = m_StrResMgr.GetString(-1, "GEN_PREF_DEL_SEL_ITEMS");
+        DeleteLocResButton.Text = m_StrResMgr.GetString(-1, "GEN_PREF_DEL_SEL_ITEMS");
         DeleteLocResNoItemSelected.Text = m_StrResMgr.GetString(-1, "GEN_PREF_DEL_NO_ITEM_SEL");
-        ((LinkButton)DeleteLocResYesButton).Text = m_StrResMgr.GetString(-1, "GEN_BTN_YES");
-        ((LinkButton)DeleteLocResNoButton).Text = m_StrResMgr.GetString(-1, "GEN_BTN_NO");
+        DeleteLocResYesButton.Text = m_StrResMgr.GetString(-1, "GEN_BTN_YES");
+        DeleteLocResNoButton.Text = m_StrResMgr.GetString(-1, "GEN_BTN_NO");
 
-        ((LinkButton)DeleteLocResButton2).Text = m_StrResMgr.GetString(-1, "GEN_PREF_DEL_SEL_ITEMS");
+        DeleteLocResButton2.Text = m_StrResMgr.GetString(-1, "GEN_PREF_DEL_SEL_ITEMS");
         DeleteLocResNoItemSelected2.Text = m_StrResMgr.GetString(-1, "GEN_PREF_DEL_NO_ITEM_SEL");
         // A break is appended after the confirmation text, the same as in the system-field
         // prompts.
         DeleteLocResConfirmLabel2.Text = m_StrResMgr.GetString(-1, "GEN_PREF_DEL_ITEM_CONFIRM") + "<br />";
-        ((LinkButton)DeleteLocResYesButton2).Text = m_StrResMgr.GetString(-1, "GEN_BTN_YES");
-        ((LinkButton)DeleteLocResNoButton2).Text = m_StrResMgr.GetString(-1, "GEN_BTN_NO");
+        DeleteLocResYesButton2.Text = m_StrResMgr.GetString(-1, "GEN_BTN_YES");
+        DeleteLocResNoButton2.Text = m_StrResMgr.GetString(-1, "GEN_BTN_NO");
 
         ItemLabel.Text = m_StrResMgr.GetString(-1, "GEN_BTN_MODIFY");
-        ((LinkButton)SubmitLocationButton).Text = m_StrResMgr.GetString(-1, "GEN_BTN_SAVE");
-        ((LinkButton)CancelLocationButton).Text = m_StrResMgr.GetString(-1, "GEN_BTN_CANCEL");
+        SubmitLocationButton.Text = m_StrResMgr.GetString(-1, "GEN_BTN_SAVE");
+        CancelLocationButton.Text = m_StrResMgr.GetString(-1, "GEN_BTN_CANCEL");
 
         // This matches DeleteLocResConfirmLabel2, including the appended break.
         DeleteLocResConfirmLabel.Text = m_StrResMgr.GetString(-1, "GEN_PREF_DEL_ITEM_CONFIRM") + "<br />";

@@ -261,12 +261,12 @@ public partial class Content_Preferences : MaxAdminContentPage
 
         // Both result roots are built from the full table, then given their own member list.
         RootNode oSysCatResults = new RootNode(oAbCategories);
-        oSysCatResults.MemberList = (UdfSetupTableItemList)oSysCategories.Items;
+        oSysCatResults.MemberList = oSysCategories.Items;
         oRootNodes.Add(oSysCatResults);
         oSysCatResults.Node.Text = "System";
 
         RootNode oUserCatResults = new RootNode(oAbCategories);
-        oUserCatResults.MemberList = (UdfSetupTableItemList)oUserCategories.Items;
+        oUserCatResults.MemberList = oUserCategories.Items;
         oRootNodes.Add(oUserCatResults);
         oUserCatResults.Node.Text = "User";
 
@@ -919,7 +919,7 @@ public partial class Content_Preferences : MaxAdminContentPage
                 //**** Access the datastore to count the number of matching completion reasons
                 CampaignAccess oAccess = CreateCampaignAccess();
                 // Each status is read separately, so there is one database call per option.
-                CampaignReasonList oCompleteReasonList = (CampaignReasonList)oAccess.ReadCampaignReasonList((CampaignReasonType)Convert.ToInt32(CategoryItem.FieldValue));
+                CampaignReasonList oCompleteReasonList = oAccess.ReadCampaignReasonList((CampaignReasonType)Convert.ToInt32(CategoryItem.FieldValue));
 
                 // The label shows the total count. For example, three reasons give "Complete (3)".
                 // This count includes reasons with empty names, which are not listed below.

@@ -43,22 +43,22 @@ public partial class Content_UDFs : MaxAdminContentPage, System.Web.SessionState
             if (this.Session["UdfClient"].ToString().CompareTo("AB") == 0)
             {
                 ClientTypeString = m_StrResMgr.GetString(-1, "GEN_TXT_AB");
-                DBEntryTableKey = ((new AbEntry()) as MxObject).Key;
+                DBEntryTableKey = new AbEntry().Key;
             }
             else if (this.Session["UdfClient"].ToString().CompareTo("OPP") == 0)
             {
                 ClientTypeString = m_StrResMgr.GetString(-1, "GEN_TXT_OPP");
-                DBEntryTableKey = ((new Opportunity()) as MxObject).Key;
+                DBEntryTableKey = new Opportunity().Key;
             }
             else if (this.Session["UdfClient"].ToString().CompareTo("CS") == 0)
             {
                 ClientTypeString = m_StrResMgr.GetString(-1, "GEN_TXT_CS_CASE");
-                DBEntryTableKey = ((new CSCase()) as MxObject).Key;
+                DBEntryTableKey = new CSCase().Key;
             }
             else if (this.Session["UdfClient"].ToString().CompareTo("CAM") == 0)
             {
                 ClientTypeString = m_StrResMgr.GetString(-1, "GEN_TXT_CAMP");
-                DBEntryTableKey = ((new AutomatedCampaign()) as MxObject).Key;
+                DBEntryTableKey = new AutomatedCampaign().Key;
             }
             else if (this.Session["UdfClient"].ToString().CompareTo("USER") == 0)
             {
@@ -408,7 +408,7 @@ public partial class Content_UDFs : MaxAdminContentPage, System.Web.SessionState
         UdfItemButtonsMultiView2.SetActiveView(UdfItemButtonView2);
         UdfItemTreeView.Enabled = true;
         // The current field setup must still be in session to reload its items.
-        LoadUDFItemList((GetCurrentUdfSetupFromSession() as MxObject).Key);
+        LoadUDFItemList(GetCurrentUdfSetupFromSession().Key);
     }
 
     protected void DeleteUdfItemNoButton_OnClick(object sender, EventArgs e)
@@ -550,7 +550,7 @@ public partial class Content_UDFs : MaxAdminContentPage, System.Web.SessionState
             mxUdf.UdfSetupTableItemMoveUp(key);
             keys += key + ",";
         }
-        LoadUDFItemList((GetCurrentUdfSetupFromSession() as MxObject).Key, keys);
+        LoadUDFItemList(GetCurrentUdfSetupFromSession().Key, keys);
     }
 
     protected void MoveDownUdfItemButton_OnClick(object sender, EventArgs e)
@@ -566,7 +566,7 @@ public partial class Content_UDFs : MaxAdminContentPage, System.Web.SessionState
             mxUdf.UdfSetupTableItemMoveDown(key);
             keys += key + ",";
         }
-        LoadUDFItemList((GetCurrentUdfSetupFromSession() as MxObject).Key, keys);
+        LoadUDFItemList(GetCurrentUdfSetupFromSession().Key, keys);
     }
 
     protected void AddFolderButton_OnClick(object sender, EventArgs e)

@@ -396,8 +396,8 @@ public partial class Content_UDFs : MaxAdminContentPage, IRequiresSessionState
                 }
                 
                 UdfSetupTableItem udfSetupItem = new UdfSetupTableItem();
-                LoadUpdateItemPanelFields((UdfSetupTableItem)udfSetupItem);
-                PutCurrentUdfSetupItemInSession((UdfSetupTableItem)udfSetupItem);
+                LoadUpdateItemPanelFields(udfSetupItem);
+                PutCurrentUdfSetupItemInSession(udfSetupItem);
             }
             else
             {

@@ -320,7 +320,7 @@ public class Content_Users : MaxAdminContentPage, IRequiresSessionState
     foreach( DataRow row in usersTbl.Rows)
     {
       if (loggedInUser.Rights.UserRead.Value == true ||
-          ((MxObject)loggedInUser).Key == row["Key"].ToString())
+          loggedInUser.Key == row["Key"].ToString())
       {
         row["IsShow"] = true;
       }
@@ -501,7 +501,7 @@ public class Content_Users : MaxAdminContentPage, IRequiresSessionState
       }
       else
       {
-        if (((MxObject)loggedInUser).Key == ViewState["SelectedUser"].ToString())
+        if (loggedInUser.Key == ViewState["SelectedUser"].ToString())
         {
           btnPwd.Enabled = btnPref.Enabled = true;
         }
@@ -668,7 +668,7 @@ public class Content_Users : MaxAdminContentPage, IRequiresSessionState
 
       User mxUser = CurrentUser;
 
-      if(  ((MxObject)mxUser).Key != usrRow["KEY"].ToString() )
+      if(mxUser.Key != usrRow["KEY"].ToString() )
       {
         // Administrator change other's password, no need input old password.
         txtPwdOldPwd.Enabled = false;

@@ -152,7 +152,7 @@ namespace Valraria.Administrator.Dialogs
             }
             else
             {
-                SessionVars.Alert((Page)this, m_StrResMgr.GetString(-1, "GEN_MERGE_FLD_LIST_OWNER_TYPE_UNKNOWN"));
+                SessionVars.Alert(this, m_StrResMgr.GetString(-1, "GEN_MERGE_FLD_LIST_OWNER_TYPE_UNKNOWN"));
             }
         }
 
@@ -264,7 +264,7 @@ namespace Valraria.Administrator.Dialogs
 
             bool bHasFinancialPlanning = false;
 
-            DetailFieldAccess moduleFieldAccess = (DetailFieldAccess)m_maxAb.CreateDetailFieldAccess(LoginString);
+            DetailFieldAccess moduleFieldAccess = m_maxAb.CreateDetailFieldAccess(LoginString);
             moduleFieldAccess.SetObjectCulture(System.Globalization.CultureInfo.CurrentCulture.ToString());
 
             UdfDefinitionList companyUdfs = moduleFieldAccess.ReadUdfDefinitionList(new Valraria.Data.Company().Key);
