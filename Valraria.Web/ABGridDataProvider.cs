@@ -19,7 +19,7 @@ public class ABGridDataProvider : MaxGrid2DataProvider
     public const string ColSetupIdSessionID = "_ab_SearchString_ColSetupId";
     public const string PrevColSetupIdSessionKey = "_ab_SearchString_PrevColSetupKey";
 
-    private StrResourceMgr m_StrResMgr { get { return (StrResourceMgr)((System.Web.UI.Page)Page).Session["StringResourceManager"]; } }
+    private StrResourceMgr m_StrResMgr { get { return (StrResourceMgr)Page.Session["StringResourceManager"]; } }
 
     #region Start up ...
     private SearchHistory searchHistory;
@@ -475,7 +475,7 @@ public class ABGridDataProvider : MaxGrid2DataProvider
         }
         else
         {
-            Preferences prefs = new Preferences((System.Web.UI.Page)Page);
+            Preferences prefs = new Preferences(Page);
             prefs.Load(Master, LoginString, CurrentUser, false);
             if (prefs.GetSetting("MaximumRecordsReturned") != null)
             {

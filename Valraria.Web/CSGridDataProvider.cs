@@ -699,7 +699,7 @@ public partial class CSGridDataProvider : MaxGrid2DataProvider
 	{
 		if (NewKey == null || NewKey.Length == 0)
 		{
-			NewKey = new NewlyAddedEntryManager((System.Web.UI.Page)Page).GrabKey(NewlyAddedEntryManager.EntryType.CSCase);
+			NewKey = new NewlyAddedEntryManager(Page).GrabKey(NewlyAddedEntryManager.EntryType.CSCase);
 			if (NewKey == null)
 			{
 				return null;

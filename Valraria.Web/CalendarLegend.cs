@@ -160,38 +160,38 @@ public class CalendarLegend
 		{
 			// Every read member is cached, even if it is not shown, so BuildLegendElement can find
 			// it later.
-			m_elementsCache[((AppMember)member).Id] = (AppMember)member;
+			m_elementsCache[member.Id] = member;
 
 			//build the ghost resources/users
-			bool colorRefOk = ((AppMember)member).ColorRef.CompareTo("") != 0 && ((AppMember)member).LegendCheck == 1;
-			bool colorRefIsEmpty = ((AppMember)member).ColorRef.CompareTo("") == 0;
+			bool colorRefOk = member.ColorRef.CompareTo("") != 0 && member.LegendCheck == 1;
+			bool colorRefIsEmpty = member.ColorRef.CompareTo("") == 0;
 			// && binds tighter than ||. A member qualifies if it has a colour and is checked, or
 			// if it is the viewed user with no colour.
-			if(colorRefOk || ((AppMember)member).Id == currentUserId && colorRefIsEmpty)
+			if(colorRefOk || member.Id == currentUserId && colorRefIsEmpty)
 			{
-				m_ownerKeys[((AppMember)member).Id] = ((AppMember)member).Key;
+				m_ownerKeys[member.Id] = member.Key;
                 
 				// modListHash is local to this method. It holds the option values returned above
 				// and is matched against the member Key, not the Id.
-				if (modListHash.ContainsKey(((AppMember)member).Key)) 
+				if (modListHash.ContainsKey(member.Key)) 
 				{
 					if (showCurrentUser)
 					{
-						if (((AppMember)member).Id != currentUserId)
+						if (member.Id != currentUserId)
 						{
-							m_owners.Add(((AppMember)member).Id);
-							m_readableOwners.Add(((AppMember)member).Id);
-							m_legendHash.Add(((AppMember)member).Key, ((AppMember)member).Key);
+							m_owners.Add(member.Id);
+							m_readableOwners.Add(member.Id);
+							m_legendHash.Add(member.Key, member.Key);
 						}
 					}
 				
 					else
 					{
-						if (((AppMember)member).Id != currentUserId)
+						if (member.Id != currentUserId)
 						{
-							m_owners.Add(((AppMember)member).Id);
-							m_readableOwners.Add(((AppMember)member).Id);
-							m_legendHash.Add(((AppMember)member).Key, ((AppMember)member).Key);
+							m_owners.Add(member.Id);
+							m_readableOwners.Add(member.Id);
+							m_legendHash.Add(member.Key, member.Key);
 						}
 					}
                 }
@@ -212,13 +212,13 @@ public class CalendarLegend
 			{
                 // Every location and resource is cached, even if it does not qualify for the
                 // legend.
-                m_elementsCache[member.Id] = (AppMember)member;
-				if (((AppMember)member).ColorRef.CompareTo("") != 0 && ((AppMember)member).LegendCheck == 1)
+                m_elementsCache[member.Id] = member;
+				if (member.ColorRef.CompareTo("") != 0 && member.LegendCheck == 1)
 				{
-					m_ownerKeys[((AppMember)member).Id] = ((AppMember)member).Key;
-					m_owners.Add(((AppMember)member).Id);
-					m_readableOwners.Add(((AppMember)member).Id);
-					m_legendHash.Add(((AppMember)member).Key, ((AppMember)member).Key);
+					m_ownerKeys[member.Id] = member.Key;
+					m_owners.Add(member.Id);
+					m_readableOwners.Add(member.Id);
+					m_legendHash.Add(member.Key, member.Key);
 				}
 			}
 		}

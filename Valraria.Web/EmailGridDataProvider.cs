@@ -611,7 +611,7 @@ public class EmailGridDataProvider : MaxGrid2DataProvider
         else if (0 == DateRangeFilter.Value.CompareTo("ThisWeek"))
         {
             minDate = new DateTime(DateTime.Today.Ticks, DateTimeKind.Unspecified);
-            while ((int)minDate.DayOfWeek != (int)DayOfWeek.Sunday)
+            while (minDate.DayOfWeek != (int)DayOfWeek.Sunday)
             {
                 minDate = minDate.AddDays(-1.0);
             }
@@ -715,7 +715,7 @@ public class EmailGridDataProvider : MaxGrid2DataProvider
                         {
                             if (0 < msg.Message.To.Count)
                             {
-                                emailAddress = ((MailAddress)msg.Message.To[0]).Address.ToUpper().Replace("<", "").Replace(">", "");
+                                emailAddress = msg.Message.To[0].Address.ToUpper().Replace("<", "").Replace(">", "");
                             }
                         }
                         else
@@ -822,7 +822,7 @@ public class EmailGridDataProvider : MaxGrid2DataProvider
                             }
                             if (!hasAttachments)
                             {
-                                foreach (MessagePartStream messagePart in ((ArrayList)m.Message.Parts.Simple))
+                                foreach (MessagePartStream messagePart in m.Message.Parts.Simple)
                                 {
                                     string contentType = messagePart.ContentType.ToUpper();
                                     if (contentType.StartsWith("APPLICATION/") ||
@@ -831,7 +831,7 @@ public class EmailGridDataProvider : MaxGrid2DataProvider
                                         hasAttachments = true;
                                     }
                                     else if (contentType.StartsWith("TEXT/PLAIN") &&
-                                        1 < ((ArrayList)m.Message.Parts).Count && 
+                                        1 < m.Message.Parts.Count && 
                                         messagePart.ContentEncoding.ToString().ToUpper().Contains("BIT") &&
                                         m.Message.Type != "multipart/alternative")
                                     {
@@ -896,7 +896,7 @@ public class EmailGridDataProvider : MaxGrid2DataProvider
                             }
                             /* This may be a text/html-only email client where body content is moved to Attachment :( 
                                        (e.g. Outlook may display a few attachments when sender 'Hotmail' email user)           */
-                            if (!hasAttachments && ((ArrayList)m.Message.Parts).Count > 1)
+                            if (!hasAttachments && m.Message.Parts.Count > 1)
                             {
                                 string tmp1stMessagePart = m.Message.Parts[0].ToString(), tmpPartMessagePart;
                                 if (0 == tmp1stMessagePart.Length)
@@ -910,7 +910,7 @@ public class EmailGridDataProvider : MaxGrid2DataProvider
                                 // compare Mime-Version (42 chars) 
                                 if (42 < tmp1stMessagePart.Length)
                                 {
-                                    for (int a = 1; a < ((ArrayList)m.Message.Parts).Count; a++)
+                                    for (int a = 1; a < m.Message.Parts.Count; a++)
                                     {
                                         tmpPartMessagePart = m.Message.Parts[a].ToString();
                                         string tmpMessage = "";
@@ -991,7 +991,7 @@ public class EmailGridDataProvider : MaxGrid2DataProvider
                             }
 
                             int col = 0;
-                            DataRow newRow = ((DataTable)newTable).NewRow();
+                            DataRow newRow = newTable.NewRow();
                             newRow[col++] = key; // except Exchange, new replied email message-id has previous message as reference
                             //key same as message-id (i.e. not exceptional case)
                             newRow[col++] = "";
@@ -1016,7 +1016,7 @@ public class EmailGridDataProvider : MaxGrid2DataProvider
                                     {
                                         if (0 < m.Message.To.Count)
                                         {
-                                            abEntryName = ((String)msgToAbEntryName[((MailAddress)m.Message.To[0]).Address.ToUpper().Replace("<", "").Replace(">", "")]).ToString();
+                                            abEntryName = ((String)msgToAbEntryName[m.Message.To[0].Address.ToUpper().Replace("<", "").Replace(">", "")]).ToString();
                                         }
                                     }
                                     else

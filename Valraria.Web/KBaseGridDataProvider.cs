@@ -49,7 +49,7 @@ public partial class KBaseGridDataProvider : MaxGrid2DataProvider
         {
             try
             {
-                string keyString = (string)idString;
+                string keyString = idString;
                 if (1 < keyString.Length)
                     keyString = keyString.Substring(1, keyString.Length - 1);
 

@@ -41,7 +41,7 @@ public partial class NewlyAddedEntryManager
 
     public NewlyAddedEntryManager(Valraria.Web.UI.MaxGrid.MaxGrid2DataProvider provider)
     {
-        Session = ((Page)provider.Page).Session;
+        Session = provider.Page.Session;
     }
 
     public void AddKey(string newKey)

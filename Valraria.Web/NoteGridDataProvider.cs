@@ -271,7 +271,7 @@ public class NoteGridDataProvider : MaxGrid2DataProvider
 		NoteList noteList = noteAccess.ReadList(Search.KEY(noteKey), 1);
 		if (noteList.Count > 0)
 		{
-			Note note = noteList[0] as Note;
+			Note note = noteList[0];
 		
 			String noteOwner = note.Owner.Value;
 			if (noteOwner == string.Empty)
@@ -390,7 +390,7 @@ public class NoteGridDataProvider : MaxGrid2DataProvider
                 NoteList notes = mdb.NoteAccess.ReadList(Search.KEY(RowKey));
                 if (notes.Count > 0)
                 {
-                    Note note = notes[0] as Note;
+                    Note note = notes[0];
                     string text = note.Text.Value;
 					this.SendDataToClientAndMakeSureItIsExpected("ExtraData", escapeQuotes(text));
                 }

@@ -539,13 +539,13 @@ public partial class OppGridDataProvider : Valraria.Web.UI.MaxGrid.MaxGrid2DataP
         columns.AddRange(new DataColumn[] { new DataColumn("Type"), new DataColumn("Url") });
         String[][] iconsSrc = new String[][]
 			{
-				new String[] {"Opportunity_Abandoned", ((System.Web.UI.Control)Page).ResolveClientUrl("~/images/OppGrid/ico_abandoned.gif")},
-                new String[] {"Opportunity_InProgress", ((System.Web.UI.Control)Page).ResolveClientUrl("~/images/OppGrid/ico_inProgress.gif")},
-                new String[] {"Opportunity_Lost", ((System.Web.UI.Control)Page).ResolveClientUrl("~/images/OppGrid/ico_lost.gif")},
-                new String[] {"Opportunity_New", ((System.Web.UI.Control)Page).ResolveClientUrl("~/images/OppGrid/ico_new.gif")},
-				new String[] {"Opportunity_Updated", ((System.Web.UI.Control)Page).ResolveClientUrl("~/images/OppGrid/ico_update.gif")},
-                new String[] {"Opportunity_Suspended", ((System.Web.UI.Control)Page).ResolveClientUrl("~/images/OppGrid/ico_suspended.gif")},
-				new String[] {"Opportunity_Won", ((System.Web.UI.Control)Page).ResolveClientUrl("~/images/OppGrid/ico_won.gif")}
+				new String[] {"Opportunity_Abandoned", Page.ResolveClientUrl("~/images/OppGrid/ico_abandoned.gif")},
+                new String[] {"Opportunity_InProgress", Page.ResolveClientUrl("~/images/OppGrid/ico_inProgress.gif")},
+                new String[] {"Opportunity_Lost", Page.ResolveClientUrl("~/images/OppGrid/ico_lost.gif")},
+                new String[] {"Opportunity_New", Page.ResolveClientUrl("~/images/OppGrid/ico_new.gif")},
+				new String[] {"Opportunity_Updated", Page.ResolveClientUrl("~/images/OppGrid/ico_update.gif")},
+                new String[] {"Opportunity_Suspended", Page.ResolveClientUrl("~/images/OppGrid/ico_suspended.gif")},
+				new String[] {"Opportunity_Won", Page.ResolveClientUrl("~/images/OppGrid/ico_won.gif")}
 			};
 
         foreach (String[] values in iconsSrc)
@@ -553,7 +553,7 @@ public partial class OppGridDataProvider : Valraria.Web.UI.MaxGrid.MaxGrid2DataP
             DataRow dr = iconsData.NewRow();
             dr[0] = values[0];
             // Each URL is resolved twice, first with ResolveClientUrl and then with ResolveUrl.
-            dr[1] = ((System.Web.UI.Control)Page).ResolveUrl(values[1]);
+            dr[1] = Page.ResolveUrl(values[1]);
             iconsData.Rows.Add(dr);
         }
         AddTableToResultSet(iconsData);
@@ -571,7 +571,7 @@ public partial class OppGridDataProvider : Valraria.Web.UI.MaxGrid.MaxGrid2DataP
         // using argument 3. If none is found, nothing is added to the grid.
         if (NewKey == null || NewKey.Length == 0)
         {
-            NewKey = new NewlyAddedEntryManager(Page as System.Web.UI.Page).GrabKey(3);
+            NewKey = new NewlyAddedEntryManager(Page).GrabKey(3);
             if (NewKey == null)
             {
                 // so that a task added without opp won't be shown NOTE: at this point, a task is already added, so it
@@ -920,7 +920,7 @@ public partial class OppGridDataProvider : Valraria.Web.UI.MaxGrid.MaxGrid2DataP
         // and with it the grid is read and stored under the "oppGrid" name.
         MaxGridPageSizeHelper sizeCtrl = (MaxGridPageSizeHelper)Session["__MaxGridSizeHelper"];
         if (sizeCtrl != null)
-            return (int)sizeCtrl.GetDefaultPageSize("oppGrid");
+            return sizeCtrl.GetDefaultPageSize("oppGrid");
         else
             return base.OnGetDefaultPageSize();
     }

@@ -99,17 +99,17 @@ public class SelectedMembersGridDataProvider : MaxGrid2DataProvider
         cols.AddRange(new DataColumn[]{new DataColumn("Type"), new DataColumn("Url")});
         
         string[][] typeMap = 
-            new string[][]{ new string[] {"P",  ((System.Web.UI.Control)Page).ResolveClientUrl("~/images/userType_public.gif")},
-                            new string[] {"G",  ((System.Web.UI.Control)Page).ResolveClientUrl("~/images/groupType_enabled.gif")},
-                            new string[] {"UD", ((System.Web.UI.Control)Page).ResolveClientUrl("~/images/userType_disabled.gif")},
-                            new string[] {"US", ((System.Web.UI.Control)Page).ResolveClientUrl("~/images/userType_maxsync.gif")},
-                            new string[] {"U",  ((System.Web.UI.Control)Page).ResolveClientUrl("~/images/userType_enabled.gif")}};
+            new string[][]{ new string[] {"P", Page.ResolveClientUrl("~/images/userType_public.gif")},
+                            new string[] {"G", Page.ResolveClientUrl("~/images/groupType_enabled.gif")},
+                            new string[] {"UD", Page.ResolveClientUrl("~/images/userType_disabled.gif")},
+                            new string[] {"US", Page.ResolveClientUrl("~/images/userType_maxsync.gif")},
+                            new string[] {"U", Page.ResolveClientUrl("~/images/userType_enabled.gif")}};
 
         foreach (string[] row in typeMap)
         {
             DataRow dr = dtImgTypeMap.NewRow();
             dr[0] = row[0];
-            dr[1] = ((System.Web.UI.Control)Page).ResolveUrl(row[1]);
+            dr[1] = Page.ResolveUrl(row[1]);
             dtImgTypeMap.Rows.Add(dr);
         }
 

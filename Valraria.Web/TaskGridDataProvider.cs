@@ -257,7 +257,7 @@ using Valraria.Web.UI.MaxGrid;
 
 				if(Session["UseColumnSetup"] != null)
 				{
-					ColumnSetupElement.Value = ((System.Web.UI.Page) Page).Session["UseColumnSetup"] as string;
+					ColumnSetupElement.Value = Page.Session["UseColumnSetup"] as string;
 				}
 
 				ColumnSet.Clear();
@@ -561,7 +561,7 @@ using Valraria.Web.UI.MaxGrid;
 
                     if (AL.Count != 0)
                     {
-                        Appointment a = AL[0] as Appointment;
+                        Appointment a = AL[0];
 
                         description = a.Text.Value;
                         isRecurring = (a.IsRecurring.Value == 1);

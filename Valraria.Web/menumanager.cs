@@ -10,7 +10,7 @@ public class MenuBar:jsonArray
     
     public void Add(MenuButton menu)
     {
-        this.AddObject((jsonObject)menu);
+        this.AddObject(menu);
     }
 }
 public class MenuButton:jsonObject
@@ -33,7 +33,7 @@ public class MenuButton:jsonObject
     
     public void Add(MenuItem mItem)
     {
-        Items.AddObject((jsonObject)mItem);
+        Items.AddObject(mItem);
         
     }
     
@@ -43,17 +43,17 @@ public class MenuButton:jsonObject
     /// </summary>
     public void Add(MenuButton mPopup)
     {
-        Items.AddObject((jsonObject)mPopup);
+        Items.AddObject(mPopup);
     }
     
     public void AddSeparator()
     {
-        Items.AddObject((jsonObject)new MenuSeparator());
+        Items.AddObject(new MenuSeparator());
     }
     
     public void AddSeparator(string id)
     {
-        Items.AddObject((jsonObject)new MenuSeparator(id));
+        Items.AddObject(new MenuSeparator(id));
     }
 }
 
