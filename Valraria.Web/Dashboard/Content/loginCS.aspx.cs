@@ -344,7 +344,7 @@ namespace Valraria.Dashboard.Content {
                     //handles cases of multiple users accessing the same dashboard and 1 user deletes the dashboard currently being accessed.
                     if( !selectedDashboardFound && DashboardsList.Count > 0 )
                     {
-                        KeyValuePair<string, string> Dashboard = (KeyValuePair<string, string>)DashboardsList[0];
+                        KeyValuePair<string, string> Dashboard = DashboardsList[0];
                         currDashboardID = Dashboard.Key;
                         dashboardProp = new BrileDor.DashboardProperties();
                         dashboardsData = DsbG.GetDashboardPage(dashboardPageType, sDB, sUID, decrypt, currDashboardID, "", ref dashboardProp);
@@ -432,7 +432,7 @@ namespace Valraria.Dashboard.Content {
                 //handles cases of multiple users accessing the same dashboard and 1 user deletes the dashboard currently being accessed.
                 if (!selectedDashboardFound && DashboardsList.Count > 0)
                 {
-                    KeyValuePair<string, string> Dashboard = (KeyValuePair<string, string>)DashboardsList[0];
+                    KeyValuePair<string, string> Dashboard = DashboardsList[0];
                     currDashboardID = Dashboard.Key;
                     dashboardProp = new BrileDor.DashboardProperties();
                     dashboardsData = DsbG.GetDashboardPage(dashboardPageType, sDB, sUID, decrypt, currDashboardID, "", ref dashboardProp);

@@ -148,7 +148,7 @@ namespace Valraria.Dashboard.Dialogs
 				chr = hx[0];
 
 				// Letters are taken as A-F after upper-casing; other characters are not rejected.
-				return Char.IsDigit(chr) ? int.Parse(hx) : (int)(chr - 'A' + 10);
+				return Char.IsDigit(chr) ? int.Parse(hx) : chr - 'A' + 10;
 			}
 			// Only lengths one and two are handled; any other length returns -1.
 			return -1;

@@ -643,7 +643,7 @@ namespace Valraria.Dashboard.Dialogs
 			IEnumerator enumerator = maxFields.GetBasicFields(true);
 			// A corporate currency key of length zero means no corporate currency is set, and the
 			// CURRENCY basic field is then left out of the list.
-			bool hasCorporateCurrency = 0 < ((MxAbAccess)abMaster.CreateAbEntryAccess(LoginString)).ReadCorporateCurrencyKey().Length;
+			bool hasCorporateCurrency = 0 < abMaster.CreateAbEntryAccess(LoginString).ReadCorporateCurrencyKey().Length;
 			while (enumerator.MoveNext())
 			{
 				if (!hasCorporateCurrency && ((MaxField)enumerator.Current).Label != null && ((MaxField)enumerator.Current).Label.ToUpper().CompareTo("CURRENCY") == 0)

@@ -1091,12 +1091,12 @@ namespace Valraria.Dashboard.Dialogs
 					if ((fromMetricToActivitiesPage == true) &&
 						(stateIndex == p_ActivitiesDefintion))
 					{
-						_nextState = ((int)p_SummaryFunctions).ToString();
+						_nextState = p_SummaryFunctions.ToString();
 					}
 					else if ((fromMetricToQuotaPage == true) &&
 						(stateIndex == p_QuotaDefinition))
 					{
-						_nextState = ((int)p_SummaryFunctions).ToString();
+						_nextState = p_SummaryFunctions.ToString();
 					}
 					else if ((fromGroupingToListControlDetailsPage == false) &&
 						(stateIndex == p_SortingOptions))
@@ -1110,22 +1110,22 @@ namespace Valraria.Dashboard.Dialogs
 					else if ((fromClickThroughToIndicatorMetricSelectionPage == true) &&
 						(stateIndex == p_ReportClickThrough))
 					{
-						_nextState = ((int)p_IndicatorMetricSelection).ToString();
+						_nextState = p_IndicatorMetricSelection.ToString();
 					}
 					else if ((fromClickThroughToIndicatorConfiguredPage == true) &&
 						(stateIndex == p_ReportClickThrough))
 					{
-						_nextState = ((int)p_IndicatorConfigured).ToString();
+						_nextState = p_IndicatorConfigured.ToString();
 					}
 					else if ((fromClickThroughToReportClickThroughPage == true) &&
 						(stateIndex == p_ReportClickThrough))
 					{
-						_nextState = ((int)p_IndicatorMetricSelection).ToString();
+						_nextState = p_IndicatorMetricSelection.ToString();
 					}
 					else if ((fromClickThroughToDashboardClickThroughPage == true) &&
 						(stateIndex == p_DashboardClickThrough))
 					{
-						_nextState = ((int)p_IndicatorMetricSelection).ToString();
+						_nextState = p_IndicatorMetricSelection.ToString();
 					}
 					else
 					{

@@ -1090,7 +1090,7 @@ public partial class IndicatorProperties : Page, IRequiresSessionState
     {
         MetricProperties metric = DsbG.GetMetric(dashboardPageType, sDB, sUID, ddlSearchMetrics.SelectedValue);
 
-        if (metric != (MetricProperties)null)
+        if (metric != null)
         {
             string[] fieldsToDisplay = null;
 
@@ -1476,7 +1476,7 @@ public partial class IndicatorProperties : Page, IRequiresSessionState
             }
             else
             {
-                if (currentMetric != (MetricProperties)null)
+                if (currentMetric != null)
                 {
                     if (currentMetric.IsSearchMetric)
                     {
@@ -1496,7 +1496,7 @@ public partial class IndicatorProperties : Page, IRequiresSessionState
 
             // With no current metric, whichever list has entries is chosen. If both are empty, OK
             // is disabled since nothing could be saved.
-            if (currentMetric == (MetricProperties)null)
+            if (currentMetric == null)
             {
                 if (ddlSQLMetrics.Items.Count > 0)
                 {
@@ -1541,7 +1541,7 @@ public partial class IndicatorProperties : Page, IRequiresSessionState
 
             // A metric hidden on this dashboard may be picked again. Picking it reuses that hidden
             // indicator in SaveMetricsTab.
-            if ((indicatorProp == (KeyIndicatorProperties)null) || (!indicatorProp.IndicatorVisible) || (metricID == currentIndicatorProp.IndicatorID))
+            if ((indicatorProp == null) || (!indicatorProp.IndicatorVisible) || (metricID == currentIndicatorProp.IndicatorID))
             {
 
                 if (access == "FULL" || access == "READ" || selected)
@@ -1587,7 +1587,7 @@ public partial class IndicatorProperties : Page, IRequiresSessionState
             
             KeyIndicatorProperties indicatorProp = currentDashboardProp.GetKeyIndicatorByID(metricID);
 
-            if ((indicatorProp == (KeyIndicatorProperties)null) || (!indicatorProp.IndicatorVisible) || (metricID == currentIndicatorProp.IndicatorID))
+            if ((indicatorProp == null) || (!indicatorProp.IndicatorVisible) || (metricID == currentIndicatorProp.IndicatorID))
             {
 
                 if (access == "FULL" || access == "READ" || selected)
@@ -1719,7 +1719,7 @@ public partial class IndicatorProperties : Page, IRequiresSessionState
         }
 
         MetricProperties currentMetric = DsbG.GetMetric(dashboardPageType, sDB, sUID, metricIDs != null ? metricIDs[0] : "");
-        if (currentMetric != (MetricProperties)null)
+        if (currentMetric != null)
         {
             // The Add hook stays only while another metric can still be added. In search mode that
             // means only while the selected list is empty.
@@ -1739,7 +1739,7 @@ public partial class IndicatorProperties : Page, IRequiresSessionState
 
         if (!IsPostBack)
         {
-            if (currentMetric != (MetricProperties)null)
+            if (currentMetric != null)
             {
                 if (currentMetric.IsSearchMetric)
                 {
@@ -1753,7 +1753,7 @@ public partial class IndicatorProperties : Page, IRequiresSessionState
                 }
             }
 
-            if (currentMetric != (MetricProperties)null)
+            if (currentMetric != null)
             {
                 LoadAvailableAndSelectedMetricsList(currentIndicatorProp, currentMetric.IsSearchMetric);
             }
@@ -1766,7 +1766,7 @@ public partial class IndicatorProperties : Page, IRequiresSessionState
             EnableUpAndDownButtons();
             EnableStyleSection();
 
-            if (currentMetric != (MetricProperties)null)
+            if (currentMetric != null)
             {
                 if (!currentMetric.IsSearchMetric || (currentMetric.IsSearchMetric && SelectedList.Items.Count == 0))
                 {
@@ -1873,7 +1873,7 @@ public partial class IndicatorProperties : Page, IRequiresSessionState
             SelectedList.Items.Clear();
             AvailableList.Items.Clear();
 
-            if (metric != (MetricProperties)null && metric.IsSearchMetric)
+            if (metric != null && metric.IsSearchMetric)
             {
                 SelectedList.Items.Add(new ListItem(metric.IndicatorTitle, metric.MetricID));
             }
@@ -1883,7 +1883,7 @@ public partial class IndicatorProperties : Page, IRequiresSessionState
                 MetricProperties currentMetric = (MetricProperties)metrics[i];
                 string access = DetermineAccess(currentMetric.Owner, currentMetric.ReadAccess);
 
-                if (metric == (MetricProperties)null || currentMetric.MetricID != metric.MetricID)
+                if (metric == null || currentMetric.MetricID != metric.MetricID)
                 {
                     if (access == "FULL" || access == "READ")
                     {
@@ -3145,7 +3145,7 @@ public partial class IndicatorProperties : Page, IRequiresSessionState
         {
             postbackRequired = true;
             KeyIndicatorProperties currentIndicator = currentDashboardProp.GetKeyIndicatorByID(indicatorID);
-            if ((currentDashboardProp.GetKeyIndicatorByID(newMetric)) != (KeyIndicatorProperties)null)
+            if ((currentDashboardProp.GetKeyIndicatorByID(newMetric)) != null)
             {
                 newIndicator = currentDashboardProp.GetKeyIndicatorByID(newMetric);
             }
@@ -3174,7 +3174,7 @@ public partial class IndicatorProperties : Page, IRequiresSessionState
 
             // If the replaced indicator is a search metric, delete it from the database.
             MetricProperties currentMetric = DsbG.GetMetric(dashboardPageType, sDB, sUID, currentIndicator.IndicatorID);
-            if (currentMetric != (MetricProperties)null)
+            if (currentMetric != null)
             {
                 if (currentMetric.IsSearchMetric)
                 {
@@ -3246,7 +3246,7 @@ public partial class IndicatorProperties : Page, IRequiresSessionState
         // A previous search metric that is no longer the one selected is deleted from the database
         // before the new IDs are stored.
         MetricProperties previousMetric = DsbG.GetMetric(dashboardPageType, sDB, sUID, previousMetricsIDs[0]);
-        if (previousMetric != (MetricProperties)null)
+        if (previousMetric != null)
         {
             if (previousMetric.IsSearchMetric && previousMetric.MetricID != metricIDs)
             {
@@ -3343,7 +3343,7 @@ public partial class IndicatorProperties : Page, IRequiresSessionState
         {
             string percentage = "";
             string tag = "[s|e|p]";
-            string metricValue = DsbG.GetMetricValue(dashboardPageType, sDB, sUID, currentMetric.MetricID, (int)indicator.IndicatorDisplayType);
+            string metricValue = DsbG.GetMetricValue(dashboardPageType, sDB, sUID, currentMetric.MetricID, indicator.IndicatorDisplayType);
 
             if (metricValue.Contains(tag))
             {
@@ -3388,13 +3388,13 @@ public partial class IndicatorProperties : Page, IRequiresSessionState
         {
             foreach (string id in compoundMetricIDs)
             {
-                string metricValue = DsbG.GetMetricValue(dashboardPageType, sDB, sUID, id, (int)indicator.IndicatorDisplayType);
+                string metricValue = DsbG.GetMetricValue(dashboardPageType, sDB, sUID, id, indicator.IndicatorDisplayType);
                 maxValue = CompareMaxValueWithMetricValue(maxValue, metricValue);
             }
         }
         else
         {
-            string metricValue = DsbG.GetMetricValue(dashboardPageType, sDB, sUID, currentMetric.MetricID, (int)indicator.IndicatorDisplayType);
+            string metricValue = DsbG.GetMetricValue(dashboardPageType, sDB, sUID, currentMetric.MetricID, indicator.IndicatorDisplayType);
             maxValue = CompareMaxValueWithMetricValue(maxValue, metricValue);
         }
 
