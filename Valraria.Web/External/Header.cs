@@ -67,7 +67,7 @@ namespace Valraria.External {
             // The switcher script is added in Page_Load. The header markup itself was already
             // built in OnInit, so the sections data is fetched a second time here.
             this.Controls.Add(this.SectionSwitcher());
-            ((System.Web.UI.Page)(this.Page)).RegisterStartupScript("RegModuleName_0", string.Format("<script language=javascript>sectionName0 = \'{0}\';</script>", this.m_StrResMgr.GetString(-1, "MNU_ADMN_SECTNAME_0")));
+            this.Page.RegisterStartupScript("RegModuleName_0", string.Format("<script language=javascript>sectionName0 = \'{0}\';</script>", this.m_StrResMgr.GetString(-1, "MNU_ADMN_SECTNAME_0")));
             this.Trace.Write("HEADER.ASCX: LOAD END");
         }
         

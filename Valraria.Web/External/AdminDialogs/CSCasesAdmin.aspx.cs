@@ -380,7 +380,7 @@ namespace Valraria.External.AdminDialogs
 			ConfigSettingList ocl = oca.ReadList("AND(EQ(ApplicationCode,\"" + ExternalSessionManagement.GetPortalExtendedContext(this) + "\"),EQ(TaskCode,CustomerService),EQ(KeyCode,KeyFieldListSettings))");
 			if(0 < ocl.Count)
 			{
-				string sCombinedKFL = ((Object)ocl[0].StringValue).ToString();
+				string sCombinedKFL = ocl[0].StringValue.ToString();
 				// Wrapping the stored list in commas lets whole numbers be matched with IndexOf.
 				// For example " 3, 12 ," becomes ",3,12,", so ",2," does not match inside ",12,".
 				sExceptions = "," + sCombinedKFL.Replace(" ", "").Trim(", ".ToCharArray()) + ",";

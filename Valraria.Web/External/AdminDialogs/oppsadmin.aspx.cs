@@ -632,7 +632,7 @@ namespace Valraria.External.AdminDialogs
 					// Only the first matching row is deleted before a new one is inserted. If
 					// earlier saves left more than one row, the extra rows stay, while the setup
 					// methods read only cl[0].
-					ca.Delete((ConfigSetting)cl[0]);
+					ca.Delete(cl[0]);
 				}
 			}
 
@@ -676,7 +676,7 @@ namespace Valraria.External.AdminDialogs
 			{
 				if(cl.Count>0)
 				{
-					ca.Delete((ConfigSetting)cl[0]);
+					ca.Delete(cl[0]);
 				}
 			}
 
@@ -717,7 +717,7 @@ namespace Valraria.External.AdminDialogs
 			{
 				if(cl.Count>0)
 				{
-					ca.Delete((ConfigSetting)cl[0]);
+					ca.Delete(cl[0]);
 				}
 			}
 

@@ -103,7 +103,7 @@ public class QInfoList : System.Web.UI.Page, IRequiresSessionState
 			dt.Columns.AddRange(columns);
 			
             //We need to determine the Udf display names
-            OptionAccess opt = (OptionAccess)((AddressBookMaster)Session["maxAb"]).CreateOptionAccess(Session["loginString"].ToString());
+            OptionAccess opt = ((AddressBookMaster)Session["maxAb"]).CreateOptionAccess(Session["loginString"].ToString());
             OptionList udfNames = opt.ReadUdfNames();
 
             string sUdfName;

@@ -113,7 +113,7 @@ namespace Valraria.External.Content
 		
 		private void campaigns_PageIndexChanged(object source, System.Web.UI.WebControls.DataGridPageChangedEventArgs e)
 		{
-			this.campaigns.CurrentPageIndex = (int)e.NewPageIndex;
+			this.campaigns.CurrentPageIndex = e.NewPageIndex;
 			FillGrid();
 		}
 

@@ -287,7 +287,7 @@ namespace Valraria.External.Content
 		private void FillGrid()
 		{
 			// Check if the user has read access rights for Customer Service
-			if(!((MaxData)this).CurrentUser.Rights.CustomerServiceRead.Value)
+			if(!this.CurrentUser.Rights.CustomerServiceRead.Value)
 			{
 				// Disable add/delete component and inform user about denied permission
 				this.DisableMenus();
@@ -299,7 +299,7 @@ namespace Valraria.External.Content
 
 			if(casesProvider == null)
 			{
-				casesProvider = new CSGridDataProvider((AddressBookMaster) Session["maxab"], Session["loginstring"] as string, ((MaxData)this).CurrentUser, m_StrMgr);
+				casesProvider = new CSGridDataProvider((AddressBookMaster) Session["maxab"], Session["loginstring"] as string, this.CurrentUser, m_StrMgr);
 			}
 			
 			//Use new DataServer
@@ -482,28 +482,28 @@ namespace Valraria.External.Content
 
 				CSCase dummyCase = new CSCase();
 				// My Company Cases
-				string MYCOMPANYCASES_FILTER_VALUE  = Search.OR(Search.KEY((string)this.Session["visitorKey"].ToString()),
-					Search.EQ("ContactKey", (string)this.Session["visitorKey"].ToString()));
+				string MYCOMPANYCASES_FILTER_VALUE  = Search.OR(Search.KEY(this.Session["visitorKey"].ToString()),
+					Search.EQ("ContactKey", this.Session["visitorKey"].ToString()));
 
 				// My Company Current Cases
-				string MYCOMPANYCURRENTCASES_FILTER_VALUE = Search.AND(Search.OR(Search.KEY((string)this.Session["visitorKey"].ToString()),
-					Search.EQ("ContactKey", (string)this.Session["visitorKey"].ToString())),
+				string MYCOMPANYCURRENTCASES_FILTER_VALUE = Search.AND(Search.OR(Search.KEY(this.Session["visitorKey"].ToString()),
+					Search.EQ("ContactKey", this.Session["visitorKey"].ToString())),
 					Search.AND(Search.NEQ(dummyCase.Status.FieldName, "57994"), Search.NEQ(dummyCase.Status.FieldName, "57993")));
 
 				// My Company Resolved Cases
-				string MYCOMPANYRESOLVEDCASES_FILTER_VALUE = Search.AND(Search.OR(Search.KEY((string)this.Session["visitorKey"].ToString()),
-					Search.EQ("ContactKey", (string)this.Session["visitorKey"].ToString())),
+				string MYCOMPANYRESOLVEDCASES_FILTER_VALUE = Search.AND(Search.OR(Search.KEY(this.Session["visitorKey"].ToString()),
+					Search.EQ("ContactKey", this.Session["visitorKey"].ToString())),
 					Search.OR(Search.EQ(dummyCase.Status.FieldName, "57994"), Search.EQ(dummyCase.Status.FieldName, "57993")));
 
 				// My Cases
-				string MYCASES_FILTER_VALUE         = Search.EQ("ContactKey", (string)this.Session["visitorKey"].ToString());
+				string MYCASES_FILTER_VALUE         = Search.EQ("ContactKey", this.Session["visitorKey"].ToString());
 
 				// My Current Cases
-				string MYCURRENTCASES_FILTER_VALUE  = Search.AND(Search.EQ("ContactKey", (string)this.Session["visitorKey"].ToString()),
+				string MYCURRENTCASES_FILTER_VALUE  = Search.AND(Search.EQ("ContactKey", this.Session["visitorKey"].ToString()),
 					Search.AND(Search.NEQ(dummyCase.Status.FieldName, "57994"), Search.NEQ(dummyCase.Status.FieldName, "57993")));
 
 				// My Resolved Cases
-				string MYRESOLVEDCASES_FILTER_VALUE = Search.AND(Search.EQ("ContactKey", (string)this.Session["visitorKey"].ToString()),
+				string MYRESOLVEDCASES_FILTER_VALUE = Search.AND(Search.EQ("ContactKey", this.Session["visitorKey"].ToString()),
 					Search.OR(Search.EQ(dummyCase.Status.FieldName, "57994"), Search.EQ(dummyCase.Status.FieldName, "57993")));
 
 					this.CSQueueFilter.AddOption(new Option(0, m_StrMgr.GetString(-1, "MNU_CSCASE_MY_CASES"), CSCases.MYCASES_FILTER_VALUE));
@@ -694,7 +694,7 @@ namespace Valraria.External.Content
 				{
 					return originalSearchString;
 				}
-				return Search.AND((string) this.Session[this.SearchStringSessionID] as string, originalSearchString);
+				return Search.AND((string) this.Session[this.SearchStringSessionID], originalSearchString);
 			}
 		}
 
@@ -776,19 +776,19 @@ namespace Valraria.External.Content
 		private void DisableMenus()
 		{
 			// Add
-			if(!((MaxData)this).CurrentUser.Rights.CustomerServiceInsert.Value)
+			if(!this.CurrentUser.Rights.CustomerServiceInsert.Value)
 			{
 				this.DisableMenuCommand("EDIT_ADD_CASE");
 			}
 			
 			// Delete
-			if(!((MaxData)this).CurrentUser.Rights.CustomerServiceDelete.Value)
+			if(!this.CurrentUser.Rights.CustomerServiceDelete.Value)
 			{
 				this.DisableMenuCommand("EDIT_DELETE_CASE");
 			}
 
 			// Grid uses this to decide whether or not to display data
-			if(!((MaxData)this).CurrentUser.Rights.CustomerServiceRead.Value)
+			if(!this.CurrentUser.Rights.CustomerServiceRead.Value)
 			{
 				//We going to remove all menus since we don't have read access to Customer Service
 				this.DisableMenuCommand("EDIT_ADD_CASE");

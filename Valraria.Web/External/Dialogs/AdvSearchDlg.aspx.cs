@@ -547,11 +547,11 @@ namespace Valraria.External.Dialogs
         string key = "";
         if (!forContacts)
         {
-          key = Search.KEY(((MxObject)entry).Key);
+          key = Search.KEY(entry.Key);
         }
         else
         {
-          key = Search.EQ("ContactKey", ((MxObject)entry).Key);
+          key = Search.EQ("ContactKey", entry.Key);
         }
         
         if (nResults > 0)

@@ -69,7 +69,7 @@ namespace Valraria.External.Dialogs
 				// options come from the new list's default Owner.
 				ddlOwner.SelectedValue = "";
 				ddlOwner.DataBind();
-				txtName.MaxLength = (int)oFavorite.Name.MaximumCharacters;
+				txtName.MaxLength = oFavorite.Name.MaximumCharacters;
 				// Matches the 2047-character limit enforced by the client script
 				// checkForDescriptionCharacterCount.
 				txtDescription.MaxLength = 2047;
@@ -95,7 +95,7 @@ namespace Valraria.External.Dialogs
 						ddlOwner.DataValueField="FieldValue";
 						ddlOwner.SelectedValue = oFavorite.Owner.ToString();
 						ddlOwner.DataBind();
-						txtName.MaxLength = (int)oFavorite.Name.MaximumCharacters;
+						txtName.MaxLength = oFavorite.Name.MaximumCharacters;
 						txtDescription.MaxLength = 2047;
 						break;
 					}

@@ -154,7 +154,7 @@ namespace Valraria.External.Dialogs
 
 			_oa = _maxAB.CreateOptionAccess(strMaxUserName);
 
-			_ol = (OptionList)_oa.ReadList((MxField)_csc.Product);
+			_ol = _oa.ReadList(_csc.Product);
 			_listenumerator = _ol.GetEnumerator();
 
 			cmbProduct.DataSource = _ol;
@@ -164,7 +164,7 @@ namespace Valraria.External.Dialogs
 			cmbProduct.DataTextField = "DisplayValue";
 			cmbProduct.DataBind();
 
-			_ol = _oa.ReadList((MxField)_csc.Category);
+			_ol = _oa.ReadList(_csc.Category);
 			cmbCategory.DataSource = _ol;
 			cmbCategory.Items.Add("");
 			cmbCategory.DataValueField = "FieldValue";

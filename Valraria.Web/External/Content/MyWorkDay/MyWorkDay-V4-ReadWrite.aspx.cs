@@ -16,7 +16,7 @@ namespace Valraria.External.Content.MyWorkDay {
         }
         
         protected void Page_Load(object sender, System.EventArgs e) {
-            this.RegisterHiddenField("StatusLineLabel", this.m_StrMgr.GetString(((int)(-1)), "GEN_HEADER_DATE"));
+            this.RegisterHiddenField("StatusLineLabel", this.m_StrMgr.GetString(-1, "GEN_HEADER_DATE"));
             // Uses the server's date and culture, not the browser's.
             this.RegisterHiddenField("StatusLineText", System.DateTime.Today.ToLongDateString());
             // Both panels default to visible when the session holds no setting.
@@ -38,7 +38,7 @@ namespace Valraria.External.Content.MyWorkDay {
             // The string manager is read from session before the base init and before Page_Load,
             // which both use it; a missing session entry makes it null and the next line throws.
             this.m_StrMgr = ((Valraria.Administrator.StrResourceMgr)(this.Session["StringResourceManager"]));
-            base.pageSectionName = this.m_StrMgr.GetString(((int)(-1)), "GEN_SHORTCUT_TITLE_MWD");
+            base.pageSectionName = this.m_StrMgr.GetString(-1, "GEN_SHORTCUT_TITLE_MWD");
             this.InitializeComponent();
             base.OnInit(e);
         }

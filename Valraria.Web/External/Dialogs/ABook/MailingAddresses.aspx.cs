@@ -165,7 +165,7 @@ namespace Valraria.External.Dialogs.ABook
 				}
 
 				// Make sure that the default OK button is activated when pressing enter in the dialog box
-				Valraria.External.StaticClasses.JavaScript.SetDefaultButton((System.Web.UI.Page)this,btnOk.ID);
+				Valraria.External.StaticClasses.JavaScript.SetDefaultButton(this,btnOk.ID);
 			}
 			catch (System.UnauthorizedAccessException)
 			{

@@ -135,7 +135,7 @@ namespace Valraria.External.Dialogs.AdvSearch
 					LabelTo.Visible = false;
 				}
 			}
-			JavaScript.SetDefaultButton(this, (string)ActionAdd.ID);
+			JavaScript.SetDefaultButton(this, ActionAdd.ID);
 		}
 
 		/// <summary>

@@ -240,7 +240,7 @@ namespace Valraria.External.Dialogs.CSCases
             {
             	
 				//validando...
-				if (panelDescription.Visible == true && int.Parse(CurrentPage.Value) == (int)p_Summary)
+				if (panelDescription.Visible == true && int.Parse(CurrentPage.Value) == p_Summary)
 				{
 					//validando os campos obrigatorios...
 					if (txtSummary.Text.Length == 0)
@@ -278,7 +278,7 @@ namespace Valraria.External.Dialogs.CSCases
 					}
 				}
 
-	        	if (idxState == (int)p_Start)
+	        	if (idxState == p_Start)
 	        	{
 		            	SetAllowedStates( mode_Standard );
 	        	}
@@ -312,7 +312,7 @@ namespace Valraria.External.Dialogs.CSCases
 
             // idxState is compared with p_Start because the position in states and the page id are
             // the same (0, 1, 2). If SetAllowedStates ever reorders the states, this breaks.
-            if ( idxState != (int)p_Start) 
+            if ( idxState != p_Start) 
 			{
 				btnPrevious.Attributes.Add("onclick","SetCurrPage('" + states[idxState-1].ToString() + "','false');");
 			} 
@@ -321,14 +321,14 @@ namespace Valraria.External.Dialogs.CSCases
 				btnPrevious.Visible = false;
 				// On the first step Previous is hidden. Its handler still points at the start
 				// page, so a scripted click stays on step 1.
-				btnPrevious.Attributes.Add("onclick","SetCurrPage('" + states[(int)p_Start].ToString() + "','false');");
+				btnPrevious.Attributes.Add("onclick","SetCurrPage('" + states[p_Start].ToString() + "','false');");
 			}
 
 			SetViewState(iCurrPageID,sMode);
 
             // The summary and the final description are rebuilt on every request that lands on
             // step 3. txtFinalDesc is what gets stored as the case description on Finish.
-            if (((int)p_Summary == iCurrPageID) && ( sMode.CompareTo( mode_Standard ) == 0 ))
+            if ((p_Summary == iCurrPageID) && ( sMode.CompareTo( mode_Standard ) == 0 ))
             {
 		        System.Text.StringBuilder	stbDesc = new System.Text.StringBuilder();
 		        if (oWizConfig.DescriptionPrompt1.Length > 0)
@@ -431,9 +431,9 @@ namespace Valraria.External.Dialogs.CSCases
 		{
 
 			states = new Object[3];
-			states[0] = (int)p_Start;
-			states[1] = (int)p_Description;
-			states[2] = (int)p_Summary;
+			states[0] = p_Start;
+			states[1] = p_Description;
+			states[2] = p_Summary;
 		}
 
         private void SetViewState( int iPage, String s_mode ) 
@@ -450,15 +450,15 @@ namespace Valraria.External.Dialogs.CSCases
 			btnNext.Visible = true;
 			switch (iPageID) 
 			{
-				case (int)p_Start:
+				case p_Start:
 					panelStart.Visible = true;
 					lblStep.Text = m_StrMgr.GetString(-1, "GEN_CS_STEP") + " 1 - " + oWizConfig.HeaderStep1;
 					break;
-				case (int)p_Description:
+				case p_Description:
 					panelDescription.Visible = true;
 					lblStep.Text = m_StrMgr.GetString(-1, "GEN_CS_STEP") + " 2 - " + oWizConfig.HeaderStep2;
 					break;
-				case (int)p_Summary:
+				case p_Summary:
 					panelFinish.Visible = true;
 					btnNext.Visible = false;
 					lblStep.Text = m_StrMgr.GetString(-1, "GEN_CS_STEP") + " 3 - " + oWizConfig.HeaderStep3;

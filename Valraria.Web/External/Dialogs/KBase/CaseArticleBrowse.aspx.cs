@@ -210,10 +210,10 @@ namespace Valraria.External.Dialogs.KBase
 				{
 					try
 					{
-						if (oUDF.TypeId == (int) UdfType.KBProduct)
+						if (oUDF.TypeId == UdfType.KBProduct)
 						{
 							ProductUDFKey = oUDF.Key.ToString();
-						} else if (oUDF.TypeId == (int) UdfType.KBCategory) {
+						} else if (oUDF.TypeId == UdfType.KBCategory) {
 							CategoryUDFKey = oUDF.Key.ToString();
 						}
 					}
@@ -524,13 +524,13 @@ namespace Valraria.External.Dialogs.KBase
 			AddToSearch(fieldArticleNumber, "ArticleNumber");
 			AddToSearch(fieldTitle, "Name");
 			AddToSearch(fieldKeywords, "KeyWords");
-			AddListToSearch	(fieldProduct, "Product", (int)UdfType.KBProduct);
+			AddListToSearch	(fieldProduct, "Product", UdfType.KBProduct);
 
 			// Category, file type, status, owner, creator and date only apply in advanced mode,
 			// even if they hold values while hidden.
 			if (!SimpleSearchMode)
 			{
-				AddListToSearch(fieldCategory, "Category", (int)UdfType.KBCategory);
+				AddListToSearch(fieldCategory, "Category", UdfType.KBCategory);
 				AddToSearch(fieldFileType, "Extension");
 				AddToSearch(fieldStatus, "Status");
 				AddToSearch(fieldOwner, "Owner");

@@ -93,7 +93,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs
 				}
 				// ReadList is asked for at most one row and the first is taken, so a key that
 				// matches no case fails here rather than leaving the fields blank.
-				CurrentEntry = (CSCase) Master.CreateCSCaseAccess(LoginString).ReadList(Search.KEY(Request["key"]) ,1)[0];
+				CurrentEntry = Master.CreateCSCaseAccess(LoginString).ReadList(Search.KEY(Request["key"]) ,1)[0];
 
 				LoadAPair(labelDateCreated, fieldDateCreated, m_StrResMgr.GetString(-1, "FLD_OPPT_PROP_DATE_CREATED"),
 					MaxData.ParseMxDateToDate(CurrentEntry.CreationDate));

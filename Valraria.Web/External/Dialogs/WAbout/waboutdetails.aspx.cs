@@ -85,7 +85,7 @@ namespace Valraria.External.Dialogs.WAbout
         try 
         {
           Valraria.Data.UserAccess userAccess = m_maxAb.CreateUserAccess(this.LoginString);
-          user = (Valraria.Data.User) userAccess.ReadList(string.Format("KEY({0})", this.key))[0];
+          user = userAccess.ReadList(string.Format("KEY({0})", this.key))[0];
           userName.Text = user.DisplayName;
         } 
         catch 
@@ -134,7 +134,7 @@ namespace Valraria.External.Dialogs.WAbout
       try 
       {
         Valraria.Data.UserAccess userAccess = m_maxAb.CreateUserAccess(this.LoginString);
-        Valraria.Data.User user = (Valraria.Data.User) userAccess.ReadList(string.Format("KEY({0})", this.key))[0];
+        Valraria.Data.User user = userAccess.ReadList(string.Format("KEY({0})", this.key))[0];
         
         user.Pegboard.StatusOverride.Value = Int32.Parse(status.SelectedValue);
         user.Pegboard.OutDescription.Value = remarks.Text;

@@ -186,7 +186,7 @@ namespace Valraria.External.TabbedDialogs.Tabs
 					Valraria.Data.CSCaseAccess csCaseAccess = Master.CreateCSCaseAccess(LoginString);
 					// set culture on portal table for auto translations on customer service
 					csCaseAccess.SetObjectCulture(MaxData.GetPortalCultureString(this));
-					Valraria.Data.CSCase csCase = (Valraria.Data.CSCase)MaxData.getCSCaseByKey(csCaseAccess, entryKey);
+					Valraria.Data.CSCase csCase = MaxData.getCSCaseByKey(csCaseAccess, entryKey);
 					// If the case is not found, only the case's own folder is built.
 					if (csCase != null) 
 					{

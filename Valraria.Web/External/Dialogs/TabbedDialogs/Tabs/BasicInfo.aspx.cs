@@ -1212,7 +1212,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs
                     CopyField(((Individual)CurrentEntry).Position, fieldPosition);
                     CopyField(((Individual)CurrentEntry).Salutation, fieldSalutation);
                     CopyField(((Individual)CurrentEntry).CompanyName, fieldCompanyName);
-                    CopyField(((AbEntry)(Individual)CurrentEntry).AccountManager, fieldAccManager);
+                    CopyField(((Individual)CurrentEntry).AccountManager, fieldAccManager);
                 }
                 else if (MaxData.IsDefaultEntry(CurrentEntry))
                 {
@@ -1223,12 +1223,12 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs
                     CopyField(((DefaultEntry)CurrentEntry).LastName, fieldLastName);
                     CopyField(((DefaultEntry)CurrentEntry).Position, fieldPosition);
                     CopyField(((DefaultEntry)CurrentEntry).Salutation, fieldSalutation);
-                    CopyField(((AbEntry)(DefaultEntry)CurrentEntry).AccountManager, fieldAccManager);
+                    CopyField(((DefaultEntry)CurrentEntry).AccountManager, fieldAccManager);
                 }
                 else
                 {
                     CopyField(((Company)CurrentEntry).CompanyName, fieldCompanyName);
-                    CopyField(((AbEntry)(Company)CurrentEntry).AccountManager, fieldAccManager);
+                    CopyField(((Company)CurrentEntry).AccountManager, fieldAccManager);
                 }
 
                 // Copy Full/Read Access fields

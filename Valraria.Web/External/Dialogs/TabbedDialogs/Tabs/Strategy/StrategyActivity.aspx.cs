@@ -173,7 +173,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs.Strategy
 
 			ActivityDate.Text = MaxData.ParseMxDateToDate(CurrentActivity.ActivityTask.DateTime);
             // An empty date string means no scheduled date, so the time box is left blank.
-            if (((Object)CurrentActivity.ActivityTask.DateTime).ToString() != "")
+            if (CurrentActivity.ActivityTask.DateTime.ToString() != "")
             {
                 DateTime date = DateTime.Parse(MaxData.ParseMxDateToDateTime(CurrentActivity.ActivityTask.DateTime));
                 string time = date.ToShortTimeString();

@@ -366,7 +366,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs.Strategy
 			if ((activity.ActivityTask.Completed.Value == 1) && !ShowDone.Checked)
 				return;
 			// 2) filter active and the activity is not assigned to the specified user
-			if ((FilterUser.SelectedValue != "") && FilterUser.SelectedValue != ((Valraria.Data.Task)(activity.ActivityTask)).Owner.Value)
+			if ((FilterUser.SelectedValue != "") && FilterUser.SelectedValue != activity.ActivityTask.Owner.Value)
 				return;
 					
 			string Done = (activity.ActivityTask.Completed.Value == 1) ? "1" : "0";
@@ -387,7 +387,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs.Strategy
 			catch {}
 			
 			string JS = "addActivityToStep(\"{0}\", \"{1}\",\"{2}\",\"{3}\",\"{4}\",\"{5}\",\"{6}\",\"{7}\");\n";
-			string TaskText = ((Valraria.Data.Task)(activity.ActivityTask)).Text.Value.Replace("\r\n", " ");
+			string TaskText = activity.ActivityTask.Text.Value.Replace("\r\n", " ");
 			if (TaskText == "")
 				TaskText = activity.Description.Value.Replace("\r\n", " ");
 			string IconPath = Valraria.External.Images.ImageUrlOfTaskIcon(activity.ActivityTask.IconType.Value);
@@ -395,8 +395,8 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs.Strategy
 				IconPath = Valraria.External.Images.ImageUrlTransparentIcon(0);
 
 			JS = String.Format(JS,																					// javascript format string
-				parent.Key,																							// step key
-				((Valraria.Data.MxObject)(activity)).Key,															// activity key
+				parent.Key,                                                                                         // step key
+                activity.Key,															// activity key
 				EncodeForScript(MaxData.TrimLongString(activity.Name.Value + ": "
 									 + TaskText, 35)),																// the name/descr of the activity
 				IconPath,																							// path of icon
