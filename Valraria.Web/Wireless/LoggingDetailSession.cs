@@ -176,7 +176,7 @@ namespace Valraria.Wireless
 						row["IsRemove"] = false; // need email list to decide
 
 						//Find the display name for the requested AbEntry Key
-						string dispName = Valraria.Wireless.MaxData.getEntryName(abAccess, (string)skey);
+						string dispName = Valraria.Wireless.MaxData.getEntryName(abAccess, skey);
 
 						//Add ONLY, if the Display Name is valid!
 						if (dispName != null) 

@@ -193,7 +193,7 @@ namespace Valraria.Wireless
                     if (theNewEntry.CompanyName.Value == String.Empty && theNewEntry.Parent.Value != String.Empty && theNewEntry.ParentKey.Value != String.Empty)
                         return string.Format("{0}", getEntryName(entry));
                     else
-                        return string.Format("{0} - {1}", getEntryName(entry), ((Contact)theNewEntry).CompanyName.ToString());
+                        return string.Format("{0} - {1}", getEntryName(entry), theNewEntry.CompanyName.ToString());
                 }
                 else
                 {
@@ -203,7 +203,7 @@ namespace Valraria.Wireless
                     if (theNewEntry.CompanyName.Value == String.Empty)
                         return string.Format("{0}", getEntryName(entry));
                     else
-                        return string.Format("{0} - {1}", getEntryName(entry), ((Individual)theNewEntry).CompanyName.ToString());
+                        return string.Format("{0} - {1}", getEntryName(entry), theNewEntry.CompanyName.ToString());
                 }
 
             }

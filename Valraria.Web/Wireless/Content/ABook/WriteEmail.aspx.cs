@@ -438,7 +438,7 @@ namespace Valraria.Wireless.Content.ABook
 			AbEntryAccess abAccess = abMaster.CreateAbEntryAccess(login);
 
 			AbEntryList abList = abAccess.ReadList(Search.KEY(sKey));
-			AbEntry abEntry = abList[0] as AbEntry;
+			AbEntry abEntry = abList[0];
     		
 			if (MaxData.IsContact(abEntry))
 			{
@@ -554,7 +554,7 @@ namespace Valraria.Wireless.Content.ABook
                 loggingHelper.Update(listOfemail, abAccess, eAccess); 
 
 				// get user's email (FROM)
-				string From = ((Valraria.Data.AppMember)CurrentUser).DisplayName + "<" + CurrentUser.Details.EmailAddress.Value + ">";
+				string From = CurrentUser.DisplayName + "<" + CurrentUser.Details.EmailAddress.Value + ">";
 
 				string To_, Cc_, Bcc_;
 				To_ = Cc_ = Bcc_ = "";
@@ -716,14 +716,14 @@ namespace Valraria.Wireless.Content.ABook
                 pos2++;
                 if (!bInBrackets && !bInSglQuote)
                 {
-                    if ((char)ptr.Current == (char)34)                      // "
+                    if (ptr.Current == (char)34)                      // "
                         bInQuotes = !bInQuotes;
                 }
                 if (!bInBrackets && !bInQuotes)
                 {
                     // Single quotes toggle state and are skipped with continue, but they stay in
                     // the text because the substring is cut from the original string.
-                    if ((char)ptr.Current == (char)39)                      // '
+                    if (ptr.Current == (char)39)                      // '
                     {
                         bInSglQuote = !bInSglQuote;
                         continue;
@@ -731,7 +731,7 @@ namespace Valraria.Wireless.Content.ABook
                 }
                 if (!bInQuotes && !bInSglQuote && !bInBrackets)
                 {
-                    if ((char)ptr.Current == (char)60)                      // <
+                    if (ptr.Current == (char)60)                      // <
                     {
                         bInBrackets = true;
                         continue;
@@ -741,7 +741,7 @@ namespace Valraria.Wireless.Content.ABook
                 {
                     if (bInBrackets)
                     {
-                        if ((char)ptr.Current == (char)62)                  // >
+                        if (ptr.Current == (char)62)                  // >
                         {
                             bInBrackets = false;
                             continue;
@@ -750,9 +750,9 @@ namespace Valraria.Wireless.Content.ABook
                 }
                 if (!bInQuotes && !bInSglQuote && !bInBrackets)
                 {
-                    if ((char)ptr.Current == (char)59                       // ;
-                    || (char)ptr.Current == (char)44                        // ,
-                    || (char)ptr.Current == (char)58)                       // :
+                    if (ptr.Current == (char)59                       // ;
+                    || ptr.Current == (char)44                        // ,
+                    || ptr.Current == (char)58)                       // :
                     {
                         // pos1 < pos2 skips empty pieces from adjacent delimiters, such as ";;".
                         if (pos1 < pos2)

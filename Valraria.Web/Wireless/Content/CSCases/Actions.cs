@@ -74,7 +74,7 @@ namespace Valraria.Wireless.Content.CSCases
             udfAccess = abMaster.CreateUdfAccess(LoginString);
             // The case is reloaded on every request, postbacks included, because btnOk_OnClick
             // passes CurrentCase to Assign or Resolve.
-            CurrentCase = (CSCase)MaxData.getEntryByKey(caseAccess, CurrentKey.Value);
+            CurrentCase = MaxData.getEntryByKey(caseAccess, CurrentKey.Value);
             userAccess = abMaster.CreateUserAccess(LoginString);
             CurrentUser = SessionManagement.CurrentUser(this);
             // On postback the checkboxes keep their items and selections from view state. Filling

@@ -605,7 +605,7 @@ namespace Valraria.Wireless.Content.CSCases
                 // with a mandatory category shows the warning.
                 s = dfAccess.GetFieldValue(60025, CurrentEntry.Key, ", ");
 
-                if ((CurrentEntry.Category as MxField).Mandatory && s == "")
+                if (CurrentEntry.Category.Mandatory && s == "")
                 {
                     Label warningLabel = (Label)ModifyDetailsPanel.Content.FindControl("warningLabel");
                     warningLabel.Visible = true;
@@ -614,7 +614,7 @@ namespace Valraria.Wireless.Content.CSCases
 
                 // The contact warning uses the same label as the category warning and replaces its
                 // text when both apply.
-                if ((CurrentEntry.ContactName as MxField).Mandatory && CurrentEntry.ContactName.Value == "")
+                if (CurrentEntry.ContactName.Mandatory && CurrentEntry.ContactName.Value == "")
                 {
                     Label warningLabel = (Label)ModifyDetailsPanel.Content.FindControl("warningLabel");
                     warningLabel.Visible = true;
@@ -648,7 +648,7 @@ namespace Valraria.Wireless.Content.CSCases
                     labelComp.Text = comp.FullName.Value;
                     labelContactCaption.Visible = true;
                     labelContact.Visible = true;
-                    labelContact.Text = ((AbEntry)ct).FullName.Value;
+                    labelContact.Text = ct.FullName.Value;
                 }
                 else
                 {

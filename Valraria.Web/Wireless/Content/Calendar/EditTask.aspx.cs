@@ -137,7 +137,7 @@ namespace Valraria.Wireless.Content.Calendar
 			bool isBlackBerry = capabilities.Browser.ToUpper().Contains("UNKNOWN") || capabilities.Browser.ToUpper().Contains("BLACKBERRY");
 			if (isBlackBerry)
 			{
-				((Control)pcs.Activity).Visible = false;
+                pcs.Activity.Visible = false;
 			}
 			else
 			{
@@ -183,10 +183,10 @@ namespace Valraria.Wireless.Content.Calendar
 				// Hour selector flag: 1 means AM and 2 means PM, while index 0 is left for the
 				// empty choice used by timeless tasks. For example, 14:30 gives hour 2, hour12 2,
 				// FromHour index 2 and FromMinute index 31.
-				int hour = (int)((timeValue.Hour > 11) ? 2 : 1);
+				int hour = (timeValue.Hour > 11) ? 2 : 1;
 				// Converts to a 12-hour value, but midnight and noon come out as 0 here and are
 				// mapped to index 12 below.
-				int hour12 = (int)((hour == 2) ? (timeValue.Hour - 12) : (timeValue.Hour));
+				int hour12 = (hour == 2) ? (timeValue.Hour - 12) : (timeValue.Hour);
 
 				// Only years from 2000 to the current year line up with the year list, as index =
 				// year - 2000. A year outside that range is appended as an extra item (two
@@ -204,7 +204,7 @@ namespace Valraria.Wireless.Content.Calendar
 				pcs.DateDay.SelectedIndex = dateValue.Day - 1;
 
 				// Time
-				pcs.FromHour.SelectedIndex = (int)((hour12 == 0) ? 12 : hour12);
+				pcs.FromHour.SelectedIndex = (hour12 == 0) ? 12 : hour12;
 				// Index is minute + 1 because index 0 is the empty entry, as the timeless reset
 				// below shows.
 				pcs.FromMinute.SelectedIndex = timeValue.Minute + 1;

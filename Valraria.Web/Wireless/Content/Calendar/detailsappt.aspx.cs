@@ -280,7 +280,7 @@ namespace Valraria.Wireless.Content.Calendar
 					AppMemberList locationList = appAccess.GetAllLocations();
 					AppMember location;
 					// locations returned as appmember objects
-					location = (AppMember)CurrentAppt.Locations[0];
+					location = CurrentAppt.Locations[0];
 					// test whether location exists (by key search on the retrieved locations list)
 					try {
 						// GetItem throws when the key is not in the current location list. In that
@@ -325,12 +325,12 @@ namespace Valraria.Wireless.Content.Calendar
 			}
 						
 			// Products and categories are read as multi-value fields joined by ", ".
-			string products = ((UdfAccess)dfAccess).GetFieldValue((int)
+			string products = dfAccess.GetFieldValue((int)
 				MR2DataMapping.FieldCalendarProduct, CurrentAppt.Key,
 				", ");
 			apptDet.DisplayField (m_StrMgr.GetString(-1, "FLD_CAL_PRODUCTS"), products);
 
-			string categories = ((UdfAccess)dfAccess).GetFieldValue((int)
+			string categories = dfAccess.GetFieldValue((int)
 				MR2DataMapping.FieldCalendarCategory, CurrentAppt.Key, ", ");
 			apptDet.DisplayField (m_StrMgr.GetString(-1, "FLD_CAL_CATEGORIES"), categories);
 			apptDet.DisplayField (m_StrMgr.GetString(-1, "FLD_CAL_SUBJ"), CurrentAppt.Text);

@@ -290,7 +290,7 @@ namespace Valraria.Wireless.Content.Calendar
 				// string. The runtime type name tells them apart.
 				if (CurrentAppt.Locations[0].GetType().ToString().CompareTo("Valraria.Data.AppMember") == 0)
 				{
-					theLocation = ((AppMember)(CurrentAppt.Locations[0])).Key;
+					theLocation = CurrentAppt.Locations[0].Key;
 					foreach (MobileListItem item in pcs.Location.Items)
 					{
 						if (item.Value == theLocation)

@@ -74,7 +74,7 @@ namespace Valraria.Wireless.Content.Dashboards {
       string loginCredentials = SessionManagement.LoginString(this);
       abMaster = SessionManagement.ABMaster(this);
       CurrentUser = SessionManagement.CurrentUser(this);
-      pUserAccess = (UserAccess)this.abMaster.CreateUserAccess(loginCredentials);
+      pUserAccess = this.abMaster.CreateUserAccess(loginCredentials);
 
       MaxDashboards dashboardsGenerator = GetDashboardGenerator();
       string currentSQLDatabase = abMaster.GetCurrentSqlDatabaseName();

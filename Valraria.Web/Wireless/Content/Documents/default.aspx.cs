@@ -42,9 +42,9 @@ namespace Valraria.Wireless.Content.Documents
             // Session must already hold "StringResourceManager"; if it is missing, m_StrMgr is
             // null and the GetString calls throw.
             m_StrMgr = (StrResourceMgr)Session["StringResourceManager"];
-            interfaceStringName = (string)m_StrMgr.GetString(-1, "GEN_DOC_NAME");
-            interfaceStringCategory = (string)m_StrMgr.GetString(-1, "GEN_DOC_CATEGORY");
-            interfaceStringSearch = (string)m_StrMgr.GetString(-1, "GEN_TXT_SEARCH");
+            interfaceStringName = m_StrMgr.GetString(-1, "GEN_DOC_NAME");
+            interfaceStringCategory = m_StrMgr.GetString(-1, "GEN_DOC_CATEGORY");
+            interfaceStringSearch = m_StrMgr.GetString(-1, "GEN_TXT_SEARCH");
 
             // The interface strings are assigned before DataBind so that binding expressions in
             // the markup pick them up.
@@ -65,7 +65,7 @@ namespace Valraria.Wireless.Content.Documents
             if (!SessionManagement.CurrentUser(this).Rights.DocumentRead.Value)
             {
                 // Access denied.
-                UrlManagement.NoRights(this, (string)m_StrMgr.GetString(-1, "GEN_DOC_VIEW"));
+                UrlManagement.NoRights(this, m_StrMgr.GetString(-1, "GEN_DOC_VIEW"));
                 // Returning here means CurrentKey is never created, so neither the search nor the
                 // form setup runs.
                 return;

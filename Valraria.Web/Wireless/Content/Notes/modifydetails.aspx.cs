@@ -284,7 +284,7 @@ namespace Valraria.Wireless.Content.Notes
                     {
                         if (item.Selected == true)
                         {
-                            CurrentEntry.Owner.Value = (string)item.Value;
+                            CurrentEntry.Owner.Value = item.Value;
                             break;
                         }
                     }
@@ -294,7 +294,7 @@ namespace Valraria.Wireless.Content.Notes
                     {
                         if (item.Selected == true)
                         {
-                            CurrentEntry.ReadAccess.Value = (string)item.Value;
+                            CurrentEntry.ReadAccess.Value = item.Value;
                             break;
                         }
                     }
@@ -340,7 +340,7 @@ namespace Valraria.Wireless.Content.Notes
                     {
                         if (item.Selected == true)
                         {
-                            CurrentEntry.Owner.Value = (string)item.Value;
+                            CurrentEntry.Owner.Value = item.Value;
                             break;
                         }
                     }
@@ -350,7 +350,7 @@ namespace Valraria.Wireless.Content.Notes
                     {
                         if (item.Selected == true)
                         {
-                            CurrentEntry.ReadAccess.Value = (string)item.Value;
+                            CurrentEntry.ReadAccess.Value = item.Value;
                             break;
                         }
                     }

@@ -105,7 +105,7 @@ namespace Valraria.Wireless.Content.Opportunities
             // CurrentKey is only set when the query string has "key"; without it this line fails.
             // The opportunity and the access objects are rebuilt on every request, postbacks
             // included, since btnOk_OnClick relies on them.
-            CurrentOpp = (Opportunity)MaxData.getEntryByKey(oppAccess, CurrentKey.Value);
+            CurrentOpp = MaxData.getEntryByKey(oppAccess, CurrentKey.Value);
 
             OptionList oList = optionAccess.ReadList(CurrentOpp.Status);
 

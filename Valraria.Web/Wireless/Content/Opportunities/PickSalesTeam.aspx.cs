@@ -70,7 +70,7 @@ namespace Valraria.Wireless.Content.Opportunities
 
       // Only users with the opportunity-modify right may use this page; anyone else gets a
       // NoRightsException with a localized message.
-      if (!(SessionManagement.CurrentUser(this) as Valraria.Data.User).Rights.OpportunityModify.Value)
+      if (!SessionManagement.CurrentUser(this).Rights.OpportunityModify.Value)
         throw new NoRightsException(m_StrMgr.GetString(-1, "MSG_OPP_MODIFY"));
 
       (SalesTeamPanel.Content.FindControl("lblTitle") as Label).Text = m_StrMgr.GetString(-1, "GEN_TXT_SELECT_SALES_TEAM");
@@ -128,7 +128,7 @@ namespace Valraria.Wireless.Content.Opportunities
       if (string.IsNullOrEmpty(salesTeam.Selection.Value))
       { 
         CurrentOpp.Team.Value = string.Empty;
-        CurrentOpp.TeamLeader.Value = (SessionManagement.CurrentUser(this) as Valraria.Data.User).Key;
+        CurrentOpp.TeamLeader.Value = SessionManagement.CurrentUser(this).Key;
 
         oppAccess.Update(CurrentOpp);
         RedirectToMobilePage(UrlManagement.OppDetailsUrl(CurrentKey));

@@ -410,7 +410,7 @@ namespace Valraria.Wireless.Content.UDFs
             // productsUdf is null and the dependency read fails.
             if (CurrentUdf.TypeId == CATEGORIES_UDF_TYPE_ID)
             {
-                UdfDefinitionList udfDefList = ((UdfAccess)dfAccess).ReadUdfDefinitionAndUdfList(ParentKey.Value, true);
+                UdfDefinitionList udfDefList = dfAccess.ReadUdfDefinitionAndUdfList(ParentKey.Value, true);
                 this.Trace.Write("Parent UDFs retrieved.");
                 foreach (UdfDefinition f in udfDefList)
                 {
@@ -418,7 +418,7 @@ namespace Valraria.Wireless.Content.UDFs
                     if (f.TypeId == PRODUCTS_UDF_TYPE_ID)
                         productsUdf = f;
                 }
-                dependencies = ((UdfAccess)dfAccess).GetDependencies(productsUdf.Key, CurrentUdf.Key);
+                dependencies = dfAccess.GetDependencies(productsUdf.Key, CurrentUdf.Key);
                 // StrColl gathers every category tied to any product. A category tied to no
                 // product is always shown; one tied to products is shown only when one of those
                 // products is chosen.
@@ -551,7 +551,7 @@ namespace Valraria.Wireless.Content.UDFs
                         Valraria.Data.DefaultOpportunityEntry o = oppAccess.ReadDefaultOpportunityEntry(SessionManagement.CurrentUser(this).Key, false);
                         caseKey = o.Key;
                     }
-                    UdfDefinitionList udfdl = ((UdfAccess)dfAccess).ReadUdfDefinitionAndUdfList(caseKey, true);
+                    UdfDefinitionList udfdl = dfAccess.ReadUdfDefinitionAndUdfList(caseKey, true);
 
                     if (CurrentUdf.FieldName.ToUpper() == "PRODUCTS/SERVICES")
                     {

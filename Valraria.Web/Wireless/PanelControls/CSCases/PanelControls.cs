@@ -282,7 +282,7 @@ namespace Valraria.Wireless.PanelControls.CSCases {
           if(oField == null)
             SetFieldProperties(sSpecialCaseString, sFieldOmissionString, (TextBox)Ctrl.GetValue(1));
           else
-            SetFieldProperties((MxField)oField, sFieldOmissionString, (TextBox)Ctrl.GetValue(1));
+            SetFieldProperties(oField, sFieldOmissionString, (TextBox)Ctrl.GetValue(1));
         }
         //set the selectionlist control
         else if (Ctrl.GetValue(1).GetType().ToString().EndsWith("SelectionList"))
