@@ -369,7 +369,7 @@ namespace LoginEStore
                 // ReadList is asked for at most one entry, and only element 0 is used. If the key
                 // matches nothing, the indexer throws, and the catch at the end of this method
                 // shows the error page.
-                AbEntry abEntry = (AbEntry)abList[ 0 ];
+                AbEntry abEntry = abList[ 0 ];
 
                 // Lookup the company info
                 UserAccess userAccess = abMaster.CreateUserAccess( contactId );
@@ -378,7 +378,7 @@ namespace LoginEStore
                 string userCompanyID = "";
                 if( userList.Count > 0 )
                 {
-                    User user = (User)userList[0];
+                    User user = userList[0];
                     userCompanyID = user.Key;                   
                 }
                 // The default entry is read with the key of the user whose USERID came from
