@@ -268,7 +268,7 @@ namespace BrileDor
                                 m_mapLoginStrings[sUID] = (string)oLoginInfo;
 
                                 abMaster = new AddressBookMaster();
-                                m_currentUser[sUID] = (Valraria.Data.User)abMaster.CreateUserAccess(((string)oLoginInfo)).GetLoggedInUser(((string)oLoginInfo));
+                                m_currentUser[sUID] = abMaster.CreateUserAccess(((string)oLoginInfo)).GetLoggedInUser(((string)oLoginInfo));
 
                                 // Get groups this user belongs to
                                 MaAccessLib.GroupMembers myGroupMembers = (MaAccessLib.GroupMembers)mahost.CreateObject("GroupMembers", ((string)oLoginInfo));
@@ -290,11 +290,11 @@ namespace BrileDor
                                     myGroupMembers = null;
                                 }
 
-                                OptionAccess optAccess = (OptionAccess)abMaster.CreateOptionAccess(((string)oLoginInfo));
-                                OpportunityAccess oppAccess = (OpportunityAccess)abMaster.CreateOpportunityAccess(((string)oLoginInfo));
+                                OptionAccess optAccess = abMaster.CreateOptionAccess(((string)oLoginInfo));
+                                OpportunityAccess oppAccess = abMaster.CreateOpportunityAccess(((string)oLoginInfo));
 
-                                m_sCorporateCurrencyKey = (string)oppAccess.ReadCorporateCurrencyKey();
-                                m_CurrencyList = (OptionList)optAccess.ReadList(new Valraria.Data.Opportunity().RevenueCurrencyKey);
+                                m_sCorporateCurrencyKey = oppAccess.ReadCorporateCurrencyKey();
+                                m_CurrencyList = optAccess.ReadList(new Valraria.Data.Opportunity().RevenueCurrencyKey);
                                 GetCurrencyInfo("", ref m_sCurrencyFriendlyName, ref m_sCurrencyPrefix, ref m_sCorporateCurrencyPrefix, optAccess, oppAccess);
 
                                 m_bIsReporterAvailable = isReporterAvailable(getEditionFromReg());
@@ -490,8 +490,8 @@ namespace BrileDor
                     }
                 }
 
-                sCurrencyPrefix = (string)oppAccess.ReadCurrencyPrefix(sReadCurrencyKey);
-                sCorporateCurrencyPrefix = (string)oppAccess.ReadCurrencyPrefix(sReadCorporateCurrencyKey);
+                sCurrencyPrefix = oppAccess.ReadCurrencyPrefix(sReadCurrencyKey);
+                sCorporateCurrencyPrefix = oppAccess.ReadCurrencyPrefix(sReadCorporateCurrencyKey);
             }
             else
             {
@@ -615,12 +615,12 @@ namespace BrileDor
                                         /* User does not have read acess for the type of record being searched */
                                         myIndicatorImg.SetPrivateMetric();
                                     }
-                                    SearchCatalogAccess search = (SearchCatalogAccess)abMaster.CreateSearchCatalogAccess(sDB);
+                                    SearchCatalogAccess search = abMaster.CreateSearchCatalogAccess(sDB);
 
-                                    string catalogKey = (string)search.ReadSearchCatalogKey(myMetric.SavedSearchToUse);
+                                    string catalogKey = search.ReadSearchCatalogKey(myMetric.SavedSearchToUse);
                                     if (!String.IsNullOrEmpty(catalogKey))
                                     {
-                                        Valraria.Data.SearchCatalogList searchCatalog = (Valraria.Data.SearchCatalogList)search.ReadList("KEY(" + catalogKey + ")");
+                                        Valraria.Data.SearchCatalogList searchCatalog = search.ReadList("KEY(" + catalogKey + ")");
 
                                         if (searchCatalog.Count == 0)
                                         {
@@ -691,12 +691,12 @@ namespace BrileDor
                                             /* User does not have read acess for the type of record being searched */
                                             myIndicatorImg.SetPrivateMetric();
                                         }
-                                        SearchCatalogAccess search = (SearchCatalogAccess)abMaster.CreateSearchCatalogAccess(sDB);
+                                        SearchCatalogAccess search = abMaster.CreateSearchCatalogAccess(sDB);
 
-                                        string catalogKey = (string)search.ReadSearchCatalogKey(myMetric.SavedSearchToUse);
+                                        string catalogKey = search.ReadSearchCatalogKey(myMetric.SavedSearchToUse);
                                         if (!String.IsNullOrEmpty(catalogKey))
                                         {
-                                            Valraria.Data.SearchCatalogList searchCatalog = (Valraria.Data.SearchCatalogList)search.ReadList("KEY(" + catalogKey + ")");
+                                            Valraria.Data.SearchCatalogList searchCatalog = search.ReadList("KEY(" + catalogKey + ")");
 
                                             if (searchCatalog.Count == 0)
                                             {
@@ -835,11 +835,11 @@ namespace BrileDor
 
             if (iType == 2)		// ClickThruMobile
             {
-                sClickThru = (string)this.m_mapIndicatorClickThruMobiles[indicatorID];
+                sClickThru = this.m_mapIndicatorClickThruMobiles[indicatorID];
             }
             else
             {
-                sClickThru = (string)this.m_mapIndicatorClickThrus[indicatorID];
+                sClickThru = this.m_mapIndicatorClickThrus[indicatorID];
             }
             return sClickThru;
         }
@@ -1362,7 +1362,7 @@ namespace BrileDor
                     sError += "<BR>" + sMsg;
                 }
                 String sErrorPage = Resource1.Error_Page_HTML;
-                sErrorPage = sErrorPage.Replace("[ERROR]", sError) as string;
+                sErrorPage = sErrorPage.Replace("[ERROR]", sError);
                 return sErrorPage;
             }
 
@@ -1394,13 +1394,13 @@ namespace BrileDor
                 else
                 {
                     String sErrorPage = Resource1.Error_Page_HTML;
-                    sParseedPage = sErrorPage.Replace("[ERROR]", this.GetLastErrorMsg(sUserID)) as string;
+                    sParseedPage = sErrorPage.Replace("[ERROR]", this.GetLastErrorMsg(sUserID));
                 }
             }
             else
             {
                 String sErrorPage = Resource1.Error_Page_HTML;
-                sParseedPage = sErrorPage.Replace("[ERROR]", sDashboardsInIni) as string;
+                sParseedPage = sErrorPage.Replace("[ERROR]", sDashboardsInIni);
             }
 
             return sParseedPage;
@@ -1419,7 +1419,7 @@ namespace BrileDor
                     sError += "<BR>" + sMsg;
                 }
                 String sErrorPage = Resource1.Error_Page_HTML;
-                sErrorPage = sErrorPage.Replace("[ERROR]", sError) as string;
+                sErrorPage = sErrorPage.Replace("[ERROR]", sError);
                 return sErrorPage;
             }
 
@@ -1446,7 +1446,7 @@ namespace BrileDor
             else
             {
                 String sErrorPage = Resource1.Error_Page_HTML;
-                sParseedPage = sErrorPage.Replace("[ERROR]", this.GetLastErrorMsg(sUserID)) as string;
+                sParseedPage = sErrorPage.Replace("[ERROR]", this.GetLastErrorMsg(sUserID));
             }
 
             return sParseedPage;
@@ -1505,8 +1505,8 @@ namespace BrileDor
                 return bRes;
             }
 
-            string DBName = (string)m_mapDSNs[sUserID];
-            string oDBLoginInfo = (string)m_mapLoginStrings[sUserID];
+            string DBName = m_mapDSNs[sUserID];
+            string oDBLoginInfo = m_mapLoginStrings[sUserID];
 
             string sMethod = "Library";
             MaAccessLib.Library myLibrary = (MaAccessLib.Library)mahost.CreateObject(sMethod, oDBLoginInfo);
@@ -1559,7 +1559,7 @@ namespace BrileDor
 
             bool bSelect = myLibrary.Select(0);
 
-            string DB = (string)m_mapLoginStrings[sUserID];
+            string DB = m_mapLoginStrings[sUserID];
             bool bAllowModifyPrivateEntries = m_currentUser[sUserID].Rights.AllowModifyOtherUsersPrivateEntries.Value;
 
             while (bSelect)
@@ -1650,8 +1650,8 @@ namespace BrileDor
                 return bRes;
             }
 
-            string DBName = (string)m_mapDSNs[sUserID];
-            string oDBLoginInfo = (string)m_mapLoginStrings[sUserID];
+            string DBName = m_mapDSNs[sUserID];
+            string oDBLoginInfo = m_mapLoginStrings[sUserID];
 
             #region Sort dashboard by the Title.
             Comparison<KeyValuePair<string, string>> myComparison = new Comparison<KeyValuePair<string, string>>(this.myCompair);
@@ -1830,11 +1830,11 @@ namespace BrileDor
                                     }
 
                                     /* If this search metric was made using a search that no longer exists, hide the metric */
-                                    SearchCatalogAccess search = (SearchCatalogAccess)abMaster.CreateSearchCatalogAccess(DB);
-                                    string catalogKey = (string)search.ReadSearchCatalogKey(myMetric.SavedSearchToUse);
+                                    SearchCatalogAccess search = abMaster.CreateSearchCatalogAccess(DB);
+                                    string catalogKey = search.ReadSearchCatalogKey(myMetric.SavedSearchToUse);
                                     if (!String.IsNullOrEmpty(catalogKey))
                                     {
-                                        Valraria.Data.SearchCatalogList searchCatalog = (Valraria.Data.SearchCatalogList)search.ReadList("KEY(" + catalogKey + ")");
+                                        Valraria.Data.SearchCatalogList searchCatalog = search.ReadList("KEY(" + catalogKey + ")");
 
                                         if (searchCatalog.Count == 0)
                                         {
@@ -1917,11 +1917,11 @@ namespace BrileDor
                                         }
 
                                         /* If this search metric was made using a search that no longer exists, hide the metric */
-                                        SearchCatalogAccess search = (SearchCatalogAccess)abMaster.CreateSearchCatalogAccess(DB);
-                                        string catalogKey = (string)search.ReadSearchCatalogKey(myMetric.SavedSearchToUse);
+                                        SearchCatalogAccess search = abMaster.CreateSearchCatalogAccess(DB);
+                                        string catalogKey = search.ReadSearchCatalogKey(myMetric.SavedSearchToUse);
                                         if (!String.IsNullOrEmpty(catalogKey))
                                         {
-                                            Valraria.Data.SearchCatalogList searchCatalog = (Valraria.Data.SearchCatalogList)search.ReadList("KEY(" + catalogKey + ")");
+                                            Valraria.Data.SearchCatalogList searchCatalog = search.ReadList("KEY(" + catalogKey + ")");
 
                                             if (searchCatalog.Count == 0)
                                             {
@@ -2056,8 +2056,8 @@ namespace BrileDor
         private string DetermineAccess(string userID, bool allowModifyPrivateEntries, string owner, string readAccess)
         {
             string sRes = "";
-            string DB = (string)m_mapDSNs[userID];
-            string DBInfo = (string)m_mapLoginStrings[userID];
+            string DB = m_mapDSNs[userID];
+            string DBInfo = m_mapLoginStrings[userID];
 
             if (allowModifyPrivateEntries || owner == userID || m_listGroupsBelongs[userID].ContainsKey(owner) || owner == "")
             {
@@ -2093,27 +2093,27 @@ namespace BrileDor
                 switch (metric.RecordsToSearch)
                 {
                     case "ACTIVITIES":
-                        Valraria.Data.AppointmentAccess appointmentAccess = (Valraria.Data.AppointmentAccess)abMaster.CreateAppointmentAccess(sRtDSN);
+                        Valraria.Data.AppointmentAccess appointmentAccess = abMaster.CreateAppointmentAccess(sRtDSN);
                         sRtVal += appointmentAccess.GetSearchMetricValue(metric.MetricID, metric.Activities, metric.CompletionStatus, metric.User, metric.SubjectActivities, metric.ProductsServices, metric.Categories, metric.Priority, metric.Location, metric.Resources, metric.DateRange, metric.PrimaryField, sGroupBy, sSortBy, sSortOrder);
                         break;
                     case "ABENTRY":
-                        Valraria.Data.AbEntryAccess abEntryAccess = (Valraria.Data.AbEntryAccess)abMaster.CreateAbEntryAccess(sRtDSN);
+                        Valraria.Data.AbEntryAccess abEntryAccess = abMaster.CreateAbEntryAccess(sRtDSN);
                         sRtVal += abEntryAccess.GetSearchMetricValue(metric.MetricID, metric.SavedSearchToUse, metric.Function, metric.PrimaryField, sGroupBy, sSortBy, sSortOrder);
                         break;
                     case "CAMPAIGN":
-                        Valraria.Data.CampaignAccess campaignAccess = (Valraria.Data.CampaignAccess)abMaster.CreateCampaignAccess(sRtDSN);
+                        Valraria.Data.CampaignAccess campaignAccess = abMaster.CreateCampaignAccess(sRtDSN);
                         sRtVal += campaignAccess.GetSearchMetricValue(metric.MetricID, metric.SavedSearchToUse, metric.Function, metric.PrimaryField, sGroupBy, sSortBy, sSortOrder);
                         break;
                     case "CSCASE":
-                        Valraria.Data.CSCaseAccess cscaseAccess = (Valraria.Data.CSCaseAccess)abMaster.CreateCSCaseAccess(sRtDSN);
+                        Valraria.Data.CSCaseAccess cscaseAccess = abMaster.CreateCSCaseAccess(sRtDSN);
                         sRtVal += cscaseAccess.GetSearchMetricValue(metric.MetricID, metric.SavedSearchToUse, metric.Function, metric.PrimaryField, sGroupBy, sSortBy, sSortOrder);
                         break;
                     case "OPPORTUNITY":
-                        Valraria.Data.OpportunityAccess opportunityAccess = (Valraria.Data.OpportunityAccess)abMaster.CreateOpportunityAccess(sRtDSN);
+                        Valraria.Data.OpportunityAccess opportunityAccess = abMaster.CreateOpportunityAccess(sRtDSN);
                         sRtVal += opportunityAccess.GetSearchMetricValue(metric.MetricID, metric.SavedSearchToUse, metric.Function, metric.PrimaryField, sGroupBy, sSortBy, sSortOrder);
                         break;
                     case "QUOTA":
-                        Valraria.Data.QuotaAccess quotaAccess = (Valraria.Data.QuotaAccess)abMaster.CreateQuotaAccess(sRtDSN);
+                        Valraria.Data.QuotaAccess quotaAccess = abMaster.CreateQuotaAccess(sRtDSN);
                         sRtVal += quotaAccess.GetSearchMetricValue(metric.MetricID, metric.TeamTerritoryLeader, metric.TeamTerritoryLeaderID, metric.DateRange, metric.Function, metric.PrimaryField, sGroupBy, sSortBy, sSortOrder);
                         break;
                 }
@@ -2142,27 +2142,27 @@ namespace BrileDor
                 switch (metric.RecordsToSearch)
                 {
                     case "ACTIVITIES":
-                        Valraria.Data.AppointmentAccess appointmentAccess = (Valraria.Data.AppointmentAccess)abMaster.CreateAppointmentAccess(sRtDSN);
+                        Valraria.Data.AppointmentAccess appointmentAccess = abMaster.CreateAppointmentAccess(sRtDSN);
                         results = appointmentAccess.GetSearchMetricValueForListControl(metric.Activities, metric.CompletionStatus, metric.User, metric.SubjectActivities, metric.ProductsServices, metric.Categories, metric.Priority, metric.Location, metric.Resources, metric.DateRange, metric.PrimaryField, metric.GroupBy, numberOfRows, fields, sortBy, sortOrder);
                         break;
                     case "ABENTRY":
-                        Valraria.Data.AbEntryAccess abEntryAccess = (Valraria.Data.AbEntryAccess)abMaster.CreateAbEntryAccess(sRtDSN);
+                        Valraria.Data.AbEntryAccess abEntryAccess = abMaster.CreateAbEntryAccess(sRtDSN);
                         results = abEntryAccess.GetSearchMetricValueForListControl(metric.SavedSearchToUse, metric.Function, metric.PrimaryField, metric.GroupBy, numberOfRows, fields, sortBy, sortOrder);
                         break;
                     case "CAMPAIGN":
-                        Valraria.Data.CampaignAccess campaignAccess = (Valraria.Data.CampaignAccess)abMaster.CreateCampaignAccess(sRtDSN);
+                        Valraria.Data.CampaignAccess campaignAccess = abMaster.CreateCampaignAccess(sRtDSN);
                         results = campaignAccess.GetSearchMetricValueForListControl(metric.SavedSearchToUse, metric.Function, metric.PrimaryField, metric.GroupBy, numberOfRows, fields, sortBy, sortOrder);
                         break;
                     case "CSCASE":
-                        Valraria.Data.CSCaseAccess cscaseAccess = (Valraria.Data.CSCaseAccess)abMaster.CreateCSCaseAccess(sRtDSN);
+                        Valraria.Data.CSCaseAccess cscaseAccess = abMaster.CreateCSCaseAccess(sRtDSN);
                         results = cscaseAccess.GetSearchMetricValueForListControl(metric.SavedSearchToUse, metric.Function, metric.PrimaryField, metric.GroupBy, numberOfRows, fields, sortBy, sortOrder);
                         break;
                     case "OPPORTUNITY":
-                        Valraria.Data.OpportunityAccess opportunityAccess = (Valraria.Data.OpportunityAccess)abMaster.CreateOpportunityAccess(sRtDSN);
+                        Valraria.Data.OpportunityAccess opportunityAccess = abMaster.CreateOpportunityAccess(sRtDSN);
                         results = opportunityAccess.GetSearchMetricValueForListControl(metric.SavedSearchToUse, metric.Function, metric.PrimaryField, metric.GroupBy, numberOfRows, fields, sortBy, sortOrder);
                         break;
                     case "QUOTA":
-                        Valraria.Data.QuotaAccess quotaAccess = (Valraria.Data.QuotaAccess)abMaster.CreateQuotaAccess(sRtDSN);
+                        Valraria.Data.QuotaAccess quotaAccess = abMaster.CreateQuotaAccess(sRtDSN);
                         results = quotaAccess.GetSearchMetricValueForListControl(metric.TeamTerritoryLeader, metric.TeamTerritoryLeaderID, metric.DateRange, metric.Function, metric.PrimaryField, metric.GroupBy, numberOfRows, fields, sortBy, sortOrder);
                         break;
                 }
@@ -2178,7 +2178,7 @@ namespace BrileDor
 
             string sDBInfo = m_mapLoginStrings[sUserID];
 
-            ConfigSettingAccess myConfigSettingAccess = (ConfigSettingAccess)this.abMaster.CreateConfigSettingAccess(sDBInfo);
+            ConfigSettingAccess myConfigSettingAccess = this.abMaster.CreateConfigSettingAccess(sDBInfo);
 
             ConfigSetting myConfigSetting = myConfigSettingAccess.GetConfigSetting("KEY_INDICATORS", "", "KEY_INDICATORS", "UpdatePeriod");
             if (myConfigSetting != null)
@@ -2199,7 +2199,7 @@ namespace BrileDor
 
             string sDBInfo = m_mapLoginStrings[sUserID];
 
-            SearchCatalogAccess searchAccess = (Valraria.Data.SearchCatalogAccess)abMaster.CreateSearchCatalogAccess(sDBInfo);
+            SearchCatalogAccess searchAccess = abMaster.CreateSearchCatalogAccess(sDBInfo);
 
             if (clickThru != null && clickThru.Length > 0)
             {
@@ -2241,10 +2241,10 @@ namespace BrileDor
 
                                 if (!String.IsNullOrEmpty(pairs[1]))
                                 {
-                                    string reportCatalogKey = (string)searchAccess.ReadSearchCatalogKey(pairs[1]);
+                                    string reportCatalogKey = searchAccess.ReadSearchCatalogKey(pairs[1]);
                                     if (!String.IsNullOrEmpty(reportCatalogKey))
                                     {
-                                        sReportFilter = (string)searchAccess.ReadFullSearchString(reportCatalogKey);
+                                        sReportFilter = searchAccess.ReadFullSearchString(reportCatalogKey);
                                     }
                                 }
 
@@ -2316,10 +2316,10 @@ namespace BrileDor
 
                                 if (!String.IsNullOrEmpty(pairs[1]))
                                 {
-                                    string reportCatalogKey = (string)searchAccess.ReadSearchCatalogKey(pairs[1]);
+                                    string reportCatalogKey = searchAccess.ReadSearchCatalogKey(pairs[1]);
                                     if (!String.IsNullOrEmpty(reportCatalogKey))
                                     {
-                                        sReportFilter = (string)searchAccess.ReadFullSearchString(reportCatalogKey);
+                                        sReportFilter = searchAccess.ReadFullSearchString(reportCatalogKey);
                                     }
                                 }
 
@@ -2393,7 +2393,7 @@ namespace BrileDor
                             {
                                 try
                                 {
-                                    string reportCatalogKey = (string)searchAccess.ReadSearchCatalogKey(pairs[1]);
+                                    string reportCatalogKey = searchAccess.ReadSearchCatalogKey(pairs[1]);
                                     iReportKey = SearchCatalog.ConvertToId(reportCatalogKey);
                                 }
                                 catch
@@ -2541,11 +2541,11 @@ namespace BrileDor
                 KeyValuePair<string, string> curDashboard = listDashboard.Current;
                 if (curDashboard.Key == sReqDashboardID)
                 {
-                    sDashboardList += String.Format("\r\n<option value =\"{0}\" SELECTED>{1}</option>", listDashboard.Current.Key as String, listDashboard.Current.Value as String);
+                    sDashboardList += String.Format("\r\n<option value =\"{0}\" SELECTED>{1}</option>", listDashboard.Current.Key, listDashboard.Current.Value);
                 }
                 else
                 {
-                    sDashboardList += String.Format("\r\n<option value =\"{0}\">{1}</option>", listDashboard.Current.Key as String, listDashboard.Current.Value as String);
+                    sDashboardList += String.Format("\r\n<option value =\"{0}\">{1}</option>", listDashboard.Current.Key, listDashboard.Current.Value);
                 }
             }
             sDashboardList += "\r\n</SELECT>";
