@@ -911,13 +911,13 @@ public partial class Content_UDFs : MaxAdminContentPage, System.Web.SessionState
         ArrayList temp = new ArrayList(oList);
         temp.Sort(new Valraria.Administrator.Comparers.OptionsComparer());
         
-        OptionList temp2 = new OptionList();
+        OptionList sorted = new OptionList();
         foreach (Option o in temp)
         {
-            temp2.Add(o);
+            sorted.Add(o);
         }
 
-        return temp2;
+        return sorted;
     }
 
     private UdfSetupList SortUdfSetupList(UdfSetupList oList)
@@ -925,13 +925,13 @@ public partial class Content_UDFs : MaxAdminContentPage, System.Web.SessionState
         ArrayList temp = new ArrayList(oList);
         temp.Sort(new Valraria.Administrator.Comparers.UdfSetupComparer());
 
-        UdfSetupList temp2 = new UdfSetupList();
+        UdfSetupList sorted = new UdfSetupList();
         foreach (UdfSetup u in temp)
         {
-            temp2.Add(u);
+            sorted.Add(u);
         }
 
-        return temp2;
+        return sorted;
     }
 
     private UdfSetupTableItemList SortUdfSetupItemList(UdfSetupTableItemList oList)
@@ -939,13 +939,13 @@ public partial class Content_UDFs : MaxAdminContentPage, System.Web.SessionState
         ArrayList temp = new ArrayList(oList);
         temp.Sort(new Valraria.Administrator.Comparers.UdfSetupTableItemComparer());
 
-        UdfSetupTableItemList temp2 = new UdfSetupTableItemList();
+        UdfSetupTableItemList sorted = new UdfSetupTableItemList();
         foreach (UdfSetupTableItem u in temp)
         {
-            temp2.Add(u);
+            sorted.Add(u);
         }
 
-        return temp2;
+        return sorted;
     }
 
     /// <summary>

@@ -255,11 +255,11 @@ namespace Valraria.External.Admin
 
 			DataGrid1.DataSource = dv;			
 			// Verify correct page
-			int num = Convert.ToInt32(Math.Floor((Convert.ToDouble(dv.Count - 1) / Convert.ToDouble(DataGrid1.PageSize))));
+			int lastPageIndex = Convert.ToInt32(Math.Floor((Convert.ToDouble(dv.Count - 1) / Convert.ToDouble(DataGrid1.PageSize))));
 			// Pulls the page index back when deletions or a smaller list leave the current page
 			// past the end, which DataBind would otherwise reject.
-			if (0 <= num && num < DataGrid1.CurrentPageIndex)
-				DataGrid1.CurrentPageIndex = num;
+			if (0 <= lastPageIndex && lastPageIndex < DataGrid1.CurrentPageIndex)
+				DataGrid1.CurrentPageIndex = lastPageIndex;
             
             DataGrid1.DataBind();
 		}

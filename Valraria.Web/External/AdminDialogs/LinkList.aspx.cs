@@ -250,7 +250,7 @@ namespace Valraria.External.AdminDialogs
 
             // The text of the fifth cell is copied into chkLabel. The delete loop in Page_Load
             // reads that label as the LinkID to look up.
-            String val4 = ((TableCell)e.Item.Controls[4]).Text;
+            String linkId = ((TableCell)e.Item.Controls[4]).Text;
 
             int pageIndex = DataGrid1.CurrentPageIndex;
             // The row number counts across pages, so page 2 with PageSize 10 and ItemIndex 3 gives
@@ -260,7 +260,7 @@ namespace Valraria.External.AdminDialogs
             tr.Attributes.Add("ID", "LinkRow" + rowNumber);
 
             Label lbl = (Label)e.Item.FindControl("chkLabel");
-            lbl.Text = val4;
+            lbl.Text = linkId;
         }
 
         private void DataGrid1_PageIndexChanged(object source, System.Web.UI.WebControls.DataGridPageChangedEventArgs e)

@@ -479,11 +479,11 @@ namespace Valraria.Wireless.Content.ABook
             // field values back one by one, on a first load only.
             Session[key] = pcs;
 
-            string key1 = (CurrentKey != null ? CurrentKey.Value : "");
+            string entryKey = (CurrentKey != null ? CurrentKey.Value : "");
 
             // The "se" value goes into the query string as is; it is built only from letters and
             // digits. "mo" is "f" for the owner (full access) and "r" for read access.
-            return string.Format("../ABook/ModifyFullReadAccess.aspx?mo={0}&fa={1}&ra={2}&se={3}&key={4}&type={5}", mode, EncodeParamForUrl(OpenerFullAccessKey), EncodeParamForUrl(OpenerReadAccessKeys), key, EncodeParamForUrl(key1), "company");
+            return string.Format("../ABook/ModifyFullReadAccess.aspx?mo={0}&fa={1}&ra={2}&se={3}&key={4}&type={5}", mode, EncodeParamForUrl(OpenerFullAccessKey), EncodeParamForUrl(OpenerReadAccessKeys), key, EncodeParamForUrl(entryKey), "company");
         }
 
         private void DisplayForm()
