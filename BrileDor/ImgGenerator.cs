@@ -290,7 +290,7 @@ namespace BrileDor
             int tdNum = 0;
             bool bOpenTD = true;
 
-            int num = 0;
+            int indicatorIndex = 0;
             foreach (KeyValuePair<string, string> pair in listDashboardIndicatorImgs ?? new List<KeyValuePair<string, string>>())
             {
                 string sRunTimeID = pair.Key;
@@ -453,7 +453,7 @@ namespace BrileDor
                         //add DIV
                         string sIndicatorDiv = string.Format(@"
 <DIV id=""{0}"" MaxKeyName={1} maxtype=""maxindicator"" style=""position:relative;margin:2;height:{2};width:{3};overflow:hidden"" >{4}</DIV>",
-                   img.GetIndicatorID() + "_" + num.ToString(),
+                   img.GetIndicatorID() + "_" + indicatorIndex.ToString(),
                    img.GetIndicatorID(),
                    height, width,
                    sIndicatorHTML);
@@ -464,7 +464,7 @@ namespace BrileDor
 
                     sMaps = sMaps + sClickMap;
 
-                    num++;
+                    indicatorIndex++;
                 }
             }
 

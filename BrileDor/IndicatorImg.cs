@@ -3112,17 +3112,17 @@ namespace BrileDor
 						// Bars are capped at the axis height so they don't run past the top.
 						if (fGroupBarHeight > pa.Y)
 							fGroupBarHeight = pa.Y;
-						PointF val1 = new PointF(fPosX, fPosY - fGroupBarHeight);
-						PointF val2 = new PointF(fPosX + m_nBarWidth, fPosY);
-						if (val1.Y < 0)
-							val1.Y = 0;
-						if (val2.Y < 0)
-							val2.Y = 0;
-						if (val1.X > fChartSizeWidth)
-							val1.X = fChartSizeWidth;
-						if (val2.X > fChartSizeWidth)
-							val2.X = fChartSizeWidth;
-						var barArea = new RectangleF(val1.X, val1.Y, m_nBarWidth, fGroupBarHeight);
+						PointF barTopLeft = new PointF(fPosX, fPosY - fGroupBarHeight);
+						PointF barBottomRight = new PointF(fPosX + m_nBarWidth, fPosY);
+						if (barTopLeft.Y < 0)
+							barTopLeft.Y = 0;
+						if (barBottomRight.Y < 0)
+							barBottomRight.Y = 0;
+						if (barTopLeft.X > fChartSizeWidth)
+							barTopLeft.X = fChartSizeWidth;
+						if (barBottomRight.X > fChartSizeWidth)
+							barBottomRight.X = fChartSizeWidth;
+						var barArea = new RectangleF(barTopLeft.X, barTopLeft.Y, m_nBarWidth, fGroupBarHeight);
 
 						// Bar image
 						if (m_bUserBarImage && m_listGroupIndicatorsValueImgs.Count > g)
@@ -3233,11 +3233,11 @@ namespace BrileDor
 						{
 							// Area coordinates add the legend margin and frame offset so they line
 							// up with the final framed image.
-							barClickMap = barClickMap + string.Format("\r\n<area shape=\"rect\" coords=\"{0},{1},{2},{3}\" href=\"{4}\" alt=\"{5}\"/>", val1.X + barMarginX + frameOffsetX, val1.Y + barMarginY + frameOffsetY, val2.X + barMarginX + frameOffsetX, val2.Y + barMarginY + frameOffsetY, EncodeAttribute(clickThruArea), EncodeAttribute(indicatorDesc));
+							barClickMap = barClickMap + string.Format("\r\n<area shape=\"rect\" coords=\"{0},{1},{2},{3}\" href=\"{4}\" alt=\"{5}\"/>", barTopLeft.X + barMarginX + frameOffsetX, barTopLeft.Y + barMarginY + frameOffsetY, barBottomRight.X + barMarginX + frameOffsetX, barBottomRight.Y + barMarginY + frameOffsetY, EncodeAttribute(clickThruArea), EncodeAttribute(indicatorDesc));
 						}
 						else
 						{
-							barClickMap = barClickMap + string.Format("\r\n<area shape=\"rect\" coords=\"{0},{1},{2},{3}\" alt=\"{4}\"/>", val1.X + barMarginX + frameOffsetX, val1.Y + barMarginY + frameOffsetY, val2.X + barMarginX + frameOffsetX, val2.Y + barMarginY + frameOffsetY, EncodeAttribute(indicatorDesc));
+							barClickMap = barClickMap + string.Format("\r\n<area shape=\"rect\" coords=\"{0},{1},{2},{3}\" alt=\"{4}\"/>", barTopLeft.X + barMarginX + frameOffsetX, barTopLeft.Y + barMarginY + frameOffsetY, barBottomRight.X + barMarginX + frameOffsetX, barBottomRight.Y + barMarginY + frameOffsetY, EncodeAttribute(indicatorDesc));
 						}
 					}
 
