@@ -714,9 +714,7 @@ namespace BrileDor
                                 eType != DashboardPageType.DSPType_MobileDevice &&
                                 sMode != "print")
                             {
-                                object objRet = sRet;
-                                object[] args4 = { objRet, "<script type=\"text/javascript\">$(function() { refreshImage(\"indicator_div_", img.GetIndicatorID(), "\", ", refreshInterval, "); });</script>" };
-                                sRet = string.Concat(args4);
+                                sRet = string.Concat(sRet, "<script type=\"text/javascript\">$(function() { refreshImage(\"indicator_div_", img.GetIndicatorID(), "\", ", refreshInterval, "); });</script>");
                             }
 
                             //

@@ -1063,8 +1063,7 @@ namespace SetupHelper
 				{
 					// The returned entry is the ROOT virtual directory of the site, not the site
 					// node itself.
-					var siteAdmin = new DirectoryEntry(string.Format("IIS://{0}/W3SVC/{1}/Root", serverName, siteId));
-					return siteAdmin;
+					return new DirectoryEntry(string.Format("IIS://{0}/W3SVC/{1}/Root", serverName, siteId));
 				}
 
 				return null;

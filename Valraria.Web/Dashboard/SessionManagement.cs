@@ -75,8 +75,7 @@ namespace Valraria.Dashboard
 		{
 			if ( page.Session[sessionID] == null) 
 			{
-			    object obj = defaultValue;
-				page.Session.Add(sessionID, obj);			    
+				page.Session.Add(sessionID, defaultValue);			    
 			}
 			
 			return GetSessionItem(page, sessionID);

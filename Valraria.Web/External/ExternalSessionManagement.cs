@@ -35,8 +35,7 @@ namespace Valraria.External
 
 		public static string GetCookiePath(Page p)
 		{
-			string s = "";			
-			return s;
+			return "";
 		}
 
 		/// <summary>

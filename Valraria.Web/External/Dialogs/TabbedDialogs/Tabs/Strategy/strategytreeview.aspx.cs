@@ -528,8 +528,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs.Strategy
 			this.Controls.Add (new System.Web.UI.LiteralControl(SessionVars.ScriptEnclose(arrayInit)));
 
 			// compose the function call
-			string q = "__makeInplaceControl(\\\"" + key + "\\\",\\\"" + arr_key + "\\\",\\\"" + arr_val + "\\\",\\\"" + value + "\\\",\\\"" + val + "\\\",\\\"" + modifiable + "\\\" )";
-			return q;
+			return "__makeInplaceControl(\\\"" + key + "\\\",\\\"" + arr_key + "\\\",\\\"" + arr_val + "\\\",\\\"" + value + "\\\",\\\"" + val + "\\\",\\\"" + modifiable + "\\\" )";
 		}
 		#endregion
 
@@ -566,8 +565,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs.Strategy
 			this.Controls.Add (new System.Web.UI.LiteralControl(SessionVars.ScriptEnclose(arrayInit)));
 
 			// compose the function call
-            string q = "__makeInplaceControl(\\\"" + key + "\\\",\\\"" + arr_key + "\\\",\\\"" + arr_val + "\\\",\\\"" + value + "\\\",\\\"" + val + "\\\")";
-			return q;
+            return "__makeInplaceControl(\\\"" + key + "\\\",\\\"" + arr_key + "\\\",\\\"" + arr_val + "\\\",\\\"" + value + "\\\",\\\"" + val + "\\\")";
 		}
 		#endregion
 
