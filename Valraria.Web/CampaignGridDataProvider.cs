@@ -440,9 +440,9 @@ public class CampaignGridDataProvider : MaxGrid2DataProvider
     {
         if (newKey == null || newKey.Length == 0)
         {
-            // With no key given, the 4-type key of a newly added entry is taken from
+            // With no key given, the key of a newly added campaign is taken from
             // NewlyAddedEntryManager; if there is none, nothing is added.
-            newKey = new NewlyAddedEntryManager(Page).GrabKey(4);
+            newKey = new NewlyAddedEntryManager(Page).GrabKey(ObjectType.Campaign);
             if (newKey == null)
                 return null;
         }

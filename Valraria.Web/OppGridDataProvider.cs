@@ -568,10 +568,10 @@ public partial class OppGridDataProvider : Valraria.Web.UI.MaxGrid.MaxGrid2DataP
     public override string OnAddEntry(string NewKey)
     {
         // With no key given, the key of a newly added entry is taken from NewlyAddedEntryManager
-        // using argument 3. If none is found, nothing is added to the grid.
+        // by its opportunity type. If none is found, nothing is added to the grid.
         if (NewKey == null || NewKey.Length == 0)
         {
-            NewKey = new NewlyAddedEntryManager(Page).GrabKey(3);
+            NewKey = new NewlyAddedEntryManager(Page).GrabKey(NewlyAddedEntryManager.EntryType.Opportunity);
             if (NewKey == null)
             {
                 // so that a task added without opp won't be shown NOTE: at this point, a task is already added, so it
