@@ -14,17 +14,17 @@ namespace Valraria.External.Content.MyWorkDay
             NewsItem nb = (NewsItem)y;
 
             // An item whose score cannot be computed keeps this very low value, so it sorts last.
-            int an = -9999999, y2 = -9999999;
+            int xScore = -9999999, yScore = -9999999;
             // Score is importance minus days since release. Importance 10 released 3 days ago
             // scores 7.
-            try { an = (int)(na.Importance.Value - (DateTime.Now.Subtract(DateTime.Parse(na.ReleaseDate.Value))).TotalDays); }
+            try { xScore = (int)(na.Importance.Value - (DateTime.Now.Subtract(DateTime.Parse(na.ReleaseDate.Value))).TotalDays); }
             catch (Exception){}
-            try { y2 = (int)(nb.Importance.Value - (DateTime.Now.Subtract(DateTime.Parse(nb.ReleaseDate.Value))).TotalDays); }
+            try { yScore = (int)(nb.Importance.Value - (DateTime.Now.Subtract(DateTime.Parse(nb.ReleaseDate.Value))).TotalDays); }
             catch (Exception) { }
 
 
             // We are sorting descending, this is why we have y before x (normally we' have x before y if we sorted ascending)
-            return Comparer.DefaultInvariant.Compare(y2, an);
+            return Comparer.DefaultInvariant.Compare(yScore, xScore);
         }
     }
 }

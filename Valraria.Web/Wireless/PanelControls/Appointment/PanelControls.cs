@@ -219,12 +219,12 @@ namespace Valraria.Wireless.PanelControls.Appointment
 
             // All 31 days are offered for every month, so this list alone does not reject a date
             // such as 31 February.
-            for (int i2 = 1; i2 <= 31; i2++)
+            for (int day = 1; day <= 31; day++)
             {
-                DateDay.Items.Add(i2.ToString());
-                if (i2 == date.Day)
+                DateDay.Items.Add(day.ToString());
+                if (day == date.Day)
                 {
-                    DateDay.SelectedIndex = i2 - 1;
+                    DateDay.SelectedIndex = day - 1;
                 }
             }
 
@@ -315,18 +315,18 @@ namespace Valraria.Wireless.PanelControls.Appointment
             }
 
             // Both hour lists hold 1 to 12, so the selected index is the hour minus one.
-            for (int i2 = 1; i2 <= 12; i2++)
+            for (int hour = 1; hour <= 12; hour++)
             {
-                FromHour.Items.Add(i2.ToString(strResourceMgr.GetString(-1, "GEN_STR_FROMAT_00")));
-                if (i2 == hourFrom)
+                FromHour.Items.Add(hour.ToString(strResourceMgr.GetString(-1, "GEN_STR_FROMAT_00")));
+                if (hour == hourFrom)
                 {
-                    FromHour.SelectedIndex = i2 - 1;
+                    FromHour.SelectedIndex = hour - 1;
                 }
 
-                UntilHour.Items.Add(i2.ToString(strResourceMgr.GetString(-1, "GEN_STR_FROMAT_00")));
-                if (i2 == hourTo)
+                UntilHour.Items.Add(hour.ToString(strResourceMgr.GetString(-1, "GEN_STR_FROMAT_00")));
+                if (hour == hourTo)
                 {
-                    UntilHour.SelectedIndex = i2 - 1;
+                    UntilHour.SelectedIndex = hour - 1;
                 }
             }
 
