@@ -12,7 +12,6 @@ namespace Valraria.Employee.Comparers
 
 		public int Compare(ColumnSetup x, ColumnSetup y)
 		{
-			// The cast throws if Name.Value holds a non-string.
 			return System.Collections.Comparer.DefaultInvariant.Compare(x.Name.Value,y.Name.Value);
 		}
 	}
