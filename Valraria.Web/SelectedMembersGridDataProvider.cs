@@ -99,11 +99,11 @@ public class SelectedMembersGridDataProvider : MaxGrid2DataProvider
         cols.AddRange(new DataColumn[]{new DataColumn("Type"), new DataColumn("Url")});
         
         string[][] typeMap = 
-            new string[][]{ new string[] {"P", Page.ResolveClientUrl("~/images/userType_public.gif")},
-                            new string[] {"G", Page.ResolveClientUrl("~/images/groupType_enabled.gif")},
+            new string[][]{ new string[] {"P",  Page.ResolveClientUrl("~/images/userType_public.gif")},
+                            new string[] {"G",  Page.ResolveClientUrl("~/images/groupType_enabled.gif")},
                             new string[] {"UD", Page.ResolveClientUrl("~/images/userType_disabled.gif")},
                             new string[] {"US", Page.ResolveClientUrl("~/images/userType_maxsync.gif")},
-                            new string[] {"U", Page.ResolveClientUrl("~/images/userType_enabled.gif")}};
+                            new string[] {"U",  Page.ResolveClientUrl("~/images/userType_enabled.gif")}};
 
         foreach (string[] row in typeMap)
         {

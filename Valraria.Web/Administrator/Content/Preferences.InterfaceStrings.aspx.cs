@@ -126,7 +126,7 @@ public partial class Content_Preferences : MaxAdminContentPage, IRequiresSession
         DeleteCampCategoryWarningLabel.Text = DeleteCampCategoryWarningLabel2.Text = m_StrResMgr.GetString(-1, "MSG_PREF_CAMP_REASON_MAY_NOT_DEL").Replace("&lt;br/&gt;", "<br />");
         DeleteOppCategoryYesButton.Text = DeleteCampCategoryYesButton.Text = m_StrResMgr.GetString(-1,"GEN_BTN_YES");
         DeleteOppCategoryNoButton.Text = m_StrResMgr.GetString(-1, "GEN_BTN_NO");
-
+       
         DeleteOppCategoryButton2.Text = DeleteCampCategoryButton2.Text = (m_StrResMgr.GetString(-1, "GEN_PREF_DEL_SEL_ITEMS"));
         DeleteOppNoItemSelected2.Text = m_StrResMgr.GetString(-1, "GEN_PREF_DEL_NO_ITEM_SEL");
         DeleteOppCategoryYesButton2.Text = DeleteCampCategoryYesButton2.Text = m_StrResMgr.GetString(-1, "GEN_BTN_YES");

@@ -137,7 +137,7 @@ namespace Valraria.Wireless.Content.Calendar
 			bool isBlackBerry = capabilities.Browser.ToUpper().Contains("UNKNOWN") || capabilities.Browser.ToUpper().Contains("BLACKBERRY");
 			if (isBlackBerry)
 			{
-                pcs.Activity.Visible = false;
+				pcs.Activity.Visible = false;
 			}
 			else
 			{

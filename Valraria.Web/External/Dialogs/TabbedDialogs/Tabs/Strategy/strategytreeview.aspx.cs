@@ -395,8 +395,8 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs.Strategy
 				IconPath = Valraria.External.Images.ImageUrlTransparentIcon(0);
 
 			JS = String.Format(JS,																					// javascript format string
-				parent.Key,                                                                                         // step key
-                activity.Key,															// activity key
+				parent.Key,																							// step key
+				activity.Key,															// activity key
 				EncodeForScript(MaxData.TrimLongString(activity.Name.Value + ": "
 									 + TaskText, 35)),																// the name/descr of the activity
 				IconPath,																							// path of icon
