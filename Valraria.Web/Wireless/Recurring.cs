@@ -102,9 +102,9 @@ namespace Valraria.Wireless
         {
             // DateTime.Parse uses the current thread culture, so the stored date strings must be
             // in a format that culture can read, or it throws FormatException.
-            DateTime dt1 = DateTime.Parse(appt.RecurringStartDate.DateValue);
-            DateTime dt2 = DateTime.Parse(appt.RecurringEndDate.DateValue);
-            return dt1.ToShortDateString() + "-" + dt2.ToShortDateString();
+            DateTime startDate = DateTime.Parse(appt.RecurringStartDate.DateValue);
+            DateTime endDate = DateTime.Parse(appt.RecurringEndDate.DateValue);
+            return startDate.ToShortDateString() + "-" + endDate.ToShortDateString();
         }
     }
 }

@@ -119,23 +119,23 @@ namespace Valraria.External.Dialogs
 
 				// With document.all present, a false return also clears event.returnValue so the
 				// click does not submit the form.
-				string str =  "<script>\r\n" +
+				string allowPostbackScript =  "<script>\r\n" +
 					"\t\t\t\t\tfunction allowPostback(v) {\r\n" +
 					"\t\t\t\t\t\tif (!v && document.all)\r\n" +
 					"\t\t\t\t\t\t\tevent.returnValue = false;\r\n" +
 					"\t\t\t\t\t\treturn v;\r\n" +
 					"\t\t\t\t\t}\r\n" +
 					"\t\t\t\t\t</script>";
-				RegisterStartupScript("allowPostback", str);
+				RegisterStartupScript("allowPostback", allowPostbackScript);
 
-				string str1 = "<script>\r\n" +
+				string selectedValuesScript = "<script>\r\n" +
 					"\t\t\t\t\tfunction copySelectedValues() {\r\n" +
 					"\t\t\t\t\t\tvar callee = dialogArguments;\r\n" +
 					"\t\t\t\t\t\tvar myhidden = callee.document.getElementById('hidSelectedValues').value;\r\n" +
 					"\t\t\t\t\t\tdocument.getElementById('hidSelectedValues').value = myhidden;\r\n" +
 					"\t\t\t\t\t}\r\n" +
 					"\t\t\t\t\t</script>";
-				RegisterStartupScript("selectedValues", str1);
+				RegisterStartupScript("selectedValues", selectedValuesScript);
 
 				RegisterStartupScript("checkForMandatoryName", "<script>function checkForMandatoryName(){bOk = false; if ('' == document.getElementById('txtName').value){alert('The Name field is mandatory for a Favorite List.');} else {bOk = true;} return bOk;}</script>");
 				RegisterStartupScript("checkForDescriptionCharacterCount", "<script>function checkForDescriptionCharacterCount(){bOk = false; if (2047 < document.getElementById('txtDescription').value.length){alert('The Description field cannot have a length greater than 2047 characters.');} else {bOk = true;} return bOk;}</script>");

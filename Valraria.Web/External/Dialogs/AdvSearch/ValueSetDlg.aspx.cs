@@ -247,10 +247,10 @@ namespace Valraria.External.Dialogs.AdvSearch
 			{
 				if (TextValueTo.Text == "")
 					TextValueTo.Text = TextValueFrom.Text;
-				DateTime tempFrom = DateTime.Parse(TextValueFrom.Text);
-				DateTime tempTo = DateTime.Parse(TextValueTo.Text);
+				DateTime fromDate = DateTime.Parse(TextValueFrom.Text);
+				DateTime toDate = DateTime.Parse(TextValueTo.Text);
 				// Equal dates pass; only a From strictly later than To is rejected.
-				if ((tempFrom.Ticks - tempTo.Ticks) > 0)
+				if ((fromDate.Ticks - toDate.Ticks) > 0)
 				{
 					Valraria.External.SessionVars.Alert(this, "From date cannot be later than To date.");
 					return false;

@@ -248,9 +248,9 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs.Strategy
             ActivityRole.Items.Add(new ListItem("n/a", ""));
             foreach (OpportunityRole role in CurrentStrategy.Roles)
             {
-                ListItem item2 = new ListItem(role.Name.Value, role.Key);
-                item2.Selected = CurrentActivity.RoleKey.Value == role.Key;
-                ActivityRole.Items.Add(item2);
+                ListItem roleItem = new ListItem(role.Name.Value, role.Key);
+                roleItem.Selected = CurrentActivity.RoleKey.Value == role.Key;
+                ActivityRole.Items.Add(roleItem);
             }
 			// Rebuilds the contact list for whichever role was just selected.
 			RoleChanged();
