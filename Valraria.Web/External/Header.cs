@@ -110,24 +110,20 @@ namespace Valraria.External {
             string[] arrCaptions;
             string[] arrIFrameSources;
             if (this.bIsExternalAdmin) {
-                string[] t1 = new string[1];
-                t1[0] = this.Server.HtmlEncode(this.m_StrResMgr.GetString(-1, "MNU_PNL_TITLE_MODULE"));
-                arrCaptions = t1;
-                string[] t2 = new string[1];
-                t2[0] = "";
-                arrIFrameSources = t2;
+                arrCaptions = new string[] {
+                    this.Server.HtmlEncode(this.m_StrResMgr.GetString(-1, "MNU_PNL_TITLE_MODULE"))};
+                arrIFrameSources = new string[] {
+                    ""};
             }
             else {
-                string[] t3 = new string[3];
-                t3[0] = this.Server.HtmlEncode(this.m_StrResMgr.GetString(-1, "MNU_PNL_TITLE_MODULE"));
-                t3[1] = this.Server.HtmlEncode(this.m_StrResMgr.GetString(-1, "MNU_PNL_TITLE_QUICK_INF"));
-                t3[2] = this.Server.HtmlEncode(this.m_StrResMgr.GetString(-1, "MNU_PNL_TITLE_LINKS"));
-                arrCaptions = t3;
-                string[] t4 = new string[3];
-                t4[0] = "";
-                t4[1] = "QuickInfo.ascx";
-                t4[2] = "ExtLinks.ascx";
-                arrIFrameSources = t4;
+                arrCaptions = new string[] {
+                    this.Server.HtmlEncode(this.m_StrResMgr.GetString(-1, "MNU_PNL_TITLE_MODULE")),
+                    this.Server.HtmlEncode(this.m_StrResMgr.GetString(-1, "MNU_PNL_TITLE_QUICK_INF")),
+                    this.Server.HtmlEncode(this.m_StrResMgr.GetString(-1, "MNU_PNL_TITLE_LINKS"))};
+                arrIFrameSources = new string[] {
+                    "",
+                    "QuickInfo.ascx",
+                    "ExtLinks.ascx"};
             }
             // Set to show or hide based on the setting(s).
             this.showModuleTabs = false;
