@@ -1186,8 +1186,7 @@ namespace Valraria.Employee
 
                 while (oppEnum.MoveNext())
                 {
-                    Opportunity opp = (Opportunity)oppEnum.Current;
-                    return opp;
+                    return (Opportunity)oppEnum.Current;
                 }
                 return null;
             }

@@ -172,8 +172,7 @@ namespace Valraria.Employee.Content.MyWorkDay
                 sDisplayDate = announcementDateTime.ToString(sDateFormat);
                 if (this.CurrentUser.Calendar.UseShortDateFormat.Value)
                 {
-                    DateTime shortDateTime = announcementDateTime;
-                    sDisplayDate = shortDateTime.ToShortDateString();
+                    sDisplayDate = announcementDateTime.ToShortDateString();
                 }
                 AnnouncementDate.Text = sDisplayDate + " " + announcementDateTime.ToShortTimeString();
             }

@@ -169,8 +169,7 @@ namespace Valraria.Employee.Content.MyWorkDay
 				//Checking and using ShortDateTimeFormat Option
 				if (CurrentUser.Calendar.UseShortDateFormat.Value)
 				{
-					DateTime dtLocalDate = dtDateTime;
-					sFormattedDateTime = dtLocalDate.ToShortDateString();
+					sFormattedDateTime = dtDateTime.ToShortDateString();
 				}
 				AnnouncementDate.Text = sFormattedDateTime + " " + dtDateTime.ToShortTimeString();
 			}
