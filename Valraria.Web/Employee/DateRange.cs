@@ -167,7 +167,7 @@ namespace Valraria.Employee
         static private DateTime FirstDayOfWeek(DateTime aDay)
         {
             DateTime endOfWeek = aDay;
-            while ((int)(endOfWeek.DayOfWeek) != (int)System.DayOfWeek.Sunday)
+            while (endOfWeek.DayOfWeek != System.DayOfWeek.Sunday)
             {
                 endOfWeek = endOfWeek.AddDays(-1);
             }
