@@ -166,12 +166,12 @@ namespace Valraria.Employee
 
         static private DateTime FirstDayOfWeek(DateTime aDay)
         {
-            DateTime endOfWeek = aDay;
-            while (endOfWeek.DayOfWeek != System.DayOfWeek.Sunday)
+            DateTime firstDay = aDay;
+            while (firstDay.DayOfWeek != System.DayOfWeek.Sunday)
             {
-                endOfWeek = endOfWeek.AddDays(-1);
+                firstDay = firstDay.AddDays(-1);
             }
-            return endOfWeek;
+            return firstDay;
         }
 
         static private DateTime LastDayOfWeek(DateTime aDay)
