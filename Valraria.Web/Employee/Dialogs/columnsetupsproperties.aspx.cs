@@ -627,9 +627,7 @@ namespace Valraria.Employee.Dialogs
 
 		private Valraria.Data.ColumnList ComposeColumnList()
 		{
-			Valraria.Data.ColumnList oColumnList = (Valraria.Data.ColumnList) Session["currentColumnListForEdit"];
-			
-			return oColumnList;
+			return (Valraria.Data.ColumnList) Session["currentColumnListForEdit"];
 		}
 
 		protected override void OnInit(EventArgs e)

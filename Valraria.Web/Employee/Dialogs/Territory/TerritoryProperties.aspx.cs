@@ -613,9 +613,7 @@ namespace Valraria.Employee.Dialogs.Territory
 		{
 			// The filter is fixed: it matches any of the Company, Individual or Contact entry
 			// types.
-			string entryTypeString = "OR(EQ(AbEntryType, Company), EQ(AbEntryType, Individual), EQ(AbEntryType, Contact))";
-
-			return entryTypeString;
+			return "OR(EQ(AbEntryType, Company), EQ(AbEntryType, Individual), EQ(AbEntryType, Contact))";
 		}
 		#endregion
 

@@ -986,9 +986,7 @@ public partial class Dialogs_TabbedDialogs_Tabs_AppointmentBasicInfo : MaxAppoin
     {
         TabDialog.OptAccess.SetSortedUserList(Session["__optionAccessUserCache"]);
         Session["__optionAccessUserCache"] = TabDialog.OptAccess.GetSortedUserList();
-        ArrayList allUsersList = TabDialog.OptAccess.GetSortedUsersFiltered();
-
-        return allUsersList;
+        return TabDialog.OptAccess.GetSortedUsersFiltered();
     }
 
     private bool IsCase(string key)
