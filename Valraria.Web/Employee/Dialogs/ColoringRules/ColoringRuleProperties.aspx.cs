@@ -876,7 +876,7 @@ public class Dialogs_ColoringRules_ColoringRuleProperties : System.Web.UI.Page, 
 
             sql = AdvSearch.ConstructFieldsSearchString(true, ValueSetArray);
 
-            rows.Add(new ColoringRuleData(Rule, (int)RgbToInt(textColor), (int)RgbToInt(backColor), System.Convert.ToInt16(idx), sql));
+            rows.Add(new ColoringRuleData(Rule, RgbToInt(textColor), RgbToInt(backColor), System.Convert.ToInt16(idx), sql));
 
             idx++;
         }

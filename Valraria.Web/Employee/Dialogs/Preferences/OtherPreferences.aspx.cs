@@ -1322,7 +1322,7 @@ public partial class Dialogs_Preferences : System.Web.UI.Page
             Valraria.Employee.StaticClasses.JavaScript.SetFocusOn(this, this.txtWidth.ClientID);
             return -1;
         }
-        SetNumericConfigSettingValue(currentUser.UserId.Value, "EMAIL_FOLDER_COLUMN_WIDTH", (int)intVal);
+        SetNumericConfigSettingValue(currentUser.UserId.Value, "EMAIL_FOLDER_COLUMN_WIDTH", intVal);
 
         SaveEmailCredentials();
 

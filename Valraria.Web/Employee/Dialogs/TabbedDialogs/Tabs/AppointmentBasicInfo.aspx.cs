@@ -387,7 +387,7 @@ public partial class Dialogs_TabbedDialogs_Tabs_AppointmentBasicInfo : MaxAppoin
             PriorityList.Items.Add(opt.DisplayValue);
         }
         PriorityList.Text = appt.Priority.Value;
-        PriorityList.MinWidth = (int)55;
+        PriorityList.MinWidth = 55;
 
         SavedResponse = appt.Rsvp.Value;
 
