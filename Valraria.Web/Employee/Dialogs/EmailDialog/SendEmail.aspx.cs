@@ -2260,10 +2260,8 @@ namespace Valraria.Employee.Dialogs.EmailDialog
 		/// <returns></returns>
 		private string ConvertMergeFieldHtml(string content, string abEntryKey, string csCaseKey, string oppKey)
 		{
-			string retVal = "";
 			ConvertMergeField convert = new ConvertMergeField();
-			retVal = convert.ConvertMergeFieldToValue(content, abEntryKey, csCaseKey, oppKey, this.m_StrResMgr, "HTML");
-			return retVal;
+			return convert.ConvertMergeFieldToValue(content, abEntryKey, csCaseKey, oppKey, this.m_StrResMgr, "HTML");
 		}
 
 		/// <summary>
@@ -2276,18 +2274,14 @@ namespace Valraria.Employee.Dialogs.EmailDialog
 		/// <returns></returns>
 		private string ConvertMergeFieldText(string content, string abEntryKey, string csCaseKey, string oppKey)
 		{
-			string retVal = "";
 			ConvertMergeField convert = new ConvertMergeField();
-			retVal = convert.ConvertMergeFieldToValue(content, abEntryKey, csCaseKey, oppKey, this.m_StrResMgr, "TEXT");
-			return retVal;
+			return convert.ConvertMergeFieldToValue(content, abEntryKey, csCaseKey, oppKey, this.m_StrResMgr, "TEXT");
 		}
 
 		private string ConvertMergeField(string content, string abEntryKey, string csCaseKey, string oppKey, string mode)
 		{
-			string retVal = "";
 			ConvertMergeField convert = new ConvertMergeField();
-			retVal = convert.ConvertMergeFieldToValue(content, abEntryKey, csCaseKey, oppKey, this.m_StrResMgr, mode);
-			return retVal;
+			return convert.ConvertMergeFieldToValue(content, abEntryKey, csCaseKey, oppKey, this.m_StrResMgr, mode);
 		}
 
 		private bool KeyInToKey(string key)
