@@ -904,7 +904,7 @@ namespace Valraria.Employee.Dialogs
                             // addresses are added, so a list can be empty.
                             if (!htEmailList.ContainsKey(ent.Key))
                             {
-                                string email1 = ent.FieldViewValue(58850, "en-US");
+                                string email1 = ent.FieldViewValue(Valraria.Employee.UdfManager.UDFID_EMAIL_ADDRESS, "en-US");
                                 string email2 = ent.FieldViewValue(EMAILADDRESS2_UDF_ID, "en-US");
                                 string email3 = ent.FieldViewValue(EMAILADDRESS3_UDF_ID, "en-US");
 

@@ -3298,10 +3298,10 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
             foreach (UdfDefinition udfDef in list)
             {
                 if (!(udfDef.Mandatory
-                    && (udfDef.TypeId == 58850
-                    || udfDef.TypeId == 58851
-                    || udfDef.TypeId == 58852
-                    || udfDef.TypeId == 58853)))
+                    && (udfDef.TypeId == Valraria.Employee.UdfManager.UDFID_EMAIL_ADDRESS
+                    || udfDef.TypeId == Valraria.Employee.UdfManager.UDFID_WEB_SITE
+                    || udfDef.TypeId == Valraria.Employee.UdfManager.UDFID_EMAIL_ADDRESS2
+                    || udfDef.TypeId == Valraria.Employee.UdfManager.UDFID_EMAIL_ADDRESS3)))
                 {
                     if ((udfDef.Mandatory) && (udfDef.Field == null) && (udfDef.Modifiable))
                     {
