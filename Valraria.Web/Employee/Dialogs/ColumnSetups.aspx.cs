@@ -182,7 +182,7 @@ namespace Valraria.Employee.Dialogs
 				pageScriptCheckForDelete = pageScriptCheckForDelete.Replace( "<CONFIRMDELETE>", m_StrResMgr.GetString( -1, "MSG_ColumnSetupDialogConfirmDeleteColumnSetup" ) );
 				pageScriptCheckForDelete = pageScriptCheckForDelete.Replace( "<DELETEINUSE>", m_StrResMgr.GetString( -1, "MSG_ColumnSetupDialogErrorDeleteInUse" ) );
 
-				object key0 = null;
+				object inUseKey = null;
 				ColumnSetupSelection.Grid grid = ColumnSetupSelection.Grid.None;
 
 				switch ( iWindowMode )
@@ -206,13 +206,13 @@ namespace Valraria.Employee.Dialogs
 
 				if ( ColumnSetupSelection.Grid.None != grid )
 				{
-					key0 = colSetupSel.Get( grid );
+					inUseKey = colSetupSel.Get( grid );
 				}
-				if ( key0 != null )
+				if ( inUseKey != null )
 				{
 					// This is the bare key, compared after the client has stripped the prefix from
 					// the selected value.
-					pageScriptCheckForDelete = pageScriptCheckForDelete.Replace( "<ORIGINALKEY>", key0 as string );
+					pageScriptCheckForDelete = pageScriptCheckForDelete.Replace( "<ORIGINALKEY>", inUseKey as string );
 				}
 
 

@@ -176,11 +176,11 @@ namespace Valraria.Employee.Dialogs.Quotas
 			FormatQuotaAmount();
 
 
-			bool bTest = (0 == string.Compare(this.ctx.Value, "temp", true));
-			bool bTest2 = (0 != currMode.Value.CompareTo("addNew"));
-			if (bTest)
+			bool isTemplate = (0 == string.Compare(this.ctx.Value, "temp", true));
+			bool isEditing = (0 != currMode.Value.CompareTo("addNew"));
+			if (isTemplate)
 			{
-				if (bTest2)
+				if (isEditing)
 					pageTitle.InnerText = m_StrResMgr.GetString(-1, "GEN_QUOTA_DIALOG_TITLE_EDITTEMPLATE");
 				else
 					pageTitle.InnerText = m_StrResMgr.GetString(-1, "GEN_QUOTA_DIALOG_TITLE_NEWTEMPLATE");
@@ -188,7 +188,7 @@ namespace Valraria.Employee.Dialogs.Quotas
 			}
 			else
 			{
-				if (bTest2)
+				if (isEditing)
 					pageTitle.InnerText = m_StrResMgr.GetString(-1, "GEN_QUOTA_DIALOG_TITLE_EDIT");
 				else
 					pageTitle.InnerText = m_StrResMgr.GetString(-1, "GEN_QUOTA_DIALOG_TITLE_NEW");
@@ -213,7 +213,7 @@ namespace Valraria.Employee.Dialogs.Quotas
 	
 		private void DisplayQuotaInfo()
 		{
-			bool bTest = ( 0 == string.Compare(this.ctx.Value, "temp", true));
+			bool isTemplate = ( 0 == string.Compare(this.ctx.Value, "temp", true));
 		
 			if (IsPostBack == false)
 			{
@@ -241,7 +241,7 @@ namespace Valraria.Employee.Dialogs.Quotas
 					txtQuota.Width = Unit.Pixel(120);
 				}
 				
-				if (bTest)//temp template
+				if (isTemplate)//temp template
 				{
 					txtTemplateName.Text = oQuota.Name.ToString();
 					ddlParent.Enabled = false;
@@ -332,8 +332,8 @@ namespace Valraria.Employee.Dialogs.Quotas
 		{
 			bool result = true;
 
-			bool bTest = (0 == string.Compare(this.ctx.Value, "temp", true));
-			if (bTest)
+			bool isTemplate = (0 == string.Compare(this.ctx.Value, "temp", true));
+			if (isTemplate)
 				quota.Name.Value = txtTemplateName.Text;
 			else
 			{
@@ -368,8 +368,8 @@ namespace Valraria.Employee.Dialogs.Quotas
 
 			if (SaveFormValuesToObject(ref newQuota))
 			{
-				bool bTest = (0 == string.Compare(this.ctx.Value, "temp", true));
-				oQuotaAccess.Insert(newQuota, bTest);
+				bool isTemplate = (0 == string.Compare(this.ctx.Value, "temp", true));
+				oQuotaAccess.Insert(newQuota, isTemplate);
 				oQuotaAccess.SetDescription(newQuota.Key, txtDescription.Text);
 				Session.Add("newQuotaKey", newQuota.Key);
 			}
@@ -432,8 +432,8 @@ namespace Valraria.Employee.Dialogs.Quotas
 				FillQuotaCombo(ownerOption, cmbOwner, quota.Owner.Value);
 				FillQuotaCombo(readAccessOption, cmbReadAccess, quota.ReadAccess.Value);
 			}
-			bool bTest = oUser.Rights.AllowPublicEntries.Value;
-			if ((bTest == false) && (false == cmbOwner.Items.Contains(new ListItem("Public", ""))))
+			bool allowPublicEntries = oUser.Rights.AllowPublicEntries.Value;
+			if ((allowPublicEntries == false) && (false == cmbOwner.Items.Contains(new ListItem("Public", ""))))
 			{
 				if (quota.Owner.Value.Equals(oUser.Key) || quota.Owner.Value.Equals(string.Empty))
 				{
@@ -444,7 +444,7 @@ namespace Valraria.Employee.Dialogs.Quotas
 					cmbOwner.SelectedValue = quota.Owner.Value;
 				}
 			}
-			if ((bTest == false) && (false == cmbReadAccess.Items.Contains(new ListItem("Public", ""))))
+			if ((allowPublicEntries == false) && (false == cmbReadAccess.Items.Contains(new ListItem("Public", ""))))
 			{
 				if (quota.ReadAccess.Value.Equals(oUser.Key) || quota.ReadAccess.Value.Equals(string.Empty))
 				{
