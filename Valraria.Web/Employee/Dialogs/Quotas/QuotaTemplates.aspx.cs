@@ -251,41 +251,41 @@ namespace Valraria.Employee.Dialogs.Quotas
             // Clears the list first
             this.TemplateBox.Items.Clear();
 
-            string temp;
+            string prefixedKey;
 
             // Sets the values title of each of the list iItems is the portal key.
             foreach (Quota q in templateList)
             {
-                temp = q.Key;
+                prefixedKey = q.Key;
 
                 // Prefixes the key with the access the current user has
                 if ((this.CurrentUser.Rights.AllowModifyOtherUsersPrivateEntries.Value) || (arrList.Contains(q.Owner.Value)) || (q.Owner.Value == ""))
                 {
                     // NewKey gets the same prefix as its list item, so it can later be set as
                     // SelectedValue.
-                    if (temp == NewKey)
+                    if (prefixedKey == NewKey)
                     {
                         NewKey = "FULL" + NewKey;
                     }
-                    temp = "FULL" + temp;
+                    prefixedKey = "FULL" + prefixedKey;
                 }
                 else if ((arrList.Contains(q.ReadAccess.Value)) || (q.ReadAccess.Value == ""))
                 {
-                    if (temp == NewKey)
+                    if (prefixedKey == NewKey)
                     {
                         NewKey = "READ" + NewKey;
                     }
-                    temp = "READ" + temp;
+                    prefixedKey = "READ" + prefixedKey;
                 }
                 else
                 {
-                    if (temp == NewKey)
+                    if (prefixedKey == NewKey)
                     {
                         NewKey = "NOAC" + NewKey;
                     }
-                    temp = "NOAC" + temp;
+                    prefixedKey = "NOAC" + prefixedKey;
                 }
-                ListItem t = new ListItem(q.Name.ToString(), temp);
+                ListItem t = new ListItem(q.Name.ToString(), prefixedKey);
                 this.TemplateBox.Items.Add(t);
             }
 

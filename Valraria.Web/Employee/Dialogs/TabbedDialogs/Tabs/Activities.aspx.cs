@@ -1246,17 +1246,17 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
             {
                 return "";
             }
-            string temp = "";
+            string userNames = "";
             for (int i = 0; i < appt.Users.Count; i++)
             {
-                temp = temp + MaxData.GetUserDisplayNameByID(this.Page, userAccess, appt.Users[i].Id);
+                userNames = userNames + MaxData.GetUserDisplayNameByID(this.Page, userAccess, appt.Users[i].Id);
                 if (i < appt.Users.Count - 1)
                 {
-                    temp = temp + ", ";
+                    userNames = userNames + ", ";
                 }
             }
 
-            return "<div style='overflow:hidden;white-space:nowrap;width:100px;'>" + Server.HtmlEncode(MaxData.TrimLongString(temp, 17)) + "</div>";
+            return "<div style='overflow:hidden;white-space:nowrap;width:100px;'>" + Server.HtmlEncode(MaxData.TrimLongString(userNames, 17)) + "</div>";
         }
 
         private string TrimActivityText(string Text)
