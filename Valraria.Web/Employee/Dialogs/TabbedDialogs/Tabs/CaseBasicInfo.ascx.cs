@@ -1885,7 +1885,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
             {
                 if ( definition.DataType != 0 || definition.SingleSelect == true )
                     onclickAttribute = @"return ShowSimpleUDFValue('" + Server.UrlEncode ( currentCase.Key ) + "', '" + Server.UrlEncode ( definition.Key ) + @"','edit','" + kudfField.ClientID + @"');";
-                else if ( definition.TypeId == 60028 )
+                else if ( definition.TypeId == UDF_TYPE_PRODUCT )
                     onclickAttribute = @"return ShowTableUDFValue('" + Server.UrlEncode ( currentCase.Key ) + "', '" + Server.UrlEncode ( definition.Key ) + @"','edit','" + kudfField.ClientID + @"');";
                 else
                     onclickAttribute = @"return ShowTableUDFValue('" + Server.UrlEncode ( currentCase.Key ) + "', '" + Server.UrlEncode ( definition.Key ) + @"','edit','" + kudfField.ClientID + @"');";
