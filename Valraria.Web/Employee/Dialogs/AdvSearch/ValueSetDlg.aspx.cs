@@ -295,8 +295,8 @@ namespace Valraria.Employee.Dialogs.AdvSearch {
 			index = int.Parse(sIndex.ToString());
 			// "i" indexes the value sets the search page stored in the session; an index out of
 			// range or a missing list throws here.
-			ArrayList v = (ArrayList)Session["advSearchValuesToChange"];
-			vsToChange	= (ValueSet)v[index];
+			ArrayList valueSets = (ArrayList)Session["advSearchValuesToChange"];
+			vsToChange	= (ValueSet)valueSets[index];
 			// The equal or not-equal flag of the set being changed is kept so that saving does not
 			// lose it.
 			bPrevIsEqual = vsToChange.IsEqual;
@@ -758,8 +758,8 @@ namespace Valraria.Employee.Dialogs.AdvSearch {
 			}
 			else						// update
 			{
-				ArrayList v = (ArrayList)Session["advSearchValuesToChange"];
-				li = (ValueSet)v[index];
+				ArrayList valueSets = (ArrayList)Session["advSearchValuesToChange"];
+				li = (ValueSet)valueSets[index];
 				if (li.Count > 0) li.Values.Clear();
 			}
 			li.SetConditions(SearchConditions.SelectedItem.Value.ToString() == "true");

@@ -373,12 +373,12 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs
         private void DisableCancelButton()
         {
             string fromEmail = Request["fromEmail"];
-            bool b = (fromEmail != null || fromEmail != "") && fromEmail == "1";
+            bool openedFromEmail = (fromEmail != null || fromEmail != "") && fromEmail == "1";
 
             MaxTabbedAbDialogNewEntryMode enummode = this.GetEntryTypeParameter();
 
             if (enummode == MaxTabbedAbDialogNewEntryMode.AddCompany || enummode == MaxTabbedAbDialogNewEntryMode.AddIndividual
-                 || enummode == MaxTabbedAbDialogNewEntryMode.AddDefaultEntry || b)
+                 || enummode == MaxTabbedAbDialogNewEntryMode.AddDefaultEntry || openedFromEmail)
             {
                 ActionsFooter.DisableCancelButton();
             }

@@ -75,7 +75,7 @@ namespace Valraria.Employee.Dialogs.WAbout
 
 		private void AddTableColHeaders(DataTable t1)
 		{
-			int n = 0;
+			int duplicateCount = 0;
 
 			DataColumn[] columns = new DataColumn[] {
 														new DataColumn(m_StrResMgr.GetString(-1,"GEN_WABOUT_COL_STATUS")),
@@ -94,11 +94,11 @@ namespace Valraria.Employee.Dialogs.WAbout
 				}
 				catch (DuplicateNameException)
 				{
-					n++;
+					duplicateCount++;
 					// A clashing localized header is renamed with a running counter, e.g.
 					// "Name_DuplicateHeaderName_1", and the user is alerted, so the table is still
 					// built.
-					dc.ColumnName = dc.ColumnName + "_DuplicateHeaderName_" + n;
+					dc.ColumnName = dc.ColumnName + "_DuplicateHeaderName_" + duplicateCount;
 					t1.Columns.Add(dc);
 					SessionVars.Alert(this, m_StrResMgr.GetString(-1, "MSG_DUPLICATE_COL_HEADER_TEXT"));
 				}
