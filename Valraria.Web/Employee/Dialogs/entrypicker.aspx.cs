@@ -886,7 +886,7 @@ namespace Valraria.Employee.Dialogs
                 // only mode that reads them back.
                 if (this.bEmailPicker)
                 {
-                    udfList.Add(58850);
+                    udfList.Add(Valraria.Employee.UdfManager.UDFID_EMAIL_ADDRESS);
                     udfList.Add(EMAILADDRESS2_UDF_ID);
                     udfList.Add(EMAILADDRESS3_UDF_ID);
                 }

@@ -691,7 +691,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
                     CurrentEntry.SetBasicFieldMandatoryProperty(Valraria.Employee.UdfManager.GetMyUdfByID(udfDefList, Valraria.Employee.UdfManager.UDFID_WEB_SITE).definition);
 
                     sysUdfDefList = dbRead.GetSysUdfDefList(CurrentEntry.Key, true, forceRead);
-                    SetSystemFieldMandatoryProperty(sysUdfDefList, 59900);
+                    SetSystemFieldMandatoryProperty(sysUdfDefList, Valraria.Employee.UdfManager.UDFID_MAX_EXCHANGE);
                     SetSystemFieldMandatoryProperty(sysUdfDefList, 60030);
                     SetSystemFieldMandatoryProperty(sysUdfDefList, 60031);
                     Trace.Write("PrepareUdfLists:: Got System UDFs");

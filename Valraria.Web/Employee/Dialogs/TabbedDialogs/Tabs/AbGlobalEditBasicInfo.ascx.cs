@@ -86,16 +86,16 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
 
             foreach (UdfDefinition udfDef in udfLstComp)
             {
-                if (udfDef.TypeId == 58851 || udfDef.TypeId == 58852 || udfDef.TypeId == 58853) // the WebSite, Email 2 and Email 3
+                if (udfDef.TypeId == UdfManager.UDFID_WEB_SITE || udfDef.TypeId == UdfManager.UDFID_EMAIL_ADDRESS2 || udfDef.TypeId == UdfManager.UDFID_EMAIL_ADDRESS3) // the WebSite, Email 2 and Email 3
                 {
-                    if (udfDef.TypeId == 58851) maxLength4WebsiteUdf = udfDef.MaximumCharacters;
+                    if (udfDef.TypeId == UdfManager.UDFID_WEB_SITE) maxLength4WebsiteUdf = udfDef.MaximumCharacters;
                     ab4Company.SetBasicFieldMandatoryProperty(udfDef);
                 }
             }
 
             foreach (UdfDefinition udfDef in udfLstIndv)
             {
-                if (udfDef.TypeId == 58851 || udfDef.TypeId == 58852 || udfDef.TypeId == 58853) // the WebSite, Email 2 and Email 3
+                if (udfDef.TypeId == UdfManager.UDFID_WEB_SITE || udfDef.TypeId == UdfManager.UDFID_EMAIL_ADDRESS2 || udfDef.TypeId == UdfManager.UDFID_EMAIL_ADDRESS3) // the WebSite, Email 2 and Email 3
                 {
                     ab4Individual.SetBasicFieldMandatoryProperty(udfDef);
                 }
@@ -103,7 +103,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
 
             foreach (UdfDefinition udfDef in udfLstCont)
             {
-                if (udfDef.TypeId == 58851 || udfDef.TypeId == 58852 || udfDef.TypeId == 58853) // the WebSite, Email 2 and Email 3
+                if (udfDef.TypeId == UdfManager.UDFID_WEB_SITE || udfDef.TypeId == UdfManager.UDFID_EMAIL_ADDRESS2 || udfDef.TypeId == UdfManager.UDFID_EMAIL_ADDRESS3) // the WebSite, Email 2 and Email 3
                 {
                     ab4Contact.SetBasicFieldMandatoryProperty(udfDef);
                 }
@@ -273,7 +273,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
             //- Email 1
 
             //+ Email 2
-            isMandatory = IsMandatory(udfLstComp, udfLstIndv, udfLstCont, 58852);
+            isMandatory = IsMandatory(udfLstComp, udfLstIndv, udfLstCont, UdfManager.UDFID_EMAIL_ADDRESS2);
             hdfEmail2MandatoryFlag.Value = isMandatory.ToString();
             BindDropDownList(this.mcbEmail_2, null, isMandatory, !isMandatory, !isMandatory);
             this.mcbEmail_2.MaxLength = ab4Company.EmailAddress1.MaximumCharacters;
@@ -283,7 +283,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
             //- Email 2
 
             //+ Email 3
-            isMandatory = IsMandatory(udfLstComp, udfLstIndv, udfLstCont, 58853);
+            isMandatory = IsMandatory(udfLstComp, udfLstIndv, udfLstCont, UdfManager.UDFID_EMAIL_ADDRESS3);
             hdfEmail3MandatoryFlag.Value = isMandatory.ToString();
             BindDropDownList(this.mcbEmail_3, null, isMandatory, !isMandatory, !isMandatory);
             this.mcbEmail_3.MaxLength = ab4Company.EmailAddress1.MaximumCharacters;
@@ -293,7 +293,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
             //- Email 3
 
             this.lblWeb.Text = UdfManager.GetMyUdfByID(TabDialog.RegularUDFs, UdfManager.UDFID_WEB_SITE).Name;            
-            isMandatory = IsMandatory(udfLstComp, udfLstIndv, udfLstCont, 58851);
+            isMandatory = IsMandatory(udfLstComp, udfLstIndv, udfLstCont, UdfManager.UDFID_WEB_SITE);
             hdfWebsiteMandatoryFlag.Value = isMandatory.ToString();
             BindDropDownList(this.mcbWebsite, null, isMandatory, !isMandatory, !isMandatory);
             this.mcbWebsite.MaxLength = maxLength4WebsiteUdf;
@@ -834,7 +834,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
                 MyUdf udfStack = UdfManager.GetMyUdfByID(TabDialog.SystemUDFs, UdfManager.UDFID_MAX_EXCHANGE);
                 txtMxEx.Text = udfStack.DisplayValue;
                 foreach (UdfDefinition definition in TabDialog.SystemUDFs)
-                    if (definition.TypeId == 59900)
+                    if (definition.TypeId == UdfManager.UDFID_MAX_EXCHANGE)
                         definition.Tag = 1;
             }
         }
