@@ -300,7 +300,7 @@ namespace Valraria.External
             DateTime aStart = aDay;  // aStart is the start of a week
 
             // Scrolling backwards until the day is Sunday
-            while (aStart.DayOfWeek != (int)DayOfWeek.Sunday)
+            while (aStart.DayOfWeek != DayOfWeek.Sunday)
                 aStart = aStart.AddDays(-1);
 
             return aStart;
