@@ -251,41 +251,41 @@ namespace Valraria.Employee.Dialogs.Quotas
             // Clears the list first
             this.TemplateBox.Items.Clear();
 
-            string prefixedKey;
+            string itemValue;
 
             // Sets the values title of each of the list iItems is the portal key.
             foreach (Quota q in templateList)
             {
-                prefixedKey = q.Key;
+                itemValue = q.Key;
 
                 // Prefixes the key with the access the current user has
                 if ((this.CurrentUser.Rights.AllowModifyOtherUsersPrivateEntries.Value) || (arrList.Contains(q.Owner.Value)) || (q.Owner.Value == ""))
                 {
                     // NewKey gets the same prefix as its list item, so it can later be set as
                     // SelectedValue.
-                    if (prefixedKey == NewKey)
+                    if (itemValue == NewKey)
                     {
                         NewKey = "FULL" + NewKey;
                     }
-                    prefixedKey = "FULL" + prefixedKey;
+                    itemValue = "FULL" + itemValue;
                 }
                 else if ((arrList.Contains(q.ReadAccess.Value)) || (q.ReadAccess.Value == ""))
                 {
-                    if (prefixedKey == NewKey)
+                    if (itemValue == NewKey)
                     {
                         NewKey = "READ" + NewKey;
                     }
-                    prefixedKey = "READ" + prefixedKey;
+                    itemValue = "READ" + itemValue;
                 }
                 else
                 {
-                    if (prefixedKey == NewKey)
+                    if (itemValue == NewKey)
                     {
                         NewKey = "NOAC" + NewKey;
                     }
-                    prefixedKey = "NOAC" + prefixedKey;
+                    itemValue = "NOAC" + itemValue;
                 }
-                ListItem t = new ListItem(q.Name.ToString(), prefixedKey);
+                ListItem t = new ListItem(q.Name.ToString(), itemValue);
                 this.TemplateBox.Items.Add(t);
             }
 
