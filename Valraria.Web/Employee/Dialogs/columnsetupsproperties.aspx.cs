@@ -1138,8 +1138,7 @@ namespace Valraria.Employee.Dialogs
 				sKey = "";
 			}
 
-			// Task grid fails to retrieve Appointments 
-			// because look up key assumes "Read" instead of "Views".
+			// The task grid looks appointments up by their "Views" key, not the "Read" one.
 			bool bIsAppt = false;
 
 			try
@@ -1203,7 +1202,7 @@ namespace Valraria.Employee.Dialogs
 						TaskList oTaskList = new TaskList();
 						AppointmentList oApptList = new AppointmentList();
 
-						// Scheduler does not show Appointments in Task Column Preview
+						// Appointments in the task column preview:
 						// Search key for read client appointments is "CACC007796",
 						// for read public appointments it is just "007796".
 						// So, the following code is to chop it if is client appointment.

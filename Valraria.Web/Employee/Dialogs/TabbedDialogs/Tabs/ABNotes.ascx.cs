@@ -513,7 +513,6 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
                 dataProvider = new NoteGridDataProvider((Data.AddressBookMaster)Session["maxab"],
                     Session["loginstring"] as string, this.CurrentUser, m_StrResMgr);
                 dataProvider.InitData += new MaxGrid2DataProvider.MaxGrid2InitDataEventHandler(dataProvider_InitData);
-                // Show All doesn't behave properly
                 notesGrid.SortDirection = false;  //  by default, sorting direction set to false
             }
 

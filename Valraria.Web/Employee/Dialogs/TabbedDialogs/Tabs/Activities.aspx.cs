@@ -1170,7 +1170,6 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
             bool complete = apptEntry.Completed.Value.ToString() == "1";
             bool modifiable = CanModifyThisAppointment(apptEntry);
 
-            // issue with complete checkbox
             string sCompleted = Valraria.Web.UI.MaxGridBase.PrepareCheckboxCodeType2( apptEntry.Completed.Value, modifiable, sOnClick );
 
             if (!modifiable && (apptEntry.Private.Value == 1))

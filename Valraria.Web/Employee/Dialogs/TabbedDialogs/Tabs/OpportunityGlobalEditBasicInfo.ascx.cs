@@ -1697,11 +1697,11 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
 
         /*
          * The added next section and the changes to the first few if statements in each if block are needed 
-         * to fix this error. In a nutshell, when the profile is designed to not allow a user
+         * because, when the profile is designed to not allow a user
          * to edit 'contact', Valraria code should not the handle the situation as exception by trying to read
          * from the controls that are disabled in browser as well as in Valraria application.
         */
-        #region
+        #region Restore the basic info view state
         protected void RestoreTabViewState_BI()
         {
             RestoreCtrlValue(SelectedContactKey);
