@@ -137,6 +137,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 						// For a table field, only the Tag is carried over here. The table's
 						// options travel back from the library in the copy-back step below.
 						// Tag is carried over for table fields, as for every other field type.
+						nativeObject.Field = new Valraria.Data.MxTable();
 						nativeObject.Field.Tag = ((MxTable)((KeyFieldDefinition)udfDef).Field).Tag;
 						 }
 						 else
@@ -235,6 +236,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 						// As on the key-field path, table options are not sent in. Only the Tag
 						// is.
 						// The Tag is carried over for table fields.
+						nativeObject.Field = new Valraria.Data.MxTable();
 						nativeObject.Field.Tag = ((MxTable)udfDef.Field).Tag;
 						 }
 						 else

@@ -94,6 +94,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
                     }
                     else if (((KeyFieldDefinition)pUdfDefinition).Field.GetType() == typeof(MxTable))
                     {
+                        pUdfDefinitionTemp.Field = new Valraria.Data.MxTable();
                         pUdfDefinitionTemp.Field.Tag = ((MxTable)((KeyFieldDefinition)pUdfDefinition).Field).Tag;
                     }
                     else
@@ -163,6 +164,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
                     }
                     else if (pUdfDefinition.Field.GetType() == typeof(MxTable))
                     {
+                        pUdfDefinitionTemp.Field = new Valraria.Data.MxTable();
                         pUdfDefinitionTemp.Field.Tag = ((MxTable)pUdfDefinition.Field).Tag;
                     }
                     else
