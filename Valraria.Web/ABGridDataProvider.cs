@@ -539,7 +539,7 @@ public class ABGridDataProvider : MaxGrid2DataProvider
         if (NewKey == null || NewKey.Length == 0)
         {
             // In AbGridDataProvider, they are not from a wrapped function.
-            NewKey = new NewlyAddedEntryManager(this).GrabKey(1);
+            NewKey = new NewlyAddedEntryManager(this).GrabKey(NewlyAddedEntryManager.EntryType.AbEntry);
             if (NewKey == null) { return null; }
         }
         keyString = Search.KEY(NewKey);
