@@ -611,7 +611,7 @@ public class EmailGridDataProvider : MaxGrid2DataProvider
         else if (0 == DateRangeFilter.Value.CompareTo("ThisWeek"))
         {
             minDate = new DateTime(DateTime.Today.Ticks, DateTimeKind.Unspecified);
-            while (minDate.DayOfWeek != (int)DayOfWeek.Sunday)
+            while (minDate.DayOfWeek != DayOfWeek.Sunday)
             {
                 minDate = minDate.AddDays(-1.0);
             }
