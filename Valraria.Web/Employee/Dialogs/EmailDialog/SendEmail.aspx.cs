@@ -2260,8 +2260,7 @@ namespace Valraria.Employee.Dialogs.EmailDialog
 		/// <returns></returns>
 		private string ConvertMergeFieldHtml(string content, string abEntryKey, string csCaseKey, string oppKey)
 		{
-			ConvertMergeField convert = new ConvertMergeField();
-			return convert.ConvertMergeFieldToValue(content, abEntryKey, csCaseKey, oppKey, this.m_StrResMgr, "HTML");
+			return ConvertMergeField(content, abEntryKey, csCaseKey, oppKey, "HTML");
 		}
 
 		/// <summary>
@@ -2274,8 +2273,7 @@ namespace Valraria.Employee.Dialogs.EmailDialog
 		/// <returns></returns>
 		private string ConvertMergeFieldText(string content, string abEntryKey, string csCaseKey, string oppKey)
 		{
-			ConvertMergeField convert = new ConvertMergeField();
-			return convert.ConvertMergeFieldToValue(content, abEntryKey, csCaseKey, oppKey, this.m_StrResMgr, "TEXT");
+			return ConvertMergeField(content, abEntryKey, csCaseKey, oppKey, "TEXT");
 		}
 
 		private string ConvertMergeField(string content, string abEntryKey, string csCaseKey, string oppKey, string mode)
