@@ -150,8 +150,6 @@ public bool EmailAccessGetBestEmailAddress(string sLoginString, string sParentKe
             Valraria.Data.AddressBookMaster mas = GetAddressBookMaster();
             Valraria.Data.EmailAccess d = mas.CreateEmailAccess(sLoginString);
             d.PopulateFieldLabels = false;
-            // The result is cast to string; if GetBestEmailAddress returns an object that is not a
-            // string, the InvalidCastException is not an MxException and escapes the catch below.
             ReturnValue = d.GetBestEmailAddress(sParentKey, bCheckAll, bInherit);
         }
         catch (Valraria.Data.MxException eMx)
