@@ -86,9 +86,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 			// The service-side FiscalYearStartMonth is cast to the Valraria.Data enum. This
 			// relies on the two enums sharing numeric values, and an out-of-range number passes
 			// through the cast unchecked.
-			Valraria.Data.FiscalYearStartMonth tmp_month = (Valraria.Data.FiscalYearStartMonth)month;
-			ReturnValue = access.GetMonthName(tmp_month);
-			month = (FiscalYearStartMonth)tmp_month;
+			Valraria.Data.FiscalYearStartMonth mxMonth = (Valraria.Data.FiscalYearStartMonth)month;
+			ReturnValue = access.GetMonthName(mxMonth);
+			month = (FiscalYearStartMonth)mxMonth;
 		}
 		catch(MxException e)
 		{
