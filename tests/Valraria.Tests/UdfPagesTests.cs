@@ -80,7 +80,7 @@ namespace Valraria.Tests
 			typeof(Page).GetMethod("SetContext", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { HttpContext.Current });
 			page.GetType().GetMethod("OnInit", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { EventArgs.Empty });
 			page.GetType().GetMethod("Page_Load", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { null, EventArgs.Empty });
-			DropDownList folders = (DropDownList)page.GetType().GetField("FolderList", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(page);
+			DropDownList folders = (DropDownList)Field(page, "FolderList");
 			Assert.Equal(billing.Key, folders.SelectedValue);
 		}
 
@@ -111,8 +111,8 @@ namespace Valraria.Tests
 
 			// the Administrator portal's fields page with the field selected, which another administrator then deletes
 			Content_UDFs page = FieldsPage();
-			((System.Web.UI.HtmlControls.HtmlInputHidden)page.GetType().GetField("CurrentSelectedTreeNodeValuePath", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(page)).Value = "AL@" + code.Key;
-			Panel folderForm = (Panel)page.GetType().GetField("UdfFolderPanel", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(page);
+			((System.Web.UI.HtmlControls.HtmlInputHidden)Field(page, "CurrentSelectedTreeNodeValuePath")).Value = "AL@" + code.Key;
+			Panel folderForm = (Panel)Field(page, "UdfFolderPanel");
 			folderForm.Visible = false;
 			udfs.UdfSetupDelete(code.Key);
 
@@ -139,12 +139,12 @@ namespace Valraria.Tests
 
 			// the Administrator portal's fields page showing the field's items, East and North checked
 			Content_UDFs page = FieldsPage();
-			((MultiView)page.GetType().GetField("UDFsMultiView", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(page)).Views.Add((View)page.GetType().GetField("UDFView", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(page));
+			((MultiView)Field(page, "UDFsMultiView")).Views.Add((View)Field(page, "UDFView"));
 			page.GetType().GetMethod("LoadUDFItemList", BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { typeof(string), typeof(string) }, null).Invoke(page, new object[] { region.Key, keys[0] + "," + keys[1] + "," });
 
 			page.GetType().GetMethod("MoveDownUdfItemButton_OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { null, EventArgs.Empty });
 			string order = "";
-			foreach (TreeNode node in ((TreeView)page.GetType().GetField("UdfItemTreeView", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(page)).Nodes[0].ChildNodes)
+			foreach (TreeNode node in ((TreeView)Field(page, "UdfItemTreeView")).Nodes[0].ChildNodes)
 				if (node.Value != "ITEM@INSERT") order += node.Value + " ";
 			Assert.Equal("ITEM@" + keys[2] + " ITEM@" + keys[0] + " ITEM@" + keys[1] + " ", order);
 		}
