@@ -588,19 +588,12 @@ public partial class Content_UDFs : MaxAdminContentPage
             }
             else
             {
-                try
-                {
-                    UdfSetup selectedSetup = ReadUdfSetup(instanceIdentity);
-                    if (selectedSetup == null)
-                        return null;
-                    folderKey = selectedSetup.ParentFolder.Value;
-                }
-                catch (System.ArgumentOutOfRangeException )
-                {
-                    // Null here means the selected setup no longer exists, as opposed to "" for
-                    // the root folder.
+                UdfSetup selectedSetup = ReadUdfSetup(instanceIdentity);
+                // Null here means the selected setup no longer exists, as opposed to "" for
+                // the root folder.
+                if (selectedSetup == null)
                     return null;
-                }
+                folderKey = selectedSetup.ParentFolder.Value;
             }
         }
         return folderKey;
