@@ -175,13 +175,15 @@ using Valraria.Data;
 	return ret;
 }
 
-[System.Web.Services.WebMethod] public bool GlobalAccessGetWebServiceInfo(string sAddressBook,ref string sServiceUserId,ref string sServicePassword,out ErrorMessage errMsg)
+[System.Web.Services.WebMethod] public bool GlobalAccessGetWebServiceInfo(string sLoginString,string sAddressBook,ref string sServiceUserId,ref string sServicePassword,out ErrorMessage errMsg)
 {
 	bool ret = true;
 	errMsg = null;
 
 	try
 	{
+		// Only a caller with a live login string reads the service's user: the access fails otherwise.
+		this.GetAddressBookMaster().CreateConfigSettingAccess(sLoginString);
 		Valraria.Data.GlobalAccess globalAccess = null;
 		globalAccess = new Valraria.Data.GlobalAccess();
 		globalAccess.GetWebServiceInfo(sAddressBook,ref sServiceUserId,ref sServicePassword);

@@ -75,6 +75,18 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
+		public void ServiceUserIsReadWithALiveLoginOnly()
+		{
+			string login = null, userId = null, companyKey = null;
+			ErrorMessage error = null;
+			Assert.False(InRequest(() => new Service().GlobalAccessGetWebServiceInfo("", "Sales", ref userId, ref companyKey, out error)));
+			Assert.Null(userId);
+			Assert.True(InRequest(() => new Service().AddressBookMasterLoginValrariaAuthSetup(addressBookKey, "MASTER", "SECRET", ref login, out error)));
+			Assert.True(InRequest(() => new Service().GlobalAccessGetWebServiceInfo(login, "Sales", ref userId, ref companyKey, out error)));
+			Assert.Equal("MASTER", userId);
+		}
+
+		[Fact]
 		public void WrongPasswordGivesTheServiceErrorMessage()
 		{
 			string login = null;
