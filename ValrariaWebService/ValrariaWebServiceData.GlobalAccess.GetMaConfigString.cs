@@ -79,6 +79,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
 
     [WebMethod]
     public bool GlobalAccessGetMaConfigString(
+        string sLoginString,
         string sFile,
         string sSection,
         string sKey,
@@ -87,6 +88,8 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
         bool ret_val = true;
         errMsg = null;
         try {
+            // Only a caller with a live login string reads the master configuration: the access fails otherwise.
+            GetAddressBookMaster().CreateConfigSettingAccess(sLoginString);
             GlobalAccess mx = null;
             mx = new GlobalAccess();
             ReturnValue = mx.GetMaConfigString(

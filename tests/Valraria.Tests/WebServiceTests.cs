@@ -87,6 +87,19 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
+		public void MasterConfigurationIsReadWithALiveLoginOnly()
+		{
+			string login = null, value = null;
+			ErrorMessage error = null;
+			new GlobalAccess().SetMaConfigString("", "", "SMTP_SERVER", "127.0.0.1");
+			Assert.False(InRequest(() => new Service().GlobalAccessGetMaConfigString("", "", "", "SMTP_SERVER", ref value, out error)));
+			Assert.Null(value);
+			Assert.True(InRequest(() => new Service().AddressBookMasterLoginValrariaAuthSetup(addressBookKey, "MASTER", "SECRET", ref login, out error)));
+			Assert.True(InRequest(() => new Service().GlobalAccessGetMaConfigString(login, "", "", "SMTP_SERVER", ref value, out error)));
+			Assert.Equal("127.0.0.1", value);
+		}
+
+		[Fact]
 		public void WrongPasswordGivesTheServiceErrorMessage()
 		{
 			string login = null;
