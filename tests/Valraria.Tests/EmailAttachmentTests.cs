@@ -1,16 +1,19 @@
 using System;
 using System.Collections;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Web;
+using System.Web.SessionState;
 using System.Web.UI;
+using System.Web.UI.WebControls;
 using Dart.PowerTCP.Mail;
 using Valraria.Data;
 using Xunit;
 
 namespace Valraria.Tests
 {
-	/// <summary>An e-mail's attachment opened from the message of the mailbox, through the local mail server (.ci/run).</summary>
+	/// <summary>An e-mail's attachments: the files the attachments dialog lists, and an attachment opened from the message of the mailbox, through the local mail server (.ci/run).</summary>
 	[Collection("data folder")]
 	public class EmailAttachmentTests : SalesAddressBook
 	{
@@ -29,12 +32,7 @@ namespace Valraria.Tests
 		{
 			Valraria.Employee.Dialogs.Email.OpenAttachment page = new Valraria.Employee.Dialogs.Email.OpenAttachment();
 			EmployeeRequest.Open(page, "Dialogs/Email/OpenAttachment.aspx", master, login, false, "key=" + key + "&name=" + name)["ImapConnection"] = imap;
-			// the request, as the page's ProcessRequest hands it on
-			HttpContext context = HttpContext.Current;
-			foreach (FieldInfo f in typeof(Page).GetFields(BindingFlags.Instance | BindingFlags.NonPublic))
-				if (f.FieldType == typeof(HttpContext)) f.SetValue(page, context);
-				else if (f.FieldType == typeof(HttpRequest)) f.SetValue(page, context.Request);
-				else if (f.FieldType == typeof(HttpResponse)) f.SetValue(page, context.Response);
+			HttpContext context = Hand(page);
 			MemoryStream output = new MemoryStream();
 			HttpContext.Current.Response.Filter = output;
 			try
@@ -77,6 +75,50 @@ namespace Valraria.Tests
 				Open(imap, uid, "other.bin");
 				Assert.Equal(404, HttpContext.Current.Response.StatusCode);
 			}
+		}
+
+		/// <summary>Hands the page the request, as its ProcessRequest does.</summary>
+		private static HttpContext Hand(Page page)
+		{
+			HttpContext context = HttpContext.Current;
+			foreach (FieldInfo f in typeof(Page).GetFields(BindingFlags.Instance | BindingFlags.NonPublic))
+				if (f.FieldType == typeof(HttpContext)) f.SetValue(page, context);
+				else if (f.FieldType == typeof(HttpRequest)) f.SetValue(page, context.Request);
+				else if (f.FieldType == typeof(HttpResponse)) f.SetValue(page, context.Response);
+			return context;
+		}
+
+		/// <summary>The files that Attachments.aspx lists for the message folder of its address, in the session of the e-mail dialog, with a new control in each control field as its markup gives them.</summary>
+		private ListBox Attachments(string messageFolder, HttpSessionState dialog)
+		{
+			Valraria.Employee.Dialogs.Email.Attachments page = new Valraria.Employee.Dialogs.Email.Attachments();
+			HttpSessionState session = EmployeeRequest.Open(page, "Dialogs/Email/Attachments.aspx", master, login, false, "messageFolderPath=" + HttpUtility.UrlEncode(messageFolder));
+			foreach (string name in new[] { "applicationPath", "TempFolder" }) session[name] = dialog[name];
+			Hand(page);
+			foreach (FieldInfo f in page.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic))
+				if (typeof(Control).IsAssignableFrom(f.FieldType)) f.SetValue(page, Activator.CreateInstance(f.FieldType));
+			page.GetType().GetMethod("Page_Load", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { page, EventArgs.Empty });
+			return (ListBox)page.GetType().GetField("atach_file_list", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(page);
+		}
+
+		[Fact]
+		public void AttachmentsListTheMessageFolderOfTheSessionOnly()
+		{
+			// the e-mail dialog's message folder, in the session's temp folder (of the application at the data folder)
+			Page dialog = new Page();
+			HttpSessionState session = EmployeeRequest.Open(dialog, "Dialogs/EmailDialog/SendEmail.aspx", master, login, false);
+			session["applicationPath"] = folder.Path + "/";
+			Hand(dialog);
+			string message = Valraria.Employee.ImapUtility.GetFolderPath(Valraria.Employee.ImapUtility.GetNewMessageId(), dialog);
+			Directory.CreateDirectory(message + "Attachments\\");
+			File.WriteAllText(Path.Combine(message + "Attachments\\", "offer.txt"), "Offer");
+			Assert.Equal("offer.txt", Assert.Single(Attachments(message, session).Items.Cast<ListItem>()).Text);
+			// a folder elsewhere on the server
+			string other = Path.Combine(folder.Path, "mail") + "/";
+			Directory.CreateDirectory(other + "Attachments");
+			File.WriteAllText(other + "Attachments/notes.txt", "Notes");
+			TargetInvocationException e = Assert.Throws<TargetInvocationException>(() => Attachments(other, session));
+			Assert.Equal(403, Assert.IsType<HttpException>(e.InnerException).GetHttpCode());
 		}
 	}
 }

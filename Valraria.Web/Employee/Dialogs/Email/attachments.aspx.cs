@@ -43,6 +43,9 @@ namespace Valraria.Employee.Dialogs.Email
 			Response.Cache.SetCacheability(HttpCacheability.NoCache);
 
 			m_sAttachmentDir = Request.QueryString["messageFolderPath"].ToString() + "Attachments\\";
+			// the message's folder is made in the session's temp folder (ImapUtility.GetFolderPath)
+			if (Session["TempFolder"] == null || !Path.GetFullPath(m_sAttachmentDir).StartsWith(Path.GetFullPath(Session["applicationPath"] + Session["TempFolder"].ToString()), StringComparison.Ordinal))
+				throw new HttpException(403, "Forbidden");
 			Directory.CreateDirectory(m_sAttachmentDir);
 
             m_StrResMgr = (StrResourceMgr)Session["StringResourceManager"];
