@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Data;
 using System.Web;
 using System.Web.SessionState;
 using System.Web.UI;
@@ -99,8 +100,36 @@ namespace Valraria.Employee
 				return;
 			}
 
+			// only an address of the module's custom actions (config/customactions.xml), as the menu gives it
+			if (!IsCustomActionUrl(pageId, url))
+				throw new HttpException(403, "Forbidden");
+
 			url = Merge(pageId, key, url, bMergeAbInfo);
 			Response.Redirect(url);
+		}
+
+		private bool IsCustomActionUrl(string pageId, string url)
+		{
+			// the file as the menu read it in this session (menumanager.aspx), else as it is now
+			DataSet data = Session["CustomActionsDataSet"] as DataSet;
+			if (data == null)
+			{
+				data = new DataSet("CustomActions");
+				data.ReadXml(Request.PhysicalApplicationPath + "/config/customactions.xml");
+			}
+
+			foreach (DataRow pageRecord in data.Tables["Page"].Rows)
+			{
+				if ((pageRecord["id"] as string) == pageId && data.Relations.Count > 0)
+				{
+					foreach (DataRow action in pageRecord.GetChildRows(data.Relations[0]))
+					{
+						if (action.Table.Columns.Contains("Url") && (action["Url"] as string) == url)
+							return true;
+					}
+				}
+			}
+			return false;
 		}
 
 		private string Merge(string pageId, string key, string value, bool bMergeAbInfo)

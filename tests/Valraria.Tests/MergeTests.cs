@@ -1,5 +1,9 @@
 using System;
 using System.Collections;
+using System.Data;
+using System.IO;
+using System.Reflection;
+using System.Web;
 using Valraria.Data;
 using Xunit;
 
@@ -44,6 +48,29 @@ namespace Valraria.Tests
 			AbEntry read = master.CreateAbEntryAccess(login).ReadListFull(MxSearchString.MakeKEY(acme.Key), new ArrayList { definition.TypeId }, 0)[0];
 			string url = Valraria.Employee.MaxData.EncodeSpecialCharForURL(Merge(read, "{C.CompanyName}")) + "?r=" + Merge(read, "{U." + definition.TypeId + "}");
 			Assert.Equal("Acme%20%26%20Sons?r=North", url);
+		}
+
+		/// <summary>Where UrlMerge.aspx sends the browser for the entry and the address of its request, with the Address book's custom actions as the menu read them.</summary>
+		private string UrlMergeRedirect(string key, string url)
+		{
+			Valraria.Employee.UrlMerge page = new Valraria.Employee.UrlMerge();
+			System.Web.SessionState.HttpSessionState session = EmployeeRequest.Open(page, "UrlMerge.aspx", master, login, false, "pid=ab&key=" + key + "&url=" + HttpUtility.UrlEncode(url));
+			DataSet actions = new DataSet("CustomActions");
+			actions.ReadXml(new StringReader("<CustomActions><Page id=\"ab\"><Action><ID>AB_MAP</ID><Title>Map</Title><Url>http://mapping.example/?q={C.CompanyName}</Url><MergeUrl>Yes</MergeUrl></Action></Page></CustomActions>"));
+			session["CustomActionsDataSet"] = actions;
+			typeof(System.Web.UI.Page).GetMethod("SetContext", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { HttpContext.Current });
+			try { page.GetType().GetMethod("Page_Load", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { page, EventArgs.Empty }); }
+			catch (TargetInvocationException e) when (e.InnerException is System.Threading.ThreadAbortException) { System.Threading.Thread.ResetAbort(); }
+			return HttpContext.Current.Response.RedirectLocation;
+		}
+
+		[Fact]
+		public void UrlMergeSendsToTheAddressOfACustomActionOnly()
+		{
+			Company acme = AddCompany("Acme");
+			Assert.Equal("http://mapping.example/?q=Acme", UrlMergeRedirect(acme.Key, "http://mapping.example/?q={C.CompanyName}"));
+			TargetInvocationException e = Assert.Throws<TargetInvocationException>(() => UrlMergeRedirect(acme.Key, "http://outside.example/"));
+			Assert.Equal(403, Assert.IsType<HttpException>(e.InnerException).GetHttpCode());
 		}
 
 		[Fact]
