@@ -107,6 +107,42 @@ namespace Valraria.Tests
 			Assert.Equal("Indicator type numeric led", list.SelectedItem.Text);
 		}
 
+		[Fact]
+		public void ABarChartsMetricWithoutAStoredColourTakesTheDefaultColour()
+		{
+			MaxDashboards generator = new MaxDashboards();
+			DashboardProperties shown = new DashboardProperties();
+			generator.GetDashboardPage(PageType, "sales", "MASTER", credential, "", "", ref shown);
+			string ids = "";
+			foreach (string title in new[] { "Deals", "Calls" })
+			{
+				MetricProperties metric = new MetricProperties { IndicatorTitle = title, Owner = "", KIND_SQL_STATEMENT = "SELECT 1" };
+				Assert.True(generator.SaveMetric(PageType, "sales", "MASTER", metric));
+				ids += (ids == "" ? "" : ";") + metric.MetricID;
+			}
+			KeyIndicatorProperties chart = new KeyIndicatorProperties { IndicatorDisplayType = (int)MaxDashboards.INDICATORTYPE.BAR_CHART, CompoundIndicators = ids, CompoundIndicatorValueColors = "#FF0000" };
+
+			IndicatorProperties page = new IndicatorProperties();
+			EmployeeRequest.Open(page, "Dialogs/Properties/IndicatorProperties.aspx", master, login);
+			System.Reflection.BindingFlags own = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+			System.Web.UI.WebControls.ListBox selected = new System.Web.UI.WebControls.ListBox();
+			typeof(IndicatorProperties).GetField("DsbG", own).SetValue(page, generator);
+			typeof(IndicatorProperties).GetField("sDB", own).SetValue(page, "sales");
+			typeof(IndicatorProperties).GetField("sUID", own).SetValue(page, "MASTER");
+			typeof(IndicatorProperties).GetField("dashboardPageType", own).SetValue(page, PageType);
+			typeof(IndicatorProperties).GetField("CurrentUser", own).SetValue(page, master.CreateUserAccess(login).GetLoggedInUser(login));
+			typeof(IndicatorProperties).GetField("userAccess", own).SetValue(page, master.CreateUserAccess(login));
+			typeof(IndicatorProperties).GetField("SelectedList", own).SetValue(page, selected);
+			typeof(IndicatorProperties).GetField("AvailableList", own).SetValue(page, new System.Web.UI.WebControls.ListBox());
+			typeof(IndicatorProperties).GetField("btnOk", own).SetValue(page, new System.Web.UI.WebControls.Button());
+
+			typeof(IndicatorProperties).GetMethod("LoadAvailableAndSelectedMetricsList", own).Invoke(page, new object[] { chart, false });
+
+			Assert.Equal(2, selected.Items.Count);
+			Assert.EndsWith("metricColor=#FF0000;", selected.Items[0].Value);
+			Assert.EndsWith("metricColor=#C0C0C0;", selected.Items[1].Value);
+		}
+
 		[Theory]
 		[InlineData(MaxDashboards.INDICATORTYPE.ANGULAR_GAUGE)]
 		[InlineData(MaxDashboards.INDICATORTYPE.LINEAR_GAUGE)]

@@ -297,7 +297,7 @@ namespace Valraria.Dashboard.Dialogs
 											// A metric with no matching colour entry gets the
 											// default #C0C0C0. Colours are matched to metrics by
 											// position.
-											if ((valueColors == null) || String.IsNullOrEmpty(valueColors[i]))
+											if ((valueColors == null) || (i >= valueColors.Length) || String.IsNullOrEmpty(valueColors[i]))
 											{
 												color = "#C0C0C0";
 											}

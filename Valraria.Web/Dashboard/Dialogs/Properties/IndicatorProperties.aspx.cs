@@ -1935,7 +1935,7 @@ public partial class IndicatorProperties : Page, IRequiresSessionState
                             {
                                 metricImage = metricImages[j];
                             }
-                            if (metricColors != null && !String.IsNullOrEmpty(metricColors[j]))
+                            if (metricColors != null && j < metricColors.Length && !String.IsNullOrEmpty(metricColors[j]))
                             {
                                 metricColor = metricColors[j];
                             }
