@@ -325,7 +325,12 @@ namespace BrileDor
                     string sIndicatorHTML = "";
                     string sIndicatorContent = "";
                     string sImgBaseRefURL = "";
-                    string sRuntimeID = "";
+                    string sRuntimeID = string.Format(@"{0}?GetIndicatorImg=yes&DashboardType={1}&Workspace={2}&UserID={3}&RuntimeID={4}",
+                       m_sImgBaseRefURL.Replace("Default.aspx", "Image.aspx"),
+                       @"windowsaccess",
+                       m_sDB,
+                       m_sUserID,
+                       img.GetRuntimeID());
                     string sClickMap = "";
                     string sStyle = "";
 

@@ -160,6 +160,21 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
+		public void TheDashboardTableLoadsEachIndicatorsImage()
+		{
+			ImgGenerator images = new ImgGenerator();
+			images.SetDB("sales");
+			images.SetUserID("MASTER");
+			images.SetImgBaseRefURL("Image.aspx");
+			IndicatorImg gauge = new IndicatorImg();
+			gauge.SetRuntimeID("run-1");
+			gauge.LoadIniProperties("[GAUGE1]\r\nIndicatorDisplayType=" + (int)MaxDashboards.INDICATORTYPE.ANGULAR_GAUGE + "\r\nIndicatorVisible=1\r\n");
+			images.AddIndicatorImage("D1", "run-1", gauge);
+
+			Assert.Contains("src='Image.aspx?GetIndicatorImg=yes&DashboardType=windowsaccess&Workspace=sales&UserID=MASTER&RuntimeID=run-1'", images.GenerateHTMLPageX("D1"));
+		}
+
+		[Fact]
 		public void ChartKeepsItsSizeWhenTheDashboardIsReadBack()
 		{
 			DashboardProperties dashboard = new DashboardProperties();
