@@ -273,6 +273,19 @@ namespace Valraria.Tests
 			Assert.Equal("http://reports.example/deals", generator.GetMetric(PageType, "sales", "MASTER", metric.MetricID).ClickThru);
 		}
 
+		/// <summary>The appointment whose resources the activities page loads, and the resources dialog edits through the session, is each wizard's own.</summary>
+		[Fact]
+		public void TwoWizardsDoNotShareTheActivitiesAppointment()
+		{
+			System.Reflection.FieldInfo appointment = typeof(Valraria.Dashboard.Dialogs.DashboardWizard).GetField("dummyAppt", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+			Valraria.Dashboard.Dialogs.DashboardWizard first = new Valraria.Dashboard.Dialogs.DashboardWizard();
+			EmployeeRequest.Open(first, "Dialogs/DashboardWizard.aspx", master, login);
+			Valraria.Dashboard.Dialogs.DashboardWizard second = new Valraria.Dashboard.Dialogs.DashboardWizard();
+			EmployeeRequest.Open(second, "Dialogs/DashboardWizard.aspx", master, login);
+
+			Assert.NotSame(appointment.GetValue(first), appointment.GetValue(second));
+		}
+
 		[Fact]
 		public void LoginKeepsWhatTheTableFieldEditorReads()
 		{

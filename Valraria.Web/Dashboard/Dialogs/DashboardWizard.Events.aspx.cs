@@ -205,8 +205,8 @@ namespace Valraria.Dashboard.Dialogs
 
 				SetAllowedStates();
 
-				// These placeholders are created only on the first request. Later requests, such
-				// as the activities branch, depend on them being restored between requests.
+				// These placeholders are made with each request's page. The activities branch keeps
+				// its appointment in the session for the resources dialog.
 				dummyCase = new CSCase();
 				dummyAppt = new Appointment();
 				clickThruTable = new Hashtable();

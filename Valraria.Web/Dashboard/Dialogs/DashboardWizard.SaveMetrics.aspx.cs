@@ -66,10 +66,11 @@ namespace Valraria.Dashboard.Dialogs
         private static bool fromIndicatorMetricSelectionToMetricPage            { get { return Stored<bool>(); } set { Store(value); } }
 
         /// <summary>
-        /// These static instances, unlike the flags above, are shared across all requests.
+        /// These placeholders, unlike the flags above, belong to the page object, so each request
+        /// has its own.
         /// </summary>
-        private static Valraria.Data.CSCase dummyCase = new Valraria.Data.CSCase();
-        private static Valraria.Data.Appointment dummyAppt = new Valraria.Data.Appointment();
+        private Valraria.Data.CSCase dummyCase = new Valraria.Data.CSCase();
+        private Valraria.Data.Appointment dummyAppt = new Valraria.Data.Appointment();
 
         private static bool newDashboardAndContinue { get { return Stored<bool>(); } set { Store(value); } }
         //-------End shared variables-------
