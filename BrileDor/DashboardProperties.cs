@@ -107,10 +107,10 @@ namespace BrileDor
             {
                 if (strLine.Length > 0)
                 {
-                    // Any piece containing "SETTINGS" anywhere, not only at its start, is read as
-                    // the settings section; every other non-empty piece is handed to
+                    // The piece that starts with the "SETTINGS]" header is read as the settings
+                    // section; every other non-empty piece is handed to
                     // KeyIndicatorProperties.Read as one key indicator.
-                    if (strLine.Contains("SETTINGS"))
+                    if (strLine.StartsWith("SETTINGS]"))
                     {
                         strSettingLines = strLine.Split('\r', '\n');
                         foreach (string strSettingLine in strSettingLines)

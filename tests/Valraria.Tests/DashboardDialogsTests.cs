@@ -199,6 +199,21 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
+		public void AnIndicatorWhoseTitleSaysSettingsIsReadBack()
+		{
+			DashboardProperties dashboard = new DashboardProperties();
+			dashboard.Dashboard_Name = "Support";
+			dashboard.AddKeyIndicator(new KeyIndicatorProperties { IndicatorID = "GAUGE1", IndicatorTitle = "SETTINGS CHANGES", IndicatorDisplayType = (int)MaxDashboards.INDICATORTYPE.ANGULAR_GAUGE });
+			string text = "";
+			dashboard.Write(ref text);
+
+			DashboardProperties read = new DashboardProperties();
+			read.Read(text);
+			Assert.Equal("Support", read.Dashboard_Name);
+			Assert.Equal("SETTINGS CHANGES", read.GetKeyIndicatorByID("GAUGE1").IndicatorTitle);
+		}
+
+		[Fact]
 		public void SalesTeamsOfTheUserAreTheOnesLedOrJoined()
 		{
 			SalesTeam north = new SalesTeam(), south = new SalesTeam();
