@@ -25,7 +25,8 @@ public class Logging : System.Web.UI.Page, System.Web.SessionState.IRequiresSess
 	{
 		Uri target;
 		if (!Uri.TryCreate(Request.Url, Request.QueryString["r"] ?? String.Empty, out target)
-			|| (target.Scheme != Uri.UriSchemeHttp && target.Scheme != Uri.UriSchemeHttps))
+			|| (target.Scheme != Uri.UriSchemeHttp && target.Scheme != Uri.UriSchemeHttps)
+			|| !String.Equals(target.Authority, Request.Url.Authority, StringComparison.OrdinalIgnoreCase))
 		{
 			return;
 		}

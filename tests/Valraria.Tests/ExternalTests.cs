@@ -64,6 +64,23 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
+		public void LoggingPageGoesOnOnlyToAnAddressOfThisSite()
+		{
+			CreateSales();
+			Func<string, int> scripts = r =>
+			{
+				Valraria.External.Logging page = new Valraria.External.Logging();
+				EmployeeRequest.Open(page, "Logging.aspx", master, masterLogin, false, "r=" + System.Web.HttpUtility.UrlEncode(r));
+				typeof(System.Web.UI.Page).GetMethod("SetContext", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(page, new object[] { System.Web.HttpContext.Current });
+				page.GetType().GetMethod("Page_Load", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(page, new object[] { null, EventArgs.Empty });
+				return page.Controls.Count;
+			};
+			// the login sends the customer on to the portal's start page; a link to another site's address is not followed
+			Assert.Equal(1, scripts("Content/Main.aspx"));
+			Assert.Equal(0, scripts("http://www.example.com/"));
+		}
+
+		[Fact]
 		public void WrongCustomerPasswordOrUnknownLoginIsRefused()
 		{
 			CreateSales();
