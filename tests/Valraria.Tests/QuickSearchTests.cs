@@ -103,6 +103,32 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
+		public void ANameWithQuotesIsFoundByTheQuickSearchOfEitherPortal()
+		{
+			AbEntryAccess access = master.CreateAbEntryAccess(login);
+			Individual pat = new Individual();
+			pat.LastName.Value = "O'Brien";
+			access.Insert(pat);
+			Company cafe = new Company();
+			cafe.CompanyName.Value = "The \"Blue\" Cafe";
+			access.Insert(cafe);
+			Assert.Equal(cafe.Key, ((AbEntry)Assert.Single(access.ReadList((string)Search("t=AbEntry&r=1&c=CompanyName&s=Company", "The \"Blue\"")["_ab_searchstring"]))).Key);
+
+			// the customer portal's dialog, with the entry kinds and lead choices of its markup
+			Valraria.External.Dialogs.QuickSearchDlg dlg = WithControls(new Valraria.External.Dialogs.QuickSearchDlg());
+			foreach (string kind in new[] { "Company", "Individual", "Contact" }) Control<CheckBoxList>(dlg, "FindMatching").Items.Add(new ListItem(kind) { Selected = true });
+			Control<RadioButtonList>(dlg, "LeadConditions").Items.Add(new ListItem("Unassigned leads", "0"));
+			Control<RadioButtonList>(dlg, "LeadConditions").Items.Add(new ListItem("All", "1") { Selected = true });
+			HttpSessionState session = EmployeeRequest.Open(dlg, "Dialogs/QuickSearchDlg.aspx", master, login, false, "c=LastName&s=Last%20name");
+			session["PortalRootName"] = "External";
+			typeof(Page).GetMethod("SetContext", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dlg, new object[] { HttpContext.Current });
+			Call(dlg, "Page_Load", null, EventArgs.Empty);
+			Control<TextBox>(dlg, "dlgSearchText").Text = "O'Brien";
+			Call(dlg, "searchButton_Click", null, EventArgs.Empty);
+			Assert.Equal(pat.Key, ((AbEntry)Assert.Single(access.ReadList((string)session["_ab_searchstring"]))).Key);
+		}
+
+		[Fact]
 		public void NoEntryKindTickedStoresNoSearch()
 		{
 			HttpSessionState session = Search("t=AbEntry&c=CompanyName&s=Company", "Bolt", dlg => Control<CheckBoxList>(dlg, "FindMatching").ClearSelection());

@@ -1902,10 +1902,10 @@ namespace Valraria.Employee.Dialogs {
 						DoorLast = "%";
 					}
 
-					return string.Format(CultureInfo.InvariantCulture, "{0}({1}, \"{3}{2}{4}\")", new object[5] 
+					return string.Format(CultureInfo.InvariantCulture, "{0}(\"{1}\", \"{3}{2}{4}\")", new object[5] 
 						{
-							Search, this.dlgSearchCode.Value, 
-							this.mcbSearchText.Text, DoorFirst, DoorLast 
+							Search, this.dlgSearchCode.Value.Replace("\"", "\\\""), 
+							this.mcbSearchText.Text.Replace("\"", "\\\""), DoorFirst, DoorLast 
 						} );
 				}
 
@@ -2034,23 +2034,23 @@ namespace Valraria.Employee.Dialogs {
 					}
 				}
 
-				return string.Format (CultureInfo.InvariantCulture, "RANGE({0}, \"{1}\", \"{2}\")", 
+				return string.Format (CultureInfo.InvariantCulture, "RANGE(\"{0}\", \"{1}\", \"{2}\")", 
 															   new object[3] 
 																{
-																	this.dlgSearchCode.Value,
-																	C,
-																	D
+																	this.dlgSearchCode.Value.Replace("\"", "\\\""),
+																	C.Replace("\"", "\\\""),
+																	D.Replace("\"", "\\\"")
 																});
 			}
 			
 			// 5.
 			//return final search.
-			return string.Format(CultureInfo.InvariantCulture, "{0}({1}, \"{3}{2}{4}\")", 
+			return string.Format(CultureInfo.InvariantCulture, "{0}(\"{1}\", \"{3}{2}{4}\")", 
 				new object[5] 
 					{
 						Search,
-						this.dlgSearchCode.Value, 
-						this.dlgSearchText.Text, 
+						this.dlgSearchCode.Value.Replace("\"", "\\\""), 
+						this.dlgSearchText.Text.Replace("\"", "\\\""), 
 						DoorFirst, 
 						DoorLast
 					});

@@ -124,8 +124,6 @@ namespace Valraria.External.Dialogs
 			else
 				return;
 
-			finalSearchString = finalSearchString.Replace("'", "\"");
-
 			Session.Add("_ab_searchstring", finalSearchString);
 			this.Page.RegisterStartupScript("", SessionVars.ScriptEnclose("window.returnValue='" + HttpUtility.JavaScriptStringEncode(finalSearchString) + "'; window.close();"));
 		}
@@ -144,7 +142,7 @@ namespace Valraria.External.Dialogs
 					{
 						searchString += ", ";
 					}
-					searchString += "EQ(AbEntryType, '" + FindMatching.Items[i].Value + "')";
+					searchString += "EQ(AbEntryType, \"" + FindMatching.Items[i].Value + "\")";
 					filtersSelected++;
 				}
 			}
@@ -178,8 +176,8 @@ namespace Valraria.External.Dialogs
 				prefix="EQ(";
 				suffix="";
 			}
-			prefix+=dlgSearchCode.Value;
-			prefix+=", '";
+			prefix+="\"" + dlgSearchCode.Value.Replace("\"", "\\\"") + "\"";
+			prefix+=", \"";
 
 			if(dlgSearchCode.Value.StartsWith("Phone"))
 			{
@@ -208,9 +206,9 @@ namespace Valraria.External.Dialogs
 					dlgSearchText.Text = dlgOwnerList.SelectedValue;
 				}
 			}
-			prefix+=dlgSearchText.Text;
+			prefix+=dlgSearchText.Text.Replace("\"", "\\\"");
 			prefix+=suffix;	
-			prefix+="')";
+			prefix+="\")";
 
 			return prefix;		
 		}
