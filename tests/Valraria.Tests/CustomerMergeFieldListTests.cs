@@ -51,6 +51,26 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
+		public void AFolderIsDrawnUnderItsNameAsTyped()
+		{
+			UdfSetupFolder tools = new UdfSetupFolder(UdfSetupFor.AbEntry);
+			tools.Name.Value = "Tools <beta>";
+			master.CreateUdfAccess(login).UdfSetupInsert(tools);
+			UdfSetupAlphanumeric gauge = new UdfSetupAlphanumeric(UdfSetupFor.AbEntry);
+			gauge.Name.Value = "Gauge";
+			gauge.Company.Value = true;
+			gauge.ParentFolder.Value = tools.Key;
+			master.CreateUdfAccess(login).UdfSetupInsert(gauge);
+			ListPage page = new ListPage();
+			EmployeeRequest.Open(page, "Dialogs/MergeFieldList.aspx", master, login, false, "ownertype=1");
+			Assert.Contains("&nbsp;Tools &lt;beta&gt;", page.Load());
+			// the advanced search's field list draws its folders alike
+			StringWriter html = new StringWriter();
+			new Valraria.External.Dialogs.AdvSearch.TreeFolder("Tools <beta>", true).RenderControl(new HtmlTextWriter(html));
+			Assert.Contains("&nbsp;Tools &lt;beta&gt;", html.ToString());
+		}
+
+		[Fact]
 		public void AFieldInAnInactiveFolderOrUnderOneIsMarked()
 		{
 			UdfAccess udfs = master.CreateUdfAccess(login);

@@ -83,7 +83,7 @@ namespace Valraria.External.Dialogs
 			img.ImageUrl = Images.UDF.Folder;
 
 			label = new Label();
-			label.Text = "&nbsp;" + Title;
+			label.Text = "&nbsp;" + HttpUtility.HtmlEncode( Title );
 			label.CssClass = "toolbar_text_tahoma";
 			label.Font.Bold = true;
 

@@ -76,7 +76,7 @@ namespace Valraria.External.Dialogs.AdvSearch
 			img.ImageUrl = Images.UDF.Folder;
 
 			label = new Label();
-			label.Text = "&nbsp;" + Title;
+			label.Text = "&nbsp;" + HttpUtility.HtmlEncode( Title );
 			label.CssClass = "toolbar_text_tahoma";
 			label.Font.Bold = true;
 
