@@ -75,8 +75,10 @@ namespace Valraria.External.AdminDialogs
         const string actionDelLink = "delLink";
         const string actionEditLink = "editLink";
 
-        public static DataSet ds = new DataSet();
-        public static ExtLinkAccess oLinksAcc;
+        // The links and their access are kept in the administrator's session, where the links list
+        // (LinkList) reads them too.
+        public static DataSet ds { get { return (DataSet)(HttpContext.Current.Session["_linksDS"] ?? (HttpContext.Current.Session["_linksDS"] = new DataSet())); } }
+        public static ExtLinkAccess oLinksAcc { get { return (ExtLinkAccess)HttpContext.Current.Session["_linksAcc"]; } set { HttpContext.Current.Session["_linksAcc"] = value; } }
 
         //used for string resources used in calls to java script
         private Valraria.Administrator.StrResourceMgr m_StrMgr = null;
