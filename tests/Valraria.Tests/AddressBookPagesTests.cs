@@ -121,6 +121,22 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
+		public void AddressBookListsCachedTableIsReadBackOnlyByTheSessionThatCachedIt()
+		{
+			DataTable mine = new DataTable("mine"), theirs = new DataTable("theirs");
+			Valraria.Employee.Content.AddressBook first = new Valraria.Employee.Content.AddressBook(), second = new Valraria.Employee.Content.AddressBook();
+			Func<System.Web.UI.Page, string, object[], object> call = (page, name, args) => page.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, args);
+			EmployeeRequest.Open(first, "Content/AddressBook.aspx", master, login, sessionId: "first");
+			PostForm(first);
+			call(first, "AddDataToCache", new object[] { mine });
+			EmployeeRequest.Open(second, "Content/AddressBook.aspx", master, login, sessionId: "second");
+			PostForm(second);
+			call(second, "AddDataToCache", new object[] { theirs });
+			Assert.Same(mine, call(first, "GetDataFromCache", null));
+			Assert.Same(theirs, call(second, "GetDataFromCache", null));
+		}
+
+		[Fact]
 		public void MakeSelectedListCurrentListsTheTickedEntriesClearListNoneAndUndoSearchBringsThemBack()
 		{
 			AbEntryAccess access = master.CreateAbEntryAccess(login);

@@ -27,7 +27,7 @@ namespace Valraria.Tests
 				system.SetValue(null, Activator.CreateInstance(typeof(ConfigurationManager).Assembly.GetType("System.Configuration.ClientConfigurationSystem"), true));
 		}
 
-		internal static HttpSessionState Open(Page page, string path, AddressBookMaster master, string login, bool newSession = true, string query = "")
+		internal static HttpSessionState Open(Page page, string path, AddressBookMaster master, string login, bool newSession = true, string query = "", string sessionId = "employee")
 		{
 			// The portal's application path, as ASP.NET's host gives it, for the pages' resolved URLs.
 			if (AppDomain.CurrentDomain.GetData(".appVPath") == null)
@@ -37,7 +37,7 @@ namespace Valraria.Tests
 			}
 			HttpContext context = new HttpContext(new HttpRequest(Path.GetFileName(path), "http://localhost/Employee/" + path + (query.Length > 0 ? "?" + query : ""), query), new HttpResponse(new StringWriter()));
 			KeepTestSettings();
-			SessionStateUtility.AddHttpSessionStateToContext(context, new HttpSessionStateContainer("employee", new SessionStateItemCollection(), new HttpStaticObjectsCollection(), 20, newSession, HttpCookieMode.UseCookies, SessionStateMode.InProc, false));
+			SessionStateUtility.AddHttpSessionStateToContext(context, new HttpSessionStateContainer(sessionId, new SessionStateItemCollection(), new HttpStaticObjectsCollection(), 20, newSession, HttpCookieMode.UseCookies, SessionStateMode.InProc, false));
 			page.AppRelativeVirtualPath = "~/" + path;
 			context.Handler = page;
 			HttpContext.Current = context;

@@ -35,7 +35,7 @@ namespace Valraria.Employee.Content
         }
 
         private int CACHE_EXPIRES_IN_MINUTES = 20;
-        private const string ABCacheKey = "_ABCacheKey";
+        private string ABCacheKey { get { return "_ABCacheKey" + Session.SessionID; } }
         private const string IsABCachedSessionVar = "_IsABCached";
         string SortExpression = "";
         Valraria.Data.AbEntryAccess abAccess = null;
@@ -733,8 +733,8 @@ namespace Valraria.Employee.Content
                 DateTime tOut = System.DateTime.Now;
                 DEBUG_DBReadTimeInMilliseconds = (int)(tOut - tIn).TotalMilliseconds;
 
-                // The cached table is shared under one fixed key in the application cache, not per
-                // user; the session flag set with it decides whether this session reads it back.
+                // The cached table is kept in the application cache under a key of this session, so
+                // each session reads back only its own table.
                 if (UseCache)
                     AddDataToCache(tblEntries);
             }
