@@ -137,6 +137,21 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
+		public void AddressBookListsSearchStaysInsideItsCommentInThePage()
+		{
+			Valraria.Employee.Content.AddressBook page = new Valraria.Employee.Content.AddressBook();
+			EmployeeRequest.Open(page, "Content/AddressBook.aspx", master, login);
+			PostForm(page);
+			ColumnSetupAccess setups = master.CreateColumnSetupAccess(login);
+			page.GetType().GetField("colsAccess", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(page, setups);
+			string setup = ((ColumnSetup)setups.ReadAbEntryColumnSetupList()[0]).Key;
+			page.GetType().GetMethod("GetData", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { setup, Valraria.Employee.Search.LIKE("CompanyName", "Plan --> Build%"), 0, false, true });
+			string written = page.Response.Output.ToString();
+			Assert.StartsWith("<!-- Search String: ", written);
+			Assert.Equal(written.Length - 3, written.IndexOf("-->"));
+		}
+
+		[Fact]
 		public void MakeSelectedListCurrentListsTheTickedEntriesClearListNoneAndUndoSearchBringsThemBack()
 		{
 			AbEntryAccess access = master.CreateAbEntryAccess(login);

@@ -707,8 +707,8 @@ namespace Valraria.Employee.Content
                 try
                 {
                     // The search string is written into the response as an HTML comment, so it can
-                    // be seen in the page source.
-                    this.Response.Write("<!-- Search String: " + SearchString + "-->");
+                    // be seen in the page source; it is HTML-encoded so it cannot end the comment.
+                    this.Response.Write("<!-- Search String: " + HttpUtility.HtmlEncode(SearchString) + "-->");
                     tblEntries = colsAccess.ReadAbEntryView(
                         ColumnSetupKey,
                         SearchString,
