@@ -113,6 +113,27 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
+		public void TheActivitiesFilterKeepsATextGivenOrClearedWithoutDates()
+		{
+			Valraria.Employee.Dialogs.Hotlist.ActivitiesFilter dialog = new Valraria.Employee.Dialogs.Hotlist.ActivitiesFilter();
+			HttpSessionState session = EmployeeRequest.Open(dialog, "Dialogs/Hotlist/ActivitiesFilter.aspx", master, login);
+			AddressBookPagesTests.PostForm(dialog);
+			Func<string, System.Reflection.FieldInfo> member = name => dialog.GetType().GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+			member("StartDateTextBox").SetValue(dialog, new Valraria.Web.UI.MaxDatePicker());
+			member("EndDateTextbox").SetValue(dialog, new Valraria.Web.UI.MaxDatePicker());
+			System.Web.UI.WebControls.TextBox text = new System.Web.UI.WebControls.TextBox();
+			member("textSearchText").SetValue(dialog, text);
+			member("m_StrResMgr").SetValue(dialog, session["StringResourceManager"]);
+			Valraria.Employee.Storage storage = new Valraria.Employee.Storage(session);
+			foreach (string typed in new[] { "Call Acme", "" })
+			{
+				text.Text = typed;
+				dialog.GetType().GetMethod("btnOk_Click", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(dialog, new object[] { null, EventArgs.Empty });
+				Assert.Equal(typed, storage.TextFilter);
+			}
+		}
+
+		[Fact]
 		public void ACustomDateRangeWithNoDatesYetFiltersUpToToday()
 		{
 			// the cases' deadline filter, before any range was kept in the session

@@ -154,7 +154,7 @@ namespace Valraria.Employee.Dialogs.Hotlist
 
                 // Runs when either date box is filled, so both must then parse: a blank partner
                 // throws in DateTime.Parse and shows the invalid-date message. With both boxes
-                // empty nothing is stored and the dialog closes returning "2".
+                // empty no range is stored and the dialog closes returning "2".
                 if (this.StartDateTextBox.Text != "" || this.EndDateTextbox.Text != "")
                 {
                     DateTime StartDate = DateTime.Parse(this.StartDateTextBox.Text);
@@ -173,12 +173,12 @@ namespace Valraria.Employee.Dialogs.Hotlist
                     // back exactly what the user typed when the dialog reopens.
                     storage.HotlistCustomRangeStart = this.StartDateTextBox.Text;
                     storage.HotlistCustomRangeEnd = this.EndDateTextbox.Text;
-                    // The text filter is saved only inside the date branch, so a filter typed with
-                    // no dates is not stored.
-                    storage.TextFilter = this.textSearchText.Text;
 
                     doSearch = "1";
                 }
+                // The text filter is saved with or without dates, so a text typed alone or a
+                // cleared text is kept for the next opening.
+                storage.TextFilter = this.textSearchText.Text;
 
                 // The calling page reads window.returnValue: "1" means new criteria were stored,
                 // "2" means no date range was given.
