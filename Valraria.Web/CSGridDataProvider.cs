@@ -133,7 +133,7 @@ public partial class CSGridDataProvider : MaxGrid2DataProvider
 		    }
 		    else
 		    {
-                if (QueueFilterElement.Value == CUSTOM_SEARCH_DD_ID)
+                if (QueueFilterElement.Value == CUSTOM_SEARCH_DD_ID && CustomSearchKept == null)
                 {
                     CustomSearchKept = Session[SearchStringSessionID] as string;
                 }
@@ -441,13 +441,14 @@ public partial class CSGridDataProvider : MaxGrid2DataProvider
 								    GetSearchStringForStatusNotResolved());
                 break;
             case CUSTOM_SEARCH_DD_ID:
-                // Returns whatever custom search is stored in the session, or the one kept when the
-                // custom deadline range was chosen, which may be null. The null case is handled below.
-                strSearchString = Page.Session[SearchStringSessionID] as string;
-                if (strSearchString == null)
+                // The custom search is kept as the session holds it the first time, before a
+                // deadline range narrows the list, so each range is built on the whole search. The
+                // kept search may be null. The null case is handled below.
+                if (CustomSearchKept == null)
                 {
-                    strSearchString = CustomSearchKept;
+                    CustomSearchKept = Page.Session[SearchStringSessionID] as string;
                 }
+                strSearchString = CustomSearchKept;
                 break;
             default: // Means additional Queue list from user definitions
                 strSearchString = Search.EQ(cse.Queue.FieldName, QueueFilterElement.Value);
