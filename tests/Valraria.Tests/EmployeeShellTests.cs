@@ -157,6 +157,21 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
+		public void ImagePathsFollowThePortalFolderLastSet()
+		{
+			foreach (string root in new[] { "/Valraria/Employee", "/Employee" })
+			{
+				Valraria.Employee.Images.SetPortalFolderName(root);
+				Assert.Equal(root + "/images/ABGrid/ico_company.png", Valraria.Employee.MaxData.getImageUrlByType(Valraria.Employee.MaxData.tyCompany, false));
+			}
+			foreach (string root in new[] { "/partner", "/external" })
+			{
+				Valraria.External.Images.SetPortalFolderName(root);
+				Assert.Equal(root + "/images/spacer.gif", Valraria.External.Images.Common.SpacerImage);
+			}
+		}
+
+		[Fact]
 		public void ListItemsSortByTheirText()
 		{
 			ArrayList items = new ArrayList { new System.Web.UI.WebControls.ListItem("Visit", "2"), new System.Web.UI.WebControls.ListItem("Call", "1") };
