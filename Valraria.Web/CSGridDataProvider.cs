@@ -133,7 +133,7 @@ public partial class CSGridDataProvider : MaxGrid2DataProvider
 		    }
 		    else
 		    {
-                if (QueueFilterElement.Value == CUSTOM_SEARCH_DD_ID && CustomSearchKept == null)
+                if (QueueFilterElement.Value == CUSTOM_SEARCH_DD_ID)
                 {
                     CustomSearchKept = Session[SearchStringSessionID] as string;
                 }
@@ -441,14 +441,13 @@ public partial class CSGridDataProvider : MaxGrid2DataProvider
 								    GetSearchStringForStatusNotResolved());
                 break;
             case CUSTOM_SEARCH_DD_ID:
-                // The custom search is kept as the session holds it the first time, before a
-                // deadline range narrows the list, so each range is built on the whole search. The
-                // kept search may be null. The null case is handled below.
-                if (CustomSearchKept == null)
+                // Returns whatever custom search is stored in the session, or the one kept when the
+                // custom deadline range was chosen, which may be null. The null case is handled below.
+                strSearchString = Page.Session[SearchStringSessionID] as string;
+                if (strSearchString == null)
                 {
-                    CustomSearchKept = Page.Session[SearchStringSessionID] as string;
+                    strSearchString = CustomSearchKept;
                 }
-                strSearchString = CustomSearchKept;
                 break;
             default: // Means additional Queue list from user definitions
                 strSearchString = Search.EQ(cse.Queue.FieldName, QueueFilterElement.Value);

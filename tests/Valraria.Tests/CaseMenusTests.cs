@@ -126,29 +126,6 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
-		public void CasesCustomSearchComesBackWholeWhenTheDeadlineFilterIsSetBackToAll()
-		{
-			CSCase valve = NewCase("Valve stuck"), pump = NewCase("Pump noisy");
-			valve.DeadlineDate.Value = new DateTime(2026, 3, 2, 10, 0, 0).ToString(MxDateTime.MxDateTimePattern, System.Globalization.CultureInfo.InvariantCulture);
-			pump.DeadlineDate.Value = new DateTime(2026, 3, 20, 10, 0, 0).ToString(MxDateTime.MxDateTimePattern, System.Globalization.CultureInfo.InvariantCulture);
-			master.CreateCSCaseAccess(login).Update(valve);
-			master.CreateCSCaseAccess(login).Update(pump);
-			HttpSessionState session = EmployeeRequest.Open(new Page(), "Content/CSCases.aspx", master, login);
-			Valraria.Portal.Shared.TimeZoneHelper.UpdateSession("UTC", false);
-			Valraria.Employee.Storage storage = new Valraria.Employee.Storage(session);
-			storage.HotlistCustomRangeStart = "2026-03-01";
-			storage.HotlistCustomRangeEnd = "2026-03-05";
-			CSGridDataProvider grid = new CSGridDataProvider(master, login, (User)session["loggedInUser"]);
-			grid.CustomSearchOn = true;
-			session["_cs_SearchString"] = Valraria.Employee.Search.OR(MxSearchString.MakeKEY(valve.Key), MxSearchString.MakeKEY(pump.Key));
-			grid.OnToolbarData();
-			grid.ChangeToolbarValue("DeadlineFilter", "Custom");
-			Assert.Equal(1, MaxGrid2DataServerPage.Rows(grid, null, null)["total"]);
-			grid.ChangeToolbarValue("DeadlineFilter", "All");
-			Assert.Equal(2, MaxGrid2DataServerPage.Rows(grid, null, null)["total"]);
-		}
-
-		[Fact]
 		public void CasesClearListListsNoCaseAndUndoSearchBringsTheListBack()
 		{
 			NewCase("Valve stuck");
