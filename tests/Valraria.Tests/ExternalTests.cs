@@ -283,6 +283,20 @@ namespace Valraria.Tests
 			Assert.True((bool)typeof(Valraria.External.AdminDialogs.LinksAdmin).GetMethod("UrlValid", own).Invoke(page, null));
 		}
 
+		[Fact]
+		public void LinksAdministrationKeepsEachAdministratorsLinksApart()
+		{
+			// the links being edited belong to the administrator's session, apart from the portal's links list there
+			CreateSales();
+			EmployeeRequest.Open(new System.Web.UI.Page(), "Admin/Dialogs/LinksAdmin.aspx", master, masterLogin, sessionId: "first");
+			DataSet first = Valraria.External.AdminDialogs.LinksAdmin.ds;
+			first.Tables.Add("Groups");
+			System.Web.HttpContext.Current.Session[Valraria.External.SessionVars.LinksDS] = new DataSet();
+			Assert.Same(first, Valraria.External.AdminDialogs.LinksAdmin.ds);
+			EmployeeRequest.Open(new System.Web.UI.Page(), "Admin/Dialogs/LinksAdmin.aspx", master, masterLogin, sessionId: "second");
+			Assert.Empty(Valraria.External.AdminDialogs.LinksAdmin.ds.Tables);
+		}
+
 		/// <summary>Whether the administrator's login of the customer portal admits the user: the check of its login page (either group) and of its sections.</summary>
 		private bool AdministersAndConfigures(string login, out bool configures)
 		{

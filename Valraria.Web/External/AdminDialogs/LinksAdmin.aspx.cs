@@ -77,7 +77,7 @@ namespace Valraria.External.AdminDialogs
 
         // The links and their access are kept in the administrator's session, where the links list
         // (LinkList) reads them too.
-        public static DataSet ds { get { return (DataSet)(HttpContext.Current.Session["_linksDS"] ?? (HttpContext.Current.Session["_linksDS"] = new DataSet())); } }
+        public static DataSet ds { get { return (DataSet)(HttpContext.Current.Session["_linksAdminDS"] ?? (HttpContext.Current.Session["_linksAdminDS"] = new DataSet())); } }
         public static ExtLinkAccess oLinksAcc { get { return (ExtLinkAccess)HttpContext.Current.Session["_linksAcc"]; } set { HttpContext.Current.Session["_linksAcc"] = value; } }
 
         //used for string resources used in calls to java script
