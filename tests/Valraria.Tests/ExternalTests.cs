@@ -297,6 +297,20 @@ namespace Valraria.Tests
 			Assert.Empty(Valraria.External.AdminDialogs.LinksAdmin.ds.Tables);
 		}
 
+		[Fact]
+		public void QuickInfoAdministrationKeepsEachAdministratorsQuickInfoApart()
+		{
+			// the quick info being edited belongs to the administrator's session, apart from the portal's quick info there
+			CreateSales();
+			EmployeeRequest.Open(new System.Web.UI.Page(), "Admin/Dialogs/QInfo.aspx", master, masterLogin, sessionId: "first");
+			DataSet first = Valraria.External.AdminDialogs.QInfo.ds;
+			first.Tables.Add("Groups");
+			System.Web.HttpContext.Current.Session[Valraria.External.SessionVars.QInfoDS] = new DataSet();
+			Assert.Same(first, Valraria.External.AdminDialogs.QInfo.ds);
+			EmployeeRequest.Open(new System.Web.UI.Page(), "Admin/Dialogs/QInfo.aspx", master, masterLogin, sessionId: "second");
+			Assert.Empty(Valraria.External.AdminDialogs.QInfo.ds.Tables);
+		}
+
 		/// <summary>Whether the administrator's login of the customer portal admits the user: the check of its login page (either group) and of its sections.</summary>
 		private bool AdministersAndConfigures(string login, out bool configures)
 		{

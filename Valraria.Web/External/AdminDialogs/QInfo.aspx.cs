@@ -83,8 +83,10 @@ namespace Valraria.External.AdminDialogs
 		private string LoginString;
 
 		protected System.Web.UI.WebControls.RequiredFieldValidator RequiredFieldValidator1;
-		public static DataSet ds = new DataSet();
-		public static QInfoAccess oQInfoAcc;
+		// The quick info being edited and its access are kept in the administrator's session, where
+		// the quick info list (QInfoList) reads them too.
+		public static DataSet ds { get { return (DataSet)(HttpContext.Current.Session["_qinfoAdminDS"] ?? (HttpContext.Current.Session["_qinfoAdminDS"] = new DataSet())); } }
+		public static QInfoAccess oQInfoAcc { get { return (QInfoAccess)HttpContext.Current.Session["_qinfoAcc"]; } set { HttpContext.Current.Session["_qinfoAcc"] = value; } }
         // Define some members
         private string _groupID="";
         private string _groupName="";
