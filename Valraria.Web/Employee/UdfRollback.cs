@@ -54,9 +54,7 @@ namespace Valraria.Employee
 			for ( int i = 0; i < al.Count; i++ )
 			{
 				UdfRollbackState urs = (UdfRollbackState) al[i];
-				// In this branch oldValue is null, so Delete receives null together with
-				// ParentKey.
-				if ( urs.oldValue == null )
+				if ( urs.oldValue.IsEmpty )
 				{
 					// item was not orignally there
 					// just delete it

@@ -215,6 +215,22 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
+		public void RollingBackAFieldFilledInDuringTheEditRemovesItsValue()
+		{
+			UdfAccess udfs = master.CreateUdfAccess(login);
+			UdfSetupAlphanumeric note = new UdfSetupAlphanumeric(UdfSetupFor.AbEntry);
+			note.Name.Value = "Note";
+			note.Company.Value = true;
+			udfs.UdfSetupInsert(note);
+			// the field's state before the edit: no value, as read for the entry
+			System.Web.SessionState.HttpSessionState session = EmployeeRequest.Open(new Page(), "Dialogs/editsimpleudf.aspx", master, login);
+			Valraria.Employee.UdfRollback.Store(session, udfs.ReadUdf(udfs.ReadUdfDefinitionList(acme.Key, note.Key)[0], acme.Key));
+			udfs.SetFieldValue(note.Key, acme.Key, "call back", null);
+			Valraria.Employee.UdfRollback.Rollback(session, udfs, acme.Key);
+			Assert.Null(Definition(udfs, note.Key).Field);
+		}
+
+		[Fact]
 		public void AFormulaThatCannotBeWorkedOutIsRefused()
 		{
 			UdfAccess udfs = master.CreateUdfAccess(login);
