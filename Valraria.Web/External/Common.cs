@@ -1140,7 +1140,7 @@ namespace Valraria.External
 			for (int i = 0; i < undos.Count; i++)
 			{
 				UdfRollbackState state = (UdfRollbackState)undos[i];
-				if (state.oldValue == null)
+				if (state.oldValue.IsEmpty)
 				{
 					eUdfAccess.Delete(state.oldValue, ParentKey);
 				}
