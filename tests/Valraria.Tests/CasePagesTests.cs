@@ -272,6 +272,36 @@ namespace Valraria.Tests
 			Assert.Equal("Pump leaks", ((Article)Assert.Single(articles.ReadList(phrase))).Name.Value);
 		}
 
+		/// <summary>The phrase search dialog in a session that holds no login (its markup's controls given), through its load.</summary>
+		private Valraria.Employee.Dialogs.ArticleSearch LoadedArticleSearch(bool newSession, bool postBack)
+		{
+			EmployeeRequest.None();
+			Valraria.Employee.Dialogs.ArticleSearch page = new Valraria.Employee.Dialogs.ArticleSearch();
+			HttpSessionState session = EmployeeRequest.Open(page, "Dialogs/ArticleSearch.aspx", master, login, newSession);
+			foreach (string key in new[] { "maxAb", "loginString", "loggedInUser" })
+				session.Remove(key);
+			foreach (string name in new[] { "btnOK", "btnCancel", "searchNoteLabel", "rblSearchOptions", "txtPhrase", "ModifyCurrentListOptions" })
+			{
+				FieldInfo field = page.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic);
+				Control c = (Control)Activator.CreateInstance(field.FieldType);
+				c.ID = name;
+				field.SetValue(page, c);
+				page.Controls.Add(c);
+			}
+			typeof(Page).GetField("isPostBack", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(page, postBack);
+			page.GetType().GetMethod("OnInit", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { EventArgs.Empty });
+			page.GetType().GetMethod("Page_Load", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { null, EventArgs.Empty });
+			return page;
+		}
+
+		[Fact]
+		public void ArticleSearchOpenedAgainAfterTheSessionEndedClosesAsExpired()
+		{
+			// the second opening after the session ended comes in the session that the first one began
+			Valraria.Employee.Dialogs.ArticleSearch page = LoadedArticleSearch(false, false);
+			Assert.True(page.IsStartupScriptRegistered("SessionExpired"));
+		}
+
 		[Fact]
 		public void ArticleContentIsWrittenOutForReading()
 		{

@@ -249,8 +249,9 @@ namespace Valraria.Employee.Dialogs
 			}
 
 			// An expired session closes the dialog with 'sessionexpired' instead of building the
-			// page; the session lookups in the else branch would fail without a portal root.
-			if (Session.IsNewSession)
+			// page; the session lookups in the else branch would fail without a portal root, which
+			// a new session lacks, and so does the one that an expired session's first request began.
+			if (Session.IsNewSession || Session["PortalRootName"] == null)
 			{
 				string script = "<script language=javascript>";
 				script += "window.returnValue='sessionexpired'; ";

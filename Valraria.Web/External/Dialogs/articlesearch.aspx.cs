@@ -91,9 +91,10 @@ namespace Valraria.External.Dialogs
 			// postback, so adding them again would duplicate the list and reset the selection.
 			if(!IsPostBack)
 				SetListItems();
-			// A new session has no "PortalRootName" or "maxAB", so the else branch would fail. The
-			// dialog instead tells the opener 'sessionexpired' and closes.
-			if(Session.IsNewSession)
+			// A new session has no "PortalRootName" or "maxAB", nor has the one that an expired
+			// session's first request began, so the else branch would fail. The dialog instead tells
+			// the opener 'sessionexpired' and closes.
+			if(Session.IsNewSession || Session["PortalRootName"] == null)
 			{				
 				Page.RegisterStartupScript("SessionExpired", "<script language=javascript>window.returnValue='sessionexpired'; window.close();</script>");
 			}
