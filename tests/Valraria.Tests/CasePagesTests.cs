@@ -303,6 +303,16 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
+		public void ArticleSearchsOkAfterTheSessionEndedSavesNoSearchAndClosesAsExpired()
+		{
+			Valraria.Employee.Dialogs.ArticleSearch page = LoadedArticleSearch(true, true);
+			((TextBox)page.FindControl("txtPhrase")).Text = "pump";
+			page.GetType().GetMethod("btnOK_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { null, EventArgs.Empty });
+			Assert.Null(page.Session["_kb_searchstring"]);
+			Assert.True(page.IsStartupScriptRegistered("SessionExpired"));
+		}
+
+		[Fact]
 		public void ArticleContentIsWrittenOutForReading()
 		{
 			ArticleAccess access = master.CreateArticleAccess(login);

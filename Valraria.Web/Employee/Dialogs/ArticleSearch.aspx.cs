@@ -136,8 +136,10 @@ namespace Valraria.Employee.Dialogs
 			// create search string
 			//
 			string searchString;
-			// srchMode is set only in Page_Load's non-new-session branch; on a new session it
-			// stays null and this CompareTo would throw.
+			// srchMode is set only in Page_Load's branch for a live session; an expired one leaves it
+			// null, and the dialog closes with 'sessionexpired' as Page_Load registered.
+			if (this.srchMode == null)
+				return;
 			if (this.srchMode.CompareTo("allFields") == 0)
 				searchString = ConstructSearchStringAllFields();
 			else

@@ -199,8 +199,10 @@ namespace Valraria.External.Dialogs
 		private void btnOK_Click(object sender, System.EventArgs e)
 		{
 			string sqlString;
-			// srchMode is set only in Page_Load, which runs before this click handler, so it is
-			// never null here.
+			// srchMode is set only in Page_Load's branch for a live session; an expired one leaves it
+			// null, and the dialog closes with 'sessionexpired' as Page_Load registered.
+			if (srchMode == null)
+				return;
 			if (srchMode.CompareTo("allFields") == 0)
 			{
 				sqlString = ConstructSearchStringAllFields();
