@@ -115,11 +115,16 @@ namespace Valraria.Wireless.Content.Calendar
                 // Get Appointment From Key.
                 CurrentKey = new Encodable(this, "key");
                 // The appointment is looked up only when the key is an appointment key. Any other
-                // key, a missing key or a failed lookup leaves the page in new mode.
+                // key, a missing key or a failed lookup leaves the page in new mode; after a failed
+                // lookup the key is dropped, so the page makes a personal appointment.
                 if (ObjectType.GetObjectType(CurrentKey.Value) == SchemaTable.Appointment)
                 {
                     CurrentAppt = GetAppointmentByKey(CurrentKey.Value);
-                    NewAppointmentMode = false;
+                    NewAppointmentMode = CurrentAppt == null;
+                    if (NewAppointmentMode)
+                    {
+                        CurrentKey = null;
+                    }
                 }
             }
             catch
