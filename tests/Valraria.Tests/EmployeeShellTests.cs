@@ -221,6 +221,19 @@ namespace Valraria.Tests
 			return new Valraria.Employee.ExtLinkAccess(new System.Data.DataSet(), session).ReadLinksToXml();
 		}
 
+		[Fact]
+		public void PreferencesCancelAfterTheSessionEndedClosesTheDialog()
+		{
+			// the session that the dialog's Cancel posts to has ended: it holds no login
+			var page = new Valraria.Employee.Dialogs.Preferences.Preferences();
+			System.Web.SessionState.HttpSessionState session = EmployeeRequest.Open(page, "Dialogs/Preferences/preferences.aspx", master, login);
+			session.Remove("loginString");
+			session.Remove("maxAb");
+			typeof(System.Web.UI.Page).GetMethod("SetContext", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(page, new object[] { System.Web.HttpContext.Current });
+			page.GetType().GetMethod("btnCancelSave_Click", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(page, new object[] { null, EventArgs.Empty });
+			Assert.True(page.ClientScript.IsClientScriptBlockRegistered(page.GetType(), "closeme"));
+		}
+
 		private static GroupMember Member(string groupKey, string userKey)
 		{
 			GroupMember m = new GroupMember();

@@ -318,15 +318,15 @@ namespace Valraria.Employee.Dialogs.Preferences
         /// <returns></returns>
         private int GetEmailColWidth()
         {
-            // 130 is returned when no setting row exists or the read throws, so both old and new
-            // reads fall back to the same value.
+            // 130 is returned when no setting row exists or the read throws (as it does once the
+            // session has ended), so both old and new reads fall back to the same value.
             int intOutWidth = 130;
 
-            AddressBookMaster m_abMaster = (AddressBookMaster)Session["maxAb"];
-            string LoginString = Session["loginString"].ToString();
-            ConfigSettingAccess settingAccess = m_abMaster.CreateConfigSettingAccess(LoginString);
             try
             {
+                AddressBookMaster m_abMaster = (AddressBookMaster)Session["maxAb"];
+                string LoginString = Session["loginString"].ToString();
+                ConfigSettingAccess settingAccess = m_abMaster.CreateConfigSettingAccess(LoginString);
                 string strSearch = "";
                 strSearch = MxSearchString.MakeAND(
                     MxSearchString.MakeEQ("TaskCode", currentUser.UserId.ToString()),
