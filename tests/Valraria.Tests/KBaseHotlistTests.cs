@@ -106,6 +106,23 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
+		public void KnowledgeBaseFieldDialogIsHeadedByTheFieldsName()
+		{
+			Valraria.Employee.Dialogs.KBase.DlgUDFs page = new Valraria.Employee.Dialogs.KBase.DlgUDFs();
+			EmployeeRequest.Open(page, "Dialogs/KBase/DlgUDFs.aspx", master, login);
+			UdfDefinition products = new UdfDefinition();
+			products.FieldName = "Products";
+			products.Items.Add(new Option(0, "Pumps", "Pumps"));
+			System.Web.UI.WebControls.Label name = new System.Web.UI.WebControls.Label();
+			Func<string, FieldInfo> member = n => page.GetType().GetField(n, BindingFlags.Instance | BindingFlags.NonPublic);
+			member("lblName").SetValue(page, name);
+			member("chkItems").SetValue(page, new System.Web.UI.WebControls.CheckBoxList());
+			member("udfDef").SetValue(page, products);
+			page.GetType().GetMethod("ShowUDF", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, null);
+			Assert.Equal("Products", name.Text);
+		}
+
+		[Fact]
 		public void KnowledgeBaseSearchOfATitleAndAProductAsksForBoth()
 		{
 			// the search dialog's query so far (a title) and the product chosen in its picker

@@ -90,8 +90,7 @@ namespace Valraria.Employee.Dialogs.KBase
 			// Parts are not trimmed, so a space after a comma keeps that name from matching.
 			string[] asUDFNames = sField.Split(new char[] {','});
 
-			OptionList udfItems = udfDef.Items;				
-			lblName.Text = udfItems[0].FieldValue.ToString() +" " +udfItems.Count.ToString();
+			lblName.Text = udfDef.FieldName;
 
 			for(int i = 0; i < asUDFNames.Length; i++)
 			{
