@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Web;
 using System.Web.UI;
@@ -120,6 +121,24 @@ namespace Valraria.Tests
 			member("udfDef").SetValue(page, products);
 			page.GetType().GetMethod("ShowUDF", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, null);
 			Assert.Equal("Products", name.Text);
+		}
+
+		[Fact]
+		public void KnowledgeBaseFieldDialogOfAFieldWithoutValueTicksNoChoice()
+		{
+			Valraria.Employee.Dialogs.KBase.DlgUDFs page = new Valraria.Employee.Dialogs.KBase.DlgUDFs();
+			EmployeeRequest.Open(page, "Dialogs/KBase/DlgUDFs.aspx", master, login);
+			// as a record's definitions are read: no Field where the record has no value
+			UdfDefinition products = new UdfDefinition();
+			products.Items.Add(new Option(0, "Pumps", "Pumps"));
+			products.Field = null;
+			System.Web.UI.WebControls.CheckBoxList choices = new System.Web.UI.WebControls.CheckBoxList();
+			Func<string, FieldInfo> member = n => page.GetType().GetField(n, BindingFlags.Instance | BindingFlags.NonPublic);
+			member("lblName").SetValue(page, new System.Web.UI.WebControls.Label());
+			member("chkItems").SetValue(page, choices);
+			member("udfDef").SetValue(page, products);
+			page.GetType().GetMethod("ShowUDF", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, null);
+			Assert.False(Assert.Single(choices.Items.Cast<System.Web.UI.WebControls.ListItem>()).Selected);
 		}
 
 		[Fact]

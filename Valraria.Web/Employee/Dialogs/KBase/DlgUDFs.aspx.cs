@@ -86,7 +86,8 @@ namespace Valraria.Employee.Dialogs.KBase
 			chkItems.DataBind();
 
 
-			string sField = udfDef.Field.ToString();
+			// A record without a value of the field reads no Field; then no option is ticked.
+			string sField = Convert.ToString(udfDef.Field);
 			// Parts are not trimmed, so a space after a comma keeps that name from matching.
 			string[] asUDFNames = sField.Split(new char[] {','});
 
