@@ -444,6 +444,36 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
+		public void AWirelessCaseDescriptionLeftOutOfTheFormHidesItsInputWithItsLabel()
+		{
+			EmployeeRequest.Open(new System.Web.UI.Page(), "Content/CSCases/Modify.aspx", master, login)["__CurrentAddrBookKey__"] = new GlobalAccess().ReadAddressBookList()[0].Key;
+			// the portal's setting that leaves the case's description out of the form, in the settings the tests read
+			object system = typeof(System.Configuration.ConfigurationManager).GetField("configSystem", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+			System.Configuration.KeyValueConfigurationCollection settings = ((System.Configuration.Configuration)system.GetType().GetProperty("Configuration", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(system)).AppSettings.Settings;
+			settings.Add("FieldOmit_CSCase", "Description");
+			try
+			{
+				// the page's panel with a control of each id that the panel controls look up
+				string[] ids = typeof(Valraria.Wireless.PanelControls.CSCases.PanelControls).GetFields(BindingFlags.Static | BindingFlags.NonPublic).Where(f => f.IsLiteral).Select(f => (string)f.GetValue(null)).ToArray();
+				DeviceSpecificChoice choice = new DeviceSpecificChoice { ContentTemplate = new CompiledTemplateBuilder(c =>
+				{
+					foreach (string id in ids)
+						c.Controls.Add(id == "txtDescription" ? new MiveNex.MultiLineInput { ID = id } : id.StartsWith("txt") ? new TextBox { ID = id } : id.StartsWith("ddl") ? (System.Web.UI.Control)new SelectionList { ID = id } : new Label { ID = id });
+				}) };
+				Panel panel = new Panel { DeviceSpecific = new DeviceSpecific() };
+				panel.DeviceSpecific.Choices.Add(choice);
+				var pcs = new Valraria.Wireless.PanelControls.CSCases.PanelControls(panel, new CSCase(), (Valraria.Administrator.StrResourceMgr)HttpContext.Current.Session["StringResourceManager"]);
+				pcs.SetFieldProperties("CSCase");
+				Assert.False(pcs.LabelDescription.Visible);
+				Assert.False(pcs.Description.Visible);
+			}
+			finally
+			{
+				settings.Remove("FieldOmit_CSCase");
+			}
+		}
+
+		[Fact]
 		public void TheWirelessEditorOfAnAppointmentThatIsGoneOpensANewOne()
 		{
 			AppointmentAccess appointments = master.CreateAppointmentAccess(login);

@@ -258,7 +258,8 @@ namespace Valraria.Wireless.PanelControls.CSCases {
     /// <summary>
     /// Decides how each ControlList pair is handled from the runtime type of both elements. A
     /// String in slot 0 hides the control outright, and an MxField goes through the omission
-    /// string. Controls whose type name ends in none of the three suffixes are left untouched.
+    /// string. A text box (the description's multi-line input is one) is handled as such, and
+    /// controls whose type name ends in neither of the other two suffixes are left untouched.
     /// </summary>
     public void SetFieldProperties(String sEntityType)
     {
@@ -277,7 +278,7 @@ namespace Valraria.Wireless.PanelControls.CSCases {
           oField = (MxField)Ctrl.GetValue(0);
         
         //set the Textbox control the Textbox is password/text...
-        if (Ctrl.GetValue(1).GetType().ToString().EndsWith("TextBox"))
+        if (Ctrl.GetValue(1) is TextBox)
         {
           if(oField == null)
             SetFieldProperties(sSpecialCaseString, sFieldOmissionString, (TextBox)Ctrl.GetValue(1));
@@ -321,7 +322,8 @@ namespace Valraria.Wireless.PanelControls.CSCases {
 
     /// <summary>
     /// Fields that are not MxString fall back to a 255-character limit, because the failed cast is
-    /// caught. Visibility follows the same rule as lists.
+    /// caught. Visibility follows the same rule as lists, but an input the page hid already (the
+    /// description's multi-line input where the page shows its text area) stays hidden.
     /// </summary>
     private void SetFieldProperties(MxField oField, String sFieldOmissionString, TextBox oTextBox)
     {
@@ -335,7 +337,7 @@ namespace Valraria.Wireless.PanelControls.CSCases {
         iMaxLength = 255;
       }
 
-      oTextBox.Visible = DetailsOutputAssistant.IsFieldVisible(oField.Mandatory, oField.FieldName, sFieldOmissionString);
+      oTextBox.Visible = oTextBox.Visible && DetailsOutputAssistant.IsFieldVisible(oField.Mandatory, oField.FieldName, sFieldOmissionString);
       oTextBox.MaxLength = iMaxLength;
     } //end SetFieldProperties
     

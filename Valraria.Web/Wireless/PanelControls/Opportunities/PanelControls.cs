@@ -308,7 +308,7 @@ namespace Valraria.Wireless.PanelControls.Opportunities
                 {
                     field = (MxField)objArr.GetValue(0);
                 }
-                if (objArr.GetValue(1).GetType().ToString().EndsWith("TextBox"))
+                if (objArr.GetValue(1) is TextBox)
                 {
                     if (field == null)
                     {
