@@ -304,18 +304,22 @@ namespace BrileDor
 
             foreach (KeyIndicatorProperties kip in clone)
             {
-                // This deletes by ID and uses the copy only for its IDs. Once a compound widget
-                // has already removed a constituent, GetKeyIndicatorByID returns null for it in a
-                // later pass.
+                // This deletes by ID and uses the copy only for its IDs. A hidden constituent that
+                // a compound widget before it has already removed is passed over by
+                // DeleteKeyIndicator.
                 DeleteKeyIndicator(DsbG, sDB, sUID, dashboardPageType, kip.IndicatorID);
             }
         }
 
         public void DeleteKeyIndicator(MaxDashboards DsbG, string sDB, string sUID, int dashboardPageType, string indicatorID)
         {
-            // The indicator must exist. If it does not, kip is null and the next line throws
-            // NullReferenceException.
+            // An indicator that is no longer listed, such as a hidden constituent that its
+            // compound widget has already removed with its search metric, leaves nothing to delete.
             KeyIndicatorProperties kip = GetKeyIndicatorByID(indicatorID);
+            if (kip == null)
+            {
+                return;
+            }
 
             // remove the compound widget and those of its constituent key indicators that do not appear as key indicator widgets
             if (kip.IndicatorDisplayType == (int)MaxDashboards.KI_DISPLAY.COMP_BAR || kip.IndicatorDisplayType == (int)MaxDashboards.KI_DISPLAY.COMP_NUMERIC)

@@ -199,6 +199,20 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
+		public void DeletingAllIndicatorsRemovesAChartAndTheHiddenGaugeOfItsMetric()
+		{
+			MaxDashboards generator = new MaxDashboards();
+			DashboardProperties dashboard = new DashboardProperties();
+			dashboard.AddKeyIndicator(new KeyIndicatorProperties { IndicatorID = "CHART1", IndicatorDisplayType = (int)MaxDashboards.INDICATORTYPE.BAR_CHART, CompoundIndicators = "CALLS;DEALS", IndicatorVisible = true });
+			dashboard.AddKeyIndicator(new KeyIndicatorProperties { IndicatorID = "CALLS", IndicatorDisplayType = (int)MaxDashboards.INDICATORTYPE.ANGULAR_GAUGE, IndicatorVisible = true });
+			// the gauge taken off the dashboard stays, hidden, for the chart
+			dashboard.DeleteKeyIndicator(generator, "sales", "MASTER", PageType, "CALLS");
+
+			dashboard.DeleteAllKeyIndicators(generator, "sales", "MASTER", PageType);
+			Assert.Equal(0, dashboard.GetNumberOfKeyIndicators());
+		}
+
+		[Fact]
 		public void AnIndicatorWhoseTitleSaysSettingsIsReadBack()
 		{
 			DashboardProperties dashboard = new DashboardProperties();
