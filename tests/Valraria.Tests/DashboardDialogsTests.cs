@@ -213,6 +213,32 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
+		public void ADashboardThatIsNotDeletedKeepsItsIndicatorAndMetric()
+		{
+			MaxDashboards generator = new MaxDashboards();
+			MetricProperties metric;
+			DashboardProperties dashboard = SaveDashboardWithIndicator(generator, (int)MaxDashboards.INDICATORTYPE.ANGULAR_GAUGE, out metric);
+			Valraria.Dashboard.Content.Delete page = new Valraria.Dashboard.Content.Delete();
+			System.Web.SessionState.HttpSessionState session = EmployeeRequest.Open(page, "Content/delete.aspx", master, login, false, "dashboardID=LibraryItem-DELETEDBEFORE");
+			session["currentUser"] = session["loggedInUser"];
+			session["stringResourceMgr"] = new Valraria.Administrator.StrResourceMgr(Valraria.Administrator.CustomizationModuleType.Dashboard, null, Resources.Dashboard.ResourceManager, System.Web.HttpContext.Current);
+			session["dashboardPageType"] = PageType;
+			session["DashboardAssembly"] = generator;
+			session["dashboardProperties"] = dashboard;
+			// the request and its response, as the page's ProcessRequest hands them on
+			foreach (System.Reflection.FieldInfo f in typeof(System.Web.UI.Page).GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic))
+				if (f.FieldType == typeof(System.Web.HttpContext)) f.SetValue(page, System.Web.HttpContext.Current);
+				else if (f.FieldType == typeof(System.Web.HttpRequest)) f.SetValue(page, System.Web.HttpContext.Current.Request);
+				else if (f.FieldType == typeof(System.Web.HttpResponse)) f.SetValue(page, System.Web.HttpContext.Current.Response);
+
+			typeof(Valraria.Dashboard.Content.Delete).GetMethod("Page_Load", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(page, new object[] { page, EventArgs.Empty });
+
+			Assert.Equal("Delete failed", System.Web.HttpContext.Current.Response.Output.ToString());
+			Assert.Equal(1, dashboard.GetNumberOfKeyIndicators());
+			Assert.NotNull(generator.GetMetric(PageType, "sales", "MASTER", metric.MetricID));
+		}
+
+		[Fact]
 		public void AnIndicatorWhoseTitleSaysSettingsIsReadBack()
 		{
 			DashboardProperties dashboard = new DashboardProperties();

@@ -83,15 +83,14 @@ namespace Valraria.Dashboard.Content
 
          DashboardProperties properties = (DashboardProperties)Session["dashboardProperties"];
 
-         // Key indicators are deleted before the dashboard itself and regardless of whether that
-         // later delete succeeds.
-         properties.DeleteAllKeyIndicators(dashboardGenerator, databaseName, userId, dashboardPageType);
          successful = dashboardGenerator.DeleteDashboard(dashboardPageType, databaseName, userId, dashboardID);
 
          if (successful)
          {
-            // Cached properties are dropped only after a successful delete, so a failed attempt
-            // leaves the session state as it was.
+            // Key indicators (and their search metrics) are deleted and the cached properties
+            // dropped only after a successful delete, so a failed attempt leaves the session state
+            // and the metrics as they were.
+            properties.DeleteAllKeyIndicators(dashboardGenerator, databaseName, userId, dashboardPageType);
             Session.Remove("dashboardProperties");
          }
 
