@@ -33,7 +33,7 @@ namespace Valraria.Dashboard.Content
         private const string ThermometerGaugeImgFilename = "";
         private const string ColorBarImgFilename = "colorBar_{0}.jpg";
         private const string BarChartImgFilename = "colorBar_{0}.jpg"; //a bar chart uses the same image as color bar
-        private const string PieChartImgFilename = "pie_BG";
+        private const string PieChartImgFilename = "pie_BG{0}.jpg";
         #endregion
 
         #region Page Controls
@@ -193,9 +193,9 @@ namespace Valraria.Dashboard.Content
             //Loads all Images with filename ending with numbers from 1 up to 16
             for (int i = 1; i < 17; i++)
             {
-                // The filename pattern must contain {0} to vary with i. A pattern without it, such
-                // as the pie chart's, yields the same name on all 16 passes, which would give
-                // several controls the same ID.
+                // The filename pattern must contain {0} to vary with i. A pattern without it would
+                // yield the same name on all 16 passes, which would give several controls the same
+                // ID.
                 string filename = string.Format(imgFilename, i.ToString());
                 // Both the URL and the physical path are cut at the first "Content" segment, so
                 // the images folder must sit beside Content. If "Content" is not found, IndexOf
