@@ -115,12 +115,16 @@ namespace Valraria.Wireless.Content.Calendar
                 // Get Appointment From Key.
                 CurrentKey = new Encodable(this, "key");
                 // The appointment is looked up only when the key is an appointment key. Any other
-                // key, a missing key or a failed lookup leaves the page in new mode; after a failed
-                // lookup the key is dropped, so the page makes a personal appointment.
+                // key, a missing key or a lookup that fails when the page is first shown leaves the
+                // page in new mode. After a failed lookup the key is dropped, so the page makes a
+                // personal appointment; its postbacks keep the mode it was shown in, so an
+                // appointment deleted while the page was open is not made again.
                 if (ObjectType.GetObjectType(CurrentKey.Value) == SchemaTable.Appointment)
                 {
                     CurrentAppt = GetAppointmentByKey(CurrentKey.Value);
-                    NewAppointmentMode = CurrentAppt == null;
+                    if (!IsPostBack)
+                        ViewState["KeyReadNoAppointment"] = CurrentAppt == null;
+                    NewAppointmentMode = Equals(ViewState["KeyReadNoAppointment"], true);
                     if (NewAppointmentMode)
                     {
                         CurrentKey = null;
