@@ -511,6 +511,39 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
+		public void TheWirelessEditorOfATaskThatIsGoneOpensANewOne()
+		{
+			TaskAccess tasks = master.CreateTaskAccess(login);
+			Task gone = new Task();
+			gone.Text.Value = "Call back";
+			tasks.Insert(gone);
+			tasks.Delete(gone.Key);
+			var page = new Valraria.Wireless.Content.Calendar.EditTask();
+			System.Web.SessionState.HttpSessionState session = EmployeeRequest.Open(page, "Content/Calendar/EditTask.aspx", master, login, true, "key=" + HttpUtility.UrlEncode(gone.Key));
+			typeof(System.Web.UI.Page).GetMethod("SetContext", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { HttpContext.Current });
+			HttpContext.Current.Request.Browser = new System.Web.Mobile.MobileCapabilities { Capabilities = new System.Collections.Hashtable { { "browser", "Chrome" } } };
+			HttpContext.Current.Request.ContentEncoding = System.Text.Encoding.UTF8;
+			session["__abm"] = master; session["__ls"] = login; session["__cu"] = session["loggedInUser"];
+			Valraria.Administrator.StrResourceMgr strings = new Valraria.Administrator.StrResourceMgr(Valraria.Administrator.CustomizationModuleType.Wireless, Resources.PortalShared.ResourceManager, Resources.Wireless.ResourceManager, HttpContext.Current);
+			session["StringResourceManager"] = strings;
+			// the page's panel with the controls its markup names
+			DeviceSpecificChoice choice = new DeviceSpecificChoice { ContentTemplate = new CompiledTemplateBuilder(c =>
+			{
+				foreach (string id in new[] { "header", "errorMessage", "date", "time", "personal", "oppLabel", "oppParent", "oppContact", "oppObjectiveLabel", "oppObjective", "csCaseLabel", "csCaseParent", "csCaseContact", "csCaseSubjectLabel", "csCaseSubject", "csCaseDeadlineLabel", "csCaseDeadline" }) c.Controls.Add(new Label { ID = id });
+				foreach (string id in new[] { "dateMonth", "dateDay", "dateYear", "fromHour", "fromMinute", "fromAmPm", "priority", "completion", "parentLink" }) c.Controls.Add(new SelectionList { ID = id });
+				c.Controls.Add(new MiveNex.MultiLineInput { ID = "activity" });
+				c.Controls.Add(new System.Web.UI.HtmlControls.HtmlTextArea { ID = "textareaActivity" });
+				foreach (string id in new[] { "okBtn", "cancelBtn" }) c.Controls.Add(new Command { ID = id });
+			}) };
+			Panel panel = new Panel { DeviceSpecific = new DeviceSpecific() };
+			panel.DeviceSpecific.Choices.Add(choice);
+			page.Controls.Add(panel);
+			page.GetType().GetField("detailsTaskPanel", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(page, panel);
+			page.GetType().GetMethod("Page_Load", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { null, EventArgs.Empty });
+			Assert.Equal(strings.GetString(-1, "FLD_CAL_NEW_TASK"), ((Label)panel.Content.FindControl("header")).Text);
+		}
+
+		[Fact]
 		public void AnAddressBookNamedInOneVisitorsLinkLeavesTheNextVisitorTheChoice()
 		{
 			Assert.False(WirelessLoginBookList("ab=Sales").Visible);

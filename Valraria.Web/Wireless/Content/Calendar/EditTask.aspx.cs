@@ -103,12 +103,18 @@ namespace Valraria.Wireless.Content.Calendar
 			try
 			{
 				// Any failure reading or resolving the key is swallowed. The page then runs in
-				// new-task mode, and CurrentKey may stay null, which later code checks for.
+				// new-task mode, and CurrentKey may stay null, which later code checks for. A task
+				// key that reads no task when the page is first shown drops the key, so the page
+				// makes a personal task; its postbacks keep the mode it was shown in.
 				CurrentKey = new Encodable(this, "key");				
 				if (ObjectType.GetObjectType(CurrentKey.Value) == TaskObjectType)
 				{
 					CurrentTask = GetTaskByKey(CurrentKey.Value);
-					NewTaskMode = false;
+					if (!IsPostBack)
+						ViewState["KeyReadNoTask"] = CurrentTask == null;
+					NewTaskMode = Equals(ViewState["KeyReadNoTask"], true);
+					if (NewTaskMode)
+						CurrentKey = null;
 				}
 				else
 					CurrentTask = new Task();
