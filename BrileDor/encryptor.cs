@@ -32,6 +32,10 @@ namespace BrileDor
                 {
                     hexChar = "0" + hexChar;
                 }
+                else if (hexChar.Length > 2) // beyond a pair: "U" and four digits, which Decrypt reads
+                {
+                    hexChar = "U" + hexChar.PadLeft(4, '0');
+                }
                 tmp += hexChar;
             }
             return (tmp);
@@ -41,12 +45,15 @@ namespace BrileDor
         {
             int i;
             string tmp = "";
+            int pos = 0;
 
             try
             {
-                for (i = 1; i <= DataIn.Length / 2; i++)
+                for (i = 1; pos + 2 <= DataIn.Length; i++)
                 {
-                    int hexValue = hexStringValue(DataIn.Substring((2 * i) - 2, 2));
+                    // a pair, or "U" and four digits (see Encrypt)
+                    int hexValue = DataIn[pos] == 'U' ? Convert.ToInt32(DataIn.Substring(pos + 1, 4), 16) : hexStringValue(DataIn.Substring(pos, 2));
+                    pos += DataIn[pos] == 'U' ? 5 : 2;
 
                     int ikey;
                     int iCodeKey;

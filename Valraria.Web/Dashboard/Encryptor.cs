@@ -37,6 +37,8 @@ namespace Valraria.Dashboard {
 				hexValue = Convert.ToString(i, 16).ToUpper();
 				if(hexValue.Length==1)
 					hexValue="0"+hexValue;
+				else if(hexValue.Length>2)//beyond a pair: "U" and four digits, which Decrypt reads
+					hexValue="U"+hexValue.PadLeft(4,'0');
 				returnValue+=hexValue;
 			}
 			return returnValue;
@@ -47,9 +49,12 @@ namespace Valraria.Dashboard {
 			int ix;
 			string returnValue="";
 			int c;
+			int pos=0;
 			try{
-				for(ix=1;ix<=(DataIn.Length/2);ix++){
-					int hexInt=hexStringValue(DataIn.Substring(ix*2-2,2));//Build an int out of this text hex value
+				for(ix=1;pos+2<=DataIn.Length;ix++){
+					//Build an int out of this text hex value: a pair, or "U" and four digits (see Encrypt)
+					int hexInt=DataIn[pos]=='U'?Convert.ToInt32(DataIn.Substring(pos+1,4),16):hexStringValue(DataIn.Substring(pos,2));
+					pos+=DataIn[pos]=='U'?5:2;
 				
 					int ixcodekey = ix % CodeKey.Length;
 					int codekey=CodeKey.Substring(ixcodekey,1).ToCharArray()[0];

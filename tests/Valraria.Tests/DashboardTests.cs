@@ -183,5 +183,16 @@ namespace Valraria.Tests
 			Assert.Contains("Invalid User ID or password.", page);
 			Assert.Empty(generator.GetListOfDashboards(LoginPageType, "sales", "MASTER"));
 		}
+
+		[Fact]
+		public void TheDashboardLinksLoginReadsBackANonLatinUserAndPassword()
+		{
+			// the dashboards' generator writes the login of its mobile links, the Dashboard's Intro page reads it
+			Assert.Equal("Sales|Иван|пароль", Valraria.Dashboard.Encryptor.Decrypt(BrileDor.Encryptor.Encrypt("Sales|Иван|пароль")));
+			Assert.Equal("Sales|Иван|пароль", Valraria.Dashboard.Encryptor.Decrypt(Valraria.Dashboard.Encryptor.Encrypt("Sales|Иван|пароль")));
+			// a Latin login is written as before
+			Assert.Equal("1C25293A3839141E0318041139252E3F302020", BrileDor.Encryptor.Encrypt("Sales|MASTER|master"));
+			Assert.Equal("Sales|MASTER|master", Valraria.Dashboard.Encryptor.Decrypt("1C25293A3839141E0318041139252E3F302020"));
+		}
 	}
 }
