@@ -63,6 +63,35 @@ namespace Valraria.Tests
 			Assert.Equal("Prospects 2027", lists.ReadList()[0].Name.Value);
 		}
 
+		[Fact]
+		public void AdvancedSearchFindsTheIndividualWhoseLastNameHoldsAnApostrophe()
+		{
+			AbEntryAccess entries = master.CreateAbEntryAccess(login);
+			Individual obrien = new Individual(), brien = new Individual();
+			obrien.LastName.Value = "O'Brien";
+			brien.LastName.Value = "Brien";
+			entries.Insert(obrien);
+			entries.Insert(brien);
+			// a later request of the session that opened the dialog
+			Page page = new Valraria.External.Dialogs.AdvSearchDlg();
+			foreach (FieldInfo f in page.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic))
+				if (typeof(Control).IsAssignableFrom(f.FieldType) && f.FieldType.GetConstructor(Type.EmptyTypes) != null) f.SetValue(page, Activator.CreateInstance(f.FieldType));
+			EmployeeRequest.Open(page, "Dialogs/AdvSearchDlg.aspx", master, login, false, "ownertype=ABENTRY")["PortalRootName"] = "External";
+			typeof(Page).GetMethod("SetContext", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { HttpContext.Current });
+			page.Controls.Add(new TableCell { ID = "Tablecell8" });
+			page.GetType().GetMethod("Page_Load", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { null, EventArgs.Empty });
+			// the dialog's entry kinds (Individual ticked) and lead choices, and the one value set: Last name = O'Brien
+			foreach (string kind in new[] { "Company", "Individual", "Contact" }) Field<CheckBoxList>(page, "FindMatching").Items.Add(new ListItem(kind, kind) { Selected = kind == "Individual" });
+			for (int i = 0; i < 4; i++) Field<RadioButtonList>(page, "LeadConditions").Items.Add(new ListItem(i.ToString()));
+			Valraria.External.Dialogs.AdvSearch.ValueSet lastName = new Valraria.External.Dialogs.AdvSearch.ValueSet(new Valraria.External.MaxField("LastName"));
+			lastName.Add("O'Brien", "");
+			Field<System.Collections.ArrayList>(page, "arrSearchRows").Add(lastName);
+			page.GetType().GetMethod("OkButton_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { null, EventArgs.Empty });
+			AbEntryList found = entries.ReadList((string)page.Session["_ab_searchstring"]);
+			Assert.Single(found);
+			Assert.Equal(obrien.Key, found[0].Key);
+		}
+
 		/// <summary>The customer portal's page of the path, loaded (its first request) with MASTER's session.</summary>
 		private Page Loaded(Page page, string path, string query)
 		{

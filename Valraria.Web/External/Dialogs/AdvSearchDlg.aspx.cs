@@ -357,7 +357,6 @@ namespace Valraria.External.Dialogs
 			}
 			else
 				return;
-      searchStr = searchStr.Replace("\'","\"");
 
 			SearchSettings settings = new SearchSettings();
 			settings.SetSettings(SearchConditions.SelectedIndex, new object[] {FindMatching.Items[0].Selected, FindMatching.Items[1].Selected, FindMatching.Items[2].Selected},
@@ -393,7 +392,7 @@ namespace Valraria.External.Dialogs
 						{
 							if (nMatches > 0)
 								typeStr += ", ";
-							typeStr += "EQ(AbEntryType, '" + FindMatching.Items[i].Value + "')";
+							typeStr += "EQ(AbEntryType, \"" + FindMatching.Items[i].Value + "\")";
 							nMatches++;
 						}
 					}
@@ -590,7 +589,7 @@ namespace Valraria.External.Dialogs
 		{
 			ValuesRange value = (ValuesRange)vs.Values[valueIndex];
       
-			return string.Format("{0}({1}, '{2}','{3}')", 
+			return string.Format("{0}({1}, \"{2}\",\"{3}\")", 
         "RANGE", vs.FieldCode, MaxData.ParseStringToMxDate(value.NonQuotedFrom.ToString()), MaxData.ParseStringToMxDate(value.NonQuotedTo.ToString()));
 		}
 		
