@@ -159,5 +159,28 @@ namespace Valraria.Tests
 			dialog.Press(MaxActionEnum.Update);
 			Assert.Equal("North", master.CreateOpportunityAccess(login).Read(deal.Key).TeamName.Value);
 		}
+
+		[Fact]
+		public void CommonFieldsSearchWithTheSameCloseDateFromAndToFindsThatDaysOpportunities()
+		{
+			OpportunityAccess access = master.CreateOpportunityAccess(login);
+			deal.CloseDate.Value = "2026-12-18 00:00:00.000";
+			access.Update(deal);
+			Opportunity later = new Opportunity(deal.ParentKey, null);
+			later.Objective.Value = "Renew support";
+			later.CloseDate.Value = "2026-12-19 00:00:00.000";
+			access.Insert(later);
+			Valraria.Employee.Dialogs.OpportunityRelated.SearchCommonFields dialog = new Valraria.Employee.Dialogs.OpportunityRelated.SearchCommonFields();
+			System.Web.SessionState.HttpSessionState session = EmployeeRequest.Open(dialog, "Dialogs/Opportunity/searchcommonfields.aspx", master, login);
+			AddressBookPagesTests.PostForm(dialog);
+			Func<string, System.Reflection.FieldInfo> member = name => dialog.GetType().GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+			member("FieldLeader").SetValue(dialog, new DropDownList());
+			member("HiddenFieldPartner").SetValue(dialog, new System.Web.UI.HtmlControls.HtmlInputHidden());
+			member("FieldCloseDateFrom").SetValue(dialog, new MaxDatePicker { Text = "12/18/2026" });
+			member("FieldCloseDateTo").SetValue(dialog, new MaxDatePicker { Text = "12/18/2026" });
+			member("m_StrResMgr").SetValue(dialog, session["StringResourceManager"]);
+			dialog.GetType().GetMethod("OkButton_Click", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(dialog, new object[] { null, EventArgs.Empty });
+			Assert.Equal(deal.Key, ((Opportunity)Assert.Single(access.ReadList((string)session["_opp_searchstring"], 0))).Key);
+		}
 	}
 }

@@ -204,8 +204,8 @@ namespace Valraria.Employee.Dialogs.OpportunityRelated
                     throw new Exception(m_StrResMgr.GetString(-1, "MSG_EXP_FROM_TO_DATE"));
                 }
 
-                // Both ends default to today, so if neither date is entered they match and no
-                // CloseDate range is added below.
+                // Both ends default to today; if neither date is entered no CloseDate range is
+                // added below.
                 DateTime dateCloseFrom = new DateTime(DateTime.Today.Ticks, DateTimeKind.Unspecified);
                 DateTime dateCloseTo = new DateTime(DateTime.Today.Ticks, DateTimeKind.Unspecified);
 
@@ -233,13 +233,12 @@ namespace Valraria.Employee.Dialogs.OpportunityRelated
                     }
                 }
 
-                // Equal dates, including both fields left blank (both default to today), add no
-                // range, so a one-day range where From equals To is also dropped.
+                // Both fields left blank add no range; equal dates search that one day.
                 if (dateCloseTo.Ticks < dateCloseFrom.Ticks)
                 {
                     throw new Exception(m_StrResMgr.GetString(-1, "MSG_EXP_INVALID_DATE_ORDER"));
                 }
-                else if (dateCloseTo.Ticks > dateCloseFrom.Ticks)
+                else if (FieldCloseDateFrom.Text.Trim() != String.Empty || FieldCloseDateTo.Text.Trim() != String.Empty)
                 {
                     AddRangeToSearch("CloseDate", dateCloseFrom, dateCloseTo);
                 }
