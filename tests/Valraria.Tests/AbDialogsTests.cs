@@ -198,5 +198,27 @@ namespace Valraria.Tests
 			UdfDefinitionList fields = master.CreateUdfAccess(login).ReadUdfDefinitionAndUdfList(b.Key, true);
 			Assert.Equal("www.second.example", Valraria.Employee.UdfManager.GetUdfDefByID(fields, 58851).Field.ToString());
 		}
+
+		[Fact]
+		public void GlobalEditLeavingAccountManagerAndTerritoryEmptyKeepsTheEntrysTerritoryStatus()
+		{
+			Company a = NewCompany("Acme");
+			a.AccountManager.Value = "User-MASTER";
+			a.Territory.Value = "North";
+			a.TerritoryStatus.Value = 0;
+			Type type = typeof(Valraria.Employee.Dialogs.TabbedDialogs.GlobalEdit.AddrBook.AbGlobalEdit);
+			Valraria.Employee.Dialogs.TabbedDialogs.GlobalEdit.AddrBook.AbGlobalEdit page = new Valraria.Employee.Dialogs.TabbedDialogs.GlobalEdit.AddrBook.AbGlobalEdit();
+			EmployeeRequest.Open(page, "Dialogs/TabbedDialogs/AbGlobalEdit.aspx", master, login);
+			page.abEntryAccess = master.CreateAbEntryAccess(login);
+			page.CurrentEntry = new AbEntry();
+			// only the web site given: the account manager and territory lists left on their empty item
+			page.MainContentDataStorage["mcbWebsite"] = "www.acme.example";
+			page.MainContentDataStorage["ddlAccountMgr"] = "";
+			page.MainContentDataStorage["ddlTerritory"] = "";
+			type.GetMethod("UpdateBasicFields", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { a });
+			Assert.Equal("User-MASTER", a.AccountManager.Value);
+			Assert.Equal("North", a.Territory.Value);
+			Assert.Equal(0, a.TerritoryStatus.Value);
+		}
 	}
 }

@@ -653,9 +653,9 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.GlobalEdit.AddrBook
                 ReadCtrlValue("ddlAccountMgr", ref accountManagerStr);
                 // This check must run before SetAbEntryFieldValue changes the field, because it
                 // compares the stored manager with the raw control text. Any case-insensitive
-                // difference resets the territory status, including an empty control against a
-                // non-empty value.
-                if (string.Compare(abEntry.AccountManager.Value, accountManagerStr, true) != 0)
+                // difference resets the territory status; an empty control changes nothing, so it
+                // resets nothing.
+                if (!string.IsNullOrEmpty(accountManagerStr) && string.Compare(abEntry.AccountManager.Value, accountManagerStr, true) != 0)
                 {
                     // The status value depends on whether the current user is a sales manager (see
                     // GetTerritoryStatus).
@@ -668,7 +668,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.GlobalEdit.AddrBook
                 ReadCtrlValue("ddlTerritory", ref territoryStr);                    
                 // This follows the same rule as the account manager check: compare first, then
                 // set. Either change alone resets the status.
-                if (string.Compare(company.Territory.Value, territoryStr, true) != 0)
+                if (!string.IsNullOrEmpty(territoryStr) && string.Compare(company.Territory.Value, territoryStr, true) != 0)
                 {
                     company.TerritoryStatus.Value = GetTerritoryStatus();
                 }
@@ -688,7 +688,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.GlobalEdit.AddrBook
 
                 string accountManagerStr = "";
                 ReadCtrlValue("ddlAccountMgr", ref accountManagerStr);
-                if (string.Compare(indiv.AccountManager.Value, accountManagerStr, true) != 0)
+                if (!string.IsNullOrEmpty(accountManagerStr) && string.Compare(indiv.AccountManager.Value, accountManagerStr, true) != 0)
                 {
                     indiv.TerritoryStatus.Value = GetTerritoryStatus();
                 }
@@ -696,7 +696,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.GlobalEdit.AddrBook
 
                 string territoryStr = "";
                 ReadCtrlValue("ddlTerritory", ref territoryStr);
-                if (string.Compare(indiv.Territory.Value, territoryStr, true) != 0)
+                if (!string.IsNullOrEmpty(territoryStr) && string.Compare(indiv.Territory.Value, territoryStr, true) != 0)
                 {
                     indiv.TerritoryStatus.Value = GetTerritoryStatus();
                 }
