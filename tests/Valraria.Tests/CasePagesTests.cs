@@ -192,6 +192,24 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
+		public void CasesGlobalEditTakesTheContactPickedForAMandatoryContactField()
+		{
+			MandatoryFieldsAccess mandatory = master.CreateMandatoryFieldsAccess(login);
+			MandatoryFields cases = mandatory.ReadList().Find(delegate (MandatoryFields mf) { return mf.Owner == MandatoryFieldsOwner.CS; });
+			cases.Fields.Find(delegate (MandatoryFieldDef d) { return d.Name == "ContactName"; }).Value = MandatoryDefinition.Mandatory;
+			mandatory.Update(cases);
+			Individual smith = new Individual();
+			smith.LastName.Value = "Smith";
+			master.CreateAbEntryAccess(login).Insert(smith);
+			CaseGlobalEditDialog dialog = new CaseGlobalEditDialog(master, login);
+			dialog.Load(false);
+			// the contact picker returns its choice, and the page posts it back
+			((System.Web.UI.HtmlControls.HtmlInputHidden)dialog.Tab.FindControl("SelectedContactKey")).Value = smith.Key;
+			dialog.Tab.GetType().GetMethod("btnPickupContact_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dialog.Tab, new object[] { null, EventArgs.Empty });
+			Assert.Equal(smith.Key, ((DropDownList)dialog.Tab.FindControl("ddlContactName")).SelectedValue);
+		}
+
+		[Fact]
 		public void CasesGlobalEditGivesItsRulesTabTheTickedCases()
 		{
 			EmployeeRequest.None();

@@ -82,6 +82,26 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
+		public void TheBasicTabTakesTheContactPickedForAMandatoryContactField()
+		{
+			Individual smith = new Individual();
+			smith.LastName.Value = "Smith";
+			master.CreateAbEntryAccess(login).Insert(smith);
+			EmployeeRequest.None();
+			EmployeeRequest.Open(new System.Web.UI.Page(), "Dialogs/TabbedDialogs/OppGlobalEdit.aspx", master, login);
+			Valraria.Employee.Dialogs.TabbedDialogs.Tabs.OpportunityGlobalEditBasicInfo tab = new Valraria.Employee.Dialogs.TabbedDialogs.Tabs.OpportunityGlobalEditBasicInfo();
+			const System.Reflection.BindingFlags own = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+			// a mandatory contact field's list, as the tab binds it: its blank item alone
+			System.Web.UI.WebControls.DropDownList contacts = new System.Web.UI.WebControls.DropDownList();
+			contacts.Items.Add(new System.Web.UI.WebControls.ListItem("", ""));
+			tab.GetType().GetField("ddlContactName", own).SetValue(tab, contacts);
+			tab.GetType().GetField("SelectedContactKey", own).SetValue(tab, new System.Web.UI.HtmlControls.HtmlInputHidden { Value = smith.Key });
+			tab.GetType().GetField("abAccess", own).SetValue(tab, master.CreateAbEntryAccess(login));
+			tab.GetType().GetMethod("btnPickupContact_Click", own).Invoke(tab, new object[] { null, EventArgs.Empty });
+			Assert.Equal(smith.Key, contacts.SelectedValue);
+		}
+
+		[Fact]
 		public void TheTabsStatusNamesAreTheRealStatuses()
 		{
 			Assert.Equal(TabStatus.RealStatus.Won, TabStatus.RealStatus.statusWon);

@@ -401,10 +401,9 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
                 string entryKey = SelectedContactKey.Value;
                 entryName = MaxData.getEntryName(MaxData.getEntryByKey(m_AbAccess, entryKey));
 
-                // Items[1] is read before any count check, so this branch assumes the list has at
-                // least two entries, which holds only while SetInterfaceStrings binds
-                // ddlContactName with its blank line at index 0.
-                if (((ListItem)ddlContactName.Items[1]).Value == RemoveItemKey)
+                // Items[1] is read only when the list has it: a mandatory contact field gets no
+                // remove item, so its list may hold the blank line alone.
+                if (ddlContactName.Items.Count > 1 && ((ListItem)ddlContactName.Items[1]).Value == RemoveItemKey)
                 {
                     //There is remove item
                     if (ddlContactName.Items.Count == 3)

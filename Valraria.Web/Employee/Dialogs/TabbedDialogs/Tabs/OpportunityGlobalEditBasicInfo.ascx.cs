@@ -1217,7 +1217,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
                 value = MaxData.getEntryName(MaxData.getEntryByKey(abAccess, key));
 
                 // check the condition of the list items: wether it has a empty value or not.
-                if (ddlContactName.Items[1].Value == "___RemoveItem___")
+                if (ddlContactName.Items.Count > 1 && ddlContactName.Items[1].Value == "___RemoveItem___")
                 {
                     if (ddlContactName.Items.Count == 3)
                         ddlContactName.Items.Remove(ddlContactName.Items[2]);
