@@ -294,6 +294,19 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
+		public void SaveDocumentDialogKeepsIncludeAttachmentsUntickedOnOk()
+		{
+			Dialogs_Email_SaveDocument page = new Dialogs_Email_SaveDocument();
+			Request(page, "Dialogs/Email/SaveDocument.aspx");
+			// OK posted with "Include attachments" unticked
+			System.Web.UI.WebControls.CheckBox include = new System.Web.UI.WebControls.CheckBox { Checked = false };
+			typeof(Dialogs_Email_SaveDocument).GetField("chkIncludeAttach", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(page, include);
+			typeof(Page).GetField("isPostBack", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(page, true);
+			typeof(Dialogs_Email_SaveDocument).GetMethod("Page_Load", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { page, EventArgs.Empty });
+			Assert.False(include.Checked);
+		}
+
+		[Fact]
 		public void MailWithAnAttachmentReadsWithoutAByteOrderMark()
 		{
 			SetUpMailServer();

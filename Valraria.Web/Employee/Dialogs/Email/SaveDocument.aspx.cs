@@ -83,8 +83,9 @@ public class Dialogs_Email_SaveDocument : System.Web.UI.Page, System.Web.Session
             return; 
         }
 
-        // This is set on every request, so it is checked again after any postback.
-        chkIncludeAttach.Checked = true;
+        // Ticked when the dialog is first shown; a postback keeps the user's choice.
+        if (!IsPostBack)
+            chkIncludeAttach.Checked = true;
 
         Valraria.Data.OptionAccess opdata = oAB.CreateOptionAccess(cookieValue); 
         // The user list is seeded from the session cache and the result is written back, so later
