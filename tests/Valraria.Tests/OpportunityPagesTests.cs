@@ -129,6 +129,21 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
+		public void TimerOfAnOpportunityWhoseEntryWasDeletedOpensWithoutTheEntrysName()
+		{
+			Opportunity o = AddOpportunity("Sell 10 trucks", Opportunity.StatusType.InProgress);
+			master.CreateAbEntryAccess(login).Delete(o.ParentKey);
+			Content_Timer timer = new Content_Timer();
+			HttpSessionState session = EmployeeRequest.Open(timer, "Content/Timer.aspx", master, login);
+			TextBox name = new TextBox();
+			foreach (object[] f in new object[][] { new object[] { "txtName", name }, new object[] { "m_StrResMgr", session["StringResourceManager"] }, new object[] { "abMaster", master },
+				new object[] { "abAccess", master.CreateAbEntryAccess(login) }, new object[] { "sLoginString", login } })
+				typeof(Content_Timer).GetField((string)f[0], BindingFlags.Instance | BindingFlags.NonPublic).SetValue(timer, f[1]);
+			typeof(Content_Timer).GetMethod("SetNameForOpportunity", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(timer, new object[] { o.Key, false });
+			Assert.Equal(((Valraria.Administrator.StrResourceMgr)session["StringResourceManager"]).GetString(-1, "GEN_TXT_OPPWITH") + " ", name.Text);
+		}
+
+		[Fact]
 		public void QuotaListSharesTheQuotaByItsMilestoneWeights()
 		{
 			Quota q = new Quota();

@@ -453,7 +453,7 @@ public class Content_Timer : Page, IRequiresSessionState {
             if (entries != null && entries.Count > 0) {
                 currentEntry = entries[0];
             }
-            txtName.Text = m_StrResMgr.GetString(-1, "GEN_TXT_OPPWITH") + " " + ((AbEntry)currentEntry).FullName.Value;
+            txtName.Text = m_StrResMgr.GetString(-1, "GEN_TXT_OPPWITH") + " " + (currentEntry != null ? ((AbEntry)currentEntry).FullName.Value : "");
             if (!bRefresh) {
                 InitialEntryKey = opportunities[0].Key;
             }
