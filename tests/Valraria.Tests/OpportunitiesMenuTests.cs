@@ -23,8 +23,15 @@ namespace Valraria.Tests
 		/// <summary>Edit > Delete on the list's posted form (name, value pairs).</summary>
 		private void Delete(params string[] form)
 		{
+			Valraria.Employee.Content.Opportunities page = Posted(form);
+			page.GetType().GetMethod("DeleteEntries", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, null);
+		}
+
+		/// <summary>The list's page on its posted form (name, value pairs).</summary>
+		private Valraria.Employee.Content.Opportunities Posted(params string[] form)
+		{
 			Valraria.Employee.Content.Opportunities page = new Valraria.Employee.Content.Opportunities();
-			EmployeeRequest.Open(page, "Content/Opportunities.aspx", master, login);
+			EmployeeRequest.Open(page, "Content/Opportunities.aspx", master, login, false);
 			System.Web.HttpContext context = System.Web.HttpContext.Current;
 			typeof(System.Web.UI.Page).GetMethod("SetContext", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { context });
 			System.Collections.Specialized.NameValueCollection posted = (System.Collections.Specialized.NameValueCollection)Activator.CreateInstance(typeof(System.Web.HttpRequest).Assembly.GetType("System.Web.WebROCollection"), true);
@@ -33,7 +40,19 @@ namespace Valraria.Tests
 			Valraria.Web.UI.MaxGrid.MaxGrid2 grid = new Valraria.Web.UI.MaxGrid.MaxGrid2();
 			grid.ID = "oppGrid";
 			page.GetType().GetField("oppGrid", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(page, grid);
-			page.GetType().GetMethod("DeleteEntries", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, null);
+			return page;
+		}
+
+		[Fact]
+		public void ViewInAddressBookOfTheToolbarOpensTheEntryOfTheChosenOpportunity()
+		{
+			Opportunity trucks = Add("Sell 10 trucks");
+			Valraria.Employee.Content.Opportunities page = Posted("oppGrid$cur", trucks.Key);
+			page.Session["isFullTextSearchingDocs"] = "False";
+			page.GetType().GetMethod("oppGrid_ToolbarButtonClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { null, "ViewInAb" });
+			StringWriter scripts = new StringWriter();
+			typeof(System.Web.UI.ClientScriptManager).GetMethod("WriteStartupScriptBlocks", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page.ClientScript, new object[] { new System.Web.UI.HtmlTextWriter(scripts) });
+			Assert.Contains("openAbEntry ( \"" + System.Web.HttpUtility.UrlEncode(trucks.ParentKey) + "\" )", scripts.ToString());
 		}
 
 		[Fact]

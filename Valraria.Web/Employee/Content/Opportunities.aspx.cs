@@ -721,7 +721,7 @@ namespace Valraria.Employee.Content
 
         private void oppGrid_ToolbarButtonClick(object sender, string buttonID)
         {
-            string selectedObjectKey = null;
+            string selectedObjectKey = Request.Form[oppGrid.UniqueID + "$cur"];
 
             if (buttonID == "ViewInAb")
             {
