@@ -1,4 +1,5 @@
 using System.Collections;
+using System.Reflection;
 using System.Web.SessionState;
 using System.Web.UI;
 using Valraria.Data;
@@ -47,6 +48,34 @@ namespace Valraria.Tests
 			session["favoriteListModifyKeyMode"] = "CURRENT";
 			cases.OnClientCommand("RemoveFromFavoriteList", valve.Key, new ArrayList());
 			Assert.Equal(0, lists.GetNumberOfVisibleCSCases(urgent.Key));
+		}
+
+		[Fact]
+		public void CasesPageAddsTheTickedCasesToTheFavoriteListAndRemovesTheChosenOne()
+		{
+			CSCase valve = new CSCase(), pump = new CSCase();
+			valve.Subject.Value = "Valve stuck";
+			pump.Subject.Value = "Pump noisy";
+			master.CreateCSCaseAccess(login).Insert(valve);
+			master.CreateCSCaseAccess(login).Insert(pump);
+			FavoriteListAccess lists = master.CreateFavoriteListAccess(login);
+			FavoriteList urgent = new FavoriteList();
+			urgent.Name.Value = "Urgent";
+			lists.Insert(urgent);
+			Valraria.Employee.Content.CSCases page = new Valraria.Employee.Content.CSCases();
+			HttpSessionState session = EmployeeRequest.Open(page, "Content/CSCases.aspx", master, login);
+			Valraria.Web.UI.MaxGrid.MaxGrid2 grid = new Valraria.Web.UI.MaxGrid.MaxGrid2();
+			grid.ID = "cases";
+			page.GetType().GetField("cases", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(page, grid);
+			MethodInfo modify = page.GetType().GetMethod("ModifyFavoriteList", BindingFlags.Instance | BindingFlags.NonPublic);
+			session["favoriteListModifyListKey"] = urgent.Key;
+			AddressBookPagesTests.PostForm(page, "cases$sel", valve.Key, "cases$sel", pump.Key);
+			modify.Invoke(page, new object[] { true });
+			Assert.Equal(2, lists.GetNumberOfVisibleCSCases(urgent.Key));
+			session["favoriteListModifyListKey"] = urgent.Key;
+			AddressBookPagesTests.PostForm(page, "cases$cur", pump.Key);
+			modify.Invoke(page, new object[] { false });
+			Assert.Equal(1, lists.GetNumberOfVisibleCSCases(urgent.Key));
 		}
 	}
 }

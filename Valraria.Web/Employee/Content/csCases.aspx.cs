@@ -873,7 +873,7 @@ namespace Valraria.Employee.Content
 
 		private void ModifyFavoriteList(bool bIsAdd) 
 		{
-			ArrayList selectedEntries = new ArrayList();
+			ArrayList selectedEntries = MaxGrid2.ChosenKeysOf(this, cases.UniqueID);
 		
 			// favoriteListModifyKeyMode (Normal/All)
 			string strMode = "";
