@@ -1313,8 +1313,6 @@ public class EmailGridDataProvider : MaxGrid2DataProvider
 
                 MessageStream ms = ourImapMessage.Message;
 
-                ourImapMessage.Delete = true;
-
                 MailHeader header = new MailHeader();
                 bool hasFlag = false;
 
@@ -1337,6 +1335,7 @@ public class EmailGridDataProvider : MaxGrid2DataProvider
                 ms.Header = header;
 
                 ImapMessage storedMessage = imap.CurrentMailbox.Messages.Add(ms, ImapFlags.Seen, dtReceivedDate);
+                ourImapMessage.Delete = true;
                 if (curKeyMatchesRow)
                 {
                     Grid.CurrentKey = storedMessage.Uid;
@@ -1372,8 +1371,6 @@ public class EmailGridDataProvider : MaxGrid2DataProvider
 
                 MessageStream ms = ourImapMessage.Message;
 
-                ourImapMessage.Delete = true;
-
                 MailHeader header = new MailHeader();
                 bool hasFlag = false;
 
@@ -1398,6 +1395,7 @@ public class EmailGridDataProvider : MaxGrid2DataProvider
                 ms.Header = header;
 
                 ImapMessage storedMessage = imap.CurrentMailbox.Messages.Add(ms, ImapFlags.Seen, dtReceivedDate);
+                ourImapMessage.Delete = true;
                 if (curKeyMatchesRow)
                 {
                     Grid.CurrentKey = storedMessage.Uid;
@@ -1432,8 +1430,6 @@ public class EmailGridDataProvider : MaxGrid2DataProvider
 
                 MessageStream ms = ourImapMessage.Message;
 
-                ourImapMessage.Delete = true;
-
                 MailHeader header = new MailHeader();
 
                 foreach (string s in ((ArrayList)ms.Header))
@@ -1447,6 +1443,7 @@ public class EmailGridDataProvider : MaxGrid2DataProvider
                 ms.Header = header;
 
                 ImapMessage storedMessage = imap.CurrentMailbox.Messages.Add(ms, ImapFlags.Seen, dtReceivedDate);
+                ourImapMessage.Delete = true;
                 if (curKeyMatchesRow)
                 {
                     Grid.CurrentKey = storedMessage.Uid;

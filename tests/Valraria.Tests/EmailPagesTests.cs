@@ -196,11 +196,14 @@ namespace Valraria.Tests
 		}
 
 		/// <summary>The grid data server's MARKASREAD on the inbox, with the rows given (current, selection).</summary>
-		void MarkAsRead(string rows)
+		void MarkAsRead(string rows) { GridExtra("MARKASREAD", rows, ImapPort); }
+
+		/// <summary>The grid data server's extra command on the inbox, with the rows given (current, selection), through the IMAP port given.</summary>
+		void GridExtra(string code, string rows, int imapPort)
 		{
 			Valraria.Web.UI.MaxGrid.MaxGrid2DataServerPage server = new Valraria.Web.UI.MaxGrid.MaxGrid2DataServerPage();
-			HttpSessionState session = EmployeeRequest.Open(server, "MaxGrid/Server/MaxGridDataServer.aspx", master, login, query: "gridId=emails&command=extra&codeId=MARKASREAD&" + rows);
-			foreach (string[] s in new string[][] { new[] { "ImapServer", "127.0.0.1" }, new[] { "ImapServerPort", ImapPort.ToString() }, new[] { "ImapUserId", Address },
+			HttpSessionState session = EmployeeRequest.Open(server, "MaxGrid/Server/MaxGridDataServer.aspx", master, login, query: "gridId=emails&command=extra&codeId=" + code + "&" + rows);
+			foreach (string[] s in new string[][] { new[] { "ImapServer", "127.0.0.1" }, new[] { "ImapServerPort", imapPort.ToString() }, new[] { "ImapUserId", Address },
 				new[] { "ImapPassword", Password }, new[] { "ImapSecurityString", "NONE" }, new[] { "emailSelectedMailbox", "INBOX" } })
 				session[s[0]] = s[1];
 			string error = "";
@@ -212,7 +215,32 @@ namespace Valraria.Tests
 				else if (f.FieldType == typeof(HttpResponse)) f.SetValue(server, HttpContext.Current.Response);
 			try { server.GetType().GetMethod("OnLoad", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(server, new object[] { EventArgs.Empty }); }
 			catch (TargetInvocationException e) when (e.InnerException is System.Threading.ThreadAbortException) { System.Threading.Thread.ResetAbort(); }
-			((Imap)session["ImapConnection"]).Dispose();
+			finally { ((Imap)session["ImapConnection"]).Dispose(); }
+		}
+
+		[Fact]
+		public void FlagKeepsTheMessageWhenTheServerRefusesToStoreItsFlaggedCopy()
+		{
+			SetUpMailServer();
+			string subject = "Flag " + Guid.NewGuid().ToString("N"), uid;
+			Send(subject, false);
+			using (Imap imap = Mailbox("INBOX")) uid = Assert.Single(Find(imap, "INBOX", subject)).Uid;
+			// the mail server, reached through a port where storing a message (APPEND) names a folder that does not exist
+			System.Net.Sockets.TcpListener refusing = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+			refusing.Start();
+			System.Text.Encoding latin1 = System.Text.Encoding.GetEncoding("ISO-8859-1");
+			Action<Action> run = a => new System.Threading.Thread(() => { try { a(); } catch (Exception) { } }) { IsBackground = true }.Start();
+			run(() =>
+			{
+				System.Net.Sockets.NetworkStream client = refusing.AcceptTcpClient().GetStream(), mail = new System.Net.Sockets.TcpClient("127.0.0.1", ImapPort).GetStream();
+				run(() => mail.CopyTo(client));
+				StreamReader commands = new StreamReader(client, latin1);
+				for (string line; (line = commands.ReadLine()) != null; ) { byte[] b = latin1.GetBytes(System.Text.RegularExpressions.Regex.Replace(line, " APPEND \"[^\"]*\"", " APPEND \"No such folder\"") + "\r\n"); mail.Write(b, 0, b.Length); }
+			});
+			Assert.ThrowsAny<Exception>(() => GridExtra("FLAG", "current=" + uid + "&selection=", ((System.Net.IPEndPoint)refusing.LocalEndpoint).Port));
+			refusing.Stop();
+			// the folder's deleted messages purged, as the next flagging or deleting does
+			using (Imap imap = Mailbox("INBOX")) { imap.Command("EXPUNGE"); Assert.Single(Find(imap, "INBOX", subject)); }
 		}
 
 		[Fact]
