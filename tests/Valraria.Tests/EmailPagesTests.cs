@@ -232,10 +232,14 @@ namespace Valraria.Tests
 			Action<Action> run = a => new System.Threading.Thread(() => { try { a(); } catch (Exception) { } }) { IsBackground = true }.Start();
 			run(() =>
 			{
-				System.Net.Sockets.NetworkStream client = refusing.AcceptTcpClient().GetStream(), mail = new System.Net.Sockets.TcpClient("127.0.0.1", ImapPort).GetStream();
-				run(() => mail.CopyTo(client));
-				StreamReader commands = new StreamReader(client, latin1);
-				for (string line; (line = commands.ReadLine()) != null; ) { byte[] b = latin1.GetBytes(System.Text.RegularExpressions.Regex.Replace(line, " APPEND \"[^\"]*\"", " APPEND \"No such folder\"") + "\r\n"); mail.Write(b, 0, b.Length); }
+				using (System.Net.Sockets.TcpClient accepted = refusing.AcceptTcpClient())
+				using (System.Net.Sockets.TcpClient server = new System.Net.Sockets.TcpClient("127.0.0.1", ImapPort))
+				{
+					System.Net.Sockets.NetworkStream client = accepted.GetStream(), mail = server.GetStream();
+					run(() => mail.CopyTo(client));
+					StreamReader commands = new StreamReader(client, latin1);
+					for (string line; (line = commands.ReadLine()) != null; ) { byte[] b = latin1.GetBytes(System.Text.RegularExpressions.Regex.Replace(line, " APPEND \"[^\"]*\"", " APPEND \"No such folder\"") + "\r\n"); mail.Write(b, 0, b.Length); }
+				}
 			});
 			Assert.ThrowsAny<Exception>(() => GridExtra("FLAG", "current=" + uid + "&selection=", ((System.Net.IPEndPoint)refusing.LocalEndpoint).Port));
 			refusing.Stop();
