@@ -36,6 +36,18 @@ function openUdfEditor(url, fieldId) {
 }
 function ShowSimpleUDFValue(entryKey, defKey, mode, fieldId) { return openUdfEditor('editsimpleudf.aspx?entrykey=' + entryKey + '&defkey=' + defKey + '&mode=' + mode, fieldId); }
 function ShowTableUDFValue(entryKey, defKey, mode, fieldId) { return openUdfEditor('UDF/EditTableUDF.aspx?entrykey=' + entryKey + '&defkey=' + defKey + '&mode=' + mode, fieldId); }
+// A global edit tab's pickers: the "..." button clicked is posted back once the picker answers, and its server code
+// shows what was picked. The entry picker's answer is the key of the entry picked, put in the hidden field named.
+function OpenContactIndividualPickerDlg(parentKey, keyFieldId) {
+	var button = window.event.target.id;
+	return openDialog(dialogsFolder + 'entrypicker.aspx?key=' + parentKey, function (key) { document.getElementById(keyFieldId).value = key; postBack(button); });
+}
+// The table field's editor keeps the values chosen with the dialog's fields; its answer is null when cancelled. (The
+// field tab's list, whose cells call it too, has no button to post.)
+function OpenTableUDFValueDlg(entryKey, defKey, mode, fieldId) {
+	var button = window.event.target;
+	return openDialog(dialogsFolder + 'UDF/EditTableUDF.aspx?entrykey=' + entryKey + '&defkey=' + defKey + '&mode=' + mode, function (value) { if (value != null && button.type == 'submit') postBack(button.id); });
+}
 // The actions of a record's dialog (its key URL-encoded): a task, an appointment linked with the record, a message
 // to the address given ("1": the entry's own), a map of its address, a call made or received, a task's timer.
 function createTask(key) { return openDialog(dialogsFolder + 'Hotlist/HotlistTask.aspx?mode=new&fromDialog=1&Key=' + key, 560, 520); }
