@@ -15,7 +15,7 @@
   <asp:Button ID="btnStatus" runat="server" />
   <asp:Label ID="labelContact" runat="server" />
   <asp:DropDownList ID="ddlContactName" runat="server" />
-  <asp:Button ID="btnPickupContact" runat="server" />
+  <asp:Button ID="btnPickupContact" runat="server" OnClick="btnPickupContact_Click" />
   <asp:Label ID="labelObjective" runat="server" />
   <vw:MaxCombo2 ID="mcbObjective" runat="server" />
   <asp:Label ID="labelProduct" runat="server" />
