@@ -7,12 +7,12 @@
 <input type="hidden" id="SelectedContactKey" runat="server" />
 <input type="hidden" id="hidStartDateValue" runat="server" />
 <input type="hidden" id="hidCloseDateValue" runat="server" />
+<asp:Button ID="btnSubTabBI" runat="server" OnClick="btnSubTabBI_Click" />
+<asp:Button ID="btnSubTabUDFs" runat="server" OnClick="btnSubTabUDFs_Click" />
+<asp:Button ID="btnSales" runat="server" OnClick="btnSales_Click" />
+<asp:Button ID="btnCompPartns" runat="server" OnClick="btnCompPartns_Click" />
+<asp:Button ID="btnStatus" runat="server" OnClick="btnStatus_Click" />
 <asp:Panel ID="panelBasicInfo" runat="server">
-  <asp:Button ID="btnSubTabBI" runat="server" />
-  <asp:Button ID="btnSubTabUDFs" runat="server" />
-  <asp:Button ID="btnSales" runat="server" />
-  <asp:Button ID="btnCompPartns" runat="server" />
-  <asp:Button ID="btnStatus" runat="server" />
   <asp:Label ID="labelContact" runat="server" />
   <asp:DropDownList ID="ddlContactName" runat="server" />
   <asp:Button ID="btnPickupContact" runat="server" OnClick="btnPickupContact_Click" />
@@ -20,10 +20,10 @@
   <vw:MaxCombo2 ID="mcbObjective" runat="server" />
   <asp:Label ID="labelProduct" runat="server" />
   <asp:TextBox ID="fieldProduct" runat="server" />
-  <asp:Button ID="btnProduct" runat="server" />
+  <asp:Button ID="btnProduct" runat="server" OnClick="btnProduct_Click" />
   <asp:Label ID="labelCategory" runat="server" />
   <asp:TextBox ID="fieldCategory" runat="server" />
-  <asp:Button ID="btnCategory" runat="server" />
+  <asp:Button ID="btnCategory" runat="server" OnClick="btnCategory_Click" />
   <asp:Label ID="labelDescription" runat="server" />
   <asp:TextBox ID="fieldDescription" runat="server" TextMode="MultiLine" />
   <input type="button" id="btnPickupDesc" runat="server" />
@@ -50,36 +50,37 @@
   <vw:MaxCombo2 ID="mcbCost" runat="server" />
   <asp:TextBox ID="fieldCost" runat="server" />
   <asp:Label ID="labelSalesTeam" runat="server" />
-  <asp:DropDownList ID="fieldSalesTeam" runat="server" />
+  <asp:DropDownList ID="fieldSalesTeam" runat="server" AutoPostBack="true" OnSelectedIndexChanged="fieldSalesTeam_SelectedIndexChanged" />
   <asp:Label ID="labelOwner" runat="server" />
   <asp:DropDownList ID="fieldOwner" runat="server" />
 </asp:Panel>
-<asp:Panel ID="panelViewUDFs" runat="server">
+<asp:Panel ID="panelViewUDFs" runat="server" Visible="false">
   <asp:Table ID="tblUdfTreeView" runat="server"><asp:TableRow ID="ContentRow" runat="server"><asp:TableCell ID="cellTreeView" runat="server"><asp:TreeView ID="tvwUdfs" runat="server" /></asp:TableCell><asp:TableCell ID="cellUdf" runat="server"><asp:Table ID="tblUdfContent" runat="server" /></asp:TableCell></asp:TableRow></asp:Table>
   <asp:Table ID="tblUdfContent2" runat="server" />
-  <asp:CheckBox ID="chkShowHidden" runat="server" />
+  <asp:CheckBox ID="chkShowHidden" runat="server" AutoPostBack="true" OnCheckedChanged="chkShowHidden_CheckedChanged" />
 </asp:Panel>
 <input type="hidden" id="CurrentStrategyKey" runat="server" />
 <input type="hidden" id="IsScheduled" runat="server" />
-<asp:Panel ID="panelSales" runat="server">
+<asp:Panel ID="panelSales" runat="server" Visible="false">
+  <iframe id="ifrActivs" width="100%" height="360" frameborder="0" style="display:none"></iframe>
 </asp:Panel>
 <input type="hidden" id="competitorKey" runat="server" />
 <input type="hidden" id="partnerKey" runat="server" />
-<asp:Panel ID="panelCompPartns" runat="server">
+<asp:Panel ID="panelCompPartns" runat="server" Visible="false">
   <asp:ListBox ID="listCompetitors" runat="server" />
-  <asp:Button ID="btnAssignCompetitor" runat="server" />
-  <asp:Button ID="btnUnassignCompetitor" runat="server" />
+  <asp:Button ID="btnAssignCompetitor" runat="server" OnClick="btnAssignCompetitor_Click" />
+  <asp:Button ID="btnUnassignCompetitor" runat="server" OnClick="btnUnassignCompetitor_Click" />
   <asp:TextBox ID="txtCommentsCompetitor" runat="server" />
   <asp:ListBox ID="listPartners" runat="server" />
-  <asp:Button ID="btnAssignPartner" runat="server" />
-  <asp:Button ID="btnUnassignPartner" runat="server" />
+  <asp:Button ID="btnAssignPartner" runat="server" OnClick="btnAssignPartner_Click" />
+  <asp:Button ID="btnUnassignPartner" runat="server" OnClick="btnUnassignPartner_Click" />
   <asp:TextBox ID="txtCommentsPartner" runat="server" />
 </asp:Panel>
 <input type="hidden" id="hidStatus" runat="server" />
 <input type="hidden" id="hidAlreadyClosed" runat="server" />
 <input type="hidden" id="hidCloseDate" runat="server" />
 <input type="hidden" id="hidPreviousComment" runat="server" />
-<asp:Panel ID="panelStatus" runat="server">
+<asp:Panel ID="panelStatus" runat="server" Visible="false">
   <asp:Label ID="labelStatusRevenue" runat="server" />
   <asp:HiddenField ID="hidRevenue_Status" runat="server" />
   <asp:TextBox ID="fieldStatusRevenue" runat="server" />
