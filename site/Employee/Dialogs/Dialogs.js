@@ -42,12 +42,29 @@ function OpenContactIndividualPickerDlg(parentKey, keyFieldId) {
 	var button = window.event.target.id;
 	return openDialog(dialogsFolder + 'entrypicker.aspx?key=' + parentKey, function (key) { document.getElementById(keyFieldId).value = key; postBack(button); });
 }
-// The table field's editor keeps the values chosen with the dialog's fields; its answer is null when cancelled. (The
-// field tab's list, whose cells call it too, has no button to post.)
-function OpenTableUDFValueDlg(entryKey, defKey, mode, fieldId) {
+// The table field's editor keeps the values chosen with the dialog's fields; its answer is null when cancelled. The
+// field tab's list calls it from a field's cells (fieldId is then the value cell's, with the remove cell's and whether
+// the remove cell was clicked), to show the answer there (its text).
+function OpenTableUDFValueDlg(entryKey, defKey, mode, fieldId, removeCellId, isRemove) {
 	var button = window.event.target;
-	return openDialog(dialogsFolder + 'UDF/EditTableUDF.aspx?entrykey=' + entryKey + '&defkey=' + defKey + '&mode=' + mode, function (value) { if (value != null && button.type == 'submit') postBack(button.id); });
+	return openDialog(dialogsFolder + 'UDF/EditTableUDF.aspx?entrykey=' + entryKey + '&defkey=' + defKey + '&mode=' + mode + (removeCellId ? '&col=' + (isRemove ? 'remove' : 'edit') : ''), function (value) {
+		var text = document.createElement('span'); text.textContent = value;
+		if (value != null && removeCellId) showUdfCells(fieldId, removeCellId, isRemove, text.innerHTML);
+		else if (value != null && button.type == 'submit') postBack(button.id);
+	});
 }
+// The global edits' field list: a field's value cell (isRemove false) or remove cell opens its editor ("col" tells the
+// editor which, and it keeps the value picked with the dialog's fields for Save, to add/replace or to remove); the
+// value picked (HTML) shows in the cell clicked and the other cell is emptied. A row under the mouse is highlighted.
+function OpenSimpleUDFValueDlg(entryKey, defKey, mode, valueCellId, removeCellId, isRemove) {
+	return openDialog(dialogsFolder + 'editsimpleudf.aspx?entrykey=' + entryKey + '&defkey=' + defKey + '&mode=' + mode + '&col=' + (isRemove ? 'remove' : 'edit'), function (value) { showUdfCells(valueCellId, removeCellId, isRemove, value); });
+}
+function showUdfCells(valueCellId, removeCellId, isRemove, html) {
+	document.getElementById(valueCellId).innerHTML = isRemove ? '' : html;
+	document.getElementById(removeCellId).innerHTML = isRemove ? html : '';
+}
+function selectUdfTreeNode(node) { node.style.backgroundColor = '#dde4ee'; }
+function deselectUdfTreeNode(node) { node.style.backgroundColor = ''; }
 // The actions of a record's dialog (its key URL-encoded): a task, an appointment linked with the record, a message
 // to the address given ("1": the entry's own), a map of its address, a call made or received, a task's timer.
 function createTask(key) { return openDialog(dialogsFolder + 'Hotlist/HotlistTask.aspx?mode=new&fromDialog=1&Key=' + key, 560, 520); }
