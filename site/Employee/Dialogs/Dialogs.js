@@ -65,6 +65,18 @@ function showUdfCells(valueCellId, removeCellId, isRemove, html) {
 }
 function selectUdfTreeNode(node) { node.style.backgroundColor = '#dde4ee'; }
 function deselectUdfTreeNode(node) { node.style.backgroundColor = ''; }
+// The opportunities' global edit's competitor and partner buttons fill their field with the picker's answer
+// (GBI(field).value = openCompetitorPicker(); return true): the click posts nothing; the entry picker (competitors
+// or partners) opens, and the entry picked is put in that field and posted as the button's click.
+function GBI(id) { return document.getElementById(id); }
+function openCompetitorPicker() { return pickEntryForButton(2); }
+function openPartnerPicker() { return pickEntryForButton(1); }
+function pickEntryForButton(partners) {
+	var button = window.event.target, field = /GBI\('([^']*)'\)/.exec(button.getAttribute('onclick'))[1];
+	button.form.addEventListener('submit', function (e) { e.preventDefault(); }, { once: true });
+	openDialog(dialogsFolder + 'entrypicker.aspx?type=all&partners=' + partners, function (key) { if (key) { GBI(field).value = key; postBack(button.id); } });
+	return '';
+}
 // The actions of a record's dialog (its key URL-encoded): a task, an appointment linked with the record, a message
 // to the address given ("1": the entry's own), a map of its address, a call made or received, a task's timer.
 function createTask(key) { return openDialog(dialogsFolder + 'Hotlist/HotlistTask.aspx?mode=new&fromDialog=1&Key=' + key, 560, 520); }
