@@ -620,7 +620,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
         private void ShowSalesTab()
         {
 			string script = SessionVars.ScriptEnclose(@"var ifr = document.getElementById(""ifrActivs""); if ( ifr ) {{ifr.src = ""{0}""; ifr.style.display="""";}}");
-            string url = @"../../Tabs/Strategies.aspx?mode={0}&key={1}&currentstrategykey={2}&isscheduled={3}&geMode=1";
+            string url = @"Tabs/Strategies.aspx?mode={0}&key={1}&currentstrategykey={2}&isscheduled={3}&geMode=1";
             string mode = ModeEDIT;
             
             url = string.Format(url, mode, Server.UrlEncode(((Valraria.Web.UI.MaxTabbedDialog)this.TabDialog).CurrentEntryKey), Server.UrlEncode(CurrentStrategyKey.Value), Server.UrlEncode(IsScheduled.Value));
