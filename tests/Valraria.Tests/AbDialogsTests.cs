@@ -200,6 +200,35 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
+		public void GlobalEditGivesTheChosenEntriesTheValueTypedForAUserDefinedField()
+		{
+			Company a = NewCompany("Acme"), b = NewCompany("Bolt");
+			UdfSetupAlphanumeric code = new UdfSetupAlphanumeric(UdfSetupFor.AbEntry);
+			code.Name.Value = "Account Code";
+			code.Company.Value = true;
+			master.CreateUdfAccess(login).UdfSetupInsert(code);
+			Type type = typeof(Valraria.Employee.Dialogs.TabbedDialogs.GlobalEdit.AddrBook.AbGlobalEdit);
+			Valraria.Employee.Dialogs.TabbedDialogs.GlobalEdit.AddrBook.AbGlobalEdit page = new Valraria.Employee.Dialogs.TabbedDialogs.GlobalEdit.AddrBook.AbGlobalEdit();
+			EmployeeRequest.Open(page, "Dialogs/TabbedDialogs/AbGlobalEdit.aspx", master, login);
+			page.abEntryAccess = master.CreateAbEntryAccess(login);
+			page.CurrentEntry = new AbEntry();
+			type.GetField("udfAccess", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(page, master.CreateUdfAccess(login));
+			type.GetField("dfAccess", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(page, master.CreateDetailFieldAccess(login));
+			// the field editor's value, on the definition it finds first: in the system list, else in the regular one
+			UdfDefinition edited = null;
+			foreach (UdfDefinitionList list in new[] { page.SystemUDFs, page.RegularUDFs })
+				foreach (UdfDefinition d in list)
+					if (edited == null && d.Key == code.Key) edited = d;
+			edited.NewEmptyField(true).Text = "AC-101";
+			edited.Tag = false;
+			foreach (Company e in new[] { a, b })
+				type.GetMethod("UpdateUDFs", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { e });
+			foreach (Company e in new[] { a, b })
+				foreach (UdfDefinition d in master.CreateUdfAccess(login).ReadUdfDefinitionAndUdfList(e.Key, true))
+					if (d.Key == code.Key) Assert.Equal("AC-101", d.Field.Text);
+		}
+
+		[Fact]
 		public void GlobalEditLeavingAccountManagerAndTerritoryEmptyKeepsTheEntrysTerritoryStatus()
 		{
 			Company a = NewCompany("Acme");

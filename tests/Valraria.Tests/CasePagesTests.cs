@@ -210,6 +210,32 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
+		public void CasesGlobalEditGivesTheChosenCasesTheValueTypedForAUserDefinedField()
+		{
+			CSCaseAccess access = master.CreateCSCaseAccess(login);
+			CSCase a = NewCase(access), b = NewCase(access);
+			UdfSetupAlphanumeric code = new UdfSetupAlphanumeric(UdfSetupFor.CSCase);
+			code.Name.Value = "Ticket Code";
+			master.CreateUdfAccess(login).UdfSetupInsert(code);
+			EmployeeRequest.None();
+			Valraria.Employee.Dialogs.TabbedDialogs.GlobalEdit.CSCases.CSGlobalEdit page = new Valraria.Employee.Dialogs.TabbedDialogs.GlobalEdit.CSCases.CSGlobalEdit();
+			EmployeeRequest.Open(page, "Dialogs/TabbedDialogs/csglobaledit.aspx", master, login);
+			page.CurrentEntry = new CSCase();
+			Type type = page.GetType();
+			type.GetField("udfAccess", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(page, master.CreateUdfAccess(login));
+			type.GetField("dfAccess", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(page, master.CreateDetailFieldAccess(login));
+			type.GetField("m_IsUdfAdd", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(page, true);
+			// the field editor's value, on the definition it finds first: in the system list, else in the regular one
+			UdfDefinition edited = page.SystemUDFs.Cast<UdfDefinition>().Concat(page.RegularUDFs.Cast<UdfDefinition>()).First(d => d.Key == code.Key);
+			edited.NewEmptyField(true).Text = "TC-7";
+			edited.Tag = false;
+			foreach (CSCase c in new[] { a, b })
+				type.GetMethod("UpdateUDFs", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { c });
+			foreach (CSCase c in new[] { a, b })
+				Assert.Equal("TC-7", master.CreateUdfAccess(login).ReadUdfDefinitionAndUdfList(c.Key, true).Cast<UdfDefinition>().First(d => d.Key == code.Key).Field.Text);
+		}
+
+		[Fact]
 		public void CasesGlobalEditGivesItsRulesTabTheTickedCases()
 		{
 			EmployeeRequest.None();

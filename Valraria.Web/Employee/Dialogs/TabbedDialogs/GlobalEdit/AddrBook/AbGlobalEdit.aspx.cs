@@ -1084,7 +1084,9 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.GlobalEdit.AddrBook
             get
             {
                 // System definitions are cached in session under the entry's session id plus
-                // "_sys". The first read loads them and stores them for later postbacks.
+                // "_sys". The first read loads them and stores them for later postbacks. Only the
+                // fields saved from this list (do not solicit, category, distribution) are kept:
+                // the field editors look here before the regular list.
                 string sessionID = UDFSessionID.DefineUDFSessionID(CurrentEntry.Key);
                 string udfSessionKey = sessionID + "_" + "sys";
 
@@ -1092,7 +1094,10 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.GlobalEdit.AddrBook
                 {
                     DBRead dbRead = new DBRead(this,
                                                this.Master, this.LoginString, sessionID);
-                    Session[udfSessionKey] = dbRead.GetSysUdfDefList(CurrentEntry.Key, true, true);
+                    UdfDefinitionList systemList = new UdfDefinitionList();
+                    foreach (UdfDefinition d in dbRead.GetSysUdfDefList(CurrentEntry.Key, true, true))
+                        if (d.TypeId == DoNotTypeId || d.TypeId == CategoryTypeId || d.TypeId == DistributionTypeId) systemList.Add(d);
+                    Session[udfSessionKey] = systemList;
                 }
 
                 return (Valraria.Data.UdfDefinitionList)Session[udfSessionKey];

@@ -758,11 +758,15 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.GlobalEdit.CSCases
                 string sessionID = UDFSessionID.DefineUDFSessionID(CurrentEntry.Key) + "_sys";
 
                 // The list is loaded from the database only once per session key and reused after
-                // that.
+                // that. Only the system fields (60000 and up) are kept: the field editors look here
+                // before the regular list, which the user-defined fields are saved from.
                 if (Session[sessionID] == null)
                 {
                     DBRead db = new DBRead(this, this.Master, this.LoginString, sessionID);
-                    Session[sessionID] = db.GetSysUdfDefList(CurrentEntry.Key, true, true);
+                    UdfDefinitionList systemList = new UdfDefinitionList();
+                    foreach (UdfDefinition d in db.GetSysUdfDefList(CurrentEntry.Key, true, true))
+                        if (d.TypeId >= 60000) systemList.Add(d);
+                    Session[sessionID] = systemList;
                 }
                 return (UdfDefinitionList)Session[sessionID];
             }
