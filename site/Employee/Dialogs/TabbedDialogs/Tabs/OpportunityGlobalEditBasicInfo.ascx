@@ -1,5 +1,19 @@
 <%@ Control Language="C#" AutoEventWireup="true" Inherits="Valraria.Employee.Dialogs.TabbedDialogs.Tabs.OpportunityGlobalEditBasicInfo" %>
 <%@ Register TagPrefix="vw" Namespace="Valraria.Web.UI" Assembly="Valraria.Web" %>
+<script type="text/javascript">
+function statusRadios() { return document.getElementsByName('oppStatus'); }
+// The reason list offers the reasons of the chosen status (reasonList_<native status>, written by the tab).
+function fill_reasons() { var f = GBI(fieldReason), r = window['reasonList_' + GBI(hidStatus).value] || [], v = f.value;
+  f.options.length = 0;
+  for (var i = 0; i < r.length; i++) f.options.add(new Option(r[i][0], r[i][1]));
+  f.value = v; if (f.selectedIndex < 0) f.selectedIndex = 0; }
+function edit_mode() { var r = statusRadios(); if (!GBI(fieldReason)) return;
+  GBI(fieldCompletionDate).disabled = GBI(fieldReason).disabled = GBI(fieldComment).disabled = false;
+  GBI(dropdownCompetitors).disabled = GBI(hidStatus).value != '3';
+  for (var i = 0; i < r.length; i++) { r[i].disabled = false; r[i].onchange = fill_reasons; }
+  fill_reasons(); }
+function disable_new_and_update() { var r = statusRadios(); for (var i = 0; i < r.length; i++) if (r[i].value == '0' || r[i].value == '4') r[i].disabled = true; }
+</script>
 <input type="hidden" id="UdfCollectionCodeHolder" runat="server" />
 <input type="hidden" id="CurrentServerDate" runat="server" />
 <input type="hidden" id="CurrentRevenue" runat="server" />
@@ -81,6 +95,20 @@
 <input type="hidden" id="hidCloseDate" runat="server" />
 <input type="hidden" id="hidPreviousComment" runat="server" />
 <asp:Panel ID="panelStatus" runat="server" Visible="false">
+  <%-- native status codes (hidStatus); none chosen ("-1") leaves the opportunities' status as it is --%>
+  <div id="oppStatusChoice">
+  <label><input type="radio" name="oppStatus" value="0" /><%= interfaceStringNew %></label>
+  <label><input type="radio" name="oppStatus" value="4" /><%= interfaceStringUpdated %></label>
+  <label><input type="radio" name="oppStatus" value="2" /><%= interfaceStringInProgress %></label>
+  <label><input type="radio" name="oppStatus" value="1" /><%= interfaceStringWon %></label>
+  <label><input type="radio" name="oppStatus" value="3" /><%= interfaceStringLostTo %></label>
+  <label><input type="radio" name="oppStatus" value="5" /><%= interfaceStringAbandoned %></label>
+  <label><input type="radio" name="oppStatus" value="6" /><%= interfaceStringSuspended %></label>
+  </div>
+  <script type="text/javascript">
+  (function () { var h = GBI(hidStatus), r = document.getElementsByName('oppStatus');
+    for (var i = 0; i < r.length; i++) { r[i].checked = h && r[i].value == h.value; r[i].onclick = function () { GBI(hidStatus).value = this.value; GBI(dropdownCompetitors).disabled = this.value != '3'; }; } })();
+  </script>
   <asp:Label ID="labelStatusRevenue" runat="server" />
   <asp:HiddenField ID="hidRevenue_Status" runat="server" />
   <asp:TextBox ID="fieldStatusRevenue" runat="server" />
