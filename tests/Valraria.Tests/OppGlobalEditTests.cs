@@ -82,6 +82,34 @@ namespace Valraria.Tests
 		}
 
 		[Fact]
+		public void TheBasicTabBuiltAgainWithoutSalesTeamsKeepsTheBlankAndSingleUserItemsOnce()
+		{
+			GlobalEditDialog dialog = new GlobalEditDialog(master, login);
+			dialog.oppAccess = master.CreateOpportunityAccess(login);
+			dialog.CurrentEntry = new Opportunity();
+			dialog.Session["CurrentAddressBookKey"] = new GlobalAccess().ReadAddressBookList()[0].Key;
+			Valraria.Employee.Dialogs.TabbedDialogs.Tabs.OpportunityGlobalEditBasicInfo tab = new Valraria.Employee.Dialogs.TabbedDialogs.Tabs.OpportunityGlobalEditBasicInfo();
+			dialog.Controls.Add(tab);
+			const System.Reflection.BindingFlags own = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+			// the tab's controls, as its markup gives them
+			foreach (System.Reflection.FieldInfo f in tab.GetType().GetFields(own))
+				if (typeof(System.Web.UI.Control).IsAssignableFrom(f.FieldType) && !f.FieldType.IsAbstract && f.GetValue(tab) == null)
+				{
+					System.Web.UI.Control c = (System.Web.UI.Control)Activator.CreateInstance(f.FieldType);
+					c.ID = f.Name;
+					f.SetValue(tab, c);
+					tab.Controls.Add(c);
+				}
+			tab.GetType().GetField("m_StrResMgr", own).SetValue(tab, dialog.Session["StringResourceManager"]);
+			tab.GetType().GetField("optAccess", own).SetValue(tab, master.CreateOptionAccess(login));
+			System.Web.UI.WebControls.DropDownList teams = (System.Web.UI.WebControls.DropDownList)tab.GetType().GetField("fieldSalesTeam", own).GetValue(tab);
+			// shown, then built again in a post-back (a sub-tab clicked) with the items it showed
+			tab.GetType().GetMethod("ShowBasicInfoTab", own).Invoke(tab, null);
+			tab.GetType().GetMethod("ShowBasicInfoTab", own).Invoke(tab, null);
+			Assert.Equal(new[] { "", "__SingleUserValue__" }, System.Linq.Enumerable.Select(System.Linq.Enumerable.Cast<System.Web.UI.WebControls.ListItem>(teams.Items), i => i.Value));
+		}
+
+		[Fact]
 		public void TheBasicTabTakesTheContactPickedForAMandatoryContactField()
 		{
 			Individual smith = new Individual();

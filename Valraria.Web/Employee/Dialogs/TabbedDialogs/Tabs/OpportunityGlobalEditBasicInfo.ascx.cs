@@ -518,6 +518,8 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
 			fieldStage.Items.Insert(0, string.Empty);
 
             optlst = optAccess.ReadList(oppDummy.RevenueCurrencyKey);
+            // Cleared first: the tab is built on every request, and an empty list is not rebound.
+            fieldRevenueCurrency.Items.Clear();
             MaxData.BindOptionList(fieldRevenueCurrency, optlst);
             fieldRevenueCurrency.Items.Insert(0, string.Empty);
 
@@ -529,7 +531,8 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
 
         
                        
-			// Read sales team list
+			// Read sales team list (cleared first, as the currency list)
+			fieldSalesTeam.Items.Clear();
 			MaxData.BindOptionList(fieldSalesTeam, ((Valraria.Web.UI.MaxTabbedOpportunityDialog)this.TabDialog).oppAccess.ReadSalesTeamList());
 			// The resulting order is blank, then "single user", then the teams. ShowLeaders relies
 			// on this: index 0 means no team and index 1 means single user.
