@@ -2,8 +2,9 @@
 <%@ Register TagPrefix="vw" Namespace="Valraria.Web.UI" Assembly="Valraria.Web" %>
 <script type="text/javascript">
 function statusRadios() { return document.getElementsByName('oppStatus'); }
-// The reason list offers the reasons of the chosen status (reasonList_<native status>, written by the tab).
-function fill_reasons() { var f = GBI(fieldReason), r = window['reasonList_' + GBI(hidStatus).value] || [], v = f.value;
+// The reason list offers the reasons of the chosen status (reasonList_<native status>, written by the tab); the reason
+// chosen stays, or after a postback the one the tab names (currentReasonValue).
+function fill_reasons() { var f = GBI(fieldReason), r = window['reasonList_' + GBI(hidStatus).value] || [], v = f.value || window.currentReasonValue;
   f.options.length = 0;
   for (var i = 0; i < r.length; i++) f.options.add(new Option(r[i][0], r[i][1]));
   f.value = v; if (f.selectedIndex < 0) f.selectedIndex = 0; }
