@@ -35,10 +35,10 @@ function disable_new_and_update() { var r = statusRadios(); for (var i = 0; i < 
   <vw:MaxCombo2 ID="mcbObjective" runat="server" />
   <asp:Label ID="labelProduct" runat="server" />
   <asp:TextBox ID="fieldProduct" runat="server" />
-  <asp:Button ID="btnProduct" runat="server" OnClick="btnProduct_Click" />
+  <asp:Button ID="btnProduct" runat="server" />
   <asp:Label ID="labelCategory" runat="server" />
   <asp:TextBox ID="fieldCategory" runat="server" />
-  <asp:Button ID="btnCategory" runat="server" OnClick="btnCategory_Click" />
+  <asp:Button ID="btnCategory" runat="server" />
   <asp:Label ID="labelDescription" runat="server" />
   <asp:TextBox ID="fieldDescription" runat="server" TextMode="MultiLine" />
   <input type="button" id="btnPickupDesc" runat="server" />
@@ -107,7 +107,7 @@ function disable_new_and_update() { var r = statusRadios(); for (var i = 0; i < 
   <label><input type="radio" name="oppStatus" value="6" /><%= interfaceStringSuspended %></label>
   </div>
   <script type="text/javascript">
-  (function () { var h = GBI(hidStatus), r = document.getElementsByName('oppStatus');
+  (function () { var h = GBI(hidStatus), r = statusRadios();
     for (var i = 0; i < r.length; i++) { r[i].checked = h && r[i].value == h.value; r[i].onclick = function () { GBI(hidStatus).value = this.value; GBI(dropdownCompetitors).disabled = this.value != '3'; }; } })();
   </script>
   <asp:Label ID="labelStatusRevenue" runat="server" />
